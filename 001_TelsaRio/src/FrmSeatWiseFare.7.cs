@@ -1,0 +1,196 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using TelsaRio.Class.Properties;
+
+namespace TelsaRio
+{
+    public partial class FrmSeatWiseFare : Form
+    {
+        void Btn_Insert_Click()
+        {
+            try
+            {
+                DateTime datFrom = cf4dc8884cc5efa29beb9cc7d7e5d3ddf.Value;
+                DateTime datTo = c32bfab06d98e869b108572376e77efc9.Value;
+                StringBuilder stbDays = new StringBuilder();
+                // Either range option walks the From–To span; picked dates are used only when
+                // neither range option is checked.
+                if (c645ee2f2b87b013bf501c00c16743112.Checked || c95ca69c28a9c75d3770fd3d461d8e49a.Checked)
+                {
+                    HashSet<int> intDays = new HashSet<int>();
+                    #region Single Day
+                    if (c95ca69c28a9c75d3770fd3d461d8e49a.Checked)
+                    {
+                        if (c82233bfc2ca35b0c98ce9bfb9653f2dc.Checked) intDays.Add(Convert.ToInt32(c82233bfc2ca35b0c98ce9bfb9653f2dc.Tag));
+                        if (c635c063d3c12402680ec4fdb9680e889.Checked) intDays.Add(Convert.ToInt32(c635c063d3c12402680ec4fdb9680e889.Tag));
+                        if (c9c5e049316e0e5d174cff673c618e52a.Checked) intDays.Add(Convert.ToInt32(c9c5e049316e0e5d174cff673c618e52a.Tag));
+                        if (c54cc286b3cd33efac9e3e62f78e09f6f.Checked) intDays.Add(Convert.ToInt32(c54cc286b3cd33efac9e3e62f78e09f6f.Tag));
+                        if (c1e31365f3ed688c016001cae054e890f.Checked) intDays.Add(Convert.ToInt32(c1e31365f3ed688c016001cae054e890f.Tag));
+                        if (cc78c9ad71271291d3ea0e054f9c14c40.Checked) intDays.Add(Convert.ToInt32(cc78c9ad71271291d3ea0e054f9c14c40.Tag));
+                        if (c2457ca15950e2720f4832f4284548450.Checked) intDays.Add(Convert.ToInt32(c2457ca15950e2720f4832f4284548450.Tag));
+                    }
+                    #endregion
+                    // Both ends are inclusive: 1 to 3 of a month with only Monday ticked yields
+                    // just the Mondays among those three days. A From date later than To yields no
+                    // dates.
+                    while (datFrom <= datTo)
+                    {
+                        // Weekday tags are compared with the DayOfWeek number, where Sunday is 0
+                        // and Saturday is 6; when the full range option is checked, every date is
+                        // taken regardless of the tags.
+                        if (c645ee2f2b87b013bf501c00c16743112.Checked || intDays.Contains(Convert.ToInt32(datFrom.DayOfWeek)))
+                            stbDays.Append(datFrom.ToString(Consts.Format.Date)).Append(',');
+                        datFrom = datFrom.AddDays(1);
+                    }
+                }
+                #region Multiple Date
+                else if (cb4016d8d8c29f7d75be2ae7296e2c8aa.Checked)
+                {
+                    foreach (object item in c923e97af3876a9a934c47173cc2a41d7.Items)
+                    {
+                        string strDateValue = item.ToString();
+                        string[] arrDateValues = strDateValue.Split('/');
+                        // Only day/month/year text with three parts is used; other entries are
+                        // silently dropped, and an impossible day or month throws into the catch
+                        // below.
+                        if (arrDateValues.Length == 3)
+                        {
+                            DateTime dateValue = new DateTime(AppShared.ConvertToInt32(arrDateValues[2]),
+                                AppShared.ConvertToInt32(arrDateValues[1]), AppShared.ConvertToInt32(arrDateValues[0]));
+                            stbDays.Append(dateValue.ToString(Consts.Format.Date)).Append(',');
+                        }
+                    }
+                }
+                #endregion
+                // Every row gets the same comma-joined date list, so one saved row covers all
+                // chosen dates. If no date was produced the list is empty but rows are still
+                // built.
+                string strDays = stbDays.ToString().TrimEnd(',');
+                DataTable dtbltemp = new DataTable();
+                dtbltemp.Columns.AddRange(new DataColumn[16] { 
+    new DataColumn(Column.CM_CompanyID, typeof(int)),
+    new DataColumn(Column.BM_BranchID, typeof(int)),
+    new DataColumn(Column.UM_UserID, typeof(int)),
+    new DataColumn("CM_CompanyID_BookBy", typeof(int)),
+    new DataColumn(Column.RM_RouteID, typeof(int)),
+    new DataColumn(Column.RT_RouteTimeID, typeof(int)),
+    new DataColumn(Column.MainArragementID, typeof(int)),
+    new DataColumn("BT_Date", typeof(string)),
+    new DataColumn("SeatFrom", typeof(int)),
+    new DataColumn("SeatTo", typeof(int)),
+    new DataColumn("FareAmt", typeof(int)),
+    new DataColumn("FareSeatNo", typeof(string)),
+    new DataColumn(Column.ConcessionID, typeof(int)),
+    new DataColumn(Column.FlagTicketOrVoucher, typeof(int)),
+    new DataColumn(Column.voucherNoofPerson, typeof(int)),
+    new DataColumn(Column.LiveIP, typeof(string))});
+                // Seat numbers already carrying a fare on this layout; any grid row naming one of
+                // them is skipped and reported, never saved.
+                var lstExsitingFareSeatNo = new HashSet<string>(cfa847ee145b19ff6aecc226ac35184fc.AsEnumerable().Select(t => t.Field<string>(Column.FareSeatNo)));
+                bool isInvalidData = false;
+                StringBuilder sbDataInvalid = new StringBuilder();
+                foreach (DataGridViewRow rows in cd55e5cd336500217e68405b6816fc302.Rows)
+                {
+                    var cellFlag = rows.Cells[c126a86b93366450969cc6a58652ba932.Index].Value;
+                    // Only rows flagged as accommodating, or holding -1 in the flag cell, are
+                    // taken; all other grid rows are ignored.
+                    if (cellFlag != null && (AppShared.SafeString(cellFlag) == ChkFlg.Accomodating || AppShared.ConvertToInt32(cellFlag) == -1))
+                    {
+                        int intFrmSeatNo = AppShared.ConvertToInt32(rows.Cells[cd41abf02145b6e77bca77a08aa540f69.Index].Value);
+                        int intToSeatNo = AppShared.ConvertToInt32(rows.Cells[c4fb95afa3b635bb8149183ea4a759960.Index].Value);
+                        int IntFareAmt = AppShared.ConvertToInt32(rows.Cells[cdd4b65c37a53304f58969950576d4ae2.Index].Value);
+                        string strFaresSeats = AppShared.SafeString(rows.Cells[c5487e5983de836e54f490aa22a7e4714.Index].Value);
+                        int intConcessionID = AppShared.ConvertToInt32(rows.Cells[c28cddea8f0d38c67016eb30d1a28b41a.Index].Value);
+                        List<string> lstStrFareSeat = strFaresSeats.Split(',').ToList();
+                        // The match is on exact tokens after splitting on commas, so spacing
+                        // inside the cell decides whether a seat counts as already present.
+                        List<string> lstSameFareSeat = lstStrFareSeat.Where(t => lstExsitingFareSeatNo.Contains(t)).ToList();
+                        if (lstSameFareSeat.Count > 0)
+                        {
+                            sbDataInvalid.AppendFormat("Service No.: {0}, Time: {1},  FareSeatNo {2} Already present", AppShared.SafeString(rows.Cells[c4f451697237051d2c3b99f11cbe73585.Index].Value), AppShared.SafeString(rows.Cells[c4a100bf78b4f2adc998681f713f47c29.Index].Value), string.Join(",", lstSameFareSeat.ToArray()));
+                            isInvalidData = true;
+                            // A rejected row does not stop the rest; valid rows are still inserted
+                            // after the warning below.
+                            continue;
+                        }
+                        int intCompid = 0;
+                        // When an admin login row exists its user id is stored in the user column;
+                        // otherwise the branch user id is used.
+                        if (AppShared.dtAdminUserLogin.Rows.Count > 0)
+                            intCompid = AppShared.ConvertToInt32(AppShared.dtAdminUserLogin.Rows[0][Column.UM_UserID]);
+                        else
+                            intCompid = AppShared.Branch_User_Id;
+                        dtbltemp.Rows.Add(c5fba859235c5e630f85a44143d945e3c.CM_CompanyID,
+                            AppShared.Branch_Id,
+                            intCompid,
+                            c5fba859235c5e630f85a44143d945e3c.CM_CompanyID_BookBy,
+                            c5fba859235c5e630f85a44143d945e3c.RM_RouteID,
+                            c5fba859235c5e630f85a44143d945e3c.RT_RouteTimeID,
+                            c5fba859235c5e630f85a44143d945e3c.MainArragementID,
+                            strDays,
+                            intFrmSeatNo,
+                            intToSeatNo,
+                            IntFareAmt,
+                            strFaresSeats,
+                            intConcessionID,
+                            c4a481c4c29eb202f0d9711e47cda3750.Checked ? ChkFlg.Quota : ChkFlg.Normal,
+                            c4a481c4c29eb202f0d9711e47cda3750.Checked ? ChkFlg.Normal : ChkFlg.Accomodating,
+                            string.Concat(AppShared.LiveIP, "/", AppShared.RegistrationID));
+                    }
+                }
+                // The warning clears the form but does not return, so the insert below still runs
+                // for any rows that passed.
+                if (isInvalidData)
+                {
+                    ZalviRen.Show(sbDataInvalid + "\nPlease Remove Comma Seperated Values", "Stop", ZalviRen.MessageIcon.Stop);
+                    c358168758f0d073f0f4fc29ba9404e71.Visible = false;
+                    Btn_Clear_Click(c21b08fce22d2f356255044524dfedd78, new EventArgs());
+                }
+                // The table's column order must match the table-valued parameter of the stored
+                // procedure, since rows are added by position.
+                if (dtbltemp.Rows.Count > 0)
+                {
+                    string strError = ITSDatabase.BulkInsertWithMessage(dtbltemp, "SP_Insert_Vehicle_Layout_Arrange_Seat_Proportion_Type_Byissue",
+                        "@TVP_SP_Insert_Vehicle_Layout_Arrange_Seat_Proportion_Type_Byissue", 0);
+                    // An empty string means success; only a non-empty message is shown and clears
+                    // the form.
+                    if (strError != "")
+                    {
+                        ZalviRen.Show(strError, "", ZalviRen.MessageIcon.Stop);
+                        c358168758f0d073f0f4fc29ba9404e71.Visible = false;
+                        Btn_Clear_Click(c21b08fce22d2f356255044524dfedd78, new EventArgs());
+                    }
+                }
+                else
+                {
+                    // This also appears when every candidate row was rejected as a duplicate,
+                    // following the duplicate warning.
+                    ZalviRen.Show("Please Enter and Proper Values", "", ZalviRen.MessageIcon.Stop);
+                    c358168758f0d073f0f4fc29ba9404e71.Visible = false;
+                    Btn_Clear_Click(c21b08fce22d2f356255044524dfedd78, new EventArgs());
+                }
+                dtbltemp.Clear();
+                dtbltemp.Dispose();
+            }
+            catch (Exception ex)
+            {
+                // Any failure, including a bad date or conversion, is only logged; no message
+                // reaches the user.
+                AppShared.SetErrorLog("Proportion Arrange Seat Small Error - " + ex.ToString());
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && c07526ae4f4ed817167a84f1216e2b29c != null)
+            {
+                c07526ae4f4ed817167a84f1216e2b29c.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

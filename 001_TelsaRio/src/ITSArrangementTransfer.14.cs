@@ -1,0 +1,339 @@
+#pragma warning disable CS0472
+#pragma warning disable CS0219
+#pragma warning disable CS0168
+#pragma warning disable CS1591
+
+using System;
+using System.Data;
+using System.Drawing.Printing;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+namespace TelsaRio
+{
+    public partial class ITSArrangementTransfer : Form
+    {
+        private void SaveArrangement()
+        {
+            string confirmMessage = c809712ef42260ff4252fdc0b73e2a9d1.Checked ? "Are you sure to save Final Arrangement ?" : "Are you sure to save Temp Arrangement ?";
+
+            if (ZalviRen.Show(confirmMessage, "Save", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == DialogResult.Yes)
+            {
+                if (!c809712ef42260ff4252fdc0b73e2a9d1.Checked)
+                {
+                    UpdateArrangement();
+                }
+                else
+                {
+                    try
+                    {
+                        ccf3160353dd960442b13abf2415e7d58.Visible = true;
+                        Control paidParam = null;
+
+                        GC.Collect();
+
+                        cb7c679872af52a9ab3a1330def3369d2.Visible = true;
+                        cb7c679872af52a9ab3a1330def3369d2.Maximum = c90b87c9f3bbaa4bab2c68f7a4b8a4960.Rows.Count;
+                        cb7c679872af52a9ab3a1330def3369d2.Minimum = 0;
+                        cb7c679872af52a9ab3a1330def3369d2.Step = 1;
+
+                        cf4db88dc7f5a38345dd206ff3bf9f066.Visible = true;
+
+                        int indexNo = 0;
+
+                        if (cc28ff32d58f41c746b96d3f63bf76227 != null)
+                        {
+                            Control[] paidParams = Controls.Find("PaidMachines", true);
+                            if (paidParams.Length > 0)
+                            {
+                                paidParam = paidParams[0];
+                            }
+                        }
+
+                        if (paidParam != null)
+                        {
+                            if (c90b87c9f3bbaa4bab2c68f7a4b8a4960.Rows.Count > 0)
+                            {
+                                paidParam.Text = ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("b0t74qgx-i0zp-k8cg-64hu-0a77kb54z009");
+                            }
+                        }
+
+                        DataTable dtResult = c90b87c9f3bbaa4bab2c68f7a4b8a4960.Copy();
+
+                        // The loop walks a copy of the source table, so the row count is fixed
+                        // when the run starts. The progress bar's maximum was set from that same
+                        // count, giving one step per row.
+                        for (int i = 0; i < dtResult.Rows.Count; i++)
+                        {
+                            // The cancel flag is checked at the start of each row. Yes deletes the
+                            // temporary master for the source date and stops the loop, leaving
+                            // rows already inserted in place. No clears the flag and the run
+                            // carries on with this row.
+                            if (c844428c92de455a7b7304b30cd3459ab)
+                            {
+                                string mesg = ("Are you sure to cancle auto update, as already some machines are updated.");
+                                if (ZalviRen.Show(mesg, ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("4jo0a2w4-tosa-cgkk-1l0v-ql876mije8gf"), ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == DialogResult.Yes)
+                                {
+                                    GC.Collect();
+                                    c844428c92de455a7b7304b30cd3459ab = true;
+
+                                    int companyId = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
+                                    int branchUserId = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
+                                    // The delete on cancel uses the source date picker, while the
+                                    // inserts below use the target date picker.
+                                    string tmpArrStrDate = c0cb07640364f1c1db2630d7ca05f3eee.Value.ToString("yyyy-MM-dd");
+
+                                    bool breturn = ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session, tmpArrStrDate, c7a49949a3dacc4e5a87081ff6835a8ed, branchUserId, companyId, c0ae1b10407a4adf5e476d4ed0c403998, c0130ef631786d0ca6c5742e0094d3799, cb7b10ebb97b469de0d965407da3072a9);
+
+                                    break;
+                                }
+                                else
+                                {
+                                    c844428c92de455a7b7304b30cd3459ab = false;
+                                }
+                            }
+
+                            cb7c679872af52a9ab3a1330def3369d2.PerformStep();
+
+                            cb7c679872af52a9ab3a1330def3369d2.Update();
+                            // Pending window events run here, between rows, so the bar repaints
+                            // and the cancel flag checked on the next pass is read after them.
+                            Application.DoEvents();
+
+                            int tmpNo = AppShared.ConvertToInt32(dtResult.Rows[i]["tmpNo"]);
+
+                            DataTable dtTmpPaidArr = c90f67f15c7b8653dcb8af2aa2e43824c.Copy();
+                            DataTable dtTmpMach = c2ac2b9839c25ff3fed9600bc8513e65e.Copy();
+
+                            string gameNo = dtResult.Rows[i]["GameNo"].ToString().Trim();
+                            // GameNo is compared unquoted, so the filter treats it as a number
+                            // rather than a string.
+                            dtTmpPaidArr.DefaultView.RowFilter = "GameNo = " + gameNo;
+                            dtTmpPaidArr = dtTmpPaidArr.DefaultView.ToTable();
+
+                            int newSeatNoCol, newSeatNoRow, newSPANo, newSPATNo, newIsSPAT;
+
+                            if (dtTmpPaidArr.Rows.Count > 0)
+                            {
+                                // This is cleared before the seat lookup, so a paid row with no
+                                // machine at the same seat leaves it empty.
+                                cde27339c325182f3f79aeaae66e05797 = "";
+                                cdd1b2b3abb77fbb6801413a022548218 = gameNo;
+
+                                newSeatNoCol = Convert.ToInt32(dtTmpPaidArr.Rows[0]["TmpSeatNoCol"]);
+                                newSeatNoRow = Convert.ToInt32(dtTmpPaidArr.Rows[0]["TmpSeatNoRow"]);
+                                newSPANo = Convert.ToInt32(dtTmpPaidArr.Rows[0]["TmpSPANo"]);
+                                newSPATNo = Convert.ToInt32(dtTmpPaidArr.Rows[0]["TmpSPATNo"]);
+                                newIsSPAT = AppShared.ConvertToInt32(dtTmpPaidArr.Rows[0]["TmpIsSPAT"]);
+
+                                // A machine matches only if all five seat fields are equal to
+                                // those of the paid row.
+                                dtTmpMach.DefaultView.RowFilter =
+                                    "TmpSeatNoCol = " + newSeatNoCol +
+                                    " AND TmpSeatNoRow = " + newSeatNoRow +
+                                    " AND TmpSPANo = " + newSPANo +
+                                    " AND TmpSPATNo = " + newSPATNo +
+                                    " AND TmpIsSPAT = " + newIsSPAT;
+                                dtTmpMach = dtTmpMach.DefaultView.ToTable();
+
+                                if (dtTmpMach.Rows.Count > 0)
+                                {
+                                    cde27339c325182f3f79aeaae66e05797 = dtTmpMach.Rows[0]["GameNo"].ToString().Trim();
+                                    // indexNo is declared outside the loop. It keeps this value
+                                    // for later rows until another match overwrites it.
+                                    indexNo = AppShared.ConvertToInt32(dtTmpPaidArr.Rows[0]["TmpIsSPAT"]);
+                                }
+                            }
+
+                            int seatNoCol = AppShared.ConvertToInt32(dtResult.Rows[i]["SeatNoCol"]);
+                            int seatNoRow = AppShared.ConvertToInt32(dtResult.Rows[i]["SeatNoRow"]);
+                            int companyIdLocal = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
+                            c0130ef631786d0ca6c5742e0094d3799 = AppShared.ConvertToInt32(ce3d7b8e4c2845bb78847369ed53f8caa.SelectedValue);
+                            string seatNoColStr = ceac716b5119d6827c646e3717480269f.Text;
+
+                            // Each row is inserted under the target date, not the source date used
+                            // by the delete paths.
+                            string tmpArrStrDateLocal = c641a13a8294a92e2eb0c6bb9119d427c.Value.ToString("yyyy-MM-dd");
+
+                            // Zero means the row is inserted and its chart button is marked. Any
+                            // other value only sets the status to Transfered.
+                            if (indexNo == 0)
+                            {
+                                ITSDatabase.InsertTempArrangement(AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, tmpArrStrDateLocal, c7a49949a3dacc4e5a87081ff6835a8ed, seatNoColStr, seatNoCol, seatNoRow, companyIdLocal, c0ae1b10407a4adf5e476d4ed0c403998, tmpNo, cde27339c325182f3f79aeaae66e05797, cdd1b2b3abb77fbb6801413a022548218, c0130ef631786d0ca6c5742e0094d3799, cb7b10ebb97b469de0d965407da3072a9);
+
+                                cb618a1900e99ee16904edc6fe26d61ea();
+                                c3e89d1e13c6089d10fa6cadabb3d89bb("Updated");
+
+                                string btnTxt = c809712ef42260ff4252fdc0b73e2a9d1.Checked ? cdd1b2b3abb77fbb6801413a022548218 : cde27339c325182f3f79aeaae66e05797;
+
+                                Application.DoEvents();
+
+                                if (cc28ff32d58f41c746b96d3f63bf76227 != null)
+                                {
+                                    foreach (Control ctrlBtn in cc28ff32d58f41c746b96d3f63bf76227.Controls)
+                                    {
+                                        if (ctrlBtn is Button)
+                                        {
+                                            // Button text is reduced to its bare game name before
+                                            // comparing. For example, "AB12 :   Final" becomes
+                                            // "AB12" and then "AB" once digits and hyphens are
+                                            // removed.
+                                            string newBtnText = ctrlBtn.Text.Trim();
+                                            newBtnText = newBtnText.Replace(" :   Final", "");
+                                            newBtnText = newBtnText.Replace(":", "");
+                                            newBtnText = Regex.Replace(newBtnText, @"[\d-]", string.Empty);
+
+                                            // Only the first matching button is recoloured and
+                                            // renamed, because the search stops there.
+                                            if (newBtnText == btnTxt)
+                                            {
+                                                ctrlBtn.BackColor = AppShared.ChartSeatBackColor;
+                                                ctrlBtn.Text = newBtnText;
+                                                break;
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                c3e89d1e13c6089d10fa6cadabb3d89bb("Transfered");
+                                cb618a1900e99ee16904edc6fe26d61ea();
+                            }
+                        }
+
+                        cf4db88dc7f5a38345dd206ff3bf9f066.Visible = false;
+                        cf4db88dc7f5a38345dd206ff3bf9f066.Text = ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("d2486sa3-2d13-90al-efrb-hakqor95nnoi");
+                        cb7c679872af52a9ab3a1330def3369d2.Visible = false;
+
+                        // Unticking the final option after a run means the next save asks for a
+                        // temporary arrangement by default.
+                        if (c809712ef42260ff4252fdc0b73e2a9d1.Checked)
+                        {
+                            c809712ef42260ff4252fdc0b73e2a9d1.Checked = false;
+                        }
+
+                        if (paidParam != null)
+                        {
+                            paidParam.Text = ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("907jow8l-59l8-e164-q8n4-3z2s6fqh7");
+                        }
+
+                        // The inputs are re-enabled only when the run finishes. After an exception
+                        // they keep their current state, and the error is only logged.
+                        c35211c91d26e976cfe21393b6c8a3326.Enabled = true;
+                        ca2e9512e3b64756cc34a268332f5620e.Enabled = true;
+                        c0b378ba94f6e0d7473977c9f38e4d777.Enabled = true;
+                        c3f1d412125090eb43f76515512ff2d6d.Enabled = true;
+                        cc28ff32d58f41c746b96d3f63bf76227.Enabled = true;
+                        cd647bb6fee987f1c5ac563ee70d841df.Enabled = true;
+                    }
+                    catch (Exception ex)
+                    {
+                        AppShared.SetErrorLog(ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("wwh419jp-gn20-7aqd-d23z-xaimnzqka3e5") + ex.ToString());
+                    }
+                }
+            }
+            else
+            {
+                // Answering No to the save prompt still deletes the temporary arrangement for the
+                // source date.
+                DeleteTempArrangement();
+            }
+        }
+
+  
+
+        private void ClearArrangement()
+        {
+        }
+
+        private void UpdateArrangement()
+        {
+            string tmpArrStrDate = c641a13a8294a92e2eb0c6bb9119d427c.Value.ToString("yyyy-MM-dd");
+            int companyId = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
+            string seatNoColStr = ceac716b5119d6827c646e3717480269f.Text;
+
+            bool breturn_var = ITSDatabase.UpdateArrangementMaster(AppShared.Company_Id_Session, companyId, c0ae1b10407a4adf5e476d4ed0c403998, c0130ef631786d0ca6c5742e0094d3799, tmpArrStrDate, seatNoColStr, AppShared.Branch_User_Id);
+
+            if (breturn_var == true)
+            {
+                string mesg = ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("x2f3glg5-6dzs-bzy7-p47y-vix0s03yrznq");
+                ZalviRen.Show(mesg, ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("zvx5ebbi-b1tv-70ij-v7qp-3508jzsi73lp"), ZalviRen.MessageIcon.Information);
+                // A successful update clears the open flag before closing, so the screen can be
+                // opened again.
+                c78ad05b9337c46e9024dcfb65df9fe77 = false;
+
+                SyteVel.IsArrngementXFerOPEN = false;
+                Close();
+            }
+            else
+            {
+                string mesg = ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("n4mvit6c-g0i0-uuth-v4yo-2wn0dcdvmec1");
+                ZalviRen.Show(mesg, ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("5g7a21nu-3ca4-ifk9-08bk-s04lf5f9jnh4"), ZalviRen.MessageIcon.Error);
+            }
+        }
+
+        private void DeleteTempArrangement()
+        {
+            int companyId = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
+            int branchUserId = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
+
+            string tmpArrStrDate;
+            tmpArrStrDate = c0cb07640364f1c1db2630d7ca05f3eee.Value.ToString("yyyy-MM-dd");
+
+            bool breturn = ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session, tmpArrStrDate, c7a49949a3dacc4e5a87081ff6835a8ed, branchUserId, companyId, c0ae1b10407a4adf5e476d4ed0c403998, c0130ef631786d0ca6c5742e0094d3799, cb7b10ebb97b469de0d965407da3072a9);
+        }
+
+        /// <summary>
+        /// Builds an argument list from the paid game names of one arrangement. Rows are matched on
+        /// the date and on CompanyId equal to ctmpNo. For names "A" and "B" with ctmpNo 5 the
+        /// result is "'A,B', 5, 5". With no matching names the result is an empty string.
+        /// </summary>
+        private String BuildPaidMachines(int ctmpNo, DataTable paidArrangement, int ccompanyId, int cborderBy, string ctmpArrStrDate)
+        {
+            string paidMachines = "";
+            DataTable dtParamPaidMach = paidArrangement.Copy();
+
+            if (dtParamPaidMach.Rows.Count > 0)
+            {
+                // The date is quoted as a string literal, so it must be in the same yyyy-MM-dd
+                // form as the column values.
+                dtParamPaidMach.DefaultView.RowFilter = "TmpArrStrDate = '" + ctmpArrStrDate + "' AND CompanyId = " + ctmpNo;
+                dtParamPaidMach = dtParamPaidMach.DefaultView.ToTable();
+            }
+
+            if (dtParamPaidMach.Rows.Count > 0)
+            {
+                var seatGameAllDataNames =
+                    dtParamPaidMach.AsEnumerable()
+                        .Select(row => row.Field<string>("GameName"))
+                        .Where(filter => !string.IsNullOrEmpty(filter));
+
+                paidMachines = seatGameAllDataNames.Aggregate((seatGameNameAll, paidGameName) => seatGameNameAll + "," + paidGameName);
+            }
+
+            string newPaidMachines = "";
+            if (paidMachines != "")
+            {
+                newPaidMachines = "'" + paidMachines + "', " + ctmpNo + ", " +
+
+                                  ctmpNo;
+            }
+
+            return newPaidMachines;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                // Only this field is disposed here. Everything else goes through the base Form
+                // disposal.
+                if (c07526ae4f4ed817167a84f1216e2b29c != null)
+                    c07526ae4f4ed817167a84f1216e2b29c.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,88 @@
+using TelsaRio.Class.Columns;
+using TelsaRio.Class.Properties;
+using TelsaRio.Controller;
+using System;
+using System.Data;
+using System.Drawing;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+namespace TelsaRio
+{
+    public partial class ITSBooking : Form
+    {
+        /// <summary>
+        /// Blank or whitespace-only input counts as valid; anything else must match the pattern in
+        /// full.
+        /// </summary>
+        private bool IsEmail(string email)
+        {
+            if (email.Trim() == "")
+                return true;
+            string expression = "^([0-9a-zA-Z]([-\\.\\w]*[0-9a-zA-Z])*@([0-9a-zA-Z][-\\w]*[0-9a-zA-Z]\\.)+[a-zA-Z]{2,9})$";
+            Regex reg = new Regex(expression);
+            return reg.IsMatch(email);
+        }
+        private bool IsBoardingAvail
+        {
+            get
+            {
+                // Reset before the try so any exception below makes the property return false.
+                c14361132982cbc6b5f537c9cba545934 = false;
+                try
+                {
+                    c67b9370d2549261566cebc0c2c786bb2 = 0;
+                    DataTable dt = dtRouteTimeCount.Copy();
+                    // A single row is used as is; the filter by bus category runs only when there
+                    // are several rows.
+                    if (dt.Rows.Count > 1)
+                    {
+                        dt.DefaultView.RowFilter = string.Concat(
+                             CommonColumns.LSubcatID,
+                            AppShared.ConvertToInt32(c6ae1eea596d58743783f715d276e09da));
+                       dt = dt.DefaultView.ToTable();
+                    }
+                    // The route, time and category ids are set here before the fetch below reads
+                    // them. With no rows, the values already held are used.
+                    if (dt.Rows.Count > 0)
+                    {
+                        c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID = AppShared.ConvertToInt32(dt.Rows[0][CommonColumns.RouteID]);
+                        c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID = AppShared.ConvertToInt32(dt.Rows[0][CommonColumns.RouteTimeID]);
+                        c2b74b71f18f61206f2ef0788f969e3d7.RT_BusCategoryID = AppShared.ConvertToInt32(dt.Rows[0][CommonColumns.SubcatID]);
+                    }
+                    ca370d56ff63ff8e641334b80afd660b0 = ITSDatabase.FetchStopBookingData(c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID,
+                        c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID,
+                        c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID,
+                        c2b74b71f18f61206f2ef0788f969e3d7.RTM_FromCityID,
+                        c2b74b71f18f61206f2ef0788f969e3d7.JM_JourneyStartDate.ToString("yyyy-MM-dd"),
+                        c2b74b71f18f61206f2ef0788f969e3d7.PSI_IsSameDay);
+                    if (ca370d56ff63ff8e641334b80afd660b0.Tables.Count > 0)
+                        cb7cc2d87f6cfccb77b4f385daf6a4879 = ca370d56ff63ff8e641334b80afd660b0.Tables[0];
+                    // True only when the fetched boarding table has at least one row.
+                    c14361132982cbc6b5f537c9cba545934 = cb7cc2d87f6cfccb77b4f385daf6a4879.Rows.Count > 0;
+                }
+                catch (Exception ex) { AppShared.SetErrorLog("Checking Boarding Info : " + ex.ToString()); }
+                return c14361132982cbc6b5f537c9cba545934;
+            }
+        }
+        void SetLabelSize(DataTable dt)
+        {
+            // With rows, the label shrinks to 533x40 and the icon moves to x 476 on the label's
+            // row. Without rows, the label takes 542x50 and the icon's Tag becomes 0.
+            if (dt.Rows.Count > 0)
+            {
+                c990a901e7dbf0b7e3334f30f45f8ea5b.Size = new Size(533, 40);
+                cdc7bed253f53eab378f46efb89f0fea7.Location = new Point(476, c990a901e7dbf0b7e3334f30f45f8ea5b.Location.Y);
+                cdc7bed253f53eab378f46efb89f0fea7.Tag = AppShared.SafeString(dt.Rows[0][CommonColumns.BusCategoryImg]);
+                btn_ToolTip.SetToolTip(cdc7bed253f53eab378f46efb89f0fea7, AppShared.SafeString(dt.Rows[0][CommonColumns.BusCategoryImg]));
+                cdc7bed253f53eab378f46efb89f0fea7.Visible = AppShared.FALSE;
+            }
+            else
+            {
+                c990a901e7dbf0b7e3334f30f45f8ea5b.Size = new Size(542, 50);
+                cdc7bed253f53eab378f46efb89f0fea7.Tag = 0;
+                cdc7bed253f53eab378f46efb89f0fea7.Visible = AppShared.FALSE;
+            }
+        }
+
+    }
+}

@@ -1,0 +1,147 @@
+using TelsaRio.Class;
+using System;
+using System.Data;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace TelsaRio
+{
+	public partial class ITSBooking : Form
+	{
+		private void ShoWNewBookingSummaryReport(DataRow ArowData)
+		{
+			try
+			{
+				// The trip details are stored before GenerateCompanyMarqueeXML and the query run,
+				// as both read them from this object.
+				this.c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID = AppShared.ConvertToInt32(ArowData["CM_CompanyID"]);
+				this.c2b74b71f18f61206f2ef0788f969e3d7.JM_JourneyStartTime = AppShared.SafeString(ArowData["JM_JourneyStartTime"]);
+				this.c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID = AppShared.ConvertToInt32(ArowData["RT_RouteTimeID"]);
+				this.c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID = AppShared.ConvertToInt32(ArowData["RM_RouteID"]);
+				this.c2b74b71f18f61206f2ef0788f969e3d7.RTM_FromCityID = AppShared.ConvertToInt32(ArowData["RTM_FromCityID"]);
+				this.c2b74b71f18f61206f2ef0788f969e3d7.RTM_ToCityID = AppShared.ConvertToInt32(ArowData["RTM_ToCityID"]);
+				this.c2b74b71f18f61206f2ef0788f969e3d7.JM_JourneyCityTime = AppShared.SafeString(ArowData["JM_JourneyCityTime"]);
+				this.c2b74b71f18f61206f2ef0788f969e3d7.RT_BusCategoryID = AppShared.ConvertToInt32(ArowData["RT_BusCategoryID"]);
+				this.c2b74b71f18f61206f2ef0788f969e3d7.PSI_IsSameDay = AppShared.ConvertToInt32(ArowData["PSI_IsSameDay"]);
+				this.GenerateCompanyMarqueeXML();
+				TelsaRio.Class.Properties.dbParameters _dbParameters = new TelsaRio.Class.Properties.dbParameters()
+				{
+					CM_CompanyID = this.c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID,
+					JM_JourneyFrom = this.c2b74b71f18f61206f2ef0788f969e3d7.RTM_FromCityID,
+					JM_JourneyTo = this.c2b74b71f18f61206f2ef0788f969e3d7.RTM_ToCityID,
+					RM_RouteID = this.c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID,
+					RT_RouteTimeID = this.c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID
+				};
+				DateTime jMJourneyStartDate = this.c2b74b71f18f61206f2ef0788f969e3d7.JM_JourneyStartDate;
+				// The date is sent as text in dd/MM/yyyy order, so FetchPickUpDrop receives it in
+				// that fixed layout.
+				_dbParameters.JM_JourneyStartDate = jMJourneyStartDate.ToString("dd/MM/yyyy");
+				_dbParameters.PSI_IsSameDay = this.c2b74b71f18f61206f2ef0788f969e3d7.PSI_IsSameDay;
+				this.ccd15cb533960dc0a3195d880dcad1458 = ITSDatabase.FetchPickUpDrop(_dbParameters);
+				// These columns are added before the null check, so a null result throws here and
+				// ends in the catch below with the labels left unchanged.
+				DataColumn dataColumn = this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("DisplayText", typeof(string));
+				this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("displaytrip", typeof(string));
+				DataColumn dataColumn1 = this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("landmarkname", typeof(string));
+				DataColumn dataColumn2 = this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("JD_JourneyTimeDate", typeof(string));
+				DataColumn dataColumn3 = this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("JM_JourneyCityTime", typeof(int));
+				DataColumn dataColumn4 = this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("OCM_OffCommonPickpPointID", typeof(int));
+				// Cleared first so a previous trip's seat count never survives when the new text
+				// has too few parts.
+				this.c805868a99c800b75af244e7a5b894b2c.Text = "00";
+				if (this.ccd15cb533960dc0a3195d880dcad1458 != null)
+				{
+					if (this.ccd15cb533960dc0a3195d880dcad1458.Columns.Count > 0)
+					{
+						// Snapshot taken before the pickup filter replaces the field, so the drop
+						// list can still be built from the full result.
+						DataTable dataTable = this.ccd15cb533960dc0a3195d880dcad1458.Copy();
+						if (this.ccd15cb533960dc0a3195d880dcad1458.Rows.Count > 0 && this.ccd15cb533960dc0a3195d880dcad1458.Columns.Contains("PGM_PhotographerID"))
+						{
+							this.ccd15cb533960dc0a3195d880dcad1458.DefaultView.RowFilter = "PGM_PhotographerID = 1";
+							this.ccd15cb533960dc0a3195d880dcad1458 = this.ccd15cb533960dc0a3195d880dcad1458.DefaultView.ToTable();
+						}
+						this.cmbPickUpPoint.ForeColor = Color.Black;
+						this.CmbDropPoint.ForeColor = Color.Black;
+						this.ccd15cb533960dc0a3195d880dcad1458 = this.TransformPickupPointData(this.ccd15cb533960dc0a3195d880dcad1458, "PickupPoint");
+						if (this.ccd15cb533960dc0a3195d880dcad1458.Rows.Count == 0)
+						{
+							// When no point remains, the table is rebuilt with one placeholder row
+							// whose value is 0; the selected-value check below then treats it as
+							// no real point, and the red text marks it.
+							this.ccd15cb533960dc0a3195d880dcad1458 = new DataTable();
+							this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("DisplayText", typeof(string));
+							this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("OCM_OffCommonPickpPointID", typeof(int));
+							this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("landmarkname", typeof(string));
+							this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("JD_JourneyTimeDate", typeof(string));
+							this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("displaytrip", typeof(string));
+							DataRow dataColumn5 = this.ccd15cb533960dc0a3195d880dcad1458.NewRow();
+							dataColumn5["DisplayText"] = "No Point Available For This Route/Time";
+							dataColumn5["OCM_OffCommonPickpPointID"] = 0;
+							this.ccd15cb533960dc0a3195d880dcad1458.Rows.Add(dataColumn5);
+							this.cmbPickUpPoint.ForeColor = Color.Red;
+						}
+						// Flag stays true while DataSource is assigned and is reset after the try,
+						// on success or failure, so code that reads it can tell binding-driven
+						// changes apart.
+						this.cb2da8946bbabe70c74799c61f5f75d0f = true;
+						this.cmbPickUpPoint.DataSource = this.ccd15cb533960dc0a3195d880dcad1458;
+						this.cmbPickUpPoint.DisplayMember = "DisplayText";
+						this.cmbPickUpPoint.ValueMember = "OCM_OffCommonPickpPointID";
+						if (AppShared.ConvertToInt32(this.cmbPickUpPoint.SelectedValue) > 0)
+						{
+							try
+							{
+								// The third '-' part of the pickup text is taken as the free seat
+								// count; "A - 10:30 - 12" gives "Available Seats : 12". Fewer than
+								// three parts leaves "00".
+								string[] strArrays = this.cmbPickUpPoint.Text.Split(new char[] { '-' });
+								if (strArrays.Length > 2)
+								{
+									this.c805868a99c800b75af244e7a5b894b2c.Text = string.Concat("Available Seats : ", strArrays[2].Trim());
+								}
+							}
+							catch
+							{
+							}
+						}
+						this.c3f79ed632a93167a54d3a29c6eadc1fd = dataTable.Copy();
+						if (this.c3f79ed632a93167a54d3a29c6eadc1fd.Rows.Count > 0 && this.c3f79ed632a93167a54d3a29c6eadc1fd.Columns.Contains("PGM_PhotographerID"))
+						{
+							this.c3f79ed632a93167a54d3a29c6eadc1fd.DefaultView.RowFilter = "PGM_PhotographerID = 2";
+							this.c3f79ed632a93167a54d3a29c6eadc1fd = this.c3f79ed632a93167a54d3a29c6eadc1fd.DefaultView.ToTable();
+						}
+						this.c3f79ed632a93167a54d3a29c6eadc1fd = this.TransformPickupPointData(this.c3f79ed632a93167a54d3a29c6eadc1fd, "DropPoint");
+						if (this.c3f79ed632a93167a54d3a29c6eadc1fd.Rows.Count == 0)
+						{
+							this.c3f79ed632a93167a54d3a29c6eadc1fd = new DataTable();
+							this.c3f79ed632a93167a54d3a29c6eadc1fd.Columns.Add("DisplayText", typeof(string));
+							this.c3f79ed632a93167a54d3a29c6eadc1fd.Columns.Add("OCM_OffCommonPickpPointID", typeof(int));
+							this.c3f79ed632a93167a54d3a29c6eadc1fd.Columns.Add("landmarkname", typeof(string));
+							this.c3f79ed632a93167a54d3a29c6eadc1fd.Columns.Add("JD_JourneyTimeDate", typeof(string));
+							this.c3f79ed632a93167a54d3a29c6eadc1fd.Columns.Add("displaytrip", typeof(string));
+							DataRow dataColumn6 = this.c3f79ed632a93167a54d3a29c6eadc1fd.NewRow();
+							dataColumn6["DisplayText"] = "No Point Available For This Route/Time";
+							dataColumn6["OCM_OffCommonPickpPointID"] = 0;
+							this.c3f79ed632a93167a54d3a29c6eadc1fd.Rows.Add(dataColumn6);
+							this.CmbDropPoint.ForeColor = Color.Red;
+						}
+						this.CmbDropPoint.DataSource = this.c3f79ed632a93167a54d3a29c6eadc1fd;
+						this.CmbDropPoint.DisplayMember = "DisplayText";
+						this.CmbDropPoint.ValueMember = "OCM_OffCommonPickpPointID";
+						this.BINDDATA();
+					}
+				}
+			}
+			catch (Exception exception)
+			{
+				// Any failure is logged and not rethrown; the combo boxes may be left partly
+				// bound.
+				AppShared.SetErrorLog(string.Concat("ITSBooking => ShoWNewBookingSummaryReport", exception.ToString()));
+			}
+			this.cb2da8946bbabe70c74799c61f5f75d0f = false;
+		}
+	}
+}

@@ -1,0 +1,348 @@
+namespace TelsaRio
+{
+    using System;
+    using System.Data;
+    using System.Globalization;
+    using System.Linq;
+    using System.Runtime.CompilerServices;
+    using System.Windows.Forms;
+
+    public partial class ITSCrystalReports : Form
+    {
+        private void Refresh_Tick(object sender, EventArgs e)
+        {
+            Application.DoEvents();
+        }
+
+        private void Form_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Escape)
+            {
+                bool flag = this.c626bf81b3b743ad8dcfd0366f418b531.Focus();
+            }
+        }
+
+        /// <summary>
+        /// Validates the ticket number, asks for confirmation, then sends status 13 for Hold or 17
+        /// for Release with a branch-code/user-name tag.
+        /// </summary>
+        private void HoldReleaseButton_Click(object sender, EventArgs e)
+        {
+            if (this.c626bf81b3b743ad8dcfd0366f418b531.Text.Trim() == "")
+            {
+                string text;
+                text = "Please enter Ticket No to Release.";
+                ZalviRen.Show(text, "TELSARIO", ZalviRen.MessageIcon.Exclamation);
+                return;
+            }
+            int num = 0;
+            bool flag = int.TryParse(this.c626bf81b3b743ad8dcfd0366f418b531.Text.Trim(), out num);
+            if (!flag)
+            {
+                string text;
+                text = "Please enter Valid Ticket No to Release.";
+                ZalviRen.Show(text, "TELSARIO", ZalviRen.MessageIcon.Exclamation);
+                return;
+            }
+            string text2;
+            text2 = "Do you want to " + this.c4196af0a26db6acaafdf56b37fee6c68.Text + " this ticket?";
+            if (ZalviRen.Show(text2, "TELSARIO", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.MessageDialogResult.No)
+            {
+                GC.Collect();
+                return;
+            }
+            string text3 = AppShared.Branch_Code + "/" + AppShared.Branch_UserName;
+            // The button caption selects the action, so any caption other than "Hold" or "Release"
+            // skips the database call but still clears the form.
+            if (this.c4196af0a26db6acaafdf56b37fee6c68.Text == "Hold")
+            {
+                flag = ITSDatabase.PutPhoneTicketOnHold(AppShared.Branch_User_Id, num, 13, text3);
+            }
+            else if (this.c4196af0a26db6acaafdf56b37fee6c68.Text == "Release")
+            {
+                flag = ITSDatabase.PutPhoneTicketOnHold(AppShared.Branch_User_Id, num, 17, text3);
+            }
+            // The checkbox decides whether the refresh timer is started after an update.
+            if (this.c7ec3fcb78b54367d38522a6ac25604a4.Checked)
+            {
+                this.cf4cbfc14fe89b1c929d18091b017ae9d.Start();
+            }
+            this.c9376e83971ad7cd281a6fe1a660d506f.Text = "";
+            this.c67fc0ab0fa7b1ab36ff31474f1a7a972.Text = "";
+            this.c4196af0a26db6acaafdf56b37fee6c68.Text = "Hold";
+            base.Show();
+            // Throws if the combo holds fewer than ten items.
+            this.c626bf81b3b743ad8dcfd0366f418b531.SelectedIndex = 9;
+            bool flag2 = this.c626bf81b3b743ad8dcfd0366f418b531.Focus();
+        }
+
+        private void TicketCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The flag and the empty-table check stop this handler from filling fields while the
+            // combo is being loaded or before bookings are available.
+            if (this.cb2da8946bbabe70c74799c61f5f75d0f || this.c5b66b469eb3b3cee957553aa5899907c.Rows.Count == 0)
+            {
+                return;
+            }
+            if (this.c626bf81b3b743ad8dcfd0366f418b531.Text != "-Select-")
+            {
+                DataTable dataTable = this.c5b66b469eb3b3cee957553aa5899907c.Copy();
+                // Single quotes are doubled so a typed ticket number cannot break the RowFilter
+                // expression.
+                dataTable.DefaultView.RowFilter = "JNo='" + this.c626bf81b3b743ad8dcfd0366f418b531.Text.Trim().Replace("'", "''") + "'";
+                dataTable = dataTable.DefaultView.ToTable();
+                if (dataTable.Rows.Count > 0)
+                {
+                    this.c9376e83971ad7cd281a6fe1a660d506f.Text = dataTable.Rows[0]["MobileNo"].ToString();
+                    this.c67fc0ab0fa7b1ab36ff31474f1a7a972.Text = dataTable.Rows[0]["ContactPerson"].ToString();
+                    // Status "4" is treated as already on hold, so the button offers Release; any
+                    // other status offers Hold.
+                    if (dataTable.Rows[0]["Status"].ToString() == "4")
+                    {
+                        this.c4196af0a26db6acaafdf56b37fee6c68.Text = "Release";
+                    }
+                    else
+                    {
+                        this.c4196af0a26db6acaafdf56b37fee6c68.Text = "Hold";
+                    }
+                    // Only the user who booked the ticket may hold or release it.
+                    this.c4196af0a26db6acaafdf56b37fee6c68.Enabled = (dataTable.Rows[0]["User_Id"].ToString() == AppShared.Branch_User_Id.ToString());
+                }
+                else
+                {
+                    this.c9376e83971ad7cd281a6fe1a660d506f.Text = "";
+                    this.c67fc0ab0fa7b1ab36ff31474f1a7a972.Text = "";
+                    this.c4196af0a26db6acaafdf56b37fee6c68.Text = "Hold";
+                    this.c4196af0a26db6acaafdf56b37fee6c68.Enabled = false;
+                }
+                return;
+            }
+            this.c9376e83971ad7cd281a6fe1a660d506f.Text = "";
+            this.c67fc0ab0fa7b1ab36ff31474f1a7a972.Text = "";
+            this.c4196af0a26db6acaafdf56b37fee6c68.Text = "Hold";
+            this.c4196af0a26db6acaafdf56b37fee6c68.Enabled = false;
+        }
+
+        private void TicketCombo_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Enter)
+            {
+                this.c4196af0a26db6acaafdf56b37fee6c68.Focus();
+            }
+        }
+
+        /// <summary>
+        /// Adds DateP, TimeP, Sort and SortKey to the caller's table and fills DateSort and
+        /// TimeSort, so both columns must already exist; on any exception the error is logged and
+        /// the table comes back with whatever columns were added so far, unsorted.
+        /// </summary>
+        private DataTable GetSortedTable(DataTable table)
+        {
+            try
+            {
+                DataColumn dataColumn = table.Columns.Add("DateP", typeof(string));
+                DataColumn dataColumn2 = table.Columns.Add("TimeP", typeof(string));
+                table.Columns.Add("Sort", typeof(string));
+                DataColumn dataColumn3 = table.Columns.Add("SortKey", typeof(int));
+                int num = 0;
+                while (num < table.Rows.Count)
+                {
+                    DataRow dataRow = table.Rows[num];
+                    string columnName = "Sort";
+                    string text;
+                    if (!AppShared.SafeString(table.Rows[num]["AppointmentDate"]).Contains("NEW"))
+                    {
+                        text = "Past";
+                    }
+                    else
+                    {
+                        text = "NEW";
+                    }
+                    dataRow[columnName] = text;
+                    string text2 = table.Rows[num]["AppointmentDate"].ToString();
+                    char[] array = new char[1];
+                    array[0] = '-';
+                    string[] array2 = text2.Split(array);
+                    string text3 = table.Rows[num]["AppointmentDate"].ToString();
+                    // Only a two-digit leading date part gets the "20" prefix, so "24-05-01"
+                    // becomes "2024-05-01" while a four-digit year is left as is.
+                    if (array2 != null && array2.Length >= 3 && array2[0].Length == 2)
+                    {
+                        text3 = "20" + table.Rows[num]["AppointmentDate"].ToString();
+                    }
+                    table.Rows[num]["DateP"] = text3;
+                    table.Rows[num]["DateSort"] = text3;
+                    num++;
+                }
+                int num2 = 0;
+                while (num2 < table.Rows.Count)
+                {
+                    string text2 = table.Rows[num2]["AppointmentDate"].ToString();
+                    char[] array = new char[1];
+                    array[0] = ' ';
+                    string[] array3 = text2.Split(array);
+                    string text4 = table.Rows[num2]["Sort"].ToString();
+                    // Rows whose date text has fewer than three space-separated parts get no
+                    // TimeP; the later Convert.ToInt32 on that empty value throws and ends sorting
+                    // for every row.
+                    if (array3.Length >= 3)
+                    {
+                        int num4 = AppShared.ConvertToInt32(array3[1]);
+                        string text5 = array3[2].ToString().Replace("NEW", "");
+                        text5 = text5.ToString().Replace("Past", "");
+                        int num5 = AppShared.ConvertToInt32(text5);
+                        // Past times are forced into the afternoon: 3 becomes 15, 12 becomes 12
+                        // and 0 becomes 12; NEW hours are kept as parsed.
+                        num4 = ((text4 == "NEW") ? num4 : (num4 % 12 + 12));
+                        // Throws for an hour above 23 or a minute above 59, which drops to the
+                        // catch and leaves the whole table unsorted.
+                        DateTime dateTime = new DateTime(DateTime.Today.Year, DateTime.Today.Month, DateTime.Today.Day, num4, num5, 0);
+                        // A NEW booking at hour 0 is shown as 12:mm rather than 00:mm, e.g. minute
+                        // 5 gives "12:05".
+                        if (text4 == "NEW" && num4 == 0)
+                        {
+                            table.Rows[num2]["TimeP"] = "12:" + num5.ToString("00");
+                        }
+                        else
+                        {
+                            table.Rows[num2]["TimeP"] = dateTime.ToString("HH:mm");
+                        }
+                    }
+                    num2++;
+                }
+                int num3 = 0;
+                while (num3 < table.Rows.Count)
+                {
+                    string text6 = table.Rows[num3]["Sort"].ToString();
+                    string text7;
+                    string[] array4;
+                    int num6;
+                    int num7;
+                    string[] array5;
+                    if (text6 == "NEW")
+                    {
+                        text7 = table.Rows[num3]["TimeP"].ToString();
+                        char[] array = new char[1];
+                        array[0] = ':';
+                        array4 = text7.Split(array);
+                        num6 = Convert.ToInt32(array4[0]);
+                        int num8 = Convert.ToInt32(array4[1]);
+                        // Later NEW hours (9 to 24) get SortKey 9 and earlier ones 8, so after the
+                        // ascending sort NEW bookings before 9:00 come first, then later NEW ones,
+                        // then Past rows.
+                        if (num6 > 8 && num6 <= 24)
+                        {
+                            table.Rows[num3][dataColumn3] = 9;
+                            table.Rows[num3]["TimeSort"] = 1;
+                        }
+                        else if (num6 == 0)
+                        {
+                            table.Rows[num3][dataColumn3] = 8;
+                            table.Rows[num3]["TimeSort"] = 2;
+                        }
+                        else
+                        {
+                            table.Rows[num3][dataColumn3] = 8;
+                            table.Rows[num3]["TimeSort"] = 3;
+                        }
+                    }
+                    if (text6 == "Past")
+                    {
+                        text7 = table.Rows[num3]["TimeP"].ToString();
+                        char[] array = new char[1];
+                        array[0] = ':';
+                        array5 = text7.Split(array);
+                        num7 = Convert.ToInt32(array5[0]);
+                        int num9 = Convert.ToInt32(array5[1]);
+                        // Past rows with hour 13 or more get 300, after those with hour 0 at 200;
+                        // a Past row with hour 1 to 12 gets no SortKey and stays null, which the
+                        // ascending sort places before all keyed rows.
+                        if (num7 > 12)
+                        {
+                            table.Rows[num3][dataColumn3] = 300;
+                            table.Rows[num3]["TimeSort"] = 4;
+                        }
+                        if (num7 == 0)
+                        {
+                            table.Rows[num3][dataColumn3] = 200;
+                            table.Rows[num3]["TimeSort"] = 5;
+                        }
+                    }
+                    num3++;
+                }
+                // DefaultView.ToTable returns a new table, so callers must use the returned table
+                // rather than the one passed in.
+                table.DefaultView.Sort = "SortKey Asc";
+                table = table.DefaultView.ToTable();
+            }
+            catch (Exception ex)
+            {
+                AppShared.SetErrorLog("ITS Bus/GetSortedTable: Error \n" + ex.ToString());
+            }
+            return table;
+        }
+
+        private void SlidePanel_Click(object sender, EventArgs e)
+        {
+            this.cede144a63a7b2c963cf6966c55916c83.Enabled = true;
+            // Stopping before starting restarts the interval so a click mid-slide does not wait
+            // out the old tick.
+            this.cede144a63a7b2c963cf6966c55916c83.Stop();
+            this.cede144a63a7b2c963cf6966c55916c83.Start();
+            this.cf72bb680d6122c4cc185d75e97b2f6cc.Visible = false;
+        }
+
+        /// <summary>
+        /// Each tick moves the panel 30 pixels: opening grows it until the height exceeds 600,
+        /// closing shrinks it while above 30 and then snaps it to 23.
+        /// </summary>
+        private void SlideTimer_Tick(object sender, EventArgs e)
+        {
+            if (AppShared.UpDown == "Show")
+            {
+                if (this.cf72bb680d6122c4cc185d75e97b2f6cc.Height <= 600)
+                {
+                    this.c197e9382a460aad9cdadb70b889fcaff.Visible = false;
+                    this.cf72bb680d6122c4cc185d75e97b2f6cc.Height += 30;
+                    return;
+                }
+                // The direction flag flips at each end so the next click runs the slide the other
+                // way.
+                AppShared.UpDown = "Hide";
+                this.cede144a63a7b2c963cf6966c55916c83.Stop();
+                return;
+            }
+            else
+            {
+                if (this.cf72bb680d6122c4cc185d75e97b2f6cc.Height > 30)
+                {
+                    this.cf72bb680d6122c4cc185d75e97b2f6cc.Height -= 30;
+                    return;
+                }
+                // The collapsed height of 23 differs from the 30-pixel step, so the panel returns
+                // to its header size rather than zero.
+                AppShared.UpDown = "Show";
+                this.cf72bb680d6122c4cc185d75e97b2f6cc.Height = 23;
+                this.c197e9382a460aad9cdadb70b889fcaff.Visible = true;
+                this.cf72bb680d6122c4cc185d75e97b2f6cc.Visible = true;
+                this.cede144a63a7b2c963cf6966c55916c83.Stop();
+            }
+        }
+
+        private void RestartSlideTimer(object sender, EventArgs e)
+        {
+            this.cede144a63a7b2c963cf6966c55916c83.Stop();
+            this.cede144a63a7b2c963cf6966c55916c83.Start();
+        }
+
+        private void SlideIcon_MouseDown(object sender, MouseEventArgs e)
+        {
+            this.c197e9382a460aad9cdadb70b889fcaff.BorderStyle = BorderStyle.None;
+        }
+
+        private void SlideIcon_MouseUp(object sender, MouseEventArgs e)
+        {
+            this.c197e9382a460aad9cdadb70b889fcaff.BorderStyle = BorderStyle.None;
+        }
+    }
+}

@@ -1,0 +1,44 @@
+ using System;
+using System.Data.OleDb;
+using System.Web;
+using System.Web.Security;
+using System.Windows.Forms;
+
+namespace TelsaRio
+{
+    public partial class ITSPNRDetails : Form
+    {
+        /// <summary>
+        /// Records a number in the form's Tag for the caller to read after the dialog closes; the
+        /// value is whatever AppShared.ConvertToInt32 makes of the button's own Tag.
+        /// </summary>
+        private void PrimaryButton_Click(object sender, EventArgs e)
+        {
+            this.Tag = AppShared.ConvertToInt32(cf6201cee3840db8de34eeae70232275a.Tag);
+        }
+
+        private void SecondaryButton_Click(object sender, EventArgs e)
+        {
+            this.Tag = AppShared.ConvertToInt32(cc1c2537776db6183c531c684af40b489.Tag);
+        }
+
+        /// <summary>
+        /// Keystroke filtering is left to AppShared.Numeric_KeyPress, so this field accepts digits
+        /// only.
+        /// </summary>
+        private void NumericField_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            AppShared.Numeric_KeyPress(sender, e);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            // Managed components are released only on an explicit dispose, not from the finalizer.
+            if (disposing && (c07526ae4f4ed817167a84f1216e2b29c != null))
+            {
+                c07526ae4f4ed817167a84f1216e2b29c.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,293 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
+using System.Data.SqlClient;
+
+namespace TelsaRio
+{
+    public partial class ITSRouteTransfer : Form
+    {
+        /// <summary>
+        /// Handles a left-click on the seat-move button: confirms with the clerk, looks up fares
+        /// for both trips, stores the transfer request, adds a local log row and refreshes the seat
+        /// counts. Any exception is written to the error log and the handler returns without
+        /// rethrowing.
+        /// </summary>
+        private void btnChangeRouteSeating01_Click(object sender, MouseEventArgs e)
+        {
+            try
+            {
+                if (e.Button == MouseButtons.Left)
+                {
+                    string BusSeatVariable, DialogMsg;
+                    // If the target seat button still has the default chart colour, no seat has
+                    // been picked, so the clerk is warned and nothing is stored.
+                    if (cdbc007b78cf5845781c3ba9da9ea5b2a.BackColor != AppShared.ChartSeatBackColor)
+                    {
+                        // The seat number shown in the warning has carriage returns, line feeds
+                        // and spaces removed, so a button caption spread over several lines shows
+                        // as one token.
+                        BusSeatVariable = cde27339c325182f3f79aeaae66e05797;
+                        BusSeatVariable = BusSeatVariable.Replace("\r", "");
+                        BusSeatVariable = BusSeatVariable.Replace("\n", "");
+                        BusSeatVariable = BusSeatVariable.Replace(" ", "");
+
+                        DialogMsg = "You have not selected any Seat No. \n\n To transfer seat " + BusSeatVariable + ", please select Seat No.";
+                        ZalviRen.Show(DialogMsg, AppShared.iTSMessageTitle, ZalviRen.MessageIcon.Hand);
+
+                        System.GC.Collect();
+                        c65536811fd73af592bc0216f5c1114c7.Visible = false;
+                        return;
+                    }
+                    
+                    c2ce56fc899d09bd551782f6ddda84f01 = true;
+                    c65536811fd73af592bc0216f5c1114c7.Visible = true;
+                    
+                    // The line breaks and spaces found in the source seat text are added back to
+                    // the caption before that text is stripped, so the target button keeps the
+                    // same caption layout.
+                    string DisplayText = cde27339c325182f3f79aeaae66e05797;
+                    if (cdd1b2b3abb77fbb6801413a022548218.Contains("\r"))
+                        DisplayText = DisplayText + "\r";
+                    if (cdd1b2b3abb77fbb6801413a022548218.Contains("\n"))
+                        DisplayText = DisplayText + "\n";
+                    if (cdd1b2b3abb77fbb6801413a022548218.Contains(" "))
+                        DisplayText = DisplayText + " ";
+                    
+                    // Only carriage returns and line feeds are removed here, not spaces, so a
+                    // value with inner spaces is compared and stored with those spaces kept.
+                    cdd1b2b3abb77fbb6801413a022548218 = cdd1b2b3abb77fbb6801413a022548218.Replace("\r", "");
+                    cdd1b2b3abb77fbb6801413a022548218 = cdd1b2b3abb77fbb6801413a022548218.Replace("\n", "");
+                    string DisplayMsg = "You are about to transfer bus seat";
+                    string SeatMsg;
+
+                    // When the two seat values are equal after stripping, the prompt names one
+                    // seat; otherwise it reads "seat A to seat B".
+                    if (cdd1b2b3abb77fbb6801413a022548218 != cde27339c325182f3f79aeaae66e05797)
+                    {
+                        SeatMsg = " " + cdd1b2b3abb77fbb6801413a022548218 + " to seat " + cde27339c325182f3f79aeaae66e05797 + " ";
+                    }
+                    else
+                    {
+                        SeatMsg = " " + cdd1b2b3abb77fbb6801413a022548218 + ". ";
+                    }
+
+                    DisplayMsg = DisplayMsg + SeatMsg + "Would you like to continue?";
+                    
+                    // Button2 (No) is the default, so pressing Enter cancels the transfer.
+                    if (ZalviRen.Show(DisplayMsg, AppShared.iTSMessageTitle, ZalviRen.MessageButtons.YesNo, 
+                        ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Asterisk) == DialogResult.No)
+                    {
+                        System.GC.Collect();
+                        return;
+                    }
+
+                    Application.DoEvents();
+                    System.GC.Collect();
+
+                    // The source seat is reset to the chart colour with an empty Tag, and the
+                    // chosen seat takes the colour and Tag of the selected control, so the chart
+                    // shows the move before the database call.
+                    c37dc5fe221f5270f1b6089c969eb4070.BackColor = AppShared.ChartSeatBackColor;
+                    c37dc5fe221f5270f1b6089c969eb4070.Tag = "";
+                    c37dc5fe221f5270f1b6089c969eb4070.Text = c37dc5fe221f5270f1b6089c969eb4070.Text.Replace("\r", "");
+                    c37dc5fe221f5270f1b6089c969eb4070.Text = c37dc5fe221f5270f1b6089c969eb4070.Text.Replace("\n", "");
+
+                    cdbc007b78cf5845781c3ba9da9ea5b2a.Text = DisplayText;
+                    cdbc007b78cf5845781c3ba9da9ea5b2a.BackColor = c65536811fd73af592bc0216f5c1114c7.BackColor;
+                    cdbc007b78cf5845781c3ba9da9ea5b2a.Tag = c65536811fd73af592bc0216f5c1114c7.Tag;
+                    
+                    // The user id comes from the selected control's Tag, so it must hold a value
+                    // AppShared.ConvertToInt32 accepts.
+                    int UserID = AppShared.ConvertToInt32(c65536811fd73af592bc0216f5c1114c7.Tag);
+                    
+                    // The dates sent to the database use the culture-independent "yyyy-MM-dd"
+                    // form; the local log row further down uses "dd/MM/yyyy" for display.
+                    string TripDate = c4481731b7a07c77751f87a9c779cea50.Value.ToString("yyyy-MM-dd");
+                    string TransferDate = c6ecebe059be0dae6d19bd9e7954f7241.Value.ToString("yyyy-MM-dd");
+                    
+                    int TripRouteID = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
+                    int TripBusId = AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue);
+                    int NewBusId = AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue);
+                    int TransferRouteID = AppShared.ConvertToInt32(cdd81f172f9d8f023cc29f1d0e05ada7b.SelectedValue);
+                    int TransferPricingID = AppShared.ConvertToInt32(c134c87671f2cda1901ec914c42a4bfa1.SelectedValue);
+                    int TripPricingID = AppShared.ConvertToInt32(ceac716b5119d6827c646e3717480269f.SelectedValue);
+
+                    // Each GetExpressPricingDetails call sets form fields as a side effect. The
+                    // child flag is read straight after the "TRIP" call and the fill-seat value
+                    // straight after the "TRANSFER" call, so these calls and reads must stay in
+                    // this order.
+                    GetExpressPricingDetails(TripRouteID, TripBusId, NewBusId, TransferPricingID, "TRIP");
+                    int NEW_IS_CHILD = cb7b10ebb97b469de0d965407da3072a9;
+
+                    GetExpressPricingDetails(TripRouteID, TripBusId, TransferRouteID, TripPricingID, "TRANSFER");
+                    int NEW_FILL_SEAT = c0130ef631786d0ca6c5742e0094d3799;
+
+                    string NEW_BUS_NAME = GetDisplayName(c134c87671f2cda1901ec914c42a4bfa1.Text);
+                    string NEW_SUBROUTE = GetDisplayName(ceac716b5119d6827c646e3717480269f.Text);
+
+                    // The closed-trip check runs after the chart has been recoloured, so a closed
+                    // trip returns with the seat colours already changed and no request stored.
+                    if (CheckIfTripClosed() == true) return;
+
+                    string msg = "", errmsg = "";
+
+                    bool res = ITSDatabase.InsertTempRouteTransfer(AppShared.Company_Id_Session, 
+                                                            AppShared.Branch_User_Id, 
+                                                            UserID,
+                                                            TripDate, 
+                                                            TransferDate,
+                                                            cdd1b2b3abb77fbb6801413a022548218, 
+                                                            cde27339c325182f3f79aeaae66e05797,
+                                                            NewBusId, 
+                                                            TransferRouteID, 
+                                                            TransferPricingID, 
+                                                            TripPricingID, 
+                                                            c551be2912d95189bee62e28338a8cdd2,
+                                                            c96279bb82206de64c8a889dab405f0c3,
+                                                            NEW_BUS_NAME, NEW_SUBROUTE, 
+                                                            NEW_IS_CHILD, 
+                                                            NEW_FILL_SEAT, 
+                                                            out msg, out errmsg);
+                    // msg is compared to the exact strings "SUCCESS" and "ERROR". Any other value
+                    // shows no message and clears neither panel, but the res checks below still
+                    // run.
+                    if (msg.ToString() == "SUCCESS")
+                    {
+                        ZalviRen.Show("Transfer request for \nticket " + cdd1b2b3abb77fbb6801413a022548218.ToString() +
+                                           " to seat " + cde27339c325182f3f79aeaae66e05797.ToString() +
+                                           " / " + cde27339c325182f3f79aeaae66e05797.ToString() +
+                                           " has been added successfully.", AppShared.iTSMessageTitle, ZalviRen.MessageIcon.Information);
+
+                        ClearRequest_Trip_Click(c43bda00dcc120c7b5411a04ffc73e877, new EventArgs());
+                        ClearRequest_Transfer_Click(c9d66f9821305abf966424d8c08d544e1, new EventArgs());
+                    }
+                    else if (msg.ToString() == "ERROR")
+                    {
+                        ZalviRen.Show("Transfer request for \nticket " + cdd1b2b3abb77fbb6801413a022548218.ToString() +
+                                           " to seat " + cde27339c325182f3f79aeaae66e05797.ToString() +
+                                           " / " + cde27339c325182f3f79aeaae66e05797.ToString() +
+                                           " could not be added.\nPlease contact your administrator!", 
+                                           AppShared.iTSMessageTitle,
+                                           ZalviRen.MessageIcon.Error);
+
+                        ClearRequest_Trip_Click(c43bda00dcc120c7b5411a04ffc73e877, new EventArgs());
+                        ClearRequest_Transfer_Click(c9d66f9821305abf966424d8c08d544e1, new EventArgs());
+                    }
+                    // The transferred-seat counter goes up only when the insert returned true, no
+                    // matter which message was shown.
+                    if (res)
+                    {
+                        c14a1f6827aa924d13a07247c4d308047 = false;
+                        ca1c4f9b4303b5ff839bdba07fc7a36a1 = true;
+                        c3e08a9444a301a31b33877df9cf584df = c3e08a9444a301a31b33877df9cf584df + 1;
+                    }
+
+                    // When the transferred count reaches the total, further transfers are blocked
+                    // by clearing that flag.
+                    if ((c23159d8efa5494e8f2869e27b877e7ef - c3e08a9444a301a31b33877df9cf584df) <= 0)
+                    {
+                        c14a1f6827aa924d13a07247c4d308047 = false;
+                    }
+
+                    if (res)
+                    {
+                        try
+                        {
+                            DataRow dr;
+                            dr = AppShared.DtRouteXFer.NewRow();
+                            // ItemIdxfer is the row count plus one. It stays unique only while
+                            // rows are never removed from the shared table.
+                            dr["ItemIdxfer"] = AppShared.DtRouteXFer.Rows.Count + 1;
+                            dr["UserIdXfer"] = UserID;
+                            // Each descriptive column holds "text^id^TT"; anything reading these
+                            // columns has to split on '^'.
+                            dr["BusNameXfer"] = c402cdaf6234b3d143d24ace8db1d9bec.Text + "^" + TripRouteID + "^TT";
+                            dr["RouteIDXfer"] = cc53b8ac1a4d82349f200c52b8731e4c1.Text + "^" + TripBusId + "^TT";
+                            dr["BusSeatXfer"] = cde27339c325182f3f79aeaae66e05797;
+                            dr["newBusSeatXfer"] = cdd1b2b3abb77fbb6801413a022548218;
+                            // SelectedValue.ToString() throws if nothing is selected, and the
+                            // empty catch below then silently drops the log row after the request
+                            // was already stored.
+                            dr["newBusNameXfer"] = cefc2745fa564aed5a73f986ecf567356.Text + "^" + cefc2745fa564aed5a73f986ecf567356.SelectedValue.ToString() + "^TT";
+                            dr["newTimeTableCodeXfer"] = cdd81f172f9d8f023cc29f1d0e05ada7b.Text + "^" + cdd81f172f9d8f023cc29f1d0e05ada7b.SelectedValue.ToString() + "^TT";
+                            dr["newRouteIDXfer"] = c134c87671f2cda1901ec914c42a4bfa1.Text + "^" + c134c87671f2cda1901ec914c42a4bfa1.SelectedValue.ToString() + "^TT";
+                            dr["newPricingCodeXfer"] = ceac716b5119d6827c646e3717480269f.Text + "^" + ceac716b5119d6827c646e3717480269f.SelectedValue.ToString() + "^TT";
+                            dr["TripDateXfer"] = this.c4481731b7a07c77751f87a9c779cea50.Value.ToString("dd/MM/yyyy");
+                            dr["TransTypeXfer"] = this.c6ecebe059be0dae6d19bd9e7954f7241.Value.ToString("dd/MM/yyyy");
+                            dr["TransferTime"] = AppShared.GetServerDateTime.ToLongTimeString() + "";
+
+                            AppShared.DtRouteXFer.Rows.Add(dr);
+
+                        }
+                        catch
+                        {
+                        }
+                    }
+
+                    // Transfer controls are disabled after every confirmed attempt, whether or not
+                    // it succeeded.
+                    ca2e9512e3b64756cc34a268332f5620e.Enabled = false;
+                    c35211c91d26e976cfe21393b6c8a3326.Enabled = false;
+
+                    if (cc28ff32d58f41c746b96d3f63bf76227 != null)
+                    {
+                        foreach (Control ctrl in cc28ff32d58f41c746b96d3f63bf76227.Controls)
+                        {
+                            if (ctrl is Button)
+                            {
+                                // Only the first button named "btnRouteSeating10" is disabled; the
+                                // loop stops once it is found.
+                                if (ctrl.Name == "btnRouteSeating10")
+                                {
+                                    ctrl.Enabled = false;
+                                    break;
+                                }
+                            }
+                        }
+                    }
+
+                    c5e88dd4009c1a42974db845c68cc3b20.Enabled = false;
+                    // Both labels are clamped. For example, with 40 total and 42 transferred,
+                    // vacant shows 0 and transferred shows 40.
+                    ce910a93088fdb9da4055d89ca8f02fa0.Text = "TOTAL VACANT SEATS: " + ((c23159d8efa5494e8f2869e27b877e7ef - c3e08a9444a301a31b33877df9cf584df) < 0 ? 0 : (c23159d8efa5494e8f2869e27b877e7ef - c3e08a9444a301a31b33877df9cf584df));
+                    c47d687a72a57454610e4522915156d3a.Text = "TOTAL TRANSFERRED SEATS: " + ((c3e08a9444a301a31b33877df9cf584df > c23159d8efa5494e8f2869e27b877e7ef) ? c23159d8efa5494e8f2869e27b877e7ef : c3e08a9444a301a31b33877df9cf584df);
+                    // Seat status is reloaded for both charts, which may recolour buttons, so the
+                    // caption clean-up below has to come after it.
+                    LoadStatusSeat_Trip("TRANSFER");
+                    LoadStatusSeat("TRIP");
+
+                    if (cc28ff32d58f41c746b96d3f63bf76227 != null)
+                    {
+                        foreach (Control ctrl in cc28ff32d58f41c746b96d3f63bf76227.Controls)
+                        {
+                            if (ctrl is Button)
+                            {
+                                // Vacant buttons (default colour) get every space and line break
+                                // removed from their caption, so no multi-line text is left over
+                                // from earlier moves.
+                                if (ctrl.BackColor == AppShared.ChartSeatBackColor)
+                                {
+                                    string btntxt = ctrl.Text.Trim();
+                                    btntxt = btntxt.Replace("\r", "");
+                                    btntxt = btntxt.Replace("\n", "");
+                                    btntxt = btntxt.Replace(" ", "");
+                                    ctrl.Text = btntxt;
+                                }
+                            }
+                        }
+                    }
+                    return;
+
+                }
+            }
+            catch (Exception Ex)
+            {
+                AppShared.SetErrorLog("Message: btnChangeRouteSeating01_Click: " + Ex.ToString());
+                return;
+            }
+        }
+    }
+}

@@ -1,0 +1,245 @@
+using System;
+using System.Data;
+
+namespace TelsaRio
+{
+    public partial class ITSRouteTransfer : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// Builds the company-scoped route table, applies the user's city or route filter, fills
+        /// the transfer pick lists, then loads the origin and target transfer data; any exception
+        /// is logged and the form keeps whatever state it had reached.
+        /// </summary>
+        private void _callReports()
+        {
+            // Starts from an empty table so later steps see zero rows, not stale data, when the
+            // source has no third table or no rows.
+            c3849d5aa1cc71a80cc53a3ea2a38acd1 = new DataTable();
+            try
+            {
+                DataSet ds = new DataSet();
+                // When the memory source is off, the routes come from the encrypted file; when it
+                // is on but the in-memory set is null, ds stays an empty DataSet and the table
+                // count check below skips filtering.
+                if (!global::AppShared.XmlSourceMemory)
+                    ds = global::AppShared.Decrypt_ReadXml("TrRoute.XML");
+                else if (global::ITSDatabase.ds_RTPickUpDrop != null)
+                    ds = global::ITSDatabase.ds_RTPickUpDrop.Copy();
+
+                // Route rows live in the third table, so at least three tables are required.
+                if (ds != null && ds.Tables.Count > 2)
+                {
+                    DataTable dt = ds.Tables[2].Copy();
+                    if (dt.Rows.Count > 0)
+                    {
+                        // The company id is concatenated into the filter expression, so it must
+                        // format as a plain number.
+                        string filter = "CompanyId = " + global::AppShared.Company_Id_Session;
+                        dt.DefaultView.RowFilter = filter;
+                        c3849d5aa1cc71a80cc53a3ea2a38acd1 = dt.DefaultView.ToTable();
+                        dt.Dispose();
+                        GC.Collect();
+                    }
+                }
+
+                if (c3849d5aa1cc71a80cc53a3ea2a38acd1 != null && c3849d5aa1cc71a80cc53a3ea2a38acd1.Rows.Count > 0)
+                {
+                    string sFilter = "";
+                    // Only the city and route filter types narrow the table; any other type leaves
+                    // sFilter empty and the company-scoped rows pass through unchanged.
+                    if ((int)global::AppShared.FilterData.FilterType == (int)global::AppShared.EnmFilterType.filterCity)
+                    {
+                        int cityID = global::AppShared.FilterData.DepartFromCityID;
+                        // A route matches the city if it departs from it or goes to it, e.g. city
+                        // 5 keeps rows where either column equals 5.
+                        sFilter = "CXFromDepartCityID = " + cityID + " OR CXToDepartCityID = " + cityID;
+                    }
+                    else if ((int)global::AppShared.FilterData.FilterType == (int)global::AppShared.EnmFilterType.filterRoute)
+                    {
+                        int fromCity = global::AppShared.FilterData.FromCityID;
+                        int toCity = global::AppShared.FilterData.ToCityID;
+
+                        // Whole routes match on the sub-route origin and the route's final
+                        // destination, while sub-routes match on both of their own ends.
+                        if ((int)global::AppShared.FilterData.RouteType == (int)global::AppShared.EnmRouteViewType.Route)
+                        {
+                            sFilter = "CXFromDepartCityID = " + fromCity + " AND RouteToDepartCityID = " + toCity;
+                        }
+                        else if ((int)global::AppShared.FilterData.RouteType == (int)global::AppShared.EnmRouteViewType.SubRoute)
+                        {
+                            sFilter = "RouteURFromDepartCityID = " + fromCity + " AND RouteURToDepartCityID = " + toCity;
+                        }
+                    }
+
+                    if (!string.IsNullOrEmpty(sFilter))
+                    {
+                        c3849d5aa1cc71a80cc53a3ea2a38acd1.DefaultView.RowFilter = sFilter;
+                        c3849d5aa1cc71a80cc53a3ea2a38acd1 = c3849d5aa1cc71a80cc53a3ea2a38acd1.DefaultView.ToTable();
+                    }
+                }
+
+                // Set before the pick lists are filled, presumably so that change handlers can
+                // tell this is a programmatic load.
+                c4567f4ef9287fb8bf3a0f3f09670eb22 = true;
+                _get_IOTRSubOrginRoute();
+                _callTransferFromCompo(c3849d5aa1cc71a80cc53a3ea2a38acd1);
+
+                int subRouteIdRT = 0, dropNameIdRT = 0, pickNameIdRT = 0;
+                // The origin route id is taken from the first row of that table, or 0 when the
+                // table is empty, in which case _select lists no matching sub-routes.
+                if (c8f2bb78077d45a2a0dafce330e7434ff != null && c8f2bb78077d45a2a0dafce330e7434ff.Rows.Count > 0)
+                    pickNameIdRT = global::AppShared.ConvertToInt32(c8f2bb78077d45a2a0dafce330e7434ff.Rows[0]["BusStopID"]);
+
+                _select(pickNameIdRT, 0);
+                _getOrginSubRoute();
+
+                if (cad60a4a150783bdc50153ba4b6ab9ee4 != null && cad60a4a150783bdc50153ba4b6ab9ee4.Rows.Count > 0)
+                    subRouteIdRT = global::AppShared.ConvertToInt32(cad60a4a150783bdc50153ba4b6ab9ee4.Rows[0]["RouteURID"]);
+
+                if (cb6d00ce3f98b616eb66998ed0bbdad17 != null && cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Count > 0)
+                    dropNameIdRT = global::AppShared.ConvertToInt32(cb6d00ce3f98b616eb66998ed0bbdad17.Rows[0]["RouteURID"]);
+
+                // The origin transfer is loaded first; the pick id is then replaced by the first
+                // BusStopID of the target table before the target load, while both sub-route ids
+                // are reused for both loads.
+                _load_transfer(subRouteIdRT, dropNameIdRT, pickNameIdRT, "fromData");
+                if (c4ed557e8c6875169dab26d62f49f0897 != null && c4ed557e8c6875169dab26d62f49f0897.Rows.Count > 0)
+                    pickNameIdRT = global::AppShared.ConvertToInt32(c4ed557e8c6875169dab26d62f49f0897.Rows[0]["BusStopID"]);
+
+                _load_transfer(subRouteIdRT, dropNameIdRT, pickNameIdRT, "toData");
+            }
+            catch (Exception Ex)
+            {
+                global::AppShared.SetErrorLog(
+                    "## ITSRuteTransfer[_callReports]##" + Ex.ToString());
+            }
+        }
+
+        private void _select(int rtPickUpDrpID, int bsPickUpDrpId)
+        {
+            try
+            {
+                DataTable dtOrgSub = new DataTable();
+                // Returns silently when no pick-up/drop data or no extra sub-routes are loaded,
+                // leaving the combo box bound to its previous rows.
+                if (global::ITSDatabase.ds_RTPickUpDrop.Tables.Count == 0 || global::ITSDatabase.dtExtraSubRoute == null)
+                    return;
+
+                DataTable ds_PickupDrop = global::ITSDatabase.ds_RTPickUpDrop.Tables[2].Copy();
+                DataTable dtExtraSubRoute  = global::ITSDatabase.dtExtraSubRoute.Copy();
+
+                // Raised while the combo box is rebound and cleared at the end; an exception skips
+                // the reset, so the flag stays set.
+                cb2da8946bbabe70c74799c61f5f75d0f = true;
+                cad60a4a150783bdc50153ba4b6ab9ee4.Rows.Clear();
+                if (ds_PickupDrop.Rows.Count > 0 || dtExtraSubRoute.Rows.Count > 0)
+                {
+                    // Merging adds the extra sub-routes to the route's own ones, so both sources
+                    // appear in a single list.
+                    ds_PickupDrop.Merge(dtExtraSubRoute);
+                    // Projects the columns before filtering, because RouteID must exist for the
+                    // RowFilter and RouteURID and RouteURNameSpell are needed for binding.
+                    cad60a4a150783bdc50153ba4b6ab9ee4 = ds_PickupDrop.DefaultView.ToTable(false, "RouteURID", "RouteURNameSpell", "RouteID");
+                    cad60a4a150783bdc50153ba4b6ab9ee4.DefaultView.RowFilter = "RouteID = " + rtPickUpDrpID;
+                    cad60a4a150783bdc50153ba4b6ab9ee4 = cad60a4a150783bdc50153ba4b6ab9ee4.DefaultView.ToTable();
+                    cad60a4a150783bdc50153ba4b6ab9ee4.DefaultView.Sort = "RouteURNameSpell";
+                    cad60a4a150783bdc50153ba4b6ab9ee4 = cad60a4a150783bdc50153ba4b6ab9ee4.DefaultView.ToTable();
+                }
+
+                // A placeholder row with id 0 keeps the list non-empty, so SelectedValue and
+                // Rows[0] below are always valid.
+                if (cad60a4a150783bdc50153ba4b6ab9ee4.Rows.Count == 0)
+                {
+                    DataRow dr = cad60a4a150783bdc50153ba4b6ab9ee4.NewRow();
+                    dr["RouteURNameSpell"] = "NO SUB ROUTES";
+                    dr["RouteURID"] = 0;
+                    cad60a4a150783bdc50153ba4b6ab9ee4.Rows.Add(dr);
+                }
+
+                c402cdaf6234b3d143d24ace8db1d9bec.DataSource = cad60a4a150783bdc50153ba4b6ab9ee4;
+                c402cdaf6234b3d143d24ace8db1d9bec.DisplayMember = "RouteURNameSpell";
+                c402cdaf6234b3d143d24ace8db1d9bec.ValueMember = "RouteURID";
+
+                // A nonzero id preselects that sub-route; otherwise the current value is read into
+                // the local variable, which is not used afterwards.
+                if (bsPickUpDrpId != 0)
+                    c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue = bsPickUpDrpId;
+                else if (cad60a4a150783bdc50153ba4b6ab9ee4.Rows.Count > 0)
+                    bsPickUpDrpId = global::AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
+
+                if (cad60a4a150783bdc50153ba4b6ab9ee4.Rows.Count > 0)
+                    c1ac52a0d28d0a0747c35ea275c1960bd.Text = cad60a4a150783bdc50153ba4b6ab9ee4.Rows[0]["RouteURNameSpell"].ToString();
+
+                cb2da8946bbabe70c74799c61f5f75d0f = false;
+            }
+            catch (Exception Ex)
+            {
+                global::AppShared.SetErrorLog(
+                    "##ITSRuteTransfer[_select]##" + Ex.ToString());
+            }
+        }
+
+        private void _selectBandS()
+        {
+            try
+            {
+                DataTable tblPickup = new DataTable();
+                DataTable tblSource = global::ITSDatabase.ds_RTPickUpDrop.Tables[2].Copy();
+                DataTable tblSubRoutes = global::ITSDatabase.dtExtraSubRoute.Copy();
+
+                cb2da8946bbabe70c74799c61f5f75d0f = true;
+                cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Clear();
+
+                if (tblSource.Rows.Count > 0)
+                {
+                    // Filtering uses the route chosen in the target combo box and then the
+                    // sub-route chosen in the origin list, so the origin list has to be bound
+                    // first.
+                    cb6d00ce3f98b616eb66998ed0bbdad17 = tblSource.Copy();
+                    tblPickup.Merge(cb6d00ce3f98b616eb66998ed0bbdad17);
+
+                    cb6d00ce3f98b616eb66998ed0bbdad17 = tblPickup.DefaultView.ToTable();
+                    cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.RowFilter = "RouteID = " + global::AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue);
+                    cb6d00ce3f98b616eb66998ed0bbdad17 = cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.ToTable();
+
+                    cb6d00ce3f98b616eb66998ed0bbdad17 = cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.ToTable(false, "RouteURID", "RouteURNameSpell");
+                }
+
+                // Sorting happens before the RouteURID filter, so this list holds at most the one
+                // sub-route matching the origin selection, or the placeholder row.
+                if (cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Count > 0)
+                {
+                    cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.Sort = "RouteURNameSpell";
+                    cb6d00ce3f98b616eb66998ed0bbdad17 = cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.ToTable();
+
+                    cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.RowFilter =
+                        "RouteURID = " + global::AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
+
+                    cb6d00ce3f98b616eb66998ed0bbdad17 = cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.ToTable();
+                }
+
+                if (cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Count == 0)
+                {
+                    DataRow dr = cb6d00ce3f98b616eb66998ed0bbdad17.NewRow();
+                    dr["RouteURNameSpell"] = "NO SUB ROUTES";
+                    dr["RouteURID"] = 0;
+                    cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Add(dr);
+                }
+
+                cc53b8ac1a4d82349f200c52b8731e4c1.DataSource = cb6d00ce3f98b616eb66998ed0bbdad17;
+                cc53b8ac1a4d82349f200c52b8731e4c1.DisplayMember = "RouteURNameSpell";
+                cc53b8ac1a4d82349f200c52b8731e4c1.ValueMember = "RouteURID";
+
+                if (cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Count > 0)
+                    cf6f64efca3d197c06d201fed7872dfe4.Text = cb6d00ce3f98b616eb66998ed0bbdad17.Rows[0]["RouteURNameSpell"].ToString();
+
+                cb2da8946bbabe70c74799c61f5f75d0f = false;
+            }
+            catch (Exception Ex)
+            {
+                global::AppShared.SetErrorLog(
+                    "##ITSRuteTransfer[_selectBandS]##" + Ex.ToString());
+            }
+        }
+    }
+}

@@ -1,0 +1,239 @@
+using System;
+using System.Data;
+using System.Resources;
+using System.Windows.Forms;
+using Newtonsoft.Json;
+
+namespace TelsaRio
+{
+    public partial class ITSRouteTransfer : Form
+    {
+        /// <summary>
+        /// Builds the list of destination departure times for one bus type (create) and route
+        /// (count) on the date from c6ecebe…, then loads the seat allocation for the first time
+        /// shown. Any exception is only logged, so the list may be left cleared.
+        /// </summary>
+        private void FillAssetsInBeefStyle(int create, int count)
+        {
+            try
+            {
+                DataTable dtRT = ITSDatabase.ds_RTPickUpDrop.Tables["RouteTransfer"].Copy();
+                cb2da8946bbabe70c74799c61f5f75d0f = true;
+
+                c4ed557e8c6875169dab26d62f49f0897.Rows.Clear();
+
+                DataTable dtResult = new DataTable();
+                // Packs the date as yyyyMMdd, e.g. 5 March 2024 becomes 20240305, so it can be
+                // compared numerically with StartDateID and EndDateID.
+                int DateInt = AppShared.ConvertToInt32(c6ecebe059be0dae6d19bd9e7954f7241.Value.Year + c6ecebe059be0dae6d19bd9e7954f7241.Value.Month.ToString("00") + c6ecebe059be0dae6d19bd9e7954f7241.Value.Day.ToString("00"));
+                // The date clauses together keep any row whose StartDateID..EndDateID span
+                // includes DateInt, ends included.
+                string outputfilter = "IsEnabled=1 AND ApproveStatus=1 AND IsTransferRoute =0"
+                                      + " AND BusTypeId=" + create
+                                      + " AND RouteId=" + count
+                                      + " AND ((StartDateID=" + DateInt + " AND EndDateID>" + DateInt + ")"
+                                      + " OR (StartDateID<" + DateInt + " AND EndDateID=" + DateInt + ")"
+                                      + " OR (StartDateID<" + DateInt + " AND EndDateID>" + DateInt
+                                      + ") OR StartDateID = " + DateInt
+                                      + " OR EndDateID = " + DateInt + ") AND CompanyId=" + AppShared.Company_Id_Session;
+
+                dtResult = dtRT.DefaultView.ToTable();
+                // The filter is applied only when rows exist; an empty table falls through and
+                // leaves the list unfilled.
+                if (dtResult.Rows.Count > 0)
+                {
+                    dtResult.DefaultView.RowFilter = outputfilter;
+                    dtResult = dtResult.DefaultView.ToTable();
+                }
+
+                if (dtResult.Rows.Count > 0)
+                {
+                    // Sub-route dates come from c4481731…, not from the date used for the main
+                    // filter above, and are compared as yyyyMMdd strings.
+                    string dtFrom = c4481731b7a07c77751f87a9c779cea50.Value.ToString("yyyyMMdd");
+                    DataTable dtRoute = dtResult.Copy();
+                    DataTable dtsubRoute = ITSDatabase.dtExtraSubRoute.Copy();
+                    DataTable dtsubRoute1 = new DataTable();
+                    DataTable dtsubRoute2 = new DataTable();
+                    if (dtsubRoute.Rows.Count > 0)
+                    {
+                        dtsubRoute1 = AppShared.FilterDataTableByDateRange(dtsubRoute, "StartDateID", dtFrom);
+                    }
+                    else
+                    {
+                        dtsubRoute1 = dtsubRoute.Copy();
+                    }
+                    dtsubRoute2 = dtsubRoute1.Copy();
+                    if (dtsubRoute1.Rows.Count > 0)
+                    {
+                        // Runs with j = 0 and j = 2 only; each non-empty condition narrows dtRoute
+                        // further, so the two filters combine as AND.
+                        for (int j = 0; j < 3; j += 2)
+                        {
+                            string condition = GeneratePickUpDropOffFilter(j, dtsubRoute1.Copy(), create, count, dtFrom);
+                            if (condition != "")
+                            {
+                                if (dtsubRoute1.Rows.Count > 0)
+                                {
+                                    dtRoute.DefaultView.RowFilter = condition;
+                                    dtRoute = dtRoute.DefaultView.ToTable();
+                                }
+                            }
+                        }
+                        if (dtsubRoute2.Rows.Count > 0)
+                        {
+                            // StartDateID and EndDateID are cast to 8-character strings so the
+                            // string date compares in yyyyMMdd order; BusTypeId -1 matches every
+                            // bus type.
+                            dtsubRoute2.DefaultView.RowFilter = "IsDeleted = 0" + " AND '" + dtFrom + "' BETWEEN CAST(StartDateID AS varchar(8)) AND CAST(EndDateID AS varchar(8))" + " AND ( BusTypeId = " + create + " OR BusTypeID ='-1' ) AND RouteId =" + count;
+                            dtsubRoute2 = dtsubRoute2.DefaultView.ToTable();
+                        }
+                        // Every surviving extra sub-route row is appended to dtRoute, which then
+                        // replaces dtResult, so the duplicate check below also sees these rows.
+                        DataTable dtResultSub = dtsubRoute2.Copy();
+                        for (int i = 0; i < dtResultSub.Rows.Count; i++)
+                        {
+                            GenerateNewRow(dtRoute, dtResultSub, i);
+                        }
+                        dtResult = dtRoute.Copy();
+                    }
+                    // Adds a row only when its RouteTimeTableId is not already in the list, so
+                    // repeated timetable entries appear once; the check is linear for each row.
+                    for (int i = 0; i < dtResult.Rows.Count; i++)
+                    {
+                        bool flag = false;
+                        int j = 0;
+                        while (j < c4ed557e8c6875169dab26d62f49f0897.Rows.Count)
+                        {
+                            int FromRouteId = AppShared.ConvertToInt32(c4ed557e8c6875169dab26d62f49f0897.Rows[j]["RouteTimeTableId"]);
+                            int ToRouteId = AppShared.ConvertToInt32(dtResult.Rows[i]["RouteTimeTableId"]);
+                            if (FromRouteId == ToRouteId)
+                            {
+                                flag = true;
+                                break;
+                            }
+                            j += 1;
+                        }
+                        if (!flag)
+                        {
+                            GenerateNewRow(c4ed557e8c6875169dab26d62f49f0897, dtResult, i);
+                        }
+                    }
+                    // The flag is cleared before the sort and again around the binding, which can
+                    // raise selection events.
+                    cb2da8946bbabe70c74799c61f5f75d0f = false;
+                    c4ed557e8c6875169dab26d62f49f0897.DefaultView.Sort = "Timings";
+                    // ToTable creates a new table in sorted order, and the field is replaced so
+                    // the combo box binds rows already ordered by Timings.
+                    c4ed557e8c6875169dab26d62f49f0897 = c4ed557e8c6875169dab26d62f49f0897.DefaultView.ToTable();
+
+                    cb2da8946bbabe70c74799c61f5f75d0f = false;
+                    cdd81f172f9d8f023cc29f1d0e05ada7b.DataSource = c4ed557e8c6875169dab26d62f49f0897;
+                    cdd81f172f9d8f023cc29f1d0e05ada7b.DisplayMember = "Timings";
+                    cdd81f172f9d8f023cc29f1d0e05ada7b.ValueMember = "RouteTimeTableId";
+                    cb2da8946bbabe70c74799c61f5f75d0f = false;
+                }
+
+
+                // SelectedValue reads 0 through ConvertToInt32 when the list is empty or nothing
+                // is selected.
+                int SelectedValue = AppShared.ConvertToInt32(cdd81f172f9d8f023cc29f1d0e05ada7b.SelectedValue);
+                int RouteId1 = 0;
+                // RouteId1 stays 0 when cf325fee… has no rows.
+                if (cf325fee75c0793f51bc0daaabbb7e81e.Rows.Count > 0)
+                {
+                    RouteId1 = AppShared.ConvertToInt32(cf325fee75c0793f51bc0daaabbb7e81e.Rows[0]["RouteId"]);
+                }
+                FetchRouteTransferSeatAllocation_Source(create, count, SelectedValue, RouteId1, "From");
+
+
+            }
+            catch (Exception ex)
+            {
+                AppShared.SetErrorLog(@"ITS.Bus.ITSRouteTransfer.FillRouteTransferPickUpDropOffInBeefStyle Error:" + ex.ToString());
+            }
+        }
+
+        /// <summary>
+        /// From == "From" reads the source-side controls; any other value reads the destination
+        /// side. The seat summary is written to the matching label.
+        /// </summary>
+        private void cmbCityToPlace_SelectedIndexChanged(string From)
+        {
+            try
+            {
+                int BusTypeId = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
+                // RouteId remains -1 when no row matches the chosen RouteTimeTableId.
+                int RouteId = -1;
+                int SelectedValue;
+                int RouteTimeTableId;
+                string TravelDate;
+                DataTable dtOut = new DataTable();
+                string JsonObject;
+                if (From == "From")
+                {
+                    SelectedValue = AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue);
+                    RouteTimeTableId = AppShared.ConvertToInt32(c134c87671f2cda1901ec914c42a4bfa1.SelectedValue);
+                    // The travel date goes out in yyyy/MM/dd form, unlike the yyyyMMdd form used
+                    // in the filters.
+                    TravelDate = c4481731b7a07c77751f87a9c779cea50.Value.ToString("yyyy/MM/dd");
+
+                    if (cbcae8ab3e4b37287955e88b10c0c68cc.Rows.Count > 0)
+                    {
+                        DataTable dtCount = new DataTable();
+                        dtCount = cbcae8ab3e4b37287955e88b10c0c68cc.Copy();
+                        dtCount.DefaultView.RowFilter = "RouteTimeTableId=" + RouteTimeTableId;
+                        dtCount = dtCount.DefaultView.ToTable();
+                        if (dtCount.Rows.Count > 0)
+                        {
+                            RouteId = AppShared.ConvertToInt32(dtCount.Rows[0]["RouteId"]);
+                        }
+                    }
+                }
+                else
+                {
+                    SelectedValue = AppShared.ConvertToInt32(cdd81f172f9d8f023cc29f1d0e05ada7b.SelectedValue);
+                    RouteTimeTableId = AppShared.ConvertToInt32(ceac716b5119d6827c646e3717480269f.SelectedValue);
+                    TravelDate = c6ecebe059be0dae6d19bd9e7954f7241.Value.ToString("yyyy/MM/dd");
+
+                    if (cf325fee75c0793f51bc0daaabbb7e81e.Rows.Count > 0)
+                    {
+                        DataTable dtCount = new DataTable();
+                        dtCount = cf325fee75c0793f51bc0daaabbb7e81e.Copy();
+                        dtCount.DefaultView.RowFilter = "RouteTimeTableId=" + RouteTimeTableId;
+                        dtCount = dtCount.DefaultView.ToTable();
+                        if (dtCount.Rows.Count > 0)
+                        {
+                            RouteId = AppShared.ConvertToInt32(dtCount.Rows[0]["RouteId"]);
+                        }
+                    }
+                }
+                dtOut = ITSDatabase.FetchRouteTransferSeatAllocation(AppShared.Company_Id_Session, BusTypeId, SelectedValue, RouteTimeTableId, TravelDate,
+                    From == "From" ? c551be2912d95189bee62e28338a8cdd2 : c96279bb82206de64c8a889dab405f0c3,
+                    From == "From" ? cb7b10ebb97b469de0d965407da3072a9 : c0130ef631786d0ca6c5742e0094d3799,
+                    RouteId);
+
+                // No rows gives the fixed JSON message; otherwise one "SeatType : SeatCount" line
+                // is written per row, each ended with CRLF.
+                JsonObject = dtOut.Rows.Count > 0 ? "" : @"[{""Message"":""No Seats Available"",""QuaroraRequestInfo"":{""TransactionId"":""""}}]";
+                for (int i = 0; i < dtOut.Rows.Count; i++)
+                {
+                    JsonObject = JsonObject + dtOut.Rows[i]["SeatType"].ToString() + " : " + dtOut.Rows[i]["SeatCount"].ToString() + "\r\n";
+                }
+
+                if (From == "From")
+                {
+                    ca893c1d39118ac023a9f6f4b5d79dc72.Text = JsonObject;
+                }
+                else
+                {
+                    cba63785b34a8c2d25fa5cd480cbccac9.Text = JsonObject;
+                }
+            }
+            catch (Exception ex)
+            {
+                AppShared.SetErrorLog("ITS.Bus.ITSRouteTransfer.cmbCityToPlace_SelectedIndexChanged Error:" + ex.ToString());
+            }
+        }
+    }
+}

@@ -1,0 +1,256 @@
+using System;
+using System.Data;
+using System.Text;
+using System.Windows.Forms;
+
+namespace TelsaRio
+{
+    public partial class frmSetRouteFare : Form
+    {
+
+        private DataTable PrepareDataView(DataGridView dgv, DataTable dt, ListBox lstDepC, ListBox lstDesC, string filterCol ,string sortCol)
+        {
+            // Filtering runs on a copy, so the caller's table keeps every row. The copy is also
+            // what gets returned if an error stops it part way.
+            DataTable dtReturn = dt.Copy();
+
+            try
+            {
+
+                string selectedDepCities = GetSelectedFilterValues(lstDepC);
+                string selectedDesCities = GetSelectedFilterValues(lstDesC);
+
+                // An empty selection puts no limit on that side, so every city passes. The
+                // departure filter runs first and its result is the table the destination filter
+                // works on.
+                if (!String.IsNullOrEmpty(selectedDepCities))
+                {
+                    // The selected ids are joined straight into the filter expression. They work
+                    // only as plain numbers; a text id with no quotes would make the expression
+                    // fail.
+                    dtReturn.DefaultView.RowFilter = filterCol + " IN (" + selectedDepCities + ")";
+
+                    // ToTable turns the filtered view into a new table, so the second RowFilter
+                    // narrows these rows instead of replacing the first filter.
+                    dtReturn = dtReturn.DefaultView.ToTable();
+                }
+
+                if (!String.IsNullOrEmpty(selectedDesCities))
+                {
+                    // In spite of its name, sortCol is the destination column used for filtering
+                    // here. No sort is applied.
+                    dtReturn.DefaultView.RowFilter = sortCol + " IN (" + selectedDesCities + ")";
+
+                    dtReturn = dtReturn.DefaultView.ToTable();
+                }
+
+                BindDataView(dgv, dtReturn, true);
+
+            }
+            catch (Exception ex)
+            {
+                // Errors are shown, not thrown. The caller still gets the copy, filtered as far as
+                // it got.
+                DialogResult result = MessageBox.Show("Error in preparing data to show. " + ex.Message);
+            }
+
+            return dtReturn;
+
+        }
+
+        /// <summary>
+        /// Builds a comma list from the first column of each selected row, for example "3,7,12".
+        /// Items that are not DataRowView are skipped, and no selection gives "".
+        /// </summary>
+        private string GetSelectedFilterValues(ListBox lstC)
+        {
+
+            StringBuilder sb = new StringBuilder();
+
+            foreach (object item in lstC.SelectedItems)
+            {
+                DataRowView rowView = item as DataRowView;
+                if (rowView != null)
+                {
+                    sb.Append(rowView[0].ToString()).Append(",");
+                }
+            }
+
+            // The check keeps an empty result at length 0 instead of going negative.
+            if (sb.Length > 0)
+            {
+                sb.Length -= 1; // 1 characters = length of ","
+            }
+
+            return sb.ToString();
+        }
+
+        private void frmSetRouteFare_Load(object sender, EventArgs e)
+        {
+        }
+
+
+
+        private void lstCountry_SelectedIndexChanged(object sender, EventArgs e)
+        {
+
+
+            try
+            {
+                // The result is dropped, since the call is made to rebind the grid. Any error is
+                // swallowed, so the grid can keep its old rows.
+                DataTable dt = BindConsolidatedRouteFare(c3a412ff952b014ed884dd98241a7bf42, cc566cbcb413931ee94cd0ec09658d7f1.Copy(), c73346171423f6c0923270f71610fa7ab, c04a38dd6f214730cd24449bcb4c5a667, "DepartCityId", "DestinationCityId");
+            }
+            catch
+            {
+            }
+
+        }
+
+        private void btnUpdateRFareKeyIn_Click(object sender, EventArgs e)
+        {
+            SaveConsolidatedRouteFare(cc566cbcb413931ee94cd0ec09658d7f1.Copy());
+        }
+
+        /// <summary>
+        /// The table is first cut down to the rows the city lists allow, so only the shown rows get
+        /// the entered values. A blank box keeps a row's own value, read back through
+        /// ConvertToInt32.
+        /// </summary>
+        private void SaveConsolidatedRouteFare(DataTable dtTarget)
+        {
+            dtTarget = BindConsolidatedRouteFare(c3a412ff952b014ed884dd98241a7bf42, dtTarget.Copy(), c73346171423f6c0923270f71610fa7ab, c04a38dd6f214730cd24449bcb4c5a667, "DepartCityId", "DestinationCityId");
+            // Each field changes only when its box has text. Whatever ConvertToInt32 returns for
+            // text that is not a number is what gets stored.
+            foreach (DataRow dr in dtTarget.Rows)
+            {
+
+
+                if (c76844d6cd729cebbe86292edf381b5d0.Text.Trim() != "")
+                { dr["AdultCounterId"] = AppShared.ConvertToInt32(c76844d6cd729cebbe86292edf381b5d0.Text.Trim()); }
+                else { dr["AdultCounterId"] = AppShared.ConvertToInt32(dr["AdultCounterId"]); }
+
+                if (c7cc692fd4ee8c46155f5653b20ddacd6.Text.Trim() != "")
+                { dr["ChildrenCounterId"] = AppShared.ConvertToInt32(c7cc692fd4ee8c46155f5653b20ddacd6.Text.Trim()); }
+                else { dr["ChildrenCounterId"] = AppShared.ConvertToInt32(dr["ChildrenCounterId"]); }
+
+                if (c8e8b7cdc224ba0bd48e6639830ae88ba.Text.Trim() != "")
+                { dr["AdultSeatTypeID"] = AppShared.ConvertToInt32(c8e8b7cdc224ba0bd48e6639830ae88ba.Text.Trim()); }
+                else { dr["AdultSeatTypeID"] = AppShared.ConvertToInt32(dr["AdultSeatTypeID"]); }
+
+                if (c1a327d5f7b8566f0b13d32856613723b.Text.Trim() != "")
+                { dr["ChildrenSeatTypeID"] = AppShared.ConvertToInt32(c1a327d5f7b8566f0b13d32856613723b.Text.Trim()); }
+                else { dr["ChildrenSeatTypeID"] = AppShared.ConvertToInt32(dr["ChildrenSeatTypeID"]); }
+
+                if (c670ff574dc418960b03886cf17306f99.Text.Trim() != "")
+                { dr["StaffNetFare"] = AppShared.ConvertToInt32(c670ff574dc418960b03886cf17306f99.Text.Trim()); }
+                else { dr["StaffNetFare"] = AppShared.ConvertToInt32(dr["StaffNetFare"]); }
+
+                if (cf607f97e44f25544a1c376dac1eec762.Text.Trim() != "")
+                { dr["ResidentAdultFare"] = AppShared.ConvertToInt32(cf607f97e44f25544a1c376dac1eec762.Text.Trim()); }
+                else { dr["ResidentAdultFare"] = AppShared.ConvertToInt32(dr["ResidentAdultFare"]); }
+                // AcceptChanges runs after each row and clears the change state. Nothing here can
+                // later tell which rows were edited.
+                dtTarget.AcceptChanges();
+            }
+            // The grid gets a copy, so the updated dtTarget is not bound and is lost once the
+            // method returns.
+            BindDataView(c3a412ff952b014ed884dd98241a7bf42, dtTarget.Copy(), true);
+        }
+
+
+
+        /// <summary>
+        /// Same steps as the route fare save, but using the commission grid, its city lists and its
+        /// own entry boxes.
+        /// </summary>
+        private void SaveConsolidatedSubAgentCommission(DataTable dtTarget)
+        {
+            dtTarget = BindConsolidatedRouteFare(c6c8cf27324199f440549a1c28e52a69c, dtTarget.Copy(), c4dc1a14e96eb023519858f3985a94f60, cbef3494d7092acae9954be590ee63214, "DepartCityId", "DestinationCityId");
+            foreach (DataRow dr in dtTarget.Rows)
+            {
+                if (cfd90462bfee74a6903456bb27ffd1c1f.Text.Trim() != "")
+                { dr["AdultCounterId"] = AppShared.ConvertToInt32(cfd90462bfee74a6903456bb27ffd1c1f.Text.Trim()); }
+                else { dr["AdultCounterId"] = AppShared.ConvertToInt32(dr["AdultCounterId"]); }
+
+                if (ccbfc40593f57641bef9f99b0b3da4141.Text.Trim() != "")
+                { dr["ChildrenCounterId"] = AppShared.ConvertToInt32(ccbfc40593f57641bef9f99b0b3da4141.Text.Trim()); }
+                else { dr["ChildrenCounterId"] = AppShared.ConvertToInt32(dr["ChildrenCounterId"]); }
+
+                if (c596848510802509184f59abfc83b567a.Text.Trim() != "")
+                { dr["AdultSeatTypeID"] = AppShared.ConvertToInt32(c596848510802509184f59abfc83b567a.Text.Trim()); }
+                else { dr["AdultSeatTypeID"] = AppShared.ConvertToInt32(dr["AdultSeatTypeID"]); }
+
+                if (cd62d10e0c389c7c8784c4ff7f51f14c9.Text.Trim() != "")
+                { dr["ChildrenSeatTypeID"] = AppShared.ConvertToInt32(cd62d10e0c389c7c8784c4ff7f51f14c9.Text.Trim()); }
+                else { dr["ChildrenSeatTypeID"] = AppShared.ConvertToInt32(dr["ChildrenSeatTypeID"]); }
+
+                if (c41750f1e5041d0e720a15f9a5f9e9ca7.Text.Trim() != "")
+                { dr["StaffNetFare"] = AppShared.ConvertToInt32(c41750f1e5041d0e720a15f9a5f9e9ca7.Text.Trim()); }
+                else { dr["StaffNetFare"] = AppShared.ConvertToInt32(dr["StaffNetFare"]); }
+
+                if (c70506733bd42ce5f2f47827cb4e0176f.Text.Trim() != "")
+                { dr["ResidentAdultFare"] = AppShared.ConvertToInt32(c70506733bd42ce5f2f47827cb4e0176f.Text.Trim()); }
+                else { dr["ResidentAdultFare"] = AppShared.ConvertToInt32(dr["ResidentAdultFare"]); }
+                dtTarget.AcceptChanges();
+            }
+            BindDataView(c6c8cf27324199f440549a1c28e52a69c, dtTarget.Copy(), true);
+        }
+
+        private void btnUpdatePCommKeyIn_Click(object sender, EventArgs e)
+        {
+            // This starts from the grid's current DataSource, unlike the route fare save, which
+            // starts from the stored full table. Its filter can only narrow rows that are already
+            // shown.
+            SaveConsolidatedSubAgentCommission((DataTable)c6c8cf27324199f440549a1c28e52a69c.DataSource);
+        }
+
+        private void lstPkgCountry_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            BindConsolidatedRouteFare(c6c8cf27324199f440549a1c28e52a69c, c88914af90648f8d4c453c2e882dceff3.Copy(), c4dc1a14e96eb023519858f3985a94f60, cbef3494d7092acae9954be590ee63214, "DepartCityId", "DestinationCityId");
+        }
+
+        private void pnlRouteFare_Paint(object sender, PaintEventArgs e)
+        {
+        }
+
+        private void chkAllDepCities_CheckedChanged(object sender, EventArgs e)
+        {
+            // Each row is selected one at a time. The checked state is never read, so clearing the
+            // box does not deselect anything.
+            for (int i = 0; i < c73346171423f6c0923270f71610fa7ab.Items.Count; i++)
+            {
+                c73346171423f6c0923270f71610fa7ab.SetSelected(i, true);
+                c73346171423f6c0923270f71610fa7ab.EndUpdate();
+            }
+        }
+
+        private void chkAllDestCities_CheckedChanged(object sender, EventArgs e)
+        {
+            for (int i = 0; i < c04a38dd6f214730cd24449bcb4c5a667.Items.Count; i++)
+            {
+                c04a38dd6f214730cd24449bcb4c5a667.SetSelected(i, true);
+                c04a38dd6f214730cd24449bcb4c5a667.EndUpdate();
+            }
+
+        }
+
+        private void chkPkgAllDepCities_CheckedChanged(object sender, EventArgs e)
+        {
+            for (int i = 0; i < c4dc1a14e96eb023519858f3985a94f60.Items.Count; i++)
+            {
+                c4dc1a14e96eb023519858f3985a94f60.SetSelected(i, true);
+                c4dc1a14e96eb023519858f3985a94f60.EndUpdate();
+            }
+        }
+
+        private void chkPkgAllDestCities_CheckedChanged(object sender, EventArgs e)
+        {
+            for (int i = 0; i < cbef3494d7092acae9954be590ee63214.Items.Count; i++)
+            {
+                cbef3494d7092acae9954be590ee63214.SetSelected(i, true);
+                cbef3494d7092acae9954be590ee63214.EndUpdate();
+            }
+        }
+    }
+}

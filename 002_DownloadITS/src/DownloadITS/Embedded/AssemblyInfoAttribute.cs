@@ -1,0 +1,9 @@
+namespace DownloadITS.Embedded
+{
+    internal class AssemblyInfoAttribute : System.Attribute
+    {
+        public AssemblyInfoAttribute(string str)
+        {
+        }
+    }
+}

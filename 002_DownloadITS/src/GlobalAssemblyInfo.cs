@@ -1,0 +1,5 @@
+using System.Reflection;
+using DownloadITS.Embedded;
+
+[assembly: AssemblyCompany("Example Agency")]
+[assembly: AssemblyInfo("ITS")]
