@@ -1,0 +1,41 @@
+using System.IO;
+using Xunit;
+using DownloadITS;
+
+namespace TelsaRio.Tests.DownloadITS
+{
+    public class AppSharedTests
+    {
+        [Fact]
+        public void EncryptStringThenDecryptStringGivesTheTextBack()
+        {
+            string secret = AppShared.EncryptString("user=admin;pass=1234", "key-of-the-branch");
+            Assert.NotEqual("user=admin;pass=1234", secret);
+            Assert.Equal("user=admin;pass=1234", AppShared.DecryptString(secret, "key-of-the-branch"));
+        }
+
+        [Fact]
+        public void DecryptStringWithAnotherKeyDoesNotGiveTheText()
+        {
+            string secret = AppShared.EncryptString("user=admin;pass=1234", "key-of-the-branch");
+            string other;
+            try { other = AppShared.DecryptString(secret, "another-key"); }
+            catch (System.Security.Cryptography.CryptographicException) { other = null; }
+            Assert.NotEqual("user=admin;pass=1234", other);
+        }
+
+        [Fact]
+        public void EncryptFileThenDecryptFileIntoANewFolderGivesTheFileBack()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string plain = Path.Combine(dir, "plain.txt"), sealedFile = Path.Combine(dir, "sealed.bin");
+            string back = Path.Combine(dir, "out", "back.txt");
+            File.WriteAllText(plain, "line one\nline two\n");
+            AppShared.EncryptFile(plain, sealedFile, "8charkey");
+            Assert.NotEqual(File.ReadAllBytes(plain), File.ReadAllBytes(sealedFile));
+            AppShared.DecryptFile(sealedFile, back, "8charkey");
+            Assert.Equal("line one\nline two\n", File.ReadAllText(back));
+        }
+    }
+}
