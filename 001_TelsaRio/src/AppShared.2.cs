@@ -457,15 +457,15 @@ namespace TelsaRio
                             if (newVersion != serverversion)
                             {
 
-                                if (OnDatabase == ConnectionType.ITSEvvolix)
+                                if (OnDatabase == ConnectionType.Production)
                                 {
                                     DownloadFile(DownloadableFileUrl + DownloadableFileName, System.AppDomain.CurrentDomain.BaseDirectory + DownloadableFileName);
                                 }
-                                else if (OnDatabase == ConnectionType.ITSEvvolix_UAT)
+                                else if (OnDatabase == ConnectionType.UAT)
                                 {
                                     bool Rtn_Status = DownloadFile(DownloadableUATFileUrl + DownloadableUATFileName, System.AppDomain.CurrentDomain.BaseDirectory + DownloadableUATFileName);
                                 }
-                                else if (OnDatabase == ConnectionType.ServerTest)
+                                else if (OnDatabase == ConnectionType.Local)
                                 {
                                     using (StreamWriter sw = new StreamWriter(sPath))
                                     {
@@ -479,7 +479,7 @@ namespace TelsaRio
                             if (!SafeString(tbl_XMLKey.Rows[8]["Exe_Assembly_Info"]).Contains(Currentexe_assemblyInfo) && !RunAsLocal)
                             {
                                 RtnBoolValue = true;
-                                if (OnDatabase == ConnectionType.ITSEvvolix_UAT)
+                                if (OnDatabase == ConnectionType.UAT)
                                 {
                                     RtnBoolValue = false;
                                 }
@@ -493,11 +493,11 @@ namespace TelsaRio
                         {
                             try
                             {
-                                if (OnDatabase == ConnectionType.ITSEvvolix)
+                                if (OnDatabase == ConnectionType.Production)
                                 {
                                     bool Rtn_Status = DownloadFile(DownloadableFileUrl + DownloadableFileName, System.AppDomain.CurrentDomain.BaseDirectory + DownloadableFileName);
                                 }
-                                if (OnDatabase == ConnectionType.ITSEvvolix_UAT)
+                                if (OnDatabase == ConnectionType.UAT)
                                 {
                                     bool Rtn_Status = DownloadFile(DownloadableUATFileUrl + DownloadableUATFileName, System.AppDomain.CurrentDomain.BaseDirectory + DownloadableUATFileName);
                                 }

@@ -65,7 +65,7 @@ namespace TelsaRio
             bool ret = false;
             try
             {
-                if (OnDatabase == ConnectionType.Live)
+                if (OnDatabase == ConnectionType.Production)
                 {
                     if (File.Exists(AppDomain.CurrentDomain.BaseDirectory + DownloadableFileName) == true)
                     { 

@@ -306,11 +306,11 @@ namespace TelsaRio
                     //Default Date
                     if (ConvertToInt32(dr["IC_ExeSetting_DateSet"]) == 0)
                     {
-                        SyteVel.DateSet = AppShared.BookingDate.System;
+                        SyteVel.DateSet = AppShared.BookingDate.Current;
                     }
                     else
                     {
-                        SyteVel.DateSet = AppShared.BookingDate.TodayDate;
+                        SyteVel.DateSet = AppShared.BookingDate.LastDate;
                     }
 
 
@@ -318,11 +318,11 @@ namespace TelsaRio
                     //Default Print Report
                     if (ConvertToInt32(dr["IC_ExeSetting_PrintReport"]) == 0)
                     {
-                        SyteVel.PrintReport = AppShared.PrintReport.Direct;
+                        SyteVel.PrintReport = AppShared.PrintReport.Company;
                     }
                     else
                     {
-                        SyteVel.PrintReport = AppShared.PrintReport.Preview;
+                        SyteVel.PrintReport = AppShared.PrintReport.Blank;
                     }
 
 

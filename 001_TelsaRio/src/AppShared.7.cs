@@ -1,5 +1,4 @@
 using TelsaRio.Class.Properties;
-using TelsaRio.Report_Viewer_Forms;
 using System;
 using System.Diagnostics;
 using System.Net.Mail;
@@ -49,7 +48,7 @@ namespace TelsaRio
 
                 // When SiteAccess is neither Direct nor External, nothing is opened, yet an empty
                 // string is still returned.
-                if (UserRightsGA.SiteAccess == AppShared.SiteAccess.Direct)
+                if (UserRightsGA.SiteAccess == AppShared.SiteAccess.Full)
                 {
 
                     if (ITSCompanySetting.OS_SetDefaultBrowser == "" || ITSCompanySetting.OS_SetDefaultBrowser == "")
@@ -67,7 +66,7 @@ namespace TelsaRio
 
 
                 }
-                else if (UserRightsGA.SiteAccess == AppShared.SiteAccess.External)
+                else if (UserRightsGA.SiteAccess == AppShared.SiteAccess.Limited)
                 {
                     // The in-app window takes the route and not the URL built above. ShowDialog
                     // blocks the caller until the window is closed.
@@ -136,7 +135,7 @@ namespace TelsaRio
                 // a rewritten address ends in ":8080".
                 string finalUrl = uriBuilder.ToString();
 
-                if (UserRightsGA.SiteAccess == AppShared.SiteAccess.Direct)
+                if (UserRightsGA.SiteAccess == AppShared.SiteAccess.Full)
                 {
                     // An empty or missing browser setting falls back to the shell's default
                     // browser.
@@ -149,7 +148,7 @@ namespace TelsaRio
                         Process.Start(ITSCompanySetting.OS_SetDefaultBrowser, finalUrl);
                     }
                 }
-                else if (UserRightsGA.SiteAccess == AppShared.SiteAccess.External)
+                else if (UserRightsGA.SiteAccess == AppShared.SiteAccess.Limited)
                 {
                     // As in RedirectToCargo, the window gets the route and not finalUrl, and it
                     // blocks until closed.

@@ -1,12 +1,9 @@
 using System.Drawing.Printing;
 using System.Windows.Forms;
-using Ini;
 
-using ITSPLITSArgs;
 using System.Net.Mail;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
-using Excel = Microsoft.Office.Interop.Excel;
 using System.Management;
 using System.Net.NetworkInformation;
 using System.Web.Script.Serialization;
@@ -15,6 +12,7 @@ namespace TelsaRio
 {
     public static partial class AppShared
     {
+#if REPEAT_OF_APPSHARED_7 // UserRightsGA stands fuller in AppShared.7.cs (numeric GA_ rights as AppShared.4.cs reads them)
         public static partial class UserRightsGA
         {
             /// <summary>
@@ -111,6 +109,7 @@ namespace TelsaRio
             public static bool Bus_Schedule = false;
             public static bool GA_ShowOtherBranchPhoneBookingDetails = false;
         }
+#endif
 
         /// <summary>
         /// Per-report view permissions. Each flag starts false, so a report stays hidden until it

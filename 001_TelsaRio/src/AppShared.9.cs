@@ -21,7 +21,8 @@ namespace TelsaRio
             Blaze_Orange = 7,
             Tea = 8,
             ITS_Special = 9,
-            Grayish_Blue = 10
+            Grayish_Blue = 10,
+            Green = 11, Blue = 12, Red = 13, Pink = 14, Grey = 15, Yellow = 16, Orange = 17, Purple = 18
         }
 
         public enum TimeCategory

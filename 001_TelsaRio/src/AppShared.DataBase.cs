@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
-using TelsaRio.Class.Methods;
 using TelsaRio.Class.Properties;
 
 namespace TelsaRio
@@ -68,7 +67,7 @@ namespace TelsaRio
             // and replaces conn. The finally block closes only the connection held when the method
             // leaves.
             Fail:
-                conn = connect();
+                conn = GetConnection();
                 // If connect() does not return an open connection, no command runs and no retry
                 // happens. The method then returns the empty table made at the start, so callers
                 // see zero rows, not null.
@@ -99,7 +98,7 @@ namespace TelsaRio
             {
                 // Runs on every exit path, including the return inside try, so the connection is
                 // closed whether the call succeeds, fails or throws.
-                close(conn);
+                CloseAndDisposeConnection(conn);
                 conn = null;
                 GC.Collect();
             }
@@ -121,7 +120,7 @@ namespace TelsaRio
             try
             {
             Fail:
-                conn = connect();
+                conn = GetConnection();
                 if (conn.State == ConnectionState.Open)
                 {
                     SqlCommand cmd = new SqlCommand("FetchRouteTimeDetail", conn);
@@ -146,7 +145,7 @@ namespace TelsaRio
             }
             finally
             {
-                close(conn);
+                CloseAndDisposeConnection(conn);
                 conn = null;
                 GC.Collect();
             }
@@ -167,7 +166,7 @@ namespace TelsaRio
             try
             {
             Fail:
-                conn = connect();
+                conn = GetConnection();
                 if (conn.State == ConnectionState.Open)
                 {
                     SqlCommand cmd = new SqlCommand("GetToCityByMainFromCity", conn);
@@ -190,7 +189,7 @@ namespace TelsaRio
             }
             finally
             {
-                close(conn);
+                CloseAndDisposeConnection(conn);
                 conn = null;
                 GC.Collect();
             }
@@ -211,7 +210,7 @@ namespace TelsaRio
             try
             {
             Fail:
-                conn = connect();
+                conn = GetConnection();
                 if (conn.State == ConnectionState.Open)
                 {
                     SqlCommand cmd = new SqlCommand("FetchRouteDetail", conn);
@@ -229,7 +228,7 @@ namespace TelsaRio
             }
             finally
             {
-                close(conn);
+                CloseAndDisposeConnection(conn);
                 conn = null;
                 GC.Collect();
             }
@@ -245,7 +244,7 @@ namespace TelsaRio
             try
             {
             Fail:
-                conn = connect();
+                conn = GetConnection();
                 if (conn.State == ConnectionState.Open)
                 {
                     SqlCommand cmd = new SqlCommand("GetRouteTimeMatrix", conn);
@@ -268,7 +267,7 @@ namespace TelsaRio
             }
             finally
             {
-                close(conn);
+                CloseAndDisposeConnection(conn);
                 conn = null;
                 GC.Collect();
             }
@@ -287,7 +286,7 @@ namespace TelsaRio
             try
             {
             Fail:
-                conn = connect();
+                conn = GetConnection();
                 if (conn.State == ConnectionState.Open)
                 {
                     SqlCommand cmd = new SqlCommand("GetFareCaptionByRouteTime", conn);
@@ -306,7 +305,7 @@ namespace TelsaRio
             }
             finally
             {
-                close(conn);
+                CloseAndDisposeConnection(conn);
                 conn = null;
                 GC.Collect();
             }
@@ -327,7 +326,7 @@ namespace TelsaRio
             try
             {
             Fail:
-                conn = connect();
+                conn = GetConnection();
                 if (conn.State == ConnectionState.Open)
                 {
                     SqlCommand cmd = new SqlCommand("FareCaption_Insert", conn);
@@ -358,7 +357,7 @@ namespace TelsaRio
             }
             finally
             {
-                close(conn);
+                CloseAndDisposeConnection(conn);
                 conn = null;
                 GC.Collect();
             }
@@ -378,7 +377,7 @@ namespace TelsaRio
             try
             {
             Fail:
-                conn = connect();
+                conn = GetConnection();
                 if (conn.State == ConnectionState.Open)
                 {
                     SqlCommand cmd = new SqlCommand("SetRouteTimeMatrixSetting", conn);
@@ -426,7 +425,7 @@ namespace TelsaRio
             }
             finally
             {
-                close(conn);
+                CloseAndDisposeConnection(conn);
                 conn = null;
                 GC.Collect();
             }

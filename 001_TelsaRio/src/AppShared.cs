@@ -2,16 +2,12 @@ using TelsaRio.Class.Properties;
 using System;
 using System.Windows.Forms;
 using System.Data;
-using TelsaRio.Data;
 using System.Net.NetworkInformation;
 using System.Management;
 using System.Drawing;
 using System.Net;
-using TelsaRio.Screen.FRM;
 using ICSharpCode.SharpZipLib.Zip;
-using TelsaRioServices;
 using System.Net.Security;
-using TelsaRio.Screen.DBOperations;
 
 
 

@@ -1,13 +1,14 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
+using TelsaRio.Properties;
 
 namespace TelsaRio
 {
     /// <summary>
     /// ВДК - Внутренний диалог бронирования
     /// </summary>
-    public partial class BRIDATORBooking : Form
+    public partial class ITSBooking : Form
     {
         /// <summary>
         /// Сброс состояния окна бронирования
@@ -128,7 +129,7 @@ namespace TelsaRio
             if (AppShared.ConvertToInt32(ced0e3fea6ace2167feca21729f26436e.Text) == 0)
             {
                 ced0e3fea6ace2167feca21729f26436e.Text = Resources.DefaultCountValue;
-                Message("");
+                Message = "";
             }
             ChangeBookingCondition(sender, Resources.ConditionCheck);
         }

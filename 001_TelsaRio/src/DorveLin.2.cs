@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace TelsaRio
 {
-    public partial class DorveLin : System.Windows.Forms.Form
+    public partial class ITSBooking : System.Windows.Forms.Form
     {
 /// <summary>
 /// This is the Process Extra Route By SameDay

@@ -6,7 +6,7 @@ using TelsaRio.Class;
 
 namespace TelsaRio
 {
-    public partial class DorveLin : Form
+    public partial class ITSBooking : Form
     {
         /// <summary>
         /// Runs on every tick despite its name: each pass nudges the header labels, toggles the

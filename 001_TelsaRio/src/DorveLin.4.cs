@@ -15,9 +15,6 @@ using CrystalDecisions.Shared;
 #endregion
 
 #region User References
-using SyleTra.Class;
-using SyleTra.BLL;
-using TelsaRio.Export;
 using TelsaRio.Class;
 using TelsaRio.Class.Properties;
 using Newtonsoft.Json;
@@ -30,7 +27,7 @@ namespace TelsaRio
     /// <summary>
     /// Class Booking
     /// </summary>
-    public partial class DorveLin : Form
+    public partial class ITSBooking : Form
     {
         #region "Events"
 

@@ -4,7 +4,7 @@ using System.Linq;
 
 namespace TelsaRio
 {
-    partial class DorveLin
+    partial class ITSBooking
     {
         void FillJourneyDateBooking()
         {

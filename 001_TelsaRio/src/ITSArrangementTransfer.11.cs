@@ -6,7 +6,6 @@ using System.IO;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using First.FormsFX;
 using CrystalDecisions.Windows.Forms;
 using TelsaRio.Class.Properties;
 

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using System.Runtime.InteropServices;
 using System.Data.SqlClient;
-using CommClass;
 using System.Security.Cryptography;
 
 namespace TelsaRio

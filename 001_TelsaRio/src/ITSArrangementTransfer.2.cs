@@ -5,9 +5,7 @@ using System.Data;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using TelsaRio.Class;
-using TelsaRio.Class.Helper;
 using TelsaRio.Class.Properties;
-using TelsaRio.Class.Utility;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 

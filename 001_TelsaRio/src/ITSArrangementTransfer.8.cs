@@ -4,12 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 
-using ITS;
-using ITS.Retailor;
-using ITS.Retailor.Classes;
-using ITS.Retailor.Controls;
-using ITS.Retailor.Common;
-using ITSServices;
 
 using TelsaRio.Class.Properties;
 using TelsaRio.Class;

@@ -1,11 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
-using TelsaRio.Class.AppHelpers;
 using TelsaRio.Class.Properties;
-using TelsaRio.Form_ReportViewer;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

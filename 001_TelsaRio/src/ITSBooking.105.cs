@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
 using TelsaRio.Class;
-using TelsaRioAPIHelper;
 using TelsaRio.Class.Properties;
 using System.ComponentModel;
 

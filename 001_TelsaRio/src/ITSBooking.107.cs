@@ -1,13 +1,9 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using CrystalDecisions.Windows.Forms;
-using CrystalDecisions.Shared;
 using TelsaRio.Class;
 using System.ComponentModel;
 using TelsaRio.Class.Properties;
-using CrystalDecisions.CrystalReports.Engine;
-
 namespace TelsaRio
 {
     public partial class ITSBooking : Form

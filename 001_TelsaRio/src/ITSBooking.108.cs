@@ -1,4 +1,3 @@
-using CrystalDecisions.CrystalReports.Engine;
 using TelsaRio.Class;
 using TelsaRio.Class.Properties;
 using TelsaRio.DataBase;
@@ -88,6 +87,7 @@ namespace TelsaRio
             }
         }
 
+#if false // repeat: the copy in ITSBooking.2.2.cs/3.2.cs (transfer windows) keeps this name
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
             try
@@ -101,7 +101,9 @@ namespace TelsaRio
             catch { }
             PrintTickets(e.Argument);
         }
+#endif
 
+#if false // repeat: the copy in ITSBooking.2.2.cs/3.2.cs (transfer windows) keeps this name
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             try
@@ -114,6 +116,7 @@ namespace TelsaRio
                 AppShared.SetErrorLog("Exception in background worker. ::" + ex.ToString());
             }
         }
+#endif
 
         private void PrintTickets(object obj)
         {
@@ -134,6 +137,7 @@ namespace TelsaRio
             }
         }
 
+#if false // repeat: the copy in ITSBooking.2.2.cs/3.2.cs (transfer windows) keeps this name
         private void backgroundWorker2_DoWork(object sender, DoWorkEventArgs e)
         {
             try
@@ -147,10 +151,13 @@ namespace TelsaRio
             catch { }
             PrintTickets(e.Argument);
         }
+#endif
 
+#if false // repeat: the copy in ITSBooking.2.2.cs/3.2.cs (transfer windows) keeps this name
         private void backgroundWorker2_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
         }
+#endif
 
         private void bgwFile_DoWork(object sender, DoWorkEventArgs e)
         {

@@ -1,15 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ITSDB;
 using TelsaRio.Class.Properties;
-using TelsaRio.Class.Methods;
-using TelsaRio.Class.Fields;
 using CrystalDecisions.CrystalReports.Engine;
 using System.Drawing;
-using TelsaRio.Common;
-using TelsaRio.UI;
-using TelsaRio.Printing;
 
 namespace TelsaRio
 {
@@ -280,10 +274,12 @@ namespace TelsaRio
 			btn_ToolTip.ToolTipTitle = "Passenger";
 		}
 
+#if REPEAT_OF_ITSBOOKING_128 // empty repeat; ITSBooking_Load stands fuller in ITSBooking.128.cs
 		private void ITSBooking_Load(object sender, EventArgs e)
 		{
 
 		}
+#endif
 
 		private void ITSBooking_Activated(object sender, EventArgs e)
 		{

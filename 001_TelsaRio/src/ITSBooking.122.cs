@@ -1,4 +1,3 @@
-using TelsaRio.Utility;
 using Newtonsoft.Json;
 using System;
 using System.Data;

@@ -2,20 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using AppShared;
+using static TelsaRio.AppShared;
 using System.Management;
 using System.Data.SqlClient;
 using Newtonsoft.Json;
-using TelsaRio.ITSExeServices;
-using TelsaRio.Class.Bus_Class;
 using TelsaRio.Class.Properties;
 using System.Linq;
-using TelsaRio.ReportContent;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using System.Drawing.Printing;
 using TelsaRio.DataBase;
-using TelsaRio.Class.ITSPayment;
 
 
 namespace TelsaRio

@@ -1,4 +1,4 @@
-using static AppShared;
+using static TelsaRio.AppShared;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using ICSharpCode.SharpZipLib.Zip;

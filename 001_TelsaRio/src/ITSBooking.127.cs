@@ -10,13 +10,10 @@ using System.Web.UI.WebControls;
 using System.Windows.Forms;
 
 
-using ResourceManagerITS;
 using TelsaRio.Class;
-using TelsaRio.RemoteITS;
 using TelsaRio.Class.Properties;
 
 
-using Random_Data_Gen;
 
 using Newtonsoft.Json;
 using CrystalDecisions.CrystalReports.Engine;
@@ -24,7 +21,6 @@ using System.Management;
 using System.IO.Compression;
 
 
-using BookingClasses.CommonClasses;
 
 
 namespace TelsaRio

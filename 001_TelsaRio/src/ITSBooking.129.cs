@@ -4,9 +4,7 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using TelsaRio.Busbooking;
 using TelsaRio.Class.Properties;
-using TelsaRio.Common;
 
 namespace TelsaRio
 {

@@ -40,6 +40,7 @@ namespace TelsaRio
             cbd27fc5e12e6bf30c1d48ab4aed0de51 += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(155297);
         }
 
+#if REPEAT_OF_ITSBOOKING_48 // cmbFromCity_KeyDown stands fuller in ITSBooking.48.cs
         private void cmbFromCity_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode.Equals(Keys.Tab))
@@ -47,6 +48,7 @@ namespace TelsaRio
                 c9d62383d71444dd7c87e4ab3c735fd75.Focus();
             }
         }
+#endif
 
         private void reportsBkg_DoWork(object sender, DoWorkEventArgs e)
         {

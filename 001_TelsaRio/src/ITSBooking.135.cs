@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using BusBooking;
 using System.Data.SqlClient;
 using System.Web;
 
@@ -178,11 +177,13 @@ namespace TelsaRio
             FlowLayoutPanel1.Visible = false;
         }
 
+#if REPEAT_OF_ITSBOOKING_103 // btn_ToolTip_Popup stands fuller in ITSBooking.103.cs
         private void btn_ToolTip_Popup(object sender, EventArgs e)
         {
             this.btn_ToolTip.ToolTipTitle = "I-TSEBS";
             this.btn_ToolTip.SetToolTip((Control)sender, "Click to add new route.");
         }
+#endif
 
         private void ITSBooking_KeyDown(object sender, KeyEventArgs e)
         {

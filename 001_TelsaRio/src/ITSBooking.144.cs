@@ -4,12 +4,7 @@ using System.Web;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using TelsaRio.CrystalReportForm;
-using TelsaRio.DataAccecssLayer;
-using TelsaRio.DataAccessLayer;
-using TelsaRio.ReportForm;
 using CrystalDecisions.Windows.Forms;
-using TelsaRio.CustomValidation;
 
 namespace TelsaRio
 {

@@ -5,9 +5,8 @@ using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using static AppShared;
+using static TelsaRio.AppShared;
 using CrystalDecisions.CrystalReports.Engine;
-using CustomMaskedTextBox;
 using Newtonsoft.Json;
 using TelsaRio.Class;
 

@@ -4,10 +4,8 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using Common;
 using TelsaRio.Class.Properties;
 using TelsaRio.DataBase;
-using TelsaRio.DataBase.SqlHelper;
 
 #endregion
 
@@ -17,7 +15,6 @@ namespace TelsaRio
     {
         #region Private Variables
 
-        private PROP_CurBookingVars curBookingVars;
         private bool bookingDone;
         private double[] bulkTotalDiscount;
         private double currentDiscount;
@@ -27,16 +24,12 @@ namespace TelsaRio
         private DataTable fetchData;
         private int maxBulk;
         private TextBox pnr1_1;
-        public ComboBox cmbBookingType;
         private ComboBox pnr2_2;
         private TextBox pnr2_1;
         private ComboBox pnr1_2;
         private TextBox pnr1_3;
-        public ComboBox cmb_RouteTimeCount;
-        public ComboBox cmbJourneyDate;
         private Label lbl_Mobile;
         private Label lblADT;
-        public DateTimePicker DtpDateTime;
         private DateTimePicker dtpDt_Birth;
         private CheckBox cb_IsISBBooking;
 

@@ -52,12 +52,14 @@ namespace TelsaRio
             ced0e3fea6ace2167feca21729f26436e.Tag = "";
         }
 
+#if REPEAT_OF_ITSBOOKING_100 // Timer1_Tick stands fuller in ITSBooking.100.cs
         void Timer1_Tick(object sender, EventArgs e)
         {
             btn_ToolTip.ToolTipIcon = ToolTipIcon.Info;
             btn_ToolTip.ToolTipTitle = MSG.GT_AutoResumeTime;
             btn_ToolTip.SetToolTip(c8f31fe7033d370ef8b48bfdc63e6cdc0, MSG.GT_AutoResumeTime2);
         }
+#endif
 
         private void LblMsg_MouseHover(object sender, EventArgs e)
         {

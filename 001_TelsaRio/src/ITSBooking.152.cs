@@ -9,15 +9,11 @@ using Newtonsoft.Json.Linq;
 
 using System.Web;
 
-using TelsaRio.Module;
-using TelsaRio.MoneyUPP;
-using TelsaRio.MoneyUPP.WebReference;
 using C = TelsaRio.Class;
-using A = TelsaRio.AppShared;
-using PROP = TelsaRio.PropertyClass;
 
 namespace TelsaRio
 {
+    using A = TelsaRio.AppShared;
     public partial class ITSBooking : Form
     {
         #region load_db

@@ -1,17 +1,11 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using TelsaRio.Transaction;
-using TelsaRio.Property;
-using TelsaRio.Printer;
-using TelsaRio.Configuration;
 using System.ComponentModel;
 using Crystal = CrystalDecisions.CrystalReports;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Windows.Forms;
 using TelsaRio.DataBase;
-using TelsaRio.Class.Data;
-using TelsaRio.Class.Model;
 using TelsaRio.Class.Properties;
 using System.Collections.Generic;
 

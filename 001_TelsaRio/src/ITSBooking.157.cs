@@ -125,6 +125,7 @@ namespace TelsaRio
         {
         }
 
+#if REPEAT_OF_ITSBOOKING_135 // ITSBooking_KeyDown stands fuller in ITSBooking.135.cs
         private void ITSBooking_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.F2)
@@ -136,6 +137,7 @@ namespace TelsaRio
                 cmbToCity.Focus();
             }
         }
+#endif
 
         private void txtSearchAgentMobile_TextChanged(object sender, EventArgs e)
         {
@@ -160,10 +162,12 @@ namespace TelsaRio
             }
         }
 
+#if REPEAT_OF_ITSBOOKING_65 // stands fuller in ITSBooking.65.cs
         private void cmb_RouteTimeCount_SelectedIndexChanged(object sender, EventArgs e)
         {
             cmb_RouteTimeCount.Focus();
         }
+#endif
 
         private void Common_Enter(object sender, EventArgs e)
         {

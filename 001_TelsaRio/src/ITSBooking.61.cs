@@ -5,10 +5,8 @@ using System.Data;
 
 namespace TelsaRio
 {
-    public class ITSBooking : Form
+    public partial class ITSBooking : Form
     {
-        public DateTimePicker DtpDateTime;
-
         private string FormatWhereConditionBus(int intDivisionID, DataTable dttelBus)
         {
             string strDateTime = DtpDateTime.Value.ToString("dd/MM/yyyy");

@@ -6,14 +6,9 @@ using System.IO.Ports;
 using System.Linq;
 using System.Web.Security;
 using System.Windows.Forms;
-using TelsaRio.Printer;
-using TelsaRio.TLFactory;
-using CrystalDecisions.Shared;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using System.Data.SqlClient;
-using CrystalDecisions.CrystalReports.Engine;
-
 namespace TelsaRio
 {
 	public partial class ITSBooking : Form

@@ -3,13 +3,8 @@ using System.Data;
 using System.Data.Odbc;
 using System.Linq;
 using System.Windows.Forms;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using CrystalDecisions.Windows.Forms;
-using TransNetV2;
-
 namespace TelsaRio
 {
     public partial class ITSBooking : Form

@@ -1,11 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using TelsaRio.Class.BLL;
-using TelsaRio.Class.DAL;
-using TelsaRio.Class.Data;
 using TelsaRio.Class.Properties;
-using Utility;
 using System.Drawing;
 using TelsaRio.Class;
 
@@ -195,6 +191,7 @@ namespace TelsaRio
             }
         }
 
+#if false // repeat: the fuller copy is in ITSBooking.48.cs
         private void cmbBranchName_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (_bFormLoad) return;
@@ -205,6 +202,7 @@ namespace TelsaRio
                 LoadSeats(branchid);
             }
         }
+#endif
 
 
     }

@@ -191,11 +191,13 @@ namespace TelsaRio
             }
         }
 
+#if false // repeat: the fuller copy is in ITSBooking.48.cs
         private void cmbJourneyDate_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Focus is moved back to the journey date combo, and the result is not used.
             bool bReturn = cmbJourneyDate.Focus();
         }
+#endif
 
 
         private bool GetResultPanel(string strResult)

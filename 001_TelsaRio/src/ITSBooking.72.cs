@@ -6,24 +6,14 @@ using System.IO.Ports;
 using System.Net;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using AppShared;
+using static TelsaRio.AppShared;
 using TelsaRio;
-using TelsaRio.ActiveData;
 using TelsaRio.Class;
-using TelsaRio.Class.Payment;
 using TelsaRio.DataBase;
-using TelsaRio.Recorded;
-using TelsaRioPos.Class;
-using TelsaRioPOSPaper.TelsaRio.Interface;
 using TelsaRio.Properties;
 using System.Linq;
 using Newtonsoft.Json;
 using TelsaRio.Class.Properties;
-using static TelsaRio.Enums.AuthAPI;
-using TelsaRio.Log;
-using TelsaRio.Controller;
-using TelsaRio.EM;
-
 namespace TelsaRio
 {
     public partial class ITSBooking : Form

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using TelsaRio.Class;
 using TelsaRio.Class.Properties;
 using TelsaRio.DataBase;
-using TelsaRio.DataBase.AppSettings;
-
 namespace TelsaRio
 {
     /// <summary>

@@ -1,18 +1,5 @@
-using Accounts;
-using AccountsDatabase;
-
-using ISA_Report_DLL;
-
 using TelsaRio.Class;
 using TelsaRio.Class.Properties;
-
-using ITSDatabaseAccess;
-
-using ITSPanel;
-using ITSPOS.ReportClasses;
-
-using ITSSeat;
-using ITSSeat.Class;
 
 using Newtonsoft.Json;
 

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using AgentWise.Classes;
 using System.Data.SqlClient;
 using TelsaRio.Class.Properties;
 using System.Linq;
@@ -119,6 +118,7 @@ namespace TelsaRio
                 txt_age_KeyDown(sender, e);
             }
         }
+#if false // repeat: the fuller copy is in ITSBooking.51.cs
         /// <summary>
         /// Handles keydown on textboxes related to user details
         /// </summary>
@@ -164,6 +164,7 @@ namespace TelsaRio
                 txt_age_KeyDown(sender, e);
             }
         }
+#endif
         /// <summary>
         /// Handles keydown on textboxes related to user details
         /// </summary>

@@ -3,9 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
 using System.Media; 
-using CrystalDecisions.Windows.Forms;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 using TelsaRio.Class.Properties;
 
 

@@ -3,15 +3,10 @@ using System.Drawing;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
-using CrystalDecisions.Windows.Forms;
 using TelsaRio.DataBase;
 using TelsaRio.Class;
-using TelsaRio.Class.Compoments;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using TelsaRio.Helper;
 using System.Management;
 
 namespace TelsaRio

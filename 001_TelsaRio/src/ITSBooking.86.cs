@@ -23,25 +23,25 @@ namespace TelsaRio
                 }
                 // Set for the duration of the handler and cleared at the end of the normal path.
                 this.cb2da8946bbabe70c74799c61f5f75d0f = true;
-                global::AppShared.BookingType bookingType = global::AppShared.BookingType.Booking;
+                AppShared.BookingType bookingType = AppShared.BookingType.Booking;
                 int pnrNo = 0;
                 // If reading the PNR or booking type throws, the error is logged and the handler
                 // goes on with pnrNo 0 and the Booking type.
                 try
                 {
-                    pnrNo = global::AppShared.ConvertToInt32(this.cba82b0b89c5dee4f331ee3684b8598a4.Rows[e.RowIndex].Cells["PNR"].Value);
+                    pnrNo = AppShared.ConvertToInt32(this.cba82b0b89c5dee4f331ee3684b8598a4.Rows[e.RowIndex].Cells["PNR"].Value);
                     this.c10b3a9e37107045aea62ec189d11b82e.Text = pnrNo.ToString();
                     // The grid cell holds the numeric id, which is cast straight to the enum. An
                     // unknown number still yields an enum value.
-                    bookingType = (global::AppShared.BookingType)global::AppShared.ConvertToInt32(this.cba82b0b89c5dee4f331ee3684b8598a4.Rows[e.RowIndex].Cells["BTM_BookingTypeID"].Value);
+                    bookingType = (AppShared.BookingType)AppShared.ConvertToInt32(this.cba82b0b89c5dee4f331ee3684b8598a4.Rows[e.RowIndex].Cells["BTM_BookingTypeID"].Value);
                 }
                 catch (Exception exception)
                 {
-                    global::AppShared.SetErrorLog("Error while fetching the booking type :" + exception.ToString());
+                    AppShared.SetErrorLog("Error while fetching the booking type :" + exception.ToString());
                 }
                 if (this.cba82b0b89c5dee4f331ee3684b8598a4.Columns[e.ColumnIndex].HeaderText.ToUpper() == "Cancel".ToUpper())
                 {
-                    if (ZalviRen.Show("Do you want to cancel the Ticket then press Yes else No", "ITS", global::ZalviRen.MessageButtons.YesNo, global::ZalviRen.MessageDefaultButton.First, global::ZalviRen.MessageIcon.Question) == DialogResult.No)
+                    if (ZalviRen.Show("Do you want to cancel the Ticket then press Yes else No", "ITS", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.First, ZalviRen.MessageIcon.Question) == DialogResult.No)
                     {
                         return;
                     }
@@ -74,7 +74,7 @@ namespace TelsaRio
                         dbParameter = new TelsaRio.Class.Properties.dbParameters()
                         {
                             CM_CompanyID = this.c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID,
-                            CM_CompanyID_BookBy = global::AppShared.Company_Id_Session,
+                            CM_CompanyID_BookBy = AppShared.Company_Id_Session,
                             RM_RouteID = this.c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID,
                             RT_RouteTimeID = this.c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID,
                             JM_JourneyFrom = this.c2b74b71f18f61206f2ef0788f969e3d7.RTM_FromCityID
@@ -92,63 +92,63 @@ namespace TelsaRio
                         dataTable.TableName = ((int)bookingType).ToString();
                         this.ced0161fc864051e27da3c888d7d6f3df(dataTable);
                         this.c10b3a9e37107045aea62ec189d11b82e.Text = "";
-                        this.ce31da12173444a5cf6c9ed3c75b4de0f = global::AppShared.TransactionType.Booking;
+                        this.ce31da12173444a5cf6c9ed3c75b4de0f = AppShared.TransactionType.Booking;
                         Application.DoEvents();
                     }
                     return;
                 }
                 if (this.cba82b0b89c5dee4f331ee3684b8598a4.Columns[e.ColumnIndex].HeaderText.ToUpper() == "RePrint".ToUpper())
                 {
-                    if (!global::AppShared.UserRightsGA.AllowRePrint)
+                    if (!AppShared.UserRightsGA.AllowRePrint)
                     {
                         this.c1835202d36707be111cd9956dcf85087 = "You don't have rights for reprint";
-                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", global::ZalviRen.MessageIcon.Information);
+                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", ZalviRen.MessageIcon.Information);
                         return;
                     }
                     // Answering No does not return here, so control continues to the checks below.
-                    if (ZalviRen.Show("Do you want to print the Ticket then press Yes else No", "ITS", global::ZalviRen.MessageButtons.YesNo, global::ZalviRen.MessageDefaultButton.First, global::ZalviRen.MessageIcon.Question) == DialogResult.Yes)
+                    if (ZalviRen.Show("Do you want to print the Ticket then press Yes else No", "ITS", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.First, ZalviRen.MessageIcon.Question) == DialogResult.Yes)
                     {
                         Application.DoEvents();
                         // Forces a full collection before printing.
                         GC.Collect();
                         bool flag = TelsaRio.DataBase.ITSPrint.PrintTicketByPNRNo(pnrNo, false);
                         this.c10b3a9e37107045aea62ec189d11b82e.Text = "";
-                        this.ce31da12173444a5cf6c9ed3c75b4de0f = global::AppShared.TransactionType.Booking;
+                        this.ce31da12173444a5cf6c9ed3c75b4de0f = AppShared.TransactionType.Booking;
                         return;
                     }
                 }
                 if (this.cba82b0b89c5dee4f331ee3684b8598a4.Columns[e.ColumnIndex].HeaderText.ToUpper() == "Details".ToUpper())
                 {
                     string str = "";
-                    DataTable dataTable1 = ITSDatabase.FetchAllBookingDataByPNRNO(pnrNo, global::AppShared.Company_Id_Session, 0, out str);
+                    DataTable dataTable1 = ITSDatabase.FetchAllBookingDataByPNRNO(pnrNo, AppShared.Company_Id_Session, 0, out str);
                     // One row or none counts as no data, so a duplicate print needs at least two
                     // rows. The message comes from the out text, or a fixed fallback when that
                     // text is empty.
                     if (dataTable1.Rows.Count <= 1)
                     {
                         this.c1835202d36707be111cd9956dcf85087 = (str == "" ? "No Data In List" : str);
-                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", global::ZalviRen.MessageIcon.Hand);
+                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", ZalviRen.MessageIcon.Hand);
                         return;
                     }
-                    if (ZalviRen.Show("Do you want to duplicate print the Ticket then press Yes else No", "ITS", global::ZalviRen.MessageButtons.YesNo, global::ZalviRen.MessageDefaultButton.First, global::ZalviRen.MessageIcon.Question) == DialogResult.Yes)
+                    if (ZalviRen.Show("Do you want to duplicate print the Ticket then press Yes else No", "ITS", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.First, ZalviRen.MessageIcon.Question) == DialogResult.Yes)
                     {
                         // The second argument is 1; its meaning is set by the called method.
                         bool flag1 = this.cbe2f7989b0e27aaf7dc36ea52228fab5(dataTable1, 1);
                         this.c10b3a9e37107045aea62ec189d11b82e.Text = "";
-                        this.ce31da12173444a5cf6c9ed3c75b4de0f = global::AppShared.TransactionType.Booking;
+                        this.ce31da12173444a5cf6c9ed3c75b4de0f = AppShared.TransactionType.Booking;
                         return;
                     }
                 }
-                if (global::AppShared.SafeString(this.cba82b0b89c5dee4f331ee3684b8598a4.Columns[e.ColumnIndex].HeaderText).ToUpper() == "Reset".ToUpper())
+                if (AppShared.SafeString(this.cba82b0b89c5dee4f331ee3684b8598a4.Columns[e.ColumnIndex].HeaderText).ToUpper() == "Reset".ToUpper())
                 {
                     this.c7328bd072dda017981153de23cbbce5e(pnrNo);
                     return;
                 }
-                if (global::AppShared.SafeString(this.cba82b0b89c5dee4f331ee3684b8598a4.Columns[e.ColumnIndex].HeaderText).ToUpper() == "Phone".ToUpper())
+                if (AppShared.SafeString(this.cba82b0b89c5dee4f331ee3684b8598a4.Columns[e.ColumnIndex].HeaderText).ToUpper() == "Phone".ToUpper())
                 {
                     // First click on Phone: an InActive row becomes the only Active row, and every
                     // other row is set to InActive.
-                    if (global::AppShared.SafeString(this.cba82b0b89c5dee4f331ee3684b8598a4.Rows[e.RowIndex].Cells["BTM_IsPhoneReservation"].Value) == "InActive")
+                    if (AppShared.SafeString(this.cba82b0b89c5dee4f331ee3684b8598a4.Rows[e.RowIndex].Cells["BTM_IsPhoneReservation"].Value) == "InActive")
                     {
                         this.cba82b0b89c5dee4f331ee3684b8598a4.Rows[e.RowIndex].Cells["BTM_IsPhoneReservation"].Value = "Active";
                         this.cc708c772df9ebad0e0f2376dad238b4c.Enabled = true;
@@ -167,16 +167,16 @@ namespace TelsaRio
                             // before the minutes are read, and the combos get "05", "30" and "PM".
                             // Any text without a colon leaves the combos unchanged. A value with
                             // no "PM" is treated as AM.
-                            string str1 = global::AppShared.SafeString(this.cba82b0b89c5dee4f331ee3684b8598a4.Rows[e.RowIndex].Cells["AutoCancel"].Value);
+                            string str1 = AppShared.SafeString(this.cba82b0b89c5dee4f331ee3684b8598a4.Rows[e.RowIndex].Cells["AutoCancel"].Value);
                             char[] chrArray = new char[] { ':' };
                             string[] strArrays = str1.Split(chrArray);
                             if (strArrays.Length > 1)
                             {
                                 string str2 = (strArrays[1].Contains("PM") ? "PM" : "AM");
-                                int num1 = global::AppShared.ConvertToInt32(strArrays[0]);
+                                int num1 = AppShared.ConvertToInt32(strArrays[0]);
                                 string str3 = num1.ToString("00");
                                 strArrays[1] = strArrays[1].Replace(str2, "");
-                                int num2 = global::AppShared.ConvertToInt32(strArrays[1]);
+                                int num2 = AppShared.ConvertToInt32(strArrays[1]);
                                 string str4 = num2.ToString("00");
                                 this.cmbPhoneHours.Text = str3;
                                 this.cmbPhoneMin.Text = str4;
@@ -186,7 +186,7 @@ namespace TelsaRio
                         }
                         catch (Exception exception1)
                         {
-                            global::AppShared.SetErrorLog("Error while changing phone reservation type :" + exception1.ToString());
+                            AppShared.SetErrorLog("Error while changing phone reservation type :" + exception1.ToString());
                         }
                         // Returning here keeps the same click from also reaching the Active branch
                         // below.
@@ -195,26 +195,26 @@ namespace TelsaRio
                 }
                 // Second click on Phone for a row already Active. This is only reachable on a
                 // later click, because the branch above returns.
-                if (global::AppShared.SafeString(this.cba82b0b89c5dee4f331ee3684b8598a4.Columns[e.ColumnIndex].HeaderText).ToUpper() == "Phone".ToUpper() && global::AppShared.SafeString(this.cba82b0b89c5dee4f331ee3684b8598a4.Rows[e.RowIndex].Cells["BTM_IsPhoneReservation"].Value) == "Active")
+                if (AppShared.SafeString(this.cba82b0b89c5dee4f331ee3684b8598a4.Columns[e.ColumnIndex].HeaderText).ToUpper() == "Phone".ToUpper() && AppShared.SafeString(this.cba82b0b89c5dee4f331ee3684b8598a4.Rows[e.RowIndex].Cells["BTM_IsPhoneReservation"].Value) == "Active")
                 {
                     // This setting gates the update. Without it, the row still reverts to InActive
                     // below.
-                    if (!global::SyteVel.HasPhoneAutoCancel)
+                    if (!SyteVel.HasPhoneAutoCancel)
                     {
                         this.c1835202d36707be111cd9956dcf85087 = "You cannot change the phone reservation type";
-                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", global::ZalviRen.MessageIcon.Exclamation);
+                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", ZalviRen.MessageIcon.Exclamation);
                     }
                     else
                     {
                         // Built from the combos as "hh:mm AM/PM", for example "05:30 PM". The same
                         // text is shown in the prompt and sent to the update.
                         string str5 = string.Concat(this.cmbPhoneHours.Text, ":", this.cmbPhoneMin.Text, " ", this.cmbPhoneAMPM.Text);
-                        if (ZalviRen.Show(string.Concat("Do you want to update it's auto cancellation time to ", str5, " for the pnr ", pnrNo, " then press Yes else No"), "ITS", global::ZalviRen.MessageButtons.YesNo, global::ZalviRen.MessageDefaultButton.First, global::ZalviRen.MessageIcon.Question) == DialogResult.Yes)
+                        if (ZalviRen.Show(string.Concat("Do you want to update it's auto cancellation time to ", str5, " for the pnr ", pnrNo, " then press Yes else No"), "ITS", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.First, ZalviRen.MessageIcon.Question) == DialogResult.Yes)
                         {
                             bool flag3 = false;
                             // The returned flag drives the seat refresh, and the out flag
                             // separately drives the error message.
-                            bool flag4 = ITSDatabase.UpdateJMPhoneTime(global::AppShared.Company_Id_Session, global::AppShared.Branch_User_Id, pnrNo, str5, out flag3);
+                            bool flag4 = ITSDatabase.UpdateJMPhoneTime(AppShared.Company_Id_Session, AppShared.Branch_User_Id, pnrNo, str5, out flag3);
                             if (flag4)
                             {
                                 Application.DoEvents();
@@ -222,7 +222,7 @@ namespace TelsaRio
                                 dbParameter = new TelsaRio.Class.Properties.dbParameters()
                                 {
                                     CM_CompanyID = this.c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID,
-                                    CM_CompanyID_BookBy = global::AppShared.Company_Id_Session,
+                                    CM_CompanyID_BookBy = AppShared.Company_Id_Session,
                                     RM_RouteID = this.c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID,
                                     RT_RouteTimeID = this.c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID,
                                     JM_JourneyFrom = this.c2b74b71f18f61206f2ef0788f969e3d7.RTM_FromCityID
@@ -233,7 +233,7 @@ namespace TelsaRio
                                 dbParameter.BAM_ArrangementID = this.c2b74b71f18f61206f2ef0788f969e3d7.MainArragementID;
                                 // The refresh always uses the Phone type here, not the row's
                                 // booking type.
-                                dbParameter.BTM_BookingTypeID = global::AppShared.BookingType.Phone;
+                                dbParameter.BTM_BookingTypeID = AppShared.BookingType.Phone;
                                 DataTable dataTable2 = ITSDatabase.FetchSeatDetailsByBookingType(dbParameter);
                                 // Named "2" as text, in the same form the Seats branch produces
                                 // from the numeric type.
@@ -246,7 +246,7 @@ namespace TelsaRio
                             if (!flag3)
                             {
                                 this.c1835202d36707be111cd9956dcf85087 = "Error while updating the phone reservation auto cancel type!";
-                                ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", global::ZalviRen.MessageIcon.Hand);
+                                ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", ZalviRen.MessageIcon.Hand);
                             }
                         }
                         // Whether the user answered Yes or No, the row goes back to InActive and
@@ -261,7 +261,7 @@ namespace TelsaRio
             {
                 // Only the exception message is logged here, unlike the inner handlers, which log
                 // the full exception text.
-                global::AppShared.SetErrorLog(string.Concat("Error while Dgv_BookingDetails_CellClick ", exception2.Message));
+                AppShared.SetErrorLog(string.Concat("Error while Dgv_BookingDetails_CellClick ", exception2.Message));
             }
         }
 

@@ -4,14 +4,9 @@ using System.Windows.Forms;
 using System.Web;
 using System.Management;
 using System.Data.OleDb;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.Win32;
-using DataAccess;
 using Newtonsoft.Json;
-using AutoCompleteTextBox;
-
 namespace TelsaRio
 {
     public partial class ITSBooking : Form
@@ -234,11 +229,13 @@ namespace TelsaRio
             }
         }
 
+#if false // repeat: the fuller copy is in ITSBooking.2.cs
         private void ITSBooking_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Stops the timer before the form goes away so no tick touches controls that are being
             // disposed.
             panelTimer.Enabled = false; panelTimer.Stop();
         }
+#endif
     }
 }

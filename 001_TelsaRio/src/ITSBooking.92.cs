@@ -6,7 +6,6 @@ using TelsaRio.Class;
 using Newtonsoft.Json.Linq;
 using System.Resources;
 
-using TelsaRio.Class.DB;
 using TelsaRio.Class.Properties;
 using System.Web;
 

@@ -6,8 +6,6 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using TelsaRio.Class;
-using CrystalDecisions.Shared;
-using CrystalDecisions.CrystalReports.Engine;
 using System.Web;
 using System.Linq;
 
@@ -15,14 +13,18 @@ namespace TelsaRio
 {
     public partial class ITSBooking : Form
     {
+#if false // repeat: the fuller copy is in ITSBooking.119.cs
         private void cmbFromCity_SelectedIndexChanged(object sender, EventArgs e)
         {
             FillToCities();
         }
+#endif
+#if false // repeat: the fuller copy is in ITSBooking.48.cs
         private void cmbToCity_SelectedIndexChanged(object sender, EventArgs e)
         {
             FillRouteTimes();
         }
+#endif
         private void btnChartSMS_Click(object sender, EventArgs e)
         {
             try
@@ -127,6 +129,7 @@ namespace TelsaRio
         {
             ReloadBooking();
         }
+#if false // repeat: the fuller copy is in ITSBooking.128.cs
         private void ITSBooking_Load(object sender, EventArgs e)
         {
             KeyBoardHandler();
@@ -136,6 +139,7 @@ namespace TelsaRio
             SetRouteTimeCmb();
             lblInProgress.Visible = false;
         }
+#endif
         private void pictbx_timelist_Click(object sender, EventArgs e)
         {
             // Outside a NEW booking, the time list is disabled on first click and stays disabled

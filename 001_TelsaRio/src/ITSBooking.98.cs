@@ -4,11 +4,7 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Drawing;
-using CrystalDecisions.CrystalReports.Engine;
-using ITSApp;
 using Newtonsoft.Json;
-using CrystalDecisions.Windows.Forms;
-using CrystalDecisions.Shared;
 namespace TelsaRio
 {
     public partial class ITSBooking : System.Windows.Forms.Form

@@ -7,11 +7,8 @@ using System.Drawing;
 using TelsaRio;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 using System.Management;
 using System.Linq;
-using TelsaRio.Admin;
 using System.Linq.Expressions;
 using System.Collections.Concurrent;
 

@@ -9,11 +9,9 @@ using System.Security.Cryptography.X509Certificates;
 using System.Web.UI;
 using TelsaRio.Class.Properties;
 using System.Drawing.Drawing2D;
-using Euro.Class;
 using System.Data.Common;
 using System.Net;
 using TelsaRio.Class;
-using TelsaRio.Report;
 using System.Windows.Forms;
 
 namespace TelsaRio

@@ -10,7 +10,6 @@ using System.Net.Sockets;
 using System.Web.UI;
 using System.Windows.Forms;
 using System.Web;
-using CrystalDecisions.CrystalReports.Engine;
 using ICSharpCode.SharpZipLib.Zip;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -77,10 +76,12 @@ namespace TelsaRio
                 this.cmbJourneyDate.Focus();
             }
         }
+#if false // repeat: the fuller copy is in ITSBooking.119.cs
         private void cmbFromCity_SelectedIndexChanged(object sender, EventArgs e)
         {
 
         }
+#endif
         private void label13_Click(object sender, EventArgs e)
         {
             frmPopScreen frm = new frmPopScreen("Return Home", c04952767d4d4740e49230ff72036958e.Text, cf0cbb426dc5e3a7acab381e33afa275a.BackColor, c50a6dbe525eb24825892fe9ac195813e.ForeColor);

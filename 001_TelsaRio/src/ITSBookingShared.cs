@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using System.Data.SqlClient;
-using CrystalDecisions.Windows.Forms;
 using System.Xml.XPath;
 
 namespace TelsaRio

@@ -5,9 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using TelsaRioLibrary;
-using AppShared = TelsaRioLibrary.AppShared;
-
 #endregion
 
 namespace TelsaRio

@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
-using CrystalDecisions.Windows.Forms;
 using Newtonsoft.Json;
 using ICSharpCode.SharpZipLib.Zip;
 using TelsaRio.DataBase;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CrystalDecisions.CrystalReports.Engine;
 using System.Drawing;
 
 namespace TelsaRio;

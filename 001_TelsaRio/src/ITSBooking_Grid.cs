@@ -1,12 +1,4 @@
-using ALMControl;
-using Analisys;
-using ClassShare.Template;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 using TelsaRio.Class;
-using TelsaRio.View;
-using TelsaRio.wsRailwayService;
-using TelsaRio.wsSeatService;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

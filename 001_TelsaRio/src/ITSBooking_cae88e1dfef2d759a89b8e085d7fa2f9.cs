@@ -8,18 +8,13 @@ namespace TelsaRio
     using TelsaRio.DataBase;
     using System.Windows.Forms;
     using System.Drawing.Printing;
-    using CrystalDecisions.CrystalReports.Engine;
     using System.Data.OleDb;
     using System.Drawing.Design;
-    using TelsaRio.Slip;
     using System.Management;
-    using CrystalDecisions.Shared;
-    using CrystalDecisions.Windows.Forms;
     using System.Timers;
     using System.Web.UI;
     using System.Web.UI.WebControls;
     using System.Security.Permissions;
-    using Amaterasu;
     using static AppShared;
 
     public partial class ITSBooking : Form

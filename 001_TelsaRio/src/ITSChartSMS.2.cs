@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using TelsaRio.Class;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
 using System.Net;
 using System.Net.Security;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SqlClient;
 using System.Drawing;
-using EncryptStringSample;
 using System.Web;
 using System.Management;
 using System.Web.UI.WebControls;

@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using TelsaRio.Class;
 using TelsaRio.Class.Properties;
 using Newtonsoft.Json;
-using TelsaRio.Class.BankMapping;
 using System.Web;
 
 namespace TelsaRio

@@ -139,7 +139,7 @@ namespace TelsaRio
         /// every caller here checks State == Open before using it. On Cancel the application exits
         /// and the process is killed, so this method does not return.
         /// </summary>
-        private static SqlConnection GetConnection()
+        public static SqlConnection GetConnection()
         {
             SqlConnection sqlConnection = new SqlConnection();
             try
@@ -178,7 +178,7 @@ namespace TelsaRio
         /// only this local copy, which is why the callers null their own variable afterwards. A
         /// null argument does nothing apart from the collection.
         /// </summary>
-        private static void CloseAndDisposeConnection(SqlConnection paraConn)
+        public static void CloseAndDisposeConnection(SqlConnection paraConn)
         {
             try
             {

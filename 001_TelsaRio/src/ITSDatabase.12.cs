@@ -11,7 +11,7 @@ namespace TelsaRio
     /// Description: Database 
     /// </summary>
 
-    public static class ITSDatabase
+    public static partial class ITSDatabase
     {
 
         /// <summary>

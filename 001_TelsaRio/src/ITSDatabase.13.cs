@@ -35,7 +35,7 @@ namespace TelsaRio
                     // If ConnectionManager returns a connection that is not open, nothing is
                     // queried and no retry happens. The caller then gets the empty DataSet created
                     // above.
-                    Conn = ConnectionManager();
+                    Conn = GetConnection();
                     if (Conn.State == ConnectionState.Open)
                     {
                         using (SqlCommand DBCommand = new SqlCommand("rptProcRouteDetail_dw", Conn))
@@ -78,7 +78,7 @@ namespace TelsaRio
                 {
                     // The connection is released in finally so that a retry, an exception or a
                     // normal return all free it.
-                    DisposeDBConnection(Conn);
+                    CloseAndDisposeConnection(Conn);
                     Conn = null;
                     // The GC runs after every attempt, so a retried load forces up to three
                     // collections.
@@ -104,7 +104,7 @@ namespace TelsaRio
                 try
                 {
 
-                    Conn = ConnectionManager();
+                    Conn = GetConnection();
                     if (Conn.State == ConnectionState.Open)
                     {
                         using (SqlCommand DBCommand = new SqlCommand("dg_PcikUpDropcheck", Conn))
@@ -130,7 +130,7 @@ namespace TelsaRio
 
                 finally
                 {
-                    DisposeDBConnection(Conn);
+                    CloseAndDisposeConnection(Conn);
                     Conn = null;
                     GC.Collect();
                 }
@@ -157,7 +157,7 @@ namespace TelsaRio
                 try
                 {
 
-                    Conn = ConnectionManager();
+                    Conn = GetConnection();
                     if (Conn.State == ConnectionState.Open)
                     {
                         using (SqlCommand DBCommand = new SqlCommand("rptProcArrengementReport_dg_timeRestriction", Conn))
@@ -188,7 +188,7 @@ namespace TelsaRio
 
                 finally
                 {
-                    DisposeDBConnection(Conn);
+                    CloseAndDisposeConnection(Conn);
                     Conn = null;
                     GC.Collect();
                 }
@@ -215,7 +215,7 @@ namespace TelsaRio
                 try
                 {
 
-                    Conn = ConnectionManager();
+                    Conn = GetConnection();
                     if (Conn.State == ConnectionState.Open)
                     {
                         using (SqlCommand DBCommand = new SqlCommand("dg_PcikUpDropcheck_AllRoute", Conn))
@@ -248,7 +248,7 @@ namespace TelsaRio
 
                 finally
                 {
-                    DisposeDBConnection(Conn);
+                    CloseAndDisposeConnection(Conn);
                     Conn = null;
                     GC.Collect();
                 }
@@ -274,7 +274,7 @@ namespace TelsaRio
             {
                 try
                 {
-                    Conn = ConnectionManager();
+                    Conn = GetConnection();
                     if (Conn.State == ConnectionState.Open)
                     {
                         using (SqlCommand DBCommand = new SqlCommand("gen_Ticket5Fetch", Conn))
@@ -304,7 +304,7 @@ namespace TelsaRio
 
                 finally
                 {
-                    DisposeDBConnection(Conn);
+                    CloseAndDisposeConnection(Conn);
                     Conn = null;
                     GC.Collect();
                 }
@@ -331,7 +331,7 @@ namespace TelsaRio
             {
                 try
                 {
-                    Conn = ConnectionManager();
+                    Conn = GetConnection();
                     if (Conn.State == ConnectionState.Open)
                     {
                         using (SqlCommand DBCommand = new SqlCommand("gen_cancelTicketFetch", Conn))
@@ -359,7 +359,7 @@ namespace TelsaRio
 
                 finally
                 {
-                    DisposeDBConnection(Conn);
+                    CloseAndDisposeConnection(Conn);
                     Conn = null;
                     GC.Collect();
                 }
@@ -384,7 +384,7 @@ namespace TelsaRio
             {
                 try
                 {
-                    Conn = ConnectionManager();
+                    Conn = GetConnection();
                     if (Conn.State == ConnectionState.Open)
                     {
                         using (SqlCommand DBCommand = new SqlCommand("gen_Ticket5FetchPdf", Conn))
@@ -411,7 +411,7 @@ namespace TelsaRio
 
                 finally
                 {
-                    DisposeDBConnection(Conn);
+                    CloseAndDisposeConnection(Conn);
                     Conn = null;
                     GC.Collect();
                 }
@@ -437,7 +437,7 @@ namespace TelsaRio
             {
                 try
                 {
-                    Conn = ConnectionManager();
+                    Conn = GetConnection();
                     if (Conn.State == ConnectionState.Open)
                     {
                         using (SqlCommand DBCommand = new SqlCommand("gen_Ticket5FetchVoucher", Conn))
@@ -465,7 +465,7 @@ namespace TelsaRio
 
                 finally
                 {
-                    DisposeDBConnection(Conn);
+                    CloseAndDisposeConnection(Conn);
                     Conn = null;
                     GC.Collect();
                 }
@@ -489,7 +489,7 @@ namespace TelsaRio
             {
                 try
                 {
-                    Conn = ConnectionManager();
+                    Conn = GetConnection();
                     if (Conn.State == ConnectionState.Open)
                     {
                         using (SqlCommand DBCommand = new SqlCommand("gen_TicketCount", Conn))
@@ -515,7 +515,7 @@ namespace TelsaRio
 
                 finally
                 {
-                    DisposeDBConnection(Conn);
+                    CloseAndDisposeConnection(Conn);
                     Conn = null;
                     GC.Collect();
                 }

@@ -21,7 +21,7 @@ namespace TelsaRio
                 System.Data.SqlClient.SqlConnection cs = new System.Data.SqlClient.SqlConnection();
                 try
                 {
-                    cs = ConnectionCom();
+                    cs = GetConnection();
                     if (cs.State == System.Data.ConnectionState.Open)
                     {
 
@@ -50,7 +50,7 @@ namespace TelsaRio
 
                     // Runs on every pass, including passes that leave through continue, so each
                     // attempt closes its own connection before the next one opens.
-                    System_SQLClose(cs);
+                    CloseAndDisposeConnection(cs);
                     cs = null;
                     GC.Collect();
                 }
@@ -78,7 +78,7 @@ namespace TelsaRio
                 System.Data.SqlClient.SqlConnection cs = new System.Data.SqlClient.SqlConnection();
                 try
                 {
-                    cs = ConnectionCom();
+                    cs = GetConnection();
                     if (cs.State == System.Data.ConnectionState.Open)
                     {
 
@@ -105,7 +105,7 @@ namespace TelsaRio
                 finally
                 {
 
-                    System_SQLClose(cs);
+                    CloseAndDisposeConnection(cs);
                     cs = null;
                     GC.Collect();
                 }
@@ -134,7 +134,7 @@ namespace TelsaRio
                 System.Data.SqlClient.SqlConnection cs = new System.Data.SqlClient.SqlConnection();
                 try
                 {
-                    cs = ConnectionCom();
+                    cs = GetConnection();
                     if (cs.State == System.Data.ConnectionState.Open)
                     {
 
@@ -178,7 +178,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    System_SQLClose(cs);
+                    CloseAndDisposeConnection(cs);
                     cs = null;
                     GC.Collect();
                 }
@@ -208,7 +208,7 @@ namespace TelsaRio
                 bool Success = false;
                 try
                 {
-                    cs = ConnectionCom();
+                    cs = GetConnection();
                     if (cs.State == System.Data.ConnectionState.Open)
                     {
 
@@ -239,7 +239,7 @@ namespace TelsaRio
                 finally
                 {
 
-                    System_SQLClose(cs);
+                    CloseAndDisposeConnection(cs);
                     cs = null;
                     GC.Collect();
                 }
@@ -273,7 +273,7 @@ namespace TelsaRio
                 System.Data.SqlClient.SqlConnection cs = new System.Data.SqlClient.SqlConnection();
                 try
                 {
-                    cs = ConnectionCom();
+                    cs = GetConnection();
                     if (cs.State == System.Data.ConnectionState.Open)
                     {
 
@@ -301,7 +301,7 @@ namespace TelsaRio
                 finally
                 {
 
-                    System_SQLClose(cs);
+                    CloseAndDisposeConnection(cs);
                     cs = null;
                     GC.Collect();
                 }
@@ -329,7 +329,7 @@ namespace TelsaRio
                 System.Data.SqlClient.SqlConnection cs = new System.Data.SqlClient.SqlConnection();
                 try
                 {
-                    cs = ConnectionCom();
+                    cs = GetConnection();
                     if (cs.State == System.Data.ConnectionState.Open)
                     {
 
@@ -354,7 +354,7 @@ namespace TelsaRio
                 finally
                 {
 
-                    System_SQLClose(cs);
+                    CloseAndDisposeConnection(cs);
                     cs = null;
                     GC.Collect();
                 }
@@ -382,7 +382,7 @@ namespace TelsaRio
                 System.Data.SqlClient.SqlConnection cs = new System.Data.SqlClient.SqlConnection();
                 try
                 {
-                    cs = ConnectionCom();
+                    cs = GetConnection();
                     if (cs.State == System.Data.ConnectionState.Open)
                     {
                         using (System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("ITS_PRO_FETCH_CompanyDate_DayHour", cs))
@@ -431,7 +431,7 @@ namespace TelsaRio
                 finally
                 {
 
-                    System_SQLClose(cs);
+                    CloseAndDisposeConnection(cs);
                     cs = null;
                     GC.Collect();
                 }
@@ -459,7 +459,7 @@ namespace TelsaRio
                 System.Data.SqlClient.SqlConnection cs = new System.Data.SqlClient.SqlConnection();
                 try
                 {
-                    cs = ConnectionCom();
+                    cs = GetConnection();
                     if (cs.State == System.Data.ConnectionState.Open)
                     {
 
@@ -483,7 +483,7 @@ namespace TelsaRio
                 finally
                 {
 
-                    System_SQLClose(cs);
+                    CloseAndDisposeConnection(cs);
                     cs = null;
                     GC.Collect();
                 }
@@ -513,7 +513,7 @@ namespace TelsaRio
             System.Data.SqlClient.SqlConnection cs = new System.Data.SqlClient.SqlConnection();
             try
             {
-                cs = ConnectionCom();
+                cs = GetConnection();
                 if (cs.State == System.Data.ConnectionState.Open)
                 {
 
@@ -541,7 +541,7 @@ namespace TelsaRio
             finally
             {
 
-                System_SQLClose(cs);
+                CloseAndDisposeConnection(cs);
                 cs = null;
                 GC.Collect();
             }

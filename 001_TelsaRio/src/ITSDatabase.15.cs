@@ -22,7 +22,7 @@ namespace TelsaRio
             var cnnHire = new SqlConnection();
             try
             {
-                cnnHire = GetSqlConnection();
+                cnnHire = GetConnection();
                 if (cnnHire.State == ConnectionState.Open)
                 {
                     using (var cmdHire = new SqlCommand("ITS_Pr_SelectExeSetting", cnnHire))
@@ -42,7 +42,7 @@ namespace TelsaRio
             {
                 // Every method closes its connection in finally, so it is released on the success,
                 // failure and early-return paths alike.
-                CloseSqlConnection(cnnHire);
+                CloseAndDisposeConnection(cnnHire);
                 cnnHire = null;
                 // Forces a full garbage collection after each call, which adds a pause to every
                 // database round trip.
@@ -66,7 +66,7 @@ namespace TelsaRio
             try
             {
 
-                cnnHire = GetSqlConnection();
+                cnnHire = GetConnection();
                 if (cnnHire.State == ConnectionState.Open)
                 {
                     using (var cmdHire = new SqlCommand("ITS_Pr_MakeConfirmToOpen", cnnHire))
@@ -99,7 +99,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseSqlConnection(cnnHire);
+                CloseAndDisposeConnection(cnnHire);
                 cnnHire = null;
                 GC.Collect();
             }
@@ -118,7 +118,7 @@ namespace TelsaRio
             var cnnHire = new SqlConnection();
             try
             {
-                cnnHire = GetSqlConnection();
+                cnnHire = GetConnection();
                 if (cnnHire.State == ConnectionState.Open)
                 {
                      using (var cmdHire = new SqlCommand("ITS_Pr_InsertPendingAmount", cnnHire))
@@ -147,7 +147,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseSqlConnection(cnnHire);
+                CloseAndDisposeConnection(cnnHire);
                 cnnHire = null;
                 GC.Collect();
             }
@@ -162,7 +162,7 @@ namespace TelsaRio
             var cnnHire = new SqlConnection();
             try
             {
-                cnnHire = GetSqlConnection();
+                cnnHire = GetConnection();
                 if (cnnHire.State == ConnectionState.Open)
                 {
                      using (var cmdHire = new SqlCommand("ITS_Pr_GetPendingAmount", cnnHire))
@@ -179,7 +179,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseSqlConnection(cnnHire);
+                CloseAndDisposeConnection(cnnHire);
                 cnnHire = null;
                 GC.Collect();
             }
@@ -197,7 +197,7 @@ namespace TelsaRio
                 var cnnHire = new SqlConnection();
                 try
                 {
-                    cnnHire = GetSqlConnection();
+                    cnnHire = GetConnection();
                     if (cnnHire.State == ConnectionState.Open)
                     {
                         using (var cmdHire = new SqlCommand("ITS_Pr_FetchStopBookingData", cnnHire))
@@ -225,7 +225,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    CloseSqlConnection(cnnHire);
+                    CloseAndDisposeConnection(cnnHire);
                     cnnHire = null;
                     GC.Collect();
                 }
@@ -248,7 +248,7 @@ namespace TelsaRio
             var cnnHire = new SqlConnection();
             try
             {
-                cnnHire = GetSqlConnection();
+                cnnHire = GetConnection();
                 if (cnnHire.State == ConnectionState.Open)
                 {
                      using (var cmdHire = new SqlCommand("ITS_Pr_InsertRouteTag", cnnHire))
@@ -280,7 +280,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseSqlConnection(cnnHire);
+                CloseAndDisposeConnection(cnnHire);
                 cnnHire = null;
                 GC.Collect();
             }
@@ -301,7 +301,7 @@ namespace TelsaRio
                 var isLoop = false;
                 try
                 {
-                    cnnHire = GetSqlConnection();
+                    cnnHire = GetConnection();
                     if (cnnHire.State == ConnectionState.Open )
                     {
                         using (var cmdHire = new SqlCommand("ITS_Pr_UpdateJMPhoneTimeV2", cnnHire))
@@ -326,7 +326,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    CloseSqlConnection(cnnHire);
+                    CloseAndDisposeConnection(cnnHire);
                     cnnHire = null;
                     GC.Collect();
                 }
@@ -348,7 +348,7 @@ namespace TelsaRio
             var cnnHire = new SqlConnection();
             try
             {
-                cnnHire = GetSqlConnection();
+                cnnHire = GetConnection();
                 if (cnnHire.State == ConnectionState.Open)
                 {
                     using (var cmdHire = new SqlCommand("ITS_Pr_FetchBookingDataForArrangement", cnnHire))
@@ -374,7 +374,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseSqlConnection(cnnHire);
+                CloseAndDisposeConnection(cnnHire);
                 cnnHire = null;
                 GC.Collect();
             }

@@ -20,7 +20,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = DBConnection();
+                con = GetConnection();
                 // When the state does not match, nothing is executed and nothing is logged; the
                 // empty table is returned.
                 if (con.State == ((ConnectionState)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(32250)))
@@ -48,7 +48,7 @@ namespace TelsaRio
             {
                 // Runs on success, failure and the state-mismatch path alike, so the connection is
                 // always handed back.
-                DBDisconnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -64,7 +64,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = DBConnection();
+                con = GetConnection();
                 if (con.State == ((ConnectionState)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(32290)))
                 {
                     // Disposed in the finally block below rather than by a using statement; the
@@ -98,7 +98,7 @@ namespace TelsaRio
             }
             finally
             {
-                DBDisconnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -115,7 +115,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = DBConnection();
+                con = GetConnection();
                 if (con.State == ((ConnectionState)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(32326)))
                 {
                     using (SqlCommand command = new SqlCommand(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(66593), con))
@@ -138,7 +138,7 @@ namespace TelsaRio
             }
             finally
             {
-                DBDisconnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -161,7 +161,7 @@ namespace TelsaRio
             bool flag = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(32366) != 0;
             try
             {
-                con = DBConnection();
+                con = GetConnection();
                 if (con.State == ((ConnectionState)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(32370)))
                 {
                     // The connection is assigned on the next line instead of through the
@@ -207,7 +207,7 @@ namespace TelsaRio
             }
             finally
             {
-                DBDisconnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -226,7 +226,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = DBConnection();
+                con = GetConnection();
                 if (con.State == ((ConnectionState)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(32430)))
                 {
                     using (SqlCommand command = new SqlCommand(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(66881), con))
@@ -252,7 +252,7 @@ namespace TelsaRio
             }
             finally
             {
-                DBDisconnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -270,7 +270,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = DBConnection();
+                con = GetConnection();
                 if (con.State == ((ConnectionState)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(32466)))
                 {
                     using (SqlCommand command = new SqlCommand(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(67062), con))
@@ -294,7 +294,7 @@ namespace TelsaRio
             }
             finally
             {
-                DBDisconnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -310,7 +310,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = DBConnection();
+                con = GetConnection();
                 if (con.State == ((ConnectionState)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(32486)))
                 {
                     using (SqlCommand command = new SqlCommand(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(67222), con))
@@ -326,7 +326,7 @@ namespace TelsaRio
             }
             finally
             {
-                DBDisconnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -355,7 +355,7 @@ namespace TelsaRio
                 bool flag = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(32498) != 0;
                 try
                 {
-                    con = DBConnection();
+                    con = GetConnection();
                     if (con.State == ((ConnectionState)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(32502)))
                     {
                         using (SqlCommand command = new SqlCommand(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(67296), con))
@@ -380,7 +380,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    DBDisconnection(con);
+                    CloseAndDisposeConnection(con);
                     con = null;
                     GC.Collect();
                 }
@@ -401,7 +401,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = DBConnection();
+                con = GetConnection();
                 if (con.State == ((ConnectionState)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(32522)))
                 {
                     using (SqlCommand command = new SqlCommand(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(67390), con))
@@ -418,7 +418,7 @@ namespace TelsaRio
             }
             finally
             {
-                DBDisconnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }

@@ -35,7 +35,7 @@ namespace TelsaRio
                 SqlConnection sqlConnection = new SqlConnection();
                 try
                 {
-                    sqlConnection = DBSqlConn();
+                    sqlConnection = GetConnection();
                     // If the connection is not open, nothing is read and the loop exits without
                     // retrying.
                     if (sqlConnection.State == ConnectionState.Open)
@@ -103,7 +103,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    CloseConn(sqlConnection);
+                    CloseAndDisposeConnection(sqlConnection);
                     sqlConnection = null;
                     // A full collection runs after every attempt, including each retry.
                     GC.Collect();
@@ -126,7 +126,7 @@ namespace TelsaRio
                 SqlConnection sqlConnection = new SqlConnection();
                 try
                 {
-                    sqlConnection = DBSqlConn();
+                    sqlConnection = GetConnection();
                     if (sqlConnection.State == ConnectionState.Open)
                     {
 
@@ -156,7 +156,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    CloseConn(sqlConnection);
+                    CloseAndDisposeConnection(sqlConnection);
                     sqlConnection = null;
                     GC.Collect();
                 }
@@ -180,7 +180,7 @@ namespace TelsaRio
                 bool bIsRetryStatus = true;
                 try
                 {
-                    sqlConnection = DBSqlConn();
+                    sqlConnection = GetConnection();
                     if (sqlConnection.State == ConnectionState.Open)
                     {
 
@@ -207,7 +207,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    CloseConn(sqlConnection);
+                    CloseAndDisposeConnection(sqlConnection);
                     sqlConnection = null;
                     GC.Collect();
                 }
@@ -227,7 +227,7 @@ namespace TelsaRio
             SqlConnection sqlConnection = new SqlConnection();
             try
             {
-                sqlConnection = DBSqlConn();
+                sqlConnection = GetConnection();
                 if (sqlConnection.State == ConnectionState.Open)
                 {
 
@@ -271,7 +271,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseConn(sqlConnection);
+                CloseAndDisposeConnection(sqlConnection);
                 sqlConnection = null;
                 GC.Collect();
             }
@@ -287,7 +287,7 @@ namespace TelsaRio
             SqlConnection sqlConnection = new SqlConnection();
             try
             {
-                sqlConnection = DBSqlConn();
+                sqlConnection = GetConnection();
                 if (sqlConnection.State == ConnectionState.Open)
                 {
 
@@ -306,7 +306,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseConn(sqlConnection);
+                CloseAndDisposeConnection(sqlConnection);
                 sqlConnection = null;
                 GC.Collect();
             }
@@ -322,7 +322,7 @@ namespace TelsaRio
             SqlConnection sqlConnection = new SqlConnection();
             try
             {
-                sqlConnection = DBSqlConn();
+                sqlConnection = GetConnection();
                 if (sqlConnection.State == ConnectionState.Open)
                 {
                     using (SqlCommand sqlCommand = new SqlCommand("ITSIS_FetchState", sqlConnection))
@@ -338,7 +338,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseConn(sqlConnection);
+                CloseAndDisposeConnection(sqlConnection);
                 sqlConnection = null;
                 GC.Collect();
             }
@@ -354,7 +354,7 @@ namespace TelsaRio
             SqlConnection sqlConnection = new SqlConnection();
             try
             {
-                sqlConnection = DBSqlConn();
+                sqlConnection = GetConnection();
                 if (sqlConnection.State == ConnectionState.Open)
                 {
 
@@ -371,7 +371,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseConn(sqlConnection);
+                CloseAndDisposeConnection(sqlConnection);
                 sqlConnection = null;
                 GC.Collect();
             }
@@ -388,7 +388,7 @@ namespace TelsaRio
             SqlConnection sqlConnection = new SqlConnection();
             try
             {
-                sqlConnection = DBSqlConn();
+                sqlConnection = GetConnection();
                 if (sqlConnection.State == ConnectionState.Open)
                 {
 
@@ -407,7 +407,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseConn(sqlConnection);
+                CloseAndDisposeConnection(sqlConnection);
                 sqlConnection = null;
                 GC.Collect();
             }
@@ -424,7 +424,7 @@ namespace TelsaRio
             SqlConnection sqlConnection = new SqlConnection();
             try
             {
-                sqlConnection = DBSqlConn();
+                sqlConnection = GetConnection();
                 if (sqlConnection.State == ConnectionState.Open)
                 {
                     using (SqlCommand sqlCommand = new SqlCommand("ITSIS_GetOutsideNetWorkLog", sqlConnection))
@@ -453,7 +453,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseConn(sqlConnection);
+                CloseAndDisposeConnection(sqlConnection);
                 sqlConnection = null;
                 GC.Collect();
             }

@@ -9,7 +9,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using TelsaRio.Class;
-using TelsaRio_FrameWork;
 using TelsaRio.Class.Properties;
 using CrystalDecisions.CrystalReports.Engine;
 using System.CodeDom.Compiler;
@@ -42,7 +41,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = Get_ConnectionITS();
+                con = GetConnection();
                 string SpName = "spDeleteTempHold";
                 // If the connection did not open, nothing is executed and nothing is logged. The
                 // method simply returns false.
@@ -89,7 +88,7 @@ namespace TelsaRio
                 Continue = false;
                 try
                 {
-                    using (SqlConnection con = Get_ConnectionITS())
+                    using (SqlConnection con = GetConnection())
                     {
                         if (con.State == ConnectionState.Open)
                         {
@@ -157,7 +156,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = Get_ConnectionITS();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (SqlCommand cmd = new SqlCommand("spAddQRCodeLog", con))
@@ -209,7 +208,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = Get_ConnectionITS();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (SqlCommand cmd = new SqlCommand("spAddRemotePaymentLog", con))
@@ -253,7 +252,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = Get_ConnectionITS();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (SqlCommand cmd = new SqlCommand("spWELTATOWalletOrderLogInsert", con))
@@ -300,7 +299,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = Get_ConnectionITS();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (SqlCommand cmd = new SqlCommand("spQRBookingLog", con))

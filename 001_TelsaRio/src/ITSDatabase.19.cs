@@ -69,7 +69,7 @@ namespace TelsaRio
             }
             finally
             {
-                Close_Connection(_SqlConnection);
+                CloseAndDisposeConnection(_SqlConnection);
                 _SqlConnection = null;
                 // Every method here forces a full garbage collection after closing its connection,
                 // which adds a pause to each database call.
@@ -108,7 +108,7 @@ namespace TelsaRio
             }
             finally
             {
-                Close_Connection(_SqlConnection);
+                CloseAndDisposeConnection(_SqlConnection);
                 _SqlConnection = null;
                 GC.Collect();
             }
@@ -170,7 +170,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    Close_Connection(_SqlConnection);
+                    CloseAndDisposeConnection(_SqlConnection);
                     _SqlConnection = null;
                     GC.Collect();
                 }
@@ -217,7 +217,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    Close_Connection(_SqlConnection);
+                    CloseAndDisposeConnection(_SqlConnection);
                     _SqlConnection = null;
                     GC.Collect();
                 }
@@ -324,7 +324,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    Close_Connection(_SqlConnection);
+                    CloseAndDisposeConnection(_SqlConnection);
                     _SqlConnection = null;
                     GC.Collect();
                 }
@@ -357,7 +357,7 @@ namespace TelsaRio
             }
             finally
             {
-                Close_Connection(_SqlConnection);
+                CloseAndDisposeConnection(_SqlConnection);
                 _SqlConnection = null;
                 GC.Collect();
             }
@@ -396,7 +396,7 @@ namespace TelsaRio
             }
             finally
             {
-                Close_Connection(_SqlConnection);
+                CloseAndDisposeConnection(_SqlConnection);
                 _SqlConnection = null;
                 GC.Collect();
             }
@@ -439,7 +439,7 @@ namespace TelsaRio
             }
             finally
             {
-                Close_Connection(_SqlConnection);
+                CloseAndDisposeConnection(_SqlConnection);
                 _SqlConnection = null;
                 GC.Collect();
             }

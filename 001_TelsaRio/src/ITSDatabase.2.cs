@@ -30,7 +30,7 @@ namespace TelsaRio
 
                 try
                 {
-                    Con = GetActiveConnection();
+                    Con = GetConnection();
                     // When the connection is not open no command is sent, nothing is logged, and
                     // the loop ends at the break with the default result.
                     if (Con.State == System.Data.ConnectionState.Open)
@@ -110,7 +110,7 @@ namespace TelsaRio
 
                 try
                 {
-                    Con = GetActiveConnection();
+                    Con = GetConnection();
                     if (Con.State == System.Data.ConnectionState.Open)
                     {
                         using (SqlCommand Com = new SqlCommand(ITSDBProcedures.Route_StopMaster_StopBooking_Select_UsingRouteTimeIDInfo, Con))
@@ -161,7 +161,7 @@ namespace TelsaRio
 
                 try
                 {
-                    Con = GetActiveConnection();
+                    Con = GetConnection();
                     if (Con.State == System.Data.ConnectionState.Open)
                     {
 
@@ -225,7 +225,7 @@ namespace TelsaRio
 
                 try
                 {
-                    Con = GetActiveConnection();
+                    Con = GetConnection();
                     if (Con.State == ConnectionState.Open)
                     {
 
@@ -286,7 +286,7 @@ namespace TelsaRio
 
                 try
                 {
-                    Con = GetActiveConnection();
+                    Con = GetConnection();
                     if (Con.State == System.Data.ConnectionState.Open)
                     {
                         using (SqlCommand Com = new SqlCommand(ITSDBProcedures.Route_FareSetting_Datewise_Select__FutureRate_Detail, Con))
@@ -338,7 +338,7 @@ namespace TelsaRio
 
                 try
                 {
-                    Con = GetActiveConnection();
+                    Con = GetConnection();
                     if (Con.State == System.Data.ConnectionState.Open)
                     {
                         using (SqlCommand Com = new SqlCommand(ITSDBProcedures.Route_FareSetting_Datewise_InsertInfo, Con))
@@ -410,7 +410,7 @@ namespace TelsaRio
 
                 try
                 {
-                    Con = GetActiveConnection();
+                    Con = GetConnection();
                     if (Con.State == System.Data.ConnectionState.Open)
                     {
                         using (SqlCommand Com = new SqlCommand(ITSDBProcedures.Route_FareSetting_Datewise_InActive_FutureRateDetails, Con))
@@ -470,7 +470,7 @@ namespace TelsaRio
 
                 try
                 {
-                    Con = GetActiveConnection();
+                    Con = GetConnection();
                     if (Con.State == System.Data.ConnectionState.Open)
                     {
 
@@ -529,7 +529,7 @@ namespace TelsaRio
 
                 try
                 {
-                    Con = GetActiveConnection();
+                    Con = GetConnection();
                     if (Con.State == System.Data.ConnectionState.Open)
                     {
 

@@ -28,7 +28,7 @@ namespace TelsaRio
             try
             {
 
-                con = OpenConnection();
+                con = GetConnection();
                 // If the connection comes back not open, the procedure is never called and the
                 // empty table is returned with no log entry.
                 if (con.State == ConnectionState.Open)
@@ -92,7 +92,7 @@ namespace TelsaRio
             try
             {
 
-                con = OpenConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (var cmd = new SqlCommand("usp_FetchBranDetailsByPCR_Proccessor_No", con))
@@ -131,7 +131,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = OpenConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (var cmd = new SqlCommand("usp_FetchAllBookingDataByMobileGrid", con))
@@ -172,7 +172,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = OpenConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (var cmd = new SqlCommand("usp_FetchCompanyCardDetailData", con))
@@ -222,7 +222,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = OpenConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (var cmd = new SqlCommand("usp_FetchWaitingBookingDataByPNRNO", con))
@@ -257,7 +257,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = OpenConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (var cmd = new SqlCommand("usp_FetchMultiViewChartData", con))
@@ -294,7 +294,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = OpenConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (var cmd = new SqlCommand("usp_FetchAllPHONEBookingDataBy_NoOfSeats", con))
@@ -337,7 +337,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = OpenConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (var cmd = new SqlCommand("usp_FetchCompanyNotesDataByAutoTicket", con))
@@ -374,7 +374,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = OpenConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (var cmd = new SqlCommand("usp_FetchBookingDataByBookingTypeID", con))

@@ -23,7 +23,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = Conection();
+                con = GetConnection();
                 // When the connection is not open, nothing is queried and the defaults set above
                 // are returned unchanged.
                 if (con.State == ConnectionState.Open)
@@ -74,7 +74,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = Conection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     const string sqlstr = "sp_FetchSMSAccessDetails";
@@ -108,7 +108,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = Conection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     const string sqlstr = "sp_FetchPNRStatistics";
@@ -143,7 +143,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = Conection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     const string sqlstr = "sp_updatejourneyinformationNew_V1";
@@ -194,7 +194,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = Conection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     const string sqlstr = "sp_InsertExeSetting";
@@ -243,7 +243,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = Conection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     const string sqlstr = "sp_FetchChartForeColor";
@@ -283,7 +283,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = Conection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     const string sqlstr = "sp_InsertChartForeColor";
@@ -350,7 +350,7 @@ namespace TelsaRio
         // history row could not be saved.
         try
             {
-                con=Conection();
+                con=GetConnection();
                 if(con.State==ConnectionState.Open)
                 {
                     const string sqlstr = "sp_InsertLoginHistory";

@@ -20,7 +20,7 @@ namespace TelsaRio
             StatusMsg = "";
             try
             {
-                con = OpenConnectionCopy();
+                con = GetConnection();
                 // If the connection comes back closed, no command runs and the empty table made
                 // above is returned.
                 if (con.State == System.Data.ConnectionState.Open)
@@ -50,7 +50,7 @@ namespace TelsaRio
             {
                 // Runs on every path, including after a logged exception, so the connection is
                 // always handed back to ClearConnection.
-                ClearConnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -67,7 +67,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = OpenConnectionCopy();
+                con = GetConnection();
                 if (con.State == System.Data.ConnectionState.Open)
                 {
                     using (SqlCommand cmd = new SqlCommand(SPNames.SP_FETCH_PETROL_PUMPS_COMPANYWISES, con))
@@ -86,7 +86,7 @@ namespace TelsaRio
             }
             finally
             {
-                ClearConnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -103,7 +103,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = OpenConnectionCopy();
+                con = GetConnection();
                 if (con.State == System.Data.ConnectionState.Open)
                 {
                     using (SqlCommand cmd = new SqlCommand(SPNames.SP_FETCH_FUEL_DETAIL, con))
@@ -121,7 +121,7 @@ namespace TelsaRio
             }
             finally
             {
-                ClearConnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -138,7 +138,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = OpenConnectionCopy();
+                con = GetConnection();
                 if (con.State == System.Data.ConnectionState.Open)
                 {
                     using (SqlCommand cmd = new SqlCommand(SPNames.SP_FETCH_ROUTE_MASTER, con))
@@ -154,7 +154,7 @@ namespace TelsaRio
             }
             finally
             {
-                ClearConnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -171,7 +171,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = OpenConnectionCopy();
+                con = GetConnection();
                 if (con.State == System.Data.ConnectionState.Open)
                 {
                     using (SqlCommand cmd = new SqlCommand(SPNames.SP_INSERT_FUEL_DETAIL, con))
@@ -224,7 +224,7 @@ namespace TelsaRio
             }
             finally
             {
-                ClearConnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -241,7 +241,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = OpenConnectionCopy();
+                con = GetConnection();
                 if (con.State == System.Data.ConnectionState.Open)
                 {
                     using (SqlCommand cmd = new SqlCommand(SPNames.SP_DELETE_FUEL_DETAIL, con))
@@ -260,7 +260,7 @@ namespace TelsaRio
             }
             finally
             {
-                ClearConnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -277,7 +277,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = OpenConnectionCopy();
+                con = GetConnection();
                 if (con.State == System.Data.ConnectionState.Open)
                 {
                     using (SqlCommand cmd = new SqlCommand(SPNames.SP_Hide_FUEL_DETAIL, con))
@@ -297,7 +297,7 @@ namespace TelsaRio
             }
             finally
             {
-                ClearConnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -314,7 +314,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = OpenConnectionCopy();
+                con = GetConnection();
                 if (con.State == System.Data.ConnectionState.Open)
                 {
                     using (SqlCommand cmd = new SqlCommand(SPNames.SP_Fetch_Prepaid_Branch_Balance, con))
@@ -342,7 +342,7 @@ namespace TelsaRio
             }
             finally
             {
-                ClearConnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -361,7 +361,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = OpenConnectionCopy();
+                con = GetConnection();
                 if (con.State == System.Data.ConnectionState.Open)
                 {
                     using (SqlCommand cmd = new SqlCommand(SPNames.SP_FETCH_AGENTS_PREPAIDCREDIT, con))
@@ -381,7 +381,7 @@ namespace TelsaRio
             }
             finally
             {
-                ClearConnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }

@@ -1,12 +1,6 @@
 namespace TelsaRio
 {
-    using TelsaRio.Class.Common;
-    using TelsaRio.Class.Constants;
-    using TelsaRio.Class.Enums;
     using TelsaRio.Class.Properties;
-    using TelsaRio.Class.Utilities;
-    using TelsaRio.Entities;
-    using TelsaRio.Model.M_Classes;
     using Newtonsoft.Json;
     using System;
     using System.Data;
@@ -27,7 +21,7 @@ namespace TelsaRio
             SqlConnection connection = new SqlConnection();
             try
             {
-                connection = getConnection();
+                connection = GetConnection();
                 // If the connection did not open, nothing runs and the empty table is returned
                 // without any log entry.
                 if (connection.State == ConnectionState.Open)
@@ -62,7 +56,7 @@ namespace TelsaRio
             }
             finally
             {
-                closeConnection(connection);
+                CloseAndDisposeConnection(connection);
                 connection = null;
                 GC.Collect();
             }
@@ -79,7 +73,7 @@ namespace TelsaRio
             SqlConnection connection = new SqlConnection();
             try
             {
-                connection = getConnection();
+                connection = GetConnection();
                 if (connection.State == ConnectionState.Open)
                 {
                     using (SqlCommand command = new SqlCommand(Constants.TABLE_PUMPFARE + ".dbo.Get_Live_BusString", connection))
@@ -103,7 +97,7 @@ namespace TelsaRio
             }
             finally
             {
-                closeConnection(connection);
+                CloseAndDisposeConnection(connection);
                 connection = null;
                 GC.Collect();
             }
@@ -120,7 +114,7 @@ namespace TelsaRio
             SqlConnection connection = new SqlConnection();
             try
             {
-                connection = getConnection();
+                connection = GetConnection();
                 if (connection.State == ConnectionState.Open)
                 {
                     using (SqlCommand command = new SqlCommand(Constants.TABLE_PUMPFARE + ".dbo.Fetch_CompanyRoute", connection))
@@ -155,7 +149,7 @@ namespace TelsaRio
             {
                 // This runs after both success and failure, so the connection is closed even when
                 // the parse above throws.
-                closeConnection(connection);
+                CloseAndDisposeConnection(connection);
                 connection = null;
                 GC.Collect();
             }
@@ -171,7 +165,7 @@ namespace TelsaRio
             SqlConnection connection = new SqlConnection();
             try
             {
-                connection = getConnection();
+                connection = GetConnection();
                 if (connection.State == ConnectionState.Open)
                 {
                     using (SqlCommand command = new SqlCommand(Constants.TABLE_PUMPFARE + ".dbo.Fetch_MiddlecitywiseEmptySeatist", connection))
@@ -190,7 +184,7 @@ namespace TelsaRio
             }
             finally
             {
-                closeConnection(connection);
+                CloseAndDisposeConnection(connection);
                 connection = null;
                 GC.Collect();
             }
@@ -207,7 +201,7 @@ namespace TelsaRio
             SqlConnection connection = new SqlConnection();
             try
             {
-                connection = getConnection();
+                connection = GetConnection();
                 if (connection.State == ConnectionState.Open)
                 {
                     using (SqlCommand command = new SqlCommand(Constants.TABLE_PUMPFARE + ".dbo.ITSLast_Version", connection))
@@ -225,7 +219,7 @@ namespace TelsaRio
             }
             finally
             {
-                closeConnection(connection);
+                CloseAndDisposeConnection(connection);
                 connection = null;
                 GC.Collect();
             }
@@ -245,7 +239,7 @@ namespace TelsaRio
             paraMessage = "";
             try
             {
-                connection = getConnection();
+                connection = GetConnection();
                 if (connection.State == ConnectionState.Open)
                 {
                     using (SqlCommand command = new SqlCommand(Constants.TABLE_PUMPFARE + ".dbo.InsertUpdate_HotRoute", connection))
@@ -270,7 +264,7 @@ namespace TelsaRio
             }
             finally
             {
-                closeConnection(connection);
+                CloseAndDisposeConnection(connection);
                 connection = null;
                 GC.Collect();
             }
@@ -287,7 +281,7 @@ namespace TelsaRio
             SqlConnection connection = new SqlConnection();
             try
             {
-                connection = getConnection();
+                connection = GetConnection();
                 if (connection.State == ConnectionState.Open)
                 {
                     using (SqlCommand command = new SqlCommand(Constants.TABLE_PUMPFARE + ".dbo.Select_HotRoute", connection))
@@ -305,7 +299,7 @@ namespace TelsaRio
             }
             finally
             {
-                closeConnection(connection);
+                CloseAndDisposeConnection(connection);
                 connection = null;
                 GC.Collect();
             }
@@ -324,7 +318,7 @@ namespace TelsaRio
             paraMessage = "";
             try
             {
-                connection = getConnection();
+                connection = GetConnection();
                 if (connection.State == ConnectionState.Open)
                 {
                     using (SqlCommand command = new SqlCommand(Constants.TABLE_PUMPFARE + ".dbo.CouponCodeFetch", connection))
@@ -361,7 +355,7 @@ namespace TelsaRio
             }
             finally
             {
-                closeConnection(connection);
+                CloseAndDisposeConnection(connection);
                 connection = null;
                 GC.Collect();
             }
@@ -378,7 +372,7 @@ namespace TelsaRio
             SqlConnection connection = new SqlConnection();
             try
             {
-                connection = getConnection();
+                connection = GetConnection();
                 if (connection.State == ConnectionState.Open)
                 {
                     using (SqlCommand command = new SqlCommand(Constants.TABLE_PUMPFARE + ".dbo.FetchPastAllBookingDataByMobileGrid", connection))
@@ -395,7 +389,7 @@ namespace TelsaRio
             }
             finally
             {
-                closeConnection(connection);
+                CloseAndDisposeConnection(connection);
                 connection = null;
                 GC.Collect();
             }

@@ -18,7 +18,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = SetConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (SqlCommand SqlCmd_ = new SqlCommand("[DB_Booking_OnLine].[dbo].[PnrDiscountCalculation] ", con))
@@ -73,7 +73,7 @@ namespace TelsaRio
                 // This runs on every path, including when SetConnection did not return an open
                 // connection, so Dis_Connection is given whatever connection object SetConnection
                 // returned.
-                Dis_Connection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -91,7 +91,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = SetConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (SqlCommand SqlCmd_ = new SqlCommand("[DB_Booking_OnLine].[dbo].[PnrExtraValueAdd]", con))
@@ -135,7 +135,7 @@ namespace TelsaRio
             }
             finally
             {
-                Dis_Connection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -154,7 +154,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = SetConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (SqlCommand SqlCmd_ = new SqlCommand("[DB_Booking_OnLine].[dbo].[BookingLogPNR]", con))
@@ -172,7 +172,7 @@ namespace TelsaRio
             }
             finally
             {
-                Dis_Connection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -188,7 +188,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = SetConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (SqlCommand SqlCmd_ = new SqlCommand("[DB_Booking_OnLine].[dbo].[BookingLogPNR_Comment]", con))
@@ -206,7 +206,7 @@ namespace TelsaRio
             }
             finally
             {
-                Dis_Connection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -225,7 +225,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = SetConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (SqlCommand SqlCmd_ = new SqlCommand("[DB_Booking_OnLine].[dbo].[ReturnBooking_PNRUpdate]", con))
@@ -244,7 +244,7 @@ namespace TelsaRio
             }
             finally
             {
-                Dis_Connection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -263,7 +263,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = SetConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (SqlCommand SqlCmd_ = new SqlCommand("[DB_Booking_OnLine].[dbo].[PickUpPoint_Select]", con))
@@ -288,7 +288,7 @@ namespace TelsaRio
             }
             finally
             {
-                Dis_Connection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -308,7 +308,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = SetConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (SqlCommand SqlCmd_ = new SqlCommand("[DB_Booking_OnLine].[dbo].[BusJourney_MultipleStation_Select]", con))
@@ -340,7 +340,7 @@ namespace TelsaRio
             }
             finally
             {
-                Dis_Connection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }

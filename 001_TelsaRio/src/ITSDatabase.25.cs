@@ -26,7 +26,7 @@ namespace TelsaRio
             paraMessage = "No Record";
             try
             {
-                objcon = ITSDatabaseCon();
+                objcon = GetConnection();
                 if (objcon.State == ConnectionState.Open)
                 {
                     using (SqlCommand command = new SqlCommand("usp_UpdateConfirmToBankCard", objcon))
@@ -62,7 +62,7 @@ namespace TelsaRio
             {
                 // The finally block runs on every path, including after an exception, so the
                 // connection is always closed here.
-                ITSDatabaseClose(objcon);
+                CloseAndDisposeConnection(objcon);
                 objcon = null;
                 GC.Collect();
             }
@@ -88,7 +88,7 @@ namespace TelsaRio
                 Boolean IsCallRetry = false;
                 try
                 {
-                    objcon = ITSDatabaseCon();
+                    objcon = GetConnection();
                     if (objcon.State == ConnectionState.Open)
                     {
                         using (SqlCommand command = new SqlCommand("usp_InsertSeatwiseFare", objcon))
@@ -124,7 +124,7 @@ namespace TelsaRio
                 finally
                 {
 
-                    ITSDatabaseClose(objcon);
+                    CloseAndDisposeConnection(objcon);
                     objcon = null;
                     GC.Collect();
                 }
@@ -153,7 +153,7 @@ namespace TelsaRio
                 objcon = new SqlConnection();
                 try
                 {
-                    objcon = ITSDatabaseCon();
+                    objcon = GetConnection();
                     if (objcon.State == ConnectionState.Open)
                     {
                         using (SqlCommand command = new SqlCommand("usp_FetchAutoBusSchedule", objcon))
@@ -180,7 +180,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    ITSDatabaseClose(objcon);
+                    CloseAndDisposeConnection(objcon);
                     objcon = null;
                     GC.Collect();
                 }
@@ -203,7 +203,7 @@ namespace TelsaRio
                 Boolean IsCallRetry = false;
                 try
                 {
-                    objcon = ITSDatabaseCon();
+                    objcon = GetConnection();
                     if (objcon.State == ConnectionState.Open)
                     {
                         using (SqlCommand command = new SqlCommand("usp_InsertAutoScheduleBus", objcon))
@@ -241,7 +241,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    ITSDatabaseClose(objcon);
+                    CloseAndDisposeConnection(objcon);
                     objcon = null;
                     GC.Collect();
                 }
@@ -271,7 +271,7 @@ namespace TelsaRio
                 objcon = new SqlConnection();
                 try
                 {
-                    objcon = ITSDatabaseCon();
+                    objcon = GetConnection();
                     if (objcon.State == ConnectionState.Open)
                     {
                         using (SqlCommand command = new SqlCommand("usp_GetDriverConductorPickupman", objcon))
@@ -295,7 +295,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    ITSDatabaseClose(objcon);
+                    CloseAndDisposeConnection(objcon);
                     objcon = null;
                     GC.Collect();
                 }
@@ -321,7 +321,7 @@ namespace TelsaRio
                 objcon = new SqlConnection();
                 try
                 {
-                    objcon = ITSDatabaseCon();
+                    objcon = GetConnection();
                     if (objcon.State == ConnectionState.Open)
                     {
                         using (SqlCommand command = new SqlCommand("SP_GetBusSchedule", objcon))
@@ -351,7 +351,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    ITSDatabaseClose(objcon);
+                    CloseAndDisposeConnection(objcon);
                     objcon = null;
                     GC.Collect();
                 }

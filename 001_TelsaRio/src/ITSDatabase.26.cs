@@ -28,7 +28,7 @@ namespace TelsaRio
                 {
                     // A new connection is opened on every pass. The finally block ends it before
                     // the retry, so the two attempts never share a connection.
-                    conn = ConnectToConnectionString();
+                    conn = GetConnection();
                     if (conn.State == ConnectionState.Open)
                     {
                         using (SqlCommand command = new SqlCommand(ins_GL_BusDetails, conn))
@@ -73,7 +73,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    EndConnection(conn);
+                    CloseAndDisposeConnection(conn);
                     conn = null;
                     GC.Collect();
                 }
@@ -94,7 +94,7 @@ namespace TelsaRio
             SqlConnection conn = new SqlConnection();
             try
             {
-                conn = ConnectToConnectionString();
+                conn = GetConnection();
                 if (conn.State == ConnectionState.Open)
                 {
                     using (SqlCommand command = new SqlCommand(sp_GL_BusSchedule, conn))
@@ -114,7 +114,7 @@ namespace TelsaRio
             }
             finally
             {
-                EndConnection(conn);
+                CloseAndDisposeConnection(conn);
                 conn = null;
                 GC.Collect();
             }
@@ -133,7 +133,7 @@ namespace TelsaRio
             paraMessage = "";
             try
             {
-                conn = ConnectToConnectionString();
+                conn = GetConnection();
                 if (conn.State == ConnectionState.Open)
                 {
                     using (SqlCommand command = new SqlCommand(sp_IS_GetDiscountSchemes, conn))
@@ -189,7 +189,7 @@ namespace TelsaRio
             }
             finally
             {
-                EndConnection(conn);
+                CloseAndDisposeConnection(conn);
                 conn = null;
                 GC.Collect();
             }
@@ -206,7 +206,7 @@ namespace TelsaRio
             SqlConnection conn = new SqlConnection();
             try
             {
-                conn = ConnectToConnectionString();
+                conn = GetConnection();
                 if (conn.State == ConnectionState.Open)
                 {
                     using (SqlCommand command = new SqlCommand(sp_GL_GetPastBooking, conn))
@@ -227,7 +227,7 @@ namespace TelsaRio
             }
             finally
             {
-                EndConnection(conn);
+                CloseAndDisposeConnection(conn);
                 conn = null;
                 GC.Collect();
             }
@@ -248,7 +248,7 @@ namespace TelsaRio
                 SqlConnection sqlConnection = new SqlConnection();
                 try
                 {
-                    sqlConnection = ConnectToConnectionString();
+                    sqlConnection = GetConnection();
                     if (sqlConnection.State == ConnectionState.Open)
                     {
                         using (SqlCommand sqlCommand = new SqlCommand(sp_IS_GetBookingLog_V2, sqlConnection))
@@ -272,7 +272,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    EndConnection(sqlConnection);
+                    CloseAndDisposeConnection(sqlConnection);
                     sqlConnection = null;
                     GC.Collect();
                 }

@@ -2,9 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Data;
 using System.Windows.Forms;
-using TelsaRio.Entity;
 using TelsaRio.Class;
-using TelsaRio.Entity.DataSets;
 
 namespace TelsaRio
 {

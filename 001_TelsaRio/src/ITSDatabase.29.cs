@@ -32,7 +32,7 @@ namespace TelsaRio
                 SqlConnection SqlCon = new SqlConnection();
                 try
                 {
-                    SqlCon = GetSQLConnection();
+                    SqlCon = GetConnection();
                     if (SqlCon.State == ConnectionState.Open)
                     {
                         #region Get Value
@@ -91,7 +91,7 @@ namespace TelsaRio
                 {
                     // Every method closes and releases its connection in finally on each pass, so
                     // no connection is held across a retry or after an exception.
-                    CloseSQLConnection(SqlCon);
+                    CloseAndDisposeConnection(SqlCon);
                     SqlCon = null;
                     GC.Collect();
                 }
@@ -119,7 +119,7 @@ namespace TelsaRio
                 SqlConnection SqlCon = new SqlConnection();
                 try
                 {
-                    SqlCon = GetSQLConnection();
+                    SqlCon = GetConnection();
                     if (SqlCon.State == ConnectionState.Open)
                     {
                         #region Get Value
@@ -161,7 +161,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    CloseSQLConnection(SqlCon);
+                    CloseAndDisposeConnection(SqlCon);
                     SqlCon = null;
                     GC.Collect();
                 }
@@ -184,7 +184,7 @@ namespace TelsaRio
             SqlConnection SqlCon = new SqlConnection();
             try
             {
-                SqlCon = GetSQLConnection();
+                SqlCon = GetConnection();
                 if (SqlCon.State == ConnectionState.Open)
                 {
                     #region Get Value
@@ -232,7 +232,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseSQLConnection(SqlCon);
+                CloseAndDisposeConnection(SqlCon);
                 SqlCon = null;
                 GC.Collect();
             }
@@ -251,7 +251,7 @@ namespace TelsaRio
             SqlConnection SqlCon = new SqlConnection();
             try
             {
-                SqlCon = GetSQLConnection();
+                SqlCon = GetConnection();
                 if (SqlCon.State == ConnectionState.Open)
                 {
 
@@ -299,7 +299,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseSQLConnection(SqlCon);
+                CloseAndDisposeConnection(SqlCon);
                 SqlCon = null;
                 GC.Collect();
             }
@@ -326,7 +326,7 @@ namespace TelsaRio
                 SqlConnection SqlCon = new SqlConnection();
                 try
                 {
-                    SqlCon = GetSQLConnection();
+                    SqlCon = GetConnection();
                     if (SqlCon.State == ConnectionState.Open)
                     {
 
@@ -401,7 +401,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    CloseSQLConnection(SqlCon);
+                    CloseAndDisposeConnection(SqlCon);
                     SqlCon = null;
                     GC.Collect();
                 }
@@ -427,7 +427,7 @@ namespace TelsaRio
 
             try
             {
-                SqlCon = GetSQLConnection();
+                SqlCon = GetConnection();
                 if (SqlCon.State == ConnectionState.Open)
                 {
 
@@ -476,7 +476,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseSQLConnection(SqlCon);
+                CloseAndDisposeConnection(SqlCon);
                 SqlCon = null;
                 GC.Collect();
             }

@@ -25,7 +25,7 @@ namespace TelsaRio
                 bool rlog = false;
                 try
                 {
-                    objConnection = Connection();
+                    objConnection = GetConnection();
                     // If Connection() returns a connection that is not open, no command runs and
                     // no retry happens. The method returns the empty table made above, which looks
                     // the same to the caller as "no rows found".
@@ -90,7 +90,7 @@ namespace TelsaRio
                 bool rlog = false;
                 try
                 {
-                    objConnection = Connection();
+                    objConnection = GetConnection();
                     if (objConnection.State == ConnectionState.Open)
                     {
                         using (SqlCommand selectCommand1 = new SqlCommand("SP_select_BC_BusCategory", objConnection))
@@ -144,7 +144,7 @@ namespace TelsaRio
                 bool rlog = false;
                 try
                 {
-                    objConnection = Connection();
+                    objConnection = GetConnection();
                     if (objConnection.State == ConnectionState.Open)
                     {
                         using (SqlCommand selectCommand5 = new SqlCommand("SP_select_RouteTimeExtraDates", objConnection))
@@ -195,7 +195,7 @@ namespace TelsaRio
                 bool rlog = false;
                 try
                 {
-                    objConnection = Connection();
+                    objConnection = GetConnection();
                     if (objConnection.State == ConnectionState.Open)
                     {
                         using (SqlCommand selectCommand2 = new SqlCommand("SP_select_RouteDaysData", objConnection))
@@ -250,7 +250,7 @@ namespace TelsaRio
                 bool rlog = false;
                 try
                 {
-                    objConnection = Connection();
+                    objConnection = GetConnection();
                     if (objConnection.State == ConnectionState.Open)
                     {
                         using (SqlCommand selectCommand2 = new SqlCommand("SP_select_CheckAdvanceBooking", objConnection))
@@ -304,7 +304,7 @@ namespace TelsaRio
                 bool rlog = false;
                 try
                 {
-                    objConnection = Connection();
+                    objConnection = GetConnection();
                     if (objConnection.State == ConnectionState.Open)
                     {
                         using (SqlCommand insertCommand19 = new SqlCommand("SP_Update_tRouteTime", objConnection))
@@ -383,7 +383,7 @@ namespace TelsaRio
                 bool rlog = false;
                 try
                 {
-                    objConnection = Connection();
+                    objConnection = GetConnection();
                     if (objConnection.State == ConnectionState.Open)
                     {
                         using (SqlCommand selectCommand1 = new SqlCommand("SP_select_RouteMiddlecityNew", objConnection))
@@ -436,7 +436,7 @@ namespace TelsaRio
                 bool rlog = false;
                 try
                 {
-                    objConnection = Connection();
+                    objConnection = GetConnection();
                     if (objConnection.State == ConnectionState.Open)
                     {
                         using (SqlCommand selectCommand2 = new SqlCommand("SP_select_AllPickupDropDetail_ByCityIDNew", objConnection))
@@ -489,7 +489,7 @@ namespace TelsaRio
                 bool rlog = false;
                 try
                 {
-                    objConnection = Connection();
+                    objConnection = GetConnection();
                     if (objConnection.State == ConnectionState.Open)
                     {
                         using (SqlCommand deleteCommand3 = new SqlCommand("SP_Update_Pickup_OnCity_NO_New", objConnection))

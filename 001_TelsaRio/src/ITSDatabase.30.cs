@@ -31,7 +31,7 @@ namespace TelsaRio
 
       try
       {
-        sqlCon = GetSQLConnection();
+        sqlCon = GetConnection();
         // If the connection did not open, dt stays an empty table and the row handling below is
         // skipped.
         if (sqlCon.State == ConnectionState.Open)
@@ -240,7 +240,7 @@ namespace TelsaRio
 
       try
       {
-        sqlCon = GetSQLConnection();
+        sqlCon = GetConnection();
 
         if (sqlCon.State == ConnectionState.Open)
         {
@@ -292,7 +292,7 @@ namespace TelsaRio
       DataTable dt = new DataTable();
       try
       {
-        sqlCon = GetSQLConnection();
+        sqlCon = GetConnection();
         if (sqlCon.State == ConnectionState.Open)
         {
           string proj = "jMessageGenInhandForSMSs_sp";
@@ -341,7 +341,7 @@ namespace TelsaRio
 
       try
       {
-        sqlCon = GetSQLConnection();
+        sqlCon = GetConnection();
         if (sqlCon.State == ConnectionState.Open)
         {
           string procSMS = "jmFetchPickUpManPhoneNSMS";

@@ -36,7 +36,7 @@ namespace TelsaRio
             var con = new SqlConnection();
             try
             {
-                con = getConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (var cmd = new SqlCommand("sp_GetDiffMinutesCancel", con))
@@ -90,7 +90,7 @@ namespace TelsaRio
             {
                 // This runs on every path, including after an exception, so the connection is
                 // always handed back to closeConnection.
-                closeConnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -109,7 +109,7 @@ namespace TelsaRio
             var con = new SqlConnection();
             try
             {
-                con = getConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (var cmd = new SqlCommand("sp_GetDiffMinutesModtype_Pnr", con))
@@ -136,7 +136,7 @@ namespace TelsaRio
             }
             finally
             {
-                closeConnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -157,7 +157,7 @@ namespace TelsaRio
             var con = new SqlConnection();
             try
             {
-                con = getConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (var cmd = new SqlCommand("sp_GetDiffMinutesModtype_P", con))
@@ -194,7 +194,7 @@ namespace TelsaRio
             }
             finally
             {
-                closeConnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -211,7 +211,7 @@ namespace TelsaRio
             var con = new SqlConnection();
             try
             {
-                con = getConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (var cmd = new SqlCommand("sp_CheckArrangementXfer", con))
@@ -234,7 +234,7 @@ namespace TelsaRio
             }
             finally
             {
-                closeConnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -254,7 +254,7 @@ namespace TelsaRio
             var con = new SqlConnection();
             try
             {
-                con = getConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     flag = false;
@@ -283,7 +283,7 @@ namespace TelsaRio
             }
             finally
             {
-                closeConnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -296,7 +296,7 @@ namespace TelsaRio
             var con = new SqlConnection();
             try
             {
-                con = getConnection();
+                con = GetConnection();
                 if (con.State == ConnectionState.Open)
                 {
                     using (var cmd = new SqlCommand("sp_GetITSserverbuildRevision", con))
@@ -321,7 +321,7 @@ namespace TelsaRio
             }
             finally
             {
-                closeConnection(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -347,7 +347,7 @@ namespace TelsaRio
                 Boolean connectionStatus = false;
                 try
                 {
-                    con = getConnection();
+                    con = GetConnection();
                     if (con.State == ConnectionState.Open)
                     {
                         using (var cmd = new SqlCommand("sp_VerifyLogin_V4_All", con))
@@ -405,7 +405,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    closeConnection(con);
+                    CloseAndDisposeConnection(con);
                     con = null;
                     GC.Collect();
                 }

@@ -25,7 +25,7 @@ namespace TelsaRio
             SqlConnection conn = new SqlConnection();
             try
             {
-                conn = ITSConnection.SolravioConnection();
+                conn = GetConnection();
                 // The command is only built and run on an open connection; a closed or broken one
                 // skips straight to the finally block with the empty table.
                 if (conn.State == ConnectionState.Open)
@@ -77,7 +77,7 @@ namespace TelsaRio
             SqlConnection conn = new SqlConnection();
             try
             {
-                conn = ITSConnection.SolravioConnection();
+                conn = GetConnection();
                 if (conn.State == ConnectionState.Open)
                 {
                     using (SqlCommand cmd = new SqlCommand("RptGetAllDayBranchWiseMemo", conn))
@@ -121,7 +121,7 @@ namespace TelsaRio
             SqlConnection conn = new SqlConnection();
             try
             {
-                conn = ITSConnection.SolravioConnection();
+                conn = GetConnection();
                 if (conn.State == ConnectionState.Open)
                 {
                     using (SqlCommand cmd = new SqlCommand("GetBranchUserWiseCollectionData", conn))
@@ -162,7 +162,7 @@ namespace TelsaRio
             SqlConnection conn = new SqlConnection();
             try
             {
-                conn = ITSConnection.SolravioConnection();
+                conn = GetConnection();
                 if (conn.State == ConnectionState.Open)
                 {
                     using (SqlCommand cmd = new SqlCommand("GetBranchUserWiseAgentRechargeData", conn))
@@ -204,7 +204,7 @@ namespace TelsaRio
             SqlConnection conn = new SqlConnection();
             try
             {
-                conn = ITSConnection.SolravioConnection();
+                conn = GetConnection();
                 if (conn.State == ConnectionState.Open)
                 {
                     using (SqlCommand cmd = new SqlCommand("GetSeatNumberWiseChartData_SchedulewiseSeatChart", conn))
@@ -259,7 +259,7 @@ namespace TelsaRio
             SqlConnection conn = new SqlConnection();
             try
             {
-                conn = ITSConnection.SolravioConnection();
+                conn = GetConnection();
                 if (conn.State == ConnectionState.Open)
                 {
                     using (SqlCommand cmd = new SqlCommand("RQ_FetchScheduleWiseSeat", conn))
@@ -302,7 +302,7 @@ namespace TelsaRio
             SqlConnection conn = new SqlConnection();
             try
             {
-                conn = ITSConnection.SolravioConnection();
+                conn = GetConnection();
                 if (conn.State == ConnectionState.Open)
                 {
                     using (SqlCommand cmd = new SqlCommand("FetchScheduleWiseCancellationReport", conn))

@@ -65,7 +65,7 @@ namespace TelsaRio
             {
                 // Runs on success and on failure, so every path releases the connection before
                 // returning.
-                DBDisConnect(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -114,7 +114,7 @@ namespace TelsaRio
             }
             finally
             {
-                DBDisConnect(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -167,7 +167,7 @@ namespace TelsaRio
             }
             finally
             {
-                DBDisConnect(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -206,7 +206,7 @@ namespace TelsaRio
             }
             finally
             {
-                DBDisConnect(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -256,7 +256,7 @@ namespace TelsaRio
             }
             finally
             {
-                DBDisConnect(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -305,7 +305,7 @@ namespace TelsaRio
             }
             finally
             {
-                DBDisConnect(con);
+                CloseAndDisposeConnection(con);
                 con = null;
                 GC.Collect();
             }
@@ -373,7 +373,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    DBDisConnect(con);
+                    CloseAndDisposeConnection(con);
                     con = null;
                     GC.Collect();
                 }

@@ -18,7 +18,7 @@ namespace TelsaRio
             SqlConnection sqlConnection = new SqlConnection();
             try
             {
-                sqlConnection = GetConnectionForTransaction();
+                sqlConnection = GetConnection();
                 // When the connection comes back not open, the command is skipped and nothing is
                 // logged; the caller gets the empty table created above.
                 if (sqlConnection.State == ConnectionState.Open)
@@ -84,7 +84,7 @@ namespace TelsaRio
                 bool isTimeOutRetry = true;
                 try
                 {
-                    sqlConnection = GetConnectionForTransaction();
+                    sqlConnection = GetConnection();
                     if (sqlConnection.State == ConnectionState.Open)
                     {
 
@@ -133,7 +133,7 @@ namespace TelsaRio
             SqlConnection sqlConnection = new SqlConnection();
             try
             {
-                sqlConnection = GetConnectionForTransaction();
+                sqlConnection = GetConnection();
                 if (sqlConnection.State == ConnectionState.Open)
                 {
 
@@ -179,7 +179,7 @@ namespace TelsaRio
             SqlConnection sqlConnection = new SqlConnection();
             try
             {
-                sqlConnection = GetConnectionForTransaction();
+                sqlConnection = GetConnection();
                 if (sqlConnection.State == ConnectionState.Open)
                 {
                     using (SqlCommand sqlcmd = new SqlCommand("ITS_sproc_BusWiseCommission", sqlConnection))
@@ -219,7 +219,7 @@ namespace TelsaRio
             SqlConnection sqlConnection = new SqlConnection();
             try
             {
-                sqlConnection = GetConnectionForTransaction();
+                sqlConnection = GetConnection();
                 if (sqlConnection.State == ConnectionState.Open)
                 {
 
@@ -256,7 +256,7 @@ namespace TelsaRio
             SqlConnection sqlConnection = new SqlConnection();
             try
             {
-                sqlConnection = GetConnectionForTransaction();
+                sqlConnection = GetConnection();
                 if (sqlConnection.State == ConnectionState.Open)
                 {
 
@@ -300,7 +300,7 @@ namespace TelsaRio
             SqlConnection sqlConnection = new SqlConnection();
             try
             {
-                sqlConnection = GetConnectionForTransaction();
+                sqlConnection = GetConnection();
                 if (sqlConnection.State == ConnectionState.Open)
                 {
                     using (SqlCommand sqlcmd = new SqlCommand("ITS_sproc_PNRWiseAmenitiesList", sqlConnection))

@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.Data;
 using System.Data.Common;
-using TelsaRio.CommonFiles;
 
 namespace TelsaRio
 {
@@ -21,7 +20,7 @@ namespace TelsaRio
 
             try
             {
-                objConn = OpenConnection();
+                objConn = GetConnection();
                 // If the connection does not come back open, no command runs and the empty table
                 // built above is returned.
                 if (objConn.State == ConnectionState.Open)
@@ -77,7 +76,7 @@ namespace TelsaRio
 
             try
             {
-                objConn = OpenConnection();
+                objConn = GetConnection();
                 if (objConn.State == ConnectionState.Open)
                 {
                     using (SqlCommand objCmd = new SqlCommand("Report_DailyRouteTimeWiseMemo", objConn))
@@ -123,7 +122,7 @@ namespace TelsaRio
 
             try
             {
-                objConn = OpenConnection();
+                objConn = GetConnection();
                 if (objConn.State == ConnectionState.Open)
                 {
                     using (SqlCommand objCmd = new SqlCommand("Report_GetFutureBookingGraph", objConn))
@@ -171,7 +170,7 @@ namespace TelsaRio
 
                 try
                 {
-                    objConn = OpenConnection();
+                    objConn = GetConnection();
                     if (objConn.State == ConnectionState.Open)
                     {
                         // The procedure name is read from a shared setting rather than written
@@ -230,7 +229,7 @@ namespace TelsaRio
 
             try
             {
-                objConn = OpenConnection();
+                objConn = GetConnection();
                 if (objConn.State == ConnectionState.Open)
                 {
                     using (SqlCommand objCmd = new SqlCommand("FetchCityPickUpDropWiseChartDetail", objConn))
@@ -282,7 +281,7 @@ namespace TelsaRio
 
             try
             {
-                objConn = OpenConnection();
+                objConn = GetConnection();
                 if (objConn.State == ConnectionState.Open)
                 {
                     using (SqlCommand objCmd = new SqlCommand("SubDropUpWiseChart", objConn))

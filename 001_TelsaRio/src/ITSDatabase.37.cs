@@ -19,7 +19,7 @@ namespace TelsaRio
 			SqlConnection sqlConnection = new SqlConnection();
 			try
 			{
-				sqlConnection = ITSDBODGetConnection();
+				sqlConnection = GetConnection();
 				// The command only runs when the connection comes back closed. If it is already
 				// open, nothing is fetched and the caller gets the empty table from above with no
 				// log entry.
@@ -66,7 +66,7 @@ namespace TelsaRio
 			{
 				// Runs on success, failure and the skipped path alike. The connection is always
 				// handed back here whether or not the command ever used it.
-				ITSDBODDisconnect(sqlConnection);
+				CloseAndDisposeConnection(sqlConnection);
 				sqlConnection = null;
 				// Forces a full garbage collection on every report call. This adds a pause each
 				// time a chart or detail view is loaded.
@@ -86,7 +86,7 @@ namespace TelsaRio
 			SqlConnection sqlConnection = new SqlConnection();
 			try
 			{
-				sqlConnection = ITSDBODGetConnection();
+				sqlConnection = GetConnection();
 				if (sqlConnection.State == ConnectionState.Closed)
 				{
 					using (SqlCommand sqlCommand = new SqlCommand("ReservationDetails", sqlConnection))
@@ -115,7 +115,7 @@ namespace TelsaRio
 			}
 			finally
 			{
-				ITSDBODDisconnect(sqlConnection);
+				CloseAndDisposeConnection(sqlConnection);
 				sqlConnection = null;
 				GC.Collect();
 			}
@@ -133,7 +133,7 @@ namespace TelsaRio
 			SqlConnection sqlConnection = new SqlConnection();
 			try
 			{
-				sqlConnection = ITSDBODGetConnection();
+				sqlConnection = GetConnection();
 				if (sqlConnection.State == ConnectionState.Closed)
 				{
 					using (SqlCommand sqlCommand = new SqlCommand("ReservationDetailsEmpty", sqlConnection))
@@ -162,7 +162,7 @@ namespace TelsaRio
 			}
 			finally
 			{
-				ITSDBODDisconnect(sqlConnection);
+				CloseAndDisposeConnection(sqlConnection);
 				sqlConnection = null;
 				GC.Collect();
 			}
@@ -179,7 +179,7 @@ namespace TelsaRio
 			SqlConnection sqlConnection = new SqlConnection();
 			try
 			{
-				sqlConnection = ITSDBODGetConnection();
+				sqlConnection = GetConnection();
 				if (sqlConnection.State == ConnectionState.Closed)
 				{
 					using (SqlCommand sqlCommand = new SqlCommand("ReservationDetails_Amount", sqlConnection))
@@ -208,7 +208,7 @@ namespace TelsaRio
 			}
 			finally
 			{
-				ITSDBODDisconnect(sqlConnection);
+				CloseAndDisposeConnection(sqlConnection);
 				sqlConnection = null;
 				GC.Collect();
 			}
@@ -225,7 +225,7 @@ namespace TelsaRio
             SqlConnection sqlConnection = new SqlConnection();
             try
             {
-                sqlConnection = ITSDBODGetConnection();
+                sqlConnection = GetConnection();
                 // As in the other reports, the query is skipped without a log entry unless the
                 // connection is closed at this point.
                 if (sqlConnection.State == ConnectionState.Closed)
@@ -256,7 +256,7 @@ namespace TelsaRio
             }
             finally
             {
-                ITSDBODDisconnect(sqlConnection);
+                CloseAndDisposeConnection(sqlConnection);
                 sqlConnection = null;
                 GC.Collect();
             }

@@ -24,7 +24,7 @@ namespace TelsaRio
 
             try
             {
-                _SqlConnection = GetDatabaseConnection();
+                _SqlConnection = GetConnection();
                 // If the connection did not open, the procedure is skipped and the empty table
                 // made above is returned.
                 if (_SqlConnection.State == ConnectionState.Open)
@@ -60,7 +60,7 @@ namespace TelsaRio
             {
                 // The connection is closed in every case, including after an error or when it
                 // never opened.
-                CloseDatabaseConnection(_SqlConnection);
+                CloseAndDisposeConnection(_SqlConnection);
                 _SqlConnection = null;
                 // A full garbage collection is forced after every report call, and that cost is
                 // paid on each request.
@@ -79,7 +79,7 @@ namespace TelsaRio
             SqlConnection _SqlConnection = new SqlConnection();
             try
             {
-                _SqlConnection = GetDatabaseConnection();
+                _SqlConnection = GetConnection();
                 if (_SqlConnection.State == ConnectionState.Open)
                 {
 
@@ -112,7 +112,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseDatabaseConnection(_SqlConnection);
+                CloseAndDisposeConnection(_SqlConnection);
                 _SqlConnection = null;
 
                 GC.Collect();
@@ -131,7 +131,7 @@ namespace TelsaRio
             SqlConnection _SqlConnection = new SqlConnection();
             try
             {
-                _SqlConnection = GetDatabaseConnection();
+                _SqlConnection = GetConnection();
                 if (_SqlConnection.State == ConnectionState.Open)
                 {
 
@@ -164,7 +164,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseDatabaseConnection(_SqlConnection);
+                CloseAndDisposeConnection(_SqlConnection);
                 _SqlConnection = null;
 
                 GC.Collect();
@@ -182,7 +182,7 @@ namespace TelsaRio
             SqlConnection _SqlConnection = new SqlConnection();
             try
             {
-                _SqlConnection = GetDatabaseConnection();
+                _SqlConnection = GetConnection();
                 if (_SqlConnection.State == ConnectionState.Open)
                 {
 
@@ -213,7 +213,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseDatabaseConnection(_SqlConnection);
+                CloseAndDisposeConnection(_SqlConnection);
                 _SqlConnection = null;
 
                 GC.Collect();
@@ -234,7 +234,7 @@ namespace TelsaRio
             SqlConnection _SqlConnection = new SqlConnection();
             try
             {
-                _SqlConnection = GetDatabaseConnection();
+                _SqlConnection = GetConnection();
                 if (_SqlConnection.State == ConnectionState.Open)
                 {
 
@@ -276,7 +276,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseDatabaseConnection(_SqlConnection);
+                CloseAndDisposeConnection(_SqlConnection);
                 _SqlConnection = null;
 
                 GC.Collect();
@@ -297,7 +297,7 @@ namespace TelsaRio
             SqlConnection _SqlConnection = new SqlConnection();
             try
             {
-                _SqlConnection = GetDatabaseConnection();
+                _SqlConnection = GetConnection();
                 if (_SqlConnection.State == ConnectionState.Open)
                 {
 
@@ -325,7 +325,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseDatabaseConnection(_SqlConnection);
+                CloseAndDisposeConnection(_SqlConnection);
                 _SqlConnection = null;
 
                 GC.Collect();

@@ -20,7 +20,7 @@ namespace TelsaRio
          System.Data.SqlClient.SqlConnection oConn = new System.Data.SqlClient.SqlConnection();
          try
          {
-            oConn = ConnectDB();
+            oConn = GetConnection();
             // The procedure runs only when ConnectDB hands back an open connection. Otherwise the
             // method falls through and returns the empty table without logging anything.
             if (oConn.State == System.Data.ConnectionState.Open)
@@ -47,7 +47,7 @@ namespace TelsaRio
          {
             // The finally block runs on success and failure alike, so the connection is closed
             // whether or not the fill succeeded.
-            CloseSQLConnection(oConn);
+            CloseAndDisposeConnection(oConn);
             oConn = null;
             GC.Collect();
          }
@@ -66,7 +66,7 @@ namespace TelsaRio
          {
             // The onward and return report opens its own connection, separate from the detail
             // report below. Loading both opens two connections one after the other.
-            oConn = ConnectDB();
+            oConn = GetConnection();
             if (oConn.State == System.Data.ConnectionState.Open)
             {
                using (System.Data.SqlClient.SqlCommand oCmd = new System.Data.SqlClient.SqlCommand("USP_BranchOnWardReturnBooking_Update", oConn))
@@ -97,7 +97,7 @@ namespace TelsaRio
          }
          finally
          {
-            CloseSQLConnection(oConn);
+            CloseAndDisposeConnection(oConn);
             oConn = null;
             GC.Collect();
 
@@ -116,7 +116,7 @@ namespace TelsaRio
          System.Data.SqlClient.SqlConnection oConn = new System.Data.SqlClient.SqlConnection();
          try
          {
-            oConn = ConnectDB();
+            oConn = GetConnection();
             if (oConn.State == System.Data.ConnectionState.Open)
             {
                using (System.Data.SqlClient.SqlCommand oCmd = new System.Data.SqlClient.SqlCommand("USP_BranchOnWardReturnBooking_update_DetRpt", oConn))
@@ -139,7 +139,7 @@ namespace TelsaRio
          }
          finally
          {
-            CloseSQLConnection(oConn);
+            CloseAndDisposeConnection(oConn);
             oConn = null;
             GC.Collect();
          }
@@ -161,7 +161,7 @@ namespace TelsaRio
 
          try
          {
-            oConn = ConnectDB();
+            oConn = GetConnection();
             if (oConn.State == System.Data.ConnectionState.Open)
             {
                using (System.Data.SqlClient.SqlCommand oCmd = new System.Data.SqlClient.SqlCommand("USP_ShowLatestBooking", oConn))
@@ -192,7 +192,7 @@ namespace TelsaRio
          }
          finally
          {
-            CloseSQLConnection(oConn);
+            CloseAndDisposeConnection(oConn);
             oConn = null;
             GC.Collect();
          }
@@ -208,7 +208,7 @@ namespace TelsaRio
          System.Data.SqlClient.SqlConnection oConn = new System.Data.SqlClient.SqlConnection();
          try
          {
-            oConn = ConnectDB();
+            oConn = GetConnection();
             if (oConn.State == System.Data.ConnectionState.Open)
             {
                using (System.Data.SqlClient.SqlCommand oCmd = new System.Data.SqlClient.SqlCommand("USP_ShowVehicleVisualizationRecords", oConn))
@@ -238,7 +238,7 @@ namespace TelsaRio
          }
          finally
          {
-            CloseSQLConnection(oConn);
+            CloseAndDisposeConnection(oConn);
             oConn = null;
             GC.Collect();
          }
@@ -257,7 +257,7 @@ namespace TelsaRio
          System.Data.SqlClient.SqlConnection oConn = new System.Data.SqlClient.SqlConnection();
          try
          {
-            oConn = ConnectDB();
+            oConn = GetConnection();
             if (oConn.State == System.Data.ConnectionState.Open)
             {
                using (System.Data.SqlClient.SqlCommand oCmd = new System.Data.SqlClient.SqlCommand("USP_ShowVehicleVisualizationRecordsSubReport", oConn))
@@ -285,7 +285,7 @@ namespace TelsaRio
          }
          finally
          {
-            CloseSQLConnection(oConn);
+            CloseAndDisposeConnection(oConn);
             oConn = null;
             GC.Collect();
          }

@@ -29,7 +29,7 @@ namespace TelsaRio
                 try
                 {
 
-                     theConnection = AppShared.GetConnection();
+                     theConnection = GetConnection();
 
 
 
@@ -136,7 +136,7 @@ namespace TelsaRio
                 try
                 {
 
-                    theConnection = AppShared.GetConnection();
+                    theConnection = GetConnection();
 
 
                     if (theConnection.State == ConnectionState.Open)
@@ -222,7 +222,7 @@ namespace TelsaRio
                 }
 
 
-                theConnection = AppShared.GetConnection();
+                theConnection = GetConnection();
 
                 if (theConnection.State == ConnectionState.Open)
                 {
@@ -277,7 +277,7 @@ namespace TelsaRio
 
             try
             {
-                theConnection = AppShared.GetConnection();
+                theConnection = GetConnection();
 
                 if (theConnection.State == ConnectionState.Open)
                 {
@@ -331,7 +331,7 @@ namespace TelsaRio
 
             try
             {
-                theConnection = AppShared.GetConnection();
+                theConnection = GetConnection();
 
                 if (theConnection.State == ConnectionState.Open)
                 {
@@ -384,7 +384,7 @@ namespace TelsaRio
 
             try
             {
-                theConnection = AppShared.GetConnection();
+                theConnection = GetConnection();
 
                 if (theConnection.State == ConnectionState.Open)
                 {

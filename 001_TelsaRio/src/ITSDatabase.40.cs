@@ -437,7 +437,7 @@ namespace TelsaRio
                 {
                     // The connection is closed on every pass, including retries and the early
                     // return after failed validation.
-                    CloseSqlConnection(sqlCon);
+                    CloseAndDisposeConnection(sqlCon);
                     sqlCon = null;
                     GC.Collect();
                 }

@@ -4,9 +4,7 @@ using System.Management;
 using System.Data.SqlClient;
 using System.Security.Cryptography;
 using System.Net.NetworkInformation;
-using static TelsaRio.Class.Enums;
-using static AppShared;
-using static TelsaRio.Class.Common.DoAfterFillPaymentLink;
+using static TelsaRio.AppShared;
 using System.Reflection.Emit;
 using TelsaRio.Class.Properties;
 namespace TelsaRio
@@ -26,7 +24,7 @@ namespace TelsaRio
             try
             {
 
-                objCn = GetITSDbConnection();
+                objCn = GetConnection();
                 if (objCn.State == System.Data.ConnectionState.Open)
                 {
                     // HoldMultiple picks between two procedures. Only the single-hold procedure
@@ -83,7 +81,7 @@ namespace TelsaRio
             {
                 // This runs on every path, including when the connection never opened.
                 // ReleaseITSConnection is therefore handed connections in any state.
-                ReleaseITSConnection(objCn);
+                CloseAndDisposeConnection(objCn);
                 objCn = null;
                 GC.Collect();
             }
@@ -102,7 +100,7 @@ namespace TelsaRio
             try
             {
 
-                objCn = GetITSDbConnection();
+                objCn = GetConnection();
                 if (objCn.State == System.Data.ConnectionState.Open)
                 {
 
@@ -132,7 +130,7 @@ namespace TelsaRio
             }
             finally
             {
-                ReleaseITSConnection(objCn);
+                CloseAndDisposeConnection(objCn);
                 objCn = null;
                 GC.Collect();
             }
@@ -153,7 +151,7 @@ namespace TelsaRio
             try
             {
 
-                objCn = GetITSDbConnection();
+                objCn = GetConnection();
                 if (objCn.State == System.Data.ConnectionState.Open)
                 {
                     using (System.Data.SqlClient.SqlCommand ObjCmd = new System.Data.SqlClient.SqlCommand(TID + IDS423454, objCn))
@@ -188,7 +186,7 @@ namespace TelsaRio
             }
             finally
             {
-                ReleaseITSConnection(objCn);
+                CloseAndDisposeConnection(objCn);
                 objCn = null;
                 GC.Collect();
             }
@@ -210,7 +208,7 @@ namespace TelsaRio
             try
             {
 
-                objCn = GetITSDbConnection();
+                objCn = GetConnection();
                 if (objCn.State == System.Data.ConnectionState.Open)
                 {
 
@@ -261,7 +259,7 @@ namespace TelsaRio
             }
             finally
             {
-                ReleaseITSConnection(objCn);
+                CloseAndDisposeConnection(objCn);
                 objCn = null;
                 GC.Collect();
             }
@@ -281,7 +279,7 @@ namespace TelsaRio
             try
             {
 
-                objCn = GetITSDbConnection();
+                objCn = GetConnection();
                 if (objCn.State == System.Data.ConnectionState.Open)
                 {
 
@@ -306,7 +304,7 @@ namespace TelsaRio
             }
             finally
             {
-                ReleaseITSConnection(objCn);
+                CloseAndDisposeConnection(objCn);
                 objCn = null;
                 GC.Collect();
             }

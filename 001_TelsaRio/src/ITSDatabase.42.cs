@@ -19,7 +19,7 @@ namespace TelsaRio
             SqlConnection Conn = new SqlConnection();
             try
             {
-                Conn = GetDBConnection();
+                Conn = GetConnection();
 
                 // If the connection did not open, no command runs and the method returns false
                 // without writing an error log entry.
@@ -46,7 +46,7 @@ namespace TelsaRio
             {
                 // The finally block runs on success, on failure and after a logged exception, so
                 // the connection is always handed back to CloseDBConnection.
-                CloseDBConnection(Conn);
+                CloseAndDisposeConnection(Conn);
                 Conn = null;
                 GC.Collect();
             }
@@ -66,7 +66,7 @@ namespace TelsaRio
             SqlConnection Conn = new SqlConnection();
             try
             {
-                Conn = GetDBConnection();
+                Conn = GetConnection();
 
                 if (Conn.State == ConnectionState.Open)
                 {
@@ -100,7 +100,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseDBConnection(Conn);
+                CloseAndDisposeConnection(Conn);
                 Conn = null;
                 GC.Collect();
             }
@@ -116,7 +116,7 @@ namespace TelsaRio
             SqlConnection Conn = new SqlConnection();
             try
             {
-                Conn = GetDBConnection();
+                Conn = GetConnection();
 
                 if (Conn.State == ConnectionState.Open)
                 {
@@ -136,7 +136,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseDBConnection(Conn);
+                CloseAndDisposeConnection(Conn);
                 Conn = null;
                 GC.Collect();
             }
@@ -152,7 +152,7 @@ namespace TelsaRio
             SqlConnection Conn = new SqlConnection();
             try
             {
-                Conn = GetDBConnection();
+                Conn = GetConnection();
 
                 if (Conn.State == ConnectionState.Open)
                 {
@@ -200,7 +200,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseDBConnection(Conn);
+                CloseAndDisposeConnection(Conn);
                 Conn = null;
                 GC.Collect();
             }

@@ -131,7 +131,7 @@ namespace TelsaRio
 
                 try
                 {
-                    conn = GetSQLConnectionObject();
+                    conn = GetConnection();
 
                     #region EXECUTE PROC
                     // If the connection is not open, the procedure is not called. paraOutStatus
@@ -272,7 +272,7 @@ namespace TelsaRio
                 {
                     // The connection is closed on every pass, including passes that retry or throw
                     // an exception.
-                    CloseSQlConnectionObject(conn);
+                    CloseAndDisposeConnection(conn);
                     conn = null;
 
                     // Take Care Of Memory Leaks

@@ -20,7 +20,7 @@ namespace TelsaRio
 
             try
             {
-                totalSQLConnection = GetOpenConnection();
+                totalSQLConnection = GetConnection();
 
                 if (totalSQLConnection.State == ConnectionState.Open)
                 {
@@ -84,7 +84,7 @@ namespace TelsaRio
             {
                 // Runs even when the connection never opened, so SetCloseConnection must accept a
                 // connection in any state.
-                SetCloseConnection(totalSQLConnection);
+                CloseAndDisposeConnection(totalSQLConnection);
                 totalSQLConnection = null;
                 GC.Collect();
             }
@@ -103,7 +103,7 @@ namespace TelsaRio
 
             try
             {
-                totalSQLConnection = GetOpenConnection();
+                totalSQLConnection = GetConnection();
 
                 if (totalSQLConnection.State == ConnectionState.Open)
                 {
@@ -147,7 +147,7 @@ namespace TelsaRio
             }
             finally
             {
-                SetCloseConnection(totalSQLConnection);
+                CloseAndDisposeConnection(totalSQLConnection);
                 totalSQLConnection = null;
                 GC.Collect();
             }
@@ -166,7 +166,7 @@ namespace TelsaRio
 
             try
             {
-                totalSQLConnection = GetOpenConnection();
+                totalSQLConnection = GetConnection();
 
                 if (totalSQLConnection.State == ConnectionState.Open)
                 {
@@ -202,7 +202,7 @@ namespace TelsaRio
             }
             finally
             {
-                SetCloseConnection(totalSQLConnection);
+                CloseAndDisposeConnection(totalSQLConnection);
                 totalSQLConnection = null;
                 GC.Collect();
             }

@@ -44,7 +44,7 @@ namespace TelsaRio
             {
                 // Runs on success and failure alike, so the connection is always handed back even
                 // when the command throws.
-                ReleaseConnection(ConITSConnection);
+                CloseAndDisposeConnection(ConITSConnection);
                 ConITSConnection = null;
                 // Forces a full collection after every call. This is a fixed cost on each data
                 // load.
@@ -84,7 +84,7 @@ namespace TelsaRio
             }
             finally
             {
-                ReleaseConnection(ConITSConnection);
+                CloseAndDisposeConnection(ConITSConnection);
                 ConITSConnection = null;
                 GC.Collect();
             }
@@ -123,7 +123,7 @@ namespace TelsaRio
             }
             finally
             {
-                ReleaseConnection(ConITSConnection);
+                CloseAndDisposeConnection(ConITSConnection);
                 ConITSConnection = null;
                 GC.Collect();
             }
@@ -181,7 +181,7 @@ namespace TelsaRio
             }
             finally
             {
-                ReleaseConnection(ConITSConnection);
+                CloseAndDisposeConnection(ConITSConnection);
                 ConITSConnection = null;
                 GC.Collect();
             }
@@ -233,7 +233,7 @@ namespace TelsaRio
             }
             finally
             {
-                ReleaseConnection(ConITSConnection);
+                CloseAndDisposeConnection(ConITSConnection);
                 ConITSConnection = null;
                 GC.Collect();
             }
@@ -269,7 +269,7 @@ namespace TelsaRio
             }
             finally
             {
-                ReleaseConnection(ConITSConnection);
+                CloseAndDisposeConnection(ConITSConnection);
                 ConITSConnection = null;
                 GC.Collect();
             }
@@ -302,7 +302,7 @@ namespace TelsaRio
                 AppShared.SetErrorLog("GenerateBusArrangement: " + ExceptionArg.ToString());
             }
             finally {
-                ReleaseConnection(ConITSConnection);
+                CloseAndDisposeConnection(ConITSConnection);
                 ConITSConnection = null;
                 GC.Collect();
             }
@@ -367,7 +367,7 @@ namespace TelsaRio
             }
             finally
             {
-                ReleaseConnection(ConITSConnection);
+                CloseAndDisposeConnection(ConITSConnection);
                 ConITSConnection = null;
                 GC.Collect();
             }
@@ -407,7 +407,7 @@ namespace TelsaRio
             }
             finally
             {
-                ReleaseConnection(ConITSConnection);
+                CloseAndDisposeConnection(ConITSConnection);
                 ConITSConnection = null;
                 GC.Collect();
             }
@@ -444,7 +444,7 @@ namespace TelsaRio
             }
             finally
             {
-                ReleaseConnection(ConITSConnection);
+                CloseAndDisposeConnection(ConITSConnection);
                 ConITSConnection = null;
                 GC.Collect();
             }
@@ -483,7 +483,7 @@ namespace TelsaRio
             }
             finally
             {
-                ReleaseConnection(ConITSConnection);
+                CloseAndDisposeConnection(ConITSConnection);
                 ConITSConnection = null;
                 GC.Collect();
             }
@@ -517,7 +517,7 @@ namespace TelsaRio
             }
             finally
             {
-                ReleaseConnection(ConITSConnection);
+                CloseAndDisposeConnection(ConITSConnection);
                 ConITSConnection = null;
                 GC.Collect();
             }

@@ -20,7 +20,7 @@ namespace TelsaRio
 
             try
             {
-                cn = GetSQLConnection();
+                cn = GetConnection();
 
                 // The finally block still runs on this early return, so the connection is closed
                 // and the caller gets an empty DataSet with no tables.
@@ -74,7 +74,7 @@ namespace TelsaRio
 
             try
             {
-                cn = GetSQLConnection();
+                cn = GetConnection();
 
                 if (!(cn.State == ConnectionState.Open)) return ds;
 
@@ -125,7 +125,7 @@ namespace TelsaRio
 
                 try
                 {
-                    using (SqlConnection cn = GetSQLConnection())
+                    using (SqlConnection cn = GetConnection())
                     {
                         // With no open connection nothing is added, notOk stays false, and the
                         // loop exits with an empty DataSet.
@@ -184,7 +184,7 @@ namespace TelsaRio
 
             try
             {
-                cn = GetSQLConnection();
+                cn = GetConnection();
 
                 if (!(cn.State == ConnectionState.Open)) return ds;
 
@@ -225,7 +225,7 @@ namespace TelsaRio
 
             try
             {
-                cn = GetSQLConnection();
+                cn = GetConnection();
 
                 if (!(cn.State == ConnectionState.Open)) return dt;
 
@@ -265,7 +265,7 @@ namespace TelsaRio
 
             try
             {
-                cn = GetSQLConnection();
+                cn = GetConnection();
 
                 if (!(cn.State == ConnectionState.Open)) return dt;
 
@@ -303,7 +303,7 @@ namespace TelsaRio
 
             try
             {
-                cn = GetSQLConnection();
+                cn = GetConnection();
 
                 if (!(cn.State == ConnectionState.Open)) return dt;
 

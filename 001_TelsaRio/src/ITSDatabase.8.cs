@@ -1,4 +1,3 @@
-using TelsaRio.Classes;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -39,7 +38,7 @@ namespace TelsaRio
                 bool _bRetry = false;
                 try
                 {
-                    _cmdConn = OpenSqlConnection();
+                    _cmdConn = GetConnection();
                     if (_cmdConn.State == ConnectionState.Open)
                     {
                         using (SqlCommand _cmdsql = new SqlCommand("ITS_GetRouteTimeForALLXML", _cmdConn))
@@ -226,7 +225,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    CloseSqlConnection(_cmdConn);
+                    CloseAndDisposeConnection(_cmdConn);
                     _cmdConn = null;
                     GC.Collect();
                 }

@@ -102,7 +102,7 @@ namespace TelsaRio
             DataTable FileData = new DataTable();
             try
             {
-                objConn = CompanyConnection();
+                objConn = GetConnection();
                 if (objConn.State == ConnectionState.Open)
                 {
                     const string strProc = "USP_SEL_GetOnChange";
@@ -137,7 +137,7 @@ namespace TelsaRio
             finally
             {
                 // Runs on both success and failure, so the connection is closed on every path.
-                CloseObject(objConn);
+                CloseAndDisposeConnection(objConn);
                 objConn = null;
                 GC.Collect();
             }
@@ -155,7 +155,7 @@ namespace TelsaRio
             DataTable FileData = new DataTable();
             try
             {
-                objConn = CompanyConnection();
+                objConn = GetConnection();
                 if (objConn.State == ConnectionState.Open)
                 {
                     const string strProc = "USP_SEL_GetOnBusChange";
@@ -182,7 +182,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseObject(objConn);
+                CloseAndDisposeConnection(objConn);
                 objConn = null;
                 GC.Collect();
             }
@@ -200,7 +200,7 @@ namespace TelsaRio
             DataTable DtbPassengerDetails = new DataTable();
             try
             {
-                objConn = CompanyConnection();
+                objConn = GetConnection();
                 if (objConn.State == ConnectionState.Open)
                 {
                     const string strProc = "[USP_SEL_OnBoardingPoint_BusStartSMS]";
@@ -230,7 +230,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseObject(objConn);
+                CloseAndDisposeConnection(objConn);
                 objConn = null;
                 GC.Collect();
             }
@@ -254,7 +254,7 @@ namespace TelsaRio
                 bool IsVirtualID = false;
                 try
                 {
-                    objConn = CompanyConnection();
+                    objConn = GetConnection();
                     if (objConn.State == ConnectionState.Open)
                     {
                         const string strProc = "USP_SEL_OnBoardingPoint_BusSeats_V4";
@@ -294,7 +294,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    CloseObject(objConn);
+                    CloseAndDisposeConnection(objConn);
                     objConn = null;
                     GC.Collect();
                 }
@@ -323,7 +323,7 @@ namespace TelsaRio
             SqlConnection objConn = new SqlConnection();
             try
             {
-                objConn = CompanyConnection();
+                objConn = GetConnection();
                 if (objConn.State == ConnectionState.Open) // if connection Open
                 {
                     const string strProc = "USP_SEL_HaveRightTo_CANCEL_WithMins";
@@ -370,7 +370,7 @@ namespace TelsaRio
             }
             finally
             {
-                CloseObject(objConn);
+                CloseAndDisposeConnection(objConn);
                 objConn = null;
                 GC.Collect();
             }

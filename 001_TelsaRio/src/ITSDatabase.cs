@@ -30,7 +30,7 @@ namespace TelsaRio
                 {
                     // If the connection comes back unopened, no procedure runs and the empty table
                     // from above is returned without a retry.
-                    conn = ConnectionToOpen();
+                    conn = GetConnection();
                     if (conn.State == ConnectionState.Open)
                     {
                         using (SqlCommand cmd = new SqlCommand("SPROP_RTCopy", conn))
@@ -93,7 +93,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    ClosedConnection(conn);
+                    CloseAndDisposeConnection(conn);
                     conn = null;
                     // Forces a full garbage collection after every attempt, including each retry,
                     // so ten lock retries also mean ten collections.
@@ -122,7 +122,7 @@ namespace TelsaRio
                 bool r;
                 try
                 {
-                    conn = ConnectionToOpen();
+                    conn = GetConnection();
                     if (conn.State == ConnectionState.Open)
                     {
                         using (SqlCommand cmd = new SqlCommand("SPROP_GetDateWiseFare", conn))
@@ -146,7 +146,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    ClosedConnection(conn);
+                    CloseAndDisposeConnection(conn);
                     conn = null;
                     GC.Collect();
                 }
@@ -170,7 +170,7 @@ namespace TelsaRio
                 bool r;
                 try
                 {
-                    conn = ConnectionToOpen();
+                    conn = GetConnection();
                     if (conn.State == ConnectionState.Open)
                     {
                         using (SqlCommand cmd = new SqlCommand("SPROP_GetDateWiseFareDetail", conn))
@@ -195,7 +195,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    ClosedConnection(conn);
+                    CloseAndDisposeConnection(conn);
                     conn = null;
                     GC.Collect();
                 }
@@ -220,7 +220,7 @@ namespace TelsaRio
                 bool r;
                 try
                 {
-                    conn = ConnectionToOpen();
+                    conn = GetConnection();
                     if (conn.State == ConnectionState.Open)
                     {
                         using (SqlCommand cmd = new SqlCommand("SPROP_RemoveDateWiseFare", conn))
@@ -246,7 +246,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    ClosedConnection(conn);
+                    CloseAndDisposeConnection(conn);
                     conn = null;
                     GC.Collect();
                 }
@@ -273,7 +273,7 @@ namespace TelsaRio
                 result = false;
                 try
                 {
-                    conn = ConnectionToOpen();
+                    conn = GetConnection();
                     if (conn.State == ConnectionState.Open)
                     {
                         using (SqlCommand cmd = new SqlCommand("SPROP_InsertFareSettingDatewise", conn))
@@ -316,7 +316,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    ClosedConnection(conn);
+                    CloseAndDisposeConnection(conn);
                     conn = null;
                     GC.Collect();
                 }
@@ -340,7 +340,7 @@ namespace TelsaRio
                 bool r;
                 try
                 {
-                    conn = ConnectionToOpen();
+                    conn = GetConnection();
                     if (conn.State == ConnectionState.Open)
                     {
                         using (SqlCommand cmd = new SqlCommand("SPROP_GetDayWiseFare", conn))
@@ -364,7 +364,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    ClosedConnection(conn);
+                    CloseAndDisposeConnection(conn);
                     conn = null;
                     GC.Collect();
                 }
@@ -391,7 +391,7 @@ namespace TelsaRio
                 bool r;
                 try
                 {
-                    conn = ConnectionToOpen();
+                    conn = GetConnection();
                     if (conn.State == ConnectionState.Open)
                     {
                         using (SqlCommand cmd = new SqlCommand("SPROP_RemoveDayWise", conn))
@@ -416,7 +416,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    ClosedConnection(conn);
+                    CloseAndDisposeConnection(conn);
                     conn = null;
                     GC.Collect();
                 }

@@ -24,7 +24,7 @@ namespace TelsaRio
             // behave the same way.
             try
             {
-                dbconnection = DBConnection_New();
+                dbconnection = GetConnection();
 
                 // When DBConnection_New hands back a connection that is not open, no command runs
                 // and the method still returns true with its out values left at their defaults.
@@ -114,7 +114,7 @@ namespace TelsaRio
             SqlConnection dbconnection = new SqlConnection();
             try
             {
-                dbconnection = DBConnection_New();
+                dbconnection = GetConnection();
 
                 if (dbconnection.State == ConnectionState.Open)
                 {
@@ -193,7 +193,7 @@ namespace TelsaRio
             SqlConnection dbconnection = new SqlConnection();
             try
             {
-                dbconnection = DBConnection_New();
+                dbconnection = GetConnection();
 
                 if (dbconnection.State == ConnectionState.Open)
                 {
@@ -246,7 +246,7 @@ namespace TelsaRio
             SqlConnection dbconnection = new SqlConnection();
             try
             {
-                dbconnection = DBConnection_New();
+                dbconnection = GetConnection();
 
                 if (dbconnection.State == ConnectionState.Open)
                 {
@@ -301,7 +301,7 @@ namespace TelsaRio
             SqlConnection dbconnection = new SqlConnection();
             try
             {
-                dbconnection = DBConnection_New();
+                dbconnection = GetConnection();
 
                 if (dbconnection.State == ConnectionState.Open)
                 {
@@ -348,7 +348,7 @@ namespace TelsaRio
             bool retVal = true;
             try
             {
-                dbconnection = DBConnection_New();
+                dbconnection = GetConnection();
 
                 if (dbconnection.State == ConnectionState.Open)
                 {

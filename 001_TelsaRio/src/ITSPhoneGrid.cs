@@ -38,12 +38,12 @@ namespace TelsaRio
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Location = new System.Drawing.Point((System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width - this.Width) / 2, (System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height - this.Height) / 2);                       
             this.BackColor = AppShared.SearchBackColor;
-            btnExit.BackColor = TelsaRio.Class.AppShared.FormBackColor;
+            btnExit.BackColor = AppShared.FormBackColor;
             lblDesc.ForeColor = System.Drawing.Color.White;
             this.Size = new System.Drawing.Size(800, 300);
             // Reset the shared result first so that a PNR left over from an earlier dialog is
             // never returned when this one closes without a pick.
-            TelsaRio.Class.AppShared.mPHONE_WAIT_COUNT_PNRNO = 0;
+            AppShared.mPHONE_WAIT_COUNT_PNRNO = 0;
             objPROP_SaveTicket = paraObjSAVE;
             m_SearchBy = paraSearch;
         }
@@ -55,10 +55,10 @@ namespace TelsaRio
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Location = new System.Drawing.Point((System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width - this.Width) / 2, (System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height - this.Height) / 2);
             this.BackColor = AppShared.SearchBackColor;
-            btnExit.BackColor = TelsaRio.Class.AppShared.FormBackColor;
+            btnExit.BackColor = AppShared.FormBackColor;
             lblDesc.ForeColor = System.Drawing.Color.White;
             this.Size = new System.Drawing.Size(600, 400);
-            TelsaRio.Class.AppShared.mPHONE_WAIT_COUNT_PNRNO = 0;
+            AppShared.mPHONE_WAIT_COUNT_PNRNO = 0;
             m_SearchBy = paraSearch;
             // Stored so that Load can rebind the same rows for SearchBy.DalnoraList.
             this.dtSummary = dt;
@@ -146,7 +146,7 @@ namespace TelsaRio
         {
             if (e.KeyCode == Keys.Escape)
             {
-                TelsaRio.Class.AppShared.mPHONE_WAIT_COUNT_PNRNO = 0;
+                AppShared.mPHONE_WAIT_COUNT_PNRNO = 0;
                 DialogResult = DialogResult.No;
                 this.Close();
             }
@@ -162,9 +162,9 @@ namespace TelsaRio
             {
                 // CurrentRow is only read when rows exist. An empty grid closes the dialog with
                 // No.
-                if (dgBook.Rows.Count > TelsaRio.Class.AppShared.iINTEGER_ZERO)
+                if (dgBook.Rows.Count > AppShared.iINTEGER_ZERO)
                 {
-                    TelsaRio.Class.AppShared.mPHONE_WAIT_COUNT_PNRNO = AppShared.ConvertToInt32(dgBook.Rows[dgBook.CurrentRow.Index].Cells["JM_PNRNo"].Value);
+                    AppShared.mPHONE_WAIT_COUNT_PNRNO = AppShared.ConvertToInt32(dgBook.Rows[dgBook.CurrentRow.Index].Cells["JM_PNRNo"].Value);
                     DialogResult = DialogResult.Yes;
                     this.Close();
                 }
@@ -179,19 +179,19 @@ namespace TelsaRio
         private void dgBook_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // A header click gives RowIndex -1, and there is no row to read in that case.
-            if (e.RowIndex < TelsaRio.Class.AppShared.iINTEGER_ZERO)
+            if (e.RowIndex < AppShared.iINTEGER_ZERO)
             {
                 return;
             }
             if (dgBook.Columns[e.ColumnIndex].Name == ("Print"))
             {
-                TelsaRio.Class.AppShared.mPHONE_WAIT_COUNT_PNRNO = AppShared.ConvertToInt32(dgBook.Rows[e.RowIndex].Cells["JM_PNRNo"].Value);
+                AppShared.mPHONE_WAIT_COUNT_PNRNO = AppShared.ConvertToInt32(dgBook.Rows[e.RowIndex].Cells["JM_PNRNo"].Value);
                 DialogResult = DialogResult.Yes;
                 this.Close();
             }
             else if (dgBook.Columns[e.ColumnIndex].Name == ("Edit"))
             {
-                TelsaRio.Class.AppShared.mPHONE_WAIT_COUNT_PNRNO = AppShared.ConvertToInt32(dgBook.Rows[e.RowIndex].Cells["JM_PNRNo"].Value);
+                AppShared.mPHONE_WAIT_COUNT_PNRNO = AppShared.ConvertToInt32(dgBook.Rows[e.RowIndex].Cells["JM_PNRNo"].Value);
                 // OK marks edit, so the caller can tell it apart from Print (Yes) on the same PNR.
                 DialogResult = DialogResult.OK;
                 this.Close();
@@ -202,7 +202,7 @@ namespace TelsaRio
                 // fill it. The click is ignored and the dialog stays open.
                 if (dgBook.Rows[e.RowIndex].Cells["CONFIRMED"].Value.ToString() != "")
                 {
-                    TelsaRio.Class.AppShared.mPHONE_WAIT_COUNT_PNRNO = AppShared.ConvertToInt32(dgBook.Rows[e.RowIndex].Cells["JM_PNRNo"].Value);
+                    AppShared.mPHONE_WAIT_COUNT_PNRNO = AppShared.ConvertToInt32(dgBook.Rows[e.RowIndex].Cells["JM_PNRNo"].Value);
                     // The loader writes only "CONFIRMED", "WAITLIST" or "" here. Any other text
                     // would close the dialog without setting Abort or Retry.
                     if (dgBook.Rows[e.RowIndex].Cells["CONFIRMED"].Value.ToString().ToUpper() == "CONFIRMED")
@@ -224,7 +224,7 @@ namespace TelsaRio
         /// </summary>
         private void dgBook_CellMouseMove(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.RowIndex >= TelsaRio.Class.AppShared.iINTEGER_ZERO)
+            if (e.RowIndex >= AppShared.iINTEGER_ZERO)
             {
                 if ( dgBook.Columns[e.ColumnIndex].Name == ("Print") ||
                     dgBook.Columns[e.ColumnIndex].Name == ("Edit") ||
@@ -239,11 +239,11 @@ namespace TelsaRio
             }
             // In the Dalnora list the PNR cell gets a hand cursor only when the row's seat value
             // equals AppShared.iTICEK_GENERATED.
-            if (e.RowIndex >= TelsaRio.Class.AppShared.iINTEGER_ZERO)
+            if (e.RowIndex >= AppShared.iINTEGER_ZERO)
             {
                 if ((dgBook.Columns[e.ColumnIndex].Name == "JM_PNRNo" && m_SearchBy == AppShared.SearchBy.DalnoraList))
                 {
-                    if (AppShared.ConvertToInt32(dgBook.Rows[e.RowIndex].Cells["JM_SeatNo"].Value) == TelsaRio.Class.AppShared.iTICEK_GENERATED)
+                    if (AppShared.ConvertToInt32(dgBook.Rows[e.RowIndex].Cells["JM_SeatNo"].Value) == AppShared.iTICEK_GENERATED)
                     {
                         this.Cursor = Cursors.Hand;
                     }
@@ -465,33 +465,33 @@ namespace TelsaRio
 
             // Text colours follow the theme ID (1 to 8). Any other ID keeps the grid's default
             // foreground colours.
-            if (TelsaRio.Class.SyteVel.ThemeID == TelsaRio.Class.AppShared.iINTEGER_ONE)
+            if (SyteVel.ThemeID == AppShared.iINTEGER_ONE)
             {
                 dgBook.DefaultCellStyle.ForeColor = Color.White;
                 dgBook.ColumnHeadersDefaultCellStyle.BackColor = AppShared.SearchBackColor;
                 dgBook.ColumnHeadersDefaultCellStyle.ForeColor = Color.Yellow;
             }
-            else if (TelsaRio.Class.SyteVel.ThemeID == AppShared.iINTEGER_TWO)
+            else if (SyteVel.ThemeID == AppShared.iINTEGER_TWO)
             {
                 dgBook.DefaultCellStyle.ForeColor = Color.WhiteSmoke;
                 dgBook.ColumnHeadersDefaultCellStyle.BackColor = AppShared.SearchBackColor;
                 dgBook.ColumnHeadersDefaultCellStyle.ForeColor = Color.Yellow;
             }
-            else if (TelsaRio.Class.SyteVel.ThemeID == AppShared.iINTEGER_THREE)
+            else if (SyteVel.ThemeID == AppShared.iINTEGER_THREE)
             {
                 dgBook.DefaultCellStyle.ForeColor = Color.WhiteSmoke;
                 dgBook.DefaultCellStyle.BackColor = AppShared.SearchBackColor;
                 dgBook.ColumnHeadersDefaultCellStyle.BackColor = AppShared.SearchBackColor;
                 dgBook.ColumnHeadersDefaultCellStyle.ForeColor = Color.Red;
             }
-            else if (TelsaRio.Class.SyteVel.ThemeID == AppShared.iINTEGER_FOUR || TelsaRio.Class.SyteVel.ThemeID == AppShared.iINTEGER_FIVE || TelsaRio.Class.SyteVel.ThemeID == AppShared.iINTEGER_SIX || TelsaRio.Class.SyteVel.ThemeID == AppShared.iINTEGER_SEVEN || TelsaRio.Class.SyteVel.ThemeID == AppShared.iINTEGER_EIGHT)
+            else if (SyteVel.ThemeID == AppShared.iINTEGER_FOUR || SyteVel.ThemeID == AppShared.iINTEGER_FIVE || SyteVel.ThemeID == AppShared.iINTEGER_SIX || SyteVel.ThemeID == AppShared.iINTEGER_SEVEN || SyteVel.ThemeID == AppShared.iINTEGER_EIGHT)
             {
                 dgBook.DefaultCellStyle.ForeColor = Color.Black;
                 dgBook.ColumnHeadersDefaultCellStyle.BackColor = AppShared.SearchBackColor;
                 dgBook.ColumnHeadersDefaultCellStyle.ForeColor = Color.Yellow;
             }
             // The selection colours and fonts apply for every theme.
-            dgBook.DefaultCellStyle.SelectionBackColor = TelsaRio.Class.AppShared.FormBackColor;
+            dgBook.DefaultCellStyle.SelectionBackColor = AppShared.FormBackColor;
             dgBook.DefaultCellStyle.SelectionForeColor = Color.Red;
             dgBook.DefaultCellStyle.Font = new System.Drawing.Font("Snap ITC", 10, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             dgBook.ColumnHeadersDefaultCellStyle.Font = new System.Drawing.Font("Snap ITC", 10, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
@@ -579,32 +579,32 @@ namespace TelsaRio
                 dgBook.BackgroundColor = AppShared.SearchBackColor;
                 dgBook.DefaultCellStyle.BackColor = AppShared.SearchBackColor;
 
-                if (TelsaRio.Class.SyteVel.ThemeID == TelsaRio.Class.AppShared.iINTEGER_ONE)
+                if (SyteVel.ThemeID == AppShared.iINTEGER_ONE)
                 {
                     dgBook.DefaultCellStyle.ForeColor = Color.White;
                     dgBook.ColumnHeadersDefaultCellStyle.BackColor = AppShared.SearchBackColor;
                     dgBook.ColumnHeadersDefaultCellStyle.ForeColor = Color.Yellow;
                 }
-                else if (TelsaRio.Class.SyteVel.ThemeID == AppShared.iINTEGER_TWO)
+                else if (SyteVel.ThemeID == AppShared.iINTEGER_TWO)
                 {
                     dgBook.DefaultCellStyle.ForeColor = Color.WhiteSmoke;
                     dgBook.ColumnHeadersDefaultCellStyle.BackColor = AppShared.SearchBackColor;
                     dgBook.ColumnHeadersDefaultCellStyle.ForeColor = Color.Yellow;
                 }
-                else if (TelsaRio.Class.SyteVel.ThemeID == AppShared.iINTEGER_THREE)
+                else if (SyteVel.ThemeID == AppShared.iINTEGER_THREE)
                 {
                     dgBook.DefaultCellStyle.ForeColor = Color.WhiteSmoke;
                     dgBook.DefaultCellStyle.BackColor = AppShared.SearchBackColor;
                     dgBook.ColumnHeadersDefaultCellStyle.BackColor = AppShared.SearchBackColor;
                     dgBook.ColumnHeadersDefaultCellStyle.ForeColor = Color.Red;
                 }
-                else if (TelsaRio.Class.SyteVel.ThemeID == AppShared.iINTEGER_FOUR || TelsaRio.Class.SyteVel.ThemeID == AppShared.iINTEGER_FIVE || TelsaRio.Class.SyteVel.ThemeID == AppShared.iINTEGER_SIX || TelsaRio.Class.SyteVel.ThemeID == AppShared.iINTEGER_SEVEN || TelsaRio.Class.SyteVel.ThemeID == AppShared.iINTEGER_EIGHT)
+                else if (SyteVel.ThemeID == AppShared.iINTEGER_FOUR || SyteVel.ThemeID == AppShared.iINTEGER_FIVE || SyteVel.ThemeID == AppShared.iINTEGER_SIX || SyteVel.ThemeID == AppShared.iINTEGER_SEVEN || SyteVel.ThemeID == AppShared.iINTEGER_EIGHT)
                 {
                     dgBook.DefaultCellStyle.ForeColor = Color.Black;
                     dgBook.ColumnHeadersDefaultCellStyle.BackColor = AppShared.SearchBackColor;
                     dgBook.ColumnHeadersDefaultCellStyle.ForeColor = Color.Yellow;
                 }
-                dgBook.DefaultCellStyle.SelectionBackColor = TelsaRio.Class.AppShared.FormBackColor;
+                dgBook.DefaultCellStyle.SelectionBackColor = AppShared.FormBackColor;
                 dgBook.DefaultCellStyle.SelectionForeColor = Color.Red;
                 dgBook.DefaultCellStyle.Font = new System.Drawing.Font("Snap ITC", 10, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
                 dgBook.ColumnHeadersDefaultCellStyle.Font = new System.Drawing.Font("Snap ITC", 10, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));

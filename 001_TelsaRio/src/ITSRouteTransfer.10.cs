@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
 using TelsaRio.Class;
-using TelsaRio.AppDialog;
 
-using ArabicTools.ArabicForm;
 using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ITSDataList;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 

@@ -5,9 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using CrystalDecisions.CrystalReports.Engine;
-using TelsaRio.DAC;
-using TelsaRio.Util;
-using TelsaRio.Class.MethodInfos;
 
 namespace TelsaRio
 {

@@ -21,10 +21,10 @@ namespace TelsaRio
                 // When the memory source is off, the routes come from the encrypted file; when it
                 // is on but the in-memory set is null, ds stays an empty DataSet and the table
                 // count check below skips filtering.
-                if (!global::AppShared.XmlSourceMemory)
-                    ds = global::AppShared.Decrypt_ReadXml("TrRoute.XML");
-                else if (global::ITSDatabase.ds_RTPickUpDrop != null)
-                    ds = global::ITSDatabase.ds_RTPickUpDrop.Copy();
+                if (!AppShared.XmlSourceMemory)
+                    ds = AppShared.Decrypt_ReadXml("TrRoute.XML");
+                else if (ITSDatabase.ds_RTPickUpDrop != null)
+                    ds = ITSDatabase.ds_RTPickUpDrop.Copy();
 
                 // Route rows live in the third table, so at least three tables are required.
                 if (ds != null && ds.Tables.Count > 2)
@@ -34,7 +34,7 @@ namespace TelsaRio
                     {
                         // The company id is concatenated into the filter expression, so it must
                         // format as a plain number.
-                        string filter = "CompanyId = " + global::AppShared.Company_Id_Session;
+                        string filter = "CompanyId = " + AppShared.Company_Id_Session;
                         dt.DefaultView.RowFilter = filter;
                         c3849d5aa1cc71a80cc53a3ea2a38acd1 = dt.DefaultView.ToTable();
                         dt.Dispose();
@@ -47,25 +47,25 @@ namespace TelsaRio
                     string sFilter = "";
                     // Only the city and route filter types narrow the table; any other type leaves
                     // sFilter empty and the company-scoped rows pass through unchanged.
-                    if ((int)global::AppShared.FilterData.FilterType == (int)global::AppShared.EnmFilterType.filterCity)
+                    if ((int)AppShared.FilterData.FilterType == (int)AppShared.EnmFilterType.filterCity)
                     {
-                        int cityID = global::AppShared.FilterData.DepartFromCityID;
+                        int cityID = AppShared.FilterData.DepartFromCityID;
                         // A route matches the city if it departs from it or goes to it, e.g. city
                         // 5 keeps rows where either column equals 5.
                         sFilter = "CXFromDepartCityID = " + cityID + " OR CXToDepartCityID = " + cityID;
                     }
-                    else if ((int)global::AppShared.FilterData.FilterType == (int)global::AppShared.EnmFilterType.filterRoute)
+                    else if ((int)AppShared.FilterData.FilterType == (int)AppShared.EnmFilterType.filterRoute)
                     {
-                        int fromCity = global::AppShared.FilterData.FromCityID;
-                        int toCity = global::AppShared.FilterData.ToCityID;
+                        int fromCity = AppShared.FilterData.FromCityID;
+                        int toCity = AppShared.FilterData.ToCityID;
 
                         // Whole routes match on the sub-route origin and the route's final
                         // destination, while sub-routes match on both of their own ends.
-                        if ((int)global::AppShared.FilterData.RouteType == (int)global::AppShared.EnmRouteViewType.Route)
+                        if ((int)AppShared.FilterData.RouteType == (int)AppShared.EnmRouteViewType.Route)
                         {
                             sFilter = "CXFromDepartCityID = " + fromCity + " AND RouteToDepartCityID = " + toCity;
                         }
-                        else if ((int)global::AppShared.FilterData.RouteType == (int)global::AppShared.EnmRouteViewType.SubRoute)
+                        else if ((int)AppShared.FilterData.RouteType == (int)AppShared.EnmRouteViewType.SubRoute)
                         {
                             sFilter = "RouteURFromDepartCityID = " + fromCity + " AND RouteURToDepartCityID = " + toCity;
                         }
@@ -88,29 +88,29 @@ namespace TelsaRio
                 // The origin route id is taken from the first row of that table, or 0 when the
                 // table is empty, in which case _select lists no matching sub-routes.
                 if (c8f2bb78077d45a2a0dafce330e7434ff != null && c8f2bb78077d45a2a0dafce330e7434ff.Rows.Count > 0)
-                    pickNameIdRT = global::AppShared.ConvertToInt32(c8f2bb78077d45a2a0dafce330e7434ff.Rows[0]["BusStopID"]);
+                    pickNameIdRT = AppShared.ConvertToInt32(c8f2bb78077d45a2a0dafce330e7434ff.Rows[0]["BusStopID"]);
 
                 _select(pickNameIdRT, 0);
                 _getOrginSubRoute();
 
                 if (cad60a4a150783bdc50153ba4b6ab9ee4 != null && cad60a4a150783bdc50153ba4b6ab9ee4.Rows.Count > 0)
-                    subRouteIdRT = global::AppShared.ConvertToInt32(cad60a4a150783bdc50153ba4b6ab9ee4.Rows[0]["RouteURID"]);
+                    subRouteIdRT = AppShared.ConvertToInt32(cad60a4a150783bdc50153ba4b6ab9ee4.Rows[0]["RouteURID"]);
 
                 if (cb6d00ce3f98b616eb66998ed0bbdad17 != null && cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Count > 0)
-                    dropNameIdRT = global::AppShared.ConvertToInt32(cb6d00ce3f98b616eb66998ed0bbdad17.Rows[0]["RouteURID"]);
+                    dropNameIdRT = AppShared.ConvertToInt32(cb6d00ce3f98b616eb66998ed0bbdad17.Rows[0]["RouteURID"]);
 
                 // The origin transfer is loaded first; the pick id is then replaced by the first
                 // BusStopID of the target table before the target load, while both sub-route ids
                 // are reused for both loads.
                 _load_transfer(subRouteIdRT, dropNameIdRT, pickNameIdRT, "fromData");
                 if (c4ed557e8c6875169dab26d62f49f0897 != null && c4ed557e8c6875169dab26d62f49f0897.Rows.Count > 0)
-                    pickNameIdRT = global::AppShared.ConvertToInt32(c4ed557e8c6875169dab26d62f49f0897.Rows[0]["BusStopID"]);
+                    pickNameIdRT = AppShared.ConvertToInt32(c4ed557e8c6875169dab26d62f49f0897.Rows[0]["BusStopID"]);
 
                 _load_transfer(subRouteIdRT, dropNameIdRT, pickNameIdRT, "toData");
             }
             catch (Exception Ex)
             {
-                global::AppShared.SetErrorLog(
+                AppShared.SetErrorLog(
                     "## ITSRuteTransfer[_callReports]##" + Ex.ToString());
             }
         }
@@ -122,11 +122,11 @@ namespace TelsaRio
                 DataTable dtOrgSub = new DataTable();
                 // Returns silently when no pick-up/drop data or no extra sub-routes are loaded,
                 // leaving the combo box bound to its previous rows.
-                if (global::ITSDatabase.ds_RTPickUpDrop.Tables.Count == 0 || global::ITSDatabase.dtExtraSubRoute == null)
+                if (ITSDatabase.ds_RTPickUpDrop.Tables.Count == 0 || ITSDatabase.dtExtraSubRoute == null)
                     return;
 
-                DataTable ds_PickupDrop = global::ITSDatabase.ds_RTPickUpDrop.Tables[2].Copy();
-                DataTable dtExtraSubRoute  = global::ITSDatabase.dtExtraSubRoute.Copy();
+                DataTable ds_PickupDrop = ITSDatabase.ds_RTPickUpDrop.Tables[2].Copy();
+                DataTable dtExtraSubRoute  = ITSDatabase.dtExtraSubRoute.Copy();
 
                 // Raised while the combo box is rebound and cleared at the end; an exception skips
                 // the reset, so the flag stays set.
@@ -165,7 +165,7 @@ namespace TelsaRio
                 if (bsPickUpDrpId != 0)
                     c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue = bsPickUpDrpId;
                 else if (cad60a4a150783bdc50153ba4b6ab9ee4.Rows.Count > 0)
-                    bsPickUpDrpId = global::AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
+                    bsPickUpDrpId = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
 
                 if (cad60a4a150783bdc50153ba4b6ab9ee4.Rows.Count > 0)
                     c1ac52a0d28d0a0747c35ea275c1960bd.Text = cad60a4a150783bdc50153ba4b6ab9ee4.Rows[0]["RouteURNameSpell"].ToString();
@@ -174,7 +174,7 @@ namespace TelsaRio
             }
             catch (Exception Ex)
             {
-                global::AppShared.SetErrorLog(
+                AppShared.SetErrorLog(
                     "##ITSRuteTransfer[_select]##" + Ex.ToString());
             }
         }
@@ -184,8 +184,8 @@ namespace TelsaRio
             try
             {
                 DataTable tblPickup = new DataTable();
-                DataTable tblSource = global::ITSDatabase.ds_RTPickUpDrop.Tables[2].Copy();
-                DataTable tblSubRoutes = global::ITSDatabase.dtExtraSubRoute.Copy();
+                DataTable tblSource = ITSDatabase.ds_RTPickUpDrop.Tables[2].Copy();
+                DataTable tblSubRoutes = ITSDatabase.dtExtraSubRoute.Copy();
 
                 cb2da8946bbabe70c74799c61f5f75d0f = true;
                 cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Clear();
@@ -199,7 +199,7 @@ namespace TelsaRio
                     tblPickup.Merge(cb6d00ce3f98b616eb66998ed0bbdad17);
 
                     cb6d00ce3f98b616eb66998ed0bbdad17 = tblPickup.DefaultView.ToTable();
-                    cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.RowFilter = "RouteID = " + global::AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue);
+                    cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.RowFilter = "RouteID = " + AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue);
                     cb6d00ce3f98b616eb66998ed0bbdad17 = cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.ToTable();
 
                     cb6d00ce3f98b616eb66998ed0bbdad17 = cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.ToTable(false, "RouteURID", "RouteURNameSpell");
@@ -213,7 +213,7 @@ namespace TelsaRio
                     cb6d00ce3f98b616eb66998ed0bbdad17 = cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.ToTable();
 
                     cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.RowFilter =
-                        "RouteURID = " + global::AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
+                        "RouteURID = " + AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
 
                     cb6d00ce3f98b616eb66998ed0bbdad17 = cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.ToTable();
                 }
@@ -237,7 +237,7 @@ namespace TelsaRio
             }
             catch (Exception Ex)
             {
-                global::AppShared.SetErrorLog(
+                AppShared.SetErrorLog(
                     "##ITSRuteTransfer[_selectBandS]##" + Ex.ToString());
             }
         }

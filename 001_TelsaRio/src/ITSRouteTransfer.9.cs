@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using System.Drawing;
 using TelsaRio.Class;
-using TelsaRio.Miscellaneous;
-using AppFramework;
 using TelsaRio.Class.Properties;
 
 namespace TelsaRio

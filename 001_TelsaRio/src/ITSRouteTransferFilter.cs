@@ -13,8 +13,6 @@ using CrystalDecisions.Shared;
 using CrystalDecisions.Windows.Forms;
 using Newtonsoft.Json;
 
-using TelsaRio.Class.Classes;
-using TelsaRio.PrintDocuments;
 
 namespace TelsaRio
 {

@@ -6,7 +6,6 @@ using System.Data;
 using System.Drawing.Imaging;
 using TelsaRio;
 using System.Windows.Forms;
-using TelsaRio.CrystalReport;
 using TelsaRio.PROP;
 using TelsaRio.Class.Properties;
 using Newtonsoft.Json;

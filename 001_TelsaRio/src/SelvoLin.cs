@@ -6,6 +6,7 @@ using System.Data;
 
 using TelsaRio.Class;
 using TelsaRio.Class.Properties;
+using static TelsaRio.ITSDatabase;
 
 namespace TelsaRio
 {
@@ -27,7 +28,7 @@ namespace TelsaRio
             // connection before the next attempt.
             do
             {
-                using (SqlConnection objcon = Connect())
+                using (SqlConnection objcon = GetConnection())
                 {
                     // If Connect does not return an open connection, nothing is executed and
                     // Isdblock keeps its previous value. On the first pass that value is false, so
@@ -97,7 +98,7 @@ namespace TelsaRio
                 {
                     try
                     {
-                        objcon = Connect();
+                        objcon = GetConnection();
                         if (objcon.State == ConnectionState.Open)
                         {
                             using (SqlCommand objCommand = new SqlCommand(SqlQry.GetBankNote, objcon))
@@ -143,7 +144,7 @@ namespace TelsaRio
                     {
                         // Runs on every attempt, including lock retries, so each try releases its
                         // connection before the next one opens.
-                        Disconnect(objcon);
+                        CloseAndDisposeConnection(objcon);
                         objcon = null;
                         GC.Collect();
                     }
@@ -170,7 +171,7 @@ namespace TelsaRio
             {
                 try
                 {
-                    objcon = Connect();
+                    objcon = GetConnection();
                     if (objcon.State == ConnectionState.Open)
                     {
                         using (SqlCommand objCommand = new SqlCommand(SqlQry.SP_FETCH_DOWNLOAD_URL, objcon))
@@ -188,7 +189,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    Disconnect(objcon);
+                    CloseAndDisposeConnection(objcon);
                     objcon = null;
                     GC.Collect();
                 }
@@ -208,7 +209,7 @@ namespace TelsaRio
            {
                try
                {
-                   objcon = Connect();
+                   objcon = GetConnection();
                    if (objcon.State == ConnectionState.Open)
                    {
                        using (SqlCommand objCommand = new SqlCommand(SqlQry.SP_ADD_PNR_WISE_AMENITIES, objcon))
@@ -236,7 +237,7 @@ namespace TelsaRio
                }
                finally
                {
-                   Disconnect(objcon);
+                   CloseAndDisposeConnection(objcon);
                    objcon = null;
                    GC.Collect();
                }
@@ -255,7 +256,7 @@ namespace TelsaRio
             {
                 try
                 {
-                    objcon = Connect();
+                    objcon = GetConnection();
                     if (objcon.State == ConnectionState.Open)
                     {
                         using (SqlCommand objCommand = new SqlCommand(SqlQry.SP_ADD_PNR_WISE_AMENITIES, objcon))
@@ -279,7 +280,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    Disconnect(objcon);
+                    CloseAndDisposeConnection(objcon);
                     objcon = null;
                     GC.Collect();
                 }
@@ -300,7 +301,7 @@ namespace TelsaRio
             {
                 try
                 {
-                    objcon = Connect();
+                    objcon = GetConnection();
                     if (objcon.State == ConnectionState.Open)
                     {
                         // The procedure name is written inline here, unlike the other calls that
@@ -321,7 +322,7 @@ namespace TelsaRio
                 }
                 finally
                 {
-                    Disconnect(objcon);
+                    CloseAndDisposeConnection(objcon);
                     objcon = null;
                     GC.Collect();
                 }
@@ -343,7 +344,7 @@ namespace TelsaRio
                 {
                     try
                     {
-                        objcon = Connect();
+                        objcon = GetConnection();
                         if (objcon.State == ConnectionState.Open)
                         {
                             using (SqlCommand objCommand = new SqlCommand(SqlQry.Sp_Fetch_Bulk_PnrList_For_Print, objcon))
@@ -381,7 +382,7 @@ namespace TelsaRio
                     }
                     finally
                     {
-                        Disconnect(objcon);
+                        CloseAndDisposeConnection(objcon);
                         objcon = null;
                         GC.Collect();
                     }

@@ -1,8 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using AppManager;
-using AppShared;
+using static TelsaRio.AppShared;
 
 namespace TelsaRio
 {

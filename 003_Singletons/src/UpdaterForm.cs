@@ -26,7 +26,7 @@ namespace Singletons
         }
 
         private static string pathMain = Directory.GetCurrentDirectory();
-        private static string url = "http://203.0.113.10/updateNew/ITSnew.zip";
+        private static string url = System.Configuration.ConfigurationManager.AppSettings["UpdateURL"] ?? "http://203.0.113.10/updateNew/ITSnew.zip";
         private static string toDestDir = @"\ITSnew";
         private static string exeName = @"\ITSnew.exe";
 
@@ -183,7 +183,7 @@ namespace Singletons
             {
                 try
                 {
-                    string zipPath = pathMain + toDestDir;
+                    string zipPath = Path.GetTempPath() + @"\" + Path.GetFileName(url);
                     if (File.Exists(zipPath))
                     {
                         this.ExtractArchive(zipPath, pathMain);

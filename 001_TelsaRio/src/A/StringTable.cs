@@ -24,6 +24,12 @@ namespace A
         {
         }
 
+        /// <summary>Hidden string: the table's data is not available, so it reads as empty.</summary>
+        internal static string Get(int offset)
+        {
+            return String.Empty;
+        }
+
         internal static string GetString(int offset)
         {
             Int32 length = 0;

@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using System.Drawing;
-using TelsaRio.Kernel.Device;
 using System.Management;
 namespace TelsaRio.DataBase
 {

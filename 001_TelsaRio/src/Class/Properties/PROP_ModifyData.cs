@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using AppShared;
+using static TelsaRio.AppShared;
 
 namespace TelsaRio.Class.Properties
 {
@@ -156,7 +156,7 @@ namespace TelsaRio.Class.Properties
             // before a screen assigns a real date throws InvalidCastException.
             _JM_JourneyStartDate = SqlDbType.DateTime;
             // A booking counts as offline unless a screen sets otherwise.
-            _CAM_IsOnline = AgentType.Offline;
+            _CAM_IsOnline = AgentType.General;
 
             // Only the other-company names and ticket numbers get empty defaults here. The quota
             // city and quota names are not among them, so they stay null.
