@@ -9,6 +9,8 @@ namespace TelsaRio
     /// </summary>
     public static class AppConfig
     {
+        public enum EnumBVal { NO = 0, YES = 1 }
+
         public static string messageBoxTitle = GetStringConfigKeyValue("messageBoxTitle");
 
         public static string GetStringConfigKeyValue(string paraKey)

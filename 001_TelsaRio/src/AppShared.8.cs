@@ -346,7 +346,7 @@ namespace TelsaRio
         /// member. An unset field of this type is not Production.
         /// </summary>
         public enum ConnectionType { Production = 1, Local = 2,UAT=3 }
-        public enum RouteType { None = 0, MainRoute = 1, SubRoute = 2 }
+        public enum RouteType { None = 0, MainRoute = 1, SubRoute = 2, All, RouteTo }
         /// <summary>
         /// Wallet and OnlineWallet share the value 18. Enum.GetName and ToString can return either
         /// name, parsing either name gives the same value, and one switch cannot have a case label
@@ -354,20 +354,20 @@ namespace TelsaRio
         /// up are not booking kinds in the same sense. Keep each existing value as it is, since
         /// code may compare or store the numbers.
         /// </summary>
-        public enum BookingType { None = 0, Confirm = 1, Phone = 2, Agent = 3, Branch = 4, Guest = 5, BankCard = 6, CompanyCard = 7, Waiting = 8, AgentQuota = 9, Open = 11, AgentPhone = 15, APIPhone = 16, AgentCompanyCard = 17, OnlineWallet = 18, RemotePayment = 19, RouteLateBy = 1001, RouteEarlyBy = 1002, RouteCancelled = 1003, PickUpChange = 1004, BusTypeChange = 1005, BranchAddress = 1006, PickUpAddress = 1007, SetManual = 1009, OpratorChange = 1010,Wallet=18,BlockSeat=26, SelectdPickups=1011}
+        public enum BookingType { None = 0, Confirm = 1, Phone = 2, Agent = 3, Branch = 4, Guest = 5, BankCard = 6, CompanyCard = 7, Waiting = 8, AgentQuota = 9, Open = 11, AgentPhone = 15, APIPhone = 16, AgentCompanyCard = 17, OnlineWallet = 18, RemotePayment = 19, RouteLateBy = 1001, RouteEarlyBy = 1002, RouteCancelled = 1003, PickUpChange = 1004, BusTypeChange = 1005, BranchAddress = 1006, PickUpAddress = 1007, SetManual = 1009, OpratorChange = 1010,Wallet=18,BlockSeat=26, SelectdPickups=1011, ONLINE, Mobile, Employee, Others, Calls, Counter, Web, TicketBooking, BookingDetail, FOC, RTC, OfflineAgent, TicketOnly, PhoneBooking, OnlineBooking, System, Net, Person, SHARESEAT, QR, LoanUnit, IsGifts, WaitingBookingType, OnlineAgent, AfterPlanning, ConfirmBooking, GuestBooking, BalanceBooking, WalletBooking, RemoteBooking, IBC, IBD, Email, BusOperator, BOOKING_HOTLINE, BOOKING_CALLCENTRE, OpenReservation, DiscountOnlineB2B, DiscountApp, QRCodeValidation, QRCode, Null, Booking, TEMPORARYOCCUPIED, CANCEL, B2C, Freight, AC_Adhoc, MembershipPass, OnlineRetailSales, BookingOnline, CUG, Defence, EarlyPlanning, Standby, Ticket, OnlineAgentPhone, OpenTicket, City, Agnt, Operator, OnlTik, Paytm, MYTRIP, Personal, Central, Confirmation, Technical, Admin, BusAssistant, BOOKING_COUNTER, BOOKING_ALL, BOOKING_MOBILE, BOOKING_BRANCH, BOOKING_OWN_CAB, BOOKING_COMPANY, BOOKING_COUPONCODE, Hold, Optional, Request, Telephone, PaymentQueue9, AgentOnline, AgentQuotaOnline, DiscountOnlineB2C, DiscountOnlineAPI, SeatBooking, SeatBlocking, Deluxe, Coupon, DoNotBook, BlockReserve, ReservedSeat, BookedSeat, BoardingPointSeat, OccupancyBooking, CONFIRMED, EXPIRE_WAITING, RESERVE, INFORMEDLOAD, INFORMEDONBOARD, NonAC, Arrangement, AC, SINGLE, DOUBLE, NonSleeper, NonSleeperAC, NonSleeperNonAC, SleeperBerthAC, SleeperBerthNonAC, SleeperRowAC, SleeperRowNonAC, SleeperRowGender, SleeperBerthGender, GENERAL_AGENT, IVR, CRM, Seat, Parcel, WebSeat, WebParcel, WebFreight, Cargo, CargoDetail, Cube, CubeDetail, Courl, Courier, Pariyatan, Quotation, Contract, WeekEnd, University, BT_AgentBooking, BT_OnlineCashBooking, BT_OnlinePayPalBooking, BT_OnlineCreditCardBooking, BT_KioskBooking, BT_PayPalCreditCardBooking, BT_BUSPilotBooking, BT_ENETSBooking, BT_GuestBooking, BT_CardBooking, BT_FreeBooking, BT_OnlineWOTAPBooking, BT_BOCBooking, BT_SCBBooking, BT_OnlineAgentBooking}
         /// <summary>
         /// General is 0, so an unset AgentType reads as General.
         /// </summary>
-        public enum AgentType { General = 0, Online = 1, API = 2, B2C = 3 }
+        public enum AgentType { General = 0, Online = 1, API = 2, B2C = 3, New, None, Accounts, Admin, Agent, Backoffice, HO, SHOWROOM, USER, ONLINEAGENT, APIAGENT, B2CAGENT, NoAgent, External, Ticket, Offline }
         /// <summary>
         /// The numbering starts at 1, so default(SearchBy) matches no named member. New entries
         /// should take new numbers and leave the existing ones unchanged.
         /// </summary>
-        public enum SearchBy { PNRNO = 1, SeatNo = 2, MobileNo = 3, PhoneSeatCount = 4, PENDING_AMT = 5, CANCELTkTPrint = 6, Waiting = 7, Get_Schedule_By_Bus_No = 8, PastBookingByMobileNo = 9, LastLocationByBusNo = 10, ChangeGSTDetail = 11, PrintGSTInvoice = 12,ESendGSTInvoice=13, PNRBookingLog=14,PNRFeedBack=15,GSTInvoicePdf = 16,ConfirmToBankCard=17,BankCardToConfirm=18,CompanyPNRNO=19,PastPhoneBooking=20,MultiplePickup=21,BankNoteEntry=22 }
+        public enum SearchBy { PNRNO = 1, SeatNo = 2, MobileNo = 3, PhoneSeatCount = 4, PENDING_AMT = 5, CANCELTkTPrint = 6, Waiting = 7, Get_Schedule_By_Bus_No = 8, PastBookingByMobileNo = 9, LastLocationByBusNo = 10, ChangeGSTDetail = 11, PrintGSTInvoice = 12,ESendGSTInvoice=13, PNRBookingLog=14,PNRFeedBack=15,GSTInvoicePdf = 16,ConfirmToBankCard=17,BankCardToConfirm=18,CompanyPNRNO=19,PastPhoneBooking=20,MultiplePickup=21,BankNoteEntry=22, WaitingCount, PhoneNo, PendingAmount, CancelTicket, ByTicketNumber, BypnrNumber, ByPassengerName, ByMobileNumber, ByData, ByEmail, ByBusNumber, ByReference, ByBookingID, GroupBooking, ManualBlocking, AltEarlyInfoBoard, ByPassengerId, UPDATE, DDRBusOwnerhBooking, VIEWJBSERVE, VIEWILINES, FilterTravelServicesBooking, HistoryBusBooking, APBN, Timings, Self_Search, NoOfseat, Phone, All, DalnoraList, Mobile }
         /// <summary>
         /// None is 0, so an unset LoadChart field reads as None.
         /// </summary>
-        public enum LoadChart { None = 0, From = 1, To = 2, JDate = 3, Route = 4 }
+        public enum LoadChart { None = 0, From = 1, To = 2, JDate = 3, Route = 4, Reset, TimeCount, ViewBookingChart }
         public enum Availability_OR_StopBooking { None = 0, Availability = 1, StopBooking = 2 }
         /// <summary>
         /// None is 2, not 0. An unset ModifyType field therefore reads as LoadNModify, not None.
@@ -378,46 +378,46 @@ namespace TelsaRio
         /// order is not grouped by base kind, so do not derive one value from another by
         /// arithmetic.
         /// </summary>
-        public enum ITSSMSTType { None = 0, Confirm = 1, Phone = 2, Guest = 3, ConfirmCancel = 4, PhoneCancel = 5, OnDeparture = 6, Waiting = 7, WaitingCancel = 8 }
+        public enum ITSSMSTType { None = 0, Confirm = 1, Phone = 2, Guest = 3, ConfirmCancel = 4, PhoneCancel = 5, OnDeparture = 6, Waiting = 7, WaitingCancel = 8, SMST_Book, SMST_Cancel, RemotepaySMS, SMST_Update, SMST_Notify, SMST_BookAgent, SMST_BookFree, SMST_CancelAgent, SMST_CancelFree }
         /// <summary>
         /// The values from 3 up are not plain channels like SMS and Email, though they are numbered
         /// in the same sequence.
         /// </summary>
-        public enum EmailSms { None = 0, SMS = 1, Email = 2, PhoneToRemotePayment = 3, ESeandInv = 4 }
+        public enum EmailSms { None = 0, SMS = 1, Email = 2, PhoneToRemotePayment = 3, ESeandInv = 4, AgentEmail, EmailSms, EmailSms_Offer, SMS_Cancel, Chart, AgentPhone, Agent, Branch, Guest, BankCard, CompanyCard, AgentQuota, OnlineDeposit, Others }
         /// <summary>
         /// MainChart is 0, so it is the default for an unset field.
         /// </summary>
-        public enum ChartType { MainChart = 0, MultiViewChart = 1, FareChart = 2 }
+        public enum ChartType { MainChart = 0, MultiViewChart = 1, FareChart = 2, _1Floor, _3Floor, CASH_CHART, _2Floor, BOOK, NEW, Client, Chart, View }
         /// <summary>
         /// Swap is 0 and None is 3. An unset OperationType field reads as Swap, not None.
         /// </summary>
-        public enum OperationType { Swap = 0, ConfirmFromLink = 1, Save = 2, None = 3, Confirm = 4,SaveEdit=5 }
+        public enum OperationType { Swap = 0, ConfirmFromLink = 1, Save = 2, None = 3, Confirm = 4,SaveEdit=5, ReloadRouteTime, CancelTicketWithRefund, ReloadArrangement, Modify, Update, GetCompleteTicketDetails, CancelTicketDetail, Find, ChangeSeat, itsNone, All }
 
         /// <summary>
         /// Current is 0, so it is the default.
         /// </summary>
-        public enum BookingDate { Current = 0, LastDate = 1 }
+        public enum BookingDate { Current = 0, LastDate = 1, BillingDate, WaybillDate, FORWARD, BACK }
 
         /// <summary>
         /// This is the type of UserRightsGA.SiteAccess. None is 0, which matches that field's
         /// starting value.
         /// </summary>
-        public enum SiteAccess { None = 0, Full = 1, Limited = 2 }
+        public enum SiteAccess { None = 0, Full = 1, Limited = 2, WELCOMESCREENCARGO = 3 }
 
         /// <summary>
         /// Company is 0, so an unset PrintReport selects the company layout.
         /// </summary>
-        public enum PrintReport { Company = 0, Blank = 1 }
+        public enum PrintReport { Company = 0, Blank = 1, Thermal, Normal, OLD, _NEW }
 
 
         /// <summary>
         /// Ac is 0 and None is 2, so an unset field reads as Ac.
         /// </summary>
-        public enum TelsaRioType { Ac = 0, NonAc = 1, None = 2 }
+        public enum TelsaRioType { Ac = 0, NonAc = 1, None = 2, MainBus, ExtBus }
         /// <summary>
         /// Seat is 0 and None is 3, so an unset field reads as Seat.
         /// </summary>
-        public enum ITSSeatType { Seat = 0, Sleeper = 1, Slumber = 2, None = 3 }
+        public enum ITSSeatType { Seat = 0, Sleeper = 1, Slumber = 2, None = 3, Normal, Family, Disabled, Upper, Lower, Single }
 
         /// <summary>
         /// None is 0, so an unset field reads as None.

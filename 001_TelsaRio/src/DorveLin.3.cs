@@ -177,7 +177,7 @@ namespace TelsaRio
                         }
                         catch (Exception ex)
                         {
-                            TelsaRio.Class.AppShared.SetErrorLog(("Error : Screen saver : in DorveLin" + ex.ToString()));
+                            AppShared.SetErrorLog(("Error : Screen saver : in DorveLin" + ex.ToString()));
                         }
                     }
                 }
@@ -318,7 +318,7 @@ namespace TelsaRio
                 c1835202d36707be111cd9956dcf85087 = "This option is avaliable only for working on the same date";
 
                 // No is the default button, so pressing Enter keeps the current state.
-                if ((ZalviRen.Show(c1835202d36707be111cd9956dcf85087, "LANROVEX", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Information) == ZalviRen.MessageDialogResult.No))
+                if ((ZalviRen.Show(c1835202d36707be111cd9956dcf85087, "LANROVEX", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Information) == ZalviRen.DialogResult.No))
                 {
                     System.GC.Collect();
                     FillBottomRow();
@@ -333,7 +333,7 @@ namespace TelsaRio
                     // removed.
                     if (c67b9370d2549261566cebc0c2c786bb2 != 0)
                     {
-                        isStopBookingRemoved = SelvoLin.DeleteStopBooking(c67b9370d2549261566cebc0c2c786bb2, DtpDateTime.Value, c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID, c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID, c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID);
+                        isStopBookingRemoved = ITSDatabase.DeleteStopBooking(c67b9370d2549261566cebc0c2c786bb2, DtpDateTime.Value, c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID, c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID, c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID);
                     }
 
                     // This flag is set from the result and then forced to true on success; on

@@ -18,7 +18,6 @@ using CrystalDecisions.Shared;
 using TelsaRio.Class;
 using TelsaRio.Class.Properties;
 using Newtonsoft.Json;
-using static TelsaRio.Class.Properties.AppProperties;
 #endregion
 
 namespace TelsaRio
@@ -61,7 +60,7 @@ namespace TelsaRio
                     // On the current-date setting, everything resets only when the day changes.
                     // Otherwise the cities are reset only when the from-city is not the branch
                     // city, and bookings are refreshed every time.
-                    if (SyteVel.DateSet == ApplicationDate.Current)
+                    if (SyteVel.DateSet == AppShared.BookingDate.Current)
                     {
                         #region : Do updation : 
                         if (currentDate != lastDate)
@@ -293,7 +292,7 @@ namespace TelsaRio
                     TelsaRio.Class.Properties.PROP_SMS propPnrSMS = (TelsaRio.Class.Properties.PROP_SMS)e.Argument;
                     TelsaRio.Class.Properties.PROP_SMS prop = new TelsaRio.Class.Properties.PROP_SMS();
 
-                    SelvoLin.FetchRemotepaymentSMS(AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, AppShared.ITSSMSTType.RemotepaySMS, propPnrSMS.PNRNO, out prop);
+                    ITSDatabase.FetchRemotepaymentSMS(AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, AppShared.ITSSMSTType.RemotepaySMS, propPnrSMS.PNRNO, out prop);
                     prop.MobileNo = propPnrSMS.MobileNo;
                     prop.BookingTypeID_Cur = propPnrSMS.BookingTypeID_Cur;
                     prop.PNRNO = propPnrSMS.PNRNO;
@@ -371,7 +370,7 @@ namespace TelsaRio
                 // flat single-rate branch is used for every passenger.
                 if (dtCCDiscount.Columns.Contains("CCM_AppliestoAll"))
                 {
-                    IsAppLifting = TelsaRio.Class.AppShared.ConvertToBoolean(dtCCDiscount.Rows[0]["CCM_AppliestoAll"]);
+                    IsAppLifting = AppShared.ConvertToBoolean(dtCCDiscount.Rows[0]["CCM_AppliestoAll"]);
                 }
 
                 //Retrieve Total Fare

@@ -296,7 +296,7 @@ namespace TelsaRio
 			// 
 			this.slogan.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(192)))), ((int)(((byte)(192)))), ((int)(((byte)(255)))));
 			this.slogan.Dock = System.Windows.Forms.DockStyle.Top;
-			this.slogan.Image = global::TelsaRio.Resources.Images.slogan;
+			this.slogan.Image = global::TelsaRio.Properties.Resources.slogan;
 			this.slogan.Location = new System.Drawing.Point(0, 0);
 			this.slogan.Margin = new System.Windows.Forms.Padding(4);
 			this.slogan.Name = "slogan";

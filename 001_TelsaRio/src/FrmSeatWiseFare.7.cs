@@ -146,7 +146,7 @@ namespace TelsaRio
                 // for any rows that passed.
                 if (isInvalidData)
                 {
-                    ZalviRen.Show(sbDataInvalid + "\nPlease Remove Comma Seperated Values", "Stop", ZalviRen.MessageIcon.Stop);
+                    ZalviRen.Show(sbDataInvalid + "\nPlease Remove Comma Seperated Values", "Stop", ZalviRen.MessageIcon.Error);
                     c358168758f0d073f0f4fc29ba9404e71.Visible = false;
                     Btn_Clear_Click(c21b08fce22d2f356255044524dfedd78, new EventArgs());
                 }
@@ -160,7 +160,7 @@ namespace TelsaRio
                     // the form.
                     if (strError != "")
                     {
-                        ZalviRen.Show(strError, "", ZalviRen.MessageIcon.Stop);
+                        ZalviRen.Show(strError, "", ZalviRen.MessageIcon.Error);
                         c358168758f0d073f0f4fc29ba9404e71.Visible = false;
                         Btn_Clear_Click(c21b08fce22d2f356255044524dfedd78, new EventArgs());
                     }
@@ -169,7 +169,7 @@ namespace TelsaRio
                 {
                     // This also appears when every candidate row was rejected as a duplicate,
                     // following the duplicate warning.
-                    ZalviRen.Show("Please Enter and Proper Values", "", ZalviRen.MessageIcon.Stop);
+                    ZalviRen.Show("Please Enter and Proper Values", "", ZalviRen.MessageIcon.Error);
                     c358168758f0d073f0f4fc29ba9404e71.Visible = false;
                     Btn_Clear_Click(c21b08fce22d2f356255044524dfedd78, new EventArgs());
                 }

@@ -235,7 +235,7 @@ namespace TelsaRio
                         bool flag2 = ITSCompanySetting.OS_MinFare > 0 && fare < ITSCompanySetting.OS_MinFare;
                         if (flag2)
                         {
-                            ZalviRen.Show("Fare Should Be Greater than Minimum Fare Amount : " + ITSCompanySetting.OS_MinFare, "Information", ZalviRen.MessageIcon.Asterisk);
+                            ZalviRen.Show("Fare Should Be Greater than Minimum Fare Amount : " + ITSCompanySetting.OS_MinFare, "Information", ZalviRen.MessageIcon.Information);
                             return;
                         }
                         // The comparisons are strict, so a fare exactly equal to either limit is
@@ -243,7 +243,7 @@ namespace TelsaRio
                         bool flag3 = ITSCompanySetting.OS_MaxFare > 0 && fare > ITSCompanySetting.OS_MaxFare;
                         if (flag3)
                         {
-                            ZalviRen.Show("Fare Should Be Less Than Maximum Fare Amount : " + ITSCompanySetting.OS_MaxFare, "Information", ZalviRen.MessageIcon.Asterisk);
+                            ZalviRen.Show("Fare Should Be Less Than Maximum Fare Amount : " + ITSCompanySetting.OS_MaxFare, "Information", ZalviRen.MessageIcon.Information);
                             return;
                         }
                     }

@@ -58,7 +58,7 @@ namespace TelsaRio
                     // Nothing is transferred unless the user answers Yes; answering No deletes the
                     // temporary master records instead.
                     if (ZalviRen.Show(str, ITSMessages.getMessageText(6), ZalviRen.MessageButtons.YesNo,
-                      ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.MessageResult.Yes)
+                      ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                     {
                         GC.Collect();
                         cb7c679872af52a9ab3a1330def3369d2.Visible = 1 != 0;
@@ -105,7 +105,7 @@ namespace TelsaRio
                             {
                                 string str2 = ITSMessages.getMessageText(463);
                                 if (ZalviRen.Show(str2, ITSMessages.getMessageText(6), ZalviRen.MessageButtons.YesNo,
-                                  ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Warning) == ZalviRen.MessageResult.Yes)
+                                  ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Warning) == ZalviRen.DialogResult.Yes)
                                 {
                                     // A confirmed cancel clears the flag and deletes the temporary
                                     // master records, so rows already stored in this run are

@@ -16,7 +16,7 @@ namespace TelsaRio
                 {
                     string strActMsg;
                     strActMsg = Application_Language.XmlResourceInstance.GetResourceString("ACTIVATION_MSG");
-                    ZalviRen.Show(strActMsg, Application_Language.XmlResourceInstance.GetResourceString("ACTIVATION"), ZalviRen.MessageIcon.Exclamation);
+                    ZalviRen.Show(strActMsg, Application_Language.XmlResourceInstance.GetResourceString("ACTIVATION"), ZalviRen.MessageIcon.Warning);
                     return;
                 }
 
@@ -78,7 +78,7 @@ namespace TelsaRio
                 {
                     string strActMsg;
                     strActMsg = Application_Language.XmlResourceInstance.GetResourceString("ACTIVATION_MSG");
-                    ZalviRen.Show(strActMsg, Application_Language.XmlResourceInstance.GetResourceString("ACTIVATION"), ZalviRen.MessageIcon.Exclamation);
+                    ZalviRen.Show(strActMsg, Application_Language.XmlResourceInstance.GetResourceString("ACTIVATION"), ZalviRen.MessageIcon.Warning);
                     return;
                 }
 

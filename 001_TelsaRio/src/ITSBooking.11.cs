@@ -8,13 +8,7 @@ using MessageBox = System.Windows.Forms.MessageBox;
 using Control = System.Windows.Forms.Control;
 using FormCollection = System.Windows.Forms.FormCollection;
 using CrystalDecisions.Shared;
-using TelsaRio.Class.AppSettings;
-using TelsaRio.Class.BAL;
-using TelsaRio.Class.BLL;
-using TelsaRio.Class.Common;
-using TelsaRio.Class.Enumerators;
 using TelsaRio.Class.Properties;
-using TelsaRio.Class.Repositories;
 
 namespace TelsaRio
 {

@@ -55,7 +55,7 @@ namespace TelsaRio {
             Resp.IsSuccess = false;
             try {
                 string NewPnrNo = "";
-                if ((tkt.TranType == AppShared.TransactionType.MODIFY) && (tkt.BTM_BookingTypeID == this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID) && (((tkt.BTM_BookingTypeID == this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID) && (AppShared.UserRightsGA.GA_AddFareOnModify > 0)) && tkt.OS_AllowModifyCharge)) {
+                if ((tkt.TranType == AppShared.TransactionType.Modify) && (tkt.BTM_BookingTypeID == this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID) && (((tkt.BTM_BookingTypeID == this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID) && (AppShared.UserRightsGA.GA_AddFareOnModify > 0)) && tkt.OS_AllowModifyCharge)) {
                     if (this.c2b74b71f18f61206f2ef0788f969e3d7.RT_ISIncludeTax == 0) {
                         tkt.JM_PayableAmount -= tkt.ServiceTaxRoundUpAmt + tkt.ServiceTaxAmt;
                     }
@@ -66,7 +66,7 @@ namespace TelsaRio {
                         tkt.JM_SpecialRemarks = tkt.JM_SpecialRemarks;
                         Resp.PrintData = ITSDatabase.BOOKING(tkt, out NewPnrNo);
                     }
-                } else if (((tkt.TranType == AppShared.TransactionType.MODIFY) && (tkt.BTM_BookingTypeID == this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID)) && ((((tkt.BTM_BookingTypeID == this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID) && AppShared.UserRightsGA.AllowFareChange) && AppShared.UserRightsGA.GA_AllowBookWithNewFare) && !this.c048866b9fcb3b987d77092b571a558e2.IsPrepaidBranch_PNRNo) && ((AppShared.Company_Id_Session == AppShared.ConvertToInt32(tkt.CM_CompanyID)) && ((this.c048866b9fcb3b987d77092b571a558e2.JM_PayableAmount - ((this.c048866b9fcb3b987d77092b571a558e2.JM_IsIncludeTax == ((int)ITSEnum.YesNo.Yes)) ? 0M : this.c048866b9fcb3b987d77092b571a558e2.ServiceTaxAmount)) != (tkt.JM_PayableAmount - ((this.c2b74b71f18f61206f2ef0788f969e3d7.RT_ISIncludeTax == ((int)ITSEnum.YesNo.Yes)) ? 0M : tkt.ServiceTaxAmt + tkt.ServiceTaxRoundUpAmt))))) {
+                } else if (((tkt.TranType == AppShared.TransactionType.Modify) && (tkt.BTM_BookingTypeID == this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID)) && ((((tkt.BTM_BookingTypeID == this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID) && AppShared.UserRightsGA.AllowFareChange) && AppShared.UserRightsGA.GA_AllowBookWithNewFare) && !this.c048866b9fcb3b987d77092b571a558e2.IsPrepaidBranch_PNRNo) && ((AppShared.Company_Id_Session == AppShared.ConvertToInt32(tkt.CM_CompanyID)) && ((this.c048866b9fcb3b987d77092b571a558e2.JM_PayableAmount - ((this.c048866b9fcb3b987d77092b571a558e2.JM_IsIncludeTax == ((int)ITSEnum.YesNo.Yes)) ? 0M : this.c048866b9fcb3b987d77092b571a558e2.ServiceTaxAmount)) != (tkt.JM_PayableAmount - ((this.c2b74b71f18f61206f2ef0788f969e3d7.RT_ISIncludeTax == ((int)ITSEnum.YesNo.Yes)) ? 0M : tkt.ServiceTaxAmt + tkt.ServiceTaxRoundUpAmt))))) {
                     bool GA_AllowBookWithNewFare = true;
                     if ((!AppShared.UserRightsBoooking.GA_AllowFareChangeInReturnBooking && (AppShared.Branch_CityId != this.c2b74b71f18f61206f2ef0788f969e3d7.RTM_FromCityID)) && (this.c2b74b71f18f61206f2ef0788f969e3d7.RTM_FromCityID != 0)) {
                         GA_AllowBookWithNewFare = false;
@@ -80,7 +80,7 @@ namespace TelsaRio {
                             Resp.PrintData = ITSDatabase.BOOKING(tkt, out NewPnrNo);
                         }
                     }
-                } else if (AppShared.UserRightsGA.GA_AllowMultyDateAgentQuota_Exe && ((tkt.TranType == AppShared.TransactionType.NEW) && ((tkt.BTM_BookingTypeID == AppShared.BookingType.AGENT) && (tkt.JM_JourneyStartDate.ToString("dd-MMM-yyyy") != tkt.QuotaEndDate.ToString("dd-MMM-yyyy"))))) {
+                } else if (AppShared.UserRightsGA.GA_AllowMultyDateAgentQuota_Exe && ((tkt.TranType == AppShared.TransactionType.NEW) && ((tkt.BTM_BookingTypeID == AppShared.BookingType.Agent) && (tkt.JM_JourneyStartDate.ToString("dd-MMM-yyyy") != tkt.QuotaEndDate.ToString("dd-MMM-yyyy"))))) {
                     Resp.PrintData = ITSDatabase.InsertAgentQuota(tkt, out NewPnrNo);
                 } else {
                     Resp.PrintData = ITSDatabase.BOOKING(tkt, out NewPnrNo);

@@ -138,7 +138,7 @@ namespace TelsaRio
 
                     string strParams = EncryptBusMapUrl + "?CompanyID=" + CompanyID;
                     strParams = strParams + "&TripDate=" + TripDate;
-                    strParams = strParams + "&DevType=" + (AppShared.OnDatabase == AppShared.EnumDatabase.ProductionServer ? "Production" : "Test");
+                    strParams = strParams + "&DevType=" + (AppShared.OnDatabase == AppShared.ConnectionType.Production ? "Production" : "Test");
 
                     string url = AppShared.DomainName_SMS + @"/WebService/WebServiceBusMap.asmx" + strParams;
 

@@ -110,7 +110,7 @@ namespace TelsaRio
 				// Always "0", so this notice never marks the route as forcefully closed.
 				string v7 = "0";
 				string v8;
-				if (AppShared.OnDatabase == EN_DATABASE_CON.OFFICE)
+				if (AppShared.OnDatabase == AppShared.ConnectionType.Local)
 				{
 					v8 = "OFC";
 				}

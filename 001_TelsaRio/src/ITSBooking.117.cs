@@ -47,7 +47,7 @@ namespace TelsaRio
 					// choosing No closes the dialog without saving or sending.
 					if (ZalviRen.Show(" Do you want to Confirm ? ", "ITS",
 						ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2,
-						ZalviRen.MessageIcon.Question) == DialogResult.No)
+						ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)
 					{
 						Close_exit();
 						return;
@@ -75,9 +75,9 @@ namespace TelsaRio
 					PROP_SMS1.EmailType = "O";
 					PROP_SMSList1.Add(PROP_SMS1);
 
-					EmailMessage_Booking(PROP_SMSList1);
+					SendEmailToCustomers(PROP_SMSList1);
 					ZalviRen.Show("Email has been sent successfully to:\n" + TextBox_InputBox.Text.Trim(), "ITS",
-						ZalviRen.MessageIcon.Approve);
+						ZalviRen.MessageIcon.Information);
 					Close_exit();
 					cmbFromCity.Focus();
 				}
@@ -103,7 +103,7 @@ namespace TelsaRio
 
 					if (ZalviRen.Show(" Do you want to Confirm ? ", "ITS",
 						ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2,
-						ZalviRen.MessageIcon.Question) == DialogResult.No)
+						ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)
 					{
 						Close_exit();
 						return;
@@ -123,9 +123,9 @@ namespace TelsaRio
 					PROP_SMS1.EmailType = "OO";
 					PROP_SMSList1.Add(PROP_SMS1);
 
-					EmailMessage_Booking(PROP_SMSList1);
+					SendEmailToCustomers(PROP_SMSList1);
 					ZalviRen.Show("Email has been sent successfully to :\n" + TextBox_InputBox.Text.Trim(), "ITS",
-						ZalviRen.MessageIcon.Approve);
+						ZalviRen.MessageIcon.Information);
 					Close_exit();
 					cmbFromCity.Focus();
 				}
@@ -156,7 +156,7 @@ namespace TelsaRio
 
 					if (ZalviRen.Show(" Do you want to Confirm ? ", "ITS",
 						ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2,
-						ZalviRen.MessageIcon.Question) == DialogResult.No)
+						ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)
 					{
 						Close_exit();
 						return;

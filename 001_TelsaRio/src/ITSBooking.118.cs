@@ -200,12 +200,12 @@ namespace TelsaRio
                     }
                     else
                     {
-                        ZalviRen.Show("Server link is not available. Please contact Support Team.", "Information.", ZalviRen.MessageIcon.warning);
+                        ZalviRen.Show("Server link is not available. Please contact Support Team.", "Information.", ZalviRen.MessageIcon.Warning);
                     }
                 }
                 catch (Exception ex)
                 {
-                    ZalviRen.Show(ex.Message, "Information.", ZalviRen.MessageIcon.warning);
+                    ZalviRen.Show(ex.Message, "Information.", ZalviRen.MessageIcon.Warning);
                 }
             }
         }

@@ -26,7 +26,7 @@ namespace TelsaRio
                     // confirmation.
                     if (status == 0)
                     {
-                        if (ZalviRen.Show(ITSResMan.GetString("BookingAvailablecannotedit"), ITSResMan.GetString("msgBoxCaption"), ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == DialogResult.No)
+                        if (ZalviRen.Show(ITSResMan.GetString("BookingAvailablecannotedit"), ITSResMan.GetString("msgBoxCaption"), ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)
                             return;
                         string[] Scheduleid = new string[0], tripid = new string[0], BusID = new string[0], NoOfSeats = new string[0];
                         var schID = AppShared.SafeString(dgvBookingList.Rows[e.RowIndex].Cells["Schedule ID"].Value);

@@ -625,7 +625,7 @@ namespace TelsaRio
                     walletData.JM_PNRNO = JM_PNRNO_Cur;
                     walletData.OrderId = propSetInProc.OnlineWalletOrderNo;
 
-                    var isDone = PayWithWallet(walletData, false);
+                    var isDone = OpenOnlineWalletBrowser(walletData, false);
                     if (isDone == System.Windows.Forms.DialogResult.OK)
                     {
                         isLock = ITSDatabase.CancelAndInsertNewTicket(JM_PNRNO_Cur, (int)bookTypee, labelTextPreOrCancel_Seat, propBooking.JM_JourneyStartTime,
@@ -711,7 +711,7 @@ namespace TelsaRio
                                 pSMS.BookingTypeID_Cur = bookTypee;
 
                                 lstPSMS.Add(pSMS);
-                                SaveSMSData(lstPSMS);
+                                Prc_SendingSMS(lstPSMS);
                                 RunToolTipWorker(propBooking);
                             }
 

@@ -125,7 +125,7 @@ namespace TelsaRio
                 objLastBooking.JM_PhoneNo = AppShared.SafeString(DataEntry.Rows[0]["JM_PhoneNo"]);
 
 
-                ZalviRen.DialogResult dr = ZalviRen.DialogResult.NO;
+                ZalviRen.DialogResult dr = ZalviRen.DialogResult.No;
                 dr = ZalviRen.Show("Do you want to report" + " Ticket No." + STRNSELECTEDTICKETS + "?",
                                                                     AppShared.ErrorHeader,
                                                                     ZalviRen.MessageButtons.YesNo,
@@ -137,12 +137,12 @@ namespace TelsaRio
                  PROP_SaveTicket Prop = new PROP_SaveTicket();
                  // The dialog is YesNo, so only YES fills Prop. Any other answer falls through to
                  // the transfer with Prop left at its default values.
-                 if (dr == ZalviRen.DialogResult.CANCEL)
+                 if (dr == ZalviRen.DialogResult.Cancel)
                 {
                     ClearToolTip();
                     return;
                 }
-                else if (dr == ZalviRen.DialogResult.YES)
+                else if (dr == ZalviRen.DialogResult.Yes)
                 {
                     if (ITSCompanySetting.OS_AskOTPOnReporting)
                     {

@@ -201,7 +201,7 @@ namespace TelsaRio
                     cd646ddd0fbfbeea473c9c984c2d9d50a.Text = cfb391746ae0bcd266d04fcc12a16fba5.Text.ToUpper();
                     cfb391746ae0bcd266d04fcc12a16fba5.Visible = false;
                     c8bd202cb20c8d0eed0524e2a13925011 = true;
-                    c8bb1862314ded27eb0c9947d781ff716(sender, e);
+                    txtBusNumber_Validated(sender, e);
                     c9d62383d71444dd7c87e4ab3c735fd75.Focus();
                 }
             }
@@ -297,9 +297,9 @@ namespace TelsaRio
             if (!ca506c058987f3be1039a02c8f36d1ca2.Visible)
             {
                 cmbFromCity.Focus();
-                c8d31f8db27b047bbacfe9253764eecfb(true, false);
-                cdab4654cf93acf7b9d21b270d166ff2b(AppShared.UserRightsGA.AllowFareChange);
-                c898a578e911034b282cfb2b7766d4b30(true);
+                gpb_TxnCharges(true, false);
+                DataControl(AppShared.UserRightsGA.AllowFareChange);
+                Fill_Entries(true);
             }
         }
     }

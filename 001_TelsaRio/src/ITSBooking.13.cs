@@ -182,7 +182,7 @@ namespace TelsaRio
                                 dtBTypes.Rows.Add(drOnlineAgentPhone);
                             }
                         }
-                        else if (AppShared.ConvertToInt32(ds_BookingType.Tables[0].Rows[BT]["value"]) == (int)AppShared.BookingType.Online)
+                        else if (AppShared.ConvertToInt32(ds_BookingType.Tables[0].Rows[BT]["value"]) == (int)AppShared.BookingType.ONLINE)
                         {
                             // Any one of these agent, API, B2C or online-agent booking or modify
                             // rights is enough to list the Online type.

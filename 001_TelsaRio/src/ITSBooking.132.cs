@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing;
 
-using AppConfig = TelsaRio.Class.Properties.Settings;
 
 namespace TelsaRio
 {
@@ -33,7 +32,7 @@ namespace TelsaRio
             {
                 // Only the first returned row's message is shown, followed by the running
                 // assembly's version.
-                ZalviRen.Show(AppShared.SafeString(dtnewversion.Rows[0]["VersionMessage"] + " Current Version: " + AppShared.Currentexe_assemblyInfo), Application_shared.TitelMess, ZalviRen.MessageIcon.MsgBoxWarning);
+                ZalviRen.Show(AppShared.SafeString(dtnewversion.Rows[0]["VersionMessage"] + " Current Version: " + AppShared.Currentexe_assemblyInfo), Application_shared.TitelMess, ZalviRen.MessageIcon.Warning);
             }
         }
         #endregion
@@ -56,7 +55,7 @@ namespace TelsaRio
                                                                                                     c2b74b71f18f61206f2ef0788f969e3d7.JM_JourneyStartDate);
             if (dtfetchmiddlecityseatavail.Rows.Count == 0)
             {
-                ZalviRen.Show("Execution Failed,Kindly set the Source Destination here again to calculate the right column", Application_shared.TitelMess, ZalviRen.MessageIcon.MsgBoxWarning);
+                ZalviRen.Show("Execution Failed,Kindly set the Source Destination here again to calculate the right column", Application_shared.TitelMess, ZalviRen.MessageIcon.Warning);
                 return;
             }
 

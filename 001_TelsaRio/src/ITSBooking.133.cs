@@ -42,7 +42,7 @@ namespace TelsaRio
                 if (flag)
                 {
                     // Only the first row left by the filter decides whose SMS account is used.
-                    PROP_OtherCompanyRights objRights = this.FetchOtherCompanyRights(dataTable.Rows[0]);
+                    PROP_OtherCompanyRights objRights = this.LoadOtherCompanyRights(dataTable.Rows[0]);
 
                     // When set, messages go out under the booking's company (CM_CompanyID) rather
                     // than the logged-in session company.
@@ -64,14 +64,14 @@ namespace TelsaRio
                         // && binds tighter than ||, so TranType 0 alone qualifies. A booking-type
                         // change, or an online flag turning on, counts only when TranType is 1. A
                         // change also needs both booking type IDs above zero.
-                        bool flag5 = prop_SMS.TranType == 0 || ((prop_SMS.BookingTypeID_Cur != prop_SMS.BookingTypeID_Prev && prop_SMS.BookingTypeID_Cur > 0 && prop_SMS.BookingTypeID_Prev > 0) || (prop_SMS.CAM_IsOnline_Cur != prop_SMS.CAM_IsOnline_Prev && prop_SMS.CAM_IsOnline_Cur > 0)) && prop_SMS.TranType == (AppShared.ITSSMSTType)1;
+                        bool flag5 = prop_SMS.TranType == 0 || ((prop_SMS.BookingTypeID_Cur != prop_SMS.BookingTypeID_Prev && prop_SMS.BookingTypeID_Cur > 0 && prop_SMS.BookingTypeID_Prev > 0) || (prop_SMS.CAM_IsOnline_Cur != prop_SMS.CAM_IsOnline_Prev && prop_SMS.CAM_IsOnline_Cur > 0)) && (AppShared.ITSSMSTType)prop_SMS.TranType == (AppShared.ITSSMSTType)1;
 
                         if (flag5)
                         {
                             AppShared.ITSSMSTType itssmstType = (AppShared.ITSSMSTType)1;
                             // These checks run one after another over disjoint ID sets, so at most
                             // one override applies. Any other ID keeps template type 1.
-                            bool flag8 = prop_SMS.BookingTypeID_Cur == 2 || prop_SMS.BookingTypeID_Cur == 15 || prop_SMS.BookingTypeID_Cur == 9 || prop_SMS.BookingTypeID_Cur == 6 || prop_SMS.BookingTypeID_Cur == 12 || prop_SMS.BookingTypeID_Cur == 1 || prop_SMS.BookingTypeID_Cur == 3 || prop_SMS.BookingTypeID_Cur == 10;
+                            bool flag8 = (int)prop_SMS.BookingTypeID_Cur == 2 || (int)prop_SMS.BookingTypeID_Cur == 15 || (int)prop_SMS.BookingTypeID_Cur == 9 || (int)prop_SMS.BookingTypeID_Cur == 6 || (int)prop_SMS.BookingTypeID_Cur == 12 || (int)prop_SMS.BookingTypeID_Cur == 1 || (int)prop_SMS.BookingTypeID_Cur == 3 || (int)prop_SMS.BookingTypeID_Cur == 10;
                             bool flag9 = flag8;
                             if (flag9)
                             {
@@ -79,13 +79,13 @@ namespace TelsaRio
                             }
                             // ID 14 maps to type 2 here, but in the cancellation branch below it
                             // keeps type 6.
-                            bool flag10 = prop_SMS.BookingTypeID_Cur == 7 || prop_SMS.BookingTypeID_Cur == 8 || prop_SMS.BookingTypeID_Cur == 14;
+                            bool flag10 = (int)prop_SMS.BookingTypeID_Cur == 7 || (int)prop_SMS.BookingTypeID_Cur == 8 || (int)prop_SMS.BookingTypeID_Cur == 14;
                             bool flag11 = flag10;
                             if (flag11)
                             {
                                 itssmstType = (AppShared.ITSSMSTType)2;
                             }
-                            bool flag12 = prop_SMS.BookingTypeID_Cur == 11;
+                            bool flag12 = (int)prop_SMS.BookingTypeID_Cur == 11;
                             bool flag13 = flag12;
                             if (flag13)
                             {
@@ -110,7 +110,7 @@ namespace TelsaRio
                             // The send result is not checked, so a failed send does not stop the
                             // other messages.
                             bool flag14 = PRIRITOR.SendMessage_Web(prop_SMS2);
-                            bool flag15 = prop_SMS.BookingTypeID_Cur == 15;
+                            bool flag15 = (int)prop_SMS.BookingTypeID_Cur == 15;
                             bool flag16 = flag15;
                             if (flag16)
                             {
@@ -141,14 +141,14 @@ namespace TelsaRio
 
                         // TranType 3 is handled independently of the block above, so one entry can
                         // trigger both notices if both conditions hold.
-                        bool flag19 = prop_SMS.TranType == (AppShared.ITSSMSTType)3;
+                        bool flag19 = (AppShared.ITSSMSTType)prop_SMS.TranType == (AppShared.ITSSMSTType)3;
                         if (flag19)
                         {
                             AppShared.ITSSMSTType itssmstType2 = (AppShared.ITSSMSTType)6;
                             PROP_SMS prop_SMS3 = new PROP_SMS();
                             // Unlike the block above, this is an else-if chain. The first match
                             // wins, and the default template is type 6, not type 1.
-                            bool flag20 = prop_SMS.BookingTypeID_Cur == 12 || prop_SMS.BookingTypeID_Cur == 2 || prop_SMS.BookingTypeID_Cur == 15 || prop_SMS.BookingTypeID_Cur == 9 || prop_SMS.BookingTypeID_Cur == 6 || prop_SMS.BookingTypeID_Cur == 1 || prop_SMS.BookingTypeID_Cur == 3 || prop_SMS.BookingTypeID_Cur == 10;
+                            bool flag20 = (int)prop_SMS.BookingTypeID_Cur == 12 || (int)prop_SMS.BookingTypeID_Cur == 2 || (int)prop_SMS.BookingTypeID_Cur == 15 || (int)prop_SMS.BookingTypeID_Cur == 9 || (int)prop_SMS.BookingTypeID_Cur == 6 || (int)prop_SMS.BookingTypeID_Cur == 1 || (int)prop_SMS.BookingTypeID_Cur == 3 || (int)prop_SMS.BookingTypeID_Cur == 10;
                             bool flag21 = flag20;
                             if (flag21)
                             {
@@ -156,7 +156,7 @@ namespace TelsaRio
                             }
                             else
                             {
-                                bool flag22 = prop_SMS.BookingTypeID_Cur == 7 || prop_SMS.BookingTypeID_Cur == 8;
+                                bool flag22 = (int)prop_SMS.BookingTypeID_Cur == 7 || (int)prop_SMS.BookingTypeID_Cur == 8;
                                 bool flag23 = flag22;
                                 if (flag23)
                                 {
@@ -164,7 +164,7 @@ namespace TelsaRio
                                 }
                                 else
                                 {
-                                    bool flag24 = prop_SMS.BookingTypeID_Cur == 11;
+                                    bool flag24 = (int)prop_SMS.BookingTypeID_Cur == 11;
                                     bool flag25 = flag24;
                                     if (flag25)
                                     {
@@ -190,7 +190,7 @@ namespace TelsaRio
                         // pickup staff unless its type is 6, 2 or 15. On TranType 1 they are
                         // notified only when the pickup point changes between two nonzero IDs, or
                         // when the booking leaves type 15.
-                        bool flag27 = (prop_SMS.TranType == 0 && prop_SMS.BookingTypeID_Cur != 6 && prop_SMS.BookingTypeID_Cur != 2 && prop_SMS.BookingTypeID_Cur != 15) || ((prop_SMS.PickUpID_Cur != prop_SMS.PickUpID_Prev && prop_SMS.PickUpID_Prev > 0 && prop_SMS.PickUpID_Cur > 0) || (prop_SMS.BookingTypeID_Prev == 15 && prop_SMS.BookingTypeID_Cur != prop_SMS.BookingTypeID_Prev)) && prop_SMS.TranType == (AppShared.ITSSMSTType)1;
+                        bool flag27 = (prop_SMS.TranType == 0 && (int)prop_SMS.BookingTypeID_Cur != 6 && (int)prop_SMS.BookingTypeID_Cur != 2 && (int)prop_SMS.BookingTypeID_Cur != 15) || ((prop_SMS.PickUpID_Cur != prop_SMS.PickUpID_Prev && prop_SMS.PickUpID_Prev > 0 && prop_SMS.PickUpID_Cur > 0) || (prop_SMS.BookingTypeID_Prev == 15 && prop_SMS.BookingTypeID_Cur != prop_SMS.BookingTypeID_Prev)) && (AppShared.ITSSMSTType)prop_SMS.TranType == (AppShared.ITSSMSTType)1;
                         if (flag27)
                         {
                             PROP_SMS prop_SMS4 = new PROP_SMS();

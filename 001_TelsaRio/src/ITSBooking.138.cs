@@ -295,7 +295,7 @@ namespace TelsaRio
                 {
                     // The default button is No (Button2), so pressing Enter does not save.
                     // Declining returns focus to the customer name.
-                    if (ZalviRen.Show(AppShared.CommonFuntion.c_SaveRok, "CONFIRMATION", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == DialogResult.Yes)
+                    if (ZalviRen.Show(AppShared.CommonFuntion.c_SaveRok, "CONFIRMATION", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                     {
                         save_Booking();
                     }

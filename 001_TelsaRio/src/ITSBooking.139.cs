@@ -29,7 +29,7 @@ namespace TelsaRio
                 lblSeatUpdation.Text = R.GetRM(TermId.SeatUpdation);
                 dbParameters seatsparameters = new dbParameters() { CM_CompanyID = AppShared.Company_Id_Session, RM_RouteID = propVars.RM_RouteID, RT_RouteTimeID = propVars.RT_RouteTimeID, 
                     JM_JourneyStartDate = propVars.JM_JourneyStartDate.ToString(R.GetDateFormatForSQL()), JM_JourneyFrom = propVars.RTM_FromCityID,PSI_IsSameDay = propVars.PSI_IsSameDay };
-                DataTable dtInventoryDetail = ITSDatabase.FetchMiddleCityFare(seatsparameters, "=");
+                DataTable dtInventoryDetail = ITSDatabase.FetchMiddleCityFare(seatsparameters, 0);
 
                 // The arrow images show only when the fetch returned at least one row; with no
                 // rows the grid is still built but without them.
@@ -320,7 +320,7 @@ namespace TelsaRio
                 }
                 else
                 {
-                    ZalviRen.Show(R.GetRM(RM_SHARED.MSG_AFB_QUENOTFOUND), string.Empty, ZalviRen.MessageIcon.Exclamation);
+                    ZalviRen.Show(R.GetRM(RM_SHARED.MSG_AFB_QUENOTFOUND), string.Empty, ZalviRen.MessageIcon.Warning);
                     PnlFrom.Visible = false;
                 }
 

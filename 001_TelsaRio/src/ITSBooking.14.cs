@@ -1,29 +1,11 @@
 using System.Windows.Forms;
-using AppShared;
+using static TelsaRio.AppShared;
 using System.Data;
-using CJQuery;
-using CJVariant;
 using System;
 using System.Runtime.CompilerServices;
-using ITSCom.Ex;
-using ITSMoney.Partial.Class;
-using ITS_Reloaded;
-using ITSWebServices.Partial.Class;
 using TelsaRio.ITSBooking.Partial.Class;
-using TelsaRio.Class.Scripts;
-using TelsaRio.Class.MessageBox;
 using TelsaRio.Class;
-using NUJObjectModel;
-using TelsaRio.ITSAgent;
 using TelsaRio.Class.Properties;
-using ITSHTTP;
-using TelsaRio.Class.FastCode;
-using ITSHTTP.Partial.Class;
-using ITSReport.Scripts;
-using TelsaRio.Class.Exlib;
-using ITSMAddOns;
-using ITSHTTP.Class.Enums;
-using ITSHTTP.SharedClass;
 using System.Drawing;
 
 namespace TelsaRio

@@ -219,7 +219,7 @@ namespace TelsaRio
                     if (ZalviRen.Show("Are you Sure You want to change that!?", "Sales",
                                                 ZalviRen.MessageButtons.YesNo,
                                                 ZalviRen.MessageDefaultButton.Button2,
-                                                ZalviRen.MessageIcon.Question) == DialogResult.Yes)
+                                                ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                     {
                         DataControl();
                     }

@@ -42,7 +42,7 @@ namespace TelsaRio
                 if (Dt_BookVia.Rows.Count > 0)
                 {
                     // Only the first matching row is read; any further duplicates are ignored.
-                    PROP_OtherCompanyRights prop_OtherCompanyRights = GetOtherCompanyRights(Dt_BookVia.Rows[0]);
+                    PROP_OtherCompanyRights prop_OtherCompanyRights = LoadOtherCompanyRights(Dt_BookVia.Rows[0]);
                     if (prop_OtherCompanyRights.OCBR_SentOwnBookingSMS)
                         SMS_CompanyID = Props_CurBookingVar.CM_CompanyID;
                 }
@@ -64,19 +64,19 @@ namespace TelsaRio
                         // && binds tighter than ||, so this reads as SMST_Book OR ((booking type
                         // changed between two non-agent types, or the online flag changed to a
                         // value above None) AND SMST_Update).
-                        if (Prop_SMS.TranType == AppShared.ITSSMSTType.SMST_Book ||
+                        if ((AppShared.ITSSMSTType)Prop_SMS.TranType == AppShared.ITSSMSTType.SMST_Book ||
 
                                     (
                                     // For third SMS Insert
                                     (Prop_SMS.BookingTypeID_Cur != Prop_SMS.BookingTypeID_Prev &&
-                                    Prop_SMS.BookingTypeID_Cur > AppShared.ITSBookingType.BT_AgentBooking &&
-                                    Prop_SMS.BookingTypeID_Prev > AppShared.ITSBookingType.BT_AgentBooking) ||
+                                    Prop_SMS.BookingTypeID_Cur > AppShared.BookingType.BT_AgentBooking &&
+                                    Prop_SMS.BookingTypeID_Prev > AppShared.BookingType.BT_AgentBooking) ||
 
                                     // For Online Booking second SMS
                                     (Prop_SMS.CAM_IsOnline_Cur != Prop_SMS.CAM_IsOnline_Prev &&
-                                    Prop_SMS.CAM_IsOnline_Cur > AppShared.ITInteger.None)) &&
+                                    Prop_SMS.CAM_IsOnline_Cur > AppShared.AgentType.None)) &&
 
-                                    Prop_SMS.TranType == AppShared.ITSSMSTType.SMST_Update)
+                                    (AppShared.ITSSMSTType)Prop_SMS.TranType == AppShared.ITSSMSTType.SMST_Update)
                         {
                             // The template defaults to the plain booking one when the current type
                             // is in none of the groups below.
@@ -84,31 +84,31 @@ namespace TelsaRio
 
                             // 02-Cash | 05-Paypal | 07-Credit Card | 10-Card
                             // 11-TransPayPal CreditCard | 12-BUSPilot | 13-ENETS | 15-OWALLET
-                            if (Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_OnlineCashBooking ||
-                                Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_OnlinePayPalBooking ||
-                                Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_OnlineCreditCardBooking ||
-                                Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_KioskBooking ||
-                                Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_PayPalCreditCardBooking ||
-                                Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_BUSPilotBooking ||
-                                Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_ENETSBooking ||
-                                Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_GuestBooking ||
-                                Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_OnlineWOTAPBooking ||
-                                Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_BOCBooking || Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_SCBBooking
+                            if (Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_OnlineCashBooking ||
+                                Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_OnlinePayPalBooking ||
+                                Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_OnlineCreditCardBooking ||
+                                Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_KioskBooking ||
+                                Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_PayPalCreditCardBooking ||
+                                Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_BUSPilotBooking ||
+                                Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_ENETSBooking ||
+                                Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_GuestBooking ||
+                                Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_OnlineWOTAPBooking ||
+                                Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_BOCBooking || Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_SCBBooking
                                 )
                             {
                                 // Online, kiosk and gateway-paid bookings get the notify template.
                                 SMSTType = AppShared.ITSSMSTType.SMST_Notify;
                             }
                             // Card | Travel Agent
-                            else if (Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_AgentBooking ||
-                                Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_CardBooking ||
-                                Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_OnlineAgentBooking)
+                            else if (Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_AgentBooking ||
+                                Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_CardBooking ||
+                                Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_OnlineAgentBooking)
                             {
                                 // Agent and card bookings get the agent template.
                                 SMSTType = AppShared.ITSSMSTType.SMST_BookAgent;
                             }
                             // Free Seating
-                            else if (Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_FreeBooking)
+                            else if (Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_FreeBooking)
                             {
                                 SMSTType = AppShared.ITSSMSTType.SMST_BookFree;
                             }
@@ -146,7 +146,7 @@ namespace TelsaRio
                             bool SMSSent = PRIRITOR.SendMessage_Web(prop_SMSPayment);
 
                             // Kiosk bookings get a second, guest SMS after the notify one.
-                            if (Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_KioskBooking)
+                            if (Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_KioskBooking)
                             {
                                 #region Guest SMS
 
@@ -186,7 +186,7 @@ namespace TelsaRio
 
                         // A cancellation is handled apart from the booking branch, as an item has
                         // only one TranType.
-                        if (Prop_SMS.TranType == AppShared.ITSSMSTType.SMST_Cancel)
+                        if ((AppShared.ITSSMSTType)Prop_SMS.TranType == AppShared.ITSSMSTType.SMST_Cancel)
                         {
                             // Online, kiosk and gateway types keep this cancel template; any type
                             // not listed below also falls back to it.
@@ -194,24 +194,24 @@ namespace TelsaRio
 
                             // 02-Cash | 05-Paypal | 07-Credit Card | 10-Card
                             // 11-TransPayPal CreditCard | 12-BUSPilot | 13-ENETS |15-OWALLET
-                            if (Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_OnlineCashBooking ||
-                                Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_OnlinePayPalBooking ||
-                                Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_OnlineCreditCardBooking ||
-                                Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_KioskBooking ||
-                                Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_PayPalCreditCardBooking ||
-                                Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_BUSPilotBooking ||
-                                Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_ENETSBooking || Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_GuestBooking)
+                            if (Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_OnlineCashBooking ||
+                                Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_OnlinePayPalBooking ||
+                                Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_OnlineCreditCardBooking ||
+                                Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_KioskBooking ||
+                                Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_PayPalCreditCardBooking ||
+                                Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_BUSPilotBooking ||
+                                Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_ENETSBooking || Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_GuestBooking)
                             {
                                 SMSTType = AppShared.ITSSMSTType.SMST_Cancel;
                             }
                             // Card | Travel Agent
-                            else if (Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_AgentBooking ||
-                                Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_CardBooking)
+                            else if (Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_AgentBooking ||
+                                Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_CardBooking)
                             {
                                 SMSTType = AppShared.ITSSMSTType.SMST_CancelAgent;
                             }
                             // Free Seating
-                            else if (Prop_SMS.BookingTypeID_Cur == AppShared.ITSBookingType.BT_FreeBooking)
+                            else if (Prop_SMS.BookingTypeID_Cur == AppShared.BookingType.BT_FreeBooking)
                             {
                                 SMSTType = AppShared.ITSSMSTType.SMST_CancelFree;
                             }
@@ -245,10 +245,10 @@ namespace TelsaRio
                         // Both halves require SMST_Book. Pickup messages go out for new bookings
                         // not paid online by PayPal, credit card or cash, or when a pickup point
                         // changes between two set points, or when a booking moves off online cash.
-                        if (Prop_SMS.TranType == AppShared.ITSSMSTType.SMST_Book &&
-                            (Prop_SMS.BookingTypeID_Cur != AppShared.ITSBookingType.BT_OnlinePayPalBooking) &&
-                            (Prop_SMS.BookingTypeID_Cur != AppShared.ITSBookingType.BT_OnlineCreditCardBooking) &&
-                            (Prop_SMS.BookingTypeID_Cur != AppShared.ITSBookingType.BT_OnlineCashBooking)
+                        if ((AppShared.ITSSMSTType)Prop_SMS.TranType == AppShared.ITSSMSTType.SMST_Book &&
+                            (Prop_SMS.BookingTypeID_Cur != AppShared.BookingType.BT_OnlinePayPalBooking) &&
+                            (Prop_SMS.BookingTypeID_Cur != AppShared.BookingType.BT_OnlineCreditCardBooking) &&
+                            (Prop_SMS.BookingTypeID_Cur != AppShared.BookingType.BT_OnlineCashBooking)
                             ||
                             (
                             // For Pickup Change
@@ -256,11 +256,11 @@ namespace TelsaRio
                             Prop_SMS.PickUpID_Prev > 0 && Prop_SMS.PickUpID_Cur > 0)
 
                             // For Third SMS
-                            || (Prop_SMS.BookingTypeID_Prev == AppShared.ITSBookingType.BT_OnlineCashBooking &&
+                            || (Prop_SMS.BookingTypeID_Prev == AppShared.BookingType.BT_OnlineCashBooking &&
                             Prop_SMS.BookingTypeID_Cur != Prop_SMS.BookingTypeID_Prev)
                             )
 
-                            && Prop_SMS.TranType == AppShared.ITSSMSTType.SMST_Book
+                            && (AppShared.ITSSMSTType)Prop_SMS.TranType == AppShared.ITSSMSTType.SMST_Book
 
                             )
                         {

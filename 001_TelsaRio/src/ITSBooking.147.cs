@@ -43,7 +43,7 @@ namespace TelsaRio
                     {
                         // Online cash applies only when CAM_IsOnline is 0, while the counter,
                         // normal and express amounts all need CAM_IsOnline to be 1.
-                        if (c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 0)
+                        if ((int)c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 0)
                         {
                             if (AppShared.ConvertToDouble(dt.Rows[0]["DtjAgentOnlineCash"]) > 0)
                             {
@@ -54,7 +54,7 @@ namespace TelsaRio
                     }
                     if (AppShared.SafeString(dt.Rows[0]["isDtjCounter"]) == "1")
                     {
-                        if (c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 1)
+                        if ((int)c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 1)
                         {
                             if (AppShared.ConvertToDouble(dt.Rows[0]["DtjAgentCounterCash"]) > 0)
                             {
@@ -65,7 +65,7 @@ namespace TelsaRio
                     }
                     if (AppShared.SafeString(dt.Rows[0]["isDtjNormal"]) == "1")
                     {
-                        if (c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 1)
+                        if ((int)c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 1)
                         {
                             if (AppShared.ConvertToDouble(dt.Rows[0]["DtjNormalCash"]) > 0)
                             {
@@ -77,7 +77,7 @@ namespace TelsaRio
                     // Express is the last candidate, so it is used only when online, counter and
                     // normal all gave nothing; for example counter 0, normal 0 and express 15
                     // returns 15.
-                    if (AppShared.SafeString(dt.Rows[0]["isDtjExpress"]) == "1" && c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 1)
+                    if (AppShared.SafeString(dt.Rows[0]["isDtjExpress"]) == "1" && (int)c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 1)
                     {
                         if (AppShared.ConvertToDouble(dt.Rows[0]["DtjExpressCash"]) > 0)
                         {
@@ -117,9 +117,9 @@ namespace TelsaRio
             // && binds tighter than ||, so this reads as (login and booking type 1 online) or
             // (offline and booking type 1 not online) or (branch and any other booking type).
             if (ITSCompanySetting.OS_InsuranceLogin &&
-                (AppShared.ConvertToInt32(cmbBookingType.SelectedValue) == 1 && c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 1) ||
+                (AppShared.ConvertToInt32(cmbBookingType.SelectedValue) == 1 && (int)c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 1) ||
                 ((ITSCompanySetting.OS_InsuranceOffline &&
-                  (AppShared.ConvertToInt32(cmbBookingType.SelectedValue) == 1 && c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 0)) ||
+                  (AppShared.ConvertToInt32(cmbBookingType.SelectedValue) == 1 && (int)c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 0)) ||
                  (ITSCompanySetting.OS_InsuranceBranch && AppShared.ConvertToInt32(cmbBookingType.SelectedValue) != 1)))
             {
                 iCharge = ITSCompanySetting.OS_InsuranceAmount;
@@ -131,7 +131,7 @@ namespace TelsaRio
                 // 0.
                 DataTable dt = ITSDatabase.dt_RouteTimeInsuranceCharge.Copy();
 
-                if (AppShared.ConvertToInt32(cmbBookingType.SelectedValue) == 1 && c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 1)
+                if (AppShared.ConvertToInt32(cmbBookingType.SelectedValue) == 1 && (int)c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 1)
                 {
                     dt.DefaultView.RowFilter = "RouteTimeID=" + c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID +
                                                " AND isShowOnline=1";
@@ -141,7 +141,7 @@ namespace TelsaRio
                         iCharge = AppShared.ConvertToDouble(dt.Rows[0]["IsurChargeTotalAmount"]);
                     }
                 }
-                else if (AppShared.ConvertToInt32(cmbBookingType.SelectedValue) == 1 && c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 0)
+                else if (AppShared.ConvertToInt32(cmbBookingType.SelectedValue) == 1 && (int)c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 0)
                 {
                     dt.DefaultView.RowFilter = "RouteTimeID=" + c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID +
                                                " AND isShowOffline=1";
@@ -179,7 +179,7 @@ namespace TelsaRio
             iAgentID = 0;
             iAgentAccountID = 0;
 
-            if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.New || (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Modify && (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 1))
+            if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.NEW || (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Modify && (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 1))
             {
                 if (AppShared.ConvertToInt32(cmbBookingType.SelectedValue) == 1)
                 {

@@ -37,14 +37,14 @@ namespace TelsaRio
                         }
                         else
                         {
-                            ZalviRen.Show(MSG.GT_ContactAdministrator, MSG.GC_Caption, ZalviRen.MessageIcon.Hand);
+                            ZalviRen.Show(MSG.GT_ContactAdministrator, MSG.GC_Caption, ZalviRen.MessageIcon.Error);
                             return;
                         }
                     }
                 }
                 if (!bResumed)
                 {
-                    ZalviRen.Show(MSG.GT_ContactAdministrator, MSG.GC_Caption, ZalviRen.MessageIcon.Hand);
+                    ZalviRen.Show(MSG.GT_ContactAdministrator, MSG.GC_Caption, ZalviRen.MessageIcon.Error);
                 }
             }
             cmb_RouteTimeCount.Focus();
@@ -120,7 +120,7 @@ namespace TelsaRio
             {
                 if (ccce7770b5956bf24c9a7cc60bad4c3aa.Text.Trim() == "")
                 {                    
-                    ZalviRen.Show(MSG.GT_EnterMobileNo, MSG.GC_Caption, ZalviRen.MessageIcon.Stop);
+                    ZalviRen.Show(MSG.GT_EnterMobileNo, MSG.GC_Caption, ZalviRen.MessageIcon.Error);
                     ccce7770b5956bf24c9a7cc60bad4c3aa.SelectionStart = 0;
                     ccce7770b5956bf24c9a7cc60bad4c3aa.SelectionLength = ccce7770b5956bf24c9a7cc60bad4c3aa.Text.Length;
                     ccce7770b5956bf24c9a7cc60bad4c3aa.Focus();
@@ -129,13 +129,13 @@ namespace TelsaRio
                 string errMsg = "";
                 if (!ITSValidation.ValidMobileNo(ccce7770b5956bf24c9a7cc60bad4c3aa.Text.Trim(), out errMsg))
                 {
-                    ZalviRen.Show(errMsg, MSG.GC_Caption, ZalviRen.MessageIcon.Stop);
+                    ZalviRen.Show(errMsg, MSG.GC_Caption, ZalviRen.MessageIcon.Error);
                     ccce7770b5956bf24c9a7cc60bad4c3aa.SelectionStart = 0;
                     ccce7770b5956bf24c9a7cc60bad4c3aa.SelectionLength = ccce7770b5956bf24c9a7cc60bad4c3aa.Text.Length;
                     ccce7770b5956bf24c9a7cc60bad4c3aa.Focus();
                     return;
                 }
-                if (ZalviRen.Show(MSG.GT_DeleteBookingQuery, MSG.GC_Caption, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == DialogResult.Yes)
+                if (ZalviRen.Show(MSG.GT_DeleteBookingQuery, MSG.GC_Caption, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                 {
                     SendBusTrackingSms();
                     return;

@@ -23,11 +23,11 @@ namespace TelsaRio
         /// throws at the first column read. Any column missing from the row's table throws, so the
         /// query feeding this must select every name read here.
         /// </summary>
-        private PROP.OtherCompanyRights LoadOtherCompanyRights(DataRow dr)
+        private PROP_OtherCompanyRights LoadOtherCompanyRights(DataRow dr)
         {
             // Every flag is filled only through A.ConvertToBoolean, so null and non-boolean
             // handling for the whole object depends on that one helper.
-            PROP.OtherCompanyRights cr = new PROP.OtherCompanyRights();
+            PROP_OtherCompanyRights cr = new PROP_OtherCompanyRights();
 
             // Each channel or payment method has one summary flag here and a Create/Modify/Cancel
             // triple further down. Nothing in this method checks that the two agree. A triple can

@@ -36,7 +36,7 @@ namespace TelsaRio
             // Runs inside the VisibleChanged handler and sets Visible again. The panel stays
             // visible only when OS_IsUsePaymentNote resolves to YES_ANS, and an unreadable setting
             // falls back to NO_NV, which hides it.
-            pnPaymentNoteLoading.Visible = (int)AppShared.modEnum.YesNo.YES_ANS == (int)AppShared.SafeObject_To_Enum(ITSManageSetting.OS_IsUsePaymentNote, modEnum.YesNo.NO_NV);
+            pnPaymentNoteLoading.Visible = (int)AppShared.modEnum.YesNo.YES_ANS == (int)AppShared.SafeObject_To_Enum(ITSManageSetting.OS_IsUsePaymentNote, AppShared.modEnum.YesNo.NO_NV);
             pnPaymentNoteLoading.BringToFront();
         }
 
@@ -88,12 +88,12 @@ namespace TelsaRio
             this.Cursor = Cursors.Arrow;
             // The fallback here is YES_ANS, so an unreadable setting keeps the panel shown after a
             // save. The cancel handler uses NO_NV instead.
-            pnPaymentNoteLoading.Visible = (int)AppShared.modEnum.YesNo.YES_ANS == (int)AppShared.SafeObject_To_Enum(ITSManageSetting.OS_IsUsePaymentNote, modEnum.YesNo.YES_ANS);
+            pnPaymentNoteLoading.Visible = (int)AppShared.modEnum.YesNo.YES_ANS == (int)AppShared.SafeObject_To_Enum(ITSManageSetting.OS_IsUsePaymentNote, AppShared.modEnum.YesNo.YES_ANS);
         }
 
         private void btnDnPayNoteCancel_Click(object sender, EventArgs e)
         {
-            pnPaymentNoteLoading.Visible = (int)AppShared.modEnum.YesNo.YES_ANS == (int)AppShared.SafeObject_To_Enum(ITSManageSetting.OS_IsUsePaymentNote, modEnum.YesNo.NO_NV);
+            pnPaymentNoteLoading.Visible = (int)AppShared.modEnum.YesNo.YES_ANS == (int)AppShared.SafeObject_To_Enum(ITSManageSetting.OS_IsUsePaymentNote, AppShared.modEnum.YesNo.NO_NV);
             txtSenderName.Text = "";
             txtSenderContact.Text = "";
             txtPaymentNotes.Text = "";

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using TelsaRio.Classes;
 using TelsaRio.DataBase;
 using System.Data.SqlClient;
 using CrystalDecisions.CrystalReports.Engine;

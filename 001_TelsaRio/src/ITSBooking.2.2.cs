@@ -6,8 +6,6 @@ using CrystalDecisions.Windows.Forms;
 using CrystalDecisions.Shared;
 using TelsaRio;
 using System.Management;
-using AppDataEntry.ArrangementTransfer;
-using TelsaRio.Print;
 
 namespace TelsaRio
 {

@@ -7,7 +7,6 @@ namespace TelsaRio{
 	using TelsaRio.Class;
 	using System.Security.Cryptography;
 	using System.Data.SqlClient;
-	using TelsaRio.Forms;
 	using System.Linq;
 	public partial class ITSBooking : System.Windows.Forms.Form
 	{
@@ -74,7 +73,7 @@ namespace TelsaRio{
 			#region Modeling of stage.
 			if (askToRebook)
 			{
-				if (ZalviRen.Show((message != "" ? message + "\r\n" : "") + "Do you want to change Boarding/Dropping Points and check availability?", "ITS", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.MessageResults.Yes)
+				if (ZalviRen.Show((message != "" ? message + "\r\n" : "") + "Do you want to change Boarding/Dropping Points and check availability?", "ITS", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
 				{
 					#region For multi booking check.
 					loadTicket = false;

@@ -1,5 +1,3 @@
-using TelsaRio.Bus_Conductor;
-using TelsaRio.Management;
 using TelsaRio.DataBase;
 using System.Data;
 using System.Windows.Forms;
@@ -27,6 +25,7 @@ namespace TelsaRio
         public static int SC_Height_Chair = 44;
         #endregion
 
+#if false // repeat: the fuller copy of ITSBooking_KeyDown is in ITSBooking.135.cs
         private void ITSBooking_KeyDown(object sender, KeyEventArgs e)
         {
             // Only F9 is handled. The timer is stopped before the update starts so the auto-exit
@@ -39,6 +38,7 @@ namespace TelsaRio
             }
         }
 
+#endif
         /// <summary>
         /// Runs on every close, whatever the close reason, and never cancels. Login history is
         /// written before the local data file is encrypted, so both database calls finish first.

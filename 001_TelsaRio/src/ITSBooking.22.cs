@@ -42,7 +42,7 @@ namespace TelsaRio
                     DataTable dt_AgentList = new DataTable();
                     // The route and time filter applies only to new bookings. A modified booking
                     // keeps the full list so its saved agent can still be selected.
-                    if (this.TransType == AppShared.TransactionType.New)
+                    if (this.TransType == AppShared.TransactionType.NEW)
                     {
                         dt_AgentList = ITSDatabase.dt_RouteTimeWiseAgent.Copy();
                         dt_AgentList.DefaultView.RowFilter = "RM_RouteID = " + this.bkp.RM_RouteID + " AND RT_RouteTimeID = " + this.bkp.RT_RouteTimeID;

@@ -5,13 +5,8 @@ using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using TelsaRio;
-using TelsaRio._Shared;
-using TelsaRio.AboutBox;
 using TelsaRio.Class;
 using TelsaRio.Class.Properties;
-using TelsaRio.ITSClass;
-using TelsaRio.Regular_Bookings.Book_Ticket;
-using TelsaRio.Regular_Bookings.Customer_Utilitys;
 
 
 namespace TelsaRio
@@ -46,7 +41,7 @@ namespace TelsaRio
 						if (ZalviRen.Show("NOte: This is a computer generated ticket ",
 						  "Message", ZalviRen.MessageButtons.YesNo,
 						   ZalviRen.MessageDefaultButton.Button2,
-						   ZalviRen.MessageIcon.Question) == ZalviRen.MessageResult.Yes)
+						   ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
 						{
 							reportDocument.FileName = strReportPath;
 							reportDocument.SetDataSource(dtPrintData);
@@ -64,13 +59,13 @@ namespace TelsaRio
 					else
 					{
 						ZalviRen.Show("Sorry; Ticket Not Exist",
-						   "Message", ZalviRen.MessageIcon.Exclamation);
+						   "Message", ZalviRen.MessageIcon.Warning);
 					}
 				}
 				else
 				{
 					ZalviRen.Show("Please contact your service provider to activate ticket print",
-						   "Message", ZalviRen.MessageIcon.Exclamation);
+						   "Message", ZalviRen.MessageIcon.Warning);
 				}
 				// The form reset and focus run after every non-throwing outcome, including a
 				// disabled print or a missing ticket. They are skipped when an exception is
@@ -99,25 +94,25 @@ namespace TelsaRio
 				{
 					c1835202d36707be111cd9956dcf85087 = "Please Copy V-14 Folder from D:\\ to C:\\";
 					ZalviRen.Show(c1835202d36707be111cd9956dcf85087,
-					   "Message", ZalviRen.MessageIcon.Exclamation);
+					   "Message", ZalviRen.MessageIcon.Warning);
 				}
 				else if (ex.ToString().Contains(strNullReference) && ex.ToString().Contains(strNullReferenceType) || ex.ToString().Contains(strGridColumn) || (ex.ToString().Contains(strServiceProduct) || ex.ToString().Contains(strUnhandled)))
 				{
 					c1835202d36707be111cd9956dcf85087 = "An unhandled exception has Occurred Please Contact Your Service Provider";
 					ZalviRen.Show(c1835202d36707be111cd9956dcf85087,
-					   "Message", ZalviRen.MessageIcon.Exclamation);
+					   "Message", ZalviRen.MessageIcon.Warning);
 				}
 				else if (ex.ToString().Contains(strBindingManager))
 				{
 					c1835202d36707be111cd9956dcf85087 = "An unhandled exception has Occurred Please Contact Your Service Provider";
 					ZalviRen.Show(c1835202d36707be111cd9956dcf85087,
-					   "Message", ZalviRen.MessageIcon.Exclamation);
+					   "Message", ZalviRen.MessageIcon.Warning);
 				}
 				else if (ex.ToString().Contains(strPrinterNotFound))
 				{
 					c1835202d36707be111cd9956dcf85087 = "Specified Printer Not Found";
 					ZalviRen.Show(c1835202d36707be111cd9956dcf85087,
-					   "Message", ZalviRen.MessageIcon.Exclamation);
+					   "Message", ZalviRen.MessageIcon.Warning);
 				}
 			}
 			return blnResult;
@@ -334,7 +329,7 @@ namespace TelsaRio
 					// ticket's city ids.
 					c1835202d36707be111cd9956dcf85087 = "No such Route..." + cmbToCity.Text + " / " + cmbFromCity.Text + " not Allotted";
 					ZalviRen.Show(c1835202d36707be111cd9956dcf85087,
- "Message", ZalviRen.MessageIcon.Exclamation);
+ "Message", ZalviRen.MessageIcon.Warning);
 				}
 				else
 				{

@@ -12,9 +12,7 @@ using System.Net.NetworkInformation;
 using System.Runtime.Remoting;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
-using ITSControls;
 using CrystalDecisions.CrystalReports.Engine;
-using ITSRegex;
 
 
 

@@ -1,12 +1,10 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using TelsaRio.Class.Execute;
 using TelsaRio.Class.Properties;
 using TelsaRio;
 using TelsaRio.Class;
 using System.Drawing;
-using Bus_Employee.Class.Query;
 using Newtonsoft.Json;
 using CrystalDecisions.CrystalReports.Engine;
 

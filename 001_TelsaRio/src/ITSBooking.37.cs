@@ -1,6 +1,4 @@
-using TelsaRio.Class.Columns;
 using TelsaRio.Class.Properties;
-using TelsaRio.Controller;
 using System;
 using System.Data;
 using System.Drawing;

@@ -5,21 +5,11 @@ using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
 using TelsaRio.Class;
 using TelsaRio.Class.Properties;
-using ITSBooking.Class.Properties;
-using ITSBooking.Class.Enum;
-using ITSUI;
 using System.Security.Policy;
-using ITSControl;
 using CrystalDecisions.CrystalReports.ViewerObjectModel;
-using ITSBookingConnection.Class.Connection.Open;
 using prop = TelsaRio.Class.Properties;
-using Connected_Services;
 using Newtonsoft.Json;
-using ITSBooking.Class.Connected_Services_Model_DTO;
-using ITSBooking.Class.Connected_Services_Model;
-using TelsaRio.Report;
 using static TelsaRio.Report.Report_MSBranch;
-using ITSBooking.Class.FormTicket;
 using TelsaRioBooking = TelsaRio.Class.Cls_BusBooking;
 
 namespace TelsaRio
@@ -101,22 +91,22 @@ namespace TelsaRio
                     // For agent bookings, CAM_IsOnline picks the right: 0, 1, 2 or 3 each map to
                     // their own flag. Any other value leaves roll at true, so the booking is
                     // allowed.
-                    if (prop.CAM_IsOnline == 0)
+                    if ((int)prop.CAM_IsOnline == 0)
                     {
                         roll = AppShared.UserRightsBoooking.BookingAgentTKT;
                         msg = "การจองโดยตัวแทน";
                     }
-                    else if (prop.CAM_IsOnline == 1)
+                    else if ((int)prop.CAM_IsOnline == 1)
                     {
                         roll = AppShared.UserRightsBoooking.BookingOnlineAgentTKT;
                         msg = "การจองโดยตัวแทนออนไลน์";
                     }
-                    else if (prop.CAM_IsOnline == 2)
+                    else if ((int)prop.CAM_IsOnline == 2)
                     {
                         roll = AppShared.UserRightsBoooking.BookingAPITKT;
                         msg = "การจอง API";
                     }
-                    else if (prop.CAM_IsOnline == 3)
+                    else if ((int)prop.CAM_IsOnline == 3)
                     {
                         roll = AppShared.UserRightsBoooking.BookingB2CTKT;
                         msg = "การจอง B2C";
@@ -126,22 +116,22 @@ namespace TelsaRio
                 {
                     // Same 0 to 3 split on CAM_IsOnline as for new agent bookings, using the
                     // Modify flags.
-                    if (prop.CAM_IsOnline == 0)
+                    if ((int)prop.CAM_IsOnline == 0)
                     {
                         roll = AppShared.UserRightsBoooking.ModifyAgentTKT;
                         msg = "กับการแก้ไขการจองโดยตัวแทน";
                     }
-                    else if (prop.CAM_IsOnline == 1)
+                    else if ((int)prop.CAM_IsOnline == 1)
                     {
                         roll = AppShared.UserRightsBoooking.ModifyOnlineAgentTKT;
                         msg = "กับการแก้ไขการจองโดยตัวแทนออนไลน์";
                     }
-                    else if (prop.CAM_IsOnline == 2)
+                    else if ((int)prop.CAM_IsOnline == 2)
                     {
                         roll = AppShared.UserRightsBoooking.ModifyAPITKT;
                         msg = "กับการแก้ไขการจอง API";
                     }
-                    else if (prop.CAM_IsOnline == 3)
+                    else if ((int)prop.CAM_IsOnline == 3)
                     {
                         roll = AppShared.UserRightsBoooking.ModifyB2CTKT;
                         msg = "ชการแก้ไขการจอง B2C";
@@ -150,22 +140,22 @@ namespace TelsaRio
                 else if (prop.BTM_BookingTypeID == Enum_BookingType.BK_ON_AGENT && prop.TranType == Enum_TranType.TRAN_CANCEL)
                 {
                     // Same 0 to 3 split on CAM_IsOnline, using the Cancel flags.
-                    if (prop.CAM_IsOnline == 0)
+                    if ((int)prop.CAM_IsOnline == 0)
                     {
                         roll = AppShared.UserRightsBoooking.CancelAgentTKT;
                         msg = "กับการยกเลิกการจองโดยตัวแทน";
                     }
-                    else if (prop.CAM_IsOnline == 1)
+                    else if ((int)prop.CAM_IsOnline == 1)
                     {
                         roll = AppShared.UserRightsBoooking.CancelOnlineAgentTKT;
                         msg = "กับการยกเลิกการจองโดยตัวแทนออนไลน์";
                     }
-                    else if (prop.CAM_IsOnline == 2)
+                    else if ((int)prop.CAM_IsOnline == 2)
                     {
                         roll = AppShared.UserRightsBoooking.CancelAPITKT;
                         msg = "กับการยกเลิกการจอง API";
                     }
-                    else if (prop.CAM_IsOnline == 3)
+                    else if ((int)prop.CAM_IsOnline == 3)
                     {
                         roll = AppShared.UserRightsBoooking.CancelB2CTKT;
                         msg = "กับการยกเลิกการจอง B2C";
@@ -288,7 +278,7 @@ namespace TelsaRio
                 {
                     // A phone-online booking is checked only when CAM_IsOnline is 1. With any
                     // other value it passes unchecked.
-                    if (prop.CAM_IsOnline == 1)
+                    if ((int)prop.CAM_IsOnline == 1)
                     {
                         roll = AppShared.UserRightsBoooking.BookingOnlineAgentPhoneTKT;
                         msg = "การจอง Online-Agent-Phone-Ticket";
@@ -296,7 +286,7 @@ namespace TelsaRio
                 }
                 else if (prop.BTM_BookingTypeID == Enum_BookingType.BK_ON_PHONE_ONLINE && prop.TranType == Enum_TranType.TRAN_UPDATE)
                 {
-                    if (prop.CAM_IsOnline == 1)
+                    if ((int)prop.CAM_IsOnline == 1)
                     {
                         roll = AppShared.UserRightsBoooking.ModifyOnlineAgentPhoneTKT;
                         msg = "การแก้ไขการจอง Online-Agent-Phone-Ticket";
@@ -304,7 +294,7 @@ namespace TelsaRio
                 }
                 else if (prop.BTM_BookingTypeID == Enum_BookingType.BK_ON_PHONE_ONLINE && prop.TranType == Enum_TranType.TRAN_CANCEL)
                 {
-                    if (prop.CAM_IsOnline == 1)
+                    if ((int)prop.CAM_IsOnline == 1)
                     {
                         roll = AppShared.UserRightsBoooking.CancelOnlineAgentPhoneTKT;
                         msg = "การยกเลิกการจอง Online-Agent-Phone-Ticket";
@@ -322,7 +312,7 @@ namespace TelsaRio
                 {
                     // Update and cancel of API-phone bookings are checked only when CAM_IsOnline
                     // is 2. Otherwise roll stays true.
-                    if (prop.CAM_IsOnline == 2)
+                    if ((int)prop.CAM_IsOnline == 2)
                     {
                         roll = AppShared.UserRightsBoooking.ModifyAPIPhoneTKT;
                         msg = "การแก้ไขการจอง API-Phone-Ticket";
@@ -330,7 +320,7 @@ namespace TelsaRio
                 }
                 else if (prop.BTM_BookingTypeID == Enum_BookingType.BK_ON_PHONE_API && prop.TranType == Enum_TranType.TRAN_CANCEL)
                 {
-                    if (prop.CAM_IsOnline == 2)
+                    if ((int)prop.CAM_IsOnline == 2)
                     {
                         roll = AppShared.UserRightsBoooking.CancelAPIPhoneTKT;
                         msg = "การยกเลิกการจอง API-Phone-Ticket";
@@ -412,23 +402,23 @@ namespace TelsaRio
                     // Only CAM_IsOnline 0 reads a flag from UserRightsOtherBranch. Values 1 to 3
                     // read the same UserRightsBoooking flags as an own-branch update, so a clerk
                     // with those rights passes regardless of branch.
-                    if (prop.CAM_IsOnline == 0)
+                    if ((int)prop.CAM_IsOnline == 0)
                     {
                         roll = AppShared.UserRightsOtherBranch.ModifyAgentTKT;
                         msg = "การแก้ไขการจองของตัวแทนสาขาอื่น";
                     }
-                    else if (prop.CAM_IsOnline == 1)
+                    else if ((int)prop.CAM_IsOnline == 1)
                     {
                         roll = AppShared.UserRightsBoooking.ModifyOnlineAgentTKT;
                         msg = "การแก้ไขการจองของตัวแทนออนไลน์สาขาอื่น";
                     }
 
-                    else if (prop.CAM_IsOnline == 2)
+                    else if ((int)prop.CAM_IsOnline == 2)
                     {
                         roll = AppShared.UserRightsBoooking.ModifyAPITKT;
                         msg = "การแก้ไขการจอง API สาขาอื่น";
                     }
-                    else if (prop.CAM_IsOnline == 3)
+                    else if ((int)prop.CAM_IsOnline == 3)
                     {
                         roll = AppShared.UserRightsBoooking.ModifyB2CTKT;
                         msg = "ชการแก้ไขการจอง B2C สาขาอื่น";
@@ -438,23 +428,23 @@ namespace TelsaRio
                 {
                     // As with update, only CAM_IsOnline 0 uses the other-branch flag. Values 1 to
                     // 3 use the own-branch cancel flags.
-                    if (prop.CAM_IsOnline == 0)
+                    if ((int)prop.CAM_IsOnline == 0)
                     {
                         roll = AppShared.UserRightsOtherBranch.CancelAgentTKT;
                         msg = "การยกเลิกการจองของตัวแทนสาขาอื่น";
                     }
-                    else if (prop.CAM_IsOnline == 1)
+                    else if ((int)prop.CAM_IsOnline == 1)
                     {
                         roll = AppShared.UserRightsBoooking.CancelOnlineAgentTKT;
                         msg = "การยกเลิกการจองของตัวแทนออนไลน์สาขาอื่น";
                     }
 
-                    else if (prop.CAM_IsOnline == 2)
+                    else if ((int)prop.CAM_IsOnline == 2)
                     {
                         roll = AppShared.UserRightsBoooking.CancelAPITKT;
                         msg = "การยกเลิกการจอง API สาขาอื่น";
                     }
-                    else if (prop.CAM_IsOnline == 3)
+                    else if ((int)prop.CAM_IsOnline == 3)
                     {
                         roll = AppShared.UserRightsBoooking.CancelB2CTKT;
                         msg = "ชการยกเลิกการจอง B2C สาขาอื่น";
@@ -542,7 +532,7 @@ namespace TelsaRio
                 {
                     // Phone-online, API-phone and company-agent bookings from another branch are
                     // also judged by the UserRightsBoooking flags, not UserRightsOtherBranch.
-                    if (prop.CAM_IsOnline == 1)
+                    if ((int)prop.CAM_IsOnline == 1)
                     {
                         roll = AppShared.UserRightsBoooking.ModifyOnlineAgentPhoneTKT;
                         msg = "การแก้ไขการจอง Online-Agent-Phone-Ticket สาขาอื่น";
@@ -550,7 +540,7 @@ namespace TelsaRio
                 }
                 else if (prop.BTM_BookingTypeID == Enum_BookingType.BK_ON_PHONE_ONLINE && prop.TranType == Enum_TranType.TRAN_CANCEL)
                 {
-                    if (prop.CAM_IsOnline == 1)
+                    if ((int)prop.CAM_IsOnline == 1)
                     {
                         roll = AppShared.UserRightsBoooking.CancelOnlineAgentPhoneTKT;
                         msg = "การยกเลิกการจอง API-Phone-Ticket สาขาอื่น";
@@ -559,7 +549,7 @@ namespace TelsaRio
 
                 else if (prop.BTM_BookingTypeID == Enum_BookingType.BK_ON_PHONE_API && prop.TranType == Enum_TranType.TRAN_UPDATE)
                 {
-                    if (prop.CAM_IsOnline == 2)
+                    if ((int)prop.CAM_IsOnline == 2)
                     {
                         roll = AppShared.UserRightsBoooking.ModifyAPIPhoneTKT;
                         msg = "การแก้ไขการจอง API-Phone-Ticket สาขาอื่น";
@@ -567,7 +557,7 @@ namespace TelsaRio
                 }
                 else if (prop.BTM_BookingTypeID == Enum_BookingType.BK_ON_PHONE_API && prop.TranType == Enum_TranType.TRAN_CANCEL)
                 {
-                    if (prop.CAM_IsOnline == 2)
+                    if ((int)prop.CAM_IsOnline == 2)
                     {
                         roll = AppShared.UserRightsBoooking.CancelAPIPhoneTKT;
                         msg = "การยกเลิกการจอง API-Phone-Ticket สาขาอื่น";

@@ -43,19 +43,19 @@ namespace TelsaRio
                     isAllowed = AppShared.UserRightsBoooking.BookingAgentTKT;
                     rightName = ITSLanguage.ITSLang.c9e9272584cb499669a10cedbea9a62f8(AppShared.ControlMessage.c64a37924685026a868ec0499b7cc66e1);
                 }
-                else if (ticket.CAM_IsOnline == AppShared.OnlineType.OnlineAgent)
+                else if (ticket.CAM_IsOnline == AppShared.AgentType.Online)
                 {
                     //Online Agent
                     isAllowed = AppShared.UserRightsBoooking.BookingOnlineAgentTKT;
                     rightName = ITSLanguage.ITSLang.c9e9272584cb499669a10cedbea9a62f8(AppShared.ControlMessage.cF8D5CB839C964F538CC497AFD168303E);
                 }
-                else if (ticket.CAM_IsOnline == AppShared.OnlineType.API)
+                else if (ticket.CAM_IsOnline == AppShared.AgentType.API)
                 {
                     //API
                     isAllowed = AppShared.UserRightsBoooking.BookingAPITKT;
                     rightName = ITSLanguage.ITSLang.c9e9272584cb499669a10cedbea9a62f8(AppShared.ControlMessage.c492DB03E77BD8DE121A5891536859A56);
                 }
-                else if (ticket.CAM_IsOnline == AppShared.OnlineType.B2C)
+                else if (ticket.CAM_IsOnline == AppShared.AgentType.B2C)
                 {
                     //B2C
                     isAllowed = AppShared.UserRightsBoooking.BookingB2CTKT;
@@ -102,7 +102,7 @@ namespace TelsaRio
             string onlineTypeText = "";
             // The online part is added only for Agent bookings whose CAM_IsOnline is at or above
             // OnlineAgent. A plain agent (0) gets the booking type alone in the text.
-            if (ticket.CAM_IsOnline >= AppShared.OnlineType.OnlineAgent && (
+            if (ticket.CAM_IsOnline >= AppShared.AgentType.Online && (
                 ticket.BTM_BookingTypeID == AppShared.BookingType.Agent))
 
             {

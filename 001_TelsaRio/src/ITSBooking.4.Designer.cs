@@ -26,7 +26,7 @@ namespace TelsaRio
         private Panel pnl_ErrorOrQuerySummary;
         private DataGridView dgv_ErrorOrQuerySummary;
         private SplitContainer SplitTopButtomPanel;
-        private Label btn_CloseQueryPanel;
+        private LinkLabel btn_CloseQueryPanel;
 
         #endregion
 

@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using TelsaRio.Class.Properties;
 using System.Data.SqlClient;
-using TelsaRio.Classes;
 using System.Drawing.Printing;
 using System.Text.RegularExpressions;
 

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using TelsaRio.Class.Properties;
-using TelsaRio.Class.Common;
 
 namespace TelsaRio
 {
@@ -77,7 +76,7 @@ namespace TelsaRio
                     if (cd441d5727eef1261333141ec2e50a891.Checked)
                     {
                         c1835202d36707be111cd9956dcf85087 = FILL_ENTER_VALID_MOBILE_NO;
-                        ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MsgTitle, (ZalviRen.MessageIcon)AppShared.MessageIcon.Information);
+                        ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MsgTitle, (ZalviRen.MessageIcon)ZalviRen.MessageIcon.Information);
                         e.Handled = true;
                         return;
                     }
@@ -322,7 +321,7 @@ namespace TelsaRio
                 if (!cd441d5727eef1261333141ec2e50a891.Checked && !SyteVel.OS_AllowToFetchAllPaxDetail)
                 {
                     c1835202d36707be111cd9956dcf85087 = SEAT_NO_MORE_THAN_60;
-                    ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MsgTitle, (ZalviRen.MessageIcon)AppShared.MessageIcon.Information);
+                    ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MsgTitle, (ZalviRen.MessageIcon)ZalviRen.MessageIcon.Information);
                     ced0e3fea6ace2167feca21729f26436e.Text = "60";
                     ced0e3fea6ace2167feca21729f26436e.Focus();
                     ced0e3fea6ace2167feca21729f26436e.SelectionStart = 0;

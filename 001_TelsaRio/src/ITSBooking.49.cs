@@ -1,15 +1,6 @@
 using TelsaRio.Class;
 using TelsaRio.Class.Properties;
 using TelsaRio.Properties;
-using TelsaRio.Screens;
-using TelsaRio.UI;
-using ITSCommLib;
-using ITSCustomDesigns;
-using ITSCustomDesigns.Class;
-using ITSCustomDesigns.Library;
-using ITSCustomDesigns.Properties;
-using ITSCustomDesigns.Screens;
-using ITSCustomDesigns.UI;
 using System;
 using System.Data;
 using System.Drawing;

@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
-using TelsaRio.Classes;
 using System.Drawing.Drawing2D;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
@@ -17,6 +16,7 @@ namespace TelsaRio
     {
         #region "Private Methods"
 
+#if false // repeat: cmbJourneyDate_KeyDown of the route, date and time chain stands in ITSBooking.48.cs
         /// <summary>
         /// Enter loads an existing ticket by number and rebuilds the screen from it. Tab counts
         /// presses and moves focus on after every third one.
@@ -159,6 +159,7 @@ namespace TelsaRio
                 }
             }
         }
+#endif
 
         private void btnDateCancel_KeyDown(object sender, KeyEventArgs e)
         {

@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using System.Data.SqlClient;
-using ITSProcedure;
 using System.Media;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;

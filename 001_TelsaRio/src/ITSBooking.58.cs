@@ -5,7 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Linq;
 using TelsaRio;
-using SCRUI;
 
 namespace TelsaRio
 {

@@ -56,13 +56,13 @@ namespace TelsaRio
                         if (!AppShared.UserRightsGA.AllowRePrint)
                         {
                             this.c1835202d36707be111cd9956dcf85087 = (pMessage == "") ? "You do not have privilege for Re-Printing." : pMessage;
-                            ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Alert", ZalviRen.MessageIcon.Stop);
+                            ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Alert", ZalviRen.MessageIcon.Error);
                             this.RefreshNow();
                             return;
                         }
                         this.c1835202d36707be111cd9956dcf85087 = "Print only ticket (PNRNO: " + pPNRNo + ") ?";
                         // Button2 makes No the default, so pressing Enter does not print.
-                        if (ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Alert", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == DialogResult.Yes)
+                        if (ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Alert", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                         {
                             Application.DoEvents();
                             TelsaRio.DataBase.ITSPrint.PrintTicketByPNRNo(pPNRNo, true);
@@ -97,7 +97,7 @@ namespace TelsaRio
                             // decide where focus goes.
                             int num2 = AppShared.ConvertToInt32(table2.Rows[0]["BookingQty"]);
                             this.c1835202d36707be111cd9956dcf85087 = "Confirm Ticket Cancellation?";
-                            if (ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Alert", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == DialogResult.Yes)
+                            if (ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Alert", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                             {
                                 GC.Collect();
                                 this._TicketFaresByPNRNo(AppShared.UserRightsGA.AllowPrint != 0);
@@ -183,7 +183,7 @@ namespace TelsaRio
                     }
                     else if (this.cf666243839d256bb9012a49d76b041be == "BSE")
                     {
-                        this.cdfba0b983f849e4b75128aeed4d0cab2 = AppShared.EmailSms.email;
+                        this.cdfba0b983f849e4b75128aeed4d0cab2 = AppShared.EmailSms.Email;
                         this._BookingEMailSMS(pPNRNo);
                     }
                     else if (this.cf666243839d256bb9012a49d76b041be == "BOT")

@@ -46,12 +46,12 @@ namespace TelsaRio
                     }
                     else if (intPaymentMode == (int)AppShared.PaymentMode.ePayByPNR)
                     {
-                        if (eAgentType == AppShared.AgentType.GENERAL && AppShared.PDFRights.AllowGENERALAgentPDF)
+                        if (eAgentType == AppShared.AgentType.General && AppShared.PDFRights.AllowGENERALAgentPDF)
                         {
                             CheckOk = true;
                             puniPayment = "Agent";
                         }
-                        else if (eAgentType == AppShared.AgentType.ONLINE && AppShared.PDFRights.AllowONLINEAgentPDF)
+                        else if (eAgentType == AppShared.AgentType.Online && AppShared.PDFRights.AllowONLINEAgentPDF)
                         {
                             CheckOk = true;
                             puniPayment = "Agent";

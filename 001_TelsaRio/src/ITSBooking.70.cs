@@ -54,10 +54,10 @@ namespace TelsaRio {
 
                         // For agent bookings the right depends on the agent type. Any other agent
                         // type keeps isAllowSMS true.
-                        if (agentType == AppShared.AgentType.GENERAL) {
+                        if (agentType == AppShared.AgentType.General) {
                             isAllowSMS = AppShared.SMSRights.AllowGENERALAgentSMS;
                             errorMessage = "GENERAL SMS";
-                        } else if (agentType == AppShared.AgentType.ONLINE) {
+                        } else if (agentType == AppShared.AgentType.Online) {
                             isAllowSMS = AppShared.SMSRights.AllowONLINEAgentSMS;
                             errorMessage = "ONLINE SMS";
                         } else if (agentType == AppShared.AgentType.API) {
@@ -102,9 +102,9 @@ namespace TelsaRio {
                     } else if (bookingFrom == (int)AppShared.BookingFrom.WEB) {
                         errorMessage = "WEB SITE".ToUpper();
                     } else if (bookingFrom == (int)AppShared.BookingFrom.AGENT) {
-                        if (agentType == AppShared.AgentType.GENERAL) {
+                        if (agentType == AppShared.AgentType.General) {
                             errorMessage = "GENERAL SMS";
-                        } else if (agentType == AppShared.AgentType.ONLINE) {
+                        } else if (agentType == AppShared.AgentType.Online) {
                             errorMessage = "ONLINE SMS";
                         } else if (agentType == AppShared.AgentType.API) {
                             errorMessage = "API SMS";

@@ -76,7 +76,7 @@ namespace TelsaRio
                             " is Already ",
                             str
                         }) : "";
-                        ZalviRen.Show("This Ticket cannot be processed. " + statusText, "Phone Ticket", ZalviRen.MessageIcon.Hand);
+                        ZalviRen.Show("This Ticket cannot be processed. " + statusText, "Phone Ticket", ZalviRen.MessageIcon.Error);
                         return false;
                     }
                     // The booking is rejected only when both comparisons differ. If one of the two
@@ -94,7 +94,7 @@ namespace TelsaRio
                             text4.ToUpper(),
                             ". Please Select the same Route and Continue!"
                         });
-                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Phone Ticket", ZalviRen.MessageIcon.Asterisk);
+                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Phone Ticket", ZalviRen.MessageIcon.Information);
                         // These flags record which combo box the user is sent back to. The final
                         // else cannot be reached inside this block, because at least one
                         // comparison differs here.
@@ -125,7 +125,7 @@ namespace TelsaRio
                     // ph_type_code 0 means the entry is labelled a PNR number, and any other value
                     // a ticket number.
                     this.c1835202d36707be111cd9956dcf85087 = "Invalid " + ((ph_type_code == 0) ? "PNR No." : "Ticket No.") + " ";
-                    bool flag2 = ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Phone Ticket", ZalviRen.MessageButtons.OK, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Hand) == DialogResult.OK;
+                    bool flag2 = ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Phone Ticket", ZalviRen.MessageButtons.OK, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Error) == ZalviRen.DialogResult.Ok;
                     // When the dialog returns OK, the form is cleared and false is returned.
                     // Execution reaches the hold call below only for any other dialog result.
                     if (flag2)
@@ -201,7 +201,7 @@ namespace TelsaRio
                     // An error text returned by the lookup takes precedence over the generic
                     // message.
                     this.c1835202d36707be111cd9956dcf85087 = ((text2 == "") ? "Invalid PNR No." : text2);
-                    ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Phone Ticket", ZalviRen.MessageIcon.Hand);
+                    ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Phone Ticket", ZalviRen.MessageIcon.Error);
                     this.PH_Clear();
                     this.ApplyColorCode();
                     return result;
@@ -209,7 +209,7 @@ namespace TelsaRio
             }
             catch
             {
-                ZalviRen.Show(text, "Phone Ticket", ZalviRen.MessageIcon.Hand);
+                ZalviRen.Show(text, "Phone Ticket", ZalviRen.MessageIcon.Error);
             }
             return result;
         }
@@ -250,12 +250,12 @@ namespace TelsaRio
                     }
                     text = "[E] Error while updating Chart configuration.";
                     this.ApplyColorCode();
-                    ZalviRen.Show("Phone Ticket data has been saved successfully.", "Phone Ticket", ZalviRen.MessageIcon.Asterisk);
+                    ZalviRen.Show("Phone Ticket data has been saved successfully.", "Phone Ticket", ZalviRen.MessageIcon.Information);
                 }
             }
             catch
             {
-                ZalviRen.Show(text, "Phone Ticket", ZalviRen.MessageIcon.Hand);
+                ZalviRen.Show(text, "Phone Ticket", ZalviRen.MessageIcon.Error);
             }
             return result;
         }

@@ -183,7 +183,7 @@ namespace TelsaRio
 
             //Service COst 
             isMagicBoxCharge = AppShared.ConvertToBoolean(prop.JM_IsMagicBoxCharge);
-            serviceCharge = GetServiceCharge(prop.RT_RouteTimeID);
+            serviceCharge = GetMagicBoxCharge(prop.RT_RouteTimeID);
             // A service charge is offered only if the booking does not already carry one.
             // Declining sets the charge to zero but keeps the flag at 0.
             if (prop.JM_IsMagicBoxCharge == 0 && serviceCharge > 0)
@@ -211,7 +211,7 @@ namespace TelsaRio
             // Insurance is added only when the booking has no insurance charge stored.
             if (prop.JM_InsuranceCharges == 0)
             {
-                InsuranceAmt = GetInsuranceCharges(prop_Journey.RT_RouteTimeID);
+                InsuranceAmt = GetInsuranceCharge(prop_Journey.RT_RouteTimeID);
             }
 
             // These flags are cleared here; the amounts to apply are already held in serviceCharge
@@ -830,7 +830,7 @@ namespace TelsaRio
                         }
 
                         ds = ITSDatabase.BOOKING(prop, out TicketPrint);
-                        LastPNRInfo_Global(LastPNRInfo);
+                        SetLastBookingInfo(LastPNRInfo);
                         AppShared.LastBookingPNR = TicketPrint;
 
                         try
@@ -1014,7 +1014,7 @@ namespace TelsaRio
                     propSMS.MobileNo = prop.JM_Phone1;
                     PropListSMS.Add(propSMS);
                     SendSMS(PropListSMS);
-                    LastPNRInfo_Global(LastPNRInfo);
+                    SetLastBookingInfo(LastPNRInfo);
                 }
                 if (AppShared.IsRouteTimeInActive)
                 {
@@ -1035,7 +1035,7 @@ namespace TelsaRio
                 PaxDetail_Tikcet = arr;
                 if (prop.PrintStatus == true)
                 {
-                    PrintTicket(ds);
+                    PrintTickets(ds);
                 }
 
                 llbWhatsAppNo_LinkClicked(new object(), new LinkLabelLinkClickedEventArgs(llbWhatsAppNo.Links[0]));

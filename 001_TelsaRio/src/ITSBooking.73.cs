@@ -79,7 +79,7 @@ namespace TelsaRio
                 // This flag is only assigned here. It is set back to false further down, before
                 // anything reads it.
                 isMagicBoxCharge = AppShared.ConvertToBoolean(objPROP_SaveTicket.JM_IsMagicBoxCharge) == true;
-                intBMCharge = GetMBChargeAmt(objPROP_SaveTicket.RT_RouteTimeID);
+                intBMCharge = GetMagicBoxCharge(objPROP_SaveTicket.RT_RouteTimeID);
                 // The MagicBox prompt appears only when the route row has the charge turned off
                 // and the route time has a positive amount. Answering No sets the amount to zero,
                 // so no MB charge is added anywhere below. When the row already has the flag on,
@@ -104,7 +104,7 @@ namespace TelsaRio
                 isInsuranceCharge = AppShared.ConvertToBoolean(objPROP_SaveTicket.JM_InsuranceCharges) == true;
                 if (objPROP_SaveTicket.JM_InsuranceCharges == 0)
                 {
-                    intInsCharge = GetInsuranceChargeAmt(objMainCityTimeProp.RT_RouteTimeID);
+                    intInsCharge = GetInsuranceCharge(objMainCityTimeProp.RT_RouteTimeID);
                 }
 
                 // Both flags are cleared after the charges are taken, so the local amounts are the
@@ -547,7 +547,7 @@ namespace TelsaRio
 
                 if (isValid)
                 {
-                    LastBookingDetail(objLastBooking);
+                    SetLastBookingInfo(objLastBooking);
                 }
             }
             catch (Exception ex)

@@ -313,7 +313,7 @@ namespace TelsaRio
             // A non-zero cancelStatus takes this branch. Amenities are reset and wallet refunds go
             // out here, and flag still holds the BookingCancel result, which decides whether the
             // SMS below is sent.
-            ITSDatabase.AddPNRWiseAmenities(pnrNo, "", (int) bookingType, 0);
+            SelvoLin.AddPNRWiseAmenities(pnrNo, "", (int) bookingType, 0);
             if ((int) bookingType == 4 && beforeId == 127 && ITSCompanySetting.OS_IsAllowQRCodeBooking)
             {
               if (rowBookingTypeId == 4 && beforeId == 127 && !string.IsNullOrEmpty(AppShared.SafeString(row["OnlineWalletOrderNo"])) && AppShared.ConvertToDouble(row["WCD_RefundAmount"]) > 0.0)
@@ -340,7 +340,7 @@ namespace TelsaRio
           }
           this.selectedRouteTime.RT_RouteTimeID = AppShared.ConvertToInt32(row["RT_RouteTimeID"]);
           this.ApplyColorCode();
-          this.ShowLastBooking(lastBooking);
+          this.SetLastBookingInfo(lastBooking);
           // The seat layout is redrawn only for single cancels and only when nothing is waiting.
           // Multi-cancel callers refresh for themselves.
           if (!isMultiCancel)

@@ -165,7 +165,7 @@ namespace TelsaRio
             }
             catch (Exception ex)
             {
-                ZalviRen.Show(ex.Message, "Seat Wise Rate", ZalviRen.MessageIcon.Stop);
+                ZalviRen.Show(ex.Message, "Seat Wise Rate", ZalviRen.MessageIcon.Error);
             }
             return isSeatWiseFare;
         }
@@ -264,7 +264,7 @@ namespace TelsaRio
             }
             catch (Exception ex)
             {
-                ZalviRen.Show(ex.Message, "Seat Wise Rate", ZalviRen.MessageIcon.Stop);
+                ZalviRen.Show(ex.Message, "Seat Wise Rate", ZalviRen.MessageIcon.Error);
             }
             return isSeatWiseFare;
         }

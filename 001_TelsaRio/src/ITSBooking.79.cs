@@ -195,7 +195,7 @@ namespace TelsaRio
                             if (FromSeatType != ToSeatType && (int)FromSeatType != (int)ITSCode.ClsDefination.TripStatus.COMPLETED && (int)ToSeatType != (int)ITSCode.ClsDefination.TripStatus.COMPLETED && CurrentSeatEDID == PNRSeatEDID && (PNRSeatEDID != 0))
                             {
                                 _input = "Sorry! Booking Already Exist on Seat No. " + PNRSeatEDID.ToString() + ", Do You want to change?";
-                                if (ZalviRen.Show(_input, "Information", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == System.Windows.Forms.DialogResult.No)
+                                if (ZalviRen.Show(_input, "Information", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)
                                 {
                                     // HideSeatArrangmentForm: centralized Seat Arrangement close handler.
                                     HideSeatArrangmentForm();

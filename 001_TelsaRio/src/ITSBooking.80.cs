@@ -272,7 +272,7 @@ namespace TelsaRio
                     // phone grid.
                     if (mPHONE_WAIT_COUNT_PNRNO == 3)
                     {
-                        if (ZalviRen.Show("Default Stop Count is 3 ,Do you want to continue ??", "Message", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Default, ZalviRen.MessageIcon.Question) == ZalviRen.MessageResult.No)
+                        if (ZalviRen.Show("Default Stop Count is 3 ,Do you want to continue ??", "Message", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)
                         {
                             FillByOption();
 
@@ -413,7 +413,7 @@ namespace TelsaRio
                 if (mPHONE_WAIT_COUNT_PNRNO == 1)
                 {
 
-                    if (ZalviRen.Show("Default Stop Count is 1 ,Do you want to continue ??", "Message", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Default, ZalviRen.MessageIcon.Question) == ZalviRen.MessageResult.No)
+                    if (ZalviRen.Show("Default Stop Count is 1 ,Do you want to continue ??", "Message", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)
                     {
                         cmd_av_search.Focus();
                         return;

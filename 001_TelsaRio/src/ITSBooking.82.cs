@@ -32,9 +32,9 @@ namespace TelsaRio
                 // it runs whenever the screen is in Phone mode, whatever search mode is selected.
                 if (booking_Type == AppShared.BookingType.Phone)
                 {
-                    DialogResult dialog_rslt = ZalviRen.Show("Are you sure you want to check details of waiting list passenger and book seat by SA employee ?", Application.ProductName, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question);
+                    ZalviRen.DialogResult dialog_rslt = ZalviRen.Show("Are you sure you want to check details of waiting list passenger and book seat by SA employee ?", Application.ProductName, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question);
 
-                    if (dialog_rslt == DialogResult.Yes)
+                    if (dialog_rslt == ZalviRen.DialogResult.Yes)
                     {
                         #region ***************Save Old Value *********************
 
@@ -63,7 +63,7 @@ namespace TelsaRio
                             if (oldJourneyType == (int)AppShared.JourneyType.WaitingCount)
                                 srchBy = AppShared.SearchBy.WaitingCount;
                             else if (oldJourneyType == (int)AppShared.JourneyType.PNRNo)
-                                srchBy = AppShared.SearchBy.PNRNo;
+                                srchBy = AppShared.SearchBy.PNRNO;
                             else if (oldJourneyType == (int)AppShared.JourneyType.SeatNo)
                                 srchBy = AppShared.SearchBy.SeatNo;
                             else if (oldJourneyType == (int)AppShared.JourneyType.PhoneNo)
@@ -102,7 +102,7 @@ namespace TelsaRio
                     if (journeyType == (int)AppShared.JourneyType.WaitingCount)
                         srchBy = AppShared.SearchBy.WaitingCount;
                     else if (journeyType == (int)AppShared.JourneyType.PNRNo)
-                        srchBy = AppShared.SearchBy.PNRNo;
+                        srchBy = AppShared.SearchBy.PNRNO;
                     else if (journeyType == (int)AppShared.JourneyType.SeatNo)
                         srchBy = AppShared.SearchBy.SeatNo;
                     else if (journeyType == (int)AppShared.JourneyType.PhoneNo)
@@ -181,7 +181,7 @@ namespace TelsaRio
                     return lsvalue;
                 }
 
-                if (srchBy == AppShared.SearchBy.PNRNo)
+                if (srchBy == AppShared.SearchBy.PNRNO)
                 {
                     lsvalue = false;
 
@@ -543,7 +543,7 @@ namespace TelsaRio
 
                     // IsValidPhoneNo returns the normalised number through the same variable, so
                     // the normalised number is what the search uses.
-                    if (!IsValidPhoneNo(phoneNo, out phoneNo))
+                    if (!ITSDatabase.ValidatePhoneNo(phoneNo, out phoneNo))
                     {
                         strMsg = "Invalid Phone No";
                         ZalviRen.Show(strMsg, Application.ProductName, ZalviRen.MessageIcon.Warning);
@@ -624,7 +624,7 @@ namespace TelsaRio
                 // Booking types that need contact details put the caret on the type combo or the
                 // phone box. Other types go to the first passenger name when full passenger
                 // details are enabled.
-                if (booking_Typeid == AppShared.BookingType.Phone || booking_Typeid == AppShared.BookingType.Agent || booking_Typeid == AppShared.BookingType.Guest || booking_Typeid == AppShared.BookingType.Branch || booking_Typeid == AppShared.BookingType.Online)
+                if (booking_Typeid == AppShared.BookingType.Phone || booking_Typeid == AppShared.BookingType.Agent || booking_Typeid == AppShared.BookingType.Guest || booking_Typeid == AppShared.BookingType.Branch || booking_Typeid == AppShared.BookingType.ONLINE)
                 {
                     if (cmbBookingType.Enabled)
                     {

@@ -59,7 +59,7 @@ namespace TelsaRio
                             // booking border are gone before the form state is rebuilt.
                             pnlSeatLayout.Controls.Clear();
                             pnlBookingBorder.Controls.Clear();
-                            ResetBookingForm();
+                            ResetBookingState(this, EventArgs.Empty);
                             bIsTicketInputEventOn = IntegerPool.Get(133480) != 0;
                             bIsTicketInputChangeEvent = IntegerPool.Get(133484) != 0;
                             // Errors while the combo value is set back are ignored. If one
@@ -187,7 +187,7 @@ namespace TelsaRio
                         {
                             // This dialog result opens the booking stored in
                             // mPHONE_WAIT_COUNT_PNRNO, which the phone grid sets before it closes.
-                            LoadBookingByPNR(AppShared.mPHONE_WAIT_COUNT_PNRNO);
+                            LoadBookingByPNRNo(AppShared.mPHONE_WAIT_COUNT_PNRNO);
                         }
                         else
                         {
@@ -453,7 +453,7 @@ namespace TelsaRio
                         // disabled using a pool flag.
                         if (!CheckBookingRights(rightsTicket))
                         {
-                            ResetBookingForm();
+                            ResetBookingState(this, EventArgs.Empty);
                             ClearSeatSelection();
                             txtSearch.Text = "";
                             txtSearch.Enabled = IntegerPool.Get(133928) != 0;
@@ -473,7 +473,7 @@ namespace TelsaRio
                         // resets the booking form and leaves the search box as it is.
                         if (!CheckModifyRights(rightsTicket, modifyData, ref allowModify))
                         {
-                            ResetBookingForm();
+                            ResetBookingState(this, EventArgs.Empty);
                             return result;
                         }
 
@@ -542,7 +542,7 @@ namespace TelsaRio
                     if ((int)enumSearch == IntegerPool.Get(134024))
                     {
                         string phoneNo = txtSearch.Text.ToString();
-                        if (!IsValidPhoneNo(phoneNo, out phoneNo))
+                        if (!ITSDatabase.ValidatePhoneNo(phoneNo, out phoneNo))
                         {
                             mstr = StringPool.Get(221383);
                             ZalviRen.Show(mstr, StringPool.Get(274), (ZalviRen.MessageIcon)IntegerPool.Get(134028));
@@ -566,7 +566,7 @@ namespace TelsaRio
                         // Any change to one branch has to be made in the other as well.
                         if (phoneGridResult == StringPool.Get(22836))
                         {
-                            LoadBookingByPNR(AppShared.mPHONE_WAIT_COUNT_PNRNO);
+                            LoadBookingByPNRNo(AppShared.mPHONE_WAIT_COUNT_PNRNO);
                         }
                         else
                         {
@@ -638,7 +638,7 @@ namespace TelsaRio
                         }
                         // The form is reset after every pending-amount lookup, whether or not rows
                         // were found and whether or not the right was present.
-                        ResetBookingForm();
+                        ResetBookingState(this, EventArgs.Empty);
                         return result;
                     }
                     #endregion
@@ -654,7 +654,7 @@ namespace TelsaRio
                             return result;
                         }
                         ZalviRen.Show(StringPool.Get(221479), StringPool.Get(274), (ZalviRen.MessageIcon)IntegerPool.Get(134096));
-                        ResetBookingForm();
+                        ResetBookingState(this, EventArgs.Empty);
                         return result;
                     }
                     #endregion
@@ -685,7 +685,7 @@ namespace TelsaRio
                     if ((int)enumSearch == IntegerPool.Get(134108))
                     {
                         string phoneNo = txtSearch.Text.ToString();
-                        if (!IsValidPhoneNo(phoneNo, out phoneNo))
+                        if (!ITSDatabase.ValidatePhoneNo(phoneNo, out phoneNo))
                         {
                             mstr = StringPool.Get(221383);
                             ZalviRen.Show(mstr, StringPool.Get(274), (ZalviRen.MessageIcon)IntegerPool.Get(134112));
@@ -1180,7 +1180,7 @@ namespace TelsaRio
                     if ((int)enumSearch == IntegerPool.Get(134736))
                     {
                         string phoneNo = txtSearch.Text.ToString();
-                        if (!IsValidPhoneNo(phoneNo, out phoneNo))
+                        if (!ITSDatabase.ValidatePhoneNo(phoneNo, out phoneNo))
                         {
                             mstr = StringPool.Get(221383);
                             ZalviRen.Show(mstr, StringPool.Get(274), (ZalviRen.MessageIcon)IntegerPool.Get(134740));

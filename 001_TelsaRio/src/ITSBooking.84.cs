@@ -39,7 +39,7 @@ namespace TelsaRio
 
                     // Only an explicit Yes continues. No, the default button, returns focus to the
                     // checkbox and stops before any report opens.
-                    if (ZalviRen.Show("Are You Sure To Print Arragement Report With Out Pending Amount..? ", BusMsgBoxTitle, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.MessageReturn.Yes)
+                    if (ZalviRen.Show("Are You Sure To Print Arragement Report With Out Pending Amount..? ", BusMsgBoxTitle, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                     {
                     }
                     else

@@ -41,7 +41,7 @@ namespace TelsaRio
                 }
                 if (this.cba82b0b89c5dee4f331ee3684b8598a4.Columns[e.ColumnIndex].HeaderText.ToUpper() == "Cancel".ToUpper())
                 {
-                    if (ZalviRen.Show("Do you want to cancel the Ticket then press Yes else No", "ITS", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.First, ZalviRen.MessageIcon.Question) == DialogResult.No)
+                    if (ZalviRen.Show("Do you want to cancel the Ticket then press Yes else No", "ITS", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)
                     {
                         return;
                     }
@@ -106,7 +106,7 @@ namespace TelsaRio
                         return;
                     }
                     // Answering No does not return here, so control continues to the checks below.
-                    if (ZalviRen.Show("Do you want to print the Ticket then press Yes else No", "ITS", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.First, ZalviRen.MessageIcon.Question) == DialogResult.Yes)
+                    if (ZalviRen.Show("Do you want to print the Ticket then press Yes else No", "ITS", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                     {
                         Application.DoEvents();
                         // Forces a full collection before printing.
@@ -127,10 +127,10 @@ namespace TelsaRio
                     if (dataTable1.Rows.Count <= 1)
                     {
                         this.c1835202d36707be111cd9956dcf85087 = (str == "" ? "No Data In List" : str);
-                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", ZalviRen.MessageIcon.Hand);
+                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", ZalviRen.MessageIcon.Error);
                         return;
                     }
-                    if (ZalviRen.Show("Do you want to duplicate print the Ticket then press Yes else No", "ITS", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.First, ZalviRen.MessageIcon.Question) == DialogResult.Yes)
+                    if (ZalviRen.Show("Do you want to duplicate print the Ticket then press Yes else No", "ITS", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                     {
                         // The second argument is 1; its meaning is set by the called method.
                         bool flag1 = this.cbe2f7989b0e27aaf7dc36ea52228fab5(dataTable1, 1);
@@ -202,14 +202,14 @@ namespace TelsaRio
                     if (!SyteVel.HasPhoneAutoCancel)
                     {
                         this.c1835202d36707be111cd9956dcf85087 = "You cannot change the phone reservation type";
-                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", ZalviRen.MessageIcon.Exclamation);
+                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", ZalviRen.MessageIcon.Warning);
                     }
                     else
                     {
                         // Built from the combos as "hh:mm AM/PM", for example "05:30 PM". The same
                         // text is shown in the prompt and sent to the update.
                         string str5 = string.Concat(this.cmbPhoneHours.Text, ":", this.cmbPhoneMin.Text, " ", this.cmbPhoneAMPM.Text);
-                        if (ZalviRen.Show(string.Concat("Do you want to update it's auto cancellation time to ", str5, " for the pnr ", pnrNo, " then press Yes else No"), "ITS", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.First, ZalviRen.MessageIcon.Question) == DialogResult.Yes)
+                        if (ZalviRen.Show(string.Concat("Do you want to update it's auto cancellation time to ", str5, " for the pnr ", pnrNo, " then press Yes else No"), "ITS", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                         {
                             bool flag3 = false;
                             // The returned flag drives the seat refresh, and the out flag
@@ -246,7 +246,7 @@ namespace TelsaRio
                             if (!flag3)
                             {
                                 this.c1835202d36707be111cd9956dcf85087 = "Error while updating the phone reservation auto cancel type!";
-                                ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", ZalviRen.MessageIcon.Hand);
+                                ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", ZalviRen.MessageIcon.Error);
                             }
                         }
                         // Whether the user answered Yes or No, the row goes back to InActive and

@@ -250,7 +250,7 @@ namespace TelsaRio
 
                         if (!isFound)
                         {
-                            ZalviRen.Show("USER RIGHTS !  SiteAccess : " + AppShared.UserRightsGA.SiteAccess, AppCode.ITS_Msg_Title_ERROR, ZalviRen.MessageIcon.Hand);
+                            ZalviRen.Show("USER RIGHTS !  SiteAccess : " + AppShared.UserRightsGA.SiteAccess, AppCode.ITS_Msg_Title_ERROR, ZalviRen.MessageIcon.Error);
 
                             // Only entries at even positions (0, 2, 4 and so on) are passed to
                             // TaskKill, unchanged and including their extension.

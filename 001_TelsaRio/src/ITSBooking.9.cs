@@ -486,7 +486,7 @@ namespace TelsaRio
                                             (ctrl as Button).ForeColor = TelsaRio.DataBase.ITSGeneral.Hexa_ColorCode(AppShared.BookingChartTextColor[0]);
                                         }
                                     }
-                                    else if (iBookType == AppShared.BookingType.WAITING)
+                                    else if (iBookType == AppShared.BookingType.Waiting)
                                     {
                                         if (AppShared.BookingChartTextColor.Length >= 2)
                                         {
@@ -510,7 +510,7 @@ namespace TelsaRio
                                                 iSR++;
                                             }
                                         }
-                                        else if (iAgentType == (int)AppShared.AgentType.AGENT)
+                                        else if (iAgentType == (int)AppShared.AgentType.Agent)
                                         {
                                             if (AppShared.BookingChartTextColor.Length >= 5)
                                             {
@@ -565,7 +565,7 @@ namespace TelsaRio
                                             (ctrl as Button).ForeColor = TelsaRio.DataBase.ITSGeneral.Hexa_ColorCode(AppShared.BookingChartTextColor[9]);
                                         }
                                     }
-                                    else if (iBookType == AppShared.BookingType.OPEN)
+                                    else if (iBookType == AppShared.BookingType.Open)
                                     {
                                         if (AppShared.BookingChartTextColor.Length >= 11)
                                         {

@@ -45,7 +45,7 @@ namespace TelsaRio
 			// false offers "create".
 			TempMSG += "Do you want to " + (is_btn_prebooked_true ? "cancel" : "create") + " a Prebooking?";
 
-			if(ZalviRen.Show(TempMSG, "Info", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == DialogResult.Yes) {
+			if(ZalviRen.Show(TempMSG, "Info", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes) {
 				// Every branch assigns Branch_User_Id except a negative Admin_User_Id, which
 				// assigns itself.
 				int UserId = 0;

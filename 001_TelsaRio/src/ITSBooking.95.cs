@@ -270,7 +270,7 @@ namespace TelsaRio
 
         private void Error_pictureBox_DoubleClick(object sender, EventArgs e)
         {
-            if (ZalviRen.Show("Do You Wand To Close the Calendar?", "Message", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.MessageResult.Yes)
+            if (ZalviRen.Show("Do You Wand To Close the Calendar?", "Message", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
             {
                 // Kill follows Exit so the process ends even if forms or threads would keep it
                 // alive.
@@ -309,7 +309,7 @@ namespace TelsaRio
             // returns focus to the grid, and single mode prints directly.
             if (GridSelectMode == GridSelectModes.MultipleRows)
             {
-                if (ZalviRen.Show("Print For Selected Rows\nDo You want to Continue.", "Message", ZalviRen.MessageButtons.OKCancel, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.MessageResult.OK)
+                if (ZalviRen.Show("Print For Selected Rows\nDo You want to Continue.", "Message", ZalviRen.MessageButtons.OK_Cancel, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Ok)
                 {
                     LoadPrintType();
                 }

@@ -23,7 +23,7 @@ namespace TelsaRio
                 // The dialog gets a copy of the schedule table, so filtering or editing inside it
                 // leaves this form's dtRouteTimeCount unchanged.
                 DataTable dtRouteTimeCount = new DataTable();
-                dtRouteTimeCount = this.dtRouteTimeCount.Copy();
+                dtRouteTimeCount = dtRouteTimeCount.Copy();
                 // The shared ID is seeded with the current selection. A later mismatch then means
                 // the user picked a different schedule in a dialog. If it were left stale, the
                 // comparisons below could trigger a reload without any user choice.
@@ -106,8 +106,8 @@ namespace TelsaRio
                         // The last from/to IDs come from FromCityID/ToCityID. The JM_ columns
                         // supply the pair used to match the counter schedule table below. These
                         // are different columns and are not interchangeable.
-                        this.LastFromId = AppShared.ConvertToInt32(dtRTSort.Rows[0]["FromCityID"]);
-                        this.LastToId = AppShared.ConvertToInt32(dtRTSort.Rows[0]["ToCityID"]);
+                        LastFromId = AppShared.ConvertToInt32(dtRTSort.Rows[0]["FromCityID"]);
+                        LastToId = AppShared.ConvertToInt32(dtRTSort.Rows[0]["ToCityID"]);
                         _intFromID = AppShared.ConvertToInt32(dtRTSort.Rows[0]["JM_FromCityId"]);
                         _intToID = AppShared.ConvertToInt32(dtRTSort.Rows[0]["JM_ToCityId"]);
                         // DoEvents lets the form repaint and handle pending input between the slow
@@ -118,7 +118,7 @@ namespace TelsaRio
 
                         System.Windows.Forms.Application.DoEvents();
                         int _intRouteTimeID;
-                        DataTable dtRouteTimeCntFiltered = this.dtRouteTimeCount.Copy();
+                        DataTable dtRouteTimeCntFiltered = dtRouteTimeCount.Copy();
                         if (dtRouteTimeCntFiltered.Rows.Count > 0)
                         {
                             // The column names contain a dot, so they must match the schedule
@@ -139,7 +139,7 @@ namespace TelsaRio
                         // The ID is re-read from the combo rather than from the filtered row, so
                         // the two cases above feed the same lookup.
                         _intRouteTimeID = AppShared.ConvertToInt32(this.cmb_RouteTimeCount.SelectedValue);
-                        dtRouteTimeCntFiltered = this.dtRouteTimeCount.Copy();
+                        dtRouteTimeCntFiltered = dtRouteTimeCount.Copy();
                         if (dtRouteTimeCntFiltered.Rows.Count > 0)
                         {
                             dtRouteTimeCntFiltered.DefaultView.RowFilter = "RT_RouteTimeID=" + _intRouteTimeID;

@@ -7,8 +7,7 @@ using System.Drawing.Printing;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
-using AppShared;
-using AppShared.Properties;
+using static TelsaRio.AppShared;
 using TelsaRio.Class;
 using TelsaRio.DataBase;
 namespace TelsaRio
@@ -38,7 +37,7 @@ namespace TelsaRio
         private Button button1;
         private Control control1;
         private PROP_SeatWiseFare seatWiseFare;
-        private TelsaRio.Class.Properties.PROP_CurBookingVars curBookingVars;
+        private TelsaRio.Class.Properties.PROP_CurBookingVars curBookingVars { get { return c2b74b71f18f61206f2ef0788f969e3d7; } set { c2b74b71f18f61206f2ef0788f969e3d7 = value; } }
         private PROP_OtherCompanyRights otherCompanyRights;
         private TelsaRio.Class.Properties.PROP_ChartSMS chartSms;
         private TelsaRio.Class.Properties.PROP_ModifyData modifyData;
@@ -557,7 +556,6 @@ namespace TelsaRio
         private System.Windows.Forms.Timer timer8;
         private Panel panel21;
         private Label label67;
-        public ComboBox cmb_RouteTimeCount;
         private System.Windows.Forms.Timer timer9;
         private Panel panel22;
         private Label label68;
@@ -748,7 +746,6 @@ namespace TelsaRio
         private BackgroundWorker worker59;
         private LinkLabel linkLabel21;
         private Label label143;
-        public ToolTip btn_ToolTip;
         private System.Windows.Forms.Timer timer13;
         private PictureBox pictureBox21;
         private Panel panel37;
@@ -821,7 +818,6 @@ namespace TelsaRio
         private Label label169;
         private PictureBox pictureBox30;
         private CheckBox checkBox4;
-        public DateTimePicker DtpDateTime;
         private PictureBox pictureBox31;
         private Panel panel50;
         private Label label170;

@@ -40,7 +40,7 @@ namespace TelsaRio
                 if (SaveData.SaveResp.PrintData.Tables.Count > 0)
                     blnPrintDefault = AppShared.ConvertToBoolean(1);
 
-            if ((int)SaveData.TranType == (int)AppShared.TransactionType.MODIFY)
+            if ((int)SaveData.TranType == (int)AppShared.TransactionType.Modify)
                 LstBook.PNRNo = SaveData.JM_PNRNO.ToString();
 
             // The server reply object carries these change flags from shared state, so the checks
@@ -121,8 +121,8 @@ namespace TelsaRio
                 // Amenities are saved in the background, except for a modified booking that is
                 // both a phone booking and a branch online type.
                 if (SyteVel.OS_AllowToSetAmenities)
-                    if ((int)SaveData.TranType != (int)AppShared.TransactionType.MODIFY
-                        || ((int)SaveData.BTM_BookingTypeID != (int)AppShared.BookingType.PHONE || (int)SaveData.CAM_IsOnline != (int)AppShared.BookingType.BRANCH))
+                    if ((int)SaveData.TranType != (int)AppShared.TransactionType.Modify
+                        || ((int)SaveData.BTM_BookingTypeID != (int)AppShared.BookingType.Phone || (int)SaveData.CAM_IsOnline != (int)AppShared.BookingType.Branch))
                         bgAmenity.RunWorkerAsync(SaveData);
             }
             else
@@ -183,7 +183,7 @@ namespace TelsaRio
                 ResetForModify(true);
                 TranType = SaveData.TranType;
                 lblPNRAgent.Text = SaveData.JM_PNRNO.ToString();
-                Enable_or_Disable_Controls(AppShared.OperationType.MODIFY);
+                Enable_or_Disable_Controls(AppShared.OperationType.Modify);
                 return;
             }
             if (SaveData.SaveResp.CheckRT_TimeChange)
@@ -194,7 +194,7 @@ namespace TelsaRio
                 ResetForModify(true);
                 TranType = SaveData.TranType;
                 lblPNRAgent.Text = SaveData.JM_PNRNO.ToString();
-                Enable_or_Disable_Controls(AppShared.OperationType.MODIFY);
+                Enable_or_Disable_Controls(AppShared.OperationType.Modify);
                 return;
             }
 
@@ -206,16 +206,16 @@ namespace TelsaRio
             if (SaveData.SaveResp.RouteTimeStatus == false) // Route time active
             {
                 // A phone booking never prints here.
-                if (blnPrintDefault && SaveData.SaveResp.IsSuccess && (int)bookingTypeForPrint != (int)AppShared.BookingType.PHONE)
+                if (blnPrintDefault && SaveData.SaveResp.IsSuccess && (int)bookingTypeForPrint != (int)AppShared.BookingType.Phone)
                 {
                     PrintMethodMm(SaveData.SaveResp.PrintData);
                 }
-                else if ((int)bookingTypeForPrint == (int)AppShared.BookingType.BRANCH)
+                else if ((int)bookingTypeForPrint == (int)AppShared.BookingType.Branch)
                 {
                     // This path runs for a new branch booking, or when a phone booking is changed
                     // into a branch booking.
                     if ((int)SaveData.TranType == (int)AppShared.TransactionType.NEW
-                        || ((int)SaveData.TranType == (int)AppShared.TransactionType.MODIFY && (int)mModifyData.BTM_BookingTypeID == (int)AppShared.BookingType.PHONE))
+                        || ((int)SaveData.TranType == (int)AppShared.TransactionType.Modify && (int)mModifyData.BTM_BookingTypeID == (int)AppShared.BookingType.Phone))
                     {
                         if (SaveData.JM_ISQRCode == 1 && ITSCompanySetting.OS_IsAllowQRCodeBooking)
                         {
@@ -228,7 +228,7 @@ namespace TelsaRio
                                         PrintMethodMm(SaveData.SaveResp.PrintData);
                         }
 
-                        else if (ITSCompanySetting.OS_IsAllowAgentQRCodeBooking && (int)bookingTypeForPrint == (int)AppShared.BookingType.AGENT && AppShared.IsAgentQRCode)
+                        else if (ITSCompanySetting.OS_IsAllowAgentQRCodeBooking && (int)bookingTypeForPrint == (int)AppShared.BookingType.Agent && AppShared.IsAgentQRCode)
                         {
                             // The agent QR path only runs when the company allows agent QR, the
                             // print type is AGENT and the shared agent-QR flag is set. This block
@@ -311,16 +311,16 @@ namespace TelsaRio
                 }
                 // The list covers every booking type that can trigger an e-mail for a new booking.
                 if ((int)SaveData.TranType == (int)AppShared.TransactionType.NEW)
-                    if ((int)bookingTypeForPrint == (int)AppShared.BookingType.BRANCH ||
-                        (int)bookingTypeForPrint == (int)AppShared.BookingType.PHONE ||
+                    if ((int)bookingTypeForPrint == (int)AppShared.BookingType.Branch ||
+                        (int)bookingTypeForPrint == (int)AppShared.BookingType.Phone ||
                         (int)bookingTypeForPrint == (int)AppShared.BookingType.B2C ||
-                        (int)bookingTypeForPrint == (int)AppShared.BookingType.AGENT ||
+                        (int)bookingTypeForPrint == (int)AppShared.BookingType.Agent ||
                         (int)bookingTypeForPrint == (int)AppShared.BookingType.ONLINE ||
                         (int)bookingTypeForPrint == (int)AppShared.BookingType.GENERAL_AGENT ||
                         (int)bookingTypeForPrint == (int)AppShared.BookingType.IVR ||
                         (int)bookingTypeForPrint == (int)AppShared.BookingType.QR ||
                         (int)bookingTypeForPrint == (int)AppShared.BookingType.CRM ||
-                        (int)bookingTypeForPrint == (int)AppShared.BookingType.OPEN)
+                        (int)bookingTypeForPrint == (int)AppShared.BookingType.Open)
                     {
                         try
                         {
@@ -330,12 +330,12 @@ namespace TelsaRio
                             // A branch booking matches when either the confirm or the branch
                             // e-mail right is granted. An agent booking needs the right that
                             // matches its agent type, taken from CAM_IsOnline.
-                            if (bookingTypeForPrint == AppShared.BookingType.BRANCH && AppShared.EmailRights.AllowConfirmEmail
-                                || ((int)bookingTypeForPrint == (int)AppShared.BookingType.PHONE && AppShared.EmailRights.AllowPhoneEmail)
-                                || ((int)bookingTypeForPrint == (int)AppShared.BookingType.BRANCH && AppShared.EmailRights.AllowBranchEmail)
-                                || ((int)bookingTypeForPrint == (int)AppShared.BookingType.AGENT && AppShared.EmailRights.AllowGENERALAgentEmail && (int)SaveData.CAM_IsOnline == (int)0)
-                                || ((int)bookingTypeForPrint == (int)AppShared.BookingType.AGENT && AppShared.EmailRights.AllowONLINEAgentEmail && (int)SaveData.CAM_IsOnline == (int)AppShared.AgentType.ONLINEAGENT)
-                                || ((int)bookingTypeForPrint == (int)AppShared.BookingType.AGENT && AppShared.EmailRights.AllowAPIAgentEmail && (int)SaveData.CAM_IsOnline == (int)AppShared.AgentType.APIAGENT)
+                            if (bookingTypeForPrint == AppShared.BookingType.Branch && AppShared.EmailRights.AllowConfirmEmail
+                                || ((int)bookingTypeForPrint == (int)AppShared.BookingType.Phone && AppShared.EmailRights.AllowPhoneEmail)
+                                || ((int)bookingTypeForPrint == (int)AppShared.BookingType.Branch && AppShared.EmailRights.AllowBranchEmail)
+                                || ((int)bookingTypeForPrint == (int)AppShared.BookingType.Agent && AppShared.EmailRights.AllowGENERALAgentEmail && (int)SaveData.CAM_IsOnline == (int)0)
+                                || ((int)bookingTypeForPrint == (int)AppShared.BookingType.Agent && AppShared.EmailRights.AllowONLINEAgentEmail && (int)SaveData.CAM_IsOnline == (int)AppShared.AgentType.ONLINEAGENT)
+                                || ((int)bookingTypeForPrint == (int)AppShared.BookingType.Agent && AppShared.EmailRights.AllowAPIAgentEmail && (int)SaveData.CAM_IsOnline == (int)AppShared.AgentType.APIAGENT)
                                 || ((int)bookingTypeForPrint == (int)AppShared.BookingType.B2C && AppShared.EmailRights.AllowB2CAgentEmail && (int)SaveData.CAM_IsOnline == (int)AppShared.AgentType.B2CAGENT)
                                 || ((int)bookingTypeForPrint == (int)AppShared.BookingType.ONLINE && AppShared.EmailRights.AllowGuestEmail)
                                 || ((int)bookingTypeForPrint == (int)AppShared.BookingType.ONLINE && AppShared.EmailRights.AllowBankCardEmail)
@@ -388,7 +388,7 @@ namespace TelsaRio
 
             if ((int)SaveData.TranType == 0)
             {
-                if (SaveData.SaveResp.IsSuccess && (int)SaveData.BTM_BookingTypeID == (int)AppShared.BookingType.PHONE && SyteVel.HasPhoneAutoCancel)
+                if (SaveData.SaveResp.IsSuccess && (int)SaveData.BTM_BookingTypeID == (int)AppShared.BookingType.Phone && SyteVel.HasPhoneAutoCancel)
                 {
                     // All PNRs are joined with commas for the auto-cancel update, for example
                     // "1201,1202". The trailing comma is removed.
@@ -458,7 +458,7 @@ namespace TelsaRio
                 ToggleControls(false, "", SaveData);
                 ShowGreenTick.Image = Properties.Resources.SaveTicket;
                 TranType = AppShared.TransactionType.NEW;
-                ResetBookingForm();
+                ResetBookingState(this, EventArgs.Empty);
 
                 txtComments.Text = "";
                 txtComments.Enabled = AppShared.ConvertToBoolean(1);
@@ -478,7 +478,7 @@ namespace TelsaRio
                 RunToolTipWorker(Pickup);
 
                 // A phone booking gets an SMS only when it is a QR booking the company allows.
-                if ((int)SaveData.BTM_BookingTypeID != (int)AppShared.BookingType.PHONE)
+                if ((int)SaveData.BTM_BookingTypeID != (int)AppShared.BookingType.Phone)
                 {
                     SendSMS(SaveData.mSMSData);
                 }

@@ -93,7 +93,7 @@ namespace TelsaRio
 				{
 					if (ZalviRen.Show("Do You Want To View Map?", "Are You Sure",
 						ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2,
-						ZalviRen.MessageIcon.Question) == System.Windows.Forms.DialogResult.Yes)
+						ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
 					{
 						Open_External_Bus_Map();
 					}

@@ -77,12 +77,12 @@ namespace TelsaRio
                     }
                     else if (confirmsendEmailSms == (int)AppShared.EmailSms.Agent)
                     {
-                        if (agentType == AppShared.AgentType.GENERAL && AppShared.EmailRights.AllowGENERALAgentEmail == true)
+                        if (agentType == AppShared.AgentType.General && AppShared.EmailRights.AllowGENERALAgentEmail == true)
                         {//Genral Agent Email
                             Chk_Send_Confirm_Message = true;
                             EmailID = "General Agent Email";
                         }
-                        else if (agentType == AppShared.AgentType.ONLINE && AppShared.EmailRights.AllowONLINEAgentEmail == true)
+                        else if (agentType == AppShared.AgentType.Online && AppShared.EmailRights.AllowONLINEAgentEmail == true)
                         {//Online Agent Email
                             Chk_Send_Confirm_Message = true;
                             EmailID = "Online Agent Email";
@@ -168,7 +168,7 @@ namespace TelsaRio
                 {
                     // An empty ITEMID means the lookup gave no reason, so a generic invalid-PNR
                     // text is shown instead.
-                    ZalviRen.Show(ITEMID == "" ? "Invalid PNR NO. !" : ITEMID, "Info", ZalviRen.MessageIcon.Exclamation);
+                    ZalviRen.Show(ITEMID == "" ? "Invalid PNR NO. !" : ITEMID, "Info", ZalviRen.MessageIcon.Warning);
                     EmptyPNRScreen();
                     cmbFromCity.Focus();
                 }

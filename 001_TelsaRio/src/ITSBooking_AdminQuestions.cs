@@ -330,7 +330,7 @@ namespace TelsaRio
                     return;
                 }
             }
-            ZalviRen.Show("Please Enter Conductor id Properly!", "ITS", ZalviRen.MessageIcon.Asterisk);
+            ZalviRen.Show("Please Enter Conductor id Properly!", "ITS", ZalviRen.MessageIcon.Information);
             cmbLocation.Focus();
         }
         #endregion

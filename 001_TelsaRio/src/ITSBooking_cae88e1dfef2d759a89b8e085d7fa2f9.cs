@@ -141,7 +141,7 @@ namespace TelsaRio
                         // pass through.
                         if (AppShared.UserRightsGA.AllowCancelAgentQuota == false && enBookingType == BookingType.CancelAgentQuotaTicket)
                         {
-                            ZalviRen.Show("Sorry, you don't have rights for cancel agent quota tickets.", "IT SOFTS AC", ZalviRen.MessageIcon.Stop);
+                            ZalviRen.Show("Sorry, you don't have rights for cancel agent quota tickets.", "IT SOFTS AC", ZalviRen.MessageIcon.Error);
                             if (blnSkipRefresh)
                             {
                                 if (blnResetFocus)

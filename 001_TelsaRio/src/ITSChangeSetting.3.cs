@@ -1,4 +1,3 @@
-using AppsetDBContext;
 using TelsaRio.DataBase;
 using Newtonsoft.Json.Linq;
 using System;

@@ -33,7 +33,7 @@ namespace TelsaRio
                                 {
                                     if (c7602d0c75306a08aa348d6926efa24f0.SelectedIndex == 0) 
                                     {
-                                        ZalviRen.Show("Please select the departure time.","",ZalviRen.MessageIcon.Exclamation);
+                                        ZalviRen.Show("Please select the departure time.","",ZalviRen.MessageIcon.Warning);
                                         c6fb72ffc6ec6ab71a4158998bcacef1d.Focus();
                                         return;
                                     }
@@ -47,7 +47,7 @@ namespace TelsaRio
                 {
                     if ((AppShared.ConvertToInt32(ccccac2207218b894c8fa43d11c86fca4.SelectedIndex) == 0))
                     {
-                        ZalviRen.Show("Please select the bus capacity.","",ZalviRen.MessageIcon.Exclamation);
+                        ZalviRen.Show("Please select the bus capacity.","",ZalviRen.MessageIcon.Warning);
                         ccccac2207218b894c8fa43d11c86fca4.Focus();
                         return;
                     }
@@ -75,7 +75,7 @@ namespace TelsaRio
                 {
                     if ((AppShared.ConvertToInt32(cac0b3e68388a3a6ab1b9d96a5b3f91e5.SelectedIndex) == 0))
                     {
-                        ZalviRen.Show("Please select the new stop.","",ZalviRen.MessageIcon.Exclamation);
+                        ZalviRen.Show("Please select the new stop.","",ZalviRen.MessageIcon.Warning);
                         cac0b3e68388a3a6ab1b9d96a5b3f91e5.Focus();
                         return;
                     }
@@ -85,7 +85,7 @@ namespace TelsaRio
                 {
                     if (string.IsNullOrEmpty(SelectedPickups))
                     {
-                        ZalviRen.Show("Please select the passengers.","",ZalviRen.MessageIcon.Exclamation);
+                        ZalviRen.Show("Please select the passengers.","",ZalviRen.MessageIcon.Warning);
                         c9fbb58e6f5cc755c54a7e83733a651b9.Focus();
                         return;
                     }
@@ -95,7 +95,7 @@ namespace TelsaRio
                 {
                     if ((AppShared.ConvertToInt32(c9b0a28358f5c7104e4eec01ceed3094a.SelectedIndex) == 0))
                     {
-                        ZalviRen.Show("Please select the old stop.","",ZalviRen.MessageIcon.Exclamation);
+                        ZalviRen.Show("Please select the old stop.","",ZalviRen.MessageIcon.Warning);
                         c9b0a28358f5c7104e4eec01ceed3094a.Focus();
                         return;
                     }

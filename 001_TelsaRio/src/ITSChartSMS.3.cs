@@ -120,7 +120,7 @@ namespace TelsaRio
       {
         // Return here confirms the dialog directly, passing the confirm button as sender. It runs
         // even if that button is currently disabled.
-        btnok_Click(c2156e991b5565a915bcbd560552eb04d, new EventArgs());
+        btnOK_Click_1(c2156e991b5565a915bcbd560552eb04d, new EventArgs());
       }
       if (e.KeyCode == Keys.Tab)
       {
@@ -279,7 +279,7 @@ namespace TelsaRio
       }
       else
       {
-        ZalviRen.Show("Select City", "Select", ZalviRen.MessageIcon.Hand);
+        ZalviRen.Show("Select City", "Select", ZalviRen.MessageIcon.Error);
         // Unchecks the option so the dialog does not stay in a state that needs a city; this
         // change raises the option's CheckedChanged again.
         cbf5b2f1302f7d38a52925ea9d426489a.Checked = false;

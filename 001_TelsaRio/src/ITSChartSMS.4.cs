@@ -244,10 +244,10 @@ namespace TelsaRio
                 // filled unfiltered.
                 flag = true;
                 dtBranch = ITSDatabase.Dt_SubCompany;
-                FillControlWithPassFilterString(cmbCity, dtBranch, "NAME", "NCODE", "");
+                bindCBO(cmbCity, dtBranch, "NAME", "NCODE", "");
                 flag = false;
                 dtcity = ITSDatabase.Dt_SubCompany;
-                FillControlWithPassFilterString(cmbBranchCode, dtcity, "NAME", "NCODE", "");
+                bindCBO(cmbBranchCode, dtcity, "NAME", "NCODE", "");
             }
             else
             {
@@ -303,7 +303,7 @@ namespace TelsaRio
 
                 // Branches are narrowed to the chosen city via DNCODE; a null SelectedValue throws
                 // and is shown in a message box.
-                FillControlWithPassFilterString(cmbBranchCode, dtBranch.Copy(), "NAME", "NCODE", "DNCODE=" + cmbCity.SelectedValue.ToString());
+                bindCBO(cmbBranchCode, dtBranch.Copy(), "NAME", "NCODE", "DNCODE=" + cmbCity.SelectedValue.ToString());
             }
             catch (Exception ex)
             {
@@ -346,11 +346,11 @@ namespace TelsaRio
                             // Typed text goes straight into a LIKE filter; letters, digits and
                             // '-', './' are the only characters that reach it, so no quote can
                             // break the expression.
-                            FillControlWithPassFilterString(cmbCity, dtBranch.Copy(), "NAME", "NCODE", "Name like '%" + txtTBookingName.Text.ToString() + "%'");
+                            bindCBO(cmbCity, dtBranch.Copy(), "NAME", "NCODE", "Name like '%" + txtTBookingName.Text.ToString() + "%'");
                         }
                         else if (Name == "cmbBranchCode".ToUpper())
                         {
-                            FillControlWithPassFilterString(cmbBranchCode, dtcity.Copy(), "NAME", "NCODE", "Name like '%" + txtTBookingName.Text.ToString() + "%' and DNCODE=" + (cmbCity.SelectedValue).ToString());
+                            bindCBO(cmbBranchCode, dtcity.Copy(), "NAME", "NCODE", "Name like '%" + txtTBookingName.Text.ToString() + "%' and DNCODE=" + (cmbCity.SelectedValue).ToString());
                         }
                     }
                 }
@@ -359,11 +359,11 @@ namespace TelsaRio
                     txtTBookingName.Text = "";
                     if (Name == "cmbCity".ToUpper())
                     {
-                        FillControlWithPassFilterString(cmbCity, dtBranch.Copy(), "NAME", "NCODE", "");
+                        bindCBO(cmbCity, dtBranch.Copy(), "NAME", "NCODE", "");
                     }
                     else if (Name == "cmbBranchCode".ToUpper())
                     {
-                        FillControlWithPassFilterString(cmbBranchCode, dtcity.Copy(), "NAME", "NCODE", "DNCODE=" + (cmbCity.SelectedValue).ToString());
+                        bindCBO(cmbBranchCode, dtcity.Copy(), "NAME", "NCODE", "DNCODE=" + (cmbCity.SelectedValue).ToString());
                     }
                 }
             }

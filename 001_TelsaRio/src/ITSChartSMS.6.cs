@@ -157,8 +157,6 @@ namespace TelsaRio
 			cboMCGroupNo.Size = new Size(285, 21);
 			cboMCGroupNo.TabIndex = 76;
 			cboMCGroupNo.Tag = "SHIPLINE";
-			cboMCGroupNo.DropDown += new EventHandler(cboMLevel_DropDown);
-			cboMCGroupNo.KeyPress += new KeyPressEventHandler(cboMDistrict_KeyPress);
 			cboMOperator.DropDownStyle = ComboBoxStyle.DropDownList;
 			cboMOperator.FlatStyle = FlatStyle.Flat;
 			cboMOperator.Font = new Font("Tahoma", 8.25f, FontStyle.Regular);
@@ -168,9 +166,6 @@ namespace TelsaRio
 			cboMOperator.Size = new Size(285, 21);
 			cboMOperator.TabIndex = 75;
 			cboMOperator.Tag = "OPERATOR";
-			cboMOperator.DropDown += new EventHandler(cboMLevel_DropDown);
-			cboMOperator.SelectedIndexChanged += new EventHandler(cboMC_SelectedIndexChanged);
-			cboMOperator.KeyPress += new KeyPressEventHandler(cboMDistrict_KeyPress);
 			lblMcGroup.AutoSize = true;
 			lblMcGroup.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
 			lblMcGroup.Location = new Point(1, 35);
@@ -195,7 +190,6 @@ namespace TelsaRio
 			rdbLast.TabIndex = 9;
 			rdbLast.Text = "ดำเนินการล่าสุดวันที่ :";
 			rdbLast.UseVisualStyleBackColor = true;
-			rdbLast.CheckedChanged += new EventHandler(rdbPickUpMPDB_CheckedChanged);
 			txtUnitDesc.BackColor = Color.White;
 			txtUnitDesc.BorderStyle = BorderStyle.FixedSingle;
 			txtUnitDesc.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -227,7 +221,6 @@ namespace TelsaRio
 			chkUnitShow.TabIndex = 20;
 			chkUnitShow.Text = "แสดงเฉพาะที่เลือก";
 			chkUnitShow.UseVisualStyleBackColor = true;
-			chkUnitShow.CheckedChanged += new EventHandler(chkUnitShow_CheckedChanged);
 			cboMLevel.DropDownHeight = 106;
 			cboMLevel.DropDownStyle = ComboBoxStyle.DropDownList;
 			cboMLevel.FlatStyle = FlatStyle.Flat;
@@ -313,7 +306,6 @@ namespace TelsaRio
 			rdbUnitAllLast.TabIndex = 18;
 			rdbUnitAllLast.Text = "รหัส / ทะเบียน รถ/ตู้";
 			rdbUnitAllLast.UseVisualStyleBackColor = true;
-			rdbUnitAllLast.CheckedChanged += new EventHandler(rdbMC_CheckedChanged);
 			rdbUnitEmployee.AutoSize = true;
 			rdbUnitEmployee.Checked = true;
 			rdbUnitEmployee.Font = new Font("Tahoma", 8.25f, FontStyle.Regular);
@@ -324,7 +316,6 @@ namespace TelsaRio
 			rdbUnitEmployee.TabStop = true;
 			rdbUnitEmployee.Text = "รหัสคนขับ";
 			rdbUnitEmployee.UseVisualStyleBackColor = true;
-			rdbUnitEmployee.CheckedChanged += new EventHandler(rdbMC_CheckedChanged);
 			lblSource.AutoSize = true;
 			lblSource.Font = new Font("Tahoma", 11.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			lblSource.Location = new Point(495, 278);
@@ -342,7 +333,6 @@ namespace TelsaRio
 			rdbAddress.TabIndex = 6;
 			rdbAddress.Text = "ระบุลุ่มน้ำ / ที่อยู่ส่งตู้";
 			rdbAddress.UseVisualStyleBackColor = true;
-			rdbAddress.CheckedChanged += new EventHandler(rdbAddress_CheckedChanged);
 			pnlRoute.Controls.Add(cboRouteType);
 			pnlRoute.Controls.Add(lblRouteType);
 			pnlRoute.Controls.Add(cboRoute);
@@ -393,7 +383,6 @@ namespace TelsaRio
 			rdbRoute.TabIndex = 8;
 			rdbRoute.Text = "";
 			rdbRoute.UseVisualStyleBackColor = true;
-			rdbRoute.CheckedChanged += new EventHandler(rdbRoute_CheckedChanged);
 			pnlPickUp.Controls.Add(cboStates);
 			pnlPickUp.Controls.Add(lblAdvanced2);
 			pnlPickUp.Controls.Add(cboMFZBlock);
@@ -440,8 +429,6 @@ namespace TelsaRio
 			cboMFZBlock.Name = "cboMFZBlock";
 			cboMFZBlock.Size = new Size(238, 21);
 			cboMFZBlock.TabIndex = 126;
-			cboMFZBlock.DropDown += new EventHandler(cboMFZBlock_DropDown);
-			cboMFZBlock.SelectedIndexChanged += new EventHandler(cboMSpecial_SelectedIndexChanged);
 			cboMSpecial.DropDownStyle = ComboBoxStyle.DropDownList;
 			cboMSpecial.FlatStyle = FlatStyle.Flat;
 			cboMSpecial.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -451,7 +438,6 @@ namespace TelsaRio
 			cboMSpecial.Name = "cboMSpecial";
 			cboMSpecial.Size = new Size(172, 21);
 			cboMSpecial.TabIndex = 19;
-			cboMSpecial.SelectedIndexChanged += new EventHandler(cboMSpecial_SelectedIndexChanged);
 			cboMDistrict.DropDownStyle = ComboBoxStyle.DropDownList;
 			cboMDistrict.FlatStyle = FlatStyle.Flat;
 			cboMDistrict.Font = new Font("Tahoma", 8.25f, FontStyle.Regular);
@@ -460,7 +446,6 @@ namespace TelsaRio
 			cboMDistrict.Name = "cboMDistrict";
 			cboMDistrict.Size = new Size(172, 21);
 			cboMDistrict.TabIndex = 117;
-			cboMDistrict.DropDown += new EventHandler(cboMDistrict_DropDown);
 			cboMProvince.DropDownStyle = ComboBoxStyle.DropDownList;
 			cboMProvince.FlatStyle = FlatStyle.Flat;
 			cboMProvince.Font = new Font("Tahoma", 8.25f, FontStyle.Regular);
@@ -469,7 +454,6 @@ namespace TelsaRio
 			cboMProvince.Name = "cboMProvince";
 			cboMProvince.Size = new Size(172, 21);
 			cboMProvince.TabIndex = 120;
-			cboMProvince.SelectedIndexChanged += new EventHandler(cboMProvince_SelectedIndexChanged);
 			lblProvince.AutoSize = true;
 			lblProvince.Font = new Font("Tahoma", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			lblProvince.Location = new Point(35, 41);
@@ -494,7 +478,6 @@ namespace TelsaRio
 			rdbPickUp1.TabIndex = 0;
 			rdbPickUp1.Text = "งานที่สำเร็จ และอยู่ระหว่างขนส่ง";
 			rdbPickUp1.UseVisualStyleBackColor = true;
-			rdbPickUp1.CheckedChanged += new EventHandler(rdbPickUp1_CheckedChanged);
 			rdbPickUpMPDB.AutoSize = true;
 			rdbPickUpMPDB.BackColor = Color.Transparent;
 			rdbPickUpMPDB.Font = new Font("Tahoma", 8.25f, FontStyle.Bold | FontStyle.Underline, GraphicsUnit.Point, 0);
@@ -505,7 +488,6 @@ namespace TelsaRio
 			rdbPickUpMPDB.TabIndex = 5;
 			rdbPickUpMPDB.Text = "ระบุโซน ลูกค้า (MP,DB)";
 			rdbPickUpMPDB.UseVisualStyleBackColor = true;
-			rdbPickUpMPDB.CheckedChanged += new EventHandler(rdbPickUpZone_CheckedChanged);
 			lblAdvanced1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			lblAdvanced1.BorderStyle = BorderStyle.FixedSingle;
 			lblAdvanced1.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -525,7 +507,6 @@ namespace TelsaRio
 			rdbPickUp2.TabIndex = 1;
 			rdbPickUp2.Text = "งานใหม่ ที่พร้อมให้บริการ และอยู่ระหว่างขนส่ง";
 			rdbPickUp2.UseVisualStyleBackColor = true;
-			rdbPickUp2.CheckedChanged += new EventHandler(rdbPickUp2_CheckedChanged);
 			rdbPickUpAll.AutoSize = true;
 			rdbPickUpAll.BackColor = Color.Transparent;
 			rdbPickUpAll.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -536,7 +517,6 @@ namespace TelsaRio
 			rdbPickUpAll.TabIndex = 4;
 			rdbPickUpAll.Text = "งานทั้งหมดย้อนหลัง";
 			rdbPickUpAll.UseVisualStyleBackColor = true;
-			rdbPickUpAll.CheckedChanged += new EventHandler(rdbPickUpAll_CheckedChanged);
 			label6.Anchor = AnchorStyles.Top | AnchorStyles.Right;
 			label6.Font = new Font("Tahoma", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			label6.Location = new Point(6, 282);
@@ -576,9 +556,6 @@ namespace TelsaRio
 			cboMEqType.Name = "cboMEqType";
 			cboMEqType.Size = new Size(76, 21);
 			cboMEqType.TabIndex = 129;
-			cboMEqType.DropDown += new EventHandler(cboMFZBlock_DropDown);
-			cboMEqType.SelectedIndexChanged += new EventHandler(cboMEqType_SelectedIndexChanged);
-			cboMEqType.KeyDown += new KeyEventHandler(cboMEqType_KeyDown);
 			cboMPort.DropDownStyle = ComboBoxStyle.DropDownList;
 			cboMPort.FlatStyle = FlatStyle.Flat;
 			cboMPort.Font = new Font("Tahoma", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
@@ -588,14 +565,11 @@ namespace TelsaRio
 			cboMPort.Name = "cboMPort";
 			cboMPort.Size = new Size(76, 21);
 			cboMPort.TabIndex = 128;
-			cboMPort.SelectedIndexChanged += new EventHandler(cboMPort_SelectedIndexChanged);
-			cboMPort.KeyDown += new KeyEventHandler(cboMPort_KeyDown);
 			txtMPortCode.Font = new Font("Tahoma", 8.25f, FontStyle.Regular);
 			txtMPortCode.Location = new Point(671, 304);
 			txtMPortCode.Name = "txtMPortCode";
 			txtMPortCode.Size = new Size(101, 21);
 			txtMPortCode.TabIndex = 117;
-			txtMPortCode.KeyDown += new KeyEventHandler(txtMPortCode_KeyDown);
 			chkPundh.AutoSize = true;
 			chkPundh.Font = new Font("Tahoma", 8.25f, FontStyle.Regular);
 			chkPundh.Location = new Point(487, 305);
@@ -604,7 +578,6 @@ namespace TelsaRio
 			chkPundh.TabIndex = 118;
 			chkPundh.Text = "แคปเจอร์ พันล้อหน้ารถ";
 			chkPundh.UseVisualStyleBackColor = true;
-			chkPundh.KeyDown += new KeyEventHandler(chkPundh_KeyDown);
 			btnDel.Anchor = AnchorStyles.Bottom;
 			btnDel.Enabled = false;
 			btnDel.Location = new Point(411, 373);
@@ -640,7 +613,7 @@ namespace TelsaRio
 			btnPrn.TabIndex = 23;
 			btnPrn.Text = "พิมพ์";
 			btnPrn.UseVisualStyleBackColor = true;
-			btnPrn.Click += new EventHandler(btnSave_Click);
+			btnPrn.Click += new EventHandler(btnOK_Click_1);
 			btnEmail.Anchor = AnchorStyles.Bottom;
 			btnEmail.Font = new Font("Tahoma", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
 			btnEmail.ForeColor = Color.Red;
@@ -650,8 +623,6 @@ namespace TelsaRio
 			btnEmail.TabIndex = 21;
 			btnEmail.Text = "";
 			btnEmail.UseVisualStyleBackColor = true;
-			btnEmail.Click += new EventHandler(btnEmail_Click);
-			btnEmail.KeyDown += new KeyEventHandler(btnEmail_KeyDown);
 			rdbPickUpRelease.Anchor = AnchorStyles.Bottom;
 			rdbPickUpRelease.AutoSize = true;
 			rdbPickUpRelease.Checked = true;
@@ -682,7 +653,6 @@ namespace TelsaRio
 			chkFDL.Text = "พีส : รูปแบบข้อมูลที่ส่งออก";
 			chkFDL.UseVisualStyleBackColor = true;
 			chkFDL.Visible = false;
-			chkFDL.CheckedChanged += new EventHandler(chkFDL_CheckedChanged);
 			base.AutoScaleDimensions = new SizeF(96f, 96f);
 			base.AutoScaleMode = AutoScaleMode.Dpi;
 			ClientSize = new Size(691, 404);
@@ -702,7 +672,7 @@ namespace TelsaRio
 			ShowInTaskbar = false;
 			base.StartPosition = FormStartPosition.CenterScreen;
 			Text = "ROUTE CHART";
-			Load += new EventHandler(ITSVirtualMail_Load);
+			Load += new EventHandler(ITSChartSMS_Load);
 			pnlAAA.ResumeLayout(false);
 			pnlAAA.PerformLayout();
 			pnlLast.ResumeLayout(false);

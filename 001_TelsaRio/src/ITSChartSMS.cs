@@ -97,6 +97,7 @@ namespace TelsaRio
         public ITSChartSMS(PROP_CurBookingVars paraCurVars, DataTable dtRoutePickUp, int FromCityID)
         {
             InitializeComponent();
+            CodeControlLayout.Place(this);
 
             this.Text = "Booking";
             // The shared chart data string is cleared before anything can fail, so it is empty

@@ -72,8 +72,6 @@ namespace TelsaRio
                     btnSeat.BackColor = AppShared.ChartSeatBackColor;
                     btnSeat.Size = new Size(34, 26);
                     btnSeat.Location = new Point(4 + 36 * AppShared.ConvertToInt32(dr["BAM_Left"]), 40 + 28 * AppShared.ConvertToInt32(dr["BAM_Top"]));
-                    btnSeat.MouseHover += new EventHandler(btn_MouseHover);
-                    btnSeat.MouseLeave += new EventHandler(btn_mouseLeave);
                     pn.Controls.Add(btnSeat);
 
                     Label lblFare = new Label();

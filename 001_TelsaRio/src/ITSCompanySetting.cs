@@ -44,6 +44,9 @@ namespace TelsaRio
         public static bool OS_IsMultiViewColorSet = false;
         public static string OS_MultiViewColorCode = "";
         public static string OS_SetDefaultBrowser = "";
+        public static bool OS_IsLocationMessagesCenterOfScreen = false;
+        public static int OS_MessageWidth = 0;
+        public static int OS_MessageHeight = 0;
         public static bool OS_NotDisplayUBLBOnChart = false;
         public static bool OS_AskOTPOnBankCardBooking = false;
         public static bool AllowToRechargeFromPayTM = false;

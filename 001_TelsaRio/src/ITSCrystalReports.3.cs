@@ -32,7 +32,7 @@ namespace TelsaRio
             {
                 string text;
                 text = "Please enter Ticket No to Release.";
-                ZalviRen.Show(text, "TELSARIO", ZalviRen.MessageIcon.Exclamation);
+                ZalviRen.Show(text, "TELSARIO", ZalviRen.MessageIcon.Warning);
                 return;
             }
             int num = 0;
@@ -41,12 +41,12 @@ namespace TelsaRio
             {
                 string text;
                 text = "Please enter Valid Ticket No to Release.";
-                ZalviRen.Show(text, "TELSARIO", ZalviRen.MessageIcon.Exclamation);
+                ZalviRen.Show(text, "TELSARIO", ZalviRen.MessageIcon.Warning);
                 return;
             }
             string text2;
             text2 = "Do you want to " + this.c4196af0a26db6acaafdf56b37fee6c68.Text + " this ticket?";
-            if (ZalviRen.Show(text2, "TELSARIO", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.MessageDialogResult.No)
+            if (ZalviRen.Show(text2, "TELSARIO", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)
             {
                 GC.Collect();
                 return;

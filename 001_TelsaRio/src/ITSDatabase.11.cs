@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data;
-using CrystalDecisions.CrystalReports.Engine;
 using System.IO;
 using System.Diagnostics;
 using System.Data.SqlClient;
@@ -123,8 +122,8 @@ namespace TelsaRio
                 AppShared.CurrentDatabase.User,
                 ";password=",
                 AppShared.CurrentDatabase.Password,
-                ";Asynchronous Processing =true;ConnectRetryCount=3; ConnectRetryInterval=10; Connection Timeout=",
-                AppShared.Currentexe_assemblyInfo,
+                ";ConnectRetryCount=3; ConnectRetryInterval=10; Connection Timeout=",
+                15,
                 "; Application Name= CityWorks-ERP Activity--",
                 AppShared.RegistrationID,
                 "--"});
@@ -154,11 +153,11 @@ namespace TelsaRio
             {
                 string message = "";
                 message = "We're facing some issues in establishing the connection. Error 'ERP-DB#1'";
-                DialogResult buttonType = ZalviRen.Show(message, AppShared.DescriptionText,
+                ZalviRen.DialogResult buttonType = ZalviRen.Show(message, AppShared.DescriptionText,
                         ZalviRen.MessageButtons.RetryCancel,
                         ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Error);
 
-                if (buttonType == DialogResult.Retry)
+                if (buttonType == ZalviRen.DialogResult.Retry)
                 {
                     DateTime serverTime = FetchServerDate();
                 }

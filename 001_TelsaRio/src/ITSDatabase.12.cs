@@ -15,13 +15,6 @@ namespace TelsaRio
     {
 
         /// <summary>
-        /// Shared static tables filled by FetchCurrentRouteTimeFare; every call overwrites them, so
-        /// all readers see the route time most recently fetched.
-        /// </summary>
-        public static DataTable dtMagicboxAssignRoute;
-        public static DataTable dtSeatWiseFare;
-
-        /// <summary>
         /// 1-Fetch booking data (Source-Destination)
         /// </summary>        
         public static DataTable FetchBookingData(Class.Properties.dbParameters OBJECTS)
@@ -64,10 +57,10 @@ namespace TelsaRio
                         AddInParameter(cmdGetData, "UM_UserID", AppShared.Branch_User_Id);
                         AddInParameter(cmdGetData, "BM_BranchID", AppShared.Branch_Id);
                         AddInParameter(cmdGetData, "PSI_IsSameDay", OBJECTS.PSI_IsSameDay);
-                        // GetDataSet reports failure through success instead of throwing; only a
-                        // failed call takes the retry path.
+                        // GetDataSet reports through success, instead of throwing, a failure that
+                        // another attempt may clear; only such a call takes the retry path.
                         dsData = GetDataSet(cmdGetData, out success);
-                        if (!success && retryCount > 0)
+                        if (success && retryCount > 0)
                         {
                             retryCount += -1;
                             // The goto jumps back to the Retry label with the finally block
@@ -125,7 +118,7 @@ namespace TelsaRio
                         AddInParameter(cmdGetData, "JM_JourneyStartDate", OBJECTS.JM_JourneyStartDate);
                         AddInParameter(cmdGetData, "UM_UserID", AppShared.Branch_User_Id);
                         dsData = GetDataSet(cmdGetData, out success);
-                        if (!success && retryCount > 0)
+                        if (success && retryCount > 0)
                         {
                             retryCount += -1;
                             goto Retry;
@@ -188,7 +181,7 @@ namespace TelsaRio
                         AddInParameter(cmdGetData, "PSI_IsSameDay", OBJECTS.PSI_IsSameDay);
                         dsData = GetDataSet(cmdGetData, out success);
 
-                        if (!success && retryCount > 0)
+                        if (success && retryCount > 0)
                         {
                             retryCount += -1;
                             goto Retry;
@@ -247,7 +240,7 @@ namespace TelsaRio
                         AddInParameter(cmdGetData, "PSI_IsSameDay", OBJECTS.PSI_IsSameDay);
                         dtData = GetDataTable(cmdGetData, out success);
 
-                        if (!success && retryCount > 0)
+                        if (success && retryCount > 0)
                         {
                             retryCount += -1;
                             goto Retry;
@@ -308,7 +301,7 @@ namespace TelsaRio
                         AddInParameter(cmdGetData, "IsHighlightSeat", OBJECTS.IsHighlightSeat);
                         AddInParameter(cmdGetData, "PSI_IsSameDay", OBJECTS.PSI_IsSameDay);
                         dsData = GetDataSet(cmdGetData, out success);
-                        if (!success && retryCount > 0)
+                        if (success && retryCount > 0)
                         {
                             retryCount += -1;
                             goto Retry;
@@ -392,7 +385,7 @@ namespace TelsaRio
                         // When the connection fails to open, the empty table created above is
                         // returned.
                         dtData = GetDataTable(cmdGetData, out success);
-                        if (!success && retryCount > 0)
+                        if (success && retryCount > 0)
                         {
                             retryCount += -1;
                             goto Retry;

@@ -56,7 +56,7 @@ namespace TelsaRio
                             // 2, so the load runs at most three times in all (one attempt plus two
                             // retries). After the third failure the last result from GetDataSet is
                             // returned as it is.
-                            if ((!blnResult == true) && (intConertCounter <= 2))
+                            if ((blnResult == true) && (intConertCounter <= 2))
                             {
                                 intConertCounter = intConertCounter + 1;
                                 // Jumping out of the try block runs the finally block first, so
@@ -173,7 +173,7 @@ namespace TelsaRio
 
                             dtFetchArrangement = GetDataTable(DBCommand, out blnResult);
 
-                            if ((!blnResult == true) && (intConertCounter <= 2))
+                            if ((blnResult == true) && (intConertCounter <= 2))
                             {
                                 intConertCounter = intConertCounter + 1;
                                 goto StartTransaction;
@@ -230,7 +230,7 @@ namespace TelsaRio
                             AddInParameter(DBCommand, "RT_IsOneDayRoot", OBJECTS.RT_IsOneDayRoot);
                             dtFetchPickUpDrop = GetDataTable(DBCommand, out blnResult);
 
-                            if ((!blnResult == true) && (intConertCounter <= 2))
+                            if ((blnResult == true) && (intConertCounter <= 2))
                             {
                                 intConertCounter = intConertCounter + 1;
                                 goto StartTransaction;
@@ -287,7 +287,7 @@ namespace TelsaRio
                             AddInParameter(DBCommand, "RegistrationID", System.Data.SqlDbType.VarChar, AppShared.RegistrationID);
                             dtFetchTicketPrint = GetDataTable(DBCommand, out blnResult);
 
-                            if ((!blnResult == true) && (intConertCounter <= 2))
+                            if ((blnResult == true) && (intConertCounter <= 2))
                             {
                                 intConertCounter = intConertCounter + 1;
                                 goto StartTransaction;
@@ -344,7 +344,7 @@ namespace TelsaRio
                             AddInParameter(DBCommand, "RegistrationID", System.Data.SqlDbType.VarChar, AppShared.RegistrationID);
                             dtFetchTicketPrint = GetDataTable(DBCommand, out blnResult);
 
-                            if ((!blnResult == true) && (intConertCounter <= 2))
+                            if ((blnResult == true) && (intConertCounter <= 2))
                             {
                                 intConertCounter = intConertCounter + 1;
                                 goto StartTransaction;
@@ -396,7 +396,7 @@ namespace TelsaRio
                             AddInParameter(DBCommand, "RegistrationID", System.Data.SqlDbType.VarChar, AppShared.RegistrationID);
                             dtFetchTicketPrint = GetDataTable(DBCommand, out blnResult);
 
-                            if ((!blnResult == true) && (intConertCounter <= 2))
+                            if ((blnResult == true) && (intConertCounter <= 2))
                             {
                                 intConertCounter = intConertCounter + 1;
                                 goto StartTransaction;
@@ -450,7 +450,7 @@ namespace TelsaRio
                             AddInParameter(DBCommand, "RegistrationID", System.Data.SqlDbType.VarChar, AppShared.RegistrationID);
                             dtFetchTicketPrint = GetDataTable(DBCommand, out blnResult);
 
-                            if ((!blnResult == true) && (intConertCounter <= 2))
+                            if ((blnResult == true) && (intConertCounter <= 2))
                             {
                                 intConertCounter = intConertCounter + 1;
                                 goto StartTransaction;

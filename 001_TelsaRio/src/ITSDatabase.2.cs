@@ -64,7 +64,7 @@ namespace TelsaRio
                             // pass. A retry happens only when the command reports failure and the
                             // counter has not yet passed TRIAlNUMBER_MAX; otherwise the loop falls
                             // through to the break.
-                            if (boolCommandSuccess == false && trialno <= WeldelorConstant.TRIAlNUMBER_MAX)
+                            if (boolCommandSuccess == true && trialno <= WeldelorConstant.TRIAlNUMBER_MAX)
                             {
                                 trialno += WeldelorConstant.TRIAlNUMBER_INCREMENT;
                                 continue;
@@ -119,7 +119,7 @@ namespace TelsaRio
                             AddInParameter(Com, ITSDBConstant.RM_RouteID_FIELD, RM_RouteID);
                             AddInParameter(Com, ITSDBConstant.RT_RouteTimeID_FIELD, RT_RouteTimeID);
                             ResultTable = GetDataTable(Com, out boolCommandSuccess);
-                            if (boolCommandSuccess == false && trialno <= WeldelorConstant.TRIAlNUMBER_MAX)
+                            if (boolCommandSuccess == true && trialno <= WeldelorConstant.TRIAlNUMBER_MAX)
                             {
                                 trialno += WeldelorConstant.TRIAlNUMBER_INCREMENT;
                                 continue;
@@ -180,7 +180,7 @@ namespace TelsaRio
                             AddInParameter(Com, ITSDBConstant.LiveIP_FIELD, AppShared.LiveIP + WeldelorConstant.SPACEBAR + AppShared.RegistrationID);
 
                             res = ExecuteCommand(Com, out boolCommandSuccess);
-                            if (boolCommandSuccess == false && trialno <= WeldelorConstant.TRIAlNUMBER_MAX)
+                            if (boolCommandSuccess == true && trialno <= WeldelorConstant.TRIAlNUMBER_MAX)
                             {
                                 trialno += WeldelorConstant.TRIAlNUMBER_INCREMENT;
                                 continue;
@@ -235,7 +235,7 @@ namespace TelsaRio
                             
                             ResultTable = GetDataTable(Com, out boolCommandSuccess);
 
-                            if (boolCommandSuccess == false && trialno <= WeldelorConstant.TRIAlNUMBER_MAX)
+                            if (boolCommandSuccess == true && trialno <= WeldelorConstant.TRIAlNUMBER_MAX)
                             {
                                 trialno += WeldelorConstant.TRIAlNUMBER_INCREMENT;
                                 continue;
@@ -296,7 +296,7 @@ namespace TelsaRio
                             AddInParameter(Com, ITSDBConstant.RT_RouteTimeID_FIELD, RT_RouteTimeID);
                             AddInParameter(Com, ITSDBConstant.Commadate_FIELD, FRS_Date);
                             ResultTable = GetDataTable(Com, out boolCommandSuccess);
-                            if (boolCommandSuccess == false && trialno <= WeldelorConstant.TRIAlNUMBER_MAX)
+                            if (boolCommandSuccess == true && trialno <= WeldelorConstant.TRIAlNUMBER_MAX)
                             {
                                 trialno += WeldelorConstant.TRIAlNUMBER_INCREMENT;
                                 continue;
@@ -361,7 +361,7 @@ namespace TelsaRio
                             AddInParameter(Com, ITSDBConstant.LiveIP_FIELD, AppShared.LiveIP + WeldelorConstant.SPACEBAR + AppShared.RegistrationID);
                             AddInParameter(Com, ITSDBConstant.Screen_FIELD, ITSDBConstant.RouteMaster_Screen_Name + AppShared.RegistrationID);
                             Result = ExecuteCommand(Com, out boolCommandSuccess);
-                            if (boolCommandSuccess == false && trialno <= WeldelorConstant.TRIAlNUMBER_MAX)
+                            if (boolCommandSuccess == true && trialno <= WeldelorConstant.TRIAlNUMBER_MAX)
                             {
                                 trialno += WeldelorConstant.TRIAlNUMBER_INCREMENT;
                                 continue;
@@ -422,7 +422,7 @@ namespace TelsaRio
                             // Here the return value of ExecuteCommand is what the method reports,
                             // and boolStatus only drives the retry decision.
                             boolCommandSuccess = ExecuteCommand(Com, out boolStatus);
-                            if (boolStatus == false && trialno <= WeldelorConstant.TRIAlNUMBER_MAX)
+                            if (boolStatus == true && trialno <= WeldelorConstant.TRIAlNUMBER_MAX)
                             {
                                 trialno += WeldelorConstant.TRIAlNUMBER_INCREMENT;
                                 continue;
@@ -481,7 +481,7 @@ namespace TelsaRio
 
                             Result = GetDataSet(Com, out boolCommandSuccess);
 
-                            if (boolCommandSuccess == false && Trial <= WeldelorConstant.TRIAlNUMBER_MAX)
+                            if (boolCommandSuccess == true && Trial <= WeldelorConstant.TRIAlNUMBER_MAX)
                             {
                                 Trial += WeldelorConstant.TRIAlNUMBER_INCREMENT;
                                 continue;
@@ -551,7 +551,7 @@ namespace TelsaRio
                             // empty when the call fails.
                             ResultTable = GetDataTable(Com, out boolCommandSuccess);
 
-                            if (boolCommandSuccess == false && trialno <= WeldelorConstant.TRIAlNUMBER_MAX)
+                            if (boolCommandSuccess == true && trialno <= WeldelorConstant.TRIAlNUMBER_MAX)
                             {
                                 trialno += WeldelorConstant.TRIAlNUMBER_INCREMENT;
                                 continue;

@@ -31,7 +31,7 @@ namespace TelsaRio
                     conn = GetConnection();
                     if (conn.State == ConnectionState.Open)
                     {
-                        using (SqlCommand command = new SqlCommand(ins_GL_BusDetails, conn))
+                        using (SqlCommand command = new SqlCommand("ins_GL_BusDetails", conn))
                         {
                             AddInParameter(command, "CUM_BranchID", SqlDbType.VarChar, OBJECTS.BranchID);
                             AddInParameter(command, "CUM_CompanyID", SqlDbType.Int, OBJECTS.CompanyID);
@@ -97,7 +97,7 @@ namespace TelsaRio
                 conn = GetConnection();
                 if (conn.State == ConnectionState.Open)
                 {
-                    using (SqlCommand command = new SqlCommand(sp_GL_BusSchedule, conn))
+                    using (SqlCommand command = new SqlCommand("sp_GL_BusSchedule", conn))
                     {
                         AddInParameter(command, "CM_CompanyID", SqlDbType.Int, AppShared.Company_Id_Session);
                         // Only the date part is sent, as a yyyy-MM-dd string, so the time of
@@ -136,7 +136,7 @@ namespace TelsaRio
                 conn = GetConnection();
                 if (conn.State == ConnectionState.Open)
                 {
-                    using (SqlCommand command = new SqlCommand(sp_IS_GetDiscountSchemes, conn))
+                    using (SqlCommand command = new SqlCommand("sp_IS_GetDiscountSchemes", conn))
                     {
                         AddInParameter(command, "JM_JourneyStartDate", paraSAVE.JM_JourneyStartDate);
                         AddInParameter(command, "CM_CompanyID", paraSAVE.CM_CompanyID);
@@ -209,7 +209,7 @@ namespace TelsaRio
                 conn = GetConnection();
                 if (conn.State == ConnectionState.Open)
                 {
-                    using (SqlCommand command = new SqlCommand(sp_GL_GetPastBooking, conn))
+                    using (SqlCommand command = new SqlCommand("sp_GL_GetPastBooking", conn))
                     {
                         // Char is a fixed-length type, so the server may pad the number with
                         // trailing spaces to the column width.
@@ -251,7 +251,7 @@ namespace TelsaRio
                     sqlConnection = GetConnection();
                     if (sqlConnection.State == ConnectionState.Open)
                     {
-                        using (SqlCommand sqlCommand = new SqlCommand(sp_IS_GetBookingLog_V2, sqlConnection))
+                        using (SqlCommand sqlCommand = new SqlCommand("sp_IS_GetBookingLog_V2", sqlConnection))
                         {
                             AddInParameter(sqlCommand, "JM_VINO", SqlDbType.Int, JM_PNRNO);
                             AddInParameter(sqlCommand, "BUM_BranchUserID", SqlDbType.Int, AppShared.Branch_User_Id);

@@ -28,7 +28,7 @@ namespace TelsaRio
 
             try
             {
-                con = DBConnect();
+                con = GetConnection();
 
                 // When the connection is not open, no command runs and the empty table from above
                 // is returned.
@@ -82,7 +82,7 @@ namespace TelsaRio
 
             try
             {
-                con = DBConnect();
+                con = GetConnection();
 
                 if (con.State == ConnectionState.Open)
                 {
@@ -133,7 +133,7 @@ namespace TelsaRio
 
             try
             {
-                con = DBConnect();
+                con = GetConnection();
 
                 if (con.State == ConnectionState.Open)
                 {
@@ -183,7 +183,7 @@ namespace TelsaRio
             SqlConnection con = new SqlConnection();
             try
             {
-                con = DBConnect();
+                con = GetConnection();
 
                 if (con.State == ConnectionState.Open)
                 {
@@ -225,7 +225,7 @@ namespace TelsaRio
 
             try
             {
-                con = DBConnect();
+                con = GetConnection();
 
                 if (con.State == ConnectionState.Open)
                 {
@@ -274,7 +274,7 @@ namespace TelsaRio
 
             try
             {
-                con = DBConnect();
+                con = GetConnection();
 
                 if (con.State == ConnectionState.Open)
                 {
@@ -334,7 +334,7 @@ namespace TelsaRio
 
                 try
                 {
-                    con = DBConnect();
+                    con = GetConnection();
 
                     if (con.State == ConnectionState.Open)
                     {
@@ -351,12 +351,12 @@ namespace TelsaRio
                             AddInParameter(cmd, "@paraRM_RouteID", OBJECTS.RM_RouteID);
                             AddInParameter(cmd, "@paraRT_RouteTimeID", OBJECTS.RT_RouteTimeID);
 
-                            // The out flag is false only when a deadlock was detected. Other
+                            // The out flag is true when a deadlock (or lost connection) was detected. Other
                             // failures surface as exceptions or an empty table.
                             dt = GetDataTable(cmd, out NoDeadLock);
                             // With attempt counting 1 to 4, the fourth deadlock falls through to
                             // the break and returns whatever dt holds then.
-                            if (!NoDeadLock && attempt <= 3)
+                            if (NoDeadLock && attempt <= 3)
                             {
                                 attempt += 1;
                                 // The continue leaves the try, so the finally block closes this

@@ -5,6 +5,7 @@ using System.Data;
 using System.Data.OleDb;
 using TelsaRio.Class.Properties;
 using System.Management;
+using BookingTransactionType = TelsaRio.AppShared.TransactionType;
 
 namespace TelsaRio
 {

@@ -31,7 +31,7 @@ namespace TelsaRio
 
             try
             {
-                if (paraSAVE.TranType == Class.TranType.BOOK)
+                if (paraSAVE.TranType == AppShared.TransactionType.Insert)
                 {
                     dtBookingFailedSel = AppShared.DtBookingFailed.Copy();
                     // This filters a copy, so the shared table's own DefaultView is left
@@ -264,7 +264,7 @@ namespace TelsaRio
                 {
                     // strSQL is never assigned, so this log line has nothing between the
                     // transaction name and "=".
-                    AppShared.SetErrorLog("Error occured in MNo." + ((psSAVE.TranType == Class.TranType.BOOK) ? "BOOK" : "CANCEL") +
+                    AppShared.SetErrorLog("Error occured in MNo." + ((psSAVE.TranType == AppShared.TransactionType.Insert) ? "BOOK" : "CANCEL") +
                                           " " + strSQL + " = " + ex.ToString());
                 }
 
@@ -279,7 +279,7 @@ namespace TelsaRio
                     GC.Collect();
                 }
 
-                if (psSAVE.TranType == Class.TranType.BOOK)
+                if (psSAVE.TranType == AppShared.TransactionType.Insert)
                 {
                     try
                     {

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SqlClient;
 using System.Data;
-using CrystalDecisions.CrystalReports.Engine;
 using TelsaRio.Class.Properties;
 
 namespace TelsaRio

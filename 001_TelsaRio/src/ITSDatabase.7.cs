@@ -24,7 +24,7 @@ namespace TelsaRio
             try
             {
                 Application.DoEvents();
-                if (AppShared.OnDatabase == enumOnDatabase.Central)
+                if (AppShared.OnDatabase == AppShared.ConnectionType.Production)
                 {
                     AppShared.DownloadFile(AppShared.DownloadReportUrl + AppShared.ITSCommonData.ToString(), AppShared.ReportFilePath + AppShared.ITSCommonData.ToString());
                     AppShared.DownloadFile(AppShared.DownloadReportUrl + AppShared.ITSBookingReport.ToString(), AppShared.ReportFilePath + AppShared.ITSBookingReport.ToString());
@@ -155,7 +155,7 @@ namespace TelsaRio
                     }
 
                     string startUpPath = AppDomain.CurrentDomain.BaseDirectory + AppShared.ITSPrinterFileName;
-                    if (AppShared.OnDatabase == enumOnDatabase.Central)
+                    if (AppShared.OnDatabase == AppShared.ConnectionType.Production)
                     {
                         if (AppShared.UserRightsBoooking.ISParcelBooking)
                         {

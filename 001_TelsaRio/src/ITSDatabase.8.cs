@@ -11,7 +11,7 @@ namespace TelsaRio
         {
             try
             {
-                if (AppShared.OnDatabase == Online.Database)
+                if (AppShared.OnDatabase == AppShared.ConnectionType.Production)
                 {
                     System.Net.WebClient wc = new System.Net.WebClient();
                     wc.Headers.Add(AppShared.TelsaRioForLinkKey, AppShared.TelsaRioForLinkValue + AppShared.CurrentTelsaRioAssembly);

@@ -84,6 +84,30 @@ namespace TelsaRio
             return returnValue;
         }
 
+        /// <summary>
+        /// An output parameter in the direction the caller names; its size is left unbounded so a
+        /// text value comes back whole.
+        /// </summary>
+        public static SqlParameter AddOutParameter(SqlCommand paraCmd, string paraName, SqlDbType paraSqlDbType, ParameterDirection paraDirection)
+        {
+            SqlParameter dummSqlparameter = new SqlParameter(paraName, paraSqlDbType, -1);
+            dummSqlparameter.Direction = paraDirection;
+            paraCmd.Parameters.Add(dummSqlparameter);
+            return dummSqlparameter;
+        }
+
+        /// <summary>
+        /// An input-output parameter that starts with paraValue; size unbounded as above.
+        /// </summary>
+        public static SqlParameter AddOutParameter(SqlCommand paraCmd, string paraName, SqlDbType paraSqlDbType, object paraValue)
+        {
+            SqlParameter dummSqlparameter = new SqlParameter(paraName, paraSqlDbType, -1);
+            dummSqlparameter.Direction = ParameterDirection.InputOutput;
+            dummSqlparameter.Value = paraValue;
+            paraCmd.Parameters.Add(dummSqlparameter);
+            return dummSqlparameter;
+        }
+
         private static bool IsRetryError(SqlCommand paraCmd, Exception exception)
         {
             // 1205: chosen as deadlock victim.

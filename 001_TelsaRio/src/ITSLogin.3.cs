@@ -25,7 +25,7 @@ namespace TelsaRio
             // focus back to the first text box.
             if (Convert.ToInt32(e.KeyCode) == 13)
             {
-                c8dca688d7eb89cad84c8f2eecf07e3a6(sender, e);
+                cmdLogin_Click(sender, e);
             }
             if (Convert.ToInt32(e.KeyCode) == 37)
             {
@@ -239,7 +239,7 @@ namespace TelsaRio
         {
             // The login button reuses the Enter-key login path, passing another control as the
             // sender.
-            c8dca688d7eb89cad84c8f2eecf07e3a6(cac758a4e697789c3b9e97128465d4ae4, new EventArgs());
+            cmdLogin_Click(cac758a4e697789c3b9e97128465d4ae4, new EventArgs());
         }
 
         private void Login_MouseDown(object sender, MouseEventArgs e)

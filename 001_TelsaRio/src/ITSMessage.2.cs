@@ -103,7 +103,7 @@ namespace TelsaRio
                 this.btnRetry.Visible = (SyteVel.ED_IsMessageBoxButten_Retry == 0 ? false : true);
             }
 
-            if (this.CallerMessageButton == ZalviRen.MessageButtons.OKCancel)
+            if (this.CallerMessageButton == ZalviRen.MessageButtons.OK_Cancel)
             {
                 this.btnOK.Visible = (SyteVel.ED_IsMessageBoxButten_OK == 0 ? false : true);
                 this.btnAbort.Visible = (SyteVel.ED_IsMessageBoxButten_Abort == 0 ? false : true);
@@ -159,7 +159,7 @@ namespace TelsaRio
             {
                 picture.Image = Properties.Resources.Information;
             }
-            if (CallerMessageIcon == ZalviRen.MessageIcon.Exclamation)
+            if (CallerMessageIcon == ZalviRen.MessageIcon.Warning)
             {
                 picture.Image = Properties.Resources.Exclamation;
             }
@@ -210,7 +210,7 @@ namespace TelsaRio
 
             // OK and OKCancel share one block here, while the first constructor gives each its
             // own. The outcome is the same because both blocks read the same settings.
-            if (this.CallerMessageButton == ZalviRen.MessageButtons.OK || this.CallerMessageButton == ZalviRen.MessageButtons.OKCancel)
+            if (this.CallerMessageButton == ZalviRen.MessageButtons.OK || this.CallerMessageButton == ZalviRen.MessageButtons.OK_Cancel)
             {
                 this.btnOK.Visible = (SyteVel.ED_IsMessageBoxButten_OK == 0 ? false : true);
                 this.btnAbort.Visible = (SyteVel.ED_IsMessageBoxButten_Abort == 0 ? false : true);
@@ -325,7 +325,7 @@ namespace TelsaRio
             {
                 picture.Image = Properties.Resources.Information;
             }
-            if (CallerMessageIcon == ZalviRen.MessageIcon.Exclamation)
+            if (CallerMessageIcon == ZalviRen.MessageIcon.Warning)
             {
                 picture.Image = Properties.Resources.Exclamation;
             }

@@ -35,7 +35,7 @@ namespace TelsaRio
             {
                 this.cbad290c7c81a0c9ffa4fc9e3784a1ab0.Image = ITSwRes.Information;
             }
-            if (CallerMessageIcon == MessageIcon.Exclamation)
+            if (CallerMessageIcon == MessageIcon.Warning)
             {
                 this.cbad290c7c81a0c9ffa4fc9e3784a1ab0.Image = ITSwRes.Exclamation;
             }
@@ -180,7 +180,7 @@ namespace TelsaRio
             {
                 this.cbad290c7c81a0c9ffa4fc9e3784a1ab0.Image = ITSwRes.Information;
             }
-            if (CallerMessageIcon == MessageIcon.Exclamation)
+            if (CallerMessageIcon == MessageIcon.Warning)
             {
                 this.cbad290c7c81a0c9ffa4fc9e3784a1ab0.Image = ITSwRes.Exclamation;
             }
@@ -286,7 +286,7 @@ namespace TelsaRio
             {
                 this.cbad290c7c81a0c9ffa4fc9e3784a1ab0.Image = ITSwRes.Information;
             }
-            if (CallerMessageIcon == MessageIcon.Exclamation)
+            if (CallerMessageIcon == MessageIcon.Warning)
             {
                 this.cbad290c7c81a0c9ffa4fc9e3784a1ab0.Image = ITSwRes.Exclamation;
             }

@@ -217,11 +217,13 @@ namespace TelsaRio
 		{
 			this.SetDecisionConnectHistory();
 		}
+#if OUTDUP // repeat of the fuller btnExit_Click in ITSMessage.5.cs
 		private void btnExit_Click(object sender, EventArgs e)
 		{
 			// Closing the dialog with OK; the caller reads the result from DialogResult.
 			this.DialogResult = DialogResult.OK;
 		}
+#endif
 		private void btnExit1_Click(object sender, EventArgs e)
 		{
 			this.c62281c8ddfae03e11a24872de7daf8f1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25f, FontStyle.Regular);

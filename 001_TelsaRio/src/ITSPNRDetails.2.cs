@@ -84,7 +84,7 @@ namespace TelsaRio
 				c921e1bf1675af66aedc0993033291bc6.Location = new System.Drawing.Point(151, 209);
 				c682d5992e58e3653af9c4734fbd2cfaf.Location = new System.Drawing.Point(259, 209);
 				cc5960357e740e6db8f32ff8b3ba4f699.Visible = false;
-				ZalviRen.Show("No PNR found.", "Kept", ZalviRen.MessageIcon.Exclamation);
+				ZalviRen.Show("No PNR found.", "Kept", ZalviRen.MessageIcon.Warning);
 			}
 		}
 
@@ -186,7 +186,7 @@ namespace TelsaRio
 					return boolVal;
 				}
 				msg = "No data found for Re-Printing.";
-				ZalviRen.Show(msg, "Kept", ZalviRen.MessageIcon.Hand);
+				ZalviRen.Show(msg, "Kept", ZalviRen.MessageIcon.Error);
 				Application.DoEvents();
 				return boolVal;
 			}
@@ -206,22 +206,22 @@ namespace TelsaRio
 				if (ex.ToString().ToUpper().Contains(value.ToUpper()) || ex.ToString().ToUpper().Contains(value2.ToUpper()) || ex.ToString().ToUpper().Contains(value3.ToUpper()) || ex.ToString().ToUpper().Contains(value4.ToUpper()))
 				{
 					msg = "You have enable loopback security check.\nPlease run Crystalreport and save PreviewReport.rpt file in Report Folder.";
-					ZalviRen.Show(msg, "Kept", ZalviRen.MessageIcon.Hand);
+					ZalviRen.Show(msg, "Kept", ZalviRen.MessageIcon.Error);
 				}
 				else if (ex.ToString().Contains(value5) && ex.ToString().Contains(value6) || ex.ToString().Contains(value7) || ex.ToString().Contains("KCTS") || ex.ToString().Contains("Logon failed"))
 				{
 					msg = "You do not have database security settings or your has not works.\nPlease run Ticketbook again and must be set to 'Integrated row in login' option. For more information, Please click [?] then [About].";
-					ZalviRen.Show(msg, "Kept", ZalviRen.MessageIcon.Hand);
+					ZalviRen.Show(msg, "Kept", ZalviRen.MessageIcon.Error);
 				}
 				else if (ex.ToString().Contains("Unable to update Login Info"))
 				{
 					msg = "Report not working completly. \nPlease run TictetBook again and must be configure in 'Database security settings'.";
-					ZalviRen.Show(msg, "Kept", ZalviRen.MessageIcon.Hand);
+					ZalviRen.Show(msg, "Kept", ZalviRen.MessageIcon.Error);
 				}
 				else if (ex.ToString().Contains("File is not found!"))
 				{
 					msg = "File PreviewReport.rpt is not found in Ticketbook Folder.";
-					ZalviRen.Show(msg, "Kept", ZalviRen.MessageIcon.Hand);
+					ZalviRen.Show(msg, "Kept", ZalviRen.MessageIcon.Error);
 				}
 				return boolVal;
 			}
@@ -245,7 +245,7 @@ namespace TelsaRio
 			bool flag = ITSDatabase.UpdateJourneyInformation(cf5b4aedf8d497c39d764d2deee116d47, AppShared.ConvertToInt32(c20d939cc6d911449d156d76898f1aa79.Text), AppShared.ConvertToInt32(c782fc841f6b824371b0477bb7d26ca45.SelectedValue), AppShared.SafeString(c09f37c6e62ada3f1fdf73cbbdbb3308c.Text), num, AppShared.SafeString(c5d1231051b1337e8c327afed07813d3c.Text));
 			if (flag)
 			{
-				ZalviRen.Show("Record updated successfully.", "Kept", ZalviRen.MessageIcon.Asterisk);
+				ZalviRen.Show("Record updated successfully.", "Kept", ZalviRen.MessageIcon.Information);
 				// The form closes only after a successful update, so staff can retry on failure.
 				btnClose_Click(c682d5992e58e3653af9c4734fbd2cfaf, new EventArgs());
 			}

@@ -140,7 +140,7 @@ namespace TelsaRio
 					// Convert.ToDateTime is used here rather than the AppShared helper, so a null
 					// or unparsable journey date throws and drops into the outer catch, skipping
 					// every field set below.
-					LoadPickupDetails(dbParameters.CM_CompanyID, AppShared.ConvertToInt32(row["RM_RouteID"]), AppShared.ConvertToInt32(row["RT_RouteTimeID"]), AppShared.ConvertToInt32(row["JM_JourneyFrom"]), Convert.ToDateTime(row["Archive_DateOfJourney"]).ToString("yyyy-MMM-dd"), AppShared.ConvertToInt32(row["JM_JourneyID"]));
+					BusDetailsFill(dbParameters.CM_CompanyID, AppShared.ConvertToInt32(row["RM_RouteID"]), AppShared.ConvertToInt32(row["RT_RouteTimeID"]), AppShared.ConvertToInt32(row["JM_JourneyFrom"]), Convert.ToDateTime(row["Archive_DateOfJourney"]).ToString("yyyy-MMM-dd"), AppShared.ConvertToInt32(row["JM_JourneyID"]));
 					txtStationContact.Text = AppShared.SafeString(row["Station_ContactNumber"]);
 					txtStationEmergency.Text = AppShared.SafeString(row["Station_EmergencyNumber"]);
 					txtStationAddress.Text = AppShared.SafeString(row["Station_Address"]);

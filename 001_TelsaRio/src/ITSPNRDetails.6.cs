@@ -421,7 +421,7 @@ namespace TelsaRio
             btnAccept.TabIndex = NumberTable.ReadInt(233406);
             btnAccept.Text = TextTable.Read(22579);
             btnAccept.UseVisualStyleBackColor = NumberTable.ReadInt(233410) != 0;
-            btnAccept.Click += new EventHandler(btnAccept_Click);
+            btnAccept.Click += new EventHandler(btnClose_Click);
             // lblValue9
             lblValue9.BackColor = Color.DarkGray;
             lblValue9.BorderStyle = (BorderStyle)NumberTable.ReadInt(233414);
@@ -689,7 +689,7 @@ namespace TelsaRio
             btnCommand1.TabIndex = NumberTable.ReadInt(234414);
             btnCommand1.Text = TextTable.Read(16577);
             btnCommand1.UseVisualStyleBackColor = NumberTable.ReadInt(234418) != 0;
-            btnCommand1.Click += new EventHandler(btnCommand1_Click);
+            btnCommand1.Click += new EventHandler(PrimaryButton_Click);
             // btnCommand2
             btnCommand2.BackColor = Color.Gray;
             btnCommand2.DialogResult = (DialogResult)NumberTable.ReadInt(234422);
@@ -701,7 +701,7 @@ namespace TelsaRio
             btnCommand2.TabIndex = NumberTable.ReadInt(234458);
             btnCommand2.Text = TextTable.Read(334067);
             btnCommand2.UseVisualStyleBackColor = NumberTable.ReadInt(234462) != 0;
-            btnCommand2.Click += new EventHandler(btnCommand2_Click);
+            btnCommand2.Click += new EventHandler(SecondaryButton_Click);
             // cmbSelection
             cmbSelection.FlatStyle = (FlatStyle)NumberTable.ReadInt(234466);
             cmbSelection.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(234470), (FontStyle)NumberTable.ReadInt(234474), (GraphicsUnit)NumberTable.ReadInt(234478), (byte)NumberTable.ReadInt(234482));
@@ -721,7 +721,7 @@ namespace TelsaRio
             chkOption.TabIndex = NumberTable.ReadInt(234546);
             chkOption.Text = TextTable.Read(334156);
             chkOption.UseVisualStyleBackColor = NumberTable.ReadInt(234550) != 0;
-            chkOption.CheckedChanged += new EventHandler(chkOption_CheckedChanged);
+            chkOption.CheckedChanged += new EventHandler(btnMoveToCounter_CheckedChanged);
             // txtInput
             txtInput.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(234554), (FontStyle)NumberTable.ReadInt(234558), (GraphicsUnit)NumberTable.ReadInt(234562), (byte)NumberTable.ReadInt(234566));
             txtInput.Location = new Point(NumberTable.ReadInt(234570), NumberTable.ReadInt(234574));
@@ -819,7 +819,7 @@ namespace TelsaRio
             btnHighlight.TabIndex = NumberTable.ReadInt(234942);
             btnHighlight.Text = TextTable.Read(334322);
             btnHighlight.UseVisualStyleBackColor = NumberTable.ReadInt(234946) != 0;
-            btnHighlight.Click += new EventHandler(btnHighlight_Click);
+            btnHighlight.Click += new EventHandler(ToggleShowPnlModify);
             // lblValue20
             lblValue20.BackColor = Color.DarkGray;
             lblValue20.BorderStyle = (BorderStyle)NumberTable.ReadInt(234950);
@@ -1075,7 +1075,7 @@ namespace TelsaRio
             btnExtra1.Text = TextTable.Read(334942);
             btnExtra1.UseVisualStyleBackColor = NumberTable.ReadInt(235878) != 0;
             btnExtra1.Visible = NumberTable.ReadInt(235882) != 0;
-            btnExtra1.Click += new EventHandler(btnExtra1_Click);
+            btnExtra1.Click += new EventHandler(ShowDetails_Click);
             // btnExtra2
             btnExtra2.BackColor = Color.Gray;
             btnExtra2.DialogResult = (DialogResult)NumberTable.ReadInt(235886);
@@ -1088,7 +1088,7 @@ namespace TelsaRio
             btnExtra2.Text = TextTable.Read(335008);
             btnExtra2.UseVisualStyleBackColor = NumberTable.ReadInt(235926) != 0;
             btnExtra2.Visible = NumberTable.ReadInt(235930) != 0;
-            btnExtra2.Click += new EventHandler(btnExtra2_Click);
+            btnExtra2.Click += new EventHandler(ClearDetails_Click);
             // txtEntry
             txtEntry.BackColor = Color.DarkGray;
             txtEntry.BorderStyle = (BorderStyle)NumberTable.ReadInt(235934);
@@ -1097,7 +1097,7 @@ namespace TelsaRio
             txtEntry.Name = TextTable.Read(325271);
             txtEntry.Size = new Size(NumberTable.ReadInt(235950), NumberTable.ReadInt(235954));
             txtEntry.TabIndex = NumberTable.ReadInt(235958);
-            txtEntry.KeyPress += new KeyPressEventHandler(txtEntry_KeyPress);
+            txtEntry.KeyPress += new KeyPressEventHandler(NumericField_KeyPress);
             // ITSPNRDetails
             AcceptButton = btnAccept;
             AutoScaleDimensions = new SizeF(NumberTable.ReadSingle(235962), NumberTable.ReadSingle(235966));
@@ -1186,7 +1186,7 @@ namespace TelsaRio
             ShowInTaskbar = NumberTable.ReadInt(235998) != 0;
             StartPosition = (FormStartPosition)NumberTable.ReadInt(236002);
             Load += new EventHandler(ITSPNRDetails_Load);
-            KeyDown += new KeyEventHandler(ITSPNRDetails_KeyDown);
+            KeyDown += new KeyEventHandler(ClosePnlModify);
             pnlGrid.ResumeLayout(NumberTable.ReadInt(236006) != 0);
             ((ISupportInitialize)dataGridViewPNR).EndInit();
             pnlDetails.ResumeLayout(NumberTable.ReadInt(236010) != 0);

@@ -15,7 +15,6 @@ namespace TelsaRio
         private int intCurrentPNRNo;
         private int intPNRNo;
         private DataTable dtbReservation;
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Button btnClose;
         private System.Windows.Forms.Button btnInfo;
         private System.Windows.Forms.Label label1;
@@ -199,6 +198,7 @@ namespace TelsaRio
 
             //This call is required by the Windows Form Designer.
             InitializeComponent();
+            CodeControlLayout.Place(this);
 
             this.Size = new Size(536, 223);
             cboServer.DropDownStyle = ComboBoxStyle.DropDownList;

@@ -240,7 +240,7 @@ namespace TelsaRio
 					{
 						if (AppShared.ConvertToInt32(aMin.Text) == 0)
 						{
-							ZalviRen.Show("bookbytime" + sHrMinMsg, "RETEN", ZalviRen.MessageIcon.warning);
+							ZalviRen.Show("bookbytime" + sHrMinMsg, "RETEN", ZalviRen.MessageIcon.Warning);
 							aHour.SelectionStart = 0;
 							aHour.SelectionLength = aHour.Text.Length;
 							aHour.Focus();
@@ -260,7 +260,7 @@ namespace TelsaRio
 						{
 							ZalviRen.Show("YouMustCancelReservationin" +
 								(SyteVel.RM_AutoDeletePHHour > 0 ? SyteVel.RM_AutoDeletePHHour + "hour" : "") +
-								(SyteVel.RM_AutoDeletePHMins > 0 ? SyteVel.RM_AutoDeletePHMins + "minutes" : ""), "RETEN", ZalviRen.MessageIcon.warning);
+								(SyteVel.RM_AutoDeletePHMins > 0 ? SyteVel.RM_AutoDeletePHMins + "minutes" : ""), "RETEN", ZalviRen.MessageIcon.Warning);
 							aHour.SelectionStart = 0;
 							aHour.SelectionLength = aHour.Text.Length;
 							aHour.Focus();
@@ -276,7 +276,7 @@ namespace TelsaRio
 						{
 							ZalviRen.Show("YouMustCancelbookingin" +
 								(SyteVel.BM_AutoDeletePHHour > 0 ? SyteVel.BM_AutoDeletePHHour + "hour" : "") +
-								(SyteVel.BM_AutoDeletePHMins > 0 ? SyteVel.BM_AutoDeletePHMins + "minutes" : ""), "RETEN", ZalviRen.MessageIcon.warning);
+								(SyteVel.BM_AutoDeletePHMins > 0 ? SyteVel.BM_AutoDeletePHMins + "minutes" : ""), "RETEN", ZalviRen.MessageIcon.Warning);
 							aHour.SelectionStart = 0;
 							aHour.SelectionLength = aHour.Text.Length;
 							aHour.Focus();
@@ -292,7 +292,7 @@ namespace TelsaRio
 						{
 							ZalviRen.Show("Cancelbookingatits" +
 								(SyteVel.CM_AutoDeletePHHour > 0 ? SyteVel.CM_AutoDeletePHHour + "hour" : "") +
-								(SyteVel.CM_AutoDeletePHMins > 0 ? SyteVel.CM_AutoDeletePHMins + "minutes" : ""), "RETEN", ZalviRen.MessageIcon.warning);
+								(SyteVel.CM_AutoDeletePHMins > 0 ? SyteVel.CM_AutoDeletePHMins + "minutes" : ""), "RETEN", ZalviRen.MessageIcon.Warning);
 							aHour.SelectionStart = 0;
 							aHour.SelectionLength = aHour.Text.Length;
 							aHour.Focus();
@@ -313,7 +313,7 @@ namespace TelsaRio
 					{
 						if (AppShared.ConvertToInt32(aMin.Text) == 0)
 						{
-							ZalviRen.Show("bookbytime" + sHrMinMsg, "RETEN", ZalviRen.MessageIcon.warning);
+							ZalviRen.Show("bookbytime" + sHrMinMsg, "RETEN", ZalviRen.MessageIcon.Warning);
 							aHour.SelectionStart = 0;
 							aHour.SelectionLength = aHour.Text.Length;
 							aHour.Focus();
@@ -334,7 +334,7 @@ namespace TelsaRio
 						{
 							ZalviRen.Show("YouMustCancelMachineBookingin" +
 								(SyteVel.CM_AutoDeletePhoneBookHour > 0 ? SyteVel.CM_AutoDeletePhoneBookHour + "hour" : "") +
-								(SyteVel.CM_AutoDeletePhoneBookMinutes > 0 ? SyteVel.CM_AutoDeletePhoneBookMinutes + "minutes" : ""), "RETEN", ZalviRen.MessageIcon.warning);
+								(SyteVel.CM_AutoDeletePhoneBookMinutes > 0 ? SyteVel.CM_AutoDeletePhoneBookMinutes + "minutes" : ""), "RETEN", ZalviRen.MessageIcon.Warning);
 							aHour.SelectionStart = 0;
 							aHour.SelectionLength = aHour.Text.Length;
 							aHour.Focus();
@@ -351,34 +351,34 @@ namespace TelsaRio
 			// edit.
 			AppShared.PhoneCancelHour = AppShared.ConvertToInt32(aHour.Text);
 			AppShared.PhoneCancelMin = AppShared.ConvertToInt32(aMin.Text);
-			ZalviRen.DialogResult iRet = ZalviRen.DialogResult.cancel;
+			ZalviRen.DialogResult iRet = ZalviRen.DialogResult.Cancel;
 			// The button set offered depends on which issue options the company allows; every case
 			// asks the same question.
 			if (ITSCompanySetting.OS_IsPhoneTicketPrint && ITSCompanySetting.OS_IsAllowQRCodeBooking)
 			{
-				iRet = ZalviRen.Show("ask_bookingpic", "RETEN", ZalviRen.MessageButtons.yesno3, ZalviRen.MessageDefaultButton.button3, 
-					ZalviRen.MessageIcon.question);
+				iRet = ZalviRen.Show("ask_bookingpic", "RETEN", ZalviRen.MessageButtons.yesno3, ZalviRen.MessageDefaultButton.Button3, 
+					ZalviRen.MessageIcon.Question);
 			}
 			else if (ITSCompanySetting.OS_IsPhoneTicketPrint)
 			{
-				iRet = ZalviRen.Show("ask_bookingpic", "RETEN", ZalviRen.MessageButtons.yesno1, ZalviRen.MessageDefaultButton.button1, 
-					ZalviRen.MessageIcon.question);
+				iRet = ZalviRen.Show("ask_bookingpic", "RETEN", ZalviRen.MessageButtons.yesno1, ZalviRen.MessageDefaultButton.Button1, 
+					ZalviRen.MessageIcon.Question);
 			}
 			else if (ITSCompanySetting.OS_IsAllowQRCodeBooking)
 			{
-				iRet = ZalviRen.Show("ask_bookingpic", "RETEN", ZalviRen.MessageButtons.yesno2, ZalviRen.MessageDefaultButton.button2, 
-					ZalviRen.MessageIcon.question);
+				iRet = ZalviRen.Show("ask_bookingpic", "RETEN", ZalviRen.MessageButtons.yesno2, ZalviRen.MessageDefaultButton.Button2, 
+					ZalviRen.MessageIcon.Question);
 			}
 			else
 			{
-				iRet = ZalviRen.Show("ask_bookingpic", "RETEN", ZalviRen.MessageButtons.yes, ZalviRen.MessageDefaultButton.button3, 
-					ZalviRen.MessageIcon.question);
+				iRet = ZalviRen.Show("ask_bookingpic", "RETEN", ZalviRen.MessageButtons.yes, ZalviRen.MessageDefaultButton.Button3, 
+					ZalviRen.MessageIcon.Question);
 			}
 
 			// No keeps the dialog open for another edit. The other answers close it: noButton2
 			// gives Yes, noButton3 gives Cancel, yes gives Ignore, and anything else gives OK. The
 			// caller decides what to issue from that value.
-			if (iRet == ZalviRen.DialogResult.no)
+			if (iRet == ZalviRen.DialogResult.No)
 			{
 				aHour.SelectionStart = 0;
 				aHour.SelectionLength = aHour.Text.Length;
@@ -397,7 +397,7 @@ namespace TelsaRio
 				Close();
 				return;
 			}
-			else if (iRet == ZalviRen.DialogResult.yes)
+			else if (iRet == ZalviRen.DialogResult.Yes)
 			{
 				DialogResult = System.Windows.Forms.DialogResult.Ignore;
 				Close();

@@ -127,10 +127,10 @@ namespace TelsaRio
 
                     // Balloon style follows the app setting; the tooltip is replaced on every
                     // call, so the text always reflects the latest filter.
-                    ToolTip.IsBalloon = SyteVel.DefaultToolTip ? true : false;
-                    ToolTip.ToolTipIcon = ToolTipIcon.Info;
-                    ToolTip.ToolTipTitle = "提示訊息";
-                    ToolTip.SetToolTip(ctl, strToolTip);
+                    ToolTip1.IsBalloon = SyteVel.DefaultToolTip ? true : false;
+                    ToolTip1.ToolTipIcon = ToolTipIcon.Info;
+                    ToolTip1.ToolTipTitle = "提示訊息";
+                    ToolTip1.SetToolTip(ctl, strToolTip);
                 }
             }
             catch

@@ -35,7 +35,7 @@ namespace TelsaRio
                         BusSeatVariable = BusSeatVariable.Replace(" ", "");
 
                         DialogMsg = "You have not selected any Seat No. \n\n To transfer seat " + BusSeatVariable + ", please select Seat No.";
-                        ZalviRen.Show(DialogMsg, AppShared.iTSMessageTitle, ZalviRen.MessageIcon.Hand);
+                        ZalviRen.Show(DialogMsg, AppShared.iTSMessageTitle, ZalviRen.MessageIcon.Error);
 
                         System.GC.Collect();
                         c65536811fd73af592bc0216f5c1114c7.Visible = false;
@@ -78,7 +78,7 @@ namespace TelsaRio
                     
                     // Button2 (No) is the default, so pressing Enter cancels the transfer.
                     if (ZalviRen.Show(DisplayMsg, AppShared.iTSMessageTitle, ZalviRen.MessageButtons.YesNo, 
-                        ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Asterisk) == DialogResult.No)
+                        ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Information) == DialogResult.No)
                     {
                         System.GC.Collect();
                         return;

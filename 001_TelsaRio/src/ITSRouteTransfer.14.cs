@@ -13,7 +13,6 @@ namespace TelsaRio
         private bool flagTransfered;
         private int RouteNo, BusIndex;
         private GroupBox gbMain;
-        private GroupBox groupBox2;
         private Panel panelLoad;
         private ProgressBar progressBar1;
         private Panel panelBusIn;

@@ -130,9 +130,9 @@ namespace TelsaRio
 
                                 if (
                                     ZalviRen.Show(StrMsgFound, "",
-                                                       ZalviRen.MessageButtons.OKCancel,
+                                                       ZalviRen.MessageButtons.OK_Cancel,
                                                        ZalviRen.MessageDefaultButton.Button1,
-                                                       ZalviRen.MessageIcon.Asterisk) ==
+                                                       ZalviRen.MessageIcon.Information) ==
                                     DialogResult.OK)
                                 {
                                     GC.Collect();
@@ -258,7 +258,7 @@ namespace TelsaRio
                                                    "Destination Seat: " + curSeatFrom + Environment.NewLine + 
                                                    Environment.NewLine +
                                                    "Source Seat is Different from Bus Arrangement for this Scheduler.? " +
-                                                   "Please Check for the Major Difference!", "", ZalviRen.MessageIcon.Exclamation);
+                                                   "Please Check for the Major Difference!", "", ZalviRen.MessageIcon.Warning);
                             }
                             else if (Message.ToString() == "2113")
                             {
@@ -266,7 +266,7 @@ namespace TelsaRio
                                                     "Destination Seat: " + curSeatFrom + Environment.NewLine + 
                                                     Environment.NewLine + 
                                                     "Source Seat is Different from Bus Arrangement for this Scheduler.? " + 
-                                                    "Please Check for the Major Difference!", "", ZalviRen.MessageIcon.Exclamation);
+                                                    "Please Check for the Major Difference!", "", ZalviRen.MessageIcon.Warning);
                             }
 
                             if (Result)

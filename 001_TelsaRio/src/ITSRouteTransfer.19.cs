@@ -187,8 +187,6 @@ namespace TelsaRio
             this.Cb_Status.Name = StringTable.Get(155004);
             this.Cb_Status.Size = new System.Drawing.Size(ValueTable.Int(242026), ValueTable.Int(242030));
             this.Cb_Status.TabIndex = ValueTable.Int(242034);
-            this.Cb_Status.SelectedValueChanged += new System.EventHandler(this.Cb_Status_SelectedValueChanged);
-            this.Cb_Status.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Cb_Status_KeyDown);
             // 
             // La_Line4
             // 
@@ -213,8 +211,6 @@ namespace TelsaRio
             this.De_NgayHachToan.Size = new System.Drawing.Size(ValueTable.Int(242126), ValueTable.Int(242130));
             this.De_NgayHachToan.TabIndex = ValueTable.Int(242134);
             this.De_NgayHachToan.Value = new System.DateTime(ValueTable.Int(242138), ValueTable.Int(242142), ValueTable.Int(242146), ValueTable.Int(242150), ValueTable.Int(242154), ValueTable.Int(242158), ValueTable.Int(242162));
-            this.De_NgayHachToan.ValueChanged += new System.EventHandler(this.De_NgayHachToan_ValueChanged);
-            this.De_NgayHachToan.KeyDown += new System.Windows.Forms.KeyEventHandler(this.De_NgayHachToan_KeyDown);
             // 
             // La_NgayHachToan
             // 
@@ -237,8 +233,6 @@ namespace TelsaRio
             this.Bt_Find.TabIndex = ValueTable.Int(242250);
             this.Bt_Find.Text = StringTable.Get(21697);
             this.Bt_Find.UseVisualStyleBackColor = ValueTable.Int(242254) != 0;
-            this.Bt_Find.Click += new System.EventHandler(this.Bt_Find_Click);
-            this.Bt_Find.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Bt_Find_KeyDown);
             // 
             // Cb_SchoolYear
             // 
@@ -255,11 +249,6 @@ namespace TelsaRio
             this.Cb_SchoolYear.Name = StringTable.Get(341664);
             this.Cb_SchoolYear.Size = new System.Drawing.Size(ValueTable.Int(242310), ValueTable.Int(242314));
             this.Cb_SchoolYear.TabIndex = ValueTable.Int(242318);
-            this.Cb_SchoolYear.DropDown += new System.EventHandler(this.Cb_SchoolYear_DropDown);
-            this.Cb_SchoolYear.DropDownClosed += new System.EventHandler(this.Cb_SchoolYear_DropDownClosed);
-            this.Cb_SchoolYear.SelectedValueChanged += new System.EventHandler(this.Cb_SchoolYear_SelectedValueChanged);
-            this.Cb_SchoolYear.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Cb_SchoolYear_KeyDown);
-            this.Cb_SchoolYear.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Cb_SchoolYear_KeyPress);
             // 
             // Gb_NguoiHD
             // 
@@ -300,7 +289,6 @@ namespace TelsaRio
             this.La_Seperate2.Size = new System.Drawing.Size(ValueTable.Int(242398), ValueTable.Int(242402));
             this.La_Seperate2.TabIndex = ValueTable.Int(242406);
             this.La_Seperate2.Text = StringTable.Get(15469);
-            this.La_Seperate2.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.La_Seperate2_MouseDoubleClick);
             // 
             // Bt_SortAccounting
             // 
@@ -312,8 +300,6 @@ namespace TelsaRio
             this.Bt_SortAccounting.TabIndex = ValueTable.Int(242454);
             this.Bt_SortAccounting.Text = StringTable.Get(21697);
             this.Bt_SortAccounting.UseVisualStyleBackColor = ValueTable.Int(242458) != 0;
-            this.Bt_SortAccounting.Click += new System.EventHandler(this.Bt_SortAccounting_Click);
-            this.Bt_SortAccounting.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Bt_SortAccounting_KeyDown);
             // 
             // La_MoTaCongViec
             // 
@@ -336,8 +322,6 @@ namespace TelsaRio
             this.Cb_UserHD.Name = StringTable.Get(155327);
             this.Cb_UserHD.Size = new System.Drawing.Size(ValueTable.Int(242538), ValueTable.Int(242542));
             this.Cb_UserHD.TabIndex = ValueTable.Int(242546);
-            this.Cb_UserHD.SelectedIndexChanged += new System.EventHandler(this.Cb_UserHD_SelectedIndexChanged);
-            this.Cb_UserHD.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Cb_UserHD_KeyDown);
             // 
             // La_NgayThuChi
             // 
@@ -362,8 +346,6 @@ namespace TelsaRio
             this.De_NgayThuChi.Size = new System.Drawing.Size(ValueTable.Int(242638), ValueTable.Int(242642));
             this.De_NgayThuChi.TabIndex = ValueTable.Int(242646);
             this.De_NgayThuChi.Value = new System.DateTime(ValueTable.Int(242650), ValueTable.Int(242654), ValueTable.Int(242658), ValueTable.Int(242662), ValueTable.Int(242666), ValueTable.Int(242670), ValueTable.Int(242674));
-            this.De_NgayThuChi.ValueChanged += new System.EventHandler(this.De_NgayThuChi_ValueChanged);
-            this.De_NgayThuChi.KeyDown += new System.Windows.Forms.KeyEventHandler(this.De_NgayThuChi_KeyDown);
             // 
             // La_LoaiThuChi
             // 
@@ -389,12 +371,6 @@ namespace TelsaRio
             this.Cb_TypeReport.Name = StringTable.Get(341762);
             this.Cb_TypeReport.Size = new System.Drawing.Size(ValueTable.Int(242762), ValueTable.Int(242766));
             this.Cb_TypeReport.TabIndex = ValueTable.Int(242770);
-            this.Cb_TypeReport.DropDown += new System.EventHandler(this.Cb_TypeReport_DropDown);
-            this.Cb_TypeReport.DropDownClosed += new System.EventHandler(this.Cb_TypeReport_DropDownClosed);
-            this.Cb_TypeReport.SelectedValueChanged += new System.EventHandler(this.Cb_TypeReport_SelectedValueChanged);
-            this.Cb_TypeReport.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Cb_TypeReport_KeyDown);
-            this.Cb_TypeReport.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Cb_TypeReport_KeyPress);
-            this.Cb_TypeReport.Leave += new System.EventHandler(this.Cb_TypeReport_Leave);
             // 
             // La_ThuChi
             // 
@@ -431,9 +407,6 @@ namespace TelsaRio
             this.Cb_ThuChi.Name = StringTable.Get(21281);
             this.Cb_ThuChi.Size = new System.Drawing.Size(ValueTable.Int(242898), ValueTable.Int(242902));
             this.Cb_ThuChi.TabIndex = ValueTable.Int(242906);
-            this.Cb_ThuChi.SelectedValueChanged += new System.EventHandler(this.Cb_ThuChi_SelectedValueChanged);
-            this.Cb_ThuChi.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Cb_ThuChi_KeyDown);
-            this.Cb_ThuChi.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Cb_ThuChi_KeyPress);
             // 
             // Cb_LoaiThuChi
             // 
@@ -445,9 +418,6 @@ namespace TelsaRio
             this.Cb_LoaiThuChi.Name = StringTable.Get(21331);
             this.Cb_LoaiThuChi.Size = new System.Drawing.Size(ValueTable.Int(242946), ValueTable.Int(242950));
             this.Cb_LoaiThuChi.TabIndex = ValueTable.Int(242954);
-            this.Cb_LoaiThuChi.SelectedValueChanged += new System.EventHandler(this.Cb_LoaiThuChi_SelectedValueChanged);
-            this.Cb_LoaiThuChi.KeyDown += new System.Windows.Forms.KeyEventHandler(this.Cb_LoaiThuChi_KeyDown);
-            this.Cb_LoaiThuChi.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Cb_LoaiThuChi_KeyPress);
             // 
             // Bt_AmountError
             // 
@@ -459,7 +429,6 @@ namespace TelsaRio
             this.Bt_AmountError.Text = StringTable.Get(12811);
             this.Bt_AmountError.UseVisualStyleBackColor = ValueTable.Int(242994) != 0;
             this.Bt_AmountError.Visible = ValueTable.Int(242998) != 0;
-            this.Bt_AmountError.MouseClick += new System.Windows.Forms.MouseEventHandler(this.Bt_AmountError_MouseClick);
             // 
             // Pa_LBack
             // 
@@ -671,7 +640,6 @@ namespace TelsaRio
             this.Bt_ReAmount.TabIndex = ValueTable.Int(243674);
             this.Bt_ReAmount.Text = StringTable.Get(16605);
             this.Bt_ReAmount.UseVisualStyleBackColor = ValueTable.Int(243678) != 0;
-            this.Bt_ReAmount.Click += new System.EventHandler(this.Bt_ReAmount_Click);
             // 
             // Bt_ControlAmount
             // 
@@ -684,7 +652,6 @@ namespace TelsaRio
             this.Bt_ControlAmount.TabIndex = ValueTable.Int(243726);
             this.Bt_ControlAmount.Text = StringTable.Get(95465);
             this.Bt_ControlAmount.UseVisualStyleBackColor = ValueTable.Int(243730) != 0;
-            this.Bt_ControlAmount.Click += new System.EventHandler(this.Bt_ControlAmount_Click);
             // 
             // Pa_rBack
             // 
@@ -697,7 +664,6 @@ namespace TelsaRio
             // 
             // Pic_Close
             // 
-            this.Pic_Close.Tick += new System.EventHandler(this.Pic_Close_Tick);
             // 
             // Pic_Cancel
             // 
@@ -709,9 +675,6 @@ namespace TelsaRio
             this.Pic_Cancel.SizeMode = (System.Windows.Forms.PictureBoxSizeMode)ValueTable.Int(243774);
             this.Pic_Cancel.TabIndex = ValueTable.Int(243778);
             this.Pic_Cancel.TabStop = ValueTable.Int(243782) != 0;
-            this.Pic_Cancel.Click += new System.EventHandler(this.Pic_Cancel_Click);
-            this.Pic_Cancel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Pic_Cancel_MouseDown);
-            this.Pic_Cancel.MouseUp += new System.Windows.Forms.MouseEventHandler(this.Pic_Cancel_MouseUp);
             // 
             // cLinkDongDuAn
             // 
@@ -724,7 +687,6 @@ namespace TelsaRio
             this.cLinkDongDuAn.TabIndex = ValueTable.Int(243826);
             this.cLinkDongDuAn.TabStop = ValueTable.Int(243830) != 0;
             this.cLinkDongDuAn.Text = StringTable.Get(156335);
-            this.cLinkDongDuAn.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.cLinkDongDuAn_LinkClicked);
             // 
             // Pa_Report_viewer
             // 
@@ -767,15 +729,12 @@ namespace TelsaRio
             this.cLinkProjectClose.TabIndex = ValueTable.Int(243950);
             this.cLinkProjectClose.TabStop = ValueTable.Int(243954) != 0;
             this.cLinkProjectClose.Text = StringTable.Get(29121);
-            this.cLinkProjectClose.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.cLinkProjectClose_LinkClicked);
             // 
             // bgRefreshTransfer
             // 
-            this.bgRefreshTransfer.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bgRefreshTransfer_DoWork);
             // 
             // bg2
             // 
-            this.bg2.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bg2_DoWork);
             // 
             // CbChietTinh
             // 

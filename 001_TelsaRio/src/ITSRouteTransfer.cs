@@ -229,6 +229,7 @@ namespace TelsaRio
         public ITSRouteTransfer(PROP_CurBookingVars paraDetails)
         {
             InitializeComponent();
+            CodeControlLayout.Place(this);
             appKey = AppShared.SecretKey;
 
             CurBooking = paraDetails;

@@ -173,7 +173,7 @@ namespace TelsaRio
                 }
                 else
                 {
-                    ZalviRen.Show("Online - Wallet :WalletKey is not found , Please contact administrator", "Agent Wallet - Login", ZalviRen.MessageIcon.Assist);
+                    ZalviRen.Show("Online - Wallet :WalletKey is not found , Please contact administrator", "Agent Wallet - Login", ZalviRen.MessageIcon.Question);
                     AppShared.SetErrorLog("Wallet Login is not found.  Try again,If you still face this same problem, Please contact administrator");
                 }
             }
@@ -411,18 +411,18 @@ namespace TelsaRio
                 }
                 else if (WalletOtpSuccess != "")
                 {
-                    ZalviRen.Show(WalletOtpSuccess, AppShared.WCM_CompanyName, ZalviRen.MessageIcon.Assist);
+                    ZalviRen.Show(WalletOtpSuccess, AppShared.WCM_CompanyName, ZalviRen.MessageIcon.Question);
                 }
                 else
                 {
-                    ZalviRen.Show("Wallet Error.. Try Again..", "Agent Wallet - Login", ZalviRen.MessageIcon.Assist);
+                    ZalviRen.Show("Wallet Error.. Try Again..", "Agent Wallet - Login", ZalviRen.MessageIcon.Question);
                 }
             }
 
             catch (Exception ex)
             {
                 AppShared.SetErrorLog("Call 'ITSAgent_ResendOTP' WebMethod : " + ex.ToString());
-                ZalviRen.Show("Wallet Error.. Try Again..", "Agent Wallet - Login", ZalviRen.MessageIcon.Assist);
+                ZalviRen.Show("Wallet Error.. Try Again..", "Agent Wallet - Login", ZalviRen.MessageIcon.Question);
             }
 
             WalletOtpSuccess = "";
@@ -502,7 +502,7 @@ namespace TelsaRio
 
                 AppShared.SetErrorLog("Call 'ITSAgent_UpdateUWLoginLog' WebMethod : " + ex.ToString());
 
-                ZalviRen.DialogResult _result = ZalviRen.Show("Wallet Error..Try Again..", "Agent Wallet - Login", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Assist);
+                ZalviRen.DialogResult _result = ZalviRen.Show("Wallet Error..Try Again..", "Agent Wallet - Login", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question);
                 // A result of 0 from the Yes/No box repeats the whole send with the same OTP. Each
                 // failure asks again, so the retries continue only while the agent keeps choosing
                 // to retry.

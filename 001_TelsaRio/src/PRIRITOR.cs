@@ -17,7 +17,7 @@ namespace TelsaRio
     /// Each sender returns true only when the post returned without an exception. Failures are
     /// logged and never thrown to the caller.
     /// </summary>
-    public static class PRIRITOR
+    public static partial class PRIRITOR
     {
         /// <summary>
         /// Sends one SMS through the SMS API page. The full query, including the provider

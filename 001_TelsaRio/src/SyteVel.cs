@@ -10,7 +10,7 @@ namespace TelsaRio
     /// constructor, before the first access to any member; the fields are public and writable, so
     /// code elsewhere can change them for the rest of the process.
     /// </summary>
-    public static class SyteVel
+    public static partial class SyteVel
     {
         /// <summary>
         /// Runs once per application domain. If any stored value cannot be converted, the exception

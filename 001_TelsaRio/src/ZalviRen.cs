@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace TelsaRio
 {
-    public static class ZalviRen
+    public static partial class ZalviRen
     {
         /// <summary>
         /// This enum shadows System.Windows.Forms.DialogResult inside this class, which is why
@@ -32,7 +32,7 @@ namespace TelsaRio
         {
             YesNo,
             YesEditNo,
-            Ok,
+            OK,
             YesConfirmNo,
             YesContinueCancel,
             YesYes_PrintEditNoQR,
@@ -43,7 +43,20 @@ namespace TelsaRio
             YesNoQR,
             YesEditNoQR,
             YesPrintNoQR,
-            YesYes_PrintEditNo
+            YesYes_PrintEditNo,
+            YesNoCancel,
+            OK_Cancel,
+            Cancel,
+            AbortRetryIgnore,
+            Close,
+            OK_Close,
+            VisitHelp,
+            Abort,
+            RetryIgnore,
+            ContinueAbort,
+            ContinueCancel,
+            AbortRetry,
+            AbortIgnore
         }
 
         public enum MessageDefaultButton
@@ -52,14 +65,18 @@ namespace TelsaRio
             No,
             Ok,
             None,
-            YesPrint
+            YesPrint,
+            Button1,
+            Button2,
+            Button3
         }
 
         public enum MessageIcon
         {
             Information,
-            Exclamation,
-            Error
+            Warning,
+            Error,
+            Question
         }
 
         /// <summary>
@@ -212,7 +229,7 @@ namespace TelsaRio
                     retValue = DialogResult.Cancel;
                 }
             }
-            else if (messageBoxButton == MessageButtons.Ok)
+            else if (messageBoxButton == MessageButtons.OK)
             {
                 // The form's result is not read here. Ok is returned however the window was
                 // closed.
@@ -450,7 +467,7 @@ namespace TelsaRio
                     retValue = DialogResult.Cancel;
                 }
             }
-            else if (messageBoxButton == MessageButtons.Ok)
+            else if (messageBoxButton == MessageButtons.OK)
             {
                 retValue = DialogResult.Ok;
             }
@@ -579,7 +596,7 @@ namespace TelsaRio
                     retValue = DialogResult.Cancel;
                 }
             }
-            else if (messageBoxButton == MessageButtons.Ok)
+            else if (messageBoxButton == MessageButtons.OK)
             {
                 retValue = DialogResult.Ok;
             }
@@ -764,7 +781,7 @@ namespace TelsaRio
                     retValue = DialogResult.Cancel;
                 }
             }
-            else if (messageBoxButton == MessageButtons.Ok)
+            else if (messageBoxButton == MessageButtons.OK)
             {
                 retValue = DialogResult.Ok;
             }
@@ -889,7 +906,7 @@ namespace TelsaRio
                     retValue = DialogResult.Cancel;
                 }
             }
-            else if (messageBoxButton == MessageButtons.Ok)
+            else if (messageBoxButton == MessageButtons.OK)
             {
                 retValue = DialogResult.Ok;
             }

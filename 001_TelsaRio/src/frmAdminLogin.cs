@@ -84,7 +84,7 @@ namespace TelsaRio
                     (ZalviRen.MessageDefaultButton)c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41190),
                     (ZalviRen.MessageIcon)c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41194)
                 );
-                if (dialogResult == ZalviRen.DialogResult.OK)
+                if (dialogResult == ZalviRen.DialogResult.Ok)
                 {
                     // Only the password is cleared, so the user ID stays for the retry.
                     txtLoginPassword.Text = "";

@@ -460,7 +460,7 @@ namespace TelsaRio
 				else
 				{
 					ZalviRen.Show(Variable.msgNoRecordFound, Variable.MessageHeading,
-							(ZalviRen.MessageIcon)AppShared.MessageType.Information);
+							(ZalviRen.MessageIcon)ZalviRen.MessageIcon.Information);
 					cmbRoute.Focus();
 				}
 			}
@@ -566,7 +566,7 @@ namespace TelsaRio
 			if (valid)
 			{
 				ZalviRen.Show(msg, Variable.MessageHeading,
-							(ZalviRen.MessageIcon)AppShared.MessageType.Information);
+							(ZalviRen.MessageIcon)ZalviRen.MessageIcon.Information);
 			}
 			return valid;
 		}

@@ -128,7 +128,7 @@ namespace TelsaRio
 
                 // Runs only after every selected day and checked grid row has been collected, so
                 // all rows go to the server in one bulk call.
-                SelvoLin.BulkInsertData(dtRouteMatrix, "RouteFareSetting_New", "ValvaVel_Fenlario", 2000, AppShared.Company_Id_Session);
+                ITSDatabase.BulkInsertData(dtRouteMatrix, "RouteFareSetting_New", "ValvaVel_Fenlario", 2000, AppShared.Company_Id_Session);
                 dtRouteMatrix.Dispose();
 
             }
@@ -250,7 +250,7 @@ namespace TelsaRio
                     }
                 }
 
-                bool i = SelvoLin.BulkInsertData(dtRouteMatrix, "RouteFareSetting_New", "ValvaVel_Fenlario", 2000, AppShared.Company_Id_Session);
+                bool i = ITSDatabase.BulkInsertData(dtRouteMatrix, "RouteFareSetting_New", "ValvaVel_Fenlario", 2000, AppShared.Company_Id_Session);
                 dtRouteMatrix.Dispose();
 
             }
@@ -288,7 +288,7 @@ namespace TelsaRio
         /// </summary>
         private void BringRouteTime(object sender, DoWorkEventArgs ea)
         {
-            ea.Result = SelvoLin.GetRouteTimeDetail(AppShared.ConvertToInt32(ea.Argument));
+            ea.Result = ITSDatabase.GetRouteTimeDetail(AppShared.ConvertToInt32(ea.Argument));
 
         }
     }

@@ -764,7 +764,7 @@ namespace TelsaRio
             if (_blockErrorMsg != "")
             {
                 ZalviRen.Show(_blockErrorMsg, AppShared.TitleRes,
-                    ZalviRen.MessageIcon.Critical);
+                    ZalviRen.MessageIcon.Error);
                 if (_flagSetSeatBlock)
                 {
                     btn_Close_Click(btnCancel, new EventArgs());

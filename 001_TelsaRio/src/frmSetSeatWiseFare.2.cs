@@ -172,7 +172,7 @@ namespace TelsaRio
 
             if (RotationValue == 0)
             {
-                if (ChartType == AppShared.ChartType.Book)
+                if (ChartType == AppShared.ChartType.BOOK)
                 {
                     if (seatDirection == "Normal Bus - Upper - 2 x 2")
                     {

@@ -157,7 +157,7 @@ namespace TelsaRio
                                 if (AppShared.dt_PopUp.Rows[DB.SetInt32(0)]["URL"].ToString().Trim() != "")
                                 {
                                     AppShared.HomeIMGRedirectURL = AppShared.dt_PopUp.Rows[DB.SetInt32(0)]["URL"].ToString().Trim();
-                                    this.bxLogo.Click += new System.EventHandler(this.bxLogo_Click);
+                                    this.bxLogo.Click += new System.EventHandler(this.HomeImage_Click);
                                 }
                                 else
                                     this.Cursor = System.Windows.Forms.Cursors.Default;
@@ -258,7 +258,7 @@ namespace TelsaRio
             else
             {
                 string msg = DB.SetString("!_SYSTEM HAVE PROBLEM WITH CONNECTION TO DOMAIN SERVER." + "\r\n" + "PLEASE CONTACT NORTALIA." + "\r\n" + "MAGIC NO: 12");
-                ZalviRen.Show(msg, DB.SetString(""), ZalviRen.MessageIcon.Stop);
+                ZalviRen.Show(msg, DB.SetString(""), ZalviRen.MessageIcon.Error);
             }
 
             Compnay_BranchSelection();

@@ -65,6 +65,8 @@ sealed class TdsSession
     readonly TcpClient client;
     readonly NetworkStream stream;
     readonly Database db;
+    static int lastId = 50;
+    public readonly int Id = Interlocked.Increment(ref lastId);   // the session's @@SPID
     int packetSize = 4096;
     string database = "master";
 

@@ -129,7 +129,7 @@ sealed class TdsType
             case 0x6F: case 0x3D: case 0x3A:
                 if (len == 4) return Base1900.AddDays(BitConverter.ToUInt16(b, 0)).AddMinutes(BitConverter.ToUInt16(b, 2));
                 return Base1900.AddDays(BitConverter.ToInt32(b, 0)).AddMilliseconds(Math.Round(BitConverter.ToUInt32(b, 4) * 10 / 3.0));
-            case 0x28: return DateTime.MinValue.AddDays(b[0] | b[1] << 8 | b[2] << 16);
+            case 0x28: return DateTime.MinValue.AddDays(b[0] | b[1] << 8 | b[2] << 16).ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
             case 0x29: case 0x2A: case 0x2B:
                 int timeLen = Scale <= 2 ? 3 : Scale <= 4 ? 4 : 5;
                 long units = 0;
@@ -148,6 +148,9 @@ sealed class TdsType
     public void WriteValue(TdsWriter w, object value)
     {
         if (value is DBNull) value = null;
+        // Text that is no date goes as NULL (a date column that holds '' in the seed rows).
+        if (value is string text && Code is 0x6F or 0x3D or 0x3A or 0x28 or 0x2A
+            && !DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out _)) value = null;
         if (IsPlp)
         {
             byte[] data = value == null ? null : IsBinary ? (byte[])value : IsUnicode || Code == 0xF1 ? Encoding.Unicode.GetBytes(Text(value)) : Encoding.Latin1.GetBytes(Text(value));

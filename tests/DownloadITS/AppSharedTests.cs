@@ -1,6 +1,6 @@
 using System.IO;
 using Xunit;
-using DownloadITS;
+using LibraryAppShared = DownloadITS.AppShared;
 
 namespace TelsaRio.Tests.DownloadITS
 {
@@ -9,17 +9,17 @@ namespace TelsaRio.Tests.DownloadITS
         [Fact]
         public void EncryptStringThenDecryptStringGivesTheTextBack()
         {
-            string secret = AppShared.EncryptString("user=admin;pass=1234", "key-of-the-branch");
+            string secret = LibraryAppShared.EncryptString("user=admin;pass=1234", "key-of-the-branch");
             Assert.NotEqual("user=admin;pass=1234", secret);
-            Assert.Equal("user=admin;pass=1234", AppShared.DecryptString(secret, "key-of-the-branch"));
+            Assert.Equal("user=admin;pass=1234", LibraryAppShared.DecryptString(secret, "key-of-the-branch"));
         }
 
         [Fact]
         public void DecryptStringWithAnotherKeyDoesNotGiveTheText()
         {
-            string secret = AppShared.EncryptString("user=admin;pass=1234", "key-of-the-branch");
+            string secret = LibraryAppShared.EncryptString("user=admin;pass=1234", "key-of-the-branch");
             string other;
-            try { other = AppShared.DecryptString(secret, "another-key"); }
+            try { other = LibraryAppShared.DecryptString(secret, "another-key"); }
             catch (System.Security.Cryptography.CryptographicException) { other = null; }
             Assert.NotEqual("user=admin;pass=1234", other);
         }
@@ -32,9 +32,9 @@ namespace TelsaRio.Tests.DownloadITS
             string plain = Path.Combine(dir, "plain.txt"), sealedFile = Path.Combine(dir, "sealed.bin");
             string back = Path.Combine(dir, "out", "back.txt");
             File.WriteAllText(plain, "line one\nline two\n");
-            AppShared.EncryptFile(plain, sealedFile, "8charkey");
+            LibraryAppShared.EncryptFile(plain, sealedFile, "8charkey");
             Assert.NotEqual(File.ReadAllBytes(plain), File.ReadAllBytes(sealedFile));
-            AppShared.DecryptFile(sealedFile, back, "8charkey");
+            LibraryAppShared.DecryptFile(sealedFile, back, "8charkey");
             Assert.Equal("line one\nline two\n", File.ReadAllText(back));
         }
     }

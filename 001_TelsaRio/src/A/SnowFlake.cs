@@ -26,7 +26,7 @@ namespace A{
             this.Tag = "snow";
             SizeMode = PictureBoxSizeMode.Zoom;
             //--setting image
-            this.Image = Properties.Resources.snow;
+            this.Image = TelsaRio.Properties.Resources.snow;
 
         }
         void StartFalling()

@@ -127,7 +127,7 @@ namespace TelsaRio.DataBase
                 else
                 {
                     msgTicketPrint = ITSLanguage.Language.NO_USER_PROFILE_DATA_TO_PRINT;
-                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Questions);
+                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Question);
                 }
                 #endregion
 
@@ -154,23 +154,23 @@ namespace TelsaRio.DataBase
                     ex.ToString().ToUpper().Contains(searchDatabase4.ToUpper()) || ex.ToString().ToUpper().Contains(searchDatabase5.ToUpper()))
                 {
                     msgTicketPrint = ITSLanguage.Profile.ERROR_DATA_NOT_SEND;
-                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Errors);
+                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Error);
                 }
                 else if (ex.ToString().Contains(searchDatabase1) && ex.ToString().Contains(searchDatabase3) ||
                     ex.ToString().Contains(searchDatabase3) || ex.ToString().Contains(searchDatabase6))
                 {
                     msgTicketPrint = ITSLanguage.Profile.ERROR_PLEASE_RECONFIG_THE_SYSTEM;
-                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Notify);
+                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Information);
                 }
                 else if (ex.ToString().Contains(searchDriver2))
                 {
                     msgTicketPrint = ITSLanguage.Profile.ERROR_DRIVER;
-                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Errors);
+                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Error);
                 }
                 else if (ex.ToString().Contains(searchDatabase1))
                 {
                     msgTicketPrint = ITSLanguage.Profile.ERROR_DATABASE;
-                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Errors);
+                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Error);
                 }
             }
             return isExistTicket;
@@ -379,7 +379,7 @@ namespace TelsaRio.DataBase
                         // 1234.pdf for PNR 1234.
                         reportDocument.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, AppDomain.CurrentDomain.BaseDirectory + paraJM_PNRNo.ToString() + ".pdf");
 
-                        ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Success);
+                        ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Information);
                     }
                     else
                     {
@@ -408,23 +408,23 @@ namespace TelsaRio.DataBase
                     ex.ToString().ToUpper().Contains(searchDatabase4.ToUpper()) || ex.ToString().ToUpper().Contains(searchDatabase5.ToUpper()))
                 {
                     msgTicketPrint = ITSLanguage.Profile.ERROR_DATA_NOT_SEND;
-                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Errors);
+                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Error);
                 }
                 else if (ex.ToString().Contains(searchDatabase1) && ex.ToString().Contains(searchDatabase3) ||
                     ex.ToString().Contains(searchDatabase3) || ex.ToString().Contains(searchDatabase6))
                 {
                     msgTicketPrint = ITSLanguage.Profile.ERROR_PLEASE_RECONFIG_THE_SYSTEM;
-                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Notify);
+                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Information);
                 }
                 else if (ex.ToString().Contains(searchDriver2))
                 {
                     msgTicketPrint = ITSLanguage.Profile.ERROR_DRIVER;
-                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Errors);
+                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Error);
                 }
                 else if (ex.ToString().Contains(searchDatabase1))
                 {
                     msgTicketPrint = ITSLanguage.Profile.ERROR_DATABASE;
-                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Errors);
+                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Error);
                 }
             }
             return isExistTicket;
@@ -501,23 +501,23 @@ namespace TelsaRio.DataBase
                     ex.ToString().ToUpper().Contains(searchDatabase4.ToUpper()) || ex.ToString().ToUpper().Contains(searchDatabase5.ToUpper()))
                 {
                     msgTicketPrint = ITSLanguage.Profile.ERROR_DATA_NOT_SEND;
-                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Errors);
+                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Error);
                 }
                 else if (ex.ToString().Contains(searchDatabase1) && ex.ToString().Contains(searchDatabase3) ||
                     ex.ToString().Contains(searchDatabase3) || ex.ToString().Contains(searchDatabase6))
                 {
                     msgTicketPrint = ITSLanguage.Profile.ERROR_PLEASE_RECONFIG_THE_SYSTEM;
-                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Notify);
+                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Information);
                 }
                 else if (ex.ToString().Contains(searchDriver2))
                 {
                     msgTicketPrint = ITSLanguage.Profile.ERROR_DRIVER;
-                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Errors);
+                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Error);
                 }
                 else if (ex.ToString().Contains(searchDatabase1))
                 {
                     msgTicketPrint = ITSLanguage.Profile.ERROR_DATABASE;
-                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Errors);
+                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Error);
                 }
             }
             return isExistTicket;
@@ -634,7 +634,7 @@ namespace TelsaRio.DataBase
                 // PDF for the same PNR.
                 reportDocument.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, AppDomain.CurrentDomain.BaseDirectory + paraJM_PNRNo.ToString() + "_gst.pdf");
 
-                ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Success);
+                ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Information);
             }
             catch (System.Exception ex)
             {
@@ -654,23 +654,23 @@ namespace TelsaRio.DataBase
                     ex.ToString().ToUpper().Contains(searchDatabase4.ToUpper()) || ex.ToString().ToUpper().Contains(searchDatabase5.ToUpper()))
                 {
                     msgTicketPrint = ITSLanguage.Profile.ERROR_DATA_NOT_SEND;
-                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Errors);
+                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Error);
                 }
                 else if (ex.ToString().Contains(searchDatabase1) && ex.ToString().Contains(searchDatabase3) ||
                     ex.ToString().Contains(searchDatabase3) || ex.ToString().Contains(searchDatabase6))
                 {
                     msgTicketPrint = ITSLanguage.Profile.ERROR_PLEASE_RECONFIG_THE_SYSTEM;
-                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Notify);
+                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Information);
                 }
                 else if (ex.ToString().Contains(searchDriver2))
                 {
                     msgTicketPrint = ITSLanguage.Profile.ERROR_DRIVER;
-                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Errors);
+                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Error);
                 }
                 else if (ex.ToString().Contains(searchDatabase1))
                 {
                     msgTicketPrint = ITSLanguage.Profile.ERROR_DATABASE;
-                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Errors);
+                    ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Error);
                 }
             }
             return isExistTicket;

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.IO.Ports;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
@@ -566,6 +567,11 @@ namespace TelsaRio.DataBase
             }
 
             string portName = string.Empty;
+            // Mono has no WMI (its ManagementObjectSearcher throws NotImplementedException): there
+            // the first port that SerialPort lists is taken.
+            if (Type.GetType("Mono.Runtime") != null)
+                portName = SerialPort.GetPortNames().FirstOrDefault() ?? string.Empty;
+            else
             using (var searcher = new ManagementObjectSearcher("SELECT * FROM WIN32_SerialPort"))
             using (ManagementObjectCollection searchObj = searcher.Get())
             {

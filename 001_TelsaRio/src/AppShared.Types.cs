@@ -1,0 +1,227 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace TelsaRio
+{
+    /// <summary>
+    /// Types and helpers of AppShared that the program's windows use and that no file held.
+    /// </summary>
+    public static partial class AppShared
+    {
+        /// <summary>Per-PC settings of the booking window's agent and general panels (PublicExeSetting).</summary>
+        public enum AgentInfoSetting { BtnApprovalFareIsEnabled, BtnSaveAsTicketIsVisible, BtnSaveControlEx, BtnSendReportMailIsVisible, ChildType1IsVisible, ChkAllowSeatRenewalIsVisible, ChkBlockRenewalTimeIsChecked, ChkBlockRenewalTimeIsVisible, ChkBookingSeatListIsEnabled, ChkCardPaymentIsVisible, ChkDiscountIsChecked, ChkExtraChargesIsChecked, ChkLogSheetIsEnabled, ChkTaxInvoiceVisibleEx, ChkTopSheetIsEnabled, ChkWaybillIsVisible, CmbAgentBranchIsEnabled, CmbBookingTypeIndex, CmbBookingTypeIsEnabled, CmbBranchNameIsEnabled, CmbBranchUserIsEnabled, CmbExtraChgIsEnabled, CmbFromCityIsEnabled, CmbRemarksTypeIndex, CmbSalesTypeValue, CmbToCityIsEnabled, DisableHotelName, EmailSmsType, GSTTransType, HideBtnNotAllowCancel, IsAllowSeatRenewalYes, IsAmountModifyFromTotalFareChangeEx, IsFontChildPanel, LblBookingOverbook, LblCancelIsVisible, LblCorrectionIsVisibleEx, LblEMailSMSIsEnabled, LblEMailSMSIsVisible, LblFinalBooking, LblMessageLocationX, LblMessageLocationY, LblMinuteIsEnabled, LblMinuteIsVisible, LblNextSeatBooking, LblNotAllowCancelIsVisible, LblPostedSeatIsVisible, LblPreviousBookingIsVisible, LblPrintIsVisible, LblSearchIsVisible, LblSendTicketIsVisible, OperationTypeEx, PicPrintSettingIsEnabled, PicSalesQueryIsEnabled, PicSummaryReportIsEnabled, PnlExtraChargesIsVisible, PrepairDisplayRecord, SearchByType, SelectCityByDepartAt, TransactionTypeEx, TxtBlockRenewalTimeIsVisible, TxtCCREmailAddressIsEnabled, TxtDiscountIsEnabled, TxtExtraChgIsReadOnly, TxtFareIsReadOnlyEx, TxtGSTNameIsReadOnly, TxtRemarksIsEnabled, TxtSearchIDValueEnabled, TxtSelectedSeatsShowInBookingEx, TxtSpecialRemarksIsEnabled, UseAlwaysCardPaymentYes, pnlChildSize }
+        public enum GeneralInfoSetting { AmountPayEx, ClearAfterFinishEx, EmailAfterGenerateEx, HideCitySearchWindow, HideReferenceNoSearchWindow, IsPrintPrintPaper, IsSMS, PrintAfterGenerateEx, SMSAfterGenerateEx }
+
+        /// <summary>
+        /// A stored setting value: read as a flag (nonzero), a number, or an enumeration value.
+        /// </summary>
+        public struct SettingValue
+        {
+            private readonly int value;
+            public SettingValue(int paraValue) { value = paraValue; }
+            public static implicit operator bool(SettingValue paraSetting) => paraSetting.value != 0;
+            public static implicit operator int(SettingValue paraSetting) => paraSetting.value;
+            public int ToInt32() => value;
+            public override string ToString() => value.ToString();
+        }
+
+        public static SettingValue DefaultValue(AgentInfoSetting paraSetting)
+        {
+            return new SettingValue(Convert.ToInt32(PublicExeSetting.GetExeSetting("AgentInfoSetting." + paraSetting, 0)));
+        }
+
+        public static SettingValue DefaultValue(GeneralInfoSetting paraSetting)
+        {
+            return new SettingValue(Convert.ToInt32(PublicExeSetting.GetExeSetting("GeneralInfoSetting." + paraSetting, 0)));
+        }
+
+        /// <summary>Value of the column named after the dot ("Table.Column") in the row; zero when the row has none.</summary>
+        public static SettingValue GetColumnValue(DataRow paraRow, string paraTableColumn)
+        {
+            string column = paraTableColumn.Substring(paraTableColumn.LastIndexOf('.') + 1);
+            if (paraRow == null || !paraRow.Table.Columns.Contains(column))
+                return new SettingValue(0);
+            return new SettingValue(ConvertToInt32(paraRow[column]));
+        }
+
+        public static class Enum
+        {
+            public enum YesorNo { No = 0, Yes = 1 }
+        }
+
+        public static class modEnum
+        {
+            public enum YesNo { NO_NV = 0, YES_ANS = 1 }
+        }
+
+        public static class EnumDataState
+        {
+            public const int ID_EMPTY = 0;
+        }
+
+        public static class flagRights
+        {
+            public const int Emp = 1;
+        }
+
+        public enum BookingMode { Booking = 0, Modify = 1 }
+        public enum TableNames { TB_BokingTypeOthers }
+
+        public static class ErrorType
+        {
+            public const string FormLoad = "Form load: ";
+            public const string fillCRDetail = "Fill CR detail: ";
+        }
+
+        public static class Message
+        {
+            public const string ConfirmationTitle = "Confirmation";
+            public const string ArrangementChange = "The bus arrangement has been changed.";
+            public const string TimeChange = "The route time has been changed.";
+        }
+
+        public static class CommonFuntion
+        {
+            public const string c_Yes = "1";
+            public const string c_SaveRok = "Do you want to save?";
+            public const string c_DateFormat = "yyyy-MM-dd";
+        }
+
+        public static class FontConfiguration
+        {
+            public const string FontName = "Microsoft Sans Serif";
+        }
+
+        /// <summary>Column names of the tables that the booking window reads.</summary>
+        public static class FieldNames
+        {
+            public const string BkO_ID = "BkO_ID";
+            public const string BkO_SMS = "BkO_SMS";
+            public const string BkO_SMSFor_MultiCompany_Crew_Salary = "BkO_SMSFor_MultiCompany_Crew_Salary";
+            public const string RTCS_RouteTimeID = "RTCS_RouteTimeID";
+            public const string up = "up";
+        }
+
+        public static class tblAgentCity_Fld { public const string CityID = "CityID"; public const string CityName = "CityName"; }
+        public static class tblAgent_Fld { public const string AgentID = "AgentID"; public const string AgentName = "AgentName"; }
+        public static class tblBranch_Fld { public const string BranchID = "BranchID"; public const string BranchName = "BranchName"; }
+        public static class tblBranchUser_Fld { public const string BranchUserID = "BranchUserID"; public const string UserType = "UserType"; }
+        public static class tblGuestType_Fld { public const string _GuestTypeID = "GuestTypeID"; public const string _GuestType = "GuestType"; }
+
+        /// <summary>Texts are shown in the one language the program has.</summary>
+        public static class LangMatching
+        {
+            public static string ConvertCaption(string paraText) => paraText;
+        }
+
+        public static int SafeInt32(object paraValue) => ConvertToInt32(paraValue);
+
+        public static decimal ConvertToDecimal(object paraValue)
+        {
+            decimal.TryParse(Convert.ToString(paraValue), out decimal value);
+            return value;
+        }
+
+        public static float ConvertToSingle(object paraValue)
+        {
+            float.TryParse(Convert.ToString(paraValue), out float value);
+            return value;
+        }
+
+        public static DateTime SafeDate(object paraValue)
+        {
+            DateTime.TryParse(Convert.ToString(paraValue), out DateTime value);
+            return value;
+        }
+
+        public static T SafeObject_To_Enum<T>(object paraValue, T paraDefault) where T : struct
+        {
+            return System.Enum.TryParse(Convert.ToString(paraValue), true, out T value) && System.Enum.IsDefined(typeof(T), value) ? value : paraDefault;
+        }
+
+        public static bool IsBetween(DateTime paraValue, DateTime paraFrom, DateTime paraTo) => paraValue >= paraFrom && paraValue <= paraTo;
+
+        /// <summary>Centimetres in the hundredths of an inch that printing counts in.</summary>
+        public static float CmToPrint(double paraCm) => (float)(paraCm / 2.54 * 100);
+
+        public static string GetColon() => ":";
+
+        public static string GetDBString(object paraValue) => Convert.ToString(paraValue);
+
+        /// <summary>Hidden text by number: not available, reads as empty.</summary>
+        public static string GetResourceValue(int paraOffset) => "";
+
+        public static string GetValue(object paraKey) => Convert.ToString(paraKey);
+
+        public static int GetAppConfigValueToInt(string paraKey) => AppConfig.GetIntConfigKeyValue(paraKey);
+
+        public static string GetRegistryPath() => @"SOFTWARE\TelsaRio";
+
+        /// <summary>Font size of the seat buttons of the chart.</summary>
+        public static float SeatFont() => 8.25F;
+
+        /// <summary>Category of the company: every company counts in AllCompany.</summary>
+        public static int CM_Cat_Nm(int paraCompanyID) => AllCompany;
+
+        /// <summary>True when the first character is a letter or digit.</summary>
+        public static bool CheckIsValiedFirstChar(string paraChar) => paraChar.Length > 0 && char.IsLetterOrDigit(paraChar[0]);
+
+        /// <summary>Time of day ("HH:mm[:ss]") in short form: 24-hour for 0, otherwise with AM/PM.</summary>
+        public static string ConvertToShortTimeFormat(int paraFormat, string paraTime)
+        {
+            if (!DateTime.TryParse(paraTime, out DateTime time))
+                return paraTime;
+            return time.ToString(paraFormat == 0 ? "HH:mm" : "hh:mm tt");
+        }
+
+        /// <summary>The two colours mixed: the ratio (0 to 1, or a percentage) is the share of the second.</summary>
+        public static Color MixTowColor(Color paraFirst, Color paraSecond, double paraRatio)
+        {
+            double r = paraRatio > 1 ? paraRatio / 100 : paraRatio;
+            r = Math.Max(0, Math.Min(1, r));
+            return Color.FromArgb((int)(paraFirst.R + (paraSecond.R - paraFirst.R) * r), (int)(paraFirst.G + (paraSecond.G - paraFirst.G) * r), (int)(paraFirst.B + (paraSecond.B - paraFirst.B) * r));
+        }
+
+        public static long MulDiv(int paraNumber, int paraNumerator, int paraDenominator) => (long)paraNumber * paraNumerator / paraDenominator;
+
+        public static bool CheckFetchDataTable(DataTable paraTable) => paraTable != null && paraTable.Rows.Count > 0;
+
+        public static string GetApplicationVersion() => System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
+
+        public static bool ConvertToBool(int paraValue) => paraValue != 0;
+
+        /// <summary>Text of a resource package in the user's language: only the given default is available.</summary>
+        public static string MultiLingualMessage(string paraPackage, string paraKey, string paraDefault) => paraDefault;
+
+        /// <summary>Binds the combo box to the table with an "All" entry first.</summary>
+        public static void FillCmbWithAll(ComboBox paraCombo, DataTable paraTable, string paraValueMember, string paraDisplayMember, string paraAllValue)
+        {
+            DataTable table = paraTable.Copy();
+            DataRow row = table.NewRow();
+            row[paraValueMember] = paraAllValue;
+            row[paraDisplayMember] = "All";
+            table.Rows.InsertAt(row, 0);
+            paraCombo.DataSource = table;
+            paraCombo.ValueMember = paraValueMember;
+            paraCombo.DisplayMember = paraDisplayMember;
+        }
+
+        /// <summary>
+        /// Rows in force on the date: the column holds the first date; where the table has the
+        /// matching "To" column (From replaced by To), the date must not be after it either.
+        /// </summary>
+        public static DataTable FilterDataTableByDateRange(DataTable paraTable, string paraFromColumn, object paraDate)
+        {
+            DateTime date = Convert.ToDateTime(paraDate).Date;
+            string toColumn = paraFromColumn.Replace("From", "To");
+            bool hasTo = toColumn != paraFromColumn && paraTable.Columns.Contains(toColumn);
+            var rows = paraTable.AsEnumerable().Where(row =>
+                row[paraFromColumn] != DBNull.Value && Convert.ToDateTime(row[paraFromColumn]).Date <= date
+                && (!hasTo || row[toColumn] == DBNull.Value || Convert.ToDateTime(row[toColumn]).Date >= date));
+            return rows.Any() ? rows.CopyToDataTable() : paraTable.Clone();
+        }
+    }
+}

@@ -1,0 +1,100 @@
+namespace TelsaRio
+{
+    /// <summary>
+    /// Hidden switches and texts of the route time panel (ITSBooking.65.cs). They come from the
+    /// program's protected settings, which the sources do not hold: every switch reads 0 and every
+    /// text reads empty.
+    /// </summary>
+    internal enum ProtectTask
+    {
+        Zero, RowZero, MarginZero, MarginOne, TaskOne, TaskTwo, TaskThree, TaskFour, TaskFive, TaskSix, TaskSeven, TaskWord,
+        TotalTime, FontFamily, FontSize, FontStyle, IsBooking, BranchSeatAllow, EnableMergeSeatWithRouteWithTop, ExtraSeat,
+        ServiceNoInRouteName, RTCallowed, RTCchange, RoutePrimary, RouteSecondary, PrimaryService, SecondaryService,
+        TertiaryService, OrdinaryService
+    }
+
+    internal static class AppProtectRun
+    {
+        internal static int RunTask(ProtectTask task) => 0;
+        internal static string TaskString(ProtectTask task) => string.Empty;
+    }
+
+    /// <summary>Hidden texts and numbers of the trip panel (ITSBooking.101.cs): empty text, zero.</summary>
+    internal static class Ultilities
+    {
+        internal static string GetMeassage(int offset) => string.Empty;
+        internal static int GetNumber(int offset) => 0;
+    }
+
+    /// <summary>Messages of the modify path (ITSBooking.72.cs).</summary>
+    internal static class MsgCode
+    {
+        internal const string Sorry = "Sorry";
+        internal const string Failed = "Failed";
+        internal const string SeatStatus = "Seat Status";
+        internal const string notblock = "not block";
+        internal const string Left23jnv = "left";
+        internal const string SelectedSeatNotAvlb = "Selected seat is not available.";
+        internal const string SeatNotAvailaibleToModify = "Seat is not available to modify.";
+        internal const string DUPLICATE = "Duplicate";
+        internal const string EXISTS = "Exists";
+        internal const string ALTERNATE_SEAT = "Alternate Seat";
+        internal const string DupPNRFind = "This seat is already booked, please select another seat.";
+        internal const string msgBOOError = "Error while booking.";
+        internal const string msgMoidfyPNR = "Do you want to modify this PNR?";
+        internal const string msgBookingNotAvaialble = "Booking is not available.";
+        internal const string msgBookingModifiesNotAvaialble = "Booking modification is not available.";
+        internal const string msgBookingModifyNotAllow = "Booking modification is not allowed.";
+        internal const string msgArrangementChanged = "The arrangement has been changed.";
+        internal const string msgTimeChanged = "The route time has been changed.";
+        internal const string msgRouteTimeInActive = "This schedule is inactive now.";
+    }
+
+    /// <summary>Caption and caller name of the modify path (ITSBooking.72.cs).</summary>
+    internal static class GlobalVariable
+    {
+        internal const string messageCaption = "TelsaRio";
+        internal const string BookingTicket = "BookingTicket";
+    }
+
+    /// <summary>Booking status codes of the recent-PNR panel (ITSBooking.85.cs).</summary>
+    internal static class DBQueryValue
+    {
+        internal const int Booking = 1;
+        internal const int Hold = 2;
+        internal const int Dispatch = 3;
+        internal const int Arrived = 4;
+        internal const int Cancelled = 5;
+    }
+
+    /// <summary>Columns, separator and codes of the marquee and browser checks (ITSBooking.89.cs).</summary>
+    internal static class AppCode
+    {
+        internal const string IK_Col_xXML_CONFIG = "xXML_CONFIG";
+        internal const string IK_Col_xXML_FILE = "xXML_FILE";
+        internal const char IKbar = '|';
+        internal const string ITS_Msg_Title_ERROR = "Error";
+        internal const int SIDTwo = 2;
+        internal enum NXIK { PA_POPUP_MARQUEE = 1 }
+        internal static class NXSA { internal const AppShared.SiteAccess Administrator = AppShared.SiteAccess.Full; }
+    }
+
+    /// <summary>Service type and trip status codes of the seat copy (ITSBooking.79.cs).</summary>
+    internal static class ITSCode
+    {
+        internal static class ClsDefination
+        {
+            internal static class ServiceType { internal const int ADVANCE_AND_ON_BOARD = 1; }
+            internal enum TripStatus { COMPLETED = 2 }
+        }
+    }
+
+    /// <summary>Code column and form codes of the modify links (ITSBooking.67.cs).</summary>
+    internal static class AppKeys
+    {
+        internal const string COL_CODE = "Code";
+        internal const int TAKE_FORM_ROUTES_V = 1;
+        internal const int TAKE_FORM_GROUPCODES_V = 2;
+        internal const int TAKE_FORM_SUBURBS_V = 3;
+    }
+}

@@ -1,0 +1,252 @@
+using System;
+using System.Data;
+using System.Net.Security;
+using System.Security.Cryptography.X509Certificates;
+using System.Windows.Forms;
+using TelsaRio.Class.Properties;
+
+namespace TelsaRio
+{
+    /// <summary>
+    /// Fields and controls of the chart SMS window that its code uses and no designer declares.
+    /// </summary>
+    public partial class ITSChartSMS : Form
+    {
+        private Button btnDel = new Button();
+        private Button btnEmail = new Button();
+        private Button btnPrn = new Button();
+        private Label c006fccb1d799e8ae482168e3dea9cb06 = new Label();
+        private CheckBox c00b41e0cf1dd410eed55edc58a93ad6d = new CheckBox();
+        private CheckBox c05c6e4c3afb91a022d2e7fce1471f427 = new CheckBox();
+        private DataGridViewColumn c062b72c563803ff00931b8e89c852c20 = new DataGridViewTextBoxColumn();
+        private TextBox c09f37c6e62ada3f1fdf73cbbdbb3308c = new TextBox();
+        private string c0fa4432d27303a73e4e55c5d8aa1fbc7 = "";
+        private CheckBox c1152e6b26b66cda8887edc7f6d61f3a8 = new CheckBox();
+        private CheckBox c150ec7a85ddb567637bb514ed3770b9a = new CheckBox();
+        private Button c2156e991b5565a915bcbd560552eb04d = new Button();
+        private CheckBox c26dc3969f650e4f07cda2adcf278b04a = new CheckBox();
+        private DataGridViewColumn c30a68ed2ec4e5b9572f221d6bd7d13d2 = new DataGridViewTextBoxColumn();
+        private bool c4533acf0195d6b26db935627582c002b;
+        private ComboBox c53c23a21af83ca67bf025f3835895429 = new ComboBox();
+        private CheckBox c617cba05342e96f7c7bd69692fab7ebf = new CheckBox();
+        private Label c619bed49744e95c9a7b5eebd4724f5cf = new Label();
+        private DataGridView c677c187c212b4171ba63d356e880d8ac = new DataGridView();
+        private Label c6c990d704c98ef99199cb2c79e765d45 = new Label();
+        private ComboBox c6fb72ffc6ec6ab71a4158998bcacef1d = new ComboBox();
+        private ComboBox c7602d0c75306a08aa348d6926efa24f0 = new ComboBox();
+        private Panel c8440769565523762fa8417c05b4f4910 = new Panel();
+        private CheckBox c86346224e89caa56348c9d61c14747b2 = new CheckBox();
+        private CheckBox c8b69202528b7443cfc1da3cd10cbffb7 = new CheckBox();
+        private CheckBox c8ff39fe53911f2189dfc4fc27d14e32e = new CheckBox();
+        private CheckBox c8ff56eb280bd61e593ccc7bb3efb266b = new CheckBox();
+        private CheckBox c92fb9086e81f427e959de70b2963000c = new CheckBox();
+        private Label c9aa23bb3169858fc202a7d2905773b53 = new Label();
+        private ComboBox c9b0a28358f5c7104e4eec01ceed3094a = new ComboBox();
+        private CheckBox c9fbb58e6f5cc755c54a7e83733a651b9 = new CheckBox();
+        private DataTable ca95c6975f444f8f846408b3df35e53ce = new DataTable();
+        private ComboBox cac0b3e68388a3a6ab1b9d96a5b3f91e5 = new ComboBox();
+        private CheckBox cb3bd5b64e652057548d0ab68c986c161 = new CheckBox();
+        private PROP_CurBookingVars cb5c78e432c69c395c184904a9adc9a0c;
+        private ComboBox cb6617b20178fc6f162f0bfc916f84217 = new ComboBox();
+        private ComboBox cb732f1d16374b1b8464e946812a9bace = new ComboBox();
+        private ComboBox cbd4866ad9648e99236a0c540d796d354 = new ComboBox();
+        private CheckBox cbf5b2f1302f7d38a52925ea9d426489a = new CheckBox();
+        private ComboBox cbo_Pickup = new ComboBox();
+        private ComboBox cbo_School = new ComboBox();
+        private ComboBox cboMCGroupNo = new ComboBox();
+        private ComboBox cboMDistrict = new ComboBox();
+        private ComboBox cboMDV = new ComboBox();
+        private ComboBox cboMEqType = new ComboBox();
+        private ComboBox cboMFZBlock = new ComboBox();
+        private ComboBox cboMLevel = new ComboBox();
+        private ComboBox cboMOperator = new ComboBox();
+        private ComboBox cboMPort = new ComboBox();
+        private ComboBox cboMProvince = new ComboBox();
+        private ComboBox cboMSpecial = new ComboBox();
+        private ComboBox cboRoute = new ComboBox();
+        private ComboBox cboRouteType = new ComboBox();
+        private ComboBox cboStates = new ComboBox();
+        private ComboBox ccccac2207218b894c8fa43d11c86fca4 = new ComboBox();
+        private int cd64bab9a474ed2acbbfaa3e3d1f5fe65;
+        private CheckBox cd9d05d59cc202dba1f90b9cc5ba7f6c3 = new CheckBox();
+        private CheckBox ce6eac4763bbb876b6b520e77ef44ada8 = new CheckBox();
+        private RemoteCertificateValidationCallback ce7049f173061c447ea319ad14b73ac24;
+        private Panel cfb6a762526f0441afa7522023668e72e = new Panel();
+        private Label cfb6b7a2a9483a302d016cfbbe570edc2 = new Label();
+        private CheckBox chkAllSelectAll = new CheckBox();
+        private CheckBox chkbx_School = new CheckBox();
+        private CheckBox chkCheckUpdated = new CheckBox();
+        private CheckBox chkCNCB = new CheckBox();
+        private CheckBox chkfc = new CheckBox();
+        private CheckBox chkfd = new CheckBox();
+        private CheckBox chkFDL = new CheckBox();
+        private CheckBox chkHomedelivery = new CheckBox();
+        private CheckBox chkMyShipment = new CheckBox();
+        private CheckBox chkPickAndTicket = new CheckBox();
+        private CheckBox chkPickUp = new CheckBox();
+        private CheckBox chkPundh = new CheckBox();
+        private CheckBox chkSecondClf = new CheckBox();
+        private CheckBox chkSelfPickup = new CheckBox();
+        private CheckBox chkspecial = new CheckBox();
+        private CheckBox chkUnitShow = new CheckBox();
+        private ComboBox cmbBranchCode = new ComboBox();
+        private ComboBox cmbBranchPickUp = new ComboBox();
+        private ComboBox cmbCity = new ComboBox();
+        private ComboBox cmbDestinationCity = new ComboBox();
+        private ComboBox cmbFCType = new ComboBox();
+        private ComboBox cmbRateAmount = new ComboBox();
+        private Label cmbtype = new Label();
+        private DataGridViewColumn colCheckBox = new DataGridViewTextBoxColumn();
+        private DataGridView dgConnum = new DataGridView();
+        private DataTable dtBranch = new DataTable();
+        private DataTable dtcity = new DataTable();
+        private DataTable dtCodes = new DataTable();
+        private DataTable dtHerbal = new DataTable();
+        private DataTable dtPickUpAll = new DataTable();
+        private DataTable dtSchools = new DataTable();
+        private bool flag;
+        private DataGridView grdUnit = new DataGridView();
+        private Label label2 = new Label();
+        private Label label3 = new Label();
+        private Label label5 = new Label();
+        private Label label6 = new Label();
+        private Label lbl_SchoolPickups = new Label();
+        private Label lblAdvanced1 = new Label();
+        private Label lblAdvanced2 = new Label();
+        private Label lblAdvanced3 = new Label();
+        private Label lblLast = new Label();
+        private Label lblLotteryType = new Label();
+        private Label lblMcGroup = new Label();
+        private Label lblProvince = new Label();
+        private Label lblRoute = new Label();
+        private Label lblRouteType = new Label();
+        private Label lblSource = new Label();
+        private Panel pnl_Schools = new Panel();
+        private Panel pnlAAA = new Panel();
+        private int pnlBookingData;
+        private Panel pnlLast = new Panel();
+        private Panel pnlPickAndTicket = new Panel();
+        private Panel pnlRoute = new Panel();
+        private Panel pnlSecondClf = new Panel();
+        private Panel pnlSpcialFood = new Panel();
+        private Panel pnlUnit = new Panel();
+        private RadioButton rdbAddress = new RadioButton();
+        private RadioButton rdbLast = new RadioButton();
+        private RadioButton rdbMC = new RadioButton();
+        private RadioButton rdbPickUp0 = new RadioButton();
+        private RadioButton rdbPickUp1 = new RadioButton();
+        private RadioButton rdbPickUp2 = new RadioButton();
+        private RadioButton rdbPickUp3 = new RadioButton();
+        private RadioButton rdbPickUpAll = new RadioButton();
+        private RadioButton rdbPickUpHandle = new RadioButton();
+        private RadioButton rdbPickUpMPDB = new RadioButton();
+        private RadioButton rdbPickUpRelease = new RadioButton();
+        private RadioButton rdbRoute = new RadioButton();
+        private RadioButton rdbUnitAllLast = new RadioButton();
+        private RadioButton rdbUnitEmployee = new RadioButton();
+        private RadioButton rdoGenius = new RadioButton();
+        private RadioButton rdoHarbal = new RadioButton();
+        private RadioButton rdoSpcFood = new RadioButton();
+        private RadioButton rdoTransitCheck = new RadioButton();
+        private TextBox txt_ID = new TextBox();
+        private TextBox txtAmountFC = new TextBox();
+        private DataGridViewTextBoxColumn txtDRIVERID;
+        private TextBox txtFCMobileNo = new TextBox();
+        private TextBox txtMC = new TextBox();
+        private DataGridViewTextBoxColumn txtMCCODE;
+        private DataGridViewTextBoxColumn txtMCMOBILE;
+        private DataGridViewTextBoxColumn txtMCTEXT;
+        private TextBox txtMobileNo = new TextBox();
+        private TextBox txtMPortCode = new TextBox();
+        private TextBox txtNarration = new TextBox();
+        private TextBox txtPickInstruction = new TextBox();
+        private TextBox txtTBookingName = new TextBox();
+        private DataGridViewTextBoxColumn txtUDESC;
+        private DataGridViewTextBoxColumn txtUDESC2;
+        private TextBox txtUnitDesc = new TextBox();
+        private DataGridViewTextBoxColumn txtUNITID;
+        private DataGridViewCheckBoxColumn xMCCHK;
+
+
+        /// <summary>Shows the chart rows fetched for the route again after the time is picked.</summary>
+        private void cbo_Time_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            if (dtBooking.Columns.Count > 0)
+            {
+                grid_InFo.DataSource = dtBooking;
+            }
+        }
+
+        private static bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
+        {
+            return sslPolicyErrors == SslPolicyErrors.None;
+        }
+    }
+
+    /// <summary>SMS kinds and receive codes the chart SMS window sends.</summary>
+    public static class CodeSet
+    {
+        public enum CodeEnum
+        {
+            CM_NEW_CHART_SMS = 1,
+            CM_UPDTAE_CHART_SMS,
+            CM_ADD_PASS_SMS,
+            CM_NAME_CHANGE_SMS,
+            CM_BOOKING_ON_HAND_SMS,
+            CM_BOOKING_ON_HAND_SINGLE_SMS,
+            CM_MINUTES_BEFORE_RELEASE,
+            CM_FIRST_TIME,
+            CM_MINUTE_MSG,
+            CM_MINUTE_SELECTED_MSG,
+            CM_CHANGEDNAME_MSG,
+            CM_ALL_ON_HAND,
+            CM_ALL_PICKUP,
+            CM_ALL_PICKUP_RELEASED,
+            CM_BOOKING_HAND_ALL,
+            CM_BOOKING_HAND_SINGLE,
+            CM_SELECTED_PASSANGER,
+            CM_SELECTED_PICKUP,
+            CM_SYSTEM_USERS_CREATED,
+            TS_SAVE,
+            TYPE_FALSE,
+            TYPE_TRUE
+        }
+    }
+
+    /// <summary>The chart SMS request that btnOK_Click_1 posts to the SMS API as JSON.</summary>
+    public class PROP_SaveSMS
+    {
+        public int AdderssID { get; set; }
+        public int BM_BranchID { get; set; }
+        public int BusTyp { get; set; }
+        public int Buscat { get; set; }
+        public int CM_CompanyID { get; set; }
+        public int ForSelectedCityOnly { get; set; }
+        public int Hours { get; set; }
+        public int IsSendEmail { get; set; }
+        public int JM_JourneyFrom { get; set; }
+        public int JM_JourneyTo { get; set; }
+        public int MType { get; set; }
+        public int Minutes { get; set; }
+        public int New_PickupID { get; set; }
+        public int Old_PickupID { get; set; }
+        public int PSI_IsSameDay { get; set; }
+        public int RM_RouteID { get; set; }
+        public int RT_Time { get; set; }
+        public int SMSType { get; set; }
+        public int TranType { get; set; }
+        public int UM_UserID { get; set; }
+        public int scidold { get; set; }
+        public int scidnew { get; set; }
+        public string EmailSubject { get; set; } = "";
+        public string JM_JourneyStartDate { get; set; } = "";
+        public string ManulText { get; set; } = "";
+        public string New_PickupName { get; set; } = "";
+        public string New_PickupTime { get; set; } = "";
+        public string Old_PickupName { get; set; } = "";
+        public string Old_PickupTime { get; set; } = "";
+        public string PNRList { get; set; } = "";
+        public string mobileno { get; set; } = "";
+        public string Remarks { get; set; } = "";
+    }
+}

@@ -1,0 +1,190 @@
+-- Stand-in for SQL Server: the stored procedures and functions of the login path (the PC's
+-- registration, the user's login, the data the program loads after it, login history, error log,
+-- server time), written as SQLite statements over their parameters (Database.cs says how).
+
+-- PROCEDURE usp_FetchBranDetailsByPCR_Proccessor_No(@paraPCRM_Processor_No, @paramacAddress, @paraSystemName, @paraMachineName, @paraDomainName)
+SELECT c.CM_CompanyID AS Id, b.BM_BranchID AS Branch_Id, b.BM_BranchName AS Branch_Name,
+       b.BM_BranchCode AS Branch_Code, b.BM_CityID AS City_Id, b.BM_IsHideFromLogin AS Is_Hide_From_Login,
+       b.BM_IsWebBased AS Is_Web_Based, r.PCRM_PCRegistrationID AS Registration_Id,
+       r.PCRM_IsRegistrationDone AS Is_Registration_Done,
+       r.PCRM_PCRegistrationID AS "@ID", r.PCRM_IsRegistrationDone AS "@Is_RegistrationStatus"
+FROM tblPCRegistration r
+JOIN tblBranchMaster b ON b.BM_BranchID = r.BM_BranchID
+JOIN tblCompanyMaster c ON c.CM_CompanyID = r.CM_CompanyID
+WHERE c.CM_Status = 1 AND b.BM_Status = 1
+  AND (r.PCRM_Processor_No = @paraPCRM_Processor_No
+       OR r.PCRM_MacAddress = @paramacAddress
+       OR (upper(r.PCRM_SystemName) = upper(@paraSystemName) AND upper(r.PCRM_MachineName) = upper(@paraMachineName)))
+ORDER BY r.PCRM_PCRegistrationID;
+
+-- PROCEDURE sp_VerifyLogin_V4_All(@BM_BranchID, @UserName, @Password, @CM_CompanyID)
+SELECT u.BUM_BranchUserID AS BranchUserId, u.BUM_FullName AS FullName, u.BUM_UserGroupName AS UserGroupName,
+       b.BM_BranchID AS branchId, b.BM_BranchName AS BranchName, b.BM_BranchCode AS BranchCode,
+       b.BM_CityID AS cityId, c.CM_CompanyName AS CompanyName, b.BM_EmailAddress AS EmailAddress,
+       '' AS Emailformat, u.BUM_OTPType AS OTPType, '' AS SecretCode, '' AS LoginAPI,
+       b.BM_PhoneInCust, b.BM_IsPrepaid AS branchIsPrepaid, u.BUM_PasswordChangedOn AS completed_on,
+       b.BM_PrintBranchTicket, b.BM_StoreReceiptOnLocalPC, b.BM_ShowParcelDetail,
+       b.BM_IsAskReprintReason, b.BM_IsAskModifyReason, b.BM_IsAskCancelReason,
+       b.BM_IsAskNonReportedReason, b.BM_AskOTPOnPhoneBooking, '' AS OS_SetDefaultBrowser,
+       0 AS Show_CargoWelcome, 0 AS Open_CargoWelcomeAsDialog
+FROM tblBranchUserMaster u
+JOIN tblBranchMaster b ON b.BM_BranchID = u.BM_BranchID
+JOIN tblCompanyMaster c ON c.CM_CompanyID = u.CM_CompanyID
+WHERE u.CM_CompanyID = @CM_CompanyID AND u.BUM_Status = 1
+  AND upper(u.BUM_UserName) = upper(@UserName) AND u.BUM_Password = @Password;
+-- Pop-up notes shown after the login (none are kept).
+SELECT '' AS REMARKS, '' AS REMARKS2 WHERE 0;
+
+-- PROCEDURE USP_CheckForAppLatestVersion(@CM_CompanyID, @BM_BranchID_Session, @BUM_BranchUserID_Session, @AM_RegistrationID, @AM_AssemblyInfo, @PCRM_OSName, @PCRM_OSDescription, @PCRM_OSArch, @PCRM_Cores, @PCRM_PhysicalMemory)
+UPDATE tblPCRegistration SET PCRM_OSName = @PCRM_OSName, PCRM_OSDescription = @PCRM_OSDescription,
+       PCRM_OSArch = @PCRM_OSArch, PCRM_Cores = @PCRM_Cores, PCRM_PhysicalMemory = @PCRM_PhysicalMemory,
+       PCRM_AssemblyInfo = @AM_AssemblyInfo
+WHERE PCRM_PCRegistrationID = CAST(@AM_RegistrationID AS INT);
+SELECT AV_Version AS LatestVersion, AV_URLName AS URLName, AV_EncKey AS EncKey, AV_TimeSta AS TimeSta,
+       AV_QRPayURL AS QRPayURL, AV_QRPgType AS QRPgType, AV_RequestType AS RequestType,
+       AV_PlatformType AS PlatformType, AV_AgentQRURL AS AgentQRURL, AV_ITS_PlatformType AS ITS_PlatformType,
+       AV_RemotePayment_PlatformType AS RemotePayment_PlatformType, AV_Token_Required AS Token_Required
+FROM tblAppVersion WHERE CM_CompanyID = @CM_CompanyID;
+
+-- PROCEDURE sp_getDeskAppUser_Password(@CM_CompanyID)
+-- The desktop application's own database login is not kept here: no row.
+SELECT '' AS UM_User_Id, '' AS UM_User_Password WHERE 0;
+
+-- PROCEDURE FillBranchMaster(@CM_CompanyId, @BUM_BranchUserId, @BM_BranchId)
+SELECT b.BM_BranchID AS BM_BranchId, b.BM_BranchName, b.BM_BranchCode, b.BM_CityID, c.CM_CompanyID AS CM_Id_Pk,
+       c.CM_CompanyName AS CM_Name, c.CM_Status, c.CM_CompanyID AS CompanyMasterId,
+       c.CM_IsCostCenterBased AS Is_Cost_Center_Based, b.BM_AutoDeletePHHour, b.BM_AutoDeletePHMins
+FROM tblBranchMaster b JOIN tblCompanyMaster c ON c.CM_CompanyID = b.CM_CompanyID
+WHERE b.CM_CompanyID = @CM_CompanyId AND b.BM_Status = 1
+ORDER BY b.BM_BranchName;
+
+-- PROCEDURE FillBranchMaster_All(@CM_CompanyId)
+SELECT b.BM_BranchID AS BM_BranchId, b.BM_BranchName, b.BM_BranchCode, b.BM_CityID, c.CM_CompanyID AS CM_Id_Pk,
+       c.CM_CompanyName AS CM_Name, c.CM_Status, c.CM_CompanyID AS CompanyMasterId,
+       c.CM_IsCostCenterBased AS Is_Cost_Center_Based, b.BM_AutoDeletePHHour, b.BM_AutoDeletePHMins
+FROM tblBranchMaster b JOIN tblCompanyMaster c ON c.CM_CompanyID = b.CM_CompanyID
+WHERE b.CM_CompanyID = @CM_CompanyId
+ORDER BY b.BM_BranchName;
+
+-- PROCEDURE FillRouteTimePickupDrop(@CM_CompanyId, @BM_BranchId, @BUM_Branch_User_Id)
+SELECT p.RTPD_RouteTimePickupDropId, r.RM_RouteId, r.RM_RouteName, t.RT_RouteTimeId, t.RT_Time,
+       p.CM_CityId AS CityID, ci.CityName, p.RTPD_PointName, p.RTPD_Minutes, p.RTPD_IsPickup,
+       t.BT_BusTypeId, r.CM_CompanyId AS RTPD_VehicleTypeId
+FROM tblRouteTimePickupDrop p
+JOIN tblRouteTime t ON t.RT_RouteTimeId = p.RT_RouteTimeId
+JOIN tblRoutemaster r ON r.RM_RouteId = t.RM_RouteId
+JOIN tblCities ci ON ci.CM_CityId = p.CM_CityId
+WHERE r.CM_CompanyId = @CM_CompanyId AND r.RM_Status = 1 AND t.RT_Status = 1
+ORDER BY r.RM_RouteId, t.RT_Time, p.RTPD_Minutes;
+
+-- PROCEDURE FillRouteTimePickupDrop_Log(@CM_CompanyId, @BM_BranchId)
+-- Changes to the pickup points since the last load (none are logged).
+SELECT p.RTPD_RouteTimePickupDropId, t.RT_RouteTimeId FROM tblRouteTimePickupDrop p
+JOIN tblRouteTime t ON t.RT_RouteTimeId = p.RT_RouteTimeId WHERE 0;
+
+-- FUNCTION BPMUtCheckDefaultCompanyForUser(@CM_CompanyID, @BUM_BranchUserID, @BM_BranchID)
+SELECT coalesce((SELECT BUM_UseXmlData FROM tblBranchUserMaster
+                 WHERE CM_CompanyID = @CM_CompanyID AND BUM_BranchUserID = @BUM_BranchUserID), 0);
+
+-- FUNCTION BusMixGetMinutesForRoute(@CM_CompanyID)
+SELECT AV_MinutesForRoute FROM tblAppVersion WHERE CM_CompanyID = @CM_CompanyID;
+
+-- PROCEDURE ITS_GetRouteTimeForALLXML(@Company_ID, @BranchID, @UserID, @BranchCityID, @MACAddress, @MACAddress_2, @Version, @RegID, @Assembly, @IsOtherBranchLogin)
+-- 0: route times
+SELECT r.RM_RouteId, r.RM_RouteName, r.RM_RouteCode, r.FromCityID, r.ToCityID, t.RT_RouteTimeId, t.RT_Time,
+       t.RT_ArrivalTime, t.BAM_ArrangementID, t.BT_BusTypeId, t.RT_Fare
+FROM tblRouteTime t JOIN tblRoutemaster r ON r.RM_RouteId = t.RM_RouteId
+WHERE r.CM_CompanyId = @Company_ID AND r.RM_Status = 1 AND t.RT_Status = 1 ORDER BY r.RM_RouteId, t.RT_Time;
+-- 1: where the program keeps its data
+SELECT BUM_UseXmlData AS XmlSourceMemory FROM tblBranchUserMaster WHERE BUM_BranchUserID = @UserID;
+-- 2: bus numbers
+SELECT '' AS BusNumber WHERE 0;
+-- 3: the exe's default settings
+SELECT 0 AS BookingDate, 1 AS BookingType, 1 AS IsShowCalender, '' AS PhoneChara, 10 AS PhoneValidation,
+       0 AS PrintType, 0 AS RoutePopUp, 0 AS ThemeID, 1 AS ToolTip;
+-- 4: user rights
+SELECT BUM_BranchUserID, BUM_UserGroupName FROM tblBranchUserMaster WHERE BUM_BranchUserID = @UserID;
+-- 5: agents
+SELECT 0 AS CAM_AgentID, '' AS CAM_AgentName WHERE 0;
+-- 6, 7: company and ITS marquee
+SELECT '' AS MarqueeText WHERE 0;
+SELECT '' AS MarqueeText WHERE 0;
+-- 8: branches
+SELECT BM_BranchID AS Branch_ID, BM_BranchName AS Branch_Name, BM_BranchCode AS Branch_Code, BM_CityID AS City_ID,
+       BM_AutoDeletePHHour AS _DurationHourToDeletePhoneHoldBooking,
+       BM_AutoDeletePHMins AS _DurationMinsToDeletePhoneHoldBooking,
+       BM_AllowUpdateBusLocationAuto AS AllowUpdateBusLocationAuto, BM_IsOfflineAgentQR AS _IsOfflineAgentQR,
+       BM_BranchID AS You_Id, 0 AS PickUplevel, BM_CityID AS Ct_Id,
+       (SELECT min(RTPD_RouteTimePickupDropId) FROM tblRouteTimePickupDrop
+        WHERE CM_CityId = BM_CityID AND RTPD_IsPickup = 1) AS ITSPickUpPoint_Id
+FROM tblBranchMaster WHERE CM_CompanyID = @Company_ID AND BM_Status = 1;
+-- 9: guest types
+SELECT GT_GuestTypeID, GT_GuestTypeName FROM tblGuestType;
+-- 10: bus arrangements
+SELECT BAM_ArrangementID, BAM_ArrangementName, BAM_TotalSeats, BT_BusTypeId FROM tblBusArrangement;
+-- 11, 12: booking types, and the other booking types
+SELECT BTM_BookingTypeID, BTM_BookingTypeName FROM tblBookingType WHERE BTM_IsOther = 0;
+SELECT BTM_BookingTypeID, BTM_BookingTypeName FROM tblBookingType WHERE BTM_IsOther = 1;
+-- 13: branch users
+SELECT BUM_BranchUserID, BUM_FullName, BM_BranchID FROM tblBranchUserMaster WHERE CM_CompanyID = @Company_ID AND BUM_Status = 1;
+-- 14: stopped bookings
+SELECT 0 AS RT_RouteTimeId, '' AS SB_Date WHERE 0;
+-- 15: minutes for route and the exe's settings (rows below 102 leave the defaults)
+SELECT AV_MinutesForRoute AS M4R_WaitMinutes FROM tblAppVersion WHERE CM_CompanyID = @Company_ID;
+-- 16: wallet keys (none)
+SELECT 0 AS WCM_ID, '' AS WCM_CompanyName, '' AS WCD_WalletKey, 0.0 AS WCD_TDRChargesPer WHERE 0;
+-- 17: extra routes
+SELECT CityID FROM tblMenuExtraSubroutes WHERE CM_CompanyId = @Company_ID AND BUM_BranchUserId = @UserID;
+-- 18: server time
+SELECT datetime('now', 'localtime') AS "ServerDateTime::datetime";
+-- 19 .. 29: static data, remarks types, fare captions, fore colours, phone cancel minutes, hot
+-- routes, routes without fare change, amenities, online wallets, reprint and modify reasons
+SELECT '' AS StaticKey, '' AS StaticValue WHERE 0;
+SELECT 0 AS RemarkTypeID, '' AS RemarkType WHERE 0;
+SELECT 0 AS FareCaptionID, '' AS FareCaption WHERE 0;
+SELECT 0 AS ForeColorID, '' AS ForeColor WHERE 0;
+SELECT 0 AS RM_RouteId, 0 AS PhoneCancelMinute WHERE 0;
+SELECT 0 AS RM_RouteId WHERE 0;
+SELECT 0 AS RM_RouteId WHERE 0;
+SELECT 0 AS AmenityID, '' AS AmenityName WHERE 0;
+SELECT 0 AS WalletID, '' AS WalletName WHERE 0;
+SELECT 0 AS ReasonID, '' AS Reason WHERE 0;
+SELECT 0 AS ReasonID, '' AS Reason WHERE 0;
+-- 30: states
+SELECT tblState_Id, tblState_Name FROM tblStates ORDER BY tblState_Name;
+-- 31 .. 37: cancel reasons, booking types stopped, extra fares, API charges, insurance, bus type
+-- colours, route-time agents
+SELECT 0 AS ReasonID, '' AS Reason WHERE 0;
+SELECT 0 AS BTM_BookingTypeID WHERE 0;
+SELECT 0 AS RT_RouteTimeId, 0.0 AS ExtraFare WHERE 0;
+SELECT 0 AS ChargeID, 0.0 AS Charge WHERE 0;
+SELECT 0 AS RT_RouteTimeId, 0.0 AS InsuranceCharge WHERE 0;
+SELECT BT_BusTypeId, BT_BusTypeName, BT_ColorCode FROM tblBusType;
+SELECT 0 AS RT_RouteTimeId, 0 AS CAM_AgentID WHERE 0;
+-- 38: identity proofs
+SELECT 1 AS id, 'Aadhaar Card' AS LicenseName UNION ALL SELECT 2, 'Driving Licence';
+-- 39 .. 43: bank card types, sub-companies, versions, stopped sub-routes, inactive sub-routes
+SELECT 0 AS CardTypeID, '' AS CardType WHERE 0;
+SELECT 0 AS SubCompanyID, '' AS SubCompanyName WHERE 0;
+SELECT AV_Version AS Version FROM tblAppVersion WHERE CM_CompanyID = @Company_ID;
+SELECT 0 AS RT_RouteTimeId, 0 AS CityID WHERE 0;
+SELECT 0 AS RT_RouteTimeId, 0 AS CityID WHERE 0;
+
+-- PROCEDURE sp_InsertLoginHistory(@PCRM_PCRegistrationID, @CM_CompanyID, @BM_BranchID, @UM_UserID, @LH_LoginType, @LH_Remarks, @LH_CreatedBy)
+INSERT INTO tblLoginHistory (PCRM_PCRegistrationID, CM_CompanyID, BM_BranchID, UM_UserID, LH_LoginType, LH_Remarks, LH_CreatedBy, LH_CreatedOn)
+VALUES (@PCRM_PCRegistrationID, @CM_CompanyID, @BM_BranchID, @UM_UserID, @LH_LoginType, @LH_Remarks, @LH_CreatedBy, datetime('now', 'localtime'));
+-- A login (type 1) marks the user logged in at this PC; any other type marks the user logged out.
+UPDATE tblBranchUserMaster SET BUM_LoginStatus = CASE WHEN @LH_LoginType = 1 THEN 1 ELSE 0 END,
+       BUM_RegistrationID = CAST(@PCRM_PCRegistrationID AS TEXT)
+WHERE BUM_BranchUserID = @UM_UserID;
+
+-- PROCEDURE PROC_InsertUserLoginHistory(@RegisterID, @CompanyID, @BranchID, @BranchUserID, @LoginType, @IsOtherBranchLogin, @CurrentBusAssemblyID, @IPAddress, @USER_ID)
+INSERT INTO tblUserLoginHistory (RegisterID, CompanyID, BranchID, BranchUserID, LoginType, IsOtherBranchLogin, CurrentBusAssemblyID, IPAddress, USER_ID, CreatedOn)
+VALUES (@RegisterID, @CompanyID, @BranchID, @BranchUserID, @LoginType, @IsOtherBranchLogin, @CurrentBusAssemblyID, @IPAddress, @USER_ID, datetime('now', 'localtime'));
+
+-- PROCEDURE PRO_FETCH_SERVER_DATE_TIME()
+SELECT datetime('now', 'localtime') AS "Returnz::datetime", datetime('now', 'localtime') AS "ServerDateTime::datetime";
+
+-- PROCEDURE ITS_PRO_SET_ErrorLog(@paraERR, @paraERD, @CM_CompanyID, @paraBranchID, @paraEmpID, @paraMacIdentify)
+INSERT INTO tblErrorLog (EL_Error, EL_ErrorDate, CM_CompanyID, BM_BranchID, BUM_BranchUserID, EL_MacIdentify)
+VALUES (@paraERR, @paraERD, @CM_CompanyID, @paraBranchID, @paraEmpID, @paraMacIdentify);

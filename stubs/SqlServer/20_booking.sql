@@ -1,0 +1,62 @@
+-- Stand-in for SQL Server: the booking window's seat chart (issue 5): the seats booked on a
+-- journey with their status colours, the route time's fares, and seed bookings for today and
+-- tomorrow. Procedures are SQLite statements over their parameters (Database.cs says how).
+
+CREATE TABLE tblBooking (
+    JM_PNRNO INTEGER PRIMARY KEY, CM_CompanyID INT, BM_BranchID INT, UM_UserID INT, RM_RouteID INT,
+    RT_RouteTimeID INT, JM_JourneyStartDate DATE, JM_JourneyFrom INT, JM_JourneyTo INT,
+    CD_SeatCode VARCHAR(10), JM_PassengerName VARCHAR(100), JM_Phone1 VARCHAR(20),
+    BTM_BookingTypeID INT, TKTM_TicketStatus VARCHAR(20), JM_Fare DECIMAL(18,2), JM_BookingDate DATETIME);
+INSERT INTO tblBooking (CM_CompanyID, BM_BranchID, UM_UserID, RM_RouteID, RT_RouteTimeID, JM_JourneyStartDate, JM_JourneyFrom, JM_JourneyTo, CD_SeatCode, JM_PassengerName, JM_Phone1, BTM_BookingTypeID, TKTM_TicketStatus, JM_Fare, JM_BookingDate) VALUES
+    (1, 1, 11, 1, 1, date('now', 'localtime'), 1, 2, '1', 'Asha Patil', '9820000001', 1, 'CONFIRM', 450, datetime('now', 'localtime')),
+    (1, 1, 11, 1, 1, date('now', 'localtime'), 1, 2, '2', 'Ravi Patil', '9820000001', 1, 'CONFIRM', 450, datetime('now', 'localtime')),
+    (1, 1, 11, 1, 1, date('now', 'localtime'), 1, 2, '7', 'Meera Joshi', '9820000002', 2, 'PHONE', 450, datetime('now', 'localtime')),
+    (1, 2, 12, 1, 2, date('now', 'localtime'), 1, 2, '3', 'Karan Shah', '9820000003', 1, 'CONFIRM', 800, datetime('now', 'localtime')),
+    (1, 1, 11, 1, 1, date('now', 'localtime', '+1 day'), 1, 2, '10', 'Neha Rao', '9820000004', 1, 'CONFIRM', 450, datetime('now', 'localtime'));
+
+-- Colour codes of a seat in the chart: 1 free, 2 confirmed, 3 phone booking.
+CREATE TABLE tblSeatColor (TKTM_TicketStatus VARCHAR(20) PRIMARY KEY, Color INT);
+INSERT INTO tblSeatColor VALUES ('CONFIRM', 2), ('PHONE', 3);
+
+CREATE TABLE tblBlackList (JM_Phone1 VARCHAR(20), PassengerName VARCHAR(100));
+
+-- Fares of a route time by seat kind, and which kinds are on sale.
+CREATE TABLE tblRouteTimeFare (
+    RT_RouteTimeId INT PRIMARY KEY, ACSeatRate DECIMAL(18,2), ACSleeperRate DECIMAL(18,2),
+    ACSlumberRate DECIMAL(18,2), NonACSeatRate DECIMAL(18,2), NonAcSleeperRate DECIMAL(18,2),
+    NonACSlumberRate DECIMAL(18,2));
+INSERT INTO tblRouteTimeFare VALUES (1, 0, 0, 0, 450, 0, 0), (2, 700, 800, 750, 0, 0, 0), (3, 1300, 1500, 1400, 0, 0, 0);
+
+-- Seats whose fare differs from the route time's.
+CREATE TABLE tblSeatWiseFare (RT_RouteTimeId INT, PSS_SeatCode VARCHAR(10), PSS_Fare DECIMAL(18,2), PSS_IsChange BIT);
+INSERT INTO tblSeatWiseFare VALUES (2, '1', 900, 1), (2, '2', 900, 1);
+
+CREATE TABLE tblCompanySetting (CM_CompanyID INT, CSS_ID INT, CSS_IsCompressed BIT, CML_Id INT, CML_CompanyLogoName VARCHAR(100));
+INSERT INTO tblCompanySetting VALUES (1, 1, 0, 1, '');
+
+-- PROCEDURE ssp_SER_FetchData(@CM_CompanyID, @CM_CompanyID_BookBy, @JM_JourneyFrom, @JM_JourneyTo, @JM_JourneyStartDate, @JM_JourneyStartTime, @RM_RouteID, @RT_RouteTimeID, @BAM_ArrangementID, @JM_Phone1, @AutoRefresh, @BTM_BookingTypeID, @UM_UserID, @BM_BranchID, @PSI_IsSameDay)
+-- 0: the seats booked on the journey
+SELECT b.JM_PNRNO, b.CD_SeatCode, b.TKTM_TicketStatus, b.TKTM_TicketStatus AS Status,
+       coalesce(c.Color, 1) AS Color, coalesce(c.Color, 1) AS Color2, b.JM_PassengerName AS PassengerName,
+       b.JM_Phone1, b.BTM_BookingTypeID, b.BM_BranchID, b.JM_Fare, b.JM_JourneyFrom, b.JM_JourneyTo,
+       b.JM_JourneyStartDate, b.RM_RouteID, b.RT_RouteTimeID
+FROM tblBooking b LEFT JOIN tblSeatColor c ON c.TKTM_TicketStatus = b.TKTM_TicketStatus
+WHERE b.CM_CompanyID = @CM_CompanyID AND b.RM_RouteID = @RM_RouteID AND b.RT_RouteTimeID = @RT_RouteTimeID
+  AND b.JM_JourneyStartDate = sqldate(@JM_JourneyStartDate)
+ORDER BY CAST(b.CD_SeatCode AS INT), b.CD_SeatCode;
+-- 1: whether the phone number being booked is blacklisted
+SELECT coalesce(l.PassengerName, '') AS PassengerName, CASE WHEN l.JM_Phone1 IS NULL THEN 0 ELSE 1 END AS IsBlackList
+FROM (SELECT @JM_Phone1 AS Phone) p LEFT JOIN tblBlackList l ON l.JM_Phone1 = p.Phone
+WHERE coalesce(@JM_Phone1, '') <> '';
+
+-- PROCEDURE ssp_SER_FetchRouteTimeWiseSeatFare(@RM_RouteID, @JM_JourneyStartDate, @JM_JourneyFrom, @JM_JourneyTo, @CM_CompanyID, @RT_RouteTimeID, @IsHighlightSeat, @PSI_IsSameDay)
+-- 0: fares by seat kind; a kind is on sale when it has a fare
+SELECT ACSeatRate, ACSleeperRate, ACSlumberRate, NonACSeatRate, NonAcSleeperRate, NonACSlumberRate,
+       0 AS RTBD_IsBHTHFareActive, ACSeatRate > 0 AS RTBD_IsSeatFareActive, ACSleeperRate > 0 AS RTBD_IsSleeperFareActive,
+       ACSlumberRate > 0 AS RTBD_IsSlumberFareActive, NonACSeatRate > 0 AS RTBD_IsNonAcSeatFareActive,
+       NonAcSleeperRate > 0 AS RTBD_IsNonAcSleeperFareActive
+FROM tblRouteTimeFare WHERE RT_RouteTimeId = @RT_RouteTimeID;
+-- 1: seat-wise fares
+SELECT PSS_SeatCode, PSS_Fare, PSS_IsChange FROM tblSeatWiseFare WHERE RT_RouteTimeId = @RT_RouteTimeID;
+-- 2: the company's chart settings
+SELECT CSS_ID, CSS_IsCompressed, CML_Id, CML_CompanyLogoName FROM tblCompanySetting WHERE CM_CompanyID = @CM_CompanyID;
