@@ -266,35 +266,35 @@ namespace TelsaRio
                     //Setting Theme
                     if (ConvertToInt32(dr["IC_ExeSetting_Theme"]) == 0)
                     {
-                        SyteVel.ThemeID = AppShared.Theme.Green;
+                        SyteVel.ThemeID = (int)AppShared.Theme.Green;
                     }
                     else if (ConvertToInt32(dr["IC_ExeSetting_Theme"]) == 1)
                     {
-                        SyteVel.ThemeID = AppShared.Theme.Blue;
+                        SyteVel.ThemeID = (int)AppShared.Theme.Blue;
                     }
                     else if (ConvertToInt32(dr["IC_ExeSetting_Theme"]) == 2)
                     {
-                        SyteVel.ThemeID = AppShared.Theme.Red;
+                        SyteVel.ThemeID = (int)AppShared.Theme.Red;
                     }
                     else if (ConvertToInt32(dr["IC_ExeSetting_Theme"]) == 3)
                     {
-                        SyteVel.ThemeID = AppShared.Theme.Pink;
+                        SyteVel.ThemeID = (int)AppShared.Theme.Pink;
                     }
                     else if (ConvertToInt32(dr["IC_ExeSetting_Theme"]) == 4)
                     {
-                        SyteVel.ThemeID = AppShared.Theme.Grey;
+                        SyteVel.ThemeID = (int)AppShared.Theme.Grey;
                     }
                     else if (ConvertToInt32(dr["IC_ExeSetting_Theme"]) == 5)
                     {
-                        SyteVel.ThemeID = AppShared.Theme.Yellow;
+                        SyteVel.ThemeID = (int)AppShared.Theme.Yellow;
                     }
                     else if (ConvertToInt32(dr["IC_ExeSetting_Theme"]) == 6)
                     {
-                        SyteVel.ThemeID = AppShared.Theme.Orange;
+                        SyteVel.ThemeID = (int)AppShared.Theme.Orange;
                     }
                     else if (ConvertToInt32(dr["IC_ExeSetting_Theme"]) == 7)
                     {
-                        SyteVel.ThemeID = AppShared.Theme.Purple;
+                        SyteVel.ThemeID = (int)AppShared.Theme.Purple;
                     }
 
 

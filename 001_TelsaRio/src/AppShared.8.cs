@@ -332,8 +332,8 @@ namespace TelsaRio
         /// </summary>
         public struct CurrentDatabase
         {
-            public static string HostName = "";
-            public static string Name = "";
+            public static string HostName = AppConfig.GetStringConfigKeyValue("DatabaseHost");
+            public static string Name = AppConfig.GetStringConfigKeyValue("DatabaseName");
             public static string User = "";
             /// <summary>
             /// The password is kept in memory as a plain static string for the life of the process.
@@ -368,7 +368,7 @@ namespace TelsaRio
         /// None is 0, so an unset LoadChart field reads as None.
         /// </summary>
         public enum LoadChart { None = 0, From = 1, To = 2, JDate = 3, Route = 4, Reset, TimeCount, ViewBookingChart }
-        public enum Availability_OR_StopBooking { None = 0, Availability = 1, StopBooking = 2 }
+        public enum Availability_OR_StopBooking { None = 0, Availability = 1, StopBooking = 2, SimpleRouteList, Availability_OR_StopBooking }
         /// <summary>
         /// None is 2, not 0. An unset ModifyType field therefore reads as LoadNModify, not None.
         /// </summary>
@@ -407,7 +407,7 @@ namespace TelsaRio
         /// <summary>
         /// Company is 0, so an unset PrintReport selects the company layout.
         /// </summary>
-        public enum PrintReport { Company = 0, Blank = 1, Thermal, Normal, OLD, _NEW }
+        public enum PrintReport { Company = 0, Blank = 1, Thermal, Normal, OLD, _NEW, Crystal }
 
 
         /// <summary>
@@ -422,7 +422,7 @@ namespace TelsaRio
         /// <summary>
         /// None is 0, so an unset field reads as None.
         /// </summary>
-        public enum Main_SubRoute_DepartFrom { None = 0, Main_SubRoute = 1, DepartFrom = 2 }
+        public enum Main_SubRoute_DepartFrom { None = 0, Main_SubRoute = 1, DepartFrom = 2, Main }
 
 
 

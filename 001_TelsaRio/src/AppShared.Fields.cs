@@ -108,7 +108,7 @@ namespace TelsaRio
         public static string ChartTextStatic = "";
         public static string ColorPrefix = "#";
         public static string ComOptionPanel = "";
-        public static int CommonAsile = 0;
+        public static string CommonAsile = "";
         public static string CommonBookingText = "";
         public static int CommonColorThemeA = 0;
         public static int CommonColorThemeB = 0;
@@ -137,7 +137,6 @@ namespace TelsaRio
         public static int ConIndctrBlockYes = 0;
         public static string ConIndctrBookedYes = "";
         public static string ConIndctrHoldYes = "";
-        public static int ControlMessage = 0;
         public static int Ctc = 0;
         public static int Ctm = 0;
         public static string CurDate = "";
@@ -169,8 +168,6 @@ namespace TelsaRio
         public static string DisplayApplicationTitle = "TelsaRio";
         public static int DtBusArrangement = 0;
         public static int Editable = 0;
-        public static int EnmFilterType = 0;
-        public static int EnmRouteViewType = 0;
         public static int EnumTableNames = 0;
         public static int ErrSeatColor = 0;
         public static string ErrorHeader = "Error";
@@ -189,12 +186,11 @@ namespace TelsaRio
         public static int GET_TENTH_DIGIT = 0;
         public static int GenderFemale = 0;
         public static int GenderMale = 0;
-        public static DateTime GlobalDateTime = DateTime.Now;
+        public static DateTime GlobalDateTime = DateTime.MinValue;
         public static AppShared.BookingType Grb = default;
         public static int GuestTypeID_Indv = 0;
         public static int HOUR_OR_MINUTE_OF_TIME = 0;
         public static int HOUR_OR_MINUTE_OF_TIME_2 = 0;
-        public static bool IBRSetting = false;
         public static int ITSAlreRix = 0;
         public static int ITSBill = 0;
         public static int ITSBookingReport = 0;
@@ -248,7 +244,7 @@ namespace TelsaRio
         public static int ITSVehicleReports = 0;
         public static int ITS_FuelStation = 0;
         public static int ITS_PP_Ticket = 0;
-        public static AppShared.Theme ITS_ThemeId = default;
+        public static int ITS_ThemeId = 0;
         public static int ITS_VehicleGateIN = 0;
         public static AppShared.ChartType IsColorTemp = default;
         public static bool IsFromShowLR = false;
@@ -266,7 +262,6 @@ namespace TelsaRio
         public static int NO_OF_DAY_OFFSET_MONTH = 0;
         public static int NO_OF_DAY_OFFSET_YEAR = 0;
         public static string OVERBOOK_NAME = "";
-        public static int OnDatabases = 0;
         public static int PATH_FILE_NAME_STRING = 0;
         public static string PATH_OSP_BUS_ARRANGEMENT = "";
         public static string PKioskID = "";
@@ -397,6 +392,7 @@ namespace TelsaRio
         public static int UTC_HOUR = 0;
         public static string UnderScore = "_";
         public static int UpDeck = 0;
+        public static string UserGroupName = "";
         public static int User_Mode = 0;
         public static string ValidationTitle = "Validation";
         public static int WHITE_THEME_ID = 0;
@@ -413,7 +409,7 @@ namespace TelsaRio
         public static int cSavedRecordStatus = 0;
         public static string cStrApplicationName = "TelsaRio";
         public static string cnShowdeck = "";
-        public static int conStr = 0;
+        public static string conStr = "";
         public static string dateFormat = "dd-MM-yyyy";
         public static int frmDisableOK = 0;
         public static int frmDisplay = 0;

@@ -54,6 +54,13 @@ namespace TelsaRio
             }
             catch (Exception Ex)
             {
+                // Mono has no WMI: there the memory size is read from /proc/meminfo (in kB).
+                if (System.IO.File.Exists("/proc/meminfo"))
+                {
+                    foreach (string line in System.IO.File.ReadAllLines("/proc/meminfo"))
+                        if (line.StartsWith("MemTotal:"))
+                            return (long.Parse(line.Split((char[])null, StringSplitOptions.RemoveEmptyEntries)[1]) * 1024).ToString();
+                }
                 SetErrorLog("GetRamSize: " + Ex.Message);
             }
             return "";
@@ -66,6 +73,8 @@ namespace TelsaRio
             paraOSVersion = Environment.OSVersion.Version.ToString();
         }
 
+        /// <summary>Databases the settings window knows by name (ConnectionType holds the current one).</summary>
+        public enum OnDatabases { On_ITS64 = 64 }
         public enum DataSetTableName { Branch = 0, BranchUser = 1 }
         public enum DateSets { Set2Digit = 0, Set4Digit = 1 }
         public enum PrintReports { Crystal_Alternative = 0, Provision_Crytal = 1 }

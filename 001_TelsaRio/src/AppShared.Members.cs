@@ -79,7 +79,7 @@ namespace TelsaRio
     {
         public static partial class UserRightsGA
         {
-            public static bool GA_AllowViewReports;
+            public static int GA_AllowViewReports;
             public static bool AllowPrint;
             public static bool AllowSMS;
             public static bool AllowEmail;

@@ -11,9 +11,95 @@ namespace TelsaRio
     /// </summary>
     public static partial class AppShared
     {
-        /// <summary>Per-PC settings of the booking window's agent and general panels (PublicExeSetting).</summary>
-        public enum AgentInfoSetting { BtnApprovalFareIsEnabled, BtnSaveAsTicketIsVisible, BtnSaveControlEx, BtnSendReportMailIsVisible, ChildType1IsVisible, ChkAllowSeatRenewalIsVisible, ChkBlockRenewalTimeIsChecked, ChkBlockRenewalTimeIsVisible, ChkBookingSeatListIsEnabled, ChkCardPaymentIsVisible, ChkDiscountIsChecked, ChkExtraChargesIsChecked, ChkLogSheetIsEnabled, ChkTaxInvoiceVisibleEx, ChkTopSheetIsEnabled, ChkWaybillIsVisible, CmbAgentBranchIsEnabled, CmbBookingTypeIndex, CmbBookingTypeIsEnabled, CmbBranchNameIsEnabled, CmbBranchUserIsEnabled, CmbExtraChgIsEnabled, CmbFromCityIsEnabled, CmbRemarksTypeIndex, CmbSalesTypeValue, CmbToCityIsEnabled, DisableHotelName, EmailSmsType, GSTTransType, HideBtnNotAllowCancel, IsAllowSeatRenewalYes, IsAmountModifyFromTotalFareChangeEx, IsFontChildPanel, LblBookingOverbook, LblCancelIsVisible, LblCorrectionIsVisibleEx, LblEMailSMSIsEnabled, LblEMailSMSIsVisible, LblFinalBooking, LblMessageLocationX, LblMessageLocationY, LblMinuteIsEnabled, LblMinuteIsVisible, LblNextSeatBooking, LblNotAllowCancelIsVisible, LblPostedSeatIsVisible, LblPreviousBookingIsVisible, LblPrintIsVisible, LblSearchIsVisible, LblSendTicketIsVisible, OperationTypeEx, PicPrintSettingIsEnabled, PicSalesQueryIsEnabled, PicSummaryReportIsEnabled, PnlExtraChargesIsVisible, PrepairDisplayRecord, SearchByType, SelectCityByDepartAt, TransactionTypeEx, TxtBlockRenewalTimeIsVisible, TxtCCREmailAddressIsEnabled, TxtDiscountIsEnabled, TxtExtraChgIsReadOnly, TxtFareIsReadOnlyEx, TxtGSTNameIsReadOnly, TxtRemarksIsEnabled, TxtSearchIDValueEnabled, TxtSelectedSeatsShowInBookingEx, TxtSpecialRemarksIsEnabled, UseAlwaysCardPaymentYes, pnlChildSize }
-        public enum GeneralInfoSetting { AmountPayEx, ClearAfterFinishEx, EmailAfterGenerateEx, HideCitySearchWindow, HideReferenceNoSearchWindow, IsPrintPrintPaper, IsSMS, PrintAfterGenerateEx, SMSAfterGenerateEx }
+        /// <summary>Default values of the booking window's agent panel settings (1 shows or enables, 0 hides).</summary>
+        public static class AgentInfoSetting
+        {
+            public const int BtnApprovalFareIsEnabled = 1;
+            public const int BtnSaveAsTicketIsVisible = 1;
+            public const int BtnSaveControlEx = 0;
+            public const int BtnSendReportMailIsVisible = 1;
+            public const int ChildType1IsVisible = 1;
+            public const int ChkAllowSeatRenewalIsVisible = 1;
+            public const int ChkBlockRenewalTimeIsChecked = 0;
+            public const int ChkBlockRenewalTimeIsVisible = 1;
+            public const int ChkBookingSeatListIsEnabled = 1;
+            public const int ChkCardPaymentIsVisible = 1;
+            public const int ChkDiscountIsChecked = 0;
+            public const int ChkExtraChargesIsChecked = 0;
+            public const int ChkLogSheetIsEnabled = 1;
+            public const int ChkTaxInvoiceVisibleEx = 1;
+            public const int ChkTopSheetIsEnabled = 1;
+            public const int ChkWaybillIsVisible = 1;
+            public const int CmbAgentBranchIsEnabled = 1;
+            public const int CmbBookingTypeIndex = 0;
+            public const int CmbBookingTypeIsEnabled = 1;
+            public const int CmbBranchNameIsEnabled = 1;
+            public const int CmbBranchUserIsEnabled = 1;
+            public const int CmbExtraChgIsEnabled = 1;
+            public const int CmbFromCityIsEnabled = 1;
+            public const int CmbRemarksTypeIndex = 0;
+            public const int CmbSalesTypeValue = 0;
+            public const int CmbToCityIsEnabled = 1;
+            public const int DisableHotelName = 0;
+            public const int EmailSmsType = 0;
+            public const int GSTTransType = 0;
+            public const int HideBtnNotAllowCancel = 0;
+            public const int IsAllowSeatRenewalYes = 0;
+            public const int IsAmountModifyFromTotalFareChangeEx = 0;
+            public const int IsFontChildPanel = 0;
+            public const int LblBookingOverbook = 0;
+            public const int LblCancelIsVisible = 1;
+            public const int LblCorrectionIsVisibleEx = 1;
+            public const int LblEMailSMSIsEnabled = 1;
+            public const int LblEMailSMSIsVisible = 1;
+            public const int LblFinalBooking = 0;
+            public const int LblMessageLocationX = 0;
+            public const int LblMessageLocationY = 0;
+            public const int LblMinuteIsEnabled = 1;
+            public const int LblMinuteIsVisible = 1;
+            public const int LblNextSeatBooking = 0;
+            public const int LblNotAllowCancelIsVisible = 1;
+            public const int LblPostedSeatIsVisible = 1;
+            public const int LblPreviousBookingIsVisible = 1;
+            public const int LblPrintIsVisible = 1;
+            public const int LblSearchIsVisible = 1;
+            public const int LblSendTicketIsVisible = 1;
+            public const int OperationTypeEx = 0;
+            public const int PicPrintSettingIsEnabled = 1;
+            public const int PicSalesQueryIsEnabled = 1;
+            public const int PicSummaryReportIsEnabled = 1;
+            public const int PnlExtraChargesIsVisible = 1;
+            public const int PrepairDisplayRecord = 0;
+            public const int SearchByType = 0;
+            public const int SelectCityByDepartAt = 0;
+            public const int TransactionTypeEx = 0;
+            public const int TxtBlockRenewalTimeIsVisible = 1;
+            public const int TxtCCREmailAddressIsEnabled = 1;
+            public const int TxtDiscountIsEnabled = 1;
+            public const int TxtExtraChgIsReadOnly = 0;
+            public const int TxtFareIsReadOnlyEx = 0;
+            public const int TxtGSTNameIsReadOnly = 0;
+            public const int TxtRemarksIsEnabled = 1;
+            public const int TxtSearchIDValueEnabled = 1;
+            public const int TxtSelectedSeatsShowInBookingEx = 0;
+            public const int TxtSpecialRemarksIsEnabled = 1;
+            public const int UseAlwaysCardPaymentYes = 0;
+            public const int pnlChildSize = 0;
+        }
+
+        /// <summary>Default values of the booking window's general settings.</summary>
+        public static class GeneralInfoSetting
+        {
+            public const int AmountPayEx = 0;
+            public const int ClearAfterFinishEx = 0;
+            public const int EmailAfterGenerateEx = 0;
+            public const int HideCitySearchWindow = 0;
+            public const int HideReferenceNoSearchWindow = 0;
+            public const int IsPrintPrintPaper = 0;
+            public const int IsSMS = 0;
+            public const int PrintAfterGenerateEx = 0;
+            public const int SMSAfterGenerateEx = 0;
+        }
 
         /// <summary>
         /// A stored setting value: read as a flag (nonzero), a number, or an enumeration value.
@@ -24,18 +110,17 @@ namespace TelsaRio
             public SettingValue(int paraValue) { value = paraValue; }
             public static implicit operator bool(SettingValue paraSetting) => paraSetting.value != 0;
             public static implicit operator int(SettingValue paraSetting) => paraSetting.value;
+            public static explicit operator SearchBy(SettingValue paraSetting) => (SearchBy)paraSetting.value;
+            public static explicit operator EmailSms(SettingValue paraSetting) => (EmailSms)paraSetting.value;
+            public static explicit operator OperationType(SettingValue paraSetting) => (OperationType)paraSetting.value;
             public int ToInt32() => value;
             public override string ToString() => value.ToString();
         }
 
-        public static SettingValue DefaultValue(AgentInfoSetting paraSetting)
+        /// <summary>The setting's default value, to be read as a flag or a number.</summary>
+        public static SettingValue DefaultValue(int paraDefault)
         {
-            return new SettingValue(Convert.ToInt32(PublicExeSetting.GetExeSetting("AgentInfoSetting." + paraSetting, 0)));
-        }
-
-        public static SettingValue DefaultValue(GeneralInfoSetting paraSetting)
-        {
-            return new SettingValue(Convert.ToInt32(PublicExeSetting.GetExeSetting("GeneralInfoSetting." + paraSetting, 0)));
+            return new SettingValue(paraDefault);
         }
 
         /// <summary>Value of the column named after the dot ("Table.Column") in the row; zero when the row has none.</summary>
@@ -107,7 +192,10 @@ namespace TelsaRio
 
         public static class tblAgentCity_Fld { public const string CityID = "CityID"; public const string CityName = "CityName"; }
         public static class tblAgent_Fld { public const string AgentID = "AgentID"; public const string AgentName = "AgentName"; }
-        public static class tblBranch_Fld { public const string BranchID = "BranchID"; public const string BranchName = "BranchName"; }
+        public static class tblBranch_Fld { public const string BranchID = "BranchID"; public const string BranchName = "BranchName"; public const string CityID = "CityID"; }
+        public static class tblBankCardType_Fld { public const string _CC_ID = "CC_ID"; public const string _CCName = "CCName"; }
+        public static class tblAgentQuota_Fld { public const string AgentQuotaID = "AgentQuotaID"; public const string AgentQuotaName = "AgentQuotaName"; }
+        public static class tblAgentQuotaCity_Fld { public const string CityID = "CityID"; public const string CityName = "CityName"; }
         public static class tblBranchUser_Fld { public const string BranchUserID = "BranchUserID"; public const string UserType = "UserType"; }
         public static class tblGuestType_Fld { public const string _GuestTypeID = "GuestTypeID"; public const string _GuestType = "GuestType"; }
 
@@ -222,6 +310,42 @@ namespace TelsaRio
                 row[paraFromColumn] != DBNull.Value && Convert.ToDateTime(row[paraFromColumn]).Date <= date
                 && (!hasTo || row[toColumn] == DBNull.Value || Convert.ToDateTime(row[toColumn]).Date >= date));
             return rows.Any() ? rows.CopyToDataTable() : paraTable.Clone();
+        }
+
+        /// <summary>The table a JSON array of rows stands for.</summary>
+        public static DataTable JsonStringToDataTable(string paraJson) => Newtonsoft.Json.JsonConvert.DeserializeObject<DataTable>(paraJson);
+
+        /// <summary>Hidden SQL text by number: not available, reads as empty.</summary>
+        public static string Get_Sql_Str(int paraOffset) => "";
+
+        /// <summary>Hidden date text by number: not available, reads as empty.</summary>
+        public static string GetLongDateString(int paraOffset) => "";
+
+        public static string Date_to_MDY_String(DateTime paraDate) => paraDate.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+
+        /// <summary>Bus arrangements kept for the seat-wise fare window.</summary>
+        public static DataSet ds_BusArrangement = new DataSet();
+
+        /// <summary>Rows of the query on the given connection.</summary>
+        public static DataTable GetDataTable(string paraSql, string paraConnectionString)
+        {
+            DataTable table = new DataTable();
+            using (var con = new System.Data.SqlClient.SqlConnection(paraConnectionString))
+            using (var adapter = new System.Data.SqlClient.SqlDataAdapter(paraSql, con))
+            {
+                adapter.Fill(table);
+            }
+            return table;
+        }
+
+        /// <summary>Writes the table as tab-separated text (which Excel opens) to the file.</summary>
+        public static void ExportDReportToExcel(ref DataTable paraTable, string paraFilePath, string paraFormat)
+        {
+            var text = new System.Text.StringBuilder();
+            text.AppendLine(string.Join("\t", paraTable.Columns.Cast<DataColumn>().Select(c => c.ColumnName)));
+            foreach (DataRow row in paraTable.Rows)
+                text.AppendLine(string.Join("\t", row.ItemArray.Select(v => Convert.ToString(v))));
+            System.IO.File.WriteAllText(paraFilePath, text.ToString());
         }
     }
 }

@@ -142,8 +142,8 @@ namespace TelsaRio
 
     public static class ExeSetting
     {
-        public const AppShared.Theme ThemeIDForCyan = AppShared.Theme.Light_sea_green;
-        public const AppShared.Theme ThemeIDForRed = AppShared.Theme.Red;
+        public const int ThemeIDForCyan = (int)AppShared.Theme.Light_sea_green;
+        public const int ThemeIDForRed = (int)AppShared.Theme.Red;
     }
 
     public static class XMLFile

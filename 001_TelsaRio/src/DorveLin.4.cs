@@ -10,8 +10,6 @@ using System.Linq;
 #endregion
 
 #region CrystalReports
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 #endregion
 
 #region User References

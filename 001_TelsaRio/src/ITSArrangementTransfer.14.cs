@@ -18,7 +18,7 @@ namespace TelsaRio
         {
             string confirmMessage = c809712ef42260ff4252fdc0b73e2a9d1.Checked ? "Are you sure to save Final Arrangement ?" : "Are you sure to save Temp Arrangement ?";
 
-            if (ZalviRen.Show(confirmMessage, "Save", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == DialogResult.Yes)
+            if (ZalviRen.Show(confirmMessage, "Save", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
             {
                 if (!c809712ef42260ff4252fdc0b73e2a9d1.Checked)
                 {
@@ -73,7 +73,7 @@ namespace TelsaRio
                             if (c844428c92de455a7b7304b30cd3459ab)
                             {
                                 string mesg = ("Are you sure to cancle auto update, as already some machines are updated.");
-                                if (ZalviRen.Show(mesg, ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("4jo0a2w4-tosa-cgkk-1l0v-ql876mije8gf"), ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == DialogResult.Yes)
+                                if (ZalviRen.Show(mesg, ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("4jo0a2w4-tosa-cgkk-1l0v-ql876mije8gf"), ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                                 {
                                     GC.Collect();
                                     c844428c92de455a7b7304b30cd3459ab = true;

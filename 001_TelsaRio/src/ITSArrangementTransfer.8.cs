@@ -258,7 +258,7 @@ namespace TelsaRio
                 if (arrng_id_cur_transfer != 0)
                 {
                     String msg = "Do You Want To Transfer Arrangement " + str_cur_arrangement + " To " + cmb_cur_arrangement_id.Text + " ?";
-                    if (ZalviRen.Show(msg, CommonData.ApplicationName, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == DialogResult.None)
+                    if (ZalviRen.Show(msg, CommonData.ApplicationName, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                     {
                         GC.Collect();
                         // Moves the journey from INT_MainArrangementID to the chosen arrangement
@@ -333,7 +333,7 @@ namespace TelsaRio
                 if (IsArrngChk)
                 {
                     String msg = "Transfer City have been changed.\nDo You Want to Transfer it  to " + cmb_cur_arrangement_id.Text + " ?";
-                    if (ZalviRen.Show(msg, CommonData.ApplicationName, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == DialogResult.No)
+                    if (ZalviRen.Show(msg, CommonData.ApplicationName, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)
                     {
                         GC.Collect();
                         cmb_route_name.Focus();

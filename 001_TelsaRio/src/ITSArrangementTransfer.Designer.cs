@@ -17,6 +17,20 @@ namespace TelsaRio
             this.KeyPreview = true;
             CodeControlLayout.Place(this);
             this.Load += new System.EventHandler(this.Show_FormLoad);
+            this.cmb_from_city.KeyDown += new KeyEventHandler(this.CON_cmb_from_city_KeyDown);
+            this.cmb_route_name.KeyDown += new KeyEventHandler(this.CON_cmb_route_name_KeyDown);
+            this.dtp_journey_start_date.KeyDown += new KeyEventHandler(this.CON_dtp_journey_start_date_KeyDown);
+            this.cmb_bus_name.KeyDown += new KeyEventHandler(this.CON_cmb_bus_name_KeyDown);
+            this.cmb_journey_city_and_time.KeyDown += new KeyEventHandler(this.CON_cmb_journey_city_and_time_KeyDown);
+            this.cmb_journey_time.KeyDown += new KeyEventHandler(this.CON_cmb_journey_time_KeyDown);
+            this.cmb_team_name.KeyDown += new KeyEventHandler(this.CON_cmb_team_name_KeyDown);
+            this.cmb_from_city.SelectionChangeCommitted += new System.EventHandler(this.CON_cmb_from_city_SelectionChangeCommitted);
+            this.cmb_to_city.SelectionChangeCommitted += new System.EventHandler(this.CON_cmb_to_city_SelectionChangeCommitted);
+            this.cmb_journey_city_and_time.SelectionChangeCommitted += new System.EventHandler(this.CON_cmb_journey_city_and_time_SelectionChangeCommitted);
+            this.cmb_for_date.SelectionChangeCommitted += new System.EventHandler(this.CON_cmb_for_date_SelectionChangeCommitted);
+            this.btn_cancel.Click += new System.EventHandler(this.cancel_button_Click);
+            this.btn_save.Click += new System.EventHandler(this.btn_save_Click);
+            this.btn_refresh.Click += new System.EventHandler(this.CON_refresh_button_Click);
         }
     }
 }

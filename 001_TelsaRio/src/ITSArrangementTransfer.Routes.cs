@@ -6,7 +6,8 @@ namespace TelsaRio
     public partial class ITSArrangementTransfer : Form
     {
         /// <summary>
-        /// Fills the route, city and trip-time lists from the route pick-up/drop table, and reads
+        /// Fills the route, city and trip-time lists (of both the search and the transfer panels) from
+        /// the route pick-up/drop table, preselected from the booking, and reads
         /// the booked seats of the booking's arrangement into dsRouteTime for the header grid.
         /// </summary>
         private void Get_Routes()
@@ -32,6 +33,15 @@ namespace TelsaRio
                 cmbRouteTime.DisplayMember = "RT_Time";
                 cmbRouteTime.ValueMember = "RT_RouteTimeID";
 
+                cmb_route_name.DataSource = dt_Routes.Copy();
+                cmb_route_name.DisplayMember = "RM_RouteName";
+                cmb_route_name.ValueMember = "RM_RouteID";
+                cmb_route_name.SelectedValue = cvar.RM_RouteID;
+                dtp_journey_start_date.Value = cvar.JM_JourneyStartDate;
+                Load_Combo_Combo(cvar.RTM_FromCityID, cvar.RTM_ToCityID, cvar.RM_RouteID, AppScreenList.ScreenList_FromCity);
+                Load_Combo_Combo(cvar.RTM_FromCityID, cvar.RTM_ToCityID, cvar.RM_RouteID, AppScreenList.ScreenList_ToCity);
+                Load_Combo_Details(cvar.RTM_FromCityID, cvar.RTM_ToCityID, cvar.RM_RouteID, cvar.RT_RouteTimeID);
+
                 dsRouteTime = new DataSet();
                 dsRouteTime.Tables.Add(ITSDatabase.FetchBookingDataForArrangement(cvar.CM_CompanyID, cvar.RTM_FromCityID, cvar.RTM_ToCityID,
                     cvar.JM_JourneyStartDate.ToString("yyyy-MM-dd"), cvar.JM_JourneyStartTime, cvar.JM_JourneyCityTime, cvar.RM_RouteID,
@@ -56,9 +66,9 @@ namespace TelsaRio
     /// <summary>The themes the arrangement transfer window colours its grid for.</summary>
     public static class ItsThemeSetting
     {
-        public const AppShared.Theme ThemeGainsboroGray = AppShared.Theme.Grey;
-        public const AppShared.Theme ThemeZhenNewYear = AppShared.Theme.Red;
-        public const AppShared.Theme ThemeChinaBlue = AppShared.Theme.Blue;
-        public const AppShared.Theme ThemeLucidBlue = AppShared.Theme.LightBlue;
+        public const int ThemeGainsboroGray = (int)AppShared.Theme.Grey;
+        public const int ThemeZhenNewYear = (int)AppShared.Theme.Red;
+        public const int ThemeChinaBlue = (int)AppShared.Theme.Blue;
+        public const int ThemeLucidBlue = (int)AppShared.Theme.LightBlue;
     }
 }

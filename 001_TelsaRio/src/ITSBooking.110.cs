@@ -2,7 +2,6 @@ namespace TelsaRio {
     using TelsaRio;
     using TelsaRio.Class;
     using TelsaRio.Class.Properties;
-    using TelsaRio.Reports;
     using System;
     using System.CodeDom;
     using System.CodeDom.Compiler;
@@ -59,14 +58,14 @@ namespace TelsaRio {
                     if (this.c2b74b71f18f61206f2ef0788f969e3d7.RT_ISIncludeTax == 0) {
                         tkt.JM_PayableAmount -= tkt.ServiceTaxRoundUpAmt + tkt.ServiceTaxAmt;
                     }
-                    if (this.ValidateJourneyDateForSave(tkt.JM_PNRNO, tkt.BTM_BookingTypeID, true, false, false, tkt.JM_PayableAmount + AppShared.UserRightsGA.GA_AddFareOnModify + ((this.c2b74b71f18f61206f2ef0788f969e3d7.RT_ISIncludeTax == ((int)ITSEnum.YesNo.Yes)) ? Convert.ToDecimal(0) : tkt.ServiceTaxAmt + tkt.ServiceTaxRoundUpAmt))) {
+                    if (this.ValidateJourneyDateForSave(tkt.JM_PNRNO, tkt.BTM_BookingTypeID, true, false, false, tkt.JM_PayableAmount + AppShared.UserRightsGA.GA_AddFareOnModify + ((this.c2b74b71f18f61206f2ef0788f969e3d7.RT_ISIncludeTax == ((int)ITSEnum.YesNo.Yes)) ? 0D : tkt.ServiceTaxAmt + tkt.ServiceTaxRoundUpAmt))) {
                         tkt.TranType = AppShared.TransactionType.MODIFYWITHFARE;
                         tkt.JM_TDRCharge = AppShared.UserRightsGA.GA_AddFareOnModify;
                         tkt.JM_Remarks += "(On modify " + tkt.JM_PNRNO;
                         tkt.JM_SpecialRemarks = tkt.JM_SpecialRemarks;
                         Resp.PrintData = ITSDatabase.BOOKING(tkt, out NewPnrNo);
                     }
-                } else if (((tkt.TranType == AppShared.TransactionType.Modify) && (tkt.BTM_BookingTypeID == this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID)) && ((((tkt.BTM_BookingTypeID == this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID) && AppShared.UserRightsGA.AllowFareChange) && AppShared.UserRightsGA.GA_AllowBookWithNewFare) && !this.c048866b9fcb3b987d77092b571a558e2.IsPrepaidBranch_PNRNo) && ((AppShared.Company_Id_Session == AppShared.ConvertToInt32(tkt.CM_CompanyID)) && ((this.c048866b9fcb3b987d77092b571a558e2.JM_PayableAmount - ((this.c048866b9fcb3b987d77092b571a558e2.JM_IsIncludeTax == ((int)ITSEnum.YesNo.Yes)) ? 0M : this.c048866b9fcb3b987d77092b571a558e2.ServiceTaxAmount)) != (tkt.JM_PayableAmount - ((this.c2b74b71f18f61206f2ef0788f969e3d7.RT_ISIncludeTax == ((int)ITSEnum.YesNo.Yes)) ? 0M : tkt.ServiceTaxAmt + tkt.ServiceTaxRoundUpAmt))))) {
+                } else if (((tkt.TranType == AppShared.TransactionType.Modify) && (tkt.BTM_BookingTypeID == this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID)) && ((((tkt.BTM_BookingTypeID == this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID) && AppShared.UserRightsGA.AllowFareChange) && AppShared.UserRightsGA.GA_AllowBookWithNewFare) && !this.c048866b9fcb3b987d77092b571a558e2.IsPrepaidBranch_PNRNo) && ((AppShared.Company_Id_Session == AppShared.ConvertToInt32(tkt.CM_CompanyID)) && ((this.c048866b9fcb3b987d77092b571a558e2.JM_PayableAmount - ((this.c048866b9fcb3b987d77092b571a558e2.JM_IsIncludeTax == ((int)ITSEnum.YesNo.Yes)) ? 0D : this.c048866b9fcb3b987d77092b571a558e2.ServiceTaxAmount)) != (tkt.JM_PayableAmount - ((this.c2b74b71f18f61206f2ef0788f969e3d7.RT_ISIncludeTax == ((int)ITSEnum.YesNo.Yes)) ? 0D : tkt.ServiceTaxAmt + tkt.ServiceTaxRoundUpAmt))))) {
                     bool GA_AllowBookWithNewFare = true;
                     if ((!AppShared.UserRightsBoooking.GA_AllowFareChangeInReturnBooking && (AppShared.Branch_CityId != this.c2b74b71f18f61206f2ef0788f969e3d7.RTM_FromCityID)) && (this.c2b74b71f18f61206f2ef0788f969e3d7.RTM_FromCityID != 0)) {
                         GA_AllowBookWithNewFare = false;
@@ -75,7 +74,7 @@ namespace TelsaRio {
                         if (this.c2b74b71f18f61206f2ef0788f969e3d7.RT_ISIncludeTax == 0) {
                             tkt.JM_PayableAmount -= tkt.ServiceTaxRoundUpAmt + tkt.ServiceTaxAmt;
                         }
-                        if (this.ValidateJourneyDateForNewFare(tkt.JM_PNRNO, tkt.BTM_BookingTypeID, true, false, false, tkt.JM_PayableAmount + ((this.c2b74b71f18f61206f2ef0788f969e3d7.RT_ISIncludeTax == ((int)ITSEnum.YesNo.Yes)) ? 0M : tkt.ServiceTaxAmt + tkt.ServiceTaxRoundUpAmt))) {
+                        if (this.ValidateJourneyDateForNewFare(tkt.JM_PNRNO, tkt.BTM_BookingTypeID, true, false, false, tkt.JM_PayableAmount + ((this.c2b74b71f18f61206f2ef0788f969e3d7.RT_ISIncludeTax == ((int)ITSEnum.YesNo.Yes)) ? 0D : tkt.ServiceTaxAmt + tkt.ServiceTaxRoundUpAmt))) {
                             tkt.TranType = AppShared.TransactionType.CANCLEADDNEWBOOKING;
                             Resp.PrintData = ITSDatabase.BOOKING(tkt, out NewPnrNo);
                         }

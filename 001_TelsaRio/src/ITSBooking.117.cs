@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TelsaRio.Class.Properties;
-using CrystalDecisions.CrystalReports.Engine;
 using System.Drawing;
 
 namespace TelsaRio

@@ -1,6 +1,4 @@
 using static TelsaRio.AppShared;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 using ICSharpCode.SharpZipLib.Zip;
 using TelsaRio.Class.Properties;
 using System;

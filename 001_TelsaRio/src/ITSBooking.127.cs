@@ -16,7 +16,6 @@ using TelsaRio.Class.Properties;
 
 
 using Newtonsoft.Json;
-using CrystalDecisions.CrystalReports.Engine;
 using System.Management;
 using System.IO.Compression;
 

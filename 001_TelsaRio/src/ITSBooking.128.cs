@@ -300,6 +300,10 @@ namespace TelsaRio
         /// </summary>
         private void ITSBooking_Load(object sender, EventArgs e)
         {
+            getBookingTextColor();
+            dtCurrentDate = AppShared.GetServerDateTime.Date;
+            AddJourneyDateSelectionColumns();
+            FillJourneyDateBooking();
 
             if (AppShared.ConvertToBoolean(SyteVel.OS_IsChangePassword))
             {

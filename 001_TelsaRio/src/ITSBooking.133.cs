@@ -1,4 +1,3 @@
-using CrystalDecisions.Shared;
 using TelsaRio.Class.Properties;
 using System;
 using System.Collections.Generic;
@@ -190,7 +189,7 @@ namespace TelsaRio
                         // pickup staff unless its type is 6, 2 or 15. On TranType 1 they are
                         // notified only when the pickup point changes between two nonzero IDs, or
                         // when the booking leaves type 15.
-                        bool flag27 = (prop_SMS.TranType == 0 && (int)prop_SMS.BookingTypeID_Cur != 6 && (int)prop_SMS.BookingTypeID_Cur != 2 && (int)prop_SMS.BookingTypeID_Cur != 15) || ((prop_SMS.PickUpID_Cur != prop_SMS.PickUpID_Prev && prop_SMS.PickUpID_Prev > 0 && prop_SMS.PickUpID_Cur > 0) || (prop_SMS.BookingTypeID_Prev == 15 && prop_SMS.BookingTypeID_Cur != prop_SMS.BookingTypeID_Prev)) && (AppShared.ITSSMSTType)prop_SMS.TranType == (AppShared.ITSSMSTType)1;
+                        bool flag27 = (prop_SMS.TranType == 0 && (int)prop_SMS.BookingTypeID_Cur != 6 && (int)prop_SMS.BookingTypeID_Cur != 2 && (int)prop_SMS.BookingTypeID_Cur != 15) || ((prop_SMS.PickUpID_Cur != prop_SMS.PickUpID_Prev && prop_SMS.PickUpID_Prev > 0 && prop_SMS.PickUpID_Cur > 0) || ((int)prop_SMS.BookingTypeID_Prev == 15 && prop_SMS.BookingTypeID_Cur != prop_SMS.BookingTypeID_Prev)) && (AppShared.ITSSMSTType)prop_SMS.TranType == (AppShared.ITSSMSTType)1;
                         if (flag27)
                         {
                             PROP_SMS prop_SMS4 = new PROP_SMS();

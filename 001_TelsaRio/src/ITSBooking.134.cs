@@ -8,9 +8,6 @@ using Microsoft.VisualBasic;
 using System.Diagnostics.CodeAnalysis;
 
 
-using CrystalDecisions.Windows.Forms;
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 using System.Drawing.Imaging;
 using System.Management;
 using TelsaRio.DataBase;

@@ -1,5 +1,3 @@
-using CrystalDecisions.CrystalReports.Engine;
-using CrystalDecisions.Shared;
 using ICSharpCode.SharpZipLib.Zip;
 using TelsaRio.Class;
 using TelsaRio.Class.Properties;
@@ -40,7 +38,7 @@ namespace TelsaRio
                 }
                 else if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.CounterBooking
                     && cmbBookingType.SelectedValue.ToString() == AppShared.Ctm.ToString()
-                    && (c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctm || c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.WebAgnt && c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline == 0 || c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctc || c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctm || c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Mtc || c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Itc))
+                    && ((int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctm || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.WebAgnt && c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline == 0 || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctc || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctm || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Mtc || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Itc))
                 {
                     cm_cat = AppShared.WebAgnt;
                     cmp_id = AppShared.Company_Id_Session;
@@ -108,7 +106,7 @@ namespace TelsaRio
                     }
                     else if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.CounterBooking
                         && cmbBookingType.SelectedValue.ToString() == AppShared.Ctm.ToString()
-                        && (c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctm || c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.WebAgnt && c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline == 0 || (c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctc || c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Mtc || c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Itc))
+                        && ((int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctm || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.WebAgnt && c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline == 0 || ((int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctc || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Mtc || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Itc))
                         && c30380e169c47cb2777eb689607c14a1b.Rows[0]["BM_Type"].ToString() == "BC")
                     {
                         SetBusCreditCodeControl();

@@ -3,7 +3,6 @@ using static TelsaRio.AppShared;
 using System.Data;
 using System;
 using System.Runtime.CompilerServices;
-using TelsaRio.ITSBooking.Partial.Class;
 using TelsaRio.Class;
 using TelsaRio.Class.Properties;
 using System.Drawing;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using static TelsaRio.AppShared;
-using CrystalDecisions.CrystalReports.Engine;
 using Newtonsoft.Json;
 using TelsaRio.Class;
 

@@ -153,7 +153,7 @@ namespace TelsaRio
                         == ConstINI.indenbookingtype)
                     {
                         pricewithST = AppShared.ConvertToDouble(netAmount[ConstINI.inbookingsrno])
-                            - ConvertToDouble(txn);
+                            - AppShared.ConvertToDouble(txn);
                     }
                     else if (AppShared.ConvertToInt32(cmbBookingType.SelectedValue)
                              == ConstINI.instaffbooking && SyteVel.OS_AllowCouponCode)

@@ -352,7 +352,7 @@ namespace TelsaRio
             }
             catch (Exception ex)
             {
-                TelsaRio.Classes.AppShared.SetErrorLog("Error ClearControlData : " + ex.ToString());
+                AppShared.SetErrorLog("Error ClearControlData : " + ex.ToString());
             }
         }
     }

@@ -49,26 +49,26 @@ namespace TelsaRio
                     tmS.ServiceTaxRoundUpAmt = AppShared.ConvertToDouble(this.txtPayableAmount.Tag);
                     int rT_BusCategoryID = this.CurBookingVars.RT_BusCategoryID;
                     int rT_ISIncludeTax = this.CurBookingVars.RT_ISIncludeTax;
-                    int cM_ServiceTaxRoundUp = this.ITS_ServiceTax.CM_ServiceTaxRoundUp;
+                    int cM_ServiceTaxRoundUp = ITS_ServiceTax.CM_ServiceTaxRoundUp;
                     tmS.Parameters = "";
                     if (Convert.ToBoolean(SyteVel.OS_AllowToFetchAllPaxDetail))
                     {
                         if (this.ChcMultipleTicket.Checked)
                         {
-                            tmS.MultiBook = "Y";
+                            tmS.MultiBook = 1;
                         }
                         else if (Convert.ToBoolean(SyteVel.OS_AllowToFetchAllPaxDetail))
                         {
-                            tmS.MultiBook = "D";
+                            tmS.MultiBook = 2;
                         }
                         else
                         {
-                            tmS.MultiBook = "N";
+                            tmS.MultiBook = 0;
                         }
                     }
                     else
                     {
-                        tmS.MultiBook = this.ChcMultipleTicket.Checked ? "Y" : "N";
+                        tmS.MultiBook = this.ChcMultipleTicket.Checked ? 1 : 0;
                     }
                     double number = 0.0;
                     double num5 = 0.0;

@@ -242,9 +242,9 @@ namespace TelsaRio
             {
                 try
                 {
-                    c4e711e0a24ccc0e1c88ca036fecc7e41(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(354035), null, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(248038), IntPtr.Zero);
+                    MciSendString(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(354035), null, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(248038), IntPtr.Zero);
                     string openCommand = string.Format(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(354054), filePath);
-                    int openResult = c4e711e0a24ccc0e1c88ca036fecc7e41(openCommand, null, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(248042), IntPtr.Zero);
+                    int openResult = MciSendString(openCommand, null, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(248042), IntPtr.Zero);
                     // A nonzero result is an error code; it is passed to the form and playback
                     // stops without deleting the file.
                     if (openResult != 0)
@@ -253,7 +253,7 @@ namespace TelsaRio
                         return;
                     }
 
-                    int playResult = c4e711e0a24ccc0e1c88ca036fecc7e41(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(354125), null, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(248046), IntPtr.Zero);
+                    int playResult = MciSendString(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(354125), null, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(248046), IntPtr.Zero);
                     if (playResult != 0)
                     {
                         form.cd6ca7d543f929e4aa1fbaea84b54d875(playResult);
@@ -263,7 +263,7 @@ namespace TelsaRio
                     // The same command string as the first call is sent again here to release the
                     // device before the file is removed; without this, the file could still be in
                     // use when Delete runs.
-                    c4e711e0a24ccc0e1c88ca036fecc7e41(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(354035), null, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(248050), IntPtr.Zero);
+                    MciSendString(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(354035), null, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(248050), IntPtr.Zero);
                     if (File.Exists(filePath))
                     {
                         File.Delete(filePath);

@@ -1,5 +1,6 @@
 using System.Data;
 using System.Windows.Forms;
+using static TelsaRio.AppShared;
 
 
 
@@ -15,11 +16,11 @@ namespace TelsaRio
                 /// branches the method returns early, so panels that branch did not set keep their
                 /// previous visibility.
                 /// </summary>
-                private void ShowBookingTypeControls(BookingType bookingType)
+                private void ShowBookingTypeControls(AppShared.TransactionType bookingType)
                 {
                     Application.DoEvents();
 
-                    if (bookingType == BookingType.DepartureAirport)
+                    if (bookingType == AppShared.TransactionType.DepartureAirport)
                     {
                         pnlDepartureAirport.Visible = true;
                         lblAgent.Visible = true;
@@ -29,7 +30,7 @@ namespace TelsaRio
                         pnlExtra3.Visible = false;
                         pnlBookedBy.Visible = false;
                     }
-                    else if (bookingType == BookingType.Voucher)
+                    else if (bookingType == AppShared.TransactionType.Voucher)
                     {
                         pnlDepartureAirport.Visible = false;
                         lblAgent.Visible = true;
@@ -39,9 +40,9 @@ namespace TelsaRio
                         pnlExtra3.Visible = false;
                         pnlBookedBy.Visible = false;
                     }
-                    else if (bookingType == BookingType.Normal ||
-                        bookingType == BookingType.WindowActiveBooking ||
-                        bookingType == BookingType.BookingForOtherComany
+                    else if (bookingType == AppShared.TransactionType.Normal ||
+                        bookingType == AppShared.TransactionType.WindowActiveBooking ||
+                        bookingType == AppShared.TransactionType.BookingForOtherComany
                         )
                     {
                         pnlBookedBy.Visible = true;
@@ -119,7 +120,7 @@ namespace TelsaRio
                         }
                         catch { }
                     }
-                    else if (bookingType == BookingType.BookingInOutForOtherComany)
+                    else if (bookingType == AppShared.TransactionType.BookingInOutForOtherComany)
                     {
                         pnlDepartureAirport.Visible = false;
                         lblAgent.Visible = false;
@@ -162,7 +163,7 @@ namespace TelsaRio
                         // This runs only when the other-company load did not return early.
                         LoadBookingList(); // decsion making booking list
                     }
-                    else if (bookingType == BookingType.Decision)
+                    else if (bookingType == AppShared.TransactionType.Decision)
                     {
                         pnlDepartureAirport.Visible = false;
                         lblAgent.Visible = false;
@@ -206,7 +207,7 @@ namespace TelsaRio
                         }
 
                     }
-                    else if (bookingType == BookingType.Banquet)
+                    else if (bookingType == AppShared.TransactionType.Banquet)
                     {
                         pnlDepartureAirport.Visible = false;
                         lblAgent.Visible = false;
@@ -224,7 +225,7 @@ namespace TelsaRio
                         cmbCCType.DisplayMember = tblBankCardType_Fld._CCName;
 
                     }
-                    else if (bookingType == BookingType.VoucherBooking || bookingType == BookingType.MessageBooking)
+                    else if (bookingType == AppShared.TransactionType.VoucherBooking || bookingType == AppShared.TransactionType.MessageBooking)
                     {
                         pnlDepartureAirport.Visible = false;
                         lblAgent.Visible = false;
@@ -236,7 +237,7 @@ namespace TelsaRio
 
 
                     }
-                    else if (bookingType == BookingType.MyQuota)
+                    else if (bookingType == AppShared.TransactionType.MyQuota)
                     {
                         pnlDepartureAirport.Visible = false;
                         lblAgent.Visible = false;
@@ -246,7 +247,7 @@ namespace TelsaRio
                         pnlExtra3.Visible = false;
                         pnlBookedBy.Visible = false;
                     }
-                    else if (bookingType == BookingType.MyQuotaNormal)
+                    else if (bookingType == AppShared.TransactionType.MyQuotaNormal)
                     {
                         pnlDepartureAirport.Visible = false;
                         lblAgent.Visible = false;
@@ -309,7 +310,7 @@ namespace TelsaRio
                         // non-numeric selection goes through ConvertToInt32 before the call.
                         Get_AgentQuotaName(AppShared.ConvertToInt32(cmbAgentQuotaCity.SelectedValue));
                     }
-                    else if (bookingType == BookingType.BookingOutForOtherComany || bookingType == BookingType.BookingNoneInOut)
+                    else if (bookingType == AppShared.TransactionType.BookingOutForOtherComany || bookingType == AppShared.TransactionType.BookingNoneInOut)
                     {
                         pnlDepartureAirport.Visible = false;
                         lblAgent.Visible = false;
@@ -319,7 +320,7 @@ namespace TelsaRio
                         pnlExtra3.Visible = false;
                         pnlBookedBy.Visible = false;
                     }
-                    else if (bookingType == BookingType.BookingInForOtherComany)
+                    else if (bookingType == AppShared.TransactionType.BookingInForOtherComany)
                     {
                         pnlDepartureAirport.Visible = false;
                         lblAgent.Visible = false;

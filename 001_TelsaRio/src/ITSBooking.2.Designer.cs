@@ -147,29 +147,29 @@ namespace TelsaRio{
 				//End MYTRIP
 				#endregion
 				cmbBookingType.SelectedValue = ticket.BTM_BookingTypeID;
-				if(ticket.BTM_BookingTypeID ==System.Convert.ToInt32(AppShared.BookingType.Agnt) || ticket.BTM_BookingTypeID ==System.Convert.ToInt32(AppShared.BookingType.Operator))
+				if((int)ticket.BTM_BookingTypeID ==System.Convert.ToInt32(AppShared.BookingType.Agnt) || (int)ticket.BTM_BookingTypeID ==System.Convert.ToInt32(AppShared.BookingType.Operator))
 				{
 					this.c93fa872a5203a2b3ebf7054f30cc4d7f.SelectedValue = ticket.ABI_AgentCityID;
 					this.cec1f85beffcd589cb355b5847ff7751b.SelectedValue = ticket.AM_AgentID;
 					cb1e3068c35e63ebfef7b27c2a95d62b8.Text = ticket.ABI_TicketNo;
 				}
-				else if(ticket.BTM_BookingTypeID ==System.Convert.ToInt32(AppShared.BookingType.Branch))
+				else if((int)ticket.BTM_BookingTypeID ==System.Convert.ToInt32(AppShared.BookingType.Branch))
 				{
 					this.cmbBranchName.SelectedValue = ticket.BBI_BM_BranchID;
 					this.cmbBranchUser.SelectedValue = ticket.BBI_UM_UserID;
 					c78f14fb50da1e3071a30aa1cf19b37d0.Text = ticket.BBI_TicketNo;
 				}
-				else if(ticket.BTM_BookingTypeID ==System.Convert.ToInt32(AppShared.BookingType.OnlTik))
+				else if((int)ticket.BTM_BookingTypeID ==System.Convert.ToInt32(AppShared.BookingType.OnlTik))
 				{
 					this.c430162dd787f51c7f09ec67e5c89a9d7.SelectedValue = ticket.ABI_AgentCityID;
 					this.c04812b026418a0491457d761566efef1.SelectedValue = ticket.AM_AgentID;
 				}
-				else if(ticket.BTM_BookingTypeID ==System.Convert.ToInt32(AppShared.BookingType.Paytm)) //Paytm
+				else if((int)ticket.BTM_BookingTypeID ==System.Convert.ToInt32(AppShared.BookingType.Paytm)) //Paytm
 				{
 					this.c0b18d3edd5f523e7f21c1fb3320e5240.SelectedValue = ticket.PH_TransStatus;
 					this.c03131dde6863562bb2f36fb6961a2639.Text=ticket.PH_CardHolderName;
 				}
-				else if(ticket.BTM_BookingTypeID ==System.Convert.ToInt32(AppShared.BookingType.MYTRIP)) //MYTRIP
+				else if((int)ticket.BTM_BookingTypeID ==System.Convert.ToInt32(AppShared.BookingType.MYTRIP)) //MYTRIP
 				{
 					cbbc41a9d0d307a61894abee44ab9abf1.Text = ticket.PH_CardID;
 				}

@@ -157,6 +157,7 @@ namespace TelsaRio
                 AppShared.SetErrorLog("ITSBooking:Bind_Counter()-" + ex.ToString());
             }
         }
+#if false // repeat: the fuller copy of BindAgent is in ITSBooking.20.cs
         private void BindAgent()
         {
             DataSet dsAllAgent = new DataSet();
@@ -225,6 +226,7 @@ namespace TelsaRio
                 AppShared.SetErrorLog("BindAgent()-" + ex.ToString());
             }
         }
+#endif
         private DataTable GetDistinctAgents(DataTable agentTable)
         {
             try

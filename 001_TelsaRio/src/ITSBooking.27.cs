@@ -14,7 +14,7 @@ namespace TelsaRio
             {
                 // Only online modes 0 and 2 read rates from the table. Every other mode, and every
                 // other booking type, uses the AppConstant defaults below.
-                if ((c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 0) || (c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 2))
+                if (((int)c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 0) || ((int)c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline == 2))
                 {
                     // This works on a copy so the view filter does not change the shared table
                     // seen by other code.

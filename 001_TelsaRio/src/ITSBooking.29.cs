@@ -22,19 +22,19 @@ namespace TelsaRio
                 {
                     // In C#, && binds tighter than ||, so types 10, 11 and 12 qualify only with
                     // their extra condition, while the other listed types qualify unconditionally.
-                    if (c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 1 ||
-                        c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 3 ||
-                        c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 5 ||
-                        c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 7 ||
-                        c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 8 ||
-                        c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 9 ||
-                        c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 10 &&
+                    if ((int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 1 ||
+                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 3 ||
+                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 5 ||
+                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 7 ||
+                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 8 ||
+                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 9 ||
+                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 10 &&
                         c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline > 0 ||
-                        c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 11 &&
+                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 11 &&
                         c048866b9fcb3b987d77092b571a558e2.IsPrepaidBranch_PNRNo ||
-                        c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 12 && SyteVel.OS_IsBranchBookingAsConfirm ||
-                        c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 13 ||
-                        c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 14)
+                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 12 && SyteVel.OS_IsBranchBookingAsConfirm ||
+                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 13 ||
+                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 14)
                     {
                         // With this right, a modify of a qualifying booking only refreshes the
                         // RTMB_IsActive flag and returns early. No fares are fetched, no fare
@@ -158,7 +158,7 @@ namespace TelsaRio
                             // unless the user has the fare-change right. With the right, nothing
                             // here fills the boxes, so they keep what they showed before.
                             if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Modify &&
-                                c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 1 &&
+                                (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 1 &&
                                 c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline == 0)
                             {
                                 if (!AppShared.UserRightsGA.GA_AllowFareChangeInOfflineAgentModify)

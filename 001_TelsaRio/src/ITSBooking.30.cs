@@ -18,14 +18,14 @@ namespace TelsaRio
                     // && binds tighter than ||, so a Branch booking qualifies only when
                     // OS_IsBranchBookingAsConfirm is set; every other listed type qualifies on its
                     // own.
-                    if (modifyBooking.BTM_BookingTypeID == (int)AppShared.BookingType.Personal ||
-                        modifyBooking.BTM_BookingTypeID == (int)AppShared.BookingType.Mobile ||
-                        modifyBooking.BTM_BookingTypeID == (int)AppShared.BookingType.Email ||
-                        modifyBooking.BTM_BookingTypeID == (int)AppShared.BookingType.Central ||
-                        modifyBooking.BTM_BookingTypeID == (int)AppShared.BookingType.Branch &&
+                    if ((int)modifyBooking.BTM_BookingTypeID == (int)AppShared.BookingType.Personal ||
+                        (int)modifyBooking.BTM_BookingTypeID == (int)AppShared.BookingType.Mobile ||
+                        (int)modifyBooking.BTM_BookingTypeID == (int)AppShared.BookingType.Email ||
+                        (int)modifyBooking.BTM_BookingTypeID == (int)AppShared.BookingType.Central ||
+                        (int)modifyBooking.BTM_BookingTypeID == (int)AppShared.BookingType.Branch &&
                         SyteVel.OS_IsBranchBookingAsConfirm ||
-                        modifyBooking.BTM_BookingTypeID == (int)AppShared.BookingType.Confirmation ||
-                        modifyBooking.BTM_BookingTypeID == (int)AppShared.BookingType.Technical)
+                        (int)modifyBooking.BTM_BookingTypeID == (int)AppShared.BookingType.Confirmation ||
+                        (int)modifyBooking.BTM_BookingTypeID == (int)AppShared.BookingType.Technical)
                     {
                         // Returning here leaves the fare boxes, rates and concession fields
                         // exactly as they were, because nothing below runs.

@@ -9,8 +9,6 @@ using System.Security.Policy;
 using CrystalDecisions.CrystalReports.ViewerObjectModel;
 using prop = TelsaRio.Class.Properties;
 using Newtonsoft.Json;
-using static TelsaRio.Report.Report_MSBranch;
-using TelsaRioBooking = TelsaRio.Class.Cls_BusBooking;
 
 namespace TelsaRio
 {

@@ -19,7 +19,7 @@ namespace TelsaRio
         private Panel TopPanel;
         private Panel MiddlePanel;
         private Panel BottomPanel;
-        public ComboBox cmb_RouteTimeCount;
+        public RouteTimeComboBox cmb_RouteTimeCount;
 
         public ToolTip btn_ToolTip;
         private Label btn_FindDestination;

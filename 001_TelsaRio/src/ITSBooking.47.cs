@@ -61,7 +61,7 @@ namespace TelsaRio
                 if (c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.BookingType.BOOKING_COUNTER
                      || c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.BookingType.BOOKING_ALL
                      || c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.BookingType.BOOKING_MOBILE
-                     || c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline > AppShared.BookingType.BOOKING_HOTLINE && c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.BookingType.BOOKING_HOTLINE
+                     || (int)c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline > (int)AppShared.BookingType.BOOKING_HOTLINE && c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.BookingType.BOOKING_HOTLINE
                      || (c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.BookingType.BOOKING_BRANCH && SyteVel.OS_IsBranchBookingAsConfirm))
                 {
                     if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Reservation)

@@ -265,7 +265,7 @@ namespace TelsaRio
                     // When the XML source is not kept in memory, the data is decrypted from the
                     // file each time. Otherwise a copy of the cached set is used, which ties this
                     // branch to DisposeAllTable not having run.
-                    c3849d5aa1cc71a80cc53a3ea2a38acd1 = ITSProcedure.AppShared.Decrypt_ReadXml(ITSDatabase.RTPickUpDroppt);
+                    c3849d5aa1cc71a80cc53a3ea2a38acd1 = AppShared.Decrypt_ReadXml(ITSDatabase.RTPickUpDroppt);
                 }
                 else
                 {

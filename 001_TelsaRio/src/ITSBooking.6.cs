@@ -498,9 +498,9 @@ namespace TelsaRio
                             lblMsg.BringToFront();
                             // The label colour follows the theme so it stays readable on the dark
                             // and almond backgrounds.
-                            if (SyteVel.ThemeID == AppShared.Theme.Dark) {
+                            if (SyteVel.ThemeID == (int)AppShared.Theme.Dark) {
                                 lblMsg.ForeColor = Color.White;
-                           } else if (SyteVel.ThemeID == AppShared.Theme.Almond) {
+                           } else if (SyteVel.ThemeID == (int)AppShared.Theme.Almond) {
                                 lblMsg.ForeColor = Color.Red;
                             }  else {
                                 lblMsg.ForeColor = Color.Black;

@@ -85,7 +85,7 @@ namespace TelsaRio
                     // This shows even after the upload failed above, because the inner catch only
                     // reports the error and carries on.
                     ZalviRen.Show("Sended", AppShared.MessageTitle, ZalviRen.MessageIcon.Information);
-                    FillSeatAvailiblityDisplay();
+                    FillSeatAvailabilityLabel(true, true);
                     Application.DoEvents();
                 }
 
@@ -124,7 +124,7 @@ namespace TelsaRio
                             System.GC.Collect();
                             SaveData(true);
                             c4fb1901ab4e3ba6ed6e65842a3a5087c = false;
-                            FillSeatAvailiblityDisplay();
+                            FillSeatAvailabilityLabel(true, true);
                         }
                         return returnValue;
                     }
@@ -146,7 +146,7 @@ namespace TelsaRio
             catch { }
 
             if (SyteVel.OS_AllowToSetAmenities)
-                DownloadAmenities();
+                LoadAmenities();
 
             return returnValue;
         }
@@ -225,7 +225,7 @@ namespace TelsaRio
                 // that was just loaded.
                 LinkLabelViewTicket_LinkClicked(sender, new LinkLabelLinkClickedEventArgs(c4ae837ac12e0c2cdc98905c0939fa0b1.Links[0]));
 
-                FillSeatAvailiblityDisplay();
+                FillSeatAvailabilityLabel(true, true);
 
                 // Fares are redrawn only when a female half color is configured. Only visible,
                 // enabled buttons that still have the free-seat color get a fare.

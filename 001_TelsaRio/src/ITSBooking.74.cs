@@ -75,7 +75,7 @@ namespace TelsaRio
 				// The status calls run in a fixed order: the setting check, the owner backup, the
 				// master edit and the coupon backup. If any one fails, the method stops and the
 				// later ones never run.
-				if (!SaveTicketStatus(SvParam))
+				if (!MasterTripMinBeforeBookingCheck(SvParam))
 					return;
 
 				TelsaRio.Class.Properties.PROP_ModifyData ModifyData = new TelsaRio.Class.Properties.PROP_ModifyData();
@@ -89,7 +89,7 @@ namespace TelsaRio
 				SvParam.TranType = AppShared.TransactionType.PNROwnerEditMode;
 				// This call can change OSAllowModifyCharge through the ref argument. The
 				// master-edit save below passes on the updated value, not the starting one.
-				if (!BackupTic_UpdateStatus(SvParam, ModifyData, ref OSAllowModifyCharge))
+				if (!RouteTimeMinBeforeBookingCheck(SvParam, ModifyData, ref OSAllowModifyCharge))
 					return;
 
 				// The same SvParam is reused and switched to the session company and branch. Any
@@ -100,7 +100,7 @@ namespace TelsaRio
 				SvParam.BM_BranchID = AppShared.Branch_Id;
 				SvParam.BTM_BookingTypeID = AppShared.BookingType.Null;
 				SvParam.TranType = AppShared.TransactionType.PNRMasterEditMode;
-				if (!SaveTicketStatus(SvParam))
+				if (!MasterTripMinBeforeBookingCheck(SvParam))
 					return;
 
 				// A new object is used here, so BM_BranchID is left at its default for the coupon
@@ -111,7 +111,7 @@ namespace TelsaRio
 				SvParam.BTM_BookingTypeID = AppShared.BookingType.Coupon;
 				SvParam.TranType = AppShared.TransactionType.PNROwnerEditMode;
 
-				bool updateStatus = BackupTic_UpdateStatus(SvParam, new TelsaRio.Class.Properties.PROP_ModifyData(), ref OSAllowModifyCharge);
+				bool updateStatus = RouteTimeMinBeforeBookingCheck(SvParam, new TelsaRio.Class.Properties.PROP_ModifyData(), ref OSAllowModifyCharge);
 				if (!updateStatus)
 					return;
 

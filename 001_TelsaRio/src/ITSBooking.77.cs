@@ -11,6 +11,7 @@ using System.Drawing.Printing;
 using System.Net.NetworkInformation;
 using System.Web;
 using System.Windows.Forms;
+using TelsaRio.Properties;
 
 namespace TelsaRio
 {
@@ -81,7 +82,7 @@ namespace TelsaRio
                 {
                     // The route ID is read from the text box; text that cannot be converted
                     // reaches the dialog as whatever ConvertToInt32 returns.
-                    Forms.frmFareChangeModify frm = new Forms.frmFareChangeModify(AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text));
+                    frmFareChangeModify frm = new frmFareChangeModify(AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text));
                     frm.ShowDialog();
                     // The fare rules may have changed in the dialog, so the screen is reloaded
                     // after it closes.

@@ -305,7 +305,7 @@ namespace TelsaRio
 
                     // allowModifingCharge is passed by reference, so its value here comes from
                     // ModifyBookingType and is not read again in this branch.
-                    if (ModifyBookingType(newConstant, pROP_ModifyData, ref allowModifingCharge) == false)
+                    if (RouteTimeMinBeforeBookingCheck(newConstant, pROP_ModifyData, ref allowModifingCharge) == false)
                     {
                         lsvalue = false;
 
@@ -459,7 +459,7 @@ namespace TelsaRio
                     seatConstant.BTM_BookingTypeID = booking_Typeid;
                     seatConstant.TranType = AppShared.TransactionType.SELECT;
 
-                    if (ModifyBookingType(seatConstant, seatModifyData, ref allowModifingCharge) == false)
+                    if (RouteTimeMinBeforeBookingCheck(seatConstant, seatModifyData, ref allowModifingCharge) == false)
                     {
                         if (Focus)
                         {

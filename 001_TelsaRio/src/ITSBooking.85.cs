@@ -181,7 +181,7 @@ namespace TelsaRio
                         //Confirmation Message 
                         c1835202d36707be111cd9956dcf85087 = Constants.Common.PRINT_MSG;
                         // The default button is No (Button2), so pressing Enter does not reprint.
-                        if (ZalviRen.Show(c1835202d36707be111cd9956dcf85087, Constants.Common.CAPTION, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == DialogResult.No)
+                        if (ZalviRen.Show(c1835202d36707be111cd9956dcf85087, Constants.Common.CAPTION, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)
                         {
                             ResetPhoneWaitFormData();
                             return;
@@ -236,7 +236,7 @@ namespace TelsaRio
                 //If booking Been Done then Clear
                 if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Void)
                 {
-                    if (ZalviRen.Show(Constants.Common.CANCEL_MSG, Constants.Common.CAPTION, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == DialogResult.Yes)
+                    if (ZalviRen.Show(Constants.Common.CANCEL_MSG, Constants.Common.CAPTION, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                     {
                         ResetPhoneWaitFormData();
                     }

@@ -34,7 +34,7 @@ namespace TelsaRio
                 // reached only for NEW bookings.
                 if (BookingType != AppShared.TransactionType.NEW)
                 {
-                    if (System.Windows.Forms.DialogResult.Yes == ZalviRen.Show(Class.Properties.Resources.SaveOldChart, Class.Properties.Resources.MessageBoxCaption, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question))
+                    if (ZalviRen.DialogResult.Yes == ZalviRen.Show(Properties.Resources.SaveOldChart, Properties.Resources.MessageBoxCaption, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question))
                     {
                         ReloadOldData();
                         return;
@@ -47,7 +47,7 @@ namespace TelsaRio
                 }
                 else if (AppShared.UserRightsGA.AllowChartSMS == false)
                 {
-                    ZalviRen.Show(Class.Properties.Resources.MsgNoAccess, Class.Properties.Resources.MessageBoxCaption, ZalviRen.MessageIcon.Warning);
+                    ZalviRen.Show(Properties.Resources.MsgNoAccess, Properties.Resources.MessageBoxCaption, ZalviRen.MessageIcon.Warning);
                     ReloadOldData();
                     return;
                 }
@@ -73,7 +73,7 @@ namespace TelsaRio
                             // is skipped and sending goes ahead.
                             if ((!dtChartSMSGap.Columns.Contains(AppShared.FieldNames.BkO_SMSFor_MultiCompany_Crew_Salary)) || AppShared.ConvertToInt32(dtChartSMSGap.Rows[0][AppShared.FieldNames.BkO_SMSFor_MultiCompany_Crew_Salary]) == 0)
                             {
-                                ZalviRen.Show(Class.Properties.Resources.NotAllowChartSMS, Class.Properties.Resources.MessageBoxCaption, ZalviRen.MessageIcon.Warning);
+                                ZalviRen.Show(Properties.Resources.NotAllowChartSMS, Properties.Resources.MessageBoxCaption, ZalviRen.MessageIcon.Warning);
                                 ReloadOldData();
                                 return;
                             }
@@ -87,10 +87,10 @@ namespace TelsaRio
                 if (dtSeatPlanShow.Rows.Count == 0)
                 {
                     ReloadOldData();
-                    ZalviRen.Show(Class.Properties.Resources.NoSeatPlanAvailable, Class.Properties.Resources.MessageBoxCaption, ZalviRen.MessageIcon.Information);
+                    ZalviRen.Show(Properties.Resources.NoSeatPlanAvailable, Properties.Resources.MessageBoxCaption, ZalviRen.MessageIcon.Information);
                     return;
                 }
-                obj_CurBookingVars_ITSBooking.SubRoute = cmbFromCity.Text + Class.Properties.Resources.DASH + cmbToCity.Text;
+                obj_CurBookingVars_ITSBooking.SubRoute = cmbFromCity.Text + Properties.Resources.DASH + cmbToCity.Text;
                 DataTable dtChartSMSPickUpPoint = ((DataTable)cmbPickUpPoint.DataSource).Copy();
                 // cmbPickUpPoint.DataSource must already be a DataTable and cmbFromCity must have
                 // a selected value. Otherwise the cast or ToString throws and the empty catch
@@ -163,7 +163,7 @@ namespace TelsaRio
             {
                 if (AppShared.UserRightsGA.AllowChartSMS == false)
                 {
-                    ZalviRen.Show(Class.Properties.Resources.MsgNoAccess, Class.Properties.Resources.MessageBoxCaption, ZalviRen.MessageIcon.Warning);
+                    ZalviRen.Show(Properties.Resources.MsgNoAccess, Properties.Resources.MessageBoxCaption, ZalviRen.MessageIcon.Warning);
                     ReloadOldData();
                     return;
                 }
@@ -171,12 +171,12 @@ namespace TelsaRio
                 if (dtSeatPlanShow.Rows.Count == 0)
                 {
                     ReloadOldData();
-                    ZalviRen.Show(Class.Properties.Resources.NoSeatPlanAvailable, Class.Properties.Resources.MessageBoxCaption, ZalviRen.MessageIcon.Information);
+                    ZalviRen.Show(Properties.Resources.NoSeatPlanAvailable, Properties.Resources.MessageBoxCaption, ZalviRen.MessageIcon.Information);
                     return;
                 }
                 // A Yes answer and a No answer both reload old data; only the early return
                 // differs.
-                if (DialogResult.Yes == ZalviRen.Show(Class.Properties.Resources.ConfirmChartSMS, Class.Properties.Resources.MessageBoxCaption, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question))
+                if (ZalviRen.DialogResult.Yes == ZalviRen.Show(Properties.Resources.ConfirmChartSMS, Properties.Resources.MessageBoxCaption, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question))
                 {
                     ReloadOldData();
                     return;

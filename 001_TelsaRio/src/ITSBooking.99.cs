@@ -10,6 +10,7 @@ using Newtonsoft.Json.Linq;
 using System.Management;
 using System.Linq;
 using System.Linq.Expressions;
+using WebClient = TelsaRio.StatusColumns;
 using System.Collections.Concurrent;
 
 namespace TelsaRio

@@ -51,6 +51,7 @@ namespace TelsaRio
             this.CboJourney = new ComboBox();
             this.ChcMultipleTicket = new CheckBox();
             this.CheckTransferRoute = new CheckBox();
+            this.ChildType1 = new Label();
             this.ChkExpress = new CheckBox();
             this.ChkIsHOBooking = new CheckBox();
             this.ChkTaxInvoice = new CheckBox();
@@ -67,11 +68,9 @@ namespace TelsaRio
             this.CmbTravelDate = new ComboBox();
             this.ControlSection = new Panel();
             this.CustomerListDetails = new DataGridView();
-            this.DataGridView1 = new Label();
+            this.DataGridView1 = new DataGridView();
             this.Dgv_BookingDetails = new DataGridView();
             this.DiscType = new TextBox();
-            this.DsStaticPaxName = new DataGridView();
-            this.DtaSelMassegeBoard = new TextBox();
             this.DtpPrevious = new DateTimePicker();
             this.Editinformation = new Label();
             this.EmailLabel = new LinkLabel();
@@ -90,6 +89,7 @@ namespace TelsaRio
             this.L_Stadium = new LinkLabel();
             this.Label13 = new Label();
             this.Label40 = new Label();
+            this.LabelLogMessage = new LinkLabel();
             this.Label_Clock_TimeExpire = new System.Windows.Forms.Timer(this.components);
             this.LblFromCity = new Label();
             this.LblFromLocation = new Label();
@@ -103,6 +103,7 @@ namespace TelsaRio
             this.LblToStatic = new Label();
             this.LblUser = new LinkLabel();
             this.LinkLabelOption = new LinkLabel();
+            this.LinkLabelViewTicket = new LinkLabel();
             this.LinkOpenBooking = new Button();
             this.LinkRePrint = new Button();
             this.LinkSendForEmail = new Button();
@@ -155,7 +156,7 @@ namespace TelsaRio
             this.RouteDetailWorker2 = new BackgroundWorker();
             this.ScrollPanel = new Label();
             this.SearchBox = new Label();
-            this.SearchSection = new Label();
+            this.SearchSection = new Panel();
             this.SeatGroupBox = new Panel();
             this.SeatRatesPopUp = new Label();
             this.SeatUpdatePanel = new Panel();
@@ -177,7 +178,6 @@ namespace TelsaRio
             this.Timer1 = new System.Windows.Forms.Timer(this.components);
             this.Timer2 = new System.Windows.Forms.Timer(this.components);
             this.TopPanel = new Panel();
-            this.TotalSeat = new Label();
             this.TxtAdult = new TextBox();
             this.TxtAgeOfPassenger = new TextBox();
             this.TxtAgentCode = new TextBox();
@@ -231,9 +231,7 @@ namespace TelsaRio
             this._BookingWindow_Key = new Button();
             this._BusStartConfirmation_Key = new Button();
             this._DueBalancePayment_Key = new Button();
-            this._dropPoints = new TextBox();
             this._myStopwatchModify = new System.Windows.Forms.Timer(this.components);
-            this._pickupPoints = new TextBox();
             this._reBookingTransfer_Key = new Button();
             this._ticketsGridView = new DataGridView();
             this.agentCreditSummaryBkg = new BackgroundWorker();
@@ -359,7 +357,6 @@ namespace TelsaRio
             this.btnRouteMaster = new Button();
             this.btnRouteServices = new Button();
             this.btnRouteSlider = new Button();
-            this.btnRouteStops = new Button();
             this.btnRouteTimes = new Button();
             this.btnRouteView = new Button();
             this.btnRouteWise = new Button();
@@ -413,6 +410,7 @@ namespace TelsaRio
             this.btn_NewRoute = new Button();
             this.btn_OpenPrintShowDesigner = new Button();
             this.btn_QRDownload = new Button();
+            this.btn_Save = new Button();
             this.btn_SendSMS = new Button();
             this.btn_ShowDetail = new Button();
             this.btn_ToolTip = new ToolTip(this.components);
@@ -462,7 +460,7 @@ namespace TelsaRio
             this.c04812b026418a0491457d761566efef1 = new ComboBox();
             this.c04952767d4d4740e49230ff72036958e = new Label();
             this.c049ae36d17302c4d93cdb1f76c45f91e = new Label();
-            this.c05f4521fa5b11ba76b3061cc202b8e2e = new Label();
+            this.c05f4521fa5b11ba76b3061cc202b8e2e = new Panel();
             this.c074932f32cfdcf470b6afc143dcc6f2c = new Label();
             this.c08c2b68b7e486897869e903d2bd66408 = new Label();
             this.c09f37c6e62ada3f1fdf73cbbdbb3308c = new Label();
@@ -541,14 +539,12 @@ namespace TelsaRio
             this.c553578cf33bb29cff9da21b4532c17ac = new Label();
             this.c58d25b59697218afec8d22a81d6179f3 = new Label();
             this.c59363f30b871cf2a7141533275745a1b = new Label();
-            this.c599657bdb61827d82baceb654d9da4ca = new DataGridView();
             this.c59b5a030391050dea4a56a1fcdabe6ea = new Label();
             this.c5a8a5f2c4551b40cc2b0914ac77344cb = new Label();
             this.c5b9ce296512ae37c249b13a476f79bc3 = new Label();
             this.c5ca4e1fd5cdd695e6501f8ff78d6566e = new BackgroundWorker();
             this.c5f388bfbbcb0c2edfe78a65ee38a7a49 = new Label();
             this.c5f45111115792c258dff8c360aa508ba = new Label();
-            this.c6196f32dd7a4cc32f100f1fb0e50823c = new DataGridView();
             this.c6244b37ef146e088ebc05aeeb16dd783 = new Label();
             this.c6264d15131e4c17bc0941d481ee89cec = new Label();
             this.c629c5ab1a0cd47526b65e0c668313bd4 = new Label();
@@ -567,7 +563,7 @@ namespace TelsaRio
             this.c6e13a4dfb2785e0decc84d1454d89562 = new Label();
             this.c704990eee49f08a166e3ad21f6dc7a72 = new Label();
             this.c7092c28e0bb9f6d256590af2beb14b63 = new Panel();
-            this.c7162fea24f0b12b41d6bbfe4b4b6a585 = new Label();
+            this.c7162fea24f0b12b41d6bbfe4b4b6a585 = new PictureBox();
             this.c72f9639d27ade7b72ef5e8ae8324b6b3 = new Label();
             this.c74659cf8e2d85e15c7cdbf64fba15f9b = new Label();
             this.c7659fd8b2d7f9dab74dc7718866cc6a7 = new Label();
@@ -660,7 +656,6 @@ namespace TelsaRio
             this.cc1064114f2d5b679adaacd817aaa5af7 = new Label();
             this.cc2e256ff48dba88ed19d74efa095b2fe = new Label();
             this.cc39c71e47adc1881fc7b8d449e8a73e8 = new WebBrowser();
-            this.cc45277572883c95b7f755aa18b19b4e0 = new TextBox();
             this.cc5ce4c03dcb3cc1459db1e5513ae8385 = new BackgroundWorker();
             this.cc623bf22c5d1f3601ed0f2f27bab6c00 = new Label();
             this.cc69c17e88c8e60f5157501bf13c46f9c = new Label();
@@ -680,7 +675,6 @@ namespace TelsaRio
             this.cd1d4e7001510f14d9ab866cef18300cb = new Label();
             this.cd3aa8053f2cda46330376264ca49bf3c = new TextBox();
             this.cd441d5727eef1261333141ec2e50a891 = new CheckBox();
-            this.cd480b4ba3a81f1f8ed38275716d7c226 = new DataGridView();
             this.cd646ddd0fbfbeea473c9c984c2d9d50a = new Label();
             this.cd80c1f0ad171156d1ffbc816ae75be8b = new Label();
             this.cd8410a74edb933f40d439316aad73b4d = new Label();
@@ -703,7 +697,6 @@ namespace TelsaRio
             this.ce2c3f5fd65229d932e8a8fe63f535ac6 = new Label();
             this.ce47921d7994102c3b457401c0aa90c95 = new Label();
             this.ce59275003aeb805acd1b72c667fed361 = new ProgressBar();
-            this.ce692b2398f6a14249164079cc11ed2cf = new DataGridView();
             this.ce6cc06c20d588158c6840bee12cd26b4 = new Label();
             this.ce831d7c175ca16fdf5b4079cb61fb6e1 = new Label();
             this.ce87f1e114c80737769d9dc3fd3d219e0 = new TextBox();
@@ -778,6 +771,7 @@ namespace TelsaRio
             this.cmbAgentSearch = new ComboBox();
             this.cmbArrivalTimeCoachNoHH = new ComboBox();
             this.cmbArrivalTimeCoachNoMM = new ComboBox();
+            this.cmbBonusCode = new ComboBox();
             this.cmbBookedReference = new TextBox();
             this.cmbBookingAgent = new ComboBox();
             this.cmbBookingFor = new ComboBox();
@@ -849,7 +843,7 @@ namespace TelsaRio
             this.cmb_BottLayoutEws = new ComboBox();
             this.cmb_DownPoint = new CheckBox();
             this.cmb_From = new ComboBox();
-            this.cmb_RouteTimeCount = new ComboBox();
+            this.cmb_RouteTimeCount = new RouteTimeComboBox();
             this.cmb_SeatType = new ComboBox();
             this.cmb_ToBranchEws = new TextBox();
             this.cmb_VehicleRegNo = new ComboBox();
@@ -859,7 +853,6 @@ namespace TelsaRio
             this.cmdViewTransaction = new Label();
             this.cmd_av_search = new Label();
             this.coach_SeatType = new LinkLabel();
-            this.couponMinimumAmount = new Label();
             this.ctlFocusHolder = new Label();
             this.dTicketSub = new Label();
             this.dataGridView3 = new DataGridView();
@@ -870,7 +863,6 @@ namespace TelsaRio
             this.dgBookingStatus = new DataGridView();
             this.dgJourneyData = new DataGridView();
             this.dgPickup = new DataGridView();
-            this.dgvAmenities = new DataGridView();
             this.dgvAvailipnr = new DataGridView();
             this.dgvBookingList = new DataGridView();
             this.dgvBookings = new DataGridView();
@@ -894,7 +886,6 @@ namespace TelsaRio
             this.dgv_PickUpPoint = new DataGridView();
             this.dgv_Seats = new DataGridView();
             this.dropingpointsCb = new ComboBox();
-            this.dsTABLE001 = new DataGridView();
             this.dtCollectNotificationRemarks = new Label();
             this.dtpBookOn = new DateTimePicker();
             this.dtpCancelOn = new DateTimePicker();
@@ -950,7 +941,6 @@ namespace TelsaRio
             this.h = new BackgroundWorker();
             this.imgdecre = new Label();
             this.imgincre = new Label();
-            this.journeyStartTime = new Label();
             this.lCurrentDate = new Label();
             this.label1 = new Label();
             this.label10 = new Label();
@@ -967,7 +957,7 @@ namespace TelsaRio
             this.label2 = new Label();
             this.label20 = new Label();
             this.label21 = new Label();
-            this.label22 = new Label();
+            this.label22 = new LinkLabel();
             this.label23 = new Label();
             this.label24 = new Label();
             this.label25 = new Label();
@@ -1094,6 +1084,7 @@ namespace TelsaRio
             this.lblGuiderName = new Label();
             this.lblHeader = new Label();
             this.lblIFSC = new Label();
+            this.lblInfo = new Label();
             this.lblIsOnline = new Label();
             this.lblJourenyDate = new Label();
             this.lblJourneyCaption = new Label();
@@ -1328,6 +1319,7 @@ namespace TelsaRio
             this.lnkFeedBack = new LinkLabel();
             this.lnkGuiderName = new LinkLabel();
             this.lnkIA_CoachList = new LinkLabel();
+            this.lnkLbl = new LinkLabel();
             this.lnkLogs = new LinkLabel();
             this.lnkSwitchUser = new LinkLabel();
             this.lnkTripTime = new LinkLabel();
@@ -1378,10 +1370,11 @@ namespace TelsaRio
             this.panel_PaymentDues = new Label();
             this.pbAddService = new PictureBox();
             this.pbCloseCleanSeats = new PictureBox();
-            this.pbIDProof = new PictureBox();
+            this.pbH = new PictureBox();
             this.pbNextTime = new PictureBox();
             this.pbPrevTime = new PictureBox();
             this.pbScheduleList = new Panel();
+            this.pbSearch = new PictureBox();
             this.pbSearchShortcut = new PictureBox();
             this.pbTogglePanel = new PictureBox();
             this.pbWheel = new PictureBox();
@@ -1542,7 +1535,7 @@ namespace TelsaRio
             this.pnl_btnSeats = new Panel();
             this.pnlpara = new Panel();
             this.pnlpnrmainright = new Panel();
-            this.pnlselect = new ComboBox();
+            this.pnlselect = new DataGridView();
             this.pnr1_1 = new TextBox();
             this.pnr1_2 = new ComboBox();
             this.pnr1_3 = new TextBox();
@@ -1561,11 +1554,8 @@ namespace TelsaRio
             this.rfrSumBackPanel = new Label();
             this.rfrTRview = new Panel();
             this.rfrwbSumPan = new Panel();
-            this.rsNote = new Label();
             this.rtt_lblUncheck = new Label();
             this.se_ticketno = new Label();
-            this.serverDateTime = new Label();
-            this.sortbyInMini = new Label();
             this.splitContainer2 = new SplitContainer();
             this.statusStrip1 = new Label();
             this.stripReconnect = new System.Windows.Forms.Timer(this.components);
@@ -1577,7 +1567,6 @@ namespace TelsaRio
             this.tb_Mobile_No = new Label();
             this.tb_Seat_No = new Label();
             this.tb_Server_Url = new LinkLabel();
-            this.tblFare = new DataGridView();
             this.tbslabe = new Label();
             this.tbxChange = new TextBox();
             this.tbxFrom = new TextBox();
@@ -1785,7 +1774,6 @@ namespace TelsaRio
             this.txtSpecialRemark = new TextBox();
             this.txtSpecialRemarks = new TextBox();
             this.txtSurName = new TextBox();
-            this.txtTCDetail = new TextBox();
             this.txtTempBookingNo = new TextBox();
             this.txtTempRefNo = new TextBox();
             this.txtTicketFare = new TextBox();
@@ -1849,6 +1837,7 @@ namespace TelsaRio
             this.txt_TRSeat = new TextBox();
             this.txt_TicketStatus = new TextBox();
             this.txt_TotalAmt = new TextBox();
+            this.txt_age = new TextBox();
             this.txt_comPROWaybillNO = new TextBox();
             this.txt_fare = new TextBox();
             this.txt_invoiceNo = new TextBox();
@@ -1875,6 +1864,8 @@ namespace TelsaRio
             this.layRouteBar.Dock = DockStyle.Top;
             this.layRouteBar.Height = 34;
             this.layRouteBar.WrapContents = false;
+            this.lblInfo.Name = "lblInfo";
+            this.layRouteBar.Controls.Add(this.lblInfo);
             this.cmbFromCity.Name = "cmbFromCity";
             this.cmbFromCity.Width = 150;
             this.layRouteBar.Controls.Add(this.cmbFromCity);
@@ -2028,6 +2019,8 @@ namespace TelsaRio
             this.CheckTransferRoute.Name = "CheckTransferRoute";
             this.CheckTransferRoute.Text = "Check Transfer Route";
             this.layPassenger.Controls.Add(this.CheckTransferRoute);
+            this.ChildType1.Name = "ChildType1";
+            this.layOther.Controls.Add(this.ChildType1);
             this.ChkExpress.Name = "ChkExpress";
             this.ChkExpress.Text = "Express";
             this.layPassenger.Controls.Add(this.ChkExpress);
@@ -2066,17 +2059,13 @@ namespace TelsaRio
             this.CustomerListDetails.Size = new Size(200, 100);
             this.layOther.Controls.Add(this.CustomerListDetails);
             this.DataGridView1.Name = "DataGridView1";
+            this.DataGridView1.Size = new Size(200, 100);
             this.layOther.Controls.Add(this.DataGridView1);
             this.Dgv_BookingDetails.Name = "Dgv_BookingDetails";
             this.Dgv_BookingDetails.Size = new Size(200, 100);
             this.layOther.Controls.Add(this.Dgv_BookingDetails);
             this.DiscType.Name = "DiscType";
             this.layPassenger.Controls.Add(this.DiscType);
-            this.DsStaticPaxName.Name = "DsStaticPaxName";
-            this.DsStaticPaxName.Size = new Size(200, 100);
-            this.layOther.Controls.Add(this.DsStaticPaxName);
-            this.DtaSelMassegeBoard.Name = "DtaSelMassegeBoard";
-            this.layPassenger.Controls.Add(this.DtaSelMassegeBoard);
             this.DtpPrevious.Name = "DtpPrevious";
             this.layPassenger.Controls.Add(this.DtpPrevious);
             this.Editinformation.Name = "Editinformation";
@@ -2115,6 +2104,9 @@ namespace TelsaRio
             this.layOther.Controls.Add(this.Label13);
             this.Label40.Name = "Label40";
             this.layOther.Controls.Add(this.Label40);
+            this.LabelLogMessage.Name = "LabelLogMessage";
+            this.LabelLogMessage.Text = "Label Log Message";
+            this.layButtons.Controls.Add(this.LabelLogMessage);
             this.LblFromCity.Name = "LblFromCity";
             this.layOther.Controls.Add(this.LblFromCity);
             this.LblFromLocation.Name = "LblFromLocation";
@@ -2141,6 +2133,9 @@ namespace TelsaRio
             this.LinkLabelOption.Name = "LinkLabelOption";
             this.LinkLabelOption.Text = "Link Label Option";
             this.layButtons.Controls.Add(this.LinkLabelOption);
+            this.LinkLabelViewTicket.Name = "LinkLabelViewTicket";
+            this.LinkLabelViewTicket.Text = "Link Label View Ticket";
+            this.layButtons.Controls.Add(this.LinkLabelViewTicket);
             this.LinkOpenBooking.Name = "LinkOpenBooking";
             this.LinkOpenBooking.Text = "Link Open Booking";
             this.LinkOpenBooking.AutoSize = true;
@@ -2273,6 +2268,7 @@ namespace TelsaRio
             this.SearchBox.Name = "SearchBox";
             this.layOther.Controls.Add(this.SearchBox);
             this.SearchSection.Name = "SearchSection";
+            this.SearchSection.Size = new Size(200, 100);
             this.layOther.Controls.Add(this.SearchSection);
             this.SeatGroupBox.Name = "SeatGroupBox";
             this.SeatGroupBox.Size = new Size(200, 100);
@@ -2319,8 +2315,6 @@ namespace TelsaRio
             this.TopPanel.Name = "TopPanel";
             this.TopPanel.Size = new Size(200, 100);
             this.layOther.Controls.Add(this.TopPanel);
-            this.TotalSeat.Name = "TotalSeat";
-            this.layOther.Controls.Add(this.TotalSeat);
             this.TxtAdult.Name = "TxtAdult";
             this.layPassenger.Controls.Add(this.TxtAdult);
             this.TxtAgeOfPassenger.Name = "TxtAgeOfPassenger";
@@ -2434,10 +2428,6 @@ namespace TelsaRio
             this._DueBalancePayment_Key.Text = "Due Balance Payment Key";
             this._DueBalancePayment_Key.AutoSize = true;
             this.layButtons.Controls.Add(this._DueBalancePayment_Key);
-            this._dropPoints.Name = "_dropPoints";
-            this.layPassenger.Controls.Add(this._dropPoints);
-            this._pickupPoints.Name = "_pickupPoints";
-            this.layPassenger.Controls.Add(this._pickupPoints);
             this._reBookingTransfer_Key.Name = "_reBookingTransfer_Key";
             this._reBookingTransfer_Key.Text = "re Booking Transfer Key";
             this._reBookingTransfer_Key.AutoSize = true;
@@ -2794,10 +2784,6 @@ namespace TelsaRio
             this.btnRouteSlider.Text = "Route Slider";
             this.btnRouteSlider.AutoSize = true;
             this.layButtons.Controls.Add(this.btnRouteSlider);
-            this.btnRouteStops.Name = "btnRouteStops";
-            this.btnRouteStops.Text = "Route Stops";
-            this.btnRouteStops.AutoSize = true;
-            this.layButtons.Controls.Add(this.btnRouteStops);
             this.btnRouteTimes.Name = "btnRouteTimes";
             this.btnRouteTimes.Text = "Route Times";
             this.btnRouteTimes.AutoSize = true;
@@ -3005,6 +2991,10 @@ namespace TelsaRio
             this.btn_QRDownload.Text = "QRDownload";
             this.btn_QRDownload.AutoSize = true;
             this.layButtons.Controls.Add(this.btn_QRDownload);
+            this.btn_Save.Name = "btn_Save";
+            this.btn_Save.Text = "Save";
+            this.btn_Save.AutoSize = true;
+            this.layButtons.Controls.Add(this.btn_Save);
             this.btn_SendSMS.Name = "btn_SendSMS";
             this.btn_SendSMS.Text = "Send SMS";
             this.btn_SendSMS.AutoSize = true;
@@ -3055,6 +3045,7 @@ namespace TelsaRio
             this.c049ae36d17302c4d93cdb1f76c45f91e.Name = "c049ae36d17302c4d93cdb1f76c45f91e";
             this.layOther.Controls.Add(this.c049ae36d17302c4d93cdb1f76c45f91e);
             this.c05f4521fa5b11ba76b3061cc202b8e2e.Name = "c05f4521fa5b11ba76b3061cc202b8e2e";
+            this.c05f4521fa5b11ba76b3061cc202b8e2e.Size = new Size(200, 100);
             this.layOther.Controls.Add(this.c05f4521fa5b11ba76b3061cc202b8e2e);
             this.c074932f32cfdcf470b6afc143dcc6f2c.Name = "c074932f32cfdcf470b6afc143dcc6f2c";
             this.layOther.Controls.Add(this.c074932f32cfdcf470b6afc143dcc6f2c);
@@ -3204,9 +3195,6 @@ namespace TelsaRio
             this.layOther.Controls.Add(this.c58d25b59697218afec8d22a81d6179f3);
             this.c59363f30b871cf2a7141533275745a1b.Name = "c59363f30b871cf2a7141533275745a1b";
             this.layOther.Controls.Add(this.c59363f30b871cf2a7141533275745a1b);
-            this.c599657bdb61827d82baceb654d9da4ca.Name = "c599657bdb61827d82baceb654d9da4ca";
-            this.c599657bdb61827d82baceb654d9da4ca.Size = new Size(200, 100);
-            this.layOther.Controls.Add(this.c599657bdb61827d82baceb654d9da4ca);
             this.c59b5a030391050dea4a56a1fcdabe6ea.Name = "c59b5a030391050dea4a56a1fcdabe6ea";
             this.layOther.Controls.Add(this.c59b5a030391050dea4a56a1fcdabe6ea);
             this.c5a8a5f2c4551b40cc2b0914ac77344cb.Name = "c5a8a5f2c4551b40cc2b0914ac77344cb";
@@ -3217,9 +3205,6 @@ namespace TelsaRio
             this.layOther.Controls.Add(this.c5f388bfbbcb0c2edfe78a65ee38a7a49);
             this.c5f45111115792c258dff8c360aa508ba.Name = "c5f45111115792c258dff8c360aa508ba";
             this.layOther.Controls.Add(this.c5f45111115792c258dff8c360aa508ba);
-            this.c6196f32dd7a4cc32f100f1fb0e50823c.Name = "c6196f32dd7a4cc32f100f1fb0e50823c";
-            this.c6196f32dd7a4cc32f100f1fb0e50823c.Size = new Size(200, 100);
-            this.layOther.Controls.Add(this.c6196f32dd7a4cc32f100f1fb0e50823c);
             this.c6244b37ef146e088ebc05aeeb16dd783.Name = "c6244b37ef146e088ebc05aeeb16dd783";
             this.layOther.Controls.Add(this.c6244b37ef146e088ebc05aeeb16dd783);
             this.c6264d15131e4c17bc0941d481ee89cec.Name = "c6264d15131e4c17bc0941d481ee89cec";
@@ -3444,8 +3429,6 @@ namespace TelsaRio
             this.cc39c71e47adc1881fc7b8d449e8a73e8.Name = "cc39c71e47adc1881fc7b8d449e8a73e8";
             this.cc39c71e47adc1881fc7b8d449e8a73e8.Size = new Size(200, 100);
             this.layOther.Controls.Add(this.cc39c71e47adc1881fc7b8d449e8a73e8);
-            this.cc45277572883c95b7f755aa18b19b4e0.Name = "cc45277572883c95b7f755aa18b19b4e0";
-            this.layPassenger.Controls.Add(this.cc45277572883c95b7f755aa18b19b4e0);
             this.cc623bf22c5d1f3601ed0f2f27bab6c00.Name = "cc623bf22c5d1f3601ed0f2f27bab6c00";
             this.layOther.Controls.Add(this.cc623bf22c5d1f3601ed0f2f27bab6c00);
             this.cc69c17e88c8e60f5157501bf13c46f9c.Name = "cc69c17e88c8e60f5157501bf13c46f9c";
@@ -3480,9 +3463,6 @@ namespace TelsaRio
             this.layPassenger.Controls.Add(this.cd3aa8053f2cda46330376264ca49bf3c);
             this.cd441d5727eef1261333141ec2e50a891.Name = "cd441d5727eef1261333141ec2e50a891";
             this.layPassenger.Controls.Add(this.cd441d5727eef1261333141ec2e50a891);
-            this.cd480b4ba3a81f1f8ed38275716d7c226.Name = "cd480b4ba3a81f1f8ed38275716d7c226";
-            this.cd480b4ba3a81f1f8ed38275716d7c226.Size = new Size(200, 100);
-            this.layOther.Controls.Add(this.cd480b4ba3a81f1f8ed38275716d7c226);
             this.cd646ddd0fbfbeea473c9c984c2d9d50a.Name = "cd646ddd0fbfbeea473c9c984c2d9d50a";
             this.layOther.Controls.Add(this.cd646ddd0fbfbeea473c9c984c2d9d50a);
             this.cd80c1f0ad171156d1ffbc816ae75be8b.Name = "cd80c1f0ad171156d1ffbc816ae75be8b";
@@ -3526,9 +3506,6 @@ namespace TelsaRio
             this.layOther.Controls.Add(this.ce47921d7994102c3b457401c0aa90c95);
             this.ce59275003aeb805acd1b72c667fed361.Name = "ce59275003aeb805acd1b72c667fed361";
             this.layOther.Controls.Add(this.ce59275003aeb805acd1b72c667fed361);
-            this.ce692b2398f6a14249164079cc11ed2cf.Name = "ce692b2398f6a14249164079cc11ed2cf";
-            this.ce692b2398f6a14249164079cc11ed2cf.Size = new Size(200, 100);
-            this.layOther.Controls.Add(this.ce692b2398f6a14249164079cc11ed2cf);
             this.ce6cc06c20d588158c6840bee12cd26b4.Name = "ce6cc06c20d588158c6840bee12cd26b4";
             this.layOther.Controls.Add(this.ce6cc06c20d588158c6840bee12cd26b4);
             this.ce831d7c175ca16fdf5b4079cb61fb6e1.Name = "ce831d7c175ca16fdf5b4079cb61fb6e1";
@@ -3711,6 +3688,8 @@ namespace TelsaRio
             this.layPassenger.Controls.Add(this.cmbArrivalTimeCoachNoHH);
             this.cmbArrivalTimeCoachNoMM.Name = "cmbArrivalTimeCoachNoMM";
             this.layPassenger.Controls.Add(this.cmbArrivalTimeCoachNoMM);
+            this.cmbBonusCode.Name = "cmbBonusCode";
+            this.layPassenger.Controls.Add(this.cmbBonusCode);
             this.cmbBookedReference.Name = "cmbBookedReference";
             this.layPassenger.Controls.Add(this.cmbBookedReference);
             this.cmbBookingAgent.Name = "cmbBookingAgent";
@@ -3859,8 +3838,6 @@ namespace TelsaRio
             this.coach_SeatType.Name = "coach_SeatType";
             this.coach_SeatType.Text = "coach Seat Type";
             this.layButtons.Controls.Add(this.coach_SeatType);
-            this.couponMinimumAmount.Name = "couponMinimumAmount";
-            this.layOther.Controls.Add(this.couponMinimumAmount);
             this.ctlFocusHolder.Name = "ctlFocusHolder";
             this.layOther.Controls.Add(this.ctlFocusHolder);
             this.dTicketSub.Name = "dTicketSub";
@@ -3887,9 +3864,6 @@ namespace TelsaRio
             this.dgPickup.Name = "dgPickup";
             this.dgPickup.Size = new Size(200, 100);
             this.layOther.Controls.Add(this.dgPickup);
-            this.dgvAmenities.Name = "dgvAmenities";
-            this.dgvAmenities.Size = new Size(200, 100);
-            this.layOther.Controls.Add(this.dgvAmenities);
             this.dgvAvailipnr.Name = "dgvAvailipnr";
             this.dgvAvailipnr.Size = new Size(200, 100);
             this.layOther.Controls.Add(this.dgvAvailipnr);
@@ -3958,9 +3932,6 @@ namespace TelsaRio
             this.layOther.Controls.Add(this.dgv_Seats);
             this.dropingpointsCb.Name = "dropingpointsCb";
             this.layPassenger.Controls.Add(this.dropingpointsCb);
-            this.dsTABLE001.Name = "dsTABLE001";
-            this.dsTABLE001.Size = new Size(200, 100);
-            this.layOther.Controls.Add(this.dsTABLE001);
             this.dtCollectNotificationRemarks.Name = "dtCollectNotificationRemarks";
             this.layOther.Controls.Add(this.dtCollectNotificationRemarks);
             this.dtpBookOn.Name = "dtpBookOn";
@@ -4098,8 +4069,6 @@ namespace TelsaRio
             this.layOther.Controls.Add(this.imgdecre);
             this.imgincre.Name = "imgincre";
             this.layOther.Controls.Add(this.imgincre);
-            this.journeyStartTime.Name = "journeyStartTime";
-            this.layOther.Controls.Add(this.journeyStartTime);
             this.lCurrentDate.Name = "lCurrentDate";
             this.layOther.Controls.Add(this.lCurrentDate);
             this.label1.Name = "label1";
@@ -4133,7 +4102,8 @@ namespace TelsaRio
             this.label21.Name = "label21";
             this.layOther.Controls.Add(this.label21);
             this.label22.Name = "label22";
-            this.layOther.Controls.Add(this.label22);
+            this.label22.Text = "label22";
+            this.layButtons.Controls.Add(this.label22);
             this.label23.Name = "label23";
             this.layOther.Controls.Add(this.label23);
             this.label24.Name = "label24";
@@ -4875,6 +4845,9 @@ namespace TelsaRio
             this.lnkIA_CoachList.Name = "lnkIA_CoachList";
             this.lnkIA_CoachList.Text = "IA Coach List";
             this.layButtons.Controls.Add(this.lnkIA_CoachList);
+            this.lnkLbl.Name = "lnkLbl";
+            this.lnkLbl.Text = "Lbl";
+            this.layButtons.Controls.Add(this.lnkLbl);
             this.lnkLogs.Name = "lnkLogs";
             this.lnkLogs.Text = "Logs";
             this.layButtons.Controls.Add(this.lnkLogs);
@@ -4995,8 +4968,8 @@ namespace TelsaRio
             this.layOther.Controls.Add(this.pbAddService);
             this.pbCloseCleanSeats.Name = "pbCloseCleanSeats";
             this.layOther.Controls.Add(this.pbCloseCleanSeats);
-            this.pbIDProof.Name = "pbIDProof";
-            this.layOther.Controls.Add(this.pbIDProof);
+            this.pbH.Name = "pbH";
+            this.layOther.Controls.Add(this.pbH);
             this.pbNextTime.Name = "pbNextTime";
             this.layOther.Controls.Add(this.pbNextTime);
             this.pbPrevTime.Name = "pbPrevTime";
@@ -5004,6 +4977,8 @@ namespace TelsaRio
             this.pbScheduleList.Name = "pbScheduleList";
             this.pbScheduleList.Size = new Size(200, 100);
             this.layOther.Controls.Add(this.pbScheduleList);
+            this.pbSearch.Name = "pbSearch";
+            this.layOther.Controls.Add(this.pbSearch);
             this.pbSearchShortcut.Name = "pbSearchShortcut";
             this.layOther.Controls.Add(this.pbSearchShortcut);
             this.pbTogglePanel.Name = "pbTogglePanel";
@@ -5466,7 +5441,8 @@ namespace TelsaRio
             this.pnlpnrmainright.Size = new Size(200, 100);
             this.layOther.Controls.Add(this.pnlpnrmainright);
             this.pnlselect.Name = "pnlselect";
-            this.layPassenger.Controls.Add(this.pnlselect);
+            this.pnlselect.Size = new Size(200, 100);
+            this.layOther.Controls.Add(this.pnlselect);
             this.pnr1_1.Name = "pnr1_1";
             this.layPassenger.Controls.Add(this.pnr1_1);
             this.pnr1_2.Name = "pnr1_2";
@@ -5504,16 +5480,10 @@ namespace TelsaRio
             this.rfrwbSumPan.Name = "rfrwbSumPan";
             this.rfrwbSumPan.Size = new Size(200, 100);
             this.layOther.Controls.Add(this.rfrwbSumPan);
-            this.rsNote.Name = "rsNote";
-            this.layOther.Controls.Add(this.rsNote);
             this.rtt_lblUncheck.Name = "rtt_lblUncheck";
             this.layOther.Controls.Add(this.rtt_lblUncheck);
             this.se_ticketno.Name = "se_ticketno";
             this.layOther.Controls.Add(this.se_ticketno);
-            this.serverDateTime.Name = "serverDateTime";
-            this.layOther.Controls.Add(this.serverDateTime);
-            this.sortbyInMini.Name = "sortbyInMini";
-            this.layOther.Controls.Add(this.sortbyInMini);
             this.splitContainer2.Name = "splitContainer2";
             this.splitContainer2.Size = new Size(200, 100);
             this.layOther.Controls.Add(this.splitContainer2);
@@ -5537,9 +5507,6 @@ namespace TelsaRio
             this.tb_Server_Url.Name = "tb_Server_Url";
             this.tb_Server_Url.Text = "tb Server Url";
             this.layButtons.Controls.Add(this.tb_Server_Url);
-            this.tblFare.Name = "tblFare";
-            this.tblFare.Size = new Size(200, 100);
-            this.layOther.Controls.Add(this.tblFare);
             this.tbslabe.Name = "tbslabe";
             this.layOther.Controls.Add(this.tbslabe);
             this.tbxChange.Name = "tbxChange";
@@ -5937,8 +5904,6 @@ namespace TelsaRio
             this.layPassenger.Controls.Add(this.txtSpecialRemarks);
             this.txtSurName.Name = "txtSurName";
             this.layPassenger.Controls.Add(this.txtSurName);
-            this.txtTCDetail.Name = "txtTCDetail";
-            this.layPassenger.Controls.Add(this.txtTCDetail);
             this.txtTempBookingNo.Name = "txtTempBookingNo";
             this.layPassenger.Controls.Add(this.txtTempBookingNo);
             this.txtTempRefNo.Name = "txtTempRefNo";
@@ -6065,6 +6030,8 @@ namespace TelsaRio
             this.layPassenger.Controls.Add(this.txt_TicketStatus);
             this.txt_TotalAmt.Name = "txt_TotalAmt";
             this.layPassenger.Controls.Add(this.txt_TotalAmt);
+            this.txt_age.Name = "txt_age";
+            this.layPassenger.Controls.Add(this.txt_age);
             this.txt_comPROWaybillNO.Name = "txt_comPROWaybillNO";
             this.layPassenger.Controls.Add(this.txt_comPROWaybillNO);
             this.txt_fare.Name = "txt_fare";
@@ -6113,10 +6080,8 @@ namespace TelsaRio
             this.Btn_ResumeAll.Click += this.Btn_ResumeAll_Click;
             this.BusCountTimer.Tick += this.BusCountTimer_Tick;
             this.CH_AgentName.DropDownClosed += this.CH_AgentName_DropDownClosed;
-            this.CH_AgentName.Leave += this.CH_AgentName_Leave;
             this.CH_BookingTypeID.SelectionChangeCommitted += this.CH_BookingTypeID_SelectionChangeCommitted;
             this.CH_CmbAgentName.ValueChanged += this.CH_CmbAgentName_ValueChanged;
-            this.CboJourney.Paint += this.CboJourney_Paint;
             this.CboJourney.SelectedIndexChanged += this.CboJourney_SelectedIndexChanged;
             this.ChkIsHOBooking.CheckedChanged += this.ChkIsHOBooking_CheckedChanged;
             this.CmbAgentName.KeyDown += this.CmbAgentName_KeyDown;
@@ -6145,6 +6110,7 @@ namespace TelsaRio
             this.LblMsg.MouseHover += this.LblMsg_MouseHover;
             this.LblStopBookingOnOff.MouseHover += this.LblStopBookingOnOff_MouseHover;
             this.LinkLabelOption.LinkClicked += this.LinkLabelOption_LinkClicked;
+            this.LinkLabelViewTicket.LinkClicked += this.LinkLabelViewTicket_LinkClicked;
             this.On.CheckedChanged += this.On_CheckedChanged;
             this.OnlineWalletCombo.Click += this.OnlineWalletCombo_Click;
             this.OpenJourneyDatePicker.Click += this.OpenJourneyDatePicker_Click;
@@ -6288,6 +6254,7 @@ namespace TelsaRio
             this.btnRouteWise.MouseDown += this.btnRouteWise_MouseDown;
             this.btnRouteWise.MouseEnter += this.btnRouteWise_MouseEnter;
             this.btnRouteWise.MouseUp += this.btnRouteWise_MouseUp;
+            this.btnSave.Click += this.btnSave_Click;
             this.btnSaveEdit.Click += this.btnSaveEdit_Click;
             this.btnSaveEdit.MouseHover += this.btnSaveEdit_MouseHover;
             this.btnSaveEdit.MouseLeave += this.btnSaveEdit_MouseLeave;
@@ -6343,6 +6310,7 @@ namespace TelsaRio
             this.btn_QRDownload.Click += this.btn_QRDownload_Click;
             this.btn_QRView.Click += this.btn_QRView_Click;
             this.btn_QRView.MouseEnter += this.btn_QRView_MouseEnter;
+            this.btn_Save.Click += this.btn_Save_Click;
             this.btn_SendSMS.Click += this.btn_SendSMS_Click;
             this.btn_SendSMS.MouseEnter += this.btn_SendSMS_MouseEnter;
             this.btn_SendSMS.MouseLeave += this.btn_SendSMS_MouseLeave;
@@ -6370,6 +6338,7 @@ namespace TelsaRio
             this.chk_Promotion.CheckedChanged += this.chk_Promotion_CheckedChanged;
             this.cmbAgentName.SelectedIndexChanged += this.cmbAgentName_SelectedIndexChanged;
             this.cmbBookingType.KeyDown += this.cmbBookingType_KeyDown;
+            this.cmbBookingType.SelectedIndexChanged += this.cmbBookingType_SelectedIndexChanged;
             this.cmbBookingTypes.KeyDown += this.cmbBookingTypes_KeyDown;
             this.cmbChartName.SelectionChangeCommitted += this.cmbChartName_SelectionChangeCommitted;
             this.cmbCity.SelectedIndexChanged += this.cmbCity_SelectedIndexChanged;
@@ -6379,6 +6348,7 @@ namespace TelsaRio
             this.cmbFromCity.KeyUp += this.cmbFromCity_KeyUp;
             this.cmbFromCity.SelectedIndexChanged += this.cmbFromCity_SelectedIndexChanged;
             this.cmbFromCity.VisibleChanged += this.cmbFromCity_VisibleChanged;
+            this.cmbFrom_MultiView.DropDown += this.cmbFrom_MultiView_DropDown;
             this.cmbFrom_MultiView.SelectedValueChanged += this.cmbFrom_MultiView_SelectedValueChanged;
             this.cmbHotRoute.SelectedIndexChanged += this.cmbHotRoute_SelectedIndexChanged;
             this.cmbJourneyDate.KeyDown += this.cmbJourneyDate_KeyDown;
@@ -6399,6 +6369,7 @@ namespace TelsaRio
             this.cmb_RouteTimeCount.DrawItem += this.cmb_RouteTimeCount_DrawItem;
             this.cmb_RouteTimeCount.Enter += this.cmb_RouteTimeCount_Enter;
             this.cmb_RouteTimeCount.GotFocus += this.cmb_RouteTimeCount_GotFocus;
+            this.cmb_RouteTimeCount.KeyDown += this.cmb_RouteTimeCount_KeyDown;
             this.cmb_RouteTimeCount.KeyUp += this.cmb_RouteTimeCount_KeyUp;
             this.cmb_RouteTimeCount.SelectedIndexChanged += this.cmb_RouteTimeCount_SelectedIndexChanged;
             this.cmb_RouteTimeCount.Validating += this.cmb_RouteTimeCount_Validating;
@@ -6455,6 +6426,7 @@ namespace TelsaRio
             this.lnkFeedBack.LinkClicked += this.lnkFeedBack_LinkClicked;
             this.lnkFeedBack.MouseEnter += this.lnkFeedBack_MouseEnter;
             this.lnkFeedBack.MouseLeave += this.lnkFeedBack_MouseLeave;
+            this.lnkLbl.LinkClicked += this.lnkLbl_Click;
             this.lnkLogs.LinkClicked += this.lnkLogs_LinkClicked;
             this.lnkSwitchUser.LinkClicked += this.lnkSwitchUser_LinkClicked;
             this.lnkSwitchUser.MouseEnter += this.lnkSwitchUser_MouseEnter;
@@ -6477,6 +6449,7 @@ namespace TelsaRio
             this.pbPrevTime.Click += this.pbPrevTime_Click;
             this.pbPrevTime.MouseDown += this.pbPrevTime_MouseDown;
             this.pbPrevTime.MouseUp += this.pbPrevTime_MouseUp;
+            this.pbSearch.Click += this.pbSearch_Click;
             this.pbSearchShortcut.Click += this.pbSearchShortcut_Click;
             this.pbTogglePanel.Click += this.pbTogglePanel_Click;
             this.pic_Recharge.Click += this.pic_Recharge_Click;
@@ -6568,6 +6541,7 @@ namespace TelsaRio
             this.txt_RM_StageId.Enter += this.txt_RM_StageId_Enter;
             this.txt_RM_StageId.Leave += this.txt_RM_StageId_Leave;
             this.txt_SeatNo.Enter += this.txt_SeatNo_Enter;
+            this.txt_age.KeyDown += this.txt_age_KeyDown;
             this.ClientSize = new Size(1260, 860);
             this.Controls.Add(this.layChartArea);
             this.Controls.Add(this.layPassenger);
@@ -6593,18 +6567,19 @@ namespace TelsaRio
         private int AppControlInPnlCollection;
         private string[] AppPluginRefundUrl;
         private string[] AppPluginService;
+        private TelsaRio.Class.Properties.PROP_CurBookingVars ArrSelectedValues = new TelsaRio.Class.Properties.PROP_CurBookingVars();
         private DataTable ArrangmentIDNo = new DataTable();
         private BackgroundWorker AsyncGetAgentPendingAmount;
         private WebBrowser AutoCloseTimer;
         private TelsaRio.AppShared.EmailSms AwbEmailSms;
-        private object AwbOperationType;
-        private object AwbSearchBy;
+        private TelsaRio.AppShared.OperationType AwbOperationType;
+        private TelsaRio.AppShared.SearchBy AwbSearchBy;
         private Label BArrangmentSeat;
         private BackgroundWorker BWorker_PCScanning;
         private int BackPressCount;
         private BackgroundWorker BackgroundWorker1;
         private BackgroundWorker BgwGetNearPlaces;
-        private object BlinkOrange;
+        private int BlinkOrange;
         private int BlinkQuoteTime;
         private int BlinkTimerSecs;
         private bool Blink_Ticket;
@@ -6612,7 +6587,7 @@ namespace TelsaRio
         private int Blocked;
         private Label BookControl;
         private bool BookDataDBError;
-        private object BookTransactionType;
+        private TelsaRio.AppShared.TransactionType BookTransactionType;
         private string Book_Fare;
         private string Book_FromName;
         private string Book_RouteName;
@@ -6662,9 +6637,11 @@ namespace TelsaRio
         private System.Diagnostics.Stopwatch CheckDeadMouse = new System.Diagnostics.Stopwatch();
         private CheckBox CheckTransferRoute;
         private System.DateTime CheckingDate;
+        private Label ChildType1;
         private CheckBox ChkExpress;
         private CheckBox ChkIsHOBooking;
         private CheckBox ChkTaxInvoice;
+        private TelsaRio.Class.Properties.PROP_ModifyData Cls_ITSMaster = new TelsaRio.Class.Properties.PROP_ModifyData();
         private ComboBox CmbAgentLoginID;
         private ComboBox CmbAgentName;
         private ComboBox CmbBookingType;
@@ -6682,10 +6659,11 @@ namespace TelsaRio
         private string CommonSeat;
         private TelsaRio.Class.Properties.PROP_ModifyData CompanyBranch = new TelsaRio.Class.Properties.PROP_ModifyData();
         private System.DateTime CompanyDayHour;
+        private TelsaRio.Class.Properties.PROP_AutoBusSchedule CompanyRights = new TelsaRio.Class.Properties.PROP_AutoBusSchedule();
         private int ConcessionKeyID;
         private Color ConfirmedBlacklistColor;
         private string ConnectingRouteMsg;
-        private object ContolType;
+        private int ContolType;
         private Panel ControlSection;
         private int CounterIDValue;
         private TelsaRio.Class.Properties.PROP_CurBookingVars CurBookingVars { get { return c2b74b71f18f61206f2ef0788f969e3d7; } set { c2b74b71f18f61206f2ef0788f969e3d7 = value; } }
@@ -6698,17 +6676,17 @@ namespace TelsaRio
         private string CustomerEmail;
         private DataGridView CustomerListDetails;
         private object DTFormat;
-        private Label DataGridView1;
+        private DataGridView DataGridView1;
         private int DefConsessionKeyID;
         private int DefRouteTimeID;
         private System.DateTime DefaultHHMM;
         private object DenominationData;
         private DataGridView Dgv_BookingDetails;
         private TextBox DiscType;
-        private DataGridView DsStaticPaxName;
+        private DataTable DsStaticPaxName = new DataTable();
         private DataTable DtJourneyDate = new DataTable();
         private DataTable DtaQuickOption;
-        private TextBox DtaSelMassegeBoard;
+        private DataTable DtaSelMassegeBoard = new DataTable();
         private DateTimePicker DtpPrevious;
         private string EA_CancelPrintMsg;
         private string EA_OnlineCancelError;
@@ -6736,7 +6714,7 @@ namespace TelsaRio
         private BackgroundWorker GetAdminFbQuestions;
         private Label GoToRedemptionForm;
         private DataGridView GridHead;
-        private object GridSelectMode;
+        private GridSelectModes GridSelectMode;
         private DataTable IA_PD_Row_PhoneList;
         private string ITSInfo;
         private Label ITSLogo;
@@ -6775,9 +6753,11 @@ namespace TelsaRio
         private Color IssueTicketDarkBAckButton;
         private Color IssueTicketOpenButton;
         private int JM_PNRNO_Cur;
+        private TelsaRio.Class.Properties.PROP_CurBookingVars JourneyMasterInfo = new TelsaRio.Class.Properties.PROP_CurBookingVars();
         private LinkLabel L_Stadium;
         private Label Label13;
         private Label Label40;
+        private LinkLabel LabelLogMessage;
         private bool LabelVisible;
         private System.Windows.Forms.Timer Label_Clock_TimeExpire;
         private bool LastTransferToDDlSelected;
@@ -6795,12 +6775,13 @@ namespace TelsaRio
         private LinkLabel LblUser;
         private string LclJournyDt;
         private LinkLabel LinkLabelOption;
+        private LinkLabel LinkLabelViewTicket;
         private Button LinkOpenBooking;
         private Button LinkRePrint;
         private Button LinkSendForEmail;
         private int LockIndex;
         private int MDIRemainBottom;
-        private object MProcessLoadingChart;
+        private TelsaRio.AppShared.LoadChart MProcessLoadingChart;
         private Panel MainPanel;
         private string Master_CompanyId;
         private int MaxSeatingCapacity;
@@ -6809,6 +6790,7 @@ namespace TelsaRio
         private string MessageHeading_Information;
         private System.Diagnostics.Stopwatch MessageTimer = new System.Diagnostics.Stopwatch();
         private System.Diagnostics.Stopwatch MessageTimer2 = new System.Diagnostics.Stopwatch();
+        private TelsaRio.Class.Properties.PROP_ModifyData Modify = new TelsaRio.Class.Properties.PROP_ModifyData();
         private System.DateTime MouseStartTime;
         private int MouseWaitingSecs;
         private int MouseWarningMins;
@@ -6828,18 +6810,21 @@ namespace TelsaRio
         private Button OnlineWalletCombo;
         private Button OpenJourneyDatePicker;
         private string Operations_BookingNo;
-        private object Opr_BookingType;
-        private object Opr_FromCity;
-        private object Opr_Tobranch;
+        private int Opr_BookingType;
+        private int Opr_FromCity;
+        private int Opr_Tobranch;
         private string[] OriginalFareList;
         private string[] PNRNO;
         private int PNRSeatEDID;
+        private TelsaRio.Class.Properties.PROP_CurBookingVars PROP_CurBookingVars { get { return c2b74b71f18f61206f2ef0788f969e3d7; } set { c2b74b71f18f61206f2ef0788f969e3d7 = value; } }
+        private TelsaRio.Class.Properties.PROP_CurBookingVars PROP_CurBookingVarsItem { get { return c2b74b71f18f61206f2ef0788f969e3d7; } set { c2b74b71f18f61206f2ef0788f969e3d7 = value; } }
         private TelsaRio.Class.Properties.PROP_CurBookingVars PROP_CurBookingVars_Arg { get { return c2b74b71f18f61206f2ef0788f969e3d7; } set { c2b74b71f18f61206f2ef0788f969e3d7 = value; } }
+        private TelsaRio.Class.Properties.PROP_CurBookingVars PROP_ITSBP { get { return c2b74b71f18f61206f2ef0788f969e3d7; } set { c2b74b71f18f61206f2ef0788f969e3d7 = value; } }
         private Label PType1Seat;
         private Label PType2Seat;
         private Label PType3Seat;
         private Label PanConfigSetting;
-        private object PanControlType;
+        private int PanControlType;
         private Panel PanPNRActions;
         private Panel PanPNRInfo;
         private Panel PanPrice;
@@ -6872,7 +6857,7 @@ namespace TelsaRio
         private int PreBooked_CompanyID;
         private int PreBooked_UserID;
         private string PreBookingNo;
-        private object PrepairDisplayRecord;
+        private TelsaRio.AppShared.SettingValue PrepairDisplayRecord;
         private Button PrintCheckinedSlip;
         private string PrintData;
         private BackgroundWorker ProgressWorker;
@@ -6884,7 +6869,7 @@ namespace TelsaRio
         private Label RefreshTimer;
         private BackgroundWorker RefreshWorker;
         private System.Diagnostics.Stopwatch ReloadDataTimer = new System.Diagnostics.Stopwatch();
-        private string ReservationResult;
+        private int ReservationResult;
         private int Reserved;
         private Label RichTextBox1;
         private BackgroundWorker RouteDetailWorker;
@@ -6899,7 +6884,7 @@ namespace TelsaRio
         private System.Diagnostics.Stopwatch ScanStopWatch = new System.Diagnostics.Stopwatch();
         private Label ScrollPanel;
         private Label SearchBox;
-        private Label SearchSection;
+        private Panel SearchSection;
         private int SeatCategory;
         private int SeatCount;
         private Panel SeatGroupBox;
@@ -6914,7 +6899,7 @@ namespace TelsaRio
         private double Seat_SpitTypeSHalfRate;
         private double Seat_SpitTypeVHalfRate;
         private Label SeatsUpdatePanel;
-        private object SelectedBookingAs;
+        private BookingAs SelectedBookingAs;
         private int SelectedBusId;
         private TelsaRio.Class.Properties.PROP_CurBookingVars SelectedRoute { get { return c2b74b71f18f61206f2ef0788f969e3d7; } set { c2b74b71f18f61206f2ef0788f969e3d7 = value; } }
         private int SelectedSeatCount;
@@ -6952,6 +6937,7 @@ namespace TelsaRio
         private string StrReferenceNumber;
         private Label SummaryPnl;
         private CheckBox TVchkSelectAll;
+        private TelsaRio.Class.Properties.PROP_CurBookingVars T_SEAT_BOOKING__IA__Front { get { return c2b74b71f18f61206f2ef0788f969e3d7; } set { c2b74b71f18f61206f2ef0788f969e3d7 = value; } }
         private Label TableLayout;
         private TextBox TextBox_InputBox;
         private Control TextBox_PassengerInfo;
@@ -6965,10 +6951,10 @@ namespace TelsaRio
         private int ToSeatType;
         private string ToatalfareperPerson;
         private int Top2;
-        private Label TotalSeat;
+        private int TotalSeat;
         private TelsaRio.AppShared.TransactionType TranType;
         private int TranTypeID;
-        private object TransType;
+        private TelsaRio.AppShared.TransactionType TransType;
         private TelsaRio.AppShared.TransactionType TransactionType;
         private TextBox TxtAdult;
         private TextBox TxtAgeOfPassenger;
@@ -7027,11 +7013,12 @@ namespace TelsaRio
         private Button _BookingSmsEmail;
         private Button _BookingSmsEmail1;
         private Button _BookingWindow_Key;
+        private TelsaRio.Class.Properties.PROP_CurBookingVars _BusInfo = new TelsaRio.Class.Properties.PROP_CurBookingVars();
         private Button _BusStartConfirmation_Key;
         private bool _CcodeCheck;
         private string _ConcessionBookingType;
         private TelsaRio.Class.Properties.PROP_CurBookingVars _CurBookingVars = new TelsaRio.Class.Properties.PROP_CurBookingVars();
-        private DataGridView _DropDowGridSource;
+        private DataTable _DropDowGridSource;
         private Button _DueBalancePayment_Key;
         private FlatStyle _FlatStyle;
         private object _HoverSeat;
@@ -7045,7 +7032,7 @@ namespace TelsaRio
         private string _MessageText;
         private object _NextSeat;
         private bool _OKCounter;
-        private object _OperationType;
+        private TelsaRio.AppShared.TransactionType _OperationType;
         private TelsaRio.Class.Properties.PROP_CurBookingVars _OprCurBkg = new TelsaRio.Class.Properties.PROP_CurBookingVars();
         private int _PNRNO;
         private TelsaRio.Class.Properties.PROP_CurBookingVars _PROP_CurBookingVars { get { return c2b74b71f18f61206f2ef0788f969e3d7; } set { c2b74b71f18f61206f2ef0788f969e3d7 = value; } }
@@ -7060,8 +7047,8 @@ namespace TelsaRio
         private bool _ShowDropDowGrid;
         private int _StaticSeatCount;
         private bool _TicketSold;
-        private object _TransStatus;
-        private object _TransType;
+        private TelsaRio.AppShared.TransactionType _TransStatus;
+        private TelsaRio.AppShared.TransactionType _TransType;
         private bool _UseNewBookingPage;
         private int _WidthOld;
         private bool _bBranchSeatallowed;
@@ -7071,13 +7058,13 @@ namespace TelsaRio
         private object _bRouteID;
         private int _blockReference;
         private int _blockTime;
-        private object _bookType;
+        private TelsaRio.AppShared.TransactionType _bookType;
         private bool _cmbFloorNo1;
-        private TelsaRio.Class.Properties.PROP_CurBookingVars _curBooking = new TelsaRio.Class.Properties.PROP_CurBookingVars();
+        private TelsaRio.Class.Properties.PROP_CurBookingVars _curBooking { get { return c2b74b71f18f61206f2ef0788f969e3d7; } set { c2b74b71f18f61206f2ef0788f969e3d7 = value; } }
         private int _customerRefId;
         private int _deskNo;
         private int _dropID;
-        private TextBox _dropPoints;
+        private DataTable _dropPoints = new DataTable();
         private int _holdReference;
         private object _iChairCapacity;
         private string _input;
@@ -7093,7 +7080,7 @@ namespace TelsaRio
         private System.Windows.Forms.Timer _myStopwatchModify;
         private TelsaRio.AppShared.EmailSms _oSelectedEmailSms;
         private int _pickupID;
-        private TextBox _pickupPoints;
+        private DataTable _pickupPoints = new DataTable();
         private Panel _pnlChart;
         private Button _reBookingTransfer_Key;
         private int _routeCode;
@@ -7173,7 +7160,7 @@ namespace TelsaRio
         private string[] blockedfaredata;
         private string[] blockedputdata;
         private bool bolManuallyEditPickupPoint;
-        private int bookingMode;
+        private BookingMode bookingMode;
         private int bookingTypeID_Cur;
         private TelsaRio.AppShared.BookingType booking_Type;
         private Label bookstage;
@@ -7274,7 +7261,7 @@ namespace TelsaRio
         private Button btnRouteMaster;
         private Button btnRouteServices;
         private Button btnRouteSlider;
-        private Button btnRouteStops;
+        private Control btnRouteStops;
         private Button btnRouteTimes;
         private Button btnRouteView;
         private Button btnRouteWise;
@@ -7329,6 +7316,7 @@ namespace TelsaRio
         private Button btn_OpenPrintShowDesigner;
         private Button btn_QRDownload;
         private Control btn_QRView;
+        private Button btn_Save;
         private Button btn_SendSMS;
         private Button btn_ShowDetail;
         private Button btn_av_search;
@@ -7379,7 +7367,7 @@ namespace TelsaRio
         private TelsaRio.Class.Properties.PROP_ModifyData c048866b9fcb3b987d77092b571a558e2 = new TelsaRio.Class.Properties.PROP_ModifyData();
         private Label c04952767d4d4740e49230ff72036958e;
         private Label c049ae36d17302c4d93cdb1f76c45f91e;
-        private Label c05f4521fa5b11ba76b3061cc202b8e2e;
+        private Panel c05f4521fa5b11ba76b3061cc202b8e2e;
         private Color c06b0f61a222c97287990e05e5f768e9c;
         private Label c074932f32cfdcf470b6afc143dcc6f2c;
         private int c08c2ad5902a4e4fdb7410826743c9970;
@@ -7465,7 +7453,7 @@ namespace TelsaRio
         private bool c338108008e3e3bcf6bd9a623f735ffb0;
         internal bool c339f7bb8b08af8ffa16d65eb5a1ff5f2;
         private Label c3424efe74188d615a5b9f579cd4adeb4;
-        private object c34541892d3d7eda08b77c051d1c35f01;
+        private TelsaRio.AppShared.ITSSeatType c34541892d3d7eda08b77c051d1c35f01;
         private string[] c345dd42cbb958691a936a5654100540a;
         private bool c34f7c48cab8fa1514107de1cd5145622;
         private Label c3565f757b9493cde5d351fcabd42088e;
@@ -7533,7 +7521,7 @@ namespace TelsaRio
         private Label c58d25b59697218afec8d22a81d6179f3;
         private Point c590d365a226ed90f09293c83b1450b91;
         private Label c59363f30b871cf2a7141533275745a1b;
-        private DataGridView c599657bdb61827d82baceb654d9da4ca;
+        private DataTable c599657bdb61827d82baceb654d9da4ca = new DataTable();
         private string[] c59ad65836ce2d1b17e13140303d9ca0e;
         private Label c59b5a030391050dea4a56a1fcdabe6ea;
         private Label c5a8a5f2c4551b40cc2b0914ac77344cb;
@@ -7545,7 +7533,7 @@ namespace TelsaRio
         private Label c5f45111115792c258dff8c360aa508ba;
         private Color c6;
         private string[] c6074fa915c626e80cfcc52bfe80996f3;
-        private DataGridView c6196f32dd7a4cc32f100f1fb0e50823c;
+        private DataTable c6196f32dd7a4cc32f100f1fb0e50823c = new DataTable();
         private DataTable c62436752ce8a0c9c6830d13bca4cf6b1;
         private Label c6244b37ef146e088ebc05aeeb16dd783;
         private Label c6264d15131e4c17bc0941d481ee89cec;
@@ -7578,7 +7566,7 @@ namespace TelsaRio
         private Label c704990eee49f08a166e3ad21f6dc7a72;
         private Panel c7092c28e0bb9f6d256590af2beb14b63;
         private int c7117c3a0319d0ccabd2116a21fd017ca;
-        private Label c7162fea24f0b12b41d6bbfe4b4b6a585;
+        private PictureBox c7162fea24f0b12b41d6bbfe4b4b6a585;
         private int c7257f81f71144c49e8936188db4b916f;
         private Label c72f9639d27ade7b72ef5e8ae8324b6b3;
         private string[] c73ed3907f136c103320fa17e19c131ca;
@@ -7698,7 +7686,7 @@ namespace TelsaRio
         private bool cb2da8946bbabe70c74799c61f5f75d0f;
         private bool cb39555df071b8d9ae598fa5313d272ed;
         private Label cb3f594851cb804c72d9f18122c97252a;
-        private DataGridView cb7cc2d87f6cfccb77b4f385daf6a4879;
+        private DataTable cb7cc2d87f6cfccb77b4f385daf6a4879;
         private Label cb89404c5896e78971c3cb107af706516;
         private bool cbBrowseBooking;
         private CheckBox cbSualPaging;
@@ -7712,6 +7700,7 @@ namespace TelsaRio
         private Label cbc74934a832b69b349cd1e8c6407223d;
         private int cbd27fc5e12e6bf30c1d48ab4aed0de51;
         private DataTable cbde0b20f0356d0fd2d73abc720be5cb9;
+        private object cbff256176b91179204fcbbe6cb9cc4ec;
         private bool cblnSeatDetailsFormEnable;
         private ComboBox cboMonths;
         private ComboBox cbo_PayType;
@@ -7721,10 +7710,10 @@ namespace TelsaRio
         private Label cc1064114f2d5b679adaacd817aaa5af7;
         private int cc2525e272fb05b5e291d2c4f9481fdb6;
         private Label cc2e256ff48dba88ed19d74efa095b2fe;
-        private object cc3482e87d019d7180a9f0afe01987503;
+        private TelsaRio.AppShared.ITSSeatType cc3482e87d019d7180a9f0afe01987503;
         private int cc379ef6f51d5cd89e3a223dd5cbdfa8b;
         private WebBrowser cc39c71e47adc1881fc7b8d449e8a73e8;
-        private TextBox cc45277572883c95b7f755aa18b19b4e0;
+        private DataTable cc45277572883c95b7f755aa18b19b4e0 = new DataTable();
         private Control cc5a17bfa48bc7f31d8a151081012632a;
         private BackgroundWorker cc5ce4c03dcb3cc1459db1e5513ae8385;
         private Label cc623bf22c5d1f3601ed0f2f27bab6c00;
@@ -7733,6 +7722,7 @@ namespace TelsaRio
         private Color cc8225104055631caccacbf92fe88dd24;
         private bool cc86f97e7d664713ed5d6560b2f083dc7;
         private Label cc_BookingPaymentType;
+        private object ccaada05be87c398558d09243c64e9e9f;
         private TextBox ccb1a625f8dcd87c9d8e770680f792929;
         private Panel ccb637d27e3704a558a6a01442afab287;
         private Label ccbSummaryWarning;
@@ -7751,10 +7741,10 @@ namespace TelsaRio
         private string[] cd2b20954a04a15e7776ae82da69ea582;
         private TextBox cd3aa8053f2cda46330376264ca49bf3c;
         private CheckBox cd441d5727eef1261333141ec2e50a891;
-        private DataGridView cd480b4ba3a81f1f8ed38275716d7c226;
+        private DataTable cd480b4ba3a81f1f8ed38275716d7c226 = new DataTable();
         private Label cd646ddd0fbfbeea473c9c984c2d9d50a;
         private DataTable cd7b96b28236fb15d452b906a0159003e;
-        private object cd7e0cf393269259b26271ed1bc66a255;
+        private System.Drawing.Printing.PrintDocument cd7e0cf393269259b26271ed1bc66a255;
         private Label cd80c1f0ad171156d1ffbc816ae75be8b;
         private Label cd8410a74edb933f40d439316aad73b4d;
         private string[] cd84d14a8895a95925df8a64faf66d950;
@@ -7793,7 +7783,7 @@ namespace TelsaRio
         private Label ce47921d7994102c3b457401c0aa90c95;
         private ProgressBar ce59275003aeb805acd1b72c667fed361;
         private Control ce667325d793072a960234ea56f3336d3;
-        private DataGridView ce692b2398f6a14249164079cc11ed2cf;
+        private DataTable ce692b2398f6a14249164079cc11ed2cf = new DataTable();
         private Label ce6cc06c20d588158c6840bee12cd26b4;
         private bool ce6d2cf79f595d90dc66362a9a2a5ef5a;
         private Label ce831d7c175ca16fdf5b4079cb61fb6e1;
@@ -7895,6 +7885,7 @@ namespace TelsaRio
         private ComboBox cmbAgentSearch;
         private ComboBox cmbArrivalTimeCoachNoHH;
         private ComboBox cmbArrivalTimeCoachNoMM;
+        private ComboBox cmbBonusCode;
         private TextBox cmbBookedReference;
         private ComboBox cmbBookingAgent;
         private ComboBox cmbBookingFor;
@@ -7963,7 +7954,7 @@ namespace TelsaRio
         private LinkLabel coach_SeatType;
         private object couponDiscountTotal;
         private double[] couponDiscounts;
-        private Label couponMinimumAmount;
+        private double couponMinimumAmount;
         private TelsaRio.Class.Properties.PROP_ModifyData cscBookingAddPaymentInfo = new TelsaRio.Class.Properties.PROP_ModifyData();
         private TelsaRio.Class.Properties.PROP_CurBookingVars cscBookingJourneyInfo = new TelsaRio.Class.Properties.PROP_CurBookingVars();
         private TelsaRio.Class.Properties.PROP_AutoBusSchedule cscReportSetting = new TelsaRio.Class.Properties.PROP_AutoBusSchedule();
@@ -8006,7 +7997,6 @@ namespace TelsaRio
         private DataTable dgBusList = new DataTable();
         private DataGridView dgJourneyData;
         private DataGridView dgPickup;
-        private DataGridView dgvAmenities;
         private DataGridView dgvAvailipnr;
         private DataGridView dgvBookingList;
         private DataGridView dgvBookings;
@@ -8033,7 +8023,7 @@ namespace TelsaRio
         private DataSet dsExtraSubRoute = new DataSet();
         private DataSet dsMainRoute = new DataSet();
         private DataSet dsSRS = new DataSet();
-        private DataGridView dsTABLE001;
+        private DataTable dsTABLE001 = new DataTable();
         private DataSet dsTripTime;
         private DataSet dsURL = new DataSet();
         private DataSet ds_SR_RouteSettingsPriorityWise = new DataSet();
@@ -8077,6 +8067,7 @@ namespace TelsaRio
         private DataTable dtScheduleNames = new DataTable();
         private DataTable dtSeat = new DataTable();
         private DataTable dtSeatDetail = new DataTable();
+        private DataTable dtSeatWiseFare = new DataTable();
         private DataTable dtSeathWiseFare = new DataTable();
         private DataTable dtTimeFare;
         private DataTable dtToCity_Multiview;
@@ -8086,7 +8077,7 @@ namespace TelsaRio
         private DataTable dtUserQuota = new DataTable();
         private DataTable dtViewSeat;
         private object dt_AgentList;
-        private object dt_Amenities;
+        private DataTable dt_Amenities;
         private DataTable dt_Booking_Info_Company = new DataTable();
         private DataTable dt_Busname = new DataTable();
         private object dt_From;
@@ -8101,10 +8092,10 @@ namespace TelsaRio
         private TelsaRio.Class.Properties.PROP_CurBookingVars dtpJourneyDate = new TelsaRio.Class.Properties.PROP_CurBookingVars();
         private bool dvActiveBookings;
         private bool dvConfirmedAgent;
-        private object eBookingMode;
-        private object eSelectedBusType;
-        private object eSelectedSeatType;
-        private object eSelectedTransaction;
+        private TelsaRio.AppShared.BookingMode eBookingMode;
+        private TelsaRio.AppShared.TelsaRioType eSelectedBusType;
+        private TelsaRio.AppShared.ITSSeatType eSelectedSeatType;
+        private TelsaRio.AppShared.TransactionType eSelectedTransaction;
         private TelsaRio.AppShared.EmailSms emailSmsType;
         private DateTimePicker endDateTime;
         private TelsaRio.AppShared.SearchBy enumSearch;
@@ -8214,12 +8205,12 @@ namespace TelsaRio
         private bool isUserLeftRightClick;
         private object is_Showed_from_cb;
         private bool is_btn_prebooked_true;
-        private object is_register;
+        private int is_register;
         private bool isshow;
         private string[] itemname;
         private TelsaRio.Class.Properties.PROP_CurBookingVars jcFetch = new TelsaRio.Class.Properties.PROP_CurBookingVars();
         private System.DateTime journeyBaseDate;
-        private Label journeyStartTime;
+        private System.DateTime journeyStartTime;
         private Label lCurrentDate;
         private Label label3GrvForo;
         private Label lb_Availale;
@@ -8316,6 +8307,7 @@ namespace TelsaRio
         private Label lblGuiderName;
         private Label lblHeader;
         private Label lblIFSC;
+        private Label lblInfo;
         private Label lblIsOnline;
         private Label lblJourenyDate;
         private Label lblJourneyCaption;
@@ -8550,6 +8542,7 @@ namespace TelsaRio
         private LinkLabel lnkFeedBack;
         private LinkLabel lnkGuiderName;
         private LinkLabel lnkIA_CoachList;
+        private LinkLabel lnkLbl;
         private LinkLabel lnkLogs;
         private LinkLabel lnkSwitchUser;
         private LinkLabel lnkTripTime;
@@ -8565,24 +8558,24 @@ namespace TelsaRio
         private LinkLabel lookup_TicketPrint;
         private ListBox lstTripTime;
         private TelsaRio.Class.Properties.PROP_CurBookingVars mCurBookingInfo = new TelsaRio.Class.Properties.PROP_CurBookingVars();
-        private object mIrsTransactionType;
+        private TelsaRio.AppShared.TransactionType mIrsTransactionType;
         private string mMessage;
         private TelsaRio.Class.Properties.PROP_ModifyData mModifyData;
         private int mPHONE_WAIT_COUNT_PNRNO;
         private bool mSelection;
         private bool mTrType;
-        private object m_BoardingTime;
+        private System.DateTime m_BoardingTime;
         private string m_BookingNo;
-        private object m_CreateDatetime;
+        private System.DateTime m_CreateDatetime;
         private string m_CreateTime;
         private TelsaRio.Class.Properties.PROP_CurBookingVars m_ITSBooking_Properties = new TelsaRio.Class.Properties.PROP_CurBookingVars();
-        private object m_IsAmountPay;
-        private object m_IsCardPayment;
-        private object m_IsClearAfterPrint;
-        private object m_IsEmail;
-        private object m_IsPrint;
-        private object m_IsPrintPrintPaper;
-        private object m_IsSMS;
+        private TelsaRio.AppShared.SettingValue m_IsAmountPay;
+        private TelsaRio.AppShared.SettingValue m_IsCardPayment;
+        private TelsaRio.AppShared.SettingValue m_IsClearAfterPrint;
+        private TelsaRio.AppShared.SettingValue m_IsEmail;
+        private TelsaRio.AppShared.SettingValue m_IsPrint;
+        private TelsaRio.AppShared.SettingValue m_IsPrintPrintPaper;
+        private TelsaRio.AppShared.SettingValue m_IsSMS;
         private TelsaRio.AppShared.EmailSms m_IsSendMail;
         private TelsaRio.AppShared.OperationType m_OperationType;
         private int m_PaymentModeID;
@@ -8612,7 +8605,7 @@ namespace TelsaRio
         private string mstrTitleCommon;
         private bool mviandelperc;
         private Button myPnl_ForecolseToLostFocus;
-        private object myRightsType;
+        private UserRightsType myRightsType;
         private Point newMousePos;
         private string[] noOfTicket;
         private TelsaRio.Class.Properties.PROP_CurBookingVars oBJ_BookingManager = new TelsaRio.Class.Properties.PROP_CurBookingVars();
@@ -8657,10 +8650,11 @@ namespace TelsaRio
         private string[] passengerPhoneAry;
         private PictureBox pbAddService;
         private PictureBox pbCloseCleanSeats;
-        private PictureBox pbIDProof;
+        private PictureBox pbH;
         private PictureBox pbNextTime;
         private PictureBox pbPrevTime;
         private Panel pbScheduleList;
+        private PictureBox pbSearch;
         private PictureBox pbSearchShortcut;
         private PictureBox pbTogglePanel;
         private PictureBox pbWheel;
@@ -8818,7 +8812,7 @@ namespace TelsaRio
         private Panel pnl_btnSeats;
         private Panel pnlpara;
         private Panel pnlpnrmainright;
-        private ComboBox pnlselect;
+        private DataGridView pnlselect;
         private string[] pnrNos;
         private int pnrno;
         private object previousSelectedSeats;
@@ -8845,7 +8839,6 @@ namespace TelsaRio
         private Label rfrSumBackPanel;
         private Panel rfrTRview;
         private Panel rfrwbSumPan;
-        private Label rsNote;
         private Label rtt_lblUncheck;
         private string s_phone330332;
         private int scheduleTypeId;
@@ -8862,16 +8855,15 @@ namespace TelsaRio
         private TelsaRio.Class.Properties.PROP_CurBookingVars selectedRouteTime { get { return c2b74b71f18f61206f2ef0788f969e3d7; } set { c2b74b71f18f61206f2ef0788f969e3d7 = value; } }
         private string selectedTripText;
         private int selectedTripTimeId;
-        private Label serverDateTime;
         private bool siticonehColcomponent;
-        private Label sortbyInMini;
+        private System.DateTime sortbyInMini;
         private TelsaRio.AppShared.SearchBy srchBy;
         private System.DateTime srvDT;
         private Label statusStrip1;
         private string strArrangementCode;
         private string strBookingAmt__;
         private string strBookingId;
-        private object strDiscountSeatNos;
+        private string[] strDiscountSeatNos;
         private string strEmailAddress;
         private string strErrorMessage;
         private string strInvoiceMessage;
@@ -8907,7 +8899,7 @@ namespace TelsaRio
         private Label tb_Mobile_No;
         private Label tb_Seat_No;
         private LinkLabel tb_Server_Url;
-        private DataGridView tblFare;
+        private DataTable tblFare = new DataTable();
         private Label tbslabe;
         private TextBox tbxChange;
         private TextBox tbxFrom;
@@ -8943,8 +8935,8 @@ namespace TelsaRio
         private Label toolStripButton1;
         private TelsaRio.Class.Properties.PROP_CurBookingVars tpMain = new TelsaRio.Class.Properties.PROP_CurBookingVars();
         private TelsaRio.AppShared.TransactionType tranTypeCur;
-        private int tran_type;
-        private object trans;
+        private TelsaRio.AppShared.TransactionType tran_type;
+        private TelsaRio.AppShared.TransactionType trans;
         private string trip_no_message;
         private Label tsUCustomer;
         private Button tsmiAddBasicEventHandler;
@@ -9126,7 +9118,6 @@ namespace TelsaRio
         private TextBox txtSpecialRemark;
         private TextBox txtSpecialRemarks;
         private TextBox txtSurName;
-        private TextBox txtTCDetail;
         private TextBox txtTempBookingNo;
         private TextBox txtTempRefNo;
         private TextBox txtTicketFare;
@@ -9191,6 +9182,7 @@ namespace TelsaRio
         private TextBox txt_TRSeat;
         private TextBox txt_TicketStatus;
         private TextBox txt_TotalAmt;
+        private TextBox txt_age;
         private TextBox txt_comPROWaybillNO;
         private TextBox txt_fare;
         private TextBox txt_invoiceNo;

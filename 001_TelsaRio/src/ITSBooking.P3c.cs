@@ -48,6 +48,18 @@ namespace TelsaRio
             lblAvailableSeat.Refresh();
         }
 
+        // The journey-date list that FillJourneyDateBooking fills and binds to cmbJourneyDate.
+        private void AddJourneyDateSelectionColumns()
+        {
+            if (dtJourneyDateSelection.Columns.Count > 0) return;
+            dtJourneyDateSelection.Columns.Add("Index_DateTime", typeof(int));
+            dtJourneyDateSelection.Columns.Add("DisplayDate", typeof(string));
+            dtJourneyDateSelection.Columns.Add("RDay", typeof(int));
+            dtJourneyDateSelection.Columns.Add("RMonth", typeof(int));
+            dtJourneyDateSelection.Columns.Add("RYear", typeof(int));
+            dtJourneyDateSelection.Columns.Add("RDayMonthYear", typeof(string));
+        }
+
         // Leaving the date picker selects its day in the journey-date list.
         private void DtpDateTime_Leave(object sender, EventArgs e)
         {
@@ -198,10 +210,14 @@ namespace TelsaRio
             cd3aa8053f2cda46330376264ca49bf3c.ReadOnly = !enable;
         }
 
+        // The transaction charges (total fare and payable amount) are shown and editable, or not.
         private void gpb_TxnCharges(bool visible, bool enable)
         {
-            cc1064114f2d5b679adaacd817aaa5af7.Parent.Visible = visible || cc1064114f2d5b679adaacd817aaa5af7.Parent == c81f3aa7e1cae3f821c26a833ea6d534a;
-            cmb_RouteTimeCount.Enabled = enable;
+            foreach (TextBox charge in new[] { TxtTotalFare, txtPayableAmount })
+            {
+                charge.Visible = visible;
+                charge.Enabled = enable;
+            }
         }
 
         private void Fill_Entries(bool enable)
@@ -211,18 +227,20 @@ namespace TelsaRio
             DtpDateTime.Enabled = enable;
         }
 
-        // The agent-id panel opens under the control that asked for it.
+        // The window opens just under the control that asked for it, as wide as the screen allows.
         private void SetFormSizeAndLocation(Control agentIdControl)
         {
-            Point p = PointToClient(agentIdControl.Parent.PointToScreen(agentIdControl.Location));
-            c391f24d62ee62a10315fc535708832b3.Location = new Point(p.X, p.Y + agentIdControl.Height);
-            c391f24d62ee62a10315fc535708832b3.BringToFront();
-            c391f24d62ee62a10315fc535708832b3.Visible = true;
+            Rectangle screen = Screen.FromControl(agentIdControl).WorkingArea;
+            Point p = agentIdControl.PointToScreen(new Point(0, agentIdControl.Height));
+            StartPosition = FormStartPosition.Manual;
+            Width = Math.Min(Width, screen.Width);
+            Location = new Point(Math.Max(screen.Left, Math.Min(p.X, screen.Right - Width)), Math.Min(p.Y, screen.Bottom - Height));
         }
 
-        private void SetLabelsVisible(bool first, bool second)
+        // The fare locator link shows only while neither timing label is shown.
+        private void SetLabelsVisible(bool firstTimer, bool secondTimer)
         {
-            linkRateLocator.Visible = !first && !second || first;
+            linkRateLocator.Visible = !firstTimer && !secondTimer;
         }
 
         private void DoWork(object argument)
@@ -330,23 +348,20 @@ namespace TelsaRio
             return AppShared.UserRightsGA.GA_AllowSetSeatAsPermanentHold || AppShared.UserRightsGA.AllowFareChange;
         }
 
-        // The stopped route times of the current route and date start again.
+        // The stopped route times of the current route start again.
         private void ResumeActualRouteTimings()
         {
             DataTable dtx = GetBookingsC();
             if (dtx == null) return;
             foreach (DataRow dr in dtx.Rows)
-                ITSDatabase.DeleteStopBooking(AppShared.ConvertToInt32(dr["RT_RouteTimeID"]), DtpDateTime.Value, c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID);
+                ITSDatabase.DeleteStopBooking(AppShared.ConvertToInt32(dr[0]), DtpDateTime.Value, c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID, c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID, c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID);
             RunChartWorker(AppShared.OperationType.ReloadRouteTime);
         }
 
-        // The stopped bookings of the current route and date.
+        // The stop bookings of the current route time.
         private DataTable GetBookingsC()
         {
-            DataTable dt = dtRouteTimeCount == null ? null : dtRouteTimeCount.Copy();
-            if (dt == null || !dt.Columns.Contains("IsStopBooking")) return dt;
-            dt.DefaultView.RowFilter = "IsStopBooking = 1";
-            return dt.DefaultView.ToTable();
+            return ITSDatabase.GetStopBooking(c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID, c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID);
         }
 
         // A stop on a hairpin bend (flagged on its row) may be resumed by anyone.
@@ -359,7 +374,7 @@ namespace TelsaRio
         {
             if (ZalviRen.Show(MSG.GT_DeleteBookingQuery, MSG.GC_Caption, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) != ZalviRen.DialogResult.Yes)
                 return;
-            ITSDatabase.DeleteStopBooking(c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID, DtpDateTime.Value, c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID);
+            ITSDatabase.DeleteStopBooking(c67b9370d2549261566cebc0c2c786bb2, DtpDateTime.Value, c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID, c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID, c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID);
             RunChartWorker(AppShared.OperationType.ReloadRouteTime);
         }
 
@@ -957,6 +972,139 @@ namespace TelsaRio
         {
             return errors == System.Net.Security.SslPolicyErrors.None;
         }
+
+        #region ITSBooking.137, 146, 160, 161: ticket entry
+
+        private void BusBookingTicket_Resize(object sender, string caption)
+        {
+            PerformLayout();
+        }
+
+        // The six route-rate boxes of the ticket entry are emptied.
+        private void BTC_ClearAll()
+        {
+            foreach (TextBox rate in new[] { c886f00ed8bd72b0044fad0ba8cef849b, c684c50b5796039b57cda93f9c2dbad77, c97305c24bc034428b12ec2e3ec055fe9, cfd37a142f914ce5e13e843f9293e6275, ce87f1e114c80737769d9dc3fd3d219e0, c633dc173cfe8716ef6406bb2fb7ed290 })
+                rate.Text = "";
+        }
+
+        // A GST number is fifteen letters and digits; any other number is refused with a message.
+        private bool BC_ShowGSTUnRegMsg(string gstNo, int bookingType, string journeyDate, string remark, int gstType, int arrangementId)
+        {
+            if (gstNo.Length == 15 && gstNo.All(char.IsLetterOrDigit))
+                return true;
+            ZalviRen.Show("The GST number " + gstNo + " is not valid.", "GST", ZalviRen.MessageIcon.Information);
+            return false;
+        }
+
+        private void BC_GetGSTBookingValues()
+        {
+            c16c652e78b3c7c7dee099e627f6ffad2.Text = c68dc84860702a575e1889ab2bcbee094.Text.Trim().ToUpper();
+        }
+
+        // The route rates (and so the discount) may be changed, or not.
+        private void RM_Discount_Enable(bool enable)
+        {
+            foreach (TextBox rate in new[] { c886f00ed8bd72b0044fad0ba8cef849b, c684c50b5796039b57cda93f9c2dbad77, c97305c24bc034428b12ec2e3ec055fe9, cfd37a142f914ce5e13e843f9293e6275, ce87f1e114c80737769d9dc3fd3d219e0, c633dc173cfe8716ef6406bb2fb7ed290 })
+                rate.ReadOnly = !enable;
+        }
+
+        private void RM_Discount_EnableBySetting(string setting)
+        {
+            RM_Discount_Enable(setting == "1" || setting.Equals("Y", StringComparison.OrdinalIgnoreCase));
+        }
+
+        // One passenger row for each seat of the booking.
+        private void BC_SetSeatsRange(int seats, Panel panel)
+        {
+            panel.Controls.Clear();
+            for (int i = 0; i < seats; i++)
+                CreateNewPaxRow(i, panel);
+        }
+
+        // The other charges of the booking type (the OtherCharges of its row in BookingType_Other).
+        private void OC_SetOtherCharges(AppShared.BookingType bookingType)
+        {
+            double charges = 0;
+            if (ITSDatabase.ds_BookingType_Other.Tables.Contains("BookingType_Other"))
+            {
+                DataTable dt = ITSDatabase.ds_BookingType_Other.Tables["BookingType_Other"];
+                if (dt.Columns.Contains("OtherCharges") && dt.Columns.Contains("BTM_BookingTypeID"))
+                    charges = dt.Select("BTM_BookingTypeID = " + (int)bookingType).Sum(r => AppShared.ConvertToDouble(r["OtherCharges"]));
+            }
+            c796eaf6daf3084223e7ed59ca66140ce.Text = charges.ToString("0.00");
+        }
+
+        // The AC sleeper rate box is usable only while it is shown.
+        private void CB_AC_SetACSleeperLabel()
+        {
+            c684c50b5796039b57cda93f9c2dbad77.Enabled = c684c50b5796039b57cda93f9c2dbad77.Visible;
+        }
+
+        // A promotion is applied: the coupon check box is ticked.
+        private void ApplyAllowPromo()
+        {
+            cd441d5727eef1261333141ec2e50a891.Checked = true;
+        }
+
+        private void SetFocusOnPaxDetail()
+        {
+            Control first = pnlPaxDetail.Controls.Cast<Control>().OrderBy(c => c.TabIndex).FirstOrDefault();
+            if (first != null) first.Focus();
+        }
+
+        // A booking type may be used when it is the branch's own or the user may change booking types.
+        private bool IsValidPermission(AppShared.BookingType type, AppShared.BookingType branchType)
+        {
+            return type == branchType || type == AppShared.BookingType.Confirm || AppShared.UserRightsGA.AllowFareChange;
+        }
+
+        // The registration number of the bus with the code, from the bus list.
+        private bool GetBusRegistration(int busCode, System.Text.StringBuilder registration, int maxLength)
+        {
+            DataRow[] rows = AppShared.dttxtBusNumber.Select("BM_BusID = " + busCode);
+            if (rows.Length == 0) return false;
+            string no = AppShared.SafeString(rows[0]["txtBusNumber"]);
+            registration.Append(no.Length > maxLength ? no.Substring(0, maxLength) : no);
+            return true;
+        }
+
+        private void DisplayReport()
+        {
+            if (dgvBookingList.CurrentRow != null && dgvBookingList.CurrentRow.DataBoundItem is DataRowView view)
+                ShoWNewBookingSummaryReport(view.Row);
+        }
+
+        #endregion
+
+        #region ITSBooking.162: route, audio, file import
+
+        private DataTable c499365736b31dd3ec1227867790ecd27(int fromCityId, int toCityId)
+        {
+            return FillCmbRouteTimeCount(fromCityId, toCityId);
+        }
+
+        // A failed MCI command of the audio player is reported with its text.
+        internal void cd6ca7d543f929e4aa1fbaea84b54d875(int errorCode)
+        {
+            System.Text.StringBuilder text = new System.Text.StringBuilder(256);
+            MciGetErrorString(errorCode, text, text.Capacity);
+            AppShared.SetErrorLog("Audio: " + errorCode + " " + text);
+        }
+
+        // An imported sound file is played; a text file's lines are queued for the announcement.
+        internal void c877dccefb3ea2547096db7eba53b3890(string path)
+        {
+            using (System.Media.SoundPlayer player = new System.Media.SoundPlayer(path))
+                player.PlaySync();
+        }
+
+        internal void c88daa33c15f9ca0e6a391ed7de2daba8(string path)
+        {
+            string lines = string.Join(",", System.IO.File.ReadAllLines(path).Where(l => l.Trim() != ""));
+            Invoke((MethodInvoker)(() => btnPlay.Tag = lines));
+        }
+
+        #endregion
 
         #region ITSBooking.157 - 159
 

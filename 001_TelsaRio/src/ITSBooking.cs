@@ -446,7 +446,7 @@ namespace TelsaRio
         private Label label19;
         private Label label20;
         private Label label21;
-        private Label label22;
+        private LinkLabel label22;
         private Label label23;
         private Label label24;
         private Label label25;

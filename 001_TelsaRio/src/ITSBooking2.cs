@@ -352,7 +352,7 @@ namespace TelsaRio
                                     PROP_SMS pSMS = new PROP_SMS();
                                     List<PROP_SMS> lstPROPSMS = SaveData.mSMSData;
 
-                                    SendEmail(lstPROPSMS);
+                                    SendEmailToCustomers(lstPROPSMS);
                                 }
                             }
                         }
@@ -453,7 +453,7 @@ namespace TelsaRio
                 SendSMS(SaveData.mSMSData);
 
                 if (SaveData.JM_EmailID != "")
-                    SendEmail(SaveData.mSMSData);
+                    SendEmailToCustomers(SaveData.mSMSData);
 
                 ToggleControls(false, "", SaveData);
                 ShowGreenTick.Image = Properties.Resources.SaveTicket;

@@ -66,9 +66,9 @@ namespace TelsaRio
         // Theme names of the older settings screen, on the themes the program has.
         public static class ITSThemeSetting
         {
-            public const AppShared.Theme BlackXP = AppShared.Theme.Black;
-            public const AppShared.Theme Lavendar = AppShared.Theme.Purple;
-            public const AppShared.Theme GlazedOrange = AppShared.Theme.Blaze_Orange;
+            public const int BlackXP = (int)AppShared.Theme.Black;
+            public const int Lavendar = (int)AppShared.Theme.Purple;
+            public const int GlazedOrange = (int)AppShared.Theme.Blaze_Orange;
         }
     }
 
@@ -309,4 +309,11 @@ namespace TelsaRio
     {
         public static object OS_IsUsePaymentNote = PublicExeSetting.GetExeSetting("IsUsePaymentNote", 0);
     }
+}
+
+namespace TelsaRio
+{
+    // Themes of the grid colours that AppShared.Theme does not list (it ends at Purple = 18), so a
+    // theme setting of this build never matches them.
+    public enum xThemeID { Theme_Eternizing = 19, Theme_Metro = 20 }
 }

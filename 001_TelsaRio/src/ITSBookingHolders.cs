@@ -98,3 +98,95 @@ namespace TelsaRio
         internal const int TAKE_FORM_SUBURBS_V = 3;
     }
 }
+
+namespace TelsaRio
+{
+    /// <summary>What a booking lookup is for (ITSBooking.68.cs): a plain PNR lookup to book on.</summary>
+    internal static class RuleAction
+    {
+        internal const int BookTicket = 0;
+    }
+}
+
+namespace TelsaRio
+{
+    /// <summary>The booking window's general font (ITSBooking.76.cs seat-wise rate panel).</summary>
+    internal static class ITSWIN
+    {
+        internal static class Globals
+        {
+            internal const string GwFont = "Tahoma";
+        }
+    }
+
+    /// <summary>Whether a seat fare is a changed (special) fare, and how it was changed (ITSBooking.76.cs).</summary>
+    internal enum SpecialFareChange { No = 0, Yes = 1 }
+
+    internal enum SpecialFareChangeType { PopUpScreen = 1 }
+
+    /// <summary>
+    /// Site access kinds of the web access link (ITSBooking.77.cs): the browser for full access,
+    /// the in-app window for limited access, as AppShared.RedirectToCargo does.
+    /// </summary>
+    internal static class ITS_New_UC_ALL
+    {
+        internal static class Access_MethodName
+        {
+            internal const AppShared.SiteAccess Default = AppShared.SiteAccess.Full;
+            internal const AppShared.SiteAccess Ex1_WBC = AppShared.SiteAccess.Limited;
+        }
+    }
+
+    /// <summary>Themes of the group menu colours (ITSBooking.77.cs), numbered as AppShared.Theme.</summary>
+    internal static class Access_MethodName
+    {
+        internal enum Themes_Base_Color { _WhiteSmoke = 15, _Green = 11, _Sky_Blue = 1 }
+    }
+
+    /// <summary>The booking lookup of a new booking (ITSBooking.77.cs): a plain PNR lookup.</summary>
+    internal static class ITS_Booking_Mode
+    {
+        internal const int New_Booking = 0;
+    }
+
+    /// <summary>Payment kinds of the payment list (ITSBooking.77.cs).</summary>
+    internal enum PayType { Cash = 1 }
+
+    /// <summary>Row selection of the passenger grid (ITSBooking.95.cs).</summary>
+    internal enum GridSelectModes { SingleRow = 0, MultipleRows = 1 }
+
+    /// <summary>
+    /// The route time list of the booking window (ITSBooking.98.cs): a combo that also gives the
+    /// chosen route time and holds the journey date it lists.
+    /// </summary>
+    public class RouteTimeComboBox : System.Windows.Forms.ComboBox
+    {
+        public int RT_RouteTimeID => AppShared.ConvertToInt32(SelectedValue);
+
+        public System.DateTime DTJourneyDate { get; set; }
+    }
+}
+
+namespace TelsaRio
+{
+    /// <summary>
+    /// Columns of the pickup and drop status rows shown in the tooltips of ITSBooking.99.cs (that
+    /// file names them WebClient.*), and the route filter they are found by.
+    /// </summary>
+    internal static class StatusColumns
+    {
+        internal const string RouteID = "RouteID = ";
+        internal const string StatusName = "StatusName";
+        internal const string StatusDesc = "StatusDesc";
+        internal const string CreatedByName = "CreatedByName";
+    }
+}
+
+namespace TelsaRio
+{
+    /// <summary>Column of the booking rows that holds the PNR's status (ITSBooking.85.cs).</summary>
+    internal static class Definitions
+    {
+        internal const string clmnPNROStatus = "JM_StatusIDBook";
+    }
+}

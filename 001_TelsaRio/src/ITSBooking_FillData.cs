@@ -141,7 +141,7 @@ public partial class ITSBooking : Form
         cd9cec4724659581382a4e881eaa0e91a = ITSCrypto.DecryptInt(107694) != 0;
         c7e25204b6abc17b16a6bea382495dc94.Font = new Font(ITSStrings.Get(9606), ITSCrypto.DecryptFloat(107698), (FontStyle)ITSCrypto.DecryptInt(107702));
         c7e25204b6abc17b16a6bea382495dc94.ForeColor = Color.Red;
-        c8a225f3ddfe56e7fee073c5d3f0c3c9d.Image = ITSResources.waiting;
+        c8a225f3ddfe56e7fee073c5d3f0c3c9d.Image = Properties.Resources.waiting;
         try
         {
 

@@ -79,7 +79,7 @@ namespace TelsaRio
                         // Company, branch, booking type, agent type and wallet order number come
                         // from the booking row. The booking company is the session company, so the
                         // modify rules see both sides.
-                        if (!ModifyCheck(PropSaveTicket))
+                        if (!MasterTripMinBeforeBookingCheck(PropSaveTicket))
                         {
                             if (blnSkipRefresh)
                             {
@@ -95,7 +95,7 @@ namespace TelsaRio
                         bool AllowModifyCharge = false;
                         // The allow flag comes back through ref and is stored on the ticket before
                         // the result is tested. It is recorded even when the check fails.
-                        bool blnModifyCharge = CheckModifyCharges(PropSaveTicket, PropModifyData, ref AllowModifyCharge);
+                        bool blnModifyCharge = RouteTimeMinBeforeBookingCheck(PropSaveTicket, PropModifyData, ref AllowModifyCharge);
                         PropSaveTicket.OS_AllowModifyCharge = AllowModifyCharge;
                         if (!blnModifyCharge)
                         {

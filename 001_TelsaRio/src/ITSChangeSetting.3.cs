@@ -23,47 +23,47 @@ namespace TelsaRio
 			// unchanged.
 			if (this.cb1b12a8d6e9af16c42f13a92cdf5275d.SelectedIndex == 0)
 			{
-				SyteVel.ThemeID = AppShared.Theme.ThemeDefault;
+				SyteVel.ThemeID = (int)AppShared.Theme.ThemeDefault;
 			}
 			if (this.cb1b12a8d6e9af16c42f13a92cdf5275d.SelectedIndex == 1)
 			{
-				SyteVel.ThemeID = AppShared.Theme.ThemeHalloween;
+				SyteVel.ThemeID = (int)AppShared.Theme.ThemeHalloween;
 			}
 			if (this.cb1b12a8d6e9af16c42f13a92cdf5275d.SelectedIndex == 2)
 			{
-				SyteVel.ThemeID = AppShared.Theme.ThemePongal;
+				SyteVel.ThemeID = (int)AppShared.Theme.ThemePongal;
 			}
 			if (this.cb1b12a8d6e9af16c42f13a92cdf5275d.SelectedIndex == 3)
 			{
-				SyteVel.ThemeID = AppShared.Theme.ThemeNewYear;
+				SyteVel.ThemeID = (int)AppShared.Theme.ThemeNewYear;
 			}
 			if (this.cb1b12a8d6e9af16c42f13a92cdf5275d.SelectedIndex == 4)
 			{
-				SyteVel.ThemeID = AppShared.Theme.ThemeValientsDay;
+				SyteVel.ThemeID = (int)AppShared.Theme.ThemeValientsDay;
 			}
 			if (this.cb1b12a8d6e9af16c42f13a92cdf5275d.SelectedIndex == 5)
 			{
-				SyteVel.ThemeID = AppShared.Theme.ThemeIndependenceDay;
+				SyteVel.ThemeID = (int)AppShared.Theme.ThemeIndependenceDay;
 			}
 			if (this.cb1b12a8d6e9af16c42f13a92cdf5275d.SelectedIndex == 6)
 			{
-				SyteVel.ThemeID = AppShared.Theme.ThemeChristmas;
+				SyteVel.ThemeID = (int)AppShared.Theme.ThemeChristmas;
 			}
 			if (this.cb1b12a8d6e9af16c42f13a92cdf5275d.SelectedIndex == 7)
 			{
-				SyteVel.ThemeID = AppShared.Theme.ThemeIslam;
+				SyteVel.ThemeID = (int)AppShared.Theme.ThemeIslam;
 			}
 			if (this.cb1b12a8d6e9af16c42f13a92cdf5275d.SelectedIndex == 8)
 			{
-				SyteVel.ThemeID = AppShared.Theme.ThemeBlue;
+				SyteVel.ThemeID = (int)AppShared.Theme.ThemeBlue;
 			}
 			if (this.cb1b12a8d6e9af16c42f13a92cdf5275d.SelectedIndex == 9)
 			{
-				SyteVel.ThemeID = AppShared.Theme.ThemeSprit_Of_tn;
+				SyteVel.ThemeID = (int)AppShared.Theme.ThemeSprit_Of_tn;
 			}
 			if (this.cb1b12a8d6e9af16c42f13a92cdf5275d.SelectedIndex == 10)
 			{
-				SyteVel.ThemeID = AppShared.Theme.ThemeMayday;
+				SyteVel.ThemeID = (int)AppShared.Theme.ThemeMayday;
 			}
 			// SelectedValue is converted rather than the index, so the booking type comes from the
 			// value bound to each item, not its position.

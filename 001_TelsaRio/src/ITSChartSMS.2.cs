@@ -55,7 +55,7 @@ namespace TelsaRio
 
                 if (c1152e6b26b66cda8887edc7f6d61f3a8.Checked)
                 {
-                    if ((ZalviRen.Show("\r\nAs chart is already released, sending only additional passengers will be affected to bus driver. Are you sure you want to send SMS?? ", "", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == System.Windows.Forms.DialogResult.No)) 
+                    if ((ZalviRen.Show("\r\nAs chart is already released, sending only additional passengers will be affected to bus driver. Are you sure you want to send SMS?? ", "", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)) 
                     {
                             Close();
                             return;
@@ -64,7 +64,7 @@ namespace TelsaRio
 
                 if (c8ff56eb280bd61e593ccc7bb3efb266b.Checked)
                 {
-                    if ((ZalviRen.Show("Are you sure you want to send the SMS to the selected passengers?", "", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == System.Windows.Forms.DialogResult.No)) 
+                    if ((ZalviRen.Show("Are you sure you want to send the SMS to the selected passengers?", "", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)) 
                     {
                             Close();
                             return;
@@ -103,7 +103,7 @@ namespace TelsaRio
 
                 if (!(c8ff56eb280bd61e593ccc7bb3efb266b.Checked) && !(c1152e6b26b66cda8887edc7f6d61f3a8.Checked))
                 {
-                    if ((ZalviRen.Show("Are you sure you want to send SMS?", "", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == System.Windows.Forms.DialogResult.No)) 
+                    if ((ZalviRen.Show("Are you sure you want to send SMS?", "", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)) 
                     {
                             Close();
                             return;

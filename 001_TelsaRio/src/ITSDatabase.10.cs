@@ -43,34 +43,34 @@ namespace TelsaRio
                     switch (AppShared.ConvertToInt32(dr["ThemeID"]))
                     {
                         case 0:
-                            SyteVel.ThemeID = AppShared.Theme.OXYGEN_BLUE;
+                            SyteVel.ThemeID = (int)AppShared.Theme.OXYGEN_BLUE;
                             break;
                         case 1:
-                            SyteVel.ThemeID = AppShared.Theme.BLACK_CURVE;
+                            SyteVel.ThemeID = (int)AppShared.Theme.BLACK_CURVE;
                             break;
                         case 2:
-                            SyteVel.ThemeID = AppShared.Theme.VISTA_BLUE;
+                            SyteVel.ThemeID = (int)AppShared.Theme.VISTA_BLUE;
                             break;
                         case 3:
-                            SyteVel.ThemeID = AppShared.Theme.AERO_PINK;
+                            SyteVel.ThemeID = (int)AppShared.Theme.AERO_PINK;
                             break;
                         case 4:
-                            SyteVel.ThemeID = AppShared.Theme.VISTA_PINK;
+                            SyteVel.ThemeID = (int)AppShared.Theme.VISTA_PINK;
                             break;
                         case 5:
-                            SyteVel.ThemeID = AppShared.Theme.AERO_BLUE;
+                            SyteVel.ThemeID = (int)AppShared.Theme.AERO_BLUE;
                             break;
                         case 6:
-                            SyteVel.ThemeID = AppShared.Theme.MOSAIC;
+                            SyteVel.ThemeID = (int)AppShared.Theme.MOSAIC;
                             break;
                         case 7:
-                            SyteVel.ThemeID = AppShared.Theme.BLACKHOLE;
+                            SyteVel.ThemeID = (int)AppShared.Theme.BLACKHOLE;
                             break;
                         case 8:
-                            SyteVel.ThemeID = AppShared.Theme.DEBAIN_PINK;
+                            SyteVel.ThemeID = (int)AppShared.Theme.DEBAIN_PINK;
                             break;
                         case 9:
-                            SyteVel.ThemeID = AppShared.Theme.CURVE_BLUE;
+                            SyteVel.ThemeID = (int)AppShared.Theme.CURVE_BLUE;
                             break;
                     }
 

@@ -137,9 +137,11 @@ namespace TelsaRio
 
                             AddInParameter(_sqlcmd, "@CM_CompanyId", AppShared.Company_Id_Session);
 
-                            AddInParameter(_sqlcmd, "@FromCityID", AppShared.Branch_Id);
+                            AddInParameter(_sqlcmd, "@FromCityID", AppShared.Branch_CityId);
 
-                            AddInParameter(_sqlcmd, "@ToCityID", SqlDbType.Int, AppShared.Branch_User_Id);
+                            AddInParameter(_sqlcmd, "@ToCityID", SqlDbType.Int, AppShared.Branch_CityId);
+
+                            AddInParameter(_sqlcmd, "@BUM_BranchUserId", SqlDbType.Int, AppShared.Branch_User_Id);
 
                             _datatable = GetDataTable(_sqlcmd, out _retry);
                             // Same one-retry limit as the delete. On the retry pass, _datatable is

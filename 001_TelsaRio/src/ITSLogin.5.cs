@@ -326,7 +326,6 @@ namespace TelsaRio
             ITSDatabase.DecryptFileToDataTable();
         }
 
-#if OUTDUP // repeat of the fuller CompleteLogin in ITSLogin.6.cs
         /// <summary>
         /// Does the same steps as the route worker's completion handler, for the path that finishes
         /// sign-in without waiting on that worker.
@@ -338,7 +337,6 @@ namespace TelsaRio
             this.cf1069a2e5e09d7cfdff425922e5b7555.Visible = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215114) != 0;
             this.c797232e4a5489eef25056971d7ee3193();
         }
-#endif
 
         private void ResetCompanyList()
         {

@@ -9,6 +9,7 @@ namespace TelsaRio
 {
     public partial class ITSLogin : Form
     {
+#if OUTDUP // builds its filters from hidden values ("" + id is no filter and throws); the plain copy in ITSLogin.5.cs is built
         private void CompleteLogin()
         {
             c3e3bc090cffd0cbf6e956bde2b6657fe.Enabled = AppShared.string_To_Int32("txtpassword:enabled") != 0;
@@ -136,6 +137,7 @@ namespace TelsaRio
                 c5d2ed78755526578ebeff0a90022039e.Start();
             }
         }
+#endif
         private void lnkDownloadData_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             string TargerURL = AppShared.DomainName + AppShared.ITS_TabDelimitedChr("l:7tE+t}l");

@@ -14,7 +14,7 @@ namespace TelsaRio
 
         // The end of a login checked by cmdLogin_Click: remember me is saved (or dropped) in the
         // file Page_Load reads at the next start, the user's rights load in the background, and
-        // CompleteLogin records the login and goes on to the booking window.
+        // CompleteLogin goes on to the booking window.
         private void Cargo_login()
         {
             string fileName = AppDomain.CurrentDomain.BaseDirectory + AppShared.FNAME;

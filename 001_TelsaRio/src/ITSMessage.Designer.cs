@@ -329,7 +329,8 @@ namespace TelsaRio
             this.lblDocTypeName = new Label();
             this.lblHKID_EC = new Label();
             this.lblBoardingDateTime = new Label();
-            foreach (Label label in new Label[] { this.lblInputDateTime, this.LblInputNumb, this.lblHKID, this.lblReservedNo, this.lblInputTime, this.lblDocTypeName, this.lblHKID_EC, this.lblBoardingDateTime })
+            this.label2 = new Label();
+            foreach (Label label in new Label[] { this.label2, this.lblInputDateTime, this.LblInputNumb, this.lblHKID, this.lblReservedNo, this.lblInputTime, this.lblDocTypeName, this.lblHKID_EC, this.lblBoardingDateTime })
             {
                 label.Visible = false;
                 this.panRightTop.Controls.Add(label);

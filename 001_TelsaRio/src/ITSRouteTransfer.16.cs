@@ -305,7 +305,7 @@ namespace TelsaRio
 
             try
             {
-                cced1e18abf07dc978b5f5d2ab5c41b9a(
+                LoadRouteTimingsCombo(
                   AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue),
                   AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue),
                   AppShared.ConvertToInt32(cdd81f172f9d8f023cc29f1d0e05ada7b.SelectedValue),

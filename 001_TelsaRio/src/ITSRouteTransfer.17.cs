@@ -114,7 +114,7 @@ namespace TelsaRio
                         ITSRouteTransferFilter frmFilter = new ITSRouteTransferFilter();
                         DialogResult result = frmFilter.ShowDialog();
 
-                        FetchTransferRouteReport();
+                        lnkView_LinkClicked(frmFilter, null);
                     }
                     catch
                     {

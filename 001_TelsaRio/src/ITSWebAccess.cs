@@ -5,33 +5,27 @@ using TelsaRio.Class.Properties;
 namespace TelsaRio
 {
     /// <summary>
-    /// The in-app web window for users with limited site access: it opens the agent page of the
-    /// operator's site for the route and time of the booking window.
+    /// The in-app window for the operator's web pages (UserRightsGA.SiteAccess Limited): it shows the
+    /// agent page of the route the booking window is on.
     /// </summary>
     public class ITSWebAccess : Form
     {
-        private PROP_CurBookingVars objCurrentROUTE;
+        private readonly PROP_CurBookingVars objCurrentROUTE;
+        private readonly WebBrowser webBrowser;
 
-        public ITSWebAccess(PROP_CurBookingVars objRoute)
+        public ITSWebAccess(PROP_CurBookingVars paraCurrentROUTE)
         {
-            objCurrentROUTE = objRoute;
-            Text = "Web Access";
+            objCurrentROUTE = paraCurrentROUTE;
+            webBrowser = new WebBrowser { Dock = DockStyle.Fill, ScriptErrorsSuppressed = true };
+            Controls.Add(webBrowser);
+            Text = AppShared.MessageTitle;
             WindowState = FormWindowState.Maximized;
-            Load += new EventHandler(ITSWebAccess_Load);
+            Load += ITSWebAccess_Load;
         }
 
         private void ITSWebAccess_Load(object sender, EventArgs e)
         {
-            try
-            {
-                WebBrowser wbAccess = new WebBrowser { Dock = DockStyle.Fill, ScriptErrorsSuppressed = true };
-                Controls.Add(wbAccess);
-                wbAccess.Navigate(AppShared.DomainName + "/agent/default.aspx?param=c" + AppShared.Company_Id_Session + "_r" + AppShared.RegistrationID + "_ro" + objCurrentROUTE.RM_RouteID + "_rt" + objCurrentROUTE.RT_RouteTimeID);
-            }
-            catch (Exception ex)
-            {
-                AppShared.SetErrorLog("ITSWebAccess_Load " + ex.ToString());
-            }
+            webBrowser.Navigate(AppShared.DomainName + "/agent/default.aspx?ro" + objCurrentROUTE.RM_RouteID + "_rt" + objCurrentROUTE.RT_RouteTimeID);
         }
     }
 }

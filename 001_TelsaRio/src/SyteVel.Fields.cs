@@ -9,7 +9,7 @@ namespace TelsaRio
     /// </summary>
     public static partial class SyteVel
     {
-        public static System.Data.DataRow BranchRow = null;
+        public static System.Data.DataRow BranchRow = default;
         public static int ButtonFontSize = IntSetting("ButtonFontSize", 0);
         public static Color ChartColorCodeColor2 = Color.LightGreen;
         public static Color ChartColorCodeColor3 = Color.LightPink;
@@ -213,9 +213,9 @@ namespace TelsaRio
         public static int SummaryWarningTextAlign = IntSetting("SummaryWarningTextAlign", 0);
         public static bool SummaryWarningVisible = BoolSetting("SummaryWarningVisible", false);
         public static int SummaryWarningWidth = IntSetting("SummaryWarningWidth", 0);
-        public static AppShared.Theme THEEM_Dorrivo_City_Black = default;
-        public static AppShared.Theme THEEM_Lorvavan_Person_Dark_Blue = default;
-        public static AppShared.Theme THEEM_Meldenix_Blue = default;
+        public static int THEEM_Dorrivo_City_Black = IntSetting("THEEM_Dorrivo_City_Black", 0);
+        public static int THEEM_Lorvavan_Person_Dark_Blue = IntSetting("THEEM_Lorvavan_Person_Dark_Blue", 0);
+        public static int THEEM_Meldenix_Blue = IntSetting("THEEM_Meldenix_Blue", 0);
         public static string Tahoma = TextSetting("Tahoma", "Tahoma");
         public static float theFontSize = FloatSetting("theFontSize", 0F);
         public static int theFontStyle = IntSetting("theFontStyle", 0);

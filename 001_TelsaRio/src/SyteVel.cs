@@ -21,7 +21,7 @@ namespace TelsaRio
         {
             // The stored value is cast straight to the enum without a range check, so an integer
             // with no named member is kept as it is rather than rejected.
-            ThemeID = (AppShared.Theme) PublicExeSetting.GetExeSetting("Theme", 1);
+            ThemeID = Convert.ToInt32(PublicExeSetting.GetExeSetting("Theme", 1));
             DateSet = (AppShared.BookingDate) PublicExeSetting.GetExeSetting("DateSet", 2);
 
             PrintReport = (AppShared.PrintReport) PublicExeSetting.GetExeSetting("PrintReport", 1);
@@ -206,7 +206,7 @@ namespace TelsaRio
         /// The fields below are public and not readonly, so any assignment changes the value for
         /// every later reader in the process. They have no locking.
         /// </summary>
-        public static Theme ThemeID;
+        public static int ThemeID;
         public static BookingDate DateSet;
         public static PrintReport PrintReport;
         public static int DefaultBookingType;

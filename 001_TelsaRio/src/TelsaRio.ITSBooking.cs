@@ -1,4 +1,3 @@
-using CrystalDecisions.Shared;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -193,15 +192,15 @@ namespace TelsaRio
                 // type while the label is hidden.
                 CallingCompanyBranch.CAM_IsOnline = AppShared.AgentType.New;
 
-                if (SyteVel.ThemeID == AppShared.Theme.Atlas)
+                if (SyteVel.ThemeID == (int)AppShared.Theme.Atlas)
                 {
                     lblIsOnline.ForeColor = System.Drawing.Color.Maroon;
                 }
-                else if (SyteVel.ThemeID == AppShared.Theme.Extreme)
+                else if (SyteVel.ThemeID == (int)AppShared.Theme.Extreme)
                 {
                     lblIsOnline.ForeColor = System.Drawing.Color.Magenta;
                 }
-                else if (SyteVel.ThemeID == AppShared.Theme.Professional)
+                else if (SyteVel.ThemeID == (int)AppShared.Theme.Professional)
                 {
                     lblIsOnline.ForeColor = System.Drawing.Color.Maroon;
                 }

@@ -21,7 +21,10 @@ namespace TelsaRio
             YesAndPrint,
             YesAndPrintNo,
             Retry,
-            QR
+            QR,
+            None,
+            noButton2,
+            noButton3
         }
 
         /// <summary>
@@ -56,7 +59,11 @@ namespace TelsaRio
             ContinueAbort,
             ContinueCancel,
             AbortRetry,
-            AbortIgnore
+            AbortIgnore,
+            yes,
+            yesno1,
+            yesno2,
+            yesno3
         }
 
         public enum MessageDefaultButton

@@ -94,40 +94,40 @@ namespace TelsaRio
         /// </summary>
         private void SetTheme()
         {
-            if (SyteVel.ThemeID == AppShared.Theme.Default)
+            if (SyteVel.ThemeID == (int)AppShared.Theme.Default)
             {
                 this.BackColor = HexReader("#015518");
                 label8.ForeColor = Color.Yellow;
                 btnOk.BackColor = AppShared.SearchBackColor;
                 btnOk.ForeColor = Color.White;
             }
-            else if (SyteVel.ThemeID == AppShared.Theme.Orange)
+            else if (SyteVel.ThemeID == (int)AppShared.Theme.Orange)
             {
                 this.BackColor = HexReader("#ff7700");
                 label8.ForeColor = Color.GreenYellow;
                 btnOk.BackColor = Color.Black;
                 btnOk.ForeColor = Color.White;
             }
-            else if (SyteVel.ThemeID == AppShared.Theme.Pink)
+            else if (SyteVel.ThemeID == (int)AppShared.Theme.Pink)
             {
                 this.BackColor = HexReader("#b8266d");
                 label8.ForeColor = Color.Yellow;
                 btnOk.BackColor = AppShared.SearchBackColor;
                 btnOk.ForeColor = Color.White;
             }
-            else if (SyteVel.ThemeID == AppShared.Theme.Gold)
+            else if (SyteVel.ThemeID == (int)AppShared.Theme.Gold)
             {
                 this.BackColor = AppShared.SearchBackColor;
                 label8.ForeColor = HexReader("#3C3C3C");
                 btnOk.BackColor = AppShared.SearchBackColor;
                 btnOk.ForeColor = Color.Black;
             }
-            else if (SyteVel.ThemeID == AppShared.Theme.Silver ||
-               SyteVel.ThemeID == AppShared.Theme.ChampagneGold ||
-               SyteVel.ThemeID == AppShared.Theme.RoseGold ||
-               SyteVel.ThemeID == AppShared.Theme.RoyalGold ||
-               SyteVel.ThemeID == AppShared.Theme.ConfidenceBlue ||
-               SyteVel.ThemeID == AppShared.Theme.SliverTrio)
+            else if (SyteVel.ThemeID == (int)AppShared.Theme.Silver ||
+               SyteVel.ThemeID == (int)AppShared.Theme.ChampagneGold ||
+               SyteVel.ThemeID == (int)AppShared.Theme.RoseGold ||
+               SyteVel.ThemeID == (int)AppShared.Theme.RoyalGold ||
+               SyteVel.ThemeID == (int)AppShared.Theme.ConfidenceBlue ||
+               SyteVel.ThemeID == (int)AppShared.Theme.SliverTrio)
             {
                 this.BackColor = AppShared.SearchBackColor;
                 label8.ForeColor = HexReader("#3C3C3C");

@@ -18,10 +18,19 @@ WHERE c.CM_Status = 1 AND b.BM_Status = 1
 ORDER BY r.PCRM_PCRegistrationID;
 
 -- PROCEDURE sp_VerifyLogin_V4_All(@BM_BranchID, @UserName, @Password, @CM_CompanyID)
+INSERT INTO tblLoginOTP (BUM_BranchUserID, LO_OTP, LO_CreatedOn)
+SELECT u.BUM_BranchUserID, printf('%06d', abs(random()) % 1000000), datetime('now', 'localtime')
+FROM tblBranchUserMaster u
+WHERE u.CM_CompanyID = @CM_CompanyID AND u.BUM_Status = 1 AND u.BUM_OTPType IN (1, 2)
+  AND upper(u.BUM_UserName) = upper(@UserName) AND u.BUM_Password = @Password;
 SELECT u.BUM_BranchUserID AS BranchUserId, u.BUM_FullName AS FullName, u.BUM_UserGroupName AS UserGroupName,
        b.BM_BranchID AS branchId, b.BM_BranchName AS BranchName, b.BM_BranchCode AS BranchCode,
-       b.BM_CityID AS cityId, c.CM_CompanyName AS CompanyName, b.BM_EmailAddress AS EmailAddress,
-       '' AS Emailformat, u.BUM_OTPType AS OTPType, '' AS SecretCode, '' AS LoginAPI,
+       b.BM_CityID AS cityId, c.CM_CompanyName AS CompanyName,
+       CASE WHEN u.BUM_EmailAddress <> '' THEN u.BUM_EmailAddress ELSE b.BM_EmailAddress END AS EmailAddress,
+       CASE WHEN u.BUM_OTPType IN (1, 2) THEN (SELECT LO_OTP FROM tblLoginOTP o WHERE o.BUM_BranchUserID = u.BUM_BranchUserID
+                                               ORDER BY o.rowid DESC LIMIT 1) ELSE '' END AS Emailformat,
+       u.BUM_OTPType AS OTPType, '' AS SecretCode,
+       (SELECT AV_LoginAPI FROM tblAppVersion v WHERE v.CM_CompanyID = u.CM_CompanyID) AS LoginAPI,
        b.BM_PhoneInCust, b.BM_IsPrepaid AS branchIsPrepaid, u.BUM_PasswordChangedOn AS completed_on,
        b.BM_PrintBranchTicket, b.BM_StoreReceiptOnLocalPC, b.BM_ShowParcelDetail,
        b.BM_IsAskReprintReason, b.BM_IsAskModifyReason, b.BM_IsAskCancelReason,
@@ -32,8 +41,13 @@ JOIN tblBranchMaster b ON b.BM_BranchID = u.BM_BranchID
 JOIN tblCompanyMaster c ON c.CM_CompanyID = u.CM_CompanyID
 WHERE u.CM_CompanyID = @CM_CompanyID AND u.BUM_Status = 1
   AND upper(u.BUM_UserName) = upper(@UserName) AND u.BUM_Password = @Password;
--- Pop-up notes shown after the login (none are kept).
-SELECT '' AS REMARKS, '' AS REMARKS2 WHERE 0;
+-- Pop-up notes shown after the login.
+SELECT REMARKS, REMARKS2 FROM tblPopUp WHERE CM_CompanyID = @CM_CompanyID AND PU_Active = 1;
+
+-- PROCEDURE admin_Signin(@UserName, @Password)
+SELECT UM_UserID, UM_UserID AS Admin_User_Id, UM_UserID AS UserId, UM_UserID AS USER_ID, UM_UserName AS LoginId,
+       UM_UserName AS SecUser, UM_Password AS SecPass
+FROM tblAdminUser WHERE UM_Status = 1 AND upper(UM_UserName) = upper(@UserName) AND UM_Password = @Password;
 
 -- PROCEDURE USP_CheckForAppLatestVersion(@CM_CompanyID, @BM_BranchID_Session, @BUM_BranchUserID_Session, @AM_RegistrationID, @AM_AssemblyInfo, @PCRM_OSName, @PCRM_OSDescription, @PCRM_OSArch, @PCRM_Cores, @PCRM_PhysicalMemory)
 UPDATE tblPCRegistration SET PCRM_OSName = @PCRM_OSName, PCRM_OSDescription = @PCRM_OSDescription,
@@ -46,9 +60,11 @@ SELECT AV_Version AS LatestVersion, AV_URLName AS URLName, AV_EncKey AS EncKey, 
        AV_RemotePayment_PlatformType AS RemotePayment_PlatformType, AV_Token_Required AS Token_Required
 FROM tblAppVersion WHERE CM_CompanyID = @CM_CompanyID;
 
+-- PROCEDURE Sp_Fetch_Download_Url(@CM_CompanyID)
+SELECT AUID, Url, FileName FROM tblDownloadUrl WHERE CM_CompanyID = @CM_CompanyID ORDER BY AUID;
+
 -- PROCEDURE sp_getDeskAppUser_Password(@CM_CompanyID)
--- The desktop application's own database login is not kept here: no row.
-SELECT '' AS UM_User_Id, '' AS UM_User_Password WHERE 0;
+SELECT UM_User_Id, UM_User_Password FROM tblDeskAppUser WHERE CM_CompanyID = @CM_CompanyID;
 
 -- PROCEDURE FillBranchMaster(@CM_CompanyId, @BUM_BranchUserId, @BM_BranchId)
 SELECT b.BM_BranchID AS BM_BranchId, b.BM_BranchName, b.BM_BranchCode, b.BM_CityID, c.CM_CompanyID AS CM_Id_Pk,
@@ -78,9 +94,8 @@ WHERE r.CM_CompanyId = @CM_CompanyId AND r.RM_Status = 1 AND t.RT_Status = 1
 ORDER BY r.RM_RouteId, t.RT_Time, p.RTPD_Minutes;
 
 -- PROCEDURE FillRouteTimePickupDrop_Log(@CM_CompanyId, @BM_BranchId)
--- Changes to the pickup points since the last load (none are logged).
-SELECT p.RTPD_RouteTimePickupDropId, t.RT_RouteTimeId FROM tblRouteTimePickupDrop p
-JOIN tblRouteTime t ON t.RT_RouteTimeId = p.RT_RouteTimeId WHERE 0;
+-- Changes to the pickup points since the program loaded them.
+SELECT RTPD_RouteTimePickupDropId, RT_RouteTimeId, RTPDL_ChangedOn FROM tblRouteTimePickupDropLog WHERE CM_CompanyId = @CM_CompanyId;
 
 -- FUNCTION BPMUtCheckDefaultCompanyForUser(@CM_CompanyID, @BUM_BranchUserID, @BM_BranchID)
 SELECT coalesce((SELECT BUM_UseXmlData FROM tblBranchUserMaster
@@ -98,17 +113,17 @@ WHERE r.CM_CompanyId = @Company_ID AND r.RM_Status = 1 AND t.RT_Status = 1 ORDER
 -- 1: where the program keeps its data
 SELECT BUM_UseXmlData AS XmlSourceMemory FROM tblBranchUserMaster WHERE BUM_BranchUserID = @UserID;
 -- 2: bus numbers
-SELECT '' AS BusNumber WHERE 0;
+SELECT BusNumber FROM tblBusNumber WHERE CM_CompanyID = @Company_ID;
 -- 3: the exe's default settings
-SELECT 0 AS BookingDate, 1 AS BookingType, 1 AS IsShowCalender, '' AS PhoneChara, 10 AS PhoneValidation,
-       0 AS PrintType, 0 AS RoutePopUp, 0 AS ThemeID, 1 AS ToolTip;
+SELECT BookingDate, BookingType, IsShowCalender, PhoneChara, PhoneValidation, PrintType, RoutePopUp, ThemeID, ToolTip
+FROM tblExeSetting WHERE CM_CompanyID = @Company_ID;
 -- 4: user rights
 SELECT BUM_BranchUserID, BUM_UserGroupName FROM tblBranchUserMaster WHERE BUM_BranchUserID = @UserID;
 -- 5: agents
-SELECT 0 AS CAM_AgentID, '' AS CAM_AgentName WHERE 0;
+SELECT CAM_AgentID, CAM_AgentName, BM_BranchID, CAM_IsOnline FROM tblAgent WHERE CM_CompanyID = @Company_ID AND CAM_Status = 1;
 -- 6, 7: company and ITS marquee
-SELECT '' AS MarqueeText WHERE 0;
-SELECT '' AS MarqueeText WHERE 0;
+SELECT MarqueeText FROM tblMarquee WHERE CM_CompanyID = @Company_ID AND MQ_IsITS = 0;
+SELECT MarqueeText FROM tblMarquee WHERE MQ_IsITS = 1;
 -- 8: branches
 SELECT BM_BranchID AS Branch_ID, BM_BranchName AS Branch_Name, BM_BranchCode AS Branch_Code, BM_CityID AS City_ID,
        BM_AutoDeletePHHour AS _DurationHourToDeletePhoneHoldBooking,
@@ -122,53 +137,61 @@ FROM tblBranchMaster WHERE CM_CompanyID = @Company_ID AND BM_Status = 1;
 SELECT GT_GuestTypeID, GT_GuestTypeName FROM tblGuestType;
 -- 10: bus arrangements
 SELECT BAM_ArrangementID, BAM_ArrangementName, BAM_TotalSeats, BT_BusTypeId FROM tblBusArrangement;
--- 11, 12: booking types, and the other booking types
-SELECT BTM_BookingTypeID, BTM_BookingTypeName FROM tblBookingType WHERE BTM_IsOther = 0;
-SELECT BTM_BookingTypeID, BTM_BookingTypeName FROM tblBookingType WHERE BTM_IsOther = 1;
+-- 11, 12: booking types with the chart's colour settings, and the other booking types
+SELECT BTM_BookingTypeID AS BTM_ID, BTM_BookingTypeName AS name, CAST(BTM_BookingTypeID AS TEXT) AS value,
+       BTM_BookBy AS bookBy, BTM_ValidField AS validField, BTM_Color, BTM_IsOther AS BookingType_Other,
+       BTM_OwnSchedule AS OwnSchedule_BookingType
+FROM tblBookingType WHERE BTM_IsOther = 0
+UNION ALL SELECT NULL, name, value, '', '', NULL, 0, 0 FROM tblChartSetting;
+SELECT BTM_BookingTypeID AS BTM_ID, BTM_BookingTypeName AS name, CAST(BTM_BookingTypeID AS TEXT) AS value,
+       BTM_BookBy AS bookBy, BTM_ValidField AS validField, BTM_Color, BTM_IsOther AS BookingType_Other,
+       BTM_OwnSchedule AS OwnSchedule_BookingType
+FROM tblBookingType WHERE BTM_IsOther = 1;
 -- 13: branch users
 SELECT BUM_BranchUserID, BUM_FullName, BM_BranchID FROM tblBranchUserMaster WHERE CM_CompanyID = @Company_ID AND BUM_Status = 1;
 -- 14: stopped bookings
-SELECT 0 AS RT_RouteTimeId, '' AS SB_Date WHERE 0;
+SELECT RT_RouteTimeId, SB_Date FROM tblStopBooking WHERE CM_CompanyID = @Company_ID AND BTM_BookingTypeID IS NULL AND CityID IS NULL;
 -- 15: minutes for route and the exe's settings (rows below 102 leave the defaults)
 SELECT AV_MinutesForRoute AS M4R_WaitMinutes FROM tblAppVersion WHERE CM_CompanyID = @Company_ID;
 -- 16: wallet keys (none)
-SELECT 0 AS WCM_ID, '' AS WCM_CompanyName, '' AS WCD_WalletKey, 0.0 AS WCD_TDRChargesPer WHERE 0;
+SELECT w.WalletID AS WCM_ID, c.CM_CompanyName AS WCM_CompanyName, w.WCD_WalletKey, w.WCD_TDRChargesPer
+FROM tblWallet w JOIN tblCompanyMaster c ON c.CM_CompanyID = w.CM_CompanyID WHERE w.CM_CompanyID = @Company_ID;
 -- 17: extra routes
 SELECT CityID FROM tblMenuExtraSubroutes WHERE CM_CompanyId = @Company_ID AND BUM_BranchUserId = @UserID;
 -- 18: server time
 SELECT datetime('now', 'localtime') AS "ServerDateTime::datetime";
 -- 19 .. 29: static data, remarks types, fare captions, fore colours, phone cancel minutes, hot
 -- routes, routes without fare change, amenities, online wallets, reprint and modify reasons
-SELECT '' AS StaticKey, '' AS StaticValue WHERE 0;
-SELECT 0 AS RemarkTypeID, '' AS RemarkType WHERE 0;
-SELECT 0 AS FareCaptionID, '' AS FareCaption WHERE 0;
-SELECT 0 AS ForeColorID, '' AS ForeColor WHERE 0;
-SELECT 0 AS RM_RouteId, 0 AS PhoneCancelMinute WHERE 0;
-SELECT 0 AS RM_RouteId WHERE 0;
-SELECT 0 AS RM_RouteId WHERE 0;
-SELECT 0 AS AmenityID, '' AS AmenityName WHERE 0;
-SELECT 0 AS WalletID, '' AS WalletName WHERE 0;
-SELECT 0 AS ReasonID, '' AS Reason WHERE 0;
-SELECT 0 AS ReasonID, '' AS Reason WHERE 0;
+SELECT StaticKey, StaticValue FROM tblStaticData;
+SELECT RemarkTypeID, RemarkType FROM tblRemarkType;
+SELECT FareCaptionID, FareCaption FROM tblFareCaption WHERE CM_CompanyID = @Company_ID;
+SELECT ForeColorID, ForeColor FROM tblForeColor WHERE CM_CompanyID = @Company_ID;
+SELECT s.RM_RouteId, s.PhoneCancelMinute FROM tblRouteSetting s JOIN tblRoutemaster r ON r.RM_RouteId = s.RM_RouteId WHERE r.CM_CompanyId = @Company_ID;
+SELECT s.RM_RouteId FROM tblRouteSetting s JOIN tblRoutemaster r ON r.RM_RouteId = s.RM_RouteId WHERE r.CM_CompanyId = @Company_ID AND s.IsHotRoute = 1;
+SELECT s.RM_RouteId FROM tblRouteSetting s JOIN tblRoutemaster r ON r.RM_RouteId = s.RM_RouteId WHERE r.CM_CompanyId = @Company_ID AND s.DoNotAllowFareChange = 1;
+SELECT AM_AmenitiesID, AM_AmenitiesName, AM_Charge FROM tblAmenity WHERE CM_CompanyID = @Company_ID;
+SELECT WalletID, WalletName FROM tblWallet WHERE CM_CompanyID = @Company_ID;
+SELECT ReasonID, Reason FROM tblReason WHERE ReasonType = 1;
+SELECT ReasonID, Reason FROM tblReason WHERE ReasonType = 2;
 -- 30: states
 SELECT tblState_Id, tblState_Name FROM tblStates ORDER BY tblState_Name;
 -- 31 .. 37: cancel reasons, booking types stopped, extra fares, API charges, insurance, bus type
 -- colours, route-time agents
-SELECT 0 AS ReasonID, '' AS Reason WHERE 0;
-SELECT 0 AS BTM_BookingTypeID WHERE 0;
-SELECT 0 AS RT_RouteTimeId, 0.0 AS ExtraFare WHERE 0;
-SELECT 0 AS ChargeID, 0.0 AS Charge WHERE 0;
-SELECT 0 AS RT_RouteTimeId, 0.0 AS InsuranceCharge WHERE 0;
+SELECT ReasonID, Reason FROM tblReason WHERE ReasonType = 3;
+SELECT RT_RouteTimeId, SB_Date, BTM_BookingTypeID FROM tblStopBooking WHERE CM_CompanyID = @Company_ID AND BTM_BookingTypeID IS NOT NULL;
+SELECT RT_RouteTimeId, ExtraFare FROM tblRouteTimeCharge WHERE ExtraFare > 0;
+SELECT ChargeID, Charge FROM tblAPICharge WHERE CM_CompanyID = @Company_ID;
+SELECT RT_RouteTimeId, InsuranceCharge FROM tblRouteTimeCharge WHERE InsuranceCharge > 0;
 SELECT BT_BusTypeId, BT_BusTypeName, BT_ColorCode FROM tblBusType;
-SELECT 0 AS RT_RouteTimeId, 0 AS CAM_AgentID WHERE 0;
+SELECT RT_RouteTimeId, CAM_AgentID FROM tblRouteTimeAgent;
 -- 38: identity proofs
-SELECT 1 AS id, 'Aadhaar Card' AS LicenseName UNION ALL SELECT 2, 'Driving Licence';
+SELECT id, LicenseName FROM tblIDProof;
 -- 39 .. 43: bank card types, sub-companies, versions, stopped sub-routes, inactive sub-routes
-SELECT 0 AS CardTypeID, '' AS CardType WHERE 0;
-SELECT 0 AS SubCompanyID, '' AS SubCompanyName WHERE 0;
+SELECT CardTypeID, CardType FROM tblBankCardType;
+SELECT SubCompanyID, SubCompanyName FROM tblSubCompany WHERE CM_CompanyID = @Company_ID;
 SELECT AV_Version AS Version FROM tblAppVersion WHERE CM_CompanyID = @Company_ID;
-SELECT 0 AS RT_RouteTimeId, 0 AS CityID WHERE 0;
-SELECT 0 AS RT_RouteTimeId, 0 AS CityID WHERE 0;
+SELECT RT_RouteTimeId, SB_Date, CityID FROM tblStopBooking WHERE CM_CompanyID = @Company_ID AND CityID IS NOT NULL;
+SELECT RT_RouteTimeId, CityID FROM tblInactiveSubroute;
 
 -- PROCEDURE sp_InsertLoginHistory(@PCRM_PCRegistrationID, @CM_CompanyID, @BM_BranchID, @UM_UserID, @LH_LoginType, @LH_Remarks, @LH_CreatedBy)
 INSERT INTO tblLoginHistory (PCRM_PCRegistrationID, CM_CompanyID, BM_BranchID, UM_UserID, LH_LoginType, LH_Remarks, LH_CreatedBy, LH_CreatedOn)

@@ -34,6 +34,9 @@ INSERT INTO tblSeatWiseFare VALUES (2, '1', 900, 1), (2, '2', 900, 1);
 CREATE TABLE tblCompanySetting (CM_CompanyID INT, CSS_ID INT, CSS_IsCompressed BIT, CML_Id INT, CML_CompanyLogoName VARCHAR(100));
 INSERT INTO tblCompanySetting VALUES (1, 1, 0, 1, '');
 
+-- Bus days of a company and whether their stop-all booking view has been made.
+CREATE TABLE tblBusDay (BD_BusDayID INT PRIMARY KEY, CM_CompanyID INT, BD_Date DATE, BD_StopAllViewGenerated BIT);
+
 -- PROCEDURE ssp_SER_FetchData(@CM_CompanyID, @CM_CompanyID_BookBy, @JM_JourneyFrom, @JM_JourneyTo, @JM_JourneyStartDate, @JM_JourneyStartTime, @RM_RouteID, @RT_RouteTimeID, @BAM_ArrangementID, @JM_Phone1, @AutoRefresh, @BTM_BookingTypeID, @UM_UserID, @BM_BranchID, @PSI_IsSameDay)
 -- 0: the seats booked on the journey
 SELECT b.JM_PNRNO, b.CD_SeatCode, b.TKTM_TicketStatus, b.TKTM_TicketStatus AS Status,
@@ -60,3 +63,7 @@ FROM tblRouteTimeFare WHERE RT_RouteTimeId = @RT_RouteTimeID;
 SELECT PSS_SeatCode, PSS_Fare, PSS_IsChange FROM tblSeatWiseFare WHERE RT_RouteTimeId = @RT_RouteTimeID;
 -- 2: the company's chart settings
 SELECT CSS_ID, CSS_IsCompressed, CML_Id, CML_CompanyLogoName FROM tblCompanySetting WHERE CM_CompanyID = @CM_CompanyID;
+
+-- TABLE FUNCTION GBPGetNotYetGeneratedStopAllViewDay(@CM_CompanyID)
+SELECT BD_BusDayID FROM tblBusDay
+WHERE CM_CompanyID = @CM_CompanyID AND BD_StopAllViewGenerated = 0 AND BD_Date >= date('now', 'localtime');

@@ -1,6 +1,6 @@
 // Stand-in for SQL Server: the in-memory SQLite database behind the TDS server, made at start from
 // the *.sql files of one folder, read in name order. In each file, what stands before the first
-// procedure is run once at start (tables and seed rows). A procedure is written as
+// procedure or function is run once at start (tables and seed rows). A procedure is written as
 //     -- PROCEDURE name(@a, @b OUTPUT)
 // followed by SQLite statements over its @parameters, each ending with ';', up to the next
 // procedure or the end of the file. Each statement that returns columns gives one result set.
@@ -9,12 +9,18 @@
 //     RETURN expression;        ends the procedure with that return status
 // A scalar function (called as dbo.name(...) in the program's statements) is written as
 //     -- FUNCTION name(@a, @b)
-// followed by one SELECT whose first column of the first row is its value.
+// followed by one SELECT whose first column of the first row is its value. A table-valued
+// function (FROM dbo.name(...) in the program's statements) is written as
+//     -- TABLE FUNCTION name(@a)
+// followed by one SELECT: the call is replaced by that SELECT with the arguments in place of @a.
 // sqldate(x) and sqldatetime(x) read a date as SQL Server converts text to a date ('05-Mar-2024',
 // '2024-03-05 10:00', ...) and give it as 'yyyy-MM-dd' or 'yyyy-MM-dd HH:mm:ss'.
 // A parameter that the caller leaves out is NULL. Parameter names are not case-sensitive.
 // A result column has the type that its table declares (T-SQL type names); a computed column
 // takes its type from its values, or from its name: "Name::datetime" is column Name of type datetime.
+// A SQL batch (or sp_executesql) that is only a procedure's name runs it with the batch's
+// parameters; EXEC name arg, ... runs it with those arguments; any other batch runs as SQLite
+// statements after the few T-SQL forms the program uses are translated (Translate).
 using System.Globalization;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -72,12 +78,15 @@ sealed class Database
     readonly SqliteConnection connection;
     readonly Dictionary<string, Procedure> procedures = new(StringComparer.OrdinalIgnoreCase);
     readonly object gate = new();
+    readonly Dictionary<string, Procedure> tableFunctions = new(StringComparer.OrdinalIgnoreCase);
     TdsSession transactionOwner;
 
-    static readonly Regex ProcedureHeader = new(@"^--\s*(PROCEDURE|FUNCTION)\s+(\w+)\s*\((.*)\)\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase);
+    static readonly Regex ProcedureHeader = new(@"^--\s*(PROCEDURE|FUNCTION|TABLE FUNCTION)\s+(\w+)\s*\((.*)\)\s*$", RegexOptions.Multiline | RegexOptions.IgnoreCase);
     static readonly Regex SetStatement = new(@"^\s*SET\s+(@\w+)\s*=\s*(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
     static readonly Regex ReturnStatement = new(@"^\s*RETURN\b(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
     static readonly Regex ProcedureCall = new(@"^\s*(?:EXEC(?:UTE)?\s+)?((?:\[?\w+\]?\.){0,2}\[?\w+\]?)\s*;?\s*$", RegexOptions.IgnoreCase);
+
+    static readonly Regex ExecCall = new(@"^\s*EXEC(?:UTE)?\s+((?:\[?\w+\]?\.){0,2}\[?\w+\]?)\s+(.+?)\s*;?\s*$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
 
     public int ProcedureCount => procedures.Count;
 
@@ -104,7 +113,9 @@ sealed class Database
                     procedure.Parameters.Add((words[0].ToLowerInvariant(), words.Length > 1 && words[1].StartsWith("OUT", StringComparison.OrdinalIgnoreCase)));
                 }
                 procedure.Statements = Split(text[start..end]);
-                if (headers[i].Groups[1].Value.Equals("FUNCTION", StringComparison.OrdinalIgnoreCase)) AddFunction(procedure);
+                string kind = headers[i].Groups[1].Value.ToUpperInvariant();
+                if (kind == "FUNCTION") AddFunction(procedure);
+                else if (kind == "TABLE FUNCTION") tableFunctions[procedure.Name] = procedure;
                 else procedures[procedure.Name] = procedure;
             }
         }
@@ -197,9 +208,25 @@ sealed class Database
     public Results RunBatch(TdsSession session, string sql, List<Param> parameters)
     {
         sql = Translate(sql).Replace("@@SPID", session.Id.ToString(), StringComparison.OrdinalIgnoreCase);
+        foreach (var function in tableFunctions.Values)
+            sql = Regex.Replace(sql, $@"\b{function.Name}\s*\(([^()]*)\)", m =>
+            {
+                string body = function.Statements[0];
+                string[] args = m.Groups[1].Value.Split(',');
+                for (int i = 0; i < function.Parameters.Count; i++)
+                    body = Regex.Replace(body, Regex.Escape(function.Parameters[i].Name) + @"(?!\w)", i < args.Length ? "(" + args[i].Trim() + ")" : "NULL");
+                return "(" + body + ")";
+            }, RegexOptions.IgnoreCase);
         var call = ProcedureCall.Match(sql);
         if (call.Success && procedures.ContainsKey(BareName(call.Groups[1].Value)))
             return RunProcedure(session, call.Groups[1].Value, parameters);
+        var exec = ExecCall.Match(sql);
+        if (exec.Success && procedures.TryGetValue(BareName(exec.Groups[1].Value), out var target))
+        {
+            var results = RunProcedure(session, target.Name, Arguments(target, exec.Groups[2].Value, parameters));
+            results.Parameters = parameters;
+            return results;
+        }
         lock (gate)
         {
             var results = new Results { Parameters = parameters };
@@ -208,6 +235,38 @@ sealed class Database
             Execute(Split(sql), binds, results, null);
             return results;
         }
+    }
+
+    // EXEC name arg, ...: each argument (a parameter of the batch or a literal) goes to the
+    // procedure's parameter in its place, or to the one it names (@a = ...).
+    List<Param> Arguments(Procedure target, string text, List<Param> parameters)
+    {
+        var given = parameters.ToDictionary(p => p.Name.ToLowerInvariant(), p => p.Value);
+        var args = new List<Param>();
+        var parts = new List<string>();
+        int depth = 0, start = 0;
+        bool quoted = false;
+        for (int i = 0; i <= text.Length; i++)
+        {
+            char c = i < text.Length ? text[i] : ',';
+            if (c == '\'') quoted = !quoted;
+            else if (!quoted && c == '(') depth++;
+            else if (!quoted && c == ')') depth--;
+            else if (!quoted && depth == 0 && c == ',') { parts.Add(text[start..i].Trim()); start = i + 1; }
+        }
+        lock (gate)
+        {
+            for (int i = 0; i < parts.Count; i++)
+            {
+                var named = Regex.Match(parts[i], @"^(@\w+)\s*=\s*(.*)$", RegexOptions.Singleline);
+                string name = named.Success ? named.Groups[1].Value : i < target.Parameters.Count ? target.Parameters[i].Name : null;
+                string expr = named.Success ? named.Groups[2].Value.Trim() : parts[i];
+                if (name == null || expr.Length == 0) continue;
+                object value = given.TryGetValue(expr.ToLowerInvariant(), out object v) ? v : Scalar("SELECT " + expr, given);
+                args.Add(new Param { Name = name, Value = value });
+            }
+        }
+        return args;
     }
 
     public void Transaction(TdsSession session, string what)

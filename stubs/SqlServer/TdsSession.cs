@@ -86,15 +86,25 @@ sealed class TdsSession
                 var (type, message) = ReadMessage();
                 if (message == null) break;
                 var w = new TdsWriter();
-                switch (type)
+                try
                 {
-                    case 0x12: PreLogin(w); break;
-                    case 0x10: Login(new TdsReader(message), w); break;
-                    case 0x01: Batch(new TdsReader(message), w); break;
-                    case 0x03: Rpc(new TdsReader(message), w); break;
-                    case 0x0E: Transaction(new TdsReader(message), w); break;
-                    case 0x06: w.Done(0xFD, DoneAttn, 0, 0); break;
-                    default: Console.WriteLine($"unhandled TDS packet type 0x{type:X2}"); return;
+                    switch (type)
+                    {
+                        case 0x12: PreLogin(w); break;
+                        case 0x10: Login(new TdsReader(message), w); break;
+                        case 0x01: Batch(new TdsReader(message), w); break;
+                        case 0x03: Rpc(new TdsReader(message), w); break;
+                        case 0x0E: Transaction(new TdsReader(message), w); break;
+                        case 0x06: w.Done(0xFD, DoneAttn, 0, 0); break;
+                        default: Console.WriteLine($"unhandled TDS packet type 0x{type:X2}"); return;
+                    }
+                }
+                catch (Exception e) when (e is not IOException)
+                {
+                    // A request the stand-in can't read or answer: an error instead of a half reply.
+                    Console.WriteLine($"request failed: {e}");
+                    w = new TdsWriter();
+                    WriteResults(w, new Results { Error = new SqlError { Number = 50000, Message = e.Message } }, inProc: false);
                 }
                 Send(w);
             }
@@ -238,9 +248,9 @@ sealed class TdsSession
             Results results;
             if (procedure.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
             {
+                // @stmt, then @params (the declarations), then the parameters themselves.
                 string sql = Convert.ToString(parameters[0].Value);
-                var rest = parameters.Skip(parameters.Count > 1 && parameters[1].Name.Length == 0 || parameters.Count > 1 && parameters[1].Name.Equals("@params", StringComparison.OrdinalIgnoreCase) ? 2 : 1).ToList();
-                results = db.RunBatch(this, sql, rest);
+                results = db.RunBatch(this, sql, parameters.Skip(2).ToList());
             }
             else results = db.RunProcedure(this, procedure, parameters);
             WriteResults(w, results, inProc: true);

@@ -21,10 +21,7 @@ namespace A
             AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(EmbeddedResourceResolver.OnAssemblyResolve);
             Assembly executingAssembly = Assembly.GetExecutingAssembly();
             string str = EmbeddedResourceResolver.GetResourceAssemblyName(executingAssembly);
-            // The packed resource assembly is not part of this build: without it resourceAssembly
-            // stays null and OnResourceResolve answers nothing.
-            try { EmbeddedResourceResolver.resourceAssembly = Assembly.Load(str); }
-            catch (FileNotFoundException) { }
+            EmbeddedResourceResolver.resourceAssembly = Assembly.Load(str);
         }
 
         public EmbeddedResourceResolver()
@@ -50,7 +47,7 @@ namespace A
                 // The stream's bytes are transformed before loading, so the raw resource cannot be
                 // loaded as-is.
                 byte[] rawAssembly = cb118b61bcd37c7dac7b3b2a1f1758b22.cef65714812a7b821f9060056218360c7(97L, stream);
-                return rawAssembly == null ? null : Assembly.Load(rawAssembly);
+                return Assembly.Load(rawAssembly);
             }
             return null;
         }

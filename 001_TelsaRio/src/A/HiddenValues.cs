@@ -83,22 +83,16 @@ namespace A
         }
     }
 
+    /// <summary>Hidden strings.</summary>
+    internal static class EncryptedStrings { internal static string Get(int offset) => string.Empty; }
+    /// <summary>Hidden numbers.</summary>
+    internal static class EncryptedNumbers { internal static int Get(int offset) => 0; }
+
     /// <summary>Hidden strings and numbers.</summary>
     internal static class Encoded
     {
         internal static class Texts { internal static string Get(int offset) => string.Empty; }
         internal static class Numbers { internal static int Get(int offset) => 0; }
-    }
-
-    /// <summary>Hidden strings and numbers.</summary>
-    internal static class StoredValues
-    {
-        internal static class Texts { internal static string Read(int offset) => string.Empty; }
-        internal static class Numbers
-        {
-            internal static int ReadInt(int offset) => 0;
-            internal static float ReadSingle(int offset) => 0f;
-        }
     }
 
     /// <summary>Hidden numbers (lookup class).</summary>
@@ -120,6 +114,7 @@ namespace A
     {
         internal static Image exit => null;
         internal static Image login => null;
+        internal static Image bus_loader => null;
     }
 
     /// <summary>Decrypts an embedded resource stream (lookup class): not available, gives null.</summary>
@@ -132,5 +127,16 @@ namespace A
     internal static class StreamDecryptor
     {
         internal static byte[] Decrypt(long key, Stream stream) => null;
+    }
+}
+
+/// <summary>Hidden strings and numbers (global: its callers alias it at file level).</summary>
+internal static class StoredValues
+{
+    internal static class Texts { internal static string Read(int offset) => string.Empty; }
+    internal static class Numbers
+    {
+        internal static int ReadInt(int offset) => 0;
+        internal static float ReadSingle(int offset) => 0f;
     }
 }

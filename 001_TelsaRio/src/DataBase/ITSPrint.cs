@@ -54,7 +54,7 @@ namespace TelsaRio.DataBase
                 #region Declaration
                 string _ticketFileName = "";
 
-                if (SyteVel.PrintReport == ITSSetting.PrintReportType.Crystal)
+                if (SyteVel.PrintReport == AppShared.PrintReport.Crystal)
                 {
 
                     if (AppShared.IsPrintBranchTicket == false)
@@ -199,7 +199,7 @@ namespace TelsaRio.DataBase
 
                 #region Declaration
                 string _ticketFileName = "";
-                if (SyteVel.PrintReport == ITSSetting.PrintReportType.Crystal)
+                if (SyteVel.PrintReport == AppShared.PrintReport.Crystal)
                 {
 
                     if (AppShared.IsPrintBranchTicket == false)
@@ -313,7 +313,7 @@ namespace TelsaRio.DataBase
                     DataTable _printdt = ITSDatabase.FetchTicketPrintData_PDF(paraJM_PNRNo);
                     if (_printdt.Rows.Count > 0)
                     {
-                        if (SyteVel.PrintReport == ITSSetting.PrintReportType.Crystal)
+                        if (SyteVel.PrintReport == AppShared.PrintReport.Crystal)
                         {
 
                             if (AppShared.IsPrintBranchTicket == false)
@@ -439,7 +439,7 @@ namespace TelsaRio.DataBase
             try
             {
                 string _ticketFileName = "";
-                if (SyteVel.PrintReport == ITSSetting.PrintReportType.Crystal)
+                if (SyteVel.PrintReport == AppShared.PrintReport.Crystal)
                 {
                     // When OS_PrintGSTInvoice is on, one company-wide invoice template is used.
                     // Otherwise each branch has its own template.
@@ -578,7 +578,7 @@ namespace TelsaRio.DataBase
             try
             {
                 string _ticketFileName = "";
-                if (SyteVel.PrintReport == ITSSetting.PrintReportType.Crystal)
+                if (SyteVel.PrintReport == AppShared.PrintReport.Crystal)
                 {
                     if (SyteVel.OS_PrintGSTInvoice)
                         _ticketFileName = AppShared.ReportFilePath + AppShared.Company_Id_Session + "GstInv.rpt";

@@ -202,6 +202,11 @@ namespace TelsaRio.DataBase
 
     public static class ITSGeneral
     {
+        /// <summary>Arrangement of the route time whose colours the chart applies (ITSBooking.8.cs).</summary>
+        public static int MainArragementID;
+        /// <summary>The chart view, as an AppShared.ChartType value.</summary>
+        public static int ChartView;
+
         /// <summary>
         /// Returns the last address DNS lists for this host, so which address that is depends on
         /// the resolver's order.
@@ -218,7 +223,7 @@ namespace TelsaRio.DataBase
         /// Accepts the code with or without its prefix. Empty input or a code that fails to parse
         /// gives black, and a parse failure is logged.
         /// </summary>
-        public static Color Hexa_ColorCode(string HexaColorCode)
+        public static Color Hexa_ColorCode(this string HexaColorCode)
         {
             ColorConverter converter = new ColorConverter();
             Color color = Color.Black;

@@ -1,0 +1,58 @@
+using System.Configuration;
+using System.Data;
+using System.Data.SqlClient;
+using System.Net.Sockets;
+using System.Reflection;
+using Xunit;
+
+namespace TelsaRio.Tests.P1
+{
+    // The program's connection to its database, against the stand-in stubs/SqlServer on
+    // 127.0.0.1:1433 (.ci/run starts it before the tests).
+    public class DatabaseConnectionTests
+    {
+        // The test host reads its own config, not TelsaRio.exe.config: the host and catalog are
+        // taken from the program's settings file here, as AppShared does at the program's start.
+        private static void UseProgramSettings()
+        {
+            var settings = ConfigurationManager.OpenExeConfiguration(typeof(ITSDatabase).Assembly.Location).AppSettings.Settings;
+            AppShared.CurrentDatabase.HostName = settings["DatabaseHost"].Value;
+            AppShared.CurrentDatabase.Name = settings["DatabaseName"].Value;
+            using (var probe = new TcpClient())
+            {
+                Assert.True(probe.ConnectAsync("127.0.0.1", 1433).Wait(5000), "stubs/SqlServer is not running on 127.0.0.1:1433");
+            }
+        }
+
+        // The connection string that ITSDatabase builds from the settings is one Mono's SqlClient
+        // takes (no Asynchronous Processing, a number for Connection Timeout), and GetConnection
+        // opens it on the stand-in.
+        [Fact]
+        public void Connection_built_from_the_settings_opens_on_the_stand_in()
+        {
+            UseProgramSettings();
+            string connectionString = (string)typeof(ITSDatabase).GetProperty("ConnectionString", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var builder = new SqlConnectionStringBuilder(connectionString);
+            Assert.Equal("127.0.0.1,1433", builder.DataSource);
+            Assert.Equal(15, builder.ConnectTimeout);
+
+            SqlConnection con = ITSDatabase.GetConnection();
+            Assert.Equal(ConnectionState.Open, con.State);
+            ITSDatabase.CloseAndDisposeConnection(con);
+            Assert.Equal(ConnectionState.Closed, con.State);
+        }
+
+        // The login's procedure through the program's own helpers: the seeded user is found with
+        // the right password and not with a wrong one.
+        [Fact]
+        public void VerifyLogin_finds_the_user_only_with_the_right_password()
+        {
+            UseProgramSettings();
+            DataTable user = ITSDatabase.VerifyLogin(1, 1, "counter", "counter123");
+            Assert.Equal(1, user.Rows.Count);
+            Assert.Equal("Counter Clerk", user.Rows[0]["FullName"]);
+
+            Assert.Equal(0, ITSDatabase.VerifyLogin(1, 1, "counter", "wrong").Rows.Count);
+        }
+    }
+}
