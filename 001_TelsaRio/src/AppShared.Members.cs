@@ -80,9 +80,9 @@ namespace TelsaRio
         public static partial class UserRightsGA
         {
             public static int GA_AllowViewReports;
-            public static bool AllowPrint;
-            public static bool AllowSMS;
-            public static bool AllowEmail;
+            public static int AllowPrint;
+            public static int AllowSMS;
+            public static int AllowEmail;
             public static bool GA_IBR_Allow_SoftBooking_Exe;
             public static bool GA_AllowToPrintBookingReport;
             public static bool GA_DisplayReports;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Reflection;
@@ -9,17 +10,16 @@ namespace TelsaRio
     /// <summary>
     /// Gives a window's controls that its designer code leaves unmade or without a size (fields
     /// its code uses under names no designer creates, and sizes read from the hidden layout
-    /// tables, which give 0) an instance and a place: they are set out, in field order, in one
-    /// flow panel that fills the window. A button or check box with no text shows its field name.
+    /// tables, which give 0) an instance and a place: they are set out, in field order, in rows
+    /// under the controls the designer did place, shown and enabled.
+    /// A button or check box with no text shows its field name.
     /// </summary>
     internal static class CodeControlLayout
     {
         public static void Place(Form form)
         {
-            FlowLayoutPanel flow = new FlowLayoutPanel();
-            flow.Name = "flowCodeControls";
-            flow.AutoScroll = true;
-            int placed = 0;
+            List<Control> loose = new List<Control>();
+            int top = 4;
             foreach (FieldInfo field in form.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
             {
                 Type type = field.FieldType;
@@ -35,13 +35,17 @@ namespace TelsaRio
                     }
                     if (ctrl.Parent != null && ctrl.Width > 0 && ctrl.Height > 0 && ctrl.Parent.Width > 0)
                     {
-                        placed++;
+                        if (ctrl.Parent == form) top = Math.Max(top, ctrl.Bottom + 4);
                         continue;
                     }
                     if ((ctrl is ButtonBase) && ctrl.Text == "") ctrl.Text = field.Name;
+                    // Its designer state came from the hidden tables too (all flags read false).
+                    ctrl.Visible = true;
+                    ctrl.Enabled = true;
+                    ctrl.Dock = DockStyle.None;
                     bool isBox = ctrl is Panel || ctrl is GroupBox || ctrl is DataGridView || ctrl is ListView || ctrl is ListBox;
                     ctrl.Size = new Size(Math.Max(ctrl.Width, isBox ? 360 : 130), Math.Max(ctrl.Height, isBox ? 160 : 24));
-                    flow.Controls.Add(ctrl);
+                    loose.Add(ctrl);
                 }
                 else if ((type == typeof(Timer) || type == typeof(ToolTip) || type == typeof(BackgroundWorker)) && field.GetValue(form) == null)
                 {
@@ -49,12 +53,40 @@ namespace TelsaRio
                 }
             }
             if (form.Width < 300 || form.Height < 200) form.Size = new Size(1000, 700);
-            if (flow.Controls.Count == 0) return;
-            // Beside controls the designer did place, the flow takes the bottom of the window.
-            flow.Dock = placed > 0 ? DockStyle.Bottom : DockStyle.Fill;
-            flow.Height = 260;
-            form.Controls.Add(flow);
-            flow.BringToFront();
+            // Rows left to right under the placed controls, as wide as the window.
+            int x = 4, y = top, rowHeight = 0;
+            foreach (Control ctrl in loose)
+            {
+                if (x > 4 && x + ctrl.Width > Math.Max(form.ClientSize.Width, 600))
+                {
+                    x = 4;
+                    y += rowHeight + 4;
+                    rowHeight = 0;
+                }
+                ctrl.Location = new Point(x, y);
+                form.Controls.Add(ctrl);
+                x += ctrl.Width + 4;
+                rowHeight = Math.Max(rowHeight, ctrl.Height);
+            }
+            form.AutoScroll = true;
+        }
+
+        /// <summary>
+        /// A font from the hidden layout tables. Their sizes read as 0, which Font refuses: such a
+        /// font is the default control font instead.
+        /// </summary>
+        public static Font HiddenFont(string familyName, float emSize, FontStyle style = FontStyle.Regular, GraphicsUnit unit = GraphicsUnit.Point, byte gdiCharSet = 1)
+        {
+            return emSize > 0 ? new Font(familyName, emSize, style, unit, gdiCharSet) : Control.DefaultFont;
+        }
+
+        /// <summary>
+        /// A setting from the hidden layout tables. They read as 0, which some settings (text
+        /// alignment, date format) do not have: such a setting takes its first value instead.
+        /// </summary>
+        public static T HiddenEnum<T>(int value) where T : struct
+        {
+            return Enum.IsDefined(typeof(T), value) ? (T)Enum.ToObject(typeof(T), value) : (T)Enum.GetValues(typeof(T)).GetValue(0);
         }
     }
 }

@@ -10,6 +10,8 @@ using System.Linq;
 #endregion
 
 #region CrystalReports
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
 #endregion
 
 #region User References

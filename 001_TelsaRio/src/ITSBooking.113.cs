@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.SqlClient;
+using CrystalDecisions.CrystalReports.Engine;
 using Microsoft.Win32;
 using System.Net.Mail;
 using System.Net.NetworkInformation;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.Management; 
 using System.Media;
+using CrystalDecisions.CrystalReports.Engine;
 using Newtonsoft.Json;
 using System.Collections.Concurrent;
 using System.ComponentModel.Design;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using TelsaRio.Class.Properties;
+using CrystalDecisions.CrystalReports.Engine;
 using System.Drawing;
 
 namespace TelsaRio

@@ -127,9 +127,9 @@ namespace TelsaRio
                         // This is the last comparison, so after the reset control reaches the
                         // label without a jump.
                         if (objTxtRate.Name == txt_RM_NonAcSlumberRate.Name)
-                            if (AppShared.ConvertToDouble(objTxtRate.Text) < Modify.RM_NonACSlumberRate)
+                            if (AppShared.ConvertToDouble(objTxtRate.Text) < Modify.RM_NonAcSlumberRate)
                             {
-                                objTxtRate.Text = Modify.RM_NonACSlumberRate.ToString();
+                                objTxtRate.Text = Modify.RM_NonAcSlumberRate.ToString();
                             }
                     }
             }

@@ -8,6 +8,8 @@ using System.Data.SqlClient;
 using Newtonsoft.Json;
 using TelsaRio.Class.Properties;
 using System.Linq;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
 using System.Drawing.Printing;
 using TelsaRio.DataBase;
 

@@ -1,3 +1,5 @@
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
 using static TelsaRio.AppShared;
 using ICSharpCode.SharpZipLib.Zip;
 using TelsaRio.Class.Properties;

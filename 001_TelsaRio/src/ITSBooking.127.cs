@@ -16,6 +16,7 @@ using TelsaRio.Class.Properties;
 
 
 using Newtonsoft.Json;
+using CrystalDecisions.CrystalReports.Engine;
 using System.Management;
 using System.IO.Compression;
 

@@ -1,3 +1,4 @@
+using CrystalDecisions.Shared;
 using TelsaRio.Class.Properties;
 using System;
 using System.Collections.Generic;

@@ -6,6 +6,9 @@ using System.Xml.Serialization;
 using System.IO.Ports;
 using Microsoft.VisualBasic;
 using System.Diagnostics.CodeAnalysis;
+using CrystalDecisions.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
 
 
 using System.Drawing.Imaging;

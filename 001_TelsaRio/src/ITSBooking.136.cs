@@ -1,3 +1,5 @@
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
 using ICSharpCode.SharpZipLib.Zip;
 using TelsaRio.Class;
 using TelsaRio.Class.Properties;

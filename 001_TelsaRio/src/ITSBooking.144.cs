@@ -2,6 +2,9 @@ using System;
 using System.ComponentModel;
 using System.Web;
 using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Shared;
+using CrystalDecisions.Windows.Forms;
 
 namespace TelsaRio
 {

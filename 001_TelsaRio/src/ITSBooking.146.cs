@@ -5,6 +5,7 @@ using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
 using static TelsaRio.AppShared;
 using Newtonsoft.Json;
 using TelsaRio.Class;

@@ -1,3 +1,4 @@
+using CrystalDecisions.CrystalReports.Engine;
 using TelsaRio.Class;
 using Newtonsoft.Json;
 using System;

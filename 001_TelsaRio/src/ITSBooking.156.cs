@@ -6,6 +6,8 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using System.Drawing.Printing;
+using CrystalDecisions.CrystalReports;
+using CrystalDecisions.Windows.Forms;
 using System.Data.SqlClient;
 using Microsoft.Win32;
 

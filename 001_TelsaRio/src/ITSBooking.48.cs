@@ -34,8 +34,8 @@ namespace TelsaRio
 						// set back to true afterwards.
 						bEvent = false;
 						cmbToCity.DataSource = dtToCity;
-						cmbToCity.DisplayMember = "TCM_TOCityName";
-						cmbToCity.ValueMember = "TCM_TOCityID";
+						cmbToCity.DisplayMember = "to_city_name";
+						cmbToCity.ValueMember = "to_city_id";
 						cmbToCity.MaxDropDownItems = 20;
 						// Rebinding the DataSource resets the selection, so the saved id is put
 						// back; LastToId is read again below because the id may no longer be in
@@ -338,8 +338,8 @@ namespace TelsaRio
 				txtCin.Text = "";
 				bEvent = false;
 				cmbFromCity.DataSource = dtFromCity;
-				cmbFromCity.DisplayMember = "FCM_FromCityName";
-				cmbFromCity.ValueMember = "FCM_FromCityID";
+				cmbFromCity.DisplayMember = "city_name";
+				cmbFromCity.ValueMember = "city_id";
 				cmbFromCity.SelectedValue = LastFromId;
 				bEvent = true;
 				if (SyteVel.ShowRouteCode)
@@ -388,8 +388,8 @@ namespace TelsaRio
 		}
 		if (e.KeyCode == Keys.Back) {
 			cmbToCity.DataSource = dtToCity;
-			cmbToCity.DisplayMember = "TCM_TOCityName";
-			cmbToCity.ValueMember = "TCM_TOCityID";
+			cmbToCity.DisplayMember = "to_city_name";
+			cmbToCity.ValueMember = "to_city_id";
 			cmbToCity.SelectedValue = LastToId;
 			AllAreBlank = false;
 			IsCmbTimeCountClosed = false;

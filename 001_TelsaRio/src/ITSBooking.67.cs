@@ -34,7 +34,7 @@ namespace TelsaRio
                     this.c10b3a9e37107045aea62ec189d11b82e.Text = pPNRNo.ToString();
                     if (this.cf666243839d256bb9012a49d76b041be == "BKS")
                     {
-                        bool flag = this.Modify(pPNRNo, (AppShared.BookingType) this.c96ab84b1b5bd2e8f8b8cb18f4c2b893a, AppShared.UserRightsGA.AllowPrint != 0, AppShared.UserRightsGA.AllowSMS != 0, AppShared.UserRightsGA.AllowEmail != 0);
+                        bool flag = this.c7baa2b1438c6d01d99be6078622f95a6(pPNRNo, (AppShared.BookingType) this.c96ab84b1b5bd2e8f8b8cb18f4c2b893a, AppShared.UserRightsGA.AllowPrint != 0, AppShared.UserRightsGA.AllowSMS != 0, AppShared.UserRightsGA.AllowEmail != 0);
                     }
                     else if (this.cf666243839d256bb9012a49d76b041be == "INQ")
                     {
@@ -43,7 +43,7 @@ namespace TelsaRio
                         // action. An empty result shows the returned message when there is one,
                         // otherwise a generic invalid-PNR warning, and the method stops before any
                         // print or cancel step.
-                        DataTable table = ITSDatabase.FetchAllBookingDataByPNRNO(pPNRNo, AppShared.Company_Id_Session, "code", out pMessage);
+                        DataTable table = ITSDatabase.FetchAllBookingDataByPNRNO(pPNRNo, AppShared.Company_Id_Session, 0, out pMessage);
                         if (table.Rows.Count == 0)
                         {
                             ZalviRen.Show((pMessage != "") ? pMessage : "Invalid PNR. Check ticket number and try again.", "Alert", ZalviRen.MessageIcon.Warning);
@@ -75,7 +75,7 @@ namespace TelsaRio
                     else if (this.cf666243839d256bb9012a49d76b041be == "CAN")
                     {
                         string str4 = "";
-                        DataTable table2 = ITSDatabase.FetchAllBookingDataByPNRNO(pPNRNo, AppShared.Company_Id_Session, "ttc", out str4);
+                        DataTable table2 = ITSDatabase.FetchAllBookingDataByPNRNO(pPNRNo, AppShared.Company_Id_Session, 0, out str4);
                         if (table2.Rows.Count == 0)
                         {
                             ZalviRen.Show((str4 != "") ? str4 : "Invalid PNR. Check ticket number and try again.", "Alert", ZalviRen.MessageIcon.Warning);
@@ -171,7 +171,7 @@ namespace TelsaRio
                     else if (this.cf666243839d256bb9012a49d76b041be == "PRE")
                     {
                         string str6 = "";
-                        DataTable table4 = ITSDatabase.FetchAllBookingDataByPNRNO(pPNRNo, AppShared.Company_Id_Session, "", out str6);
+                        DataTable table4 = ITSDatabase.FetchAllBookingDataByPNRNO(pPNRNo, AppShared.Company_Id_Session, 0, out str6);
                         if (table4.Rows.Count == 0)
                         {
                             ZalviRen.Show((str6 != "") ? str6 : "Invalid PNR. Check ticket number and try again.", "Alert", ZalviRen.MessageIcon.Warning);

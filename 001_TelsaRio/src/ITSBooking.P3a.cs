@@ -15,6 +15,15 @@ namespace TelsaRio
     {
         #region route, date and time
 
+        /// <summary>
+        /// ITSBooking_Load starts this worker, which has no work of its own; when it completes (on
+        /// the UI thread) the route data is loaded into the window.
+        /// </summary>
+        private void c21ffd3b9346abac01a0bdc51dd7b1dcb_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        {
+            Loading(false);
+        }
+
         /// <summary>Fills the from-city list from the trips of the route data.</summary>
         private void LoadRoute(DataTable dtTrips)
         {
@@ -22,12 +31,10 @@ namespace TelsaRio
             FillCityData(dtCities);
         }
 
-        /// <summary>Route times between two cities, from the loaded route data.</summary>
+        /// <summary>Route times between two cities: the route-time list that the time combo shows.</summary>
         private DataTable Get_Route_TimeCount(int fromCityId, int toCityId)
         {
-            DataTable dtTimes = GetFilteredTimeFare(fromCityId, toCityId);
-            ShowRouteTimeInCombo(dtTimes);
-            return dtTimes;
+            return FillCmbRouteTimeCount(fromCityId, toCityId);
         }
 
         private DataTable GetFilteredTimeFare(int fromCityId, int toCityId)
@@ -43,15 +50,14 @@ namespace TelsaRio
 
         private void ShowRouteTimeInCombo()
         {
-            ShowRouteTimeInCombo(GetFilteredTimeFare(LastFromId, LastToId));
+            FillCmbRouteTimeCount(LastFromId, LastToId);
         }
 
         private void ShowRouteTimeInCombo(DataTable dtTimes)
         {
-            if (!dtTimes.Columns.Contains("RT_RouteTimeID")) return;
             cmb_RouteTimeCount.DataSource = dtTimes;
-            cmb_RouteTimeCount.DisplayMember = dtTimes.Columns.Contains("RT_Time") ? "RT_Time" : "RT_RouteTimeID";
-            cmb_RouteTimeCount.ValueMember = "RT_RouteTimeID";
+            cmb_RouteTimeCount.DisplayMember = "DisplayTime";
+            cmb_RouteTimeCount.ValueMember = "RTM_ID";
         }
 
         /// <summary>Takes the chosen route time as the current route.</summary>
@@ -639,9 +645,11 @@ namespace TelsaRio
             dgvDetails1.DataSource = dtRouteTimeCount;
         }
 
+        /// <summary>Draws the seat chart of the current route time's arrangement.</summary>
         private void Load_Seats()
         {
-            GenerateDataFromXML();
+            if (c2b74b71f18f61206f2ef0788f969e3d7.MainArragementID > 0)
+                BusArrangement(Panel40, Panel2, c2b74b71f18f61206f2ef0788f969e3d7.MainArragementID, AppShared.ChartType._1Floor);
         }
 
         private void ITS_Career_Rating_Update()

@@ -16,7 +16,8 @@ namespace TelsaRio
 
         /// <summary>
         /// Route times from one city to another (the branch's route time points loaded at login,
-        /// ITSDatabase.ds_RTPickUpDrop): for today only those leaving in the next 12 hours.
+        /// ITSDatabase.ds_RTPickUpDrop): for today only those leaving in the next 12 hours. They
+        /// are also the main route times that SaveBooking reads (dsMainRoute "MainRouteTimes").
         /// </summary>
         private void Load_Next12Hour(int fromCityID, int toCityID)
         {
@@ -29,6 +30,13 @@ namespace TelsaRio
             dtTimes.Columns.Add("FromCityID", typeof(int));
             dtTimes.Columns.Add("ToCityID", typeof(int));
             dtTimes.Columns.Add("JM_JourneyCityTime", typeof(string));
+            dtTimes.Columns.Add("CM_CompanyID", typeof(int));
+            dtTimes.Columns.Add("RM_RouteID", typeof(int));
+            dtTimes.Columns.Add("RT_RouteTimeID", typeof(int));
+            dtTimes.Columns.Add("RTM_FromCityID", typeof(int));
+            dtTimes.Columns.Add("RTM_ToCityID", typeof(int));
+            dtTimes.Columns.Add("AT_ACTypeID", typeof(int));
+            dtTimes.Columns.Add("JDT", typeof(string));
             if (ITSDatabase.ds_RTPickUpDrop.Tables.Count > 0)
             {
                 DataTable dtPoints = ITSDatabase.ds_RTPickUpDrop.Tables[0];
@@ -38,15 +46,23 @@ namespace TelsaRio
                     int routeTimeID = AppShared.ConvertToInt32(drFrom["RT_RouteTimeId"]);
                     DataRow[] drTo = dtPoints.Select("CityID = " + toCityID + " AND RT_RouteTimeId = " + routeTimeID + " AND RTPD_Minutes > " + AppShared.ConvertToInt32(drFrom["RTPD_Minutes"]));
                     if (drTo.Length == 0 || dtTimes.Select("RTM_ID = " + routeTimeID).Length > 0) continue;
-                    DateTime departure = DtpDateTime.Value.Date + TimeSpan.Parse(AppShared.SafeString(drFrom["RT_Time"])) + TimeSpan.FromMinutes(AppShared.ConvertToInt32(drFrom["RTPD_Minutes"]));
+                    TimeSpan startTime;
+                    if (!TimeSpan.TryParse(AppShared.SafeString(drFrom["RT_Time"]), out startTime)) continue;
+                    DateTime departure = DtpDateTime.Value.Date + startTime + TimeSpan.FromMinutes(AppShared.ConvertToInt32(drFrom["RTPD_Minutes"]));
                     if (DtpDateTime.Value.Date == now.Date && (departure < now || departure > now.AddHours(12))) continue;
                     dtTimes.Rows.Add(routeTimeID, departure.ToString("hh:mm tt") + " " + AppShared.SafeString(drFrom["RM_RouteName"]),
                         AppShared.ConvertToInt32(drFrom["RM_RouteId"]), routeTimeID, AppShared.SafeString(drFrom["RM_RouteName"]),
-                        fromCityID, toCityID, departure.ToString("HH:mm"));
+                        fromCityID, toCityID, departure.ToString("HH:mm"), AppShared.Company_Id_Session,
+                        AppShared.ConvertToInt32(drFrom["RM_RouteId"]), routeTimeID, fromCityID, toCityID,
+                        AppShared.ConvertToInt32(drFrom["BT_BusTypeId"]), DtpDateTime.Value.ToString("dd-MMM-yyyy"));
                 }
             }
             dtTimes.DefaultView.Sort = "JM_JourneyCityTime ASC";
             dtRouteTimeCount = dtTimes.DefaultView.ToTable();
+            DataTable dtMainRouteTimes = dtRouteTimeCount.Copy();
+            dtMainRouteTimes.TableName = "MainRouteTimes";
+            if (dsMainRoute.Tables.Contains("MainRouteTimes")) dsMainRoute.Tables.Remove("MainRouteTimes");
+            dsMainRoute.Tables.Add(dtMainRouteTimes);
         }
 
         /// <summary>Route times of a counter: the route times of the chosen cities, bound to the time list.</summary>
@@ -523,6 +539,12 @@ namespace TelsaRio
             tipInformation.Visible = details != "";
         }
 
+        /// <summary>Binds the route time list to the given route times.</summary>
+        private void ShowRouteTimeCount(DataTable dtRouteTimes)
+        {
+            cmb_RouteTimeCount.DataSource = dtRouteTimes;
+        }
+
         private void ShowRouteTimeCount(bool show)
         {
             ShowRouteTimeCount(show, false);
@@ -715,7 +737,7 @@ namespace TelsaRio
         /// <summary>Copies the chosen seat chart item to the other route time (seat copy).</summary>
         private void Wrk_ItemCopy_DoWork_Process()
         {
-            RunChartWorker(AppShared.OperationType.ReloadRouteTime);
+            Invoke(new Action(() => RunChartWorker(AppShared.OperationType.ReloadRouteTime)));
         }
 
         /// <summary>Opens the time change of a link of the route time list.</summary>
@@ -836,7 +858,7 @@ namespace TelsaRio
         /// <summary>Loads the chart data of the worker's route (the arrangement again).</summary>
         private void FetchChartData(object argument)
         {
-            RunChartWorker(AppShared.OperationType.ReloadArrangement);
+            Invoke(new Action(() => RunChartWorker(AppShared.OperationType.ReloadArrangement)));
         }
 
         /// <summary>Writes a file of the file worker into the application's folder.</summary>
@@ -1481,6 +1503,316 @@ namespace TelsaRio
         {
             lblMessage.ForeColor = Color.Green;
             lblMessage.Text = message;
+        }
+
+        #endregion
+
+        #region availability search and search results (ITSBooking.66, 82)
+
+        /// <summary>False (with the message) when the PNR belongs to neither this company nor its bookings.</summary>
+        private bool Error_PNRNotFound(PROP_SaveTicket prop)
+        {
+            if (prop.CM_CompanyID == AppShared.Company_Id_Session || prop.CM_CompanyID_BookBy == AppShared.Company_Id_Session) return true;
+            ZalviRen.Show("PNR No. not found for this company.", Application.ProductName, ZalviRen.MessageIcon.Information);
+            return false;
+        }
+
+        /// <summary>Clears the search and booking fields after a refused search.</summary>
+        private void ClearTheControlFiled()
+        {
+            ResetBooking(true);
+            txtPNR.Text = "";
+        }
+
+        /// <summary>Loads the PNR picked in the waiting or phone grid.</summary>
+        private void FindByPNRNo(int pnrNo)
+        {
+            LoadBookingByPNRNo(pnrNo);
+        }
+
+        /// <summary>The journey type list goes back to its first entry.</summary>
+        private void Fill_JourneyTypeChange()
+        {
+            if (cmbJourneyType.Items.Count > 0) cmbJourneyType.SelectedIndex = 0;
+        }
+
+        /// <summary>Shows the booking rows of the search; false when there are none.</summary>
+        private bool FillBookingTicket(DataTable dtBooking)
+        {
+            return LoadBookingDetails(dtBooking);
+        }
+
+        /// <summary>A result link of the search: its text is searched as a PNR; the Cancel link closes the results.</summary>
+        private void link_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            LinkLabel link = (LinkLabel)sender;
+            pnlResult.Visible = false;
+            if (AppShared.SafeString(link.Tag) == "cancel") return;
+            txtSearch.Text = link.Text;
+            ProcessSearchInput();
+        }
+
+        /// <summary>Shows a result link's text as its tooltip.</summary>
+        private void link_MouseHover(object sender, EventArgs e)
+        {
+            btn_ToolTip.SetToolTip((Control)sender, ((Control)sender).Text);
+        }
+
+        #endregion
+
+        /// <summary>Shows the total fare of the booking (or the per-seat fare) in the fare box.</summary>
+        private void rbtFareTotal(bool showTotal)
+        {
+            int seats = SelectedSeats != null && SelectedSeats.Length > 0 ? SelectedSeats.Length : 1;
+            double fare = AppShared.ConvertToDouble(txtFare.Text);
+            btn_ToolTip.SetToolTip(txtFare, showTotal ? "Total : " + (fare * seats).ToString("0.00") : "Per seat : " + fare.ToString("0.00"));
+        }
+
+        /// <summary>Starts the availability check of the route times (the list of buses, or the stop-booking list).</summary>
+        private void StartAvailabilityCheck(AppShared.Availability_OR_StopBooking availability)
+        {
+            IsBusListFilled(availability);
+        }
+
+        /// <summary>Shows the amenities panel with the PNR's amenities.</summary>
+        private void VisibleAmenities()
+        {
+            LoadAmenities();
+        }
+
+        #region booking links of the SMS/e-mail panel (ITSBooking.67.cs)
+
+        /// <summary>Reloads the chart after a link action.</summary>
+        private void RefreshNow()
+        {
+            RefreshBookingChart();
+        }
+
+        /// <summary>Prints the balance (the ticket rows) of a PNR when the user may print.</summary>
+        private void _BalancePrint(DataTable dtTicket, bool allowPrint)
+        {
+            if (!allowPrint)
+            {
+                ZalviRen.Show("You do not have privilege for Printing.", "Alert", ZalviRen.MessageIcon.Information);
+                return;
+            }
+            ITSPrint.PrintTicketByPNRNo(dtTicket);
+        }
+
+        /// <summary>Prints the ticket with its fares of the PNR in the PNR box when the user may print.</summary>
+        private void _TicketFaresByPNRNo(bool allowPrint)
+        {
+            if (allowPrint) ITSPrint.PrintTicketByPNRNo(AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text), false);
+        }
+
+        /// <summary>Sends the booking SMS of the PNR in the PNR box when the user may send SMS.</summary>
+        private void _EmailSMS_Send1(bool allowSMS)
+        {
+            if (allowSMS) SendEmailSms(AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text));
+        }
+
+        /// <summary>Sends the booking SMS of the PNR in the PNR box again.</summary>
+        private void _EmailSMSReSend(bool allowSMS)
+        {
+            if (allowSMS) ResendEmailSms(AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text));
+        }
+
+        /// <summary>Loads the PNR in the PNR box for a modify; false when it is not found.</summary>
+        private bool BindModifyData(bool isSuburb, int formCode)
+        {
+            return c7baa2b1438c6d01d99be6078622f95a6(AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text), AppShared.BookingType.Confirm, true, false, true);
+        }
+
+        /// <summary>Sends the booking e-mail or SMS of a PNR.</summary>
+        private void _BookingEMailSMS(int pnrNo)
+        {
+            SendEmailSms(pnrNo);
+        }
+
+        /// <summary>Opens the route transfer window for the PNR.</summary>
+        private void _BookingTransfer(int pnrNo)
+        {
+            c10b3a9e37107045aea62ec189d11b82e.Text = pnrNo.ToString();
+            RouteTransfer();
+        }
+
+        /// <summary>Opens the arrangement transfer window to book the PNR's passengers again.</summary>
+        private void _ReBookTransferTicket(int pnrNo)
+        {
+            c10b3a9e37107045aea62ec189d11b82e.Text = pnrNo.ToString();
+            ArrangementTransfer();
+        }
+
+        /// <summary>Cancels the PNR in the PNR box.</summary>
+        private void _CancelFaresConfirmation()
+        {
+            DoCancelTicket(AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text));
+        }
+
+        /// <summary>Shows the booking of the PNR in the PNR box.</summary>
+        private void _ViewDataByOnlyPNRNo_Click(object sender)
+        {
+            LoadRecentBooking(true);
+        }
+
+        /// <summary>Sends the bus-start (tracking) SMS of a PNR; false when it was not sent.</summary>
+        private bool _NotifyBusStart(int pnrNo)
+        {
+            string message;
+            DataTable dtBooking = ITSDatabase.FetchAllBookingDataByPNRNO(pnrNo, AppShared.Company_Id_Session, 0, out message);
+            if (dtBooking.Rows.Count == 0) return false;
+            return PRIRITOR.SendTrackSMS(AppShared.Company_Id_Session.ToString(), pnrNo.ToString(), AppShared.SafeString(dtBooking.Rows[0]["JM_Phone1"]));
+        }
+
+        private void _BusStartNotifyUpdate(object sender, string pnrNo)
+        {
+            _NotifyBusStart(AppShared.ConvertToInt32(pnrNo));
+        }
+
+        /// <summary>True when no PNR is typed, so the link waits for a PNR to be picked.</summary>
+        private bool _StatusValidation(string statusCode)
+        {
+            return AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text) == 0;
+        }
+
+        /// <summary>Loads a PNR into the booking panel and prints it when the user may print.</summary>
+        private void _GetByPNRNo(int pnrNo, bool allowPrint)
+        {
+            if (c7baa2b1438c6d01d99be6078622f95a6(pnrNo, AppShared.BookingType.Confirm, false, false, true) && allowPrint)
+            {
+                ITSPrint.PrintTicketByPNRNo(pnrNo, false);
+            }
+        }
+
+        /// <summary>Shows the due balance of a PNR; true when it was shown.</summary>
+        private bool _DueBalancePayment(int pnrNo)
+        {
+            c10b3a9e37107045aea62ec189d11b82e.Text = pnrNo.ToString();
+            CheckBalanceAccountsAndShow();
+            return true;
+        }
+
+        #endregion
+
+        #region trip summary panel (ITSBooking.102.cs)
+
+        /// <summary>Loads the ticket rows of the PNR in the PNR box for the trip summary, ordered by the given column.</summary>
+        private void GetTicketSeat(string seatColumn)
+        {
+            string message;
+            DataTable dtTickets = ITSDatabase.FetchAllBookingDataByPNRNO(AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text), AppShared.Company_Id_Session, 0, out message);
+            if (dtTickets.Columns.Contains(seatColumn)) dtTickets.DefaultView.Sort = seatColumn;
+            dsTABLE001 = dtTickets.DefaultView.ToTable();
+        }
+
+        /// <summary>Places the acknowledge button of the summary panel: mode 0 at its top left, else under the panel.</summary>
+        private void btnSummaryAckLoctation_PC(int mode, int offsetY)
+        {
+            Control ack = rfrwbSumPan.Controls[ITSResourceSetting.NaviBtnName];
+            if (ack == null) return;
+            ack.Location = mode == 0 ? new Point(0, offsetY) : new Point(0, rfrwbSumPan.Height - ack.Height - offsetY);
+        }
+
+        /// <summary>A trip link of the summary: its PNR is loaded.</summary>
+        private void RTTripBtn_Click(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            int pnrNo = AppShared.ConvertToInt32(AppShared.SafeString(((LinkLabel)sender).Tag));
+            if (pnrNo > 0) LoadBookingByPNRNo(pnrNo);
+        }
+
+        /// <summary>Shows a summary label's text as its tooltip.</summary>
+        private void Summary_MouseHover(object sender, EventArgs e)
+        {
+            btn_ToolTip.SetToolTip((Control)sender, ((Control)sender).Text);
+        }
+
+        private void Summary_MouseLeave(object sender, EventArgs e)
+        {
+            btn_ToolTip.Hide((Control)sender);
+        }
+
+        /// <summary>Marks the active row of the summary: its labels bold, the others plain.</summary>
+        private void SetActiveRow(int activeNo)
+        {
+            foreach (Control ctl in rfrwbSumPan.Controls)
+            {
+                bool active = AppShared.SafeString(ctl.Tag) == activeNo.ToString();
+                ctl.Font = new Font(ctl.Font, active ? FontStyle.Bold : FontStyle.Regular);
+            }
+        }
+
+        /// <summary>Scrolls the summary panel to the given value.</summary>
+        private void rfrwbSumPan_Scroll(object sender, ScrollEventArgs e)
+        {
+            Panel panel = (Panel)sender;
+            panel.AutoScrollPosition = e.ScrollOrientation == ScrollOrientation.VerticalScroll ? new Point(0, e.NewValue) : new Point(e.NewValue, 0);
+        }
+
+        #endregion
+
+        #region new entry reset (ITSBooking_ClearData.cs)
+
+        /// <summary>Other charges of the new entry: taken from the header (shown read-only) or typed.</summary>
+        private void OtherChargCollectedFromAwblHeader(int collectedFromHeader)
+        {
+            gbxOtherCharges.Enabled = collectedFromHeader == 0;
+        }
+
+        /// <summary>Auto-save of the booking, and auto-save after a reset, as the branch settings say.</summary>
+        private void SetEnableDisabel(bool autoSave, bool autoSaveAfterReset)
+        {
+            btnSave.Enabled = !autoSave || autoSaveAfterReset;
+        }
+
+        /// <summary>Names typed as they are, or in normal (title) case, as the branch setting says.</summary>
+        private void NormailNameON(bool normalName)
+        {
+            txtPassengerName.CharacterCasing = normalName ? CharacterCasing.Normal : CharacterCasing.Upper;
+        }
+
+        /// <summary>Binds the from-city list to the city rows (CityID, CityName).</summary>
+        private void m_SetComboBox(DataTable dtCities)
+        {
+            if (!dtCities.Columns.Contains("CityID") || !dtCities.Columns.Contains("CityName")) return;
+            cmbFromCity.DataSource = dtCities.Copy();
+            cmbFromCity.DisplayMember = "CityName";
+            cmbFromCity.ValueMember = "CityID";
+        }
+
+        /// <summary>A new booking type: the booking panel starts again for it.</summary>
+        private void cmbBookingType_SelectionChangeCommitted(object sender, EventArgs e)
+        {
+            ResetBooking(false);
+        }
+
+        /// <summary>Pickup is required for the booking when the branch books with auto pickup.</summary>
+        private void CheckBookingCommitCriteria(int autoPickup)
+        {
+            cmbPickUpPoint.Enabled = autoPickup == 0;
+        }
+
+        /// <summary>The pickup list starts at its first point.</summary>
+        private void PickUpCondi()
+        {
+            if (cmbPickUpPoint.Items.Count > 0) cmbPickUpPoint.SelectedIndex = 0;
+        }
+
+        /// <summary>Route times of the chosen cities for the transit of the entry.</summary>
+        private void BookingTransitTimeCount()
+        {
+            FillCmbRouteTimeCount(AppShared.ConvertToInt32(cmbFromCity.SelectedValue), AppShared.ConvertToInt32(cmbToCity.SelectedValue));
+        }
+
+        /// <summary>The transit to the receiver city: the route times from the from-city to it.</summary>
+        private void callTransit(int receiverCityID)
+        {
+            if (receiverCityID > 0) FillCmbRouteTimeCount(AppShared.ConvertToInt32(cmbFromCity.SelectedValue), receiverCityID);
+        }
+
+        /// <summary>Empties the receiver city list of the entry.</summary>
+        private void ClearComboData()
+        {
+            cmbDlvy_ReceiverCity.SelectedIndex = -1;
         }
 
         #endregion

@@ -15,6 +15,41 @@ namespace TelsaRio
     {
         private PickUpLabelLayout cscBookingPassengerPickUp = new PickUpLabelLayout();
 
+        // Columns of the booking data (ITSDatabase.FetchAllBookingDataByPNRNO) read by the
+        // non-reported path (ITSBooking.125).
+        private const string Book_FromName = "RM_RouteNameFrom";
+        private const string Book_TillName = "RM_RouteNameTo";
+        private const string Book_RouteName = "RM_RouteName";
+        private const string Book_Fare = "JM_PayableAmount";
+        private const string Extra_SeatStickerNo = "SeatName";
+        private const string Extra_JM_JourneyStartDate = "JM_JourneyStartDate";
+        private const string Extra_RT_RouteTime = "RT_Time";
+        private const string Extra_JM_PhoneNo = "JM_PhoneNo";
+        private const string Shared_BookingTypeID = "BTM_BookingTypeID";
+        private const string Master_CompanyId = "CM_CompanyID";
+        private const string Shared_RouteId = "RM_RouteID";
+        private const string Shared_RouteTimeId = "RT_RouteTimeID";
+
+        // Messages of the seat change and cancel path (ITSBooking.124). EA_OnlineCancelError is the
+        // text an online operator's refusal carries in the result.
+        private const string EA_OnlineCancelError = "Online Cancel Error";
+        private const string EA_RouteTimeInActMsg = "This route time is not active now.";
+        private const string EA_CancelPrintMsg = "Do you want to print the ticket?";
+        private const string Please_Try_Again_While_Customer_Request = "The seat arrangement has changed. Please try again at the customer's request.";
+        private const string CancelTicketSaveOnlyMsg = "The ticket is saved, it is not printed.";
+        private const string CancelTicketErrorMsg = "The ticket could not be changed.";
+        private const string CancelTicketErrorMsgPart1 = "Error in btnSaveEdit_Click for PNR ";
+        private const string CancelTicketErrorMsgPart2 = " : ";
+
+        // The reference seat of a half fare pays half of its seat type's amount (ITSBooking.134).
+        private double STaxHalfAmt { get { return AppShared.ConvertToDouble(txt_Amount_PType1.Text) / 2; } }
+        private double SeatTypeSHalfRate { get { return AppShared.ConvertToDouble(txt_Amount_PType2.Text) / 2; } }
+        private double SeatTypeVHalfRate { get { return AppShared.ConvertToDouble(txt_Amount_PType3.Text) / 2; } }
+        private double Seat_SpitTypeHalfRate { get { return AppShared.ConvertToDouble(Split_Txt_Amount_PType1.Text) / 2; } }
+        private double Seat_SpitTypeSHalfRate { get { return AppShared.ConvertToDouble(Split_Txt_Amount_PType2.Text) / 2; } }
+        private double Seat_SpitTypeVHalfRate { get { return AppShared.ConvertToDouble(Split_Txt_Amount_PType3.Text) / 2; } }
+
+
         #region BRIDATORBooking, DorveLin
 
         // The booking's status line (cleared by ResetBookingState) tells what the operator does now.
@@ -76,18 +111,20 @@ namespace TelsaRio
                 FillJourneyDateBooking();
         }
 
-        // Lists the destinations that can be reached from the chosen city.
+        // The destinations of the given city list that can be reached from the chosen city.
         private void FilterCity(DataTable dtCities)
         {
             if (dtCities == null) return;
             int fromCity = AppShared.ConvertToInt32(cmbFromCity.SelectedValue);
-            DataTable dtTo = dtToCity.Copy();
-            if (fromCity != 0 && dtTo.Columns.Contains("FROMCITYID"))
+            DataTable dtTo = dtCities.Copy();
+            string fromColumn = dtTo.Columns.Contains("city_id") ? "city_id" : dtTo.Columns.Contains("FROMCITYID") ? "FROMCITYID" : null;
+            if (fromCity != 0 && fromColumn != null)
             {
-                dtTo.DefaultView.RowFilter = "FROMCITYID=" + fromCity;
+                dtTo.DefaultView.RowFilter = fromColumn + " = " + fromCity;
                 dtTo = dtTo.DefaultView.ToTable();
             }
-            FillToAbleCity(dtTo);
+            dtToCity = dtTo;
+            FillToAbleCity(dtToCity);
         }
 
         // Fills dtRouteTimeCount (the route-time list of the two cities) and binds the combo to it.

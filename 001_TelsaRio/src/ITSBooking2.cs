@@ -135,7 +135,7 @@ namespace TelsaRio
                 if (SyteVel.RightsForSetPendingAmount)
                     if (SaveData.MultiBook == 0 || SaveData.MultiBook == 1)
                         if ((int)SaveData.TranType == 0)
-                            if (SaveData.PendingAmount > AppShared.ConvertToDecimal(0))
+                            if (SaveData.PendingAmount > AppShared.ConvertToDouble(0))
                             {
                                 // Arguments: the gross amount is payable plus tax plus tax
                                 // round-up. The paid part is that gross minus pending, so gross

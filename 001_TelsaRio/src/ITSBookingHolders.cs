@@ -190,3 +190,123 @@ namespace TelsaRio
         internal const string clmnPNROStatus = "JM_StatusIDBook";
     }
 }
+
+namespace TelsaRio
+{
+    /// <summary>Columns of the booking and route time rows that ITSBooking.82.cs reads.</summary>
+    internal static class _SETItsConstant
+    {
+        internal const string CAM_IsOnline = "CAM_IsOnline";
+        internal const string CAM_AllowModify = "CAM_AllowModify";
+        internal const string BM_BranchID = "BM_BranchID";
+        internal const string CM_CompanyID = "CM_CompanyID";
+        internal const string BTM_BookingTypeID = "BTM_BookingTypeID";
+        internal const string IsBookingTypePrepaid = "IsBookingTypePrepaid";
+        internal const string JM_JourneyFrom = "JM_JourneyFrom";
+        internal const string JM_JourneyTo = "JM_JourneyTo";
+        internal const string RM_RouteID = "RM_RouteID";
+        internal const string RT_RouteTimeID = "RT_RouteTimeID";
+        internal const string JM_JourneyCityTime = "JM_JourneyCityTime";
+        internal const string RT_BusCategoryID = "RT_BusCategoryID";
+        internal const string RTM_FromCityID = "RTM_FromCityID";
+        internal const string RTM_ToCityID = "RTM_ToCityID";
+        internal const string RM_ROUTE_NAME = "RM_ROUTE_NAME";
+        internal const string RT_RouteTimeNo = "RT_RouteTimeNo";
+    }
+}
+
+namespace TelsaRio
+{
+    /// <summary>Whether online booking, or online seat booking, is blocked for this branch (ITSBooking.66.cs).</summary>
+    internal static class Globals
+    {
+        internal static bool ISONLINEBOOKINGBLOCKED;
+        internal static bool ISONLINEBOOKINGSEATSBLOCKED;
+    }
+}
+
+namespace TelsaRio
+{
+    /// <summary>Text helpers the extra-route times of ITSBooking.62.cs are read with.</summary>
+    internal static class BookingTextExtensions
+    {
+        /// <summary>The text as a whole number, or defaultValue when it is not one.</summary>
+        internal static int ToInt(this string text, int defaultValue)
+        {
+            int value;
+            return int.TryParse(text, out value) ? value : defaultValue;
+        }
+
+        /// <summary>The last length characters of the text (all of it when shorter).</summary>
+        internal static string Right(this string text, int length)
+        {
+            return text.Length <= length ? text : text.Substring(text.Length - length);
+        }
+    }
+}
+
+namespace TelsaRio
+{
+    /// <summary>
+    /// Texts and names of the trip summary panel (ITSBooking.102.cs): the labels it makes, their
+    /// texts, and the separators of the note it shows.
+    /// </summary>
+    internal static class ITSResourceSetting
+    {
+        internal const string Comma = ",";
+        internal const string Minus = "-";
+        internal const string Question = "?";
+        internal const string ERRORMSG = "Trip summary: ";
+        internal const string NaviBtnName = "BtnNavi";
+        internal const string RsNoteFormat = "0.00";
+        internal const string RsNoteReplace = "";
+        internal const string BookingTicketCommandTitle0 = "Booking";
+        internal const string SummaryEOFFSIRNAME = "lblSummaryEoffSire";
+        internal const string SummaryLabelQuoteColumn = "TK05QUOTE";
+        internal const string SummaryLabelQuoteNew = "New";
+        internal const string SummaryLabelQuoteOld = "Old";
+        internal const string SummaryLabelQuotePrefix = "Quote : ";
+        internal const string SummaryLabelStatusColumn = "TK04STATUS";
+        internal const string SummaryNoteUSERTEXT = "User";
+        internal const string SummaryNoteUSER2TEXT = "Booked By";
+        internal const string SummaryNoteUSER3TEXT = "Modified By";
+        internal const string SummaryNoteUSER4TEXT = "Cancelled By";
+        internal const string SummaryNoteUSER4Text = "Cancelled By";
+        internal const string SummaryNoteWAITBOOKTEXT = "Waiting";
+        internal const string SummaryNoteWRONGSDMACHINE = "lblSummaryWrongMachine";
+        internal const string SummaryNoteWRONGSDMACHINETEXT = "Booked on another machine";
+        internal const string SummarySpacerName = "lblSummarySpacer";
+        internal const string SummarySpacerTEXT = "";
+        internal const string SummaryUSERName = "lblSummaryUser";
+        internal const string SummaryUSER2Name = "lblSummaryUser2";
+        internal const string SummaryUSER3Name = "lblSummaryUser3";
+        internal const string SummaryUSER5Name = "lblSummaryUser5";
+        internal const string SummaryWAITBOOKName = "lblSummaryWaitBook";
+    }
+
+    /// <summary>The themes the trip summary panel colours itself for (ITSBooking.102.cs).</summary>
+    internal static class UIThemeID
+    {
+        internal const int IceThemeID = (int)AppShared.Theme.LightBlue;
+        internal const int OriginalThemeID = (int)AppShared.Theme.ITS_1;
+        internal const int NewVersionThemeID = (int)AppShared.Theme.ITS_Special;
+    }
+
+    /// <summary>Whether the trip summary has a quote (ITSBooking.102.cs).</summary>
+    internal enum QuoteStatus { None = 0, Old = 1, New = 2 }
+
+    /// <summary>Columns of the ticket tables the trip summary reads (ITSBooking.102.cs).</summary>
+    internal static class Tables
+    {
+        internal static class TK004
+        {
+            internal const string RTSEATNUMBER = "RTSEATNUMBER";
+        }
+    }
+}
+
+namespace TelsaRio
+{
+    /// <summary>Themes the new-entry panel colours itself for (ITSBooking_ClearData.cs), numbered as AppShared.Theme.</summary>
+    internal enum ThemeID { NORMAL_THEME = 1, HIGH_CONTRAST = 2, Compact = 3 }
+}

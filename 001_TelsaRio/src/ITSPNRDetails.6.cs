@@ -207,14 +207,14 @@ namespace TelsaRio
             // buttonHeader
             buttonHeader.BackColor = Color.Gray;
             buttonHeader.Enabled = NumberTable.ReadInt(232582) != 0;
-            buttonHeader.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(232586), (FontStyle)NumberTable.ReadInt(232590), (GraphicsUnit)NumberTable.ReadInt(232594), (byte)NumberTable.ReadInt(232598));
+            buttonHeader.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(232586), (FontStyle)NumberTable.ReadInt(232590), (GraphicsUnit)NumberTable.ReadInt(232594), (byte)NumberTable.ReadInt(232598));
             buttonHeader.ForeColor = Color.White;
             buttonHeader.Location = new Point(NumberTable.ReadInt(232602), NumberTable.ReadInt(232606));
             buttonHeader.Name = TextTable.Read(325657);
             buttonHeader.Size = new Size(NumberTable.ReadInt(232610), NumberTable.ReadInt(232614));
             buttonHeader.TabIndex = NumberTable.ReadInt(232618);
             buttonHeader.Text = TextTable.Read(325198);
-            buttonHeader.TextAlign = (ContentAlignment)NumberTable.ReadInt(232622);
+            buttonHeader.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(232622));
             buttonHeader.UseVisualStyleBackColor = NumberTable.ReadInt(232626) != 0;
             // buttonBackground
             buttonBackground.BackColor = Color.Gray;
@@ -227,7 +227,7 @@ namespace TelsaRio
             // lblCaption1
             lblCaption1.AutoSize = NumberTable.ReadInt(232658) != 0;
             lblCaption1.BackColor = Color.Gray;
-            lblCaption1.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(232662), (FontStyle)NumberTable.ReadInt(232666), (GraphicsUnit)NumberTable.ReadInt(232670), (byte)NumberTable.ReadInt(232674));
+            lblCaption1.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(232662), (FontStyle)NumberTable.ReadInt(232666), (GraphicsUnit)NumberTable.ReadInt(232670), (byte)NumberTable.ReadInt(232674));
             lblCaption1.ForeColor = Color.White;
             lblCaption1.Location = new Point(NumberTable.ReadInt(232678), NumberTable.ReadInt(232682));
             lblCaption1.Name = TextTable.Read(12099);
@@ -237,7 +237,7 @@ namespace TelsaRio
             // lblValue1
             lblValue1.BackColor = Color.DarkGray;
             lblValue1.BorderStyle = (BorderStyle)NumberTable.ReadInt(232698);
-            lblValue1.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(232702), (FontStyle)NumberTable.ReadInt(232706), (GraphicsUnit)NumberTable.ReadInt(232710), (byte)NumberTable.ReadInt(232714));
+            lblValue1.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(232702), (FontStyle)NumberTable.ReadInt(232706), (GraphicsUnit)NumberTable.ReadInt(232710), (byte)NumberTable.ReadInt(232714));
             lblValue1.ForeColor = Color.Yellow;
             lblValue1.Location = new Point(NumberTable.ReadInt(232718), NumberTable.ReadInt(232722));
             lblValue1.Name = TextTable.Read(325634);
@@ -245,11 +245,11 @@ namespace TelsaRio
             lblValue1.TabIndex = NumberTable.ReadInt(232734);
             lblValue1.Tag = TextTable.Read(12075);
             lblValue1.Text = TextTable.Read(12084);
-            lblValue1.TextAlign = (ContentAlignment)NumberTable.ReadInt(232738);
+            lblValue1.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(232738));
             // lblValue2
             lblValue2.BackColor = Color.DarkGray;
             lblValue2.BorderStyle = (BorderStyle)NumberTable.ReadInt(232742);
-            lblValue2.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(232746), (FontStyle)NumberTable.ReadInt(232750), (GraphicsUnit)NumberTable.ReadInt(232754), (byte)NumberTable.ReadInt(232758));
+            lblValue2.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(232746), (FontStyle)NumberTable.ReadInt(232750), (GraphicsUnit)NumberTable.ReadInt(232754), (byte)NumberTable.ReadInt(232758));
             lblValue2.ForeColor = Color.Yellow;
             lblValue2.Location = new Point(NumberTable.ReadInt(232762), NumberTable.ReadInt(232766));
             lblValue2.Name = TextTable.Read(325611);
@@ -257,11 +257,11 @@ namespace TelsaRio
             lblValue2.TabIndex = NumberTable.ReadInt(232778);
             lblValue2.Tag = TextTable.Read(12075);
             lblValue2.Text = TextTable.Read(12084);
-            lblValue2.TextAlign = (ContentAlignment)NumberTable.ReadInt(232782);
+            lblValue2.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(232782));
             // lblCaption2
             lblCaption2.AutoSize = NumberTable.ReadInt(232786) != 0;
             lblCaption2.BackColor = Color.Gray;
-            lblCaption2.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(232790), (FontStyle)NumberTable.ReadInt(232794), (GraphicsUnit)NumberTable.ReadInt(232798), (byte)NumberTable.ReadInt(232802));
+            lblCaption2.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(232790), (FontStyle)NumberTable.ReadInt(232794), (GraphicsUnit)NumberTable.ReadInt(232798), (byte)NumberTable.ReadInt(232802));
             lblCaption2.ForeColor = Color.White;
             lblCaption2.Location = new Point(NumberTable.ReadInt(232806), NumberTable.ReadInt(232810));
             lblCaption2.Name = TextTable.Read(12499);
@@ -271,7 +271,7 @@ namespace TelsaRio
             // lblValue3
             lblValue3.BackColor = Color.DarkGray;
             lblValue3.BorderStyle = (BorderStyle)NumberTable.ReadInt(232826);
-            lblValue3.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(232830), (FontStyle)NumberTable.ReadInt(232834), (GraphicsUnit)NumberTable.ReadInt(232838), (byte)NumberTable.ReadInt(232842));
+            lblValue3.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(232830), (FontStyle)NumberTable.ReadInt(232834), (GraphicsUnit)NumberTable.ReadInt(232838), (byte)NumberTable.ReadInt(232842));
             lblValue3.ForeColor = Color.Yellow;
             lblValue3.Location = new Point(NumberTable.ReadInt(232846), NumberTable.ReadInt(232850));
             lblValue3.Name = TextTable.Read(325588);
@@ -279,11 +279,11 @@ namespace TelsaRio
             lblValue3.TabIndex = NumberTable.ReadInt(232862);
             lblValue3.Tag = TextTable.Read(12075);
             lblValue3.Text = TextTable.Read(12084);
-            lblValue3.TextAlign = (ContentAlignment)NumberTable.ReadInt(232866);
+            lblValue3.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(232866));
             // lblCaption3
             lblCaption3.AutoSize = NumberTable.ReadInt(232870) != 0;
             lblCaption3.BackColor = Color.Gray;
-            lblCaption3.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(232874), (FontStyle)NumberTable.ReadInt(232878), (GraphicsUnit)NumberTable.ReadInt(232882), (byte)NumberTable.ReadInt(232886));
+            lblCaption3.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(232874), (FontStyle)NumberTable.ReadInt(232878), (GraphicsUnit)NumberTable.ReadInt(232882), (byte)NumberTable.ReadInt(232886));
             lblCaption3.ForeColor = Color.White;
             lblCaption3.Location = new Point(NumberTable.ReadInt(232890), NumberTable.ReadInt(232894));
             lblCaption3.Name = TextTable.Read(11545);
@@ -293,7 +293,7 @@ namespace TelsaRio
             // lblValue4
             lblValue4.BackColor = Color.DarkGray;
             lblValue4.BorderStyle = (BorderStyle)NumberTable.ReadInt(232910);
-            lblValue4.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(232914), (FontStyle)NumberTable.ReadInt(232918), (GraphicsUnit)NumberTable.ReadInt(232922), (byte)NumberTable.ReadInt(232926));
+            lblValue4.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(232914), (FontStyle)NumberTable.ReadInt(232918), (GraphicsUnit)NumberTable.ReadInt(232922), (byte)NumberTable.ReadInt(232926));
             lblValue4.ForeColor = Color.Yellow;
             lblValue4.Location = new Point(NumberTable.ReadInt(232930), NumberTable.ReadInt(232934));
             lblValue4.Name = TextTable.Read(333715);
@@ -301,11 +301,11 @@ namespace TelsaRio
             lblValue4.TabIndex = NumberTable.ReadInt(232946);
             lblValue4.Tag = TextTable.Read(12075);
             lblValue4.Text = TextTable.Read(12084);
-            lblValue4.TextAlign = (ContentAlignment)NumberTable.ReadInt(232950);
+            lblValue4.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(232950));
             // lblCaption4
             lblCaption4.AutoSize = NumberTable.ReadInt(232954) != 0;
             lblCaption4.BackColor = Color.Gray;
-            lblCaption4.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(232958), (FontStyle)NumberTable.ReadInt(232962), (GraphicsUnit)NumberTable.ReadInt(232966), (byte)NumberTable.ReadInt(232970));
+            lblCaption4.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(232958), (FontStyle)NumberTable.ReadInt(232962), (GraphicsUnit)NumberTable.ReadInt(232966), (byte)NumberTable.ReadInt(232970));
             lblCaption4.ForeColor = Color.White;
             lblCaption4.Location = new Point(NumberTable.ReadInt(232974), NumberTable.ReadInt(232978));
             lblCaption4.Name = TextTable.Read(11593);
@@ -315,7 +315,7 @@ namespace TelsaRio
             // lblValue5
             lblValue5.BackColor = Color.DarkGray;
             lblValue5.BorderStyle = (BorderStyle)NumberTable.ReadInt(232994);
-            lblValue5.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(232998), (FontStyle)NumberTable.ReadInt(233002), (GraphicsUnit)NumberTable.ReadInt(233006), (byte)NumberTable.ReadInt(233010));
+            lblValue5.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(232998), (FontStyle)NumberTable.ReadInt(233002), (GraphicsUnit)NumberTable.ReadInt(233006), (byte)NumberTable.ReadInt(233010));
             lblValue5.ForeColor = Color.Yellow;
             lblValue5.Location = new Point(NumberTable.ReadInt(233014), NumberTable.ReadInt(233018));
             lblValue5.Name = TextTable.Read(325563);
@@ -323,11 +323,11 @@ namespace TelsaRio
             lblValue5.TabIndex = NumberTable.ReadInt(233030);
             lblValue5.Tag = TextTable.Read(12075);
             lblValue5.Text = TextTable.Read(12084);
-            lblValue5.TextAlign = (ContentAlignment)NumberTable.ReadInt(233034);
+            lblValue5.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(233034));
             // lblCaption5
             lblCaption5.AutoSize = NumberTable.ReadInt(233038) != 0;
             lblCaption5.BackColor = Color.Gray;
-            lblCaption5.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233042), (FontStyle)NumberTable.ReadInt(233046), (GraphicsUnit)NumberTable.ReadInt(233050), (byte)NumberTable.ReadInt(233054));
+            lblCaption5.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233042), (FontStyle)NumberTable.ReadInt(233046), (GraphicsUnit)NumberTable.ReadInt(233050), (byte)NumberTable.ReadInt(233054));
             lblCaption5.ForeColor = Color.White;
             lblCaption5.Location = new Point(NumberTable.ReadInt(233058), NumberTable.ReadInt(233062));
             lblCaption5.Name = TextTable.Read(11641);
@@ -337,7 +337,7 @@ namespace TelsaRio
             // lblValue6
             lblValue6.BackColor = Color.DarkGray;
             lblValue6.BorderStyle = (BorderStyle)NumberTable.ReadInt(233078);
-            lblValue6.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233082), (FontStyle)NumberTable.ReadInt(233086), (GraphicsUnit)NumberTable.ReadInt(233090), (byte)NumberTable.ReadInt(233094));
+            lblValue6.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233082), (FontStyle)NumberTable.ReadInt(233086), (GraphicsUnit)NumberTable.ReadInt(233090), (byte)NumberTable.ReadInt(233094));
             lblValue6.ForeColor = Color.Yellow;
             lblValue6.Location = new Point(NumberTable.ReadInt(233098), NumberTable.ReadInt(233102));
             lblValue6.Name = TextTable.Read(325499);
@@ -345,11 +345,11 @@ namespace TelsaRio
             lblValue6.TabIndex = NumberTable.ReadInt(233114);
             lblValue6.Tag = TextTable.Read(12075);
             lblValue6.Text = TextTable.Read(12084);
-            lblValue6.TextAlign = (ContentAlignment)NumberTable.ReadInt(233118);
+            lblValue6.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(233118));
             // lblCaption6
             lblCaption6.AutoSize = NumberTable.ReadInt(233122) != 0;
             lblCaption6.BackColor = Color.Gray;
-            lblCaption6.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233126), (FontStyle)NumberTable.ReadInt(233130), (GraphicsUnit)NumberTable.ReadInt(233134), (byte)NumberTable.ReadInt(233138));
+            lblCaption6.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233126), (FontStyle)NumberTable.ReadInt(233130), (GraphicsUnit)NumberTable.ReadInt(233134), (byte)NumberTable.ReadInt(233138));
             lblCaption6.ForeColor = Color.White;
             lblCaption6.Location = new Point(NumberTable.ReadInt(233142), NumberTable.ReadInt(233146));
             lblCaption6.Name = TextTable.Read(12263);
@@ -359,7 +359,7 @@ namespace TelsaRio
             // lblValue7
             lblValue7.BackColor = Color.DarkGray;
             lblValue7.BorderStyle = (BorderStyle)NumberTable.ReadInt(233162);
-            lblValue7.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233166), (FontStyle)NumberTable.ReadInt(233170), (GraphicsUnit)NumberTable.ReadInt(233174), (byte)NumberTable.ReadInt(233178));
+            lblValue7.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233166), (FontStyle)NumberTable.ReadInt(233170), (GraphicsUnit)NumberTable.ReadInt(233174), (byte)NumberTable.ReadInt(233178));
             lblValue7.ForeColor = Color.Yellow;
             lblValue7.Location = new Point(NumberTable.ReadInt(233182), NumberTable.ReadInt(233186));
             lblValue7.Name = TextTable.Read(325474);
@@ -367,11 +367,11 @@ namespace TelsaRio
             lblValue7.TabIndex = NumberTable.ReadInt(233198);
             lblValue7.Tag = TextTable.Read(12075);
             lblValue7.Text = TextTable.Read(12084);
-            lblValue7.TextAlign = (ContentAlignment)NumberTable.ReadInt(233202);
+            lblValue7.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(233202));
             // lblCaption7
             lblCaption7.AutoSize = NumberTable.ReadInt(233206) != 0;
             lblCaption7.BackColor = Color.Gray;
-            lblCaption7.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233210), (FontStyle)NumberTable.ReadInt(233214), (GraphicsUnit)NumberTable.ReadInt(233218), (byte)NumberTable.ReadInt(233222));
+            lblCaption7.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233210), (FontStyle)NumberTable.ReadInt(233214), (GraphicsUnit)NumberTable.ReadInt(233218), (byte)NumberTable.ReadInt(233222));
             lblCaption7.ForeColor = Color.White;
             lblCaption7.Location = new Point(NumberTable.ReadInt(233226), NumberTable.ReadInt(233230));
             lblCaption7.Name = TextTable.Read(12318);
@@ -381,7 +381,7 @@ namespace TelsaRio
             // lblValue8
             lblValue8.BackColor = Color.DarkGray;
             lblValue8.BorderStyle = (BorderStyle)NumberTable.ReadInt(233246);
-            lblValue8.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233250), (FontStyle)NumberTable.ReadInt(233254), (GraphicsUnit)NumberTable.ReadInt(233258), (byte)NumberTable.ReadInt(233262));
+            lblValue8.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233250), (FontStyle)NumberTable.ReadInt(233254), (GraphicsUnit)NumberTable.ReadInt(233258), (byte)NumberTable.ReadInt(233262));
             lblValue8.ForeColor = Color.Yellow;
             lblValue8.Location = new Point(NumberTable.ReadInt(233266), NumberTable.ReadInt(233270));
             lblValue8.Name = TextTable.Read(325457);
@@ -389,11 +389,11 @@ namespace TelsaRio
             lblValue8.TabIndex = NumberTable.ReadInt(233282);
             lblValue8.Tag = TextTable.Read(12075);
             lblValue8.Text = TextTable.Read(12084);
-            lblValue8.TextAlign = (ContentAlignment)NumberTable.ReadInt(233286);
+            lblValue8.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(233286));
             // lblCaption8
             lblCaption8.AutoSize = NumberTable.ReadInt(233290) != 0;
             lblCaption8.BackColor = Color.Gray;
-            lblCaption8.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233294), (FontStyle)NumberTable.ReadInt(233298), (GraphicsUnit)NumberTable.ReadInt(233302), (byte)NumberTable.ReadInt(233306));
+            lblCaption8.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233294), (FontStyle)NumberTable.ReadInt(233298), (GraphicsUnit)NumberTable.ReadInt(233302), (byte)NumberTable.ReadInt(233306));
             lblCaption8.ForeColor = Color.White;
             lblCaption8.Location = new Point(NumberTable.ReadInt(233310), NumberTable.ReadInt(233314));
             lblCaption8.Name = TextTable.Read(12450);
@@ -403,7 +403,7 @@ namespace TelsaRio
             // lblCaption9
             lblCaption9.AutoSize = NumberTable.ReadInt(233330) != 0;
             lblCaption9.BackColor = Color.Gray;
-            lblCaption9.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233334), (FontStyle)NumberTable.ReadInt(233338), (GraphicsUnit)NumberTable.ReadInt(233342), (byte)NumberTable.ReadInt(233346));
+            lblCaption9.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233334), (FontStyle)NumberTable.ReadInt(233338), (GraphicsUnit)NumberTable.ReadInt(233342), (byte)NumberTable.ReadInt(233346));
             lblCaption9.ForeColor = Color.White;
             lblCaption9.Location = new Point(NumberTable.ReadInt(233350), NumberTable.ReadInt(233354));
             lblCaption9.Name = TextTable.Read(105382);
@@ -413,7 +413,7 @@ namespace TelsaRio
             // btnAccept
             btnAccept.BackColor = Color.Gray;
             btnAccept.DialogResult = (DialogResult)NumberTable.ReadInt(233370);
-            btnAccept.Font = new Font(TextTable.Read(9606), NumberTable.ReadSingle(233374), (FontStyle)NumberTable.ReadInt(233378), (GraphicsUnit)NumberTable.ReadInt(233382), (byte)NumberTable.ReadInt(233386));
+            btnAccept.Font = CodeControlLayout.HiddenFont(TextTable.Read(9606), NumberTable.ReadSingle(233374), (FontStyle)NumberTable.ReadInt(233378), (GraphicsUnit)NumberTable.ReadInt(233382), (byte)NumberTable.ReadInt(233386));
             btnAccept.ForeColor = Color.White;
             btnAccept.Location = new Point(NumberTable.ReadInt(233390), NumberTable.ReadInt(233394));
             btnAccept.Name = TextTable.Read(11814);
@@ -425,7 +425,7 @@ namespace TelsaRio
             // lblValue9
             lblValue9.BackColor = Color.DarkGray;
             lblValue9.BorderStyle = (BorderStyle)NumberTable.ReadInt(233414);
-            lblValue9.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233418), (FontStyle)NumberTable.ReadInt(233422), (GraphicsUnit)NumberTable.ReadInt(233426), (byte)NumberTable.ReadInt(233430));
+            lblValue9.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233418), (FontStyle)NumberTable.ReadInt(233422), (GraphicsUnit)NumberTable.ReadInt(233426), (byte)NumberTable.ReadInt(233430));
             lblValue9.ForeColor = Color.Yellow;
             lblValue9.Location = new Point(NumberTable.ReadInt(233434), NumberTable.ReadInt(233438));
             lblValue9.Name = TextTable.Read(325374);
@@ -433,11 +433,11 @@ namespace TelsaRio
             lblValue9.TabIndex = NumberTable.ReadInt(233450);
             lblValue9.Tag = TextTable.Read(12075);
             lblValue9.Text = TextTable.Read(12084);
-            lblValue9.TextAlign = (ContentAlignment)NumberTable.ReadInt(233454);
+            lblValue9.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(233454));
             // lblCaption10
             lblCaption10.AutoSize = NumberTable.ReadInt(233458) != 0;
             lblCaption10.BackColor = Color.Gray;
-            lblCaption10.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233462), (FontStyle)NumberTable.ReadInt(233466), (GraphicsUnit)NumberTable.ReadInt(233470), (byte)NumberTable.ReadInt(233474));
+            lblCaption10.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233462), (FontStyle)NumberTable.ReadInt(233466), (GraphicsUnit)NumberTable.ReadInt(233470), (byte)NumberTable.ReadInt(233474));
             lblCaption10.ForeColor = Color.White;
             lblCaption10.Location = new Point(NumberTable.ReadInt(233478), NumberTable.ReadInt(233482));
             lblCaption10.Name = TextTable.Read(11395);
@@ -447,7 +447,7 @@ namespace TelsaRio
             // lblCaption11
             lblCaption11.AutoSize = NumberTable.ReadInt(233498) != 0;
             lblCaption11.BackColor = Color.Gray;
-            lblCaption11.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233502), (FontStyle)NumberTable.ReadInt(233506), (GraphicsUnit)NumberTable.ReadInt(233510), (byte)NumberTable.ReadInt(233514));
+            lblCaption11.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233502), (FontStyle)NumberTable.ReadInt(233506), (GraphicsUnit)NumberTable.ReadInt(233510), (byte)NumberTable.ReadInt(233514));
             lblCaption11.ForeColor = Color.White;
             lblCaption11.Location = new Point(NumberTable.ReadInt(233518), NumberTable.ReadInt(233522));
             lblCaption11.Name = TextTable.Read(11695);
@@ -457,7 +457,7 @@ namespace TelsaRio
             // lblValue10
             lblValue10.BackColor = Color.DarkGray;
             lblValue10.BorderStyle = (BorderStyle)NumberTable.ReadInt(233538);
-            lblValue10.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233542), (FontStyle)NumberTable.ReadInt(233546), (GraphicsUnit)NumberTable.ReadInt(233550), (byte)NumberTable.ReadInt(233554));
+            lblValue10.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233542), (FontStyle)NumberTable.ReadInt(233546), (GraphicsUnit)NumberTable.ReadInt(233550), (byte)NumberTable.ReadInt(233554));
             lblValue10.ForeColor = Color.Yellow;
             lblValue10.Location = new Point(NumberTable.ReadInt(233558), NumberTable.ReadInt(233562));
             lblValue10.Name = TextTable.Read(333769);
@@ -465,11 +465,11 @@ namespace TelsaRio
             lblValue10.TabIndex = NumberTable.ReadInt(233574);
             lblValue10.Tag = TextTable.Read(12075);
             lblValue10.Text = TextTable.Read(12084);
-            lblValue10.TextAlign = (ContentAlignment)NumberTable.ReadInt(233578);
+            lblValue10.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(233578));
             // lblCaption12
             lblCaption12.AutoSize = NumberTable.ReadInt(233582) != 0;
             lblCaption12.BackColor = Color.Gray;
-            lblCaption12.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233586), (FontStyle)NumberTable.ReadInt(233590), (GraphicsUnit)NumberTable.ReadInt(233594), (byte)NumberTable.ReadInt(233598));
+            lblCaption12.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233586), (FontStyle)NumberTable.ReadInt(233590), (GraphicsUnit)NumberTable.ReadInt(233594), (byte)NumberTable.ReadInt(233598));
             lblCaption12.ForeColor = Color.White;
             lblCaption12.Location = new Point(NumberTable.ReadInt(233602), NumberTable.ReadInt(233606));
             lblCaption12.Name = TextTable.Read(11755);
@@ -479,7 +479,7 @@ namespace TelsaRio
             // lblValue11
             lblValue11.BackColor = Color.DarkGray;
             lblValue11.BorderStyle = (BorderStyle)NumberTable.ReadInt(233622);
-            lblValue11.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233626), (FontStyle)NumberTable.ReadInt(233630), (GraphicsUnit)NumberTable.ReadInt(233634), (byte)NumberTable.ReadInt(233638));
+            lblValue11.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233626), (FontStyle)NumberTable.ReadInt(233630), (GraphicsUnit)NumberTable.ReadInt(233634), (byte)NumberTable.ReadInt(233638));
             lblValue11.ForeColor = Color.Yellow;
             lblValue11.Location = new Point(NumberTable.ReadInt(233642), NumberTable.ReadInt(233646));
             lblValue11.Name = TextTable.Read(325303);
@@ -487,11 +487,11 @@ namespace TelsaRio
             lblValue11.TabIndex = NumberTable.ReadInt(233658);
             lblValue11.Tag = TextTable.Read(12075);
             lblValue11.Text = TextTable.Read(12084);
-            lblValue11.TextAlign = (ContentAlignment)NumberTable.ReadInt(233662);
+            lblValue11.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(233662));
             // lblCaption13
             lblCaption13.AutoSize = NumberTable.ReadInt(233666) != 0;
             lblCaption13.BackColor = Color.Gray;
-            lblCaption13.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233670), (FontStyle)NumberTable.ReadInt(233674), (GraphicsUnit)NumberTable.ReadInt(233678), (byte)NumberTable.ReadInt(233682));
+            lblCaption13.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233670), (FontStyle)NumberTable.ReadInt(233674), (GraphicsUnit)NumberTable.ReadInt(233678), (byte)NumberTable.ReadInt(233682));
             lblCaption13.ForeColor = Color.White;
             lblCaption13.Location = new Point(NumberTable.ReadInt(233686), NumberTable.ReadInt(233690));
             lblCaption13.Name = TextTable.Read(30194);
@@ -501,7 +501,7 @@ namespace TelsaRio
             // lblValue12
             lblValue12.BackColor = Color.DarkGray;
             lblValue12.BorderStyle = (BorderStyle)NumberTable.ReadInt(233706);
-            lblValue12.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233710), (FontStyle)NumberTable.ReadInt(233714), (GraphicsUnit)NumberTable.ReadInt(233718), (byte)NumberTable.ReadInt(233722));
+            lblValue12.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233710), (FontStyle)NumberTable.ReadInt(233714), (GraphicsUnit)NumberTable.ReadInt(233718), (byte)NumberTable.ReadInt(233722));
             lblValue12.ForeColor = Color.Yellow;
             lblValue12.Location = new Point(NumberTable.ReadInt(233726), NumberTable.ReadInt(233730));
             lblValue12.Name = TextTable.Read(333792);
@@ -509,11 +509,11 @@ namespace TelsaRio
             lblValue12.TabIndex = NumberTable.ReadInt(233742);
             lblValue12.Tag = TextTable.Read(12075);
             lblValue12.Text = TextTable.Read(12084);
-            lblValue12.TextAlign = (ContentAlignment)NumberTable.ReadInt(233746);
+            lblValue12.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(233746));
             // lblCaption14
             lblCaption14.AutoSize = NumberTable.ReadInt(233750) != 0;
             lblCaption14.BackColor = Color.Gray;
-            lblCaption14.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233754), (FontStyle)NumberTable.ReadInt(233758), (GraphicsUnit)NumberTable.ReadInt(233762), (byte)NumberTable.ReadInt(233766));
+            lblCaption14.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233754), (FontStyle)NumberTable.ReadInt(233758), (GraphicsUnit)NumberTable.ReadInt(233762), (byte)NumberTable.ReadInt(233766));
             lblCaption14.ForeColor = Color.White;
             lblCaption14.Location = new Point(NumberTable.ReadInt(233770), NumberTable.ReadInt(233774));
             lblCaption14.Name = TextTable.Read(106768);
@@ -523,7 +523,7 @@ namespace TelsaRio
             // lblValue13
             lblValue13.BackColor = Color.DarkGray;
             lblValue13.BorderStyle = (BorderStyle)NumberTable.ReadInt(233790);
-            lblValue13.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233794), (FontStyle)NumberTable.ReadInt(233798), (GraphicsUnit)NumberTable.ReadInt(233802), (byte)NumberTable.ReadInt(233806));
+            lblValue13.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233794), (FontStyle)NumberTable.ReadInt(233798), (GraphicsUnit)NumberTable.ReadInt(233802), (byte)NumberTable.ReadInt(233806));
             lblValue13.ForeColor = Color.Yellow;
             lblValue13.Location = new Point(NumberTable.ReadInt(233810), NumberTable.ReadInt(233814));
             lblValue13.Name = TextTable.Read(333838);
@@ -531,11 +531,11 @@ namespace TelsaRio
             lblValue13.TabIndex = NumberTable.ReadInt(233826);
             lblValue13.Tag = TextTable.Read(12075);
             lblValue13.Text = TextTable.Read(12084);
-            lblValue13.TextAlign = (ContentAlignment)NumberTable.ReadInt(233830);
+            lblValue13.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(233830));
             // lblCaption15
             lblCaption15.AutoSize = NumberTable.ReadInt(233834) != 0;
             lblCaption15.BackColor = Color.Gray;
-            lblCaption15.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233838), (FontStyle)NumberTable.ReadInt(233842), (GraphicsUnit)NumberTable.ReadInt(233846), (byte)NumberTable.ReadInt(233850));
+            lblCaption15.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233838), (FontStyle)NumberTable.ReadInt(233842), (GraphicsUnit)NumberTable.ReadInt(233846), (byte)NumberTable.ReadInt(233850));
             lblCaption15.ForeColor = Color.White;
             lblCaption15.Location = new Point(NumberTable.ReadInt(233854), NumberTable.ReadInt(233858));
             lblCaption15.Name = TextTable.Read(141820);
@@ -545,7 +545,7 @@ namespace TelsaRio
             // lblValue14
             lblValue14.BackColor = Color.DarkGray;
             lblValue14.BorderStyle = (BorderStyle)NumberTable.ReadInt(233874);
-            lblValue14.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233878), (FontStyle)NumberTable.ReadInt(233882), (GraphicsUnit)NumberTable.ReadInt(233886), (byte)NumberTable.ReadInt(233890));
+            lblValue14.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233878), (FontStyle)NumberTable.ReadInt(233882), (GraphicsUnit)NumberTable.ReadInt(233886), (byte)NumberTable.ReadInt(233890));
             lblValue14.ForeColor = Color.Yellow;
             lblValue14.Location = new Point(NumberTable.ReadInt(233894), NumberTable.ReadInt(233898));
             lblValue14.Name = TextTable.Read(333865);
@@ -553,11 +553,11 @@ namespace TelsaRio
             lblValue14.TabIndex = NumberTable.ReadInt(233910);
             lblValue14.Tag = TextTable.Read(12075);
             lblValue14.Text = TextTable.Read(12084);
-            lblValue14.TextAlign = (ContentAlignment)NumberTable.ReadInt(233914);
+            lblValue14.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(233914));
             // lblCaption16
             lblCaption16.AutoSize = NumberTable.ReadInt(233918) != 0;
             lblCaption16.BackColor = Color.Gray;
-            lblCaption16.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233922), (FontStyle)NumberTable.ReadInt(233926), (GraphicsUnit)NumberTable.ReadInt(233930), (byte)NumberTable.ReadInt(233934));
+            lblCaption16.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233922), (FontStyle)NumberTable.ReadInt(233926), (GraphicsUnit)NumberTable.ReadInt(233930), (byte)NumberTable.ReadInt(233934));
             lblCaption16.ForeColor = Color.White;
             lblCaption16.Location = new Point(NumberTable.ReadInt(233938), NumberTable.ReadInt(233942));
             lblCaption16.Name = TextTable.Read(11725);
@@ -567,7 +567,7 @@ namespace TelsaRio
             // lblValue15
             lblValue15.BackColor = Color.DarkGray;
             lblValue15.BorderStyle = (BorderStyle)NumberTable.ReadInt(233958);
-            lblValue15.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(233962), (FontStyle)NumberTable.ReadInt(233966), (GraphicsUnit)NumberTable.ReadInt(233970), (byte)NumberTable.ReadInt(233974));
+            lblValue15.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(233962), (FontStyle)NumberTable.ReadInt(233966), (GraphicsUnit)NumberTable.ReadInt(233970), (byte)NumberTable.ReadInt(233974));
             lblValue15.ForeColor = Color.Yellow;
             lblValue15.Location = new Point(NumberTable.ReadInt(233978), NumberTable.ReadInt(233982));
             lblValue15.Name = TextTable.Read(333917);
@@ -575,11 +575,11 @@ namespace TelsaRio
             lblValue15.TabIndex = NumberTable.ReadInt(233994);
             lblValue15.Tag = TextTable.Read(12075);
             lblValue15.Text = TextTable.Read(12084);
-            lblValue15.TextAlign = (ContentAlignment)NumberTable.ReadInt(233998);
+            lblValue15.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(233998));
             // lblCaption17
             lblCaption17.AutoSize = NumberTable.ReadInt(234002) != 0;
             lblCaption17.BackColor = Color.Gray;
-            lblCaption17.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(234006), (FontStyle)NumberTable.ReadInt(234010), (GraphicsUnit)NumberTable.ReadInt(234014), (byte)NumberTable.ReadInt(234018));
+            lblCaption17.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(234006), (FontStyle)NumberTable.ReadInt(234010), (GraphicsUnit)NumberTable.ReadInt(234014), (byte)NumberTable.ReadInt(234018));
             lblCaption17.ForeColor = Color.White;
             lblCaption17.Location = new Point(NumberTable.ReadInt(234022), NumberTable.ReadInt(234026));
             lblCaption17.Name = TextTable.Read(107674);
@@ -614,7 +614,7 @@ namespace TelsaRio
             // lblValue16
             lblValue16.BackColor = Color.DarkGray;
             lblValue16.BorderStyle = (BorderStyle)NumberTable.ReadInt(234126);
-            lblValue16.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(234130), (FontStyle)NumberTable.ReadInt(234134), (GraphicsUnit)NumberTable.ReadInt(234138), (byte)NumberTable.ReadInt(234142));
+            lblValue16.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(234130), (FontStyle)NumberTable.ReadInt(234134), (GraphicsUnit)NumberTable.ReadInt(234138), (byte)NumberTable.ReadInt(234142));
             lblValue16.ForeColor = Color.Yellow;
             lblValue16.Location = new Point(NumberTable.ReadInt(234146), NumberTable.ReadInt(234150));
             lblValue16.Name = TextTable.Read(325227);
@@ -622,11 +622,11 @@ namespace TelsaRio
             lblValue16.TabIndex = NumberTable.ReadInt(234162);
             lblValue16.Tag = TextTable.Read(12075);
             lblValue16.Text = TextTable.Read(12084);
-            lblValue16.TextAlign = (ContentAlignment)NumberTable.ReadInt(234166);
+            lblValue16.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(234166));
             // lblCaption18
             lblCaption18.AutoSize = NumberTable.ReadInt(234170) != 0;
             lblCaption18.BackColor = Color.Gray;
-            lblCaption18.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(234174), (FontStyle)NumberTable.ReadInt(234178), (GraphicsUnit)NumberTable.ReadInt(234182), (byte)NumberTable.ReadInt(234186));
+            lblCaption18.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(234174), (FontStyle)NumberTable.ReadInt(234178), (GraphicsUnit)NumberTable.ReadInt(234182), (byte)NumberTable.ReadInt(234186));
             lblCaption18.ForeColor = Color.White;
             lblCaption18.Location = new Point(NumberTable.ReadInt(234190), NumberTable.ReadInt(234194));
             lblCaption18.Name = TextTable.Read(111271);
@@ -636,7 +636,7 @@ namespace TelsaRio
             // lblCaption19
             lblCaption19.AutoSize = NumberTable.ReadInt(234210) != 0;
             lblCaption19.BackColor = Color.Gray;
-            lblCaption19.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(234214), (FontStyle)NumberTable.ReadInt(234218), (GraphicsUnit)NumberTable.ReadInt(234222), (byte)NumberTable.ReadInt(234226));
+            lblCaption19.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(234214), (FontStyle)NumberTable.ReadInt(234218), (GraphicsUnit)NumberTable.ReadInt(234222), (byte)NumberTable.ReadInt(234226));
             lblCaption19.ForeColor = Color.White;
             lblCaption19.Location = new Point(NumberTable.ReadInt(234230), NumberTable.ReadInt(234234));
             lblCaption19.Name = TextTable.Read(111156);
@@ -646,7 +646,7 @@ namespace TelsaRio
             // lblTitle
             lblTitle.AutoSize = NumberTable.ReadInt(234250) != 0;
             lblTitle.BackColor = Color.Gray;
-            lblTitle.Font = new Font(TextTable.Read(9701), NumberTable.ReadSingle(234254), (FontStyle)NumberTable.ReadInt(234258), (GraphicsUnit)NumberTable.ReadInt(234262), (byte)NumberTable.ReadInt(234266));
+            lblTitle.Font = CodeControlLayout.HiddenFont(TextTable.Read(9701), NumberTable.ReadSingle(234254), (FontStyle)NumberTable.ReadInt(234258), (GraphicsUnit)NumberTable.ReadInt(234262), (byte)NumberTable.ReadInt(234266));
             lblTitle.ForeColor = Color.White;
             lblTitle.Location = new Point(NumberTable.ReadInt(234270), NumberTable.ReadInt(234274));
             lblTitle.Name = TextTable.Read(16618);
@@ -656,7 +656,7 @@ namespace TelsaRio
             // lblValue17
             lblValue17.BackColor = Color.DarkGray;
             lblValue17.BorderStyle = (BorderStyle)NumberTable.ReadInt(234290);
-            lblValue17.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(234294), (FontStyle)NumberTable.ReadInt(234298), (GraphicsUnit)NumberTable.ReadInt(234302), (byte)NumberTable.ReadInt(234306));
+            lblValue17.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(234294), (FontStyle)NumberTable.ReadInt(234298), (GraphicsUnit)NumberTable.ReadInt(234302), (byte)NumberTable.ReadInt(234306));
             lblValue17.ForeColor = Color.Yellow;
             lblValue17.Location = new Point(NumberTable.ReadInt(234310), NumberTable.ReadInt(234314));
             lblValue17.Name = TextTable.Read(334004);
@@ -664,11 +664,11 @@ namespace TelsaRio
             lblValue17.TabIndex = NumberTable.ReadInt(234326);
             lblValue17.Tag = TextTable.Read(12075);
             lblValue17.Text = TextTable.Read(12084);
-            lblValue17.TextAlign = (ContentAlignment)NumberTable.ReadInt(234330);
+            lblValue17.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(234330));
             // lblCaption20
             lblCaption20.AutoSize = NumberTable.ReadInt(234334) != 0;
             lblCaption20.BackColor = Color.Gray;
-            lblCaption20.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(234338), (FontStyle)NumberTable.ReadInt(234342), (GraphicsUnit)NumberTable.ReadInt(234346), (byte)NumberTable.ReadInt(234350));
+            lblCaption20.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(234338), (FontStyle)NumberTable.ReadInt(234342), (GraphicsUnit)NumberTable.ReadInt(234346), (byte)NumberTable.ReadInt(234350));
             lblCaption20.ForeColor = Color.White;
             lblCaption20.Location = new Point(NumberTable.ReadInt(234354), NumberTable.ReadInt(234358));
             lblCaption20.Name = TextTable.Read(11507);
@@ -676,12 +676,12 @@ namespace TelsaRio
             lblCaption20.TabIndex = NumberTable.ReadInt(234370);
             lblCaption20.Text = TextTable.Read(334029);
             // timerRefresh
-            timerRefresh.Interval = NumberTable.ReadInt(234374);
+            timerRefresh.Interval = Math.Max(NumberTable.ReadInt(234374), timerRefresh.Interval);
             timerRefresh.Tick += new EventHandler(timerRefresh_Tick);
             // btnCommand1
             btnCommand1.BackColor = Color.Gray;
             btnCommand1.DialogResult = (DialogResult)NumberTable.ReadInt(234378);
-            btnCommand1.Font = new Font(TextTable.Read(9606), NumberTable.ReadSingle(234382), (FontStyle)NumberTable.ReadInt(234386), (GraphicsUnit)NumberTable.ReadInt(234390), (byte)NumberTable.ReadInt(234394));
+            btnCommand1.Font = CodeControlLayout.HiddenFont(TextTable.Read(9606), NumberTable.ReadSingle(234382), (FontStyle)NumberTable.ReadInt(234386), (GraphicsUnit)NumberTable.ReadInt(234390), (byte)NumberTable.ReadInt(234394));
             btnCommand1.ForeColor = Color.White;
             btnCommand1.Location = new Point(NumberTable.ReadInt(234398), NumberTable.ReadInt(234402));
             btnCommand1.Name = TextTable.Read(11785);
@@ -693,7 +693,7 @@ namespace TelsaRio
             // btnCommand2
             btnCommand2.BackColor = Color.Gray;
             btnCommand2.DialogResult = (DialogResult)NumberTable.ReadInt(234422);
-            btnCommand2.Font = new Font(TextTable.Read(9606), NumberTable.ReadSingle(234426), (FontStyle)NumberTable.ReadInt(234430), (GraphicsUnit)NumberTable.ReadInt(234434), (byte)NumberTable.ReadInt(234438));
+            btnCommand2.Font = CodeControlLayout.HiddenFont(TextTable.Read(9606), NumberTable.ReadSingle(234426), (FontStyle)NumberTable.ReadInt(234430), (GraphicsUnit)NumberTable.ReadInt(234434), (byte)NumberTable.ReadInt(234438));
             btnCommand2.ForeColor = Color.White;
             btnCommand2.Location = new Point(NumberTable.ReadInt(234442), NumberTable.ReadInt(234446));
             btnCommand2.Name = TextTable.Read(334050);
@@ -704,7 +704,7 @@ namespace TelsaRio
             btnCommand2.Click += new EventHandler(SecondaryButton_Click);
             // cmbSelection
             cmbSelection.FlatStyle = (FlatStyle)NumberTable.ReadInt(234466);
-            cmbSelection.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(234470), (FontStyle)NumberTable.ReadInt(234474), (GraphicsUnit)NumberTable.ReadInt(234478), (byte)NumberTable.ReadInt(234482));
+            cmbSelection.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(234470), (FontStyle)NumberTable.ReadInt(234474), (GraphicsUnit)NumberTable.ReadInt(234478), (byte)NumberTable.ReadInt(234482));
             cmbSelection.FormattingEnabled = NumberTable.ReadInt(234486) != 0;
             cmbSelection.Location = new Point(NumberTable.ReadInt(234490), NumberTable.ReadInt(234494));
             cmbSelection.Name = TextTable.Read(334094);
@@ -713,7 +713,7 @@ namespace TelsaRio
             // chkOption
             chkOption.AutoSize = NumberTable.ReadInt(234510) != 0;
             chkOption.BackColor = Color.Gray;
-            chkOption.Font = new Font(TextTable.Read(9645), NumberTable.ReadSingle(234514), (FontStyle)NumberTable.ReadInt(234518), (GraphicsUnit)NumberTable.ReadInt(234522), (byte)NumberTable.ReadInt(234526));
+            chkOption.Font = CodeControlLayout.HiddenFont(TextTable.Read(9645), NumberTable.ReadSingle(234514), (FontStyle)NumberTable.ReadInt(234518), (GraphicsUnit)NumberTable.ReadInt(234522), (byte)NumberTable.ReadInt(234526));
             chkOption.ForeColor = Color.White;
             chkOption.Location = new Point(NumberTable.ReadInt(234530), NumberTable.ReadInt(234534));
             chkOption.Name = TextTable.Read(334125);
@@ -723,7 +723,7 @@ namespace TelsaRio
             chkOption.UseVisualStyleBackColor = NumberTable.ReadInt(234550) != 0;
             chkOption.CheckedChanged += new EventHandler(btnMoveToCounter_CheckedChanged);
             // txtInput
-            txtInput.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(234554), (FontStyle)NumberTable.ReadInt(234558), (GraphicsUnit)NumberTable.ReadInt(234562), (byte)NumberTable.ReadInt(234566));
+            txtInput.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(234554), (FontStyle)NumberTable.ReadInt(234558), (GraphicsUnit)NumberTable.ReadInt(234562), (byte)NumberTable.ReadInt(234566));
             txtInput.Location = new Point(NumberTable.ReadInt(234570), NumberTable.ReadInt(234574));
             txtInput.Name = TextTable.Read(279279);
             txtInput.Size = new Size(NumberTable.ReadInt(234578), NumberTable.ReadInt(234582));
@@ -731,7 +731,7 @@ namespace TelsaRio
             // lblCaption21
             lblCaption21.AutoSize = NumberTable.ReadInt(234590) != 0;
             lblCaption21.BackColor = Color.Gray;
-            lblCaption21.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(234594), (FontStyle)NumberTable.ReadInt(234598), (GraphicsUnit)NumberTable.ReadInt(234602), (byte)NumberTable.ReadInt(234606));
+            lblCaption21.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(234594), (FontStyle)NumberTable.ReadInt(234598), (GraphicsUnit)NumberTable.ReadInt(234602), (byte)NumberTable.ReadInt(234606));
             lblCaption21.ForeColor = Color.White;
             lblCaption21.Location = new Point(NumberTable.ReadInt(234610), NumberTable.ReadInt(234614));
             lblCaption21.Name = TextTable.Read(11453);
@@ -741,7 +741,7 @@ namespace TelsaRio
             // lblCaption22
             lblCaption22.AutoSize = NumberTable.ReadInt(234630) != 0;
             lblCaption22.BackColor = Color.Gray;
-            lblCaption22.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(234634), (FontStyle)NumberTable.ReadInt(234638), (GraphicsUnit)NumberTable.ReadInt(234642), (byte)NumberTable.ReadInt(234646));
+            lblCaption22.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(234634), (FontStyle)NumberTable.ReadInt(234638), (GraphicsUnit)NumberTable.ReadInt(234642), (byte)NumberTable.ReadInt(234646));
             lblCaption22.ForeColor = Color.White;
             lblCaption22.Location = new Point(NumberTable.ReadInt(234650), NumberTable.ReadInt(234654));
             lblCaption22.Name = TextTable.Read(11569);
@@ -751,7 +751,7 @@ namespace TelsaRio
             // lblCaption23
             lblCaption23.AutoSize = NumberTable.ReadInt(234670) != 0;
             lblCaption23.BackColor = Color.Gray;
-            lblCaption23.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(234674), (FontStyle)NumberTable.ReadInt(234678), (GraphicsUnit)NumberTable.ReadInt(234682), (byte)NumberTable.ReadInt(234686));
+            lblCaption23.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(234674), (FontStyle)NumberTable.ReadInt(234678), (GraphicsUnit)NumberTable.ReadInt(234682), (byte)NumberTable.ReadInt(234686));
             lblCaption23.ForeColor = Color.White;
             lblCaption23.Location = new Point(NumberTable.ReadInt(234690), NumberTable.ReadInt(234694));
             lblCaption23.Name = TextTable.Read(11617);
@@ -761,7 +761,7 @@ namespace TelsaRio
             // lblValue18
             lblValue18.BackColor = Color.DarkGray;
             lblValue18.BorderStyle = (BorderStyle)NumberTable.ReadInt(234710);
-            lblValue18.Font = new Font(TextTable.Read(9606), NumberTable.ReadSingle(234714), (FontStyle)NumberTable.ReadInt(234718), (GraphicsUnit)NumberTable.ReadInt(234722), (byte)NumberTable.ReadInt(234726));
+            lblValue18.Font = CodeControlLayout.HiddenFont(TextTable.Read(9606), NumberTable.ReadSingle(234714), (FontStyle)NumberTable.ReadInt(234718), (GraphicsUnit)NumberTable.ReadInt(234722), (byte)NumberTable.ReadInt(234726));
             lblValue18.ForeColor = Color.Yellow;
             lblValue18.Location = new Point(NumberTable.ReadInt(234730), NumberTable.ReadInt(234734));
             lblValue18.Name = TextTable.Read(334231);
@@ -769,11 +769,11 @@ namespace TelsaRio
             lblValue18.TabIndex = NumberTable.ReadInt(234746);
             lblValue18.Tag = TextTable.Read(12075);
             lblValue18.Text = TextTable.Read(334183);
-            lblValue18.TextAlign = (ContentAlignment)NumberTable.ReadInt(234750);
+            lblValue18.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(234750));
             // lblValue19
             lblValue19.BackColor = Color.DarkGray;
             lblValue19.BorderStyle = (BorderStyle)NumberTable.ReadInt(234754);
-            lblValue19.Font = new Font(TextTable.Read(9606), NumberTable.ReadSingle(234758), (FontStyle)NumberTable.ReadInt(234762), (GraphicsUnit)NumberTable.ReadInt(234766), (byte)NumberTable.ReadInt(234770));
+            lblValue19.Font = CodeControlLayout.HiddenFont(TextTable.Read(9606), NumberTable.ReadSingle(234758), (FontStyle)NumberTable.ReadInt(234762), (GraphicsUnit)NumberTable.ReadInt(234766), (byte)NumberTable.ReadInt(234770));
             lblValue19.ForeColor = Color.Yellow;
             lblValue19.Location = new Point(NumberTable.ReadInt(234774), NumberTable.ReadInt(234778));
             lblValue19.Name = TextTable.Read(334260);
@@ -781,12 +781,12 @@ namespace TelsaRio
             lblValue19.TabIndex = NumberTable.ReadInt(234790);
             lblValue19.Tag = TextTable.Read(12075);
             lblValue19.Text = TextTable.Read(334208);
-            lblValue19.TextAlign = (ContentAlignment)NumberTable.ReadInt(234794);
+            lblValue19.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(234794));
             // pnlGrid
             pnlGrid.BackColor = Color.FromArgb(NumberTable.ReadInt(234798), NumberTable.ReadInt(234802), NumberTable.ReadInt(234806));
             pnlGrid.Controls.Add(dataGridViewPNR);
             pnlGrid.Controls.Add(lblGridHeader);
-            pnlGrid.Font = new Font(TextTable.Read(9645), NumberTable.ReadSingle(234810));
+            pnlGrid.Font = CodeControlLayout.HiddenFont(TextTable.Read(9645), NumberTable.ReadSingle(234810));
             pnlGrid.Location = new Point(NumberTable.ReadInt(234814), NumberTable.ReadInt(234818));
             pnlGrid.Name = TextTable.Read(292479);
             pnlGrid.Size = new Size(NumberTable.ReadInt(234822), NumberTable.ReadInt(234826));
@@ -802,16 +802,16 @@ namespace TelsaRio
             // lblGridHeader
             lblGridHeader.BorderStyle = (BorderStyle)NumberTable.ReadInt(234862);
             lblGridHeader.FlatStyle = (FlatStyle)NumberTable.ReadInt(234866);
-            lblGridHeader.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(234870), (FontStyle)NumberTable.ReadInt(234874), (GraphicsUnit)NumberTable.ReadInt(234878), (byte)NumberTable.ReadInt(234882));
+            lblGridHeader.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(234870), (FontStyle)NumberTable.ReadInt(234874), (GraphicsUnit)NumberTable.ReadInt(234878), (byte)NumberTable.ReadInt(234882));
             lblGridHeader.Location = new Point(NumberTable.ReadInt(234886), NumberTable.ReadInt(234890));
             lblGridHeader.Name = TextTable.Read(292705);
             lblGridHeader.Size = new Size(NumberTable.ReadInt(234894), NumberTable.ReadInt(234898));
             lblGridHeader.TabIndex = NumberTable.ReadInt(234902);
             lblGridHeader.Text = TextTable.Read(292732);
-            lblGridHeader.TextAlign = (ContentAlignment)NumberTable.ReadInt(234906);
+            lblGridHeader.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(234906));
             // btnHighlight
             btnHighlight.BackColor = Color.Turquoise;
-            btnHighlight.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(234910), (FontStyle)NumberTable.ReadInt(234914), (GraphicsUnit)NumberTable.ReadInt(234918), (byte)NumberTable.ReadInt(234922));
+            btnHighlight.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(234910), (FontStyle)NumberTable.ReadInt(234914), (GraphicsUnit)NumberTable.ReadInt(234918), (byte)NumberTable.ReadInt(234922));
             btnHighlight.ForeColor = Color.Maroon;
             btnHighlight.Location = new Point(NumberTable.ReadInt(234926), NumberTable.ReadInt(234930));
             btnHighlight.Name = TextTable.Read(334287);
@@ -823,7 +823,7 @@ namespace TelsaRio
             // lblValue20
             lblValue20.BackColor = Color.DarkGray;
             lblValue20.BorderStyle = (BorderStyle)NumberTable.ReadInt(234950);
-            lblValue20.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(234954), (FontStyle)NumberTable.ReadInt(234958), (GraphicsUnit)NumberTable.ReadInt(234962), (byte)NumberTable.ReadInt(234966));
+            lblValue20.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(234954), (FontStyle)NumberTable.ReadInt(234958), (GraphicsUnit)NumberTable.ReadInt(234962), (byte)NumberTable.ReadInt(234966));
             lblValue20.ForeColor = Color.Yellow;
             lblValue20.Location = new Point(NumberTable.ReadInt(234970), NumberTable.ReadInt(234974));
             lblValue20.Name = TextTable.Read(334363);
@@ -831,11 +831,11 @@ namespace TelsaRio
             lblValue20.TabIndex = NumberTable.ReadInt(234986);
             lblValue20.Tag = TextTable.Read(12075);
             lblValue20.Text = TextTable.Read(113689);
-            lblValue20.TextAlign = (ContentAlignment)NumberTable.ReadInt(234990);
+            lblValue20.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(234990));
             // lblValue21
             lblValue21.BackColor = Color.DarkGray;
             lblValue21.BorderStyle = (BorderStyle)NumberTable.ReadInt(234994);
-            lblValue21.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(234998), (FontStyle)NumberTable.ReadInt(235002), (GraphicsUnit)NumberTable.ReadInt(235006), (byte)NumberTable.ReadInt(235010));
+            lblValue21.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(234998), (FontStyle)NumberTable.ReadInt(235002), (GraphicsUnit)NumberTable.ReadInt(235006), (byte)NumberTable.ReadInt(235010));
             lblValue21.ForeColor = Color.Yellow;
             lblValue21.Location = new Point(NumberTable.ReadInt(235014), NumberTable.ReadInt(235018));
             lblValue21.Name = TextTable.Read(325403);
@@ -843,11 +843,11 @@ namespace TelsaRio
             lblValue21.TabIndex = NumberTable.ReadInt(235030);
             lblValue21.Tag = TextTable.Read(12075);
             lblValue21.Text = TextTable.Read(12084);
-            lblValue21.TextAlign = (ContentAlignment)NumberTable.ReadInt(235034);
+            lblValue21.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(235034));
             // lblValue22
             lblValue22.BackColor = Color.DarkGray;
             lblValue22.BorderStyle = (BorderStyle)NumberTable.ReadInt(235038);
-            lblValue22.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(235042), (FontStyle)NumberTable.ReadInt(235046), (GraphicsUnit)NumberTable.ReadInt(235050), (byte)NumberTable.ReadInt(235054));
+            lblValue22.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(235042), (FontStyle)NumberTable.ReadInt(235046), (GraphicsUnit)NumberTable.ReadInt(235050), (byte)NumberTable.ReadInt(235054));
             lblValue22.ForeColor = Color.Yellow;
             lblValue22.Location = new Point(NumberTable.ReadInt(235058), NumberTable.ReadInt(235062));
             lblValue22.Name = TextTable.Read(334406);
@@ -855,11 +855,11 @@ namespace TelsaRio
             lblValue22.TabIndex = NumberTable.ReadInt(235074);
             lblValue22.Tag = TextTable.Read(12075);
             lblValue22.Text = TextTable.Read(334431);
-            lblValue22.TextAlign = (ContentAlignment)NumberTable.ReadInt(235078);
+            lblValue22.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(235078));
             // lblCaption24
             lblCaption24.AutoSize = NumberTable.ReadInt(235082) != 0;
             lblCaption24.BackColor = Color.Gray;
-            lblCaption24.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(235086), (FontStyle)NumberTable.ReadInt(235090), (GraphicsUnit)NumberTable.ReadInt(235094), (byte)NumberTable.ReadInt(235098));
+            lblCaption24.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(235086), (FontStyle)NumberTable.ReadInt(235090), (GraphicsUnit)NumberTable.ReadInt(235094), (byte)NumberTable.ReadInt(235098));
             lblCaption24.ForeColor = Color.White;
             lblCaption24.Location = new Point(NumberTable.ReadInt(235102), NumberTable.ReadInt(235106));
             lblCaption24.Name = TextTable.Read(12379);
@@ -869,7 +869,7 @@ namespace TelsaRio
             // lblValue23
             lblValue23.BackColor = Color.DarkGray;
             lblValue23.BorderStyle = (BorderStyle)NumberTable.ReadInt(235122);
-            lblValue23.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(235126), (FontStyle)NumberTable.ReadInt(235130), (GraphicsUnit)NumberTable.ReadInt(235134), (byte)NumberTable.ReadInt(235138));
+            lblValue23.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(235126), (FontStyle)NumberTable.ReadInt(235130), (GraphicsUnit)NumberTable.ReadInt(235134), (byte)NumberTable.ReadInt(235138));
             lblValue23.ForeColor = Color.Yellow;
             lblValue23.Location = new Point(NumberTable.ReadInt(235142), NumberTable.ReadInt(235146));
             lblValue23.Name = TextTable.Read(334509);
@@ -877,11 +877,11 @@ namespace TelsaRio
             lblValue23.TabIndex = NumberTable.ReadInt(235158);
             lblValue23.Tag = TextTable.Read(12075);
             lblValue23.Text = TextTable.Read(12084);
-            lblValue23.TextAlign = (ContentAlignment)NumberTable.ReadInt(235162);
+            lblValue23.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(235162));
             // lblCaption25
             lblCaption25.AutoSize = NumberTable.ReadInt(235166) != 0;
             lblCaption25.BackColor = Color.Gray;
-            lblCaption25.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(235170), (FontStyle)NumberTable.ReadInt(235174), (GraphicsUnit)NumberTable.ReadInt(235178), (byte)NumberTable.ReadInt(235182));
+            lblCaption25.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(235170), (FontStyle)NumberTable.ReadInt(235174), (GraphicsUnit)NumberTable.ReadInt(235178), (byte)NumberTable.ReadInt(235182));
             lblCaption25.ForeColor = Color.White;
             lblCaption25.Location = new Point(NumberTable.ReadInt(235186), NumberTable.ReadInt(235190));
             lblCaption25.Name = TextTable.Read(110297);
@@ -891,7 +891,7 @@ namespace TelsaRio
             // lblValue24
             lblValue24.BackColor = Color.DarkGray;
             lblValue24.BorderStyle = (BorderStyle)NumberTable.ReadInt(235206);
-            lblValue24.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(235210), (FontStyle)NumberTable.ReadInt(235214), (GraphicsUnit)NumberTable.ReadInt(235218), (byte)NumberTable.ReadInt(235222));
+            lblValue24.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(235210), (FontStyle)NumberTable.ReadInt(235214), (GraphicsUnit)NumberTable.ReadInt(235218), (byte)NumberTable.ReadInt(235222));
             lblValue24.ForeColor = Color.Yellow;
             lblValue24.Location = new Point(NumberTable.ReadInt(235226), NumberTable.ReadInt(235230));
             lblValue24.Name = TextTable.Read(334551);
@@ -899,11 +899,11 @@ namespace TelsaRio
             lblValue24.TabIndex = NumberTable.ReadInt(235242);
             lblValue24.Tag = TextTable.Read(12075);
             lblValue24.Text = TextTable.Read(12084);
-            lblValue24.TextAlign = (ContentAlignment)NumberTable.ReadInt(235246);
+            lblValue24.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(235246));
             // lblCaption26
             lblCaption26.AutoSize = NumberTable.ReadInt(235250) != 0;
             lblCaption26.BackColor = Color.Gray;
-            lblCaption26.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(235254), (FontStyle)NumberTable.ReadInt(235258), (GraphicsUnit)NumberTable.ReadInt(235262), (byte)NumberTable.ReadInt(235266));
+            lblCaption26.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(235254), (FontStyle)NumberTable.ReadInt(235258), (GraphicsUnit)NumberTable.ReadInt(235262), (byte)NumberTable.ReadInt(235266));
             lblCaption26.ForeColor = Color.White;
             lblCaption26.Location = new Point(NumberTable.ReadInt(235270), NumberTable.ReadInt(235274));
             lblCaption26.Name = TextTable.Read(11665);
@@ -934,7 +934,7 @@ namespace TelsaRio
             // lblValue25
             lblValue25.BackColor = Color.DarkGray;
             lblValue25.BorderStyle = (BorderStyle)NumberTable.ReadInt(235334);
-            lblValue25.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(235338), (FontStyle)NumberTable.ReadInt(235342), (GraphicsUnit)NumberTable.ReadInt(235346), (byte)NumberTable.ReadInt(235350));
+            lblValue25.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(235338), (FontStyle)NumberTable.ReadInt(235342), (GraphicsUnit)NumberTable.ReadInt(235346), (byte)NumberTable.ReadInt(235350));
             lblValue25.ForeColor = Color.Yellow;
             lblValue25.Location = new Point(NumberTable.ReadInt(235354), NumberTable.ReadInt(235358));
             lblValue25.Name = TextTable.Read(334623);
@@ -942,11 +942,11 @@ namespace TelsaRio
             lblValue25.TabIndex = NumberTable.ReadInt(235370);
             lblValue25.Tag = TextTable.Read(12075);
             lblValue25.Text = TextTable.Read(12084);
-            lblValue25.TextAlign = (ContentAlignment)NumberTable.ReadInt(235374);
+            lblValue25.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(235374));
             // lblValue26
             lblValue26.BackColor = Color.DarkGray;
             lblValue26.BorderStyle = (BorderStyle)NumberTable.ReadInt(235378);
-            lblValue26.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(235382), (FontStyle)NumberTable.ReadInt(235386), (GraphicsUnit)NumberTable.ReadInt(235390), (byte)NumberTable.ReadInt(235394));
+            lblValue26.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(235382), (FontStyle)NumberTable.ReadInt(235386), (GraphicsUnit)NumberTable.ReadInt(235390), (byte)NumberTable.ReadInt(235394));
             lblValue26.ForeColor = Color.Yellow;
             lblValue26.Location = new Point(NumberTable.ReadInt(235398), NumberTable.ReadInt(235402));
             lblValue26.Name = TextTable.Read(334648);
@@ -954,11 +954,11 @@ namespace TelsaRio
             lblValue26.TabIndex = NumberTable.ReadInt(235414);
             lblValue26.Tag = TextTable.Read(12075);
             lblValue26.Text = TextTable.Read(12084);
-            lblValue26.TextAlign = (ContentAlignment)NumberTable.ReadInt(235418);
+            lblValue26.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(235418));
             // lblValue27
             lblValue27.BackColor = Color.DarkGray;
             lblValue27.BorderStyle = (BorderStyle)NumberTable.ReadInt(235422);
-            lblValue27.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(235426), (FontStyle)NumberTable.ReadInt(235430), (GraphicsUnit)NumberTable.ReadInt(235434), (byte)NumberTable.ReadInt(235438));
+            lblValue27.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(235426), (FontStyle)NumberTable.ReadInt(235430), (GraphicsUnit)NumberTable.ReadInt(235434), (byte)NumberTable.ReadInt(235438));
             lblValue27.ForeColor = Color.Yellow;
             lblValue27.Location = new Point(NumberTable.ReadInt(235442), NumberTable.ReadInt(235446));
             lblValue27.Name = TextTable.Read(334665);
@@ -966,11 +966,11 @@ namespace TelsaRio
             lblValue27.TabIndex = NumberTable.ReadInt(235458);
             lblValue27.Tag = TextTable.Read(12075);
             lblValue27.Text = TextTable.Read(12084);
-            lblValue27.TextAlign = (ContentAlignment)NumberTable.ReadInt(235462);
+            lblValue27.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(235462));
             // lblValue28
             lblValue28.BackColor = Color.DarkGray;
             lblValue28.BorderStyle = (BorderStyle)NumberTable.ReadInt(235466);
-            lblValue28.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(235470), (FontStyle)NumberTable.ReadInt(235474), (GraphicsUnit)NumberTable.ReadInt(235478), (byte)NumberTable.ReadInt(235482));
+            lblValue28.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(235470), (FontStyle)NumberTable.ReadInt(235474), (GraphicsUnit)NumberTable.ReadInt(235478), (byte)NumberTable.ReadInt(235482));
             lblValue28.ForeColor = Color.Yellow;
             lblValue28.Location = new Point(NumberTable.ReadInt(235486), NumberTable.ReadInt(235490));
             lblValue28.Name = TextTable.Read(334686);
@@ -978,11 +978,11 @@ namespace TelsaRio
             lblValue28.TabIndex = NumberTable.ReadInt(235502);
             lblValue28.Tag = TextTable.Read(12075);
             lblValue28.Text = TextTable.Read(12084);
-            lblValue28.TextAlign = (ContentAlignment)NumberTable.ReadInt(235506);
+            lblValue28.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(235506));
             // lblCaption27
             lblCaption27.AutoSize = NumberTable.ReadInt(235510) != 0;
             lblCaption27.BackColor = Color.Gray;
-            lblCaption27.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(235514), (FontStyle)NumberTable.ReadInt(235518), (GraphicsUnit)NumberTable.ReadInt(235522), (byte)NumberTable.ReadInt(235526));
+            lblCaption27.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(235514), (FontStyle)NumberTable.ReadInt(235518), (GraphicsUnit)NumberTable.ReadInt(235522), (byte)NumberTable.ReadInt(235526));
             lblCaption27.ForeColor = Color.White;
             lblCaption27.Location = new Point(NumberTable.ReadInt(235530), NumberTable.ReadInt(235534));
             lblCaption27.Name = TextTable.Read(11710);
@@ -992,7 +992,7 @@ namespace TelsaRio
             // lblCaption28
             lblCaption28.AutoSize = NumberTable.ReadInt(235550) != 0;
             lblCaption28.BackColor = Color.Gray;
-            lblCaption28.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(235554), (FontStyle)NumberTable.ReadInt(235558), (GraphicsUnit)NumberTable.ReadInt(235562), (byte)NumberTable.ReadInt(235566));
+            lblCaption28.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(235554), (FontStyle)NumberTable.ReadInt(235558), (GraphicsUnit)NumberTable.ReadInt(235562), (byte)NumberTable.ReadInt(235566));
             lblCaption28.ForeColor = Color.White;
             lblCaption28.Location = new Point(NumberTable.ReadInt(235570), NumberTable.ReadInt(235574));
             lblCaption28.Name = TextTable.Read(11680);
@@ -1002,7 +1002,7 @@ namespace TelsaRio
             // lblCaption29
             lblCaption29.AutoSize = NumberTable.ReadInt(235590) != 0;
             lblCaption29.BackColor = Color.Gray;
-            lblCaption29.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(235594), (FontStyle)NumberTable.ReadInt(235598), (GraphicsUnit)NumberTable.ReadInt(235602), (byte)NumberTable.ReadInt(235606));
+            lblCaption29.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(235594), (FontStyle)NumberTable.ReadInt(235598), (GraphicsUnit)NumberTable.ReadInt(235602), (byte)NumberTable.ReadInt(235606));
             lblCaption29.ForeColor = Color.White;
             lblCaption29.Location = new Point(NumberTable.ReadInt(235610), NumberTable.ReadInt(235614));
             lblCaption29.Name = TextTable.Read(105460);
@@ -1012,7 +1012,7 @@ namespace TelsaRio
             // lblCaption30
             lblCaption30.AutoSize = NumberTable.ReadInt(235630) != 0;
             lblCaption30.BackColor = Color.Gray;
-            lblCaption30.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(235634), (FontStyle)NumberTable.ReadInt(235638), (GraphicsUnit)NumberTable.ReadInt(235642), (byte)NumberTable.ReadInt(235646));
+            lblCaption30.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(235634), (FontStyle)NumberTable.ReadInt(235638), (GraphicsUnit)NumberTable.ReadInt(235642), (byte)NumberTable.ReadInt(235646));
             lblCaption30.ForeColor = Color.White;
             lblCaption30.Location = new Point(NumberTable.ReadInt(235650), NumberTable.ReadInt(235654));
             lblCaption30.Name = TextTable.Read(12145);
@@ -1022,7 +1022,7 @@ namespace TelsaRio
             // lblValue29
             lblValue29.BackColor = Color.DarkGray;
             lblValue29.BorderStyle = (BorderStyle)NumberTable.ReadInt(235670);
-            lblValue29.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(235674), (FontStyle)NumberTable.ReadInt(235678), (GraphicsUnit)NumberTable.ReadInt(235682), (byte)NumberTable.ReadInt(235686));
+            lblValue29.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(235674), (FontStyle)NumberTable.ReadInt(235678), (GraphicsUnit)NumberTable.ReadInt(235682), (byte)NumberTable.ReadInt(235686));
             lblValue29.ForeColor = Color.Yellow;
             lblValue29.Location = new Point(NumberTable.ReadInt(235690), NumberTable.ReadInt(235694));
             lblValue29.Name = TextTable.Read(334795);
@@ -1030,11 +1030,11 @@ namespace TelsaRio
             lblValue29.TabIndex = NumberTable.ReadInt(235706);
             lblValue29.Tag = TextTable.Read(12075);
             lblValue29.Text = TextTable.Read(12084);
-            lblValue29.TextAlign = (ContentAlignment)NumberTable.ReadInt(235710);
+            lblValue29.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(235710));
             // lblCaption31
             lblCaption31.AutoSize = NumberTable.ReadInt(235714) != 0;
             lblCaption31.BackColor = Color.Gray;
-            lblCaption31.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(235718), (FontStyle)NumberTable.ReadInt(235722), (GraphicsUnit)NumberTable.ReadInt(235726), (byte)NumberTable.ReadInt(235730));
+            lblCaption31.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(235718), (FontStyle)NumberTable.ReadInt(235722), (GraphicsUnit)NumberTable.ReadInt(235726), (byte)NumberTable.ReadInt(235730));
             lblCaption31.ForeColor = Color.White;
             lblCaption31.Location = new Point(NumberTable.ReadInt(235734), NumberTable.ReadInt(235738));
             lblCaption31.Name = TextTable.Read(11770);
@@ -1044,7 +1044,7 @@ namespace TelsaRio
             // lblValue30
             lblValue30.BackColor = Color.DarkGray;
             lblValue30.BorderStyle = (BorderStyle)NumberTable.ReadInt(235754);
-            lblValue30.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(235758), (FontStyle)NumberTable.ReadInt(235762), (GraphicsUnit)NumberTable.ReadInt(235766), (byte)NumberTable.ReadInt(235770));
+            lblValue30.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(235758), (FontStyle)NumberTable.ReadInt(235762), (GraphicsUnit)NumberTable.ReadInt(235766), (byte)NumberTable.ReadInt(235770));
             lblValue30.ForeColor = Color.Yellow;
             lblValue30.Location = new Point(NumberTable.ReadInt(235774), NumberTable.ReadInt(235778));
             lblValue30.Name = TextTable.Read(334851);
@@ -1052,11 +1052,11 @@ namespace TelsaRio
             lblValue30.TabIndex = NumberTable.ReadInt(235790);
             lblValue30.Tag = TextTable.Read(12075);
             lblValue30.Text = TextTable.Read(12084);
-            lblValue30.TextAlign = (ContentAlignment)NumberTable.ReadInt(235794);
+            lblValue30.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(NumberTable.ReadInt(235794));
             // lblCaption32
             lblCaption32.AutoSize = NumberTable.ReadInt(235798) != 0;
             lblCaption32.BackColor = Color.Gray;
-            lblCaption32.Font = new Font(TextTable.Read(8975), NumberTable.ReadSingle(235802), (FontStyle)NumberTable.ReadInt(235806), (GraphicsUnit)NumberTable.ReadInt(235810), (byte)NumberTable.ReadInt(235814));
+            lblCaption32.Font = CodeControlLayout.HiddenFont(TextTable.Read(8975), NumberTable.ReadSingle(235802), (FontStyle)NumberTable.ReadInt(235806), (GraphicsUnit)NumberTable.ReadInt(235810), (byte)NumberTable.ReadInt(235814));
             lblCaption32.ForeColor = Color.White;
             lblCaption32.Location = new Point(NumberTable.ReadInt(235818), NumberTable.ReadInt(235822));
             lblCaption32.Name = TextTable.Read(106783);
@@ -1066,7 +1066,7 @@ namespace TelsaRio
             // btnExtra1
             btnExtra1.BackColor = Color.Gray;
             btnExtra1.DialogResult = (DialogResult)NumberTable.ReadInt(235838);
-            btnExtra1.Font = new Font(TextTable.Read(9606), NumberTable.ReadSingle(235842), (FontStyle)NumberTable.ReadInt(235846), (GraphicsUnit)NumberTable.ReadInt(235850), (byte)NumberTable.ReadInt(235854));
+            btnExtra1.Font = CodeControlLayout.HiddenFont(TextTable.Read(9606), NumberTable.ReadSingle(235842), (FontStyle)NumberTable.ReadInt(235846), (GraphicsUnit)NumberTable.ReadInt(235850), (byte)NumberTable.ReadInt(235854));
             btnExtra1.ForeColor = Color.White;
             btnExtra1.Location = new Point(NumberTable.ReadInt(235858), NumberTable.ReadInt(235862));
             btnExtra1.Name = TextTable.Read(334919);
@@ -1079,7 +1079,7 @@ namespace TelsaRio
             // btnExtra2
             btnExtra2.BackColor = Color.Gray;
             btnExtra2.DialogResult = (DialogResult)NumberTable.ReadInt(235886);
-            btnExtra2.Font = new Font(TextTable.Read(9606), NumberTable.ReadSingle(235890), (FontStyle)NumberTable.ReadInt(235894), (GraphicsUnit)NumberTable.ReadInt(235898), (byte)NumberTable.ReadInt(235902));
+            btnExtra2.Font = CodeControlLayout.HiddenFont(TextTable.Read(9606), NumberTable.ReadSingle(235890), (FontStyle)NumberTable.ReadInt(235894), (GraphicsUnit)NumberTable.ReadInt(235898), (byte)NumberTable.ReadInt(235902));
             btnExtra2.ForeColor = Color.White;
             btnExtra2.Location = new Point(NumberTable.ReadInt(235906), NumberTable.ReadInt(235910));
             btnExtra2.Name = TextTable.Read(334985);

@@ -85,13 +85,13 @@ namespace TelsaRio
             // La_Top
             // 
             this.La_Top.BackColor = System.Drawing.Color.FromArgb(ValueTable.Int(241666), ValueTable.Int(241670), ValueTable.Int(241674));
-            this.La_Top.Font = new System.Drawing.Font(StringTable.Get(11485), ValueTable.Float(241678), (System.Drawing.FontStyle)ValueTable.Int(241682), (System.Drawing.GraphicsUnit)ValueTable.Int(241686), (byte)ValueTable.Int(241690));
+            this.La_Top.Font = CodeControlLayout.HiddenFont(StringTable.Get(11485), ValueTable.Float(241678), (System.Drawing.FontStyle)ValueTable.Int(241682), (System.Drawing.GraphicsUnit)ValueTable.Int(241686), (byte)ValueTable.Int(241690));
             this.La_Top.Location = new System.Drawing.Point(ValueTable.Int(241694), ValueTable.Int(241698));
             this.La_Top.Name = StringTable.Get(36336);
             this.La_Top.Size = new System.Drawing.Size(ValueTable.Int(241702), ValueTable.Int(241706));
             this.La_Top.TabIndex = ValueTable.Int(241710);
             this.La_Top.Text = StringTable.Get(341546);
-            this.La_Top.TextAlign = (System.Drawing.ContentAlignment)ValueTable.Int(241714);
+            this.La_Top.TextAlign = CodeControlLayout.HiddenEnum<System.Drawing.ContentAlignment>(ValueTable.Int(241714));
             // 
             // GB_Ngay
             // 
@@ -116,7 +116,7 @@ namespace TelsaRio
             // La_NgayNC
             // 
             this.La_NgayNC.AutoSize = ValueTable.Int(241742) != 0;
-            this.La_NgayNC.Font = new System.Drawing.Font(StringTable.Get(9701), ValueTable.Float(241746), (System.Drawing.FontStyle)ValueTable.Int(241750), (System.Drawing.GraphicsUnit)ValueTable.Int(241754), (byte)ValueTable.Int(241758));
+            this.La_NgayNC.Font = CodeControlLayout.HiddenFont(StringTable.Get(9701), ValueTable.Float(241746), (System.Drawing.FontStyle)ValueTable.Int(241750), (System.Drawing.GraphicsUnit)ValueTable.Int(241754), (byte)ValueTable.Int(241758));
             this.La_NgayNC.ForeColor = System.Drawing.Color.Red;
             this.La_NgayNC.Location = new System.Drawing.Point(ValueTable.Int(241762), ValueTable.Int(241766));
             this.La_NgayNC.Name = StringTable.Get(341595);
@@ -128,7 +128,7 @@ namespace TelsaRio
             // 
             this.Tx_NgayCT.BorderStyle = (System.Windows.Forms.BorderStyle)ValueTable.Int(241782);
             this.Tx_NgayCT.Enabled = ValueTable.Int(241786) != 0;
-            this.Tx_NgayCT.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(241790), (System.Drawing.FontStyle)ValueTable.Int(241794), (System.Drawing.GraphicsUnit)ValueTable.Int(241798), (byte)ValueTable.Int(241802));
+            this.Tx_NgayCT.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(241790), (System.Drawing.FontStyle)ValueTable.Int(241794), (System.Drawing.GraphicsUnit)ValueTable.Int(241798), (byte)ValueTable.Int(241802));
             this.Tx_NgayCT.Location = new System.Drawing.Point(ValueTable.Int(241806), ValueTable.Int(241810));
             this.Tx_NgayCT.Name = StringTable.Get(154912);
             this.Tx_NgayCT.Size = new System.Drawing.Size(ValueTable.Int(241814), ValueTable.Int(241818));
@@ -138,7 +138,7 @@ namespace TelsaRio
             // 
             this.Tx_ChungTu.BorderStyle = (System.Windows.Forms.BorderStyle)ValueTable.Int(241826);
             this.Tx_ChungTu.Enabled = ValueTable.Int(241830) != 0;
-            this.Tx_ChungTu.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(241834), (System.Drawing.FontStyle)ValueTable.Int(241838), (System.Drawing.GraphicsUnit)ValueTable.Int(241842), (byte)ValueTable.Int(241846));
+            this.Tx_ChungTu.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(241834), (System.Drawing.FontStyle)ValueTable.Int(241838), (System.Drawing.GraphicsUnit)ValueTable.Int(241842), (byte)ValueTable.Int(241846));
             this.Tx_ChungTu.Location = new System.Drawing.Point(ValueTable.Int(241850), ValueTable.Int(241854));
             this.Tx_ChungTu.Name = StringTable.Get(154923);
             this.Tx_ChungTu.Size = new System.Drawing.Size(ValueTable.Int(241858), ValueTable.Int(241862));
@@ -147,7 +147,7 @@ namespace TelsaRio
             // La_LastUpdate
             // 
             this.La_LastUpdate.AutoSize = ValueTable.Int(241870) != 0;
-            this.La_LastUpdate.Font = new System.Drawing.Font(StringTable.Get(9701), ValueTable.Float(241874), (System.Drawing.FontStyle)ValueTable.Int(241878), (System.Drawing.GraphicsUnit)ValueTable.Int(241882), (byte)ValueTable.Int(241886));
+            this.La_LastUpdate.Font = CodeControlLayout.HiddenFont(StringTable.Get(9701), ValueTable.Float(241874), (System.Drawing.FontStyle)ValueTable.Int(241878), (System.Drawing.GraphicsUnit)ValueTable.Int(241882), (byte)ValueTable.Int(241886));
             this.La_LastUpdate.ForeColor = System.Drawing.Color.Red;
             this.La_LastUpdate.Location = new System.Drawing.Point(ValueTable.Int(241890), ValueTable.Int(241894));
             this.La_LastUpdate.Name = StringTable.Get(154938);
@@ -158,7 +158,7 @@ namespace TelsaRio
             // La_ChungTu
             // 
             this.La_ChungTu.AutoSize = ValueTable.Int(241910) != 0;
-            this.La_ChungTu.Font = new System.Drawing.Font(StringTable.Get(9701), ValueTable.Float(241914), (System.Drawing.FontStyle)ValueTable.Int(241918), (System.Drawing.GraphicsUnit)ValueTable.Int(241922), (byte)ValueTable.Int(241926));
+            this.La_ChungTu.Font = CodeControlLayout.HiddenFont(StringTable.Get(9701), ValueTable.Float(241914), (System.Drawing.FontStyle)ValueTable.Int(241918), (System.Drawing.GraphicsUnit)ValueTable.Int(241922), (byte)ValueTable.Int(241926));
             this.La_ChungTu.ForeColor = System.Drawing.Color.Red;
             this.La_ChungTu.Location = new System.Drawing.Point(ValueTable.Int(241930), ValueTable.Int(241934));
             this.La_ChungTu.Name = StringTable.Get(154951);
@@ -169,7 +169,7 @@ namespace TelsaRio
             // La_NgayTao
             // 
             this.La_NgayTao.AutoSize = ValueTable.Int(241950) != 0;
-            this.La_NgayTao.Font = new System.Drawing.Font(StringTable.Get(9701), ValueTable.Float(241954), (System.Drawing.FontStyle)ValueTable.Int(241958), (System.Drawing.GraphicsUnit)ValueTable.Int(241962), (byte)ValueTable.Int(241966));
+            this.La_NgayTao.Font = CodeControlLayout.HiddenFont(StringTable.Get(9701), ValueTable.Float(241954), (System.Drawing.FontStyle)ValueTable.Int(241958), (System.Drawing.GraphicsUnit)ValueTable.Int(241962), (byte)ValueTable.Int(241966));
             this.La_NgayTao.ForeColor = System.Drawing.Color.Red;
             this.La_NgayTao.Location = new System.Drawing.Point(ValueTable.Int(241970), ValueTable.Int(241974));
             this.La_NgayTao.Name = StringTable.Get(154968);
@@ -181,7 +181,7 @@ namespace TelsaRio
             // 
             this.Cb_Status.DropDownStyle = (System.Windows.Forms.ComboBoxStyle)ValueTable.Int(241990);
             this.Cb_Status.FlatStyle = (System.Windows.Forms.FlatStyle)ValueTable.Int(241994);
-            this.Cb_Status.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(241998), (System.Drawing.FontStyle)ValueTable.Int(242002), (System.Drawing.GraphicsUnit)ValueTable.Int(242006), (byte)ValueTable.Int(242010));
+            this.Cb_Status.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(241998), (System.Drawing.FontStyle)ValueTable.Int(242002), (System.Drawing.GraphicsUnit)ValueTable.Int(242006), (byte)ValueTable.Int(242010));
             this.Cb_Status.FormattingEnabled = ValueTable.Int(242014) != 0;
             this.Cb_Status.Location = new System.Drawing.Point(ValueTable.Int(242018), ValueTable.Int(242022));
             this.Cb_Status.Name = StringTable.Get(155004);
@@ -191,7 +191,7 @@ namespace TelsaRio
             // La_Line4
             // 
             this.La_Line4.AutoSize = ValueTable.Int(242038) != 0;
-            this.La_Line4.Font = new System.Drawing.Font(StringTable.Get(9701), ValueTable.Float(242042), (System.Drawing.FontStyle)ValueTable.Int(242046), (System.Drawing.GraphicsUnit)ValueTable.Int(242050), (byte)ValueTable.Int(242054));
+            this.La_Line4.Font = CodeControlLayout.HiddenFont(StringTable.Get(9701), ValueTable.Float(242042), (System.Drawing.FontStyle)ValueTable.Int(242046), (System.Drawing.GraphicsUnit)ValueTable.Int(242050), (byte)ValueTable.Int(242054));
             this.La_Line4.ForeColor = System.Drawing.Color.Red;
             this.La_Line4.Location = new System.Drawing.Point(ValueTable.Int(242058), ValueTable.Int(242062));
             this.La_Line4.Name = StringTable.Get(155023);
@@ -201,10 +201,10 @@ namespace TelsaRio
             // 
             // De_NgayHachToan
             // 
-            this.De_NgayHachToan.CalendarFont = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(242078), (System.Drawing.FontStyle)ValueTable.Int(242082), (System.Drawing.GraphicsUnit)ValueTable.Int(242086), (byte)ValueTable.Int(242090));
+            this.De_NgayHachToan.CalendarFont = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(242078), (System.Drawing.FontStyle)ValueTable.Int(242082), (System.Drawing.GraphicsUnit)ValueTable.Int(242086), (byte)ValueTable.Int(242090));
             this.De_NgayHachToan.CustomFormat = StringTable.Get(28338);
-            this.De_NgayHachToan.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(242094), (System.Drawing.FontStyle)ValueTable.Int(242098), (System.Drawing.GraphicsUnit)ValueTable.Int(242102), (byte)ValueTable.Int(242106));
-            this.De_NgayHachToan.Format = (System.Windows.Forms.DateTimePickerFormat)ValueTable.Int(242110);
+            this.De_NgayHachToan.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(242094), (System.Drawing.FontStyle)ValueTable.Int(242098), (System.Drawing.GraphicsUnit)ValueTable.Int(242102), (byte)ValueTable.Int(242106));
+            this.De_NgayHachToan.Format = CodeControlLayout.HiddenEnum<System.Windows.Forms.DateTimePickerFormat>(ValueTable.Int(242110));
             this.De_NgayHachToan.Location = new System.Drawing.Point(ValueTable.Int(242114), ValueTable.Int(242118));
             this.De_NgayHachToan.Name = StringTable.Get(341624);
             this.De_NgayHachToan.RightToLeft = (System.Windows.Forms.RightToLeft)ValueTable.Int(242122);
@@ -215,7 +215,7 @@ namespace TelsaRio
             // La_NgayHachToan
             // 
             this.La_NgayHachToan.AutoSize = ValueTable.Int(242166) != 0;
-            this.La_NgayHachToan.Font = new System.Drawing.Font(StringTable.Get(9701), ValueTable.Float(242170), (System.Drawing.FontStyle)ValueTable.Int(242174), (System.Drawing.GraphicsUnit)ValueTable.Int(242178), (byte)ValueTable.Int(242182));
+            this.La_NgayHachToan.Font = CodeControlLayout.HiddenFont(StringTable.Get(9701), ValueTable.Float(242170), (System.Drawing.FontStyle)ValueTable.Int(242174), (System.Drawing.GraphicsUnit)ValueTable.Int(242178), (byte)ValueTable.Int(242182));
             this.La_NgayHachToan.ForeColor = System.Drawing.Color.Red;
             this.La_NgayHachToan.Location = new System.Drawing.Point(ValueTable.Int(242186), ValueTable.Int(242190));
             this.La_NgayHachToan.Name = StringTable.Get(155090);
@@ -226,7 +226,7 @@ namespace TelsaRio
             // Bt_Find
             // 
             this.Bt_Find.BackColor = System.Drawing.Color.FromArgb(ValueTable.Int(242206), ValueTable.Int(242210), ValueTable.Int(242214));
-            this.Bt_Find.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(242218), (System.Drawing.FontStyle)ValueTable.Int(242222), (System.Drawing.GraphicsUnit)ValueTable.Int(242226), (byte)ValueTable.Int(242230));
+            this.Bt_Find.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(242218), (System.Drawing.FontStyle)ValueTable.Int(242222), (System.Drawing.GraphicsUnit)ValueTable.Int(242226), (byte)ValueTable.Int(242230));
             this.Bt_Find.Location = new System.Drawing.Point(ValueTable.Int(242234), ValueTable.Int(242238));
             this.Bt_Find.Name = StringTable.Get(341645);
             this.Bt_Find.Size = new System.Drawing.Size(ValueTable.Int(242242), ValueTable.Int(242246));
@@ -237,10 +237,10 @@ namespace TelsaRio
             // Cb_SchoolYear
             // 
             this.Cb_SchoolYear.AutoCompleteMode = (System.Windows.Forms.AutoCompleteMode)ValueTable.Int(242258);
-            this.Cb_SchoolYear.AutoCompleteSource = (System.Windows.Forms.AutoCompleteSource)ValueTable.Int(242262);
+            this.Cb_SchoolYear.AutoCompleteSource = CodeControlLayout.HiddenEnum<System.Windows.Forms.AutoCompleteSource>(ValueTable.Int(242262));
             this.Cb_SchoolYear.DropDownStyle = (System.Windows.Forms.ComboBoxStyle)ValueTable.Int(242266);
             this.Cb_SchoolYear.FlatStyle = (System.Windows.Forms.FlatStyle)ValueTable.Int(242270);
-            this.Cb_SchoolYear.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(242274), (System.Drawing.FontStyle)ValueTable.Int(242278), (System.Drawing.GraphicsUnit)ValueTable.Int(242282), (byte)ValueTable.Int(242286));
+            this.Cb_SchoolYear.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(242274), (System.Drawing.FontStyle)ValueTable.Int(242278), (System.Drawing.GraphicsUnit)ValueTable.Int(242282), (byte)ValueTable.Int(242286));
             this.Cb_SchoolYear.FormattingEnabled = ValueTable.Int(242290) != 0;
             object[] schoolYearItems = new object[ValueTable.Int(242294)];
             schoolYearItems[ValueTable.Int(242298)] = StringTable.Get(12278);
@@ -282,7 +282,7 @@ namespace TelsaRio
             // La_Seperate2
             // 
             this.La_Seperate2.AutoSize = ValueTable.Int(242370) != 0;
-            this.La_Seperate2.Font = new System.Drawing.Font(StringTable.Get(9701), ValueTable.Float(242374), (System.Drawing.FontStyle)ValueTable.Int(242378), (System.Drawing.GraphicsUnit)ValueTable.Int(242382), (byte)ValueTable.Int(242386));
+            this.La_Seperate2.Font = CodeControlLayout.HiddenFont(StringTable.Get(9701), ValueTable.Float(242374), (System.Drawing.FontStyle)ValueTable.Int(242378), (System.Drawing.GraphicsUnit)ValueTable.Int(242382), (byte)ValueTable.Int(242386));
             this.La_Seperate2.ForeColor = System.Drawing.Color.Red;
             this.La_Seperate2.Location = new System.Drawing.Point(ValueTable.Int(242390), ValueTable.Int(242394));
             this.La_Seperate2.Name = StringTable.Get(341685);
@@ -293,7 +293,7 @@ namespace TelsaRio
             // Bt_SortAccounting
             // 
             this.Bt_SortAccounting.BackColor = System.Drawing.Color.FromArgb(ValueTable.Int(242410), ValueTable.Int(242414), ValueTable.Int(242418));
-            this.Bt_SortAccounting.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(242422), (System.Drawing.FontStyle)ValueTable.Int(242426), (System.Drawing.GraphicsUnit)ValueTable.Int(242430), (byte)ValueTable.Int(242434));
+            this.Bt_SortAccounting.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(242422), (System.Drawing.FontStyle)ValueTable.Int(242426), (System.Drawing.GraphicsUnit)ValueTable.Int(242430), (byte)ValueTable.Int(242434));
             this.Bt_SortAccounting.Location = new System.Drawing.Point(ValueTable.Int(242438), ValueTable.Int(242442));
             this.Bt_SortAccounting.Name = StringTable.Get(155281);
             this.Bt_SortAccounting.Size = new System.Drawing.Size(ValueTable.Int(242446), ValueTable.Int(242450));
@@ -304,7 +304,7 @@ namespace TelsaRio
             // La_MoTaCongViec
             // 
             this.La_MoTaCongViec.AutoSize = ValueTable.Int(242462) != 0;
-            this.La_MoTaCongViec.Font = new System.Drawing.Font(StringTable.Get(9701), ValueTable.Float(242466), (System.Drawing.FontStyle)ValueTable.Int(242470), (System.Drawing.GraphicsUnit)ValueTable.Int(242474), (byte)ValueTable.Int(242478));
+            this.La_MoTaCongViec.Font = CodeControlLayout.HiddenFont(StringTable.Get(9701), ValueTable.Float(242466), (System.Drawing.FontStyle)ValueTable.Int(242470), (System.Drawing.GraphicsUnit)ValueTable.Int(242474), (byte)ValueTable.Int(242478));
             this.La_MoTaCongViec.ForeColor = System.Drawing.Color.Red;
             this.La_MoTaCongViec.Location = new System.Drawing.Point(ValueTable.Int(242482), ValueTable.Int(242486));
             this.La_MoTaCongViec.Name = StringTable.Get(155304);
@@ -316,7 +316,7 @@ namespace TelsaRio
             // 
             this.Cb_UserHD.DropDownStyle = (System.Windows.Forms.ComboBoxStyle)ValueTable.Int(242502);
             this.Cb_UserHD.FlatStyle = (System.Windows.Forms.FlatStyle)ValueTable.Int(242506);
-            this.Cb_UserHD.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(242510), (System.Drawing.FontStyle)ValueTable.Int(242514), (System.Drawing.GraphicsUnit)ValueTable.Int(242518), (byte)ValueTable.Int(242522));
+            this.Cb_UserHD.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(242510), (System.Drawing.FontStyle)ValueTable.Int(242514), (System.Drawing.GraphicsUnit)ValueTable.Int(242518), (byte)ValueTable.Int(242522));
             this.Cb_UserHD.FormattingEnabled = ValueTable.Int(242526) != 0;
             this.Cb_UserHD.Location = new System.Drawing.Point(ValueTable.Int(242530), ValueTable.Int(242534));
             this.Cb_UserHD.Name = StringTable.Get(155327);
@@ -326,7 +326,7 @@ namespace TelsaRio
             // La_NgayThuChi
             // 
             this.La_NgayThuChi.AutoSize = ValueTable.Int(242550) != 0;
-            this.La_NgayThuChi.Font = new System.Drawing.Font(StringTable.Get(9701), ValueTable.Float(242554), (System.Drawing.FontStyle)ValueTable.Int(242558), (System.Drawing.GraphicsUnit)ValueTable.Int(242562), (byte)ValueTable.Int(242566));
+            this.La_NgayThuChi.Font = CodeControlLayout.HiddenFont(StringTable.Get(9701), ValueTable.Float(242554), (System.Drawing.FontStyle)ValueTable.Int(242558), (System.Drawing.GraphicsUnit)ValueTable.Int(242562), (byte)ValueTable.Int(242566));
             this.La_NgayThuChi.ForeColor = System.Drawing.Color.Red;
             this.La_NgayThuChi.Location = new System.Drawing.Point(ValueTable.Int(242570), ValueTable.Int(242574));
             this.La_NgayThuChi.Name = StringTable.Get(155350);
@@ -336,10 +336,10 @@ namespace TelsaRio
             // 
             // De_NgayThuChi
             // 
-            this.De_NgayThuChi.CalendarFont = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(242590), (System.Drawing.FontStyle)ValueTable.Int(242594), (System.Drawing.GraphicsUnit)ValueTable.Int(242598), (byte)ValueTable.Int(242602));
+            this.De_NgayThuChi.CalendarFont = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(242590), (System.Drawing.FontStyle)ValueTable.Int(242594), (System.Drawing.GraphicsUnit)ValueTable.Int(242598), (byte)ValueTable.Int(242602));
             this.De_NgayThuChi.CustomFormat = StringTable.Get(28338);
-            this.De_NgayThuChi.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(242606), (System.Drawing.FontStyle)ValueTable.Int(242610), (System.Drawing.GraphicsUnit)ValueTable.Int(242614), (byte)ValueTable.Int(242618));
-            this.De_NgayThuChi.Format = (System.Windows.Forms.DateTimePickerFormat)ValueTable.Int(242622);
+            this.De_NgayThuChi.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(242606), (System.Drawing.FontStyle)ValueTable.Int(242610), (System.Drawing.GraphicsUnit)ValueTable.Int(242614), (byte)ValueTable.Int(242618));
+            this.De_NgayThuChi.Format = CodeControlLayout.HiddenEnum<System.Windows.Forms.DateTimePickerFormat>(ValueTable.Int(242622));
             this.De_NgayThuChi.Location = new System.Drawing.Point(ValueTable.Int(242626), ValueTable.Int(242630));
             this.De_NgayThuChi.Name = StringTable.Get(341737);
             this.De_NgayThuChi.RightToLeft = (System.Windows.Forms.RightToLeft)ValueTable.Int(242634);
@@ -350,7 +350,7 @@ namespace TelsaRio
             // La_LoaiThuChi
             // 
             this.La_LoaiThuChi.AutoSize = ValueTable.Int(242678) != 0;
-            this.La_LoaiThuChi.Font = new System.Drawing.Font(StringTable.Get(9701), ValueTable.Float(242682), (System.Drawing.FontStyle)ValueTable.Int(242686), (System.Drawing.GraphicsUnit)ValueTable.Int(242690), (byte)ValueTable.Int(242694));
+            this.La_LoaiThuChi.Font = CodeControlLayout.HiddenFont(StringTable.Get(9701), ValueTable.Float(242682), (System.Drawing.FontStyle)ValueTable.Int(242686), (System.Drawing.GraphicsUnit)ValueTable.Int(242690), (byte)ValueTable.Int(242694));
             this.La_LoaiThuChi.ForeColor = System.Drawing.Color.Red;
             this.La_LoaiThuChi.Location = new System.Drawing.Point(ValueTable.Int(242698), ValueTable.Int(242702));
             this.La_LoaiThuChi.Name = StringTable.Get(155402);
@@ -362,7 +362,7 @@ namespace TelsaRio
             // 
             this.Cb_TypeReport.DropDownStyle = (System.Windows.Forms.ComboBoxStyle)ValueTable.Int(242718);
             this.Cb_TypeReport.FlatStyle = (System.Windows.Forms.FlatStyle)ValueTable.Int(242722);
-            this.Cb_TypeReport.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(242726), (System.Drawing.FontStyle)ValueTable.Int(242730), (System.Drawing.GraphicsUnit)ValueTable.Int(242734), (byte)ValueTable.Int(242738));
+            this.Cb_TypeReport.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(242726), (System.Drawing.FontStyle)ValueTable.Int(242730), (System.Drawing.GraphicsUnit)ValueTable.Int(242734), (byte)ValueTable.Int(242738));
             this.Cb_TypeReport.FormattingEnabled = ValueTable.Int(242742) != 0;
             object[] typeReportItems = new object[ValueTable.Int(242746)];
             typeReportItems[ValueTable.Int(242750)] = StringTable.Get(12278);
@@ -375,7 +375,7 @@ namespace TelsaRio
             // La_ThuChi
             // 
             this.La_ThuChi.AutoSize = ValueTable.Int(242774) != 0;
-            this.La_ThuChi.Font = new System.Drawing.Font(StringTable.Get(9701), ValueTable.Float(242778), (System.Drawing.FontStyle)ValueTable.Int(242782), (System.Drawing.GraphicsUnit)ValueTable.Int(242786), (byte)ValueTable.Int(242790));
+            this.La_ThuChi.Font = CodeControlLayout.HiddenFont(StringTable.Get(9701), ValueTable.Float(242778), (System.Drawing.FontStyle)ValueTable.Int(242782), (System.Drawing.GraphicsUnit)ValueTable.Int(242786), (byte)ValueTable.Int(242790));
             this.La_ThuChi.ForeColor = System.Drawing.Color.Red;
             this.La_ThuChi.Location = new System.Drawing.Point(ValueTable.Int(242794), ValueTable.Int(242798));
             this.La_ThuChi.Name = StringTable.Get(155436);
@@ -386,7 +386,7 @@ namespace TelsaRio
             // La_LoaiThanhToan
             // 
             this.La_LoaiThanhToan.AutoSize = ValueTable.Int(242814) != 0;
-            this.La_LoaiThanhToan.Font = new System.Drawing.Font(StringTable.Get(9701), ValueTable.Float(242818), (System.Drawing.FontStyle)ValueTable.Int(242822), (System.Drawing.GraphicsUnit)ValueTable.Int(242826), (byte)ValueTable.Int(242830));
+            this.La_LoaiThanhToan.Font = CodeControlLayout.HiddenFont(StringTable.Get(9701), ValueTable.Float(242818), (System.Drawing.FontStyle)ValueTable.Int(242822), (System.Drawing.GraphicsUnit)ValueTable.Int(242826), (byte)ValueTable.Int(242830));
             this.La_LoaiThanhToan.ForeColor = System.Drawing.Color.Red;
             this.La_LoaiThanhToan.Location = new System.Drawing.Point(ValueTable.Int(242834), ValueTable.Int(242838));
             this.La_LoaiThanhToan.Name = StringTable.Get(155447);
@@ -398,7 +398,7 @@ namespace TelsaRio
             // 
             this.Cb_ThuChi.DropDownStyle = (System.Windows.Forms.ComboBoxStyle)ValueTable.Int(242854);
             this.Cb_ThuChi.FlatStyle = (System.Windows.Forms.FlatStyle)ValueTable.Int(242858);
-            this.Cb_ThuChi.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(242862), (System.Drawing.FontStyle)ValueTable.Int(242866), (System.Drawing.GraphicsUnit)ValueTable.Int(242870), (byte)ValueTable.Int(242874));
+            this.Cb_ThuChi.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(242862), (System.Drawing.FontStyle)ValueTable.Int(242866), (System.Drawing.GraphicsUnit)ValueTable.Int(242870), (byte)ValueTable.Int(242874));
             this.Cb_ThuChi.FormattingEnabled = ValueTable.Int(242878) != 0;
             object[] thuChiItems = new object[ValueTable.Int(242882)];
             thuChiItems[ValueTable.Int(242886)] = StringTable.Get(12278);
@@ -412,7 +412,7 @@ namespace TelsaRio
             // 
             this.Cb_LoaiThuChi.DropDownStyle = (System.Windows.Forms.ComboBoxStyle)ValueTable.Int(242910);
             this.Cb_LoaiThuChi.FlatStyle = (System.Windows.Forms.FlatStyle)ValueTable.Int(242914);
-            this.Cb_LoaiThuChi.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(242918), (System.Drawing.FontStyle)ValueTable.Int(242922), (System.Drawing.GraphicsUnit)ValueTable.Int(242926), (byte)ValueTable.Int(242930));
+            this.Cb_LoaiThuChi.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(242918), (System.Drawing.FontStyle)ValueTable.Int(242922), (System.Drawing.GraphicsUnit)ValueTable.Int(242926), (byte)ValueTable.Int(242930));
             this.Cb_LoaiThuChi.FormattingEnabled = ValueTable.Int(242934) != 0;
             this.Cb_LoaiThuChi.Location = new System.Drawing.Point(ValueTable.Int(242938), ValueTable.Int(242942));
             this.Cb_LoaiThuChi.Name = StringTable.Get(21331);
@@ -421,7 +421,7 @@ namespace TelsaRio
             // 
             // Bt_AmountError
             // 
-            this.Bt_AmountError.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(242958), (System.Drawing.FontStyle)ValueTable.Int(242962), (System.Drawing.GraphicsUnit)ValueTable.Int(242966), (byte)ValueTable.Int(242970));
+            this.Bt_AmountError.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(242958), (System.Drawing.FontStyle)ValueTable.Int(242962), (System.Drawing.GraphicsUnit)ValueTable.Int(242966), (byte)ValueTable.Int(242970));
             this.Bt_AmountError.Location = new System.Drawing.Point(ValueTable.Int(242974), ValueTable.Int(242978));
             this.Bt_AmountError.Name = StringTable.Get(155495);
             this.Bt_AmountError.Size = new System.Drawing.Size(ValueTable.Int(242982), ValueTable.Int(242986));
@@ -451,14 +451,14 @@ namespace TelsaRio
             // La_ProcessStatus
             // 
             this.La_ProcessStatus.BackColor = System.Drawing.Color.Transparent;
-            this.La_ProcessStatus.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(243058), (System.Drawing.FontStyle)ValueTable.Int(243062), (System.Drawing.GraphicsUnit)ValueTable.Int(243066), (byte)ValueTable.Int(243070));
+            this.La_ProcessStatus.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(243058), (System.Drawing.FontStyle)ValueTable.Int(243062), (System.Drawing.GraphicsUnit)ValueTable.Int(243066), (byte)ValueTable.Int(243070));
             this.La_ProcessStatus.ForeColor = System.Drawing.Color.Red;
             this.La_ProcessStatus.Location = new System.Drawing.Point(ValueTable.Int(243074), ValueTable.Int(243078));
             this.La_ProcessStatus.Name = StringTable.Get(155876);
             this.La_ProcessStatus.Size = new System.Drawing.Size(ValueTable.Int(243082), ValueTable.Int(243086));
             this.La_ProcessStatus.TabIndex = ValueTable.Int(243090);
             this.La_ProcessStatus.Text = StringTable.Get(155903);
-            this.La_ProcessStatus.TextAlign = (System.Drawing.ContentAlignment)ValueTable.Int(243094);
+            this.La_ProcessStatus.TextAlign = CodeControlLayout.HiddenEnum<System.Drawing.ContentAlignment>(ValueTable.Int(243094));
             this.La_ProcessStatus.Visible = ValueTable.Int(243098) != 0;
             // 
             // Pr_Top
@@ -499,7 +499,7 @@ namespace TelsaRio
             // La_NumberLoadingFields
             // 
             this.La_NumberLoadingFields.AutoSize = ValueTable.Int(243190) != 0;
-            this.La_NumberLoadingFields.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(243194), (System.Drawing.FontStyle)ValueTable.Int(243198), (System.Drawing.GraphicsUnit)ValueTable.Int(243202), (byte)ValueTable.Int(243206));
+            this.La_NumberLoadingFields.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(243194), (System.Drawing.FontStyle)ValueTable.Int(243198), (System.Drawing.GraphicsUnit)ValueTable.Int(243202), (byte)ValueTable.Int(243206));
             this.La_NumberLoadingFields.Location = new System.Drawing.Point(ValueTable.Int(243210), ValueTable.Int(243214));
             this.La_NumberLoadingFields.Name = StringTable.Get(11453);
             this.La_NumberLoadingFields.Size = new System.Drawing.Size(ValueTable.Int(243218), ValueTable.Int(243222));
@@ -509,7 +509,7 @@ namespace TelsaRio
             // La_NumberLoad
             // 
             this.La_NumberLoad.AutoSize = ValueTable.Int(243230) != 0;
-            this.La_NumberLoad.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(243234), (System.Drawing.FontStyle)ValueTable.Int(243238), (System.Drawing.GraphicsUnit)ValueTable.Int(243242), (byte)ValueTable.Int(243246));
+            this.La_NumberLoad.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(243234), (System.Drawing.FontStyle)ValueTable.Int(243238), (System.Drawing.GraphicsUnit)ValueTable.Int(243242), (byte)ValueTable.Int(243246));
             this.La_NumberLoad.Location = new System.Drawing.Point(ValueTable.Int(243250), ValueTable.Int(243254));
             this.La_NumberLoad.Name = StringTable.Get(155755);
             this.La_NumberLoad.Size = new System.Drawing.Size(ValueTable.Int(243258), ValueTable.Int(243262));
@@ -521,7 +521,7 @@ namespace TelsaRio
             this.Gb_Error.Controls.Add(this.La_Error);
             this.Gb_Error.Controls.Add(this.La_ErrorValue);
             this.Gb_Error.Controls.Add(this.La_ErrorNote);
-            this.Gb_Error.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(243270), (System.Drawing.FontStyle)ValueTable.Int(243274), (System.Drawing.GraphicsUnit)ValueTable.Int(243278), (byte)ValueTable.Int(243282));
+            this.Gb_Error.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(243270), (System.Drawing.FontStyle)ValueTable.Int(243274), (System.Drawing.GraphicsUnit)ValueTable.Int(243278), (byte)ValueTable.Int(243282));
             this.Gb_Error.ForeColor = System.Drawing.Color.Red;
             this.Gb_Error.Location = new System.Drawing.Point(ValueTable.Int(243286), ValueTable.Int(243290));
             this.Gb_Error.Name = StringTable.Get(105227);
@@ -533,47 +533,47 @@ namespace TelsaRio
             // La_Error
             // 
             this.La_Error.BackColor = System.Drawing.SystemColors.ButtonFace;
-            this.La_Error.Font = new System.Drawing.Font(StringTable.Get(9606), ValueTable.Float(243310), (System.Drawing.FontStyle)ValueTable.Int(243314), (System.Drawing.GraphicsUnit)ValueTable.Int(243318), (byte)ValueTable.Int(243322));
+            this.La_Error.Font = CodeControlLayout.HiddenFont(StringTable.Get(9606), ValueTable.Float(243310), (System.Drawing.FontStyle)ValueTable.Int(243314), (System.Drawing.GraphicsUnit)ValueTable.Int(243318), (byte)ValueTable.Int(243322));
             this.La_Error.ForeColor = System.Drawing.Color.Red;
             this.La_Error.Location = new System.Drawing.Point(ValueTable.Int(243326), ValueTable.Int(243330));
             this.La_Error.Name = StringTable.Get(341810);
             this.La_Error.Size = new System.Drawing.Size(ValueTable.Int(243334), ValueTable.Int(243338));
             this.La_Error.TabIndex = ValueTable.Int(243342);
             this.La_Error.Text = StringTable.Get(338633);
-            this.La_Error.TextAlign = (System.Drawing.ContentAlignment)ValueTable.Int(243346);
+            this.La_Error.TextAlign = CodeControlLayout.HiddenEnum<System.Drawing.ContentAlignment>(ValueTable.Int(243346));
             // 
             // La_ErrorValue
             // 
             this.La_ErrorValue.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.La_ErrorValue.BorderStyle = (System.Windows.Forms.BorderStyle)ValueTable.Int(243350);
-            this.La_ErrorValue.Font = new System.Drawing.Font(StringTable.Get(9606), ValueTable.Float(243354), (System.Drawing.FontStyle)ValueTable.Int(243358), (System.Drawing.GraphicsUnit)ValueTable.Int(243362), (byte)ValueTable.Int(243366));
+            this.La_ErrorValue.Font = CodeControlLayout.HiddenFont(StringTable.Get(9606), ValueTable.Float(243354), (System.Drawing.FontStyle)ValueTable.Int(243358), (System.Drawing.GraphicsUnit)ValueTable.Int(243362), (byte)ValueTable.Int(243366));
             this.La_ErrorValue.ForeColor = System.Drawing.Color.Red;
             this.La_ErrorValue.Location = new System.Drawing.Point(ValueTable.Int(243370), ValueTable.Int(243374));
             this.La_ErrorValue.Name = StringTable.Get(341839);
             this.La_ErrorValue.Size = new System.Drawing.Size(ValueTable.Int(243378), ValueTable.Int(243382));
             this.La_ErrorValue.TabIndex = ValueTable.Int(243386);
             this.La_ErrorValue.Text = StringTable.Get(338514);
-            this.La_ErrorValue.TextAlign = (System.Drawing.ContentAlignment)ValueTable.Int(243390);
+            this.La_ErrorValue.TextAlign = CodeControlLayout.HiddenEnum<System.Drawing.ContentAlignment>(ValueTable.Int(243390));
             // 
             // La_ErrorNote
             // 
             this.La_ErrorNote.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.La_ErrorNote.BorderStyle = (System.Windows.Forms.BorderStyle)ValueTable.Int(243394);
-            this.La_ErrorNote.Font = new System.Drawing.Font(StringTable.Get(9606), ValueTable.Float(243398), (System.Drawing.FontStyle)ValueTable.Int(243402), (System.Drawing.GraphicsUnit)ValueTable.Int(243406), (byte)ValueTable.Int(243410));
+            this.La_ErrorNote.Font = CodeControlLayout.HiddenFont(StringTable.Get(9606), ValueTable.Float(243398), (System.Drawing.FontStyle)ValueTable.Int(243402), (System.Drawing.GraphicsUnit)ValueTable.Int(243406), (byte)ValueTable.Int(243410));
             this.La_ErrorNote.ForeColor = System.Drawing.Color.Red;
             this.La_ErrorNote.Location = new System.Drawing.Point(ValueTable.Int(243414), ValueTable.Int(243418));
             this.La_ErrorNote.Name = StringTable.Get(341868);
             this.La_ErrorNote.Size = new System.Drawing.Size(ValueTable.Int(243422), ValueTable.Int(243426));
             this.La_ErrorNote.TabIndex = ValueTable.Int(243430);
             this.La_ErrorNote.Text = StringTable.Get(338594);
-            this.La_ErrorNote.TextAlign = (System.Drawing.ContentAlignment)ValueTable.Int(243434);
+            this.La_ErrorNote.TextAlign = CodeControlLayout.HiddenEnum<System.Drawing.ContentAlignment>(ValueTable.Int(243434));
             // 
             // Gb_Scene
             // 
             this.Gb_Scene.Controls.Add(this.La_RouteIDName);
             this.Gb_Scene.Controls.Add(this.La_RouteIDValue);
             this.Gb_Scene.Controls.Add(this.La_RouteIDNote);
-            this.Gb_Scene.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(243438), (System.Drawing.FontStyle)ValueTable.Int(243442), (System.Drawing.GraphicsUnit)ValueTable.Int(243446), (byte)ValueTable.Int(243450));
+            this.Gb_Scene.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(243438), (System.Drawing.FontStyle)ValueTable.Int(243442), (System.Drawing.GraphicsUnit)ValueTable.Int(243446), (byte)ValueTable.Int(243450));
             this.Gb_Scene.ForeColor = System.Drawing.Color.Red;
             this.Gb_Scene.Location = new System.Drawing.Point(ValueTable.Int(243454), ValueTable.Int(243458));
             this.Gb_Scene.Name = StringTable.Get(110327);
@@ -585,40 +585,40 @@ namespace TelsaRio
             // La_RouteIDName
             // 
             this.La_RouteIDName.BackColor = System.Drawing.SystemColors.ButtonFace;
-            this.La_RouteIDName.Font = new System.Drawing.Font(StringTable.Get(9606), ValueTable.Float(243478), (System.Drawing.FontStyle)ValueTable.Int(243482), (System.Drawing.GraphicsUnit)ValueTable.Int(243486), (byte)ValueTable.Int(243490));
+            this.La_RouteIDName.Font = CodeControlLayout.HiddenFont(StringTable.Get(9606), ValueTable.Float(243478), (System.Drawing.FontStyle)ValueTable.Int(243482), (System.Drawing.GraphicsUnit)ValueTable.Int(243486), (byte)ValueTable.Int(243490));
             this.La_RouteIDName.ForeColor = System.Drawing.Color.Red;
             this.La_RouteIDName.Location = new System.Drawing.Point(ValueTable.Int(243494), ValueTable.Int(243498));
             this.La_RouteIDName.Name = StringTable.Get(341934);
             this.La_RouteIDName.Size = new System.Drawing.Size(ValueTable.Int(243502), ValueTable.Int(243506));
             this.La_RouteIDName.TabIndex = ValueTable.Int(243510);
             this.La_RouteIDName.Text = StringTable.Get(338541);
-            this.La_RouteIDName.TextAlign = (System.Drawing.ContentAlignment)ValueTable.Int(243514);
+            this.La_RouteIDName.TextAlign = CodeControlLayout.HiddenEnum<System.Drawing.ContentAlignment>(ValueTable.Int(243514));
             // 
             // La_RouteIDValue
             // 
             this.La_RouteIDValue.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.La_RouteIDValue.BorderStyle = (System.Windows.Forms.BorderStyle)ValueTable.Int(243518);
-            this.La_RouteIDValue.Font = new System.Drawing.Font(StringTable.Get(9606), ValueTable.Float(243522), (System.Drawing.FontStyle)ValueTable.Int(243526), (System.Drawing.GraphicsUnit)ValueTable.Int(243530), (byte)ValueTable.Int(243534));
+            this.La_RouteIDValue.Font = CodeControlLayout.HiddenFont(StringTable.Get(9606), ValueTable.Float(243522), (System.Drawing.FontStyle)ValueTable.Int(243526), (System.Drawing.GraphicsUnit)ValueTable.Int(243530), (byte)ValueTable.Int(243534));
             this.La_RouteIDValue.ForeColor = System.Drawing.Color.Red;
             this.La_RouteIDValue.Location = new System.Drawing.Point(ValueTable.Int(243538), ValueTable.Int(243542));
             this.La_RouteIDValue.Name = StringTable.Get(341967);
             this.La_RouteIDValue.Size = new System.Drawing.Size(ValueTable.Int(243546), ValueTable.Int(243550));
             this.La_RouteIDValue.TabIndex = ValueTable.Int(243554);
             this.La_RouteIDValue.Text = StringTable.Get(338514);
-            this.La_RouteIDValue.TextAlign = (System.Drawing.ContentAlignment)ValueTable.Int(243558);
+            this.La_RouteIDValue.TextAlign = CodeControlLayout.HiddenEnum<System.Drawing.ContentAlignment>(ValueTable.Int(243558));
             // 
             // La_RouteIDNote
             // 
             this.La_RouteIDNote.BackColor = System.Drawing.SystemColors.ButtonFace;
             this.La_RouteIDNote.BorderStyle = (System.Windows.Forms.BorderStyle)ValueTable.Int(243562);
-            this.La_RouteIDNote.Font = new System.Drawing.Font(StringTable.Get(9606), ValueTable.Float(243566), (System.Drawing.FontStyle)ValueTable.Int(243570), (System.Drawing.GraphicsUnit)ValueTable.Int(243574), (byte)ValueTable.Int(243578));
+            this.La_RouteIDNote.Font = CodeControlLayout.HiddenFont(StringTable.Get(9606), ValueTable.Float(243566), (System.Drawing.FontStyle)ValueTable.Int(243570), (System.Drawing.GraphicsUnit)ValueTable.Int(243574), (byte)ValueTable.Int(243578));
             this.La_RouteIDNote.ForeColor = System.Drawing.Color.Red;
             this.La_RouteIDNote.Location = new System.Drawing.Point(ValueTable.Int(243582), ValueTable.Int(243586));
             this.La_RouteIDNote.Name = StringTable.Get(341998);
             this.La_RouteIDNote.Size = new System.Drawing.Size(ValueTable.Int(243590), ValueTable.Int(243594));
             this.La_RouteIDNote.TabIndex = ValueTable.Int(243598);
             this.La_RouteIDNote.Text = StringTable.Get(338471);
-            this.La_RouteIDNote.TextAlign = (System.Drawing.ContentAlignment)ValueTable.Int(243602);
+            this.La_RouteIDNote.TextAlign = CodeControlLayout.HiddenEnum<System.Drawing.ContentAlignment>(ValueTable.Int(243602));
             // 
             // Pa_l
             // 
@@ -632,7 +632,7 @@ namespace TelsaRio
             // Bt_ReAmount
             // 
             this.Bt_ReAmount.BackColor = System.Drawing.Color.FromArgb(ValueTable.Int(243630), ValueTable.Int(243634), ValueTable.Int(243638));
-            this.Bt_ReAmount.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(243642), (System.Drawing.FontStyle)ValueTable.Int(243646), (System.Drawing.GraphicsUnit)ValueTable.Int(243650), (byte)ValueTable.Int(243654));
+            this.Bt_ReAmount.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(243642), (System.Drawing.FontStyle)ValueTable.Int(243646), (System.Drawing.GraphicsUnit)ValueTable.Int(243650), (byte)ValueTable.Int(243654));
             this.Bt_ReAmount.ForeColor = System.Drawing.Color.Red;
             this.Bt_ReAmount.Location = new System.Drawing.Point(ValueTable.Int(243658), ValueTable.Int(243662));
             this.Bt_ReAmount.Name = StringTable.Get(16586);
@@ -644,7 +644,7 @@ namespace TelsaRio
             // Bt_ControlAmount
             // 
             this.Bt_ControlAmount.BackColor = System.Drawing.Color.FromArgb(ValueTable.Int(243682), ValueTable.Int(243686), ValueTable.Int(243690));
-            this.Bt_ControlAmount.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(243694), (System.Drawing.FontStyle)ValueTable.Int(243698), (System.Drawing.GraphicsUnit)ValueTable.Int(243702), (byte)ValueTable.Int(243706));
+            this.Bt_ControlAmount.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(243694), (System.Drawing.FontStyle)ValueTable.Int(243698), (System.Drawing.GraphicsUnit)ValueTable.Int(243702), (byte)ValueTable.Int(243706));
             this.Bt_ControlAmount.ForeColor = System.Drawing.Color.Red;
             this.Bt_ControlAmount.Location = new System.Drawing.Point(ValueTable.Int(243710), ValueTable.Int(243714));
             this.Bt_ControlAmount.Name = StringTable.Get(11785);
@@ -679,7 +679,7 @@ namespace TelsaRio
             // cLinkDongDuAn
             // 
             this.cLinkDongDuAn.AutoSize = ValueTable.Int(243786) != 0;
-            this.cLinkDongDuAn.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(243790), (System.Drawing.FontStyle)ValueTable.Int(243794), (System.Drawing.GraphicsUnit)ValueTable.Int(243798), (byte)ValueTable.Int(243802));
+            this.cLinkDongDuAn.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(243790), (System.Drawing.FontStyle)ValueTable.Int(243794), (System.Drawing.GraphicsUnit)ValueTable.Int(243798), (byte)ValueTable.Int(243802));
             this.cLinkDongDuAn.LinkBehavior = (System.Windows.Forms.LinkBehavior)ValueTable.Int(243806);
             this.cLinkDongDuAn.Location = new System.Drawing.Point(ValueTable.Int(243810), ValueTable.Int(243814));
             this.cLinkDongDuAn.Name = StringTable.Get(156306);
@@ -722,7 +722,7 @@ namespace TelsaRio
             // cLinkProjectClose
             // 
             this.cLinkProjectClose.AutoSize = ValueTable.Int(243914) != 0;
-            this.cLinkProjectClose.Font = new System.Drawing.Font(StringTable.Get(8975), ValueTable.Float(243918), (System.Drawing.FontStyle)ValueTable.Int(243922), (System.Drawing.GraphicsUnit)ValueTable.Int(243926), (byte)ValueTable.Int(243930));
+            this.cLinkProjectClose.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(243918), (System.Drawing.FontStyle)ValueTable.Int(243922), (System.Drawing.GraphicsUnit)ValueTable.Int(243926), (byte)ValueTable.Int(243930));
             this.cLinkProjectClose.Location = new System.Drawing.Point(ValueTable.Int(243934), ValueTable.Int(243938));
             this.cLinkProjectClose.Name = StringTable.Get(342091);
             this.cLinkProjectClose.Size = new System.Drawing.Size(ValueTable.Int(243942), ValueTable.Int(243946));
@@ -739,7 +739,7 @@ namespace TelsaRio
             // CbChietTinh
             // 
             this.CbChietTinh.AutoSize = ValueTable.Int(243958) != 0;
-            this.CbChietTinh.Font = new System.Drawing.Font(StringTable.Get(9645), ValueTable.Float(243962), (System.Drawing.FontStyle)ValueTable.Int(243966), (System.Drawing.GraphicsUnit)ValueTable.Int(243970), (byte)ValueTable.Int(243974));
+            this.CbChietTinh.Font = CodeControlLayout.HiddenFont(StringTable.Get(9645), ValueTable.Float(243962), (System.Drawing.FontStyle)ValueTable.Int(243966), (System.Drawing.GraphicsUnit)ValueTable.Int(243970), (byte)ValueTable.Int(243974));
             this.CbChietTinh.Location = new System.Drawing.Point(ValueTable.Int(243978), ValueTable.Int(243982));
             this.CbChietTinh.Name = StringTable.Get(156498);
             this.CbChietTinh.Size = new System.Drawing.Size(ValueTable.Int(243986), ValueTable.Int(243990));

@@ -13,7 +13,7 @@ namespace TelsaRio
         public static int ButtonFontSize = IntSetting("ButtonFontSize", 0);
         public static Color ChartColorCodeColor2 = Color.LightGreen;
         public static Color ChartColorCodeColor3 = Color.LightPink;
-        public static int CollateCopyPrint = IntSetting("CollateCopyPrint", 0);
+        public static bool CollateCopyPrint = BoolSetting("CollateCopyPrint", false);
         public static int EoffSireIndex = IntSetting("EoffSireIndex", 0);
         public static bool EoffSireVisible = BoolSetting("EoffSireVisible", false);
         public static string GeneralActiveFontFamal = TextSetting("GeneralActiveFontFamal", "Microsoft Sans Serif");
@@ -26,9 +26,9 @@ namespace TelsaRio
         public static int IncreamentDays = IntSetting("IncreamentDays", 0);
         public static int IncreamentDays_recordInDB = IntSetting("IncreamentDays_recordInDB", 0);
         public static int IntCopyPrint = IntSetting("IntCopyPrint", 0);
-        public static int IsAutoPickupBooking = IntSetting("IsAutoPickupBooking", 0);
+        public static bool IsAutoPickupBooking = BoolSetting("IsAutoPickupBooking", false);
         public static bool IsBusLantaHead = BoolSetting("IsBusLantaHead", false);
-        public static int IsCollectedFromAwblHeaderForOC = IntSetting("IsCollectedFromAwblHeaderForOC", 0);
+        public static bool IsCollectedFromAwblHeaderForOC = BoolSetting("IsCollectedFromAwblHeaderForOC", false);
         public static bool IsDepartData = BoolSetting("IsDepartData", false);
         public static bool IsDepartDataForCuser = BoolSetting("IsDepartDataForCuser", false);
         public static bool IsMultipleVehicleType = BoolSetting("IsMultipleVehicleType", false);

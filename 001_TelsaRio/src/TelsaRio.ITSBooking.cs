@@ -1,3 +1,4 @@
+using CrystalDecisions.Shared;
 using System;
 using System.ComponentModel;
 using System.Data;

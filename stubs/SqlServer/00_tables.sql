@@ -72,8 +72,8 @@ INSERT INTO tblDownloadUrl VALUES (0, 1, 'http://127.0.0.1:8085/updateNew/', 'IT
 CREATE TABLE tblBusType (BT_BusTypeId INT PRIMARY KEY, BT_BusTypeName VARCHAR(50), BT_ColorCode VARCHAR(20));
 INSERT INTO tblBusType VALUES (1, 'AC Sleeper', 'LightBlue'), (2, 'Non-AC Seater', 'LightGreen');
 
-CREATE TABLE tblBusArrangement (BAM_ArrangementID INT PRIMARY KEY, BAM_ArrangementName VARCHAR(50), BAM_TotalSeats INT, BT_BusTypeId INT);
-INSERT INTO tblBusArrangement VALUES (1, '2x1 Sleeper 30', 30, 1), (2, '2x2 Seater 40', 40, 2);
+CREATE TABLE tblBusArrangement (BAM_ArrangementID INT PRIMARY KEY, BAM_ArrangementName VARCHAR(50), BAM_TotalSeats INT, BT_BusTypeId INT, BAM_IsActive BIT);
+INSERT INTO tblBusArrangement VALUES (1, '2x1 Sleeper 30', 30, 1, 1), (2, '2x2 Seater 40', 40, 2, 1);
 
 CREATE TABLE tblRoutemaster (
     RM_RouteId INT PRIMARY KEY, CM_CompanyId INT, RM_RouteName VARCHAR(100), RM_RouteCode VARCHAR(20),

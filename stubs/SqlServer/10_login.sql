@@ -136,7 +136,8 @@ FROM tblBranchMaster WHERE CM_CompanyID = @Company_ID AND BM_Status = 1;
 -- 9: guest types
 SELECT GT_GuestTypeID, GT_GuestTypeName FROM tblGuestType;
 -- 10: bus arrangements
-SELECT BAM_ArrangementID, BAM_ArrangementName, BAM_TotalSeats, BT_BusTypeId FROM tblBusArrangement;
+SELECT BAM_ArrangementID, BAM_ArrangementName, BAM_TotalSeats, BT_BusTypeId,
+       BAM_ArrangementID AS iMainArrangeID, BAM_IsActive AS bActive FROM tblBusArrangement;
 -- 11, 12: booking types with the chart's colour settings, and the other booking types
 SELECT BTM_BookingTypeID AS BTM_ID, BTM_BookingTypeName AS name, CAST(BTM_BookingTypeID AS TEXT) AS value,
        BTM_BookBy AS bookBy, BTM_ValidField AS validField, BTM_Color, BTM_IsOther AS BookingType_Other,

@@ -1,16 +1,38 @@
 using System;
+using System.Configuration;
 using System.IO;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
 namespace TelsaRio.Tests.P2
 {
+    // The login window as Program.Main opens it, against the stand-in stubs/SqlServer on
+    // 127.0.0.1:1433 (.ci/run starts it before the tests; its seed registers this PC's name).
     public class LoginTests
     {
-        // Opens the login window as Program.Main does; every message box it raises is read and
-        // closed. Returns the texts shown.
-        private static string OpenLogin(out ITSLogin login)
+        private static void UseProgramSettings()
+        {
+            var settings = ConfigurationManager.OpenExeConfiguration(typeof(ITSLogin).Assembly.Location).AppSettings.Settings;
+            AppShared.CurrentDatabase.HostName = settings["DatabaseHost"].Value;
+            AppShared.CurrentDatabase.Name = settings["DatabaseName"].Value;
+            using (var probe = new TcpClient())
+            {
+                // Without the database the program's own answer to a failed connection ends the
+                // process, the test host with it.
+                Assert.True(probe.ConnectAsync("127.0.0.1", 1433).Wait(5000), "stubs/SqlServer is not running on 127.0.0.1:1433");
+            }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        // Runs the action with a timer that answers the program's dialogs: each message box's
+        // text is kept and the box closed; other dialogs go to the handler given.
+        private static string Answering(Action action, Func<Form, bool> dialog = null)
         {
             string shown = "";
             using (var timer = new Timer { Interval = 300 })
@@ -26,63 +48,101 @@ namespace TelsaRio.Tests.P2
                             return;
                         }
                     }
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        if (form.Visible && dialog != null && dialog(form))
+                            return;
+                    }
                 };
                 timer.Start();
-                login = new ITSLogin();
-                login.Show();
+                action();
                 Application.DoEvents();
                 timer.Stop();
             }
             return shown;
         }
 
-        private static T Field<T>(object owner, string name)
+        private static ITSLogin OpenLogin()
         {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+            ITSLogin login = null;
+            Answering(() => { login = new ITSLogin(); login.Show(); });
+            return login;
         }
 
-        // With no database reachable the window's own load code shows its connection message in
-        // the program's message box, and the window stays open with empty lists.
-        [Fact]
-        public void Login_without_database_shows_its_connection_message()
+        private static string Login(ITSLogin login, string user, string password, Func<Form, bool> dialog = null)
         {
-            ITSLogin login;
-            string shown = OpenLogin(out login);
-            Assert.Contains("CONNECTION TO DOMAIN SERVER", shown);
+            Field<TextBox>(login, "txtUserName").Text = user;
+            Field<TextBox>(login, "txtPassword").Text = password;
+            Field<CheckBox>(login, "chkConsent").Checked = true;
+            return Answering(() => Field<Button>(login, "btnLogin").PerformClick(), dialog);
+        }
+
+        // On the registered PC the window's load code picks the branch of the registration; a
+        // wrong password is told in the program's message box and the window stays.
+        [Fact]
+        public void Login_window_shows_the_registered_branch_and_refuses_a_wrong_password()
+        {
+            UseProgramSettings();
+            ITSLogin login = OpenLogin();
+            Assert.Equal("Mumbai Central", Field<ComboBox>(login, "c92d504295255596d05e79eeda5e41e12").Text);
+
+            string shown = Login(login, "counter", "wrong");
+            Assert.Contains("Your username and password do not match.", shown);
             Assert.True(login.Visible);
             login.Hide();
         }
 
-        // Remember me: the end of a login (Cargo_login) saves the user, and the next login window
-        // fills user name and password from that file.
+        // Remember me: the file beside the exe (AppShared.FNAME, encrypted with
+        // KeyFileDecryptionKEY) fills user name and password at the next start.
         [Fact]
-        public void Remember_me_fills_the_next_login()
+        public void Remember_me_file_fills_the_login()
         {
+            UseProgramSettings();
             string file = AppDomain.CurrentDomain.BaseDirectory + AppShared.FNAME;
-            ITSLogin first;
-            OpenLogin(out first);
-            first.Hide();
-            AppShared.CurrentUserName = "counter1";
-            AppShared.CurrentUserPassword = "pa55";
-            Field<CheckBox>(first, "chkRememberMeWindowsServer").Checked = true;
+            File.WriteAllText(file, AppShared.EncryptString("counter" + "-ITS-" + "counter123", AppShared.KeyFileDecryptionKEY) + Environment.NewLine);
             try
             {
-                typeof(ITSLogin).GetMethod("Cargo_login", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(first, null);
+                ITSLogin login = OpenLogin();
+                Assert.Equal("counter", Field<TextBox>(login, "txtUserName").Text);
+                Assert.Equal("counter123", Field<TextBox>(login, "txtPassword").Text);
+                Assert.True(Field<CheckBox>(login, "chkRememberMeWindowsServer").Checked);
+                login.Hide();
             }
-            catch (TargetInvocationException)
+            finally
             {
-                // The steps after the file (rights, login history) need the database.
+                File.Delete(file);
             }
-            // Disposing stops the timers CompleteLogin started on the way to the booking window.
-            first.Dispose();
-            Assert.True(File.Exists(file));
+        }
 
-            ITSLogin second;
-            OpenLogin(out second);
-            second.Hide();
-            File.Delete(file);
-            Assert.Equal("counter1", Field<TextBox>(second, "txtUserName").Text);
-            Assert.Equal("pa55", Field<TextBox>(second, "txtPassword").Text);
+        // A user whose login asks for the e-mailed OTP gets the OTP window; a wrong OTP is told
+        // and, the window cancelled, the login stays open for another try.
+        [Fact]
+        public void Login_OTP_refuses_a_wrong_code()
+        {
+            UseProgramSettings();
+            ITSLogin login = OpenLogin();
+            bool otpShown = false, wrongTried = false;
+            string shown = Login(login, "otpuser", "otp123", form =>
+            {
+                if (!(form is frmVerifyLoginOTP otp))
+                    return false;
+                otpShown = true;
+                if (!wrongTried)
+                {
+                    wrongTried = true;
+                    Field<TextBox>(otp, "txtVerifyOTP").Text = "not-it";
+                    Field<Button>(otp, "btnVerifyOTP").PerformClick();
+                }
+                else
+                {
+                    Field<Button>(otp, "btnCancel").PerformClick();
+                }
+                return true;
+            });
+            Assert.True(otpShown);
+            Assert.Contains("Invalid OTP", shown);
+            Assert.True(Field<Button>(login, "btnLogin").Enabled);
+            login.Hide();
         }
     }
 }

@@ -1,0 +1,66 @@
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace TelsaRio.Tests.P3
+{
+    // The booking window as ITSLogin.OpenBooking makes it (new ITSBooking()), and its seat chart:
+    // ITSBooking.BusArrangement draws one button per active seat of the arrangement into the
+    // chart panel.
+    public class P3aSeatChartTests
+    {
+        private static DataTable Arrangement(int arrangementId, params string[] seats)
+        {
+            DataTable dt = new DataTable();
+            foreach (string c in new[] { "BAM_ArrangementID", "orientation1", "BIT_ACTIVE", "BIT_DELETE", "BIT_BERTH", "BIT_FRAME_BOOKING", "Width",
+                "ROW_NO", "COL_NO", "ROW_SPAN", "COL_SPAN", "PHONE_NO" })
+                dt.Columns.Add(c, typeof(int));
+            foreach (string c in new[] { "cod_reservationcode", "seat_text", "TXT_INDICATOR", "SEAT_VALUE", "TXT_BUS_TYPE_NAME_SC", "BAN_SEAT_ID" })
+                dt.Columns.Add(c, typeof(string));
+            for (int i = 0; i < seats.Length; i += 1)
+            {
+                DataRow r = dt.NewRow();
+                foreach (DataColumn c in dt.Columns) r[c] = c.DataType == typeof(int) ? (object)0 : "";
+                r["BAM_ArrangementID"] = arrangementId;
+                r["BIT_ACTIVE"] = 1;
+                r["ROW_NO"] = 1 + i / 4;
+                r["COL_NO"] = 1 + i % 4;
+                r["ROW_SPAN"] = 1;
+                r["COL_SPAN"] = 1;
+                r["seat_text"] = seats[i];
+                r["TXT_BUS_TYPE_NAME_SC"] = "2x2 Seater";
+                dt.Rows.Add(r);
+            }
+            return dt;
+        }
+
+        [Fact]
+        public void P3aBookingWindowDrawsTheSeatsOfItsArrangement()
+        {
+            using (ITSBooking booking = new ITSBooking())
+            {
+                // Another arrangement's seat must stay out of the chart.
+                DataTable seats = Arrangement(7, "1", "2", "3", "4", "5");
+                seats.Merge(Arrangement(8, "99"));
+                AppShared.XmlSourceMemory = true;
+                ITSDatabase.ds_BusArrangement = new DataSet();
+                ITSDatabase.ds_BusArrangement.Tables.Add(seats);
+                DataTable types = new DataTable();
+                types.Columns.Add("Id", typeof(int));
+                types.Columns.Add("Name", typeof(string));
+                types.Rows.Add(1, "Confirm");
+                booking.cmbBookingType.DataSource = types;
+                booking.cmbBookingType.DisplayMember = "Name";
+                booking.cmbBookingType.ValueMember = "Id";
+
+                Panel first = new Panel(), second = new Panel();
+                DataTable drawn = booking.BusArrangement(first, second, 7, AppShared.ChartType._1Floor);
+
+                Button[] chart = first.Controls.OfType<Button>().Concat(second.Controls.OfType<Button>()).ToArray();
+                Assert.Equal(5, drawn.Rows.Count);
+                Assert.Equal(new[] { "1", "2", "3", "4", "5" }, chart.Select(b => b.Text).OrderBy(t => t).ToArray());
+            }
+        }
+    }
+}
