@@ -74,7 +74,6 @@ namespace TelsaRio
         public static string BodSeatStatus = "";
         public static string BookedByString = "";
         public static int BookingAvailable = 0;
-        public static int BookingFrom = 0;
         public static int BookingReport = 0;
         public static int BookingSeatStatusYes = 0;
         public static int Branch_IsFromDHBranch = 0;
@@ -101,8 +100,8 @@ namespace TelsaRio
         public static string ChartTextBlock = "";
         public static string ChartTextChart = "";
         public static string ChartTextMsg = "";
-        public static int ChartTextMsgErr = 0;
-        public static int ChartTextMsgOk = 0;
+        public static string ChartTextMsgErr = "";
+        public static string ChartTextMsgOk = "";
         public static string ChartTextNothing = "";
         public static string ChartTextOff = "";
         public static string ChartTextStatic = "";
@@ -115,7 +114,6 @@ namespace TelsaRio
         public static string CommonYes = "Yes";
         public static int CompanyAllowCityWiseBooking = 0;
         public static int CompanySearchHard = 0;
-        public static int CompanyTheme = 0;
         public static string Company_Bank = "";
         public static int Company_Id_DORDAVIO = 0;
         public static int Company_Id_FENRIVIO = 0;
@@ -163,12 +161,11 @@ namespace TelsaRio
         public static string DefaultSeatSizeOne = "";
         public static int DefaultSeatSizeWidth = 0;
         public static string DescriptionText = "";
-        public static int DispCapacityDayFrom = 0;
-        public static int DispCapacityDayTo = 0;
+        public static int DispCapacityDayFrom = -1;
+        public static int DispCapacityDayTo = 30;
         public static string DisplayApplicationTitle = "TelsaRio";
         public static int DtBusArrangement = 0;
         public static int Editable = 0;
-        public static int EnumTableNames = 0;
         public static int ErrSeatColor = 0;
         public static string ErrorHeader = "Error";
         public static bool FALSE = false;
@@ -186,7 +183,7 @@ namespace TelsaRio
         public static int GET_TENTH_DIGIT = 0;
         public static int GenderFemale = 0;
         public static int GenderMale = 0;
-        public static DateTime GlobalDateTime = DateTime.MinValue;
+        public static DateTime GlobalDateTime = DateTime.Now;
         public static AppShared.BookingType Grb = default;
         public static int GuestTypeID_Indv = 0;
         public static int HOUR_OR_MINUTE_OF_TIME = 0;
@@ -251,11 +248,10 @@ namespace TelsaRio
         public static bool IsOnlineApp = false;
         public static bool IsPCvsMobile = false;
         public static int Itc = 0;
-        public static int JourneyType = 0;
         public static int Journey_Delemiter = 0;
         public static string LCK_SEATS_MSG = "The seats are locked.";
         public static int LowDeck = 0;
-        public static int MINUTES_MULTIPLIER = 0;
+        public static int MINUTES_MULTIPLIER = 1;
         public static string MsgInfoTitle = "Information";
         public static int Mtc = 0;
         public static int NO_OF_DAY_OFFSET_DAY = 0;
@@ -268,13 +264,11 @@ namespace TelsaRio
         public static string PanelCityFontFamily = "Microsoft Sans Serif";
         public static float PanelCityFontSize = 0F;
         public static string Path_MasterData = "";
-        public static int PaymentMode = 0;
         public static int Petrol_Port_Enable = 0;
         public static int PreBook_RefNo_From_Ticket_Value_DirectGST = 0;
         public static int PreBook_RefNo_From_Ticket_Value_PrintUIN = 0;
         public static int PreBook_RefNo_From_Ticket_Value_SOLDEBEX = 0;
         public static string ProductName = "TelsaRio";
-        public static int RTOperationType = 0;
         public static string RawArrmBAMId = "";
         public static string RawSeatActive = "";
         public static int RawSeatBackColumn = 0;
@@ -301,7 +295,6 @@ namespace TelsaRio
         public static int RouteWiseSeatColor = 0;
         public static string SAFE_STRING_RightArrow = " > ";
         public static int SANDYBROWN_THEME_ID = 0;
-        public static int SEAT_LOCATION = 0;
         public static int SECOND_NO_OF_TIME = 0;
         public static string SMS_BOOKED = "";
         public static string SMS_BUTTON_TAG = "";
@@ -322,8 +315,6 @@ namespace TelsaRio
         public static int STR_TOTAL = 0;
         public static string SYMBOL_NOTHING = "";
         public static int SameJourneyDateRetryCount = 0;
-        public static int SearchByValue = 0;
-        public static int SearchLength = 0;
         public static char SeatBlockMark = '\0';
         public static int SeatColumnJumpWidth = 0;
         public static int SeatDealBoth = 0;
@@ -340,7 +331,6 @@ namespace TelsaRio
         public static int SeatMatrix = 0;
         public static int SeatNormalTop = 0;
         public static int SeatNormalWidth = 0;
-        public static int SeatOrient = 0;
         public static int SeatPNRMaxLenght = 0;
         public static int SeatPNRStartsFrom = 0;
         public static int SeatSmallExitTop = 0;
@@ -435,7 +425,6 @@ namespace TelsaRio
         public static int intQuotaOnSalesScreenFormat = 0;
         public static int intQuotaPaymentCalculationRule = 0;
         public static char issplit = ',';
-        public static string m_Locale = "en-IN";
         public static string mstrMessageWithoutData = "No data.";
         public static string mstrNOReordsAvaliable = "No records available.";
         public static bool trueBool = true;

@@ -347,5 +347,29 @@ namespace TelsaRio
                 text.AppendLine(string.Join("\t", row.ItemArray.Select(v => Convert.ToString(v))));
             System.IO.File.WriteAllText(paraFilePath, text.ToString());
         }
+
+        public enum SEAT_LOCATION { DEFAULT = 0, BLOCKED = 1, LOCK = 2 }
+        public enum PaymentMode { ePayByCash, ePayByCredit, ePayByDC, ePayByPhone, ePayByPNR, ePayByBranch, ePayByGuest, ePayByAltBank, ePayByAltCompany, ePayByQuota }
+        public enum BookingFrom { WEB, IVRS, AGENT, BRANCH, GUEST, CARD, COMPANY, MOBILE, TICKETING, CALLCENTER, ENQUIRY, WAITING, APP, KIOSK, PARTNER }
+        public enum SearchByValue { ABB, APB, APBN, BID, BNO, DDR, DOB, EMA, FTS, GID, HBB, JST, MOB, NAM, PID, PNR, REF, UPD, VIL, VJB }
+        /// <summary>Longest text the search box takes for each kind of search.</summary>
+        public enum SearchLength { MOB = 10, PNR = 10, TKM = 20, TRN = 20, NAM = 50, EMA = 100 }
+        public enum JourneyType { CancelTicket, PNRNo, PendingAmount, PhoneNo, SeatNo, WaitingCount }
+        public enum EnumTableNames { SeatDetails }
+        public enum CompanyTheme { Theme_1 = 1, Theme_2, Theme_3, Theme_4, Theme_5, Theme_6, Theme_7, Theme_8, Theme_9, Theme_10 }
+        public enum RTOperationType { None = 0, CancelTicketNew = 1 }
+        public enum SeatOrient { Left = 0, Center = 1, Right = 2 }
+
+        /// <summary>Hidden texts of the user's language (a c… lookup object): not available.</summary>
+        public static readonly A.LocaleStrings m_Locale = new A.LocaleStrings();
+    }
+
+    /// <summary>
+    /// The message box caption and company of the booking window's older screens.
+    /// </summary>
+    public static class Common
+    {
+        public static string Caption() => AppShared.MessageTitle;
+        public static int CompanyID => AppShared.Company_Id_Session;
     }
 }

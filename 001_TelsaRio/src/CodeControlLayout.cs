@@ -12,7 +12,8 @@ namespace TelsaRio
     /// its code uses under names no designer creates, and sizes read from the hidden layout
     /// tables, which give 0) an instance and a place: they are set out, in field order, in rows
     /// under the controls the designer did place, shown and enabled.
-    /// A button or check box with no text shows its field name.
+    /// A button or check box with no text shows its field name; a combo no designer makes holds
+    /// one blank item.
     /// </summary>
     internal static class CodeControlLayout
     {
@@ -32,6 +33,9 @@ namespace TelsaRio
                         ctrl = (Control)Activator.CreateInstance(type);
                         ctrl.Name = field.Name;
                         field.SetValue(form, ctrl);
+                        // The list items of a combo no designer makes are not in the project:
+                        // one blank item stands for them, so the code can select the first.
+                        if (ctrl is ComboBox) ((ComboBox)ctrl).Items.Add("");
                     }
                     if (ctrl.Parent != null && ctrl.Width > 0 && ctrl.Height > 0 && ctrl.Parent.Width > 0)
                     {
@@ -52,7 +56,7 @@ namespace TelsaRio
                     field.SetValue(form, Activator.CreateInstance(type));
                 }
             }
-            if (form.Width < 300 || form.Height < 200) form.Size = new Size(1000, 700);
+            if (form.Width <= 300 && form.Height <= 300) form.Size = new Size(1000, 700);
             // Rows left to right under the placed controls, as wide as the window.
             int x = 4, y = top, rowHeight = 0;
             foreach (Control ctrl in loose)

@@ -197,7 +197,7 @@ namespace TelsaRio
             // After the early return above this condition always holds here.
             if (totalCoins <= clientTotal)
             {
-                result = ITSDatabase.InsertOrUpdateBankNote(
+                result = SelvoLin.InsertOrUpdateBankNote(
                     idShow,
                     bookingId,
                     Note50, Total50,
@@ -310,7 +310,7 @@ namespace TelsaRio
             // The booking id is read back from the label filled just above, so Load must set it
             // before this call. When no row is loaded, the label keeps its designer text and the
             // conversion gets non-numeric input.
-            DataTable dtBankNote = ITSDatabase.GetBankNote(AppShared.ConvertToInt32(labelBookingId.Text));
+            DataTable dtBankNote = SelvoLin.GetBankNote(AppShared.ConvertToInt32(labelBookingId.Text));
             if (dtBankNote.Rows.Count > 0)
             {
                 DataRow row = dtBankNote.Rows[0];

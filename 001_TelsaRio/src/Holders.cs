@@ -9,12 +9,12 @@ namespace TelsaRio
     /// </summary>
     public static class Constants
     {
-        public const string BookingDateWise = "BookingDateWise";
+        public const int BookingDateWise = 1;
         public const string CASH = "CASH";
         public const string DateFormat = "DateFormat";
         public const int INDIANCOUNTRYID = 0;
-        public const string IsCompanyUse = "IsCompanyUse";
-        public const string IsCompanyYes = "IsCompanyYes";
+        public const int IsCompanyUse = 1;
+        public const int IsCompanyYes = 1;
         public const string PRT_AutomaticBooking = "PRT_AutomaticBooking";
         public const int PRT_BusStaionFrIn = 0;
         public const int PRT_BusStationToIn = 0;

@@ -6,7 +6,6 @@ using CrystalDecisions.CrystalReports.Engine;
 using TelsaRio.Class;
 using TelsaRio.Class.Properties;
 using System.Security.Policy;
-using CrystalDecisions.CrystalReports.ViewerObjectModel;
 using prop = TelsaRio.Class.Properties;
 using Newtonsoft.Json;
 

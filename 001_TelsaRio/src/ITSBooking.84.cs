@@ -53,7 +53,7 @@ namespace TelsaRio
                 // dialog instead of opening a report.
                 if (AppShared.ConvertToInt32(CmbReports.SelectedValue) == 29)//Ticket List
                 {
-                    DataTable DtStoreTicketsPrint = ITSDatabase.FetchBulkTicketPrintData(ArrSelectedValues);
+                    DataTable DtStoreTicketsPrint = SelvoLin.FetchBulkTicketPrintData(ArrSelectedValues);
                     ITSProgress MyProgres = new ITSProgress(DtStoreTicketsPrint);
                     DialogResult BulkTicketPrintResult = MyProgres.ShowDialog();
                 }

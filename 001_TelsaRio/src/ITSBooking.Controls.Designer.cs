@@ -6623,6 +6623,7 @@ namespace TelsaRio
             this.txt_RM_StageId.Leave += this.txt_RM_StageId_Leave;
             this.txt_SeatNo.Enter += this.txt_SeatNo_Enter;
             this.txt_age.KeyDown += this.txt_age_KeyDown;
+            this.btnModify.Click += (s, e) => this.btnModify_Click(true);
             this.ClientSize = new Size(1260, 860);
             this.Controls.Add(this.layChartArea);
             this.Controls.Add(this.layPassenger);

@@ -1816,5 +1816,23 @@ namespace TelsaRio
         }
 
         #endregion
+
+        #region cancel by PNR with reason (ITSBooking_cae88e1dfef2d759a89b8e085d7fa2f9.cs)
+
+        /// <summary>A booking may be changed only while its change time is allowed (CheckTransactionTime).</summary>
+        private bool ChangeTravelDate(AppShared.TransactionType tranType, string modifyTime)
+        {
+            if (CheckTransactionTime(tranType, modifyTime)) return true;
+            ZalviRen.Show("The booking can no longer be changed.", GlobalVariable.messageCaption, ZalviRen.MessageIcon.Information);
+            return false;
+        }
+
+        /// <summary>Reloads the chart and the last booking after a ticket was changed.</summary>
+        private void RefershDataAfterTicketChangeSave(PROP_SaveTicket ticket)
+        {
+            RefreshBookingChart();
+        }
+
+        #endregion
     }
 }

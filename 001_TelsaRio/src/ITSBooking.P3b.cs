@@ -13,18 +13,21 @@ namespace TelsaRio
     {
         #region save, modify and cancel helpers
 
-        /// <summary>Enables or disables the buttons that start a booking while one is saved.</summary>
+        /// <summary>
+        /// The passenger fields are locked while a booking is saved (and the search box with them),
+        /// and open again when the panel is cleared.
+        /// </summary>
         private void SetControlsEnabled(bool enabled)
         {
-            SetControlsEnabled(enabled, enabled);
+            SetControlsEnabled(enabled, true);
         }
 
         private void SetControlsEnabled(bool enabled, bool searchEnabled)
         {
-            btnBook.Enabled = enabled;
-            btnSave.Enabled = enabled;
-            btnModify.Enabled = enabled;
-            btnCancel.Enabled = enabled;
+            txtPassengerName.Enabled = enabled;
+            txtMobile.Enabled = enabled;
+            txtFare.Enabled = enabled;
+            c2ea7ff15e62dd24704036b50d6f912cc.Enabled = enabled;
             txtSearch.Enabled = searchEnabled;
         }
 
@@ -72,6 +75,7 @@ namespace TelsaRio
         /// <summary>Clears the passenger fields of the booking panel.</summary>
         private void ClearFields()
         {
+            SetControlsEnabled(true);
             txtName.Text = "";
             txtMobile.Text = "";
             txtPhone.Text = "";

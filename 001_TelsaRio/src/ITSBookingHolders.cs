@@ -310,3 +310,30 @@ namespace TelsaRio
     /// <summary>Themes the new-entry panel colours itself for (ITSBooking_ClearData.cs), numbered as AppShared.Theme.</summary>
     internal enum ThemeID { NORMAL_THEME = 1, HIGH_CONTRAST = 2, Compact = 3 }
 }
+
+namespace TelsaRio
+{
+    /// <summary>Ticket states of a booking row (ITSBooking.71.cs lists them: 1 sold, 2 cancelled, 3 hold, 4 printed, 5 voided).</summary>
+    internal enum TicketStatus { Sold = 1, Cancel = 2, Hold = 3, Printed = 4, Voided = 5 }
+
+    /// <summary>
+    /// The cancellation timings a cancel-rights check answers with (ITSBooking_cae88….cs). Their
+    /// texts are not in the sources: a timing without a description reads as empty.
+    /// </summary>
+    internal enum BreakCancellationTime { None = 0 }
+
+    internal static class EnumCollection
+    {
+        internal static class Functions
+        {
+            /// <summary>The Description attribute of an enum value, or empty text when it has none.</summary>
+            internal static string GetDescription(System.Enum value)
+            {
+                System.Reflection.FieldInfo field = value.GetType().GetField(value.ToString());
+                if (field == null) return string.Empty;
+                object[] attributes = field.GetCustomAttributes(typeof(System.ComponentModel.DescriptionAttribute), false);
+                return attributes.Length > 0 ? ((System.ComponentModel.DescriptionAttribute)attributes[0]).Description : string.Empty;
+            }
+        }
+    }
+}

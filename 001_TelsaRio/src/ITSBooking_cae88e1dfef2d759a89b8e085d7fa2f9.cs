@@ -34,7 +34,7 @@ namespace TelsaRio
                 string msg;
                 // The row lookup is by intPNRNo, while dblPNRNo is used only for the text shown to
                 // the user.
-                DataTable dtblGetBooking = ITSDatabase.FetchAllBookingDataByPNRNO(intPNRNo, Company_Id_Session, true, out msg);
+                DataTable dtblGetBooking = ITSDatabase.FetchAllBookingDataByPNRNO(intPNRNo, Company_Id_Session, 1, out msg);
                 if (dtblGetBooking.Rows.Count > 0)
                 {
                     if (ConvertToDouble(dtblGetBooking.Rows[0]["OS_AmountToPay"]) != 0)
@@ -111,7 +111,7 @@ namespace TelsaRio
 
                         // Reserve and Queue bookings skip the travel date check. All other types
                         // must pass it against the booking date.
-                        if (enBookingType != BookingType.Reserve && enBookingType != BookingType.Queue)
+                        if (enBookingType != AppShared.BookingType.Reserve && enBookingType != AppShared.BookingType.Queue)
                         {
                             string strModifyTime = Convert.ToDateTime(dtblGetBooking.Rows[0]["OS_BookingDate"]).ToString(DTFormat);
                             if (!ChangeTravelDate(TransactionType.BookingModify, strModifyTime))
@@ -139,7 +139,7 @@ namespace TelsaRio
                         string strLoginDateTime = "";
                         // Only agent quota cancel bookings need this right. Other booking types
                         // pass through.
-                        if (AppShared.UserRightsGA.AllowCancelAgentQuota == false && enBookingType == BookingType.CancelAgentQuotaTicket)
+                        if (AppShared.UserRightsGA.AllowCancelAgentQuota == false && enBookingType == AppShared.BookingType.CancelAgentQuotaTicket)
                         {
                             ZalviRen.Show("Sorry, you don't have rights for cancel agent quota tickets.", "IT SOFTS AC", ZalviRen.MessageIcon.Error);
                             if (blnSkipRefresh)
@@ -174,7 +174,7 @@ namespace TelsaRio
                                 // charge remark.
                                 if (SyteVel.RightsForSetPendingAmount)
                                 {
-                                    functionReturnValue = ITSDatabase.HaveRightForCANCELBFMin_Pending(LogedInUserName, Company_Id_Session, intPNRNo, Branch_Id, Branch_User_Id, out intSetMinBFCharge, dblAmountToPay, out dblBreakCharge, out dblRefundAmount, out dblMinBFCharge, out strBreartchargerule, out strLoginDateTime);
+                                    functionReturnValue = ITSDatabase.HaveRightForCANCELBFMin_Pending(0, Company_Id_Session, intPNRNo, Branch_Id, Branch_User_Id, out intSetMinBFCharge, dblAmountToPay, out dblBreakCharge, out dblRefundAmount, out dblMinBFCharge, out strBreartchargerule, out strLoginDateTime);
                                     strBreakChargeRemark = strBreartchargerule;
                                 }
                                 else if (!SyteVel.RightsForSetPendingAmount)

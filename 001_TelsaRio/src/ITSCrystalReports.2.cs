@@ -236,7 +236,7 @@ namespace TelsaRio
 
                     // Users with the pending-amount right get a separate template and a separate
                     // stored query, and no subreports.
-                    if (ReportEnum.RightsForSetPendingAmount)
+                    if (SyteVel.RightsForSetPendingAmount)
                     {
                         filePath = AppShared.ReportFilePath + ReportFileNames.UPDOWN_REPORT_PENDING;
                         fileName = ReportFileNames.UPDOWN_REPORT_PENDING;
@@ -262,7 +262,7 @@ namespace TelsaRio
 
                     // Only one branch fills the refund and recharge tables; the other leaves them
                     // as empty tables.
-                    if (ReportEnum.RightsForSetPendingAmount)
+                    if (SyteVel.RightsForSetPendingAmount)
                     {
                         tblCityPickup = ITSDatabase.GetBranchUserWiseCollectionData_RP(AsonDate, AppShared.Branch_Id, AppShared.Branch_User_Id, AppShared.Company_Id_Session);
                     }
@@ -287,7 +287,7 @@ namespace TelsaRio
 
                     // The two subreports are bound only in the non-pending layout, matching the
                     // tables fetched above.
-                    if (!ReportEnum.RightsForSetPendingAmount)
+                    if (!SyteVel.RightsForSetPendingAmount)
                     {
                         ReportDocument tblRefund = new ReportDocument();
                         // OpenSubreport looks up the subreport by the name held in the constant;
@@ -2512,7 +2512,7 @@ namespace TelsaRio
 
                     string AsonDate = ReportEnum.JM_JourneyStartDate.ToString(Constants.DateFormat);
 
-                    DataTable tblCityPickup = ITSDatabase.GetRouteSeatAllocation(ReportEnum.RM_RouteID, ReportEnum.RT_RouteTimeID,
+                    DataTable tblCityPickup = ITSDatabase.FetchRouteSeatAllocation(ReportEnum.RM_RouteID, ReportEnum.RT_RouteTimeID,
                         ReportEnum.RTM_FromCityID, ReportEnum.RTM_ToCityID, AsonDate, ReportEnum.JM_JourneyStartTime, ReportEnum.JM_JourneyCityTime,
                          ReportEnum.CM_CompanyID, AppShared.Company_Id_Session, ReportEnum.MainArragementID, AppShared.Branch_CityId, AppShared.Branch_User_Id, ReportEnum.PSI_IsSameDay);
 

@@ -10,10 +10,10 @@ namespace TelsaRio
     public partial class ITSCrystalReports : Form
     {
         private DataTable dtReport = new DataTable();
-        private PROP_CurBookingVars CurBookingVariables;
+        private PROP_CurBookingVars ReportEnum;
         private bool boolGotoPrinter;
         private System.ComponentModel.IContainer components;
-        private CrystalDecisions.Windows.Forms.CrystalReportViewer viewerPrint;
+        private CrystalDecisions.Windows.Forms.CrystalReportViewer CrystalViewer;
         private System.Windows.Forms.Label lblTitle;
         private System.Windows.Forms.PictureBox picLoading;
         private System.Windows.Forms.Timer tmrRefresh;
@@ -40,8 +40,8 @@ namespace TelsaRio
             InitializeComponent();
             pnlselectPrinter.Height = 200;
             PrintLogo.Visible = false;
-            CurBookingVariables = paraCrystalReport;
-            if (CurBookingVariables.ReportValue == 76)
+            ReportEnum = paraCrystalReport;
+            if (ReportEnum.ReportValue == 76)
             {
                 AppShared.UpDown = "0";
             }
@@ -52,10 +52,10 @@ namespace TelsaRio
             // The reset timer runs only when ProdId converts to zero; Convert.ToInt32 throws on
             // text that is not a number.
             tmrRest.Enabled = (Convert.ToInt32(ITSCom.BADJVariables.ProdId) == 0);
-            string reportname = CurBookingVariables.ReportName;
+            string reportname = ReportEnum.ReportName;
             // Strips the report number prefix from the name, so report 76 named "76. Daily Sales"
             // becomes "Daily Sales" before the trim.
-            reportname = reportname.Replace(CurBookingVariables.ReportValue + ".", "");
+            reportname = reportname.Replace(ReportEnum.ReportValue + ".", "");
             reportname = reportname.Trim();
             Text = @"ITS 3 CrystalReport: " + reportname;  
             PrintLogo.Visible = (Convert.ToInt32(ITSCom.ITSAppVariables.UsePrintLogo) != 0);

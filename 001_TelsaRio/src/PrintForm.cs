@@ -4,6 +4,7 @@ using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
 using System.Drawing;
 using System.Drawing.Printing;
+using PaperSize = System.Drawing.Printing.PaperSize;
 
 
 namespace TelsaRio

@@ -9,7 +9,7 @@ namespace TelsaRio
     /// </summary>
     public static partial class SyteVel
     {
-        public static System.Data.DataRow BranchRow = default;
+        public static System.Data.DataRow BranchRow = null;
         public static int ButtonFontSize = IntSetting("ButtonFontSize", 0);
         public static Color ChartColorCodeColor2 = Color.LightGreen;
         public static Color ChartColorCodeColor3 = Color.LightPink;
@@ -19,16 +19,16 @@ namespace TelsaRio
         public static string GeneralActiveFontFamal = TextSetting("GeneralActiveFontFamal", "Microsoft Sans Serif");
         public static string GeneralLinkFontFamal = TextSetting("GeneralLinkFontFamal", "Microsoft Sans Serif");
         public static string GeneralNoteFontFamal = TextSetting("GeneralNoteFontFamal", "Microsoft Sans Serif");
-        public static int HalfDay = IntSetting("HalfDay", 0);
+        public static int HalfDay = IntSetting("HalfDay", 1);
         public static int HalfDayBooking = IntSetting("HalfDayBooking", 0);
         public static bool ISShowVehicreGroupDate = BoolSetting("ISShowVehicreGroupDate", false);
         public static bool ISShowVehicreGroupPoint = BoolSetting("ISShowVehicreGroupPoint", false);
-        public static int IncreamentDays = IntSetting("IncreamentDays", 0);
+        public static int IncreamentDays = IntSetting("IncreamentDays", 1);
         public static int IncreamentDays_recordInDB = IntSetting("IncreamentDays_recordInDB", 0);
         public static int IntCopyPrint = IntSetting("IntCopyPrint", 0);
-        public static bool IsAutoPickupBooking = BoolSetting("IsAutoPickupBooking", false);
+        public static int IsAutoPickupBooking = IntSetting("IsAutoPickupBooking", 0);
         public static bool IsBusLantaHead = BoolSetting("IsBusLantaHead", false);
-        public static bool IsCollectedFromAwblHeaderForOC = BoolSetting("IsCollectedFromAwblHeaderForOC", false);
+        public static int IsCollectedFromAwblHeaderForOC = IntSetting("IsCollectedFromAwblHeaderForOC", 0);
         public static bool IsDepartData = BoolSetting("IsDepartData", false);
         public static bool IsDepartDataForCuser = BoolSetting("IsDepartDataForCuser", false);
         public static bool IsMultipleVehicleType = BoolSetting("IsMultipleVehicleType", false);

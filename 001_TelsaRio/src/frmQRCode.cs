@@ -273,7 +273,7 @@ namespace TelsaRio
           {
             if (AppShared.QRPort != "")
             {
-              bool q = qrdis.showSuccessScreen(brdChar, custID, Param1, ItemId, Param2, Param3, objURLs.orderID.ToString(), objqrpayment.PNRAmount.ToString(),serverIP,CurrentAssembly,Param4);
+              bool q = qrdis.showSuccessScreen(brdChar, AppShared.QRPort, Param1, ItemId, Param2, Param3, objURLs.orderID.ToString(), objqrpayment.PNRAmount.ToString(), null, Param4);
             }
             AppShared.QRstatus = AppShared.AppInt16_004;
             _timer.Stop();

@@ -11,9 +11,32 @@ namespace CrystalDecisions.Windows.Forms
         private readonly ListBox lines = new ListBox { Dock = DockStyle.Fill, Font = new System.Drawing.Font(System.Drawing.FontFamily.GenericMonospace, 9f), HorizontalScrollbar = true };
         private object reportSource;
 
+        private readonly ToolStrip tools = new ToolStrip { Dock = DockStyle.Top };
+        private readonly ToolStripButton printButton = new ToolStripButton("Print");
+        private readonly ToolStripButton exportButton = new ToolStripButton("Export");
+
         public CrystalReportViewer()
         {
             Controls.Add(lines);
+            tools.Items.Add(printButton);
+            tools.Items.Add(exportButton);
+            Controls.Add(tools);
+            printButton.Click += (s, e) => (reportSource as ReportDocument)?.PrintToPrinter(1, false, 0, 0);
+            exportButton.Click += (s, e) => ExportReport();
+        }
+
+        public event ViewerEventHandler ReportRefresh;
+
+        public bool ShowPrintButton
+        {
+            get { return printButton.Visible; }
+            set { printButton.Visible = value; }
+        }
+
+        public bool ShowExportButton
+        {
+            get { return exportButton.Visible; }
+            set { exportButton.Visible = value; }
         }
 
         public object ReportSource
@@ -35,7 +58,20 @@ namespace CrystalDecisions.Windows.Forms
         public override void Refresh()
         {
             ShowReport();
+            ReportRefresh?.Invoke(this, new ViewerEventArgs());
             base.Refresh();
+        }
+
+        private void ExportReport()
+        {
+            if (!(reportSource is ReportDocument report)) return;
+            using (var dialog = new SaveFileDialog { Filter = "Text (*.txt)|*.txt" })
+            {
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    report.ExportToDisk(CrystalDecisions.Shared.ExportFormatType.PortableDocFormat, dialog.FileName);
+                }
+            }
         }
 
         private void ShowReport()
@@ -50,6 +86,8 @@ namespace CrystalDecisions.Windows.Forms
             }
         }
     }
+
+    public delegate void ViewerEventHandler(object source, ViewerEventArgs e);
 
     public class ViewerEventArgs : EventArgs
     {

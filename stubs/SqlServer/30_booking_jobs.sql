@@ -70,3 +70,23 @@ SET @PrintStatus_Out = 0;
 -- 0: the saved seats of the PNR (the ticket's print data)
 SELECT JM_PNRNO, CD_SeatCode AS SeatNo, JM_PassengerName, JM_Phone1, JM_Fare, JM_JourneyStartDate, RM_RouteID, RT_RouteTimeID
 FROM tblBooking WHERE JM_PNRNO = CAST(@Status AS INT);
+
+-- PROCEDURE SP_SelectAllBookingDataByPNRNO(@JM_PNRNO, @CM_CompanyID, @BM_BranchID, @BM_BranchID_UserCounter, @JM_CompanyPNRNO, @ParaMessage OUTPUT)
+-- The seats of a PNR, one row a seat, with the booking's columns as the booking window reads them
+-- (search by PNR, modify, cancel, reprint, change pickup); an unknown PNR gives no rows and a message.
+SET @ParaMessage = CASE WHEN EXISTS (SELECT 1 FROM tblBooking WHERE JM_PNRNO = @JM_PNRNO) THEN '' ELSE 'PNR No. ' || @JM_PNRNO || ' not found.' END;
+SELECT b.JM_PNRNO, b.CM_CompanyID, b.CM_CompanyID AS CM_CompanyID_BookBy, b.BM_BranchID, b.UM_UserID, b.RM_RouteID, b.RT_RouteTimeID,
+       b.JM_JourneyStartDate, b.JM_JourneyFrom, b.JM_JourneyTo, b.JM_JourneyFrom AS SeatTo, b.JM_JourneyTo AS SeatFrom,
+       b.JM_JourneyFrom AS RTM_FromCityID, b.JM_JourneyTo AS RTM_ToCityID,
+       coalesce(f.CityName, '') AS oFromCity, coalesce(t.CityName, '') AS oToCity,
+       b.CD_SeatCode AS JM_SeatNo, b.CD_SeatCode AS SeatNo, 0 AS PickupID, b.JM_PassengerName, b.JM_Phone1, b.JM_Phone1 AS JM_PhoneNo,
+       b.BTM_BookingTypeID, b.TKTM_TicketStatus AS JM_TicketStatus, CASE b.TKTM_TicketStatus WHEN 'CANCEL' THEN 2 ELSE 1 END AS JM_StatusIDBook,
+       CASE b.TKTM_TicketStatus WHEN 'PHONE' THEN 3 WHEN 'CANCEL' THEN 2 ELSE 1 END AS Phoneticket_Status,
+       b.JM_Fare AS JM_Amount, b.JM_Fare AS JM_OriginalTotalPayable, 0 AS JM_IsMagicBoxCharge, 0 AS JM_InsuranceCharges,
+       1 AS OS_IsAllowBookTicket, 0 AS BFM_BeforeID, 0 AS CAM_IsOnline, 1 AS CAM_AllowModify, 0 AS IsBookingTypePrepaid,
+       b.JM_BookingDate, b.JM_BookingDate AS JourneyTime, '' AS OnlineWalletOrderNo
+FROM tblBooking b
+LEFT JOIN tblCities f ON f.CM_CityId = b.JM_JourneyFrom
+LEFT JOIN tblCities t ON t.CM_CityId = b.JM_JourneyTo
+WHERE b.JM_PNRNO = @JM_PNRNO
+ORDER BY CAST(b.CD_SeatCode AS INT), b.CD_SeatCode;

@@ -127,15 +127,16 @@ namespace TelsaRio.Tests.P2
                 if (!(form is frmVerifyLoginOTP otp))
                     return false;
                 otpShown = true;
+                // Clicked after this tick returns: the click opens a modal message of its own.
                 if (!wrongTried)
                 {
                     wrongTried = true;
                     Field<TextBox>(otp, "txtVerifyOTP").Text = "not-it";
-                    Field<Button>(otp, "btnVerifyOTP").PerformClick();
+                    otp.BeginInvoke((Action)(() => Field<Button>(otp, "btnVerifyOTP").PerformClick()));
                 }
                 else
                 {
-                    Field<Button>(otp, "btnCancel").PerformClick();
+                    otp.BeginInvoke((Action)(() => Field<Button>(otp, "btnCancel").PerformClick()));
                 }
                 return true;
             });

@@ -58,16 +58,18 @@ namespace TelsaRio.Tests.P4
             phoneTime.Dispose();
         }
 
-        // PNR details: a PNR the database does not hold gives the window's "does not exist"
-        // message and leaves the related-ticket panel hidden.
+        // Arrangement transfer: saving with no route, cities or trip time chosen is refused with
+        // the window's "Enter all Field" message, and nothing is moved.
         [Fact]
-        public void Pnr_details_of_an_unknown_pnr_says_it_does_not_exist()
+        public void Arrangement_transfer_save_without_a_trip_is_refused()
         {
-            ITSPNRDetails details = null;
-            string shown = ReadMessages(() => details = new ITSPNRDetails(987654321));
-            Assert.Contains("This PNR does not Exist !", shown);
-            Assert.False(Field<Panel>(details, "grpRelated").Visible);
-            details.Dispose();
+            var transfer = new ITSArrangementTransfer(new TelsaRio.Class.Properties.PROP_CurBookingVars());
+            transfer.Show();
+            Application.DoEvents();
+            string shown = ReadMessages(() => Field<Button>(transfer, "btn_save").PerformClick());
+            Assert.Contains("Enter all Field", shown);
+            Assert.True(Field<Button>(transfer, "btn_save").Enabled);
+            transfer.Dispose();
         }
     }
 }

@@ -1,3 +1,5 @@
+// The program's hidden-value tables and c… lookup classes (namespace A), with the members their callers
+// use and no decoding: the values they hide stay unavailable (empty text, zero, null).
 global using A;
 
 namespace A
@@ -107,6 +109,17 @@ namespace A
     internal static class c6e6a5cdd1d5ade6d899854c48e6b0d6b
     {
         internal static string c7047b0bb41c4073519622d543cb0cb23(int offset) => string.Empty;
+    }
+
+    /// <summary>Hidden texts of the user's language (lookup object, AppShared.m_Locale).</summary>
+    public sealed class LocaleStrings
+    {
+        public string c7047b0bb41c4073519622d543cb0cb23(int offset) => string.Empty;
+    }
+
+    /// <summary>The program's own panel control of the booking window (obfuscated name).</summary>
+    public class c1bdc4b0e386cad7691bdc2284cdd0530 : System.Windows.Forms.Panel
+    {
     }
 
     /// <summary>Hidden images (lookup class).</summary>

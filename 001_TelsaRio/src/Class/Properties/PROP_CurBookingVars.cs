@@ -7,7 +7,7 @@ namespace TelsaRio.Class.Properties
     /// Holds the route, timing, company, coach, driver and fare values for the booking in progress.
     /// Every setter stores its value as given, with no range or null check.
     /// </summary>
-    public class PROP_CurBookingVars
+    public partial class PROP_CurBookingVars
     {
         private int _ReportValue;
         private string _ReportName = "";

@@ -1,0 +1,75 @@
+using System;
+using System.Configuration;
+using System.Reflection;
+using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Windows.Forms;
+using TelsaRio.Class.Properties;
+using Xunit;
+
+namespace TelsaRio.Tests.P6
+{
+    // The arrangement report window (ITSCrystalReports) as the booking window opens it for a trip,
+    // against the stand-in stubs/SqlServer and the Crystal Reports stand-in.
+    public class ArrangementReportTests
+    {
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        private static ITSCrystalReports Run(DateTime journeyDate)
+        {
+            var settings = ConfigurationManager.OpenExeConfiguration(typeof(ITSDatabase).Assembly.Location).AppSettings.Settings;
+            AppShared.CurrentDatabase.HostName = settings["DatabaseHost"].Value;
+            AppShared.CurrentDatabase.Name = settings["DatabaseName"].Value;
+            // The passenger list of route 1's first trip (Mumbai to Pune), as cmdArragementReportGujrait_Click sends it.
+            var trip = new PROP_CurBookingVars
+            {
+                ReportName = "5. Passenger List",
+                ReportValue = 5,
+                CM_CompanyID = 1,
+                RM_RouteID = 1,
+                RT_RouteTimeID = 1,
+                RTM_FromCityID = 1,
+                RTM_ToCityID = 2,
+                JM_JourneyStartDate = journeyDate,
+            };
+            var report = new ITSCrystalReports(trip);
+            report.Show();
+            // The report is built on the window's load timer.
+            DateTime until = DateTime.Now.AddSeconds(20);
+            while (DateTime.Now < until && Field<Timer>(report, "tmr_load").Enabled)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Application.DoEvents();
+            return report;
+        }
+
+        // The report lists the passengers booked on the trip and no others.
+        [Fact]
+        public void Passenger_list_shows_the_trips_passengers()
+        {
+            ITSCrystalReports report = Run(DateTime.Today);
+            var source = (ReportDocument)Field<CrystalReportViewer>(report, "CrystalViewer").ReportSource;
+            string text = string.Join("\n", source.RenderLines());
+            Assert.Contains("Asha Patil", text);
+            Assert.Contains("Ravi Patil", text);
+            Assert.DoesNotContain("Karan Shah", text);   // another trip time
+            Assert.DoesNotContain("Neha Rao", text);     // tomorrow
+            report.Dispose();
+        }
+
+        // A trip with no bookings gives the window's own message and no report.
+        [Fact]
+        public void Trip_without_bookings_says_so()
+        {
+            ITSCrystalReports report = Run(DateTime.Today.AddDays(30));
+            Assert.Null(Field<CrystalReportViewer>(report, "CrystalViewer").ReportSource);
+            Assert.Equal("No Booking Available for Selected Schedule...", Field<Label>(report, "lbl_processing").Text);
+            report.Dispose();
+        }
+    }
+}
