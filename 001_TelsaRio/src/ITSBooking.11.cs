@@ -347,7 +347,7 @@ namespace TelsaRio
                     // the hold and booked detail.
                     if (btnSeat.AccessibleDescription == "OverSeat" && AppShared.UserRightsGA.GA_AllowSetSeatAsPermanentHold == true)
                     {
-                        if (ZalviRen.Show("This seat you are deselecting is Request Seat. Are you sure you want to Deselect this seat ?\r\nNorthline/Others : YES\r\nEastway : NO", AppShared.ProductName, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Information) == DialogResult.OK)
+                        if (ZalviRen.Show("This seat you are deselecting is Request Seat. Are you sure you want to Deselect this seat ?\r\nNorthline/Others : YES\r\nEastway : NO", AppShared.ProductName, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Information) == ZalviRen.DialogResult.Ok)
                         {
                             ITSDatabase.SetPermanentSeatHold(BookingDataParameter, ref ErrMessage);
                         }
@@ -355,7 +355,7 @@ namespace TelsaRio
                     else
                     if (btnSeat.AccessibleDescription == "0" && AppShared.UserRightsGA.GA_AllowSetSeatAsPermanentHold == true)
                     {
-                        if (ZalviRen.Show("This seat you are deselecting is Bus Operator Hold Seat. Are you sure you want to Deselect this seat ?\r\nNorthline/Others : YES\r\nEastway : NO", AppShared.ProductName, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Information) == DialogResult.OK)
+                        if (ZalviRen.Show("This seat you are deselecting is Bus Operator Hold Seat. Are you sure you want to Deselect this seat ?\r\nNorthline/Others : YES\r\nEastway : NO", AppShared.ProductName, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Information) == ZalviRen.DialogResult.Ok)
                         {
                             ITSDatabase.SetPermanentSeatHold(BookingDataParameter, ref ErrMessage);
                         }

@@ -192,14 +192,14 @@ namespace TelsaRio
                     {
                         Frompnr = Frompnr + ((j == 0) ? "" : ",") + PNRNO[j].ToString();
                     }
-                    bool ret = ITSDatabase.AddPNRWiseAmenities_multiBook(Frompnr, saveprop.Amenities, (int)saveprop.BTM_BookingTypeID);
+                    bool ret = SelvoLin.AddPNRWiseAmenities_multiBook(Frompnr, saveprop.Amenities, (int)saveprop.BTM_BookingTypeID);
                 }
             }
             else
             {
                 // A single booking saves even when Amenities is empty and also passes
                 // AmenitiesStatus.
-                bool ret = ITSDatabase.AddPNRWiseAmenities(saveprop.SaveResp.JM_PNRNO, saveprop.Amenities, (int)saveprop.BTM_BookingTypeID,saveprop.AmenitiesStatus);
+                bool ret = SelvoLin.AddPNRWiseAmenities(saveprop.SaveResp.JM_PNRNO, saveprop.Amenities, (int)saveprop.BTM_BookingTypeID,saveprop.AmenitiesStatus);
             }
         }
 
@@ -241,13 +241,13 @@ namespace TelsaRio
         {
             // txt_PNRNo is read from the worker thread, and the table is written to a shared
             // field.
-            dt_Amenities = ITSDatabase.FetchAmenitiesByPNRNO(AppShared.ConvertToInt32(txt_PNRNo.Text),
+            dt_Amenities = SelvoLin.FetchAmenitiesByPNRNO(AppShared.ConvertToInt32(txt_PNRNo.Text),
                 _OprCurBkg.RM_RouteID,_OprCurBkg.RT_RouteTimeID,_OprCurBkg.CM_CompanyID);
         }
 
         private void bgw_FetchData_DoWork(object sender, DoWorkEventArgs e)
         {
-            dt_Amenities = ITSDatabase.FetchAmenitiesByPNRNO(AppShared.ConvertToInt32(txt_PNRNo.Text),
+            dt_Amenities = SelvoLin.FetchAmenitiesByPNRNO(AppShared.ConvertToInt32(txt_PNRNo.Text),
                 _OprCurBkg.RM_RouteID, _OprCurBkg.RT_RouteTimeID, _OprCurBkg.CM_CompanyID);
 
         }

@@ -174,7 +174,7 @@ namespace TelsaRio
                     if (DiscType.ReadOnly)
                     {
                         TxtRemarks.ReadOnly = true;
-                        AppShared.IsAmountModifyFromTotalFareChange = false;
+                        AppShared.IsAmountModifyFromTotalFareChange = 0;
                     }
                 #endregion
                 if (TxtDiscountedFare.ReadOnly == true)

@@ -146,7 +146,7 @@ namespace TelsaRio
                                     if (txtTotalFare.ReadOnly)
                                     {
                                         txtLessAmount.ReadOnly = false;
-                                        AppShared.IsAmountModifyFromTotalFareChange = true;
+                                        AppShared.IsAmountModifyFromTotalFareChange = 1;
                                     }
                                     lblPartAmount.Text = _PROP_ModifyData.JM_PayableAmount.ToString("0.00");
                                     lblTotalFare.Text = _PROP_ModifyData.JM_PayableAmount.ToString("0.00");

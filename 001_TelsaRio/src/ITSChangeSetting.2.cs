@@ -23,7 +23,7 @@ namespace TelsaRio
             {
                 // This calls the handler directly, passing that control as sender and an empty
                 // EventArgs, so the same path as the control's own event runs.
-                cda8508619584e8b8e1b8ff97663c08ee(cfd4a0720967c9b8c6f38e14f15a39290, new System.EventArgs());
+                btnCancel_Click(cfd4a0720967c9b8c6f38e14f15a39290, new System.EventArgs());
             }
         }
         private void cc6df4a7f9c877db0997ba13ee659af41(object sender, System.Windows.Forms.KeyEventArgs e)

@@ -157,7 +157,7 @@ namespace TelsaRio
             // it.
             if (AppShared.CurrentUserName.ToString().ToUpper() != "SUPER")
             {
-                chkClearSeat.Visible = (AppShared.OnDatabase == (int)AppShared.OnDatabases.On_ITS64);
+                chkClearSeat.Visible = ((int)AppShared.OnDatabase == (int)AppShared.OnDatabases.On_ITS64);
             }
             try
             {

@@ -363,7 +363,7 @@ namespace TelsaRio
 
         private void DownloadUrlWorker_DoWork(object sender, DoWorkEventArgs e)
         {
-            AppShared.dtDownloadURl = ITSDatabase.FetchDownloadUrl();
+            AppShared.dtDownloadURl = SelvoLin.FetchDownloadUrl();
         }
 
         private void DownloadUrlWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
