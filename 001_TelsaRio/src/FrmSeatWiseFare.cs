@@ -176,7 +176,7 @@ namespace TelsaRio
             // has no stages.
             lstFares.SelectedIndex = 0;
             lstBoardingPoint.SelectedIndex = 0;
-            DataGridView_ScheduleRoute(dgvTimes, dtRouteTimeMatrix.Copy(), false);
+            clsgrid(dgvTimes, dtRouteTimeMatrix.Copy(), false);
             grpBoardingPoints.Visible = false;
             grpDatesList.Visible = false;
             txtFare.Focus();

@@ -11,7 +11,7 @@ namespace TelsaRio
     {
         public const int BookingDateWise = 1;
         public const string CASH = "CASH";
-        public const string DateFormat = "DateFormat";
+        public const string DateFormat = "dd-MMM-yyyy";
         public const int INDIANCOUNTRYID = 0;
         public const int IsCompanyUse = 1;
         public const int IsCompanyYes = 1;
@@ -110,7 +110,7 @@ namespace TelsaRio
         public const string CompanyNameToolTip = "CompanyNameToolTip";
         public const string ConfirmedTicketsToolTip = "ConfirmedTicketsToolTip";
         public const string CreatedByWithDots = "CreatedByWithDots";
-        public const string DBTIMEFORMAT = "DBTIMEFORMAT";
+        public const string DBTIMEFORMAT = "HH:mm:ss";
         public const string DISABLE = "DISABLE";
         public const string DISABLE_FLAG = "DISABLE_FLAG";
         public const string DropPoint = "DropPoint";
@@ -193,8 +193,8 @@ namespace TelsaRio
         public const string AM_SeatMasterID = "AM_SeatMasterID";
         public const string AT_SeatNo = "AT_SeatNo";
         public const string BookingStatus = "BookingStatus";
-        public const string DBDateFormat = "DBDateFormat";
-        public const string DBDateTimeFormat = "DBDateTimeFormat";
+        public const string DBDateFormat = "yyyy-MM-dd";
+        public const string DBDateTimeFormat = "yyyy-MM-dd HH:mm:ss";
         public const string DT_IsNotShow = "DT_IsNotShow";
         public const string JJ_IsNotShow = "JJ_IsNotShow";
         public const string SeatBgColor = "SeatBgColor";

@@ -344,7 +344,7 @@ namespace TelsaRio
 					cmbToCity_SelectedIndexChanged(cmbFromCity, new EventArgs());
 					// BookingFormKeyPress runs before the route time is picked, so it sees the
 					// city selections but not the time.
-					BookingFormKeyPress(pConSaveTicket.Ticket_No);
+					BookingFormKeyPress(pConSaveTicket.JM_PNRNO.ToString());
 					int routeTimeId = 0;
 					if (dtRouteTimeCount.Rows.Count > 0)
 					{

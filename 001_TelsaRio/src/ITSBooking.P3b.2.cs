@@ -1834,5 +1834,20 @@ namespace TelsaRio
         }
 
         #endregion
+
+        #region QR display of the counter (ITSBooking.72.cs)
+
+        // The counter's QR payment display and its serial settings, the same hidden settings that
+        // frmQRCode.cs reads (AppShared.AppString_345, AppInt16_1047/1051/1055/1059): the display's
+        // id, baud rate, parity, data bits, stop bits and debug mode of QrDisplay.showHomeScreen.
+        private QrDisplay HomeScreenDisplay = new QrDisplay();
+        private string QRDisplayForm = AppShared.AppString_345;
+        private int WebLinkB2C = AppShared.AppInt16_1047;
+        private int WebLinkCardPay = 0;
+        private int WebLinkUPICardPay = AppShared.AppInt16_1051;
+        private int WebLinkDebitCardPay = AppShared.AppInt16_1055;
+        private int WebLinkQRCodePay = AppShared.AppInt16_1059;
+
+        #endregion
     }
 }

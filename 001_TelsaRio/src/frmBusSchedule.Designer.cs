@@ -115,7 +115,7 @@ namespace TelsaRio
             // 
             // pbxHeadClose
             // 
-            this.pbxHeadClose.Image = global::TelsaRio.Class.Properties.Resources.Button_Close_icon;
+            this.pbxHeadClose.Image = global::TelsaRio.Properties.Resources.Button_Close_icon;
             this.pbxHeadClose.Location = new System.Drawing.Point(864, 22);
             this.pbxHeadClose.Name = "pbxHeadClose";
             this.pbxHeadClose.Size = new System.Drawing.Size(23, 25);
@@ -445,7 +445,7 @@ namespace TelsaRio
             // 
             // pbxBusLoader
             // 
-            this.pbxBusLoader.Image = global::TelsaRio.Class.Properties.Resources.bus_loader;
+            this.pbxBusLoader.Image = global::TelsaRio.Properties.Resources.bus_loader;
             this.pbxBusLoader.Location = new System.Drawing.Point(405, 200);
             this.pbxBusLoader.Name = "pbxBusLoader";
             this.pbxBusLoader.Size = new System.Drawing.Size(100, 100);

@@ -538,7 +538,7 @@ namespace TelsaRio
 
                         PictureBox ptrBox = new PictureBox();
                         ptrBox.Size = new Size(25, (strDeck == AppShared.DefaultSeatSizeOne) ? 25 : 20);
-                        ptrBox.Image = (strDeck == AppShared.DefaultSeatSizeOne) ? Fendabex.Properties.Resources.down : Fendabex.Properties.Resources.up;
+                        ptrBox.Image = (strDeck == AppShared.DefaultSeatSizeOne) ? Properties.Resources.down : Properties.Resources.up;
                         ptrBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
                         ptrBox.Location = new Point(bnt.Location.X + 25, bnt.Location.Y - 10);
                         pnl.Controls.Add(ptrBox);
@@ -728,7 +728,7 @@ namespace TelsaRio
             // ---------------
             TelsaRio.Class.Properties.dbParameters ParameterObj = new TelsaRio.Class.Properties.dbParameters();
             ParameterObj.CM_CompanyID = varCurBookingParaObj.CM_CompanyID;
-            ParameterObj.JM_JourneyStartDate = varCurBookingParaObj.JM_JourneyStartDate.ToString(TelsaRio.Data.ConData.DateFormatYMD);
+            ParameterObj.JM_JourneyStartDate = varCurBookingParaObj.JM_JourneyStartDate.ToString(AppShared.DBDateFormat);
             ParameterObj.RM_RouteID = varCurBookingParaObj.RM_RouteID;
             ParameterObj.RT_RouteTimeID = varCurBookingParaObj.RT_RouteTimeID;
             ParameterObj.JM_JourneyFrom = varCurBookingParaObj.RTM_FromCityID;

@@ -54,8 +54,10 @@ CREATE TABLE tblLoginOTP (BUM_BranchUserID INT, LO_OTP VARCHAR(10), LO_CreatedOn
 CREATE TABLE tblAdminUser (UM_UserID INT PRIMARY KEY, UM_UserName VARCHAR(50), UM_Password VARCHAR(50), UM_Status BIT);
 INSERT INTO tblAdminUser VALUES (1, 'admin', 'admin123', 1);
 
--- The operator's secret key is not known to the stand-in: the table has no row.
+-- The key the program encrypts its local files (SysInfo.dat, the XML data cache) and its web
+-- sign-in links with: the operator's own setting, one for this database.
 CREATE TABLE ITS_Company (SecretKey VARCHAR(100));
+INSERT INTO ITS_Company VALUES ('TelsaRio stand-in key');
 
 -- What the version check gives the program (URLs point at stubs/WebServer on this machine).
 CREATE TABLE tblAppVersion (

@@ -9,6 +9,11 @@ CREATE TABLE tblBankNote (
     BN_TransactionID5 INT, BN_Amount5 REAL, BN_UM_UserID INT, BN_IPAddress VARCHAR(50),
     BN_PCRM_PCRegistrationID INT, BN_UpdatedOn DATETIME);
 
+-- A booking's payment moved to a bank card (frmConfirmTobankCard, from the booking window's search).
+CREATE TABLE tblBankCardConfirm (
+    JM_PNRNO INT, CM_CompanyID INT, BTM_BookingTypeID INT, PH_CardHolderName VARCHAR(50), PH_TransStatus INT,
+    UM_Branch_ID INT, UM_User_ID INT, CRM_RegistrationID VARCHAR(50), PH_ConfirmedOn DATETIME);
+
 -- PROCEDURE Sp_InsertOrUpdate_BankNote(@BN_ID, @BN_JM_PNRNO, @BN_TransactionID1, @BN_Amount1, @BN_TransactionID2, @BN_Amount2, @BN_TransactionID3, @BN_Amount3, @BN_TransactionID4, @BN_Amount4, @BN_TransactionID5, @BN_Amount5, @BN_UM_UserID, @BN_IPAddress, @BN_PCRM_PCRegistrationID, @CM_CompanyID)
 -- A new row when no id is given, else that row is rewritten.
 UPDATE tblBankNote SET BN_TransactionID1 = @BN_TransactionID1, BN_Amount1 = @BN_Amount1,
@@ -53,11 +58,6 @@ LEFT JOIN tblCities t ON t.CM_CityId = b.JM_JourneyTo
 WHERE b.CM_CompanyID = @paraCM_CompanyID AND b.RM_RouteID = @paraRM_RouteID AND b.RT_RouteTimeID = @paraRT_Time
   AND b.JM_JourneyStartDate = sqldate(@paraJM_JourneyStartDate) AND coalesce(b.TKTM_TicketStatus, '') <> 'CANCEL'
 GROUP BY f.CityName, t.CityName;
-
--- A booking's payment moved to a bank card (frmConfirmTobankCard, from the booking window's search).
-CREATE TABLE tblBankCardConfirm (
-    JM_PNRNO INT, CM_CompanyID INT, BTM_BookingTypeID INT, PH_CardHolderName VARCHAR(50), PH_TransStatus INT,
-    UM_Branch_ID INT, UM_User_ID INT, CRM_RegistrationID VARCHAR(50), PH_ConfirmedOn DATETIME);
 
 -- PROCEDURE usp_UpdateConfirmToBankCard(@JM_PNRNO, @CM_CompanyID, @BTM_BookingTypeID, @PH_CardHolderName, @PH_TransStatus, @UM_Branch_ID, @UM_User_ID, @CRM_RegistrationID, @Message OUTPUT)
 -- Records the card (number and bank) against a booked PNR; the message says what was done.

@@ -13,7 +13,9 @@ namespace TelsaRio.Tests.P1
     {
         // The test host reads its own config, not TelsaRio.exe.config: the host and catalog are
         // taken from the program's settings file here, as AppShared does at the program's start.
-        private static void UseProgramSettings()
+        // Returns the connection string ITSDatabase builds from them, once SqlClient has taken it
+        // (else GetConnection would stop on its Retry/Cancel message).
+        private static string UseProgramSettings()
         {
             var settings = ConfigurationManager.OpenExeConfiguration(typeof(ITSDatabase).Assembly.Location).AppSettings.Settings;
             AppShared.CurrentDatabase.HostName = settings["DatabaseHost"].Value;
@@ -22,6 +24,9 @@ namespace TelsaRio.Tests.P1
             {
                 Assert.True(probe.ConnectAsync("127.0.0.1", 1433).Wait(5000), "stubs/SqlServer is not running on 127.0.0.1:1433");
             }
+            string connectionString = (string)typeof(ITSDatabase).GetProperty("ConnectionString", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            new SqlConnection(connectionString).Dispose();
+            return connectionString;
         }
 
         // The connection string that ITSDatabase builds from the settings is one Mono's SqlClient
@@ -30,9 +35,7 @@ namespace TelsaRio.Tests.P1
         [Fact]
         public void Connection_built_from_the_settings_opens_on_the_stand_in()
         {
-            UseProgramSettings();
-            string connectionString = (string)typeof(ITSDatabase).GetProperty("ConnectionString", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
-            var builder = new SqlConnectionStringBuilder(connectionString);
+            var builder = new SqlConnectionStringBuilder(UseProgramSettings());
             Assert.Equal("127.0.0.1,1433", builder.DataSource);
             Assert.Equal(15, builder.ConnectTimeout);
 

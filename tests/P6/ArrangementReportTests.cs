@@ -11,6 +11,7 @@ namespace TelsaRio.Tests.P6
 {
     // The arrangement report window (ITSCrystalReports) as the booking window opens it for a trip,
     // against the stand-in stubs/SqlServer and the Crystal Reports stand-in.
+    [Collection("P6 windows")]
     public class ArrangementReportTests
     {
         private static T Field<T>(object owner, string name)

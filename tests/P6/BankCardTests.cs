@@ -8,6 +8,7 @@ namespace TelsaRio.Tests.P6
 {
     // Confirm to bank card (frmConfirmTobankCard), as the booking window's search opens it for a PNR,
     // against the stand-in stubs/SqlServer.
+    [Collection("P6 windows")]
     public class BankCardTests
     {
         private static T Field<T>(object owner, string name)

@@ -7,6 +7,7 @@ using Xunit;
 namespace TelsaRio.Tests.P6
 {
     // The bank-note window (FrmBankNoteEntry) against the stand-in stubs/SqlServer (.ci/run starts it).
+    [Collection("P6 windows")]
     public class BankNoteEntryTests
     {
         private static T Field<T>(object owner, string name)

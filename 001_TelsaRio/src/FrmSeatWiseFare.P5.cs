@@ -1,0 +1,309 @@
+// FrmSeatWiseFare (seat-wise variable fare window, FrmSeatWiseFare.cs): the window's designer
+// code, which no file held (FrmSeatWiseFare.Designer.cs is another window's), the fields that
+// FrmSeatWiseFare.5.cs uses, and the methods the window calls that no file holds.
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Windows.Forms;
+
+namespace TelsaRio
+{
+    public partial class FrmSeatWiseFare
+    {
+        private DataGridView cd55e5cd336500217e68405b6816fc302 = new DataGridView();
+        private DataTable c1fa800b3cbd737e892044949dde9f24d = new DataTable();
+        private ListBox c00aa158630a780946feb2e48691984a9 = new ListBox();
+        private ListBox c835528f83fd63c02866676342540595e = new ListBox();
+        private RadioButton c4a481c4c29eb202f0d9711e47cda3750 = new RadioButton();
+        private RadioButton ce2b4a3b7144cc7a49f7881f87aca5cd4 = new RadioButton();
+        private DataGridViewColumn cd41abf02145b6e77bca77a08aa540f69 = new DataGridViewTextBoxColumn();
+        private DataGridViewColumn c4fb95afa3b635bb8149183ea4a759960 = new DataGridViewTextBoxColumn();
+        private DataGridViewColumn c5487e5983de836e54f490aa22a7e4714 = new DataGridViewTextBoxColumn();
+        private DataGridViewColumn c28cddea8f0d38c67016eb30d1a28b41a = new DataGridViewTextBoxColumn();
+        private DataGridViewColumn cdd4b65c37a53304f58969950576d4ae2 = new DataGridViewTextBoxColumn();
+        private DataGridViewColumn c126a86b93366450969cc6a58652ba932 = new DataGridViewTextBoxColumn();
+
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            FlowLayoutPanel flow = new FlowLayoutPanel();
+            splitContainer1 = new SplitContainer();
+            splitContainer2 = new SplitContainer();
+            pnlSeatExsitingCategory = new Panel();
+            pcbxClose = new PictureBox();
+            chkConcessionExistingFare = new CheckBox();
+            chkAddExistingFare = new CheckBox();
+            txtFare = new TextBox();
+            label7 = new Label();
+            panel5 = new Panel();
+            rdAC = new RadioButton();
+            rdSeater = new RadioButton();
+            rdSleeper = new RadioButton();
+            label23 = new Label();
+            label3 = new Label();
+            label1 = new Label();
+            dtpJourneyDate = new DateTimePicker();
+            panel1 = new Panel();
+            rdAll = new RadioButton();
+            rdWomenOnly = new RadioButton();
+            rdMenOnly = new RadioButton();
+            grpBoardingPoints = new GroupBox();
+            chkAllBoardingPoint = new CheckBox();
+            chkBPointRKN = new CheckBox();
+            chkBPoint_IITM = new CheckBox();
+            chkBPoint_Rathinalayam = new CheckBox();
+            chkBPointDTP = new CheckBox();
+            chkBPointOAT = new CheckBox();
+            chkBPointBP = new CheckBox();
+            btnApply = new Button();
+            lblFares = new Label();
+            lstBoardingPoint = new ListBox();
+            grpDatesList = new GroupBox();
+            label5 = new Label();
+            lstSelectedDates = new ListBox();
+            lblDates = new Label();
+            dtpAddDates = new DateTimePicker();
+            btnDeleteDatesList = new Button();
+            lblSelectBoardingPoint = new Label();
+            btnAdd = new Button();
+            btnSave = new Button();
+            dtpToDate = new DateTimePicker();
+            lstFares = new ListBox();
+            label8 = new Label();
+            txtFilter = new TextBox();
+            btnAddDates = new Button();
+            btnFilter = new Button();
+            btnClear = new Button();
+            panelFilter = new Panel();
+            lblRoutetimeid = new Label();
+            dgvTimes = new DataGridView();
+            panel2 = new Panel();
+            label2 = new Label();
+            pcbRefreshRouteTimeMatrix = new PictureBox();
+            bwLoadFares = new BackgroundWorker();
+            Column2 = new DataGridViewTextBoxColumn();
+            Column6 = new DataGridViewTextBoxColumn();
+            Column1 = new DataGridViewTextBoxColumn();
+            Column3 = new DataGridViewTextBoxColumn();
+            Column4 = new DataGridViewTextBoxColumn();
+            Column5 = new DataGridViewTextBoxColumn();
+            Column7 = new DataGridViewTextBoxColumn();
+            Column8 = new DataGridViewTextBoxColumn();
+            Column9 = new DataGridViewCheckBoxColumn();
+            Column10 = new DataGridViewCheckBoxColumn();
+            btnRateCardID = new Button();
+            SuspendLayout();
+            flow.Dock = DockStyle.Top;
+            flow.Height = 420;
+            flow.AutoScroll = true;
+            pnlSeatExsitingCategory.Name = "pnlSeatExsitingCategory";
+            flow.Controls.Add(pnlSeatExsitingCategory);
+            pcbxClose.Name = "pcbxClose";
+            flow.Controls.Add(pcbxClose);
+            chkConcessionExistingFare.Name = "chkConcessionExistingFare";
+            chkConcessionExistingFare.Text = "chkConcessionExistingFare";
+            flow.Controls.Add(chkConcessionExistingFare);
+            chkAddExistingFare.Name = "chkAddExistingFare";
+            chkAddExistingFare.Text = "chkAddExistingFare";
+            flow.Controls.Add(chkAddExistingFare);
+            txtFare.Name = "txtFare";
+            txtFare.Text = "txtFare";
+            flow.Controls.Add(txtFare);
+            label7.Name = "label7";
+            label7.Text = "label7";
+            flow.Controls.Add(label7);
+            panel5.Name = "panel5";
+            flow.Controls.Add(panel5);
+            rdAC.Name = "rdAC";
+            rdAC.Text = "rdAC";
+            flow.Controls.Add(rdAC);
+            rdSeater.Name = "rdSeater";
+            rdSeater.Text = "rdSeater";
+            flow.Controls.Add(rdSeater);
+            rdSleeper.Name = "rdSleeper";
+            rdSleeper.Text = "rdSleeper";
+            flow.Controls.Add(rdSleeper);
+            label23.Name = "label23";
+            label23.Text = "label23";
+            flow.Controls.Add(label23);
+            label3.Name = "label3";
+            label3.Text = "label3";
+            flow.Controls.Add(label3);
+            label1.Name = "label1";
+            label1.Text = "label1";
+            flow.Controls.Add(label1);
+            dtpJourneyDate.Name = "dtpJourneyDate";
+            dtpJourneyDate.Text = "dtpJourneyDate";
+            flow.Controls.Add(dtpJourneyDate);
+            panel1.Name = "panel1";
+            flow.Controls.Add(panel1);
+            rdAll.Name = "rdAll";
+            rdAll.Text = "rdAll";
+            flow.Controls.Add(rdAll);
+            rdWomenOnly.Name = "rdWomenOnly";
+            rdWomenOnly.Text = "rdWomenOnly";
+            flow.Controls.Add(rdWomenOnly);
+            rdMenOnly.Name = "rdMenOnly";
+            rdMenOnly.Text = "rdMenOnly";
+            flow.Controls.Add(rdMenOnly);
+            grpBoardingPoints.Name = "grpBoardingPoints";
+            flow.Controls.Add(grpBoardingPoints);
+            chkAllBoardingPoint.Name = "chkAllBoardingPoint";
+            chkAllBoardingPoint.Text = "chkAllBoardingPoint";
+            flow.Controls.Add(chkAllBoardingPoint);
+            chkBPointRKN.Name = "chkBPointRKN";
+            chkBPointRKN.Text = "chkBPointRKN";
+            flow.Controls.Add(chkBPointRKN);
+            chkBPoint_IITM.Name = "chkBPoint_IITM";
+            chkBPoint_IITM.Text = "chkBPoint_IITM";
+            flow.Controls.Add(chkBPoint_IITM);
+            chkBPoint_Rathinalayam.Name = "chkBPoint_Rathinalayam";
+            chkBPoint_Rathinalayam.Text = "chkBPoint_Rathinalayam";
+            flow.Controls.Add(chkBPoint_Rathinalayam);
+            chkBPointDTP.Name = "chkBPointDTP";
+            chkBPointDTP.Text = "chkBPointDTP";
+            flow.Controls.Add(chkBPointDTP);
+            chkBPointOAT.Name = "chkBPointOAT";
+            chkBPointOAT.Text = "chkBPointOAT";
+            flow.Controls.Add(chkBPointOAT);
+            chkBPointBP.Name = "chkBPointBP";
+            chkBPointBP.Text = "chkBPointBP";
+            flow.Controls.Add(chkBPointBP);
+            btnApply.Name = "btnApply";
+            btnApply.Text = "btnApply";
+            flow.Controls.Add(btnApply);
+            lblFares.Name = "lblFares";
+            lblFares.Text = "lblFares";
+            flow.Controls.Add(lblFares);
+            lstBoardingPoint.Name = "lstBoardingPoint";
+            flow.Controls.Add(lstBoardingPoint);
+            grpDatesList.Name = "grpDatesList";
+            flow.Controls.Add(grpDatesList);
+            label5.Name = "label5";
+            label5.Text = "label5";
+            flow.Controls.Add(label5);
+            lstSelectedDates.Name = "lstSelectedDates";
+            flow.Controls.Add(lstSelectedDates);
+            lblDates.Name = "lblDates";
+            lblDates.Text = "lblDates";
+            flow.Controls.Add(lblDates);
+            dtpAddDates.Name = "dtpAddDates";
+            dtpAddDates.Text = "dtpAddDates";
+            flow.Controls.Add(dtpAddDates);
+            btnDeleteDatesList.Name = "btnDeleteDatesList";
+            btnDeleteDatesList.Text = "btnDeleteDatesList";
+            flow.Controls.Add(btnDeleteDatesList);
+            lblSelectBoardingPoint.Name = "lblSelectBoardingPoint";
+            lblSelectBoardingPoint.Text = "lblSelectBoardingPoint";
+            flow.Controls.Add(lblSelectBoardingPoint);
+            btnAdd.Name = "btnAdd";
+            btnAdd.Text = "btnAdd";
+            flow.Controls.Add(btnAdd);
+            btnSave.Name = "btnSave";
+            btnSave.Text = "btnSave";
+            flow.Controls.Add(btnSave);
+            dtpToDate.Name = "dtpToDate";
+            dtpToDate.Text = "dtpToDate";
+            flow.Controls.Add(dtpToDate);
+            lstFares.Name = "lstFares";
+            flow.Controls.Add(lstFares);
+            label8.Name = "label8";
+            label8.Text = "label8";
+            flow.Controls.Add(label8);
+            txtFilter.Name = "txtFilter";
+            txtFilter.Text = "txtFilter";
+            flow.Controls.Add(txtFilter);
+            btnAddDates.Name = "btnAddDates";
+            btnAddDates.Text = "btnAddDates";
+            flow.Controls.Add(btnAddDates);
+            btnFilter.Name = "btnFilter";
+            btnFilter.Text = "btnFilter";
+            flow.Controls.Add(btnFilter);
+            btnClear.Name = "btnClear";
+            btnClear.Text = "btnClear";
+            flow.Controls.Add(btnClear);
+            panelFilter.Name = "panelFilter";
+            flow.Controls.Add(panelFilter);
+            lblRoutetimeid.Name = "lblRoutetimeid";
+            lblRoutetimeid.Text = "lblRoutetimeid";
+            flow.Controls.Add(lblRoutetimeid);
+            dgvTimes.Name = "dgvTimes";
+            panel2.Name = "panel2";
+            flow.Controls.Add(panel2);
+            label2.Name = "label2";
+            label2.Text = "label2";
+            flow.Controls.Add(label2);
+            pcbRefreshRouteTimeMatrix.Name = "pcbRefreshRouteTimeMatrix";
+            flow.Controls.Add(pcbRefreshRouteTimeMatrix);
+            Column2.HeaderText = Column2.Name = "Column2";
+            Column6.HeaderText = Column6.Name = "Column6";
+            Column1.HeaderText = Column1.Name = "Column1";
+            Column3.HeaderText = Column3.Name = "Column3";
+            Column4.HeaderText = Column4.Name = "Column4";
+            Column5.HeaderText = Column5.Name = "Column5";
+            Column7.HeaderText = Column7.Name = "Column7";
+            Column8.HeaderText = Column8.Name = "Column8";
+            Column9.HeaderText = Column9.Name = "Column9";
+            Column10.HeaderText = Column10.Name = "Column10";
+            btnRateCardID.Name = "btnRateCardID";
+            btnRateCardID.Text = "btnRateCardID";
+            flow.Controls.Add(btnRateCardID);
+            lstFares.Height = lstBoardingPoint.Height = lstSelectedDates.Height = 120;
+            string[] boundColumns = { "Origin", "Destination", "Board", "Drop", "Stage", "Via", "Fare", "Concession", "IsUpper" };
+            DataGridViewColumn[] columns = { Column2, Column6, Column1, Column3, Column4, Column5, Column7, Column8, Column9, Column10 };
+            for (int i = 0; i < boundColumns.Length; i++)
+            {
+                columns[i].DataPropertyName = boundColumns[i];
+                columns[i].HeaderText = boundColumns[i];
+            }
+            Column10.HeaderText = "Select";
+            dgvTimes.Columns.AddRange(columns);
+            dgvTimes.Dock = DockStyle.Fill;
+            Controls.Add(dgvTimes);
+            Controls.Add(flow);
+            Name = "FrmSeatWiseFare";
+            Text = "Seat Wise Fare";
+            ClientSize = new System.Drawing.Size(1000, 700);
+            Load += new EventHandler(FrmSeatWizeVariableFare_Load);
+            dtpJourneyDate.ValueChanged += new EventHandler(dtpFromDate_ValueChanged);
+            dtpToDate.ValueChanged += new EventHandler(dtpFromDate_ValueChanged);
+            btnAddDates.Click += new EventHandler(btnAddDates_Click);
+            btnDeleteDatesList.Click += new EventHandler(btnDeleteDatesList_Click);
+            rdAll.CheckedChanged += new EventHandler(rdoCategory_CheckedChanged);
+            rdWomenOnly.CheckedChanged += new EventHandler(rdoCategory_CheckedChanged);
+            rdMenOnly.CheckedChanged += new EventHandler(rdoCategory_CheckedChanged);
+            pcbxClose.Click += new EventHandler(pcbxClose_Click);
+            ResumeLayout(false);
+        }
+
+        /// <summary>Reads the trip's fares already set per seat, kept for the existing-fare options.</summary>
+        private void LoadFares()
+        {
+            dtTempExistingFare = ITSDatabase.GetSeatWiseFare(curBookingObj.RM_RouteID, curBookingObj.RT_RouteTimeID, curBookingObj.MainArragementID,
+                curBookingObj.PSI_IsSameDay, curBookingObj.JM_JourneyStartDate, curBookingObj.CM_CompanyID);
+        }
+
+        /// <summary>Fills a list with the distinct value and display pairs of the matrix.</summary>
+        private void DefaultBoardingPointFilterForDataGridView(ListBox list, DataTable source, string valueMember, string displayMember, string distinctColumn)
+        {
+            source.DefaultView.Sort = valueMember;
+            list.DataSource = source.DefaultView.ToTable(true, valueMember, displayMember);
+            list.DisplayMember = displayMember;
+            list.ValueMember = valueMember;
+        }
+
+        /// <summary>Puts the fare box's amount on the selected city pairs of the matrix and shows it again.</summary>
+        private void FillDataTable()
+        {
+            foreach (DataGridViewRow row in dgvTimes.Rows)
+            {
+                if (AppShared.ConvertToBoolean(row.Cells[Column10.Index].Value) && row.DataBoundItem is DataRowView view)
+                {
+                    view.Row["Fare"] = txtFare.Text.Trim();
+                    view.Row["Concession"] = chkConcessionExistingFare.Checked ? AppShared.ConvertToInt32(existingFareConcession) : 0;
+                }
+            }
+            clsgrid(dgvTimes, dtRouteTimeMatrix.Copy(), false);
+        }
+    }
+}
