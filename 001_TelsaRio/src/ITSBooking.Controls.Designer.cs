@@ -8052,7 +8052,7 @@ namespace TelsaRio
         private Label ddlAcNonAc;
         private Label ddline;
         private FlatStyle defaultSeatFlatStyle;
-        private string delimiter;
+        private string delimiter = Enums.DelimiterASCII.DelimiterForPaxFields;
         private int depatTimeId;
         private DataGridView dg;
         private DataGridView dgBookingStatus;
@@ -8977,7 +8977,7 @@ namespace TelsaRio
         private Label tikResultContentPanel;
         private Label tikResultHeaderPanel;
         private Label tikResultInitialPanel;
-        private string tilde;
+        private string tilde = "~";
         private System.Windows.Forms.Timer timerPassengerTyping;
         private System.Diagnostics.Stopwatch timertimegoto = new System.Diagnostics.Stopwatch();
         private Label tipInformation;

@@ -224,9 +224,10 @@ namespace TelsaRio
                 dt_DoNotAllowFareChange = AppShared.Decrypt_ReadXmlDt("ds_DoNotAllowFareChange.xml");
                 dtAmenities = AppShared.Decrypt_ReadXmlDt("ds_Amenities.xml");
                 dtOnlineWallets = AppShared.Decrypt_ReadXmlDt("ds_OnlineWallet.xml");
-                // The BASE settings are applied from a copy before the browser list and user
-                // rights. A missing BASE table throws and is caught by the outer handler.
-                SetExeSetting(ds_Minutes4Route.Tables["BASE"].Copy());
+                // The settings table (saved under the name ds_Minutes4Route) is applied from a copy
+                // before the browser list and user rights. A missing table throws and is caught by
+                // the outer handler.
+                SetExeSetting(ds_Minutes4Route.Tables["ds_Minutes4Route"].Copy());
                 // The browser list is optional. Any network or parse failure is swallowed, so
                 // loading still continues to user rights and DURATION.
                 try

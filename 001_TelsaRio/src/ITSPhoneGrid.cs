@@ -15,6 +15,9 @@ namespace TelsaRio
     /// </summary>
     public class ITSPhoneGrid : Form
     {
+        /// <summary>DialogResult names the callers compare ShowDialog().ToString() with: a row picked (Enter/Print), an edit.</summary>
+        public static readonly string Selected = DialogResult.Yes.ToString();
+        public static readonly string FillByOption = DialogResult.OK.ToString();
         private AppShared.SearchBy m_SearchBy;
         private System.ComponentModel.IContainer components;
         private DataGridView dgBook;

@@ -14,6 +14,7 @@ namespace TelsaRio
         public frmAdminLogin()
         {
             InitializeComponent();
+            CodeControlLayout.Place(this);
         }
 
         private void txtLoginUserID_KeyDown(object sender, KeyEventArgs e)
@@ -123,7 +124,7 @@ namespace TelsaRio
             // lblLoginUserID
             //
             lblLoginUserID.AutoSize = c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41214) != 0;
-            lblLoginUserID.Font = new System.Drawing.Font(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(9701), A.c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(41218), (System.Drawing.FontStyle)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41222), (System.Drawing.GraphicsUnit)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41226), (byte)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41230));
+            lblLoginUserID.Font = CodeControlLayout.HiddenFont(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(9701), A.c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(41218), (System.Drawing.FontStyle)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41222), (System.Drawing.GraphicsUnit)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41226), (byte)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41230));
             lblLoginUserID.ForeColor = System.Drawing.Color.FromArgb(A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41234), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41238), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41242), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41246));
             lblLoginUserID.Location = new System.Drawing.Point(A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41250), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41254));
             lblLoginUserID.Name = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(11593);
@@ -134,7 +135,7 @@ namespace TelsaRio
             // lblLoginPassword
             //
             lblLoginPassword.AutoSize = c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41270) != 0;
-            lblLoginPassword.Font = new System.Drawing.Font(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(9701), A.c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(41274), (System.Drawing.FontStyle)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41278), (System.Drawing.GraphicsUnit)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41282), (byte)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41286));
+            lblLoginPassword.Font = CodeControlLayout.HiddenFont(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(9701), A.c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(41274), (System.Drawing.FontStyle)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41278), (System.Drawing.GraphicsUnit)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41282), (byte)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41286));
             lblLoginPassword.ForeColor = System.Drawing.Color.FromArgb(A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41290), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41294), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41298), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41302));
             lblLoginPassword.Location = new System.Drawing.Point(A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41306), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41310));
             lblLoginPassword.Name = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(11569);
@@ -146,7 +147,7 @@ namespace TelsaRio
             //
             txtLoginPassword.BackColor = System.Drawing.Color.White;
             txtLoginPassword.BorderStyle = (System.Windows.Forms.BorderStyle)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41326);
-            txtLoginPassword.Font = new System.Drawing.Font(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(8975), A.c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(41330), (System.Drawing.FontStyle)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41334), (System.Drawing.GraphicsUnit)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41338), (byte)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41342));
+            txtLoginPassword.Font = CodeControlLayout.HiddenFont(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(8975), A.c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(41330), (System.Drawing.FontStyle)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41334), (System.Drawing.GraphicsUnit)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41338), (byte)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41342));
             txtLoginPassword.Location = new System.Drawing.Point(A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41346), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41350));
             txtLoginPassword.MaxLength = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41354);
             txtLoginPassword.Name = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(99273);
@@ -159,7 +160,7 @@ namespace TelsaRio
             //
             txtLoginUserID.BackColor = System.Drawing.Color.White;
             txtLoginUserID.BorderStyle = (System.Windows.Forms.BorderStyle)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41374);
-            txtLoginUserID.Font = new System.Drawing.Font(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(8975), A.c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(41378), (System.Drawing.FontStyle)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41382), (System.Drawing.GraphicsUnit)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41386), (byte)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41390));
+            txtLoginUserID.Font = CodeControlLayout.HiddenFont(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(8975), A.c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(41378), (System.Drawing.FontStyle)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41382), (System.Drawing.GraphicsUnit)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41386), (byte)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41390));
             txtLoginUserID.Location = new System.Drawing.Point(A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41394), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41398));
             txtLoginUserID.MaxLength = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41402);
             txtLoginUserID.Name = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(99306);
@@ -172,7 +173,7 @@ namespace TelsaRio
             btnSubmitLogin.BackgroundImage = (System.Drawing.Image)A.c180f811748d2a43e4970676aff6885db.login;
             btnSubmitLogin.BackgroundImageLayout = (System.Windows.Forms.ImageLayout)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41418);
             btnSubmitLogin.FlatStyle = (System.Windows.Forms.FlatStyle)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41422);
-            btnSubmitLogin.Font = new System.Drawing.Font(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(9606), A.c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(41426), (System.Drawing.FontStyle)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41430), (System.Drawing.GraphicsUnit)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41434), (byte)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41438));
+            btnSubmitLogin.Font = CodeControlLayout.HiddenFont(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(9606), A.c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(41426), (System.Drawing.FontStyle)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41430), (System.Drawing.GraphicsUnit)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41434), (byte)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41438));
             btnSubmitLogin.ForeColor = System.Drawing.Color.Gainsboro;
             btnSubmitLogin.Location = new System.Drawing.Point(A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41442), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41446));
             btnSubmitLogin.Name = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(99339);
@@ -190,7 +191,7 @@ namespace TelsaRio
             btnExit.BackgroundImageLayout = (System.Windows.Forms.ImageLayout)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41470);
             btnExit.FlatAppearance.BorderSize = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41474);
             btnExit.FlatStyle = (System.Windows.Forms.FlatStyle)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41478);
-            btnExit.Font = new System.Drawing.Font(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(9606), A.c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(41482), (System.Drawing.FontStyle)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41486), (System.Drawing.GraphicsUnit)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41490), (byte)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41494));
+            btnExit.Font = CodeControlLayout.HiddenFont(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(9606), A.c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(41482), (System.Drawing.FontStyle)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41486), (System.Drawing.GraphicsUnit)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41490), (byte)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41494));
             btnExit.ForeColor = System.Drawing.Color.Yellow;
             btnExit.Location = new System.Drawing.Point(A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41498), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41502));
             btnExit.Name = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(31544);
@@ -202,14 +203,14 @@ namespace TelsaRio
             // lblLoginTitle
             //
             lblLoginTitle.Dock = (System.Windows.Forms.DockStyle)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41522);
-            lblLoginTitle.Font = new System.Drawing.Font(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(9701), A.c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(41526), (System.Drawing.FontStyle)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41530), (System.Drawing.GraphicsUnit)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41534), (byte)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41538));
+            lblLoginTitle.Font = CodeControlLayout.HiddenFont(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(9701), A.c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(41526), (System.Drawing.FontStyle)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41530), (System.Drawing.GraphicsUnit)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41534), (byte)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41538));
             lblLoginTitle.ForeColor = System.Drawing.Color.FromArgb(A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41542), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41546), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41550), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41554));
             lblLoginTitle.Location = new System.Drawing.Point(A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41558), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41562));
             lblLoginTitle.Name = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(11453);
             lblLoginTitle.Size = new System.Drawing.Size(A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41566), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41570));
             lblLoginTitle.TabIndex = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41574);
             lblLoginTitle.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(99366);
-            lblLoginTitle.TextAlign = (System.Drawing.ContentAlignment)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41578);
+            lblLoginTitle.TextAlign = CodeControlLayout.HiddenEnum<System.Drawing.ContentAlignment>(A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(41578));
             //
             // frmAdminLogin
             //

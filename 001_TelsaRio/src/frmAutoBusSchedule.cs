@@ -50,9 +50,9 @@ namespace TelsaRio
             // none, dtData stays empty and the form opens with nothing bound.
             if (dsData.Tables.Count > 1)
             {
-                dtData = dsData.Tables["Assignment"].Copy();
-                dtDay = dsData.Tables["DayList"].Copy();
-                dtAdvanceDay = dsData.Tables["AdvanceDayList"].Copy();
+                dtData = dsData.Tables[0].Copy();
+                dtDay = dsData.Tables[1].Copy();
+                dtAdvanceDay = dsData.Tables[2].Copy();
             }
             // When no assignment row exists, the combos stay unbound and ABS_Id, RouteId and
             // RouteTimeId keep their default of 0, and btnAdd_Click still sends these values.

@@ -114,6 +114,8 @@ sealed class Database
                 }
                 procedure.Statements = Split(text[start..end]);
                 string kind = headers[i].Groups[1].Value.ToUpperInvariant();
+                if (procedures.ContainsKey(procedure.Name) || tableFunctions.ContainsKey(procedure.Name))
+                    Console.WriteLine($"{Path.GetFileName(file)}: {procedure.Name} replaces an earlier one of that name");
                 if (kind == "FUNCTION") AddFunction(procedure);
                 else if (kind == "TABLE FUNCTION") tableFunctions[procedure.Name] = procedure;
                 else procedures[procedure.Name] = procedure;

@@ -1,0 +1,9 @@
+-- Stand-in for SQL Server: the operator's web domains (the XMLKey row that the program keeps in
+-- AppShared.tbl_XMLKey and reads in the login window: DOMINE_NAME, DOMINE_NAME_SMS and
+-- DOMINE_NAME_EMAIL, the sites of its web pages, SMS gateway and e-mail gateway). All three point
+-- at stubs/WebServer on this machine; the callers add paths with and without a leading '/'.
+CREATE TABLE tblXMLKey (
+    CM_CompanyID INT, DOMINE_NAME VARCHAR(200), DOMINE_NAME_SMS VARCHAR(200), DOMINE_NAME_EMAIL VARCHAR(200),
+    VERSION_REMARKS VARCHAR(200), ShowError BIT, ITSServerTest BIT, HelpLineNo VARCHAR(50));
+INSERT INTO tblXMLKey VALUES (1, 'http://127.0.0.1:8085/', 'http://127.0.0.1:8085/', 'http://127.0.0.1:8085/',
+    '', 0, 0, '1800-000-000');
