@@ -134,9 +134,8 @@ namespace TelsaRio
                 webClient.Headers.Add("User-Agent", AppShared.CurrentTelsaRioAssembly);
                 string getipurl="";
                 getipurl  = DomainName + "/ipaddress.aspx";
-                // UploadString with the "GET" method and an empty body issues a plain GET and
-                // returns the response body as the IP text.
-                LiveIP = webClient.UploadString(getipurl, "GET","");
+                // A plain GET returns the response body as the IP text.
+                LiveIP = webClient.DownloadString(getipurl);
             
             }catch {
                 LiveIP = "ip199";

@@ -29,7 +29,7 @@ using System.Collections;
 
 namespace TelsaRio
 {
-    public partial class BRIDATORPetrolPump : Form
+    public partial class ITSPetrolPump : Form
     {
         private void AddNewRow()
         {           

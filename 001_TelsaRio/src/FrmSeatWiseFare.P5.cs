@@ -107,7 +107,6 @@ namespace TelsaRio
             chkAddExistingFare.Text = "chkAddExistingFare";
             flow.Controls.Add(chkAddExistingFare);
             txtFare.Name = "txtFare";
-            txtFare.Text = "txtFare";
             flow.Controls.Add(txtFare);
             label7.Name = "label7";
             label7.Text = "label7";
@@ -133,7 +132,6 @@ namespace TelsaRio
             label1.Text = "label1";
             flow.Controls.Add(label1);
             dtpJourneyDate.Name = "dtpJourneyDate";
-            dtpJourneyDate.Text = "dtpJourneyDate";
             flow.Controls.Add(dtpJourneyDate);
             panel1.Name = "panel1";
             flow.Controls.Add(panel1);
@@ -188,7 +186,6 @@ namespace TelsaRio
             lblDates.Text = "lblDates";
             flow.Controls.Add(lblDates);
             dtpAddDates.Name = "dtpAddDates";
-            dtpAddDates.Text = "dtpAddDates";
             flow.Controls.Add(dtpAddDates);
             btnDeleteDatesList.Name = "btnDeleteDatesList";
             btnDeleteDatesList.Text = "btnDeleteDatesList";
@@ -203,7 +200,6 @@ namespace TelsaRio
             btnSave.Text = "btnSave";
             flow.Controls.Add(btnSave);
             dtpToDate.Name = "dtpToDate";
-            dtpToDate.Text = "dtpToDate";
             flow.Controls.Add(dtpToDate);
             lstFares.Name = "lstFares";
             flow.Controls.Add(lstFares);
@@ -211,7 +207,6 @@ namespace TelsaRio
             label8.Text = "label8";
             flow.Controls.Add(label8);
             txtFilter.Name = "txtFilter";
-            txtFilter.Text = "txtFilter";
             flow.Controls.Add(txtFilter);
             btnAddDates.Name = "btnAddDates";
             btnAddDates.Text = "btnAddDates";

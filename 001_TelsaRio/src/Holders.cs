@@ -10,12 +10,12 @@ namespace TelsaRio
     public static class Constants
     {
         public const int BookingDateWise = 1;
-        public const string CASH = "CASH";
+        public const int CASH = 0;
         public const string DateFormat = "dd-MMM-yyyy";
         public const int INDIANCOUNTRYID = 0;
         public const int IsCompanyUse = 1;
         public const int IsCompanyYes = 1;
-        public const string PRT_AutomaticBooking = "PRT_AutomaticBooking";
+        public const int PRT_AutomaticBooking = 0;
         public const int PRT_BusStaionFrIn = 0;
         public const int PRT_BusStationToIn = 0;
         public const int PRT_CurrentIndex = 0;

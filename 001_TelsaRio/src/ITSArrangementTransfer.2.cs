@@ -100,7 +100,7 @@ namespace TelsaRio
 
             // This guard matters after the company-only reduction above, when the route master
             // index may not exist.
-            if (DsSc.Tables.Count > Table.RT_Route_Master)
+            if (DsSc.Tables.Contains(Table.RT_Route_Master))
             {
                 FromDataTable = DsSc.Tables[Table.RT_Route_Master].Copy();
                 FromDataTable.DefaultView.RowFilter = RTMRouteIdSc;

@@ -26,11 +26,11 @@ namespace TelsaRio
 
                 // Each combo gets its own Copy(). Binding one DataTable to several combos in the
                 // same BindingContext would tie their selections together.
-                cf0d9994b527909debb44b91de7a7a057(ce40653b81e9e7285b93b789b807d8891, AppShared.dtPetrolPump.Copy(), "P_PumpID", "P_PumpName", "");
-                cf0d9994b527909debb44b91de7a7a057(c3cfc65247b2571b31662dcd593212118, AppShared.dtDistinctPumpCity.Copy(), "P_PumpID", "P_PumpName", "");
+                globalfunctionDataTableBind(ce40653b81e9e7285b93b789b807d8891, AppShared.dtPetrolPump.Copy(), "P_PumpID", "P_PumpName", "");
+                globalfunctionDataTableBind(c3cfc65247b2571b31662dcd593212118, AppShared.dtDistinctPumpCity.Copy(), "P_PumpID", "P_PumpName", "");
 
-                cf0d9994b527909debb44b91de7a7a057(cf1197c2cc7f8e80bacf19fde99aea91d, AppShared.dtPetrolPump.Copy(), "P_PumpID", "P_PumpName", "");
-                cf0d9994b527909debb44b91de7a7a057(ce86cd07bab4cd690dca668fb2a9abb97, AppShared.dtDistinctPumpCity.Copy(), "P_PumpID", "P_PumpName", "");
+                globalfunctionComboBind(cf1197c2cc7f8e80bacf19fde99aea91d, AppShared.dtPetrolPump.Copy(), "P_PumpID", "P_PumpName", "");
+                globalfunctionComboBind(ce86cd07bab4cd690dca668fb2a9abb97, AppShared.dtDistinctPumpCity.Copy(), "P_PumpID", "P_PumpName", "");
             }
             catch (Exception ex)
             {
@@ -44,7 +44,7 @@ namespace TelsaRio
       
         private void ca9015b7e12931fdb244a0786da56572d(object sender, KeyPressEventArgs e)
         {
-            ce8144cbea81caae93b097b3e0a6d68cc((ComboBox)sender, e);
+            AutoSearchDim((ComboBox)sender, e);
         }
         private void c37fd1582e6b9c57fbcd2db8976577c65(object sender, EventArgs e)
         {
@@ -56,13 +56,13 @@ namespace TelsaRio
             // shows the whole unfiltered table.
             if (cf9e5687aac37a587abed879216a3a974.SelectedValue.ToString() == "0")
             {
-                cf0d9994b527909debb44b91de7a7a057(cf9e5687aac37a587abed879216a3a974, AppShared.dttxtBusNumber.Copy(), "BM_BusID", "BM_BusNo", "");
+                globalfunctionComboBind(cf9e5687aac37a587abed879216a3a974, AppShared.dttxtBusNumber.Copy(), "BM_BusID", "BM_BusNo", "");
                 dt = cee91cb9555b0fe34a54c2ce10e93dc21.Copy();
             }
             else if (c5e88dd4009c1a42974db845c68cc3b20.Tag.ToString() == "E")
             {
                 cff120ce10bcaa44da29532f1aa4fd1cc.Visible = true;
-                c342dc155d13e7a3aded7dbe060a373bd(AppShared.ConvertToInt32(cf9e5687aac37a587abed879216a3a974.SelectedValue.ToString()));
+                PicCalenderClick(AppShared.ConvertToInt32(cf9e5687aac37a587abed879216a3a974.SelectedValue.ToString()));
                 // This filter stays on the table's DefaultView, so later reads of that view see
                 // only this bus's rows until the filter is replaced.
                 cee91cb9555b0fe34a54c2ce10e93dc21.DefaultView.RowFilter = "P_CityID=" + cf9e5687aac37a587abed879216a3a974.SelectedValue.ToString();
@@ -247,8 +247,8 @@ namespace TelsaRio
 
                 // Runs only after a successful pass through the save path. The failure branch
                 // skips it.
-                cc2fc97a4df710ddb5a14d5dd147e9279(true);
-                c122df0e7e976742786c703ade7865282();
+                Disablecontrols(true);
+                AddNewRow();
             }
             else
             {

@@ -23,7 +23,7 @@ namespace TelsaRio
                     // A copy of the shared pump table is passed so that filtering for this combo
                     // works on a separate table and leaves AppShared.dtPetrolPump unchanged for
                     // other users.
-                    FillComboBox(cf1197c2cc7f8e80bacf19fde99aea91d, AppShared.dtPetrolPump.Copy(), "Value", "ID", "RouteID=" + AppShared.ConvertToInt32(ce86cd07bab4cd690dca668fb2a9abb97.SelectedValue));
+                    globalfunctionComboBind(cf1197c2cc7f8e80bacf19fde99aea91d, AppShared.dtPetrolPump.Copy(), "Value", "ID", "RouteID=" + AppShared.ConvertToInt32(ce86cd07bab4cd690dca668fb2a9abb97.SelectedValue));
                     // The pump combo stays disabled only when HideSettings is exactly 1. Any other
                     // value, or one that does not parse, leaves it enabled.
                     cf1197c2cc7f8e80bacf19fde99aea91d.Enabled = AppShared.ConvertToInt32(Global.HideSettings) != 1;
@@ -32,7 +32,7 @@ namespace TelsaRio
             }
             // This path covers no selection and a selected value of "0". In both cases the full,
             // unfiltered pump list is shown.
-            FillComboBox(cf1197c2cc7f8e80bacf19fde99aea91d, AppShared.dtPetrolPump.Copy(), "Value", "ID", "");
+            globalfunctionComboBind(cf1197c2cc7f8e80bacf19fde99aea91d, AppShared.dtPetrolPump.Copy(), "Value", "ID", "");
             cf1197c2cc7f8e80bacf19fde99aea91d.Enabled = AppShared.ConvertToInt32(Global.HideSettings) != 1;
         }
 
@@ -266,7 +266,7 @@ namespace TelsaRio
                     RM_RouteID = 0;
                     RT_RouteTimeID = 0;
                     BS_ScheduleID = 0;
-                    FillComboBox(cf35a6e802376bd64b2128941ebe08be9, AppShared.dtPetrolPumpRoute.Copy(), "Name", "", "");
+                    globalfunctionComboBind(cf35a6e802376bd64b2128941ebe08be9, AppShared.dtPetrolPumpRoute.Copy(), "Name", "", "");
                     // With no matching schedule row, the date falls back to the date part of the
                     // date picker.
                     ScheduleDate = cce88919ed4f00885a1d13d24760b6b9e.Value.Date;

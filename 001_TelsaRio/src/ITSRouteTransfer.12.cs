@@ -78,7 +78,7 @@ namespace TelsaRio
                     
                     // Button2 (No) is the default, so pressing Enter cancels the transfer.
                     if (ZalviRen.Show(DisplayMsg, AppShared.iTSMessageTitle, ZalviRen.MessageButtons.YesNo, 
-                        ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Information) == DialogResult.No)
+                        ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Information) == ZalviRen.DialogResult.No)
                     {
                         System.GC.Collect();
                         return;

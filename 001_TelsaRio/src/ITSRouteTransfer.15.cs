@@ -83,7 +83,7 @@ namespace TelsaRio
                     if (ZalviRen.Show(StrMsg, "",
                                            ZalviRen.MessageButtons.YesNoCancel,
                                            ZalviRen.MessageDefaultButton.Button2,
-                                           ZalviRen.MessageIcon.Question) == DialogResult.Yes)
+                                           ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                     {
                         Application.DoEvents();
                         GC.Collect();
@@ -133,7 +133,7 @@ namespace TelsaRio
                                                        ZalviRen.MessageButtons.OK_Cancel,
                                                        ZalviRen.MessageDefaultButton.Button1,
                                                        ZalviRen.MessageIcon.Information) ==
-                                    DialogResult.OK)
+                                    ZalviRen.DialogResult.Ok)
                                 {
                                     GC.Collect();
                                     IsErrorFound = false;

@@ -611,6 +611,8 @@ namespace TelsaRio
                 {
                     Url = "http://qa.alnorio.example:8009/";
                 }
+                // The WalletURL setting points the wallet service elsewhere; the address above is the default.
+                if (AppConfig.GetStringConfigKeyValue("WalletURL") != "") Url = AppConfig.GetStringConfigKeyValue("WalletURL");
                 // The SOAPAction header is the service namespace plus the method name. It must
                 // match the body element, or the service will not route the call.
                 string _Url = "http://tempuri.org/" + MethodName;

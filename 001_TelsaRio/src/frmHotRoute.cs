@@ -69,7 +69,7 @@ namespace TelsaRio
         private void frmState_Load(object sender, EventArgs e)
         {
             // Copy so that filtering and rebinding here never change the shared dataset table.
-            dtPickDrop = ITSDatabase.ds_RTPickUpDrop.Tables["PickUpDrop"].Copy();
+            dtPickDrop = ITSDatabase.ds_RTPickUpDrop.Tables[0].Copy();
             
             getPickUpDropNameandID(dtPickDrop.Copy());            
 

@@ -7,3 +7,9 @@ CREATE TABLE tblXMLKey (
     VERSION_REMARKS VARCHAR(200), ShowError BIT, ITSServerTest BIT, HelpLineNo VARCHAR(50));
 INSERT INTO tblXMLKey VALUES (1, 'http://127.0.0.1:8085/', 'http://127.0.0.1:8085/', 'http://127.0.0.1:8085/',
     '', 0, 0, '1800-000-000');
+
+-- The version check asks for the web sign-in (Token_Required): the login then reads the company's
+-- secret key and calls the sign-in link on URLName, with the user's name and password encrypted
+-- with TimeSta (and TimeSta with EncKey), the operator's keys for it.
+UPDATE tblAppVersion SET AV_Token_Required = 1, AV_TimeSta = 'stand-in sign-in key', AV_EncKey = 'stand-in link key'
+WHERE CM_CompanyID = 1;

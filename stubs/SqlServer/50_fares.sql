@@ -15,6 +15,8 @@ CREATE TABLE tblBusSchedule (
     CM_FromCityID INT, CM_ToCityID INT, CM_SubCityID INT, BS_ScheduleDate DATE, BUSM_CarrierCode VARCHAR(20),
     BUSS_Driver1 VARCHAR(100), BUSS_Driver2 VARCHAR(100), BUSS_DM_PhoneNo VARCHAR(20), BUSS_Conductor VARCHAR(100),
     BUSS_PickupManID INT, BUSS_PM_PhoneNo VARCHAR(20), BUSS_BranchUserID INT);
+CREATE TABLE tblPickupMan (PM_PickManID INT PRIMARY KEY, CM_CompanyID INT, PM_PickManName VARCHAR(100), PMM_MobilePhone VARCHAR(20));
+INSERT INTO tblPickupMan VALUES (1, 1, 'GANESH', '9800000001'), (2, 1, 'MAHESH', '9800000002');
 
 -- Hot routes of a company: a pickup and drop pair offered first, and whether it is a special route.
 CREATE TABLE tblHotRoute (HotRouteID INTEGER PRIMARY KEY, CM_CompanyID INT, PickUp_ID INT, Drop_ID INT, SplRoute INT, BM_UserID INT);
@@ -61,16 +63,29 @@ INSERT INTO tblAutoBusSchedule (CM_CompanyID, RM_RouteID, RT_RouteTimeID, BM_Bus
 VALUES (@CM_CompanyID, @RM_RouteID, @RT_RouteTimeID, @BM_BusID, sqldate(@EffectiveDate), @ABS_Day, @ABS_AdvanceDay, @ABS_IsActive, @UM_User_ID);
 
 -- PROCEDURE usp_GetDriverConductorPickupman(@CM_CompanyID, @UM_Branch_ID)
--- 0: drivers and conductors named on the company's schedules; 1: pickup men
-SELECT DISTINCT BUSS_Driver1 AS PersonalName, 0 AS PersonalID FROM tblBusSchedule WHERE CM_CompanyID = @CM_CompanyID AND coalesce(BUSS_Driver1, '') <> '';
-SELECT DISTINCT BUSS_PickupManID AS PersonalID, '' AS PM_PickManName, BUSS_PM_PhoneNo AS PMM_MobilePhone FROM tblBusSchedule WHERE CM_CompanyID = @CM_CompanyID AND BUSS_PickupManID > 0;
+-- 0: drivers named on the company's schedules, 1: conductors, 2: pickup men
+SELECT DISTINCT BUSS_Driver1 AS DriverName, BUSS_DM_PhoneNo AS DM_PhoneNo, 0 AS DriverID
+FROM tblBusSchedule WHERE CM_CompanyID = @CM_CompanyID AND coalesce(BUSS_Driver1, '') <> '';
+SELECT DISTINCT BUSS_Conductor AS Conductor, '' AS ConductorMobile
+FROM tblBusSchedule WHERE CM_CompanyID = @CM_CompanyID AND coalesce(BUSS_Conductor, '') <> '';
+SELECT PM_PickManID, PM_PickManName, PMM_MobilePhone FROM tblPickupMan WHERE CM_CompanyID = @CM_CompanyID;
 
 -- PROCEDURE SP_GetBusSchedule(@CM_CompanyID, @JM_JourneyFrom, @JM_JourneyTo, @RM_RouteID, @RT_RouteTimeID, @BS_ScheduleDate, @VerifyCall, @PSI_IsSameDay)
-SELECT BS_ScheduleDate, CM_SubCityID AS SCM_SubCityID, '' AS SCM_SubCityName, BUSS_Driver1 AS PersonalName, BUSS_DM_PhoneNo AS PersonalID,
-    BUSS_Conductor AS Conductor, '' AS ConductorMobile, '' AS PM_PickManName, BUSS_PM_PhoneNo AS PickManMobilePhone,
-    BUSM_CarrierCode, 1 AS Count
-FROM tblBusSchedule WHERE CM_CompanyID = @CM_CompanyID AND RM_RouteID = @RM_RouteID AND RT_RouteTimeID = @RT_RouteTimeID
-  AND BS_ScheduleDate = sqldate(@BS_ScheduleDate);
+-- One row a pickup city of the route time, with what is scheduled for the date.
+SELECT sqldate(@BS_ScheduleDate) AS BS_ScheduleDate,
+    (SELECT count(*) FROM tblRouteTimePickupDrop WHERE RT_RouteTimeId = @RT_RouteTimeID AND RTPD_IsPickup = 1) AS Count,
+    p.CM_CityId AS SCM_SubCityID, c.CityName AS SCM_SubCityName,
+    coalesce(m.PM_PickManName, '') AS PM_PickManName, coalesce(s.BUSS_PM_PhoneNo, '') AS PMM_MobilePhone, coalesce(s.BUSS_PickupManID, 0) AS PM_PickManID,
+    coalesce(s.BUSM_CarrierCode, '') AS PersonalName, coalesce(s.BUSM_CarrierCode, '') AS PersonalID,
+    coalesce(s.BUSS_Driver1, '') AS DriverName1, coalesce(s.BUSS_Driver2, '') AS DriverName2,
+    coalesce(s.BUSS_DM_PhoneNo, '') AS PickManMobilePhone, coalesce(s.BUSS_DM_PhoneNo, '') AS DM_PhoneNo,
+    coalesce(s.BUSS_Conductor, '') AS Conductor, '' AS ConductorMobile
+FROM tblRouteTimePickupDrop p JOIN tblCities c ON c.CM_CityId = p.CM_CityId
+LEFT JOIN tblBusSchedule s ON s.CM_CompanyID = @CM_CompanyID AND s.RT_RouteTimeID = @RT_RouteTimeID
+    AND s.BS_ScheduleDate = sqldate(@BS_ScheduleDate) AND s.CM_SubCityID = p.CM_CityId
+LEFT JOIN tblPickupMan m ON m.PM_PickManID = s.BUSS_PickupManID
+WHERE p.RT_RouteTimeId = @RT_RouteTimeID AND p.RTPD_IsPickup = 1
+ORDER BY p.RTPD_Minutes;
 
 -- PROCEDURE ins_GL_BusDetails(@CUM_BranchID, @CUM_CompanyID, @CM_FromCityID, @CM_ToCityID, @RT_RouteTimeID, @RM_RouteID, @BUSM_CarrierCode, @BUSS_Driver1, @BUSS_Driver2, @BUSS_DM_PhoneNo, @BUSS_PickupManID, @BUSS_PM_PhoneNo, @BUSS_BranchUserID, @BUSS_ScheduleDate, @BUSS_Conductor, @CM_SubCityID, @BUSS_VerifyCall, @PSI_IsSameDay)
 -- Saves the schedule of a date (one row a sub-city), then gives 0: the row saved, 1: the schedule of that date, 2: Message and Status.
@@ -95,3 +110,19 @@ SELECT @CM_CompanyID, @FromID, @ToID, @IsActive, @BM_UserID WHERE @paraMessage =
 SELECT h.HotRouteID, coalesce(f.CityName, '') || ' - ' || coalesce(t.CityName, '') AS RouteName, h.PickUp_ID, h.Drop_ID, h.SplRoute
 FROM tblHotRoute h LEFT JOIN tblCities f ON f.CM_CityId = h.PickUp_ID LEFT JOIN tblCities t ON t.CM_CityId = h.Drop_ID
 WHERE h.CM_CompanyID = @CM_CompanyID ORDER BY h.HotRouteID;
+
+-- PROCEDURE GetRouteTimeMatrix(@JM_JourneyStartDate, @CM_CompanyID, @RM_RouteID, @RT_RouteTimeID, @RTM_FromCityID, @RTM_ToCityID)
+-- The city pairs of a route time: each pickup point with each later drop point.
+SELECT fc.CityName AS Origin, tc.CityName AS Destination, f.RTPD_PointName AS Board, t.RTPD_PointName AS "Drop",
+    fc.CityName AS Stage, tc.CityName AS Stage2, rt.RT_Time AS Field7, f.CM_CityId AS Via, t.CM_CityId AS Via2
+FROM tblRouteTimePickupDrop f
+JOIN tblRouteTimePickupDrop t ON t.RT_RouteTimeId = f.RT_RouteTimeId AND t.RTPD_IsPickup = 0 AND t.RTPD_Minutes > f.RTPD_Minutes
+JOIN tblCities fc ON fc.CM_CityId = f.CM_CityId
+JOIN tblCities tc ON tc.CM_CityId = t.CM_CityId
+JOIN tblRouteTime rt ON rt.RT_RouteTimeId = f.RT_RouteTimeId
+WHERE f.RT_RouteTimeId = @RT_RouteTimeID AND f.RTPD_IsPickup = 1
+ORDER BY f.RTPD_Minutes, t.RTPD_Minutes;
+
+-- PROCEDURE sp_GetSeatWiseFare(@CM_CompanyId, @SF_Date, @RM_RouteID, @RT_RouteTimeID, @AM_ArragnementID, @PSI_IsSameDay)
+-- The fares set seat by seat on a route time.
+SELECT PSS_SeatCode, PSS_Fare, PSS_IsChange FROM tblSeatWiseFare WHERE RT_RouteTimeId = @RT_RouteTimeID ORDER BY CAST(PSS_SeatCode AS INT);

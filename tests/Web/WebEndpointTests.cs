@@ -1,0 +1,91 @@
+using System;
+using System.Configuration;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using TelsaRio.Class.Properties;
+using Xunit;
+
+namespace TelsaRio.Tests.Web
+{
+    // The program's calls to the operator's web endpoints, against the stand-in stubs/WebServer on
+    // 127.0.0.1:8085 (.ci/run starts it with the root stubs/WebServer/www and the program's SMS_Key
+    // setting; it records messages in stubs/WebServer/messages.log, payments in payments.log).
+    public class WebEndpointTests
+    {
+        private const string Site = "http://127.0.0.1:8085/";
+
+        private static string Record(string name)
+        {
+            using (var probe = new TcpClient())
+            {
+                Assert.True(probe.ConnectAsync("127.0.0.1", 8085).Wait(5000), "stubs/WebServer is not running on 127.0.0.1:8085");
+            }
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "stubs", "WebServer")))
+                dir = Path.GetDirectoryName(dir);
+            return Path.Combine(dir, "stubs", "WebServer", name);
+        }
+
+        private static string[] Lines(string file) => File.Exists(file) ? File.ReadAllLines(file) : new string[0];
+
+        // A booking SMS through PRIRITOR.SendMessage: the gateway gets the text the code builds
+        // (the SMS provider's query with the numbers and the message), encrypted with SMS_Key.
+        [Fact]
+        public void SendMessage_reaches_the_SMS_gateway_with_the_text_built()
+        {
+            string log = Record("messages.log");
+            int before = Lines(log).Length;
+            AppShared.DomainName_SMS = Site;
+            var sms = new PROP_SMS
+            {
+                URL = "http://sms.provider/", UserName = "u1", UserName_QS = "user", Password = "p1", Password_QS = "pwd",
+                MobileNo = "09876543210", MobileNo_QS = "to", Message = "PNR 12 booked", Message_QS = "text", GSM = "ITS", GSM_QS = "sender",
+            };
+
+            Assert.True(PRIRITOR.SendMessage(sms));
+
+            string line = Lines(log).Skip(before).Single();
+            Assert.Contains("bin/smsapi.aspx\thttp://sms.provider/sendsms.aspx?user=u1&pwd=p1&to=9876543210&text=PNR 12 booked&sender=ITS", line);
+        }
+
+        // The IP lookup at login: AppShared.IsIConnectionAvail probes DomainName + KeyFileLocation
+        // and asks DomainName's ipaddress.aspx for the caller's address.
+        [Fact]
+        public void IsIConnectionAvail_reaches_the_site_and_reads_the_address()
+        {
+            Record("messages.log");
+            AppShared.DomainName = Site;
+
+            Assert.True(AppShared.IsIConnectionAvail());
+            Assert.Equal("127.0.0.1", AppShared.LiveIP);
+        }
+
+        // A QR payment through PRIRITOR.SENDQR: the order reaches QRPayURL, which keeps it and
+        // answers the QR links the payment window opens (closed here as the clerk would).
+        [Fact]
+        public void SENDQR_sends_the_order_to_the_QR_gateway()
+        {
+            string log = Record("payments.log");
+            int before = Lines(log).Length;
+            // The order is logged in the database (stubs/SqlServer) before the window opens.
+            var settings = ConfigurationManager.OpenExeConfiguration(typeof(PRIRITOR).Assembly.Location).AppSettings.Settings;
+            AppShared.CurrentDatabase.HostName = settings["DatabaseHost"].Value;
+            AppShared.CurrentDatabase.Name = settings["DatabaseName"].Value;
+            AppShared.QRPayURL = Site + "qr";
+            var ticket = new PROP_SaveTicket { PM_PickUpTime = "1:10:00 PM:Main Stand", JM_PayableAmount = 550, JM_Phone1 = "9876543210" };
+            using (var timer = new Timer { Interval = 500 })
+            {
+                timer.Tick += (s, e) => { foreach (Form form in Application.OpenForms.Cast<Form>().ToArray()) if (form.Modal) form.Close(); };
+                timer.Start();
+                PRIRITOR.SENDQR(ticket, "QRPGCreation");
+                timer.Stop();
+            }
+
+            string line = Lines(log).Skip(before).First();
+            Assert.Contains("\tqr order ", line);
+            Assert.Contains("\"PNRAmount\":550.0", line);
+        }
+    }
+}
