@@ -109,8 +109,8 @@ namespace TelsaRio
         public static string ComOptionPanel = "";
         public static string CommonAsile = "";
         public static string CommonBookingText = "";
-        public static int CommonColorThemeA = 0;
-        public static int CommonColorThemeB = 0;
+        public const int CommonColorThemeA = 1;
+        public const int CommonColorThemeB = 2;
         public static string CommonYes = "Yes";
         public static int CompanyAllowCityWiseBooking = 0;
         public static int CompanySearchHard = 0;
@@ -132,7 +132,7 @@ namespace TelsaRio
         public static int Company_Id_ZenleTixRoadways = 0;
         public static int Company_Id_ZentaNex = 0;
         public static string ConIndctrAvailable = "";
-        public static int ConIndctrBlockYes = 0;
+        public static string ConIndctrBlockYes = "";
         public static string ConIndctrBookedYes = "";
         public static string ConIndctrHoldYes = "";
         public static int Ctc = 0;
@@ -181,8 +181,8 @@ namespace TelsaRio
         public static string FormLinkStatusMaster = "";
         public static float FormTitleFontSize = 0F;
         public static int GET_TENTH_DIGIT = 0;
-        public static int GenderFemale = 0;
-        public static int GenderMale = 0;
+        public static string GenderFemale = "";
+        public static string GenderMale = "";
         public static DateTime GlobalDateTime = DateTime.Now;
         public static AppShared.BookingType Grb = default;
         public static int GuestTypeID_Indv = 0;
@@ -250,7 +250,7 @@ namespace TelsaRio
         public static int Itc = 0;
         public static int Journey_Delemiter = 0;
         public static string LCK_SEATS_MSG = "The seats are locked.";
-        public static int LowDeck = 0;
+        public static string LowDeck = "";
         public static int MINUTES_MULTIPLIER = 1;
         public static string MsgInfoTitle = "Information";
         public static int Mtc = 0;
@@ -271,8 +271,8 @@ namespace TelsaRio
         public static string ProductName = "TelsaRio";
         public static string RawArrmBAMId = "";
         public static string RawSeatActive = "";
-        public static int RawSeatBackColumn = 0;
-        public static int RawSeatBackRow = 0;
+        public static string RawSeatBackColumn = "";
+        public static string RawSeatBackRow = "";
         public static int RawSeatBerth = 0;
         public static string RawSeatColumn = "";
         public static int RawSeatColumnSpan = 0;
@@ -280,10 +280,10 @@ namespace TelsaRio
         public static int RawSeatDeck = 0;
         public static int RawSeatDefaultGender = 0;
         public static string RawSeatFrontColumn = "";
-        public static int RawSeatFrontRow = 0;
-        public static int RawSeatGender = 0;
+        public static string RawSeatFrontRow = "";
+        public static string RawSeatGender = "";
         public static string RawSeatLinkStatus = "";
-        public static int RawSeatMaster = 0;
+        public static string RawSeatMaster = "";
         public static int RawSeatNo = 0;
         public static int RawSeatRow = 0;
         public static int RawSeatRowSpan = 0;
@@ -315,7 +315,7 @@ namespace TelsaRio
         public static int STR_TOTAL = 0;
         public static string SYMBOL_NOTHING = "";
         public static int SameJourneyDateRetryCount = 0;
-        public static char SeatBlockMark = '\0';
+        public static string SeatBlockMark = "\0";
         public static int SeatColumnJumpWidth = 0;
         public static int SeatDealBoth = 0;
         public static int SeatDealLeftBounded = 0;
@@ -381,7 +381,7 @@ namespace TelsaRio
         public static bool True = false;
         public static int UTC_HOUR = 0;
         public static string UnderScore = "_";
-        public static int UpDeck = 0;
+        public static string UpDeck = "";
         public static string UserGroupName = "";
         public static int User_Mode = 0;
         public static string ValidationTitle = "Validation";

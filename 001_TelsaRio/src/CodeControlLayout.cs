@@ -92,5 +92,20 @@ namespace TelsaRio
         {
             return Enum.IsDefined(typeof(T), value) ? (T)Enum.ToObject(typeof(T), value) : (T)Enum.GetValues(typeof(T)).GetValue(0);
         }
+
+        /// <summary>An item count from the hidden layout tables (0): the list holds the one item the designer sets.</summary>
+        public static int HiddenCount(int count)
+        {
+            return Math.Max(count, 1);
+        }
+
+        /// <summary>
+        /// A date from the hidden layout tables. Their parts read as 0, which DateTime refuses: such
+        /// a date is today instead.
+        /// </summary>
+        public static DateTime HiddenDate(int year, int month, int day, int hour, int minute, int second, int millisecond)
+        {
+            return year > 0 && month > 0 && day > 0 ? new DateTime(year, month, day, hour, minute, second, millisecond) : DateTime.Today;
+        }
     }
 }

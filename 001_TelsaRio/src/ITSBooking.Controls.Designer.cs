@@ -277,6 +277,7 @@ namespace TelsaRio
             this.btnApprovalFare = new Button();
             this.btnAutoRealeseTime = new Button();
             this.btnAutoSchedule = new Button();
+            this.btnBack = new Button();
             this.btnBook = new Button();
             this.btnBooking = new Button();
             this.btnBranch = new Button();
@@ -293,6 +294,7 @@ namespace TelsaRio
             this.btnChart = new Button();
             this.btnChartSMS = new Button();
             this.btnClear = new Button();
+            this.btnClearTicket = new Button();
             this.btnClient = new Button();
             this.btnClientPrinter = new Button();
             this.btnClientRoute = new Button();
@@ -308,6 +310,7 @@ namespace TelsaRio
             this.btnEvrName = new Button();
             this.btnFare = new Button();
             this.btnFareCollection = new Label();
+            this.btnHalfBalhed = new Button();
             this.btnHidePaxRemarkPanel = new Button();
             this.btnHotelBooking = new Button();
             this.btnInFormation = new Button();
@@ -358,6 +361,7 @@ namespace TelsaRio
             this.btnRouteMaster = new Button();
             this.btnRouteServices = new Button();
             this.btnRouteSlider = new Button();
+            this.btnRouteStops = new Button();
             this.btnRouteTimes = new Button();
             this.btnRouteView = new Button();
             this.btnRouteWise = new Button();
@@ -399,7 +403,9 @@ namespace TelsaRio
             this.btnVoucher = new Label();
             this.btnX0 = new Button();
             this.btn_AddAgent = new Button();
+            this.btn_AutoSchedule = new Button();
             this.btn_Booking = new Button();
+            this.btn_BusScheduleCopy = new Button();
             this.btn_CloseQueryPanel = new LinkLabel();
             this.btn_Duration = new Button();
             this.btn_EditRoute = new Button();
@@ -411,6 +417,7 @@ namespace TelsaRio
             this.btn_NewRoute = new Button();
             this.btn_OpenPrintShowDesigner = new Button();
             this.btn_QRDownload = new Button();
+            this.btn_QRView = new Button();
             this.btn_Save = new Button();
             this.btn_SendSMS = new Button();
             this.btn_ShowDetail = new Button();
@@ -1283,6 +1290,7 @@ namespace TelsaRio
             this.lbl_Phone2 = new Label();
             this.lbl_PnrHeading = new Label();
             this.lbl_PrebookingLoger = new Label();
+            this.lbl_PrebookingMsg = new Label();
             this.lbl_PrintRoute = new Label();
             this.lbl_ProhibitedSeat = new Label();
             this.lbl_ReqAndProh = new Label();
@@ -1807,6 +1815,7 @@ namespace TelsaRio
             this.txt_BKP_Tin = new TextBox();
             this.txt_ClientName = new TextBox();
             this.txt_CompressCode = new TextBox();
+            this.txt_ContactPerson = new TextBox();
             this.txt_CustomerName = new TextBox();
             this.txt_DAYSHRTAX = new TextBox();
             this.txt_DestinationIds = new TextBox();
@@ -2542,6 +2551,10 @@ namespace TelsaRio
             this.btnAutoSchedule.Text = "Auto Schedule";
             this.btnAutoSchedule.AutoSize = true;
             this.layButtons.Controls.Add(this.btnAutoSchedule);
+            this.btnBack.Name = "btnBack";
+            this.btnBack.Text = "Back";
+            this.btnBack.AutoSize = true;
+            this.layButtons.Controls.Add(this.btnBack);
             this.btnBook.Name = "btnBook";
             this.btnBook.Text = "Book";
             this.btnBook.AutoSize = true;
@@ -2601,6 +2614,10 @@ namespace TelsaRio
             this.btnClear.Text = "Clear";
             this.btnClear.AutoSize = true;
             this.layButtons.Controls.Add(this.btnClear);
+            this.btnClearTicket.Name = "btnClearTicket";
+            this.btnClearTicket.Text = "Clear Ticket";
+            this.btnClearTicket.AutoSize = true;
+            this.layButtons.Controls.Add(this.btnClearTicket);
             this.btnClient.Name = "btnClient";
             this.btnClient.Text = "Client";
             this.btnClient.AutoSize = true;
@@ -2659,6 +2676,10 @@ namespace TelsaRio
             this.layButtons.Controls.Add(this.btnFare);
             this.btnFareCollection.Name = "btnFareCollection";
             this.layOther.Controls.Add(this.btnFareCollection);
+            this.btnHalfBalhed.Name = "btnHalfBalhed";
+            this.btnHalfBalhed.Text = "Half Blank Seat";
+            this.btnHalfBalhed.AutoSize = true;
+            this.layButtons.Controls.Add(this.btnHalfBalhed);
             this.btnHidePaxRemarkPanel.Name = "btnHidePaxRemarkPanel";
             this.btnHidePaxRemarkPanel.Text = "Hide Pax Remark Panel";
             this.btnHidePaxRemarkPanel.AutoSize = true;
@@ -2850,6 +2871,10 @@ namespace TelsaRio
             this.btnRouteSlider.Text = "Route Slider";
             this.btnRouteSlider.AutoSize = true;
             this.layButtons.Controls.Add(this.btnRouteSlider);
+            this.btnRouteStops.Name = "btnRouteStops";
+            this.btnRouteStops.Text = "Route Stops";
+            this.btnRouteStops.AutoSize = true;
+            this.layButtons.Controls.Add(this.btnRouteStops);
             this.btnRouteTimes.Name = "btnRouteTimes";
             this.btnRouteTimes.Text = "Route Times";
             this.btnRouteTimes.AutoSize = true;
@@ -3012,10 +3037,18 @@ namespace TelsaRio
             this.btn_AddAgent.Text = "Add Agent";
             this.btn_AddAgent.AutoSize = true;
             this.layButtons.Controls.Add(this.btn_AddAgent);
+            this.btn_AutoSchedule.Name = "btn_AutoSchedule";
+            this.btn_AutoSchedule.Text = "Auto Bus Schedule";
+            this.btn_AutoSchedule.AutoSize = true;
+            this.layButtons.Controls.Add(this.btn_AutoSchedule);
             this.btn_Booking.Name = "btn_Booking";
             this.btn_Booking.Text = "Booking";
             this.btn_Booking.AutoSize = true;
             this.layButtons.Controls.Add(this.btn_Booking);
+            this.btn_BusScheduleCopy.Name = "btn_BusScheduleCopy";
+            this.btn_BusScheduleCopy.Text = "Bus Schedule Copy";
+            this.btn_BusScheduleCopy.AutoSize = true;
+            this.layButtons.Controls.Add(this.btn_BusScheduleCopy);
             this.btn_CloseQueryPanel.Name = "btn_CloseQueryPanel";
             this.btn_CloseQueryPanel.Text = "Close Query Panel";
             this.layButtons.Controls.Add(this.btn_CloseQueryPanel);
@@ -3057,6 +3090,10 @@ namespace TelsaRio
             this.btn_QRDownload.Text = "QRDownload";
             this.btn_QRDownload.AutoSize = true;
             this.layButtons.Controls.Add(this.btn_QRDownload);
+            this.btn_QRView.Name = "btn_QRView";
+            this.btn_QRView.Text = "View Bank QR";
+            this.btn_QRView.AutoSize = true;
+            this.layButtons.Controls.Add(this.btn_QRView);
             this.btn_Save.Name = "btn_Save";
             this.btn_Save.Text = "Save";
             this.btn_Save.AutoSize = true;
@@ -4836,6 +4873,8 @@ namespace TelsaRio
             this.layOther.Controls.Add(this.lbl_PnrHeading);
             this.lbl_PrebookingLoger.Name = "lbl_PrebookingLoger";
             this.layOther.Controls.Add(this.lbl_PrebookingLoger);
+            this.lbl_PrebookingMsg.Name = "lbl_PrebookingMsg";
+            this.layOther.Controls.Add(this.lbl_PrebookingMsg);
             this.lbl_PrintRoute.Name = "lbl_PrintRoute";
             this.layOther.Controls.Add(this.lbl_PrintRoute);
             this.lbl_ProhibitedSeat.Name = "lbl_ProhibitedSeat";
@@ -6029,6 +6068,8 @@ namespace TelsaRio
             this.layPassenger.Controls.Add(this.txt_ClientName);
             this.txt_CompressCode.Name = "txt_CompressCode";
             this.layPassenger.Controls.Add(this.txt_CompressCode);
+            this.txt_ContactPerson.Name = "txt_ContactPerson";
+            this.layPassenger.Controls.Add(this.txt_ContactPerson);
             this.txt_CustomerName.Name = "txt_CustomerName";
             this.layPassenger.Controls.Add(this.txt_CustomerName);
             this.txt_DAYSHRTAX.Name = "txt_DAYSHRTAX";
@@ -6421,7 +6462,6 @@ namespace TelsaRio
             this.cmbBookingTypes.KeyDown += this.cmbBookingTypes_KeyDown;
             this.cmbBranchName.SelectedIndexChanged += this.cmbBranchName_SelectedIndexChanged;
             this.cmbChartName.SelectionChangeCommitted += this.cmbChartName_SelectionChangeCommitted;
-            this.cmbCity.SelectedIndexChanged += this.cmbCity_SelectedIndexChanged;
             this.cmbFrom.Validating += this.cmbFrom_Validating;
             this.cmbFromCity.DropDown += this.cmbFromCity_DropDown;
             this.cmbFromCity.KeyDown += this.cmbFromCity_KeyDown;

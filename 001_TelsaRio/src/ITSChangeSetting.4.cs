@@ -104,15 +104,15 @@ namespace TelsaRio
                     }
                 }
             }
-            // Reads HKCU\Software\TelsaRio for the QR scanner port. When the key is absent, the port
-            // text box and AppShared.QRPort keep their previous values.
-            var registryKey = Registry.CurrentUser.OpenSubKey("Software\\TelsaRio");
+            // Reads the QR scanner port where UpdateButton_Click saves it. When the key is absent,
+            // the port text box and AppShared.QRPort keep their previous values.
+            var registryKey = Registry.CurrentUser.OpenSubKey("SOFTWARE\\ESSENTIAL\\TELSARIO\\SETTINGS");
             if (registryKey != null)
             {
-                // SafeString turns the stored PortCOMQR value into text for the box. The box text
+                // SafeString turns the stored QrPort value into text for the box. The box text
                 // is then copied to AppShared.QRPort, so the shared setting always matches what is
                 // displayed.
-                c8b7a7d734bc6c1195bbfb0c9cb640b63.Text = AppShared.SafeString(registryKey.GetValue("PortCOMQR"));
+                c8b7a7d734bc6c1195bbfb0c9cb640b63.Text = AppShared.SafeString(registryKey.GetValue("QrPort"));
                 // The key is closed once the value has been read. QRPort is set from the text box,
                 // not from the registry object.
                 registryKey.Close();

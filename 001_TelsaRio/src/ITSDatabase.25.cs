@@ -332,7 +332,7 @@ namespace TelsaRio
                             AddInParameter(command, "RM_RouteID", SqlDbType.Int, OBJECTS.RM_RouteID);
                             AddInParameter(command, "RT_RouteTimeID", SqlDbType.Int, OBJECTS.RT_RouteTimeID);
                             AddInParameter(command, "BS_ScheduleDate", SqlDbType.Date, OBJECTS.BS_ScheduleDate);
-                            AddInParameter(command, "VerifyCall", SqlDbType.Int, OBJECTS.VerifyCall);
+                            AddInParameter(command, "VerifyCall", SqlDbType.VarChar, OBJECTS.VerifyCall);
                             AddInParameter(command, "PSI_IsSameDay", SqlDbType.Int, OBJECTS.PSI_IsSameDay);
                             // The result from each attempt replaces the previous one, so only the
                             // last attempt's table is returned.

@@ -49,7 +49,7 @@ namespace TelsaRio
                             AddInParameter(command, "BUSS_ScheduleDate", SqlDbType.DateTime, OBJECTS.ScheduleDate);
                             AddInParameter(command, "BUSS_Conductor", SqlDbType.NVarChar, OBJECTS.Conductor);
                             AddInParameter(command, "CM_SubCityID", SqlDbType.Int, OBJECTS.SubCityID);
-                            AddInParameter(command, "BUSS_VerifyCall", SqlDbType.Int, OBJECTS.VerifyCall);
+                            AddInParameter(command, "BUSS_VerifyCall", SqlDbType.VarChar, OBJECTS.VerifyCall);
                             AddInParameter(command, "PSI_IsSameDay", SqlDbType.Int, OBJECTS.PSI_IsSameDay);
 
                             dataSet = GetDataSet(command, out isTransient);

@@ -146,7 +146,7 @@ namespace TelsaRio
                         AddInParameter(command, "@bam_ArrangementID_Old", SqlDbType.Int, arrangementID_Old);
                         AddInParameter(command, "@bam_ArrangementID_New", SqlDbType.Int, arrangementID_New);
 
-                        SqlParameter pSeatStatus = AddOutParameter(command, "@SeatStatus", SqlDbType.VarChar);
+                        SqlParameter pSeatStatus = AddOutParameter(command, "@SeatStatus", SqlDbType.VarChar, 10);
 
                         retVal = ExecuteCommand(command);
 

@@ -91,11 +91,13 @@ namespace TelsaRio
             c2f21d651b99c93cf58dbb31a131f12eb.Text = liters > 0 ? Math.Round(diff / liters, 2).ToString() : "0";
         }
 
-        /// <summary>Loads the pump lists and sets the form for a new entry (called from Load).</summary>
+        /// <summary>Loads the pump and route lists, sets the form for a new entry and loads the day's list (called from Load).</summary>
         private void ErrorBinder()
         {
-            c2cc0091c5d255e5122e4dc5389d0d15d.RunWorkerAsync();
+            FetchPetrolPumpDetails(this, null);
+            SelectRouteMaster(this, null);
             AddNewRow();
+            c2cc0091c5d255e5122e4dc5389d0d15d.RunWorkerAsync();
         }
 
         private void InitializeComponent()
@@ -239,11 +241,16 @@ namespace TelsaRio
             this.cff120ce10bcaa44da29532f1aa4fd1cc.SizeMode = PictureBoxSizeMode.StretchImage;
             this.cff120ce10bcaa44da29532f1aa4fd1cc.Visible = false;
             this.ca316e3f1684328f2c9919e0a52dba92a.Location = new Point(700, 172);
+            this.lblBusCount.Location = new Point(720, 178);
+            this.lblBusCount.AutoSize = true;
+            this.lblLitersFilled.Location = new Point(840, 178);
+            this.lblLitersFilled.AutoSize = true;
             this.ca316e3f1684328f2c9919e0a52dba92a.Visible = false;
             this.c8cf790fda6668bee4256f82e680654d4.Controls.AddRange(new Control[] {
                 this.cc165b0b414c2e9d0f448bece2e478dd7, this.c5e88dd4009c1a42974db845c68cc3b20, this.c2abc0cd7ad6f167bbe049e621e5e0329,
                 this.c9217bc6fefe77799acd3d304d04142ce, this.cfb282f29944f718adc2dec0957ae9cde, this.c7f8f3429e4654b651589363829996e83,
-                this.cb73e9a18256d73dc5eff725bdde1bc02, this.cff120ce10bcaa44da29532f1aa4fd1cc, this.ca316e3f1684328f2c9919e0a52dba92a });
+                this.cb73e9a18256d73dc5eff725bdde1bc02, this.cff120ce10bcaa44da29532f1aa4fd1cc, this.ca316e3f1684328f2c9919e0a52dba92a,
+                this.lblBusCount, this.lblLitersFilled });
             this.c8cf790fda6668bee4256f82e680654d4.Location = new Point(0, 0);
             this.c8cf790fda6668bee4256f82e680654d4.Size = new Size(1030, 204);
             // grid of the day's entries
@@ -270,11 +277,11 @@ namespace TelsaRio
             this.c284bdb63f51de879cd3f8fafc1c2d1f2.DataError += new DataGridViewDataErrorEventHandler(this.DataGridViewForStatus_RowEvent);
             this.c284bdb63f51de879cd3f8fafc1c2d1f2.MouseEnter += new EventHandler(this.Control_MouseEnter);
             this.c284bdb63f51de879cd3f8fafc1c2d1f2.MouseLeave += new EventHandler(this.Control_MouseLeave);
-            // workers: pump lists (two share the load), bus current reading, the day's list, save
-            this.c2cc0091c5d255e5122e4dc5389d0d15d.DoWork += new DoWorkEventHandler(this.FetchPetrolPumpDetails);
-            this.c2cc0091c5d255e5122e4dc5389d0d15d.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.cb91a75c2490ba85ea805982a6cf55549);
-            this.ceafc81d9fcf04e2e2dc4da3d1e0ca0ca.DoWork += new DoWorkEventHandler(this.FetchPetrolPumpDetails);
-            this.ceafc81d9fcf04e2e2dc4da3d1e0ca0ca.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.cb91a75c2490ba85ea805982a6cf55549);
+            // workers: the day's list (two share the refresh), bus current reading, save
+            this.c2cc0091c5d255e5122e4dc5389d0d15d.DoWork += new DoWorkEventHandler(this.SelectPetrolPump);
+            this.c2cc0091c5d255e5122e4dc5389d0d15d.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.SelectPetrolPumpCompleted);
+            this.ceafc81d9fcf04e2e2dc4da3d1e0ca0ca.DoWork += new DoWorkEventHandler(this.SelectPetrolPump);
+            this.ceafc81d9fcf04e2e2dc4da3d1e0ca0ca.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.SelectPetrolPumpCompleted);
             this.backgroundWorkerDate.DoWork += new DoWorkEventHandler(this.SetCurrentDate);
             this.backgroundWorkerDate.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.SetCurrentDateCompleted);
             this.backgroundWorkerSelect.DoWork += new DoWorkEventHandler(this.SelectPetrolPump);

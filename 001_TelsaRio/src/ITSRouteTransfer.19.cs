@@ -210,7 +210,7 @@ namespace TelsaRio
             this.De_NgayHachToan.RightToLeft = (System.Windows.Forms.RightToLeft)ValueTable.Int(242122);
             this.De_NgayHachToan.Size = new System.Drawing.Size(ValueTable.Int(242126), ValueTable.Int(242130));
             this.De_NgayHachToan.TabIndex = ValueTable.Int(242134);
-            this.De_NgayHachToan.Value = new System.DateTime(ValueTable.Int(242138), ValueTable.Int(242142), ValueTable.Int(242146), ValueTable.Int(242150), ValueTable.Int(242154), ValueTable.Int(242158), ValueTable.Int(242162));
+            this.De_NgayHachToan.Value = CodeControlLayout.HiddenDate(ValueTable.Int(242138), ValueTable.Int(242142), ValueTable.Int(242146), ValueTable.Int(242150), ValueTable.Int(242154), ValueTable.Int(242158), ValueTable.Int(242162));
             // 
             // La_NgayHachToan
             // 
@@ -242,7 +242,7 @@ namespace TelsaRio
             this.Cb_SchoolYear.FlatStyle = (System.Windows.Forms.FlatStyle)ValueTable.Int(242270);
             this.Cb_SchoolYear.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(242274), (System.Drawing.FontStyle)ValueTable.Int(242278), (System.Drawing.GraphicsUnit)ValueTable.Int(242282), (byte)ValueTable.Int(242286));
             this.Cb_SchoolYear.FormattingEnabled = ValueTable.Int(242290) != 0;
-            object[] schoolYearItems = new object[ValueTable.Int(242294)];
+            object[] schoolYearItems = new object[CodeControlLayout.HiddenCount(ValueTable.Int(242294))];
             schoolYearItems[ValueTable.Int(242298)] = StringTable.Get(12278);
             this.Cb_SchoolYear.Items.AddRange(schoolYearItems);
             this.Cb_SchoolYear.Location = new System.Drawing.Point(ValueTable.Int(242302), ValueTable.Int(242306));
@@ -345,7 +345,7 @@ namespace TelsaRio
             this.De_NgayThuChi.RightToLeft = (System.Windows.Forms.RightToLeft)ValueTable.Int(242634);
             this.De_NgayThuChi.Size = new System.Drawing.Size(ValueTable.Int(242638), ValueTable.Int(242642));
             this.De_NgayThuChi.TabIndex = ValueTable.Int(242646);
-            this.De_NgayThuChi.Value = new System.DateTime(ValueTable.Int(242650), ValueTable.Int(242654), ValueTable.Int(242658), ValueTable.Int(242662), ValueTable.Int(242666), ValueTable.Int(242670), ValueTable.Int(242674));
+            this.De_NgayThuChi.Value = CodeControlLayout.HiddenDate(ValueTable.Int(242650), ValueTable.Int(242654), ValueTable.Int(242658), ValueTable.Int(242662), ValueTable.Int(242666), ValueTable.Int(242670), ValueTable.Int(242674));
             // 
             // La_LoaiThuChi
             // 
@@ -364,7 +364,7 @@ namespace TelsaRio
             this.Cb_TypeReport.FlatStyle = (System.Windows.Forms.FlatStyle)ValueTable.Int(242722);
             this.Cb_TypeReport.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(242726), (System.Drawing.FontStyle)ValueTable.Int(242730), (System.Drawing.GraphicsUnit)ValueTable.Int(242734), (byte)ValueTable.Int(242738));
             this.Cb_TypeReport.FormattingEnabled = ValueTable.Int(242742) != 0;
-            object[] typeReportItems = new object[ValueTable.Int(242746)];
+            object[] typeReportItems = new object[CodeControlLayout.HiddenCount(ValueTable.Int(242746))];
             typeReportItems[ValueTable.Int(242750)] = StringTable.Get(12278);
             this.Cb_TypeReport.Items.AddRange(typeReportItems);
             this.Cb_TypeReport.Location = new System.Drawing.Point(ValueTable.Int(242754), ValueTable.Int(242758));
@@ -400,7 +400,7 @@ namespace TelsaRio
             this.Cb_ThuChi.FlatStyle = (System.Windows.Forms.FlatStyle)ValueTable.Int(242858);
             this.Cb_ThuChi.Font = CodeControlLayout.HiddenFont(StringTable.Get(8975), ValueTable.Float(242862), (System.Drawing.FontStyle)ValueTable.Int(242866), (System.Drawing.GraphicsUnit)ValueTable.Int(242870), (byte)ValueTable.Int(242874));
             this.Cb_ThuChi.FormattingEnabled = ValueTable.Int(242878) != 0;
-            object[] thuChiItems = new object[ValueTable.Int(242882)];
+            object[] thuChiItems = new object[CodeControlLayout.HiddenCount(ValueTable.Int(242882))];
             thuChiItems[ValueTable.Int(242886)] = StringTable.Get(12278);
             this.Cb_ThuChi.Items.AddRange(thuChiItems);
             this.Cb_ThuChi.Location = new System.Drawing.Point(ValueTable.Int(242890), ValueTable.Int(242894));

@@ -20,7 +20,7 @@ namespace TelsaRio
         /// </summary>
         /// <param name="sender">ConTrol sender event</param>
         /// <param name="e">Keyboard key event</param>
-        private void CtrlArrowkey(object sender, KeyEventArgs e)
+        private void button_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode.Equals(Keys.Down))
             {
@@ -57,27 +57,27 @@ namespace TelsaRio
         {
             // The combos are refilled from copies of the shared tables, so filtering one combo
             // does not alter the source data.
-            FillCombo(cmbBus, AppShared.dttxtBusNumber.Copy(), "Registration_No", "BM_BusID", "");
-            FillCombo(cmbRouteTime, dt, "Route_Time", "", "");
-            FillCombo(cmbPump, AppShared.dtPetrolPump.Copy(), "PM_Pump_Name", "PM_Pump_ID", "");
-            FillCombo(cmbCity, AppShared.dtDistinctPumpCity.Copy(), "CM_City", "CM_City_ID", "");
-            FillCombo(cmbRouteNo, AppShared.dtPetrolPumpRoute.Copy(), "Route_Name", "", "");
+            FillCombo(cbFilter1, AppShared.dttxtBusNumber.Copy(), "Registration_No", "BM_BusID", "");
+            FillCombo(cbFilter5, dt, "Route_Time", "", "");
+            FillCombo(cbFilter3, AppShared.dtPetrolPump.Copy(), "PM_Pump_Name", "PM_Pump_ID", "");
+            FillCombo(cbFilter2, AppShared.dtDistinctPumpCity.Copy(), "CM_City", "CM_City_ID", "");
+            FillCombo(cbFilter4, AppShared.dtPetrolPumpRoute.Copy(), "Route_Name", "", "");
             // Index 0 is selected in each combo. This needs every filled combo to have at least
             // one row.
-            cmbBus.SelectedIndex = 0;
-            cmbRouteTime.SelectedIndex = 0;
-            cmbRouteNo.SelectedIndex = 0;
-            cmbCity.SelectedIndex = 0;
-            cmbPump.SelectedIndex = 0;
-            cmbBus.Focus();
+            cbFilter1.SelectedIndex = 0;
+            cbFilter5.SelectedIndex = 0;
+            cbFilter4.SelectedIndex = 0;
+            cbFilter2.SelectedIndex = 0;
+            cbFilter3.SelectedIndex = 0;
+            cbFilter1.Focus();
         }
         #endregion
        
         #region Control Key Press event
-        private void CtrlKeyPress(object sender, KeyPressEventArgs e)
+        private void combo_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Only senders of ComboBox type get the dynamic key handling.
-            if (sender.GetType() == cmbBus.GetType())
+            if (sender.GetType() == cbFilter1.GetType())
             {
                 DynamicControlKeyPress((ComboBox)sender, e);
             }
@@ -85,56 +85,56 @@ namespace TelsaRio
         #endregion
 
         #region  Close button click event
-        private void btnClose_Click(object sender, EventArgs e)
+        private void cbDone_Click(object sender, EventArgs e)
         {
             this.Close(); 
         }
         #endregion
 
         #region  Ok button click event
-        private void btnOk_Click(object sender, EventArgs e)
+        private void btnRepairVal_Click(object sender, EventArgs e)
         {
             ResetControls();
         }
         #endregion
 
         #region Show Report
-        private void frmPaymentAdvice_Load(object sender, EventArgs e)
+        private void btnFind_Click(object sender, EventArgs e)
         {
             // Route times are fetched into dt here. ResetControls reuses dt for the route time
             // combo, so this has to run before any reset.
             dt = ITSDatabase.FechPetrolReportRouteTime();
-            grpPanel.Enabled = true;
+            grpReportType.Enabled = true;
             // Centres the panel on the form, for example a 1000 wide form and 400 wide panel give
             // an X of 500 - 200 = 300.
-            pnlPanel.Location = new System.Drawing.Point((this.Width / 2) - (pnlPanel.Width / 2), (this.Height / 2) - (pnlPanel.Height / 2));
+            panelWait.Location = new System.Drawing.Point((this.Width / 2) - (panelWait.Width / 2), (this.Height / 2) - (panelWait.Height / 2));
             lblNodata.Visible = false;
-            lblMsg.Visible = false;
-            lblMsg.Text = AppShared.mstrMessageWithoutData;
-            pnlPanel.Visible = true;
+            lblWait.Visible = false;
+            lblWait.Text = AppShared.mstrMessageWithoutData;
+            panelWait.Visible = true;
             Prop_FuelDetail objFuel= new Prop_FuelDetail();
             // The selected values go through ToString, so each combo must already have a selected
             // item or this throws.
-            objFuel.BM_BusID = AppShared.ConvertToInt32(cmbBus.SelectedValue.ToString());
-            objFuel.PM_PumpID = AppShared.ConvertToInt32(cmbPump.SelectedValue.ToString());
-            objFuel.CM_CityID = AppShared.ConvertToInt32(cmbCity.SelectedValue.ToString());
-            objFuel.BFM_RouteName = cmbRouteNo.Text.ToString();
-            objFuel.BFM_RouteTime = cmbRouteTime.Text.ToString();
-            objFuel.BFM_BillDate = dtpFromBillingDate.Value;
-            objFuel.BFM_TOBillDate = dtpToBillingDate.Value;
+            objFuel.BM_BusID = AppShared.ConvertToInt32(cbFilter1.SelectedValue.ToString());
+            objFuel.PM_PumpID = AppShared.ConvertToInt32(cbFilter3.SelectedValue.ToString());
+            objFuel.CM_CityID = AppShared.ConvertToInt32(cbFilter2.SelectedValue.ToString());
+            objFuel.BFM_RouteName = cbFilter4.Text.ToString();
+            objFuel.BFM_RouteTime = cbFilter5.Text.ToString();
+            objFuel.BFM_BillDate = dtpFrom.Value;
+            objFuel.BFM_TOBillDate = dtpTo.Value;
             // The hide-no-mileage flag is passed as 1 when checked and 0 otherwise.
-            objFuel.IsOnlyHideData = (cbHideNoMilegeRows.Checked == false) ? 0 : 1;
+            objFuel.IsOnlyHideData = (ckFuel.Checked == false) ? 0 : 1;
             DataTable dtbl = new DataTable();
             string reportName=""; 
             // The detail option loads FuelSummaryRpt.rpt and the summary option loads
             // FuelConsumtionDetailsRpt.rpt. Any other choice uses the detail data with the
             // form-style template.
-            if (rbFuelConsumtionDetailReport.Checked)
+            if (rbOption2.Checked)
             {
                 reportName = "FuelSummaryRpt.rpt";
                 dtbl = ITSDatabase.Fetch_FuelReportDetailrpt(objFuel);
             }
-            else if (rbFuelSummaryConsumtionReport.Checked)
+            else if (rbOption1.Checked)
             {
                 dtbl = ITSDatabase.Get_FuelSummaryReportDetail(objFuel);
                 reportName = "FuelConsumtionDetailsRpt.rpt";
@@ -161,11 +161,11 @@ namespace TelsaRio
             }
             else
             {
-                crptViewer.Visible = false;
+                crystalReportViewer.Visible = false;
                 lblNodata.Visible = true;
-                lblMsg.Text = AppShared.mstrNOReordsAvaliable;
-                dtpFromBillingDate.Focus();
-                grpPanel.Enabled = true;
+                lblWait.Text = AppShared.mstrNOReordsAvaliable;
+                dtpFrom.Focus();
+                grpReportType.Enabled = true;
             }
           
         }
@@ -182,16 +182,16 @@ namespace TelsaRio
             crptReportCustom = new ReportDocument();
             crptReportCustom.Load(AppShared.ReportFilePath + fileName);
             crptReportCustom.Database.Tables[0].SetDataSource(dtDsTable);
-            crptViewer.ReportSource = crptReportCustom;
-            crptViewer.Visible = true;
-            pnlPanel.Visible = false;
-            grpPanel.Enabled = true;
+            crystalReportViewer.ReportSource = crptReportCustom;
+            crystalReportViewer.Visible = true;
+            panelWait.Visible = false;
+            grpReportType.Enabled = true;
 
             
         }
 
         #region TextBox Key Down Event
-        private void TXT_KeyDown(object sender, KeyEventArgs e)
+        private void control_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode.Equals(Keys.Enter))
             {
@@ -207,7 +207,7 @@ namespace TelsaRio
 
         }
 
-        private void cmbCity_SelectedIndexChanged(object sender, EventArgs e)
+        private void cbFilter2_SelectedIndexChanged(object sender, EventArgs e)
         {
 
             // Filters a copy, so AppShared.dtPetrolPump itself keeps every pump for later city
@@ -215,12 +215,12 @@ namespace TelsaRio
             DataTable dt = AppShared.dtPetrolPump.Copy();
             // A city value of 0 leaves the pump list unfiltered. Any other value keeps only the
             // pumps whose CM_City_ID matches.
-            if (AppShared.ConvertToInt32(cmbCity.SelectedValue) != 0)
+            if (AppShared.ConvertToInt32(cbFilter2.SelectedValue) != 0)
             {
-                dt.DefaultView.RowFilter = "CM_City_ID = " + AppShared.ConvertToInt32(cmbCity.SelectedValue);
+                dt.DefaultView.RowFilter = "CM_City_ID = " + AppShared.ConvertToInt32(cbFilter2.SelectedValue);
                 dt = dt.DefaultView.ToTable();
             }
-            FillCombo(cmbPump, dt, "PM_Pump_Name", "PM_Pump_ID", "");
+            FillCombo(cbFilter3, dt, "PM_Pump_Name", "PM_Pump_ID", "");
         }
 
         /// <summary>

@@ -12,9 +12,9 @@ namespace TelsaRio
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmFuelReport));
             this.panelFilters = new System.Windows.Forms.Panel();
-            this.grpPanel = new System.Windows.Forms.GroupBox();
-            this.rbFuelSummaryConsumtionReport = new System.Windows.Forms.RadioButton();
-            this.rbFuelConsumtionDetailReport = new System.Windows.Forms.RadioButton();
+            this.grpReportType = new System.Windows.Forms.GroupBox();
+            this.rbOption1 = new System.Windows.Forms.RadioButton();
+            this.rbOption2 = new System.Windows.Forms.RadioButton();
             this.rbOption3 = new System.Windows.Forms.RadioButton();
             this.btnFind = new System.Windows.Forms.Button();
             this.txtHidden = new System.Windows.Forms.TextBox();
@@ -23,33 +23,33 @@ namespace TelsaRio
             this.lblFilter3 = new System.Windows.Forms.Label();
             this.lblFilter4 = new System.Windows.Forms.Label();
             this.lblFilter5 = new System.Windows.Forms.Label();
-            this.cmbBus = new System.Windows.Forms.ComboBox();
-            this.cmbCity = new System.Windows.Forms.ComboBox();
-            this.cmbPump = new System.Windows.Forms.ComboBox();
-            this.cmbRouteNo = new System.Windows.Forms.ComboBox();
-            this.cmbRouteTime = new System.Windows.Forms.ComboBox();
+            this.cbFilter1 = new System.Windows.Forms.ComboBox();
+            this.cbFilter2 = new System.Windows.Forms.ComboBox();
+            this.cbFilter3 = new System.Windows.Forms.ComboBox();
+            this.cbFilter4 = new System.Windows.Forms.ComboBox();
+            this.cbFilter5 = new System.Windows.Forms.ComboBox();
             this.btnDone = new System.Windows.Forms.Button();
             this.btnRepairVal = new System.Windows.Forms.Button();
             this.lblFrom = new System.Windows.Forms.Label();
-            this.dtpFromBillingDate = new System.Windows.Forms.DateTimePicker();
+            this.dtpFrom = new System.Windows.Forms.DateTimePicker();
             this.lblTo = new System.Windows.Forms.Label();
-            this.dtpToBillingDate = new System.Windows.Forms.DateTimePicker();
-            this.crptViewer = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
-            this.pnlPanel = new System.Windows.Forms.Panel();
+            this.dtpTo = new System.Windows.Forms.DateTimePicker();
+            this.crystalReportViewer = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
+            this.panelWait = new System.Windows.Forms.Panel();
             this.picWait = new System.Windows.Forms.PictureBox();
-            this.lblMsg = new System.Windows.Forms.Label();
-            this.cbHideNoMilegeRows = new System.Windows.Forms.CheckBox();
+            this.lblWait = new System.Windows.Forms.Label();
+            this.ckFuel = new System.Windows.Forms.CheckBox();
             this.panelFilters.SuspendLayout();
-            this.grpPanel.SuspendLayout();
-            this.pnlPanel.SuspendLayout();
+            this.grpReportType.SuspendLayout();
+            this.panelWait.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picWait)).BeginInit();
             this.SuspendLayout();
             // 
             // panelFilters
             // 
             this.panelFilters.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.panelFilters.Controls.Add(this.cbHideNoMilegeRows);
-            this.panelFilters.Controls.Add(this.grpPanel);
+            this.panelFilters.Controls.Add(this.ckFuel);
+            this.panelFilters.Controls.Add(this.grpReportType);
             this.panelFilters.Controls.Add(this.btnFind);
             this.panelFilters.Controls.Add(this.txtHidden);
             this.panelFilters.Controls.Add(this.lblFilter1);
@@ -57,53 +57,53 @@ namespace TelsaRio
             this.panelFilters.Controls.Add(this.lblFilter3);
             this.panelFilters.Controls.Add(this.lblFilter4);
             this.panelFilters.Controls.Add(this.lblFilter5);
-            this.panelFilters.Controls.Add(this.cmbBus);
-            this.panelFilters.Controls.Add(this.cmbCity);
-            this.panelFilters.Controls.Add(this.cmbPump);
-            this.panelFilters.Controls.Add(this.cmbRouteNo);
-            this.panelFilters.Controls.Add(this.cmbRouteTime);
+            this.panelFilters.Controls.Add(this.cbFilter1);
+            this.panelFilters.Controls.Add(this.cbFilter2);
+            this.panelFilters.Controls.Add(this.cbFilter3);
+            this.panelFilters.Controls.Add(this.cbFilter4);
+            this.panelFilters.Controls.Add(this.cbFilter5);
             this.panelFilters.Controls.Add(this.btnDone);
             this.panelFilters.Controls.Add(this.btnRepairVal);
             this.panelFilters.Controls.Add(this.lblFrom);
-            this.panelFilters.Controls.Add(this.dtpFromBillingDate);
+            this.panelFilters.Controls.Add(this.dtpFrom);
             this.panelFilters.Controls.Add(this.lblTo);
-            this.panelFilters.Controls.Add(this.dtpToBillingDate);
+            this.panelFilters.Controls.Add(this.dtpTo);
             this.panelFilters.Dock = System.Windows.Forms.DockStyle.Top;
             this.panelFilters.Location = new System.Drawing.Point(0, 0);
             this.panelFilters.Name = "panelFilters";
             this.panelFilters.Size = new System.Drawing.Size(1184, 112);
             this.panelFilters.TabIndex = 0;
             // 
-            // grpPanel
+            // grpReportType
             // 
-            this.grpPanel.Controls.Add(this.rbFuelSummaryConsumtionReport);
-            this.grpPanel.Controls.Add(this.rbFuelConsumtionDetailReport);
-            this.grpPanel.Controls.Add(this.rbOption3);
-            this.grpPanel.Location = new System.Drawing.Point(280, 58);
-            this.grpPanel.Name = "grpPanel";
-            this.grpPanel.Size = new System.Drawing.Size(300, 45);
-            this.grpPanel.TabIndex = 14;
-            this.grpPanel.TabStop = false;
+            this.grpReportType.Controls.Add(this.rbOption1);
+            this.grpReportType.Controls.Add(this.rbOption2);
+            this.grpReportType.Controls.Add(this.rbOption3);
+            this.grpReportType.Location = new System.Drawing.Point(280, 58);
+            this.grpReportType.Name = "grpReportType";
+            this.grpReportType.Size = new System.Drawing.Size(300, 45);
+            this.grpReportType.TabIndex = 14;
+            this.grpReportType.TabStop = false;
             // 
-            // rbFuelSummaryConsumtionReport
+            // rbOption1
             // 
-            this.rbFuelSummaryConsumtionReport.AutoSize = true;
-            this.rbFuelSummaryConsumtionReport.Location = new System.Drawing.Point(10, 18);
-            this.rbFuelSummaryConsumtionReport.Name = "rbFuelSummaryConsumtionReport";
-            this.rbFuelSummaryConsumtionReport.Size = new System.Drawing.Size(85, 17);
-            this.rbFuelSummaryConsumtionReport.TabIndex = 0;
-            this.rbFuelSummaryConsumtionReport.UseVisualStyleBackColor = true;
+            this.rbOption1.AutoSize = true;
+            this.rbOption1.Location = new System.Drawing.Point(10, 18);
+            this.rbOption1.Name = "rbOption1";
+            this.rbOption1.Size = new System.Drawing.Size(85, 17);
+            this.rbOption1.TabIndex = 0;
+            this.rbOption1.UseVisualStyleBackColor = true;
             // 
-            // rbFuelConsumtionDetailReport
+            // rbOption2
             // 
-            this.rbFuelConsumtionDetailReport.AutoSize = true;
-            this.rbFuelConsumtionDetailReport.Checked = true;
-            this.rbFuelConsumtionDetailReport.Location = new System.Drawing.Point(105, 18);
-            this.rbFuelConsumtionDetailReport.Name = "rbFuelConsumtionDetailReport";
-            this.rbFuelConsumtionDetailReport.Size = new System.Drawing.Size(85, 17);
-            this.rbFuelConsumtionDetailReport.TabIndex = 1;
-            this.rbFuelConsumtionDetailReport.TabStop = true;
-            this.rbFuelConsumtionDetailReport.UseVisualStyleBackColor = true;
+            this.rbOption2.AutoSize = true;
+            this.rbOption2.Checked = true;
+            this.rbOption2.Location = new System.Drawing.Point(105, 18);
+            this.rbOption2.Name = "rbOption2";
+            this.rbOption2.Size = new System.Drawing.Size(85, 17);
+            this.rbOption2.TabIndex = 1;
+            this.rbOption2.TabStop = true;
+            this.rbOption2.UseVisualStyleBackColor = true;
             // 
             // rbOption3
             // 
@@ -122,8 +122,8 @@ namespace TelsaRio
             this.btnFind.Size = new System.Drawing.Size(100, 35);
             this.btnFind.TabIndex = 12;
             this.btnFind.UseVisualStyleBackColor = true;
-            this.btnFind.Click += new System.EventHandler(this.frmPaymentAdvice_Load);
-            this.btnFind.KeyDown += new System.Windows.Forms.KeyEventHandler(this.CtrlArrowkey);
+            this.btnFind.Click += new System.EventHandler(this.btnFind_Click);
+            this.btnFind.KeyDown += new System.Windows.Forms.KeyEventHandler(this.button_KeyDown);
             // 
             // txtHidden
             // 
@@ -179,66 +179,66 @@ namespace TelsaRio
             this.lblFilter5.Size = new System.Drawing.Size(60, 13);
             this.lblFilter5.TabIndex = 21;
             // 
-            // cmbBus
+            // cbFilter1
             // 
-            this.cmbBus.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbBus.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.cmbBus.FormattingEnabled = true;
-            this.cmbBus.Location = new System.Drawing.Point(12, 30);
-            this.cmbBus.Name = "cmbBus";
-            this.cmbBus.Size = new System.Drawing.Size(150, 21);
-            this.cmbBus.TabIndex = 1;
-            this.cmbBus.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.CtrlKeyPress);
-            this.cmbBus.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TXT_KeyDown);
+            this.cbFilter1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbFilter1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.cbFilter1.FormattingEnabled = true;
+            this.cbFilter1.Location = new System.Drawing.Point(12, 30);
+            this.cbFilter1.Name = "cbFilter1";
+            this.cbFilter1.Size = new System.Drawing.Size(150, 21);
+            this.cbFilter1.TabIndex = 1;
+            this.cbFilter1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.combo_KeyPress);
+            this.cbFilter1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.control_KeyDown);
             // 
-            // cmbCity
+            // cbFilter2
             // 
-            this.cmbCity.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbCity.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.cmbCity.FormattingEnabled = true;
-            this.cmbCity.Location = new System.Drawing.Point(175, 30);
-            this.cmbCity.Name = "cmbCity";
-            this.cmbCity.Size = new System.Drawing.Size(150, 21);
-            this.cmbCity.TabIndex = 2;
-            this.cmbCity.SelectedIndexChanged += new System.EventHandler(this.cmbCity_SelectedIndexChanged);
-            this.cmbCity.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.CtrlKeyPress);
-            this.cmbCity.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TXT_KeyDown);
+            this.cbFilter2.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbFilter2.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.cbFilter2.FormattingEnabled = true;
+            this.cbFilter2.Location = new System.Drawing.Point(175, 30);
+            this.cbFilter2.Name = "cbFilter2";
+            this.cbFilter2.Size = new System.Drawing.Size(150, 21);
+            this.cbFilter2.TabIndex = 2;
+            this.cbFilter2.SelectedIndexChanged += new System.EventHandler(this.cbFilter2_SelectedIndexChanged);
+            this.cbFilter2.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.combo_KeyPress);
+            this.cbFilter2.KeyDown += new System.Windows.Forms.KeyEventHandler(this.control_KeyDown);
             // 
-            // cmbPump
+            // cbFilter3
             // 
-            this.cmbPump.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbPump.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.cmbPump.FormattingEnabled = true;
-            this.cmbPump.Location = new System.Drawing.Point(338, 30);
-            this.cmbPump.Name = "cmbPump";
-            this.cmbPump.Size = new System.Drawing.Size(150, 21);
-            this.cmbPump.TabIndex = 3;
-            this.cmbPump.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.CtrlKeyPress);
-            this.cmbPump.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TXT_KeyDown);
+            this.cbFilter3.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbFilter3.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.cbFilter3.FormattingEnabled = true;
+            this.cbFilter3.Location = new System.Drawing.Point(338, 30);
+            this.cbFilter3.Name = "cbFilter3";
+            this.cbFilter3.Size = new System.Drawing.Size(150, 21);
+            this.cbFilter3.TabIndex = 3;
+            this.cbFilter3.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.combo_KeyPress);
+            this.cbFilter3.KeyDown += new System.Windows.Forms.KeyEventHandler(this.control_KeyDown);
             // 
-            // cmbRouteNo
+            // cbFilter4
             // 
-            this.cmbRouteNo.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbRouteNo.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.cmbRouteNo.FormattingEnabled = true;
-            this.cmbRouteNo.Location = new System.Drawing.Point(501, 30);
-            this.cmbRouteNo.Name = "cmbRouteNo";
-            this.cmbRouteNo.Size = new System.Drawing.Size(150, 21);
-            this.cmbRouteNo.TabIndex = 4;
-            this.cmbRouteNo.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.CtrlKeyPress);
-            this.cmbRouteNo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TXT_KeyDown);
+            this.cbFilter4.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbFilter4.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.cbFilter4.FormattingEnabled = true;
+            this.cbFilter4.Location = new System.Drawing.Point(501, 30);
+            this.cbFilter4.Name = "cbFilter4";
+            this.cbFilter4.Size = new System.Drawing.Size(150, 21);
+            this.cbFilter4.TabIndex = 4;
+            this.cbFilter4.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.combo_KeyPress);
+            this.cbFilter4.KeyDown += new System.Windows.Forms.KeyEventHandler(this.control_KeyDown);
             // 
-            // cmbRouteTime
+            // cbFilter5
             // 
-            this.cmbRouteTime.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmbRouteTime.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.cmbRouteTime.FormattingEnabled = true;
-            this.cmbRouteTime.Location = new System.Drawing.Point(664, 30);
-            this.cmbRouteTime.Name = "cmbRouteTime";
-            this.cmbRouteTime.Size = new System.Drawing.Size(150, 21);
-            this.cmbRouteTime.TabIndex = 5;
-            this.cmbRouteTime.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.CtrlKeyPress);
-            this.cmbRouteTime.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TXT_KeyDown);
+            this.cbFilter5.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cbFilter5.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.cbFilter5.FormattingEnabled = true;
+            this.cbFilter5.Location = new System.Drawing.Point(664, 30);
+            this.cbFilter5.Name = "cbFilter5";
+            this.cbFilter5.Size = new System.Drawing.Size(150, 21);
+            this.cbFilter5.TabIndex = 5;
+            this.cbFilter5.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.combo_KeyPress);
+            this.cbFilter5.KeyDown += new System.Windows.Forms.KeyEventHandler(this.control_KeyDown);
             // 
             // btnDone
             // 
@@ -248,8 +248,8 @@ namespace TelsaRio
             this.btnDone.Size = new System.Drawing.Size(100, 35);
             this.btnDone.TabIndex = 13;
             this.btnDone.UseVisualStyleBackColor = true;
-            this.btnDone.Click += new System.EventHandler(this.btnClose_Click);
-            this.btnDone.KeyDown += new System.Windows.Forms.KeyEventHandler(this.CtrlArrowkey);
+            this.btnDone.Click += new System.EventHandler(this.cbDone_Click);
+            this.btnDone.KeyDown += new System.Windows.Forms.KeyEventHandler(this.button_KeyDown);
             // 
             // btnRepairVal
             // 
@@ -258,8 +258,8 @@ namespace TelsaRio
             this.btnRepairVal.Size = new System.Drawing.Size(210, 35);
             this.btnRepairVal.TabIndex = 15;
             this.btnRepairVal.UseVisualStyleBackColor = true;
-            this.btnRepairVal.Click += new System.EventHandler(this.btnOk_Click);
-            this.btnRepairVal.KeyDown += new System.Windows.Forms.KeyEventHandler(this.CtrlArrowkey);
+            this.btnRepairVal.Click += new System.EventHandler(this.btnRepairVal_Click);
+            this.btnRepairVal.KeyDown += new System.Windows.Forms.KeyEventHandler(this.button_KeyDown);
             // 
             // lblFrom
             // 
@@ -270,14 +270,14 @@ namespace TelsaRio
             this.lblFrom.Size = new System.Drawing.Size(40, 13);
             this.lblFrom.TabIndex = 22;
             // 
-            // dtpFromBillingDate
+            // dtpFrom
             // 
-            this.dtpFromBillingDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.dtpFromBillingDate.Location = new System.Drawing.Point(12, 78);
-            this.dtpFromBillingDate.Name = "dtpFromBillingDate";
-            this.dtpFromBillingDate.Size = new System.Drawing.Size(120, 20);
-            this.dtpFromBillingDate.TabIndex = 6;
-            this.dtpFromBillingDate.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TXT_KeyDown);
+            this.dtpFrom.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dtpFrom.Location = new System.Drawing.Point(12, 78);
+            this.dtpFrom.Name = "dtpFrom";
+            this.dtpFrom.Size = new System.Drawing.Size(120, 20);
+            this.dtpFrom.TabIndex = 6;
+            this.dtpFrom.KeyDown += new System.Windows.Forms.KeyEventHandler(this.control_KeyDown);
             // 
             // lblTo
             // 
@@ -288,39 +288,39 @@ namespace TelsaRio
             this.lblTo.Size = new System.Drawing.Size(30, 13);
             this.lblTo.TabIndex = 23;
             // 
-            // dtpToBillingDate
+            // dtpTo
             // 
-            this.dtpToBillingDate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
-            this.dtpToBillingDate.Location = new System.Drawing.Point(145, 78);
-            this.dtpToBillingDate.Name = "dtpToBillingDate";
-            this.dtpToBillingDate.Size = new System.Drawing.Size(120, 20);
-            this.dtpToBillingDate.TabIndex = 7;
-            this.dtpToBillingDate.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.CtrlKeyPress);
-            this.dtpToBillingDate.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TXT_KeyDown);
+            this.dtpTo.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
+            this.dtpTo.Location = new System.Drawing.Point(145, 78);
+            this.dtpTo.Name = "dtpTo";
+            this.dtpTo.Size = new System.Drawing.Size(120, 20);
+            this.dtpTo.TabIndex = 7;
+            this.dtpTo.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.combo_KeyPress);
+            this.dtpTo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.control_KeyDown);
             // 
-            // crptViewer
+            // crystalReportViewer
             // 
-            this.crptViewer.ActiveViewIndex = -1;
-            this.crptViewer.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.crptViewer.DisplayBackgroundEdge = false;
-            this.crptViewer.DisplayStatusBar = false;
-            this.crptViewer.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.crptViewer.Location = new System.Drawing.Point(0, 112);
-            this.crptViewer.Name = "crptViewer";
-            this.crptViewer.SelectionFormula = "";
-            this.crptViewer.Size = new System.Drawing.Size(1184, 649);
-            this.crptViewer.TabIndex = 1;
-            this.crptViewer.ViewTimeSelectionFormula = "";
+            this.crystalReportViewer.ActiveViewIndex = -1;
+            this.crystalReportViewer.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.crystalReportViewer.DisplayBackgroundEdge = false;
+            this.crystalReportViewer.DisplayStatusBar = false;
+            this.crystalReportViewer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.crystalReportViewer.Location = new System.Drawing.Point(0, 112);
+            this.crystalReportViewer.Name = "crystalReportViewer";
+            this.crystalReportViewer.SelectionFormula = "";
+            this.crystalReportViewer.Size = new System.Drawing.Size(1184, 649);
+            this.crystalReportViewer.TabIndex = 1;
+            this.crystalReportViewer.ViewTimeSelectionFormula = "";
             // 
-            // pnlPanel
+            // panelWait
             // 
-            this.pnlPanel.Controls.Add(this.picWait);
-            this.pnlPanel.Controls.Add(this.lblMsg);
-            this.pnlPanel.Location = new System.Drawing.Point(450, 300);
-            this.pnlPanel.Name = "pnlPanel";
-            this.pnlPanel.Size = new System.Drawing.Size(260, 84);
-            this.pnlPanel.TabIndex = 2;
-            this.pnlPanel.Visible = false;
+            this.panelWait.Controls.Add(this.picWait);
+            this.panelWait.Controls.Add(this.lblWait);
+            this.panelWait.Location = new System.Drawing.Point(450, 300);
+            this.panelWait.Name = "panelWait";
+            this.panelWait.Size = new System.Drawing.Size(260, 84);
+            this.panelWait.TabIndex = 2;
+            this.panelWait.Visible = false;
             // 
             // picWait
             // 
@@ -334,30 +334,30 @@ namespace TelsaRio
             this.picWait.TabIndex = 0;
             this.picWait.TabStop = false;
             // 
-            // lblMsg
+            // lblWait
             // 
-            this.lblMsg.AutoSize = true;
-            this.lblMsg.Location = new System.Drawing.Point(85, 35);
-            this.lblMsg.Name = "lblMsg";
-            this.lblMsg.Size = new System.Drawing.Size(120, 13);
-            this.lblMsg.TabIndex = 1;
+            this.lblWait.AutoSize = true;
+            this.lblWait.Location = new System.Drawing.Point(85, 35);
+            this.lblWait.Name = "lblWait";
+            this.lblWait.Size = new System.Drawing.Size(120, 13);
+            this.lblWait.TabIndex = 1;
             // 
-            // cbHideNoMilegeRows
+            // ckFuel
             // 
-            this.cbHideNoMilegeRows.AutoSize = true;
-            this.cbHideNoMilegeRows.Location = new System.Drawing.Point(600, 80);
-            this.cbHideNoMilegeRows.Name = "cbHideNoMilegeRows";
-            this.cbHideNoMilegeRows.Size = new System.Drawing.Size(80, 17);
-            this.cbHideNoMilegeRows.TabIndex = 24;
-            this.cbHideNoMilegeRows.UseVisualStyleBackColor = true;
+            this.ckFuel.AutoSize = true;
+            this.ckFuel.Location = new System.Drawing.Point(600, 80);
+            this.ckFuel.Name = "ckFuel";
+            this.ckFuel.Size = new System.Drawing.Size(80, 17);
+            this.ckFuel.TabIndex = 24;
+            this.ckFuel.UseVisualStyleBackColor = true;
             // 
             // frmFuelReport
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1184, 761);
-            this.Controls.Add(this.crptViewer);
-            this.Controls.Add(this.pnlPanel);
+            this.Controls.Add(this.crystalReportViewer);
+            this.Controls.Add(this.panelWait);
             this.Controls.Add(this.panelFilters);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "frmFuelReport";
@@ -365,10 +365,10 @@ namespace TelsaRio
             this.Load += new System.EventHandler(this.frmFuelReport_Load);
             this.panelFilters.ResumeLayout(false);
             this.panelFilters.PerformLayout();
-            this.grpPanel.ResumeLayout(false);
-            this.grpPanel.PerformLayout();
-            this.pnlPanel.ResumeLayout(false);
-            this.pnlPanel.PerformLayout();
+            this.grpReportType.ResumeLayout(false);
+            this.grpReportType.PerformLayout();
+            this.panelWait.ResumeLayout(false);
+            this.panelWait.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.picWait)).EndInit();
             this.ResumeLayout(false);
         }

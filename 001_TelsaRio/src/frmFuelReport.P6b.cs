@@ -7,28 +7,26 @@ using CrystalDecisions.CrystalReports.Engine;
 namespace TelsaRio
 {
     /// <summary>
-    /// The fuel report's constructor, control fields (made by its designer, frmFuelReport.5.cs) and
+    /// The fuel report's constructor, control fields (made by its designer, frmFuelReport.5.cs, under the names its code uses) and
     /// the two list helpers its code calls, which no file of this window holds.
     /// </summary>
     public partial class frmFuelReport : Form
     {
         private System.ComponentModel.IContainer components = null;
         private Panel panelFilters;
-        private GroupBox grpPanel;
-        private RadioButton rbFuelSummaryConsumtionReport;
-        private RadioButton rbFuelConsumtionDetailReport;
-        private RadioButton rbOption3;
+        private GroupBox grpReportType;
+        private RadioButton rbOption1, rbOption2, rbOption3;
         private Button btnFind;
         private TextBox txtHidden;
-        private Label lblFilter1, lblFilter2, lblFilter3, lblFilter4, lblFilter5, lblFrom, lblTo, lblMsg, lblNodata;
-        private ComboBox cmbBus, cmbCity, cmbPump, cmbRouteNo, cmbRouteTime;
+        private Label lblFilter1, lblFilter2, lblFilter3, lblFilter4, lblFilter5, lblFrom, lblTo, lblWait, lblNodata;
+        private ComboBox cbFilter1, cbFilter2, cbFilter3, cbFilter4, cbFilter5;
         private Button btnDone;
         private Button btnRepairVal;
-        private DateTimePicker dtpFromBillingDate, dtpToBillingDate;
-        private CrystalDecisions.Windows.Forms.CrystalReportViewer crptViewer;
-        private Panel pnlPanel;
+        private DateTimePicker dtpFrom, dtpTo;
+        private CrystalDecisions.Windows.Forms.CrystalReportViewer crystalReportViewer;
+        private Panel panelWait;
         private PictureBox picWait;
-        private CheckBox cbHideNoMilegeRows;
+        private CheckBox ckFuel;
         private ReportDocument crptReportCustom;
         private DataTable dt;
 
@@ -38,16 +36,17 @@ namespace TelsaRio
             string[] captions = { "Bus No", "Pump City", "Petrol Pump", "Route", "Route Time", "From", "To" };
             Label[] labels = { lblFilter1, lblFilter2, lblFilter3, lblFilter4, lblFilter5, lblFrom, lblTo };
             for (int i = 0; i < labels.Length; i++) labels[i].Text = captions[i];
-            rbFuelSummaryConsumtionReport.Text = "Summary";
-            rbFuelConsumtionDetailReport.Text = "Detail";
+            rbOption1.Text = "Summary";
+            rbOption2.Text = "Detail";
             rbOption3.Text = "Form";
-            cbHideNoMilegeRows.Text = "Hidden only";
+            ckFuel.Text = "Hidden only";
             btnFind.Text = "Show";
             btnDone.Text = "Close";
             btnRepairVal.Text = "Reset";
             this.Text = "Fuel Report";
+            dtpFrom.CustomFormat = dtpTo.CustomFormat = "dd-MM-yyyy";
             lblNodata = new Label { Name = "lblNodata", Text = "No data", AutoSize = true, Location = new Point(85, 55), Visible = false };
-            pnlPanel.Controls.Add(lblNodata);
+            panelWait.Controls.Add(lblNodata);
             dt = ITSDatabase.FechPetrolReportRouteTime();
             ResetControls();
         }

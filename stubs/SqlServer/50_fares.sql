@@ -63,12 +63,12 @@ INSERT INTO tblAutoBusSchedule (CM_CompanyID, RM_RouteID, RT_RouteTimeID, BM_Bus
 VALUES (@CM_CompanyID, @RM_RouteID, @RT_RouteTimeID, @BM_BusID, sqldate(@EffectiveDate), @ABS_Day, @ABS_AdvanceDay, @ABS_IsActive, @UM_User_ID);
 
 -- PROCEDURE usp_GetDriverConductorPickupman(@CM_CompanyID, @UM_Branch_ID)
--- 0: drivers named on the company's schedules, 1: conductors, 2: pickup men
-SELECT DISTINCT BUSS_Driver1 AS DriverName, BUSS_DM_PhoneNo AS DM_PhoneNo, 0 AS DriverID
+-- 0: drivers and conductors named on the company's schedules, 1: conductors, 2: pickup men
+SELECT DISTINCT BUSS_Driver1 AS DriverName, BUSS_DM_PhoneNo AS DM_PhoneNo, 0 AS DriverID, BUSS_Conductor AS ConductorName
 FROM tblBusSchedule WHERE CM_CompanyID = @CM_CompanyID AND coalesce(BUSS_Driver1, '') <> '';
 SELECT DISTINCT BUSS_Conductor AS Conductor, '' AS ConductorMobile
 FROM tblBusSchedule WHERE CM_CompanyID = @CM_CompanyID AND coalesce(BUSS_Conductor, '') <> '';
-SELECT PM_PickManID, PM_PickManName, PMM_MobilePhone FROM tblPickupMan WHERE CM_CompanyID = @CM_CompanyID;
+SELECT PM_PickManID, PM_PickManName, PMM_MobilePhone AS PM_PhoneNo, PMM_MobilePhone AS PM_MobileNo FROM tblPickupMan WHERE CM_CompanyID = @CM_CompanyID;
 
 -- PROCEDURE SP_GetBusSchedule(@CM_CompanyID, @JM_JourneyFrom, @JM_JourneyTo, @RM_RouteID, @RT_RouteTimeID, @BS_ScheduleDate, @VerifyCall, @PSI_IsSameDay)
 -- One row a pickup city of the route time, with what is scheduled for the date.

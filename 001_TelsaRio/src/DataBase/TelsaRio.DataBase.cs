@@ -389,11 +389,14 @@ namespace TelsaRio.DataBase
         {
             string secureScheme = c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(107);
             string plainScheme = c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(118);
-            AppShared.DomainName = AppShared.DomainName.Replace(secureScheme, "").Replace(plainScheme, "");
+            // The scheme texts are hidden values: when they read as empty, Replace would throw, and
+            // the addresses are left as they are.
+            bool schemesKnown = secureScheme != "" && plainScheme != "";
+            if (schemesKnown) AppShared.DomainName = AppShared.DomainName.Replace(secureScheme, "").Replace(plainScheme, "");
             AppShared.DomainName = (IS_SSL ? secureScheme : plainScheme) + AppShared.DomainName;
-            AppShared.DomainName_SMS = AppShared.DomainName_SMS.Replace(secureScheme, "").Replace(plainScheme, "");
+            if (schemesKnown) AppShared.DomainName_SMS = AppShared.DomainName_SMS.Replace(secureScheme, "").Replace(plainScheme, "");
             AppShared.DomainName_SMS = (IS_SSL ? secureScheme : plainScheme) + AppShared.DomainName_SMS;
-            AppShared.DomainName_Email = AppShared.DomainName_Email.Replace(secureScheme, "").Replace(plainScheme, "");
+            if (schemesKnown) AppShared.DomainName_Email = AppShared.DomainName_Email.Replace(secureScheme, "").Replace(plainScheme, "");
             AppShared.DomainName_Email = (IS_SSL ? secureScheme : plainScheme) + AppShared.DomainName_Email;
         }
     }
