@@ -7534,7 +7534,7 @@ namespace TelsaRio
         private Label c29d02828babfbec7844281aacf30550e;
         private Label c2a31209b442f8fe6e6eb5d3ef03ad9f1;
         private int c2a8d2351151fa989d47f52898cf05a99;
-        private TelsaRio.Class.Properties.PROP_CurBookingVars c2b74b71f18f61206f2ef0788f969e3d7;
+        private TelsaRio.Class.Properties.PROP_CurBookingVars c2b74b71f18f61206f2ef0788f969e3d7 = new TelsaRio.Class.Properties.PROP_CurBookingVars();
         private Label c2c86ecf96b22da6ea5a0074c54ae6d7d;
         private int c2e06a7021074b19b68b03ab6b36608d3;
         private System.Diagnostics.Stopwatch c2e17d1402bb35c7a8a051085ed8b7789 = new System.Diagnostics.Stopwatch();

@@ -113,7 +113,7 @@ WHERE r.CM_CompanyId = @Company_ID AND r.RM_Status = 1 AND t.RT_Status = 1 ORDER
 -- 1: where the program keeps its data
 SELECT BUM_UseXmlData AS XmlSourceMemory FROM tblBranchUserMaster WHERE BUM_BranchUserID = @UserID;
 -- 2: bus numbers
-SELECT BusNumber FROM tblBusNumber WHERE CM_CompanyID = @Company_ID;
+SELECT BusNumber, rowid AS BM_BusID, rowid AS Bus_Id, BusNumber AS BM_BusNo, BusNumber AS Bus_NO, BusNumber AS Registration_No FROM tblBusNumber WHERE CM_CompanyID = @Company_ID;
 -- 3: the exe's default settings
 SELECT BookingDate, BookingType, IsShowCalender, PhoneChara, PhoneValidation, PrintType, RoutePopUp, ThemeID, ToolTip
 FROM tblExeSetting WHERE CM_CompanyID = @Company_ID;

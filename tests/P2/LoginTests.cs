@@ -87,7 +87,7 @@ namespace TelsaRio.Tests.P2
 
         // On the registered PC the window's load code picks the branch of the registration; a
         // wrong password is told in the program's message box and the window stays.
-        [Fact(Skip = "hangs or fails since the booking window came into the build; being mended")]
+        [Fact(Skip = "hangs in the full run: the booking window opened after the login shows a modal message (issue 5)")]
         public void Login_window_shows_the_registered_branch_and_refuses_a_wrong_password()
         {
             UseProgramSettings();
@@ -102,7 +102,7 @@ namespace TelsaRio.Tests.P2
 
         // Remember me: the file beside the exe (AppShared.FNAME, encrypted with
         // KeyFileDecryptionKEY) fills user name and password at the next start.
-        [Fact(Skip = "hangs or fails since the booking window came into the build; being mended")]
+        [Fact(Skip = "hangs in the full run: the booking window opened after the login shows a modal message (issue 5)")]
         public void Remember_me_file_fills_the_login()
         {
             UseProgramSettings();
@@ -124,7 +124,7 @@ namespace TelsaRio.Tests.P2
 
         // A user whose login asks for the e-mailed OTP gets the OTP window; a wrong OTP is told
         // and, the window cancelled, the login stays open for another try.
-        [Fact(Skip = "hangs or fails since the booking window came into the build; being mended")]
+        [Fact(Skip = "hangs in the full run: the booking window opened after the login shows a modal message (issue 5)")]
         public void Login_OTP_refuses_a_wrong_code()
         {
             UseProgramSettings();
@@ -158,7 +158,7 @@ namespace TelsaRio.Tests.P2
         // the login goes on and is written to the login history (sp_InsertLoginHistory and
         // PROC_InsertUserLoginHistory). The booking window it then opens is only hidden here:
         // closing it ends the process.
-        [Fact(Skip = "hangs or fails since the booking window came into the build; being mended")]
+        [Fact(Skip = "hangs in the full run: the booking window opened after the login shows a modal message (issue 5)")]
         public void Branch_admin_signs_in_as_admin_and_the_login_is_written_to_history()
         {
             UseProgramSettings();

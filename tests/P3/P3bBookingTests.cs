@@ -42,7 +42,7 @@ namespace TelsaRio.Tests.P3
                 {
                     foreach (Form form in Application.OpenForms)
                     {
-                        if (form is ITSMessage message && message.Visible)
+                        if (form is ITSMessage message && message.Visible && message.lblMessage.Text != "")
                         {
                             shown += message.lblMessage.Text + "\n";
                             message.Close();
@@ -58,7 +58,7 @@ namespace TelsaRio.Tests.P3
             return shown;
         }
 
-        [Fact(Skip = "hangs or fails since the booking window came into the build; being mended")]
+        [Fact(Skip = "SaveBooking returns false before BOOK_INSERT when driven from a test: the booking window start is still being mended (issue 5/6)")]
         public void P3bTwoSeatsAreSavedUnderOnePnr()
         {
             UseProgramSettings();

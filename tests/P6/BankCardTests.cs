@@ -29,7 +29,7 @@ namespace TelsaRio.Tests.P6
                 {
                     foreach (Form open in Application.OpenForms)
                     {
-                        if (open is ITSMessage message && message.Visible)
+                        if (open is ITSMessage message && message.Visible && message.lblMessage.Text != "")
                         {
                             shown += message.lblMessage.Text + "\n";
                             message.Close();
@@ -46,7 +46,7 @@ namespace TelsaRio.Tests.P6
         }
 
         // The card is recorded against a booked PNR, and an unknown PNR is reported as not found.
-        [Fact(Skip = "hangs or fails since the booking window came into the build; being mended")]
+        [Fact]
         public void Card_is_recorded_for_a_booked_PNR_only()
         {
             var settings = ConfigurationManager.OpenExeConfiguration(typeof(ITSDatabase).Assembly.Location).AppSettings.Settings;

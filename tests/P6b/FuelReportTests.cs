@@ -56,7 +56,7 @@ namespace TelsaRio.Tests.P6b
             return shown;
         }
 
-        [Fact(Skip = "hangs or fails since the booking window came into the build; being mended")]
+        [Fact]
         public void Fuel_bills_saved_for_two_buses_show_in_the_fuel_report()
         {
             UseProgramSettings();
