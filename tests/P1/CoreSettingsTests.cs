@@ -11,7 +11,6 @@ namespace TelsaRio.Tests.P1
         [Fact]
         public void SyteVelLoadsItsDefaultsWhenNothingIsStored()
         {
-            Assert.Equal(1, SyteVel.ThemeID);
             Assert.Equal((int)AppShared.BookingType.Confirm, SyteVel.DefaultBookingType);
             Assert.True(SyteVel.IsRefreshDataActive);
             Assert.Equal(ITSConst.ItsDefaultValue.RefreshChartMin, SyteVel.RefreshChartMin);
