@@ -1,3 +1,4 @@
+using System;
 using Xunit;
 
 namespace TelsaRio.Tests.P1
@@ -11,9 +12,27 @@ namespace TelsaRio.Tests.P1
         [Fact]
         public void SyteVelLoadsItsDefaultsWhenNothingIsStored()
         {
-            Assert.Equal((int)AppShared.BookingType.Confirm, SyteVel.DefaultBookingType);
-            Assert.True(SyteVel.IsRefreshDataActive);
-            Assert.Equal(ITSConst.ItsDefaultValue.RefreshChartMin, SyteVel.RefreshChartMin);
+            // Other tests log in and load the company's settings into the same statics: read the
+            // defaults in a fresh application domain, where SyteVel starts again.
+            AppDomain fresh = AppDomain.CreateDomain("SyteVelDefaults", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                fresh.DoCallBack(ReadDefaults);
+                Assert.Equal((int)AppShared.BookingType.Confirm, fresh.GetData("DefaultBookingType"));
+                Assert.Equal(true, fresh.GetData("IsRefreshDataActive"));
+                Assert.Equal(ITSConst.ItsDefaultValue.RefreshChartMin, fresh.GetData("RefreshChartMin"));
+            }
+            finally
+            {
+                AppDomain.Unload(fresh);
+            }
+        }
+
+        private static void ReadDefaults()
+        {
+            AppDomain.CurrentDomain.SetData("DefaultBookingType", SyteVel.DefaultBookingType);
+            AppDomain.CurrentDomain.SetData("IsRefreshDataActive", SyteVel.IsRefreshDataActive);
+            AppDomain.CurrentDomain.SetData("RefreshChartMin", SyteVel.RefreshChartMin);
         }
 
         // The login and the version check send and compare texts encrypted with the session key:
