@@ -380,7 +380,7 @@ namespace TelsaRio
             int expectedColumns;
             if (multiBook == 0)
             {
-                expectedColumns = 6;
+                expectedColumns = 5;
             }
             else if (multiBook == 2 || multiBook == 1)
             {

@@ -151,7 +151,8 @@ namespace TelsaRio
         public static float DataFormFontSize = 0F;
         public static string DateFormat = "dd-MM-yyyy";
         public static string DateFormatSql = "yyyy-MM-dd";
-        public static string DateFormatString = "dd-MM-yyyy";
+        // Dates sent as SqlDbType.Date text: a form SqlClient reads in any culture (Mono has no dd-MM-yyyy culture by default).
+        public static string DateFormatString = "yyyy-MM-dd";
         public static string DateFormatWithTimeForSaveUpdate = "yyyy-MM-dd HH:mm:ss";
         public static string DbDateTimeFormat = "yyyy-MM-dd HH:mm:ss";
         public static string DefaultSeatColorLockedByWho = "";
@@ -316,7 +317,8 @@ namespace TelsaRio
         public static string SYMBOL_NOTHING = "";
         public static int SameJourneyDateRetryCount = 0;
         public static string SeatBlockMark = "\0";
-        public static int SeatColumnJumpWidth = 0;
+        // The seat chart's cell sizes and steps in pixels (ITSBooking.BusArrangement, one-floor chart).
+        public static int SeatColumnJumpWidth = 45;
         public static int SeatDealBoth = 0;
         public static int SeatDealLeftBounded = 0;
         public static int SeatDealLowDeck = 0;
@@ -324,13 +326,13 @@ namespace TelsaRio
         public static int SeatDealRightBounded = 0;
         public static int SeatDealSingle = 0;
         public static int SeatDealUpDeck = 0;
-        public static int SeatHeight = 0;
+        public static int SeatHeight = 60;
         public static int SeatLayoutTypeSeat = 0;
         public static int SeatLeftMaxDBL = 0;
-        public static int SeatLeftNormal = 0;
+        public static int SeatLeftNormal = 45;
         public static int SeatMatrix = 0;
-        public static int SeatNormalTop = 0;
-        public static int SeatNormalWidth = 0;
+        public static int SeatNormalTop = 45;
+        public static int SeatNormalWidth = 40;
         public static int SeatPNRMaxLenght = 0;
         public static int SeatPNRStartsFrom = 0;
         public static int SeatSmallExitTop = 0;
@@ -354,7 +356,7 @@ namespace TelsaRio
         public static int SeatSmallWidth5 = 0;
         public static int SeatSmallWidth6 = 0;
         public static int SeatSmallWidth7 = 0;
-        public static int SeatTop = 0;
+        public static int SeatTop = 45;
         public static string SeatVisibleMark = "";
         public static int SeatWidth = 0;
         public static int SelectAllInteger = 0;

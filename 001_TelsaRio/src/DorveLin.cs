@@ -73,9 +73,9 @@ namespace TelsaRio
 
             // Binding comes after every row is added, so the combo receives the full range in one
             // step.
-            cmbJourneyDate.DataSource = dtJourneyDateSelection;
             cmbJourneyDate.DisplayMember = "DisplayDate";
             cmbJourneyDate.ValueMember = "Index_DateTime";
+            cmbJourneyDate.DataSource = dtJourneyDateSelection;
 
             IsFillingJourneyDate = false;
         }

@@ -154,8 +154,8 @@ namespace TelsaRio
                 // procedure, since rows are added by position.
                 if (dtbltemp.Rows.Count > 0)
                 {
-                    string strError = ITSDatabase.BulkInsertWithMessage(dtbltemp, "SP_Insert_Vehicle_Layout_Arrange_Seat_Proportion_Type_Byissue",
-                        "@TVP_SP_Insert_Vehicle_Layout_Arrange_Seat_Proportion_Type_Byissue", 0);
+                    string strError = ITSDatabase.BulkInsertWithMessage(dtbltemp, "TVP_SP_Insert_Vehicle_Layout_Arrange_Seat_Proportion_Type_Byissue",
+                        "SP_Insert_Vehicle_Layout_Arrange_Seat_Proportion_Type_Byissue", 0);
                     // An empty string means success; only a non-empty message is shown and clears
                     // the form.
                     if (strError != "")

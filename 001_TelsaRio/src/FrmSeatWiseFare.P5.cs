@@ -22,6 +22,44 @@ namespace TelsaRio
         private DataGridViewColumn c28cddea8f0d38c67016eb30d1a28b41a = new DataGridViewTextBoxColumn();
         private DataGridViewColumn cdd4b65c37a53304f58969950576d4ae2 = new DataGridViewTextBoxColumn();
         private DataGridViewColumn c126a86b93366450969cc6a58652ba932 = new DataGridViewTextBoxColumn();
+        // The seat fare entry of FrmSeatWiseFare.7.cs (Btn_Insert_Click): the grid's service and time columns,
+        // which dates the fares are for (all days of the range, chosen week days, or the dates listed), the
+        // wait label and the clear button; the rest are this window's own controls under the names .7 uses.
+        private DataGridViewColumn c4f451697237051d2c3b99f11cbe73585 = new DataGridViewTextBoxColumn();
+        private DataGridViewColumn c4a100bf78b4f2adc998681f713f47c29 = new DataGridViewTextBoxColumn();
+        private RadioButton c645ee2f2b87b013bf501c00c16743112 = new RadioButton { Text = "All days", Checked = true, AutoSize = true };
+        private RadioButton c95ca69c28a9c75d3770fd3d461d8e49a = new RadioButton { Text = "Week days", AutoSize = true };
+        private RadioButton cb4016d8d8c29f7d75be2ae7296e2c8aa = new RadioButton { Text = "Listed dates", AutoSize = true };
+        private CheckBox c82233bfc2ca35b0c98ce9bfb9653f2dc = new CheckBox { Text = "Sun", Tag = 0, AutoSize = true };
+        private CheckBox c635c063d3c12402680ec4fdb9680e889 = new CheckBox { Text = "Mon", Tag = 1, AutoSize = true };
+        private CheckBox c9c5e049316e0e5d174cff673c618e52a = new CheckBox { Text = "Tue", Tag = 2, AutoSize = true };
+        private CheckBox c54cc286b3cd33efac9e3e62f78e09f6f = new CheckBox { Text = "Wed", Tag = 3, AutoSize = true };
+        private CheckBox c1e31365f3ed688c016001cae054e890f = new CheckBox { Text = "Thu", Tag = 4, AutoSize = true };
+        private CheckBox cc78c9ad71271291d3ea0e054f9c14c40 = new CheckBox { Text = "Fri", Tag = 5, AutoSize = true };
+        private CheckBox c2457ca15950e2720f4832f4284548450 = new CheckBox { Text = "Sat", Tag = 6, AutoSize = true };
+        private Label c358168758f0d073f0f4fc29ba9404e71 = new Label { Text = "Please wait...", AutoSize = true, Visible = false };
+        private Button c21b08fce22d2f356255044524dfedd78 = new Button { Name = "Btn_Clear", Text = "Clear" };
+        private DateTimePicker cf4dc8884cc5efa29beb9cc7d7e5d3ddf => dtpJourneyDate;
+        private DateTimePicker c32bfab06d98e869b108572376e77efc9 => dtpToDate;
+        private ListBox c923e97af3876a9a934c47173cc2a41d7 => lstSelectedDates;
+        private Class.Properties.PROP_CurBookingVars c5fba859235c5e630f85a44143d945e3c => curBookingObj;
+        private DataTable cfa847ee145b19ff6aecc226ac35184fc => dtTempExistingFare;
+        private IContainer c07526ae4f4ed817167a84f1216e2b29c => components;
+        // The seat-location matrix of FrmSeatWiseFare.6.cs: the location code box (a double click opens the
+        // seat layout, frmGridPopUp), the seat numbers box, the matrix panel and its close icon. Its numbers and
+        // texts come from the hidden tables (Id, Str).
+        private Class.Properties.PROP_CurBookingVars _curBookingVars => curBookingObj;
+        private SplitContainer con_LocationMatrix = new SplitContainer { Name = "con_LocationMatrix", Dock = DockStyle.Fill };
+        private SplitContainer con_MainSplit = new SplitContainer { Name = "con_MainSplit", Dock = DockStyle.Fill };
+        private TextBox txt_LocationCode = new TextBox { Name = "txt_LocationCode", Width = 120 };
+        private TextBox txt_SeatNoMatrix = new TextBox { Name = "txt_SeatNoMatrix", Width = 160 };
+        private Label lbl_HideFixedLocations = new Label { Name = "lbl_HideFixedLocations", Text = "Locations", AutoSize = true };
+        private DataGridView Dg_LocMatrix = new DataGridView { Name = "Dg_LocMatrix" };
+        private PictureBox Pic_ExitLocMatrix = new PictureBox { Name = "Pic_ExitLocMatrix", Size = new System.Drawing.Size(16, 16) };
+        private Button btn_StayList = new Button { Name = "btn_StayList", Text = "Stay List" };
+
+        private static int Id(int offset) => A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(offset);
+        private static string Str(int offset) => A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(offset);
 
         private void InitializeComponent()
         {
@@ -255,6 +293,7 @@ namespace TelsaRio
             dgvTimes.Columns.AddRange(columns);
             dgvTimes.Dock = DockStyle.Fill;
             Controls.Add(dgvTimes);
+            InitializeSeatFareEntry();
             Controls.Add(flow);
             Name = "FrmSeatWiseFare";
             Text = "Seat Wise Fare";
@@ -269,6 +308,61 @@ namespace TelsaRio
             rdMenOnly.CheckedChanged += new EventHandler(rdoCategory_CheckedChanged);
             pcbxClose.Click += new EventHandler(pcbxClose_Click);
             ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// The seat fare entry below the matrix: one grid row a seat range (from, to, or the seat numbers
+        /// listed) with its concession and fare; Save (btnSave) saves the rows for the chosen dates.
+        /// </summary>
+        private void InitializeSeatFareEntry()
+        {
+            DataGridViewColumn[] seatColumns = { c4f451697237051d2c3b99f11cbe73585, c4a100bf78b4f2adc998681f713f47c29, cd41abf02145b6e77bca77a08aa540f69,
+                c4fb95afa3b635bb8149183ea4a759960, c5487e5983de836e54f490aa22a7e4714, c28cddea8f0d38c67016eb30d1a28b41a, cdd4b65c37a53304f58969950576d4ae2, c126a86b93366450969cc6a58652ba932 };
+            string[] headers = { "Service No", "Time", "Seat From", "Seat To", "Seat Nos", "Concession", "Fare", "Flag" };
+            for (int i = 0; i < seatColumns.Length; i++)
+            {
+                seatColumns[i].HeaderText = seatColumns[i].Name = headers[i];
+            }
+            cd55e5cd336500217e68405b6816fc302.Name = "dgvSeatFare";
+            cd55e5cd336500217e68405b6816fc302.Columns.AddRange(seatColumns);
+            cd55e5cd336500217e68405b6816fc302.Dock = DockStyle.Fill;
+            cd55e5cd336500217e68405b6816fc302.EditingControlShowing += dgvPAX_EditingControlShowing;
+            dtpAddDates.Format = DateTimePickerFormat.Custom;
+            dtpAddDates.CustomFormat = "dd/MM/yyyy";
+            FlowLayoutPanel dateOptions = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 30 };
+            dateOptions.Controls.AddRange(new Control[] { c645ee2f2b87b013bf501c00c16743112, c95ca69c28a9c75d3770fd3d461d8e49a, c82233bfc2ca35b0c98ce9bfb9653f2dc,
+                c635c063d3c12402680ec4fdb9680e889, c9c5e049316e0e5d174cff673c618e52a, c54cc286b3cd33efac9e3e62f78e09f6f, c1e31365f3ed688c016001cae054e890f,
+                cc78c9ad71271291d3ea0e054f9c14c40, c2457ca15950e2720f4832f4284548450, cb4016d8d8c29f7d75be2ae7296e2c8aa, c21b08fce22d2f356255044524dfedd78, c358168758f0d073f0f4fc29ba9404e71 });
+            Panel seatFare = new Panel { Dock = DockStyle.Bottom, Height = 220 };
+            seatFare.Controls.Add(cd55e5cd336500217e68405b6816fc302);
+            seatFare.Controls.Add(dateOptions);
+            Controls.Add(seatFare);
+            btnSave.Click += (sender, e) => Btn_Insert_Click();
+            c21b08fce22d2f356255044524dfedd78.Click += Btn_Clear_Click;
+            FlowLayoutPanel locations = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 30 };
+            locations.Controls.AddRange(new Control[] { lbl_HideFixedLocations, txt_LocationCode, txt_SeatNoMatrix, btn_StayList, Pic_ExitLocMatrix });
+            Panel matrix = new Panel { Dock = DockStyle.Right, Width = 320 };
+            con_MainSplit.Panel2.Controls.Add(con_LocationMatrix);
+            matrix.Controls.Add(con_MainSplit);
+            matrix.Controls.Add(locations);
+            seatFare.Controls.Add(matrix);
+            Load += FrmSeatWiseFare_Load;
+            Click += FrmSeatWiseFare_Click;
+            txt_LocationCode.DoubleClick += txt_LocationCode_DoubleClick;
+            txt_LocationCode.MouseLeave += txt_LocationCode_MouseLeave;
+            txt_SeatNoMatrix.TextChanged += txt_Seats_TextChanged;
+            txt_SeatNoMatrix.KeyPress += txt_Seats_KeyPress;
+            lbl_HideFixedLocations.MouseEnter += lbl_HideFixedLocations_MouseEnter;
+            Pic_ExitLocMatrix.Click += Pic_ExitLocMatrix_Click;
+            Pic_ExitLocMatrix.MouseMove += Pic_ExitLocMatrix_MouseMove;
+            btn_StayList.Click += btn_StayList_Click;
+        }
+
+        /// <summary>Clears the seat fare rows entered, after a save that was refused.</summary>
+        private void Btn_Clear_Click(object sender, EventArgs e)
+        {
+            cd55e5cd336500217e68405b6816fc302.Rows.Clear();
+            c358168758f0d073f0f4fc29ba9404e71.Visible = false;
         }
 
         /// <summary>Reads the trip's fares already set per seat, kept for the existing-fare options.</summary>
@@ -300,5 +394,38 @@ namespace TelsaRio
             }
             clsgrid(dgvTimes, dtRouteTimeMatrix.Copy(), false);
         }
+    }
+
+    /// <summary>Column names of the seat fare rows (FrmSeatWiseFare.7.cs) as the table type and procedures name them.</summary>
+    internal static class Column
+    {
+        public const string CM_CompanyID = "CM_CompanyID";
+        public const string BM_BranchID = "BM_BranchID";
+        public const string UM_UserID = "UM_UserID";
+        public const string RM_RouteID = "RM_RouteID";
+        public const string RT_RouteTimeID = "RT_RouteTimeID";
+        public const string MainArragementID = "MainArragementID";
+        public const string ConcessionID = "ConcessionID";
+        public const string FlagTicketOrVoucher = "FlagTicketOrVoucher";
+        public const string voucherNoofPerson = "voucherNoofPerson";
+        public const string LiveIP = "LiveIP";
+        public const string FareSeatNo = "FareSeatNo";
+    }
+
+    /// <summary>Formats the seat fare rows are written in.</summary>
+    internal static class Consts
+    {
+        internal static class Format
+        {
+            public const string Date = "yyyy-MM-dd";
+        }
+    }
+
+    /// <summary>Flag values of a seat fare row: 1 marks a row entered (the grid sets it when the concession is left).</summary>
+    internal static class ChkFlg
+    {
+        public const string Normal = "0";
+        public const string Accomodating = "1";
+        public const string Quota = "2";
     }
 }

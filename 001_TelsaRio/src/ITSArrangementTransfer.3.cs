@@ -54,7 +54,7 @@ namespace TelsaRio
                 }
                 filtered.Columns.Add(StringPool.Get(21144), typeof(string));
                 filtered.Columns.Add(StringPool.Get(21169), typeof(string));
-                for (int rowIndex = ConstPool.Int(77222); rowIndex < filtered.Rows.Count; rowIndex += ConstPool.Int(77226))
+                for (int rowIndex = ConstPool.Int(77222); rowIndex < filtered.Rows.Count; rowIndex = NextIndex(rowIndex, ConstPool.Int(77226), filtered.Rows.Count))
                 {
                     filtered.Rows[rowIndex][StringPool.Get(20788)] = AppShared.SafeString(filtered.Rows[rowIndex][StringPool.Get(20788)]);
                     // The display column joins the route id column and the other source column
@@ -66,7 +66,7 @@ namespace TelsaRio
                 // The display text is split on one separator character. Only when a chosen part
                 // has exactly the given length does the text get the pool prefix. Any other text
                 // is written back unchanged.
-                for (int index = ConstPool.Int(77230); index < routes.Rows.Count; index += ConstPool.Int(77258))
+                for (int index = ConstPool.Int(77230); index < routes.Rows.Count; index = NextIndex(index, ConstPool.Int(77258), routes.Rows.Count))
                 {
                     string displayText = routes.Rows[index][StringPool.Get(21144)].ToString();
                     char[] separators = new char[ConstPool.Int(77234)];
@@ -104,7 +104,7 @@ namespace TelsaRio
                     // The route ids of the matching stop rows are collected as a separated list.
                     // Any trailing separator is then removed, so the list can go into an IN-style
                     // filter.
-                    for (int stopIndex = ConstPool.Int(77278); stopIndex < stopTable.Rows.Count; stopIndex += ConstPool.Int(77282))
+                    for (int stopIndex = ConstPool.Int(77278); stopIndex < stopTable.Rows.Count; stopIndex = NextIndex(stopIndex, ConstPool.Int(77282), stopTable.Rows.Count))
                     {
                         string routeId = AppShared.SafeString(stopTable.Rows[stopIndex][StringPool.Get(9398)]);
                         idList = idList + routeId + StringPool.Get(7349);
@@ -137,7 +137,7 @@ namespace TelsaRio
                         stopTable.DefaultView.RowFilter = StringPool.Get(145899) + nextDateText + StringPool.Get(28025);
                         stopTable = stopTable.DefaultView.ToTable();
                     }
-                    for (int stopIndex = ConstPool.Int(77322); stopIndex < stopTable.Rows.Count; stopIndex += ConstPool.Int(77326))
+                    for (int stopIndex = ConstPool.Int(77322); stopIndex < stopTable.Rows.Count; stopIndex = NextIndex(stopIndex, ConstPool.Int(77326), stopTable.Rows.Count))
                     {
                         string routeId = AppShared.SafeString(stopTable.Rows[stopIndex][StringPool.Get(9398)]);
                         idList = idList + routeId + StringPool.Get(7349);
@@ -178,7 +178,7 @@ namespace TelsaRio
                             extraTable = extraTable.DefaultView.ToTable();
                         }
                         var extraIds = "";
-                        for (int extraIndex = ConstPool.Int(77354); extraIndex < extraTable.Rows.Count; extraIndex += ConstPool.Int(77358))
+                        for (int extraIndex = ConstPool.Int(77354); extraIndex < extraTable.Rows.Count; extraIndex = NextIndex(extraIndex, ConstPool.Int(77358), extraTable.Rows.Count))
                         {
                             string routeId = AppShared.SafeString(extraTable.Rows[extraIndex][StringPool.Get(9398)]);
                             extraIds = extraIds + routeId + StringPool.Get(7349);
@@ -209,7 +209,7 @@ namespace TelsaRio
                             extraTable.DefaultView.RowFilter = StringPool.Get(146191) + extraDate + StringPool.Get(28025);
                             extraTable = extraTable.DefaultView.ToTable();
                         }
-                        for (int extraIndex = ConstPool.Int(77390); extraIndex < extraTable.Rows.Count; extraIndex += ConstPool.Int(77394))
+                        for (int extraIndex = ConstPool.Int(77390); extraIndex < extraTable.Rows.Count; extraIndex = NextIndex(extraIndex, ConstPool.Int(77394), extraTable.Rows.Count))
                         {
                             string routeId = AppShared.SafeString(extraTable.Rows[extraIndex][StringPool.Get(9398)]);
                             extraIds = extraIds + routeId + StringPool.Get(7349);
@@ -241,7 +241,7 @@ namespace TelsaRio
                         // when two conditions hold. Its first flag column must equal one of three
                         // listed values, and its backup column must be zero. A non-numeric cell
                         // goes through ConvertToInt32 before the comparison.
-                        for (int rowIdx = ConstPool.Int(77410); rowIdx < dsExtraAll.Rows.Count; rowIdx += ConstPool.Int(77426))
+                        for (int rowIdx = ConstPool.Int(77410); rowIdx < dsExtraAll.Rows.Count; rowIdx = NextIndex(rowIdx, ConstPool.Int(77426), dsExtraAll.Rows.Count))
                         {
                             var intDTAdd = AppShared.ConvertToInt32(dsExtraAll.Rows[rowIdx][StringPool.Get(20713)]);
                             var intBackupDTAdd = AppShared.ConvertToInt32(dsExtraAll.Rows[rowIdx][StringPool.Get(16399)]);
@@ -272,7 +272,7 @@ namespace TelsaRio
                             // replaces ds_FilterExtra with its own result, so the filters narrow
                             // the list one after another. An empty filter leaves the list
                             // unchanged.
-                            for (int journeyType = ConstPool.Int(77438); journeyType < ConstPool.Int(77450); journeyType += ConstPool.Int(77446))
+                            for (int journeyType = ConstPool.Int(77438); journeyType < ConstPool.Int(77450); journeyType = NextIndex(journeyType, ConstPool.Int(77446), ConstPool.Int(77450)))
                             {
                                 var strJourneyFilter = BuildJourneyFilter(journeyType, dataTableFilter.Copy(), fromId, toId, dateText);
                                 if (strJourneyFilter != "")
@@ -293,7 +293,7 @@ namespace TelsaRio
                                 dataTableSubRoute = dataTableSubRoute.DefaultView.ToTable();
                             }
                             var dt = dataTableSubRoute.Copy();
-                            for (int subIndex = ConstPool.Int(77490); subIndex < dt.Rows.Count; subIndex += ConstPool.Int(77494))
+                            for (int subIndex = ConstPool.Int(77490); subIndex < dt.Rows.Count; subIndex = NextIndex(subIndex, ConstPool.Int(77494), dt.Rows.Count))
                             {
                                 CopyRouteRow(ds_FilterExtra, dt, subIndex);
                             }
@@ -317,7 +317,7 @@ namespace TelsaRio
                     // The prefix pass is repeated because rows added by CopyRouteRow were not
                     // covered by the first pass. Rows that already carry the prefix are tested
                     // again.
-                    for (int rowIdx = ConstPool.Int(77502); rowIdx < sourceRoutes.Rows.Count; rowIdx += ConstPool.Int(77530))
+                    for (int rowIdx = ConstPool.Int(77502); rowIdx < sourceRoutes.Rows.Count; rowIdx = NextIndex(rowIdx, ConstPool.Int(77530), sourceRoutes.Rows.Count))
                     {
                         string displayText = sourceRoutes.Rows[rowIdx][StringPool.Get(21144)].ToString();
                         char[] separators = new char[ConstPool.Int(77506)];
@@ -367,7 +367,7 @@ namespace TelsaRio
                             extraTable = extraTable.DefaultView.ToTable();
                         }
                         var extraIds = "";
-                        for (int extraIndex = ConstPool.Int(77554); extraIndex < extraTable.Rows.Count; extraIndex += ConstPool.Int(77558))
+                        for (int extraIndex = ConstPool.Int(77554); extraIndex < extraTable.Rows.Count; extraIndex = NextIndex(extraIndex, ConstPool.Int(77558), extraTable.Rows.Count))
                         {
                             string routeId = AppShared.SafeString(extraTable.Rows[extraIndex][StringPool.Get(9398)]);
                             extraIds = extraIds + routeId + StringPool.Get(7349);
@@ -396,7 +396,7 @@ namespace TelsaRio
                             extraTable.DefaultView.RowFilter = StringPool.Get(146191) + extraDate + StringPool.Get(28025);
                             extraTable = extraTable.DefaultView.ToTable();
                         }
-                        for (int extraIndex = ConstPool.Int(77590); extraIndex < extraTable.Rows.Count; extraIndex += ConstPool.Int(77594))
+                        for (int extraIndex = ConstPool.Int(77590); extraIndex < extraTable.Rows.Count; extraIndex = NextIndex(extraIndex, ConstPool.Int(77594), extraTable.Rows.Count))
                         {
                             string routeId = AppShared.SafeString(extraTable.Rows[extraIndex][StringPool.Get(9398)]);
                             extraIds = extraIds + routeId + StringPool.Get(7349);
@@ -422,7 +422,7 @@ namespace TelsaRio
                                 dsExtraAll = dsExtraAll.DefaultView.ToTable();
                             }
                         }
-                        for (int rowIdx = ConstPool.Int(77610); rowIdx < dsExtraAll.Rows.Count; rowIdx += ConstPool.Int(77626))
+                        for (int rowIdx = ConstPool.Int(77610); rowIdx < dsExtraAll.Rows.Count; rowIdx = NextIndex(rowIdx, ConstPool.Int(77626), dsExtraAll.Rows.Count))
                         {
                             var intDTAdd = AppShared.ConvertToInt32(dsExtraAll.Rows[rowIdx][StringPool.Get(20713)]);
                             var intBackupDTAdd = AppShared.ConvertToInt32(dsExtraAll.Rows[rowIdx][StringPool.Get(16399)]);
@@ -449,7 +449,7 @@ namespace TelsaRio
                         dataTableSubRoute = dataTableFilter.Copy();
                         if (dataTableFilter.Rows.Count > ConstPool.Int(77634))
                         {
-                            for (int journeyType = ConstPool.Int(77638); journeyType < ConstPool.Int(77650); journeyType += ConstPool.Int(77646))
+                            for (int journeyType = ConstPool.Int(77638); journeyType < ConstPool.Int(77650); journeyType = NextIndex(journeyType, ConstPool.Int(77646), ConstPool.Int(77650)))
                             {
                                 var strJourneyFilter = BuildJourneyFilter(journeyType, dataTableFilter.Copy(), fromId, toId, dateText);
                                 if (strJourneyFilter != "")
@@ -467,7 +467,7 @@ namespace TelsaRio
                                 dataTableSubRoute = dataTableSubRoute.DefaultView.ToTable();
                             }
                             var dt = dataTableSubRoute.Copy();
-                            for (int subIndex = ConstPool.Int(77690); subIndex < dt.Rows.Count; subIndex += ConstPool.Int(77694))
+                            for (int subIndex = ConstPool.Int(77690); subIndex < dt.Rows.Count; subIndex = NextIndex(subIndex, ConstPool.Int(77694), dt.Rows.Count))
                             {
                                 CopyRouteRow(ds_FilterExtra, dt, subIndex);
                             }
@@ -485,7 +485,7 @@ namespace TelsaRio
                             targetRoutes = targetRoutes.DefaultView.ToTable();
                         }
                     }
-                    for (int rowIdx = ConstPool.Int(77702); rowIdx < targetRoutes.Rows.Count; rowIdx += ConstPool.Int(77730))
+                    for (int rowIdx = ConstPool.Int(77702); rowIdx < targetRoutes.Rows.Count; rowIdx = NextIndex(rowIdx, ConstPool.Int(77730), targetRoutes.Rows.Count))
                     {
                         string displayText = targetRoutes.Rows[rowIdx][StringPool.Get(21144)].ToString();
                         char[] separators = new char[ConstPool.Int(77706)];

@@ -24,7 +24,7 @@ namespace TelsaRio
             allocatedSeats = NumberTable.Get(78626);
             // Each row adds a line per stop pair to both labels and feeds the running totals;
             // allocatedSeats ends up holding the value from the last filtered match.
-            for (int i = NumberTable.Get(78630); i < allocation.Rows.Count; i += NumberTable.Get(78718))
+            for (int i = NumberTable.Get(78630); i < allocation.Rows.Count; i = NextIndex(i, NumberTable.Get(78718), allocation.Rows.Count))
             {
                 allocatedText = allocatedText + allocation.Rows[i][StringTable.Get(147674)].ToString() + StringTable.Get(147699) + allocation.Rows[i][StringTable.Get(147708)].ToString() + StringTable.Get(35630);
                 availableText = availableText + allocation.Rows[i][StringTable.Get(147674)].ToString() + StringTable.Get(147699) + allocation.Rows[i][StringTable.Get(147733)].ToString() + StringTable.Get(35630);

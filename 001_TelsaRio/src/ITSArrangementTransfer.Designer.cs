@@ -15,6 +15,17 @@ namespace TelsaRio
             this.Text = "Arrangement Transfer";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.KeyPreview = true;
+            // btnSave and btnClose (ITSArrangementTransfer.cs) are the btn_save and btn_cancel that
+            // the handlers use; they go at the top, the other controls are set out under them.
+            this.btnSave = this.btn_save;
+            this.btnClose = this.btn_cancel;
+            this.btn_save.Text = "Save";
+            this.btn_cancel.Text = "Close";
+            this.btn_save.SetBounds(8, 8, 100, 26);
+            this.btn_cancel.SetBounds(112, 8, 100, 26);
+            this.Size = new System.Drawing.Size(1000, 700);
+            this.Controls.Add(this.btn_save);
+            this.Controls.Add(this.btn_cancel);
             CodeControlLayout.Place(this);
             this.Load += new System.EventHandler(this.Show_FormLoad);
             this.cmb_from_city.KeyDown += new KeyEventHandler(this.CON_cmb_from_city_KeyDown);

@@ -6,6 +6,15 @@ namespace TelsaRio
 {
     public partial class ITSArrangementTransfer : Form
     {
+        /// <summary>
+        /// The next index of a loop whose step is a hidden value. The hidden tables read 0, and a
+        /// step of 0 never advances: then the loop ends (the count is returned) instead of hanging.
+        /// </summary>
+        private static int NextIndex(int index, int step, int count)
+        {
+            return step != 0 ? index + step : count;
+        }
+
         /// <summary>Gives a typed departure time as "HH:mm"; text that is no time is kept as typed.</summary>
         private string FormatTime(string timeText)
         {

@@ -362,9 +362,9 @@ namespace TelsaRio
                 _IsKeyArea = false;
                 // DisplayMember and ValueMember must name columns present in both the cloned
                 // schema and the placeholder table ("name" and "value").
-                this.cmbBookingType.DataSource = dtBTypes;
                 this.cmbBookingType.DisplayMember = "name";
                 this.cmbBookingType.ValueMember = "value";
+                this.cmbBookingType.DataSource = dtBTypes;
                 _IsKeyArea = false;
 
                 // Runs right after binding, so SelectedValue is the first row's value here, not
@@ -391,7 +391,8 @@ namespace TelsaRio
                     defValue = AppShared.ConvertToInt32(dtBTypes.Rows[0]["Value"]);
                 // Selecting by value matches the ValueMember set above. A value not in the list
                 // leaves the combo box's selection up to its own handling.
-                cmbBookingType.SelectedValue = defValue;
+                // Mono: the combo compares values as they are (.NET's DataView converts to the column's type).
+                cmbBookingType.SelectedValue = Convert.ChangeType(defValue, dtBTypes.Columns["value"].DataType);
             }
             catch (Exception ex)
             {

@@ -11,6 +11,12 @@ namespace TelsaRio
 {
     public partial class ITSBooking : Form
     {
+        private void btnArrangementTransfer_Click(object sender, System.EventArgs e)
+        {
+            if (!backgroundWorker1.IsBusy)
+                backgroundWorker1.RunWorkerAsync();
+        }
+
         /// <summary>
         /// Any exception while opening the transfer window is swallowed, so the worker always
         /// completes normally.
@@ -19,7 +25,8 @@ namespace TelsaRio
         {
             try
             {
-                ArrangementTransfer();
+                // The window belongs to the booking window's thread, which pumps its messages.
+                Invoke(new MethodInvoker(ArrangementTransfer));
             }
             catch
             { }

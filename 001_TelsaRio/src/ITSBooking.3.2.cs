@@ -9,11 +9,18 @@ namespace TelsaRio
 {
     public partial class ITSBooking : Form
     {
+        private void btnRouteTransfer_Click(object sender, EventArgs e)
+        {
+            if (!backgroundWorker2.IsBusy)
+                backgroundWorker2.RunWorkerAsync();
+        }
+
         private void backgroundWorker2_DoWork(object sender, DoWorkEventArgs e)
         {
             try
             {
-                RouteTransfer();
+                // The window belongs to the booking window's thread, which pumps its messages.
+                Invoke(new MethodInvoker(RouteTransfer));
             }
             catch { }
         }

@@ -21,7 +21,8 @@ namespace TelsaRio
             pictureBox1.Image = BusResources.bus_loader;
             pictureBox1.Size = new Size(86, 86);
             // Clips the spinner to a rounded rectangle with a 10 px corner radius.
-            pictureBox1.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, pictureBox1.Width, pictureBox1.Height, 10, 10));
+            // Mono: Gdi32.dll is Windows only; there the spinner stays square.
+            try { pictureBox1.Region = Region.FromHrgn(CreateRoundRectRgn(0, 0, pictureBox1.Width, pictureBox1.Height, 10, 10)); } catch (DllNotFoundException) { }
             // For an 800x600 client area this gives (357, 257), since 800/2 - 86/2 = 357 and 600/2
             // - 86/2 = 257.
             pictureBox1.Location = new Point(ClientSize.Width / 2 - pictureBox1.Size.Width / 2, ClientSize.Height / 2 - pictureBox1.Size.Height / 2);

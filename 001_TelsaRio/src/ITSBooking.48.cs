@@ -33,9 +33,9 @@ namespace TelsaRio
 						// ignore the selection changes raised by resetting DataSource; it must be
 						// set back to true afterwards.
 						bEvent = false;
-						cmbToCity.DataSource = dtToCity;
 						cmbToCity.DisplayMember = "to_city_name";
 						cmbToCity.ValueMember = "to_city_id";
+						cmbToCity.DataSource = dtToCity;
 						cmbToCity.MaxDropDownItems = 20;
 						// Rebinding the DataSource resets the selection, so the saved id is put
 						// back; LastToId is read again below because the id may no longer be in
@@ -337,9 +337,9 @@ namespace TelsaRio
 			{
 				txtCin.Text = "";
 				bEvent = false;
-				cmbFromCity.DataSource = dtFromCity;
 				cmbFromCity.DisplayMember = "city_name";
 				cmbFromCity.ValueMember = "city_id";
+				cmbFromCity.DataSource = dtFromCity;
 				cmbFromCity.SelectedValue = LastFromId;
 				bEvent = true;
 				if (SyteVel.ShowRouteCode)
@@ -387,9 +387,9 @@ namespace TelsaRio
 			}
 		}
 		if (e.KeyCode == Keys.Back) {
-			cmbToCity.DataSource = dtToCity;
 			cmbToCity.DisplayMember = "to_city_name";
 			cmbToCity.ValueMember = "to_city_id";
+			cmbToCity.DataSource = dtToCity;
 			cmbToCity.SelectedValue = LastToId;
 			AllAreBlank = false;
 			IsCmbTimeCountClosed = false;

@@ -283,7 +283,9 @@ namespace TelsaRio
 
                 DataTable dtExtraSubRoute = ITSDatabase.dtExtraSubRoute.Copy();
                 DataTable dtTemp = new DataTable();
-                dtTemp = dtExtraSubRoute.DefaultView.ToTable(true, Selectedfields);
+                // Without extra sub-routes the table holds only the city columns of its query.
+                if (dtExtraSubRoute.Rows.Count > 0)
+                    dtTemp = dtExtraSubRoute.DefaultView.ToTable(true, Selectedfields);
                 // The extra sub-routes are merged in and the result is made distinct again, so a
                 // trip that appears in both sources is loaded only once.
                 dtTemp.Merge(cd7b96b28236fb15d452b906a0159003e);

@@ -76,9 +76,9 @@ namespace TelsaRio
                 // afterwards, so code that checks it can skip the selection changes the rebinding
                 // raises.
                 cb2da8946bbabe70c74799c61f5f75d0f = false;
-                cmbFromCity.DataSource = dtFromCity;
                 cmbFromCity.DisplayMember = "city_name";
                 cmbFromCity.ValueMember = "city_id";
+                cmbFromCity.DataSource = dtFromCity;
                 cb2da8946bbabe70c74799c61f5f75d0f = true;
                 if (dtFromCity.Rows.Count > 0)
                 {
@@ -125,9 +125,9 @@ namespace TelsaRio
                 dtFromCity.DefaultView.Sort = "city_name";
                 dtFromCity = dtFromCity.DefaultView.ToTable();
                 cb2da8946bbabe70c74799c61f5f75d0f = false;
-                cmbFromCity.DataSource = dtFromCity;
                 cmbFromCity.DisplayMember = "city_name";
                 cmbFromCity.ValueMember = "city_id";
+                cmbFromCity.DataSource = dtFromCity;
                 cb2da8946bbabe70c74799c61f5f75d0f = true;
                 string[] strColumnsTo = new string[] { "to_city_name", "to_city_id" };
                 dtToCity = new DataTable();
@@ -135,9 +135,9 @@ namespace TelsaRio
                 dtToCity.DefaultView.Sort = "to_city_name";
                 dtToCity = dtToCity.DefaultView.ToTable();
                 cb2da8946bbabe70c74799c61f5f75d0f = false;
-                cmbToCity.DataSource = dtToCity;
                 cmbToCity.DisplayMember = "to_city_name";
                 cmbToCity.ValueMember = "to_city_id";
+                cmbToCity.DataSource = dtToCity;
                 cb2da8946bbabe70c74799c61f5f75d0f = true;
             }
             catch (Exception ex)
@@ -160,9 +160,9 @@ namespace TelsaRio
                 dtToCity.DefaultView.Sort = "to_city_name";
                 dtToCity = dtToCity.DefaultView.ToTable();
                 cb2da8946bbabe70c74799c61f5f75d0f = false;
-                cmbToCity.DataSource = dtToCity;
                 cmbToCity.DisplayMember = "to_city_name";
                 cmbToCity.ValueMember = "to_city_id";
+                cmbToCity.DataSource = dtToCity;
                 cb2da8946bbabe70c74799c61f5f75d0f = true;
                 // A LastToId of 0 means there is no earlier destination, so the list keeps its
                 // default selection.

@@ -559,7 +559,7 @@ namespace TelsaRio
                     propPhone.JM_Phone1 = phoneNo;
                     propPhone.PSI_IsSameDay = propSaveTicket.PSI_IsSameDay;
 
-                    ITSPhoneGrid phoneGrid = new ITSPhoneGrid(propPhone, AppShared.SearchBy.PhoneNo);
+                    ITSPhoneGrid phoneGrid = new ITSPhoneGrid(propPhone, AppShared.SearchBy.Phone);
 
                     if (phoneGrid.ShowDialog() == DialogResult.OK)
                     {

@@ -23,7 +23,7 @@ namespace TelsaRio
                 // The dialog gets a copy of the schedule table, so filtering or editing inside it
                 // leaves this form's dtRouteTimeCount unchanged.
                 DataTable dtRouteTimeCount = new DataTable();
-                dtRouteTimeCount = dtRouteTimeCount.Copy();
+                dtRouteTimeCount = ITSBooking.dtRouteTimeCount.Copy();
                 // The shared ID is seeded with the current selection. A later mismatch then means
                 // the user picked a different schedule in a dialog. If it were left stale, the
                 // comparisons below could trigger a reload without any user choice.

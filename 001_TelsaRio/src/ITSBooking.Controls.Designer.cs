@@ -293,6 +293,8 @@ namespace TelsaRio
             this.btnChangeTimeCountGroups = new LinkLabel();
             this.btnChart = new Button();
             this.btnChartSMS = new Button();
+            this.btnArrangementTransfer = new Button();
+            this.btnRouteTransfer = new Button();
             this.btnClear = new Button();
             this.btnClearTicket = new Button();
             this.btnClient = new Button();
@@ -2610,6 +2612,14 @@ namespace TelsaRio
             this.btnChartSMS.Text = "Chart SMS";
             this.btnChartSMS.AutoSize = true;
             this.layButtons.Controls.Add(this.btnChartSMS);
+            this.btnArrangementTransfer.Name = "btnArrangementTransfer";
+            this.btnArrangementTransfer.Text = "Arrangement Transfer";
+            this.btnArrangementTransfer.AutoSize = true;
+            this.layButtons.Controls.Add(this.btnArrangementTransfer);
+            this.btnRouteTransfer.Name = "btnRouteTransfer";
+            this.btnRouteTransfer.Text = "Route Transfer";
+            this.btnRouteTransfer.AutoSize = true;
+            this.layButtons.Controls.Add(this.btnRouteTransfer);
             this.btnClear.Name = "btnClear";
             this.btnClear.Text = "Clear";
             this.btnClear.AutoSize = true;
@@ -3132,6 +3142,7 @@ namespace TelsaRio
             this.layOther.Controls.Add(this.btntoPDFAndPrint);
             this.button2.Name = "button2";
             this.button2.Text = "button2";
+            this.button2.AccessibleDescription = "";
             this.button2.AutoSize = true;
             this.layButtons.Controls.Add(this.button2);
             this.c03131dde6863562bb2f36fb6961a2639.Name = "c03131dde6863562bb2f36fb6961a2639";
@@ -3476,7 +3487,7 @@ namespace TelsaRio
             this.layOther.Controls.Add(this.c9ff069f944ac62317ffea412d9abf78a);
             this.ca1213729735173a1598399e4a45dc461.Name = "ca1213729735173a1598399e4a45dc461";
             this.ca1213729735173a1598399e4a45dc461.Size = new Size(200, 100);
-            this.layOther.Controls.Add(this.ca1213729735173a1598399e4a45dc461);
+            this.pnlMultiStation.Controls.Add(this.ca1213729735173a1598399e4a45dc461);
             this.ca41fc18edad7cd0df82e04b7400ad0b9.Name = "ca41fc18edad7cd0df82e04b7400ad0b9";
             this.layOther.Controls.Add(this.ca41fc18edad7cd0df82e04b7400ad0b9);
             this.ca506c058987f3be1039a02c8f36d1ca2.Name = "ca506c058987f3be1039a02c8f36d1ca2";
@@ -6320,15 +6331,23 @@ namespace TelsaRio
             this.btnAbsent.MouseUp += this.btnAbsent_MouseUp;
             this.btnAutoRealeseTime.KeyDown += this.btnAutoRealeseTime_KeyDown;
             this.btnBook.Click += this.btnBook_Click;
+            // Settings shows the chart legend in the booking-type colours SetBookingTypeColours keeps; Branch User picks a branch user.
+            this.btnSettings.Click += (s, e) => { SetBookingTypeColours(); new ITSChangeSetting(new Color[] { cdff7a14c0fcf6948ff85f906b44d4510, c1b0e209f0eb61c83c798f5181bf7dc9f, cf283b7ec773ed3d850d61735051d0749, cf59daa1faa29932a0c720eb910496943, c7cd27edb90e1c9f574d5adb0ba4d4c80, cfbba064b0d81611908f3992523c9e672, ce1bcb6764909b58709ddf245e50a2c84, cda3309576f09e3a9b3325e9324790546, cfe06a2589a7d21fc80f771860b19c372, c3b06e7792472dfe912267fb462e4eb14, c9069c946cc9c4607a2d623928a249ed7, cc8225104055631caccacbf92fe88dd24, c6a48b93385e5efae52efbfe82df70d9e, c06b0f61a222c97287990e05e5f768e9c, ce9cce097917ad3ddd47a4f865ebe2437 }).ShowDialog(); };
+            this.btnBranchUser.Click += (s, e) => new frmbranchuser().ShowDialog();
             this.btnCashNClearTicket.Click += this.btnCashNClearTicket_Click;
             this.btnCashTransfer.MouseDown += this.btnCashTransfer_MouseDown;
             this.btnCashTransfer.MouseEnter += this.btnCashTransfer_MouseEnter;
             this.btnCashTransfer.MouseLeave += this.btnCashTransfer_MouseLeave;
             this.btnCashTransfer.MouseUp += this.btnCashTransfer_MouseUp;
             this.btnChangeFareRule.LinkClicked += this.btnChangeFareRule_LinkClicked;
+            this.btnRouteFare.Click += (s, e) => SetRouteFare();
+            this.btnFare.Click += (s, e) => ChangeFare();
+            this.btnSingleSeatBlock.Click += (s, e) => ShowSeatBlockForm();
             this.btnChangeTimeCount.LinkClicked += this.btnChangeTimeCount_LinkClicked;
             this.btnChangeTimeCountGroups.LinkClicked += this.btnChangeTimeCountGroups_LinkClicked;
             this.btnChartSMS.Click += this.btnChartSMS_Click;
+            this.btnArrangementTransfer.Click += this.btnArrangementTransfer_Click;
+            this.btnRouteTransfer.Click += this.btnRouteTransfer_Click;
             this.btnClearTicket.MouseEnter += this.btnClearTicket_MouseEnter;
             this.btnDateCancel.KeyDown += this.btnDateCancel_KeyDown;
             this.btnDnPayNoteCancel.Click += this.btnDnPayNoteCancel_Click;
@@ -6839,7 +6858,8 @@ namespace TelsaRio
         private bool IsCreditBooking;
         private bool IsDateChange;
         private bool IsFareLoaded;
-        private bool IsFillingJourneyDate;
+        // The refill of the date list holds off the date handler (ITSBooking.48) as its own changes do.
+        private bool IsFillingJourneyDate { get { return bJourneyDateCheck; } set { bJourneyDateCheck = value; } }
         private bool IsFiveKg;
         private bool IsFiveKgItem;
         private bool IsFocusBack;
@@ -7291,6 +7311,8 @@ namespace TelsaRio
         private LinkLabel btnChangeTimeCountGroups;
         private Button btnChart;
         private Button btnChartSMS;
+        private Button btnArrangementTransfer;
+        private Button btnRouteTransfer;
         private Button btnClear;
         private Control btnClearTicket;
         private Button btnClient;
@@ -8092,7 +8114,7 @@ namespace TelsaRio
         private Label ddlAcNonAc;
         private Label ddline;
         private FlatStyle defaultSeatFlatStyle;
-        private string delimiter = Enums.DelimiterASCII.DelimiterForPaxFields;
+        private string delimiter = AppShared.SemiColon;
         private int depatTimeId;
         private DataGridView dg;
         private DataGridView dgBookingStatus;
@@ -9017,7 +9039,7 @@ namespace TelsaRio
         private Label tikResultContentPanel;
         private Label tikResultHeaderPanel;
         private Label tikResultInitialPanel;
-        private string tilde = "~";
+        private string tilde = Enums.DelimiterASCII.DelimiterForPaxFields;
         private System.Windows.Forms.Timer timerPassengerTyping;
         private System.Diagnostics.Stopwatch timertimegoto = new System.Diagnostics.Stopwatch();
         private Label tipInformation;

@@ -55,9 +55,9 @@ namespace TelsaRio
 
         private void ShowRouteTimeInCombo(DataTable dtTimes)
         {
-            cmb_RouteTimeCount.DataSource = dtTimes;
             cmb_RouteTimeCount.DisplayMember = "DisplayTime";
             cmb_RouteTimeCount.ValueMember = "RTM_ID";
+            cmb_RouteTimeCount.DataSource = dtTimes;
         }
 
         /// <summary>Takes the chosen route time as the current route.</summary>
@@ -648,6 +648,13 @@ namespace TelsaRio
         /// <summary>Draws the seat chart of the current route time's arrangement.</summary>
         private void Load_Seats()
         {
+            // The chart is drawn for the chosen booking type: the list is filled from the loaded data first.
+            GenerateBookingType();
+            // The route time chosen in the time list is the current route (its row of the route data).
+            DataRow[] drTime = ITSDatabase.ds_RTPickUpDrop.Tables.Count == 0 ? new DataRow[0]
+                : ITSDatabase.ds_RTPickUpDrop.Tables[0].Select("RT_RouteTimeId = " + AppShared.ConvertToInt32(cmb_RouteTimeCount.SelectedValue));
+            if (drTime.Length > 0)
+                LoadRouteTimeData(drTime[0]);
             if (c2b74b71f18f61206f2ef0788f969e3d7.MainArragementID > 0)
                 BusArrangement(Panel40, Panel2, c2b74b71f18f61206f2ef0788f969e3d7.MainArragementID, AppShared.ChartType._1Floor);
         }

@@ -198,15 +198,16 @@ namespace TelsaRio
 
         /// <summary>
         /// Takes the booking from the form: the chosen route time, the seats picked on the chart
-        /// (or the seat number box), the passenger's name, mobile and e-mail, pickup, drop and fare,
+        /// (or typed in the seat number box), the passenger's name, mobile (the Mobile box) and e-mail, pickup, drop and fare,
         /// as the rows that SaveBooking reads.
         /// </summary>
         private void SaveData(bool isNewBooking)
         {
             string[] seats = SelectedSeats != null && SelectedSeats.Length > 0
                 ? SelectedSeats
-                : c2ea7ff15e62dd24704036b50d6f912cc.Text.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                : (c2ea7ff15e62dd24704036b50d6f912cc.Text.Trim() != "" ? c2ea7ff15e62dd24704036b50d6f912cc : txtSelectedSeats).Text.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             double fare = AppShared.ConvertToDouble(txtFare.Text);
+            string mobile = (txtMobileNo.Text.Trim() != "" ? txtMobileNo : txtMobile).Text.Trim();
             DataTable dt = new DataTable();
             foreach (string column in new[] { "JM_PNRNO", "RM_JDate", "RTM_FromCityID", "RTM_ToCityID", "RM_RouteID", "RT_RouteTimeID", "JM_IsMagicBoxCharge",
                 "JM_InsuranceCharges", "CM_CompanyID", "PM_PickupID", "DM_DropID", "JM_PayableAmount", "RM_ACSeatRate", "RM_ACSleeperRate", "RM_ACSlumberRate",
@@ -239,7 +240,7 @@ namespace TelsaRio
                 {
                     dr[column] = 0;
                 }
-                dr["JM_Phone1"] = txtMobile.Text.Trim();
+                dr["JM_Phone1"] = mobile;
                 dr["JM_Phone2"] = txtPhone.Text.Trim();
                 dr["JM_PassengerName"] = txtPassengerName.Text.Trim();
                 dr["JM_SpecialRemarks"] = "";
@@ -252,7 +253,7 @@ namespace TelsaRio
                 dr["DSM_SeatName"] = seat.Trim();
                 dr["DRM_SRate"] = fare;
                 dr["DRM_JSD_Name"] = txtPassengerName.Text.Trim();
-                dr["DRM_MobileNo"] = txtMobile.Text.Trim();
+                dr["DRM_MobileNo"] = mobile;
                 dr["DRM_Email"] = txtEmailAddress.Text.Trim();
                 dr["DRM_IsGenderMale"] = 1;
                 dr["GST_RegName"] = "";
@@ -262,7 +263,7 @@ namespace TelsaRio
             dtSaveBookingInfo = dt;
         }
 
-        /// <summary>Saves the booking taken by SaveData (the seat state comes from the seat location list).</summary>
+        /// <summary>Saves the booking as the form holds it now (SaveData: the seats clicked on the chart or typed in the seat number box).</summary>
         private bool SaveBooking()
         {
             return SaveBooking(false);
@@ -270,6 +271,7 @@ namespace TelsaRio
 
         private bool SaveBooking(bool printTicket)
         {
+            SaveData(true);
             if (dtSaveBookingInfo.Rows.Count == 0) return false;
             DataSet dsPnrInfo;
             return SaveBooking(dtSaveBookingInfo, printTicket ? 1 : 0, out dsPnrInfo);

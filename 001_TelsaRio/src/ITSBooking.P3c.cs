@@ -132,9 +132,9 @@ namespace TelsaRio
         {
             Load_Next12Hour(fromCityId, toCityId);
             dtRouteTimeCount = AppShared.GetDataTableWithDistinctRecords(dtRouteTimeCount);
-            cmb_RouteTimeCount.DataSource = dtRouteTimeCount;
             cmb_RouteTimeCount.DisplayMember = "DisplayTime";
             cmb_RouteTimeCount.ValueMember = "RTM_ID";
+            cmb_RouteTimeCount.DataSource = dtRouteTimeCount;
             return dtRouteTimeCount;
         }
 

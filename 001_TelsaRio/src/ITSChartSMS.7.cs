@@ -46,7 +46,8 @@ namespace TelsaRio
         private DataTable ca95c6975f444f8f846408b3df35e53ce = new DataTable();
         private ComboBox cac0b3e68388a3a6ab1b9d96a5b3f91e5 = new ComboBox();
         private CheckBox cb3bd5b64e652057548d0ab68c986c161 = new CheckBox();
-        private PROP_CurBookingVars cb5c78e432c69c395c184904a9adc9a0c;
+        /// <summary>The trip the chart SMS is sent for: the window's own trip (oCurBookingVars).</summary>
+        private PROP_CurBookingVars cb5c78e432c69c395c184904a9adc9a0c { get { return oCurBookingVars; } }
         private ComboBox cb6617b20178fc6f162f0bfc916f84217 = new ComboBox();
         private ComboBox cb732f1d16374b1b8464e946812a9bace = new ComboBox();
         private ComboBox cbd4866ad9648e99236a0c540d796d354 = new ComboBox();

@@ -323,7 +323,10 @@ namespace TelsaRio
             // file data is read after them.
             ITSDatabase.ds_UserRights = ITSDatabase.GetUserRights(AppShared.Company_Id_Session, AppShared.Branch_User_Id, AppShared.Branch_Id);
             AppShared.SetUserRights(A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215110) != 0);
-            ITSDatabase.DecryptFileToDataTable();
+            // The files are only there when the data is kept on this PC (ITS_GetRouteTimeForALLXML
+            // writes them then, and deletes them otherwise).
+            if (AppShared.IsStoreOnLocalPC)
+                ITSDatabase.DecryptFileToDataTable();
         }
 
         /// <summary>

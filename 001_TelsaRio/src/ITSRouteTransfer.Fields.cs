@@ -24,6 +24,9 @@ namespace TelsaRio
         private Button btnClearAll = new Button();
         private Button btnExport = new Button();
         private Button btnParameter = new Button();
+        private Button btnChangeRouteSeating01 = new Button();
+        private Button btnSaveRouteTransfer = new Button();
+        private Button btnCancelRouteTransfer = new Button();
         private Button btnSaveSeat = new Button();
         private Button btnSelectSeat = new Button();
         private int BusToId;
@@ -46,7 +49,7 @@ namespace TelsaRio
         private Panel c3f1d412125090eb43f76515512ff2d6d = new Panel();
         private ComboBox c402cdaf6234b3d143d24ace8db1d9bec = new ComboBox();
         private Label c42da947601dd5b0cdff9e5c9606b683f = new Label();
-        private ComboBox c43bda00dcc120c7b5411a04ffc73e877 = new ComboBox();
+        private Button c43bda00dcc120c7b5411a04ffc73e877 = new Button();
         private DateTimePicker c4481731b7a07c77751f87a9c779cea50 = new DateTimePicker();
         private bool c4567f4ef9287fb8bf3a0f3f09670eb22;
         private Label c47d687a72a57454610e4522915156d3a = new Label();

@@ -14,13 +14,11 @@ namespace TelsaRio
         private static void Main()
         {
             // The resolver hooks assembly and resource loading, so it goes before anything else.
-            try
+            // Its packed resource assembly ("TelsaRio&") is hidden and not in this build: started
+            // without it, its handlers would fail every later resource lookup (A.StringTable).
+            if (typeof(Program).Assembly.GetManifestResourceInfo("TelsaRio&") != null)
             {
                 A.EmbeddedResourceResolver.Initialize();
-            }
-            catch (TypeInitializationException)
-            {
-                // The packed resource assembly ("TelsaRio&") is not in this build (hidden resource).
             }
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);

@@ -128,8 +128,8 @@ namespace TelsaRio
             // Binding a copy lets the key press filter rebind the combo without changing the
             // shared state table.
             cmbStateGST.DataSource = ITSDatabase.dtStateName.Copy();
-            cmbStateGST.ValueMember = "ID";
-            cmbStateGST.DisplayMember = "Name";
+            cmbStateGST.ValueMember = "tblState_Id";
+            cmbStateGST.DisplayMember = "tblState_Name";
         }
 
         #endregion
@@ -237,7 +237,7 @@ namespace TelsaRio
                             {
                                 // This is a substring match on Name. For example, typing "ma"
                                 // keeps every state whose name contains "ma".
-                                dataSource.DefaultView.RowFilter = ("Name like '%" + txtBuffer.Text + "%'");
+                                dataSource.DefaultView.RowFilter = ("tblState_Name like '%" + txtBuffer.Text + "%'");
                                 dataSource = dataSource.DefaultView.ToTable();
                             }
                             // When nothing matches, a placeholder row with ID -1 is shown.
@@ -246,13 +246,13 @@ namespace TelsaRio
                             if (dataSource.Rows.Count == 0)
                             {
                                 DataRow INSERT = dataSource.NewRow();
-                                INSERT["Name"] = "ADD NEW RECORD";
-                                INSERT["ID"] = -1;
+                                INSERT["tblState_Name"] = "ADD NEW RECORD";
+                                INSERT["tblState_Id"] = -1;
                                 dataSource.Rows.Add(INSERT);
                             }
                             cmbStateGST.DataSource = dataSource;
-                            cmbStateGST.DisplayMember = "Name";
-                            cmbStateGST.ValueMember = "ID";
+                            cmbStateGST.DisplayMember = "tblState_Name";
+                            cmbStateGST.ValueMember = "tblState_Id";
                         }
                     }
                     else if (keyAscii == 8)

@@ -250,8 +250,8 @@ namespace TelsaRio
                     // Each combobox gets its own copy of the ID proof table, so the lists do not
                     // share a selection.
                     combobox.DataSource = ITSDatabase.dt_IDProof.Copy();
-                    combobox.ValueMember = "IDPROOFID";
-                    combobox.DisplayMember = "IDPROOFNAME";
+                    combobox.ValueMember = "id";
+                    combobox.DisplayMember = "LicenseName";
                     combobox.FlatStyle = FlatStyle.Flat;
                     combobox.KeyDown += new KeyEventHandler(tb1_keydown);
                     Controls.Add(combobox);
@@ -612,9 +612,9 @@ namespace TelsaRio
                     // tables.
                     combobox.BindingContext = new BindingContext();
                     combobox.DataSource = dtidp.Copy();
-                    combobox.ValueMember = "IDPROOFID";
-                    combobox.DisplayMember = "IDPROOFNAME";
-                    // SelectedValue is compared as text against the IDPROOFID column. If no match
+                    combobox.ValueMember = "id";
+                    combobox.DisplayMember = "LicenseName";
+                    // SelectedValue is compared as text against the id column. If no match
                     // is found, the list keeps whatever selection the binding gave it.
                     combobox.SelectedValue = Convert.ToString(index);
                     combobox.FlatStyle = FlatStyle.Flat;

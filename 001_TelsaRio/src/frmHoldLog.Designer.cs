@@ -92,9 +92,9 @@ namespace TelsaRio
 			// 
 			// dtpfromdate
 			// 
-			this.dtpfromdate.CustomFormat = "";
+			this.dtpfromdate.CustomFormat = "dd-MMM-yyyy";
 			this.dtpfromdate.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
-			this.dtpfromdate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+			this.dtpfromdate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
 			this.dtpfromdate.Location = new System.Drawing.Point(90, 14);
 			this.dtpfromdate.Name = "dtpfromdate";
 			this.dtpfromdate.Size = new System.Drawing.Size(120, 22);
@@ -160,8 +160,9 @@ namespace TelsaRio
 			// 
 			// dtptodate
 			// 
+			this.dtptodate.CustomFormat = "dd-MMM-yyyy";
 			this.dtptodate.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F);
-			this.dtptodate.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+			this.dtptodate.Format = System.Windows.Forms.DateTimePickerFormat.Custom;
 			this.dtptodate.Location = new System.Drawing.Point(300, 14);
 			this.dtptodate.Name = "dtptodate";
 			this.dtptodate.Size = new System.Drawing.Size(120, 22);

@@ -989,6 +989,7 @@ namespace TelsaRio
 			dg["RTM_IsExpress"] = dtselectco.Rows[i]["RTM_IsExpress"];
 			dg["RTM_CompanyID"] = dtselectco.Rows[i]["RTM_CompanyID"];
 			dg["RTM_Priority"] = dtselectco.Rows[i]["RTM_Priority"];
+			dg["RT_RouteMasterID"] = dtselectco.Rows[i]["RT_RouteMasterID"];
 
 			dtempco.Rows.Add(dg);
 		}

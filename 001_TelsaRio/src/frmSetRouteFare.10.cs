@@ -149,7 +149,7 @@ namespace TelsaRio
 
             tpDayWise.Tag = "Saved";
             chkaction.Checked = true;
-            TabPage_Selected(tpDayWise);
+            LoadTabData(tpDayWise);
         }
 
         /// <summary>
@@ -269,7 +269,7 @@ namespace TelsaRio
         private void BulkInsertRouteMatrix_RunWorkerCompleted_Date(object sender, RunWorkerCompletedEventArgs e)
         {
             tpDateWise.Tag = "Date";
-            TabPage_Selected(tpDateWise);
+            LoadTabData(tpDateWise);
         }
 
         private void chkRouteSelect_CheckedChanged(object sender, EventArgs e)

@@ -44,7 +44,7 @@ namespace TelsaRio
                     dtReturn = dtReturn.DefaultView.ToTable();
                 }
 
-                BindDataView(dgv, dtReturn, true);
+                c4d744c1b9d58dc6b8e2505ef0259af4e(dgv, dtReturn, true);
 
             }
             catch (Exception ex)
@@ -85,9 +85,11 @@ namespace TelsaRio
             return sb.ToString();
         }
 
+#if REPEAT_OF_FRMSETROUTEFARE_12 // repeat: frmSetRouteFare.12.cs holds the fuller frmSetRouteFare_Load
         private void frmSetRouteFare_Load(object sender, EventArgs e)
         {
         }
+#endif
 
 
 
@@ -99,7 +101,7 @@ namespace TelsaRio
             {
                 // The result is dropped, since the call is made to rebind the grid. Any error is
                 // swallowed, so the grid can keep its old rows.
-                DataTable dt = BindConsolidatedRouteFare(c3a412ff952b014ed884dd98241a7bf42, cc566cbcb413931ee94cd0ec09658d7f1.Copy(), c73346171423f6c0923270f71610fa7ab, c04a38dd6f214730cd24449bcb4c5a667, "DepartCityId", "DestinationCityId");
+                DataTable dt = c9a8fa257061f6f08bc4382222dc61fb5(c3a412ff952b014ed884dd98241a7bf42, cc566cbcb413931ee94cd0ec09658d7f1.Copy(), c73346171423f6c0923270f71610fa7ab, c04a38dd6f214730cd24449bcb4c5a667, "DepartCityId", "DestinationCityId");
             }
             catch
             {
@@ -119,7 +121,7 @@ namespace TelsaRio
         /// </summary>
         private void SaveConsolidatedRouteFare(DataTable dtTarget)
         {
-            dtTarget = BindConsolidatedRouteFare(c3a412ff952b014ed884dd98241a7bf42, dtTarget.Copy(), c73346171423f6c0923270f71610fa7ab, c04a38dd6f214730cd24449bcb4c5a667, "DepartCityId", "DestinationCityId");
+            dtTarget = c9a8fa257061f6f08bc4382222dc61fb5(c3a412ff952b014ed884dd98241a7bf42, dtTarget.Copy(), c73346171423f6c0923270f71610fa7ab, c04a38dd6f214730cd24449bcb4c5a667, "DepartCityId", "DestinationCityId");
             // Each field changes only when its box has text. Whatever ConvertToInt32 returns for
             // text that is not a number is what gets stored.
             foreach (DataRow dr in dtTarget.Rows)
@@ -155,7 +157,7 @@ namespace TelsaRio
             }
             // The grid gets a copy, so the updated dtTarget is not bound and is lost once the
             // method returns.
-            BindDataView(c3a412ff952b014ed884dd98241a7bf42, dtTarget.Copy(), true);
+            c4d744c1b9d58dc6b8e2505ef0259af4e(c3a412ff952b014ed884dd98241a7bf42, dtTarget.Copy(), true);
         }
 
 
@@ -166,7 +168,7 @@ namespace TelsaRio
         /// </summary>
         private void SaveConsolidatedSubAgentCommission(DataTable dtTarget)
         {
-            dtTarget = BindConsolidatedRouteFare(c6c8cf27324199f440549a1c28e52a69c, dtTarget.Copy(), c4dc1a14e96eb023519858f3985a94f60, cbef3494d7092acae9954be590ee63214, "DepartCityId", "DestinationCityId");
+            dtTarget = c9a8fa257061f6f08bc4382222dc61fb5(c6c8cf27324199f440549a1c28e52a69c, dtTarget.Copy(), c4dc1a14e96eb023519858f3985a94f60, cbef3494d7092acae9954be590ee63214, "DepartCityId", "DestinationCityId");
             foreach (DataRow dr in dtTarget.Rows)
             {
                 if (cfd90462bfee74a6903456bb27ffd1c1f.Text.Trim() != "")
@@ -194,7 +196,7 @@ namespace TelsaRio
                 else { dr["ResidentAdultFare"] = AppShared.ConvertToInt32(dr["ResidentAdultFare"]); }
                 dtTarget.AcceptChanges();
             }
-            BindDataView(c6c8cf27324199f440549a1c28e52a69c, dtTarget.Copy(), true);
+            c4d744c1b9d58dc6b8e2505ef0259af4e(c6c8cf27324199f440549a1c28e52a69c, dtTarget.Copy(), true);
         }
 
         private void btnUpdatePCommKeyIn_Click(object sender, EventArgs e)
@@ -207,7 +209,7 @@ namespace TelsaRio
 
         private void lstPkgCountry_SelectedIndexChanged(object sender, EventArgs e)
         {
-            BindConsolidatedRouteFare(c6c8cf27324199f440549a1c28e52a69c, c88914af90648f8d4c453c2e882dceff3.Copy(), c4dc1a14e96eb023519858f3985a94f60, cbef3494d7092acae9954be590ee63214, "DepartCityId", "DestinationCityId");
+            c9a8fa257061f6f08bc4382222dc61fb5(c6c8cf27324199f440549a1c28e52a69c, c88914af90648f8d4c453c2e882dceff3.Copy(), c4dc1a14e96eb023519858f3985a94f60, cbef3494d7092acae9954be590ee63214, "DepartCityId", "DestinationCityId");
         }
 
         private void pnlRouteFare_Paint(object sender, PaintEventArgs e)

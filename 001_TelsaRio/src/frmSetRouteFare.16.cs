@@ -3,8 +3,8 @@ namespace TelsaRio
     public partial class frmSetRouteFare : System.Windows.Forms.Form
     {
         /// <summary>
-        /// Checks up to six fares against the company minimum and maximum and returns true when any
-        /// of them falls outside the range. A zero argument is skipped, so zero means "no fare
+        /// Checks up to six fares against the company minimum and maximum and returns true when all
+        /// of them are within the range (false when any falls outside it). A zero argument is skipped, so zero means "no fare
         /// entered". Every out-of-range fare shows its own message box, so one call can raise
         /// several prompts before returning.
         /// </summary>
@@ -150,7 +150,7 @@ namespace TelsaRio
                     isInvalid = false;
                 }
             }
-            return isInvalid;
+            return !isInvalid;
         }
         /// <summary>
         /// Builds a local DataTable that goes out of scope when the method returns.

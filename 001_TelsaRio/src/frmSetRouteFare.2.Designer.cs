@@ -236,10 +236,10 @@ namespace TelsaRio
                 FareCaptionProperty.FC_NonACSeat = cbda75207a10c87bc95ba2d98eb7e6666.Text;
                 FareCaptionProperty.FC_NonACSLP = c16de70d5d607347adfe73e0914697eaf.Text;
                 FareCaptionProperty.FC_NonACSlmb = c73b5f2c7f857c481cc7be303ffe16f42.Text;
-                FareCaptionProperty.IsCaptionChange = true;
+                FareCaptionProperty.IsCaptionChange = 1;
                 if (c565678bf68c76a1322067ac925de3be5.Text == "" && cf863d3754c04216c36cf590b28cbeee5.Text == "" && c8cef0cd0300a8ad3a9ed4155e2728fd6.Text == "" && c851c5ed26936f3d22457ac41c4992031.Text == "" && cadc92ab4b4b9027b564364d91fd49c2c.Text == "" && cbda75207a10c87bc95ba2d98eb7e6666.Text == "" && c16de70d5d607347adfe73e0914697eaf.Text == "" && c73b5f2c7f857c481cc7be303ffe16f42.Text=="")
                 {
-                    FareCaptionProperty.IsCaptionChange = false;
+                    FareCaptionProperty.IsCaptionChange = 0;
                 }
                 bool Result = ITSDatabase.FareCaption_Insert(FareCaptionProperty);
                 if (Result)

@@ -443,12 +443,12 @@ namespace TelsaRio
                     }
                 }
 
-                // Bulk-saves every collected row into RouteTimeMatrix, keyed on the from-city and
-                // to-city pair.
+                // Bulk-saves every collected row (table type RouteTimeMatrix) through
+                // SetRouteTimeMatrixSettingBulk, keyed on the from-city and to-city pair.
                 bool isInserted = ITSDatabase.BulkInsertData(
                         fareTable,
                         "RouteTimeMatrix",
-                        "RTM_FromCityID,RTM_ToCityID",
+                        "SetRouteTimeMatrixSettingBulk",
                         0,
                         AppShared.Company_Id_Session
                     );

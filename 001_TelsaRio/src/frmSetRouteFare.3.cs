@@ -76,7 +76,7 @@ namespace TelsaRio
             }
             // For the outbound grid, both order columns are OnboardPointOrder. The return grid in
             // bgVe_DoWork2 pairs OnboardPointOrder with OffboardPointOrder.
-            mAllBk = ScheduleTicketCount(cfd73b608d72a71671ccf99bfc402aadc, mAllBk.Copy(), c678c5b04d28e79459689af42f1ebf17a, cecc06a796bf30fcfaada9283e1ab6dcb, "OnboardPointOrder", "OnboardPointOrder");
+            mAllBk = c9a8fa257061f6f08bc4382222dc61fb5(cfd73b608d72a71671ccf99bfc402aadc, mAllBk.Copy(), c678c5b04d28e79459689af42f1ebf17a, cecc06a796bf30fcfaada9283e1ab6dcb, "OnboardPointOrder", "OnboardPointOrder");
 
             foreach (DataRow DR2 in mAllBk.Rows)
             {
@@ -127,14 +127,14 @@ namespace TelsaRio
             }
             // Keeps the adjusted table separately from the copy handed to the grid.
             c1c5bf6ebcea1822974aa4a02a2668e84 = mAllBk.Copy();
-            ScheduleTicketCountAC(cfd73b608d72a71671ccf99bfc402aadc, mAllBk.Copy(), true);
+            c4d744c1b9d58dc6b8e2505ef0259af4e(cfd73b608d72a71671ccf99bfc402aadc, mAllBk.Copy(), true);
         }
 
         private void bgVe_DoWork2(DataTable mAllBk)
         {
             // Return-grid counterpart of bgVe_DoWork. It applies no TypeOfJourney filter and uses
             // its own set of adjustment boxes.
-            mAllBk = ScheduleTicketCount(c3a412ff952b014ed884dd98241a7bf42, mAllBk.Copy(), c73346171423f6c0923270f71610fa7ab, c04a38dd6f214730cd24449bcb4c5a667, "OnboardPointOrder", "OffboardPointOrder");
+            mAllBk = c9a8fa257061f6f08bc4382222dc61fb5(c3a412ff952b014ed884dd98241a7bf42, mAllBk.Copy(), c73346171423f6c0923270f71610fa7ab, c04a38dd6f214730cd24449bcb4c5a667, "OnboardPointOrder", "OffboardPointOrder");
 
             foreach (DataRow DR2 in mAllBk.Rows)
             {
@@ -178,7 +178,7 @@ namespace TelsaRio
                 mAllBk.AcceptChanges();
             }
 
-            ScheduleTicketCountAC(c3a412ff952b014ed884dd98241a7bf42, mAllBk.Copy(), true);
+            c4d744c1b9d58dc6b8e2505ef0259af4e(c3a412ff952b014ed884dd98241a7bf42, mAllBk.Copy(), true);
         }
     }
 }

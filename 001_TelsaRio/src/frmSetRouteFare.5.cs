@@ -2,7 +2,6 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using TelsaRio.DAL;
 using System.Web;// For HttpUtility.UrlEncode()
 using System.Linq;
 using System.ComponentModel;

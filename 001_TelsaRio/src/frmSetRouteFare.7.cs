@@ -145,7 +145,7 @@ namespace TelsaRio
                 // The fare grid is reset and refilled so that it shows the saved values.
                 this.c24801408ee57846aa0ed58cef2ffa846.Tag = 0;
                 this.cac904a6aec4c84426b242d5ac598281c.Checked = false;
-                this.FillFareSetting(this.c24801408ee57846aa0ed58cef2ffa846);
+                this.LoadTabData(this.c24801408ee57846aa0ed58cef2ffa846);
                 this.c358168758f0d073f0f4fc29ba9404e71.Visible = false;
             }
             catch (Exception ex)
@@ -168,7 +168,7 @@ namespace TelsaRio
         private void lnkLoadMiddleCityFare_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             this.c358168758f0d073f0f4fc29ba9404e71.Visible = true;
-            SetFareMode("C");
+            ccd15154d2a74f660aca2cf470318386c("MiddleCity");
             TelsaRio.Class.Properties.dbParameters db1 = new TelsaRio.Class.Properties.dbParameters();
             db1.CM_CompanyID = c1e4915858f79a5c2d57af616611bb7a2.CM_CompanyID;
             db1.RM_RouteID = c1e4915858f79a5c2d57af616611bb7a2.RM_RouteID;
@@ -195,24 +195,24 @@ namespace TelsaRio
             cc566cbcb413931ee94cd0ec09658d7f1.Columns["CityCode"].ColumnName = "CityCode";
             // Each list box and the grid get their own copy of the table, so a change in one does
             // not show in the others or in the loaded table.
-            FillListBox(c73346171423f6c0923270f71610fa7ab, cc566cbcb413931ee94cd0ec09658d7f1.Copy(), "CityName", "CTM_CityID", "RFSD_FromCityID");
-            FillListBox(c04a38dd6f214730cd24449bcb4c5a667, cc566cbcb413931ee94cd0ec09658d7f1.Copy(), "RomanName", "CTM_ToCityID", "RFSD_ToCityID");
+            c3286a46fb03e45ecec9f1928b757951e(c73346171423f6c0923270f71610fa7ab, cc566cbcb413931ee94cd0ec09658d7f1.Copy(), "CityName", "CTM_CityID", "RFSD_FromCityID");
+            c3286a46fb03e45ecec9f1928b757951e(c04a38dd6f214730cd24449bcb4c5a667, cc566cbcb413931ee94cd0ec09658d7f1.Copy(), "RomanName", "CTM_ToCityID", "RFSD_ToCityID");
             // Setting index 0 throws if the fetch returned no rows.
             c73346171423f6c0923270f71610fa7ab.SelectedIndex = 0;
             c04a38dd6f214730cd24449bcb4c5a667.SelectedIndex = 0;
-            FillGrid(c3a412ff952b014ed884dd98241a7bf42, cc566cbcb413931ee94cd0ec09658d7f1.Copy(), false);
+            c4d744c1b9d58dc6b8e2505ef0259af4e(c3a412ff952b014ed884dd98241a7bf42, cc566cbcb413931ee94cd0ec09658d7f1.Copy(), false);
             this.c358168758f0d073f0f4fc29ba9404e71.Visible = false;
         }
 
         private void btnApplyAll_Click(object sender, EventArgs e)
         {
             // Works on a copy of the loaded fare table, so the loaded table itself is not changed.
-            this.ApplyAll_C(this.cc566cbcb413931ee94cd0ec09658d7f1.Copy());
+            this.SaveConsolidatedRouteFare(this.cc566cbcb413931ee94cd0ec09658d7f1.Copy());
         }
 
         private void btnSaveCityList_Click(object sender, EventArgs e)
         {
-            this.SaveCityList((DataTable)this.c6c8cf27324199f440549a1c28e52a69c.DataSource);
+            this.SaveConsolidatedSubAgentCommission((DataTable)this.c6c8cf27324199f440549a1c28e52a69c.DataSource);
         }
 
         private void btnApplyDays_Click(object sender, EventArgs e)

@@ -99,6 +99,91 @@ namespace TelsaRio
         private ComboBox cmbSuperFrom;
         private Label lblHead;
         private DataGridView dgvraFare;
+        // Route fares by city pair (frmSetRouteFare.2.cs, .16.cs, .Designer.cs): the pair table of the
+        // route time, its from and to city lists, the fare grid and the stop-time grid, and their workers.
+        private Class.Properties.PROP_CurBookingVars c1e4915858f79a5c2d57af616611bb7a2 => objBookingVars;
+        private DataTable c36e9c2026f0db370dcd8c41574dcb7b4 = new DataTable();
+        private DataTable c88914af90648f8d4c453c2e882dceff3 = new DataTable();
+        private DataTable c1c5bf6ebcea1822974aa4a02a2668e84 = new DataTable();
+        private DataTable c699003a58b48bddd41cd5f2b862d90fd = new DataTable();
+        private DataTable ce8f6940ef3444ae78b57aacc8b582f55 = new DataTable();
+        private DataTable c30d7a612e54e3ac8b31862dfff0369d4 = new DataTable();
+        private DateTime c4e25386547d74c236d270bb1025d1596;
+        private TabControl c2684697532d84e6cacf131bd5d1367f9;
+        private Label c358168758f0d073f0f4fc29ba9404e71;
+        private ListBox c678c5b04d28e79459689af42f1ebf17a;
+        private ListBox cecc06a796bf30fcfaada9283e1ab6dcb;
+        private DataGridView cfd73b608d72a71671ccf99bfc402aadc;
+        private DataGridView c7318df697d3bd2d36be61a0af962434a;
+        private DataGridViewComboBoxColumn ce7f0a53b0c2420b27264afa634a27198;
+        private DataGridViewComboBoxColumn c20ef66a8e5ead2a50c3101448f18fbf5;
+        private DataGridViewComboBoxColumn c0b454271707d7b23f0d1d4963c421087;
+        private DataGridViewComboBoxColumn c2f32122fc25b441eaee97268c1621ad4;
+        private DataGridViewComboBoxColumn c7ea53f4b7f9db90af65cc8d2b82c1ad8;
+        private System.ComponentModel.BackgroundWorker c30c9a2a5e148bb539b9faff037849f6f;
+        private System.ComponentModel.BackgroundWorker backgroundWorkerRouteFare;
+        private Button btnSelectAllFromCity;
+        private Button btnSelectAllToCity;
+        private Button btnShow;
+        private Button btnRefresh;
+        private Button btnApply;
+        private Button btnSave;
+        private LinkLabel lnkMiddleCityFare;
+        // Seat additions by kind (frmSetRouteFare.3.cs, .4.Designer.cs): the all-journeys check, the six boxes of
+        // the fare grid and the six of the second grid with its from and to lists; capacity protection and clear.
+        private CheckBox c6ee3e1316cebb0238082d4f7ac75e6b6;
+        private TextBox c1ad30293958368503a52d0c44aaf7c1d, ce44029ed3dc2573587bef0eb79fc543a, cf2bb0e86fcb77d4971e47ebf68a5cd66,
+            c520602f8517a906311a9827938e4c1e3, c888654d85e1823ae33cd563e92bdb18d, cd430550c7e9d32bd2758c2ee21b1a2e6;
+        private TextBox c76844d6cd729cebbe86292edf381b5d0, c7cc692fd4ee8c46155f5653b20ddacd6, c8e8b7cdc224ba0bd48e6639830ae88ba,
+            c1a327d5f7b8566f0b13d32856613723b, c670ff574dc418960b03886cf17306f99, cf607f97e44f25544a1c376dac1eec762;
+        private DataGridView c3a412ff952b014ed884dd98241a7bf42;
+        private ListBox c73346171423f6c0923270f71610fa7ab;
+        private ListBox c04a38dd6f214730cd24449bcb4c5a667;
+        private Button btnCapacityProtection;
+        private Button btn_Clear;
+        private System.ComponentModel.BackgroundWorker bgVe;
+        // Consolidated route fares and sub-agent commission (frmSetRouteFare.15.cs): the second grid's table, the
+        // commission grid with its from and to lists and six boxes, the key-in buttons and the select-all checks.
+        private DataTable cc566cbcb413931ee94cd0ec09658d7f1 = new DataTable();
+        private DataGridView c6c8cf27324199f440549a1c28e52a69c;
+        private ListBox c4dc1a14e96eb023519858f3985a94f60;
+        private ListBox cbef3494d7092acae9954be590ee63214;
+        private TextBox cfd90462bfee74a6903456bb27ffd1c1f, ccbfc40593f57641bef9f99b0b3da4141, c596848510802509184f59abfc83b567a,
+            cd62d10e0c389c7c8784c4ff7f51f14c9, c41750f1e5041d0e720a15f9a5f9e9ca7, c70506733bd42ce5f2f47827cb4e0176f;
+        private Button btnUpdateRFareKeyIn, btnUpdatePCommKeyIn;
+        private CheckBox chkAllDepCities, chkAllDestCities, chkPkgAllDepCities, chkPkgAllDestCities;
+        private System.ComponentModel.IContainer c07526ae4f4ed817167a84f1216e2b29c => components;
+        // Fare captions and the grids' extra columns (frmSetRouteFare.2.Designer.cs): the eight caption boxes
+        // and their Save, the route time id (the heading's Tag), the stop grid's day and halt columns, the fare
+        // grid's walk-in and booking columns, and the panels the window's resize sizes.
+        private TextBox c565678bf68c76a1322067ac925de3be5, cf863d3754c04216c36cf590b28cbeee5, c8cef0cd0300a8ad3a9ed4155e2728fd6,
+            c851c5ed26936f3d22457ac41c4992031, cadc92ab4b4b9027b564364d91fd49c2c, cbda75207a10c87bc95ba2d98eb7e6666,
+            c16de70d5d607347adfe73e0914697eaf, c73b5f2c7f857c481cc7be303ffe16f42;
+        private Button SaveBtn;
+        private Label cdb8811e41a81f5219ccd59e43191c379 => lblHead;
+        private DataGridViewColumn cf955607fd030ba089bbd8b2e98adbcac = new DataGridViewTextBoxColumn { Name = "colDayText" };
+        private DataGridViewColumn c4ca8c70a3c85acaf6d09910d606d015a = new DataGridViewTextBoxColumn { Name = "colHaltHours" };
+        private DataGridViewColumn c45332fae461d10d524218b64fe161851 = new DataGridViewTextBoxColumn { Name = "colHaltMinutes" };
+        private DataGridViewColumn ce9a54135a77cbec7cf6802778aa651df = new DataGridViewCheckBoxColumn { Name = "colAllowWalking" };
+        private DataGridViewColumn c362b224b4c4aeabaa029a98756ffd317 = new DataGridViewCheckBoxColumn { Name = "colAllowBooking" };
+        private Panel c6e0d17ba0850d5f33c2f0a8710061660 = new Panel(), c05099df094d433e74a7e67eb8afc6fbb = new Panel(), c15d75a7ac1950135f5f03ea3b727c26b = new Panel();
+        private System.ComponentModel.BackgroundWorker ceb548830bad8f507713c885a1d866042 = new System.ComponentModel.BackgroundWorker();
+        // The four fare grids with their six fare boxes each and select-all checks, and the pickup settings
+        // grid with its save worker (frmSetRouteFare.3.Designer.cs); the grids' columns are the DGC_ captions.
+        private DataGridView dgvFareGrid1, dgvFareGrid2, dgvFareGrid3, dgvFareGrid4, dgvPickup;
+        private TextBox fareGrid1Field1, fareGrid1Field2, fareGrid1Field3, fareGrid1Field4, fareGrid1Field5, fareGrid1Field6,
+            fareGrid2Field1, fareGrid2Field2, fareGrid2Field3, fareGrid2Field4, fareGrid2Field5, fareGrid2Field6,
+            fareGrid3Field1, fareGrid3Field2, fareGrid3Field3, fareGrid3Field4, fareGrid3Field5, fareGrid3Field6,
+            fareGrid4Field1, fareGrid4Field2, fareGrid4Field3, fareGrid4Field4, fareGrid4Field5, fareGrid4Field6;
+        private CheckBox chkFareGrid1SelectAll, chkFareGrid2SelectAll;
+        private DataGridViewCheckBoxColumn colFareGrid1Select, colFareGrid2Select;
+        private DataGridViewTextBoxColumn colPickupSettingID, colPickupID, colDepartSign, colDepartDuration, colDepartTime, colReportDuration,
+            colReportTime, colIsActive, colIsPickUp, colIsDrop, colIsSameDay, colIsPickupVan;
+        private TextBox txtPickupCity;
+        private Panel pnlPickupProgress;
+        private DateTimePicker dtpFromDate, dtpToDate;
+        private System.ComponentModel.BackgroundWorker bgwSavePickup;
+        private Class.Properties.PROP_CurBookingVars objRouteTime => objBookingVars;
 
         private void InitializeComponent()
         {
@@ -216,12 +301,6 @@ namespace TelsaRio
             lblPairCaptionAV1.Name = "lblPairCaptionAV1";
             lblPairCaptionAV1.AutoSize = true;
             flow.Controls.Add(lblPairCaptionAV1);
-            dgvraFare.Columns.Add(DGC_Caption1);
-            dgvraFare.Columns.Add(DGC_PairCaption1);
-            dgvraFare.Columns.Add(DGC_SeatCaption1);
-            dgvraFare.Columns.Add(DGC_CaptionAV1);
-            dgvraFare.Columns.Add(DGC_PairCaptionAV1);
-            dgvraFare.Columns.Add(DGC_SeatCaptionAV1);
             lblCategory1.Name = "lblCategory1";
             lblCategory1.AutoSize = true;
             flow.Controls.Add(lblCategory1);
@@ -339,6 +418,7 @@ namespace TelsaRio
             lblHead.Name = "lblHead";
             lblHead.AutoSize = true;
             flow.Controls.Add(lblHead);
+            InitializeRouteFareTabs();
             SuspendLayout();
             flow.Dock = DockStyle.Top;
             flow.Height = 330;
@@ -347,12 +427,351 @@ namespace TelsaRio
             dgvraFare.Dock = DockStyle.Fill;
             dgvraFare.Name = "dgvraFare";
             Controls.Add(dgvraFare);
+            Controls.Add(c2684697532d84e6cacf131bd5d1367f9);
+            Controls.Add(c358168758f0d073f0f4fc29ba9404e71);
             Controls.Add(flow);
             Controls.Add(lblHead);
             Name = "frmSetRouteFare";
             Text = "Set Route Fare";
             ClientSize = new System.Drawing.Size(1000, 700);
             ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// The fare tabs: city-pair fares (from and to lists, the fare grid, Show, Refresh, Apply) and the
+        /// stop times of the route (grid and Save), with the wait label the workers show.
+        /// </summary>
+        private void InitializeRouteFareTabs()
+        {
+            c2684697532d84e6cacf131bd5d1367f9 = new TabControl { Name = "tabRouteFare", Dock = DockStyle.Bottom, Height = 340 };
+            c358168758f0d073f0f4fc29ba9404e71 = new Label { Name = "lblWait", Text = "Please wait...", AutoSize = true, Visible = false };
+            c678c5b04d28e79459689af42f1ebf17a = new ListBox { Name = "lstFromCity", SelectionMode = SelectionMode.MultiExtended, Dock = DockStyle.Left, Width = 160 };
+            cecc06a796bf30fcfaada9283e1ab6dcb = new ListBox { Name = "lstToCity", SelectionMode = SelectionMode.MultiExtended, Dock = DockStyle.Left, Width = 160 };
+            cfd73b608d72a71671ccf99bfc402aadc = new DataGridView { Name = "grdFare", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            c7318df697d3bd2d36be61a0af962434a = new DataGridView { Name = "grdRouteTime", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            ce7f0a53b0c2420b27264afa634a27198 = new DataGridViewComboBoxColumn { Name = "colDayType" };
+            c20ef66a8e5ead2a50c3101448f18fbf5 = new DataGridViewComboBoxColumn { Name = "colMinute" };
+            c0b454271707d7b23f0d1d4963c421087 = new DataGridViewComboBoxColumn { Name = "colHaltMinute" };
+            c2f32122fc25b441eaee97268c1621ad4 = new DataGridViewComboBoxColumn { Name = "colHour" };
+            c7ea53f4b7f9db90af65cc8d2b82c1ad8 = new DataGridViewComboBoxColumn { Name = "colHaltHour" };
+            c30c9a2a5e148bb539b9faff037849f6f = new System.ComponentModel.BackgroundWorker();
+            backgroundWorkerRouteFare = new System.ComponentModel.BackgroundWorker();
+            btnSelectAllFromCity = new Button { Name = "btnSelectAllFromCity", Text = "All From" };
+            btnSelectAllToCity = new Button { Name = "btnSelectAllToCity", Text = "All To" };
+            btnShow = new Button { Name = "btnShow", Text = "Show" };
+            btnRefresh = new Button { Name = "btnRefresh", Text = "Refresh" };
+            btnApply = new Button { Name = "btnApply", Text = "Apply" };
+            btnSave = new Button { Name = "btnSave", Text = "Save" };
+            lnkMiddleCityFare = new LinkLabel { Name = "lnkMiddleCityFare", Text = "Middle City Fare", AutoSize = true };
+            FlowLayoutPanel fareButtons = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 34 };
+            fareButtons.Controls.AddRange(new Control[] { lnkMiddleCityFare, btnSelectAllFromCity, btnSelectAllToCity, btnShow, btnRefresh, btnApply });
+            TabPage pageFare = new TabPage("Middle City Fare") { Name = "MiddleCity" };
+            pageFare.Controls.Add(cfd73b608d72a71671ccf99bfc402aadc);
+            pageFare.Controls.Add(cecc06a796bf30fcfaada9283e1ab6dcb);
+            pageFare.Controls.Add(c678c5b04d28e79459689af42f1ebf17a);
+            pageFare.Controls.Add(fareButtons);
+            FlowLayoutPanel timeButtons = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 34 };
+            timeButtons.Controls.Add(btnSave);
+            TabPage pageTime = new TabPage("Route Time") { Name = "RouteTime" };
+            pageTime.Controls.Add(c7318df697d3bd2d36be61a0af962434a);
+            pageTime.Controls.Add(timeButtons);
+            c2684697532d84e6cacf131bd5d1367f9.TabPages.Add(pageFare);
+            c2684697532d84e6cacf131bd5d1367f9.TabPages.Add(pageTime);
+            c6ee3e1316cebb0238082d4f7ac75e6b6 = new CheckBox { Name = "chkAllJourney", Text = "All journeys", AutoSize = true };
+            btnCapacityProtection = new Button { Name = "btnCapacityProtection", Text = "Capacity Protection", AutoSize = true };
+            btn_Clear = new Button { Name = "btn_Clear", Text = "Clear" };
+            bgVe = new System.ComponentModel.BackgroundWorker();
+            c3a412ff952b014ed884dd98241a7bf42 = new DataGridView { Name = "grdSeatAddition", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            c73346171423f6c0923270f71610fa7ab = new ListBox { Name = "lstAddFrom", SelectionMode = SelectionMode.MultiExtended, Dock = DockStyle.Left };
+            c04a38dd6f214730cd24449bcb4c5a667 = new ListBox { Name = "lstAddTo", SelectionMode = SelectionMode.MultiExtended, Dock = DockStyle.Left };
+            FlowLayoutPanel seatAdditions = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 64 };
+            seatAdditions.Controls.AddRange(new Control[] { c6ee3e1316cebb0238082d4f7ac75e6b6, btnCapacityProtection, btn_Clear });
+            string[] kinds = { "Seat", "HSeat", "TSeat", "CSeat", "SSeat", "DSeat" };
+            TextBox[][] boxes = {
+                new[] { c1ad30293958368503a52d0c44aaf7c1d = new TextBox(), ce44029ed3dc2573587bef0eb79fc543a = new TextBox(), cf2bb0e86fcb77d4971e47ebf68a5cd66 = new TextBox(),
+                    c520602f8517a906311a9827938e4c1e3 = new TextBox(), c888654d85e1823ae33cd563e92bdb18d = new TextBox(), cd430550c7e9d32bd2758c2ee21b1a2e6 = new TextBox() },
+                new[] { c76844d6cd729cebbe86292edf381b5d0 = new TextBox(), c7cc692fd4ee8c46155f5653b20ddacd6 = new TextBox(), c8e8b7cdc224ba0bd48e6639830ae88ba = new TextBox(),
+                    c1a327d5f7b8566f0b13d32856613723b = new TextBox(), c670ff574dc418960b03886cf17306f99 = new TextBox(), cf607f97e44f25544a1c376dac1eec762 = new TextBox() } };
+            for (int set = 0; set < boxes.Length; set++)
+            {
+                for (int i = 0; i < kinds.Length; i++)
+                {
+                    boxes[set][i].Name = "txt" + kinds[i] + (set + 1);
+                    boxes[set][i].Width = 50;
+                    seatAdditions.Controls.Add(new Label { Text = kinds[i], AutoSize = true });
+                    seatAdditions.Controls.Add(boxes[set][i]);
+                }
+            }
+            TabPage pageSeats = new TabPage("Seat Additions") { Name = "SeatAdditions" };
+            pageSeats.Controls.Add(c3a412ff952b014ed884dd98241a7bf42);
+            pageSeats.Controls.Add(c04a38dd6f214730cd24449bcb4c5a667);
+            pageSeats.Controls.Add(c73346171423f6c0923270f71610fa7ab);
+            pageSeats.Controls.Add(seatAdditions);
+            c2684697532d84e6cacf131bd5d1367f9.TabPages.Add(pageSeats);
+            InitializeFareGrids();
+            SaveBtn = new Button { Name = "SaveBtn", Text = "Save Captions", AutoSize = true };
+            FlowLayoutPanel captions = new FlowLayoutPanel { Dock = DockStyle.Fill };
+            string[] captionNames = { "AC Fare", "Non AC Fare", "AC Seat", "AC Sleeper", "AC Slumber", "Non AC Seat", "Non AC Sleeper", "Non AC Slumber" };
+            TextBox[] captionBoxes = { c565678bf68c76a1322067ac925de3be5 = new TextBox(), cf863d3754c04216c36cf590b28cbeee5 = new TextBox(),
+                c8cef0cd0300a8ad3a9ed4155e2728fd6 = new TextBox(), c851c5ed26936f3d22457ac41c4992031 = new TextBox(), cadc92ab4b4b9027b564364d91fd49c2c = new TextBox(),
+                cbda75207a10c87bc95ba2d98eb7e6666 = new TextBox(), c16de70d5d607347adfe73e0914697eaf = new TextBox(), c73b5f2c7f857c481cc7be303ffe16f42 = new TextBox() };
+            for (int i = 0; i < captionBoxes.Length; i++)
+            {
+                captionBoxes[i].Name = "txtCaption" + (i + 1);
+                captions.Controls.Add(new Label { Text = captionNames[i], AutoSize = true });
+                captions.Controls.Add(captionBoxes[i]);
+            }
+            captions.Controls.Add(SaveBtn);
+            TabPage pageCaption = new TabPage("Fare Caption") { Name = "FareCaption" };
+            pageCaption.Controls.Add(captions);
+            c2684697532d84e6cacf131bd5d1367f9.TabPages.Add(pageCaption);
+            SaveBtn.Click += SaveBtn_Click;
+            Resize += frmSetRouteFare_Resize;
+            cfd73b608d72a71671ccf99bfc402aadc.CellEndEdit += grdFare_CellEndEdit;
+            cfd73b608d72a71671ccf99bfc402aadc.CellValidated += grdFare_CellValidated;
+            cfd73b608d72a71671ccf99bfc402aadc.CellValueChanged += grdFare_CellValueChanged;
+            btnUpdateRFareKeyIn = new Button { Name = "btnUpdateRFareKeyIn", Text = "Update Fare", AutoSize = true };
+            chkAllDepCities = new CheckBox { Name = "chkAllDepCities", Text = "All From", AutoSize = true };
+            chkAllDestCities = new CheckBox { Name = "chkAllDestCities", Text = "All To", AutoSize = true };
+            seatAdditions.Controls.AddRange(new Control[] { btnUpdateRFareKeyIn, chkAllDepCities, chkAllDestCities });
+            c73346171423f6c0923270f71610fa7ab.Name = "lstCountry";
+            c6c8cf27324199f440549a1c28e52a69c = new DataGridView { Name = "grdCommission", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            c4dc1a14e96eb023519858f3985a94f60 = new ListBox { Name = "lstPkgCountry", SelectionMode = SelectionMode.MultiExtended, Dock = DockStyle.Left };
+            cbef3494d7092acae9954be590ee63214 = new ListBox { Name = "lstPkgDestination", SelectionMode = SelectionMode.MultiExtended, Dock = DockStyle.Left };
+            btnUpdatePCommKeyIn = new Button { Name = "btnUpdatePCommKeyIn", Text = "Update Commission", AutoSize = true };
+            chkPkgAllDepCities = new CheckBox { Name = "chkPkgAllDepCities", Text = "All From", AutoSize = true };
+            chkPkgAllDestCities = new CheckBox { Name = "chkPkgAllDestCities", Text = "All To", AutoSize = true };
+            FlowLayoutPanel commission = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 64 };
+            string[] commissionNames = { "Adult Counter", "Child Counter", "Adult Seat Type", "Child Seat Type", "Staff Fare", "Resident Fare" };
+            TextBox[] commissionBoxes = { cfd90462bfee74a6903456bb27ffd1c1f = new TextBox(), ccbfc40593f57641bef9f99b0b3da4141 = new TextBox(),
+                c596848510802509184f59abfc83b567a = new TextBox(), cd62d10e0c389c7c8784c4ff7f51f14c9 = new TextBox(), c41750f1e5041d0e720a15f9a5f9e9ca7 = new TextBox(),
+                c70506733bd42ce5f2f47827cb4e0176f = new TextBox() };
+            for (int i = 0; i < commissionBoxes.Length; i++)
+            {
+                commissionBoxes[i].Width = 50;
+                commission.Controls.Add(new Label { Text = commissionNames[i], AutoSize = true });
+                commission.Controls.Add(commissionBoxes[i]);
+            }
+            commission.Controls.AddRange(new Control[] { btnUpdatePCommKeyIn, chkPkgAllDepCities, chkPkgAllDestCities });
+            TabPage pageCommission = new TabPage("Commission") { Name = "Commission" };
+            pageCommission.Controls.Add(c6c8cf27324199f440549a1c28e52a69c);
+            pageCommission.Controls.Add(cbef3494d7092acae9954be590ee63214);
+            pageCommission.Controls.Add(c4dc1a14e96eb023519858f3985a94f60);
+            pageCommission.Controls.Add(commission);
+            c2684697532d84e6cacf131bd5d1367f9.TabPages.Add(pageCommission);
+            c73346171423f6c0923270f71610fa7ab.SelectedIndexChanged += lstCountry_SelectedIndexChanged;
+            c4dc1a14e96eb023519858f3985a94f60.SelectedIndexChanged += lstPkgCountry_SelectedIndexChanged;
+            btnUpdateRFareKeyIn.Click += btnUpdateRFareKeyIn_Click;
+            btnUpdatePCommKeyIn.Click += btnUpdatePCommKeyIn_Click;
+            chkAllDepCities.CheckedChanged += chkAllDepCities_CheckedChanged;
+            chkAllDestCities.CheckedChanged += chkAllDestCities_CheckedChanged;
+            chkPkgAllDepCities.CheckedChanged += chkPkgAllDepCities_CheckedChanged;
+            chkPkgAllDestCities.CheckedChanged += chkPkgAllDestCities_CheckedChanged;
+            btnCapacityProtection.Click += btnCapacityProtection_Click;
+            btn_Clear.Click += btn_Clear_Click;
+            bgVe.RunWorkerCompleted += bgVe_RunWorkerCompleted;
+            btnSelectAllFromCity.Click += btnSelectAllFromCity_Click;
+            btnSelectAllToCity.Click += btnSelectAllToCity_Click;
+            btnShow.Click += btnShow_Click;
+            btnRefresh.Click += btnRefresh_Click;
+            btnApply.Click += btnApply_Click;
+            btnSave.Click += btnSave_Click;
+            lnkMiddleCityFare.LinkClicked += lnkMiddleCityFare_LinkClicked;
+            cfd73b608d72a71671ccf99bfc402aadc.DataError += grdFare_DataError;
+            c7318df697d3bd2d36be61a0af962434a.DataError += Grid_DataError;
+            c30c9a2a5e148bb539b9faff037849f6f.DoWork += backgroundWorkerRouteTime_DoWork;
+            c30c9a2a5e148bb539b9faff037849f6f.RunWorkerCompleted += backgroundWorker_RunWorkerCompleted;
+            backgroundWorkerRouteFare.DoWork += backgroundWorkerRouteFare_DoWork;
+            backgroundWorkerRouteFare.RunWorkerCompleted += backgroundWorker_RunWorkerCompleted;
+        }
+
+        /// <summary>
+        /// The Fare Grids tab: four grids (captions as their column headers), six fare boxes above each, the
+        /// select-all checks of grids 1 and 2 and the date range; the Pickup tab: the pickup settings grid.
+        /// </summary>
+        private void InitializeFareGrids()
+        {
+            colFareGrid1Select = new DataGridViewCheckBoxColumn { Name = "colFareGrid1Select", HeaderText = "Select" };
+            colFareGrid2Select = new DataGridViewCheckBoxColumn { Name = "colFareGrid2Select", HeaderText = "Select" };
+            DataGridViewColumn[][] gridColumns = {
+                new DataGridViewColumn[] { colFareGrid1Select, DGC_Caption1, DGC_PairCaption1, DGC_SeatCaption1, DGC_CaptionAV1, DGC_PairCaptionAV1, DGC_SeatCaptionAV1 },
+                new DataGridViewColumn[] { colFareGrid2Select, DGC_Caption2, DGC_PairCaption2, DGC_SeatCaption2, DGC_CaptionAV2, DGC_PairCaptionAV2, DGC_SeatCaptionAV2 },
+                new DataGridViewColumn[] { DGC_Caption3, DGC_PairCaption3, DGC_SeatCaption3, DGC_CaptionAV3, DGC_PairCaptionAV3, DGC_SeatCaptionAV3 },
+                new DataGridViewColumn[] { DGC_Caption4, DGC_PairCaption4, DGC_SeatCaption4, DGC_CaptionAV4, DGC_PairCaptionAV4, DGC_SeatCaptionAV4 } };
+            DataGridView[] grids = { dgvFareGrid1 = new DataGridView(), dgvFareGrid2 = new DataGridView(), dgvFareGrid3 = new DataGridView(), dgvFareGrid4 = new DataGridView() };
+            TextBox[][] fields = {
+                new[] { fareGrid1Field1 = new TextBox(), fareGrid1Field2 = new TextBox(), fareGrid1Field3 = new TextBox(), fareGrid1Field4 = new TextBox(), fareGrid1Field5 = new TextBox(), fareGrid1Field6 = new TextBox() },
+                new[] { fareGrid2Field1 = new TextBox(), fareGrid2Field2 = new TextBox(), fareGrid2Field3 = new TextBox(), fareGrid2Field4 = new TextBox(), fareGrid2Field5 = new TextBox(), fareGrid2Field6 = new TextBox() },
+                new[] { fareGrid3Field1 = new TextBox(), fareGrid3Field2 = new TextBox(), fareGrid3Field3 = new TextBox(), fareGrid3Field4 = new TextBox(), fareGrid3Field5 = new TextBox(), fareGrid3Field6 = new TextBox() },
+                new[] { fareGrid4Field1 = new TextBox(), fareGrid4Field2 = new TextBox(), fareGrid4Field3 = new TextBox(), fareGrid4Field4 = new TextBox(), fareGrid4Field5 = new TextBox(), fareGrid4Field6 = new TextBox() } };
+            chkFareGrid1SelectAll = new CheckBox { Name = "chkFareGrid1SelectAll", Text = "All", AutoSize = true };
+            chkFareGrid2SelectAll = new CheckBox { Name = "chkFareGrid2SelectAll", Text = "All", AutoSize = true };
+            dtpFromDate = new DateTimePicker { Name = "dtpFromDate", Width = 110, Format = DateTimePickerFormat.Short };
+            dtpToDate = new DateTimePicker { Name = "dtpToDate", Width = 110, Format = DateTimePickerFormat.Short };
+            TableLayoutPanel fareGrids = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 1, RowCount = 9, AutoScroll = true };
+            fareGrids.Controls.Add(new FlowLayoutPanel { Height = 30, Dock = DockStyle.Fill, Controls = { new Label { Text = "From", AutoSize = true }, dtpFromDate, new Label { Text = "To", AutoSize = true }, dtpToDate } });
+            for (int g = 0; g < grids.Length; g++)
+            {
+                grids[g].Name = "dgvFareGrid" + (g + 1);
+                grids[g].Height = 90;
+                grids[g].Dock = DockStyle.Fill;
+                grids[g].AllowUserToAddRows = false;
+                grids[g].Columns.AddRange(gridColumns[g]);
+                FlowLayoutPanel boxes = new FlowLayoutPanel { Height = 30, Dock = DockStyle.Fill };
+                for (int f = 0; f < fields[g].Length; f++)
+                {
+                    fields[g][f].Name = "fareGrid" + (g + 1) + "Field" + (f + 1);
+                    fields[g][f].Width = 60;
+                    fields[g][f].Leave += txtFare_Leave;
+                    boxes.Controls.Add(fields[g][f]);
+                }
+                if (g < 2)
+                {
+                    boxes.Controls.Add(g == 0 ? chkFareGrid1SelectAll : chkFareGrid2SelectAll);
+                }
+                fareGrids.Controls.Add(boxes);
+                fareGrids.Controls.Add(grids[g]);
+            }
+            TabPage pageGrids = new TabPage("Fare Grids") { Name = "FareGrids" };
+            pageGrids.Controls.Add(fareGrids);
+            c2684697532d84e6cacf131bd5d1367f9.TabPages.Add(pageGrids);
+
+            colPickupSettingID = new DataGridViewTextBoxColumn { Name = "colPickupSettingID", HeaderText = "Setting", Visible = false };
+            colPickupID = new DataGridViewTextBoxColumn { Name = "colPickupID", HeaderText = "Pickup", Visible = false };
+            colDepartSign = new DataGridViewTextBoxColumn { Name = "colDepartSign", HeaderText = "Depart +/-" };
+            colDepartDuration = new DataGridViewTextBoxColumn { Name = "colDepartDuration", HeaderText = "Depart Min" };
+            colDepartTime = new DataGridViewTextBoxColumn { Name = "colDepartTime", HeaderText = "Depart Time" };
+            colReportDuration = new DataGridViewTextBoxColumn { Name = "colReportDuration", HeaderText = "Report Min" };
+            colReportTime = new DataGridViewTextBoxColumn { Name = "colReportTime", HeaderText = "Report Time" };
+            colIsActive = new DataGridViewTextBoxColumn { Name = "colIsActive", HeaderText = "Active" };
+            colIsPickUp = new DataGridViewTextBoxColumn { Name = "colIsPickUp", HeaderText = "Pickup" };
+            colIsDrop = new DataGridViewTextBoxColumn { Name = "colIsDrop", HeaderText = "Drop" };
+            colIsSameDay = new DataGridViewTextBoxColumn { Name = "colIsSameDay", HeaderText = "Same Day" };
+            colIsPickupVan = new DataGridViewTextBoxColumn { Name = "colIsPickupVan", HeaderText = "Van" };
+            dgvPickup = new DataGridView { Name = "dgvPickup", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            dgvPickup.Columns.AddRange(new DataGridViewColumn[] { colPickupSettingID, colPickupID, colDepartSign, colDepartDuration, colDepartTime,
+                colReportDuration, colReportTime, colIsActive, colIsPickUp, colIsDrop, colIsSameDay, colIsPickupVan });
+            txtPickupCity = new TextBox { Name = "txtPickupCity", Dock = DockStyle.Top };
+            pnlPickupProgress = new Panel { Name = "pnlPickupProgress", Dock = DockStyle.Bottom, Height = 20, Visible = false };
+            bgwSavePickup = new System.ComponentModel.BackgroundWorker();
+            TabPage pagePickup = new TabPage("Pickup") { Name = "Pickup" };
+            pagePickup.Controls.Add(dgvPickup);
+            pagePickup.Controls.Add(pnlPickupProgress);
+            pagePickup.Controls.Add(txtPickupCity);
+            c2684697532d84e6cacf131bd5d1367f9.TabPages.Add(pagePickup);
+            chkFareGrid1SelectAll.CheckedChanged += chkFareGrid1SelectAll_CheckedChanged;
+            chkFareGrid2SelectAll.CheckedChanged += chkFareGrid2SelectAll_CheckedChanged;
+            dtpFromDate.ValueChanged += dtpFromDate_ValueChanged;
+            bgwSavePickup.DoWork += bgwSavePickup_DoWork;
+            bgwSavePickup.RunWorkerCompleted += bgwSavePickup_RunWorkerCompleted;
+        }
+
+        /// <summary>A fare box's amount is written in the given number format (as typed when it is not a number).</summary>
+        private static void ApplyFormat(object control, string format)
+        {
+            TextBox box = control as TextBox;
+            decimal amount;
+            if (box != null && decimal.TryParse(box.Text, out amount))
+            {
+                box.Text = amount.ToString(format);
+            }
+        }
+
+        /// <summary>The tab page shown is brought forward.</summary>
+        private void SetSelectedTabPage(TabPage page)
+        {
+            if (page != null)
+            {
+                c2684697532d84e6cacf131bd5d1367f9.SelectedTab = page;
+            }
+        }
+
+        /// <summary>Fills a city list with the distinct value and name pairs of the table, ordered by the filter column.</summary>
+        private void c3286a46fb03e45ecec9f1928b757951e(ListBox list, DataTable table, string sortColumn, string valueColumn, string displayColumn)
+        {
+            if (valueColumn != "" && table.Columns.Contains(valueColumn) && table.Columns.Contains(displayColumn))
+            {
+                table.DefaultView.Sort = table.Columns.Contains(sortColumn) ? sortColumn : "";
+                table = table.DefaultView.ToTable(true, valueColumn, displayColumn);
+                list.DataSource = table;
+                list.DisplayMember = displayColumn;
+                list.ValueMember = valueColumn;
+                return;
+            }
+            list.DataSource = table;
+        }
+
+        /// <summary>The stop times of the route time go to the stop-time grid.</summary>
+        private void c3bfd5ddbc3c531a260871dd371e322f5(DataTable table)
+        {
+            c4d744c1b9d58dc6b8e2505ef0259af4e(c7318df697d3bd2d36be61a0af962434a, table, true);
+        }
+
+        /// <summary>Shows the table in the grid, one column a table column; without sorting when asked.</summary>
+        private void c4d744c1b9d58dc6b8e2505ef0259af4e(DataGridView grid, DataTable table, bool allowSort)
+        {
+            grid.AutoGenerateColumns = true;
+            grid.DataSource = table;
+            foreach (DataGridViewColumn column in grid.Columns)
+            {
+                column.SortMode = allowSort ? DataGridViewColumnSortMode.Automatic : DataGridViewColumnSortMode.NotSortable;
+            }
+        }
+
+        /// <summary>The fare tab is brought forward (MiddleCity: the city-pair fares).</summary>
+        private void ccd15154d2a74f660aca2cf470318386c(string tabName)
+        {
+            if (c2684697532d84e6cacf131bd5d1367f9.TabPages.ContainsKey(tabName))
+            {
+                c2684697532d84e6cacf131bd5d1367f9.SelectedTab = c2684697532d84e6cacf131bd5d1367f9.TabPages[tabName];
+            }
+        }
+
+        /// <summary>
+        /// Shows in the fare grid the city pairs whose from city and to city are selected in the lists
+        /// (no selection on a side: every city of that side), and keeps them as the shown table.
+        /// </summary>
+        private DataTable c9a8fa257061f6f08bc4382222dc61fb5(DataGridView grid, DataTable table, ListBox fromList, ListBox toList, string fromColumn, string toColumn)
+        {
+            DataTable shown = table.Clone();
+            foreach (DataRow row in table.Rows)
+            {
+                if (IsListed(fromList, row[fromColumn]) && IsListed(toList, row[toColumn]))
+                {
+                    shown.ImportRow(row);
+                }
+            }
+            c4d744c1b9d58dc6b8e2505ef0259af4e(grid, shown, false);
+            c1c5bf6ebcea1822974aa4a02a2668e84 = shown;
+            return shown;
+        }
+
+        private static bool IsListed(ListBox list, object name)
+        {
+            if (list.SelectedItems.Count == 0)
+            {
+                return true;
+            }
+            foreach (object item in list.SelectedItems)
+            {
+                if (list.GetItemText(item) == Convert.ToString(name))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>Apply: the fares as edited in the fare grid are saved by the route fare worker.</summary>
+        private void c0b756cc877ad7b35b65b1a627821c5b8(DataTable routeTable)
+        {
+            if (backgroundWorkerRouteFare.IsBusy || cfd73b608d72a71671ccf99bfc402aadc.DataSource == null)
+            {
+                return;
+            }
+            c358168758f0d073f0f4fc29ba9404e71.Visible = true;
+            c2684697532d84e6cacf131bd5d1367f9.Enabled = false;
+            backgroundWorkerRouteFare.RunWorkerAsync();
         }
 
         /// <summary>Journey-date pickers show the date, the open and close pickers the date and time.</summary>
@@ -374,6 +793,8 @@ namespace TelsaRio
         private void LoadInit(int RM_RouteID)
         {
             dtMainFromCity = ITSDatabase.GetRouteMiddlecity(RM_RouteID, objBookingVars.RT_RouteTimeID, objBookingVars.JM_JourneyStartTime);
+            // The city pairs of the route time with their fares, which the fare tab lists.
+            c36e9c2026f0db370dcd8c41574dcb7b4 = ITSDatabase.GetRouteTimeMatrix(objBookingVars);
         }
 
         /// <summary>The copy-time from-lists take the route's cities.</summary>
@@ -423,5 +844,11 @@ namespace TelsaRio
                 dtpFromSkycellDate.Value = dtpFromSkycellDate.MinDate;
             }
         }
+    }
+
+    /// <summary>Words of the user's language by number: the hidden texts of AppShared.m_Locale.</summary>
+    internal static class UP
+    {
+        internal static string GetLanguageWord(int number) => AppShared.m_Locale.c7047b0bb41c4073519622d543cb0cb23(number);
     }
 }

@@ -484,7 +484,7 @@ namespace TelsaRio
                 {
                // Seats respond to clicks only in Chart mode. In Book mode they are drawn without a
                // handler.
-               cmdSeat.Click += new System.EventHandler(cmdSeat_Click);
+               cmdSeat.Click += new System.EventHandler(btnSeatNo_Click);
                 }
                 // For these placeholder texts the button is cleared of text and painted white. A
                 // Tag of "1" marks ObjectText "1" rows.

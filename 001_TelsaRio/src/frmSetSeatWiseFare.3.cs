@@ -157,13 +157,13 @@ namespace TelsaRio
             chkOnlineBook.Checked = false;
             chkBlockSetOff.Checked = false;
             // The seat chart is built before the lists and the grid are filled.
-            generateSeatChart();
+            BusLayout();
             GlobarFuncationByDataTable(lstbordingPoint, dtData.Copy(), "BOARDINGPOINT", AppGlobal.INSTRING.BOARDINGPOINTID, AppGlobal.INSTRING.QBOARDING_PNAME);
             GlobarFuncationByDataTable(lstDrop, dtData.Copy(), "DROPINGPOINT", AppGlobal.INSTRING.DROPPINGPOINTID, AppGlobal.INSTRING.QDROPING_PNAME);
             // This relies on both lists having at least one item after they are filled.
             lstbordingPoint.SelectedIndex = 0;
             lstDrop.SelectedIndex = 0;
-            this.DataGridViewColoumChange(dgFarewithSeat, dtData.Copy(), true);
+            this.BindGrid(dgFarewithSeat, dtData.Copy(), true);
         }
         private void btnSelect_Click(object sender, EventArgs e)
         {

@@ -166,13 +166,13 @@ namespace TelsaRio
 
             // Each list gets its own copy of the matrix so changes made while loading one source
             // cannot affect the other or the grid.
-            LoadFrom(lvFromSource, dtrouteTimeMatrix.Copy(), "RT_HalfTicketAllowed", "RS_State", "RS_StationID");
-            LoadFrom(lvFromDest, dtrouteTimeMatrix.Copy(), "RT_FullTicketAllowed", "RS_StateOrder", "RS_StationOrder");
+            GlobarFuncationByDataTable(lvFromSource, dtrouteTimeMatrix.Copy(), "RT_HalfTicketAllowed", "RS_State", "RS_StationID");
+            GlobarFuncationByDataTable(lvFromDest, dtrouteTimeMatrix.Copy(), "RT_FullTicketAllowed", "RS_StateOrder", "RS_StationOrder");
             // Index 0 and index 1 assume the route has at least two stops; with fewer rows,
             // setting SelectedIndex throws ArgumentOutOfRangeException.
             lvFromSource.SelectedIndex = 0;
             lvFromDest.SelectedIndex = 1;
-            LoadData(dataSetSeatWiseFare, dtrouteTimeMatrix.Copy(), false);
+            BindGrid(dataSetSeatWiseFare, dtrouteTimeMatrix.Copy(), false);
             grpFare.Visible = false;
             grpStoppageFare.Visible = false;
             lblUser.Focus();

@@ -45,7 +45,7 @@ WHERE u.CM_CompanyID = @CM_CompanyID AND u.BUM_Status = 1
 SELECT REMARKS, REMARKS2 FROM tblPopUp WHERE CM_CompanyID = @CM_CompanyID AND PU_Active = 1;
 
 -- PROCEDURE admin_Signin(@UserName, @Password)
-SELECT UM_UserID, UM_UserID AS Admin_User_Id, UM_UserID AS UserId, UM_UserID AS USER_ID, UM_UserName AS LoginId,
+SELECT UM_UserID, UM_UserID AS Admin_User_Id, UM_UserID AS BUM_BranchUserID, UM_UserID AS UserId, UM_UserID AS USER_ID, UM_UserName AS LoginId,
        UM_UserName AS SecUser, UM_Password AS SecPass
 FROM tblAdminUser WHERE UM_Status = 1 AND upper(UM_UserName) = upper(@UserName) AND UM_Password = @Password;
 
@@ -85,11 +85,23 @@ ORDER BY b.BM_BranchName;
 -- PROCEDURE FillRouteTimePickupDrop(@CM_CompanyId, @BM_BranchId, @BUM_Branch_User_Id)
 SELECT p.RTPD_RouteTimePickupDropId, r.RM_RouteId, r.RM_RouteName, t.RT_RouteTimeId, t.RT_Time,
        p.CM_CityId AS CityID, ci.CityName, p.RTPD_PointName, p.RTPD_Minutes, p.RTPD_IsPickup,
-       t.BT_BusTypeId, r.CM_CompanyId AS RTPD_VehicleTypeId
+       t.BT_BusTypeId, r.CM_CompanyId AS RTPD_VehicleTypeId,
+       -- the trip (route time) and its route's end cities, as the booking window lists them
+       t.RT_RouteTimeId AS Trip_Id, r.RM_RouteId AS Route_Id, r.RM_RouteCode AS Trip_Code, r.RM_RouteName AS Trip_Name,
+       fc.CityName AS city_name, r.FromCityID AS city_id, tc.CityName AS to_city_name, r.ToCityID AS to_city_id,
+       t.BAM_ArrangementID AS MainArragementID, r.CM_CompanyId AS CM_CompanyID, r.FromCityID AS RTM_FromCityID, r.ToCityID AS RTM_ToCityID,
+       -- the route time's route and cities as the hold log (frmHoldLog) lists them; valid on every date (yyyymmdd)
+       r.RM_RouteId AS RT_RouteMasterID, r.RM_RouteCode AS Route_ShortName, r.RM_RouteName AS RT_Name, r.CM_CompanyId AS RT_CompanyID,
+       20000101 AS RT_EffectiveDate, 29991231 AS RT_ToDate, r.FromCityID AS CM_CityID, fc.CityName AS CM_CityName,
+       r.ToCityID AS CM_ToCityID, tc.CityName AS CM_ToCityName, t.RT_RouteTimeId AS RTM_ID, r.RM_RouteId AS RTM_RouteID,
+       r.CM_CompanyId AS RTM_CompanyID, t.RT_Time AS RT_RouteTimeDesc, t.RT_Time AS RT_TempTime, 0 AS RT_IsLadiesOnly, 0 AS RT_PriceRule,
+       0 AS RT_IsPickupMandatory, 1 AS RTM_ISActive, 0 AS RTM_IsExpress, 0 AS RTM_Priority
 FROM tblRouteTimePickupDrop p
 JOIN tblRouteTime t ON t.RT_RouteTimeId = p.RT_RouteTimeId
 JOIN tblRoutemaster r ON r.RM_RouteId = t.RM_RouteId
 JOIN tblCities ci ON ci.CM_CityId = p.CM_CityId
+JOIN tblCities fc ON fc.CM_CityId = r.FromCityID
+JOIN tblCities tc ON tc.CM_CityId = r.ToCityID
 WHERE r.CM_CompanyId = @CM_CompanyId AND r.RM_Status = 1 AND t.RT_Status = 1
 ORDER BY r.RM_RouteId, t.RT_Time, p.RTPD_Minutes;
 
@@ -115,7 +127,8 @@ SELECT BUM_UseXmlData AS XmlSourceMemory FROM tblBranchUserMaster WHERE BUM_Bran
 -- 2: bus numbers
 SELECT BusNumber, rowid AS BM_BusID, rowid AS Bus_Id, BusNumber AS BM_BusNo, BusNumber AS Bus_NO, BusNumber AS Registration_No FROM tblBusNumber WHERE CM_CompanyID = @Company_ID;
 -- 3: the exe's default settings
-SELECT BookingDate, BookingType, IsShowCalender, PhoneChara, PhoneValidation, PrintType, RoutePopUp, ThemeID, ToolTip
+SELECT BookingDate, BookingType, IsShowCalender, PhoneChara, PhoneValidation, PrintType, RoutePopUp, ThemeID, ToolTip,
+       IsShowBusTypeFilter, IsHTTPS, ClearSeatsOnNewRoute
 FROM tblExeSetting WHERE CM_CompanyID = @Company_ID;
 -- 4: user rights
 SELECT BUM_BranchUserID, BUM_UserGroupName FROM tblBranchUserMaster WHERE BUM_BranchUserID = @UserID;
@@ -135,9 +148,15 @@ SELECT BM_BranchID AS Branch_ID, BM_BranchName AS Branch_Name, BM_BranchCode AS 
 FROM tblBranchMaster WHERE CM_CompanyID = @Company_ID AND BM_Status = 1;
 -- 9: guest types
 SELECT GT_GuestTypeID, GT_GuestTypeName FROM tblGuestType;
--- 10: bus arrangements
-SELECT BAM_ArrangementID, BAM_ArrangementName, BAM_TotalSeats, BT_BusTypeId,
-       BAM_ArrangementID AS iMainArrangeID, BAM_IsActive AS bActive FROM tblBusArrangement;
+-- 10: bus arrangements, a row a seat (tblBusArrangementSeat, 20_booking.sql)
+SELECT a.BAM_ArrangementID, a.BAM_ArrangementName, a.BAM_TotalSeats, a.BT_BusTypeId,
+       a.BAM_ArrangementID AS iMainArrangeID, a.BAM_IsActive AS bActive, s.orientation1, s.BIT_ACTIVE, s.BIT_DELETE,
+       s.BIT_BERTH, s.BIT_FRAME_BOOKING, s.BAN_SEAT_ID, s.cod_reservationcode, s.Width, s.ROW_NO, s.COL_NO, s.ROW_SPAN,
+       s.COL_SPAN, s.seat_text, s.TXT_INDICATOR, s.SEAT_VALUE, a.BAM_ArrangementName AS TXT_BUS_TYPE_NAME_SC, s.PHONE_NO,
+       a.BAM_ArrangementID AS AR_MainArrangementID, 1 AS AR_IsSeat,
+       CASE WHEN s.BIT_BERTH = 1 THEN 'Category1' ELSE 'Category3' END AS SeatDataType
+FROM tblBusArrangement a JOIN tblBusArrangementSeat s ON s.BAM_ArrangementID = a.BAM_ArrangementID
+ORDER BY a.BAM_ArrangementID, s.ROW_NO, s.COL_NO;
 -- 11, 12: booking types with the chart's colour settings, and the other booking types
 SELECT BTM_BookingTypeID AS BTM_ID, BTM_BookingTypeName AS name, CAST(BTM_BookingTypeID AS TEXT) AS value,
        BTM_BookBy AS bookBy, BTM_ValidField AS validField, BTM_Color, BTM_IsOther AS BookingType_Other,
@@ -154,9 +173,11 @@ SELECT BUM_BranchUserID, BUM_FullName, BM_BranchID FROM tblBranchUserMaster WHER
 SELECT RT_RouteTimeId, SB_Date FROM tblStopBooking WHERE CM_CompanyID = @Company_ID AND BTM_BookingTypeID IS NULL AND CityID IS NULL;
 -- 15: minutes for route and the exe's settings (rows below 102 leave the defaults)
 SELECT AV_MinutesForRoute AS M4R_WaitMinutes FROM tblAppVersion WHERE CM_CompanyID = @Company_ID;
--- 16: wallet keys (none)
-SELECT w.WalletID AS WCM_ID, c.CM_CompanyName AS WCM_CompanyName, w.WCD_WalletKey, w.WCD_TDRChargesPer
-FROM tblWallet w JOIN tblCompanyMaster c ON c.CM_CompanyID = w.CM_CompanyID WHERE w.CM_CompanyID = @Company_ID;
+-- 16: the company's web domains (the login window reads them) and wallet keys (none)
+SELECT x.DOMINE_NAME, x.DOMINE_NAME_SMS, x.DOMINE_NAME_EMAIL, x.VERSION_REMARKS, x.ShowError, x.ITSServerTest, x.HelpLineNo,
+       w.WalletID AS WCM_ID, c.CM_CompanyName AS WCM_CompanyName, w.WCD_WalletKey, w.WCD_TDRChargesPer
+FROM tblXMLKey x LEFT JOIN tblWallet w ON w.CM_CompanyID = x.CM_CompanyID
+LEFT JOIN tblCompanyMaster c ON c.CM_CompanyID = w.CM_CompanyID WHERE x.CM_CompanyID = @Company_ID;
 -- 17: extra routes
 SELECT CityID FROM tblMenuExtraSubroutes WHERE CM_CompanyId = @Company_ID AND BUM_BranchUserId = @UserID;
 -- 18: server time
@@ -166,7 +187,13 @@ SELECT datetime('now', 'localtime') AS "ServerDateTime::datetime";
 SELECT StaticKey, StaticValue FROM tblStaticData;
 SELECT RemarkTypeID, RemarkType FROM tblRemarkType;
 SELECT FareCaptionID, FareCaption FROM tblFareCaption WHERE CM_CompanyID = @Company_ID;
-SELECT ForeColorID, ForeColor FROM tblForeColor WHERE CM_CompanyID = @Company_ID;
+-- (the chart's text colours the settings window saves, under the names the booking window reads)
+SELECT ES_ConfColor AS TKT_RESOURCE, ES_PhColor AS BOOKED_RESOURCE, ES_AgColor AS TICKETTED_RESOURCE,
+       ES_BranchColor AS CONTRACT_RESOURCE, ES_GuestColor AS OPTION_RESOURCE, ES_BankC AS AUTHORIZATION_RESOURCE,
+       ES_CompC AS FINAL_PAYMENT_RESOURCE, ES_AgQuotaColor AS CHARTER_RESOURCE, ES_APiColor AS RESOURCE_STATE_1,
+       ES_B2CColor AS RESOURCE_STATE_2, ES_OnlineAgentColor AS RESOURCE_STATE_3, ES_OnlineAgentPhoneColor AS RESOURCE_STATE_4,
+       ES_OnlineAgentCardColor AS RESOURCE_STATE_5, ES_OnlineWallet AS RESOURCE_STATE_6, ES_RemotePayment AS RESOURCE_STATE_7
+FROM tblChartForeColor WHERE CM_CompanyID = @Company_ID;
 SELECT s.RM_RouteId, s.PhoneCancelMinute FROM tblRouteSetting s JOIN tblRoutemaster r ON r.RM_RouteId = s.RM_RouteId WHERE r.CM_CompanyId = @Company_ID;
 SELECT s.RM_RouteId FROM tblRouteSetting s JOIN tblRoutemaster r ON r.RM_RouteId = s.RM_RouteId WHERE r.CM_CompanyId = @Company_ID AND s.IsHotRoute = 1;
 SELECT s.RM_RouteId FROM tblRouteSetting s JOIN tblRoutemaster r ON r.RM_RouteId = s.RM_RouteId WHERE r.CM_CompanyId = @Company_ID AND s.DoNotAllowFareChange = 1;

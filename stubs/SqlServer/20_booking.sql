@@ -37,6 +37,39 @@ INSERT INTO tblCompanySetting VALUES (1, 1, 0, 1, '');
 -- Bus days of a company and whether their stop-all booking view has been made.
 CREATE TABLE tblBusDay (BD_BusDayID INT PRIMARY KEY, CM_CompanyID INT, BD_Date DATE, BD_StopAllViewGenerated BIT);
 
+-- More departures of Mumbai - Panaji (route 2) through the day, so that the booking window's time
+-- list (the next 12 hours of today) always holds one: ids 31-36, on the 2x1 sleeper arrangement.
+INSERT INTO tblRouteTime VALUES
+    (31, 2, '00:30', '11:00', 1, 1, 1500, 1), (32, 2, '04:30', '15:00', 1, 1, 1500, 1),
+    (33, 2, '08:30', '19:00', 1, 1, 1500, 1), (34, 2, '12:30', '23:00', 1, 1, 1500, 1),
+    (35, 2, '16:30', '03:00', 1, 1, 1500, 1), (36, 2, '23:59', '10:30', 1, 1, 1500, 1);
+INSERT INTO tblRouteTimePickupDrop
+SELECT 3000 + 2 * RT_RouteTimeId, RT_RouteTimeId, 1, 'Sion', 0, 1 FROM tblRouteTime WHERE RT_RouteTimeId BETWEEN 31 AND 36
+UNION ALL SELECT 3001 + 2 * RT_RouteTimeId, RT_RouteTimeId, 3, 'Panaji Bus Stand', 630, 0 FROM tblRouteTime WHERE RT_RouteTimeId BETWEEN 31 AND 36;
+INSERT INTO tblRouteTimeFare SELECT RT_RouteTimeId, 1300, 1500, 1400, 0, 0, 0 FROM tblRouteTime WHERE RT_RouteTimeId BETWEEN 31 AND 36;
+
+-- The users keep the loaded data in memory (XmlSourceMemory): this PC holds no stored data files.
+UPDATE tblBranchUserMaster SET BUM_UseXmlData = 1;
+
+-- The seats of each bus arrangement, one row a cell of the chart (ITS_GetRouteTimeForALLXML
+-- result 10, read by ITSBooking.BusArrangement): arrangement 1 a 2x1 sleeper of 10 rows at columns
+-- 1, 3, 4; arrangement 2 a 2x2 seater of 10 rows at columns 1, 2, 4, 5. Seats are numbered row by row.
+CREATE TABLE tblBusArrangementSeat (
+    BAM_ArrangementID INT, orientation1 INT, BIT_ACTIVE INT, BIT_DELETE INT, BIT_BERTH INT,
+    BIT_FRAME_BOOKING INT, BAN_SEAT_ID VARCHAR(10), cod_reservationcode VARCHAR(10), Width INT,
+    ROW_NO INT, COL_NO INT, ROW_SPAN INT, COL_SPAN INT, seat_text VARCHAR(10), TXT_INDICATOR VARCHAR(10),
+    SEAT_VALUE VARCHAR(10), PHONE_NO INT);
+WITH RECURSIVE r(n) AS (SELECT 1 UNION ALL SELECT n + 1 FROM r WHERE n < 10),
+     c(a, col, k, seats) AS (VALUES (1, 1, 1, 3), (1, 3, 2, 3), (1, 4, 3, 3), (2, 1, 1, 4), (2, 2, 2, 4), (2, 4, 3, 4), (2, 5, 4, 4))
+INSERT INTO tblBusArrangementSeat
+SELECT a, 0, 1, 0, a = 1, 0, (n - 1) * seats + k, (n - 1) * seats + k, 40, n, col, 1, 1,
+       (n - 1) * seats + k, '', (n - 1) * seats + k, 0
+FROM r, c ORDER BY a, n, col;
+
+-- PROCEDURE ITS_PRO_FETCH_CompanyDate_DayHour(@CM_CompanyID, @Returnz OUTPUT)
+-- the company's business date (dd/MM/yyyy)
+SET @Returnz = strftime('%d/%m/%Y', 'now', 'localtime');
+
 -- PROCEDURE ssp_SER_FetchData(@CM_CompanyID, @CM_CompanyID_BookBy, @JM_JourneyFrom, @JM_JourneyTo, @JM_JourneyStartDate, @JM_JourneyStartTime, @RM_RouteID, @RT_RouteTimeID, @BAM_ArrangementID, @JM_Phone1, @AutoRefresh, @BTM_BookingTypeID, @UM_UserID, @BM_BranchID, @PSI_IsSameDay)
 -- 0: the seats booked on the journey
 SELECT b.JM_PNRNO, b.CD_SeatCode, b.TKTM_TicketStatus, b.TKTM_TicketStatus AS Status,

@@ -1,8 +1,8 @@
 -- Stand-in for SQL Server: the booking window's save and modify (issue 6, ITSBooking.73.cs
 -- SaveBooking -> ITSDatabase.BOOKING). Procedures are SQLite statements over their parameters
 -- (Database.cs says how).
--- @Parameters holds one passenger a seat, the seats parted by '~' and each seat's fields by '|':
--- seat|name|fare|gender|... (ITSBooking.73.cs builds it). A saved seat is a row of tblBooking.
+-- @Parameters holds one passenger a seat, the seats parted by '|' and each seat's fields by ';':
+-- seat;name;fare;gender;... (ITSBooking.73.cs builds it, AppShared.ValidateTicketInput checks it). A saved seat is a row of tblBooking.
 
 -- A booking of several seats keeps one PNR on each seat's row, so the PNR is no longer the row's
 -- key: tblBooking is remade with a seat row id (the seed rows keep their PNRs), and a row saved
@@ -11,7 +11,7 @@ CREATE TABLE tblBookingSeat (
     SeatRowID INTEGER PRIMARY KEY, JM_PNRNO INT, CM_CompanyID INT, BM_BranchID INT, UM_UserID INT, RM_RouteID INT,
     RT_RouteTimeID INT, JM_JourneyStartDate DATE, JM_JourneyFrom INT, JM_JourneyTo INT,
     CD_SeatCode VARCHAR(10), JM_PassengerName VARCHAR(100), JM_Phone1 VARCHAR(20),
-    BTM_BookingTypeID INT, TKTM_TicketStatus VARCHAR(20), JM_Fare DECIMAL(18,2), JM_BookingDate DATETIME);
+    BTM_BookingTypeID INT, TKTM_TicketStatus VARCHAR(20), JM_Fare DECIMAL(18,2), JM_BookingDate DATETIME, JM_PrintCount INT);
 INSERT INTO tblBookingSeat (SeatRowID, JM_PNRNO, CM_CompanyID, BM_BranchID, UM_UserID, RM_RouteID, RT_RouteTimeID, JM_JourneyStartDate,
     JM_JourneyFrom, JM_JourneyTo, CD_SeatCode, JM_PassengerName, JM_Phone1, BTM_BookingTypeID, TKTM_TicketStatus, JM_Fare, JM_BookingDate)
 SELECT JM_PNRNO, JM_PNRNO, CM_CompanyID, BM_BranchID, UM_UserID, RM_RouteID, RT_RouteTimeID, JM_JourneyStartDate,
@@ -23,20 +23,31 @@ CREATE TRIGGER tblBooking_PNR AFTER INSERT ON tblBooking WHEN NEW.JM_PNRNO IS NU
 BEGIN UPDATE tblBooking SET JM_PNRNO = NEW.SeatRowID WHERE SeatRowID = NEW.SeatRowID; END;
 
 -- PROCEDURE BOOK_INSERT(@CM_CompanyID, @BM_BranchID, @UM_UserID, @RM_RouteID, @RT_RouteTimeID, @JM_JourneyStartDate, @RTM_FromCityID, @RTM_ToCityID, @JM_PassengerName, @JM_Phone1, @BTM_BookingTypeID, @JM_PayableAmount, @JM_TotalPassengers, @Parameters, @JM_Status OUTPUT, @Status OUTPUT, @IsRouteTimeInActiveOut OUTPUT, @IsArrangementChangedOut OUTPUT, @IsRouteTimingChangedOut OUTPUT, @PrintStatus_Out OUTPUT)
-SET @Status = (SELECT coalesce(max(JM_PNRNO), 0) + 1 FROM tblBooking);
+-- A seat that is already booked on the journey (and not cancelled) is refused: @Status then
+-- holds the message instead of a PNR and nothing is saved.
+SET @Status = coalesce((WITH RECURSIVE seat(item, rest) AS (
+        SELECT '', coalesce(@Parameters, '') || '|'
+        UNION ALL
+        SELECT substr(rest, 1, instr(rest, '|') - 1), substr(rest, instr(rest, '|') + 1) FROM seat WHERE rest <> '')
+    SELECT 'Seat No. ' || group_concat(s.SeatNo, ',') || ' already booked.'
+    FROM (SELECT CASE WHEN instr(item, ';') > 0 THEN substr(item, 1, instr(item, ';') - 1) ELSE item END AS SeatNo FROM seat WHERE item <> '') s
+    WHERE EXISTS (SELECT 1 FROM tblBooking b WHERE b.CM_CompanyID = @CM_CompanyID AND b.RM_RouteID = @RM_RouteID
+        AND b.RT_RouteTimeID = @RT_RouteTimeID AND b.JM_JourneyStartDate = sqldate(@JM_JourneyStartDate)
+        AND b.CD_SeatCode = s.SeatNo AND b.TKTM_TicketStatus <> 'CANCEL')
+    HAVING count(*) > 0), (SELECT coalesce(max(JM_PNRNO), 0) + 1 FROM tblBooking));
 INSERT INTO tblBooking (JM_PNRNO, CM_CompanyID, BM_BranchID, UM_UserID, RM_RouteID, RT_RouteTimeID, JM_JourneyStartDate,
     JM_JourneyFrom, JM_JourneyTo, CD_SeatCode, JM_PassengerName, JM_Phone1, BTM_BookingTypeID, TKTM_TicketStatus, JM_Fare, JM_BookingDate)
 WITH RECURSIVE seat(item, rest) AS (
-    SELECT '', coalesce(@Parameters, '') || '~'
+    SELECT '', coalesce(@Parameters, '') || '|'
     UNION ALL
-    SELECT substr(rest, 1, instr(rest, '~') - 1), substr(rest, instr(rest, '~') + 1) FROM seat WHERE rest <> '')
+    SELECT substr(rest, 1, instr(rest, '|') - 1), substr(rest, instr(rest, '|') + 1) FROM seat WHERE rest <> '')
 SELECT CAST(@Status AS INT), @CM_CompanyID, @BM_BranchID, @UM_UserID, @RM_RouteID, @RT_RouteTimeID,
     sqldate(@JM_JourneyStartDate), @RTM_FromCityID, @RTM_ToCityID,
-    CASE WHEN instr(item, '|') > 0 THEN substr(item, 1, instr(item, '|') - 1) ELSE item END,
+    CASE WHEN instr(item, ';') > 0 THEN substr(item, 1, instr(item, ';') - 1) ELSE item END,
     @JM_PassengerName, @JM_Phone1, @BTM_BookingTypeID, CASE WHEN @BTM_BookingTypeID = 2 THEN 'PHONE' ELSE 'CONFIRM' END,
     @JM_PayableAmount / max(coalesce(@JM_TotalPassengers, 1), 1), datetime('now', 'localtime')
-FROM seat WHERE item <> '';
-SET @JM_Status = 1;
+FROM seat WHERE item <> '' AND CAST(@Status AS INT) > 0;
+SET @JM_Status = CASE WHEN CAST(@Status AS INT) > 0 THEN 1 ELSE 4 END;
 SET @IsRouteTimeInActiveOut = 0;
 SET @IsArrangementChangedOut = 0;
 SET @IsRouteTimingChangedOut = 0;
@@ -48,21 +59,32 @@ FROM tblBooking WHERE JM_PNRNO = CAST(@Status AS INT);
 -- PROCEDURE BOOK_UPDATE(@JM_PNRNO, @CM_CompanyID, @BM_BranchID, @UM_UserID, @RM_RouteID, @RT_RouteTimeID, @JM_JourneyStartDate, @RTM_FromCityID, @RTM_ToCityID, @JM_PassengerName, @JM_Phone1, @BTM_BookingTypeID, @JM_PayableAmount, @JM_TotalPassengers, @Parameters, @JM_Status OUTPUT, @Status OUTPUT, @IsRouteTimeInActiveOut OUTPUT, @IsArrangementChangedOut OUTPUT, @IsRouteTimingChangedOut OUTPUT, @PrintStatus_Out OUTPUT)
 -- A modify: the PNR's seats are replaced by the seats sent, under the same PNR. A booking sent
 -- without a PNR (0) is saved as a new one, as BOOK_INSERT does.
-SET @Status = CASE WHEN coalesce(@JM_PNRNO, 0) > 0 THEN @JM_PNRNO ELSE (SELECT coalesce(max(JM_PNRNO), 0) + 1 FROM tblBooking) END;
+-- A seat booked on the journey under another PNR (and not cancelled) is refused as BOOK_INSERT does.
+SET @Status = coalesce((WITH RECURSIVE seat(item, rest) AS (
+        SELECT '', coalesce(@Parameters, '') || '|'
+        UNION ALL
+        SELECT substr(rest, 1, instr(rest, '|') - 1), substr(rest, instr(rest, '|') + 1) FROM seat WHERE rest <> '')
+    SELECT 'Seat No. ' || group_concat(s.SeatNo, ',') || ' already booked.'
+    FROM (SELECT CASE WHEN instr(item, ';') > 0 THEN substr(item, 1, instr(item, ';') - 1) ELSE item END AS SeatNo FROM seat WHERE item <> '') s
+    WHERE EXISTS (SELECT 1 FROM tblBooking b WHERE b.CM_CompanyID = @CM_CompanyID AND b.RM_RouteID = @RM_RouteID
+        AND b.RT_RouteTimeID = @RT_RouteTimeID AND b.JM_JourneyStartDate = sqldate(@JM_JourneyStartDate)
+        AND b.CD_SeatCode = s.SeatNo AND b.TKTM_TicketStatus <> 'CANCEL' AND b.JM_PNRNO <> coalesce(@JM_PNRNO, 0))
+    HAVING count(*) > 0),
+    CASE WHEN coalesce(@JM_PNRNO, 0) > 0 THEN @JM_PNRNO ELSE (SELECT coalesce(max(JM_PNRNO), 0) + 1 FROM tblBooking) END);
 DELETE FROM tblBooking WHERE JM_PNRNO = CAST(@Status AS INT);
 INSERT INTO tblBooking (JM_PNRNO, CM_CompanyID, BM_BranchID, UM_UserID, RM_RouteID, RT_RouteTimeID, JM_JourneyStartDate,
     JM_JourneyFrom, JM_JourneyTo, CD_SeatCode, JM_PassengerName, JM_Phone1, BTM_BookingTypeID, TKTM_TicketStatus, JM_Fare, JM_BookingDate)
 WITH RECURSIVE seat(item, rest) AS (
-    SELECT '', coalesce(@Parameters, '') || '~'
+    SELECT '', coalesce(@Parameters, '') || '|'
     UNION ALL
-    SELECT substr(rest, 1, instr(rest, '~') - 1), substr(rest, instr(rest, '~') + 1) FROM seat WHERE rest <> '')
+    SELECT substr(rest, 1, instr(rest, '|') - 1), substr(rest, instr(rest, '|') + 1) FROM seat WHERE rest <> '')
 SELECT CAST(@Status AS INT), @CM_CompanyID, @BM_BranchID, @UM_UserID, @RM_RouteID, @RT_RouteTimeID,
     sqldate(@JM_JourneyStartDate), @RTM_FromCityID, @RTM_ToCityID,
-    CASE WHEN instr(item, '|') > 0 THEN substr(item, 1, instr(item, '|') - 1) ELSE item END,
+    CASE WHEN instr(item, ';') > 0 THEN substr(item, 1, instr(item, ';') - 1) ELSE item END,
     @JM_PassengerName, @JM_Phone1, @BTM_BookingTypeID, CASE WHEN @BTM_BookingTypeID = 2 THEN 'PHONE' ELSE 'CONFIRM' END,
     @JM_PayableAmount / max(coalesce(@JM_TotalPassengers, 1), 1), datetime('now', 'localtime')
-FROM seat WHERE item <> '';
-SET @JM_Status = 1;
+FROM seat WHERE item <> '' AND CAST(@Status AS INT) > 0;
+SET @JM_Status = CASE WHEN CAST(@Status AS INT) > 0 THEN 1 ELSE 4 END;
 SET @IsRouteTimeInActiveOut = 0;
 SET @IsArrangementChangedOut = 0;
 SET @IsRouteTimingChangedOut = 0;
@@ -84,9 +106,79 @@ SELECT b.JM_PNRNO, b.CM_CompanyID, b.CM_CompanyID AS CM_CompanyID_BookBy, b.BM_B
        CASE b.TKTM_TicketStatus WHEN 'PHONE' THEN 3 WHEN 'CANCEL' THEN 2 ELSE 1 END AS Phoneticket_Status,
        b.JM_Fare AS JM_Amount, b.JM_Fare AS JM_OriginalTotalPayable, 0 AS JM_IsMagicBoxCharge, 0 AS JM_InsuranceCharges,
        1 AS OS_IsAllowBookTicket, 0 AS BFM_BeforeID, 0 AS CAM_IsOnline, 1 AS CAM_AllowModify, 0 AS IsBookingTypePrepaid,
-       b.JM_BookingDate, b.JM_BookingDate AS JourneyTime, '' AS OnlineWalletOrderNo
+       b.JM_BookingDate, b.JM_BookingDate AS JourneyTime, '' AS OnlineWalletOrderNo,
+       coalesce(f.CityName, '') AS JM_FromCity, coalesce(t.CityName, '') AS JM_ToCity, coalesce(r.RM_RouteName, '') AS RouteName,
+       b.UM_UserID AS JM_BookingUserID, 0 AS IsOnlineCharges, 0 AS AgentCommission, 0 AS VehProv_Charges,
+       b.CD_SeatCode AS JS_SeatNo, b.CD_SeatCode AS SeatName, b.JM_Fare AS AmtWithService, 0 AS JS_SeatType, 0 AS JS_SeatIsSleeper,
+       0 AS Relationship, 0 AS TOC, 0 AS Water, 0 AS JM_PhoneBookingFee, 0 AS AM_AgentID,
+       (SELECT sum(p.JM_Fare) FROM tblBooking p WHERE p.JM_PNRNO = b.JM_PNRNO) AS TotalFare,
+       coalesce(f.CityName, '') AS FromCityName, coalesce(t.CityName, '') AS ToCityName, coalesce(r.RM_RouteName, '') AS MainRouteName,
+       coalesce(rt.RT_Time, '') AS RT_RouteTimeName, coalesce(rt.RT_Time, '') AS JM_JourneyCityTime, rt.BT_BusTypeId AS RT_BusCategoryID
 FROM tblBooking b
 LEFT JOIN tblCities f ON f.CM_CityId = b.JM_JourneyFrom
 LEFT JOIN tblCities t ON t.CM_CityId = b.JM_JourneyTo
+LEFT JOIN tblRoutemaster r ON r.RM_RouteId = b.RM_RouteID
+LEFT JOIN tblRouteTime rt ON rt.RT_RouteTimeId = b.RT_RouteTimeID
 WHERE b.JM_PNRNO = @JM_PNRNO
 ORDER BY CAST(b.CD_SeatCode AS INT), b.CD_SeatCode;
+
+-- PROCEDURE gen_Ticket5Fetch(@paraJM_PNRNO, @BM_BranchUserID, @PrintReason, @BM_BranchID, @LiveIP, @RegistrationID)
+-- The ticket's print data (ITSPrint.PrintTicketByPNRNo): one row a seat of the PNR, with its
+-- journey, passenger and fare. A cancelled PNR prints nothing.
+SELECT b.JM_PNRNO, b.CD_SeatCode AS SeatNo, b.JM_PassengerName, b.JM_Phone1, coalesce(f.CityName, '') AS FromCity,
+       coalesce(t.CityName, '') AS ToCity, b.JM_JourneyStartDate, b.RT_RouteTimeID, b.JM_Fare, b.JM_BookingDate,
+       '' AS QRData, NULL AS QRCodeImg
+FROM tblBooking b
+LEFT JOIN tblCities f ON f.CM_CityId = b.JM_JourneyFrom
+LEFT JOIN tblCities t ON t.CM_CityId = b.JM_JourneyTo
+WHERE b.JM_PNRNO = @paraJM_PNRNO AND b.TKTM_TicketStatus <> 'CANCEL'
+ORDER BY CAST(b.CD_SeatCode AS INT), b.CD_SeatCode;
+
+-- PROCEDURE gen_Ticket5FetchPdf(@paraJM_PNRNO, @BM_BranchUserID, @BM_BranchID, @LiveIP, @RegistrationID)
+-- The same print data for the PDF export of the ticket.
+SELECT b.JM_PNRNO, b.CD_SeatCode AS SeatNo, b.JM_PassengerName, b.JM_Phone1, coalesce(f.CityName, '') AS FromCity,
+       coalesce(t.CityName, '') AS ToCity, b.JM_JourneyStartDate, b.RT_RouteTimeID, b.JM_Fare, b.JM_BookingDate,
+       '' AS QRData, NULL AS QRCodeImg
+FROM tblBooking b
+LEFT JOIN tblCities f ON f.CM_CityId = b.JM_JourneyFrom
+LEFT JOIN tblCities t ON t.CM_CityId = b.JM_JourneyTo
+WHERE b.JM_PNRNO = @paraJM_PNRNO AND b.TKTM_TicketStatus <> 'CANCEL'
+ORDER BY CAST(b.CD_SeatCode AS INT), b.CD_SeatCode;
+
+-- PROCEDURE gen_TicketCount(@paraJM_PNRNO)
+-- Counts a print of the ticket.
+UPDATE tblBooking SET JM_PrintCount = coalesce(JM_PrintCount, 0) + 1 WHERE JM_PNRNO = @paraJM_PNRNO;
+
+-- PROCEDURE sp_GetDiffMinutesModtype_Pnr(@CM_CompanyID, @JM_PNRNO, @BM_BranchID, @BUM_BranchUserID, @CancelStatus OUTPUT, @DiffMinutes OUTPUT)
+-- Whether a PNR may still be modified: the minutes left before its bus leaves (journey date and
+-- route time); once it has left, no. A PNR with no journey here sets no limit.
+SET @DiffMinutes = (SELECT CAST((julianday(b.JM_JourneyStartDate || ' ' || rt.RT_Time) - julianday('now', 'localtime')) * 1440 AS INT)
+    FROM tblBooking b JOIN tblRouteTime rt ON rt.RT_RouteTimeId = b.RT_RouteTimeID WHERE b.JM_PNRNO = @JM_PNRNO LIMIT 1);
+SET @CancelStatus = CASE WHEN @DiffMinutes IS NULL OR @DiffMinutes > 0 THEN 1 ELSE 0 END;
+SET @DiffMinutes = coalesce(@DiffMinutes, 0);
+
+-- PROCEDURE sp_GetDiffMinutesCancel(@CM_CompanyID, @JM_PNRNO, @BM_BranchID, @BUM_BranchUserID, @CancelType, @JM_CancelAmount, @RefundCharges OUTPUT, @DeductPercentage OUTPUT, @CancelationMinus OUTPUT, @CancelStatus OUTPUT, @Minutes OUTPUT, @PendingStatus OUTPUT, @StatusReason OUTPUT)
+-- Whether a PNR may be cancelled (ITSDatabase.HaveRightForCANCELBFMin_Pending): only before its
+-- bus leaves, with no cancellation charge.
+SET @Minutes = (SELECT CAST((julianday(b.JM_JourneyStartDate || ' ' || rt.RT_Time) - julianday('now', 'localtime')) * 1440 AS INT)
+    FROM tblBooking b JOIN tblRouteTime rt ON rt.RT_RouteTimeId = b.RT_RouteTimeID WHERE b.JM_PNRNO = @JM_PNRNO LIMIT 1);
+SET @CancelStatus = CASE WHEN @Minutes > 0 THEN 1 ELSE 0 END;
+SET @StatusReason = CASE WHEN @Minutes > 0 THEN '' ELSE 'The bus has left.' END;
+SET @Minutes = coalesce(@Minutes, 0);
+SET @CancelationMinus = @Minutes;
+SET @RefundCharges = 0;
+SET @DeductPercentage = 0;
+SET @PendingStatus = '';
+
+-- PROCEDURE spu_CancelAndInsert_New(@paraJM_PNRNo, @paraBookingTypeID, @bm_BranchID, @bum_UserID, @paraSeatNos, @journeyStartTime, @arrangementID, @paraJM_Cancel_Amount, @paraJM_OrginalPayable, @IsWalletCancellation, @RefundCharge, @RefundRemarks, @RegID, @AgentRefundType, @bm_AdminUserID, @bum_BranchUserID, @cllg_TelsaRioAssembly, @paraMessage OUTPUT, @paraIsRouteTimeInActive OUTPUT, @paraIsArrangementChanged OUTPUT, @paraIsTimeChanged OUTPUT)
+-- A modify that gives up some seats (ITSBooking.btnSaveEdit_Click): the seats named in
+-- @paraSeatNos ('3,7') are cancelled under the PNR, and the PNR's other seats are booked again
+-- under a new PNR, which @paraMessage returns.
+SET @paraMessage = (SELECT coalesce(max(JM_PNRNO), 0) + 1 FROM tblBooking);
+UPDATE tblBooking SET TKTM_TicketStatus = 'CANCEL'
+WHERE JM_PNRNO = @paraJM_PNRNo AND instr(',' || @paraSeatNos || ',', ',' || CD_SeatCode || ',') > 0;
+UPDATE tblBooking SET JM_PNRNO = CAST(@paraMessage AS INT), JM_BookingDate = datetime('now', 'localtime')
+WHERE JM_PNRNO = @paraJM_PNRNo AND TKTM_TicketStatus <> 'CANCEL';
+SET @paraIsRouteTimeInActive = 0;
+SET @paraIsArrangementChanged = 0;
+SET @paraIsTimeChanged = 0;

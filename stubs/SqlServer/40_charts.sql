@@ -156,3 +156,13 @@ WHERE t.CM_CompanyID = @CM_CompanyID AND t.RM_RouteID_New = @rm_RouteID AND t.RT
 SET @BranchCode = coalesce((SELECT CAST(max(UM_UserID) AS TEXT) FROM tblTempRouteTransfer
     WHERE CM_CompanyID = @CM_CompanyID AND RM_RouteID_Old = @RM_RouteID AND RT_Time_Old = @RT_Time AND JourneyDate_Old = sqldate(@JM_JourneyStartDate)), '');
 SET @RetVal = CASE WHEN @BranchCode = '' THEN 0 ELSE 1 END;
+
+-- PROCEDURE FetchPastAllBookingDataByMobileGrid(@CM_CompanyID, @jm_PHONE1)
+-- The bookings made on a mobile number, one row a PNR (ITSPhoneGrid, the booking window's search by phone).
+SELECT b.JM_PNRNO AS JM_PNRNo, b.JM_Phone1, b.CM_CompanyID AS JM_PhoneBookingCompanyID, b.JM_PNRNO AS JM_PhoneBookingRefID,
+       b.CD_SeatCode AS BAM_Name, f.CityName AS JM_JourenyStartStation, t.CityName AS EndBoardingName,
+       r.RT_Time AS JM_JourneyStartTime, b.JM_JourneyStartDate, b.JM_PassengerName AS JM_Phone1Name
+FROM tblBooking b JOIN tblRouteTime r ON r.RT_RouteTimeId = b.RT_RouteTimeID
+LEFT JOIN tblCities f ON f.CM_CityId = b.JM_JourneyFrom LEFT JOIN tblCities t ON t.CM_CityId = b.JM_JourneyTo
+WHERE b.CM_CompanyID = CAST(@CM_CompanyID AS INT) AND b.JM_Phone1 = @jm_PHONE1
+ORDER BY b.JM_JourneyStartDate, b.JM_PNRNO;

@@ -21,6 +21,31 @@ INSERT INTO tblPickupMan VALUES (1, 1, 'GANESH', '9800000001'), (2, 1, 'MAHESH',
 -- Hot routes of a company: a pickup and drop pair offered first, and whether it is a special route.
 CREATE TABLE tblHotRoute (HotRouteID INTEGER PRIMARY KEY, CM_CompanyID INT, PickUp_ID INT, Drop_ID INT, SplRoute INT, BM_UserID INT);
 
+-- Route fares by city pair (frmSetRouteFare): what is saved for each from and to city of a route time.
+CREATE TABLE tblRouteTimeMatrix (
+    RTM_RouteTimeMatrixID INTEGER PRIMARY KEY, CM_CompanyID INT, RM_RouteID INT, RT_RouteTimeID INT,
+    RTM_FromCityID INT, RTM_ToCityID INT, CUM_UserID INT, RTM_Kilometer FLOAT, RTM_Hour INT, RTM_Min INT,
+    RTM_AcSeat VARCHAR(20), RTM_AcSLP VARCHAR(20), RTM_AcSlmb VARCHAR(20), RTM_NonAcSeat VARCHAR(20),
+    RTM_NonAcSLP VARCHAR(20), RTM_NonAcSlmb VARCHAR(20), RTM_IsActive INT, RTM_IsAPIB2C INT, RTM_ClientIP VARCHAR(100));
+-- Table type RouteTimeMatrix (the rows a table-valued parameter of that type brings), columns in order.
+CREATE TABLE RouteTimeMatrix (
+    CM_CompanyID INT, RM_RouteID INT, RT_RouteTimeID INT, RTM_RouteTimeMatrixID INT, RTM_FromCityID INT,
+    RTM_ToCityID INT, CUM_UserID INT, IsForFare INT, RTM_Kilometer FLOAT, RTM_Hour INT, RTM_Min INT,
+    RTM_AcSeat VARCHAR(20), RTM_AcSLP VARCHAR(20), RTM_AcSlmb VARCHAR(20), RTM_NonAcSeat VARCHAR(20),
+    RTM_NonAcSLP VARCHAR(20), RTM_NonAcSlmb VARCHAR(20), RTM_IsActive INT, RTM_IsAPIB2C INT, RTM_ClientIP VARCHAR(100));
+-- Table type of the seat fare rows of the seat-wise fare window (FrmSeatWiseFare.7.cs), columns in order,
+-- and the seats they name, one row a seat.
+CREATE TABLE TVP_SP_Insert_Vehicle_Layout_Arrange_Seat_Proportion_Type_Byissue (
+    CM_CompanyID INT, BM_BranchID INT, UM_UserID INT, CM_CompanyID_BookBy INT, RM_RouteID INT, RT_RouteTimeID INT,
+    MainArragementID INT, BT_Date VARCHAR(4000), SeatFrom INT, SeatTo INT, FareAmt INT, FareSeatNo VARCHAR(500),
+    ConcessionID INT, FlagTicketOrVoucher INT, voucherNoofPerson INT, LiveIP VARCHAR(100));
+CREATE TABLE tblSeatFareWork (RT_RouteTimeID INT, PSS_SeatCode VARCHAR(10), PSS_Fare DECIMAL(18,2));
+-- The eight fare captions a company sets for a route time (frmSetRouteFare's Fare Caption tab), in order.
+CREATE TABLE tblRouteTimeFareCaption (CM_CompanyID INT, RT_RouteTimeID INT, RTL_Order INT, RTL_Caption VARCHAR(50), UM_UserID INT);
+-- The night bus to Panaji also sets down at Pune and Mapusa, so its route time has three city pairs.
+INSERT INTO tblCities VALUES (4, 'Mapusa', 2);
+INSERT INTO tblRouteTimePickupDrop VALUES (501, 3, 2, 'Pune Station', 240, 0), (502, 3, 4, 'Mapusa', 600, 0);
+
 -- PROCEDURE SP_SYS_BookingPH(@pCompanyID, @pJourneyStartDate, @pRouteID, @pRouteTimeID, @pOffice, @pDestination, @pJourneyStartTime, @pJourneyCityTime, @pBranchID, @pUserId, @pPH_BookingType, @pFromDate, @pToDate, @pPH_DayName, @pBAD_SeatNo, @pTransStatus, @pRemarks, @pSessionCompanyId, @pOutErrMessage OUTPUT, @pOutTransFlag OUTPUT)
 -- @pBAD_SeatNo lists the seats parted by "'"; @pTransStatus 1 blocks them, 0 releases them.
 SET @pOutTransFlag = CASE WHEN coalesce(@pBAD_SeatNo, '') = '' THEN 0 ELSE 1 END;
@@ -113,16 +138,114 @@ WHERE h.CM_CompanyID = @CM_CompanyID ORDER BY h.HotRouteID;
 
 -- PROCEDURE GetRouteTimeMatrix(@JM_JourneyStartDate, @CM_CompanyID, @RM_RouteID, @RT_RouteTimeID, @RTM_FromCityID, @RTM_ToCityID)
 -- The city pairs of a route time: each pickup point with each later drop point.
+-- With each pair its saved fares (frmSetRouteFare lists the cities and edits them in its fare grid).
 SELECT fc.CityName AS Origin, tc.CityName AS Destination, f.RTPD_PointName AS Board, t.RTPD_PointName AS "Drop",
-    fc.CityName AS Stage, tc.CityName AS Stage2, rt.RT_Time AS Field7, f.CM_CityId AS Via, t.CM_CityId AS Via2
+    fc.CityName AS Stage, tc.CityName AS Stage2, rt.RT_Time AS Field7, f.CM_CityId AS Via, t.CM_CityId AS Via2,
+    rt.RM_RouteId AS RM_RouteID, rt.RT_RouteTimeId AS RT_RouteTimeID, coalesce(m.RTM_RouteTimeMatrixID, 0) AS RTM_RouteTimeMatrixID,
+    f.CM_CityId AS RTM_FromCityID, t.CM_CityId AS RTM_ToCityID, f.CM_CityId AS CM_CityID, fc.CityName AS BTM_FromCityName,
+    t.CM_CityId AS RM_ToCityID, t.CM_CityId AS RM_StartingCityID, tc.CityName AS BTM_ToCityName,
+    coalesce(m.RTM_AcSeat, '') AS "RTM_AcSeat::varchar", coalesce(m.RTM_AcSLP, '') AS "RTM_AcSLP::varchar",
+    coalesce(m.RTM_AcSlmb, '') AS "RTM_AcSlmb::varchar", coalesce(m.RTM_NonAcSeat, '') AS "RTM_NonAcSeat::varchar",
+    coalesce(m.RTM_NonAcSLP, '') AS "RTM_NonAcSLP::varchar", coalesce(m.RTM_NonAcSlmb, '') AS "RTM_NonAcSlmb::varchar",
+    coalesce(m.RTM_Kilometer, 0) AS RTM_Kilometer, coalesce(m.RTM_Hour, 0) AS RTM_Hour, coalesce(m.RTM_Min, 0) AS RTM_Min,
+    coalesce(m.RTM_IsActive, 1) AS RTM_IsActive, coalesce(m.RTM_IsAPIB2C, 0) AS RTM_IsAPIB2C,
+    1 AS TypeOfJourney, f.RTPD_Minutes AS OnboardPointOrder, t.RTPD_Minutes AS OffboardPointOrder,
+    0 AS Seat, 0 AS HSeat, 0 AS TSeat, 0 AS CSeat, 0 AS SSeat, 0 AS DSeat
 FROM tblRouteTimePickupDrop f
 JOIN tblRouteTimePickupDrop t ON t.RT_RouteTimeId = f.RT_RouteTimeId AND t.RTPD_IsPickup = 0 AND t.RTPD_Minutes > f.RTPD_Minutes
 JOIN tblCities fc ON fc.CM_CityId = f.CM_CityId
 JOIN tblCities tc ON tc.CM_CityId = t.CM_CityId
 JOIN tblRouteTime rt ON rt.RT_RouteTimeId = f.RT_RouteTimeId
+LEFT JOIN tblRouteTimeMatrix m ON m.CM_CompanyID = @CM_CompanyID AND m.RT_RouteTimeID = f.RT_RouteTimeId
+    AND m.RTM_FromCityID = f.CM_CityId AND m.RTM_ToCityID = t.CM_CityId
 WHERE f.RT_RouteTimeId = @RT_RouteTimeID AND f.RTPD_IsPickup = 1
+ORDER BY f.RTPD_Minutes, t.RTPD_Minutes;
+
+-- PROCEDURE SetRouteTimeMatrixSettingBulk(@dtBulkUpload, @dtOnlineBulkUpload, @BulAvailabilityUpdateType, @CM_CompanyID_BookBy)
+-- The route fares of the fare grid (table type RouteTimeMatrix) replace those saved for the same city pairs.
+DELETE FROM tblRouteTimeMatrix WHERE EXISTS (SELECT 1 FROM RouteTimeMatrix u WHERE u.CM_CompanyID = tblRouteTimeMatrix.CM_CompanyID
+    AND u.RT_RouteTimeID = tblRouteTimeMatrix.RT_RouteTimeID AND u.RTM_FromCityID = tblRouteTimeMatrix.RTM_FromCityID
+    AND u.RTM_ToCityID = tblRouteTimeMatrix.RTM_ToCityID);
+INSERT INTO tblRouteTimeMatrix (CM_CompanyID, RM_RouteID, RT_RouteTimeID, RTM_FromCityID, RTM_ToCityID, CUM_UserID, RTM_Kilometer,
+    RTM_Hour, RTM_Min, RTM_AcSeat, RTM_AcSLP, RTM_AcSlmb, RTM_NonAcSeat, RTM_NonAcSLP, RTM_NonAcSlmb, RTM_IsActive, RTM_IsAPIB2C, RTM_ClientIP)
+SELECT CM_CompanyID, RM_RouteID, RT_RouteTimeID, RTM_FromCityID, RTM_ToCityID, CUM_UserID, RTM_Kilometer, RTM_Hour, RTM_Min,
+    RTM_AcSeat, RTM_AcSLP, RTM_AcSlmb, RTM_NonAcSeat, RTM_NonAcSLP, RTM_NonAcSlmb, RTM_IsActive, RTM_IsAPIB2C, RTM_ClientIP
+FROM RouteTimeMatrix;
+
+-- PROCEDURE PROC_FetchMiddleCityFare(@CompanyID, @RouteID, @RouteTimeID, @JourneyDate, @FromCityID, @IsForFare, @PickupIsSameDay)
+-- The city pairs of the route time with the AC seat fare saved for each.
+SELECT f.CM_CityId AS BSM_FromCityID, fc.CityName AS BTM_FromCityName, t.CM_CityId AS BSM_ToCityID, tc.CityName AS BTM_ToCityName,
+    (t.RTPD_Minutes - f.RTPD_Minutes) AS BSM_Dist, 0 AS BSM_HalfTicketFare, 0 AS BSM_ChildFare1, 0 AS BSM_ChildFare2,
+    coalesce(m.RTM_AcSeat, '') AS "BSM_Fare::varchar", coalesce(m.RTM_NonAcSeat, '') AS "BSD_TicketFare1::varchar",
+    f.RT_RouteTimeId AS RT_RouteTimeID, t.CM_CityId AS RM_ToCityID
+FROM tblRouteTimePickupDrop f
+JOIN tblRouteTimePickupDrop t ON t.RT_RouteTimeId = f.RT_RouteTimeId AND t.RTPD_IsPickup = 0 AND t.RTPD_Minutes > f.RTPD_Minutes
+JOIN tblCities fc ON fc.CM_CityId = f.CM_CityId
+JOIN tblCities tc ON tc.CM_CityId = t.CM_CityId
+LEFT JOIN tblRouteTimeMatrix m ON m.CM_CompanyID = @CompanyID AND m.RT_RouteTimeID = f.RT_RouteTimeId
+    AND m.RTM_FromCityID = f.CM_CityId AND m.RTM_ToCityID = t.CM_CityId
+WHERE f.RT_RouteTimeId = @RouteTimeID AND f.RTPD_IsPickup = 1
 ORDER BY f.RTPD_Minutes, t.RTPD_Minutes;
 
 -- PROCEDURE sp_GetSeatWiseFare(@CM_CompanyId, @SF_Date, @RM_RouteID, @RT_RouteTimeID, @AM_ArragnementID, @PSI_IsSameDay)
 -- The fares set seat by seat on a route time.
-SELECT PSS_SeatCode, PSS_Fare, PSS_IsChange FROM tblSeatWiseFare WHERE RT_RouteTimeId = @RT_RouteTimeID ORDER BY CAST(PSS_SeatCode AS INT);
+SELECT PSS_SeatCode, PSS_Fare, PSS_IsChange, PSS_SeatCode AS FareSeatNo FROM tblSeatWiseFare WHERE RT_RouteTimeId = @RT_RouteTimeID ORDER BY CAST(PSS_SeatCode AS INT);
+
+-- PROCEDURE SP_Insert_Vehicle_Layout_Arrange_Seat_Proportion_Type_Byissue(@dtBulkUpload, @BulAvailabilityUpdateType, @ReturnValue OUTPUT)
+-- Each seat fare row names its seats (the seat numbers listed, else the range from-to) and their fare; the
+-- fares replace those of the same seats on the route time. @ReturnValue is empty when saved, else why not.
+SET @ReturnValue = CASE
+    WHEN EXISTS (SELECT 1 FROM TVP_SP_Insert_Vehicle_Layout_Arrange_Seat_Proportion_Type_Byissue WHERE coalesce(FareAmt, 0) <= 0)
+        THEN 'Enter a fare for every seat row.'
+    WHEN EXISTS (SELECT 1 FROM TVP_SP_Insert_Vehicle_Layout_Arrange_Seat_Proportion_Type_Byissue
+        WHERE coalesce(FareSeatNo, '') = '' AND (coalesce(SeatFrom, 0) <= 0 OR coalesce(SeatTo, 0) < SeatFrom))
+        THEN 'Enter the seats (from and to, or the seat numbers) of every seat row.'
+    ELSE '' END;
+DELETE FROM tblSeatFareWork;
+INSERT INTO tblSeatFareWork (RT_RouteTimeID, PSS_SeatCode, PSS_Fare)
+WITH RECURSIVE
+    listed(rt, fare, item, rest) AS (
+        SELECT RT_RouteTimeID, FareAmt, '', FareSeatNo || ',' FROM TVP_SP_Insert_Vehicle_Layout_Arrange_Seat_Proportion_Type_Byissue
+        WHERE coalesce(FareSeatNo, '') <> ''
+        UNION ALL
+        SELECT rt, fare, trim(substr(rest, 1, instr(rest, ',') - 1)), substr(rest, instr(rest, ',') + 1) FROM listed WHERE rest <> ''),
+    ranged(rt, fare, n, last) AS (
+        SELECT RT_RouteTimeID, FareAmt, SeatFrom, SeatTo FROM TVP_SP_Insert_Vehicle_Layout_Arrange_Seat_Proportion_Type_Byissue
+        WHERE coalesce(FareSeatNo, '') = '' AND SeatFrom > 0 AND SeatTo >= SeatFrom
+        UNION ALL
+        SELECT rt, fare, n + 1, last FROM ranged WHERE n < last)
+SELECT rt, item, fare FROM listed WHERE item <> '' AND @ReturnValue = ''
+UNION SELECT rt, CAST(n AS TEXT), fare FROM ranged WHERE @ReturnValue = '';
+DELETE FROM tblSeatWiseFare WHERE EXISTS (SELECT 1 FROM tblSeatFareWork w
+    WHERE w.RT_RouteTimeID = tblSeatWiseFare.RT_RouteTimeId AND w.PSS_SeatCode = tblSeatWiseFare.PSS_SeatCode);
+INSERT INTO tblSeatWiseFare (RT_RouteTimeId, PSS_SeatCode, PSS_Fare, PSS_IsChange)
+SELECT RT_RouteTimeID, PSS_SeatCode, PSS_Fare, 1 FROM tblSeatFareWork;
+
+-- PROCEDURE SP_select_RouteMiddlecityNew(@Company_Id, @RM_RouteID, @RT_RouteTimeID, @JM_JourneyStartTime)
+-- The cities of a route time in the order the bus reaches them (id, then name).
+SELECT p.CM_CityId AS CM_CityID, c.CityName AS CM_CityName, min(p.RTPD_Minutes) AS RTPD_Minutes
+FROM tblRouteTimePickupDrop p JOIN tblCities c ON c.CM_CityId = p.CM_CityId
+WHERE p.RT_RouteTimeId = @RT_RouteTimeID
+GROUP BY p.CM_CityId, c.CityName
+ORDER BY min(p.RTPD_Minutes);
+
+-- PROCEDURE FareCaption_Insert(@CM_CompanyID, @RT_RouteTimeID, @FC_ACFare, @FC_NonACFare, @FC_ACSeat, @FC_ACSLP, @FC_ACSlmb, @FC_NonACSeat, @FC_NonACSLP, @FC_NonACSlmb, @UM_UserID, @IsCaptionChange)
+-- The eight captions replace the route time's; with IsCaptionChange 0 (all empty) the route time has none again.
+DELETE FROM tblRouteTimeFareCaption WHERE CM_CompanyID = @CM_CompanyID AND RT_RouteTimeID = @RT_RouteTimeID;
+INSERT INTO tblRouteTimeFareCaption (CM_CompanyID, RT_RouteTimeID, RTL_Order, RTL_Caption, UM_UserID)
+SELECT @CM_CompanyID, @RT_RouteTimeID, n, caption, @UM_UserID FROM (
+    SELECT 1 AS n, @FC_ACFare AS caption UNION ALL SELECT 2, @FC_NonACFare UNION ALL SELECT 3, @FC_ACSeat UNION ALL SELECT 4, @FC_ACSLP
+    UNION ALL SELECT 5, @FC_ACSlmb UNION ALL SELECT 6, @FC_NonACSeat UNION ALL SELECT 7, @FC_NonACSLP UNION ALL SELECT 8, @FC_NonACSlmb)
+WHERE @IsCaptionChange = 1;
+
+-- PROCEDURE GetFareCaptionByRouteTime(@CM_CompanyID, @RT_RouteTimeID)
+-- The route time's captions in order (none when it has none).
+SELECT RTL_Caption FROM tblRouteTimeFareCaption WHERE CM_CompanyID = @CM_CompanyID AND RT_RouteTimeID = @RT_RouteTimeID ORDER BY RTL_Order;
+
+-- PROCEDURE GetToCityByMainFromCity(@JM_JourneyStartDate, @CM_CompanyID, @RM_RouteID, @RT_RouteTimeID, @RTM_FromCityID, @RTM_ToCityID)
+-- The points the bus reaches after the trip's from-city, with the hours and minutes after departure.
+SELECT p.CM_CityId AS CM_CityID, c.CityName AS CM_CityName, p.RTPD_PointName AS PointName,
+    p.RTPD_Minutes / 60 AS TotalHr, p.RTPD_Minutes % 60 AS TotalMin
+FROM tblRouteTimePickupDrop p JOIN tblCities c ON c.CM_CityId = p.CM_CityId
+WHERE p.RT_RouteTimeId = @RT_RouteTimeID AND p.CM_CityId <> @RTM_FromCityID AND p.RTPD_IsPickup = 0
+ORDER BY p.RTPD_Minutes;

@@ -198,13 +198,28 @@ sealed class Database
             }
             var binds = new Dictionary<string, object>();
             foreach (var p in procedure.Parameters) binds[p.Name] = null;
-            foreach (var p in parameters) binds[p.Name.ToLowerInvariant()] = p.Value;
+            foreach (var p in parameters) binds[p.Name.ToLowerInvariant()] = p.Value is TableValue table ? Fill(table) : p.Value;
             Console.WriteLine($"exec {procedure.Name} " + string.Join(", ", parameters.Select(p => $"{p.Name}={p.Value}")));
             Execute(procedure.Statements, binds, results, procedure.Name);
             foreach (var p in parameters)
                 if (p.Output && binds.TryGetValue(p.Name.ToLowerInvariant(), out object value)) p.Value = value;
             return results;
         }
+    }
+
+    // A table-valued parameter: its rows replace those of the table named like its type (which a .sql
+    // file declares with the type's columns in order); the parameter itself stands for its row count.
+    object Fill(TableValue table)
+    {
+        using (var clear = new SqliteCommand($"DELETE FROM [{table.TypeName}]", connection)) clear.ExecuteNonQuery();
+        foreach (object[] row in table.Rows)
+        {
+            var values = new Dictionary<string, object>();
+            for (int i = 0; i < row.Length; i++) values["@v" + i] = row[i] is float f ? (double)f : row[i];
+            using var insert = Command($"INSERT INTO [{table.TypeName}] VALUES ({string.Join(", ", values.Keys)})", values);
+            insert.ExecuteNonQuery();
+        }
+        return (long)table.Rows.Count;
     }
 
     public Results RunBatch(TdsSession session, string sql, List<Param> parameters)

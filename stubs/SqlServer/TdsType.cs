@@ -12,6 +12,8 @@ sealed class TdsType
     public int Length;       // fixed or maximum length in bytes (0xFFFF: PLP, a (max) type)
     public byte Precision, Scale;
     public byte[] Collation;
+    public string TypeName;          // a table-valued parameter (0xF3): its table type and columns
+    public List<TdsType> Columns;
 
     public static readonly byte[] DefaultCollation = { 0x09, 0x04, 0xD0, 0x00, 0x34 }; // SQL_Latin1_General_CP1_CI_AS
     static readonly DateTime Base1900 = new DateTime(1900, 1, 1);
@@ -72,6 +74,21 @@ sealed class TdsType
             case 0x29: case 0x2A: case 0x2B: t.Scale = r.Byte(); break;
             case 0x6A: case 0x6C: t.Length = r.Byte(); t.Precision = r.Byte(); t.Scale = r.Byte(); break;
             case 0xF1: if (r.Byte() != 0) { r.BVarChar(); r.BVarChar(); r.UsVarChar(); } t.Length = 0xFFFF; break;
+            case 0xF3:
+                // TVP_TYPENAME (database, schema, type), TVP_COLMETADATA, then the optional ordering
+                // tokens up to TVP_END_TOKEN.
+                r.BVarChar(); r.BVarChar(); t.TypeName = r.BVarChar();
+                t.Columns = new List<TdsType>();
+                ushort count = r.UInt16();
+                for (int i = 0; count != 0xFFFF && i < count; i++)
+                {
+                    r.Int32(); r.UInt16();
+                    t.Columns.Add(Read(r));
+                    r.BVarChar();
+                }
+                for (byte token = r.Byte(); token != 0; token = r.Byte())
+                    for (int i = r.UInt16(); i > 0; i--) { r.UInt16(); if (token == 0x10) r.Byte(); }
+                break;
             default:
                 if (t.IsLong) t.Length = r.Int32();
                 else if (t.IsChar || t.IsBinary) t.Length = r.UInt16();
@@ -104,6 +121,13 @@ sealed class TdsType
     // A value as read from a request: long, double, decimal, string, DateTime, byte[] or null.
     public object ReadValue(TdsReader r)
     {
+        if (Code == 0xF3)
+        {
+            // TVP_ROW tokens (0x01), each with a value for every column, up to TVP_END_TOKEN.
+            var table = new TableValue { TypeName = TypeName };
+            while (r.Byte() == 0x01) table.Rows.Add(Columns.Select(c => c.ReadValue(r)).ToArray());
+            return table;
+        }
         int fixedLength = FixedLength(Code);
         if (IsPlp)
         {
@@ -262,4 +286,11 @@ sealed class TdsType
         string s => DateTime.Parse(s, CultureInfo.InvariantCulture),
         _ => DateTime.FromOADate(Convert.ToDouble(value, CultureInfo.InvariantCulture))
     };
+}
+
+// The rows of a table-valued parameter; the procedure reads them from the table named like its type.
+sealed class TableValue
+{
+    public string TypeName;
+    public List<object[]> Rows = new();
 }

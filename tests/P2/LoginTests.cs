@@ -70,14 +70,24 @@ namespace TelsaRio.Tests.P2
             return shown;
         }
 
-        private static ITSLogin OpenLogin()
+        // Closing the login window or the booking window it opened ends the process
+        // (ITSLogin_FormClosed): the window is let go of without that handler.
+        internal static void CloseQuietly(Form form, ITSLogin login)
+        {
+            MethodInfo exit = typeof(ITSLogin).GetMethod("ITSLogin_FormClosed", BindingFlags.Instance | BindingFlags.NonPublic);
+            form.FormClosed -= (FormClosedEventHandler)Delegate.CreateDelegate(typeof(FormClosedEventHandler), login, exit);
+            form.Hide();
+            form.Dispose();
+        }
+
+        internal static ITSLogin OpenLogin()
         {
             ITSLogin login = null;
             Answering(() => { login = new ITSLogin(); login.Show(); });
             return login;
         }
 
-        private static string Login(ITSLogin login, string user, string password, Func<Form, bool> dialog = null)
+        internal static string Login(ITSLogin login, string user, string password, Func<Form, bool> dialog = null)
         {
             Field<TextBox>(login, "txtUserName").Text = user;
             Field<TextBox>(login, "txtPassword").Text = password;
@@ -87,7 +97,7 @@ namespace TelsaRio.Tests.P2
 
         // On the registered PC the window's load code picks the branch of the registration; a
         // wrong password is told in the program's message box and the window stays.
-        [Fact(Skip = "hangs in the full run: the booking window opened after the login shows a modal message (issue 5)")]
+        [Fact]
         public void Login_window_shows_the_registered_branch_and_refuses_a_wrong_password()
         {
             UseProgramSettings();
@@ -97,12 +107,12 @@ namespace TelsaRio.Tests.P2
             string shown = Login(login, "counter", "wrong");
             Assert.Contains("Your username and password do not match.", shown);
             Assert.True(login.Visible);
-            login.Hide();
+            CloseQuietly(login, login);
         }
 
         // Remember me: the file beside the exe (AppShared.FNAME, encrypted with
         // KeyFileDecryptionKEY) fills user name and password at the next start.
-        [Fact(Skip = "hangs in the full run: the booking window opened after the login shows a modal message (issue 5)")]
+        [Fact]
         public void Remember_me_file_fills_the_login()
         {
             UseProgramSettings();
@@ -114,7 +124,7 @@ namespace TelsaRio.Tests.P2
                 Assert.Equal("counter", Field<TextBox>(login, "txtUserName").Text);
                 Assert.Equal("counter123", Field<TextBox>(login, "txtPassword").Text);
                 Assert.True(Field<CheckBox>(login, "chkRememberMeWindowsServer").Checked);
-                login.Hide();
+                CloseQuietly(login, login);
             }
             finally
             {
@@ -124,7 +134,7 @@ namespace TelsaRio.Tests.P2
 
         // A user whose login asks for the e-mailed OTP gets the OTP window; a wrong OTP is told
         // and, the window cancelled, the login stays open for another try.
-        [Fact(Skip = "hangs in the full run: the booking window opened after the login shows a modal message (issue 5)")]
+        [Fact]
         public void Login_OTP_refuses_a_wrong_code()
         {
             UseProgramSettings();
@@ -151,19 +161,19 @@ namespace TelsaRio.Tests.P2
             Assert.True(otpShown);
             Assert.Contains("Invalid OTP", shown);
             Assert.True(Field<Button>(login, "btnLogin").Enabled);
-            login.Hide();
+            CloseQuietly(login, login);
         }
 
         // A BRANCH ADMIN user's login asks for the admin sign-in (admin_Signin); once it is given,
         // the login goes on and is written to the login history (sp_InsertLoginHistory and
-        // PROC_InsertUserLoginHistory). The booking window it then opens is only hidden here:
-        // closing it ends the process.
-        [Fact(Skip = "hangs in the full run: the booking window opened after the login shows a modal message (issue 5)")]
+        // PROC_InsertUserLoginHistory). The booking window it then opens is let go of quietly.
+        [Fact]
         public void Branch_admin_signs_in_as_admin_and_the_login_is_written_to_history()
         {
             UseProgramSettings();
             ITSLogin login = OpenLogin();
             bool adminShown = false;
+            Form booking = null;
             Login(login, "badmin", "badmin123", form =>
             {
                 if (form is frmAdminLogin admin && !adminShown)
@@ -176,11 +186,15 @@ namespace TelsaRio.Tests.P2
                 }
                 if (form is ITSBooking)
                 {
+                    booking = form;
                     form.Hide();
                     return true;
                 }
                 return false;
             });
+            if (booking != null)
+                CloseQuietly(booking, login);
+            CloseQuietly(login, login);
             Assert.True(adminShown);
             Assert.Equal(1, AppShared.dtAdminUserLogin.Rows.Count);
             using (var history = new System.Data.SqlClient.SqlCommand("SELECT LH_LoginType FROM tblLoginHistory WHERE UM_UserID = @UserID"))

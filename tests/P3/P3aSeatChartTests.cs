@@ -1,6 +1,7 @@
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
+using TelsaRio.Tests.P2;
 using Xunit;
 
 namespace TelsaRio.Tests.P3
@@ -60,6 +61,51 @@ namespace TelsaRio.Tests.P3
                 Button[] chart = first.Controls.OfType<Button>().Concat(second.Controls.OfType<Button>()).ToArray();
                 Assert.Equal(5, drawn.Rows.Count);
                 Assert.Equal(new[] { "1", "2", "3", "4", "5" }, chart.Select(b => b.Text).OrderBy(t => t).ToArray());
+            }
+        }
+
+        // From the program's start: a login through ITSLogin opens the booking window
+        // (OpenBooking), which loads the stand-in's routes without a message and draws the seats of
+        // the first route time listed (Mumbai - Panaji, the 2x1 sleeper of 30 seats). A booking
+        // type is needed for the chart: the phone and branch booking rights are given here, since the
+        // rights a login loads rest on hidden values (with one type granted, GenerateBookingType
+        // selects the company's default type, Confirm, which is then not in the list).
+        [Fact]
+        public void P3aBookingWindowOpenedByTheLoginShowsTheSeatsOfTheRoute()
+        {
+            LoginTests.UseProgramSettings();
+            bool phoneRight = AppShared.UserRightsBoooking.BookingPhoneTKT, branchRight = AppShared.UserRightsBoooking.BookingBranchTKT;
+            AppShared.UserRightsBoooking.BookingPhoneTKT = AppShared.UserRightsBoooking.BookingBranchTKT = true;
+            ITSLogin login = LoginTests.OpenLogin();
+            ITSBooking booking = null;
+            string[] seats = new string[0];
+            int ticks = 0;
+            try
+            {
+                string shown = LoginTests.Login(login, "counter", "counter123", form =>
+                {
+                    if (!(form is ITSBooking))
+                        return false;
+                    booking = (ITSBooking)form;
+                    seats = new[] { "Panel40", "Panel2" }.SelectMany(p => LoginTests.Field<Panel>(booking, p).Controls.OfType<Button>())
+                        .Select(b => b.Text).ToArray();
+                    // Its route data loads after it is shown: wait for the chart (at most 18 s).
+                    if (seats.Length == 0 && ++ticks < 60)
+                        return true;
+                    form.Hide();
+                    return true;
+                });
+                Assert.Equal("", shown);
+                Assert.Equal("Mumbai", booking.cmbFromCity.Text);
+                Assert.Equal(Enumerable.Range(1, 30).Select(n => n.ToString()).ToArray(), seats.OrderBy(t => t.Length).ThenBy(t => t).ToArray());
+            }
+            finally
+            {
+                AppShared.UserRightsBoooking.BookingPhoneTKT = phoneRight;
+                AppShared.UserRightsBoooking.BookingBranchTKT = branchRight;
+                if (booking != null)
+                    LoginTests.CloseQuietly(booking, login);
+                LoginTests.CloseQuietly(login, login);
             }
         }
     }

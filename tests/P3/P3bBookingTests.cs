@@ -1,51 +1,79 @@
 using System;
-using System.Configuration;
 using System.Data;
-using System.Net.Sockets;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using TelsaRio.Class.Properties;
+using TelsaRio.DataBase;
 using Xunit;
+using static TelsaRio.Tests.P2.LoginTests;
 
 namespace TelsaRio.Tests.P3
 {
-    // Booking a seat from the booking window: the seats picked and the passenger typed are taken
-    // (SaveData) and saved (SaveBooking, ITSBooking.73.cs -> ITSDatabase.BOOKING) against the
-    // stand-in stubs/SqlServer on 127.0.0.1:1433, which .ci/run starts before the tests.
+    // The booking window's jobs (issue 6) against the stand-in stubs/SqlServer at the port of the
+    // DatabaseHost setting (.ci/run starts it before the tests): book seats (Book button ->
+    // SaveBooking, ITSBooking.73.cs -> ITSDatabase.BOOKING, which sends the window's new booking
+    // to BOOK_UPDATE without a PNR), cancel by PNR (CancelBookingByPNR), modify (Save Edit), the
+    // phone ticket's confirm (PH_Phoneticket_Confirm) and print the ticket (ITSPrint.PrintTicketByPNRNo).
     public class P3bBookingTests
     {
         private const BindingFlags Flags = BindingFlags.Instance | BindingFlags.NonPublic;
 
-        private static void UseProgramSettings()
+        // A booking window with route 1, route time 1 (Mumbai - Pune, 07:00) chosen, on a day of
+        // its own so that the seats of one run do not meet those of another.
+        private static ITSBooking OpenBooking()
         {
-            var settings = ConfigurationManager.OpenExeConfiguration(typeof(ITSBooking).Assembly.Location).AppSettings.Settings;
-            AppShared.CurrentDatabase.HostName = settings["DatabaseHost"].Value;
-            AppShared.CurrentDatabase.Name = settings["DatabaseName"].Value;
-            using (var probe = new TcpClient())
+            UseProgramSettings();
+            AppShared.Company_Id_Session = 1;
+            AppShared.Branch_Id = 1;
+            AppShared.Branch_User_Id = 11;
+            AppShared.dtAdminUserLogin = new DataTable();
+            ITSBooking booking = new ITSBooking();
+            PROP_CurBookingVars route = Field<PROP_CurBookingVars>(booking, "c2b74b71f18f61206f2ef0788f969e3d7");
+            route.RM_RouteID = 1;
+            route.RT_RouteTimeID = 1;
+            route.JM_JourneyCityTime = "07:00";
+            booking.DtpDateTime.Value = DateTime.Today.AddDays(new Random().Next(30, 3000));
+            DataTable mainRouteTimes = new DataTable("MainRouteTimes");
+            foreach (string column in new[] { "CM_CompanyID", "RM_RouteID", "RT_RouteTimeID", "RTM_FromCityID", "RTM_ToCityID" })
             {
-                Assert.True(probe.ConnectAsync("127.0.0.1", 1433).Wait(5000), "stubs/SqlServer is not running on 127.0.0.1:1433");
+                mainRouteTimes.Columns.Add(column, typeof(int));
             }
+            Field<DataSet>(booking, "dsMainRoute").Tables.Add(mainRouteTimes);
+            return booking;
         }
 
-        private static T Field<T>(object owner, string name)
+        // Seats clicked on the chart, the passenger typed, then the Book button.
+        private static string Book(ITSBooking booking, string seats)
         {
-            return (T)owner.GetType().GetField(name, Flags).GetValue(owner);
+            Field<TextBox>(booking, "txtSelectedSeats").Text = seats;
+            Field<TextBox>(booking, "txtPassengerName").Text = "Test Passenger";
+            Field<TextBox>(booking, "txtMobile").Text = "9800000009";
+            Field<TextBox>(booking, "txtFare").Text = "450";
+            AppShared.CurrentBookingStatusMsg = "";
+            return Answering(() => typeof(ITSBooking).GetMethod("btnBook_Click", Flags).Invoke(booking, new object[] { null, EventArgs.Empty }));
         }
 
-        // Runs the action with a timer that closes the program's message boxes, keeping their text.
-        private static string Answering(Action action)
+        // Runs the action answering Yes to each of the program's message boxes, keeping their text.
+        private static string AnsweringYes(Action action)
         {
             string shown = "";
+            ITSMessage seen = null;
             using (var timer = new Timer { Interval = 300 })
             {
                 timer.Tick += (s, e) =>
                 {
                     foreach (Form form in Application.OpenForms)
                     {
-                        if (form is ITSMessage message && message.Visible && message.lblMessage.Text != "")
+                        if (form is ITSMessage message && message.Visible)
                         {
+                            if (seen != message)
+                            {
+                                seen = message;
+                                return;
+                            }
                             shown += message.lblMessage.Text + "\n";
-                            message.Close();
+                            message.DialogResult = DialogResult.Yes;
                             return;
                         }
                     }
@@ -58,42 +86,126 @@ namespace TelsaRio.Tests.P3
             return shown;
         }
 
-        [Fact(Skip = "SaveBooking returns false before BOOK_INSERT when driven from a test: the booking window start is still being mended (issue 5/6)")]
+        private static DataTable Seats(int pnrNo)
+        {
+            string message;
+            return ITSDatabase.FetchAllBookingDataByPNRNO(pnrNo, 1, 0, out message);
+        }
+
+        [Fact]
         public void P3bTwoSeatsAreSavedUnderOnePnr()
         {
-            UseProgramSettings();
-            AppShared.Company_Id_Session = 1;
-            AppShared.Branch_Id = 1;
-            AppShared.Branch_User_Id = 11;
-            using (ITSBooking booking = new ITSBooking())
+            using (ITSBooking booking = OpenBooking())
             {
-                PROP_CurBookingVars route = Field<PROP_CurBookingVars>(booking, "c2b74b71f18f61206f2ef0788f969e3d7");
-                route.RM_RouteID = 1;
-                route.RT_RouteTimeID = 1;
-                route.JM_JourneyCityTime = "07:00";
-                Field<TextBox>(booking, "txtPassengerName").Text = "Test Passenger";
-                Field<TextBox>(booking, "txtMobile").Text = "9800000009";
-                Field<TextBox>(booking, "txtFare").Text = "450";
-                Field<TextBox>(booking, "c2ea7ff15e62dd24704036b50d6f912cc").Text = "21,22";
-                DataTable mainRouteTimes = new DataTable("MainRouteTimes");
-                foreach (string column in new[] { "CM_CompanyID", "RM_RouteID", "RT_RouteTimeID", "RTM_FromCityID", "RTM_ToCityID" })
-                {
-                    mainRouteTimes.Columns.Add(column, typeof(int));
-                }
-                Field<DataSet>(booking, "dsMainRoute").Tables.Add(mainRouteTimes);
+                string shown = Book(booking, "21,22");
 
-                typeof(ITSBooking).GetMethod("SaveData", Flags).Invoke(booking, new object[] { true });
-                DataTable seats = Field<DataTable>(booking, "dtSaveBookingInfo");
-                object[] args = { seats, 0, null };
-                bool saved = false;
-                string shown = Answering(() => saved = (bool)typeof(ITSBooking).GetMethod("SaveBooking", Flags, null,
-                    new[] { typeof(DataTable), typeof(int), typeof(DataSet).MakeByRefType() }, null).Invoke(booking, args));
+                int pnrNo = AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg);
+                Assert.True(pnrNo > 0, shown);
+                DataTable seats = Seats(pnrNo);
+                Assert.Equal(new[] { "21", "22" }, new[] { seats.Rows[0]["SeatNo"].ToString(), seats.Rows[1]["SeatNo"].ToString() });
+                Assert.Equal("Test Passenger", seats.Rows[0]["JM_PassengerName"]);
+            }
+        }
 
-                Assert.True(saved, shown);
-                DataTable savedSeats = ((DataSet)args[2]).Tables[0];
-                Assert.Equal(2, savedSeats.Rows.Count);
-                Assert.Equal(savedSeats.Rows[0]["JM_PNRNO"], savedSeats.Rows[1]["JM_PNRNO"]);
-                Assert.Equal(AppShared.ConvertToInt32(savedSeats.Rows[0]["JM_PNRNO"]), AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg));
+        // A seat already booked on the journey is refused by the database: SaveBooking shows its
+        // message and saves nothing.
+        [Fact]
+        public void P3bBookedSeatIsNotBookedAgain()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                Book(booking, "23");
+                int firstPnr = AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg);
+
+                string shown = Book(booking, "23");
+
+                Assert.True(firstPnr > 0);
+                Assert.Contains("23 already booked", shown);
+                Assert.Equal(0, AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg));
+            }
+        }
+
+        // Cancel asks with the PNR and its seats; answering No (the box closed) cancels nothing.
+        // (The cancel itself, ITSDatabase.BookingCancel, calls a procedure whose name is hidden.)
+        [Fact]
+        public void P3bCancelAsksWithThePnrsSeatsAndNoKeepsThem()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                Book(booking, "31,32");
+                int pnrNo = AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg);
+                Assert.True(pnrNo > 0);
+
+                string shown = Answering(() => typeof(ITSBooking).GetMethod("CancelBookingByPNR", Flags, null,
+                    new[] { typeof(int), typeof(AppShared.BookingType), typeof(bool), typeof(bool), typeof(bool) }, null)
+                    .Invoke(booking, new object[] { pnrNo, AppShared.BookingType.Confirm, false, false, true }));
+
+                Assert.Contains("PNR No: " + pnrNo + "\nSeat No: 31,32", shown);
+                Assert.Equal(2, Seats(pnrNo).Select("JM_TicketStatus = 'CONFIRM'").Length);
+            }
+        }
+
+        // Modify: the seat left unticked in the edit panel is cancelled (Save Edit ->
+        // CancelAndInsertNewTicket) and the seat kept is booked again under a new PNR. Nothing in
+        // the program fills the edit panel, so the test puts the PNR's seats there.
+        [Fact]
+        public void P3bModifyCancelsTheUntickedSeat()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                Book(booking, "51,52");
+                int pnrNo = AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg);
+                Field<TextBox>(booking, "TxtBookNo").Text = pnrNo.ToString();
+                Panel editSeats = Field<Panel>(booking, "pnlEditSeats");
+                editSeats.Controls.Add(new CheckBox { Text = "51", Checked = true });
+                editSeats.Controls.Add(new CheckBox { Text = "52", Checked = false });
+
+                string shown = AnsweringYes(() => typeof(ITSBooking).GetMethod("btnSaveEdit_Click", Flags).Invoke(booking, new object[] { null, EventArgs.Empty }));
+
+                DataTable oldSeats = Seats(pnrNo);
+                Assert.True(oldSeats.Rows.Count == 1, shown);
+                Assert.Equal("52", oldSeats.Rows[0]["SeatNo"].ToString());
+                Assert.Equal("CANCEL", oldSeats.Rows[0]["JM_TicketStatus"]);
+                Assert.Equal("51", Seats(pnrNo + 1).Rows[0]["SeatNo"].ToString());
+            }
+        }
+
+        // A phone ticket is confirmed (held) only from its own route: with another route chosen
+        // the window says which route it belongs to. (The hold itself,
+        // ITSDatabase.PutPhoneTicketOnHold, calls a procedure whose name is hidden.)
+        [Fact]
+        public void P3bPhoneTicketIsConfirmedOnlyOnItsRoute()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                // PNR 3 of the seed: a phone booking Mumbai - Pune; no cities chosen.
+                Field<Label>(booking, "c10b3a9e37107045aea62ec189d11b82e").Text = "3";
+
+                string shown = Answering(() => typeof(ITSBooking).GetMethod("PH_Phoneticket_Confirm", Flags, null,
+                    new[] { typeof(bool), typeof(int) }, null).Invoke(booking, new object[] { true, 0 }));
+
+                Assert.Contains("This Ticket is doing MUMBAI to PUNE. Please Select the same Route and Continue!", shown);
+            }
+        }
+
+        // The ticket exported through the Crystal Reports stand-in lists the PNR's seats.
+        [Fact]
+        public void P3bTicketIsExportedWithItsSeats()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                Book(booking, "41,42");
+                int pnrNo = AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg);
+                string file = AppDomain.CurrentDomain.BaseDirectory + pnrNo + ".pdf";
+                File.Delete(file);
+
+                Answering(() => ITSPrint.PrintTicketByPNRNo(pnrNo, true));
+
+                string ticket = File.ReadAllText(file);
+                Assert.Contains("41", ticket);
+                Assert.Contains("42", ticket);
+                Assert.Contains("Test Passenger", ticket);
+                File.Delete(file);
             }
         }
     }

@@ -19,7 +19,7 @@ namespace TelsaRio.Tests.P6b
             CurrentKM = "c358511ed7d67375bfbba6fe180ce101c", LastKM = "cff042861e68966b22a31f035e512c37b",
             Diff = "c2c69e6f4229a6615e36a53be03e5665c", BillNo = "c20489d08181bde7ea13ab2d240cdf2c7",
             Liters = "c3db5319d9507908e6ab3e8bcbbf0d02c", Amount = "c89f10f1b841f30dc1210766aa9d55f8a",
-            SaveButton = "c5e88dd4009c1a42974db845c68cc3b20", ReportButton = "cfb282f29944f718adc2dec0957ae9cde",
+            SaveButton = "c5e88dd4009c1a42974db845c68cc3b20", ReportButton = "cfb282f29944f718adc2dec0957ae9cde", RefreshButton = "c9217bc6fefe77799acd3d304d04142ce",
             Grid = "c284bdb63f51de879cd3f8fafc1c2d1f2";
 
         // Lets the window's workers (lists, save) finish.
@@ -64,7 +64,9 @@ namespace TelsaRio.Tests.P6b
             AppShared.Branch_Id = 1;
             AppShared.Branch_User_Id = 11;
             ITSDatabase.ITS_GetRouteTimeForALLXML();
-            DateTime day = new DateTime(2020, 1, 1).AddDays(Environment.TickCount % 2000);
+            // A day past the 12th, which a date sent as dd-MM-yyyy text would not be read as.
+            int n = Environment.TickCount & 0x7fffffff;
+            DateTime day = new DateTime(2000, 1, 13).AddMonths(n % 1200).AddDays(n / 1200 % 16);
             string bill = "FB" + Environment.TickCount;
             ITSPetrolPump form = null;
             Answering(() => { form = new ITSPetrolPump(); form.Show(); });
@@ -74,6 +76,10 @@ namespace TelsaRio.Tests.P6b
             Assert.Contains("Petrol Ltr", Save(form, "MH-01-AB-1234", day, bill + "-1", ""));
             Assert.Equal("", Save(form, "MH-01-AB-1234", day, bill + "-1", "40"));
             Assert.Equal("", Save(form, "MH-12-CD-5678", day, bill + "-2", "30"));
+            Assert.Equal(2, Field<DataGridView>(form, Grid).Rows.Count);
+            // Reloaded for the bill date (SelectFuelDetail), the day's list holds the two bills.
+            Field<Button>(form, RefreshButton).PerformClick();
+            Wait(form);
             Assert.Equal(2, Field<DataGridView>(form, Grid).Rows.Count);
 
             string[] lines = null;

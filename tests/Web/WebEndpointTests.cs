@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using TelsaRio.Class.Properties;
@@ -86,6 +87,48 @@ namespace TelsaRio.Tests.Web
             string line = Lines(log).Skip(before).First();
             Assert.Contains("\tqr order ", line);
             Assert.Contains("\"PNRAmount\":550.0", line);
+        }
+
+        // With the gateway down (the stand-in stopped: nothing listens at DomainName_SMS) the
+        // booking SMS is not sent: SendMessage logs the failed call and gives false.
+        [Fact]
+        public void SendMessage_gives_false_when_the_SMS_gateway_is_down()
+        {
+            var free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            AppShared.DomainName_SMS = "http://127.0.0.1:" + port + "/";
+            // The failed call is logged in the database (stubs/SqlServer).
+            var settings = ConfigurationManager.OpenExeConfiguration(typeof(PRIRITOR).Assembly.Location).AppSettings.Settings;
+            AppShared.CurrentDatabase.HostName = settings["DatabaseHost"].Value;
+            AppShared.CurrentDatabase.Name = settings["DatabaseName"].Value;
+            var sms = new PROP_SMS
+            {
+                URL = "http://sms.provider/", UserName = "u1", UserName_QS = "user", Password = "p1", Password_QS = "pwd",
+                MobileNo = "09876543210", MobileNo_QS = "to", Message = "PNR 12 booked", Message_QS = "text", GSM = "ITS", GSM_QS = "sender",
+            };
+
+            Assert.False(PRIRITOR.SendMessage(sms));
+        }
+
+        // The web domains come from the company's XMLKey row, which the login's load
+        // (ITS_GetRouteTimeForALLXML) keeps in AppShared.tbl_XMLKey; the login window reads the
+        // SMS and e-mail domains from it when it is made.
+        [Fact]
+        public void Login_window_takes_the_SMS_and_email_domains_of_the_XMLKey_row()
+        {
+            var settings = ConfigurationManager.OpenExeConfiguration(typeof(ITSLogin).Assembly.Location).AppSettings.Settings;
+            AppShared.CurrentDatabase.HostName = settings["DatabaseHost"].Value;
+            AppShared.CurrentDatabase.Name = settings["DatabaseName"].Value;
+            AppShared.Company_Id_Session = 1;
+            ITSDatabase.ITS_GetRouteTimeForALLXML();
+            AppShared.DomainName_SMS = AppShared.DomainName_Email = "";
+
+            new ITSLogin();
+
+            Assert.StartsWith("http://127.0.0.1:", AppShared.DomainName_SMS);
+            Assert.StartsWith("http://127.0.0.1:", AppShared.DomainName_Email);
         }
     }
 }

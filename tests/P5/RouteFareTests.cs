@@ -1,0 +1,241 @@
+using System;
+using System.ComponentModel;
+using System.Configuration;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using TelsaRio.Class.Properties;
+using Xunit;
+
+namespace TelsaRio.Tests.P5
+{
+    // The route fare window (frmSetRouteFare) as the booking window and the chart slider open it, against
+    // the stand-in stubs/SqlServer (.ci/run starts it).
+    [Collection("P5 windows")]
+    public class RouteFareTests
+    {
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        private static void UseProgramSettings()
+        {
+            var settings = ConfigurationManager.OpenExeConfiguration(typeof(ITSDatabase).Assembly.Location).AppSettings.Settings;
+            AppShared.CurrentDatabase.HostName = Environment.GetEnvironmentVariable("TELSARIO_DB_HOST") ?? settings["DatabaseHost"].Value;
+            AppShared.CurrentDatabase.Name = settings["DatabaseName"].Value;
+        }
+
+        // Runs an action, then pumps messages until done() holds, closing (and keeping the text of) every
+        // program message box shown meanwhile.
+        private static string ReadMessages(Action action, Func<bool> done)
+        {
+            string shown = "";
+            int ticks = 0;
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (ITSMessage message in Application.OpenForms.OfType<ITSMessage>().Where(m => m.Visible).ToList())
+                    {
+                        // The box fills in its text when it loads: wait for it (a few ticks at most).
+                        if (message.lblMessage.Text == "" && ++ticks < 10)
+                        {
+                            continue;
+                        }
+                        shown += message.lblMessage.Text + "\n";
+                        message.Close();
+                    }
+                };
+                timer.Start();
+                action();
+                DateTime end = DateTime.Now.AddSeconds(20);
+                while (!done() && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+                timer.Stop();
+            }
+            return shown;
+        }
+
+        // The night bus of route 2 (route time 3): Mumbai to Pune, Mapusa and Panaji.
+        private static frmSetRouteFare OpenRouteFare()
+        {
+            var trip = new PROP_CurBookingVars
+            {
+                CM_CompanyID = AppShared.Company_Id_Session, RM_RouteID = 2, RT_RouteTimeID = 3, RTM_FromCityID = 1, RTM_ToCityID = 3,
+                JM_JourneyStartDate = DateTime.Today.AddDays(2), JM_JourneyStartTime = "08:30 PM", PSI_IsSameDay = 1,
+            };
+            var form = new frmSetRouteFare(trip, 0);
+            form.Show();
+            Application.DoEvents();
+            Field<Button>(form, "btnShow").PerformClick();
+            return form;
+        }
+
+        private static DataRow Pair(frmSetRouteFare form, int toCityId)
+        {
+            var table = (DataTable)Field<DataGridView>(form, "cfd73b608d72a71671ccf99bfc402aadc").DataSource;
+            return table.Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["RTM_ToCityID"]) == toCityId);
+        }
+
+        // Fares typed in the fare grid for two city pairs and applied are what the window shows for
+        // those pairs when it opens again.
+        [Fact]
+        public void Route_fares_applied_for_two_city_pairs_are_read_back()
+        {
+            UseProgramSettings();
+            ITSCompanySetting.OS_MinFare = 0;
+            ITSCompanySetting.OS_MaxFare = 0;
+            string puneFare = (600 + DateTime.Now.Millisecond % 100).ToString();
+            var form = OpenRouteFare();
+            try
+            {
+                Pair(form, 2)["RTM_AcSeat"] = puneFare;
+                Pair(form, 4)["RTM_NonAcSeat"] = "1100";
+                var worker = Field<BackgroundWorker>(form, "backgroundWorkerRouteFare");
+                string shown = ReadMessages(() => Field<Button>(form, "btnApply").PerformClick(),
+                    () => !worker.IsBusy && Field<Label>(form, "c358168758f0d073f0f4fc29ba9404e71").Visible == false);
+                Assert.Contains("Route Fare updated successfully.", shown);
+            }
+            finally
+            {
+                form.Close();
+            }
+
+            form = OpenRouteFare();
+            try
+            {
+                Assert.Equal(puneFare, Pair(form, 2)["RTM_AcSeat"]);
+                Assert.Equal("1100", Pair(form, 4)["RTM_NonAcSeat"]);
+                Assert.Equal("", Pair(form, 3)["RTM_AcSeat"]);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        // Fare captions saved on the Fare Caption tab are the captions the window shows when it opens
+        // again for a user allowed to set route fares.
+        [Fact]
+        public void Fare_captions_saved_are_the_window_captions()
+        {
+            UseProgramSettings();
+            bool allowed = AppShared.UserRightsGA.GA_AllowSetRouteFareFromExe;
+            AppShared.UserRightsGA.GA_AllowSetRouteFareFromExe = true;
+            string first = "AC " + DateTime.Now.Millisecond;
+            try
+            {
+                var form = OpenRouteFare();
+                try
+                {
+                    var tabs = Field<TabControl>(form, "c2684697532d84e6cacf131bd5d1367f9");
+                    tabs.SelectedTab = tabs.TabPages["FareCaption"];
+                    Application.DoEvents();
+                    for (int i = 1; i <= 8; i++)
+                    {
+                        form.Controls.Find("txtCaption" + i, true)[0].Text = i == 1 ? first : "Caption " + i;
+                    }
+                    ReadMessages(() => Field<Button>(form, "SaveBtn").PerformClick(), () => true);
+                }
+                finally
+                {
+                    form.Close();
+                }
+
+                form = OpenRouteFare();
+                try
+                {
+                    Assert.Equal(first, Field<Label>(form, "lblCaption1").Text);
+                    Assert.Equal("Caption 8", Field<Label>(form, "lblPairCaptionAV1").Text);
+                }
+                finally
+                {
+                    form.Close();
+                }
+            }
+            finally
+            {
+                AppShared.UserRightsGA.GA_AllowSetRouteFareFromExe = allowed;
+            }
+        }
+
+        // A fare under the company's minimum is refused with the minimum named; a zero fare counts as
+        // not entered, and fares within the limits pass.
+        [Fact]
+        public void Route_fare_under_the_minimum_is_refused()
+        {
+            ITSCompanySetting.OS_MinFare = 100;
+            ITSCompanySetting.OS_MaxFare = 5000;
+            try
+            {
+                bool valid = true;
+                string shown = ReadMessages(() => valid = frmSetRouteFare.ValidateFareValue(50, 0, 0, 0, 0, 0), () => true);
+                Assert.False(valid);
+                Assert.Contains("Fare Should Be Minimum 100 Rs", shown);
+                Assert.True(frmSetRouteFare.ValidateFareValue(650, 0, 0, 1100, 0, 0));
+            }
+            finally
+            {
+                ITSCompanySetting.OS_MinFare = 0;
+                ITSCompanySetting.OS_MaxFare = 0;
+            }
+        }
+            // The seat-wise fare window as the booking window's ShowSeatWiseFareForm opens it.
+        private static FrmSeatWiseFare OpenSeatWiseFare()
+        {
+            var trip = new PROP_CurBookingVars
+            {
+                CM_CompanyID = AppShared.Company_Id_Session, RM_RouteID = 2, RT_RouteTimeID = 3, RTM_FromCityID = 1, RTM_ToCityID = 3,
+                JM_JourneyStartDate = DateTime.Today.AddDays(2), JM_JourneyStartTime = "08:30 PM", PSI_IsSameDay = 1,
+            };
+            var form = new FrmSeatWiseFare(trip);
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        // A fare saved for a range of seats is what the window reads back for each of those seats; a
+        // row naming a seat that has a fare already is refused with the seat named, and nothing is saved.
+        [Fact]
+        public void Seat_wise_fare_saved_for_seats_is_read_back_and_a_seat_with_a_fare_is_refused()
+        {
+            UseProgramSettings();
+            int seat = 10 + DateTime.Now.Millisecond % 80;
+            var form = OpenSeatWiseFare();
+            try
+            {
+                var grid = Field<DataGridView>(form, "cd55e5cd336500217e68405b6816fc302");
+                grid.Rows.Add("", "", seat, seat + 1, "", 0, 950, "1");
+                string shown = ReadMessages(() => Field<Button>(form, "btnSave").PerformClick(), () => true);
+                Assert.Equal("", shown);
+            }
+            finally
+            {
+                form.Close();
+            }
+
+            form = OpenSeatWiseFare();
+            try
+            {
+                var fares = Field<DataTable>(form, "dtTempExistingFare").Rows.Cast<DataRow>()
+                    .Where(r => Convert.ToString(r["PSS_SeatCode"]) == seat.ToString() || Convert.ToString(r["PSS_SeatCode"]) == (seat + 1).ToString());
+                Assert.Equal(new[] { 950m, 950m }, fares.Select(r => Convert.ToDecimal(r["PSS_Fare"])).ToArray());
+
+                Field<DataGridView>(form, "cd55e5cd336500217e68405b6816fc302").Rows.Add("", "", 0, 0, seat.ToString(), 0, 700, "1");
+                string shown = ReadMessages(() => Field<Button>(form, "btnSave").PerformClick(), () => true);
+                Assert.Contains("FareSeatNo " + seat + " Already present", shown);
+            }
+            finally
+            {
+                form.Close();
+            }
+            Assert.Equal(950m, Convert.ToDecimal(ITSDatabase.GetSeatWiseFare(2, 3, 0, 1, DateTime.Today, AppShared.Company_Id_Session)
+                .Select("PSS_SeatCode = '" + seat + "'")[0]["PSS_Fare"]));
+        }
+    }
+}
