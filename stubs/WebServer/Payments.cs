@@ -8,7 +8,10 @@
 //   with the RandomKey; GET qr/pay/<orderID> stands for the customer paying the order.
 // - POST agentqr (AgentQRURL): the agent QR capture; kept.
 // - A SOAP POST with a SOAPAction of http://tempuri.org/ITSAgent_... (ITS_OnlineWallet): the
-//   request's XMLData is kept and answered with an ITSAgent row holding ErrorCode 0.
+//   request's XMLData is kept. A request without an OTP opens a wallet order (its number comes back
+//   as WalletMobileNo) and sends the agent an OTP (written in the payments file); a request with
+//   the OTP pays the order when it matches. The answer is an ITSAgent row: ErrorCode "00" and
+//   ErrorMsg "Success", or "01" with the reason in ErrorMsg and WalletOtpSuccess.
 using System.Collections.Concurrent;
 using System.Net;
 using System.Security.Cryptography;
@@ -27,6 +30,8 @@ public class Payments(string logFile, string baseUrl)
     class Order { public string Id, RandomKey; public double Amount; public int Status = Waiting; }
 
     readonly ConcurrentDictionary<string, Order> orders = new();
+    // The OTP sent for each open wallet order, by its number.
+    readonly ConcurrentDictionary<string, string> walletOtps = new();
     int lastOrder = 100000;
 
     public string Handle(string route, HttpListenerRequest request, string body, HttpListenerResponse response)
@@ -93,11 +98,22 @@ public class Payments(string logFile, string baseUrl)
         var data = XDocument.Parse(soap).Descendants().First(e => e.Name.LocalName == "XMLData");
         string Field(string name) => data.Elements().FirstOrDefault(e => e.Name.LocalName == name)?.Value ?? "";
         Record("wallet " + method, data.ToString(SaveOptions.DisableFormatting));
+        string orderNo = Field("OrderNo"), code = "00", message = "Success", shown = "";
+        if (Field("OTP") == "")
+        {
+            if (orderNo == "") orderNo = Interlocked.Increment(ref lastOrder).ToString();
+            walletOtps[orderNo] = RandomNumberGenerator.GetInt32(100000, 1000000).ToString();
+            Record("wallet otp " + orderNo, $"to {Field("MobileNo")}{Field("AgentNumber")} OTP {walletOtps[orderNo]}");
+        }
+        else if (!walletOtps.TryGetValue(orderNo, out var sent) || sent != Field("OTP"))
+            (code, message, shown) = ("01", "Invalid OTP", "Invalid OTP");
+        else
+            Record("wallet paid " + orderNo, Field("AgentNumber"));
         XNamespace soapNs = "http://schemas.xmlsoap.org/soap/envelope/", tempuri = "http://tempuri.org/";
         var row = new XElement(tempuri + "ITSAgent",
-            new XElement(tempuri + "ErrorCode", 0), new XElement(tempuri + "ErrorMsg", 0),
-            new XElement(tempuri + "WalletMobileNo", Field("MobileNo") + Field("OrderNo")),
-            new XElement(tempuri + "WalletOtpSuccess", "1"), new XElement(tempuri + "PartnerCode", Field("Token")),
+            new XElement(tempuri + "ErrorCode", code), new XElement(tempuri + "ErrorMsg", message),
+            new XElement(tempuri + "WalletMobileNo", orderNo),
+            new XElement(tempuri + "WalletOtpSuccess", shown), new XElement(tempuri + "PartnerCode", Field("Token")),
             new XElement(tempuri + "Branch_ID", Field("Branch_ID")), new XElement(tempuri + "User_ID", Field("User_ID")),
             new XElement(tempuri + "Branch_User_ID", Field("User_ID")));
         return new XElement(soapNs + "Envelope", new XElement(soapNs + "Body",

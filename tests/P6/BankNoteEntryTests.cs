@@ -26,6 +26,7 @@ namespace TelsaRio.Tests.P6
         private static string ReadMessages(System.Action action)
         {
             string shown = "";
+            ITSMessage seen = null;
             using (var timer = new Timer { Interval = 300 })
             {
                 timer.Tick += (s, e) =>
@@ -34,6 +35,12 @@ namespace TelsaRio.Tests.P6
                     {
                         if (form is ITSMessage message && message.Visible)
                         {
+                            // Its Load pumps messages before it sets the text: read it a tick later.
+                            if (seen != message)
+                            {
+                                seen = message;
+                                return;
+                            }
                             shown += message.lblMessage.Text + "\n";
                             message.Close();
                             return;
