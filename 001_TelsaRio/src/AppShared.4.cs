@@ -22,7 +22,7 @@ namespace TelsaRio
     {
 
         /// <summary>
-        /// Copies the signed-in user's rights from table 18 of ITSDatabase.ds_UserRights into the
+        /// Copies the signed-in user's rights from the one table of ITSDatabase.ds_UserRights into the
         /// static rights holders. Only row 0 is read. Any field not reached keeps whatever value it
         /// held before the call, so a partial load leaves old and new rights mixed.
         /// </summary>
@@ -43,14 +43,14 @@ namespace TelsaRio
                 DataSet Df = ITSDatabase.ds_UserRights.Copy();
 
 
-                // The rights row sits in table index 18, so the DataSet must hold at least 19
-                // tables. With fewer tables every right keeps its previous value and no error is
-                // logged.
-                if (Df.Tables.Count > 18)
+                // The rights row sits in the DataSet's one table (each loader of ds_UserRights
+                // builds it with one). With no table every right keeps its previous value and no
+                // error is logged.
+                if (Df.Tables.Count > 0)
                 {
                     DataTable Dt;
 
-                    Dt = Df.Tables[18];
+                    Dt = Df.Tables[0];
                     // With an empty table, nothing is assigned and the page-size step is skipped
                     // too.
                     if (Dt.Rows.Count > 0)

@@ -77,7 +77,7 @@ namespace TelsaRio
                                 SetExeDefaultSetting(_dsResult.Tables[3].Copy());
 
                                 //Sets the rights 
-                                ds_UserRights = ConvertDtToDs(_dsResult.Tables[4].Copy(), "ds_UserRights");
+                                ds_UserRights = ConvertDtToDs(_dsResult.Tables[4].Copy(), "User_Rights");
                                 if (_dsResult.Tables[1].Rows.Count > 0)
                                 {
                                     AppShared.XmlSourceMemory = AppShared.ConvertToBoolean(_dsResult.Tables[1].Rows[0]["XmlSourceMemory"]);

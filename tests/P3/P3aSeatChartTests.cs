@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
@@ -64,12 +65,45 @@ namespace TelsaRio.Tests.P3
             }
         }
 
+        // The user rights the login loads (ITS_GetRouteTimeForALLXML keeps its rights set in
+        // ITSDatabase.ds_UserRights) are what AppShared.SetUserRights applies when it is told to, as
+        // ITSDatabase.DecryptFileToDataTable calls it: the stand-in's clerk gets the Confirm, Phone
+        // and Branch types and not the Agent type. In a fresh application domain, so that the rights
+        // set here stay out of the other tests.
+        [Fact]
+        public void P3aRightsLoadedAtLoginGrantTheBookingTypesOfTheClerk()
+        {
+            AppDomain fresh = AppDomain.CreateDomain("UserRights", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                fresh.DoCallBack(LoadRights);
+                Assert.Equal("True True True False", fresh.GetData("Rights"));
+            }
+            finally
+            {
+                AppDomain.Unload(fresh);
+            }
+        }
+
+        private static void LoadRights()
+        {
+            LoginTests.UseProgramSettings();
+            AppShared.Company_Id_Session = 1;
+            AppShared.Branch_Id = 1;
+            AppShared.Branch_User_Id = 11;
+            ITSDatabase.ITS_GetRouteTimeForALLXML();
+            AppShared.SetUserRights(true);
+            AppDomain.CurrentDomain.SetData("Rights", string.Join(" ", AppShared.UserRightsBoooking.BookingConfirmTKT,
+                AppShared.UserRightsBoooking.BookingPhoneTKT, AppShared.UserRightsBoooking.BookingBranchTKT, AppShared.UserRightsBoooking.BookingAgentTKT));
+        }
+
         // From the program's start: a login through ITSLogin opens the booking window
         // (OpenBooking), which loads the stand-in's routes without a message and draws the seats of
         // the first route time listed (Mumbai - Panaji, the 2x1 sleeper of 30 seats). A booking
-        // type is needed for the chart: the phone and branch booking rights are given here, since the
-        // rights a login loads rest on hidden values (with one type granted, GenerateBookingType
-        // selects the company's default type, Confirm, which is then not in the list).
+        // type is needed for the chart: the phone and branch booking rights are given here, since no
+        // call on the login's path applies the rights it loads (ITS_GetRouteTimeForALLXML passes
+        // false, ITSLogin's rights worker a hidden value). With one type granted, GenerateBookingType
+        // selects the company's default type, Confirm, which is then not in the list.
         [Fact]
         public void P3aBookingWindowOpenedByTheLoginShowsTheSeatsOfTheRoute()
         {
