@@ -86,12 +86,31 @@ FROM (SELECT @JM_Phone1 AS Phone) p LEFT JOIN tblBlackList l ON l.JM_Phone1 = p.
 WHERE coalesce(@JM_Phone1, '') <> '';
 
 -- PROCEDURE ssp_SER_FetchRouteTimeWiseSeatFare(@RM_RouteID, @JM_JourneyStartDate, @JM_JourneyFrom, @JM_JourneyTo, @CM_CompanyID, @RT_RouteTimeID, @IsHighlightSeat, @PSI_IsSameDay)
--- 0: fares by seat kind; a kind is on sale when it has a fare
+-- 0: fares by seat kind for the trip's city pair, with the bus arrangement; a kind is on sale when it has a
+-- fare. A fare saved for the pair (frmSetRouteFare, tblRouteTimeMatrix) is charged; a kind left empty
+-- there keeps the route time's fare.
 SELECT ACSeatRate, ACSleeperRate, ACSlumberRate, NonACSeatRate, NonAcSleeperRate, NonACSlumberRate,
        0 AS RTBD_IsBHTHFareActive, ACSeatRate > 0 AS RTBD_IsSeatFareActive, ACSleeperRate > 0 AS RTBD_IsSleeperFareActive,
        ACSlumberRate > 0 AS RTBD_IsSlumberFareActive, NonACSeatRate > 0 AS RTBD_IsNonAcSeatFareActive,
-       NonAcSleeperRate > 0 AS RTBD_IsNonAcSleeperFareActive
-FROM tblRouteTimeFare WHERE RT_RouteTimeId = @RT_RouteTimeID;
+       NonAcSleeperRate > 0 AS RTBD_IsNonAcSleeperFareActive,
+       a.BAM_ArrangementID, 0 AS BAM_IsFreeSitting, 1 AS BAM_Multiples, a.BAM_ArrangementName AS BAM_Name,
+       @CM_CompanyID AS CM_CompanyID, 0 AS BA_Length, 0 AS BA_Width, 0 AS BA_HorizontalSeatOption,
+       0 AS BA_VerticalSeatOption, a.BAM_TotalSeats AS BA_SeatingCapacityOption,
+       (SELECT max(ROW_NO) FROM tblBusArrangementSeat s WHERE s.BAM_ArrangementID = a.BAM_ArrangementID) AS BA_NoOfRows,
+       (SELECT max(COL_NO) FROM tblBusArrangementSeat s WHERE s.BAM_ArrangementID = a.BAM_ArrangementID) AS BA_NoOfColumns
+FROM (SELECT rt.BAM_ArrangementID,
+        coalesce(nullif(CAST(m.RTM_AcSeat AS REAL), 0), f.ACSeatRate, 0) AS ACSeatRate,
+        coalesce(nullif(CAST(m.RTM_AcSLP AS REAL), 0), f.ACSleeperRate, 0) AS ACSleeperRate,
+        coalesce(nullif(CAST(m.RTM_AcSlmb AS REAL), 0), f.ACSlumberRate, 0) AS ACSlumberRate,
+        coalesce(nullif(CAST(m.RTM_NonAcSeat AS REAL), 0), f.NonACSeatRate, 0) AS NonACSeatRate,
+        coalesce(nullif(CAST(m.RTM_NonAcSLP AS REAL), 0), f.NonAcSleeperRate, 0) AS NonAcSleeperRate,
+        coalesce(nullif(CAST(m.RTM_NonAcSlmb AS REAL), 0), f.NonACSlumberRate, 0) AS NonACSlumberRate
+      FROM tblRouteTime rt
+      LEFT JOIN tblRouteTimeFare f ON f.RT_RouteTimeId = rt.RT_RouteTimeId
+      LEFT JOIN tblRouteTimeMatrix m ON m.CM_CompanyID = @CM_CompanyID AND m.RT_RouteTimeID = rt.RT_RouteTimeId
+          AND m.RTM_FromCityID = @JM_JourneyFrom AND m.RTM_ToCityID = @JM_JourneyTo
+      WHERE rt.RT_RouteTimeId = @RT_RouteTimeID) r
+LEFT JOIN tblBusArrangement a ON a.BAM_ArrangementID = r.BAM_ArrangementID;
 -- 1: seat-wise fares
 SELECT PSS_SeatCode, PSS_Fare, PSS_IsChange FROM tblSeatWiseFare WHERE RT_RouteTimeId = @RT_RouteTimeID;
 -- 2: the company's chart settings

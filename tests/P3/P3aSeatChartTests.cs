@@ -40,28 +40,37 @@ namespace TelsaRio.Tests.P3
         [Fact]
         public void P3aBookingWindowDrawsTheSeatsOfItsArrangement()
         {
-            using (ITSBooking booking = new ITSBooking())
+            DataSet loaded = ITSDatabase.ds_BusArrangement;
+            try
             {
-                // Another arrangement's seat must stay out of the chart.
-                DataTable seats = Arrangement(7, "1", "2", "3", "4", "5");
-                seats.Merge(Arrangement(8, "99"));
-                AppShared.XmlSourceMemory = true;
-                ITSDatabase.ds_BusArrangement = new DataSet();
-                ITSDatabase.ds_BusArrangement.Tables.Add(seats);
-                DataTable types = new DataTable();
-                types.Columns.Add("Id", typeof(int));
-                types.Columns.Add("Name", typeof(string));
-                types.Rows.Add(1, "Confirm");
-                booking.cmbBookingType.DataSource = types;
-                booking.cmbBookingType.DisplayMember = "Name";
-                booking.cmbBookingType.ValueMember = "Id";
+                using (ITSBooking booking = new ITSBooking())
+                {
+                    // Another arrangement's seat must stay out of the chart.
+                    DataTable seats = Arrangement(7, "1", "2", "3", "4", "5");
+                    seats.Merge(Arrangement(8, "99"));
+                    AppShared.XmlSourceMemory = true;
+                    ITSDatabase.ds_BusArrangement = new DataSet();
+                    ITSDatabase.ds_BusArrangement.Tables.Add(seats);
+                    DataTable types = new DataTable();
+                    types.Columns.Add("Id", typeof(int));
+                    types.Columns.Add("Name", typeof(string));
+                    types.Rows.Add(1, "Confirm");
+                    booking.cmbBookingType.DataSource = types;
+                    booking.cmbBookingType.DisplayMember = "Name";
+                    booking.cmbBookingType.ValueMember = "Id";
 
-                Panel first = new Panel(), second = new Panel();
-                DataTable drawn = booking.BusArrangement(first, second, 7, AppShared.ChartType._1Floor);
+                    Panel first = new Panel(), second = new Panel();
+                    DataTable drawn = booking.BusArrangement(first, second, 7, AppShared.ChartType._1Floor);
 
-                Button[] chart = first.Controls.OfType<Button>().Concat(second.Controls.OfType<Button>()).ToArray();
-                Assert.Equal(5, drawn.Rows.Count);
-                Assert.Equal(new[] { "1", "2", "3", "4", "5" }, chart.Select(b => b.Text).OrderBy(t => t).ToArray());
+                    Button[] chart = first.Controls.OfType<Button>().Concat(second.Controls.OfType<Button>()).ToArray();
+                    Assert.Equal(5, drawn.Rows.Count);
+                    Assert.Equal(new[] { "1", "2", "3", "4", "5" }, chart.Select(b => b.Text).OrderBy(t => t).ToArray());
+                }
+            }
+            finally
+            {
+                // The login's arrangements are shared by the other windows' tests.
+                ITSDatabase.ds_BusArrangement = loaded;
             }
         }
 

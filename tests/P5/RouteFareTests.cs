@@ -119,6 +119,59 @@ namespace TelsaRio.Tests.P5
             }
         }
 
+        // Fares applied for two city pairs in the route fare window, and a fare saved for a seat in the
+        // seat-wise fare window, are what the booking window's fare load (ITSBooking.29.cs) gives for a
+        // trip on each pair: the class fare boxes and the seat-wise fare table.
+        [Fact]
+        public void Route_and_seat_wise_fares_saved_are_what_the_booking_window_charges()
+        {
+            UseProgramSettings();
+            AppShared.Company_Id_Session = 1;
+            ITSCompanySetting.OS_MinFare = 0;
+            ITSCompanySetting.OS_MaxFare = 0;
+            ITSCompanySetting.OS_ApplyEnRouteQuota = false;
+            int fare = 600 + DateTime.Now.Millisecond % 100, seat = 200 + DateTime.Now.Millisecond % 100;
+            var form = OpenRouteFare();
+            try
+            {
+                Pair(form, 2)["RTM_AcSeat"] = fare.ToString();
+                Pair(form, 4)["RTM_NonAcSeat"] = (fare + 500).ToString();
+                var worker = Field<BackgroundWorker>(form, "backgroundWorkerRouteFare");
+                ReadMessages(() => Field<Button>(form, "btnApply").PerformClick(),
+                    () => !worker.IsBusy && Field<Label>(form, "c358168758f0d073f0f4fc29ba9404e71").Visible == false);
+            }
+            finally
+            {
+                form.Close();
+            }
+            var seatForm = OpenSeatWiseFare();
+            try
+            {
+                Field<DataGridView>(seatForm, "cd55e5cd336500217e68405b6816fc302").Rows.Add("", "", seat, seat, "", 0, fare + 50, "1");
+                ReadMessages(() => Field<Button>(seatForm, "btnSave").PerformClick(), () => true);
+            }
+            finally
+            {
+                seatForm.Close();
+            }
+
+            var trips = new DataTable();
+            foreach (string column in new[] { "FromCityID", "ToCityID", "RM_RouteID", "RT_RouteTimeID", "BusCategoryID", "RTT_TravelTime", "RM_RouteCode" })
+            {
+                trips.Columns.Add(column, typeof(int));
+            }
+            using (var booking = new ITSBooking())
+            {
+                Field<PROP_CurBookingVars>(booking, "c2b74b71f18f61206f2ef0788f969e3d7").CM_CompanyID = 1;
+                MethodInfo loadFare = typeof(ITSBooking).GetMethod("c84fdded4742178afcbf16fa32f474f3b", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(DataRow) }, null);
+                loadFare.Invoke(booking, new object[] { trips.Rows.Add(1, 2, 2, 3, 1, 0, 2) });
+                Assert.Equal(fare.ToString(), Field<TextBox>(booking, "c886f00ed8bd72b0044fad0ba8cef849b").Text);
+                Assert.Equal(fare + 50m, Convert.ToDecimal(ITSDatabase.dtSeatWiseFare.Select("PSS_SeatCode = '" + seat + "'")[0]["PSS_Fare"]));
+                loadFare.Invoke(booking, new object[] { trips.Rows.Add(1, 4, 2, 3, 1, 0, 2) });
+                Assert.Equal((fare + 500).ToString(), Field<TextBox>(booking, "cfd37a142f914ce5e13e843f9293e6275").Text);
+            }
+        }
+
         // Fare captions saved on the Fare Caption tab are the captions the window shows when it opens
         // again for a user allowed to set route fares.
         [Fact]
