@@ -58,11 +58,12 @@ namespace TelsaRio
                 {
                     // GetResponse throws when the server cannot be reached or answers with an
                     // error status. The catch then leaves IsIConnectionAvailable false, which lets
-                    // the next fallback run.
+                    // the next fallback run. Each answer is closed (left open, it holds one of the
+                    // two connections a host is allowed, and later calls to that host wait).
                     Uri myUri = new Uri(ServerName);
                     WebRequest wr = null;
                     wr = WebRequest.Create(myUri);
-                    WebResponse ws = wr.GetResponse();
+                    WebResponse ws = wr.GetResponse(); ws.Close();
                     dbParameterURL   = ServerName;
                     // serviceLoadingSource records which server answered: 0 is the primary, and 1
                     // to 3 are the mirrors in the order they are tried below.
@@ -83,7 +84,7 @@ namespace TelsaRio
                         Uri myUri = new Uri(ServerName);
                         WebRequest wr = null;
                         wr = WebRequest.Create(myUri);
-                        WebResponse ws = wr.GetResponse();
+                        WebResponse ws = wr.GetResponse(); ws.Close();
                         dbParameterURL   = ServerName;
                         serviceLoadingSource = 1;
                         IsIConnectionAvailable = true;
@@ -99,7 +100,7 @@ namespace TelsaRio
                         Uri myUri = new Uri(ServerName);
                         WebRequest wr = null;
                         wr = WebRequest.Create(myUri);
-                        WebResponse ws = wr.GetResponse();
+                        WebResponse ws = wr.GetResponse(); ws.Close();
                         dbParameterURL   = ServerName;
                         serviceLoadingSource = 2;
                         IsIConnectionAvailable = true;
@@ -115,7 +116,7 @@ namespace TelsaRio
                         Uri myUri = new Uri(ServerName);
                         WebRequest wr = null;
                         wr = WebRequest.Create(myUri);
-                        WebResponse ws = wr.GetResponse();
+                        WebResponse ws = wr.GetResponse(); ws.Close();
                         dbParameterURL   = ServerName;
                         serviceLoadingSource = 3;
                         IsIConnectionAvailable = true;

@@ -86,7 +86,6 @@ namespace TelsaRio
             Booking,
             Quota,
             Modify,
-            NEW,
             Reservation,
             NewBooking,
             Cancelled,
@@ -147,7 +146,9 @@ namespace TelsaRio
             Queue,
             CancelAgentQuotaTicket,
             BookingCancel,
-            FIND
+            FIND,
+            // the booking window's new-booking mode: its checks read it as 0 (ITSBooking2.cs:217 and :412)
+            NEW = Insert
         }
     }
 

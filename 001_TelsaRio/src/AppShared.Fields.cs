@@ -178,9 +178,10 @@ namespace TelsaRio
         public static int FlagPermnentStatus = 0;
         public static string FontFamilyName = "Microsoft Sans Serif";
         public static string FontName = "Microsoft Sans Serif";
-        public static float FormControlFontSize = 0F;
+        // The font sizes frmFareChangeModify (their only reader) gives its labels and its title in its designer.
+        public static float FormControlFontSize = 9F;
         public static string FormLinkStatusMaster = "";
-        public static float FormTitleFontSize = 0F;
+        public static float FormTitleFontSize = 12F;
         public static int GET_TENTH_DIGIT = 0;
         public static string GenderFemale = "";
         public static string GenderMale = "";

@@ -304,6 +304,7 @@ namespace TelsaRio
             dtCurrentDate = AppShared.GetServerDateTime.Date;
             AddJourneyDateSelectionColumns();
             FillJourneyDateBooking();
+            FillDropDownReports();
 
             if (AppShared.ConvertToBoolean(SyteVel.OS_IsChangePassword))
             {

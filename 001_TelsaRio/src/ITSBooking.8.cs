@@ -66,7 +66,7 @@ namespace TelsaRio
                     // thread.
                     Application.DoEvents();
                     ApplyASNoAndFloorNoColor(IsRomote);
-                    Control.ControlCollection ocontrol = pnl_BookingChart.Controls;
+                    Control.ControlCollection ocontrol = _pnlChart.Controls;
                     ApplyPreBookSeatColor(paraDtApplyColor);
                     Reserved = 0;
                     string TmpID = "";

@@ -105,7 +105,7 @@ namespace TelsaRio
             this.LinkLabelOption = new LinkLabel();
             this.LinkLabelViewTicket = new LinkLabel();
             this.LinkOpenBooking = new Button();
-            this.LinkRePrint = new Button();
+            this.LinkRePrint = new LinkLabel();
             this.LinkSendForEmail = new Button();
             this.MainPanel = new Panel();
             this.MiddlePanel = new Panel();
@@ -2223,6 +2223,7 @@ namespace TelsaRio
             this.LinkRePrint.Text = "Link Re Print";
             this.LinkRePrint.AutoSize = true;
             this.layButtons.Controls.Add(this.LinkRePrint);
+            this.LinkRePrint.LinkClicked += this.LinkRePrint_Click;
             this.LinkSendForEmail.Name = "LinkSendForEmail";
             this.LinkSendForEmail.Text = "Link Send For Email";
             this.LinkSendForEmail.AutoSize = true;
@@ -2941,6 +2942,7 @@ namespace TelsaRio
             this.btnSearchPnr.Text = "Search Pnr";
             this.btnSearchPnr.AutoSize = true;
             this.layButtons.Controls.Add(this.btnSearchPnr);
+            this.btnSearchPnr.Click += (s, e) => DisplayAvailabilty(true);
             this.btnSearchRoute.Name = "btnSearchRoute";
             this.btnSearchRoute.Text = "Search Route";
             this.btnSearchRoute.AutoSize = true;
@@ -3896,6 +3898,11 @@ namespace TelsaRio
             this.cmbJourneyName.Name = "cmbJourneyName";
             this.layPassenger.Controls.Add(this.cmbJourneyName);
             this.cmbJourneyType.Name = "cmbJourneyType";
+            this.cmbJourneyType.DisplayMember = "Key";
+            this.cmbJourneyType.ValueMember = "Value";
+            var journeyTypes = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, int>>();
+            foreach (AppShared.JourneyType journeyType in Enum.GetValues(typeof(AppShared.JourneyType))) journeyTypes.Add(new System.Collections.Generic.KeyValuePair<string, int>(journeyType.ToString(), (int)journeyType));
+            this.cmbJourneyType.DataSource = journeyTypes;
             this.layPassenger.Controls.Add(this.cmbJourneyType);
             this.cmbLocation.Name = "cmbLocation";
             this.layPassenger.Controls.Add(this.cmbLocation);
@@ -6730,7 +6737,7 @@ namespace TelsaRio
         private bool BookDataDBError;
         private TelsaRio.AppShared.TransactionType BookTransactionType;
         private int BookingID;
-        private TelsaRio.AppShared.TransactionType BookingType;
+        private TelsaRio.AppShared.TransactionType BookingType { get => ce31da12173444a5cf6c9ed3c75b4de0f; set => ce31da12173444a5cf6c9ed3c75b4de0f = value; }
         private int BookingTypeFocuse;
         private TelsaRio.Class.Properties.PROP_ModifyData BookingTypeInfo = new TelsaRio.Class.Properties.PROP_ModifyData();
         private int Bottom2;
@@ -6904,7 +6911,7 @@ namespace TelsaRio
         private LinkLabel LinkLabelOption;
         private LinkLabel LinkLabelViewTicket;
         private Button LinkOpenBooking;
-        private Button LinkRePrint;
+        private LinkLabel LinkRePrint;
         private Button LinkSendForEmail;
         private int LockIndex;
         private int MDIRemainBottom;
@@ -7069,7 +7076,7 @@ namespace TelsaRio
         private string ToatalfareperPerson;
         private int Top2;
         private int TotalSeat;
-        private TelsaRio.AppShared.TransactionType TranType;
+        private TelsaRio.AppShared.TransactionType TranType { get => ce31da12173444a5cf6c9ed3c75b4de0f; set => ce31da12173444a5cf6c9ed3c75b4de0f = value; }
         private int TranTypeID;
         private TelsaRio.AppShared.TransactionType TransType;
         private TelsaRio.AppShared.TransactionType TransactionType;
@@ -7719,7 +7726,7 @@ namespace TelsaRio
         private Label c801eafa3c61961d37d2baa199745ff51;
         private Label c805868a99c800b75af244e7a5b894b2c;
         private int c8059dedd1c64a4d911685839341d6600;
-        private DataTable c819b6d70f14a0e00c643e365363e63e9;
+        private DataTable c819b6d70f14a0e00c643e365363e63e9 = new DataTable();
         private Panel c81c4ed73547a08f9719833ebc84d5f47;
         private Label c81f3aa7e1cae3f821c26a833ea6d534a;
         private Label c8298458f6026bfe8ecd09535675615d3;
@@ -7903,7 +7910,7 @@ namespace TelsaRio
         private int ce2b4fb23f3441f25519e37e00ffe6907;
         private Label ce2c3f5fd65229d932e8a8fe63f535ac6;
         private object ce2ef153c60de503d2c693847dc52f457;
-        private TelsaRio.AppShared.TransactionType ce31da12173444a5cf6c9ed3c75b4de0f;
+        private TelsaRio.AppShared.TransactionType ce31da12173444a5cf6c9ed3c75b4de0f = TelsaRio.AppShared.TransactionType.NEW;
         private Label ce47921d7994102c3b457401c0aa90c95;
         private ProgressBar ce59275003aeb805acd1b72c667fed361;
         private Control ce667325d793072a960234ea56f3336d3;
@@ -8154,7 +8161,7 @@ namespace TelsaRio
         private DataSet ds_all_stop_booking = new DataSet();
         private DataTable dtAgentDetail = new DataTable();
         private DataTable dtAgentDetails = new DataTable();
-        private DataTable dtAllShow = new DataTable();
+        private DataTable dtAllShow { get => dt_SeatNew; set => dt_SeatNew = value; }
         private DataTable dtAllTooltipData;
         private DataTable dtBTypes;
         private DataTable dtBlackList;
@@ -8207,7 +8214,7 @@ namespace TelsaRio
         private object dt_From;
         private DataTable dt_PaxRemarkFiltered;
         private DataTable dt_PaxRemarkForAutoComplete = new DataTable();
-        private DataTable dt_SeatNew;
+        private DataTable dt_SeatNew = new DataTable();
         private DataTable dt_TimeWiseAgent;
         private DataTable dt_To = new DataTable();
         private DataTable dt_TrnFareSettings = new DataTable();
@@ -8747,7 +8754,7 @@ namespace TelsaRio
         private System.Diagnostics.Stopwatch objTimerAuto = new System.Diagnostics.Stopwatch();
         private TelsaRio.Class.Properties.PROP_CurBookingVars obj_CurBookingVars_ITSBooking { get { return c2b74b71f18f61206f2ef0788f969e3d7; } set { c2b74b71f18f61206f2ef0788f969e3d7 = value; } }
         private int okApersonsubje;
-        private TelsaRio.Class.Properties.PROP_CurBookingVars p_BusScheduleList = new TelsaRio.Class.Properties.PROP_CurBookingVars();
+        private TelsaRio.Class.Properties.PROP_CurBookingVars p_BusScheduleList => c2b74b71f18f61206f2ef0788f969e3d7;
         private Label p_JourneyToolbar;
         private Panel panSchedule;
         private Panel panSearch;
@@ -8944,7 +8951,7 @@ namespace TelsaRio
         private bool proceed;
         private TelsaRio.Class.Properties.PROP_CurBookingVars propBooking { get { return c2b74b71f18f61206f2ef0788f969e3d7; } set { c2b74b71f18f61206f2ef0788f969e3d7 = value; } }
         private TelsaRio.Class.Properties.PROP_CurBookingVars propCurBK { get { return c2b74b71f18f61206f2ef0788f969e3d7; } set { c2b74b71f18f61206f2ef0788f969e3d7 = value; } }
-        private TelsaRio.Class.Properties.PROP_CurBookingVars propSaveTicket = new TelsaRio.Class.Properties.PROP_CurBookingVars();
+        private TelsaRio.Class.Properties.PROP_CurBookingVars propSaveTicket { get { return c2b74b71f18f61206f2ef0788f969e3d7; } set { c2b74b71f18f61206f2ef0788f969e3d7 = value; } }
         private TelsaRio.Class.Properties.PROP_CurBookingVars propVars = new TelsaRio.Class.Properties.PROP_CurBookingVars();
         private TelsaRio.Class.Properties.PROP_CurBookingVars prop_Journey = new TelsaRio.Class.Properties.PROP_CurBookingVars();
         private QuoteStatus quoteStatus;

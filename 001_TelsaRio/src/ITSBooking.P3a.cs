@@ -76,6 +76,7 @@ namespace TelsaRio
             if (cols.Contains("MainArragementID")) cur.MainArragementID = AppShared.ConvertToInt32(dr["MainArragementID"]);
             if (cols.Contains("RTM_FromCityID")) cur.RTM_FromCityID = AppShared.ConvertToInt32(dr["RTM_FromCityID"]);
             if (cols.Contains("RTM_ToCityID")) cur.RTM_ToCityID = AppShared.ConvertToInt32(dr["RTM_ToCityID"]);
+            if (cols.Contains("RT_Time") && TimeSpan.TryParse(AppShared.SafeString(dr["RT_Time"]), out TimeSpan startTime)) cur.JM_JourneyStartTime = DateTime.Today.Add(startTime).ToString("hh:mm tt");
             cur.JM_JourneyStartDate = DtpDateTime.Value;
         }
 
@@ -657,6 +658,8 @@ namespace TelsaRio
                 LoadRouteTimeData(drTime[0]);
             if (c2b74b71f18f61206f2ef0788f969e3d7.MainArragementID > 0)
                 BusArrangement(Panel40, Panel2, c2b74b71f18f61206f2ef0788f969e3d7.MainArragementID, AppShared.ChartType._1Floor);
+            // The chosen trip's fares (ITSBooking.29), from its row of the time list.
+            foreach (DataRow drTrip in dtRouteTimeCount.Columns.Contains("RTM_ID") ? dtRouteTimeCount.Select("RTM_ID = " + AppShared.ConvertToInt32(cmb_RouteTimeCount.SelectedValue)) : new DataRow[0]) c84fdded4742178afcbf16fa32f474f3b(drTrip);
         }
 
         private void ITS_Career_Rating_Update()

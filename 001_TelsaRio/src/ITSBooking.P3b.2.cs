@@ -37,6 +37,26 @@ namespace TelsaRio
             dtTimes.Columns.Add("RTM_ToCityID", typeof(int));
             dtTimes.Columns.Add("AT_ACTypeID", typeof(int));
             dtTimes.Columns.Add("JDT", typeof(string));
+            dtTimes.Columns.Add("BusCategoryID", typeof(int));
+            dtTimes.Columns.Add("RTT_TravelTime", typeof(int));
+            dtTimes.Columns.Add("RM_RouteCode", typeof(int));
+            dtTimes.Columns.Add("BAM_ArrangementID", typeof(int));
+            // Whether the trip is booked remotely (ApplyColorCode then paints its seats in the stop colour): no route time here is.
+            dtTimes.Columns.Add("IsRemote", typeof(bool)).DefaultValue = false;
+            // The search by seat (ITSBooking.82.cs) finds the chosen time by the combo's value and reads the trip under these names.
+            dtTimes.Columns.Add("RT_RouteTimeCount", typeof(int), "RTM_ID");
+            dtTimes.Columns.Add("JM_JourneyFrom", typeof(int), "FromCityID");
+            dtTimes.Columns.Add("JM_JourneyTo", typeof(int), "ToCityID");
+            dtTimes.Columns.Add("RT_BusCategoryID", typeof(int), "BusCategoryID");
+            // The chart and route sliders (btnRouteSlider_Click) read the trip under these names; no time here is stopped, deleted or next-day.
+            dtTimes.Columns.Add("JourneyDate", typeof(string), "JDT");
+            dtTimes.Columns.Add("JM_JourneyStartDate", typeof(string), "JDT");
+            dtTimes.Columns.Add("JM_JourneyStartTime", typeof(string), "JM_JourneyCityTime");
+            dtTimes.Columns.Add("RM_RouteName", typeof(string), "RouteName");
+            dtTimes.Columns.Add("BusTypeName", typeof(string), "''");
+            dtTimes.Columns.Add("PSI_IsSameDay", typeof(int), "0");
+            dtTimes.Columns.Add("StopBooking", typeof(int), "0");
+            dtTimes.Columns.Add("JM_RecordStatus", typeof(int), "0");
             if (ITSDatabase.ds_RTPickUpDrop.Tables.Count > 0)
             {
                 DataTable dtPoints = ITSDatabase.ds_RTPickUpDrop.Tables[0];
@@ -54,7 +74,8 @@ namespace TelsaRio
                         AppShared.ConvertToInt32(drFrom["RM_RouteId"]), routeTimeID, AppShared.SafeString(drFrom["RM_RouteName"]),
                         fromCityID, toCityID, departure.ToString("HH:mm"), AppShared.Company_Id_Session,
                         AppShared.ConvertToInt32(drFrom["RM_RouteId"]), routeTimeID, fromCityID, toCityID,
-                        AppShared.ConvertToInt32(drFrom["BT_BusTypeId"]), DtpDateTime.Value.ToString("dd-MMM-yyyy"));
+                        AppShared.ConvertToInt32(drFrom["BT_BusTypeId"]), DtpDateTime.Value.ToString("dd-MMM-yyyy"),
+                        AppShared.ConvertToInt32(drFrom["BT_BusTypeId"]), 0, 0, AppShared.ConvertToInt32(drFrom["MainArragementID"]));
                 }
             }
             dtTimes.DefaultView.Sort = "JM_JourneyCityTime ASC";

@@ -77,10 +77,10 @@ namespace TelsaRio
             FareCp4 = "FareCp4", FareCp5 = "FareCp5", FareCp6 = "FareCp6", FareCp7 = "FareCp7", FareCp8 = "FareCp8", RouteName = "RouteName";
     }
 
-    /// <summary>Column names of the seat arrangement tables.</summary>
+    /// <summary>Column names of the seat arrangement tables (the arrangement and its active flag as the login's arrangement rows carry them).</summary>
     internal static class Columns_0012Tables
     {
-        public const string ARRANGEMENTID = "ARRANGEMENTID", ISACTIVE = "ISACTIVE", SORTID = "SORTID", BUSARRANGEID = "BUSARRANGEID",
+        public const string ARRANGEMENTID = "BAM_ArrangementID", ISACTIVE = "bActive", SORTID = "SORTID", BUSARRANGEID = "BUSARRANGEID",
             ALLOCATED = "ALLOCATED", BLOCKED = "BLOCKED", NONALLOCATED = "NONALLOCATED", RESERVED = "RESERVED";
     }
 

@@ -398,6 +398,8 @@ namespace TelsaRio
             this.c17d17e818fc980f6ef1b56acd0e12fca.DoWork += new DoWorkEventHandler(this.RouteWorker_DoWork);
             this.c17d17e818fc980f6ef1b56acd0e12fca.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.RouteWorker_RunWorkerCompleted);
             this.bwLogin.DoWork += new DoWorkEventHandler(this.RightsWorker_DoWork);
+            // started by the constructor: the server probe and IP lookup (its answer shows in Ctrl+Alt+X)
+            this.bwCheckInternetAvaibility.DoWork += (s, e) => AppShared.IsIConnectionAvail();
             this.bwCompanyAndBranch.DoWork += new DoWorkEventHandler(this.BranchMaster_DoWork);
             this.bwCompanyAndBranch.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.BranchMaster_RunWorkerCompleted);
 

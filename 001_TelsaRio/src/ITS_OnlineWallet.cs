@@ -277,13 +277,13 @@ namespace TelsaRio
         }
 
         /// <summary>
-        /// The host name is not used. Only the IP address from ITSGeneral is kept, and it goes into
+        /// The host name is not used. Only the IP address from ITSLogin.GetIPAddress is kept, and it goes into
         /// every request and log row.
         /// </summary>
         private void GetAgentIPAddress()
         {
             string strHostName = System.Net.Dns.GetHostName();
-            UserIPAddress = TelsaRio.DataBase.ITSGeneral.GetIP();     //Agent IP Address
+            UserIPAddress = ITSLogin.GetIPAddress();     //Agent IP Address
         }
 
         #region UW Related Web Services
@@ -766,7 +766,7 @@ namespace TelsaRio
                        "<User_ID>" + Convert.ToString(AppShared.Branch_User_Id) + "</User_ID>" +
                        "<UserSessionID>" + Convert.ToString(AppShared.Company_Id_Session) + "</UserSessionID>" +
                        "<UserAgent>TelsaRio</UserAgent>" +
-                       "<IPAddress>" + TelsaRio.DataBase.ITSGeneral.GetIP() + "</IPAddress>" +
+                       "<IPAddress>" + ITSLogin.GetIPAddress() + "</IPAddress>" +
                        "<Registration_ID>" + AppShared.RegistrationID + "</Registration_ID>" +
                        "<WalletKey>" + AppShared.WCD_WalletKey + "</WalletKey>" +
                        "<MerchantID>" + AppShared.WCM_ID + "</MerchantID>" +
@@ -776,7 +776,7 @@ namespace TelsaRio
                        "</XMLData>" + "</ITSAgent_UpdateUWLoginLog>";
                 ds = CallWebService(_StrXML, "ITSAgent_UpdateUWLoginLog");
                 string _LogRequest = AppShared.SafeString("ID=ITSAgent_UpdateUWLoginLog&" + _StrXML);
-                string _UserIPAddress = TelsaRio.DataBase.ITSGeneral.GetIP();
+                string _UserIPAddress = ITSLogin.GetIPAddress();
                 int _Registration_Id = AppShared.ConvertToInt32(AppShared.RegistrationID);
 
                 if (ds.Tables[0].Columns.Count > 1)

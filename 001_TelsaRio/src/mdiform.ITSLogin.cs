@@ -205,7 +205,7 @@ namespace TelsaRio
                 AppShared.SetErrorLog(DB.SetString("ITSLogin : GetImageFiles() ScreenSaver critical error: ") + ex.ToString());
             }
         }
-        private string GetIPAddress()
+        internal static string GetIPAddress()
         {
             string strHostName = "";
             strHostName = System.Net.Dns.GetHostName();

@@ -95,7 +95,9 @@ SELECT p.RTPD_RouteTimePickupDropId, r.RM_RouteId, r.RM_RouteName, t.RT_RouteTim
        20000101 AS RT_EffectiveDate, 29991231 AS RT_ToDate, r.FromCityID AS CM_CityID, fc.CityName AS CM_CityName,
        r.ToCityID AS CM_ToCityID, tc.CityName AS CM_ToCityName, t.RT_RouteTimeId AS RTM_ID, r.RM_RouteId AS RTM_RouteID,
        r.CM_CompanyId AS RTM_CompanyID, t.RT_Time AS RT_RouteTimeDesc, t.RT_Time AS RT_TempTime, 0 AS RT_IsLadiesOnly, 0 AS RT_PriceRule,
-       0 AS RT_IsPickupMandatory, 1 AS RTM_ISActive, 0 AS RTM_IsExpress, 0 AS RTM_Priority
+       0 AS RT_IsPickupMandatory, 1 AS RTM_ISActive, 0 AS RTM_IsExpress, 0 AS RTM_Priority,
+       -- as the hot-route window (frmHotRoute) lists pickups (a point under its city) and their drops (the points of the routes from there)
+       ci.CityName AS Name, p.CM_CityId AS ID, r.FromCityID AS PickUpDrop_ID
 FROM tblRouteTimePickupDrop p
 JOIN tblRouteTime t ON t.RT_RouteTimeId = p.RT_RouteTimeId
 JOIN tblRoutemaster r ON r.RM_RouteId = t.RM_RouteId
@@ -125,7 +127,8 @@ WHERE r.CM_CompanyId = @Company_ID AND r.RM_Status = 1 AND t.RT_Status = 1 ORDER
 -- 1: where the program keeps its data
 SELECT BUM_UseXmlData AS XmlSourceMemory FROM tblBranchUserMaster WHERE BUM_BranchUserID = @UserID;
 -- 2: bus numbers
-SELECT BusNumber, rowid AS BM_BusID, rowid AS Bus_Id, BusNumber AS BM_BusNo, BusNumber AS Bus_NO, BusNumber AS Registration_No FROM tblBusNumber WHERE CM_CompanyID = @Company_ID;
+SELECT BusNumber, rowid AS BM_BusID, rowid AS Bus_Id, BusNumber AS BM_BusNo, BusNumber AS Bus_NO, BusNumber AS Registration_No,
+       BusNumber AS PersonalName, rowid AS PersonalID FROM tblBusNumber WHERE CM_CompanyID = @Company_ID;
 -- 3: the exe's default settings
 SELECT BookingDate, BookingType, IsShowCalender, PhoneChara, PhoneValidation, PrintType, RoutePopUp, ThemeID, ToolTip,
        IsShowBusTypeFilter, IsHTTPS, ClearSeatsOnNewRoute
@@ -221,7 +224,9 @@ SELECT a.BAM_ArrangementID, a.BAM_ArrangementName, a.BAM_TotalSeats, a.BT_BusTyp
        s.BIT_BERTH, s.BIT_FRAME_BOOKING, s.BAN_SEAT_ID, s.cod_reservationcode, s.Width, s.ROW_NO, s.COL_NO, s.ROW_SPAN,
        s.COL_SPAN, s.seat_text, s.TXT_INDICATOR, s.SEAT_VALUE, a.BAM_ArrangementName AS TXT_BUS_TYPE_NAME_SC, s.PHONE_NO,
        a.BAM_ArrangementID AS AR_MainArrangementID, 1 AS AR_IsSeat,
-       CASE WHEN s.BIT_BERTH = 1 THEN 'Category1' ELSE 'Category3' END AS SeatDataType
+       CASE WHEN s.BIT_BERTH = 1 THEN 'Category1' ELSE 'Category3' END AS SeatDataType,
+       -- the seat as the chart slider (ITSChartSlider) reads it
+       s.seat_text AS BAM_Name, s.COL_NO AS BAM_Left, s.ROW_NO AS BAM_Top, s.seat_text AS BAT_AccessibleName
 FROM tblBusArrangement a JOIN tblBusArrangementSeat s ON s.BAM_ArrangementID = a.BAM_ArrangementID
 ORDER BY a.BAM_ArrangementID, s.ROW_NO, s.COL_NO;
 -- 11, 12: booking types with the chart's colour settings, and the other booking types
@@ -232,7 +237,9 @@ FROM tblBookingType WHERE BTM_IsOther = 0
 UNION ALL SELECT NULL, name, value, '', '', NULL, 0, 0 FROM tblChartSetting;
 SELECT BTM_BookingTypeID AS BTM_ID, BTM_BookingTypeName AS name, CAST(BTM_BookingTypeID AS TEXT) AS value,
        BTM_BookBy AS bookBy, BTM_ValidField AS validField, BTM_Color, BTM_IsOther AS BookingType_Other,
-       BTM_OwnSchedule AS OwnSchedule_BookingType
+       BTM_OwnSchedule AS OwnSchedule_BookingType,
+       -- the route share the Route Fare button filters on (ITSBooking.159): the company shares its own routes
+       @Company_ID AS RTD_FareProcessByRTShareCompanyID, @Company_ID AS RTD_RouteShareCompanyID, 1 AS f_BookingFareProcess, 1 AS f_IssueFareProcess
 FROM tblBookingType WHERE BTM_IsOther = 1;
 -- 13: branch users
 SELECT BUM_BranchUserID, BUM_FullName, BM_BranchID FROM tblBranchUserMaster WHERE CM_CompanyID = @Company_ID AND BUM_Status = 1;
@@ -262,7 +269,12 @@ SELECT ES_ConfColor AS TKT_RESOURCE, ES_PhColor AS BOOKED_RESOURCE, ES_AgColor A
        ES_OnlineAgentCardColor AS RESOURCE_STATE_5, ES_OnlineWallet AS RESOURCE_STATE_6, ES_RemotePayment AS RESOURCE_STATE_7
 FROM tblChartForeColor WHERE CM_CompanyID = @Company_ID;
 SELECT s.RM_RouteId, s.PhoneCancelMinute FROM tblRouteSetting s JOIN tblRoutemaster r ON r.RM_RouteId = s.RM_RouteId WHERE r.CM_CompanyId = @Company_ID;
-SELECT s.RM_RouteId FROM tblRouteSetting s JOIN tblRoutemaster r ON r.RM_RouteId = s.RM_RouteId WHERE r.CM_CompanyId = @Company_ID AND s.IsHotRoute = 1;
+-- 24: the company's saved hot routes (tblHotRoute, 50_fares.sql), as the booking window and frmHotRoute read them
+SELECT h.HotRouteID, coalesce(f.CityName, '') || ' - ' || coalesce(t.CityName, '') AS RouteName, h.PickUp_ID, h.Drop_ID, h.SplRoute,
+    h.HotRouteID AS HOT_ROUTE_CODE, coalesce(f.CityName, '') || ' - ' || coalesce(t.CityName, '') AS HOT_ROUTE_NAME,
+    h.PickUp_ID AS FE_CITY_CODE, h.Drop_ID AS TO_CITY_CODE
+FROM tblHotRoute h LEFT JOIN tblCities f ON f.CM_CityId = h.PickUp_ID LEFT JOIN tblCities t ON t.CM_CityId = h.Drop_ID
+WHERE h.CM_CompanyID = @Company_ID ORDER BY h.HotRouteID;
 SELECT s.RM_RouteId FROM tblRouteSetting s JOIN tblRoutemaster r ON r.RM_RouteId = s.RM_RouteId WHERE r.CM_CompanyId = @Company_ID AND s.DoNotAllowFareChange = 1;
 SELECT AM_AmenitiesID, AM_AmenitiesName, AM_Charge FROM tblAmenity WHERE CM_CompanyID = @Company_ID;
 SELECT WalletID, WalletName FROM tblWallet WHERE CM_CompanyID = @Company_ID;
@@ -283,7 +295,7 @@ SELECT RT_RouteTimeId, CAM_AgentID FROM tblRouteTimeAgent;
 SELECT id, LicenseName FROM tblIDProof;
 -- 39 .. 43: bank card types, sub-companies, versions, stopped sub-routes, inactive sub-routes
 SELECT CardTypeID, CardType FROM tblBankCardType;
-SELECT SubCompanyID, SubCompanyName FROM tblSubCompany WHERE CM_CompanyID = @Company_ID;
+SELECT SubCompanyID, SubCompanyName, SubCompanyID AS NCODE, SubCompanyName AS NAME FROM tblSubCompany WHERE CM_CompanyID = @Company_ID;
 SELECT AV_Version AS Version FROM tblAppVersion WHERE CM_CompanyID = @Company_ID;
 SELECT RT_RouteTimeId, SB_Date, CityID FROM tblStopBooking WHERE CM_CompanyID = @Company_ID AND CityID IS NOT NULL;
 SELECT RT_RouteTimeId, CityID FROM tblInactiveSubroute;

@@ -1,5 +1,6 @@
 -- Stand-in for SQL Server: the operator's web domains (the XMLKey row that the program keeps in
--- AppShared.tbl_XMLKey and reads in the login window: DOMINE_NAME, DOMINE_NAME_SMS and
+-- AppShared.tbl_XMLKey when the booking window loads the login's data, ITS_GetRouteTimeForALLXML,
+-- and reads the SMS and e-mail domains from: DOMINE_NAME, DOMINE_NAME_SMS and
 -- DOMINE_NAME_EMAIL, the sites of its web pages, SMS gateway and e-mail gateway). All three point
 -- at stubs/WebServer on this machine; the callers add paths with and without a leading '/'.
 CREATE TABLE tblXMLKey (

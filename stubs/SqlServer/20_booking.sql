@@ -71,14 +71,24 @@ FROM r, c ORDER BY a, n, col;
 SET @Returnz = strftime('%d/%m/%Y', 'now', 'localtime');
 
 -- PROCEDURE ssp_SER_FetchData(@CM_CompanyID, @CM_CompanyID_BookBy, @JM_JourneyFrom, @JM_JourneyTo, @JM_JourneyStartDate, @JM_JourneyStartTime, @RM_RouteID, @RT_RouteTimeID, @BAM_ArrangementID, @JM_Phone1, @AutoRefresh, @BTM_BookingTypeID, @UM_UserID, @BM_BranchID, @PSI_IsSameDay)
--- 0: the seats booked on the journey
+-- 0: the seats booked on the journey (not cancelled), one row a seat, with the columns the chart's
+-- colouring reads (ITSBooking.8 ApplyColorCode): SeatNo, ColorCode (the seat colour of the booking's
+-- type, hex; a type not listed takes the colour of its ticket status, Phone or Confirm), the
+-- booking type as BookingFor; a plain booking is no reservation (ReservationFor 0, Reservation ''),
+-- not optional, on no assigned vehicle (0).
 SELECT b.JM_PNRNO, b.CD_SeatCode, b.TKTM_TicketStatus, b.TKTM_TicketStatus AS Status,
        coalesce(c.Color, 1) AS Color, coalesce(c.Color, 1) AS Color2, b.JM_PassengerName AS PassengerName,
        b.JM_Phone1, b.BTM_BookingTypeID, b.BM_BranchID, b.JM_Fare, b.JM_JourneyFrom, b.JM_JourneyTo,
-       b.JM_JourneyStartDate, b.RM_RouteID, b.RT_RouteTimeID
+       b.JM_JourneyStartDate, b.RM_RouteID, b.RT_RouteTimeID,
+       b.CD_SeatCode AS SeatNo, 0 AS VehicleMasterID, 0 AS OptionalStatus, '' AS Reservation, 0 AS ReservationFor,
+       b.BTM_BookingTypeID AS BookingFor, 0 AS SortID, 0 AS dotNo, 0 AS BusArrangeID, '' AS AppColorCode,
+       '' AS Online_ColorCode, 0 AS ChairType, 0 AS AgentType, '' AS Gender, '' AS SearchType,
+       t.BTM_Color AS ColorCode
 FROM tblBooking b LEFT JOIN tblSeatColor c ON c.TKTM_TicketStatus = b.TKTM_TicketStatus
+LEFT JOIN tblBookingType t ON t.BTM_BookingTypeID = coalesce((SELECT BTM_BookingTypeID FROM tblBookingType WHERE BTM_BookingTypeID = b.BTM_BookingTypeID),
+    CASE b.TKTM_TicketStatus WHEN 'PHONE' THEN 2 ELSE 1 END)
 WHERE b.CM_CompanyID = @CM_CompanyID AND b.RM_RouteID = @RM_RouteID AND b.RT_RouteTimeID = @RT_RouteTimeID
-  AND b.JM_JourneyStartDate = sqldate(@JM_JourneyStartDate)
+  AND b.JM_JourneyStartDate = sqldate(@JM_JourneyStartDate) AND b.TKTM_TicketStatus <> 'CANCEL'
 ORDER BY CAST(b.CD_SeatCode AS INT), b.CD_SeatCode;
 -- 1: whether the phone number being booked is blacklisted
 SELECT coalesce(l.PassengerName, '') AS PassengerName, CASE WHEN l.JM_Phone1 IS NULL THEN 0 ELSE 1 END AS IsBlackList

@@ -182,3 +182,20 @@ WHERE JM_PNRNO = @paraJM_PNRNo AND TKTM_TicketStatus <> 'CANCEL';
 SET @paraIsRouteTimeInActive = 0;
 SET @paraIsArrangementChanged = 0;
 SET @paraIsTimeChanged = 0;
+
+-- PROCEDURE usp_FetchAllBookingDataBySeatNo(@paraJM_JourneyFrom, @paraJM_JourneyTo, @paraRT_RouteTimeID, @paraJM_JourneyCityTime, @paraJM_JourneyStartDate, @paraBAD_SeatNo, @paraRM_RouteID, @paraCM_CompanyID, @paraBAM_ArrangementID, @paraCM_CompanyID_BookBy, @paraBRHM_BranchID, @paraBUM_BranchUserID, @paraStatusMsg OUTPUT)
+-- The booking window's search by seat number (ITSBooking.82.cs): the seats of the PNR that holds
+-- the seat on the journey (route, route time, date), not cancelled; a free seat gives no rows.
+SET @paraStatusMsg = '';
+SELECT b.JM_PNRNO, b.CM_CompanyID, b.BM_BranchID, b.BTM_BookingTypeID, b.JM_JourneyFrom AS RTM_FromCityID,
+       b.JM_JourneyTo AS RTM_ToCityID, coalesce(r.RM_RouteName, '') AS RM_ROUTE_NAME, coalesce(rt.RT_Time, '') AS RT_RouteTimeNo,
+       b.CD_SeatCode AS SeatNo, b.JM_PassengerName, b.JM_Phone1, b.TKTM_TicketStatus AS JM_TicketStatus, b.JM_Fare AS JM_Amount,
+       b.JM_JourneyStartDate
+FROM tblBooking b
+LEFT JOIN tblRoutemaster r ON r.RM_RouteId = b.RM_RouteID
+LEFT JOIN tblRouteTime rt ON rt.RT_RouteTimeId = b.RT_RouteTimeID
+WHERE b.JM_PNRNO = (SELECT s.JM_PNRNO FROM tblBooking s WHERE s.RM_RouteID = @paraRM_RouteID AND s.RT_RouteTimeID = @paraRT_RouteTimeID
+        AND s.JM_JourneyStartDate = sqldate(@paraJM_JourneyStartDate) AND s.CD_SeatCode = CAST(@paraBAD_SeatNo AS TEXT)
+        AND s.TKTM_TicketStatus <> 'CANCEL' LIMIT 1)
+    AND b.TKTM_TicketStatus <> 'CANCEL'
+ORDER BY CAST(b.CD_SeatCode AS INT), b.CD_SeatCode;

@@ -1,6 +1,10 @@
 -- Stand-in for SQL Server: PNR details, the chart SMS list and the arrangement transfer (issue 7).
 -- Procedures are SQLite statements over their parameters (Database.cs says how).
 
+-- The company's sub-companies (result set 40 of ITS_GetRouteTimeForALLXML, as NCODE and NAME): the
+-- chart SMS window lists them and, with none, says "Please Create Sub Company".
+INSERT INTO tblSubCompany VALUES (1, 1, 'Telsa Travels Mumbai'), (2, 1, 'Telsa Travels Goa');
+
 -- The arrangement a trip runs with on one date when it was moved off the route time's own one.
 CREATE TABLE tblTripArrangement (
     CM_CompanyID INT, RM_RouteID INT, RT_RouteTimeID INT, JourneyDate DATE, BAM_ArrangementID INT, UM_UserID INT,

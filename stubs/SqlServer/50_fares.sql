@@ -101,7 +101,8 @@ SELECT sqldate(@BS_ScheduleDate) AS BS_ScheduleDate,
     (SELECT count(*) FROM tblRouteTimePickupDrop WHERE RT_RouteTimeId = @RT_RouteTimeID AND RTPD_IsPickup = 1) AS Count,
     p.CM_CityId AS SCM_SubCityID, c.CityName AS SCM_SubCityName,
     coalesce(m.PM_PickManName, '') AS PM_PickManName, coalesce(s.BUSS_PM_PhoneNo, '') AS PMM_MobilePhone, coalesce(s.BUSS_PickupManID, 0) AS PM_PickManID,
-    coalesce(s.BUSM_CarrierCode, '') AS PersonalName, coalesce(s.BUSM_CarrierCode, '') AS PersonalID,
+    coalesce((SELECT BusNumber FROM tblBusNumber b WHERE b.rowid = s.BUSM_CarrierCode), s.BUSM_CarrierCode, '') AS PersonalName,
+    coalesce(s.BUSM_CarrierCode, '') AS PersonalID,
     coalesce(s.BUSS_Driver1, '') AS DriverName1, coalesce(s.BUSS_Driver2, '') AS DriverName2,
     coalesce(s.BUSS_DM_PhoneNo, '') AS PickManMobilePhone, coalesce(s.BUSS_DM_PhoneNo, '') AS DM_PhoneNo,
     coalesce(s.BUSS_Conductor, '') AS Conductor, '' AS ConductorMobile
@@ -132,7 +133,10 @@ SET @paraMessage = CASE WHEN coalesce(@FromID, 0) = 0 OR coalesce(@ToID, 0) = 0 
 DELETE FROM tblHotRoute WHERE @paraMessage = '' AND CM_CompanyID = @CM_CompanyID AND PickUp_ID = @FromID AND Drop_ID = @ToID;
 INSERT INTO tblHotRoute (CM_CompanyID, PickUp_ID, Drop_ID, SplRoute, BM_UserID)
 SELECT @CM_CompanyID, @FromID, @ToID, @IsActive, @BM_UserID WHERE @paraMessage = '';
-SELECT h.HotRouteID, coalesce(f.CityName, '') || ' - ' || coalesce(t.CityName, '') AS RouteName, h.PickUp_ID, h.Drop_ID, h.SplRoute
+-- (also under the names the booking window's hot-route list reads: ITSBooking.135.cs GetHotRoute, cmbHotRoute_SelectedIndexChanged)
+SELECT h.HotRouteID, coalesce(f.CityName, '') || ' - ' || coalesce(t.CityName, '') AS RouteName, h.PickUp_ID, h.Drop_ID, h.SplRoute,
+    h.HotRouteID AS HOT_ROUTE_CODE, coalesce(f.CityName, '') || ' - ' || coalesce(t.CityName, '') AS HOT_ROUTE_NAME,
+    h.PickUp_ID AS FE_CITY_CODE, h.Drop_ID AS TO_CITY_CODE
 FROM tblHotRoute h LEFT JOIN tblCities f ON f.CM_CityId = h.PickUp_ID LEFT JOIN tblCities t ON t.CM_CityId = h.Drop_ID
 WHERE h.CM_CompanyID = @CM_CompanyID ORDER BY h.HotRouteID;
 

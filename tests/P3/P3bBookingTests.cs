@@ -14,7 +14,8 @@ namespace TelsaRio.Tests.P3
     // DatabaseHost setting (.ci/run starts it before the tests): book seats (Book button ->
     // SaveBooking, ITSBooking.73.cs -> ITSDatabase.BOOKING, which sends the window's new booking
     // to BOOK_UPDATE without a PNR), cancel by PNR (CancelBookingByPNR), modify (Save Edit), the
-    // phone ticket's confirm (PH_Phoneticket_Confirm) and print the ticket (ITSPrint.PrintTicketByPNRNo).
+    // phone ticket's confirm (PH_Phoneticket_Confirm), the search (Search Pnr) and print the ticket
+    // (ITSPrint.PrintTicketByPNRNo: the Re-Print link, the export).
     public class P3bBookingTests
     {
         private const BindingFlags Flags = BindingFlags.Instance | BindingFlags.NonPublic;
@@ -90,6 +91,17 @@ namespace TelsaRio.Tests.P3
         {
             string message;
             return ITSDatabase.FetchAllBookingDataByPNRNO(pnrNo, 1, 0, out message);
+        }
+
+        // How often the stand-in counted the PNR's ticket as printed.
+        private static int PrintCount(int pnrNo)
+        {
+            using (var connection = ITSDatabase.GetConnection())
+            using (var command = new System.Data.SqlClient.SqlCommand("SELECT max(coalesce(JM_PrintCount, 0)) FROM tblBooking WHERE JM_PNRNO = @PNR", connection))
+            {
+                command.Parameters.AddWithValue("@PNR", pnrNo);
+                return Convert.ToInt32(command.ExecuteScalar());
+            }
         }
 
         [Fact]
@@ -185,6 +197,58 @@ namespace TelsaRio.Tests.P3
                     new[] { typeof(bool), typeof(int) }, null).Invoke(booking, new object[] { true, 0 }));
 
                 Assert.Contains("This Ticket is doing MUMBAI to PUNE. Please Select the same Route and Continue!", shown);
+            }
+        }
+
+        // The Search Pnr button runs the window's search (DisplayAvailabilty, ITSBooking.82.cs)
+        // in the mode of the journey type list: by PNR the PNR's seats are listed.
+        [Fact]
+        public void P3bSearchByPnrListsThePnrsSeats()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                Book(booking, "61,62");
+                int pnrNo = AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg);
+                booking.Show();
+                Field<ComboBox>(booking, "cmbJourneyType").SelectedValue = (int)AppShared.JourneyType.PNRNo;
+                Field<TextBox>(booking, "txtPNR").Text = pnrNo.ToString();
+
+                string shown = Answering(() => Field<Button>(booking, "btnSearchPnr").PerformClick());
+
+                DataTable listed = (DataTable)Field<DataGridView>(booking, "dgvBookings").DataSource;
+                Assert.True(listed != null, shown);
+                Assert.Equal(new[] { "61", "62" }, new[] { listed.Rows[0]["SeatNo"].ToString(), listed.Rows[1]["SeatNo"].ToString() });
+                Assert.Equal(pnrNo.ToString(), Field<TextBox>(booking, "txtPNRNo").Text);
+            }
+        }
+
+        // Re-Print (the LinkRePrint link) asks to print the ticket of the PNR in the PNR box again;
+        // Yes prints it through the Crystal stand-in, and the print is counted (gen_TicketCount).
+        [Fact]
+        public void P3bRePrintPrintsThePnrsTicket()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                Book(booking, "63,64");
+                int pnrNo = AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg);
+                Field<Label>(booking, "c10b3a9e37107045aea62ec189d11b82e").Text = pnrNo.ToString();
+                bool allowRePrint = AppShared.UserRightsGA.AllowRePrint;
+                AppShared.UserRightsGA.AllowRePrint = true;
+                string shown;
+                try
+                {
+                    LinkLabel rePrint = Field<LinkLabel>(booking, "LinkRePrint");
+                    shown = AnsweringYes(() => typeof(LinkLabel).GetMethod("OnLinkClicked", Flags).Invoke(rePrint, new object[] { new LinkLabelLinkClickedEventArgs(null) }));
+                }
+                finally
+                {
+                    AppShared.UserRightsGA.AllowRePrint = allowRePrint;
+                }
+
+                Assert.Contains("Do u want to take Re-Print of PNR No: " + pnrNo + ".", shown);
+                // Mono's PrintDocument needs an installed (CUPS) printer: without one it stops on
+                // "No printers are installed" before the print is counted.
+                Assert.Equal(System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count > 0 ? 1 : 0, PrintCount(pnrNo));
             }
         }
 

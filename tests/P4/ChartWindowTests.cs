@@ -78,5 +78,55 @@ namespace TelsaRio.Tests.P4
             Assert.True(Field<Button>(transfer, "btn_save").Enabled);
             transfer.Dispose();
         }
+
+        // PNR details, as the booking window's Temp Booking button opens it with the number typed:
+        // a booked PNR shows its bus booking on the Bus button; a PNR that does not exist is refused.
+        [Fact]
+        public void Pnr_details_show_the_bus_booking_of_the_pnr()
+        {
+            TransferAndChartSmsTests.UseProgramSettings();
+            int pnr = TransferAndChartSmsTests.Book(System.DateTime.Today.AddDays(63).ToString("yyyy-MM-dd"), 1, 1, "8");
+            ITSPNRDetails details = null;
+            Assert.Equal("", ReadMessages(() => details = new ITSPNRDetails(pnr)));
+            Assert.Equal("Bus (" + pnr, Field<Button>(details, "btnBus").Text);
+            details.Dispose();
+            Assert.Contains("This PNR does not Exist !", ReadMessages(() => new ITSPNRDetails(int.MaxValue).Dispose()));
+        }
+
+        // The booking window's Route Slider button opens the chart slider; the chart slider's
+        // search button asks for the route slider, which opens next.
+        [Fact]
+        public void Route_slider_button_opens_the_chart_slider_then_the_route_slider()
+        {
+            TransferAndChartSmsTests.UseProgramSettings();
+            bool transferSlider = AppShared.IsTransferRouteSlider;
+            int routeTime = AppShared.Cur_RT_RouteTimeID;
+            var opened = new System.Collections.Generic.List<string>();
+            try
+            {
+                using (ITSBooking booking = new ITSBooking())
+                using (var timer = new Timer { Interval = 300 })
+                {
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form form in System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<Form>(Application.OpenForms)))
+                        {
+                            if (!form.Visible) continue;
+                            if (form is ITSChartSlider && !opened.Contains("chart")) { opened.Add("chart"); Field<Button>(form, "button1").PerformClick(); return; }
+                            if (form is ITSRouteSlider || form is ITSMessage) { opened.Add(form is ITSRouteSlider ? "route" : ""); form.Close(); return; }
+                        }
+                    };
+                    timer.Start();
+                    typeof(ITSBooking).GetMethod("btnRouteSlider_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(booking, new object[] { null, System.EventArgs.Empty });
+                    timer.Stop();
+                }
+            }
+            finally
+            {
+                AppShared.IsTransferRouteSlider = transferSlider;
+                AppShared.Cur_RT_RouteTimeID = routeTime;
+            }
+            Assert.Equal(new[] { "chart", "route" }, opened.ToArray());
+        }
     }
 }

@@ -15,7 +15,7 @@ namespace TelsaRio.Tests.P4
     // joins them.
     public class TransferAndChartSmsTests
     {
-        private static void UseProgramSettings()
+        internal static void UseProgramSettings()
         {
             var settings = ConfigurationManager.OpenExeConfiguration(typeof(ITSDatabase).Assembly.Location).AppSettings.Settings;
             AppShared.CurrentDatabase.HostName = settings["DatabaseHost"].Value;
@@ -100,7 +100,7 @@ namespace TelsaRio.Tests.P4
             }
         }
 
-        private static int Book(string day, int routeID, int routeTimeID, string seat)
+        internal static int Book(string day, int routeID, int routeTimeID, string seat)
         {
             SqlConnection con = ITSDatabase.GetConnection();
             using (var cmd = new SqlCommand("INSERT INTO tblBooking (CM_CompanyID, RM_RouteID, RT_RouteTimeID, JM_JourneyStartDate, JM_JourneyFrom, JM_JourneyTo, CD_SeatCode, JM_PassengerName, JM_Phone1, BTM_BookingTypeID, TKTM_TicketStatus, JM_Fare) VALUES (1, @route, @rt, @date, 1, 2, @seat, 'Chart Passenger', '9800000001', 1, 'CONFIRM', 450); SELECT max(JM_PNRNO) FROM tblBooking", con))
@@ -254,6 +254,91 @@ namespace TelsaRio.Tests.P4
                 Assert.Contains(first, listed);
                 Assert.Contains(second, listed);
                 Assert.DoesNotContain(otherTrip, listed);
+            }
+        }
+
+        // After the login's load (its result set 40, the sub-companies) the chart SMS window
+        // lists the company's sub-companies instead of saying "Please Create Sub Company".
+        [Fact]
+        public void Chart_SMS_window_lists_the_sub_companies_the_login_loaded()
+        {
+            UseProgramSettings();
+            DataTable kept = ITSDatabase.Dt_SubCompany;
+            ITSDatabase.ITS_GetRouteTimeForALLXML();
+            DateTime day = DateTime.Today.AddDays(62);
+            var trip = new PROP_CurBookingVars { CM_CompanyID = 1, RM_RouteID = 1, RT_RouteTimeID = 1, RTM_FromCityID = 1, RTM_ToCityID = 2, JM_JourneyStartDate = day };
+            try
+            {
+                using (ITSChartSMS chartSms = new ITSChartSMS(trip, PickUps(day), 1))
+                {
+                    Assert.Equal("", Answering(() => chartSms.Show()));
+                    DataTable listed = (DataTable)Field<ComboBox>(chartSms, "cmbCity").DataSource;
+                    Assert.Contains(listed.Rows.Cast<DataRow>(), r => (string)r["NAME"] == "Telsa Travels Goa");
+                }
+            }
+            finally
+            {
+                ITSDatabase.Dt_SubCompany = kept;
+            }
+        }
+
+        // The booking window as the login opens it, its chart drawn (booking and chart SMS rights
+        // granted: a real login applies none): its Chart SMS button opens the chart SMS window with
+        // the passengers of the window's trip. The pickup table the button hands over
+        // (cmbPickUpPoint's source, in the columns ITSChartSMS reads) is filled by nothing in the
+        // program: the test gives it.
+        [Fact]
+        public void Chart_SMS_button_of_the_booking_window_lists_the_passengers_of_its_trip()
+        {
+            P2.LoginTests.UseProgramSettings();
+            bool phoneRight = AppShared.UserRightsBoooking.BookingPhoneTKT, branchRight = AppShared.UserRightsBoooking.BookingBranchTKT, smsRight = AppShared.UserRightsGA.AllowChartSMS;
+            AppShared.UserRightsBoooking.BookingPhoneTKT = AppShared.UserRightsBoooking.BookingBranchTKT = AppShared.UserRightsGA.AllowChartSMS = true;
+            ITSLogin login = P2.LoginTests.OpenLogin();
+            ITSBooking booking = null;
+            int[] booked = new int[0], listed = null;
+            int ticks = 0;
+            try
+            {
+                P2.LoginTests.Login(login, "counter", "counter123", form =>
+                {
+                    if (form is ITSChartSMS)
+                    {
+                        DataTable list = Field<DataGridView>(form, "grid_InFo").DataSource as DataTable;
+                        listed = list == null ? new int[0] : list.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r["JM_PNRNO"])).ToArray();
+                        form.Close();
+                        return true;
+                    }
+                    if (!(form is ITSBooking))
+                        return false;
+                    // Once the chart SMS window was read (or after 48 s) the booking window is let go.
+                    if (booking != null && (listed != null || ++ticks > 220))
+                        form.Hide();
+                    if (booking != null)
+                        return listed != null;
+                    // Its route data loads after it is shown: wait for the chart (at most 18 s).
+                    if (!Field<Panel>(form, "Panel40").Controls.OfType<Button>().Any() && ++ticks < 60)
+                        return true;
+                    booking = (ITSBooking)form;
+                    PROP_CurBookingVars trip = Field<PROP_CurBookingVars>(booking, "c2b74b71f18f61206f2ef0788f969e3d7");
+                    string day = trip.JM_JourneyStartDate.ToString("yyyy-MM-dd");
+                    booked = new[] { Book(day, trip.RM_RouteID, trip.RT_RouteTimeID, "7"), Book(day, trip.RM_RouteID, trip.RT_RouteTimeID, "8") };
+                    booking.cmbPickUpPoint.DataSource = PickUps(trip.JM_JourneyStartDate);
+                    // Clicked from the message loop, so this timer keeps serving the window it opens.
+                    booking.BeginInvoke((Action)(() => Click(booking, "btnChartSMS")));
+                    return true;
+                });
+                Assert.NotNull(listed);
+                Assert.Contains(booked[0], listed);
+                Assert.Contains(booked[1], listed);
+            }
+            finally
+            {
+                AppShared.UserRightsBoooking.BookingPhoneTKT = phoneRight;
+                AppShared.UserRightsBoooking.BookingBranchTKT = branchRight;
+                AppShared.UserRightsGA.AllowChartSMS = smsRight;
+                if (booking != null)
+                    P2.LoginTests.CloseQuietly(booking, login);
+                P2.LoginTests.CloseQuietly(login, login);
             }
         }
     }

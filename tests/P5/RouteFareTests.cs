@@ -120,8 +120,9 @@ namespace TelsaRio.Tests.P5
         }
 
         // Fares applied for two city pairs in the route fare window, and a fare saved for a seat in the
-        // seat-wise fare window, are what the booking window's fare load (ITSBooking.29.cs) gives for a
-        // trip on each pair: the class fare boxes and the seat-wise fare table.
+        // seat-wise fare window, are what the booking window shows when that trip is chosen on each pair:
+        // its chart load (Load_Seats) runs the trip's fare load (ITSBooking.29.cs), which fills the class
+        // fare boxes and the seat-wise fare table.
         [Fact]
         public void Route_and_seat_wise_fares_saved_are_what_the_booking_window_charges()
         {
@@ -155,20 +156,32 @@ namespace TelsaRio.Tests.P5
                 seatForm.Close();
             }
 
-            var trips = new DataTable();
-            foreach (string column in new[] { "FromCityID", "ToCityID", "RM_RouteID", "RT_RouteTimeID", "BusCategoryID", "RTT_TravelTime", "RM_RouteCode" })
+            // The booking window's time list for each pair (a later date lists every time), the night bus
+            // chosen, then the window's chart load (Load_Seats), which loads the chosen trip's fares.
+            DataSet points = ITSDatabase.ds_RTPickUpDrop;
+            bool inMemory = AppShared.XmlSourceMemory;
+            AppShared.XmlSourceMemory = true;
+            ITSDatabase.ds_RTPickUpDrop = ITSDatabase.GenerateRouteTimePickupDrop(1, 1);
+            try
             {
-                trips.Columns.Add(column, typeof(int));
+                using (var booking = new ITSBooking())
+                {
+                    booking.DtpDateTime.Value = DateTime.Today.AddDays(2);
+                    foreach (int toCity in new[] { 2, 4 })
+                    {
+                        typeof(ITSBooking).GetMethod("FillCmbRouteTimeCount", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(booking, new object[] { 1, toCity });
+                        ((ComboBox)booking.Controls.Find("cmb_RouteTimeCount", true)[0]).SelectedValue = 3;
+                        typeof(ITSBooking).GetMethod("Load_Seats", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(booking, null);
+                        Assert.Equal(toCity == 2 ? fare.ToString() : (fare + 500).ToString(),
+                            Field<TextBox>(booking, toCity == 2 ? "c886f00ed8bd72b0044fad0ba8cef849b" : "cfd37a142f914ce5e13e843f9293e6275").Text);
+                        Assert.Equal(fare + 50m, Convert.ToDecimal(ITSDatabase.dtSeatWiseFare.Select("PSS_SeatCode = '" + seat + "'")[0]["PSS_Fare"]));
+                    }
+                }
             }
-            using (var booking = new ITSBooking())
+            finally
             {
-                Field<PROP_CurBookingVars>(booking, "c2b74b71f18f61206f2ef0788f969e3d7").CM_CompanyID = 1;
-                MethodInfo loadFare = typeof(ITSBooking).GetMethod("c84fdded4742178afcbf16fa32f474f3b", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(DataRow) }, null);
-                loadFare.Invoke(booking, new object[] { trips.Rows.Add(1, 2, 2, 3, 1, 0, 2) });
-                Assert.Equal(fare.ToString(), Field<TextBox>(booking, "c886f00ed8bd72b0044fad0ba8cef849b").Text);
-                Assert.Equal(fare + 50m, Convert.ToDecimal(ITSDatabase.dtSeatWiseFare.Select("PSS_SeatCode = '" + seat + "'")[0]["PSS_Fare"]));
-                loadFare.Invoke(booking, new object[] { trips.Rows.Add(1, 4, 2, 3, 1, 0, 2) });
-                Assert.Equal((fare + 500).ToString(), Field<TextBox>(booking, "cfd37a142f914ce5e13e843f9293e6275").Text);
+                ITSDatabase.ds_RTPickUpDrop = points;
+                AppShared.XmlSourceMemory = inMemory;
             }
         }
 

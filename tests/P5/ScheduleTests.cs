@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Linq;
 using System.Configuration;
 using System.Reflection;
 using System.Windows.Forms;
@@ -54,6 +56,38 @@ namespace TelsaRio.Tests.P5
                 timer.Stop();
             }
             return shown;
+        }
+
+        // The booking window's buttons open their windows modally: runs the button's handler while a
+        // timer hands the window, once shown, to use, and then closes it.
+        private static void FromBookingWindow<T>(ITSBooking booking, string handler, Action<T> use) where T : Form
+        {
+            using (var timer = new Timer { Interval = 300 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        if (form is T window && window.Visible)
+                        {
+                            timer.Stop();
+                            try
+                            {
+                                use(window);
+                            }
+                            finally
+                            {
+                                if (!window.IsDisposed)
+                                    window.Close();
+                            }
+                            return;
+                        }
+                    }
+                };
+                timer.Start();
+                typeof(ITSBooking).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(booking, new object[] { null, EventArgs.Empty });
+                timer.Stop();
+            }
         }
 
         // The auto-schedule window as the booking window's btn_AutoSchedule_Click opens it for a bus.
@@ -112,6 +146,8 @@ namespace TelsaRio.Tests.P5
             };
             var form = OpenBusSchedule(trip);
             Assert.Equal("", Field<TextBox>(form, "txtDriver1").Text);
+            // The window offers the company's first bus; with the bus taken away it refuses.
+            Field<TextBox>(form, "txtbusid").Tag = "";
             Assert.Contains("Bus not found", ReadMessages(() => Field<Button>(form, "btnSave").PerformClick()));
 
             Field<TextBox>(form, "txtbusid").Tag = "7";
@@ -124,6 +160,78 @@ namespace TelsaRio.Tests.P5
             Assert.Equal("RAMESH", Field<TextBox>(form, "txtDriver1").Text);
             Assert.Equal("SURESH", Field<TextBox>(form, "txtConductorName").Text);
             form.Close();
+        }
+
+        // The booking window's Bus Schedule Copy button opens the schedule of the window's trip and date:
+        // the driver saved there is what the button shows for that date the next time.
+        [Fact]
+        public void Bus_schedule_copied_from_the_booking_window_is_kept_for_its_date()
+        {
+            UseProgramSettings();
+            DateTime date = new DateTime(2028, 1, 1).AddDays(DateTime.Now.Millisecond);
+            string opened = "", driver = "";
+            using (var booking = new ITSBooking())
+            {
+                var trip = Field<PROP_CurBookingVars>(booking, "c2b74b71f18f61206f2ef0788f969e3d7");
+                trip.CM_CompanyID = 1;
+                trip.RM_RouteID = 1;
+                trip.RT_RouteTimeID = 1;
+                trip.RTM_FromCityID = 1;
+                trip.RTM_ToCityID = 2;
+                trip.JM_JourneyStartDate = date;
+                string shown = ReadMessages(() => FromBookingWindow<frmBusSchedule>(booking, "btn_BusScheduleCopy_Click", form =>
+                {
+                    opened = Field<Label>(form, "lblHeader").Text + " " + Field<Label>(form, "lblDate").Text;
+                    Field<TextBox>(form, "txtbusid").Tag = "2";
+                    Field<TextBox>(form, "txtDriver1").Text = "PRAKASH";
+                    Field<Button>(form, "btnSave").PerformClick();
+                }));
+                Assert.Contains("Schedule saved", shown);
+                FromBookingWindow<frmBusSchedule>(booking, "btn_BusScheduleCopy_Click", form => driver = Field<TextBox>(form, "txtDriver1").Text);
+            }
+            Assert.Equal("ROUTE ID :1 DATE :" + date.ToString("yyyy-MM-dd"), opened);
+            Assert.Equal("PRAKASH", driver);
+        }
+
+        // A pickup and drop saved in the hot-route window that the booking window's Hot Route button
+        // opens is in the booking window's hot-route list when the window closes.
+        [Fact]
+        public void Hot_route_saved_from_the_booking_window_is_in_its_hot_route_list()
+        {
+            UseProgramSettings();
+            AppShared.Company_Id_Session = 1;
+            DataSet points = ITSDatabase.ds_RTPickUpDrop;
+            DataTable hotRoutes = AppShared.dtHotRoute;
+            // The route time points as the window lists them: a city (Name, ID) and the pickup city it
+            // is a drop of (PickUpDrop_ID).
+            var pickDrop = new DataTable();
+            pickDrop.Columns.Add("Name", typeof(string));
+            pickDrop.Columns.Add("ID", typeof(int));
+            pickDrop.Columns.Add("PickUpDrop_ID", typeof(int));
+            pickDrop.Rows.Add("Mumbai", 1, 1);
+            pickDrop.Rows.Add("Pune", 2, 1);
+            ITSDatabase.ds_RTPickUpDrop = new DataSet();
+            ITSDatabase.ds_RTPickUpDrop.Tables.Add(pickDrop);
+            try
+            {
+                using (var booking = new ITSBooking())
+                {
+                    FromBookingWindow<frmHotRoute>(booking, "btn_HotRoute_Click", form =>
+                    {
+                        Field<ComboBox>(form, "cmbPickUp").SelectedValue = 1;
+                        typeof(frmHotRoute).GetMethod("cmbPickUp_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                        Field<ComboBox>(form, "cmbDrop").SelectedValue = 2;
+                        Field<Button>(form, "btnSave").PerformClick();
+                    });
+                    var list = (DataTable)booking.Controls.Find("cmbHotRoute", true).OfType<ComboBox>().Single().DataSource;
+                    Assert.Contains("Mumbai - Pune", list.Rows.Cast<DataRow>().Select(r => Convert.ToString(r["HOT_ROUTE_NAME"])));
+                }
+            }
+            finally
+            {
+                ITSDatabase.ds_RTPickUpDrop = points;
+                AppShared.dtHotRoute = hotRoutes;
+            }
         }
     }
 }

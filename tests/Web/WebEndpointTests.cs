@@ -1,5 +1,7 @@
 using System;
 using System.Configuration;
+using System.Data;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -10,18 +12,18 @@ using Xunit;
 
 namespace TelsaRio.Tests.Web
 {
-    // The program's calls to the operator's web endpoints, against the stand-in stubs/WebServer on
-    // 127.0.0.1:8085 (.ci/run starts it with the root stubs/WebServer/www and the program's SMS_Key
-    // setting; it records messages in stubs/WebServer/messages.log, payments in payments.log).
+    // The program's calls to the operator's web endpoints, against the stand-in stubs/WebServer at
+    // the DomainName setting (127.0.0.1:8085; .ci/run starts it with the root stubs/WebServer/www and
+    // the program's SMS_Key setting; it records messages in stubs/WebServer/messages.log, payments in payments.log).
     public class WebEndpointTests
     {
-        private const string Site = "http://127.0.0.1:8085/";
+        private static readonly string Site = ConfigurationManager.OpenExeConfiguration(typeof(PRIRITOR).Assembly.Location).AppSettings.Settings["DomainName"].Value + "/";
 
         private static string Record(string name)
         {
             using (var probe = new TcpClient())
             {
-                Assert.True(probe.ConnectAsync("127.0.0.1", 8085).Wait(5000), "stubs/WebServer is not running on 127.0.0.1:8085");
+                Assert.True(probe.ConnectAsync("127.0.0.1", new Uri(Site).Port).Wait(5000), "stubs/WebServer is not running at " + Site);
             }
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(dir, "stubs", "WebServer")))
@@ -51,15 +53,24 @@ namespace TelsaRio.Tests.Web
             Assert.Contains("bin/smsapi.aspx\thttp://sms.provider/sendsms.aspx?user=u1&pwd=p1&to=9876543210&text=PNR 12 booked&sender=ITS", line);
         }
 
-        // The IP lookup at login: AppShared.IsIConnectionAvail probes DomainName + KeyFileLocation
-        // and asks DomainName's ipaddress.aspx for the caller's address.
+        // The IP lookup at the program's start: the login window's worker runs
+        // AppShared.IsIConnectionAvail, which probes DomainName + KeyFileLocation and asks
+        // DomainName's ipaddress.aspx for the caller's address.
         [Fact]
-        public void IsIConnectionAvail_reaches_the_site_and_reads_the_address()
+        public void Login_window_looks_up_the_address_on_the_site()
         {
             Record("messages.log");
+            P2.LoginTests.UseProgramSettings();
             AppShared.DomainName = Site;
+            AppShared.LiveIP = "";
+            ITSLogin login = P2.LoginTests.OpenLogin();
+            for (int i = 0; i < 100 && AppShared.LiveIP == ""; i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                Application.DoEvents();
+            }
+            P2.LoginTests.CloseQuietly(login, login);
 
-            Assert.True(AppShared.IsIConnectionAvail());
             Assert.Equal("127.0.0.1", AppShared.LiveIP);
         }
 
@@ -112,23 +123,38 @@ namespace TelsaRio.Tests.Web
             Assert.False(PRIRITOR.SendMessage(sms));
         }
 
-        // The web domains come from the company's XMLKey row, which the login's load
-        // (ITS_GetRouteTimeForALLXML) keeps in AppShared.tbl_XMLKey; the login window reads the
-        // SMS and e-mail domains from it when it is made.
+        // A login as the program makes it: the booking window it opens loads the company's data
+        // (ITS_GetRouteTimeForALLXML), whose XMLKey row gives the SMS and e-mail domains.
         [Fact]
-        public void Login_window_takes_the_SMS_and_email_domains_of_the_XMLKey_row()
+        public void Login_takes_the_SMS_and_email_domains_of_the_XMLKey_row()
         {
-            var settings = ConfigurationManager.OpenExeConfiguration(typeof(ITSLogin).Assembly.Location).AppSettings.Settings;
-            AppShared.CurrentDatabase.HostName = settings["DatabaseHost"].Value;
-            AppShared.CurrentDatabase.Name = settings["DatabaseName"].Value;
-            AppShared.Company_Id_Session = 1;
-            ITSDatabase.ITS_GetRouteTimeForALLXML();
+            P2.LoginTests.UseProgramSettings();
             AppShared.DomainName_SMS = AppShared.DomainName_Email = "";
+            AppShared.tbl_XMLKey = new DataTable();
+            ITSLogin login = P2.LoginTests.OpenLogin();
+            Form booking = null;
+            int ticks = 0;
+            P2.LoginTests.Login(login, "counter", "counter123", form =>
+            {
+                if (!(form is ITSBooking))
+                    return false;
+                booking = form;
+                if (AppShared.tbl_XMLKey.Rows.Count > 0 || ++ticks > 100)
+                    form.Hide();
+                return true;
+            });
+            if (booking != null)
+                P2.LoginTests.CloseQuietly(booking, login);
+            P2.LoginTests.CloseQuietly(login, login);
 
-            new ITSLogin();
-
-            Assert.StartsWith("http://127.0.0.1:", AppShared.DomainName_SMS);
-            Assert.StartsWith("http://127.0.0.1:", AppShared.DomainName_Email);
+            using (var xmlKey = new SqlCommand("SELECT DOMINE_NAME_SMS, DOMINE_NAME_EMAIL FROM tblXMLKey WHERE CM_CompanyID = @CompanyID"))
+            {
+                xmlKey.Connection = ITSDatabase.GetConnection();
+                xmlKey.Parameters.AddWithValue("@CompanyID", 1);
+                DataRow row = ITSDatabase.GetDataTable(xmlKey).Rows[0];
+                Assert.Equal(row[0].ToString(), AppShared.DomainName_SMS);
+                Assert.Equal(row[1].ToString(), AppShared.DomainName_Email);
+            }
         }
     }
 }
