@@ -391,6 +391,7 @@ namespace TelsaRio
             this.btnShowBalanceSheet = new Button();
             this.btnSingleDouble_1X1_4 = new Button();
             this.btnSingleSeatBlock = new Button();
+            this.btnPetrolPump = new Button();
             this.btnStation = new Button();
             this.btnStatus = new Button();
             this.btnSummary = new Button();
@@ -2995,6 +2996,10 @@ namespace TelsaRio
             this.btnSingleSeatBlock.Text = "Single Seat Block";
             this.btnSingleSeatBlock.AutoSize = true;
             this.layButtons.Controls.Add(this.btnSingleSeatBlock);
+            this.btnPetrolPump.Name = "btnPetrolPump";
+            this.btnPetrolPump.Text = "Petrol Pump";
+            this.btnPetrolPump.AutoSize = true;
+            this.layButtons.Controls.Add(this.btnPetrolPump);
             this.btnStation.Name = "btnStation";
             this.btnStation.Text = "Station";
             this.btnStation.AutoSize = true;
@@ -6350,6 +6355,7 @@ namespace TelsaRio
             this.btnRouteFare.Click += (s, e) => SetRouteFare();
             this.btnFare.Click += (s, e) => ChangeFare();
             this.btnSingleSeatBlock.Click += (s, e) => ShowSeatBlockForm();
+            this.btnPetrolPump.Click += (s, e) => new ITSPetrolPump().ShowDialog();
             this.btnChangeTimeCount.LinkClicked += this.btnChangeTimeCount_LinkClicked;
             this.btnChangeTimeCountGroups.LinkClicked += this.btnChangeTimeCountGroups_LinkClicked;
             this.btnChartSMS.Click += this.btnChartSMS_Click;
@@ -7416,6 +7422,7 @@ namespace TelsaRio
         private Button btnShowBalanceSheet;
         private Button btnSingleDouble_1X1_4;
         private Button btnSingleSeatBlock;
+        private Button btnPetrolPump;
         private Button btnStation;
         private Button btnStatus;
         private Button btnSummary;
