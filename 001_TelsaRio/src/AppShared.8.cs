@@ -387,7 +387,7 @@ namespace TelsaRio
         /// <summary>
         /// MainChart is 0, so it is the default for an unset field.
         /// </summary>
-        public enum ChartType { MainChart = 0, MultiViewChart = 1, FareChart = 2, _1Floor, _3Floor, CASH_CHART, _2Floor, BOOK, NEW, Client, Chart, View }
+        public enum ChartType { MainChart = 0, MultiViewChart = 1, FareChart = 2, _1Floor, _3Floor, CASH_CHART, _2Floor, BOOK, NEW, Client, Chart, View = 0 }
         /// <summary>
         /// Swap is 0 and None is 3. An unset OperationType field reads as Swap, not None.
         /// </summary>

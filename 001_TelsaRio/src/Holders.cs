@@ -110,7 +110,7 @@ namespace TelsaRio
         public const string CompanyNameToolTip = "CompanyNameToolTip";
         public const string ConfirmedTicketsToolTip = "ConfirmedTicketsToolTip";
         public const string CreatedByWithDots = "CreatedByWithDots";
-        public const string DBTIMEFORMAT = "HH:mm:ss";
+        public const string DBTIMEFORMAT = "yyyy-MM-dd HH:mm:ss";
         public const string DISABLE = "DISABLE";
         public const string DISABLE_FLAG = "DISABLE_FLAG";
         public const string DropPoint = "DropPoint";

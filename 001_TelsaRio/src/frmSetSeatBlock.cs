@@ -809,7 +809,7 @@ namespace TelsaRio
                 ParameterObj.BAM_ArrangementID = varCurBookingParaObj.MainArragementID;
                 ParameterObj.PSI_IsSameDay = varCurBookingParaObj.PSI_IsSameDay;
                 BookingDataTab = ITSDatabase.FetchBookingData(ParameterObj);
-                BookingDataTab.DefaultView.RowFilter = AppShared.BO_BookingStatus + "!=" + AppShared.StateReleased;
+                BookingDataTab.DefaultView.RowFilter = AppShared.BO_BookingStatus + "<>" + AppShared.StateReleased;
                 BookingDataTab = BookingDataTab.DefaultView.ToTable();
 
                 Control.ControlCollection childeFrms = splitContainer1.Panel1.Controls;

@@ -2,7 +2,10 @@
 -- part P5). Procedures are SQLite statements over their parameters (Database.cs says how).
 
 -- A seat blocked on a journey is a row of tblBooking with status BLOCK; releasing it deletes the row.
+-- Its booking type gives it the seat-block window's block colour (AppShared.BlockSeatColor), by which
+-- that window lets a blocked seat be picked again to release it; no booking list offers the type.
 INSERT INTO tblSeatColor VALUES ('BLOCK', 4);
+INSERT INTO tblBookingType VALUES (6, 'Block', '1B1B1B', 'Branch', '', 2, 0);
 
 -- Auto bus schedule: the bus a route time runs with, from which day and how many days ahead.
 CREATE TABLE tblAutoBusSchedule (
@@ -47,26 +50,40 @@ INSERT INTO tblCities VALUES (4, 'Mapusa', 2);
 INSERT INTO tblRouteTimePickupDrop VALUES (501, 3, 2, 'Pune Station', 240, 0), (502, 3, 4, 'Mapusa', 600, 0);
 
 -- PROCEDURE SP_SYS_BookingPH(@pCompanyID, @pJourneyStartDate, @pRouteID, @pRouteTimeID, @pOffice, @pDestination, @pJourneyStartTime, @pJourneyCityTime, @pBranchID, @pUserId, @pPH_BookingType, @pFromDate, @pToDate, @pPH_DayName, @pBAD_SeatNo, @pTransStatus, @pRemarks, @pSessionCompanyId, @pOutErrMessage OUTPUT, @pOutTransFlag OUTPUT)
--- @pBAD_SeatNo lists the seats parted by "'"; @pTransStatus 1 blocks them, 0 releases them.
-SET @pOutTransFlag = CASE WHEN coalesce(@pBAD_SeatNo, '') = '' THEN 0 ELSE 1 END;
-SET @pOutErrMessage = CASE WHEN coalesce(@pBAD_SeatNo, '') = '' THEN 'Select the seats to block or release.'
+-- @pBAD_SeatNo lists the seats parted by "'" as the seat-block chart shows them (a blocked seat with its
+-- "-" mark); @pTransStatus 1 blocks them, 0 releases them, on the dates of @pPH_BookingType: 0 each date
+-- from @pFromDate to @pToDate, 2 those of them whose week day (0 Sunday .. 6 Saturday) @pPH_DayName
+-- lists (parted by "'"), else the journey date.
+SET @pBAD_SeatNo = replace(coalesce(@pBAD_SeatNo, ''), '-', '');
+SET @pOutTransFlag = CASE WHEN @pBAD_SeatNo = '' OR (@pPH_BookingType = '2' AND coalesce(@pPH_DayName, '') = '') THEN 0 ELSE 1 END;
+SET @pOutErrMessage = CASE WHEN @pBAD_SeatNo = '' THEN 'Select the seats to block or release.'
+    WHEN @pOutTransFlag = 0 THEN 'Select the week days to block or release.'
     WHEN @pTransStatus = '1' THEN 'Seats ' || replace(@pBAD_SeatNo, '''', ', ') || ' blocked.'
     ELSE 'Seats ' || replace(@pBAD_SeatNo, '''', ', ') || ' released.' END;
+CREATE TEMP TABLE IF NOT EXISTS tmpBlockDate (BD_Date DATE);
+DELETE FROM tmpBlockDate;
+INSERT INTO tmpBlockDate
+WITH RECURSIVE d(day) AS (
+    SELECT CASE WHEN @pPH_BookingType IN ('0', '2') THEN sqldate(@pFromDate) ELSE sqldate(@pJourneyStartDate) END
+    UNION ALL
+    SELECT date(day, '+1 day') FROM d WHERE @pPH_BookingType IN ('0', '2') AND day < sqldate(@pToDate))
+SELECT day FROM d
+WHERE @pOutTransFlag = 1 AND (@pPH_BookingType <> '2' OR instr('''' || @pPH_DayName || '''', '''' || strftime('%w', day) || '''') > 0);
 DELETE FROM tblBooking
 WHERE TKTM_TicketStatus = 'BLOCK' AND CM_CompanyID = @pCompanyID AND RM_RouteID = @pRouteID AND RT_RouteTimeID = @pRouteTimeID
-  AND JM_JourneyStartDate = sqldate(@pJourneyStartDate) AND instr('''' || @pBAD_SeatNo || '''', '''' || CD_SeatCode || '''') > 0;
+  AND JM_JourneyStartDate IN (SELECT BD_Date FROM tmpBlockDate) AND instr('''' || @pBAD_SeatNo || '''', '''' || CD_SeatCode || '''') > 0;
 INSERT INTO tblBooking (CM_CompanyID, BM_BranchID, UM_UserID, RM_RouteID, RT_RouteTimeID, JM_JourneyStartDate,
-    JM_JourneyFrom, JM_JourneyTo, CD_SeatCode, JM_PassengerName, TKTM_TicketStatus, JM_Fare, JM_BookingDate)
+    JM_JourneyFrom, JM_JourneyTo, CD_SeatCode, JM_PassengerName, BTM_BookingTypeID, TKTM_TicketStatus, JM_Fare, JM_BookingDate)
 WITH RECURSIVE seat(item, rest) AS (
-    SELECT '', coalesce(@pBAD_SeatNo, '') || ''''
+    SELECT '', @pBAD_SeatNo || ''''
     UNION ALL
     SELECT substr(rest, 1, instr(rest, '''') - 1), substr(rest, instr(rest, '''') + 1) FROM seat WHERE rest <> '')
-SELECT @pCompanyID, @pBranchID, @pUserId, @pRouteID, @pRouteTimeID, sqldate(@pJourneyStartDate), @pOffice, @pDestination,
-    item, coalesce(@pRemarks, ''), 'BLOCK', 0, datetime('now', 'localtime')
-FROM seat
+SELECT @pCompanyID, @pBranchID, @pUserId, @pRouteID, @pRouteTimeID, BD_Date, @pOffice, @pDestination,
+    item, coalesce(@pRemarks, ''), 6, 'BLOCK', 0, datetime('now', 'localtime')
+FROM seat, tmpBlockDate
 WHERE item <> '' AND @pTransStatus = '1'
   AND NOT EXISTS (SELECT 1 FROM tblBooking b WHERE b.CM_CompanyID = @pCompanyID AND b.RM_RouteID = @pRouteID
-      AND b.RT_RouteTimeID = @pRouteTimeID AND b.JM_JourneyStartDate = sqldate(@pJourneyStartDate) AND b.CD_SeatCode = item);
+      AND b.RT_RouteTimeID = @pRouteTimeID AND b.JM_JourneyStartDate = BD_Date AND b.CD_SeatCode = item);
 
 -- PROCEDURE usp_FetchAutoBusSchedule(@CM_CompanyID, @RM_RouteID, @RT_RouteTimeID, @BM_BusID, @JM_JourneyStartDate)
 -- 0: the bus's assignment (a new one, id 0, for the route time when it has none)
@@ -154,7 +171,13 @@ SELECT fc.CityName AS Origin, tc.CityName AS Destination, f.RTPD_PointName AS Bo
     coalesce(m.RTM_Kilometer, 0) AS RTM_Kilometer, coalesce(m.RTM_Hour, 0) AS RTM_Hour, coalesce(m.RTM_Min, 0) AS RTM_Min,
     coalesce(m.RTM_IsActive, 1) AS RTM_IsActive, coalesce(m.RTM_IsAPIB2C, 0) AS RTM_IsAPIB2C,
     1 AS TypeOfJourney, f.RTPD_Minutes AS OnboardPointOrder, t.RTPD_Minutes AS OffboardPointOrder,
-    0 AS Seat, 0 AS HSeat, 0 AS TSeat, 0 AS CSeat, 0 AS SSeat, 0 AS DSeat
+    0 AS Seat, 0 AS HSeat, 0 AS TSeat, 0 AS CSeat, 0 AS SSeat, 0 AS DSeat,
+    -- the outline of the route time's seat arrangement, which the seat-block window reads with each pair
+    (SELECT min(ROW_NO) FROM tblBusArrangementSeat s WHERE s.BAM_ArrangementID = rt.BAM_ArrangementID) AS FIRST_ROW,
+    (SELECT max(ROW_NO) FROM tblBusArrangementSeat s WHERE s.BAM_ArrangementID = rt.BAM_ArrangementID) AS BA_NoOfRows,
+    (SELECT min(COL_NO) FROM tblBusArrangementSeat s WHERE s.BAM_ArrangementID = rt.BAM_ArrangementID) AS FIRST_COL,
+    (SELECT max(COL_NO) FROM tblBusArrangementSeat s WHERE s.BAM_ArrangementID = rt.BAM_ArrangementID) AS BA_NoOfColumns,
+    rt.BAM_ArrangementID AS iMainArrangeID, '' AS Gender
 FROM tblRouteTimePickupDrop f
 JOIN tblRouteTimePickupDrop t ON t.RT_RouteTimeId = f.RT_RouteTimeId AND t.RTPD_IsPickup = 0 AND t.RTPD_Minutes > f.RTPD_Minutes
 JOIN tblCities fc ON fc.CM_CityId = f.CM_CityId
