@@ -2,10 +2,11 @@
 -- part P5). Procedures are SQLite statements over their parameters (Database.cs says how).
 
 -- A seat blocked on a journey is a row of tblBooking with status BLOCK; releasing it deletes the row.
--- Its booking type gives it the seat-block window's block colour (AppShared.BlockSeatColor), by which
--- that window lets a blocked seat be picked again to release it; no booking list offers the type.
+-- Its booking type gives it the chart's block colour (the 'Seat Height' setting, which the booking window
+-- loads as AppShared.BlockSeatColor), by which the seat-block window lets a blocked seat be picked again to
+-- release it; no booking list offers the type.
 INSERT INTO tblSeatColor VALUES ('BLOCK', 4);
-INSERT INTO tblBookingType VALUES (6, 'Block', '1B1B1B', 'Branch', '', 2, 0);
+INSERT INTO tblBookingType SELECT 6, 'Block', value, 'Branch', '', 2, 0 FROM tblChartSetting WHERE name = 'Seat Height';
 
 -- Auto bus schedule: the bus a route time runs with, from which day and how many days ahead.
 CREATE TABLE tblAutoBusSchedule (

@@ -60,8 +60,8 @@ namespace TelsaRio.Tests.P5
         }
 
         // The window draws the trip's 30 seats; Block with no seat picked is refused and the window
-        // stays; seats 3 and 4 blocked over three days are shown blocked (black, "-" mark) on each of
-        // those days; seat 4 picked again and released is free again, seat 3 stays blocked.
+        // stays; seats 3 and 4 blocked over three days are shown blocked (the block colour, "-" mark)
+        // on each of those days; seat 4 picked again and released is free again, seat 3 stays blocked.
         [Fact]
         public void Seats_blocked_for_a_date_range_are_shown_blocked_and_one_is_released()
         {
@@ -76,6 +76,8 @@ namespace TelsaRio.Tests.P5
             bool openAfterRefusal = false;
             using (var booking = new ITSBooking())
             {
+                // The chart's block colour, as the booking window loads it from the chart settings.
+                booking.GenerateBookingType();
                 var trip = LoginTests.Field<PROP_CurBookingVars>(booking, "c2b74b71f18f61206f2ef0788f969e3d7");
                 trip.CM_CompanyID = 1;
                 trip.RM_RouteID = 1;
