@@ -391,6 +391,9 @@ namespace TelsaRio
             this.btnShowBalanceSheet = new Button();
             this.btnSingleDouble_1X1_4 = new Button();
             this.btnSingleSeatBlock = new Button();
+            this.btnAccessibility = new Button();
+            this.btnHistory = new Button();
+            this.btnLoading = new Button();
             this.btnStation = new Button();
             this.btnStatus = new Button();
             this.btnSummary = new Button();
@@ -2995,6 +2998,18 @@ namespace TelsaRio
             this.btnSingleSeatBlock.Text = "Single Seat Block";
             this.btnSingleSeatBlock.AutoSize = true;
             this.layButtons.Controls.Add(this.btnSingleSeatBlock);
+            this.btnAccessibility.Name = "btnAccessibility";
+            this.btnAccessibility.Text = "Accessibility";
+            this.btnAccessibility.AutoSize = true;
+            this.layButtons.Controls.Add(this.btnAccessibility);
+            this.btnHistory.Name = "btnHistory";
+            this.btnHistory.Text = "History";
+            this.btnHistory.AutoSize = true;
+            this.layButtons.Controls.Add(this.btnHistory);
+            this.btnLoading.Name = "btnLoading";
+            this.btnLoading.Text = "Loading";
+            this.btnLoading.AutoSize = true;
+            this.layButtons.Controls.Add(this.btnLoading);
             this.btnStation.Name = "btnStation";
             this.btnStation.Text = "Station";
             this.btnStation.AutoSize = true;
@@ -6350,6 +6365,10 @@ namespace TelsaRio
             this.btnRouteFare.Click += (s, e) => SetRouteFare();
             this.btnFare.Click += (s, e) => ChangeFare();
             this.btnSingleSeatBlock.Click += (s, e) => ShowSeatBlockForm();
+            this.btnInFormation.Click += (s, e) => GetInformation_Click();
+            this.btnAccessibility.Click += (s, e) => new ITSAccessibility().ShowDialog();
+            this.btnHistory.Click += (s, e) => new ITSHistory().ShowDialog();
+            this.btnLoading.Click += (s, e) => new ITSLoading().ShowDialog();
             this.btnChangeTimeCount.LinkClicked += this.btnChangeTimeCount_LinkClicked;
             this.btnChangeTimeCountGroups.LinkClicked += this.btnChangeTimeCountGroups_LinkClicked;
             this.btnChartSMS.Click += this.btnChartSMS_Click;
@@ -7416,6 +7435,7 @@ namespace TelsaRio
         private Button btnShowBalanceSheet;
         private Button btnSingleDouble_1X1_4;
         private Button btnSingleSeatBlock;
+        private Button btnAccessibility, btnHistory, btnLoading;
         private Button btnStation;
         private Button btnStatus;
         private Button btnSummary;

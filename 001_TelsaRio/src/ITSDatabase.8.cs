@@ -119,9 +119,10 @@ namespace TelsaRio
 
                                 if (AppShared.tbl_XMLKey.Rows.Count > 0)
                                 {
-                                    // The SMS and e-mail domains of the row (the login window read them before it was loaded), with the scheme SetExeDefaultSetting chose.
+                                    // The SMS and e-mail domains and the release notes of the row (the login window read them before it was loaded), with the scheme SetExeDefaultSetting chose.
                                     AppShared.DomainName_SMS = AppShared.SafeString(AppShared.tbl_XMLKey.Rows[0]["DOMINE_NAME_SMS"]);
                                     AppShared.DomainName_Email = AppShared.SafeString(AppShared.tbl_XMLKey.Rows[0]["DOMINE_NAME_EMAIL"]);
+                                    SyteVel.VersionRemarks = AppShared.SafeString(AppShared.tbl_XMLKey.Rows[0]["VERSION_REMARKS"]);
                                     TelsaRio.DataBase.ITSGeneral.DomainSSL(SyteVel.ES_IsHTTPS);
                                     if (AppShared.tbl_XMLKey.Columns.Contains("WCM_ID"))
                                     {

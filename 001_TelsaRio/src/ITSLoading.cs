@@ -24,6 +24,7 @@ namespace TelsaRio
         public ITSLoading()
         {
             this.InitializeComponent();
+            CodeControlLayout.Place(this);
             // These three workers are created in their field initializers and wired here. The
             // login worker is created and wired in InitializeComponent instead, which must run
             // first.
@@ -120,14 +121,14 @@ namespace TelsaRio
             this.loginWorker.DoWork += new DoWorkEventHandler(this.LoginWorker_DoWork);
             this.loginWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.Worker_RunWorkerCompleted);
             this.lblMessage.AutoSize = c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213702) != 0;
-            this.lblMessage.Font = new Font(c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(9606), (float) c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(213706), (FontStyle) c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213710), (GraphicsUnit) c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213714), (byte) c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213718));
+            this.lblMessage.Font = CodeControlLayout.HiddenFont(c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(9606), (float) c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(213706), (FontStyle) c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213710), (GraphicsUnit) c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213714), (byte) c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213718));
             this.lblMessage.ForeColor = Color.Yellow;
             this.lblMessage.Location = new Point(c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213722), c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213726));
             this.lblMessage.Name = c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(11453);
             this.lblMessage.Size = new Size(c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213730), c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213734));
             this.lblMessage.TabIndex = c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213738);
             this.lblMessage.Text = c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(316877);
-            this.lblMessage.TextAlign = (ContentAlignment) c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213742);
+            this.lblMessage.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213742));
             this.picLoader.Image = (Image) c180f811748d2a43e4970676aff6885db.bus_loader;
             this.picLoader.Location = new Point(c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213746), c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213750));
             this.picLoader.Name = c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(16064);
@@ -136,14 +137,14 @@ namespace TelsaRio
             this.picLoader.TabIndex = c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213766);
             this.picLoader.TabStop = c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213770) != 0;
             this.lblTitle.AutoSize = c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213774) != 0;
-            this.lblTitle.Font = new Font(c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(9606), (float) c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(213778), (FontStyle) c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213782), (GraphicsUnit) c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213786), (byte) c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213790));
+            this.lblTitle.Font = CodeControlLayout.HiddenFont(c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(9606), (float) c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(213778), (FontStyle) c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213782), (GraphicsUnit) c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213786), (byte) c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213790));
             this.lblTitle.ForeColor = Color.FromArgb(c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213794), c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213798), c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213802));
             this.lblTitle.Location = new Point(c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213806), c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213810));
             this.lblTitle.Name = c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(12499);
             this.lblTitle.Size = new Size(c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213814), c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213818));
             this.lblTitle.TabIndex = c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213822);
             this.lblTitle.Text = c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(34218);
-            this.lblTitle.TextAlign = (ContentAlignment) c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213826);
+            this.lblTitle.TextAlign = CodeControlLayout.HiddenEnum<ContentAlignment>(c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213826));
             base.AutoScaleDimensions = new SizeF((float) c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(213830), (float) c4c472a5c518edaee2572c5a977de17ac.c488e0821e18748db65f2bf9618dc73e4(213834));
             base.AutoScaleMode = (AutoScaleMode) c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213838);
             base.ClientSize = new Size(c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213842), c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(213846));

@@ -184,8 +184,11 @@ namespace TelsaRio
             this.cmbMonth.Size = new Size(50, 21);
             this.cmbYear.Location = new Point(120, 18);
             this.cmbYear.Size = new Size(70, 21);
+            this.cmbMonth.KeyDown += new KeyEventHandler(this.cmbMonth_KeyDown);
+            this.cmbYear.KeyDown += new KeyEventHandler(this.cmbYear_KeyDown);
             this.txtCreditCardNo = new TextBox();
             this.txtCreditCardNo.Location = new Point(200, 18);
+            this.txtCreditCardNo.KeyPress += new KeyPressEventHandler(this.txtCreditCardNo_KeyPress);
             this.gbxDOB = new GroupBox();
             this.gbxDOB.Text = "Date of birth";
             this.gbxDOB.Location = new Point(0, 0);
@@ -207,6 +210,8 @@ namespace TelsaRio
             this.txtRefundCharges = new TextBox();
             this.txtRefundCharges.Location = new Point(300, 4);
             this.txtRefundCharges.Tag = "0";
+            this.txtRefundCharges.Leave += new System.EventHandler(this.txtRefundCharges_Leave);
+            this.txtRefundCharges.KeyDown += new KeyEventHandler(this.txtRefundCharges_KeyDown);
             this.lblRecivableNow = this.ccc683f2e41650a4dff04a2044b2048f3;
             this.c289b11a0abd3f796714364aaa0c6512c = new Panel();
             this.c289b11a0abd3f796714364aaa0c6512c.Size = new Size(480, 28);

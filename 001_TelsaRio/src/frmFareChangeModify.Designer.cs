@@ -322,6 +322,7 @@ namespace TelsaRio
             this.rdbCommon.TabStop = true;
             this.rdbCommon.Text = "All Seats";
             this.rdbCommon.UseVisualStyleBackColor = true;
+            this.rdbCommon.CheckedChanged += new System.EventHandler(this.rdbCommon_CheckedChanged);
             // 
             // rdbIndividual
             // 
@@ -333,6 +334,7 @@ namespace TelsaRio
             this.rdbIndividual.TabIndex = 0;
             this.rdbIndividual.Text = "Seatwise";
             this.rdbIndividual.UseVisualStyleBackColor = true;
+            this.rdbIndividual.CheckedChanged += new System.EventHandler(this.rdbIndividual_CheckedChanged);
             // 
             // lblBox14
             // 

@@ -300,12 +300,16 @@ namespace TelsaRio
 
         private void rdbCommon_CheckedChanged(object sender, EventArgs e)
         {
+            // Only the button being checked acts: each handler sets the other button, whose own
+            // handler would set this one back, without end.
+            if (!rdbCommon.Checked) return;
             rdbCommon.Checked = true;
             rdbIndividual.Checked = false;
         }
 
         private void rdbIndividual_CheckedChanged(object sender, EventArgs e)
         {
+            if (!rdbIndividual.Checked) return;
             rdbIndividual.Checked = true;
             rdbCommon.Checked = false;
         }

@@ -7,7 +7,7 @@ CREATE TABLE tblXMLKey (
     CM_CompanyID INT, DOMINE_NAME VARCHAR(200), DOMINE_NAME_SMS VARCHAR(200), DOMINE_NAME_EMAIL VARCHAR(200),
     VERSION_REMARKS VARCHAR(200), ShowError BIT, ITSServerTest BIT, HelpLineNo VARCHAR(50));
 INSERT INTO tblXMLKey VALUES (1, 'http://127.0.0.1:8085/', 'http://127.0.0.1:8085/', 'http://127.0.0.1:8085/',
-    '', 0, 0, '1800-000-000');
+    'Version 1.0.1: seat-wise fares' || char(10) || 'Version 1.0.0: first release', 0, 0, '1800-000-000');
 
 -- The version check asks for the web sign-in (Token_Required): the login then reads the company's
 -- secret key and calls the sign-in link on URLName, with the user's name and password encrypted
