@@ -392,6 +392,9 @@ namespace TelsaRio
             this.btnSingleDouble_1X1_4 = new Button();
             this.btnSingleSeatBlock = new Button();
             this.btnPetrolPump = new Button();
+            this.btnAccessibility = new Button();
+            this.btnHistory = new Button();
+            this.btnLoading = new Button();
             this.btnStation = new Button();
             this.btnStatus = new Button();
             this.btnSummary = new Button();
@@ -3000,6 +3003,18 @@ namespace TelsaRio
             this.btnPetrolPump.Text = "Petrol Pump";
             this.btnPetrolPump.AutoSize = true;
             this.layButtons.Controls.Add(this.btnPetrolPump);
+            this.btnAccessibility.Name = "btnAccessibility";
+            this.btnAccessibility.Text = "Accessibility";
+            this.btnAccessibility.AutoSize = true;
+            this.layButtons.Controls.Add(this.btnAccessibility);
+            this.btnHistory.Name = "btnHistory";
+            this.btnHistory.Text = "History";
+            this.btnHistory.AutoSize = true;
+            this.layButtons.Controls.Add(this.btnHistory);
+            this.btnLoading.Name = "btnLoading";
+            this.btnLoading.Text = "Loading";
+            this.btnLoading.AutoSize = true;
+            this.layButtons.Controls.Add(this.btnLoading);
             this.btnStation.Name = "btnStation";
             this.btnStation.Text = "Station";
             this.btnStation.AutoSize = true;
@@ -6356,6 +6371,10 @@ namespace TelsaRio
             this.btnFare.Click += (s, e) => ChangeFare();
             this.btnSingleSeatBlock.Click += (s, e) => ShowSeatBlockForm();
             this.btnPetrolPump.Click += (s, e) => new ITSPetrolPump().ShowDialog();
+            this.btnInFormation.Click += (s, e) => GetInformation_Click();
+            this.btnAccessibility.Click += (s, e) => new ITSAccessibility().ShowDialog();
+            this.btnHistory.Click += (s, e) => new ITSHistory().ShowDialog();
+            this.btnLoading.Click += (s, e) => new ITSLoading().ShowDialog();
             this.btnChangeTimeCount.LinkClicked += this.btnChangeTimeCount_LinkClicked;
             this.btnChangeTimeCountGroups.LinkClicked += this.btnChangeTimeCountGroups_LinkClicked;
             this.btnChartSMS.Click += this.btnChartSMS_Click;
@@ -7423,6 +7442,7 @@ namespace TelsaRio
         private Button btnSingleDouble_1X1_4;
         private Button btnSingleSeatBlock;
         private Button btnPetrolPump;
+        private Button btnAccessibility, btnHistory, btnLoading;
         private Button btnStation;
         private Button btnStatus;
         private Button btnSummary;
