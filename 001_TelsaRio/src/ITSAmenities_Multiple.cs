@@ -258,9 +258,10 @@ namespace TelsaRio
                                 #region bind all changed amenity
 
                                 DataTable Dt = (((a as DataGridView).DataSource as DataTable).Copy());
-                                // Rows whose quantity is blank or the zero string are left out of
-                                // both the result and the total.
-                                Dt.DefaultView.RowFilter = Resources.Qty + " <>'' and " + Resources.Qty + " <>'" + Resources.ZeroString + "'";
+                                // Rows whose quantity is blank or zero are left out of both the
+                                // result and the total (the quantity column is a number: compared
+                                // with text, the filter failed and nothing was saved).
+                                Dt.DefaultView.RowFilter = Resources.Qty + " > " + Resources.ZeroString;
                                 Dt = Dt.DefaultView.ToTable();
                                 // A splitter is written for every grid, even one with no chosen
                                 // extras, so segment positions keep matching seat order. The

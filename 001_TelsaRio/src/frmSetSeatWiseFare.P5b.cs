@@ -44,7 +44,8 @@ namespace TelsaRio
         private Button btnOk;
         private Button btnSelect;
         private DataTable dt = new DataTable();
-        private DataTable dtData = new DataTable();
+        // The trip's boarding and dropping points (its route time's city pairs), which Load lists and the fare grid holds.
+        private DataTable dtData { get { return ITSDatabase.GetRouteTimeMatrix(_curBookVar); } }
         private AppShared.ChartType seatWiseFareType = AppShared.ChartType.Chart;
         // The booking passed to the constructor, read under these names by the seat chart and the
         // middle-station list.

@@ -276,7 +276,11 @@ SELECT h.HotRouteID, coalesce(f.CityName, '') || ' - ' || coalesce(t.CityName, '
 FROM tblHotRoute h LEFT JOIN tblCities f ON f.CM_CityId = h.PickUp_ID LEFT JOIN tblCities t ON t.CM_CityId = h.Drop_ID
 WHERE h.CM_CompanyID = @Company_ID ORDER BY h.HotRouteID;
 SELECT s.RM_RouteId FROM tblRouteSetting s JOIN tblRoutemaster r ON r.RM_RouteId = s.RM_RouteId WHERE r.CM_CompanyId = @Company_ID AND s.DoNotAllowFareChange = 1;
-SELECT AM_AmenitiesID, AM_AmenitiesName, AM_Charge FROM tblAmenity WHERE CM_CompanyID = @Company_ID;
+-- 26: the company's amenities, also under the names the amenity windows read (ITSAmenities: name, unit
+-- price, seats to allot; ITSAmenities_Multiple: Amenity, Remark (the price), Seat), one a seat
+SELECT AM_AmenitiesID, AM_AmenitiesName, AM_Charge, AM_AmenitiesName AS AmenityName, AM_Charge AS UnitPrice,
+    1 AS AmenitySeatsToAllot, AM_AmenitiesName AS Amenity, AM_Charge AS Remark, 1 AS Seat
+FROM tblAmenity WHERE CM_CompanyID = @Company_ID;
 SELECT WalletID, WalletName FROM tblWallet WHERE CM_CompanyID = @Company_ID;
 SELECT ReasonID, Reason FROM tblReason WHERE ReasonType = 1;
 SELECT ReasonID, Reason FROM tblReason WHERE ReasonType = 2;

@@ -142,7 +142,8 @@ WHERE h.CM_CompanyID = @CM_CompanyID ORDER BY h.HotRouteID;
 
 -- PROCEDURE GetRouteTimeMatrix(@JM_JourneyStartDate, @CM_CompanyID, @RM_RouteID, @RT_RouteTimeID, @RTM_FromCityID, @RTM_ToCityID)
 -- The city pairs of a route time: each pickup point with each later drop point.
--- With each pair its saved fares (frmSetRouteFare lists the cities and edits them in its fare grid).
+-- With each pair its saved fares (frmSetRouteFare lists the cities and edits them in its fare grid), and its
+-- stations and points as frmSetSeatWiseFare lists them (from: name RS_StationID, id RS_State; to: name RS_StationOrder, id RS_StateOrder).
 SELECT fc.CityName AS Origin, tc.CityName AS Destination, f.RTPD_PointName AS Board, t.RTPD_PointName AS "Drop",
     fc.CityName AS Stage, tc.CityName AS Stage2, rt.RT_Time AS Field7, f.CM_CityId AS Via, t.CM_CityId AS Via2,
     rt.RM_RouteId AS RM_RouteID, rt.RT_RouteTimeId AS RT_RouteTimeID, coalesce(m.RTM_RouteTimeMatrixID, 0) AS RTM_RouteTimeMatrixID,
@@ -154,7 +155,11 @@ SELECT fc.CityName AS Origin, tc.CityName AS Destination, f.RTPD_PointName AS Bo
     coalesce(m.RTM_Kilometer, 0) AS RTM_Kilometer, coalesce(m.RTM_Hour, 0) AS RTM_Hour, coalesce(m.RTM_Min, 0) AS RTM_Min,
     coalesce(m.RTM_IsActive, 1) AS RTM_IsActive, coalesce(m.RTM_IsAPIB2C, 0) AS RTM_IsAPIB2C,
     1 AS TypeOfJourney, f.RTPD_Minutes AS OnboardPointOrder, t.RTPD_Minutes AS OffboardPointOrder,
-    0 AS Seat, 0 AS HSeat, 0 AS TSeat, 0 AS CSeat, 0 AS SSeat, 0 AS DSeat
+    0 AS Seat, 0 AS HSeat, 0 AS TSeat, 0 AS CSeat, 0 AS SSeat, 0 AS DSeat,
+    f.RTPD_Minutes AS RT_RouteStationOrder, t.RTPD_Minutes AS RT_StationOrder, fc.CityName AS RS_StationID, f.CM_CityId AS RS_State,
+    tc.CityName AS RS_StationOrder, t.CM_CityId AS RS_StateOrder, tc.CityName AS GST_Station_Name, 1 AS RT_HalfTicketAllowed,
+    1 AS RT_FullTicketAllowed, f.CM_CityId AS BOARDINGPOINTID, f.RTPD_PointName AS QBOARDING_PNAME, t.CM_CityId AS DROPPINGPOINTID,
+    t.RTPD_PointName AS QDROPING_PNAME
 FROM tblRouteTimePickupDrop f
 JOIN tblRouteTimePickupDrop t ON t.RT_RouteTimeId = f.RT_RouteTimeId AND t.RTPD_IsPickup = 0 AND t.RTPD_Minutes > f.RTPD_Minutes
 JOIN tblCities fc ON fc.CM_CityId = f.CM_CityId

@@ -13,7 +13,7 @@ namespace TelsaRio.Properties
         /// <summary>Hidden text by number: not available, reads as empty.</summary>
         internal static string all(int offset) => string.Empty;
 
-        internal static string _ID => "ID";
+        internal static string _ID => "Qty";
         internal static string _splitter => ", ";
         internal static string Amenity => "Amenity";
         internal static string AND => " AND ";
@@ -38,7 +38,7 @@ namespace TelsaRio.Properties
         internal static string Else => "ELSE ";
         internal static string End_Qoute => "'";
         internal static string errFieldWasEdited => "The field was edited.";
-        internal static string expression_Inv_Rate => "";
+        internal static string expression_Inv_Rate => "Convert(Remark, 'System.Double') * Qty";
         internal static string f_BookingFareProcess => "f_BookingFareProcess";
         internal static string f_IssueFareProcess => "f_IssueFareProcess";
         internal static string f_SeatProcess => "f_SeatProcess";
