@@ -2,6 +2,13 @@
 -- opened by the booking window's Empty Seat List button, and the middle-station list of
 -- frmSetSeatWiseFare). Procedures are SQLite statements over their parameters (Database.cs says how).
 
+-- The day's Mumbai - Panaji departures (route times 31-36, 20_booking.sql) stop at Pune Station and
+-- Mapusa like the night bus (route time 3, 50_fares.sql): the trip the booking window opens with has
+-- middle cities, and more than one city pair.
+INSERT INTO tblRouteTimePickupDrop
+SELECT 3100 + 2 * RT_RouteTimeId, RT_RouteTimeId, 2, 'Pune Station', 240, 0 FROM tblRouteTime WHERE RT_RouteTimeId BETWEEN 31 AND 36
+UNION ALL SELECT 3101 + 2 * RT_RouteTimeId, RT_RouteTimeId, 4, 'Mapusa', 600, 0 FROM tblRouteTime WHERE RT_RouteTimeId BETWEEN 31 AND 36;
+
 -- PROCEDURE Fetch_MiddlecitywiseEmptySeatist(@CM_CompanyID, @RM_RouteID, @RT_RouteTimeID, @JM_JourneyStartDate)
 -- One row a seat that is empty on leaving a stop of the route time (each stop but the last, in
 -- order of its minutes): a seat is taken there by a booking on that journey (not cancelled) whose
