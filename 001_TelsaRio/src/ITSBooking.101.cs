@@ -27,7 +27,7 @@ namespace TelsaRio
             this.isSuccess = false;
         }
 
-        private void cmbPickUpPoint_SelectedValueChanged(object sender, CancelEventArgs e)
+        private void cmbPickUpPoint_SelectedValueChanged(object sender, EventArgs e)
         {
             this.isSuccess = false;
         }

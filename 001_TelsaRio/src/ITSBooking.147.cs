@@ -229,7 +229,7 @@ namespace TelsaRio
         //! \brief		Control Mouse move out packcage inser/update control 
         //! \param[in]	sender (object)
         //---------------------------------------------------------------------------
-        private void pnlMain_MouseEnter(object sender, MouseEventArgs e)
+        private void pnlMain_MouseEnter(object sender, EventArgs e)
         {
             // Hides the popup panel when the pointer enters the main panel, so it closes as soon
             // as the mouse leaves it.

@@ -119,7 +119,7 @@ namespace TelsaRio
             { }
         }
 
-        private void dgvMultiStation_CellMouseLeave(object sender, DataGridViewCellMouseEventArgs e)
+        private void dgvMultiStation_CellMouseLeave(object sender, DataGridViewCellEventArgs e)
         {
             try
             {

@@ -117,11 +117,11 @@ namespace TelsaRio
             this.Cursor = Cursors.Default;
         }
 
-        private void GV_Reservations_CellMouseEnter(object sender, MouseEventArgs e)
+        private void GV_Reservations_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
         {
         }
 
-        private void pnlRouteSeat_Paint(object sender, MouseEventArgs e)
+        private void pnlRouteSeat_Paint(object sender, PaintEventArgs e)
         {
         }
 

@@ -42,7 +42,7 @@ namespace TelsaRio
             this.Btn_RecdPayExit = new Button();
             this.Btn_RecdPayment = new Button();
             this.Btn_ResumeAll = new Button();
-            this.Btn_ToolTip = new Button();
+            this.Btn_ToolTip = new ToolTip(this.components);
             this.Btn_WaitList = new Button();
             this.BusCountTimer = new System.Windows.Forms.Timer(this.components);
             this.CH_AgentName = new ComboBox();
@@ -272,7 +272,7 @@ namespace TelsaRio
             this.btnADPrint = new Button();
             this.btnAbsent = new Button();
             this.btnAddReceipt = new Button();
-            this.btnAdminFeedBack = new Button();
+            this.btnAdminFeedBack = new LinkLabel();
             this.btnAdvanceSettings = new Button();
             this.btnApprovalFare = new Button();
             this.btnAutoRealeseTime = new Button();
@@ -1386,7 +1386,7 @@ namespace TelsaRio
             this.panel_PaymentArea = new Label();
             this.panel_PaymentDues = new Label();
             this.pbAddService = new PictureBox();
-            this.pbCloseCleanSeats = new PictureBox();
+            this.pbCloseCleanSeats = new LinkLabel();
             this.pbH = new PictureBox();
             this.pbNextTime = new PictureBox();
             this.pbPrevTime = new PictureBox();
@@ -2078,10 +2078,6 @@ namespace TelsaRio
             this.Btn_ResumeAll.Text = "Resume All";
             this.Btn_ResumeAll.AutoSize = true;
             this.layButtons.Controls.Add(this.Btn_ResumeAll);
-            this.Btn_ToolTip.Name = "Btn_ToolTip";
-            this.Btn_ToolTip.Text = "Tool Tip";
-            this.Btn_ToolTip.AutoSize = true;
-            this.layButtons.Controls.Add(this.Btn_ToolTip);
             this.Btn_WaitList.Name = "Btn_WaitList";
             this.Btn_WaitList.Text = "Wait List";
             this.Btn_WaitList.AutoSize = true;
@@ -5113,6 +5109,8 @@ namespace TelsaRio
             this.pbAddService.Name = "pbAddService";
             this.layOther.Controls.Add(this.pbAddService);
             this.pbCloseCleanSeats.Name = "pbCloseCleanSeats";
+            this.pbCloseCleanSeats.Text = "Close Clean Seats";
+            this.pbCloseCleanSeats.AutoSize = true;
             this.layOther.Controls.Add(this.pbCloseCleanSeats);
             this.pbH.Name = "pbH";
             this.layOther.Controls.Add(this.pbH);
@@ -6212,6 +6210,7 @@ namespace TelsaRio
             this.BtnStopBooking.Click += this.BtnStopBooking_Click;
             this.Btn_Print.Click += this.Btn_Print_Click;
             this.Btn_ResumeAll.Click += this.Btn_ResumeAll_Click;
+            this.Btn_ToolTip.Popup += this.Btn_ToolTip_Popup;
             this.BusCountTimer.Tick += this.BusCountTimer_Tick;
             this.CH_AgentName.DropDownClosed += this.CH_AgentName_DropDownClosed;
             this.CH_BookingTypeID.SelectionChangeCommitted += this.CH_BookingTypeID_SelectionChangeCommitted;
@@ -6234,6 +6233,7 @@ namespace TelsaRio
             this.EmailLabel.LinkClicked += this.EmailLabel_LinkClicked;
             this.FetchSeatWorker.DoWork += this.FetchSeatWorker_DoWork;
             this.FormatSlip.Click += this.FormatSlip_Click;
+            this.GV_Reservations.CellMouseEnter += this.GV_Reservations_CellMouseEnter;
             this.GetAdminFbQuestions.DoWork += this.GetAdminFbQuestions_DoWork;
             this.GetAdminFbQuestions.RunWorkerCompleted += this.GetAdminFbQuestions_RunWorkerCompleted;
             this.InsertDBTracertLog.DoWork += this.InsertDBTracertLog_DoWork;
@@ -6332,6 +6332,7 @@ namespace TelsaRio
             this.bkgUpgrade.DoWork += this.bkgUpgrade_DoWork;
             this.bkgUpgrade.RunWorkerCompleted += this.bkgUpgrade_RunWorkerCompleted;
             this.btn.Click += this.btn_Click;
+            this.btnAdminFeedBack.LinkClicked += this.btnAdminFeedBack_Click;
             this.btnAbsent.MouseDown += this.btnAbsent_MouseDown;
             this.btnAbsent.MouseEnter += this.btnAbsent_MouseEnter;
             this.btnAbsent.MouseLeave += this.btnAbsent_MouseLeave;
@@ -6475,6 +6476,7 @@ namespace TelsaRio
             this.bw_Timing.RunWorkerCompleted += this.bw_Timing_RunWorkerCompleted;
             this.c21ffd3b9346abac01a0bdc51dd7b1dcb.RunWorkerCompleted += this.c21ffd3b9346abac01a0bdc51dd7b1dcb_RunWorkerCompleted;
             this.callAsyncPopulateEticket2.RunWorkerCompleted += this.callAsyncPopulateEticket2_RunWorkerCompleted;
+            this.callAsyncPopulateEticket2.RunWorkerCompleted += this.callAsyncPopulateEticket2_RunWorkerCompletedPointAddition;
             this.chkAutoApproval.Click += this.chkAutoApproval_Click;
             this.chkAutoApproval.MouseEnter += this.chkAutoApproval_MouseEnter;
             this.chkAutoApproval.MouseLeave += this.chkAutoApproval_MouseLeave;
@@ -6502,6 +6504,7 @@ namespace TelsaRio
             this.cmbPickUpPoint.KeyDown += this.cmbPickUpPoint_KeyDown;
             this.cmbPickUpPoint.MouseEnter += this.cmbPickUpPoint_MouseEnter;
             this.cmbPickUpPoint.SelectedIndexChanged += this.cmbPickUpPoint_SelectedIndexChanged;
+            this.cmbPickUpPoint.SelectedValueChanged += this.cmbPickUpPoint_SelectedValueChanged;
             this.cmbPickUpPoint.Validating += this.cmbPickUpPoint_Validating;
             this.cmbRouteTimeCount.SelectedIndexChanged += this.cmbRouteTimeCount_SelectedIndexChanged;
             this.cmbSearchBy.SelectedIndexChanged += this.cmbSearchBy_SelectedIndexChanged;
@@ -6529,6 +6532,7 @@ namespace TelsaRio
             this.dgvBookingList.CellDoubleClick += this.dgvBookingList_CellDoubleClick;
             this.dgvBookings.CellContentClick += this.dgvBookings_CellContentClick;
             this.dgvMultiStation.CellMouseEnter += this.dgvMultiStation_CellMouseEnter;
+            this.dgvMultiStation.CellMouseLeave += this.dgvMultiStation_CellMouseLeave;
             this.dgvSeatStatus.KeyUp += this.dgvSeatStatus_KeyUp;
             this.dgvTownShip.CellMouseEnter += this.dgvTownShip_CellMouseEnter;
             this.dgv_PickUpPoint.KeyDown += this.dgv_PickUpPoint_KeyDown;
@@ -6537,6 +6541,7 @@ namespace TelsaRio
             this.dtpDt_Birth.KeyDown += this.dtpDt_Birth_KeyDown;
             this.fetchPreBranchCreditBkg.DoWork += this.fetchPreBranchCreditBkg_DoWork;
             this.fetchPreBranchCreditBkg.RunWorkerCompleted += this.fetchPreBranchCreditBkg_RunWorkerCompleted;
+            this.grdOutstanding.CellClick += this.grdOutstanding_CellClick;
             this.h.DoWork += this.h_DoWork;
             this.label13.Click += this.label13_Click;
             this.lblCompanyName.Click += this.lblCompanyName_Click;
@@ -6589,6 +6594,7 @@ namespace TelsaRio
             this.pbAddService.MouseEnter += this.pbAddService_MouseEnter;
             this.pbAddService.MouseLeave += this.pbAddService_MouseLeave;
             this.pbAddService.MouseUp += this.pbAddService_MouseUp;
+            this.pbCloseCleanSeats.LinkClicked += this.pbCloseCleanSeats_Click;
             this.pbNextTime.Click += this.pbNextTime_Click;
             this.pbNextTime.MouseDown += this.pbNextTime_MouseDown;
             this.pbNextTime.MouseUp += this.pbNextTime_MouseUp;
@@ -6605,8 +6611,11 @@ namespace TelsaRio
             this.pictureBox1.MouseUp += this.pictureBox1_MouseUp;
             this.pnPaymentNoteLoading.VisibleChanged += this.pnPaymentNoteLoading_VisibleChanged;
             this.pnlButton.MouseHover += this.pnlButton_MouseHover;
+            this.pnlMain.MouseEnter += this.pnlMain_MouseEnter;
             this.pnlMultiStation.Leave += this.pnlMultiStation_Leave;
+            this.pnlRouteSeat.Paint += this.pnlRouteSeat_Paint;
             this.pnlToolTipContainer.VisibleChanged += this.pnlToolTipContainer_VisibleChanged;
+            this.pnr1_2.KeyDown += this.pnr1_2_keydown;
             this.reportsBkg.DoWork += this.reportsBkg_DoWork;
             this.rfrOK.Click += this.rfrOK_Click;
             this.rfrwbSumPan.Scroll += this.rfrwbSumPan_Scroll;
@@ -6757,7 +6766,7 @@ namespace TelsaRio
         private Button Btn_RecdPayExit;
         private Button Btn_RecdPayment;
         private Button Btn_ResumeAll;
-        private Button Btn_ToolTip;
+        private ToolTip Btn_ToolTip;
         private Button Btn_WaitList;
         private System.Windows.Forms.Timer BusCountTimer;
         private bool BusHaveGender;
@@ -7297,7 +7306,7 @@ namespace TelsaRio
         private Button btnADPrint;
         private Button btnAbsent;
         private Button btnAddReceipt;
-        private Button btnAdminFeedBack;
+        private LinkLabel btnAdminFeedBack;
         private Button btnAdvanceSettings;
         private Button btnApprovalFare;
         private Button btnAutoRealeseTime;
@@ -8780,7 +8789,7 @@ namespace TelsaRio
         private Label panel_PaymentDues;
         private string[] passengerPhoneAry;
         private PictureBox pbAddService;
-        private PictureBox pbCloseCleanSeats;
+        private LinkLabel pbCloseCleanSeats;
         private PictureBox pbH;
         private PictureBox pbNextTime;
         private PictureBox pbPrevTime;

@@ -19,7 +19,7 @@ namespace TelsaRio
 {
     public partial class ITSBooking : Form
     {
-        private void grdOutstanding_CellClick(object sender, DataGridViewCellMouseEventArgs e)
+        private void grdOutstanding_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             if (c677c187c212b4171ba63d356e880d8ac.Columns[e.ColumnIndex].Name == "Column1")
             {
