@@ -5170,6 +5170,7 @@ namespace TelsaRio
             this.layOther.Controls.Add(this.pnlAC);
             this.pnlAdminQuestions.Name = "pnlAdminQuestions";
             this.pnlAdminQuestions.Size = new Size(200, 100);
+            this.pnlAdminQuestions.Visible = false;
             this.layOther.Controls.Add(this.pnlAdminQuestions);
             this.pnlAgent.Name = "pnlAgent";
             this.pnlAgent.Size = new Size(200, 100);
