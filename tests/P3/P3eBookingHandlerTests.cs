@@ -1,4 +1,3 @@
-using System.Data;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -9,27 +8,41 @@ namespace TelsaRio.Tests.P3
     // Handlers of the booking window that its designer attaches (issue 16).
     public class P3eBookingHandlerTests
     {
-        // The Admin Feed Back link (btnAdminFeedBack_Click, ITSBooking_AdminQuestions.cs) shows the
-        // admin feedback panel, which the window starts with hidden.
+        // From the program's start: in the booking window the login opens, the Admin Feed Back link
+        // (btnAdminFeedBack_Click, ITSBooking_AdminQuestions.cs) shows the admin feedback panel,
+        // which the window starts with hidden.
         [Fact]
         public void P3eAdminFeedBackShowsTheFeedbackPanel()
         {
             UseProgramSettings();
-            AppShared.Company_Id_Session = 1;
-            AppShared.Branch_Id = 1;
-            AppShared.Branch_User_Id = 11;
-            AppShared.dtAdminUserLogin = new DataTable();
-            using (ITSBooking booking = new ITSBooking())
+            ITSLogin login = OpenLogin();
+            ITSBooking booking = null;
+            bool before = true, after = false;
+            try
             {
-                booking.Show();
-                Panel panel = Field<Panel>(booking, "pnlAdminQuestions");
-                Assert.False(panel.Visible);
-
-                LinkLabel link = Field<LinkLabel>(booking, "btnAdminFeedBack");
-                typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
-
-                Assert.True(panel.Visible);
+                string shown = Login(login, "counter", "counter123", form =>
+                {
+                    if (!(form is ITSBooking) || booking != null)
+                        return false;
+                    booking = (ITSBooking)form;
+                    Panel panel = Field<Panel>(booking, "pnlAdminQuestions");
+                    LinkLabel link = Field<LinkLabel>(booking, "btnAdminFeedBack");
+                    before = panel.Visible;
+                    typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+                    after = panel.Visible;
+                    form.Hide();
+                    return true;
+                });
+                Assert.Equal("", shown);
+                Assert.False(before);
+                Assert.True(after);
+            }
+            finally
+            {
+                if (booking != null)
+                    CloseQuietly(booking, login);
+                CloseQuietly(login, login);
             }
         }
     }
