@@ -236,7 +236,7 @@ namespace TelsaRio
         /// paired label. Controls are looked up by name in groupBoxPassengers, and the empty catch
         /// means a renamed or missing control leaves the count unchanged without raising an error.
         /// </summary>
-        private void txt_ETM_Name_TextChanged(object sender, System.Windows.Forms.KeyEventArgs e)
+        private void txt_ETM_Name_TextChanged(object sender, EventArgs e)
         {
             try
             {

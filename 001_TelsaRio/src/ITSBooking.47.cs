@@ -10,7 +10,7 @@ namespace TelsaRio
         #region [Event Calling From Method]:...
 
         #region Text Changed
-        private void txtPassengerMobileNo_TextChanged(object sender, KeyEventArgs e)
+        private void txtPassengerMobileNo_TextChanged(object sender, EventArgs e)
         {
             try
             {
@@ -23,7 +23,7 @@ namespace TelsaRio
             catch { }
         }
 
-        private void txtName_TextChanged(object sender, KeyEventArgs e)
+        private void txtName_TextChanged(object sender, EventArgs e)
         {
             try
             {
@@ -34,12 +34,12 @@ namespace TelsaRio
             catch { }
         }
 
-        void txtBookingTime_TextChanged(object sender, KeyEventArgs e)
+        void txtBookingTime_TextChanged(object sender, EventArgs e)
         {
             c98c03dd7931a7cc2b9e88124d7d24a5c.Text = cd3aa8053f2cda46330376264ca49bf3c.Text.Length.ToString();
         }
 
-        void txtEmailId_TextChanged(object sender, KeyEventArgs e)
+        void txtEmailId_TextChanged(object sender, EventArgs e)
         {
             c7e9075574068dadea0aa59985d8c5027.Text = cddd13e2c872c66f2ac38ffde5542ad7f.Text.Length.ToString();
         }

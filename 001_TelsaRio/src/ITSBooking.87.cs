@@ -165,7 +165,7 @@ namespace TelsaRio
         /// The matching is on header text, not column name, so renaming or translating a header
         /// stops the hand cursor for that column.
         /// </summary>
-        private void _ticketsGridView_CellMouseEnter(object sender, DataGridViewCellMouseEventArgs e)
+        private void _ticketsGridView_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
         {
             var _headerText = cba82b0b89c5dee4f331ee3684b8598a4.Columns[e.ColumnIndex].HeaderText;
             switch (_headerText)
