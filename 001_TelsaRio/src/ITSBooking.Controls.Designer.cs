@@ -6214,7 +6214,9 @@ namespace TelsaRio
             this.CH_BookingTypeID.SelectionChangeCommitted += this.CH_BookingTypeID_SelectionChangeCommitted;
             this.CH_CmbAgentName.ValueChanged += this.CH_CmbAgentName_ValueChanged;
             this.CboJourney.SelectedIndexChanged += this.CboJourney_SelectedIndexChanged;
-            this.CboJourney.Paint += this.CboJourney_Paint;
+            // Mono raises Paint for a combo box (.NET does not), and this handler's new font on each paint
+            // paints it again without end: under Mono it is not attached.
+            if (Type.GetType("Mono.Runtime") == null) this.CboJourney.Paint += this.CboJourney_Paint;
             this.ChkIsHOBooking.CheckedChanged += this.ChkIsHOBooking_CheckedChanged;
             this.CmbAgentName.KeyDown += this.CmbAgentName_KeyDown;
             this.CmbBookingType.KeyDown += this.CmbBookingType_KeyDown;
