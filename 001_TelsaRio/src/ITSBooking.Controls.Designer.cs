@@ -106,11 +106,11 @@ namespace TelsaRio
             this.LinkLabelViewTicket = new LinkLabel();
             this.LinkOpenBooking = new Button();
             this.LinkRePrint = new LinkLabel();
-            this.LinkSendForEmail = new Button();
+            this.LinkSendForEmail = new LinkLabel();
             this.MainPanel = new Panel();
             this.MiddlePanel = new Panel();
             this.MsgLblPanel = new Label();
-            this.N_PH_btnSave = new Button();
+            this.N_PH_btnSave = new LinkLabel();
             this.On = new CheckBox();
             this.OnlineWalletCombo = new Button();
             this.OpenJourneyDatePicker = new Button();
@@ -226,13 +226,13 @@ namespace TelsaRio
             this.Wrk_AvailRoute = new BackgroundWorker();
             this.Wrk_ItemCopy = new BackgroundWorker();
             this._BGW_FetchPrepaidBranchBalance = new BackgroundWorker();
-            this._BookingSmsEmail = new Button();
+            this._BookingSmsEmail = new LinkLabel();
             this._BookingSmsEmail1 = new Button();
-            this._BookingWindow_Key = new Button();
-            this._BusStartConfirmation_Key = new Button();
-            this._DueBalancePayment_Key = new Button();
+            this._BookingWindow_Key = new LinkLabel();
+            this._BusStartConfirmation_Key = new LinkLabel();
+            this._DueBalancePayment_Key = new LinkLabel();
             this._myStopwatchModify = new System.Windows.Forms.Timer(this.components);
-            this._reBookingTransfer_Key = new Button();
+            this._reBookingTransfer_Key = new LinkLabel();
             this._ticketsGridView = new DataGridView();
             this.agentCreditSummaryBkg = new BackgroundWorker();
             this.animationTimer = new System.Windows.Forms.Timer(this.components);
@@ -273,7 +273,7 @@ namespace TelsaRio
             this.btnAbsent = new Button();
             this.btnAddReceipt = new Button();
             this.btnAdminFeedBack = new LinkLabel();
-            this.btnAdvanceSettings = new Button();
+            this.btnAdvanceSettings = new LinkLabel();
             this.btnApprovalFare = new Button();
             this.btnAutoRealeseTime = new Button();
             this.btnAutoSchedule = new Button();
@@ -388,7 +388,7 @@ namespace TelsaRio
             this.btnSettings = new Button();
             this.btnShortcut = new Button();
             this.btnShowAllTickets = new Button();
-            this.btnShowBalanceSheet = new Button();
+            this.btnShowBalanceSheet = new LinkLabel();
             this.btnSingleDouble_1X1_4 = new Button();
             this.btnSingleSeatBlock = new Button();
             this.btnPetrolPump = new Button();
@@ -1586,7 +1586,7 @@ namespace TelsaRio
             this.splitContainer2 = new SplitContainer();
             this.statusStrip1 = new Label();
             this.stripReconnect = new System.Windows.Forms.Timer(this.components);
-            this.stripToolTip = new WebBrowser();
+            this.stripToolTip = new System.Windows.Forms.Timer(this.components);
             this.tableBookingDetails = new Label();
             this.tableLayoutPanel11 = new Label();
             this.tableLayoutPanel2 = new Label();
@@ -5679,9 +5679,6 @@ namespace TelsaRio
             this.layOther.Controls.Add(this.splitContainer2);
             this.statusStrip1.Name = "statusStrip1";
             this.layOther.Controls.Add(this.statusStrip1);
-            this.stripToolTip.Name = "stripToolTip";
-            this.stripToolTip.Size = new Size(200, 100);
-            this.layOther.Controls.Add(this.stripToolTip);
             this.tableBookingDetails.Name = "tableBookingDetails";
             this.layOther.Controls.Add(this.tableBookingDetails);
             this.tableLayoutPanel11.Name = "tableLayoutPanel11";
@@ -6262,6 +6259,9 @@ namespace TelsaRio
             this.CH_BookingTypeID.SelectionChangeCommitted += this.CH_BookingTypeID_SelectionChangeCommitted;
             this.CH_CmbAgentName.ValueChanged += this.CH_CmbAgentName_ValueChanged;
             this.CboJourney.SelectedIndexChanged += this.CboJourney_SelectedIndexChanged;
+            // Mono raises Paint for a combo box (.NET does not), and this handler's new font on each paint
+            // paints it again without end: under Mono it is not attached.
+            if (Type.GetType("Mono.Runtime") == null) this.CboJourney.Paint += this.CboJourney_Paint;
             this.ChkIsHOBooking.CheckedChanged += this.ChkIsHOBooking_CheckedChanged;
             this.CmbAgentName.KeyDown += this.CmbAgentName_KeyDown;
             this.CmbBookingType.KeyDown += this.CmbBookingType_KeyDown;
@@ -6291,6 +6291,8 @@ namespace TelsaRio
             this.LblStopBookingOnOff.MouseHover += this.LblStopBookingOnOff_MouseHover;
             this.LinkLabelOption.LinkClicked += this.LinkLabelOption_LinkClicked;
             this.LinkLabelViewTicket.LinkClicked += this.LinkLabelViewTicket_LinkClicked;
+            this.LinkSendForEmail.LinkClicked += this.LinkSendForEmail_Click;
+            this.N_PH_btnSave.LinkClicked += this.N_PH_btnSave_Click;
             this.On.CheckedChanged += this.On_CheckedChanged;
             this.OnlineWalletCombo.Click += this.OnlineWalletCombo_Click;
             this.OpenJourneyDatePicker.Click += this.OpenJourneyDatePicker_Click;
@@ -6327,7 +6329,13 @@ namespace TelsaRio
             this.Wrk_ItemCopy.RunWorkerCompleted += this.Wrk_ItemCopy_RunWorkerCompleted;
             this._BGW_FetchPrepaidBranchBalance.DoWork += this._BGW_FetchPrepaidBranchBalance_DoWork;
             this._BGW_FetchPrepaidBranchBalance.RunWorkerCompleted += this._BGW_FetchPrepaidBranchBalance_RunWorkerCompleted;
+            this._BookingSmsEmail.LinkClicked += this._BookingSmsEmail_Click;
             this._BookingSmsEmail1.Click += this._BookingSmsEmail1_Click;
+            this._BookingWindow_Key.LinkClicked += this._BookingWindow_Key_Click;
+            this._BusStartConfirmation_Key.LinkClicked += this._BusStartConfirmation_Key_Click;
+            this._DueBalancePayment_Key.LinkClicked += this._DueBalancePayment_Key_Click;
+            this._reBookingTransfer_Key.LinkClicked += this._reBookingTransfer_Key_Click;
+            this._ticketsGridView.CellMouseEnter += this._ticketsGridView_CellMouseEnter;
             this._ticketsGridView.CellMouseLeave += this._ticketsGridView_CellMouseLeave;
             this.agentCreditSummaryBkg.DoWork += this.agentCreditSummaryBkg_DoWork;
             this.agentCreditSummaryBkg.RunWorkerCompleted += this.agentCreditSummaryBkg_RunWorkerCompleted;
@@ -6384,6 +6392,7 @@ namespace TelsaRio
             this.btnAbsent.MouseLeave += this.btnAbsent_MouseLeave;
             this.btnAbsent.MouseUp += this.btnAbsent_MouseUp;
             this.btnAutoRealeseTime.KeyDown += this.btnAutoRealeseTime_KeyDown;
+            this.btnAdvanceSettings.LinkClicked += this.btnAdvanceSettings_Click;
             this.btnBook.Click += this.btnBook_Click;
             // Settings shows the chart legend in the booking-type colours SetBookingTypeColours keeps; Branch User picks a branch user.
             this.btnSettings.Click += (s, e) => { SetBookingTypeColours(); new ITSChangeSetting(new Color[] { cdff7a14c0fcf6948ff85f906b44d4510, c1b0e209f0eb61c83c798f5181bf7dc9f, cf283b7ec773ed3d850d61735051d0749, cf59daa1faa29932a0c720eb910496943, c7cd27edb90e1c9f574d5adb0ba4d4c80, cfbba064b0d81611908f3992523c9e672, ce1bcb6764909b58709ddf245e50a2c84, cda3309576f09e3a9b3325e9324790546, cfe06a2589a7d21fc80f771860b19c372, c3b06e7792472dfe912267fb462e4eb14, c9069c946cc9c4607a2d623928a249ed7, cc8225104055631caccacbf92fe88dd24, c6a48b93385e5efae52efbfe82df70d9e, c06b0f61a222c97287990e05e5f768e9c, ce9cce097917ad3ddd47a4f865ebe2437 }).ShowDialog(); };
@@ -6480,6 +6489,7 @@ namespace TelsaRio
             this.btnShowAllTickets.MouseEnter += this.btnShowAllTickets_MouseEnter;
             this.btnShowAllTickets.MouseLeave += this.btnShowAllTickets_MouseLeave;
             this.btnShowAllTickets.MouseUp += this.btnShowAllTickets_MouseUp;
+            this.btnShowBalanceSheet.LinkClicked += this.btnShowBalanceSheet_Click;
             this.btnStatus.MouseDown += this.btnStatus_MouseDown;
             this.btnStatus.MouseEnter += this.btnStatus_MouseEnter;
             this.btnStatus.MouseLeave += this.btnStatus_MouseLeave;
@@ -6677,6 +6687,7 @@ namespace TelsaRio
             this.rfrOK.Click += this.rfrOK_Click;
             this.rfrwbSumPan.Scroll += this.rfrwbSumPan_Scroll;
             this.stripReconnect.Tick += this.stripReconnect_Tick;
+            this.stripToolTip.Tick += this.stripToolTip_Tick;
             this.tb_Server_Url.LinkClicked += this.tb_Server_Url_LinkClicked;
             this.Activated += this.ITSBooking_Activated;
             this.Enter += this.ITSBooking_Enter;
@@ -6697,13 +6708,16 @@ namespace TelsaRio
             this.txtActualAmt.Leave += this.txtActualAmt_Leave;
             this.txtAvBooking.TextChanged += this.txtAvBooking_TextChanged;
             this.txtBookCode.KeyUp += this.txtBookCode_KeyUp;
+            this.txtBookingTime.TextChanged += this.txtBookingTime_TextChanged;
             this.txtBox.KeyDown += this.txtBox_KeyDown;
+            this.txtBox.KeyDown += this.txtBox_KeyDown_FirstCell;
             this.txtBusNumber.Validated += this.txtBusNumber_Validated;
             this.txtBusnumber.Leave += this.txtBusnumber_Leave;
             this.txtBusnumber.TextChanged += this.txtBusnumber_TextChanged;
             this.txtCustName.KeyDown += this.txtCustName_KeyDown;
             this.txtEmailAddress.KeyDown += this.txtEmailAddress_KeyDown;
             this.txtEmailId.KeyPress += this.txtEmailId_KeyPress;
+            this.txtEmailId.TextChanged += this.txtEmailId_TextChanged;
             this.txtJourneyDate.KeyDown += this.txtJourneyDate_KeyDown;
             this.txtJourneyDate.KeyPress += this.txtJourneyDate_KeyPress;
             this.txtJourneyDate.Leave += this.txtJourneyDate_Leave;
@@ -6711,11 +6725,14 @@ namespace TelsaRio
             this.txtKm.KeyDown += this.txtKm_KeyDown;
             this.txtKm.KeyUp += this.txtKm_KeyUp;
             this.txtMobile.KeyDown += this.txtMobile_KeyDown;
+            this.txtMobile.KeyDown += this.txtMobile_KeyDown_FirstCell;
             this.txtMobileNo.KeyPress += this.txtMobileNo_KeyPress;
             this.txtMobileNo.LostFocus += this.txtMobileNo_LostFocus;
             this.txtName.KeyPress += this.txtName_KeyPress;
+            this.txtName.TextChanged += this.txtName_TextChanged;
             this.txtNoOfSeat.TextChanged += this.txtNoOfSeat_TextChanged;
             this.txtNoOfSeat.Validating += this.txtNoOfSeat_Validating;
+            this.txtPassengerMobileNo.TextChanged += this.txtPassengerMobileNo_TextChanged;
             this.txtPaxMobNo.KeyDown += this.txtPaxMobNo_KeyDown;
             this.txtPaxRemarks.Leave += this.txtPaxRemarks_Leave;
             this.txtPhone.KeyDown += this.txtPhone_KeyDown;
@@ -6739,6 +6756,7 @@ namespace TelsaRio
             this.txt_DAYSHRTAX.Enter += this.txt_DAYSHRTAX_Enter;
             this.txt_DestinationIds.Enter += this.txt_DestinationIds_Enter;
             this.txt_DestinationIds.Leave += this.txt_DestinationIds_Leave;
+            this.txt_ETM_Name.TextChanged += this.txt_ETM_Name_TextChanged;
             this.txt_ETM_PrintName_1.KeyDown += this.txt_ETM_PrintName_1_KeyDown;
             this.txt_ETM_PrintName_2.KeyDown += this.txt_ETM_PrintName_2_KeyDown;
             this.txt_EntryPoint.KeyDown += this.txt_EntryPoint_KeyDown;
@@ -6978,7 +6996,7 @@ namespace TelsaRio
         private LinkLabel LinkLabelViewTicket;
         private Button LinkOpenBooking;
         private LinkLabel LinkRePrint;
-        private Button LinkSendForEmail;
+        private LinkLabel LinkSendForEmail;
         private int LockIndex;
         private int MDIRemainBottom;
         private TelsaRio.AppShared.LoadChart MProcessLoadingChart;
@@ -6997,7 +7015,7 @@ namespace TelsaRio
         private Label MsgLblPanel;
         private string MsgTitle;
         private DataTable Multiple_dt_Orginal;
-        private Button N_PH_btnSave;
+        private LinkLabel N_PH_btnSave;
         private bool NoNetwork;
         private int NoOfBookings;
         private int NonASeatCount;
@@ -7200,16 +7218,16 @@ namespace TelsaRio
         private BackgroundWorker _BGW_FetchPrepaidBranchBalance;
         private string[] _BookedSeats;
         private bool _BookingOpen;
-        private Button _BookingSmsEmail;
+        private LinkLabel _BookingSmsEmail;
         private Button _BookingSmsEmail1;
-        private Button _BookingWindow_Key;
+        private LinkLabel _BookingWindow_Key;
         private TelsaRio.Class.Properties.PROP_CurBookingVars _BusInfo = new TelsaRio.Class.Properties.PROP_CurBookingVars();
-        private Button _BusStartConfirmation_Key;
+        private LinkLabel _BusStartConfirmation_Key;
         private bool _CcodeCheck;
         private string _ConcessionBookingType;
         private TelsaRio.Class.Properties.PROP_CurBookingVars _CurBookingVars = new TelsaRio.Class.Properties.PROP_CurBookingVars();
         private DataTable _DropDowGridSource;
-        private Button _DueBalancePayment_Key;
+        private LinkLabel _DueBalancePayment_Key;
         private FlatStyle _FlatStyle;
         private object _HoverSeat;
         private bool _IsKeyArea;
@@ -7271,7 +7289,7 @@ namespace TelsaRio
         private int _pickupID;
         private DataTable _pickupPoints = new DataTable();
         private Panel _pnlChart;
-        private Button _reBookingTransfer_Key;
+        private LinkLabel _reBookingTransfer_Key;
         private int _routeCode;
         private int _routeTimeCount;
         private int _routeTimeID;
@@ -7364,7 +7382,7 @@ namespace TelsaRio
         private Button btnAbsent;
         private Button btnAddReceipt;
         private LinkLabel btnAdminFeedBack;
-        private Button btnAdvanceSettings;
+        private LinkLabel btnAdvanceSettings;
         private Button btnApprovalFare;
         private Button btnAutoRealeseTime;
         private Button btnAutoSchedule;
@@ -7479,7 +7497,7 @@ namespace TelsaRio
         private Button btnSettings;
         private Button btnShortcut;
         private Button btnShowAllTickets;
-        private Button btnShowBalanceSheet;
+        private LinkLabel btnShowBalanceSheet;
         private Button btnSingleDouble_1X1_4;
         private Button btnSingleSeatBlock;
         private Button btnPetrolPump;
@@ -8300,7 +8318,7 @@ namespace TelsaRio
         private TelsaRio.AppShared.TelsaRioType eSelectedBusType;
         private TelsaRio.AppShared.ITSSeatType eSelectedSeatType;
         private TelsaRio.AppShared.TransactionType eSelectedTransaction;
-        private TelsaRio.AppShared.EmailSms emailSmsType;
+        private TelsaRio.AppShared.EmailSms emailSmsType { get => cdfba0b983f849e4b75128aeed4d0cab2; set => cdfba0b983f849e4b75128aeed4d0cab2 = value; }
         private DateTimePicker endDateTime;
         private TelsaRio.AppShared.SearchBy enumSearch;
         private Panel fGroup;
@@ -9085,7 +9103,7 @@ namespace TelsaRio
         private string strStatusMessage;
         private string stringResult;
         private System.Windows.Forms.Timer stripReconnect;
-        private WebBrowser stripToolTip;
+        private System.Windows.Forms.Timer stripToolTip;
         private int summaryActiveNo;
         private System.Diagnostics.Stopwatch sw = new System.Diagnostics.Stopwatch();
         private System.Diagnostics.Stopwatch swCounterDeleteFile = new System.Diagnostics.Stopwatch();
