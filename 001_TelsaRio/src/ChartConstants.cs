@@ -125,7 +125,7 @@ namespace TelsaRio
         public static class Cols
         {
             public const string BAM_ArrangementID = "BAM_ArrangementID";
-            public const string CM_ArrangementID = "CM_ArrangementID";
+            public const string CM_ArrangementID = "NewArrangementID";
             public const string CM_CompanyID = "CM_CompanyID";
             public const string JM_JourneyFrom = "JM_JourneyFrom";
             public const string JM_JourneyID = "JM_JourneyID";

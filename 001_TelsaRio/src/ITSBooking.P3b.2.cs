@@ -1236,7 +1236,8 @@ namespace TelsaRio
             DataTable dtSelected = ITSBooking.dtRouteTimeCount.Copy();
             if (dtSelected.Columns.Contains("RouteTimeID"))
             {
-                dtSelected.DefaultView.RowFilter = "RouteTimeID = " + AppShared.Cur_RT_RouteTimeID;
+                DataRow[] chosen = dtSelected.Select("RouteTimeID = " + AppShared.Cur_RT_RouteTimeID);
+                dtSelected.DefaultView.RowFilter = "RouteID = " + (chosen.Length > 0 ? chosen[0]["RouteID"] : 0);
                 dtSelected = dtSelected.DefaultView.ToTable();
             }
             return dtSelected;

@@ -627,8 +627,10 @@ namespace TelsaRio
                             // grid row's cell. Because adding rows is allowed, that last row is
                             // the new-row placeholder, which is skipped when summing. A cell value
                             // that Convert.ToDecimal cannot parse throws inside this handler,
-                            // outside the surrounding catch.
-                            dgvSummary.DataBindingComplete += (s, ev) =>
+                            // outside the surrounding catch. The totals are written once the
+                            // binding's messages are handled: Mono raises the event before it adds
+                            // the placeholder, so the last data row would take them.
+                            dgvSummary.DataBindingComplete += (s, ev) => dgvSummary.BeginInvoke((MethodInvoker)(() =>
                             {
                                 foreach (DataGridViewColumn dgvColumn in dgvSummary.Columns)
                                 {
@@ -650,7 +652,7 @@ namespace TelsaRio
                                         }
                                     }
                                 }
-                            };
+                            }));
                             pn.Controls.Add(dgvSummary);
                         }
                         catch (Exception ERROR)

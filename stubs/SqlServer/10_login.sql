@@ -226,7 +226,10 @@ SELECT a.BAM_ArrangementID, a.BAM_ArrangementName, a.BAM_TotalSeats, a.BT_BusTyp
        a.BAM_ArrangementID AS AR_MainArrangementID, 1 AS AR_IsSeat,
        CASE WHEN s.BIT_BERTH = 1 THEN 'Category1' ELSE 'Category3' END AS SeatDataType,
        -- the seat as the chart slider (ITSChartSlider) reads it
-       s.seat_text AS BAM_Name, s.COL_NO AS BAM_Left, s.ROW_NO AS BAM_Top, s.seat_text AS BAT_AccessibleName
+       s.seat_text AS BAM_Name, s.COL_NO AS BAM_Left, s.ROW_NO AS BAM_Top, s.seat_text AS BAT_AccessibleName,
+       -- and as the route slider (ITSRouteSlider.BusArrangement) reads it: a plain seat (status 0) of the layout in use
+       s.seat_text AS PSI_SeatName, s.SEAT_VALUE AS BAM_SeatNo, 1 AS JM_RecordStatus, 0 AS BAM_BookingStatus, s.ROW_SPAN AS BAM_Height,
+       s.COL_SPAN AS BAM_Width, CAST(s.BIT_BERTH AS TEXT) AS BAM_SeatType, '0' AS RM_Format, 2 AS BAM_AlignmentID, '' AS BAM_Direction, 0 AS BCL_BoardingCounterLayoutID
 FROM tblBusArrangement a JOIN tblBusArrangementSeat s ON s.BAM_ArrangementID = a.BAM_ArrangementID
 ORDER BY a.BAM_ArrangementID, s.ROW_NO, s.COL_NO;
 -- 11, 12: booking types with the chart's colour settings, and the other booking types
