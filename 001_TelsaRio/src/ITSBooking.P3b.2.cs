@@ -1230,7 +1230,7 @@ namespace TelsaRio
             if (e.KeyCode == Keys.Down) cmb_RouteTimeCount.DroppedDown = true;
         }
 
-        /// <summary>The route times of the route chosen in the route slider.</summary>
+        /// <summary>The route times of the route whose time is chosen (Cur_RT_RouteTimeID), for the route slider.</summary>
         private DataTable GetSelectedRouteSlider()
         {
             DataTable dtSelected = ITSBooking.dtRouteTimeCount.Copy();
