@@ -1230,13 +1230,14 @@ namespace TelsaRio
             if (e.KeyCode == Keys.Down) cmb_RouteTimeCount.DroppedDown = true;
         }
 
-        /// <summary>The route times of the route chosen in the route slider.</summary>
+        /// <summary>The route times of the route whose time is chosen (Cur_RT_RouteTimeID), for the route slider.</summary>
         private DataTable GetSelectedRouteSlider()
         {
             DataTable dtSelected = ITSBooking.dtRouteTimeCount.Copy();
             if (dtSelected.Columns.Contains("RouteTimeID"))
             {
-                dtSelected.DefaultView.RowFilter = "RouteTimeID = " + AppShared.Cur_RT_RouteTimeID;
+                DataRow[] chosen = dtSelected.Select("RouteTimeID = " + AppShared.Cur_RT_RouteTimeID);
+                dtSelected.DefaultView.RowFilter = "RouteID = " + (chosen.Length > 0 ? chosen[0]["RouteID"] : 0);
                 dtSelected = dtSelected.DefaultView.ToTable();
             }
             return dtSelected;
