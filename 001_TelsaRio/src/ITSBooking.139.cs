@@ -317,6 +317,7 @@ namespace TelsaRio
                         dropingpointsCb.Items.Insert(0, R.GetRM(RM_FARE.COMBO_DEFAULTVALUE));
 
                     SelectCities();
+                    InitializeAdminQuestions();
                 }
                 else
                 {

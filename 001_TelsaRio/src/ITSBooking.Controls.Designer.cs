@@ -3907,7 +3907,10 @@ namespace TelsaRio
             this.cmbConcession.Name = "cmbConcession";
             this.layPassenger.Controls.Add(this.cmbConcession);
             this.cmbConductor.Name = "cmbConductor";
-            this.layPassenger.Controls.Add(this.cmbConductor);
+            this.cmbConductor.Location = new Point(370, 8);
+            this.cmbConductor.Width = 240;
+            this.splitContainer2.Panel1.Controls.Add(new Label { Text = "Conductor", AutoSize = true, Location = new Point(290, 12) });
+            this.splitContainer2.Panel1.Controls.Add(this.cmbConductor);
             this.cmbCountry.Name = "cmbCountry";
             this.layPassenger.Controls.Add(this.cmbCountry);
             this.cmbDlvy_ReceiverCity.Name = "cmbDlvy_ReceiverCity";
@@ -3946,7 +3949,10 @@ namespace TelsaRio
             this.cmbJourneyType.DataSource = journeyTypes;
             this.layPassenger.Controls.Add(this.cmbJourneyType);
             this.cmbLocation.Name = "cmbLocation";
-            this.layPassenger.Controls.Add(this.cmbLocation);
+            this.cmbLocation.Location = new Point(70, 8);
+            this.cmbLocation.Width = 200;
+            this.splitContainer2.Panel1.Controls.Add(new Label { Text = "Location", AutoSize = true, Location = new Point(6, 12) });
+            this.splitContainer2.Panel1.Controls.Add(this.cmbLocation);
             this.cmbPaymentMode.Name = "cmbPaymentMode";
             this.layPassenger.Controls.Add(this.cmbPaymentMode);
             this.cmbPaymentType.Name = "cmbPaymentType";
@@ -5216,7 +5222,11 @@ namespace TelsaRio
             this.pnlAdminQuestions.Name = "pnlAdminQuestions";
             this.pnlAdminQuestions.Size = new Size(200, 100);
             this.pnlAdminQuestions.Visible = false;
-            this.layOther.Controls.Add(this.pnlAdminQuestions);
+            // admin feedback over the seat chart: location and conductor above, the questions (InitializeAdminQuestions) below
+            this.pnlAdminQuestions.Location = new Point(10, 40);
+            this.pnlAdminQuestions.Size = new Size(640, 420);
+            this.pnlAdminQuestions.BorderStyle = BorderStyle.FixedSingle;
+            this.Controls.Add(this.pnlAdminQuestions);
             this.pnlAgent.Name = "pnlAgent";
             this.pnlAgent.Size = new Size(200, 100);
             this.layOther.Controls.Add(this.pnlAgent);
@@ -5676,7 +5686,11 @@ namespace TelsaRio
             this.layOther.Controls.Add(this.se_ticketno);
             this.splitContainer2.Name = "splitContainer2";
             this.splitContainer2.Size = new Size(200, 100);
-            this.layOther.Controls.Add(this.splitContainer2);
+            this.splitContainer2.Dock = DockStyle.Fill;
+            this.splitContainer2.Orientation = Orientation.Horizontal;
+            this.splitContainer2.SplitterDistance = 40;
+            this.splitContainer2.FixedPanel = FixedPanel.Panel1;
+            this.pnlAdminQuestions.Controls.Add(this.splitContainer2);
             this.statusStrip1.Name = "statusStrip1";
             this.layOther.Controls.Add(this.statusStrip1);
             this.stripToolTip.Name = "stripToolTip";
@@ -6379,6 +6393,8 @@ namespace TelsaRio
             this.bkgUpgrade.RunWorkerCompleted += this.bkgUpgrade_RunWorkerCompleted;
             this.btn.Click += this.btn_Click;
             this.btnAdminFeedBack.LinkClicked += this.btnAdminFeedBack_Click;
+            // A location lists its executives (FillExecutives, ITSBooking_AdminQuestions).
+            this.cmbLocation.SelectedIndexChanged += (s, e) => FillExecutives();
             this.btnAbsent.MouseDown += this.btnAbsent_MouseDown;
             this.btnAbsent.MouseEnter += this.btnAbsent_MouseEnter;
             this.btnAbsent.MouseLeave += this.btnAbsent_MouseLeave;

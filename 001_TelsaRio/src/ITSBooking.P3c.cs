@@ -354,6 +354,10 @@ namespace TelsaRio
             if (dropingpointsCb.Items.Count > 0 && dropingpointsCb.SelectedIndex < 0)
                 dropingpointsCb.SelectedIndex = 0;
             boradingpoints();
+            // The admin feedback's locations, under their cities' names; a location lists its executives.
+            cmbLocation.DisplayMember = "RM_CityName";
+            cmbLocation.ValueMember = "K_LocationID";
+            cmbLocation.DataSource = AppShared.dtExecutiveMaster.DefaultView.ToTable("dtLocation", true, "K_LocationID", "RM_CityName");
             PnlFrom.Visible = true;
         }
 

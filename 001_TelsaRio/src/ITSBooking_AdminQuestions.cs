@@ -205,9 +205,9 @@ namespace TelsaRio
                 cmbConductor.DataSource = null;
                 if (dt.Rows.Count > 0)
                 {
-                    cmbConductor.DataSource = dt;
                     cmbConductor.DisplayMember = "EM_FullName";
                     cmbConductor.ValueMember = "EM_ID";
+                    cmbConductor.DataSource = dt;
                 }
                 else
                 {
@@ -222,6 +222,9 @@ namespace TelsaRio
         private void btnAdminFeedBack_Click(object sender_, LinkLabelLinkClickedEventArgs e_)
         {
             pnlAdminQuestions.Visible = true;
+            // The questions are loaded (GetAdminFbQuestions) and built once a window.
+            if (!GetAdminFbQuestions.IsBusy && splitContainer2.Panel2.Controls.Count == 0)
+                GetAdminFbQuestions.RunWorkerAsync();
         }
         private void btnSaveAdminFeedBack_Click(object sender, EventArgs e)
         {

@@ -17,6 +17,7 @@ string root = Path.GetFullPath(args.Length > 1 ? args[1] : "www");
 string smsKey = args.Length > 2 ? args[2] : "";
 var messages = new Messages(Path.Combine(root, "..", "messages.log"), smsKey);
 var payments = new Payments(Path.Combine(root, "..", "payments.log"), $"http://127.0.0.1:{port}/");
+var photoCounts = new System.Collections.Concurrent.ConcurrentDictionary<string, int>();
 var listener = new HttpListener();
 listener.Prefixes.Add($"http://127.0.0.1:{port}/");
 listener.Start();
@@ -45,6 +46,8 @@ void Serve(HttpListenerContext context)
             answer = request.RemoteEndPoint.Address.ToString();
         if (answer == null && route.Contains("aㆁ大byt"))
             answer = "<html><body>Signed in</body></html>"; // the sign-in link on URLName (ITSLogin)
+        if (answer == null && request.HttpMethod == "UpdateUserPhotoCount")
+            answer = photoCounts.AddOrUpdate(route, 1, (_, n) => n + 1).ToString(); // the admin feedback's executive photo: times looked up
         if (answer == null && route == "" && request.HttpMethod == "GET")
             answer = ""; // the key-file probe with an empty KeyFileLocation: the server is up
         if (answer != null)
