@@ -3909,6 +3909,8 @@ namespace TelsaRio
             this.cmbConductor.Name = "cmbConductor";
             this.cmbConductor.Location = new Point(370, 8);
             this.cmbConductor.Width = 240;
+            // No conductor looked up yet (btnSaveAdminFeedBack_Click sets the name found).
+            this.cmbConductor.Tag = "Unknown";
             this.splitContainer2.Panel1.Controls.Add(new Label { Text = "Conductor", AutoSize = true, Location = new Point(290, 12) });
             this.splitContainer2.Panel1.Controls.Add(this.cmbConductor);
             this.cmbCountry.Name = "cmbCountry";
