@@ -3,7 +3,8 @@
 // root folder (the updater's new version and other download paths, and the key-file probe),
 // answers the caller's address (ipaddress.aspx) and the sign-in link built on URLName, records
 // each SMS, e-mail and OTP it is sent (Messages.cs) and keeps the QR and wallet payments it is
-// sent (Payments.cs).
+// sent (Payments.cs); it counts the admin feedback's look-ups of an executive's photo (the
+// UpdateUserPhotoCount request on the photo's address) and answers the count.
 // Usage: dotnet run --project stubs/WebServer -- [port] [root] [SMS_Key]
 //   (defaults: 8085, ./www, empty key). The record is ROOT/../messages.log (one line a message,
 //   with the text the program built, decrypted with SMS_Key as the gateway does); payments are
