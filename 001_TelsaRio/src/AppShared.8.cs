@@ -381,9 +381,10 @@ namespace TelsaRio
         public enum ITSSMSTType { None = 0, Confirm = 1, Phone = 2, Guest = 3, ConfirmCancel = 4, PhoneCancel = 5, OnDeparture = 6, Waiting = 7, WaitingCancel = 8, SMST_Book, SMST_Cancel, RemotepaySMS, SMST_Update, SMST_Notify, SMST_BookAgent, SMST_BookFree, SMST_CancelAgent, SMST_CancelFree }
         /// <summary>
         /// The values from 3 up are not plain channels like SMS and Email, though they are numbered
-        /// in the same sequence.
+        /// in the same sequence. EmailSms is the booking e-mail under the name the input panel's OK
+        /// button (ITSBooking.117) reads, the Email that the booking window's e-mail links set.
         /// </summary>
-        public enum EmailSms { None = 0, SMS = 1, Email = 2, PhoneToRemotePayment = 3, ESeandInv = 4, AgentEmail, EmailSms, EmailSms_Offer, SMS_Cancel, Chart, AgentPhone, Agent, Branch, Guest, BankCard, CompanyCard, AgentQuota, OnlineDeposit, Others }
+        public enum EmailSms { None = 0, SMS = 1, Email = 2, PhoneToRemotePayment = 3, ESeandInv = 4, AgentEmail, EmailSms_Offer, SMS_Cancel, Chart, AgentPhone, Agent, Branch, Guest, BankCard, CompanyCard, AgentQuota, OnlineDeposit, Others, EmailSms = Email }
         /// <summary>
         /// MainChart is 0, so it is the default for an unset field.
         /// </summary>

@@ -174,7 +174,6 @@ namespace TelsaRio
             this.SummaryPnl = new Label();
             this.TVchkSelectAll = new CheckBox();
             this.TableLayout = new Label();
-            this.TextBox_InputBox = new TextBox();
             this.Timer1 = new System.Windows.Forms.Timer(this.components);
             this.Timer2 = new System.Windows.Forms.Timer(this.components);
             this.TopPanel = new Panel();
@@ -711,7 +710,8 @@ namespace TelsaRio
             this.cddd13e2c872c66f2ac38ffde5542ad7f = new TextBox();
             this.cdea185756b137c60b87e52c8119e35cc = new ComboBox();
             this.cdeeca7dcd096e94e95acae373ec4338d = new Label();
-            this.ce0180e28361668f14480421c54ee57d4 = new Label();
+            this.ce0180e28361668f14480421c54ee57d4 = new Panel();
+            this.TextBox_PassengerInfo = new TextBox();
             this.ce0893978ac48edc5f3d7bf1261fca1dc = new System.Windows.Forms.Timer(this.components);
             this.ce0c234623a8e355b556f65a71e95e9c1 = new Label();
             this.ce0f37e8760f7de789cafc70b28f45f60 = new Label();
@@ -2030,11 +2030,11 @@ namespace TelsaRio
             this.BtnCancel.Name = "BtnCancel";
             this.BtnCancel.Text = "Cancel";
             this.BtnCancel.AutoSize = true;
-            this.layButtons.Controls.Add(this.BtnCancel);
+            this.BtnCancel.Location = new Point(286, 24);
             this.BtnOK.Name = "BtnOK";
             this.BtnOK.Text = "OK";
             this.BtnOK.AutoSize = true;
-            this.layButtons.Controls.Add(this.BtnOK);
+            this.BtnOK.Location = new Point(208, 24);
             this.BtnStopBooking.Name = "BtnStopBooking";
             this.BtnStopBooking.Text = "Stop Booking";
             this.BtnStopBooking.AutoSize = true;
@@ -2395,8 +2395,6 @@ namespace TelsaRio
             this.layPassenger.Controls.Add(this.TVchkSelectAll);
             this.TableLayout.Name = "TableLayout";
             this.layOther.Controls.Add(this.TableLayout);
-            this.TextBox_InputBox.Name = "TextBox_InputBox";
-            this.layPassenger.Controls.Add(this.TextBox_InputBox);
             this.TopPanel.Name = "TopPanel";
             this.TopPanel.Size = new Size(200, 100);
             this.layOther.Controls.Add(this.TopPanel);
@@ -3622,7 +3620,8 @@ namespace TelsaRio
             this.ccc53e8c2a600ad625615f631acc473ef.Name = "ccc53e8c2a600ad625615f631acc473ef";
             this.layOther.Controls.Add(this.ccc53e8c2a600ad625615f631acc473ef);
             this.ccce7770b5956bf24c9a7cc60bad4c3aa.Name = "ccce7770b5956bf24c9a7cc60bad4c3aa";
-            this.layPassenger.Controls.Add(this.ccce7770b5956bf24c9a7cc60bad4c3aa);
+            this.ccce7770b5956bf24c9a7cc60bad4c3aa.Location = new Point(3, 26);
+            this.ccce7770b5956bf24c9a7cc60bad4c3aa.Width = 200;
             this.ccde8703955bc3f625f5166e3e3ba8243.Name = "ccde8703955bc3f625f5166e3e3ba8243";
             this.layOther.Controls.Add(this.ccde8703955bc3f625f5166e3e3ba8243);
             this.cd00061acd7dcb7f64e6d5e06f49f6b79.Name = "cd00061acd7dcb7f64e6d5e06f49f6b79";
@@ -3654,7 +3653,8 @@ namespace TelsaRio
             this.cdafef3f4cc6e756b1cd670568aeb953a.Size = new Size(200, 100);
             this.layOther.Controls.Add(this.cdafef3f4cc6e756b1cd670568aeb953a);
             this.cdbe2a4ecc8541edd79669a99e1d69295.Name = "cdbe2a4ecc8541edd79669a99e1d69295";
-            this.layOther.Controls.Add(this.cdbe2a4ecc8541edd79669a99e1d69295);
+            this.cdbe2a4ecc8541edd79669a99e1d69295.Location = new Point(3, 3);
+            this.cdbe2a4ecc8541edd79669a99e1d69295.AutoSize = true;
             this.cdc7e25efcefc4e11f566961356c3887e.Name = "cdc7e25efcefc4e11f566961356c3887e";
             this.layOther.Controls.Add(this.cdc7e25efcefc4e11f566961356c3887e);
             this.cdc9bf561b2ea3a761554e54961c0b85a.Name = "cdc9bf561b2ea3a761554e54961c0b85a";
@@ -3665,8 +3665,21 @@ namespace TelsaRio
             this.layPassenger.Controls.Add(this.cdea185756b137c60b87e52c8119e35cc);
             this.cdeeca7dcd096e94e95acae373ec4338d.Name = "cdeeca7dcd096e94e95acae373ec4338d";
             this.layOther.Controls.Add(this.cdeeca7dcd096e94e95acae373ec4338d);
+            // the e-mail/SMS input panel (PrepareResendEmail, ShowSMSResult place and show it; Close_exit hides it):
+            // its caption, the address or number box (TextBox_InputBox) and the OK and Cancel buttons
             this.ce0180e28361668f14480421c54ee57d4.Name = "ce0180e28361668f14480421c54ee57d4";
-            this.layOther.Controls.Add(this.ce0180e28361668f14480421c54ee57d4);
+            this.ce0180e28361668f14480421c54ee57d4.Size = new Size(365, 80);
+            this.ce0180e28361668f14480421c54ee57d4.Visible = false;
+            this.ce0180e28361668f14480421c54ee57d4.Controls.Add(this.cdbe2a4ecc8541edd79669a99e1d69295);
+            this.ce0180e28361668f14480421c54ee57d4.Controls.Add(this.ccce7770b5956bf24c9a7cc60bad4c3aa);
+            this.ce0180e28361668f14480421c54ee57d4.Controls.Add(this.BtnOK);
+            this.ce0180e28361668f14480421c54ee57d4.Controls.Add(this.BtnCancel);
+            // the passenger's details under the box (the input box's TextChanged shows them as its tooltip)
+            this.TextBox_PassengerInfo.Name = "TextBox_PassengerInfo";
+            this.TextBox_PassengerInfo.Location = new Point(3, 54);
+            this.TextBox_PassengerInfo.Width = 355;
+            this.ce0180e28361668f14480421c54ee57d4.Controls.Add(this.TextBox_PassengerInfo);
+            this.Controls.Add(this.ce0180e28361668f14480421c54ee57d4);
             this.ce0c234623a8e355b556f65a71e95e9c1.Name = "ce0c234623a8e355b556f65a71e95e9c1";
             this.layOther.Controls.Add(this.ce0c234623a8e355b556f65a71e95e9c1);
             this.ce0f37e8760f7de789cafc70b28f45f60.Name = "ce0f37e8760f7de789cafc70b28f45f60";
@@ -6922,7 +6935,7 @@ namespace TelsaRio
         private Label FlowLayoutPanel1;
         private string FormAccessName;
         private object FormSingle;
-        private TelsaRio.AppShared.EmailSms FormType;
+        private TelsaRio.AppShared.EmailSms FormType { get => cdfba0b983f849e4b75128aeed4d0cab2; set => cdfba0b983f849e4b75128aeed4d0cab2 = value; }
         private Button FormatSlip;
         private DataTable FromCityData = new DataTable();
         private int FromSeatType;
@@ -7147,7 +7160,7 @@ namespace TelsaRio
         private CheckBox TVchkSelectAll;
         private TelsaRio.Class.Properties.PROP_CurBookingVars T_SEAT_BOOKING__IA__Front { get { return c2b74b71f18f61206f2ef0788f969e3d7; } set { c2b74b71f18f61206f2ef0788f969e3d7 = value; } }
         private Label TableLayout;
-        private TextBox TextBox_InputBox;
+        private TextBox TextBox_InputBox { get => ccce7770b5956bf24c9a7cc60bad4c3aa; }
         private Control TextBox_PassengerInfo;
         private Color TextboxColor;
         private short TextboxLen;
@@ -7990,7 +8003,7 @@ namespace TelsaRio
         private float cdf9e79f2e6779eedf5e5d29dbf00cb66;
         private TelsaRio.AppShared.EmailSms cdfba0b983f849e4b75128aeed4d0cab2;
         private Color cdff7a14c0fcf6948ff85f906b44d4510;
-        private Label ce0180e28361668f14480421c54ee57d4;
+        private Panel ce0180e28361668f14480421c54ee57d4;
         private System.Windows.Forms.Timer ce0893978ac48edc5f3d7bf1261fca1dc;
         private Label ce0c234623a8e355b556f65a71e95e9c1;
         private Label ce0f37e8760f7de789cafc70b28f45f60;

@@ -367,6 +367,8 @@ namespace TelsaRio
         {
             if (emailSmsType == AppShared.EmailSms.Email)
             {
+                // The panel's OK button (BtnOK_Click) sends for pnrno.
+                pnrno = pnrNo;
                 PrepareResendEmail(pnrNo);
                 return;
             }

@@ -113,7 +113,12 @@ SELECT b.JM_PNRNO, b.CM_CompanyID, b.CM_CompanyID AS CM_CompanyID_BookBy, b.BM_B
        0 AS Relationship, 0 AS TOC, 0 AS Water, 0 AS JM_PhoneBookingFee, 0 AS AM_AgentID,
        (SELECT sum(p.JM_Fare) FROM tblBooking p WHERE p.JM_PNRNO = b.JM_PNRNO) AS TotalFare,
        coalesce(f.CityName, '') AS FromCityName, coalesce(t.CityName, '') AS ToCityName, coalesce(r.RM_RouteName, '') AS MainRouteName,
-       coalesce(rt.RT_Time, '') AS RT_RouteTimeName, coalesce(rt.RT_Time, '') AS JM_JourneyCityTime, rt.BT_BusTypeId AS RT_BusCategoryID
+       coalesce(rt.RT_Time, '') AS RT_RouteTimeName, coalesce(rt.RT_Time, '') AS JM_JourneyCityTime, rt.BT_BusTypeId AS RT_BusCategoryID,
+       -- the e-mail panel's channel of the booking's confirmation (AppShared.EmailSms: 9 AgentPhone, 10 Agent,
+       -- 11 Branch, 12 Guest, 17 Others for a counter's confirm booking), the agent's type (0 General) and
+       -- the passenger's e-mail (35_booking_email.sql)
+       CASE b.BTM_BookingTypeID WHEN 2 THEN 9 WHEN 3 THEN 10 WHEN 4 THEN 11 WHEN 5 THEN 12 ELSE 17 END AS ConfirmsendEmailSms,
+       0 AS AgentType, coalesce(b.JM_EmailID, '') AS EmailId
 FROM tblBooking b
 LEFT JOIN tblCities f ON f.CM_CityId = b.JM_JourneyFrom
 LEFT JOIN tblCities t ON t.CM_CityId = b.JM_JourneyTo

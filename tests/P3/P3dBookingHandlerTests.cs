@@ -79,17 +79,52 @@ namespace TelsaRio.Tests.P3
             }
         }
 
-        // Link Send For Email sends the PNR's message to the number in the window's mobile box.
+        // Link Send For Email shows the e-mail panel with the booking's address (seed PNR 1, a
+        // counter's confirm booking, needs the confirm e-mail right, which a real login does not
+        // apply: granted here); its OK refuses a bad address and sends the booking's e-mail to a good one.
         [Fact]
-        public void P3dLinkSendForEmailSendsThePnrsMessageToTheMobileBox()
+        public void P3dLinkSendForEmailSendsTheBookingsEmailToTheAddressTyped()
         {
+            bool allowConfirmEmail = AppShared.EmailRights.AllowConfirmEmail;
+            AppShared.EmailRights.AllowConfirmEmail = true;
             Func<string[]> sent = MessagesSent();
-            using (ITSBooking booking = OpenBooking(2))
+            AppShared.DomainName_Email = AppShared.DomainName_SMS;
+            try
             {
-                Field<TextBox>(booking, "txtMobile").Text = "9820000077";
-                ClickLink(booking, "LinkSendForEmail");
+                using (ITSBooking booking = OpenBooking(1))
+                {
+                    ClickLink(booking, "LinkSendForEmail");
+                    TextBox address = Field<TextBox>(booking, "ccce7770b5956bf24c9a7cc60bad4c3aa");
+                    Assert.True(address.Parent.Visible);
+                    Assert.Contains("@example.com", address.Text);
+
+                    address.Text = "asha@mail";
+                    Assert.Contains("Please provide valid Email ID", Answering(() => Field<Button>(booking, "BtnOK").PerformClick()));
+
+                    address.Text = "counter.test@example.com";
+                    string shown = "";
+                    using (var yes = new Timer { Interval = 300 })
+                    {
+                        yes.Tick += (s, e) =>
+                        {
+                            foreach (ITSMessage message in Application.OpenForms.OfType<ITSMessage>().Where(m => m.Visible && m.lblMessage.Text != "").ToList())
+                            {
+                                shown += message.lblMessage.Text + "\n";
+                                message.DialogResult = DialogResult.Yes;
+                            }
+                        };
+                        yes.Start();
+                        Field<Button>(booking, "BtnOK").PerformClick();
+                    }
+                    Assert.Contains("Email has been sent successfully", shown);
+                    Assert.False(address.Parent.Visible);
+                }
+                Assert.Contains(sent(), l => l.Contains("emailstation.aspx") && l.Contains("V1~W1~") && l.Contains("~Zcounter.test@example.com~"));
             }
-            Assert.Contains(sent(), l => l.Contains("trackcustomer.aspx") && l.Contains("1,2,1,1,11,9820000077"));
+            finally
+            {
+                AppShared.EmailRights.AllowConfirmEmail = allowConfirmEmail;
+            }
         }
 
         // Show Balance Sheet opens the pending amount window of the PNR; a PNR with nothing
