@@ -3679,7 +3679,7 @@ namespace TelsaRio
             this.TextBox_PassengerInfo.Location = new Point(3, 54);
             this.TextBox_PassengerInfo.Width = 355;
             this.ce0180e28361668f14480421c54ee57d4.Controls.Add(this.TextBox_PassengerInfo);
-            this.Controls.Add(this.ce0180e28361668f14480421c54ee57d4);
+            this.layOther.Controls.Add(this.ce0180e28361668f14480421c54ee57d4);
             this.ce0c234623a8e355b556f65a71e95e9c1.Name = "ce0c234623a8e355b556f65a71e95e9c1";
             this.layOther.Controls.Add(this.ce0c234623a8e355b556f65a71e95e9c1);
             this.ce0f37e8760f7de789cafc70b28f45f60.Name = "ce0f37e8760f7de789cafc70b28f45f60";

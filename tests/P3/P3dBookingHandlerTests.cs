@@ -120,6 +120,7 @@ namespace TelsaRio.Tests.P3
                     Assert.False(address.Parent.Visible);
                 }
                 Assert.Contains(sent(), l => l.Contains("emailstation.aspx") && l.Contains("V1~W1~") && l.Contains("~Zcounter.test@example.com~"));
+                Assert.Equal("counter.test@example.com", ITSDatabase.FetchAllBookingDataByPNRNO(1, 1, 1, out string message).Rows[0]["EmailId"]);
             }
             finally
             {
