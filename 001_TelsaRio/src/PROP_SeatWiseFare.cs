@@ -35,8 +35,9 @@ namespace TelsaRio
 		string _SF_SeatNo ;
 		int _SF_SeatRate ;			
 		string _SF_IPAddress;
-        int _SF_ISChange;
-        int _ISFareChangeType;
+        // The booking window sets these from its int enums, the seat-wise rate window to text codes.
+        object _SF_ISChange = 0;
+        object _ISFareChangeType = 0;
         int _CM_CompanyID;
         /// <summary>
         /// The booking company is kept apart from the operating company and may differ from it.
@@ -97,12 +98,12 @@ namespace TelsaRio
 			set{_SF_IPAddress=value;}
 		}
 
-        public int SF_ISChange
+        public object SF_ISChange
         {
             get { return _SF_ISChange; }
             set { _SF_ISChange = value; }
         }
-        public int ISFareChangeType
+        public object ISFareChangeType
         {
             get { return _ISFareChangeType; }
             set { _ISFareChangeType = value; }

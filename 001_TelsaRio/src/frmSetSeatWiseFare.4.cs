@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using static TelsaRio.frmBookingFromOther;
 
 namespace TelsaRio
 {

@@ -2,6 +2,7 @@
 // and fields its files use that no file declared, the designer code no file held (frmSetSeatWiseFare.Designer.cs
 // lays out another window and stays out), and the helpers its files call that no file holds.
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 
@@ -43,6 +44,53 @@ namespace TelsaRio
         private TextBox txtSeatNo;
         private Button btnOk;
         private Button btnSelect;
+        // The seat-wise rate save (frmSetSeatWiseFare.4.cs) reads the window's own controls and trip under these names.
+        private DataGridView dgvSeatWise { get { return dgFarewithSeat; } }
+        private DataGridViewTextBoxColumn dgcSeatNo { get { return dgSeatNo; } }
+        private DataGridViewTextBoxColumn dgcSeatRate { get { return dgFare; } }
+        private DateTimePicker dtpFromDate { get { return dtpFD; } }
+        private DateTimePicker dtpToDate { get { return dtpTD; } }
+        private RadioButton rdoDaily { get { return radFixDay; } }
+        private RadioButton rdoWeekly { get { return radRecurDay; } }
+        private RadioButton rdoCalanderList { get { return radFixDeptDay; } }
+        private ListBox clbCalander { get { return lsbFDD; } }
+        private CheckBox chkSu { get { return chkSun; } }
+        private CheckBox chkMo { get { return chkMonday; } }
+        private CheckBox chkTu { get { return chkTuesday; } }
+        private CheckBox chkWe { get { return chkWednesday; } }
+        private CheckBox chkTh { get { return chkThursday; } }
+        private CheckBox chkFr { get { return chkFriday; } }
+        private CheckBox chkSa { get { return chkSaturday; } }
+        private Panel pnMessage { get { return pnlCover; } }
+        private TelsaRio.Class.Properties.PROP_CurBookingVars objPSVar { get { return _curBookVar; } }
+        private DataGridViewCheckBoxColumn dgCSelect;
+        private DataGridViewTextBoxColumn dgCFromcity;
+        private DataGridViewTextBoxColumn dgCToCity;
+        private DataGridViewTextBoxColumn dgCFromcityID;
+        private DataGridViewTextBoxColumn dgCToCityID;
+        private DataGridViewCheckBoxColumn dgCSeatIsactive;
+        private RadioButton rdoAllDate;
+        private RadioButton rdoBackDefSeatFare;
+        private RadioButton rdoBackCurrentRate;
+        private CheckBox chkSelectAll;
+        private CheckBox tglBsSelect;
+        private ListBox lstMonth;
+        private ListBox lstYear;
+        private Panel pnHideGridButton;
+        private DataTable dtSeatwise = new DataTable();
+        private string validate = "";
+        // The seats of the trip's arrangement (the login's load), against which the save checks the seats typed.
+        private DataTable dtRoute
+        {
+            get
+            {
+                DataTable seats = ITSDatabase.ds_BusArrangement.Tables[0].Copy();
+                seats.DefaultView.RowFilter = "BAM_ArrangementID = " + _curBookVar.MainArragementID;
+                seats = seats.DefaultView.ToTable(false, "seat_text");
+                seats.Columns[0].ColumnName = "AM_SeatNo";
+                return seats;
+            }
+        }
         private DataTable dt = new DataTable();
         // The trip's boarding and dropping points (its route time's city pairs), which Load lists and the fare grid holds.
         private DataTable dtData { get { return ITSDatabase.GetRouteTimeMatrix(_curBookVar); } }
@@ -154,6 +202,21 @@ namespace TelsaRio
             txtSeatNo = new TextBox();
             btnOk = new Button();
             btnSelect = new Button();
+            FlowLayoutPanel grpRateBack = new FlowLayoutPanel();
+            dgCSelect = new DataGridViewCheckBoxColumn();
+            dgCFromcity = new DataGridViewTextBoxColumn();
+            dgCToCity = new DataGridViewTextBoxColumn();
+            dgCFromcityID = new DataGridViewTextBoxColumn();
+            dgCToCityID = new DataGridViewTextBoxColumn();
+            dgCSeatIsactive = new DataGridViewCheckBoxColumn();
+            rdoAllDate = new RadioButton();
+            rdoBackDefSeatFare = new RadioButton();
+            rdoBackCurrentRate = new RadioButton();
+            chkSelectAll = new CheckBox();
+            tglBsSelect = new CheckBox();
+            lstMonth = new ListBox();
+            lstYear = new ListBox();
+            pnHideGridButton = new Panel();
             SuspendLayout();
             flow.Dock = DockStyle.Fill;
             flow.AutoScroll = true;
@@ -358,7 +421,7 @@ namespace TelsaRio
             flow.Controls.Add(lblCount);
             dgFarewithSeat.Name = "dgFarewithSeat";
             dgFarewithSeat.Size = new System.Drawing.Size(400, 150);
-            dgFarewithSeat.Columns.AddRange(new DataGridViewColumn[] { dgSeatNo, dgFare, dgColumnTicket, dgOnlineBook });
+            dgFarewithSeat.Columns.AddRange(new DataGridViewColumn[] { dgCSelect, dgCFromcity, dgCToCity, dgCFromcityID, dgCToCityID, dgCSeatIsactive, dgSeatNo, dgFare, dgColumnTicket, dgOnlineBook });
             flow.Controls.Add(dgFarewithSeat);
             dgvFareManagement.Name = "dgvFareManagement";
             dgvFareManagement.Size = new System.Drawing.Size(400, 150);
@@ -412,6 +475,67 @@ namespace TelsaRio
             btnSelect.Name = "btnSelect";
             btnSelect.Text = "Select";
             flow.Controls.Add(btnSelect);
+            rdoAllDate.Name = "rdoAllDate";
+            rdoAllDate.Text = "All Date";
+            rdoAllDate.AutoSize = true;
+            flow.Controls.Add(rdoAllDate);
+            grpRateBack.Name = "grpRateBack";
+            grpRateBack.AutoSize = true;
+            rdoBackDefSeatFare.Name = "rdoBackDefSeatFare";
+            rdoBackDefSeatFare.Text = "Back Default Seat Fare";
+            rdoBackDefSeatFare.AutoSize = true;
+            grpRateBack.Controls.Add(rdoBackDefSeatFare);
+            rdoBackCurrentRate.Name = "rdoBackCurrentRate";
+            rdoBackCurrentRate.Text = "Back Current Rate";
+            rdoBackCurrentRate.AutoSize = true;
+            grpRateBack.Controls.Add(rdoBackCurrentRate);
+            flow.Controls.Add(grpRateBack);
+            chkSelectAll.Name = "chkSelectAll";
+            chkSelectAll.Text = "Select All";
+            chkSelectAll.AutoSize = true;
+            flow.Controls.Add(chkSelectAll);
+            tglBsSelect.Name = "tglBsSelect";
+            tglBsSelect.Text = "Select";
+            tglBsSelect.AutoSize = true;
+            flow.Controls.Add(tglBsSelect);
+            lstMonth.Name = "lstMonth";
+            flow.Controls.Add(lstMonth);
+            lstYear.Name = "lstYear";
+            flow.Controls.Add(lstYear);
+            pnHideGridButton.Name = "pnHideGridButton";
+            pnHideGridButton.Size = new System.Drawing.Size(400, 150);
+            flow.Controls.Add(pnHideGridButton);
+            // The save takes a date's week day (DayOfWeek, Sunday 0) from the Tag of its box.
+            chkSun.Tag = 0;
+            chkMonday.Tag = 1;
+            chkTuesday.Tag = 2;
+            chkWednesday.Tag = 3;
+            chkThursday.Tag = 4;
+            chkFriday.Tag = 5;
+            chkSaturday.Tag = 6;
+            // A ticked box of the fare grid reads -1, as the save takes a selected or active row.
+            dgCSelect.Name = "dgCSelect";
+            dgCSelect.HeaderText = "Select";
+            dgCSelect.TrueValue = -1;
+            dgCSelect.FalseValue = 0;
+            dgCFromcity.Name = "dgCFromcity";
+            dgCFromcity.HeaderText = "From";
+            dgCFromcity.DataPropertyName = "BTM_FromCityName";
+            dgCToCity.Name = "dgCToCity";
+            dgCToCity.HeaderText = "To";
+            dgCToCity.DataPropertyName = "BTM_ToCityName";
+            dgCFromcityID.Name = "dgCFromcityID";
+            dgCFromcityID.HeaderText = "dgCFromcityID";
+            dgCFromcityID.DataPropertyName = "RTM_FromCityID";
+            dgCFromcityID.Visible = false;
+            dgCToCityID.Name = "dgCToCityID";
+            dgCToCityID.HeaderText = "dgCToCityID";
+            dgCToCityID.DataPropertyName = "RTM_ToCityID";
+            dgCToCityID.Visible = false;
+            dgCSeatIsactive.Name = "dgCSeatIsactive";
+            dgCSeatIsactive.HeaderText = "Active";
+            dgCSeatIsactive.TrueValue = -1;
+            dgCSeatIsactive.FalseValue = 0;
             ColumnFromDest.Name = "ColumnFromDest";
             ColumnFromDest.HeaderText = "ColumnFromDest";
             ColumnToDest.Name = "ColumnToDest";
@@ -457,6 +581,9 @@ namespace TelsaRio
             btnClear.Click += new EventHandler(btnClear_Click);
             btnSearch.Click += new EventHandler(btnSearch_Click);
             btnSubmit.Click += new EventHandler(btnSubmit_Click);
+            bW.DoWork += new DoWorkEventHandler(bgwProcess_DoWork);
+            bW.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bgwProcess_RunWorkerCompleted);
+            btnClose.Click += new EventHandler(btnClose_Click);
             radFixDeptDay.CheckedChanged += new EventHandler(radDateType_CheckedChanged);
             radFixDay.CheckedChanged += new EventHandler(radDateType_CheckedChanged);
             radRecurDay.CheckedChanged += new EventHandler(radDateType_CheckedChanged);
@@ -481,6 +608,17 @@ namespace TelsaRio
             lvFromSource.DataSource = null;
             lvFromDest.DataSource = null;
             grpSearchBox.Visible = true;
+        }
+
+        private void btnClose_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        // Filters the saved rates by the months and years chosen, as FilterDataGridView filters by two lists.
+        private DataTable dtbindshow(DataGridView dataGridView, DataTable dtCurrent, ListBox lstFirst, ListBox lstSecond, string columnFirst, string columnSecond)
+        {
+            return FilterDataGridView(dataGridView, dtCurrent, lstFirst, lstSecond, columnFirst, columnSecond);
         }
 
         private void CloseAccForms()

@@ -121,8 +121,14 @@ FROM (SELECT rt.BAM_ArrangementID,
           AND m.RTM_FromCityID = @JM_JourneyFrom AND m.RTM_ToCityID = @JM_JourneyTo
       WHERE rt.RT_RouteTimeId = @RT_RouteTimeID) r
 LEFT JOIN tblBusArrangement a ON a.BAM_ArrangementID = r.BAM_ArrangementID;
--- 1: seat-wise fares
-SELECT PSS_SeatCode, PSS_Fare, PSS_IsChange FROM tblSeatWiseFare WHERE RT_RouteTimeId = @RT_RouteTimeID;
+-- 1: seat-wise fares; a seat's active rate saved for the journey date and the trip's city pair (53_seatwise_rate.sql)
+-- takes the place of the route time's
+SELECT PSS_SeatCode, PSS_Fare, PSS_IsChange FROM tblSeatWiseFare WHERE RT_RouteTimeId = @RT_RouteTimeID
+  AND PSS_SeatCode NOT IN (SELECT SF_SeatNo FROM tblSeatWiseRate WHERE RT_RouteTimeID = @RT_RouteTimeID AND SF_IsActive <> 0
+      AND SF_Date = sqldate(@JM_JourneyStartDate) AND RTM_FromCityID = @JM_JourneyFrom AND RTM_ToCityID = @JM_JourneyTo)
+UNION ALL
+SELECT SF_SeatNo, SF_SeatRate, 1 FROM tblSeatWiseRate WHERE RT_RouteTimeID = @RT_RouteTimeID AND SF_IsActive <> 0
+  AND SF_Date = sqldate(@JM_JourneyStartDate) AND RTM_FromCityID = @JM_JourneyFrom AND RTM_ToCityID = @JM_JourneyTo;
 -- 2: the company's chart settings
 SELECT CSS_ID, CSS_IsCompressed, CML_Id, CML_CompanyLogoName FROM tblCompanySetting WHERE CM_CompanyID = @CM_CompanyID;
 
