@@ -1,4 +1,4 @@
-// frmSetSeatWiseFare (seat-wise fare window; nothing in the code opens it, see README): the controls
+// frmSetSeatWiseFare (seat-wise fare window, opened by the booking window's Seat Wise Rate button): the controls
 // and fields its files use that no file declared, the designer code no file held (frmSetSeatWiseFare.Designer.cs
 // lays out another window and stays out), and the helpers its files call that no file holds.
 using System;
@@ -513,11 +513,13 @@ namespace TelsaRio
             chkThursday.Tag = 4;
             chkFriday.Tag = 5;
             chkSaturday.Tag = 6;
-            // A ticked box of the fare grid reads -1, as the save takes a selected or active row.
+            // A ticked box of the fare grid reads -1, as the save takes a selected or active row (a click sets it,
+            // dgFarewithSeat_CellContentClick).
             dgCSelect.Name = "dgCSelect";
             dgCSelect.HeaderText = "Select";
             dgCSelect.TrueValue = -1;
             dgCSelect.FalseValue = 0;
+            dgCSelect.ReadOnly = true;
             dgCFromcity.Name = "dgCFromcity";
             dgCFromcity.HeaderText = "From";
             dgCFromcity.DataPropertyName = "BTM_FromCityName";
@@ -536,6 +538,7 @@ namespace TelsaRio
             dgCSeatIsactive.HeaderText = "Active";
             dgCSeatIsactive.TrueValue = -1;
             dgCSeatIsactive.FalseValue = 0;
+            dgCSeatIsactive.ReadOnly = true;
             ColumnFromDest.Name = "ColumnFromDest";
             ColumnFromDest.HeaderText = "ColumnFromDest";
             ColumnToDest.Name = "ColumnToDest";
@@ -591,6 +594,8 @@ namespace TelsaRio
             btnSelect.Click += new EventHandler(btnSelect_Click);
             txtFare.KeyPress += new KeyPressEventHandler(ForceNumeric);
             dgFarewithSeat.DataError += new DataGridViewDataErrorEventHandler(dgFare_DataError);
+            dgFarewithSeat.CellContentClick += new DataGridViewCellEventHandler(dgFarewithSeat_CellContentClick);
+            dgFarewithSeat.CellPainting += new DataGridViewCellPaintingEventHandler(dgFarewithSeat_CellPainting);
             dgvFareManagement.EditingControlShowing += new DataGridViewEditingControlShowingEventHandler(dgvFareManagement_EditingControlShowing);
             this.Load += new EventHandler(frmSetSeatWiseFare_Load);
             pnlCover.Visible = false;
@@ -608,6 +613,24 @@ namespace TelsaRio
             lvFromSource.DataSource = null;
             lvFromDest.DataSource = null;
             grpSearchBox.Visible = true;
+        }
+
+        // A click ticks (-1) or unticks (0) a Select or Active box of the fare grid: Mono's check box cell keeps
+        // true or false whatever its TrueValue, so the two columns are read-only and set here.
+        private void dgFarewithSeat_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0 && (e.ColumnIndex == dgCSelect.Index || e.ColumnIndex == dgCSeatIsactive.Index))
+                dgFarewithSeat[e.ColumnIndex, e.RowIndex].Value = AppShared.ConvertToInt32(dgFarewithSeat[e.ColumnIndex, e.RowIndex].Value) == -1 ? 0 : -1;
+        }
+
+        // Mono paints a check box cell that holds -1 as unticked: the two boxes are drawn from their value.
+        private void dgFarewithSeat_CellPainting(object sender, DataGridViewCellPaintingEventArgs e)
+        {
+            if (e.RowIndex < 0 || (e.ColumnIndex != dgCSelect.Index && e.ColumnIndex != dgCSeatIsactive.Index)) return;
+            e.Paint(e.ClipBounds, DataGridViewPaintParts.All & ~DataGridViewPaintParts.ContentForeground);
+            CheckBoxRenderer.DrawCheckBox(e.Graphics, new System.Drawing.Point(e.CellBounds.X + (e.CellBounds.Width - 13) / 2, e.CellBounds.Y + (e.CellBounds.Height - 13) / 2),
+                AppShared.ConvertToInt32(e.Value) == -1 ? System.Windows.Forms.VisualStyles.CheckBoxState.CheckedNormal : System.Windows.Forms.VisualStyles.CheckBoxState.UncheckedNormal);
+            e.Handled = true;
         }
 
         private void btnClose_Click(object sender, EventArgs e)
