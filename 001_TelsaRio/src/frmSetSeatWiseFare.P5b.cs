@@ -265,6 +265,8 @@ namespace TelsaRio
             lblFDD.AutoSize = true;
             flow.Controls.Add(lblFDD);
             dtpFDD.Name = "dtpFDD";
+            // The departure dates listed go in as the picker's text, which the save reads as month/day/year.
+            dtpFDD.Format = DateTimePickerFormat.Short;
             flow.Controls.Add(dtpFDD);
             chkMonday.Name = "chkMonday";
             chkMonday.Text = "Monday";
