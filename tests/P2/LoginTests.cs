@@ -37,6 +37,7 @@ namespace TelsaRio.Tests.P2
         {
             string shown = "";
             ITSMessage seen = null;
+            int waited = 0;
             using (var timer = new Timer { Interval = 300 })
             {
                 timer.Tick += (s, e) =>
@@ -45,9 +46,11 @@ namespace TelsaRio.Tests.P2
                     {
                         if (form is ITSMessage message && message.Visible)
                         {
-                            // Its Load pumps messages before it sets the text: read it a tick later.
-                            if (seen != message)
+                            // Its Load pumps messages before it sets the text: read it once set
+                            // (or after some ticks, for a message that has none).
+                            if (seen != message || (message.lblMessage.Text == "" && ++waited < 20))
                             {
+                                if (seen != message) waited = 0;
                                 seen = message;
                                 return;
                             }
