@@ -60,6 +60,7 @@ namespace TelsaRio.Tests.P3
         {
             string shown = "";
             ITSMessage seen = null;
+            int waited = 0;
             using (var timer = new Timer { Interval = 300 })
             {
                 timer.Tick += (s, e) =>
@@ -68,8 +69,9 @@ namespace TelsaRio.Tests.P3
                     {
                         if (form is ITSMessage message && message.Visible)
                         {
-                            if (seen != message)
+                            if (seen != message || (message.lblMessage.Text == "" && ++waited < 20))
                             {
+                                if (seen != message) waited = 0;
                                 seen = message;
                                 return;
                             }

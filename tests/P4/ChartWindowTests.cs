@@ -15,34 +15,7 @@ namespace TelsaRio.Tests.P4
         // returns the texts shown.
         private static string ReadMessages(System.Action action)
         {
-            string shown = "";
-            ITSMessage seen = null;
-            using (var timer = new Timer { Interval = 300 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form form in Application.OpenForms)
-                    {
-                        if (form is ITSMessage message && message.Visible)
-                        {
-                            // Its Load pumps messages before it sets the text: read it a tick later.
-                            if (seen != message)
-                            {
-                                seen = message;
-                                return;
-                            }
-                            shown += message.lblMessage.Text + "\n";
-                            message.Close();
-                            return;
-                        }
-                    }
-                };
-                timer.Start();
-                action();
-                Application.DoEvents();
-                timer.Stop();
-            }
-            return shown;
+            return P2.LoginTests.Answering(action);
         }
 
         // Phone booking hold time: with auto-cancel on and a route minimum of 1 h 30 min, a hold

@@ -25,34 +25,7 @@ namespace TelsaRio.Tests.P6
         // Runs an action while a timer reads and closes every program message box it raises.
         private static string ReadMessages(System.Action action)
         {
-            string shown = "";
-            ITSMessage seen = null;
-            using (var timer = new Timer { Interval = 300 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form form in Application.OpenForms)
-                    {
-                        if (form is ITSMessage message && message.Visible)
-                        {
-                            // Its Load pumps messages before it sets the text: read it a tick later.
-                            if (seen != message)
-                            {
-                                seen = message;
-                                return;
-                            }
-                            shown += message.lblMessage.Text + "\n";
-                            message.Close();
-                            return;
-                        }
-                    }
-                };
-                timer.Start();
-                action();
-                Application.DoEvents();
-                timer.Stop();
-            }
-            return shown;
+            return P2.LoginTests.Answering(action);
         }
 
         // The booking row the booking window's search hands to the window.
