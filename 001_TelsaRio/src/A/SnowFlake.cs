@@ -9,7 +9,7 @@ namespace A{
     /// </summary>
     class SnowFlake : PictureBox
     {
-        Random random = new Random();
+        static Random random = new Random();
         public SnowFlake()
         {
             InitSettings();
