@@ -143,23 +143,21 @@ namespace TelsaRio
         {
             string ver = string.Format("{0}.{1}.{2}", major, minor, patch);
             //Set registry path
-            string registryPath = @"SOFTWARE\Microsoft\.NETFramework\v4.0.30319\SKUs\.NETFramework";
+            string registryPath = @"SOFTWARE\Microsoft\NET Framework Setup\NDP\v4\Full";
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(registryPath))
             {
                 if (key != null)
                 {
                     //Get .net version info
-                    object NETVersion = key.GetValue("MSBuildToolsPath");
+                    object NETVersion = key.GetValue("Version");
                     if (NETVersion != null)
                     {
                         string version = NETVersion.ToString();
-                        string[] versionParts = version.Split('.');
-                        if (versionParts.Length >= 3)
+                        System.Version installedVersion;
+                        if (System.Version.TryParse(version, out installedVersion))
                         {
-                            int installedMajor = int.Parse(versionParts[0]);
-                            int installedMinor = int.Parse(versionParts[1]);
                             // Check if installed version is equal or higher than the specified version
-                            if (installedMajor > major || (installedMajor == major && installedMinor >= minor))
+                            if (installedVersion >= new System.Version(major, minor, patch))
                             {
                                 return true;
                             }
