@@ -102,9 +102,9 @@ namespace TelsaRio
             // from Process.Start are caught here and returned as text instead of being raised.
             try
             {
-                string kUserName = System.Web.HttpUtility.UrlEncode(EncryptString(CurrentUserName, SecretKey));
-                string kPassword = System.Web.HttpUtility.UrlEncode(EncryptString(CurrentUserPassword, SecretKey));
-                string kBranch = System.Web.HttpUtility.UrlEncode(EncryptString(Branch_Code, SecretKey));
+                string kUserName = EncryptString(CurrentUserName, SecretKey);
+                string kPassword = EncryptString(CurrentUserPassword, SecretKey);
+                string kBranch = EncryptString(Branch_Code, SecretKey);
 
                 // ParseQueryString on an empty string gives a writable collection. Its ToString
                 // joins the entries as name=value pairs separated by "&".
