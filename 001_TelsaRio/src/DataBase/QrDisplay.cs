@@ -118,7 +118,7 @@ namespace TelsaRio.DataBase
                 {
                     currencySign = "Rs ";
                 }
-                // decimal.Parse and the "n" format both use the current culture, so separators
+                // decimal.Parse and the amount format both use the current culture, so separators
                 // depend on the machine's regional settings.
                 order_amount = formatAmount(order_amount);
                 try { logger.AppendLine(DateTime.Now.ToString() + " displayHomeScreen(order_amount:" + order_amount + ")"); }
@@ -137,6 +137,8 @@ namespace TelsaRio.DataBase
                 // The x and y offsets both use the width difference, so the QR is placed as if the
                 // stencil were square at its top. The +3 moves it down slightly.
                 dispGraphics.DrawImage(dispImg2, ((dispImg1.Width - dispImg2.Width) / 2), ((dispImg1.Width - dispImg2.Width) / 2) + 3, dispImg2.Height, dispImg2.Width);
+                dispImg2.Dispose();
+                dispImg2 = null;
 
 
                 // The extra order_id image is drawn only for short QR ids, and only if the file
@@ -588,39 +590,17 @@ namespace TelsaRio.DataBase
         }
 
         /// <summary>
-        /// Parses the amount and rebuilds it character by character. The result is passed to the
-        /// regex in the callers, so any change here must keep a digits, separator, two-digit
-        /// pattern that the regex can match.
+        /// Parses the amount and writes it with two decimals and no group separators. The result
+        /// is passed to the regex in the callers, so any change here must keep a digits,
+        /// separator, two-digit pattern that the regex can match.
         /// </summary>
         private string formatAmount(string amount)
         {
-            string FormattedAmount;
-            int Len;
-            int Startcon;
             // Throws FormatException on empty or non-numeric input, and the callers handle it in
             // their catch blocks.
             decimal d = decimal.Parse(amount);
 
-            amount = d.ToString("n");
-            FormattedAmount = string.Empty;
-            Len = amount.Length;
-            Startcon = 3;
-
-            while (Len > 0)
-            {
-                // Len counts down, so amount.Length - Len walks the string from left to right.
-                FormattedAmount = FormattedAmount + amount[amount.Length - Len];
-                if ((Len - 1) % 3 == 0)
-                {
-                    FormattedAmount = FormattedAmount + ",";
-                    Startcon = Startcon + 2;
-                }
-                Len = Len - 1;
-            }
-
-            FormattedAmount = FormattedAmount + amount.Substring(FormattedAmount.Length - Startcon);
-
-            return FormattedAmount.Replace(",,", "");
+            return d.ToString("0.00");
         }
 
         private bool sendImgDataToQrDisplay(SerialPort serialPort, string path)
