@@ -170,6 +170,7 @@ namespace TelsaRio.DataBase
                 else
                 {
                     ServicetaxAmount = AppShared.ServicetaxAmountIncExc = c4c472a5c518edaee2572c5a977de17ac.c3623ddfc0ba43f8f112b2365bd39d178(260);
+                    netAmount = TotalAmount;
                 }
                 // With no tax there is no round-up either, so both are cleared together.
                 if (ServicetaxAmount != c4c472a5c518edaee2572c5a977de17ac.c3623ddfc0ba43f8f112b2365bd39d178(268))
@@ -332,9 +333,9 @@ namespace TelsaRio.DataBase
                     }
                     else if (entry.IsFile)
                     {
-                        if (!Directory.Exists(baseFolder + Path.GetDirectoryName(entry.Name)))
+                        if (!Directory.Exists(Path.GetDirectoryName(entryPath)))
                         {
-                            Directory.CreateDirectory(baseFolder + Path.GetDirectoryName(entry.Name));
+                            Directory.CreateDirectory(Path.GetDirectoryName(entryPath));
                         }
                         // An existing file is overwritten.
                         FileStream output = File.Create(entryPath);
