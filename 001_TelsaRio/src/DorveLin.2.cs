@@ -58,7 +58,7 @@ public System.Data.DataTable ProcessExtraRouteBySameDay(System.Data.DataTable Dt
                     // pair of quotes in the filter.
                     alt_rId = string.Join(",", print_list.ToArray());
                 }
-                filter = string.IsNullOrEmpty(alt_rId) ? "(rId <> ''" : "(rId <> " + "'" + alt_rId + "'" + " and sameDay =" + sameDay + " and rActive = 1)";
+                filter = string.IsNullOrEmpty(alt_rId) ? "(rId <> '')" : "(rId <> " + "'" + alt_rId + "'" + " and sameDay =" + sameDay + " and rActive = 1)";
             }
         }
         catch (Exception ex)
@@ -127,7 +127,7 @@ public System.Data.DataTable ProcessExtraRouteBySameDay(System.Data.DataTable Dt
 
             if (subRoutes != "")
             {
-                filter = "((" + clsOnlineDT.CON_SROUTE_ID + " = '" + subRoutes + "'" + " and" + " sameDay =" + PSI_IsSameDay + "and FromCityID =" + PSI_IsSameDay + ")";
+                filter = "((" + clsOnlineDT.CON_SROUTE_ID + " = '" + subRoutes + "'" + " and" + " sameDay =" + PSI_IsSameDay + " and FromCityID =" + paraFromCityId + "))";
             }
         }
         catch (Exception ex)
