@@ -272,8 +272,8 @@ namespace TelsaRio
                     bool f = caf3ab4aa9591804d3972757f51bf9e99.Focus();
                     caf3ab4aa9591804d3972757f51bf9e99.SelectionStart = 0;
                     caf3ab4aa9591804d3972757f51bf9e99.SelectionLength = caf3ab4aa9591804d3972757f51bf9e99.Text.ToString().Length;
-                    // Returning here does not set e.Cancel, so whether the form still closes
-                    // depends on the caller.
+                    // Closing is cancelled so the password can be typed again.
+                    e.Cancel = true;
                     return;
                 }
                 else if (!(caf3ab4aa9591804d3972757f51bf9e99.Text.Trim() == AppShared.CurrentUserPassword))
@@ -284,6 +284,7 @@ namespace TelsaRio
                     bool f = caf3ab4aa9591804d3972757f51bf9e99.Focus();
                     caf3ab4aa9591804d3972757f51bf9e99.SelectionStart = 0;
                     caf3ab4aa9591804d3972757f51bf9e99.SelectionLength = caf3ab4aa9591804d3972757f51bf9e99.Text.ToString().Length;
+                    e.Cancel = true;
                 }
             }
         }
@@ -336,15 +337,15 @@ namespace TelsaRio
                         isStopBookingRemoved = ITSDatabase.DeleteStopBooking(c67b9370d2549261566cebc0c2c786bb2, DtpDateTime.Value, c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID, c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID, c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID);
                     }
 
-                    // This flag is set from the result and then forced to true on success; on
-                    // failure it stays true as well, because the result was false.
+                    // This flag is set from the result: false on success; on failure it stays
+                    // true, because the result was false.
                     c14361132982cbc6b5f537c9cba545934 = (isStopBookingRemoved == false);
 
                     if (isStopBookingRemoved)
                     {
                         c5d5dd19b466c6ce4033bc6d4d4f07716.Text = "Stop Booking On";
                         c24176c8a8100bfea5592ef696f28b1ce.SendToBack();
-                        c14361132982cbc6b5f537c9cba545934 = true;
+                        c14361132982cbc6b5f537c9cba545934 = false;
                         // The id is cleared so a second click does not try to delete the same
                         // record again.
                         c67b9370d2549261566cebc0c2c786bb2 = 0;
