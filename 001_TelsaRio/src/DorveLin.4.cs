@@ -393,7 +393,7 @@ namespace TelsaRio
                 else
                 {
                     // dtCheck --> Discountcoupon 
-                    string[] TempCol = { "CCM_Malestatus", "CCM_Femalestatus", "CCM_Childstatus", "CCM_Seniorstatus", "CC_MaleDiscount", "CC_FemaleDiscount", "CC_ChildDisountvalue", "CC_SeniorDiscount", "CC_CouponCode", "CC_CouponCodeDiscount", "CC_Charges", "CCM_DiscountType", "CCM_Discount", "CCM_DiscountValue" };
+                    string[] TempCol = { "CCM_Malestatus", "CCM_Femalestatus", "CCM_Childstatus", "CCM_Seniorstatus", "CC_MaleDiscount", "CC_FemaleDiscount", "CC_ChildDisountvalue", "CC_SeniorDiscount", "CC_CouponCode", "CC_CouponCodeDiscount", "CC_Charges", "CCM_DiscountType", "CCM_Discount", "CCM_DiscountValue", "SequenceNo" };
                     dtCheck = dtCCDiscount.DefaultView.ToTable(false, TempCol);
                     dtCheck.DefaultView.RowFilter = "CC_CouponCode = 'UAPP'";
                     dtCheck = dtCheck.DefaultView.ToTable();
@@ -416,8 +416,7 @@ namespace TelsaRio
                         dtDiscount = dtCheck.Copy();
                         // Passenger i is matched to the row whose SequenceNo equals i + 1, so the
                         // first price uses SequenceNo 1. The column list used to build dtCheck
-                        // does not include SequenceNo, so this filter depends on how DataView
-                        // handles a missing column.
+                        // includes SequenceNo so that this filter can be applied.
                         dtDiscount.DefaultView.RowFilter = "SequenceNo=" + (i + 1);
                         dtDiscount = dtDiscount.DefaultView.ToTable();
                         if (dtDiscount.Rows.Count > 0)

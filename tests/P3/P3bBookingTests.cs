@@ -121,6 +121,36 @@ namespace TelsaRio.Tests.P3
             }
         }
 
+        // An app-wide coupon (CCM_AppliestoAll) gives each passenger the discount of the UAPP row of
+        // its own place (SequenceNo; GetCouponCodeDiscount, DorveLin.4.cs): 10 % of 450 for the
+        // first, 50 off for the second.
+        [Fact]
+        public void P3bAppWideCouponDiscountsEachPassengerByItsOwnRow()
+        {
+            DataTable coupon = new DataTable();
+            coupon.Columns.Add("CCM_AppliestoAll", typeof(bool));
+            foreach (string c in new[] { "CCM_Malestatus", "CCM_Femalestatus", "CCM_Childstatus", "CCM_Seniorstatus", "CC_MaleDiscount", "CC_FemaleDiscount",
+                "CC_ChildDisountvalue", "CC_SeniorDiscount", "CC_CouponCode", "CC_CouponCodeDiscount", "CC_Charges", "CCM_DiscountType", "CCM_Discount", "CCM_DiscountValue" })
+                coupon.Columns.Add(c, typeof(string));
+            coupon.Columns.Add("SequenceNo", typeof(int));
+            foreach (object[] row in new[] { new object[] { "10", "1", "10", "1", 1 }, new object[] { "50", "0", "50", "2", 2 } })
+            {
+                DataRow r = coupon.NewRow();
+                r["CCM_AppliestoAll"] = true;
+                r["CC_CouponCode"] = "UAPP";
+                r["CC_CouponCodeDiscount"] = row[0];
+                r["CCM_DiscountType"] = row[1];
+                r["CCM_Discount"] = row[2];
+                r["CCM_DiscountValue"] = row[3];
+                r["SequenceNo"] = row[4];
+                coupon.Rows.Add(r);
+            }
+            using (ITSBooking booking = new ITSBooking())
+            {
+                Assert.Equal(new[] { 45.0, 50.0 }, booking.GetCouponCodeDiscount(new[] { "450", "500" }, coupon));
+            }
+        }
+
         // A seat already booked on the journey is refused by the database: SaveBooking shows its
         // message and saves nothing.
         [Fact]
