@@ -19,7 +19,7 @@ namespace TelsaRio
         int _completedDownloads = 0;
         long _TotalBytes = 0L;
         long _downloadedBytes = 0L;
-        int _totalDownloads = 3;
+        int _totalDownloads = 2;
         private System.ComponentModel.IContainer components;
 
         #endregion
@@ -123,9 +123,16 @@ namespace TelsaRio
 			FTPRequest = WebRequest.Create(URL);
 			FTPRequest.Method = "HEAD";
 
-			using (WebResponse response = FTPRequest.GetResponse())
+			try
 			{
-				return response.ContentLength;
+				using (WebResponse response = FTPRequest.GetResponse())
+				{
+					return response.ContentLength;
+				}
+			}
+			catch (WebException)
+			{
+				return 0L;
 			}
 
 		}//GetFileSize(string URL)
