@@ -1068,7 +1068,7 @@ namespace TelsaRio
             this.lblidShow.Name = "lblidShow";
             this.lblidShow.Size = new Size(62, 14);
             this.lblidShow.TabIndex = 45;
-            this.lblidShow.Text = "Adj. Date";
+            this.lblidShow.Text = string.Empty;
             this.lblidShow.Visible = false;
             // 
             // FrmBankNoteEntry
