@@ -86,6 +86,7 @@ namespace TelsaRio
             // The height decrement defaults to 80 for the Client chart and 50 otherwise. Only the
             // mixed Vip/Normal branch sets it again.
             int ColumnSizeIncrementHeight = (AppShared.IsColorTemp == AppShared.ChartType.Client) ? 80 : 50;
+            DataTable AllRowsTable = ReportTable.Copy();
             if (ReportTable.Rows.Count > 0)
             {
                 // Only rows marked visible are drawn. The filter is applied only when rows exist,
@@ -122,9 +123,9 @@ namespace TelsaRio
             }
             IsVipT = IsVipT.DefaultView.ToTable();
             IsVipNormal = IsVipT.Rows.Count > 0;
-            // The first visible row decides the column type for the whole chart, so at least one
-            // row with IsShowHide=1 must remain after filtering. An empty table throws here.
-            int ColumnTypeID = AppShared.ConvertToInt32(ReportTable.Rows[0]["ColumnType"]);
+            // The first visible row decides the column type for the whole chart. An empty table
+            // gives column type 0.
+            int ColumnTypeID = (ReportTable.Rows.Count > 0) ? AppShared.ConvertToInt32(ReportTable.Rows[0]["ColumnType"]) : 0;
             if (ColumnTypeID == 1)
             {
                 // RowNumber is reused as the left X offset of every button, not as a row count.
@@ -310,7 +311,7 @@ namespace TelsaRio
             }
             // Records rows with IsShowHide = 0 in dtwithnonvisible and takes their highest
             // SeatNumber. That value gets the final say on the offset when it is 1..7.
-            DataTable NonShowCount= ReportTable.Copy();
+            DataTable NonShowCount= AllRowsTable.Copy();
             if (NonShowCount.Rows.Count > 0)
             {
                 NonShowCount.DefaultView.RowFilter = "IsShowHide = 0";
