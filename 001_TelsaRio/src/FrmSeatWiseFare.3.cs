@@ -84,12 +84,13 @@ namespace TelsaRio
                 {
                     stSeat = stSeat + d1.Text.ToString() + "|";
                 }
-                // This drops the leading bar added by the wrap. A trailing bar stays, so the next
-                // Split('|') yields a trailing empty entry.
+                // This drops the leading bar added by the wrap, then any bars left at either end,
+                // so a selection with no seats left becomes empty.
                 if (stSeat.StartsWith("|"))
                 {
                     stSeat = stSeat.Substring(1, stSeat.Length - 1);
                 }
+                stSeat = stSeat.Trim('|');
 
                 txtSelStationIDs.Text = stSeat;
             }
