@@ -188,6 +188,13 @@ namespace TelsaRio
                                 Objproperties.SF_ISChange = ChkRetired.Checked ? "1" : "0";
                                 Objproperties.ISFareChangeType = ChkRetired.Checked ? "AllSeat" : "";
                                 bool success = ITSDatabase.InsertSeatwiseRate(Objproperties);
+                                if (!success)
+                                {
+                                    msgexist = "";
+                                    ZalviRen.Show(Objproperties.SF_SeatNo + "\n Rate could not be saved", (CommonData.LanguageName == "English") ? "JalsaNor" : "JalsaNor", ZalviRen.MessageIcon.Warning);
+                                    Status = false;
+                                    continue;
+                                }
                                 msgexist = (CommonData.LanguageName == "English") ? "Updated Successfully " : "Updated Successfully ";
                                 Status = true;
                             }
@@ -201,6 +208,12 @@ namespace TelsaRio
                                     Objproperties.SF_ISChange = ChkRetired.Checked ? "1" : "0";
                                     Objproperties.ISFareChangeType = ChkRetired.Checked ? "AllSeat" : "";
                                     bool success = ITSDatabase.InsertSeatwiseRate(Objproperties);
+                                    if (!success)
+                                    {
+                                        ZalviRen.Show(Objproperties.SF_SeatNo + "\n Rate could not be saved", (CommonData.LanguageName == "English") ? "JalsaNor" : "JalsaNor", ZalviRen.MessageIcon.Warning);
+                                        Status = false;
+                                        continue;
+                                    }
                                     msgexist = (CommonData.LanguageName == "English") ? "Updated Successfully" : "Updated Successfully";
                                     Status = true;
                                     continue;
@@ -217,13 +230,24 @@ namespace TelsaRio
                                     Objproperties.SF_ISChange = "2";
                                     Objproperties.ISFareChangeType = "2";
                                     bool success = ITSDatabase.InsertSeatwiseRate(Objproperties);
+                                    if (!success)
+                                    {
+                                        ZalviRen.Show(Objproperties.SF_SeatNo + "\n Rate could not be saved", (CommonData.LanguageName == "English") ? "JalsaNor" : "JalsaNor", ZalviRen.MessageIcon.Warning);
+                                        Status = false;
+                                        continue;
+                                    }
                                     msgexist = (CommonData.LanguageName == "English") ? "Updated Successfully" : "Updated Successfully";
                                     Status = true;
                                     continue;
                                 }
                                 msgexist = "";
                                 Objproperties.SF_ISChange = "2";
-                                ITSDatabase.InsertSeatwiseRate(Objproperties);
+                                if (!ITSDatabase.InsertSeatwiseRate(Objproperties))
+                                {
+                                    ZalviRen.Show(Objproperties.SF_SeatNo + "\n Rate could not be saved", (CommonData.LanguageName == "English") ? "JalsaNor" : "JalsaNor", ZalviRen.MessageIcon.Warning);
+                                    Status = false;
+                                    continue;
+                                }
                                 msgexist = (CommonData.LanguageName == "English") ? "Updated Successfully" : "Updated Successfully";
                                 Status = true;
                                 continue;
