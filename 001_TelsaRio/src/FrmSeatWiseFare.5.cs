@@ -65,7 +65,8 @@ namespace TelsaRio
                     }
                     // text2 is filled here only when this branch runs. In that case the second
                     // pass uses text, which is still empty.
-                    dataTable.DefaultView.RowFilter = dt2 + " in (" + text2 + ")";
+                    if (text2.Length > 0)
+                        dataTable.DefaultView.RowFilter = dt2 + " in (" + text2 + ")";
                 }
 
                 // Filtered rows are copied into a new table, so the second pass filters this
@@ -90,7 +91,8 @@ namespace TelsaRio
                         text2 = text2.Remove(text2.Length - 1);
                     }
 
-                    dataTable.DefaultView.RowFilter = dt2 + " in (" + text2 + ")";
+                    if (text2.Length > 0)
+                        dataTable.DefaultView.RowFilter = dt2 + " in (" + text2 + ")";
                 }
                 else
                 {
