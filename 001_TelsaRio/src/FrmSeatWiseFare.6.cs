@@ -141,8 +141,8 @@ namespace TelsaRio {
 			pic.Location = new Point(lbl.Width + Id(18130), Id(18134));
 			// Clicking the icon hides the panel and returns focus to the location box.
 			pic.Click += new System.EventHandler(Pic_ExitLocMatrix_Click);
-			pic.BringToFront();
 			con_LocationMatrix.Panel2.Controls.Add(pic);
+			pic.BringToFront();
 			con_LocationMatrix.Panel2.Visible = Id(18138) != 0;
 			bool b = dgview.Focus();
 		}
@@ -234,6 +234,7 @@ namespace TelsaRio {
 		    if (dtLocMatrix.Rows.Count > Id(18222)) {
 			    DataGridView dgLocatMatrix = new DataGridView();
 				dgLocatMatrix.Dock = (DockStyle)Id(18226);
+				con_LocationMatrix.Panel2.Controls.Add(dgLocatMatrix);
                 dgLocatMatrix.Columns.Add(Str(19026), Str(19001));
                 dgLocatMatrix.Columns.Add(Str(19049), Str(12278));
                 dgLocatMatrix.Columns.Add(Str(19074), Str(12333));
