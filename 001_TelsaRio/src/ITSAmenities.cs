@@ -18,6 +18,7 @@ namespace TelsaRio
         int localChange;
         bool IsAllowToEdit;
         DataTable dtChange;
+        double amenitiesAmountOnOpen;
 
         // Designer-time wiring.
         private global::System.ComponentModel.IContainer components;
@@ -40,6 +41,7 @@ namespace TelsaRio
         public ITSAmenities(System.Data.DataTable dt, string RouteNameDisplay, System.Data.DataTable dtModifyAmenity, int Seats)
         {
             dtChange = new DataTable();
+            amenitiesAmountOnOpen = AppShared.ConvertToDouble(AppShared.AmenitiesAmount);
             InitializeComponent();
 
             this.BackColor = AppShared.SearchBackColor;
@@ -81,6 +83,7 @@ namespace TelsaRio
                     // The snapshot is taken before any edit. The grid is bound to the original, so
                     // edits never reach dtChange.
                     dtChange = dtModifyAmenity.Copy();
+                    amenitiesAmountOnOpen = AppShared.ConvertToDouble(dtChange.Compute("SUM(Amount)", "Qty>0"));
                     dgvAmenity.DataSource = dtModifyAmenity;
                 }
             }
@@ -169,6 +172,7 @@ namespace TelsaRio
                     bool b = ITSDatabase.SetErrorLog("  buttonEsc_Click " + eX.ToString());
                 }
             }
+            AppShared.AmenitiesAmount = amenitiesAmountOnOpen;
             Close();
         }
 
@@ -383,6 +387,7 @@ namespace TelsaRio
             this.dgvAmenity.Leave += new System.EventHandler(this.dgvAmenity_Leave);
             this.dgvAmenity.CellValuePushed += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.dgvAmenity_CellValuePushed);
             this.dgvAmenity.KeyDown += new System.Windows.Forms.KeyEventHandler(this.dgvAmenity_KeyDown);
+            this.dgvAmenity.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.dgvAmenity_EditingControlShowing);
             // 
             // AmnAmtV
             // 
@@ -478,6 +483,7 @@ namespace TelsaRio
             this.Controls.Add(this.AmnAmtL);
             this.Controls.Add(this.buttonF1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
+            this.KeyPreview = true;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;

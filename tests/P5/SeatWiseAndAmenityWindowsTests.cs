@@ -160,6 +160,26 @@ namespace TelsaRio.Tests.P5
             }
         }
 
+        // A quantity edited and then cancelled: the amount the booking had stays, as the extras do.
+        [Fact]
+        public void Amenities_cancelled_after_an_edit_keep_the_amount_the_booking_had()
+        {
+            using (ITSBooking booking = OpenBooking(DateTime.Today, "5,6"))
+            {
+                ITSDatabase.ITS_GetRouteTimeForALLXML();
+                AppShared.localAmenities = "";
+                AppShared.AmenitiesAmount = 0;
+                Open<ITSAmenities>(booking, "btnAmenities", form =>
+                {
+                    ((DataTable)Field<DataGridView>(form, "dgvAmenity").DataSource).Rows[0]["Qty"] = 1;
+                    form.GetType().GetMethod("displayAmenityAmount", Flags).Invoke(form, null);
+                    Field<Button>(form, "buttonEsc").PerformClick();
+                });
+                Assert.Equal("", AppShared.localAmenities);
+                Assert.Equal(0.0, AppShared.AmenitiesAmount);
+            }
+        }
+
         // A grid a seat: one water bottle for seat 5, saved after the window's question with its amount.
         [Fact]
         public void Amenities_by_seat_are_kept_after_the_amount_is_confirmed()
