@@ -113,11 +113,12 @@ namespace TelsaRio
                                     GC.Collect();
                                     c844428c92de455a7b7304b30cd3459ab = 0 != 0;
                                     int _num9 = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
+                                    int _num16 = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
                                     string _str3 = c0cb07640364f1c1db2630d7ca05f3eee.Value.ToString(ITSMessages.getMessageText(95));
                                     ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session,
                                       _str3,
                                       c7a49949a3dacc4e5a87081ff6835a8ed,
-                                      _num1,
+                                      _num16,
                                       _num9,
                                       c0ae1b10407a4adf5e476d4ed0c403998,
                                       c0130ef631786d0ca6c5742e0094d3799,
