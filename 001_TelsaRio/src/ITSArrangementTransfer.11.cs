@@ -22,6 +22,7 @@ namespace TelsaRio
             // The grid is hidden and collapsed while it is rebound, so the user does not see the
             // columns being built.
             Application.DoEvents();
+            int gridHeight = grdArrangementTransfer.Height;
             grdArrangementTransfer.Visible = false;
             grdArrangementTransfer.Height = 0;
             grdArrangementTransfer.DataSource = AppShared.DtArrangementXfer;
@@ -50,6 +51,8 @@ namespace TelsaRio
             grdArrangementTransfer.ColumnHeadersHeight = 25;
             grdArrangementTransfer.DefaultCellStyle.Font = new Font("Verdana", 9, FontStyle.Regular);
             grdArrangementTransfer.ColumnHeadersDefaultCellStyle.Font = new Font("Verdana", 9, FontStyle.Regular);
+            grdArrangementTransfer.Height = gridHeight;
+            grdArrangementTransfer.Visible = true;
             grdArrangementTransfer.Focus();
             // While the grid is shown, the fetch link and both parameter groups are disabled;
             // Escape on the grid is the only path that re-enables them.
@@ -209,12 +212,11 @@ namespace TelsaRio
             int key = Convert.ToInt32(e.KeyChar);
             try
             {               
-                // Only ASCII letters, digits and backspace (8) extend the query. Backspace is
-                // appended as a character rather than removing one, so the filter then matches
-                // nothing.
+                // Only ASCII letters, digits and backspace (8) change the query. Backspace
+                // removes the last character of the query.
                 if ((key >= 65 && key <= 90) || (key >= 97 && key <= 122) || (key >= 48 && key <= 57) || (key == 8))
                 {
-                    txtQueryTextBox.Text = txtQueryTextBox.Text + e.KeyChar.ToString();
+                    txtQueryTextBox.Text = key == 8 ? (txtQueryTextBox.Text.Length > 0 ? txtQueryTextBox.Text.Substring(0, txtQueryTextBox.Text.Length - 1) : "") : txtQueryTextBox.Text + e.KeyChar.ToString();
                     if (txtQueryTextBox.Text.Trim() != "")
                     {
                         DataTable dt = dtOrgComboList.Copy();
@@ -275,6 +277,10 @@ namespace TelsaRio
         //------------------------------------------------------------------------------------------
         private void cbCorpId_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (isComboChanging)
+            {
+                return;
+            }
             txtQueryTextBox.Text = "";
             try
             {
