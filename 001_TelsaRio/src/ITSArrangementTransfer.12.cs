@@ -112,16 +112,19 @@ namespace TelsaRio
         #region -- Events --
         private void txtArrangementName_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Letters, digits, '.' and backspace (8) extend the search buffer, and Enter (13)
-            // resets the list. All other keys are ignored.
+            // Letters, digits and '.' extend the search buffer, backspace (8) shortens it, and
+            // Enter (13) resets the list. All other keys are ignored.
             int KeyAscii = System.Convert.ToInt32(e.KeyChar);
             try
             {
                 if ((KeyAscii >= 65 && KeyAscii <= 90) | (KeyAscii >= 97 && KeyAscii <= 122) | (KeyAscii == 46) | (KeyAscii >= 48 && KeyAscii <= 57) | KeyAscii == 8)
                 {
-                    // The character is appended as typed, including backspace, so the buffer only
-                    // ever grows until Enter clears it.
-                    txtArrangementTypeName.Text += e.KeyChar.ToString();
+                    // Backspace drops the last character of the buffer. Any other accepted key is
+                    // appended as typed, and Enter clears the buffer.
+                    if (KeyAscii == 8)
+                        txtArrangementTypeName.Text = txtArrangementTypeName.Text.Length > 0 ? txtArrangementTypeName.Text.Substring(0, txtArrangementTypeName.Text.Length - 1) : "";
+                    else
+                        txtArrangementTypeName.Text += e.KeyChar.ToString();
                     if (txtArrangementTypeName.Text.Trim() != "")
                     {
                         // The filter runs on a copy, so dtArrangementType's own DefaultView stays
@@ -246,7 +249,10 @@ namespace TelsaRio
                 {
                     if ((KeyAscii >= 65 && KeyAscii <= 90) | (KeyAscii >= 97 && KeyAscii <= 122) | (KeyAscii == 46) | (KeyAscii >= 48 && KeyAscii <= 57) | KeyAscii == 8)
                     {
-                        txtArrangementWholeName.Text += e.KeyChar.ToString();
+                        if (KeyAscii == 8)
+                            txtArrangementWholeName.Text = txtArrangementWholeName.Text.Length > 0 ? txtArrangementWholeName.Text.Substring(0, txtArrangementWholeName.Text.Length - 1) : "";
+                        else
+                            txtArrangementWholeName.Text += e.KeyChar.ToString();
                         if (txtArrangementWholeName.Text.Trim() != "")
                         {
                             dtBind = dtArrangementWhole.Copy();

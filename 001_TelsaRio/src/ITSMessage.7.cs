@@ -23,7 +23,10 @@ namespace TelsaRio
                     switch (keyValue)
                     {
                         case Int32 ci when (ci >= (Int32)'0' && ci <= (Int32)'9') || (ci >= (Int32)'a' && ci <= (Int32)'z') || (ci >= (Int32)'A' && ci <= (Int32)'Z') || ci == (Int32)Keys.Back:
-                            c29813e6aa6dd9505522500c606cb3336.Text += e.KeyChar.ToString();
+                            if (ci == (Int32)Keys.Back)
+                                c29813e6aa6dd9505522500c606cb3336.Text = c29813e6aa6dd9505522500c606cb3336.Text.Length > 0 ? c29813e6aa6dd9505522500c606cb3336.Text.Substring(0, c29813e6aa6dd9505522500c606cb3336.Text.Length - 1) : "";
+                            else
+                                c29813e6aa6dd9505522500c606cb3336.Text += e.KeyChar.ToString();
                             if (c29813e6aa6dd9505522500c606cb3336.Text.Trim() != string.Empty)
                             {
                                 // Filtering works on a copy, so the full source table stays intact
@@ -84,7 +87,10 @@ namespace TelsaRio
                     switch (keyValue)
                     {
                         case Int32 ci when (ci >= (Int32)'0' && ci <= (Int32)'9') || (ci >= (Int32)'a' && ci <= (Int32)'z') || (ci >= (Int32)'A' && ci <= (Int32)'Z') || ci == (Int32)Keys.Back:
-                            c29813e6aa6dd9505522500c606cb3336.Text += e.KeyChar.ToString();
+                            if (ci == (Int32)Keys.Back)
+                                c29813e6aa6dd9505522500c606cb3336.Text = c29813e6aa6dd9505522500c606cb3336.Text.Length > 0 ? c29813e6aa6dd9505522500c606cb3336.Text.Substring(0, c29813e6aa6dd9505522500c606cb3336.Text.Length - 1) : "";
+                            else
+                                c29813e6aa6dd9505522500c606cb3336.Text += e.KeyChar.ToString();
 
                             DataTable filteredTypes = c92823fa9c65560818936cd6b523e32ac.Copy();
 
