@@ -107,12 +107,12 @@ namespace TelsaRio
                             DataTable dtTmpMach = c2ac2b9839c25ff3fed9600bc8513e65e.Copy();
 
                             string gameNo = dtResult.Rows[i]["GameNo"].ToString().Trim();
-                            // GameNo is compared unquoted, so the filter treats it as a number
-                            // rather than a string.
-                            dtTmpPaidArr.DefaultView.RowFilter = "GameNo = " + gameNo;
+                            // GameNo is compared as a quoted string literal.
+                            dtTmpPaidArr.DefaultView.RowFilter = "GameNo = '" + gameNo.Replace("'", "''") + "'";
                             dtTmpPaidArr = dtTmpPaidArr.DefaultView.ToTable();
 
                             int newSeatNoCol, newSeatNoRow, newSPANo, newSPATNo, newIsSPAT;
+                            indexNo = 0;
 
                             if (dtTmpPaidArr.Rows.Count > 0)
                             {
@@ -140,8 +140,8 @@ namespace TelsaRio
                                 if (dtTmpMach.Rows.Count > 0)
                                 {
                                     cde27339c325182f3f79aeaae66e05797 = dtTmpMach.Rows[0]["GameNo"].ToString().Trim();
-                                    // indexNo is declared outside the loop. It keeps this value
-                                    // for later rows until another match overwrites it.
+                                    // indexNo is declared outside the loop and reset for each
+                                    // row before this lookup.
                                     indexNo = AppShared.ConvertToInt32(dtTmpPaidArr.Rows[0]["TmpIsSPAT"]);
                                 }
                             }
@@ -219,8 +219,8 @@ namespace TelsaRio
                             paidParam.Text = ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("907jow8l-59l8-e164-q8n4-3z2s6fqh7");
                         }
 
-                        // The inputs are re-enabled only when the run finishes. After an exception
-                        // they keep their current state, and the error is only logged.
+                        // The inputs are re-enabled when the run finishes, or in the handler
+                        // below after an exception.
                         c35211c91d26e976cfe21393b6c8a3326.Enabled = true;
                         ca2e9512e3b64756cc34a268332f5620e.Enabled = true;
                         c0b378ba94f6e0d7473977c9f38e4d777.Enabled = true;
@@ -231,6 +231,16 @@ namespace TelsaRio
                     catch (Exception ex)
                     {
                         AppShared.SetErrorLog(ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("wwh419jp-gn20-7aqd-d23z-xaimnzqka3e5") + ex.ToString());
+                        cf4db88dc7f5a38345dd206ff3bf9f066.Visible = false;
+                        cb7c679872af52a9ab3a1330def3369d2.Visible = false;
+                        c35211c91d26e976cfe21393b6c8a3326.Enabled = true;
+                        ca2e9512e3b64756cc34a268332f5620e.Enabled = true;
+                        c0b378ba94f6e0d7473977c9f38e4d777.Enabled = true;
+                        c3f1d412125090eb43f76515512ff2d6d.Enabled = true;
+                        if (cc28ff32d58f41c746b96d3f63bf76227 != null)
+                            cc28ff32d58f41c746b96d3f63bf76227.Enabled = true;
+                        cd647bb6fee987f1c5ac563ee70d841df.Enabled = true;
+                        ZalviRen.Show("Final Arrangement could not be saved completely.", "Save", ZalviRen.MessageIcon.Error);
                     }
                 }
             }
