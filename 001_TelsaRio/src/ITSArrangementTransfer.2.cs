@@ -163,10 +163,11 @@ namespace TelsaRio
                 FromDataTable.DefaultView.RowFilter = "";
                 if (DT_TO_CITY.Rows.Count > 0)
                 {
+                    var TodZone = DT_TO_CITY.Rows[0][Field.CTM_City_Zone1].ToString();
                     FillCityComboBox(ToCity);
-                    txt_TOD.Text = DT_TO_CITY.Rows[0][Field.CTM_City_Zone1].ToString();
+                    txt_TOD.Text = TodZone;
                 }
-                txt_Total_Passenger.Text = DT_FROM_CITY.Rows[0][Field.RTM_Ac_Min_Rate].ToString();
+                txt_Total_Passenger.Text = FromDataTable.Rows[0][Field.RTM_Ac_Min_Rate].ToString();
             }
         }
 
