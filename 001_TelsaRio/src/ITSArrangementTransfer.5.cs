@@ -102,7 +102,8 @@ namespace TelsaRio
                 {
                     // The filter is applied only when the table has rows. Sorting by c_x then c_y
                     // sets the order in which the buttons are added to the panel.
-                    arrangementData.Tables[0].DefaultView.RowFilter = "car_no=" + carNo + " order by c_x, c_y";
+                    arrangementData.Tables[0].DefaultView.RowFilter = "car_no=" + carNo;
+                    arrangementData.Tables[0].DefaultView.Sort = "c_x, c_y";
                 }
                 // ToTable takes a snapshot of the filtered, sorted view. Every row below is read
                 // from this copy.
