@@ -137,7 +137,7 @@ namespace TelsaRio
 
         private void SeatButton_MouseUp(object sender, MouseEventArgs e)
         {
-            if ((int)e.Button == NumberTable.Get(78786))
+            if (isDragging && targetSeatButton != null && (int)e.Button == NumberTable.Get(78786))
             {
                 // Dropping is allowed only on a button with the chart seat colour; any other
                 // target shows a message naming the seat without its markers and ends the drag
@@ -195,6 +195,12 @@ namespace TelsaRio
                 // The source seat is cleared before the target takes over the dragged seat's tag
                 // and colour, so the seat id is read from dragButton rather than from either chart
                 // button.
+                Color sourceBackColor = sourceSeatButton.BackColor;
+                object sourceTag = sourceSeatButton.Tag;
+                string sourceButtonText = sourceSeatButton.Text;
+                Color targetBackColor = targetSeatButton.BackColor;
+                object targetTag = targetSeatButton.Tag;
+                string targetButtonText = targetSeatButton.Text;
                 sourceSeatButton.BackColor = AppShared.ChartSeatBackColor;
                 sourceSeatButton.Tag = "";
                 sourceSeatButton.Text = sourceSeatButton.Text.Replace(StringTable.Get(30897), "");
@@ -213,11 +219,12 @@ namespace TelsaRio
                 UpdateSeatAllocation(fromStopId, toStopId, routeId, serviceId);
                 string departureTime = FormatTime(timeTextBox.Text);
                 // The temporary arrangement is written only when no other user holds it; otherwise
-                // the chart keeps the swapped buttons but nothing is saved and the allocation is
+                // the chart buttons are restored, nothing is saved and the allocation is
                 // not reloaded.
+                bool inserted = false;
                 if (!IsArrangementInUse())
                 {
-                    bool inserted = ITSDatabase.InsertTempArrangement(AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, transferDate, seatLayoutId, departureTime, fromStopId, toStopId, routeId, serviceId, seatId, targetSeatText, sourceSeatText, scheduleId, connectionString);
+                    inserted = ITSDatabase.InsertTempArrangement(AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, transferDate, seatLayoutId, departureTime, fromStopId, toStopId, routeId, serviceId, seatId, targetSeatText, sourceSeatText, scheduleId, connectionString);
                     // Reloading recomputes allocatedSeats, which the confirm button state below
                     // reads, so this call must come before it.
                     LoadSeatAllocation();
@@ -244,6 +251,16 @@ namespace TelsaRio
                             }
                         }
                     }
+                }
+                if (!inserted)
+                {
+                    sourceSeatButton.BackColor = sourceBackColor;
+                    sourceSeatButton.Tag = sourceTag;
+                    sourceSeatButton.Text = sourceButtonText;
+                    targetSeatButton.BackColor = targetBackColor;
+                    targetSeatButton.Tag = targetTag;
+                    targetSeatButton.Text = targetButtonText;
+                    ZalviRen.Show("The seat change was not saved.", StringTable.Get(274), (ZalviRen.MessageIcon)NumberTable.Get(78790));
                 }
             }
         }
