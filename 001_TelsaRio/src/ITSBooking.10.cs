@@ -239,14 +239,14 @@ namespace TelsaRio
 
 
                 #region Get Special Seats if any of seat is vaild
-                // Every button whose name contains "btnSeat" or "btnChairSeat" takes the chart
-                // panel's background colour. This runs after the booking colours are set, so it
-                // replaces them on those buttons.
+                // Every button whose name contains "btnSeat" or "btnChairSeat" and that carries no
+                // booking tag takes the chart panel's background colour. Booked buttons keep the
+                // booking colours set above.
                 foreach (Control ctrl1 in c48a73a7bb39b92115a5690f27a37555b.Controls)
                 {
                     if (ctrl1 is Button)
                     {
-                        if (((Button)ctrl1).Name.Contains("btnSeat") || ((Button)ctrl1).Name.Contains("btnChairSeat"))
+                        if ((((Button)ctrl1).Name.Contains("btnSeat") || ((Button)ctrl1).Name.Contains("btnChairSeat")) && AppShared.SafeString(((Button)ctrl1).Tag) == "")
                         {
                             ((Button)ctrl1).BackColor = c48a73a7bb39b92115a5690f27a37555b.BackColor;
                         }
