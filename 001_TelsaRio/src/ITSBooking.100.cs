@@ -59,9 +59,9 @@ namespace TelsaRio
                 dtTemp = dtRouteTimeCount.Copy();
                 if (dtTemp.Rows.Count > 0)
                 {
-                    // The filter matches the RouteId column against the selected "No" value. With
+                    // The filter keeps every row except the one with the selected "No" value. With
                     // no rows the filter is skipped and dtTemp stays empty.
-                    dtTemp.DefaultView.RowFilter = "RouteId=" + selectedValue;
+                    dtTemp.DefaultView.RowFilter = "No<>" + selectedValue;
                 }
                 dtTemp = dtTemp.DefaultView.ToTable();
                 // Finds the first row whose "No" is absent from the filtered set. If every row is
@@ -163,7 +163,7 @@ namespace TelsaRio
                 dtTemp = dtRouteTimeCount.Copy();
                 if (dtTemp.Rows.Count > 0)
                 {
-                    dtTemp.DefaultView.RowFilter = "RouteId=" + selectedValue;
+                    dtTemp.DefaultView.RowFilter = "No<>" + selectedValue;
                 }
                 dtTemp = dtTemp.DefaultView.ToTable();
                 for (int i = 0; i < dtRouteTimeCount.Rows.Count; i++)
