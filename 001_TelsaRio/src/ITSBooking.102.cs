@@ -101,6 +101,7 @@ namespace TelsaRio
 
                     // Removes the rows built by the last refresh. Without this, each refresh would
                     // add a second set of labels on top of the old ones under the same names.
+                    this.DisposeSummaryControls(this.rfrTRview);
                     this.rfrTRview.Controls.Clear();
 
                     int _XLbl = SyteVel.SummaryLabelInitLocationX;
@@ -317,6 +318,10 @@ namespace TelsaRio
                         rfrEOFFSIREnCheckPanel.BorderStyle = (BorderStyle)SyteVel.SummaryPanelEoffSireBorderStyle;
                         rfrEOFFSIREnCheckPanel.BackColor = this.rfrEoffBackPanel.BackColor;
                         rfrEOFFSIREnCheckPanel.Visible = SyteVel.EoffSireVisible;
+                        int _footerY = 0;
+                        foreach (Control _c in this.rfrTRview.Controls)
+                            _footerY = Math.Max(_footerY, _c.Bottom);
+                        rfrEOFFSIREnCheckPanel.Location = new Point(_XLbl, _footerY);
                         this.rfrTRview.Controls.Add(rfrEOFFSIREnCheckPanel);
 
                         Label rfrJUsr = new Label();
@@ -473,6 +478,19 @@ namespace TelsaRio
                 // failure stay in rfrTRview until the next Clear at line 96.
                 AppShared.SetErrorLog(ITSResourceSetting.ERRORMSG + ex.ToString());
                 this.rfrRTtrip.Visible = false;
+            }
+        }
+
+        private void DisposeSummaryControls(Control parent)
+        {
+            while (parent.Controls.Count > 0)
+            {
+                Control _child = parent.Controls[0];
+                this.DisposeSummaryControls(_child);
+                Font _font = object.ReferenceEquals(_child.Font, parent.Font) ? null : _child.Font;
+                _child.Dispose();
+                if (_font != null)
+                    _font.Dispose();
             }
         }
 
