@@ -78,10 +78,9 @@ namespace TelsaRio
                         }
                         else
                         {
-                            // For the other times the full "dd-MMM-yyyy HH:mm" text is split on
-                            // ':', so the first part is "dd-MMM-yyyy HH", and that is what goes to
-                            // ConvertToInt32 as the hour.
-                            HrMin = ArrDepTime.ToString("dd-MMM-yyyy HH:mm");
+                            // For the other times the "HH:mm" text is split on ':', so the first
+                            // part is the hour that goes to ConvertToInt32.
+                            HrMin = ArrDepTime.ToString("HH:mm");
                         }
                         HrMinArray = HrMin.Split(':');
                         if (HrMinArray.Length >= 2)
