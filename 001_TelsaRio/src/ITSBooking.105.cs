@@ -108,7 +108,7 @@ namespace TelsaRio
                 {
                     dt = dtRouteTimeCount.Copy();
                     if(dt.Rows.Count > 0)
-                        dt.DefaultView.RowFilter = "(RTM_ID<>0)and ((RAM_ID is null) or (RAM_ID=" + c6ae1eea596d58743783f715d276e09da + "))";
+                        dt.DefaultView.RowFilter = "(RTM_ID<>0)and (RTM_ID=" + c6ae1eea596d58743783f715d276e09da + ")";
                     dt = dt.DefaultView.ToTable();
                     if (dt.Rows.Count > 0)
                     {
