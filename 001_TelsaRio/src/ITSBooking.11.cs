@@ -220,10 +220,10 @@ namespace TelsaRio
                     // deselected seat's block is removed.
                     SeatStrGood = getValues(iCurTotalPax, panelSeatScreen, btnSeat.Text);
 
-                    // 10 marks that no empty block was found. The passenger count is only reduced
-                    // when the start has moved off 10.
-                    int iBoardingPointStart = 10;
-                    int iBoardingPointEnd = 10;
+                    // -1 marks that no empty block was found. The passenger count is only reduced
+                    // when the start has moved off -1.
+                    int iBoardingPointStart = -1;
+                    int iBoardingPointEnd = -1;
 
                     if (!checkBoxIsShowAllPaxDetail.Checked && !SyteVel.OS_AllowToFetchAllPaxDetail && SeatStrGood != null)
                     {
@@ -249,7 +249,7 @@ namespace TelsaRio
                         // at the index where the seat text was found.
                         for (int i = AutoSeatButtonIndex; i < SeatStrGood.Length; i = i + 6)
                         {
-                            if (SeatStrGood[i] == "" && SeatStrGood.Length >= i + 5)
+                            if (SeatStrGood[i] == "" && SeatStrGood.Length > i + 5)
                             {
 
                                 int iIndexAutoSeatMemShipNo = i + 0;
@@ -293,7 +293,7 @@ namespace TelsaRio
                     int iCurTotalPax_Reduct = AppShared.ConvertToInt32(TxtTotalSeat.Text);
                     // The count is decremented only when a block was actually removed and the
                     // count is not already zero.
-                    if (TxtTotalSeat.Text != "0" && iBoardingPointStart != 10)
+                    if (TxtTotalSeat.Text != "0" && iBoardingPointStart != -1)
                     {
                         iCurTotalPax_Reduct = iCurTotalPax_Reduct - 1;
                     }
