@@ -92,12 +92,17 @@ namespace TelsaRio {
                 e.Result = tkt;
             } catch (Exception exp) {
                 AppShared.SetErrorLog("\n [BookingProgressChanged]\n" + exp.ToString());
+                throw;
             }
         }
 
         private void bgTxnSave_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
             try {
-                this.BackProcessPrint((PROP_SaveTicket)e.Result);
+                if (e.Error != null) {
+                    ZalviRen.Show("The booking could not be saved. Please try again.", AppShared.MsgInfoTitle, ZalviRen.MessageIcon.Error);
+                } else {
+                    this.BackProcessPrint((PROP_SaveTicket)e.Result);
+                }
             } catch (Exception exp) {
                 AppShared.SetErrorLog("\n [bgTxnSave_RunWorkerCompleted]\n" + exp.ToString());
             }
@@ -108,7 +113,9 @@ namespace TelsaRio {
             }
             this.c8d54393014ca54d016aafbb3452c20dc.Text = "";
             this.c3323a802fb44f7b37ee675b8afd5b6bc.Text = "";
-            this.ResetEntireForm();
+            if (e.Error == null) {
+                this.ResetEntireForm();
+            }
             this.c7162fea24f0b12b41d6bbfe4b4b6a585.Visible = false;
             this.ce14a228e8cd033d61b7424ab6fe9fb78.Visible = false;
             this.c7162fea24f0b12b41d6bbfe4b4b6a585.Enabled = false;
