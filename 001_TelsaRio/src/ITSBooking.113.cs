@@ -202,9 +202,9 @@ namespace TelsaRio
 					if (!isExist)
 					{
 						dr = tempdt.NewRow();
-						// The route id read from one column is written to a different column.
-						// Matching reads the column that key 9358 names, but new rows are written
-						// under the column that key 20518 names.
+						// The route id is written under the column that key 9358 names, which
+						// matching reads, and also under the column that key 20518 names.
+						dr[A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(9358)] = er_route_id;
 						dr[A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(20518)] = er_route_id;
 						dr[A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(9398)] = er_route_time_id;
 						dr[A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(101983)] = er_routecode;
