@@ -93,7 +93,7 @@ namespace TelsaRio
 
         /// <summary>
         /// Same two-worker pattern as RunWorkerBUSSCHEDULE. Both workers call FetchRouteDetail, so
-        /// a cancelled job still finishing may overwrite dtRouteDetail after the newer one.
+        /// a cancelled job still finishing may show its result after the newer one.
         /// </summary>
         public void RunWorkerRouteDetail_xml(object args)
         {
@@ -144,14 +144,6 @@ namespace TelsaRio
                 parameters.PSI_IsSameDay = bookingVars.PSI_IsSameDay;
                 parameters.JM_JourneyTo = bookingVars.RTM_ToCityID;
                 dsRouteDetail = ITSDatabase.FetchRouteDetail_xml(parameters);
-
-                if (dsRouteDetail.Tables.Count > Encoded.Numbers.Get(144393))
-                {
-                    // Copy detaches the table from the returned DataSet, so ShowRouteDetail can
-                    // read dtRouteDetail while the DataSet's tables are copied again separately.
-                    // This field is written from a worker thread.
-                    dtRouteDetail = dsRouteDetail.Tables[Encoded.Numbers.Get(144397)].Copy();
-                }
             }
             catch (System.Exception ex)
             {
@@ -171,6 +163,13 @@ namespace TelsaRio
             {
                 selectedTripText = "";
                 lnkTripTime.LinkColor = System.Drawing.Color.White;
+                if (routeDetail.Tables.Count > Encoded.Numbers.Get(144393))
+                {
+                    // Copy detaches the table from the returned DataSet, so ShowRouteDetail can
+                    // read dtRouteDetail while the DataSet's tables are copied again separately.
+                    // This field is written on the UI thread from this result.
+                    dtRouteDetail = routeDetail.Tables[Encoded.Numbers.Get(144397)].Copy();
+                }
                 // The trip-time job gets dtRouteDetail itself, not a copy, so the same table is
                 // read by that worker and by this method.
                 if (bwTripTime.IsBusy)
@@ -287,6 +286,14 @@ namespace TelsaRio
                         // The button is enabled only when there is at least one stop row.
                         btnRouteStops.Enabled = Encoded.Numbers.Get(144501) != 0;
                         BindRouteStops();
+                    }
+                    else
+                    {
+                        btnRouteStops.Enabled = false;
+                        if (dtRouteStops != null)
+                        {
+                            dtRouteStops.Clear();
+                        }
                     }
                 }
                 catch (System.Exception ex)
