@@ -139,7 +139,6 @@ namespace TelsaRio
             // therefore runs whenever the field loses focus, whether or not a fare was changed.
             CheckApplySeatRate:
             AppShared.IS_ApplySeatRate = (IfFareChangedApplySeatFare() == true ? 1 : 0) == 1 ? true : false;
-            AppShared.IS_ApplySeatRate = true;
         }
         private void LinkContactPerson_MouseHover(object sender, EventArgs e)
         {
