@@ -145,6 +145,9 @@ namespace TelsaRio
 
         void cmbToCity_VisibleChanged(object sender, EventArgs e)
         {
+            ComboBox cmbCombo = sender as ComboBox;
+            if (cmbCombo == null || !cmbCombo.Visible || cmbCombo.SelectedIndex < 0)
+                return;
             txtBoardingPlaceValidating(sender, "txtToCity");
             if (!c4fb1901ab4e3ba6ed6e65842a3a5087c)
             {
