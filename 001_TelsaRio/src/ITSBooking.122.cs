@@ -59,8 +59,8 @@ namespace TelsaRio
                         int yr, mon, day;
                         // DOJ is read as day/month/year split on '/'. For example, "05/11/2023"
                         // gives day 5, month 11, year 2023. If there are fewer than three parts,
-                        // or the numbers make an invalid date, this throws and the empty catch
-                        // drops the whole edit silently.
+                        // or the numbers make an invalid date, this throws and the catch ends
+                        // the edit with a warning.
                         day = AppShared.ConvertToInt32(Doj.Split('/')[0]);
                         mon = AppShared.ConvertToInt32(Doj.Split('/')[1]);
                         yr = AppShared.ConvertToInt32(Doj.Split('/')[2]);
@@ -90,8 +90,8 @@ namespace TelsaRio
                                 // String concatenation, not addition: parts "12" and "3" give
                                 // "123".
                                 NoOfSeats[p] = ssid[2] + ssid[3];
-                                // The pre-increment means the first write lands at index 1, not 0.
-                                sche[cnt+=1] = ssid[0];sche[cnt+=1] = ssid[1];
+                                // The post-increment means the first write lands at index 0.
+                                sche[cnt++] = ssid[0];sche[cnt++] = ssid[1];
                             }
                             else if (GstFlag == 1 && ssid.Length == 5)
                             {
@@ -101,8 +101,8 @@ namespace TelsaRio
                                 // String concatenation, not addition: parts "12" and "3" give
                                 // "123".
                                 NoOfSeats[p] = ssid[3] + ssid[4];
-                                sche[cnt+=1] = ssid[0]; sche[cnt+=1] = ssid[1];
-                                sche[cnt+=1] = ssid[2]; sche[cnt+=1] = ssid[3];
+                                sche[cnt++] = ssid[0]; sche[cnt++] = ssid[1];
+                                sche[cnt++] = ssid[2]; sche[cnt++] = ssid[3];
                             }
                         }
                         DataTable ldtScheduleDetails1 = new DataTable();
@@ -115,8 +115,8 @@ namespace TelsaRio
                         if (objDataset.Tables.Count > 0)
                         {
                             // This reads Tables[1] when Count is only known to be greater than 0.
-                            // A dataset with a single table throws here, and the catch swallows
-                            // it.
+                            // A dataset with a single table throws here, and the catch shows a
+                            // warning.
                             if (objDataset.Tables[1].Rows.Count > 0)
                             {
                                 dtToCity = objDataset.Tables[1].Copy();
@@ -138,8 +138,8 @@ namespace TelsaRio
                         // The filter compares ROUTETIMECOUNTID, FROMCITYID and TOCITIID against
                         // the row's RouteTimeCountID, schtripid and Department values. Department
                         // is put into the expression as raw text, so an empty value leaves
-                        // "TOCITIID =" with nothing after it, the filter throws, and the empty
-                        // catch ends the refill with no message.
+                        // "TOCITIID =" with nothing after it, the filter throws, and the
+                        // catch ends the refill with a warning.
                         string ldtExpression1 = "ROUTETIMECOUNTID= " + routetimecountid + " and FROMCITYID =" + schtripID + " and TOCITIID =" + Department;
                         // If no route timing is loaded at all, the booking cannot be shown, so
                         // staff get a warning and nothing further is filled.
@@ -264,8 +264,9 @@ namespace TelsaRio
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ZalviRen.Show(ex.Message, ITSResMan.GetString("msgBoxCaption"), ZalviRen.MessageIcon.Warning);
             }
         }
         #endregion
