@@ -49,13 +49,13 @@ namespace TelsaRio
                         {
                             _Bookseat += 1;
 
-                            // Contains is a substring test, so a seat text that appears inside one
-                            // already added (e.g. "1" after "11") is skipped.
-                            if (!_CheckedSeats.Contains(_c.Text)) _CheckedSeats += _c.Text + ",";
+                            // Whole entries are compared, so a seat text already in the list is
+                            // skipped.
+                            if (!("," + _CheckedSeats).Contains("," + _c.Text + ",")) _CheckedSeats += _c.Text + ",";
                         }
                         else
                         {
-                            if (!_SeatStickerNo.Contains(_c.Text)) _SeatStickerNo += _c.Text + ",";
+                            if (!("," + _SeatStickerNo).Contains("," + _c.Text + ",")) _SeatStickerNo += _c.Text + ",";
                         }
                     }
                 }
@@ -182,8 +182,8 @@ namespace TelsaRio
                 _IsTransferred = ITSDatabase.TransferToNonReported(_SaveTicket.CM_CompanyID, _PNRNO, _SaveTicket.JM_JourneyStartDate.ToString("dd/MM/yyyy"), _SaveTicket.RM_RouteID,
                                                                    _SaveTicket.RT_RouteTimeID, _CheckedSeats, ref _TransferredSeats, _NonReportedReason);
 
-                // If the transfer returns false, nothing is printed or logged and the screen is
-                // not reset.
+                // If the transfer returns false, nothing is printed or logged; a message is shown
+                // and the screen is reset.
                 if (_IsTransferred)
                 {
                     try
@@ -285,6 +285,12 @@ namespace TelsaRio
 
                         return;
                     }
+                }
+                else
+                {
+                    ZalviRen.Show("Non Reported transfer was not completed.", AppText.PackageName, ZalviRen.MessageIcon.Error);
+
+                    btnNew_Click();
                 }
             }
             catch (Exception ex)
