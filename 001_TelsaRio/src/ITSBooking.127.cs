@@ -171,7 +171,7 @@ namespace TelsaRio
 
         private void datagridTicketDetails_CellMouseMove(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if ((cdafef3f4cc6e756b1cd670568aeb953a.Columns[e.ColumnIndex].HeaderText.ToUpper() == "Delete".ToUpper()) || (cdafef3f4cc6e756b1cd670568aeb953a.Columns[e.ColumnIndex].HeaderText.ToUpper() == "BackTicket".ToUpper()) && e.RowIndex >= 0)
+            if (e.ColumnIndex >= 0 && e.RowIndex >= 0 && ((cdafef3f4cc6e756b1cd670568aeb953a.Columns[e.ColumnIndex].HeaderText.ToUpper() == "Delete".ToUpper()) || (cdafef3f4cc6e756b1cd670568aeb953a.Columns[e.ColumnIndex].HeaderText.ToUpper() == "BackTicket".ToUpper())))
             {
                 this.Cursor = Cursors.Hand;
             }
