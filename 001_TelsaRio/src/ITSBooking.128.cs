@@ -255,19 +255,17 @@ namespace TelsaRio
                 arrayText[i] = checktext.Substring(i, 1);
             }
 
-            // The index moves by 2, so only characters at even positions are tested; "ab" looks at
-            // "a" alone.
-            for (int i = 0; i < arrayText.Length; i = i + 2)
+            // The index moves by 1, so every character is tested in turn.
+            for (int i = 0; i < arrayText.Length; i = i + 1)
             {
                 if (isAlphaBetic == false || isSymbolStandard == false)
                 {
-                    // Both branches use the same pattern, so any character that matches sets
-                    // isSymbolStandard and the else-if branch is never taken.
-                    if (System.Text.RegularExpressions.Regex.IsMatch(arrayText[i].ToString(), @"[A-Za-z!#$@^&*_=(){}])"))
+                    // A standard symbol sets isSymbolStandard and a letter sets isAlphaBetic.
+                    if (System.Text.RegularExpressions.Regex.IsMatch(arrayText[i].ToString(), @"[!#$@^&*_=(){}]"))
                     {
                         isSymbolStandard = true;// has symbol standard
                     }
-                    else if (System.Text.RegularExpressions.Regex.IsMatch(arrayText[i].ToString(), @"[A-Za-z!#$@^&*_=(){}])"))
+                    else if (System.Text.RegularExpressions.Regex.IsMatch(arrayText[i].ToString(), @"[A-Za-z]"))
                     {
                         isAlphaBetic = true;
                     }
