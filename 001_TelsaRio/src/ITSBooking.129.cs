@@ -283,14 +283,17 @@ namespace TelsaRio
         }
 
         /// <summary>
-        /// Leaving the bus box always clears bus, reading and the chosen bus id, so a half-entered
-        /// reading is not kept.
+        /// Leaving the bus box without a pick clears bus, reading and the chosen bus id, so a
+        /// half-entered reading is not kept.
         /// </summary>
         private void txtBusnumber_Leave(object sender, EventArgs e)
         {
-            cd646ddd0fbfbeea473c9c984c2d9d50a.Text = "";
-            c9d62383d71444dd7c87e4ab3c735fd75.Text = "";
-            cd646ddd0fbfbeea473c9c984c2d9d50a.Tag = "";
+            if (!c8bd202cb20c8d0eed0524e2a13925011)
+            {
+                cd646ddd0fbfbeea473c9c984c2d9d50a.Text = "";
+                c9d62383d71444dd7c87e4ab3c735fd75.Text = "";
+                cd646ddd0fbfbeea473c9c984c2d9d50a.Tag = "";
+            }
             c8bd202cb20c8d0eed0524e2a13925011 = false;
             // When the reading panel is hidden, focus and the booking controls are handed back to
             // the main booking form.
