@@ -96,11 +96,11 @@ namespace TelsaRio
                         if (dt_textbox.Rows.Count > 0)
                             dt_textbox.DefaultView.RowFilter = "name='Chart Seat Color'";
                         dt_textbox = dt_textbox.DefaultView.ToTable();
-                        if (dt_textbox.Rows.Count > 0)
+                        if (dt_textbox.Rows.Count > 0 && AppShared.SafeString(dt_textbox.Rows[0]["value"]) != "")
                         {
                             var converter = new System.Drawing.ColorConverter();
-                            // Unlike the text box colour, an empty value here is not replaced with
-                            // a default before conversion.
+                            // Unlike the text box colour, an empty value here keeps the DarkGray
+                            // default instead of White.
                             AppShared.ChartSeatBackColor = (System.Drawing.Color)converter.ConvertFromString("#" + dt_textbox.Rows[0]["value"]);
                         }
                     }
@@ -375,10 +375,9 @@ namespace TelsaRio
                 // The default is looked up on a copy, so the bound dtBTypes keeps its full row
                 // list.
                 DataTable dtBTypesDefault = dtBTypes.Copy();
-                // The filter is applied only when there is more than one row. With a single row
-                // the unfiltered copy still has one row, so the check below passes and
-                // SyteVel.DefaultBookingType is assigned, whatever that row's value is.
-                if (dtBTypesDefault.Rows.Count > 1)
+                // The filter is applied whenever there is at least one row, so the check below
+                // passes only when SyteVel.DefaultBookingType is among the listed rows.
+                if (dtBTypesDefault.Rows.Count > 0)
                     dtBTypesDefault.DefaultView.RowFilter = "Value=" + SyteVel.DefaultBookingType;
                 dtBTypesDefault = dtBTypesDefault.DefaultView.ToTable();
                 int defValue = 0;

@@ -106,13 +106,59 @@ namespace TelsaRio.Tests.P3
                 AppShared.UserRightsBoooking.BookingPhoneTKT, AppShared.UserRightsBoooking.BookingBranchTKT, AppShared.UserRightsBoooking.BookingAgentTKT));
         }
 
+        // GenerateBookingType (ITSBooking.13) lists the booking types the user is granted: with the
+        // phone type alone granted and the company's default type (Confirm) not among them, the phone
+        // type is selected; a 'Chart Seat Color' row left empty keeps the chart's default free colour.
+        [Fact]
+        public void P3aTheOneGrantedBookingTypeIsSelected()
+        {
+            DataSet loaded = ITSDatabase.ds_BookingType;
+            bool memory = AppShared.XmlSourceMemory;
+            int defaultType = SyteVel.DefaultBookingType;
+            System.Drawing.Color free = AppShared.ChartSeatBackColor;
+            bool confirmRight = AppShared.UserRightsBoooking.BookingConfirmTKT, phoneRight = AppShared.UserRightsBoooking.BookingPhoneTKT,
+                branchRight = AppShared.UserRightsBoooking.BookingBranchTKT;
+            try
+            {
+                DataTable types = new DataTable();
+                foreach (string c in new[] { "name", "value", "bookBy", "validField" })
+                    types.Columns.Add(c, typeof(string));
+                types.Rows.Add("Confirm", "1", "Branch", "Name,Mobile");
+                types.Rows.Add("Phone", "2", "Branch", "Name,Mobile");
+                types.Rows.Add("Chart Seat Color", "", "", "");
+                AppShared.XmlSourceMemory = true;
+                ITSDatabase.ds_BookingType = new DataSet();
+                ITSDatabase.ds_BookingType.Tables.Add(types);
+                AppShared.UserRightsBoooking.BookingConfirmTKT = AppShared.UserRightsBoooking.BookingBranchTKT = false;
+                AppShared.UserRightsBoooking.BookingPhoneTKT = true;
+                SyteVel.DefaultBookingType = (int)AppShared.BookingType.Confirm;
+                using (ITSBooking booking = new ITSBooking())
+                {
+                    booking.GenerateBookingType();
+
+                    Assert.Equal("2", Convert.ToString(booking.cmbBookingType.SelectedValue));
+                    Assert.Equal(System.Drawing.Color.DarkGray, AppShared.ChartSeatBackColor);
+                }
+            }
+            finally
+            {
+                ITSDatabase.ds_BookingType = loaded;
+                AppShared.XmlSourceMemory = memory;
+                SyteVel.DefaultBookingType = defaultType;
+                AppShared.ChartSeatBackColor = free;
+                AppShared.UserRightsBoooking.BookingConfirmTKT = confirmRight;
+                AppShared.UserRightsBoooking.BookingPhoneTKT = phoneRight;
+                AppShared.UserRightsBoooking.BookingBranchTKT = branchRight;
+            }
+        }
+
         // From the program's start: a login through ITSLogin opens the booking window
         // (OpenBooking), which loads the stand-in's routes without a message and draws the seats of
         // the first route time listed (Mumbai - Panaji, the 2x1 sleeper of 30 seats). A booking
         // type is needed for the chart: the phone and branch booking rights are given here, since no
         // call on the login's path applies the rights it loads (ITS_GetRouteTimeForALLXML passes
         // false, ITSLogin's rights worker a hidden value). With one type granted, GenerateBookingType
-        // selects the company's default type, Confirm, which is then not in the list.
+        // selects that type.
         [Fact]
         public void P3aBookingWindowOpenedByTheLoginShowsTheSeatsOfTheRoute()
         {
