@@ -213,6 +213,12 @@ namespace TelsaRio
 
         private void agentCreditSummaryBkg_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                AppShared.SetErrorLog("agentCreditSummaryBkg_RunWorkerCompleted - " + e.Error.ToString());
+                c53001c690b23f399507c087313e8f2dd.Visible = false;
+                return;
+            }
             // The label is shown only when a credit value came back; otherwise it is hidden rather
             // than left showing an old figure.
             if (e.Result.ToString() != "Agent Credit")
