@@ -30,10 +30,11 @@ namespace TelsaRio
                 DataView dataView = dataTable.DefaultView;
                 dataView.RowFilter = string.Concat(new object[]
                 {
-                    "BTM_IsNotAutoSMS=false AND",
+                    "BTM_IsNotAutoSMS=false AND ",
                     this.objCurBookingVars.CM_CompanyID,
-                    " IN(-1," + '\u0001' + ") AND ",
-                    AppShared.Company_Id_Session
+                    " IN(-1,",
+                    AppShared.Company_Id_Session,
+                    ")"
                 });
                 dataTable = dataTable.DefaultView.ToTable();
                 int num = AppShared.Company_Id_Session;
