@@ -13,7 +13,7 @@ namespace TelsaRio
             string toCity = Convert.ToString(cmbToCity.SelectedValue);
             string fromCity = Convert.ToString(cmbFromCity.SelectedValue);
 
-            RefreshProcess(toCity, fromCity);
+            RefreshProcess(fromCity, toCity);
         }
        
         private void RefreshProcess(string cmbFromCitySelectedValue, string cmbToCitySelectedValue)
@@ -28,8 +28,8 @@ namespace TelsaRio
 
                 // Keep the current codes before rebinding, so the previous pair can be put back if
                 // the requested pair is not found.
-                string fromCitySV = cmbFromCity.SelectedValue.ToString();
-                string toCitySV = cmbToCity.SelectedValue.ToString();
+                string fromCitySV = Convert.ToString(cmbFromCity.SelectedValue);
+                string toCitySV = Convert.ToString(cmbToCity.SelectedValue);
 
                 cmbFromCity.DataSource = dtFromCity;
                 cmbFromCity.DisplayMember = "CITY_NAME";
