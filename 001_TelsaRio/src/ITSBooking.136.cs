@@ -114,7 +114,7 @@ namespace TelsaRio
                         SetBusCreditCodeControl();
                     }
                     else if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.OnlineCounterBooking
-                        && cmbBookingType.SelectedValue.ToString() == AppShared.Mtc.ToString()
+                        && cmbBookingType.SelectedValue.ToString() == AppShared.Ctm.ToString()
                         && c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Grb)
                     {
                         SetBusCreditCodeControl();
