@@ -231,14 +231,14 @@ namespace TelsaRio
                 }
                 else
                 {
-                    c81f3aa7e1cae3f821c26a833ea6d534a.Visible = false;
+                    c81f3aa7e1cae3f821c26a833ea6d534a.Visible = true;
                     ce974c5f18d1dffe83bb801f7092c5f0a.Visible = ITSCompanySetting.AllowToRechargeFromPayTM;
                     c38d6edcbce3f483e036d04034026acd8.Visible = ITSCompanySetting.AllowToRechargeFromPayTM;
                     c62d1f2b889a73d693a66577ac094dee3.Visible = ITSCompanySetting.AllowToRechargeFromPayTM;
                     c043b14113e8175ee54d7a4b6117a90c7.Visible = ITSCompanySetting.AllowToRechargeFromPayTM;
                     c40908c7397099ec4508ef58a6e11c6ed.Visible = ITSCompanySetting.AllowToRechargeFromPayTM;
-                    // BringToFront keeps the panel above overlapping controls. As written it stays
-                    // hidden, because Visible is set to false just above.
+                    // BringToFront keeps the panel above overlapping controls. It is shown
+                    // because Visible is set to true just above.
                     c81f3aa7e1cae3f821c26a833ea6d534a.BringToFront();
                 }
             }
