@@ -197,8 +197,9 @@ namespace TelsaRio
             DataTable dtTmp = ITSDatabase.dtOnlineWallets.Copy();
 
             // The filter needs a selected value; SelectedValue is null when nothing is selected or
-            // while the list shows only "NONE", and then ToString throws.
-            dtTmp.DefaultView.RowFilter = "WCM_ID=" + c4bd27662a3ae6df932a47ddd055e46fe.SelectedValue.ToString();
+            // while the list shows only "NONE", and then no row is matched.
+            object selectedWallet = c4bd27662a3ae6df932a47ddd055e46fe.SelectedValue;
+            dtTmp.DefaultView.RowFilter = (selectedWallet == null || selectedWallet is DataRowView) ? "1=0" : "WCM_ID=" + selectedWallet.ToString();
             dtTmp = dtTmp.DefaultView.ToTable();
 
             // The wallet key, id and name are cleared first, so a selection with no single
