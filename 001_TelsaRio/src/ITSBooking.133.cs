@@ -28,6 +28,7 @@ namespace TelsaRio
                 // sender.
                 DataTable dataTable = (ITSDatabase.ds_BookingType_Other.Tables.Count > 0) ? ITSDatabase.ds_BookingType_Other.Tables["BookingType_Other"].Copy() : new DataTable();
                 DataView dataView = dataTable.DefaultView;
+                if (dataTable.Columns.Count > 0)
                 dataView.RowFilter = string.Concat(new object[]
                 {
                     "BTM_IsNotAutoSMS=false AND ",
@@ -112,18 +113,11 @@ namespace TelsaRio
                             // other messages.
                             bool flag14 = PRIRITOR.SendMessage_Web(prop_SMS2);
                             bool flag15 = (int)prop_SMS.BookingTypeID_Cur == 15;
-                            bool flag16 = flag15;
+                            // The guest notice goes out only while company SMS is active; later
+                            // entries are still processed.
+                            bool flag16 = flag15 && SyteVel.CompanySMSActive;
                             if (flag16)
                             {
-                                // This return leaves the whole method, not just this entry. When
-                                // company SMS is off, no guest, cancellation or pickup messages go
-                                // out, and later entries are not processed.
-                                bool flag17 = !SyteVel.CompanySMSActive;
-                                if (flag17)
-                                {
-                                    return;
-                                }
-
                                 prop_SMS2 = new PROP_SMS();
                                 // The guest notice takes its mobile number from this fetch; the
                                 // passenger's number is not copied onto it.

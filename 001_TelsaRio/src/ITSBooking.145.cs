@@ -25,13 +25,16 @@ namespace TelsaRio
                 // The agent company id is quoted and the created company id is not, which follows
                 // the column types the filter expects. Only rows of booking code '06' for this
                 // agent and admin pair count.
-                view.RowFilter = "BTMA_BookingCode = '06' " +
-                                " AND CM_CompanyID='" + Props_CurBookingVar.CM_CompanyID + "'" +   // agent company id
-                                " AND BTMA_CreatedCompanyID=" + AppShared.Company_Id_Session;      // admin company id
+                if (Dt_BookVia.Columns.Count > 0)
+                {
+                    view.RowFilter = "BTMA_BookingCode = '06' " +
+                                    " AND CM_CompanyID='" + Props_CurBookingVar.CM_CompanyID + "'" +   // agent company id
+                                    " AND BTMA_CreatedCompanyID=" + AppShared.Company_Id_Session;      // admin company id
 
-                // ToTable keeps just the filtered rows, so Rows[0] below is the first matching
-                // setting.
-                Dt_BookVia = Dt_BookVia.DefaultView.ToTable();
+                    // ToTable keeps just the filtered rows, so Rows[0] below is the first matching
+                    // setting.
+                    Dt_BookVia = Dt_BookVia.DefaultView.ToTable();
+                }
 
                 #region Link
 
@@ -150,10 +153,10 @@ namespace TelsaRio
                             {
                                 #region Guest SMS
 
-                                // Returning here leaves the whole method, so items after a kiosk
-                                // booking are not processed while company SMS is off.
-                                if (!SyteVel.CompanySMSActive)
-                                    return;
+                                // The guest SMS goes out only while company SMS is active; later
+                                // items are still processed.
+                                if (SyteVel.CompanySMSActive)
+                                {
 
                                 // A fresh object keeps fields of the first message out of the
                                 // guest message.
@@ -176,6 +179,7 @@ namespace TelsaRio
                                 prop_SMSPayment.RT_RouteTimeID = Props_CurBookingVar.RT_RouteTimeID;
 
                                 PRIRITOR.SendMessage_Web(prop_SMSPayment);
+                                }
 
                                 #endregion Guest SMS
                             }
@@ -286,6 +290,8 @@ namespace TelsaRio
                                 prop_SMSPick.BUM_BranchUserID = AppShared.Branch_User_Id;
                                 prop_SMSPick.RM_RouteID = Props_CurBookingVar.RM_RouteID;
                                 prop_SMSPick.RT_RouteTimeID = Props_CurBookingVar.RT_RouteTimeID;
+
+                                PRIRITOR.SendMessage_Web(prop_SMSPick);
                             }
                         }
 
