@@ -431,7 +431,7 @@ namespace TelsaRio
             // that table.
             var setfilter = journeyDates.Copy();
             var dv = setfilter.DefaultView;
-            dv.RowFilter = "JM_DATE = " + DtpDateTime.Value.ToString(ConstINI.inddmmmyyyy) + ConstINI.inDoubleQouteSpace;
+            dv.RowFilter = "JM_DATE = '" + DtpDateTime.Value.ToString(ConstINI.inddmmmyyyy) + "'";
             setfilter = setfilter.DefaultView.ToTable();
             if (setfilter.Rows.Count == 1)
             {
