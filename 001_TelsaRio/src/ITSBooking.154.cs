@@ -135,8 +135,9 @@ namespace TelsaRio
                 // must be visible, on screen and uncovered at this moment; any window over it ends
                 // up in the bitmap.
                 Point screenPoint = this.cf7040c0dbdb1a0a666ec969e16680968.PointToScreen(Point.Empty);
-                // The copy runs right after the visibility and colour changes, so it can capture
-                // the panel before it has repainted with them.
+                // The panel is repainted first, so the copy shows the visibility and colour
+                // changes made above.
+                this.cf7040c0dbdb1a0a666ec969e16680968.Refresh();
                 g.CopyFromScreen(screenPoint.X, screenPoint.Y, 0, 0, bounds);
                 
                 #endregion
@@ -182,19 +183,22 @@ namespace TelsaRio
                 String strCoachNo = c2b74b71f18f61206f2ef0788f969e3d7.CoachNo; 
                 String strArrivalTime = c2b74b71f18f61206f2ef0788f969e3d7.JM_JourneyCityTime;
 
-                // The header lines are 0.2 cm apart and the bitmap starts at 1.4 cm, so a larger
-                // font can make the lines overlap.
+                // The header lines are spaced by the font's line height, starting at 0.8 cm, and
+                // the bitmap starts below them, at 1.4 cm at the earliest.
                 Font f2a = new Font("Times New Roman", 17, FontStyle.Bold);
+                float lineHeight = f2a.GetHeight(e.Graphics);
+                float headerTop = AppShared.CmToPrint(0.8);
                 e.Graphics.DrawString("Route: " + strStart_Route1, f2a, Brushes.Black, 
-                    AppShared.CmToPrint(0.95), AppShared.CmToPrint(0.8));
+                    AppShared.CmToPrint(0.95), headerTop);
                 e.Graphics.DrawString("Time: " + strTime +" Bus No: " + strCoachNo, f2a, Brushes.Black,
-                    AppShared.CmToPrint(0.95), AppShared.CmToPrint(1.0));
+                    AppShared.CmToPrint(0.95), headerTop + lineHeight);
                 e.Graphics.DrawString("Arrived: " + strArrivalTime, f2a, Brushes.Black,
-                    AppShared.CmToPrint(0.95), AppShared.CmToPrint(1.2));
+                    AppShared.CmToPrint(0.95), headerTop + 2 * lineHeight);
+                float imageTop = Math.Max((float)AppShared.CmToPrint(1.4), headerTop + 3 * lineHeight);
             
                 // DrawImage throws if no capture has run yet, because the bitmap is only created
                 // in CaptureScreen; the catch shows the message and the restore below still runs.
-                e.Graphics.DrawImage(ccf056056c6789a6b9bb0249d21bb97a2, AppShared.CmToPrint(0.95), AppShared.CmToPrint(1.4));
+                e.Graphics.DrawImage(ccf056056c6789a6b9bb0249d21bb97a2, (float)AppShared.CmToPrint(0.95), imageTop);
             }
             catch (Exception err)
             {
