@@ -185,6 +185,8 @@ namespace TelsaRio
 
             if (cbde0b20f0356d0fd2d73abc720be5cb9.Rows.Count > 0)
             {
+                this.Invoke((MethodInvoker)delegate
+                {
                 // The 5000 ms timer recolours the link every 5 seconds to make it flash. It keeps
                 // running until the link is clicked, which disables it.
                 c0b69c2c43717c43663e31b95271974eb.Elapsed += new System.Timers.ElapsedEventHandler(OnTimedEvent);
@@ -203,6 +205,7 @@ namespace TelsaRio
                     frmBookingAfterCitytime f = new frmBookingAfterCitytime(cbde0b20f0356d0fd2d73abc720be5cb9);
                     DialogResult diagResult = f.ShowDialog();
                 }
+                });
             }
         }
 
