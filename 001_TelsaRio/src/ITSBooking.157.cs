@@ -208,7 +208,7 @@ namespace TelsaRio
                             {
                                 // The image is kept in AppShared.BankQR, so later clicks reuse the
                                 // last fetched image whenever the table is empty.
-                                AppShared.BankQR = Image.FromStream(stream);
+                                using (var img = Image.FromStream(stream)) AppShared.BankQR = new Bitmap(img);
                             }
                             wc.Dispose();
                         }

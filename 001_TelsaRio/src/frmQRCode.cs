@@ -134,7 +134,7 @@ namespace TelsaRio
           client.Headers.Add(AppShared.AppString_814, AppShared.AppString_815 + AppShared.CurrentTelsaRioAssembly);
           using (Stream stream = client.OpenRead(objURLs.imageURL.ToString()))
           {
-            picQRCode.Image = Image.FromStream(stream);
+            using (var img = Image.FromStream(stream)) picQRCode.Image = new Bitmap(img);
           }
         }
 

@@ -151,7 +151,7 @@ namespace TelsaRio
                                     webClient.Headers.Add(DB.SetString("User-Agent"), DB.SetString("TelsaRio ") + AppShared.CurrentTelsaRioAssembly);
                                     using (var stream = webClient.OpenRead(AppShared.dt_PopUp.Rows[DB.SetInt32(0)]["InvokeURL"].ToString()))
                                     {
-                                        AppShared.HomeIMG = System.Drawing.Image.FromStream(stream);
+                                        using (var img = System.Drawing.Image.FromStream(stream)) AppShared.HomeIMG = new System.Drawing.Bitmap(img);
                                     }
                                 }
                                 if (AppShared.dt_PopUp.Rows[DB.SetInt32(0)]["URL"].ToString().Trim() != "")
@@ -192,7 +192,7 @@ namespace TelsaRio
                                     webClient.Headers.Add(DB.SetString("User-Agent"), DB.SetString("TelsaRio ") + AppShared.CurrentTelsaRioAssembly);
                                     using (var stream = webClient.OpenRead(AppShared.dtScreenSaver.Rows[DB.SetInt32(0)]["InvokeURL"].ToString()))
                                     {
-                                        AppShared.ScreenSaverIMG = System.Drawing.Image.FromStream(stream);
+                                        using (var img = System.Drawing.Image.FromStream(stream)) AppShared.ScreenSaverIMG = new System.Drawing.Bitmap(img);
                                     }
                                 }
                             }
