@@ -158,9 +158,8 @@ namespace TelsaRio
                         return;
                     }
 
-                    // Only Count > 0 is checked, but Tables[1] is read, so the set must hold at
-                    // least two tables.
-                    if (dtCityTaxRateSeats.Tables.Count > 0)
+                    // Tables[1] is read, so the set must hold at least two tables.
+                    if (dtCityTaxRateSeats.Tables.Count > 1)
                     {
                         DataTable MTableChartByPhoneNr = dtCityTaxRateSeats.Tables[1].Copy();
 
@@ -324,13 +323,12 @@ namespace TelsaRio
             if (dt.Rows.Count > 0)
             {
                 // Joins the non-empty JM_AGENT_IDS values with commas, for example "3,7" and "9"
-                // give "3,7,9". This only runs when dt has rows, because Aggregate throws on an
-                // empty sequence. Rows whose value is DBNull come back as null from Field<string>,
-                // which is not equal to "", so they are kept in the join.
+                // give "3,7,9". The empty seed gives "" when no values remain. Rows whose value is
+                // DBNull come back as null from Field<string>, and they are skipped as well.
                 MAffectedJMsql = dt.AsEnumerable()
                               .Select(r => r.Field<string>("JM_AGENT_IDS"))
-                              .Where(MAgentIds => MAgentIds != "")
-                              .Aggregate((MAffectedJMsql1, MAffectedJMsql2) => MAffectedJMsql1 + "," + MAffectedJMsql2);
+                              .Where(MAgentIds => !string.IsNullOrEmpty(MAgentIds))
+                              .Aggregate("", (MAffectedJMsql1, MAffectedJMsql2) => MAffectedJMsql1 == "" ? MAffectedJMsql2 : MAffectedJMsql1 + "," + MAffectedJMsql2);
             }
 
             if (dt.Rows.Count > 0)
