@@ -49,10 +49,9 @@ namespace TelsaRio
                 // The comparison is ordinal on strings, so it only orders correctly when both
                 // sides share the same time text format and width.
                 var nextTimes = allTimes.Where(time => time.CompareTo(selectedDate.ToShortTimeString()) >= 0);
-                // Aggregate without a seed throws InvalidOperationException when no time passes
-                // the filter, so this line fails if every filtered timing is earlier than the
-                // selected time.
-                times = nextTimes.Aggregate((first, second) => first + Properties.Resources.Commma + second);
+                // When no time passes the filter, times stays empty so the Else expression is
+                // used below.
+                times = string.Join(Properties.Resources.Commma, nextTimes.ToArray());
             }
 
             // With no rows on the computed date, expression stays empty even though a table is
