@@ -158,9 +158,12 @@ namespace TelsaRio
                                 box.ReadOnly = true;
                                 // With all passenger details fetched, a row counts toward the
                                 // totals only when its price box is found on the panel.
-                                TotalStrtext += num3;
-                                TotalRoundUpAmount += num2;
-                                TotalPayableAmount += num;
+                                if (Convert.ToBoolean(SyteVel.OS_AllowToFetchAllPaxDetail))
+                                {
+                                    TotalStrtext += num3;
+                                    TotalRoundUpAmount += num2;
+                                    TotalPayableAmount += num;
+                                }
                             }
                         }
                     }
