@@ -41,11 +41,17 @@ namespace TelsaRio
 
                 // Controls belong to the UI thread, so the button and flag are reset through
                 // Invoke only after every item has finished.
-                Invoke((MethodInvoker)delegate
+                try
                 {
-                    btnPlay.Enabled = true;
-                    busy = false;
-                });
+                    if (!IsDisposed)
+                        Invoke((MethodInvoker)delegate
+                        {
+                            btnPlay.Enabled = true;
+                            busy = false;
+                        });
+                }
+                catch (ObjectDisposedException) { }
+                catch (InvalidOperationException) { }
 
             })
             {
@@ -57,14 +63,21 @@ namespace TelsaRio
         }
         private void PlayWav(string filePath)
         {
-            using (WebClient client = new WebClient())
-            using (MemoryStream ms = new MemoryStream(client.DownloadData(filePath)))
-            using (SoundPlayer player = new SoundPlayer(ms))
+            try
             {
-                player.Load();
-                // PlaySync blocks this worker until the clip ends, so items play strictly one
-                // after another.
-                player.PlaySync();
+                using (WebClient client = new WebClient())
+                using (MemoryStream ms = new MemoryStream(client.DownloadData(filePath)))
+                using (SoundPlayer player = new SoundPlayer(ms))
+                {
+                    player.Load();
+                    // PlaySync blocks this worker until the clip ends, so items play strictly one
+                    // after another.
+                    player.PlaySync();
+                }
+            }
+            catch (Exception ex)
+            {
+                AppShared.SetErrorLog("Error PlayWav >> " + ex.Message);
             }
         }
         private void GoogleTTS(string text)
