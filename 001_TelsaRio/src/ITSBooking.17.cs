@@ -22,13 +22,13 @@ namespace TelsaRio
                 {
                     if (cd3aa8053f2cda46330376264ca49bf3c.Text.Trim() == "")
                         cd3aa8053f2cda46330376264ca49bf3c.Text = AppShared.SafeString(dt.Rows[0]["Mobile_No"]);
-                    if (cddd13e2c872c66f2ac38ffde5542ad7f.Text.Trim() == "")
+                    if (dt.Rows.Count > 1 && cddd13e2c872c66f2ac38ffde5542ad7f.Text.Trim() == "")
                         cddd13e2c872c66f2ac38ffde5542ad7f.Text = AppShared.SafeString(dt.Rows[1]["Mobile_No"]);
-                    if (ccb1a625f8dcd87c9d8e770680f792929.Text.Trim() == "")
+                    if (dt.Rows.Count > 2 && ccb1a625f8dcd87c9d8e770680f792929.Text.Trim() == "")
                         ccb1a625f8dcd87c9d8e770680f792929.Text = AppShared.SafeString(dt.Rows[2]["Mobile_No"]);
-                    if (c09f37c6e62ada3f1fdf73cbbdbb3308c.Text.Trim() == "")
+                    if (dt.Rows.Count > 3 && c09f37c6e62ada3f1fdf73cbbdbb3308c.Text.Trim() == "")
                         c09f37c6e62ada3f1fdf73cbbdbb3308c.Text = AppShared.SafeString(dt.Rows[3]["Mobile_No"]);
-                    if (txtEmailAddress.Text.Trim() == "")
+                    if (dt.Rows.Count > 4 && txtEmailAddress.Text.Trim() == "")
                         txtEmailAddress.Text = AppShared.SafeString(dt.Rows[4]["Mobile_No"]);
                 }
             }
