@@ -96,7 +96,7 @@ namespace TelsaRio
                 // the only allowed branch or the " Select" placeholder.
                 if (dt_result.Rows.Count > 0)
                 {
-                    cmbBranchName.SelectedValue = AppShared.Branch_Id;
+                    cmbBranchName.SelectedValue = AppShared.ConvertToInt32(dt_result.Rows[0]["Bus_Id"]);
                 }
                 else if (c447534404ee882d35f05e67b3da22120.Rows.Count > 0)
                 {
@@ -336,7 +336,7 @@ namespace TelsaRio
                 c430162dd787f51c7f09ec67e5c89a9d7.ValueMember = @"Id";
                 DataTable dt_result = dt_AgentTBL.Copy();
                 // As in BindBranch, a single row is not filtered. A non-empty result sets
-                // SelectedValue to the branch city id.
+                // SelectedValue to the Id of its first agent.
                 if (dt_result.Rows.Count > 1)
                 {
                     dt_result.DefaultView.RowFilter = @"CityId_fk=" + AppShared.Branch_CityId;
@@ -345,7 +345,7 @@ namespace TelsaRio
                 dt_result = dt_result.DefaultView.ToTable();
                 if (dt_result.Rows.Count > 0)
                 {
-                    c430162dd787f51c7f09ec67e5c89a9d7.SelectedValue = AppShared.Branch_CityId;
+                    c430162dd787f51c7f09ec67e5c89a9d7.SelectedValue = AppShared.ConvertToInt32(dt_result.Rows[0]["Id"]);
                 }
                 cb2da8946bbabe70c74799c61f5f75d0f = true;
                 // The follow-up call receives the agent value that is selected after binding,
