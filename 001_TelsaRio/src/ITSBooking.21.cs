@@ -86,16 +86,16 @@ namespace TelsaRio
                     DataRow dConter = c62436752ce8a0c9c6830d13bca4cf6b1.NewRow();
                     dConter["A_LoginName"]     = "NA"     ;
                     dConter["AA_AgentID"]      = -1     ;
-                    // CTM_CityID is 0 so the placeholder row passes the "CTM_CityID = 0" filter
-                    // applied next.
-                    dConter["CTM_CityID"]      = 0      ;
+                    // CTM_CityID is the requested city so the placeholder row passes the city
+                    // filter applied next.
+                    dConter["CTM_CityID"]      = cityId ;
                     dConter["AA_LedgerCode"]   = ""     ;
                     c62436752ce8a0c9c6830d13bca4cf6b1.Rows.Add(dConter);
                 }
 
                 if (c62436752ce8a0c9c6830d13bca4cf6b1.Rows.Count > 0)
                 {
-                    c62436752ce8a0c9c6830d13bca4cf6b1.DefaultView.RowFilter = "CTM_CityID = 0";
+                    c62436752ce8a0c9c6830d13bca4cf6b1.DefaultView.RowFilter = "CTM_CityID = " + cityId;
                     c62436752ce8a0c9c6830d13bca4cf6b1 = c62436752ce8a0c9c6830d13bca4cf6b1.DefaultView.ToTable();
                     // Sorting the view and then calling ToTable stores the rows in name order, so
                     // the binding follows that order without relying on the view.
@@ -180,6 +180,7 @@ namespace TelsaRio
                 }
                 // An empty table is returned unchanged. Otherwise the rows are reduced to unique
                 // UR_UserID and UM_Name pairs in name order.
+                DataTable agentCityTable = AgentTable.Copy();
                 AgentTable = GetDistinctAgents(AgentTable);
                 if (AgentTable.Rows.Count == 0)
                 {
@@ -196,27 +197,27 @@ namespace TelsaRio
                 // This flag stays true while the data source and selected value are being changed.
                 // It is reset before Get_AgentName runs.
                 cb2da8946bbabe70c74799c61f5f75d0f = true;
-                if ((AgentTable.Rows.Count > 0) && (AppShared.UserRightsGA.ShowOnlyBranchCityAgent == true))
+                if ((agentCityTable.Rows.Count > 0) && (AppShared.UserRightsGA.ShowOnlyBranchCityAgent == true))
                 {
-                    AgentTable.DefaultView.RowFilter = "CTM_CityID = " + AppShared.Branch_CityId;
-                    AgentTable = AgentTable.DefaultView.ToTable();
+                    agentCityTable.DefaultView.RowFilter = "CTM_CityID = " + AppShared.Branch_CityId;
+                    AgentTable = GetDistinctAgents(agentCityTable.DefaultView.ToTable());
                 }
                 c1173e8e97160ecd57836345be325858c = AgentTable.Copy();
                 c93fa872a5203a2b3ebf7054f30cc4d7f.DataSource = AgentTable;
                 c93fa872a5203a2b3ebf7054f30cc4d7f.DisplayMember = "UM_Name";
                 c93fa872a5203a2b3ebf7054f30cc4d7f.ValueMember = "UR_UserID";
                 // The branch city check runs on a copy, so the bound table keeps every row.
-                DataTable dtBrA = AgentTable.Copy();
+                DataTable dtBrA = agentCityTable.Copy();
                 if (dtBrA.Rows.Count > 0)
                 {
                     dtBrA.DefaultView.RowFilter = "CTM_CityID = " + AppShared.Branch_CityId;
-                    dtBrA = dtBrA.DefaultView.ToTable();
+                    dtBrA = GetDistinctAgents(dtBrA.DefaultView.ToTable());
                 }
                 if (dtBrA.Rows.Count > 0)
                 {
                     // A selection is made only when at least one agent belongs to the branch's
                     // city. Otherwise the default selection from binding remains.
-                    c93fa872a5203a2b3ebf7054f30cc4d7f.SelectedValue = AppShared.Branch_CityId;
+                    c93fa872a5203a2b3ebf7054f30cc4d7f.SelectedValue = dtBrA.Rows[0]["UR_UserID"];
                 }
                 cb2da8946bbabe70c74799c61f5f75d0f = false;
                 Get_AgentName();
