@@ -286,12 +286,13 @@ namespace TelsaRio
                     if (txtAgentCode.Text.Trim() != "")
                     {
                         // LoadAgentDetails refills dtAgentDetails. The next line reads its first
-                        // row directly, so the agent must resolve to at least one row.
+                        // row only when the agent resolves to at least one row.
                         LoadAgentDetails(txtAgentCode.Text.Trim());
                         // When the agent's flag column equals the configured value, commission is
                         // computed once from an agent total over all seats. Otherwise it is summed
                         // seat by seat from each seat's final fare.
-                        if (dtAgentDetails.Rows[Literals.Numbers.Int(96470)][Literals.Strings.Get(169267)].ToString() == Literals.Strings.Get(2866))
+                        if (dtAgentDetails.Rows.Count > 0
+                            && dtAgentDetails.Rows[Literals.Numbers.Int(96470)][Literals.Strings.Get(169267)].ToString() == Literals.Strings.Get(2866))
                         {
                             // The single-total path runs only in booking mode 0, or in the
                             // configured mode with matching booking types. Outside those modes the
@@ -1119,9 +1120,10 @@ namespace TelsaRio
             }
             catch (Exception ex)
             {
-                // Any exception is only logged. The method then returns whatever validity value
-                // was reached before the failure, and labels keep any values already written.
+                // Any exception is logged and the method then reports the seats as not valid.
+                // Labels keep any values already written.
                 AppShared.SetErrorLog(string.Concat(Literals.Strings.Get(171680), ex.ToString()));
+                isValid = false;
             }
 
             return (isValid);
