@@ -101,7 +101,7 @@ namespace TelsaRio
                 // saved by an earlier call. That value is not recalculated or rounded again.
                 if (this.trans == AppShared.TransactionType.Booking && (int)this.tc.BTM_BookingTypeID == 3 && this.tblFare.Rows.Count > 0 && this.tblFare.Rows[0]["DetailName"].ToString() == "Change")
                 {
-                    if (this.tblFare.Rows[1]["DetailName"].ToString() == "Change" && this.tbxChange.Visible)
+                    if (this.tblFare.Rows.Count > 1 && this.tblFare.Rows[1]["DetailName"].ToString() == "Change" && this.tbxChange.Visible)
                     {
                         result = AppShared.ConvertToDouble(stringResult);
                         this.lblChange.Text = "Change: " + result.ToString("F2");
