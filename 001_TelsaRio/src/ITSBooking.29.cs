@@ -189,25 +189,22 @@ namespace TelsaRio
                                 c9fa059ebea60651768c9d9316aff2540 = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsNonAcSeatFareActive"]);
                                 c4cd35872571df02304352dfefa03e2fb = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsNonAcSleeperFareActive"]);
 
-                                // The two non-AC sleeper and slumber values are stored crossed:
-                                // the sleeper field gets the slumber rate and the slumber field
-                                // gets the sleeper rate.
+                                // Each rate is stored in its matching field.
                                 c2b74b71f18f61206f2ef0788f969e3d7.RM_ACSeatRate = acSeatRate;
                                 c2b74b71f18f61206f2ef0788f969e3d7.RM_ACSleeperRate = acSleeperRate;
                                 c2b74b71f18f61206f2ef0788f969e3d7.RM_ACSlumberRate = acSlumberRate;
                                 c2b74b71f18f61206f2ef0788f969e3d7.RM_NonACSeatRate = nonAcSeatRate;
-                                c2b74b71f18f61206f2ef0788f969e3d7.RM_NonACSleeperRate = nonAcSlumberRate;
-                                c2b74b71f18f61206f2ef0788f969e3d7.RM_NonAcSlumberRate = nonAcSleeperRate;
+                                c2b74b71f18f61206f2ef0788f969e3d7.RM_NonACSleeperRate = nonAcSleeperRate;
+                                c2b74b71f18f61206f2ef0788f969e3d7.RM_NonAcSlumberRate = nonAcSlumberRate;
 
-                                // A zero rate shows as an empty box. The AC sleeper and AC slumber
-                                // values are also placed in each other's boxes compared with the
-                                // modify branch above.
+                                // A zero rate shows as an empty box. Each rate goes to its own box,
+                                // as where the booking's rates are shown (ITSBooking.137.cs).
                                 c886f00ed8bd72b0044fad0ba8cef849b.Text = acSeatRate == 0 ? "" : acSeatRate.ToString();
                                 c97305c24bc034428b12ec2e3ec055fe9.Text = acSlumberRate == 0 ? "" : acSlumberRate.ToString();
                                 c684c50b5796039b57cda93f9c2dbad77.Text = acSleeperRate == 0 ? "" : acSleeperRate.ToString();
                                 cfd37a142f914ce5e13e843f9293e6275.Text = nonAcSeatRate == 0 ? "" : nonAcSeatRate.ToString();
-                                c633dc173cfe8716ef6406bb2fb7ed290.Text = nonAcSleeperRate == 0 ? "" : nonAcSleeperRate.ToString();
-                                ce87f1e114c80737769d9dc3fd3d219e0.Text = nonAcSlumberRate == 0 ? "" : nonAcSlumberRate.ToString();
+                                ce87f1e114c80737769d9dc3fd3d219e0.Text = nonAcSleeperRate == 0 ? "" : nonAcSleeperRate.ToString();
+                                c633dc173cfe8716ef6406bb2fb7ed290.Text = nonAcSlumberRate == 0 ? "" : nonAcSlumberRate.ToString();
                             }
                         }
 

@@ -1,7 +1,10 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using TelsaRio.Class.Properties;
 using TelsaRio.Tests.P2;
 using Xunit;
 
@@ -71,6 +74,51 @@ namespace TelsaRio.Tests.P3
             {
                 // The login's arrangements are shared by the other windows' tests.
                 ITSDatabase.ds_BusArrangement = loaded;
+            }
+        }
+
+        // The chart load (Load_Seats) loads the chosen trip's fares (ITSBooking.29): the trip's
+        // sleeper and slumber fares (route time 2 with non-AC fares saved for its city pair) are
+        // kept as the rates of their own kinds and shown in their own boxes, the boxes where the
+        // booking's rates are shown (ITSBooking.137.cs) and read back (ITSBooking.153.cs).
+        [Fact]
+        public void P3aChartLoadKeepsEachSleeperAndSlumberFareAsItsKindsRate()
+        {
+            LoginTests.UseProgramSettings();
+            AppShared.Company_Id_Session = 1;
+            DataSet points = ITSDatabase.ds_RTPickUpDrop;
+            bool inMemory = AppShared.XmlSourceMemory;
+            int saved;
+            using (var con = ITSDatabase.GetConnection())
+            using (var cmd = new SqlCommand("INSERT INTO tblRouteTimeMatrix (CM_CompanyID, RM_RouteID, RT_RouteTimeID, RTM_FromCityID, RTM_ToCityID, RTM_NonAcSLP, RTM_NonAcSlmb, RTM_IsActive) VALUES (1, 1, 2, 1, 2, '610', '590', 1); SELECT max(RTM_RouteTimeMatrixID) FROM tblRouteTimeMatrix", con))
+                saved = Convert.ToInt32(cmd.ExecuteScalar());
+            AppShared.XmlSourceMemory = true;
+            ITSDatabase.ds_RTPickUpDrop = ITSDatabase.GenerateRouteTimePickupDrop(1, 1);
+            try
+            {
+                using (ITSBooking booking = new ITSBooking())
+                {
+                    booking.DtpDateTime.Value = DateTime.Today.AddDays(2);
+                    typeof(ITSBooking).GetMethod("FillCmbRouteTimeCount", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(booking, new object[] { 1, 2 });
+                    booking.cmb_RouteTimeCount.SelectedValue = 2;
+                    typeof(ITSBooking).GetMethod("Load_Seats", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(booking, null);
+
+                    PROP_CurBookingVars trip = LoginTests.Field<PROP_CurBookingVars>(booking, "c2b74b71f18f61206f2ef0788f969e3d7");
+                    Assert.Equal(new[] { 800.0, 750.0, 610.0, 590.0 }, new[] { trip.RM_ACSleeperRate, trip.RM_ACSlumberRate, trip.RM_NonACSleeperRate, trip.RM_NonAcSlumberRate });
+                    Assert.Equal(new[] { "800", "750", "610", "590" }, new[] { "c684c50b5796039b57cda93f9c2dbad77", "c97305c24bc034428b12ec2e3ec055fe9",
+                        "ce87f1e114c80737769d9dc3fd3d219e0", "c633dc173cfe8716ef6406bb2fb7ed290" }.Select(box => LoginTests.Field<TextBox>(booking, box).Text).ToArray());
+                }
+            }
+            finally
+            {
+                ITSDatabase.ds_RTPickUpDrop = points;
+                AppShared.XmlSourceMemory = inMemory;
+                using (var con = ITSDatabase.GetConnection())
+                using (var cmd = new SqlCommand("DELETE FROM tblRouteTimeMatrix WHERE RTM_RouteTimeMatrixID = @ID", con))
+                {
+                    cmd.Parameters.AddWithValue("@ID", saved);
+                    cmd.ExecuteNonQuery();
+                }
             }
         }
 
