@@ -178,8 +178,8 @@ namespace TelsaRio
                         double ACSlumberRate = AppShared.ConvertToDouble(dtCurrentRoute.Rows[0]["ACMd"]);
                         double ACSleeperRate = AppShared.ConvertToDouble(dtCurrentRoute.Rows[0]["ACLw"]);
                         double NonAcSeatRate = AppShared.ConvertToDouble(dtCurrentRoute.Rows[0]["NACHi"]);
-                        double NonACSlumberRate = AppShared.ConvertToDouble(dtCurrentRoute.Rows[0]["NACLw"]);
-                        double NonACSleeperRate = AppShared.ConvertToDouble(dtCurrentRoute.Rows[0]["NACMd"]);
+                        double NonACSlumberRate = AppShared.ConvertToDouble(dtCurrentRoute.Rows[0]["NACMd"]);
+                        double NonACSleeperRate = AppShared.ConvertToDouble(dtCurrentRoute.Rows[0]["NACLw"]);
 
                         ConcessionKeyID = AppShared.ConvertToInt32(dtCurrentRoute.Rows[0]["CD_ConcessionKeyID"]);
                         SeatCount = AppShared.ConvertToInt32(dtCurrentRoute.Rows[0]["QTM_UsedUpQuota"]);
@@ -201,8 +201,8 @@ namespace TelsaRio
                         txt_NonSlumber.Text = ACSlumberRate == 0 ? "N/A" : ACSlumberRate.ToString();
                         txt_NonSleeper.Text = ACSleeperRate == 0 ? "N/A" : ACSleeperRate.ToString();
                         txt_Seat.Text = NonAcSeatRate == 0 ? "N/A" : NonAcSeatRate.ToString();
-                        txt_Sleeper.Text = NonACSlumberRate == 0 ? "N/A" : NonACSlumberRate.ToString();
-                        txt_Slumber.Text = NonACSleeperRate == 0 ? "N/A" : NonACSleeperRate.ToString();
+                        txt_Sleeper.Text = NonACSleeperRate == 0 ? "N/A" : NonACSleeperRate.ToString();
+                        txt_Slumber.Text = NonACSlumberRate == 0 ? "N/A" : NonACSlumberRate.ToString();
                     }
 
                     dtConcession = ds.Tables[1].Copy();
@@ -237,9 +237,15 @@ namespace TelsaRio
             }
             catch (Exception ex)
             {
-                // Exceptions are logged and not rethrown. Fields assigned before the failure keep
-                // their new values.
+                // Exceptions are logged and not rethrown. The rates are cleared; other fields
+                // assigned before the failure keep their new values.
                 AppShared.SetErrorLog("ITSBookingGalleren.Crash in FetchFare :" + ex.ToString());
+                curBooking.RM_ACSeatRate = 0;
+                curBooking.RM_ACSleeperRate = 0;
+                curBooking.RM_ACSlumberRate = 0;
+                curBooking.RM_NonACSeatRate = 0;
+                curBooking.RM_NonACSleeperRate = 0;
+                curBooking.RM_NonAcSlumberRate = 0;
             }
         }
     }
