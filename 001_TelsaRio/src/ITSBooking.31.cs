@@ -5,6 +5,7 @@ using TelsaRio.Class.Properties;
 using TelsaRio;
 using TelsaRio.Class;
 using System.Drawing;
+using System.Globalization;
 using Newtonsoft.Json;
 using CrystalDecisions.CrystalReports.Engine;
 
@@ -99,11 +100,9 @@ namespace TelsaRio
 
 
                                 string strTravelDt = string.Format("{0} {1}", FormDt, TimeLimit);
-                                // DateTime.Parse uses the current culture, so the "dd/MM/yyyy"
-                                // date built above only reads correctly where that culture orders
-                                // day before month; a mismatch throws or swaps day and month, and
-                                // the catch below then skips every field update.
-                                DateTime FromDt = DateTime.Parse(strTravelDt);
+                                // The date is read with the same "dd/MM/yyyy" pattern it was
+                                // written with, and the time of day is taken from the time limit.
+                                DateTime FromDt = DateTime.ParseExact(FormDt, "dd/MM/yyyy", CultureInfo.CurrentCulture).Add(DateTime.Parse(TimeLimit).TimeOfDay);
                                 // The window runs from the cut-off back by the configured hours,
                                 // so with a time limit of 22:00 and 3 hours the window starts at
                                 // 19:00; FromDt is the later bound and ToToDt the earlier.
@@ -138,8 +137,7 @@ namespace TelsaRio
                         #region Check Every RouteID
                         dtTimeLimitBypass = ITSDatabase.dt_DoNotAllowFareChange.Copy();
                         dtTimeLimitBypass.DefaultView.RowFilter = "CF_RouteID=" + PROP_ITSBP.RM_RouteID.ToString()
-                                                                  + " AND ( CF_RouteTimeID=" + PROP_ITSBP.RT_RouteTimeID.ToString()
-                                                                 + " AND ( CF_Date IS NULL OR ( CF_Date IS NOT NULL AND CF_Date='" + AppShared.BusScheduleDate + "' ) ) )";
+                                                                 + " AND ( CF_Date IS NULL OR ( CF_Date IS NOT NULL AND CF_Date='" + AppShared.BusScheduleDate + "' ) )";
                         dtTimeLimitBypass = dtTimeLimitBypass.DefaultView.ToTable();
 
 
