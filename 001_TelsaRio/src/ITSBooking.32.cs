@@ -99,6 +99,7 @@ namespace TelsaRio
                         // found.
                         if (!c766c50cda254b2c5ef6552a167b186d3(seatFound, "-"))
                             break;
+                        isFound = false;
                         int nextCode = Convert.ToInt32(seatFound[0]);
                         nextCode = nextCode - 1;
                         seatLetter = (char)nextCode;
@@ -212,6 +213,7 @@ namespace TelsaRio
                     {
                         if (!c766c50cda254b2c5ef6552a167b186d3(seatFound, "-"))
                             break;
+                        isFound = false;
                         seatNumber = seatNumber + 1;
                     }
                 }
@@ -321,6 +323,7 @@ namespace TelsaRio
 
                         if (!c766c50cda254b2c5ef6552a167b186d3(seatFound, "-"))
                             break;
+                        isFound = false;
                         int nextCode = Convert.ToInt32(seatFound[0]);
                         nextCode = nextCode + 1;
                         seatLetter = (char)nextCode;
@@ -399,6 +402,7 @@ namespace TelsaRio
                     {
                         if (!c766c50cda254b2c5ef6552a167b186d3(seatFound, "-"))
                             break;
+                        isFound = false;
                         seatNumber = seatNumber + 1;
                     }
                 }
