@@ -71,11 +71,11 @@ namespace TelsaRio
                 if (AmenityIds.EndsWith(",")) {
                     AmenityIds = AmenityIds.Remove(AmenityIds.Length - 1);
                     if (Original_Trip.Rows.Count > 0) { 
-                        // The filter compares TripStatus against the id list, while the matching
+                        // The filter compares ScheduleId against the id list, as the matching
                         // loop below compares "AmenityId" with ScheduleId. The ids are put into
                         // the expression unquoted, so they must be numeric for the filter to
                         // parse. Setting RowFilter on a table with no rows is skipped.
-                        Original_Trip.DefaultView.RowFilter = "TripStatus not in(" + AmenityIds + ")";
+                        Original_Trip.DefaultView.RowFilter = "ScheduleId not in(" + AmenityIds + ")";
                     }
                     // ToTable gives a new table holding only the rows that pass the filter, so
                     // later row indexes refer to the filtered set.
