@@ -53,12 +53,12 @@ namespace TelsaRio
                             // cf26e84107df2f4860f1ee513f27cd9f8, zero when equal and negative when
                             // before, at one-second resolution after the round trip through the
                             // format string.
-                            current = DateTime.Compare(Convert.ToDateTime(DtpDateTime.Value.ToString(dateTimeFormat)), Convert.ToDateTime(cf26e84107df2f4860f1ee513f27cd9f8.ToString(dateTimeFormat)));
+                            current = DateTime.Compare(Convert.ToDateTime(DtpDateTime.Value.ToString(dateTimeFormat, ci), ci), Convert.ToDateTime(cf26e84107df2f4860f1ee513f27cd9f8.ToString(dateTimeFormat, ci), ci));
                         }
                         else if (type == "multi")
                         {
                             leave = dtpDate_Multi.Value;
-                            current = DateTime.Compare(Convert.ToDateTime(dtpDate_Multi.Value.ToString(dateTimeFormat)), Convert.ToDateTime(cf26e84107df2f4860f1ee513f27cd9f8.ToString(dateTimeFormat)));
+                            current = DateTime.Compare(Convert.ToDateTime(dtpDate_Multi.Value.ToString(dateTimeFormat, ci), ci), Convert.ToDateTime(cf26e84107df2f4860f1ee513f27cd9f8.ToString(dateTimeFormat, ci), ci));
                         }
 
                         string onTime = AppShared.SafeString(dt.Rows[i]["Time"]);
@@ -96,10 +96,10 @@ namespace TelsaRio
                             continue;
                         }
 
-                        // A row marked AM keeps 12 as 0 and other hours as given; any other row,
-                        // including one with no AM/PM marker, maps the hour by hour % 12 + 12. For
-                        // example, a bare "09:15" becomes 21 and a "12:40 PM" stays 12.
-                        hour = am_pm == "AM" ? (hour == 12 ? 0 : hour) : hour % 12 + 12;
+                        // A row marked AM keeps 12 as 0 and other hours as given; a row marked PM
+                        // maps the hour by hour % 12 + 12, and a row with no marker keeps its hour.
+                        // For example, a bare "09:15" stays 9 and a "12:40 PM" stays 12.
+                        hour = am_pm == "AM" ? (hour == 12 ? 0 : hour) : (am_pm == "PM" ? hour % 12 + 12 : hour);
 
                         try
                         {
@@ -128,9 +128,9 @@ namespace TelsaRio
                         }
                         if (am_pm == "AM")
                         {
-                            // DepartureTime starts with the date, so splitting on ':' gives
-                            // "yyyy-MM-dd HH" as the first part, not the bare hour.
-                            string[] actualTime = dt.Rows[i]["DepartureTime"].ToString().Split(':');
+                            // DepartureTime starts with the date, so only the part after the
+                            // space is split on ':' to get the bare hour.
+                            string[] actualTime = dt.Rows[i]["DepartureTime"].ToString().Split(' ').Last().Split(':');
                             int hr = AppShared.ConvertToInt32(actualTime[0]);
                             int min = AppShared.ConvertToInt32(actualTime[1]);
 
@@ -157,7 +157,7 @@ namespace TelsaRio
                         }
                         else if (am_pm == "PM")
                         {
-                            string[] actualTime = dt.Rows[i]["DepartureTime"].ToString().Split(':');
+                            string[] actualTime = dt.Rows[i]["DepartureTime"].ToString().Split(' ').Last().Split(':');
                             int hr = AppShared.ConvertToInt32(actualTime[0]);
                             int min = AppShared.ConvertToInt32(actualTime[1]);
 
@@ -187,7 +187,7 @@ namespace TelsaRio
                         }
 
                         string depTime = AppShared.SafeString(dt.Rows[i]["DepartureTime"]);
-                        string[] depTimeCheck1 = depTime.Split(':');
+                        string[] depTimeCheck1 = depTime.Split(' ').Last().Split(':');
                         string departTime = AppShared.SafeString(dt.Rows[i]["SEC_TYPE"]);
                         if (depTimeCheck1.Length >= 2)
                         {
