@@ -72,7 +72,7 @@ namespace TelsaRio
                 cdc7bed253f53eab378f46efb89f0fea7.Location = new Point(476, c990a901e7dbf0b7e3334f30f45f8ea5b.Location.Y);
                 cdc7bed253f53eab378f46efb89f0fea7.Tag = AppShared.SafeString(dt.Rows[0][CommonColumns.BusCategoryImg]);
                 btn_ToolTip.SetToolTip(cdc7bed253f53eab378f46efb89f0fea7, AppShared.SafeString(dt.Rows[0][CommonColumns.BusCategoryImg]));
-                cdc7bed253f53eab378f46efb89f0fea7.Visible = AppShared.FALSE;
+                cdc7bed253f53eab378f46efb89f0fea7.Visible = true;
             }
             else
             {
