@@ -207,7 +207,7 @@ namespace TelsaRio
                     }
                     else
                     {
-                        getDiscount[i] = dis_Amt_Per;
+                        getDiscount[i] = Math.Round(MaxDiscountAmt * calcDis / 100, 2);
                     }
                     this.PTotalSeatDiscountAmt = PTotalSeatDiscountAmt + getDiscount[i];
                 }
