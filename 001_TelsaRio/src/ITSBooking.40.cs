@@ -9,13 +9,13 @@ namespace TelsaRio
     {
         /// <summary>
         /// Shows a centred spinner, loads the server date, grid, route, pickup/drop, report and
-        /// seat data, and then enables the panels. Any exception is only logged. The spinner is
-        /// then left visible, and the panels left in whatever state the failure reached.
+        /// seat data, and then enables the panels. Any exception is logged and reported. The
+        /// spinner is then hidden, and the panels and the save button are disabled.
         /// </summary>
         private void Loading(bool IsLoad)
         {
-            // A new PictureBox is created and added on every call. The finally step of hiding it
-            // is reached only on success.
+            // A new PictureBox is created and added on every call. It is hidden at the end of the
+            // load, or when the load fails.
             PictureBox pictureBox1 = new PictureBox();
 
             pictureBox1.Image = BusResources.bus_loader;
@@ -85,6 +85,14 @@ namespace TelsaRio
                     AppShared.SetErrorLog("Loading(): " + ex.InnerException.ToString());
                 else
                     AppShared.SetErrorLog("Loading():" + ex.ToString());
+                pictureBox1.Visible = false;
+                Panel_RightPassenger.Enabled = false;
+                groupBox2General.Enabled = false;
+                panel_PaymentDues.Enabled = false;
+                Panel_PaymentReceipt.Enabled = false;
+                panel_PaymentArea.Enabled = false;
+                btnSave.Enabled = false;
+                ZalviRen.Show("Unable to load the booking data.", this.Text, ZalviRen.MessageIcon.Error);
             }
 
         }
