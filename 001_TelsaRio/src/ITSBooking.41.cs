@@ -44,7 +44,7 @@ namespace TelsaRio
                     DataColumn cnheaderstArr = displayData.Columns.Add("ArrSt", typeof(string));
                 }
 
-                if (dtDiplay.TableName == "odbkc_bd" || dtDiplay.TableName == "odbus_bd" || dtDiplay.TableName == "odbus_bd_ibus" || dtDiplay.TableName == "odbus_bd_mhenika" || dtDiplay.TableName == "odbus_bd_ktic" || dtDiplay.TableName == "odbus_bd_shemis" || dtDiplay.TableName == "odbus_bd_gzzy" || dtDiplay.TableName == "odbus_bd_f12go")
+                else if (dtDiplay.TableName == "odbkc_bd" || dtDiplay.TableName == "odbus_bd" || dtDiplay.TableName == "odbus_bd_ibus" || dtDiplay.TableName == "odbus_bd_mhenika" || dtDiplay.TableName == "odbus_bd_ktic" || dtDiplay.TableName == "odbus_bd_shemis" || dtDiplay.TableName == "odbus_bd_gzzy" || dtDiplay.TableName == "odbus_bd_f12go")
                 {       
                     DataColumn cnstDp = displayData.Columns.Add("DptSt", typeof(string));
                     DataColumn cnstDp1 = displayData.Columns.Add("DptSt_1", typeof(string));
@@ -82,7 +82,7 @@ namespace TelsaRio
                     DataColumn cnseat = displayData.Columns.Add("ที่นั่ง", typeof(string));
                 }
 
-                if (dtDiplay.TableName == "odbkc_bd" || dtDiplay.TableName == "odbus_bd" || dtDiplay.TableName == "odbus_bd_ibus" || dtDiplay.TableName == "odbus_bd_mhenika" || dtDiplay.TableName == "odbus_bd_ktic" || dtDiplay.TableName == "odbus_bd_shemis" || dtDiplay.TableName == "odbus_bd_gzzy" || dtDiplay.TableName == "odbus_bd_f12go")
+                if (dtDiplay.TableName == "odbkc_bd" || dtDiplay.TableName == "odbus_bd" || dtDiplay.TableName == "booking_bus" || dtDiplay.TableName == "odbus_bd_ibus" || dtDiplay.TableName == "odbus_bd_mhenika" || dtDiplay.TableName == "odbus_bd_ktic" || dtDiplay.TableName == "odbus_bd_shemis" || dtDiplay.TableName == "odbus_bd_gzzy" || dtDiplay.TableName == "odbus_bd_f12go")
                 {
                     displayData.Columns.Add("tcard", typeof(string));
                     DataColumn cnpname = displayData.Columns.Add("ผู้โดยสาร", typeof(string));
@@ -121,7 +121,7 @@ namespace TelsaRio
 
                 if (dtDiplay.TableName == "odbkc_bd")
                 {
-                    DataColumn cncaid = displayData.Columns.Add("DriverCode", typeof(string));
+                    DataColumn cncaid = displayData.Columns.Add("CaptainCode", typeof(string));
                 }else if(dtDiplay.TableName == "booking_bus")
                 {
                     displayData.Columns.Add("CaptainCode", typeof(string));
@@ -131,13 +131,15 @@ namespace TelsaRio
                     DataColumn cncaid = displayData.Columns.Add("CaptainCode", typeof(string));
                 }
 
-                if (dtDiplay.TableName == "odbus_bd" || dtDiplay.TableName == "odbus_bd_ibus" || dtDiplay.TableName == "odbus_bd_mhenika" || dtDiplay.TableName == "odbus_bd_ktic" || dtDiplay.TableName == "odbus_bd_shemis" || dtDiplay.TableName == "odbus_bd_gzzy" || dtDiplay.TableName == "odbus_bd_f12go")
+                if (dtDiplay.TableName == "odbus_bd" || dtDiplay.TableName == "booking_bus" || dtDiplay.TableName == "odbus_bd_ibus" || dtDiplay.TableName == "odbus_bd_mhenika" || dtDiplay.TableName == "odbus_bd_ktic" || dtDiplay.TableName == "odbus_bd_shemis" || dtDiplay.TableName == "odbus_bd_gzzy" || dtDiplay.TableName == "odbus_bd_f12go")
                 {
                     DataColumn cnCreateDateSql = displayData.Columns.Add("CreateDateSql", typeof(string));
 
                 }
                 DataColumn cndm = displayData.Columns.Add("DocumentID", typeof(string));
                 displayData.Columns.Add("tstno", typeof(string));
+                displayData.Columns.Add("เวลาขาย", typeof(string));
+                displayData.Columns.Add("คนขับ", typeof(string));
                 if (dtDiplay.TableName == "booking_bus")
                 {
                     displayData.Columns.Add("longitude_Depart", typeof(string));
@@ -306,12 +308,14 @@ namespace TelsaRio
                         diban["DocumentID"] = AppShared.SafeString(dt4.Rows[i]["DocumentID"]);
                         dtt.Rows.Add(diban);
                     }
-                    // In this layout the grouped rows replace dtDiplay itself. The parameter table
-                    // keeps only its empty schema.
-                    dtDiplay = dtt.Copy();
+                    // In this layout the grouped rows become the display table, and dtDiplay is
+                    // emptied so the loop below refills it with formatted rows only.
+                    displayData = dtt.Copy();
+                    displayData.TableName = "odbkc_bd";
+                    dtDiplay.Rows.Clear();
 
                 }
-                else if (dtDiplay.TableName == "odbus_bd" || dtDiplay.TableName == "booking_bus" || dtDiplay.TableName == "odbus_bd_mhenika" || dtDiplay.TableName == "odbus_bd_ktic" || dtDiplay.TableName == "odbus_bd_gzzy" || dtDiplay.TableName == "odbus_bd_f12go")
+                else if (dtDiplay.TableName == "odbus_bd" || dtDiplay.TableName == "booking_bus" || dtDiplay.TableName == "odbus_bd_ibus" || dtDiplay.TableName == "odbus_bd_shemis" || dtDiplay.TableName == "odbus_bd_mhenika" || dtDiplay.TableName == "odbus_bd_ktic" || dtDiplay.TableName == "odbus_bd_gzzy" || dtDiplay.TableName == "odbus_bd_f12go")
                 {
                     // Bus layout for the listed sources. It uses the same four fare groups and
                     // label rows as the sleeper layout, plus the booking and time fields. Sources
@@ -590,13 +594,6 @@ namespace TelsaRio
                             diban["CreateDateSql"] = AppShared.SafeString(dt4.Rows[i]["CreateDateSql"]);
                         }
 
-                        // For non-booking sources these fields are still copied. Columns that
-                        // booking_bus alone creates must therefore exist in the source rows, or
-                        // the exception handler ends the method.
-                        diban["dateOriginalDeparture"] = AppShared.SafeString(dt4.Rows[i]["dateOriginalDeparture"]);
-                        diban["routeOriginalName"] = AppShared.SafeString(dt4.Rows[i]["routeOriginalName"]);
-                        diban["CalendarDay"] = AppShared.SafeString(dt4.Rows[i]["CalendarDay"]);
-                        diban["CreateDate"] = AppShared.SafeString(dt4.Rows[i]["BookingTime"]);
                         if (dtDiplay.TableName == "booking_bus")
                         { 
 
@@ -706,10 +703,6 @@ namespace TelsaRio
 
                         diban["CreateDateSql"] = AppShared.SafeString(dt4.Rows[i]["CreateDateSql"]);
 
-                        diban["dateOriginalDeparture"] = AppShared.SafeString(dt4.Rows[i]["dateOriginalDeparture"]);
-                        diban["routeOriginalName"] = AppShared.SafeString(dt4.Rows[i]["routeOriginalName"]);
-                        diban["CalendarDay"] = AppShared.SafeString(dt4.Rows[i]["CalendarDay"]);
-                        diban["CreateDate"] = AppShared.SafeString(dt4.Rows[i]["BookingTime"]);
                         if (dtDiplay.TableName == "booking_bus")
                         { 
 
@@ -761,11 +754,12 @@ namespace TelsaRio
 
                         dtt.Rows.Add(diban);
                     }
-                    // TableName is forced to "odbus_bd". When it is copied onto dtDiplay after the
-                    // row loop, every later layout check sees "odbus_bd" for all sources handled
-                    // in this branch.
+                    // TableName is forced to "odbus_bd", except that booking_bus keeps its own
+                    // name. When it is copied onto dtDiplay after the row loop, every later layout
+                    // check sees that name for all sources handled in this branch.
                     displayData = dtt.Copy();
-                    displayData.TableName = "odbus_bd";
+                    displayData.TableName = dtDiplay.TableName == "booking_bus" ? "booking_bus" : "odbus_bd";
+                    dtDiplay.Rows.Clear();
                 }
 
                 // Appends one row to dtDiplay per display row, masking personal data as it goes.
@@ -802,15 +796,14 @@ namespace TelsaRio
                     }
                     if (dtDiplay.TableName == "odbus_bd" || dtDiplay.TableName == "booking_bus" || dtDiplay.TableName == "odbus_bd_ibus" || dtDiplay.TableName == "odbus_bd_mhenika" || dtDiplay.TableName == "odbus_bd_ktic" || dtDiplay.TableName == "odbus_bd_shemis" || dtDiplay.TableName == "odbus_bd_gzzy" || dtDiplay.TableName == "odbus_bd_f12go")
                     {
-                        // The passenger name is shown after 13 literal X characters, with the name
-                        // text appended unchanged.
-                        dtd["ผู้โดยสาร"] = "XXXXXXXXXXXXX" + AppShared.SafeString(displayData.Rows[i]["ผู้โดยสาร"]);
+                        // The passenger name is replaced by 13 literal X characters.
+                        dtd["ผู้โดยสาร"] = "XXXXXXXXXXXXX";
                         dtd["tcard"] = AppShared.SafeString(displayData.Rows[i]["tcard"]);
                     }
                     if (dtDiplay.TableName == "odbkc_bd")
                     {
                         dtd["ที่นั่ง"] = "B1";
-                        dtd["ผู้โดยสาร"] = "XXXXXXXXXXXXX" + AppShared.SafeString(displayData.Rows[i]["ผู้โดยสาร"]);
+                        dtd["ผู้โดยสาร"] = "XXXXXXXXXXXXX";
                         dtd["tcard"] = AppShared.SafeString(displayData.Rows[i]["tcard"]);
                     }
 
@@ -819,7 +812,6 @@ namespace TelsaRio
                     // "0812345678" becomes "XXXXXXXX345678", and a 4-character value becomes just
                     // "XXXXXXXX". Values shorter than four characters are shown as they are.
                     dtd["เบอร์โทร"] = tel.Length >= 4 ? "XXXXXXXX" + tel.Substring(4) : tel;
-                    dtd["CreateDate"] = AppShared.SafeString(displayData.Rows[i]["CreateDate"]);
                     dtd["เวลาขาย"] = AppShared.SafeString(displayData.Rows[i]["เวลาขาย"]);
 
                     // Sleeper rows always show "ไม่ระบุ" for both boarding and vehicle time,
@@ -830,6 +822,7 @@ namespace TelsaRio
                         dtd["เวลารถ"] = "ไม่ระบุ";
                     }else if(dtDiplay.TableName == "booking_bus")
                     {
+                        dtd["CreateDate"] = AppShared.SafeString(displayData.Rows[i]["CreateDate"]);
                         dtd["เวลาทำรายการ"] = AppShared.SafeString(displayData.Rows[i]["เวลาทำรายการ"]);
                         dtd["เวลาขึ้น"] = AppShared.SafeString(displayData.Rows[i]["เวลาขึ้น"]);
                         dtd["เวลายืนยัน"] = AppShared.SafeString(displayData.Rows[i]["เวลายืนยัน"]);
@@ -874,7 +867,7 @@ namespace TelsaRio
                     dtDiplay.Rows.Add(dtd);
                 }
                 // From here on, every TableName check sees the display table's name. For the bus
-                // branch that is "odbus_bd".
+                // branch that is "odbus_bd", or "booking_bus" for booking sources.
                 dtDiplay.TableName = displayData.TableName;
                 // Theme 100 is the only one given black grid text. All other theme IDs get white.
                 this.gdTicket.BackColor = this.panel1.BackColor;

@@ -254,6 +254,41 @@ namespace TelsaRio.Tests.P3
             }
         }
 
+        // A source's ticket list (ItsTiketingDisplay, the bound dtDiplay) of an adult and a child:
+        // bus, sleeper and booking sources list each ticket once under its fare-group row, with the
+        // passenger name masked, and keep their layout's name. (The grid's later column settings
+        // need columns this short table lacks; the list is what is checked.)
+        [Fact]
+        public void P3bTicketListShowsEachTicketOnceMasked()
+        {
+            UseProgramSettings();
+            foreach (string[] source in new[] { new[] { "odbus_bd", "odbus_bd" }, new[] { "odbus_bd_mhenika", "odbus_bd" },
+                new[] { "odbkc_bd", "odbkc_bd" }, new[] { "booking_bus", "booking_bus" } })
+            {
+                DataTable tickets = new DataTable(source[0]);
+                foreach (string column in ("faretype tname ttel dpt_name Arr_name returnno fdesc busid sale_time DocumentID Roundtrip sourcesale VoucherCode "
+                    + "bording_time departTime arrivalTime date_depart_org_c CreateDateSql counterCodeBooking dateOriginalDeparture routeOriginalName "
+                    + "CalendarDay BookingTime mi_member_no longitude_Depart latitude_Depart longitude_Arrival latitude_Arrival assignment TicketCode "
+                    + "tcard_name start_discount end_discount confirmDate ลำดับ DptSt DptSt_1 ArrSt dpt Arrt ทะเบียน rno สายรถ หมายเลขรถ countTicket "
+                    + "ที่นั่ง ผู้โดยสาร tcard เบอร์โทร CreateDate เวลาขาย เวลาขึ้น เวลารถ เวลาทำรายการ เวลายืนยัน source CaptainCode").Split(' '))
+                    tickets.Columns.Add(column, typeof(string));
+                tickets.Rows.Add("Adult", "Somchai Jaidee", "0812345678");
+                tickets.Rows.Add("Child", "Malee Jaidee", "0898765432");
+
+                using (ITSBooking booking = new ITSBooking())
+                {
+                    typeof(ITSBooking).GetMethod("ItsTiketingDisplay", Flags).Invoke(booking, new object[] { tickets });
+
+                    DataTable listed = Field<DataTable>(booking, "dtDiplay");
+                    Assert.Equal(source[1], listed.TableName);
+                    Assert.Equal(4, listed.Rows.Count);
+                    foreach (DataRow row in listed.Rows)
+                        Assert.Equal("XXXXXXXXXXXXX", row["ผู้โดยสาร"]);
+                    Assert.Equal("XXXXXXXX345678", listed.Rows[1]["เบอร์โทร"]);
+                }
+            }
+        }
+
         // Re-Print (the LinkRePrint link) asks to print the ticket of the PNR in the PNR box again;
         // Yes prints it through the Crystal stand-in, and the print is counted (gen_TicketCount).
         [Fact]
