@@ -69,7 +69,7 @@ namespace TelsaRio
                 // Layout state: irtm_RoudId is the left edge for headings, ipRtm_RoundId is the
                 // running top offset, and iKj holds the height added per point label.
                 int irtm_RoudId = 85;
-                int ipRtm_RoundId = 230;
+                int ipRtm_RoundId = 80;
                 int iKj = 80;
                     Label lblFrom = new Label();
                     lblFrom.Name = "ShowScheduleList";
@@ -85,8 +85,8 @@ namespace TelsaRio
 
                     panSchedule.Controls.Add(lblFrom);
 
-                    // Pushes the first heading below the title; the starting offset of 230 leaves
-                    // room above the list.
+                    // Pushes the first heading below the title; the starting offset of 80 matches
+                    // the panel's starting height.
                     ipRtm_RoundId += lblFrom.Height + 0;
                    
 
