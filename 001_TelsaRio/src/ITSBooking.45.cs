@@ -125,9 +125,9 @@ namespace TelsaRio
 								ind_SeatLock = AppShared.ConvertToInt32(_dtThisSeat.Rows[0]["ind_LockSeatNo"]);
 								ind_SeatSold = AppShared.ConvertToInt32(_dtThisSeat.Rows[0]["ind_SeatSold"]);
 
-								string qry_checkFemale = " parseInt(COL_" + ind_FemaleColumn + ") ='2' and parseInt(COL_" + ind_gender
-									+ ")  ='2' and parseInt(COL_" + ind_SeatType + ") in (" + AppShared.STR_SeatTypeNormal
-									+ ") and (parseInt(COL_" + ind_SeatLock + ") = 0 and parseInt(COL_" + ind_SeatSold + ") = 0)";
+								string qry_checkFemale = " Convert(COL_" + ind_FemaleColumn + ", 'System.Int32') ='2' and Convert(COL_" + ind_gender
+									+ ", 'System.Int32')  ='2' and Convert(COL_" + ind_SeatType + ", 'System.Int32') in (" + AppShared.STR_SeatTypeNormal
+									+ ") and (Convert(COL_" + ind_SeatLock + ", 'System.Int32') = 0 and Convert(COL_" + ind_SeatSold + ", 'System.Int32') = 0)";
 
 								DataTable _dt_maleFemale = _dtEventSeatsNBI.Copy();
 								if (_dt_maleFemale.Rows.Count > 0)
@@ -147,9 +147,9 @@ namespace TelsaRio
 								{
 									// The gender column one higher and then one lower is checked
 									// against seats that are already locked or sold.
-									qry_checkFemale = " parseInt(COL_" + ind_FemaleColumn + ") ='2' and parseInt(COL_" + (ind_gender + 1)
-										+ ")  ='2' and parseInt(COL_" + ind_SeatType + ") in (" + AppShared.STR_SeatTypeNormal
-										+ ") and (parseInt(COL_" + ind_SeatLock + ") <> 0 or parseInt(COL_" + ind_SeatSold + ") <> 0)";
+									qry_checkFemale = " Convert(COL_" + ind_FemaleColumn + ", 'System.Int32') ='2' and Convert(COL_" + (ind_gender + 1)
+										+ ", 'System.Int32')  ='2' and Convert(COL_" + ind_SeatType + ", 'System.Int32') in (" + AppShared.STR_SeatTypeNormal
+										+ ") and (Convert(COL_" + ind_SeatLock + ", 'System.Int32') <> 0 or Convert(COL_" + ind_SeatSold + ", 'System.Int32') <> 0)";
 
 									_dt_maleFemale = _dtEventSeatsNBI.Copy();
 									if (_dt_maleFemale.Rows.Count > 0)
@@ -167,9 +167,9 @@ namespace TelsaRio
 									}
 									else
 									{
-										qry_checkFemale = " parseInt(COL_" + ind_FemaleColumn + ") ='2' and parseInt(COL_" + (ind_gender - 1)
-											+ ")  ='2' and parseInt(COL_" + ind_SeatType + ") in (" + AppShared.STR_SeatTypeNormal
-											+ ") and (parseInt(COL_" + ind_SeatLock + ") <> 0 or parseInt(COL_" + ind_SeatSold + ") <> 0)";
+										qry_checkFemale = " Convert(COL_" + ind_FemaleColumn + ", 'System.Int32') ='2' and Convert(COL_" + (ind_gender - 1)
+											+ ", 'System.Int32')  ='2' and Convert(COL_" + ind_SeatType + ", 'System.Int32') in (" + AppShared.STR_SeatTypeNormal
+											+ ") and (Convert(COL_" + ind_SeatLock + ", 'System.Int32') <> 0 or Convert(COL_" + ind_SeatSold + ", 'System.Int32') <> 0)";
 
 										_dt_maleFemale = _dtEventSeatsNBI.Copy();
 										if (_dt_maleFemale.Rows.Count > 0)
@@ -191,9 +191,9 @@ namespace TelsaRio
 								// this order: female column +1, -1, +2, -2.
 								if (!is_besideFemale)
 								{
-									qry_checkFemale = " parseInt(COL_" + (ind_FemaleColumn + 1) + ") ='2' and parseInt(COL_" + ind_gender
-										+ ")  ='2' and parseInt(COL_" + ind_SeatType + ") in (" + AppShared.STR_SeatTypeNormal
-										+ ") and (parseInt(COL_" + ind_SeatLock + ") <> 0 or parseInt(COL_" + ind_SeatSold + ") <> 0)";
+									qry_checkFemale = " Convert(COL_" + (ind_FemaleColumn + 1) + ", 'System.Int32') ='2' and Convert(COL_" + ind_gender
+										+ ", 'System.Int32')  ='2' and Convert(COL_" + ind_SeatType + ", 'System.Int32') in (" + AppShared.STR_SeatTypeNormal
+										+ ") and (Convert(COL_" + ind_SeatLock + ", 'System.Int32') <> 0 or Convert(COL_" + ind_SeatSold + ", 'System.Int32') <> 0)";
 
 									_dt_maleFemale = _dtEventSeatsNBI.Copy();
 									if (_dt_maleFemale.Rows.Count > 0)
@@ -211,9 +211,9 @@ namespace TelsaRio
 
 								if (!is_besideFemale)
 								{
-									qry_checkFemale = " parseInt(COL_" + (ind_FemaleColumn - 1) + ") ='2' and parseInt(COL_" + ind_gender
-										+ ")  ='2' and parseInt(COL_" + ind_SeatType + ") in (" + AppShared.STR_SeatTypeNormal
-										+ ") and (parseInt(COL_" + ind_SeatLock + ") <> 0 or parseInt(COL_" + ind_SeatSold + ") <> 0)";
+									qry_checkFemale = " Convert(COL_" + (ind_FemaleColumn - 1) + ", 'System.Int32') ='2' and Convert(COL_" + ind_gender
+										+ ", 'System.Int32')  ='2' and Convert(COL_" + ind_SeatType + ", 'System.Int32') in (" + AppShared.STR_SeatTypeNormal
+										+ ") and (Convert(COL_" + ind_SeatLock + ", 'System.Int32') <> 0 or Convert(COL_" + ind_SeatSold + ", 'System.Int32') <> 0)";
 
 									_dt_maleFemale = _dtEventSeatsNBI.Copy();
 									if (_dt_maleFemale.Rows.Count > 0)
@@ -231,9 +231,9 @@ namespace TelsaRio
 
 								if (!is_besideFemale)
 								{
-									qry_checkFemale = " parseInt(COL_" + (ind_FemaleColumn + 2) + ") ='2' and parseInt(COL_" + ind_gender
-										+ ")  ='2' and parseInt(COL_" + ind_SeatType + ") in (" + AppShared.STR_SeatTypeNormal
-										+ ") and (parseInt(COL_" + ind_SeatLock + ") <> 0 or parseInt(COL_" + ind_SeatSold + ") <> 0)";
+									qry_checkFemale = " Convert(COL_" + (ind_FemaleColumn + 2) + ", 'System.Int32') ='2' and Convert(COL_" + ind_gender
+										+ ", 'System.Int32')  ='2' and Convert(COL_" + ind_SeatType + ", 'System.Int32') in (" + AppShared.STR_SeatTypeNormal
+										+ ") and (Convert(COL_" + ind_SeatLock + ", 'System.Int32') <> 0 or Convert(COL_" + ind_SeatSold + ", 'System.Int32') <> 0)";
 
 									_dt_maleFemale = _dtEventSeatsNBI.Copy();
 									if (_dt_maleFemale.Rows.Count > 0)
@@ -251,9 +251,9 @@ namespace TelsaRio
 
 								if (!is_besideFemale)
 								{
-									qry_checkFemale = " parseInt(COL_" + (ind_FemaleColumn - 2) + ") ='2' and parseInt(COL_" + ind_gender
-										+ ")  ='2' and parseInt(COL_" + ind_SeatType + ") in (" + AppShared.STR_SeatTypeNormal
-										+ ") and (parseInt(COL_" + ind_SeatLock + ") <> 0 or parseInt(COL_" + ind_SeatSold + ") <> 0)";
+									qry_checkFemale = " Convert(COL_" + (ind_FemaleColumn - 2) + ", 'System.Int32') ='2' and Convert(COL_" + ind_gender
+										+ ", 'System.Int32')  ='2' and Convert(COL_" + ind_SeatType + ", 'System.Int32') in (" + AppShared.STR_SeatTypeNormal
+										+ ") and (Convert(COL_" + ind_SeatLock + ", 'System.Int32') <> 0 or Convert(COL_" + ind_SeatSold + ", 'System.Int32') <> 0)";
 
 									_dt_maleFemale = _dtEventSeatsNBI.Copy();
 									if (_dt_maleFemale.Rows.Count > 0)
