@@ -106,9 +106,9 @@ namespace TelsaRio
 
                 if (SyteVel.PhoneRequired == true)
                 {
-                    // With validation turned on, any non-blank phone is rejected here. Only a
-                    // blank phone goes on to the blank check.
-                    if (txtPhone.Text.Trim().Length != 0 && SyteVel.PhoneValidationNeed == true)
+                    // With validation turned on, a non-blank phone with an invalid first character
+                    // is rejected here. A blank phone goes on to the blank check.
+                    if (txtPhone.Text.Trim().Length != 0 && SyteVel.PhoneValidationNeed == true && AppShared.CheckIsValiedFirstChar(txtPhone.Text.Trim().Substring(0, 1)) == false)
                     {
                         ZalviRen.Show(CustomMessage.ERR_PHONE_INVALID, CustomMessage.ERR_TITLE_MANDATORY, ZalviRen.MessageIcon.Error);
                         txtPhone.SelectionStart = 0;
@@ -217,9 +217,9 @@ namespace TelsaRio
             {
                 if (SyteVel.PhoneRequired == true)
                 {
-                    // As with the phone, validation rejects every non-blank mobile. Only blank
-                    // input goes on to the next check.
-                    if (txtMobile.Text.Trim().Length != 0 && SyteVel.PhoneValidationNeed == true)
+                    // As with the phone, validation rejects a non-blank mobile with an invalid
+                    // first character. Blank input goes on to the next check.
+                    if (txtMobile.Text.Trim().Length != 0 && SyteVel.PhoneValidationNeed == true && AppShared.CheckIsValiedFirstChar(txtMobile.Text.Trim().Substring(0, 1)) == false)
                     {
                         ZalviRen.Show(CustomMessage.ERR_MOBILE_INVALID, CustomMessage.ERR_TITLE_MANDATORY, ZalviRen.MessageIcon.Error);
                         txtMobile.SelectionStart = 0;

@@ -169,6 +169,34 @@ namespace TelsaRio.Tests.P3
             }
         }
 
+        // With the phone required and validated, a mobile typed in full passes Enter
+        // (txtMobile_KeyDown) without a message; a blank one is still asked for.
+        [Fact]
+        public void P3bTypedMobilePassesWhenThePhoneIsValidated()
+        {
+            bool required = SyteVel.PhoneRequired, validated = SyteVel.PhoneValidationNeed;
+            SyteVel.PhoneRequired = SyteVel.PhoneValidationNeed = true;
+            try
+            {
+                using (ITSBooking booking = OpenBooking())
+                {
+                    TextBox mobile = Field<TextBox>(booking, "txtMobile");
+                    MethodInfo enter = typeof(ITSBooking).GetMethod("txtMobile_KeyDown", Flags);
+
+                    mobile.Text = "9800000009";
+                    Assert.Equal("", Answering(() => enter.Invoke(booking, new object[] { mobile, new KeyEventArgs(Keys.Enter) })));
+
+                    mobile.Text = "";
+                    Assert.Contains("Please enter the mobile number.", Answering(() => enter.Invoke(booking, new object[] { mobile, new KeyEventArgs(Keys.Enter) })));
+                }
+            }
+            finally
+            {
+                SyteVel.PhoneRequired = required;
+                SyteVel.PhoneValidationNeed = validated;
+            }
+        }
+
         // Cancel asks with the PNR and its seats; answering No (the box closed) cancels nothing.
         // (The cancel itself, ITSDatabase.BookingCancel, calls a procedure whose name is hidden.)
         [Fact]
