@@ -20,12 +20,12 @@ namespace TelsaRio
             {
                 if (((TextBox)sender).Text.ToString() != "")
                 {
-                    if (((TextBox)sender).Tag.ToString().ToUpper() == "TICKETNO")
+                    long ticketNoValue;
+                    if (((TextBox)sender).Tag.ToString().ToUpper() == "TICKETNO" && long.TryParse(((TextBox)sender).Text.ToString(), out ticketNoValue))
                     {
-                        // The filter text is built by concatenating the box's raw text, so a
-                        // non-numeric ticket number makes the filter expression invalid and
-                        // throws. Working on a copy leaves the cached table's own view filter
-                        // untouched.
+                        // The filter text is built by concatenating the box's raw text, so it is
+                        // only applied when the ticket number is numeric. Working on a copy leaves
+                        // the cached table's own view filter untouched.
                         DataTable dttbl = c5bebed1f3a94f225f2ea7c1f06e2445d.Copy();
                         dttbl.DefaultView.RowFilter = "ticket_no=" + ((TextBox)sender).Text.ToString() + " and trans_no <> 0";
                         dttbl = dttbl.DefaultView.ToTable();
@@ -178,14 +178,14 @@ namespace TelsaRio
            if(((Control)cntrl).Name.ToString().Substring(10,6) == "TxtSNo" &&  cd441d5727eef1261333141ec2e50a891.Checked)
             {
                 Panel pnlAll2 = cd441d5727eef1261333141ec2e50a891.Checked || SyteVel.OS_AllowToFetchAllPaxDetail ? this.c19b85662a1667095370d2b5ab9b1a19a : this.c308c9179022b7f4f87f77b8aa60a7077;
-                // Remove(16, 6) keeps the first 16 characters, and Convert.ToInt32 must be able to
-                // parse them, otherwise it throws. The previous row's boxes are found at that
+                // Remove(10, 6) drops the box-kind characters, and Convert.ToInt32 must be able to
+                // parse the rest, otherwise it throws. The previous row's boxes are found at that
                 // number minus 1, so the first row has no source box.
-                Control[] CtrlToBillSNo = pnlAll2.Controls.Find("TxtBillSNo" + Convert.ToInt32(((Control)cntrl).Name.Remove(16, 6)).ToString(), ((Control)cntrl).Name.Remove(16, 6) != "" ? true : false);
-                Control[] CtrlFromBillSNo = pnlAll2.Controls.Find("TxtBillSNo" + (Convert.ToInt32(((Control)cntrl).Name.Remove(16, 6)) - 1).ToString(), ((Control)cntrl).Name.Remove(16, 6) != "" ? true : false);
+                Control[] CtrlToBillSNo = pnlAll2.Controls.Find("TxtBillSNo" + Convert.ToInt32(((Control)cntrl).Name.Remove(10, 6)).ToString(), ((Control)cntrl).Name.Remove(10, 6) != "" ? true : false);
+                Control[] CtrlFromBillSNo = pnlAll2.Controls.Find("TxtBillSNo" + (Convert.ToInt32(((Control)cntrl).Name.Remove(10, 6)) - 1).ToString(), ((Control)cntrl).Name.Remove(10, 6) != "" ? true : false);
 
-                Control[] CtrlToPrintSNo = pnlAll2.Controls.Find("TxtPrintSNo" + Convert.ToInt32(((Control)cntrl).Name.Remove(16, 6)).ToString(), ((Control)cntrl).Name.Remove(16, 6) != "" ? true : false);
-                Control[] CtrlFromPrintSNo = pnlAll2.Controls.Find("TxtPrintSNo" + (Convert.ToInt32(((Control)cntrl).Name.Remove(16, 6)) - 1).ToString(), ((Control)cntrl).Name.Remove(16, 6) != "" ? true : false);
+                Control[] CtrlToPrintSNo = pnlAll2.Controls.Find("TxtPrintSNo" + Convert.ToInt32(((Control)cntrl).Name.Remove(10, 6)).ToString(), ((Control)cntrl).Name.Remove(10, 6) != "" ? true : false);
+                Control[] CtrlFromPrintSNo = pnlAll2.Controls.Find("TxtPrintSNo" + (Convert.ToInt32(((Control)cntrl).Name.Remove(10, 6)) - 1).ToString(), ((Control)cntrl).Name.Remove(10, 6) != "" ? true : false);
 
                 // Only the bill lookups are checked for length. The print-serial arrays are
                 // indexed on the assumption that matching boxes exist whenever the bill boxes do.
