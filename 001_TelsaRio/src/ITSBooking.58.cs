@@ -76,7 +76,7 @@ namespace TelsaRio
                     drCap = ITSDatabase.dt_FareCaptions.Copy();
                     if (drCap.Rows.Count > 0)
                     {
-                        drCap.DefaultView.RowFilter = string.Concat(ITSDbCol.CM_CompanyID, "=", m_ITSBooking_Properties.RM_RouteID, "  and ", ITSDbCol.RT_RouteTimeID, "=", m_ITSBooking_Properties.RT_RouteTimeID);
+                        drCap.DefaultView.RowFilter = string.Concat(ITSDbCol.CM_CompanyID, "=", m_ITSBooking_Properties.CM_CompanyID, "  and ", ITSDbCol.RT_RouteTimeID, "=", m_ITSBooking_Properties.RT_RouteTimeID);
                     }
 
                     // ToTable takes the filtered view, or all rows when the table was empty and no
