@@ -449,7 +449,7 @@ namespace TelsaRio
                         {
                             // In DataView expressions AND binds tighter than OR. This reads as
                             // "not removed" OR (other route AND this sub-route) OR no journey id.
-                            removeFilter = "SR_JourneyTimeID NOT IN (" + removedJourneyIds + ") OR SR_RouteId <> " + RouteID + " AND ES_SubRouteId = '" + SubRouteID + "' OR SR_JourneyTimeID IS NULL";
+                            removeFilter = "SR_JourneyTimeID NOT IN (" + removedJourneyIds + ") OR SR_RouteId <> " + RouteID + " AND SR_SubRouteId = '" + SubRouteID + "' OR SR_JourneyTimeID IS NULL";
                             routesWithExtra.DefaultView.RowFilter = removeFilter;
                             routesWithExtra = routesWithExtra.DefaultView.ToTable();
                         }
@@ -770,7 +770,7 @@ namespace TelsaRio
                                 {
                                     timeTable.DefaultView.Sort = "RM_RouteTime24 ASC";
                                     timeTable = timeTable.DefaultView.ToTable();
-                                    var upcomingFilter = "RM_RouteTime12 >= '" + serverDateTime.ToString("HH:mm") + "'";
+                                    var upcomingFilter = "RM_RouteTime24 >= '" + serverDateTime.ToString("HH:mm") + "'";
                                     upcomingRows = timeTable.Select(upcomingFilter);
                                 }
 
@@ -779,7 +779,7 @@ namespace TelsaRio
                                     // Rows are sorted by 24-hour time, so the first match is the
                                     // next departure still to leave.
                                     var upcomingIndex = timeTable.Rows.IndexOf(upcomingRows[0]);
-                                    selectedRouteIndex = AppShared.ConvertToInt32(timeTable.Rows[upcomingIndex]["SerialNo"]);
+                                    selectedRouteIndex = AppShared.ConvertToInt32(timeTable.Rows[upcomingIndex]["SrNo"]);
                                 }
                                 else
                                 {
@@ -840,9 +840,12 @@ namespace TelsaRio
                         selectedRoute.RT_IsOneDayRoot = AppShared.ConvertToInt32(dtRouteTimeCount.Rows[0]["RT_IsOneDayRoot"]);
                     }
 
-                    // The bus category always comes from the first row, even when another row was
-                    // selected above.
-                    selectedRoute.RT_BusCategoryID = AppShared.ConvertToInt32(dtRouteTimeCount.Rows[0]["RT_BusCategoryID"]);
+                    // The bus category comes from the first row unless the kept selection was
+                    // found above.
+                    if (!(selectedRouteIndex != 0 && bookingMode == BookingMode.New && sourceTable.Rows.Count > 0))
+                    {
+                        selectedRoute.RT_BusCategoryID = AppShared.ConvertToInt32(dtRouteTimeCount.Rows[0]["RT_BusCategoryID"]);
+                    }
                     if (dtRouteTimeCount.Rows.Count != 0)
                     {
                         // The drop-down shows at most 50 items before it scrolls.
