@@ -44,6 +44,7 @@ namespace TelsaRio
                         ctlChart = ParaPanel2 as Panel;
                         _cmbFloorNo1 = true;
                     }
+                    DisposeChartControls(ctlChart);
                     ctlChart.Controls.Clear();
                     _pnlChart = ctlChart as Panel;
                     
@@ -592,6 +593,7 @@ namespace TelsaRio
                         Panel2.BringToFront();
                         Panel40.Visible = false;
                         Application.DoEvents();
+                        DisposeChartControls(Panel40);
                         Panel40.Controls.Clear();
                         _pnlChart = Panel2;
                    }  else {
@@ -599,6 +601,7 @@ namespace TelsaRio
                         Panel40.BringToFront();
                         Application.DoEvents();
                         Panel2.Visible = false;
+                        DisposeChartControls(Panel2);
                         Panel2.Controls.Clear();
                         _pnlChart = Panel40;
                     }
@@ -754,6 +757,20 @@ namespace TelsaRio
             Application.DoEvents();
 
             return dtSeat;
+        }
+
+        private static void DisposeChartControls(Control parent)
+        {
+            for (int c = parent.Controls.Count - 1; c >= 0; c--) {
+                Control child = parent.Controls[c];
+                DisposeChartControls(child);
+                Font font = child.Font;
+                bool ownFont = !object.ReferenceEquals(font, parent.Font);
+                child.Dispose();
+                if (ownFont) {
+                    font.Dispose();
+                }
+            }
         }
     }
 }
