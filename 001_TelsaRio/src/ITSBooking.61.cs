@@ -39,7 +39,7 @@ namespace TelsaRio
             if (strBus != "")
             {
                 // {0} is left as a placeholder for the caller to fill with a table name or alias.
-                strWhere = " AND {0}.Bus NOT IN (" + strBus + ") And {0}.DivisionID= " + intDivisionID + " And {0}.DivisionID<>" + intDivisionID;
+                strWhere = " AND {0}.Bus NOT IN (" + strBus + ") And {0}.DivisionID= " + intDivisionID;
             }
             return strWhere;
         }
