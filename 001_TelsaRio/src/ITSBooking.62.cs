@@ -42,7 +42,7 @@ namespace TelsaRio
 				// divided by 100.
 				string sql_filter = "date_cli = " + data_date_input
                     + " AND from_id = " + from_id
-                    + " AND ((routestatus = 0 AND STATUS <> 'END') OR SPECIAL_BOOK = 1) AND round(route_cli/ 100) = " + date_filter + " and round(route_id / 100) = " + date_filter + "";
+                    + " AND ((routestatus = 0 AND STATUS <> 'END') OR SPECIAL_BOOK = 1) AND route_cli >= " + ((long)date_filter * 100) + " AND route_cli < " + ((long)date_filter * 100 + 100) + " and route_id >= " + ((long)date_filter * 100) + " and route_id < " + ((long)date_filter * 100 + 100) + "";
 
 				if (ds_all_stop_booking.Tables.Count > 0)
 				{
@@ -308,9 +308,9 @@ namespace TelsaRio
 					string ex_route_filter = "";
 					if (Ordinary_Route_Filters.Length > 0)
 					{
-						// round(route_id/100) turns route ids back to their ord_route_id form
-						// before matching the stop list.
-						ex_route_filter = "round(route_id/100) IN ( " + Ordinary_Route_Filters + " )";
+						// Dropping route_id's last two digits turns route ids back to their
+						// ord_route_id form before matching the stop list.
+						ex_route_filter = "SUBSTRING(CONVERT(route_id, 'System.String'), 1, LEN(CONVERT(route_id, 'System.String')) - 2) IN ( " + Ordinary_Route_Filters + " )";
 					}
 
 					// When the setting is off, rows are limited to routes in the stop-booking list
@@ -378,7 +378,9 @@ namespace TelsaRio
 					// ROUTE_ID values holding "SORRY" give DATE "0". DATETEXT puts DATE and TIME
 					// side by side as one integer.
 					dt.Rows[i]["DATE"] = (AppShared.SafeString(dt.Rows[i]["ROUTE_ID"]).Contains("SORRY") == true ? "0" : AppShared.SafeString(dt.Rows[i]["ROUTE_ID"]));
-					dt.Rows[i]["DATETEXT"] = AppShared.ConvertToInt32(AppShared.SafeString(dt.Rows[i]["DATE"]) + AppShared.SafeString(dt.Rows[i]["TIME"])).ToString();
+					long dateTextValue;
+					long.TryParse(AppShared.SafeString(dt.Rows[i]["DATE"]) + AppShared.SafeString(dt.Rows[i]["TIME"]), out dateTextValue);
+					dt.Rows[i]["DATETEXT"] = dateTextValue.ToString();
 
 					string DepTime = "";
 					string ArrTime = "";
