@@ -174,9 +174,11 @@ namespace TelsaRio
 				DataSet RouteTimePoint;
 				RouteTimePoint = ITSDatabase.FetchCurrentRouteTimeFare(dp);
 				
-				// The fare table is read before the table count is checked below, so this line
-				// assumes the result always holds "View_Fare_Master".
-				dtTimeFare = RouteTimePoint.Tables["View_Fare_Master"].Copy();
+				// The fare table is copied only when the result holds "View_Fare_Master".
+				if (RouteTimePoint.Tables.Contains("View_Fare_Master"))
+				{
+					dtTimeFare = RouteTimePoint.Tables["View_Fare_Master"].Copy();
+				}
 				
 				DataTable dtPickUpPoint;
 				dtPickUpPoint = new DataTable();
