@@ -41,13 +41,12 @@ namespace TelsaRio
                 if (dtTemp.Rows.Count > AppProtectRun.RunTask(ProtectTask.RowZero))
                 {
                     dtTemp.DefaultView.RowFilter = "RTC_RouteTimeCode" + "=" + _routeTimeCount;
-                    // RowFilter changes only DefaultView, so Rows[0] here is the first row of the
-                    // whole copy, read before ToTable applies the filter.
-                    _routeCode = AppShared.ConvertToInt32(dtTemp.Rows[AppProtectRun.RunTask(ProtectTask.RowZero)]["RTC_RouteCode"]);
+                    // ToTable applies the filter, so Rows[0] below is the first matching row.
                     dtTemp = dtTemp.DefaultView.ToTable();
 
                     if (dtTemp.Rows.Count > AppProtectRun.RunTask(ProtectTask.RowZero))
                     {
+                        _routeCode = AppShared.ConvertToInt32(dtTemp.Rows[AppProtectRun.RunTask(ProtectTask.RowZero)]["RTC_RouteCode"]);
                         // Called only when at least one row matches the selected route time code.
                         AddMergeSeatsWithRoute(dtTemp);
                        
@@ -87,8 +86,9 @@ namespace TelsaRio
                     if (dtRouteTemp.Rows.Count > AppProtectRun.RunTask(ProtectTask.RowZero))
                     {
                         dtRouteTemp.DefaultView.RowFilter = "RTC_RouteTimeCode" + "=" + _routeTimeCount;
-                        _routeCode = AppShared.ConvertToInt32(dtRouteTemp.Rows[AppProtectRun.RunTask(ProtectTask.RowZero)]["RTC_RouteCode"]);
                         dtRouteTemp = dtRouteTemp.DefaultView.ToTable();
+                        if (dtRouteTemp.Rows.Count > AppProtectRun.RunTask(ProtectTask.RowZero))
+                            _routeCode = AppShared.ConvertToInt32(dtRouteTemp.Rows[AppProtectRun.RunTask(ProtectTask.RowZero)]["RTC_RouteCode"]);
                     }
 
                 }
