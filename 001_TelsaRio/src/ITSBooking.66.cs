@@ -19,7 +19,7 @@ namespace TelsaRio
             // current global settings.
             m_bIsManualBlocking = Globals.ISONLINEBOOKINGBLOCKED;
             m_bIsSeatsBlocking = Globals.ISONLINEBOOKINGSEATSBLOCKED;
-            switch (AppShared.ConvertToInt32(cboMonths.SelectedValue))
+            switch (AppShared.ConvertToInt32(cmbSearchBy.SelectedValue))
             {
                 case (int)AppShared.SearchByValue.JST:
                     // DOB and BNO reuse the name length, and REF and BID share the TRN length.
