@@ -9,9 +9,9 @@ namespace TelsaRio
         /// <summary>
         /// Runs whichever action code the key handlers stored in cf666243839d256bb9012a49d76b041be,
         /// using the clicked link's text as the PNR number. Every path ends by clearing that code,
-        /// including after a caught exception, so one stored action runs for one click only. The
-        /// early returns inside the try skip that clearing, so after those the stored action stays
-        /// pending for the next click.
+        /// including after a caught exception, so one stored action runs for one click only. Apart
+        /// from a confirmed cancellation, the early returns inside the try skip that clearing, so
+        /// after those the stored action stays pending for the next click.
         /// </summary>
         private void _BookingSmsEmail_Click(object sender, LinkLabelLinkClickedEventArgs e)
         {
@@ -104,6 +104,7 @@ namespace TelsaRio
                                 // Set only after a confirmed cancellation has gone through the
                                 // fare step with print rights.
                                 this.c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
+                                this.cf666243839d256bb9012a49d76b041be = "";
                                 this.RefreshNow();
                                 return;
                             }
@@ -207,6 +208,10 @@ namespace TelsaRio
                     {
                         bool flag5 = this._NotifyBusStart(pPNRNo);
                     }
+                    else if (this.cf666243839d256bb9012a49d76b041be == "DUE")
+                    {
+                        bool flag6 = this._DueBalancePayment(pPNRNo);
+                    }
                 }
             }
             catch (Exception exception)
@@ -306,8 +311,7 @@ namespace TelsaRio
             try
             {
                 this.cf666243839d256bb9012a49d76b041be = "";
-                // "DUE" has no branch in the link handler, so a stored "DUE" is cleared on the
-                // next click and no action runs.
+                // A stored "DUE" runs the due balance payment on the next ticket link click.
                 if (this._StatusValidation("DUE"))
                 {
                     this.cf666243839d256bb9012a49d76b041be = "DUE";
