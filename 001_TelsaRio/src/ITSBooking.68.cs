@@ -275,7 +275,7 @@ namespace TelsaRio
             Application.DoEvents();
             try
             {
-                if (LockedByOtherSystemUser(AppShared.LCK_SEATS_MSG))
+                if (LockedByOtherSystemUser(AppShared.Session_SYSTEMUSERID))
                 {
                     cf666243839d256bb9012a49d76b041be = AppShared.LCK_SEATS_MSG;
                     return;
