@@ -14,8 +14,8 @@ namespace TelsaRio
     {
         private void RePrint_Ticket(object sender)
         {
-            // Any failure, including a sender that is not a LinkLabel, is swallowed silently with
-            // no message or log.
+            // Any failure, including a sender that is not a LinkLabel, is shown to the user and
+            // logged.
             try
             {
                 var strMsgBR = "";
@@ -141,8 +141,11 @@ namespace TelsaRio
                     cmbFromCity.Focus();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                ZalviRen.Show("Error from  BOOKING." + "\nPlease Contact Administrator.", AppShared.ZalviRenHeading, ZalviRen.MessageIcon.Error);
+                AppShared.SetErrorLog("RePrint_Ticket(object sender)" + ex);
+                GetControllerStatus();
             }
         }
 
