@@ -219,8 +219,8 @@ namespace TelsaRio
                             ITSCompanySetting.OS_IsCrossStateIDProofMandatory = (1 == 1) ? true : false;
                         }
 
-                        double ACBusServiceTaxPer = AppShared.ConvertToInt32(c1392873774fab2ebeffad71812232a53.Rows[0]["ACBusServiceTaxPer"]);
-                        double NonACBusServiceTaxPer = AppShared.ConvertToInt32(c1392873774fab2ebeffad71812232a53.Rows[0]["NonACBusServiceTaxPer"]);
+                        double ACBusServiceTaxPer = AppShared.ConvertToDouble(c1392873774fab2ebeffad71812232a53.Rows[0]["ACBusServiceTaxPer"]);
+                        double NonACBusServiceTaxPer = AppShared.ConvertToDouble(c1392873774fab2ebeffad71812232a53.Rows[0]["NonACBusServiceTaxPer"]);
 
                         DataTable dtOSSetting = new DataTable();
                         dtOSSetting = ITSDatabase.ds_Minutes4Route.Tables[0].Copy();
