@@ -79,9 +79,9 @@ namespace TelsaRio
                         ZalviRen.Show("This Ticket cannot be processed. " + statusText, "Phone Ticket", ZalviRen.MessageIcon.Error);
                         return false;
                     }
-                    // The booking is rejected only when both comparisons differ. If one of the two
-                    // values matches, execution falls through.
-                    if (seatChartStatus != id && seatChartStatus2 != id2)
+                    // The booking is rejected when either comparison differs. Execution falls
+                    // through only when both values match.
+                    if (seatChartStatus != id || seatChartStatus2 != id2)
                     {
                         string text3 = AppShared.SafeString(dataTable.Rows[0]["oFromCity"]);
                         string text4 = AppShared.SafeString(dataTable.Rows[0]["oToCity"]);

@@ -260,6 +260,31 @@ namespace TelsaRio.Tests.P3
             }
         }
 
+        // A phone ticket is refused also when only one of its two cities differs from the chosen
+        // route: with From Mumbai chosen and no To city, PNR 3 (Mumbai - Pune) is not held.
+        [Fact]
+        public void P3bPhoneTicketIsRefusedWhenOnlyItsFromCityIsChosen()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                DataTable cities = new DataTable();
+                cities.Columns.Add("CityID", typeof(int));
+                cities.Columns.Add("CityName", typeof(string));
+                cities.Rows.Add(1, "Mumbai");
+                booking.cmbFromCity.DisplayMember = "CityName";
+                booking.cmbFromCity.ValueMember = "CityID";
+                booking.cmbFromCity.DataSource = cities;
+                booking.cmbFromCity.SelectedValue = 1;
+                Field<Label>(booking, "c10b3a9e37107045aea62ec189d11b82e").Text = "3";
+
+                string shown = Answering(() => typeof(ITSBooking).GetMethod("PH_Phoneticket_Confirm", Flags, null,
+                    new[] { typeof(bool), typeof(int) }, null).Invoke(booking, new object[] { true, 0 }));
+
+                Assert.Equal(1, AppShared.ConvertToInt32(booking.cmbFromCity.SelectedValue));
+                Assert.Contains("This Ticket is doing MUMBAI to PUNE. Please Select the same Route and Continue!", shown);
+            }
+        }
+
         // The Search Pnr button runs the window's search (DisplayAvailabilty, ITSBooking.82.cs)
         // in the mode of the journey type list: by PNR the PNR's seats are listed.
         [Fact]
