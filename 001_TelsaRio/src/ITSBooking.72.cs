@@ -164,6 +164,8 @@ namespace TelsaRio
             {
                 ZalviRen.Show(MsgCode.msgBOOError, GlobalVariable.messageCaption, ZalviRen.MessageIcon.Error);
                 AppShared.SetErrorLog("fn_btnModify_Click: PNRNo=" + pnrno + " errmsg=" + ex.ToString());
+                btnClear_Click();
+                return;
             }
             string Parameter = "";
             prop.JM_JourneyEndDate = System.Data.SqlTypes.SqlDateTime.MinValue; prop.JM_JourneyEndTime = ""; prop.JM_ReportingDate = System.Data.SqlTypes.SqlDateTime.MinValue; prop.JM_ReportingTime = "";
@@ -712,9 +714,12 @@ namespace TelsaRio
             // still add up to the summed tax (to within the rounding).
             prop.ServiceTaxAmt = serviceTaxAmtTemp - AppShared.ConvertToDouble(serviceTaxAccTemp.ToString("0.00"));
             prop.ServiceTaxRoundUpAmt = AppShared.ConvertToDouble(serviceTaxAccTemp.ToString("0.00"));
-            LastPNRInfo.PNRAmount = PayableAmountTemp.ToString("0.00");
-            prop.JM_PayableAmount = PayableAmountTemp;
-            AppShared.LastModifydPNRAmount = PayableAmountTemp;
+            if (PayableAmountTemp > 0)
+            {
+                LastPNRInfo.PNRAmount = PayableAmountTemp.ToString("0.00");
+                prop.JM_PayableAmount = PayableAmountTemp;
+            }
+            AppShared.LastModifydPNRAmount = prop.JM_PayableAmount;
             prop.PSI_IsSameDay = prop_Journey.PSI_IsSameDay;
             }
             catch (Exception ex)
@@ -722,6 +727,8 @@ namespace TelsaRio
                 LastPNRInfo = null;
                 ZalviRen.Show(MsgCode.msgBookingNotAvaialble, GlobalVariable.messageCaption, ZalviRen.MessageIcon.Information);
                 AppShared.SetErrorLog("fn_btnModify_Click-GST DB:Seat(s)=" + pnrno + "---" + ex.Message);
+                btnClear_Click();
+                return;
             }
 
             TicketPrint = "";
