@@ -258,7 +258,7 @@ namespace TelsaRio
                 DataTable dtRouteTime = dsMainRoute.Tables["MainRouteTimes"].Copy();
                 // The main route times are narrowed to the exact company, route, time and city
                 // pair. The AC type and journey date-time are then read from the first match. With
-                // no match, the tax loop does not run and the payable total ends up as 0.
+                // no match, the tax loop does not run and the pre-tax payable total is kept.
                 string strFilterRT = "CM_CompanyID = " + objPROP_SaveTicket.CM_CompanyID;
                 strFilterRT += " and RM_RouteID = " + objPROP_SaveTicket.RM_RouteID;
                 strFilterRT += " and RT_RouteTimeID = " + objPROP_SaveTicket.RT_RouteTimeID;
@@ -431,10 +431,13 @@ namespace TelsaRio
                 // round-up of 0.63 stores 24.74 and 0.63.
                 objPROP_SaveTicket.ServiceTaxAmt = dblTotalServTax - AppShared.ConvertToDouble(dblServTaxRoundUp.ToString("0.00"));
                 objPROP_SaveTicket.ServiceTaxRoundUpAmt = AppShared.ConvertToDouble(dblServTaxRoundUp.ToString("0.00"));
-                objLastBooking.PNRAmount = dblTotPayableAmt.ToString("0.00");
-                // The taxed total replaces the earlier payable amount, so the add-ons reach the
-                // final figure only through each seat rate.
-                objPROP_SaveTicket.JM_PayableAmount = dblTotPayableAmt;
+                if (dtRouteTime.Rows.Count > 0)
+                {
+                    objLastBooking.PNRAmount = dblTotPayableAmt.ToString("0.00");
+                    // The taxed total replaces the earlier payable amount, so the add-ons reach the
+                    // final figure only through each seat rate.
+                    objPROP_SaveTicket.JM_PayableAmount = dblTotPayableAmt;
+                }
             }
             catch (Exception ex)
             {
