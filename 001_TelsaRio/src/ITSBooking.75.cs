@@ -164,6 +164,7 @@ namespace TelsaRio
           // from a previous cancel must not leak in.
           ZalviRen.ModifyBranchID = 0;
           ZalviRen.ModifyUserID = 0;
+          AppShared.JM_RefundCharges = AppConfig.GetIntConfigKeyValue("JM_RefundCharges");
           int branchId = AppShared.Branch_Id;
           int branchUserId = AppShared.Branch_User_Id;
           ZalviRen.BookedBranchID = AppShared.ConvertToInt32(row["BM_BranchId"]);
@@ -319,8 +320,8 @@ namespace TelsaRio
               if (rowBookingTypeId == 4 && beforeId == 127 && !string.IsNullOrEmpty(AppShared.SafeString(row["OnlineWalletOrderNo"])) && AppShared.ConvertToDouble(row["WCD_RefundAmount"]) > 0.0)
                 totalAmount = AppShared.ConvertToDouble(row["WCD_RefundAmount"]);
               // The refunded amount is totalAmount minus the global AppShared.JM_RefundCharges.
-              // That value is only assigned in some dialog branches, so in others it is whatever
-              // an earlier call left behind.
+              // That value is only assigned in some dialog branches, so in others it stays at the
+              // configured value it was reset to before the dialog.
               string url1 = "http://wallet.example/api/Wallet/QRTransactionApi?token=" + this.GetToken() + "&bookingTypeRef=3&orderNo=" + propSaveTicket.OnlineWalletOrderNo + "&jmPnrno=" + pnrNo + "&message=online ticket cancelled&amount=" + (totalAmount - AppShared.JM_RefundCharges).ToString() + "&appmode=ITS_SERVER";
               RemotePayment.CallWebService(url1, "WCalletTransaction");
             }
