@@ -65,8 +65,9 @@ namespace TelsaRio
                     // instead of stacking a second set of controls.
                     pnlSeatWiseRate.Controls.Clear();
                     int _SeatX = 4;
-                    // The height steps add up to 20 + 5 + 10 + 20 + 25 - 10 = 70, which fits the
-                    // Save button and cross placed at y 65 with height 25 and 20.
+                    // The height steps add up to 20 + 5 + 10 + 20 + 25 = 80, and the last step grows
+                    // the panel until its client area reaches the bottom of the Save button and cross
+                    // placed at y 65 with height 25 and 20.
                     pnlSeatWiseRate.Height = 20;
                     pnlSeatWiseRate.BringToFront();
                     pnlSeatWiseRate.Height += 5;
@@ -132,7 +133,7 @@ namespace TelsaRio
                     _FareCross.Click += new System.EventHandler(FareCross_Click);
                     _FareCross.BringToFront();
                     pnlSeatWiseRate.Controls.Add(_FareCross);
-                    pnlSeatWiseRate.Height -= 10;
+                    pnlSeatWiseRate.Height += _BtnSaveFare.Bottom - pnlSeatWiseRate.ClientSize.Height;
                     // The value is read back through the control name "_TxtSeatNo", so that name
                     // must match the one given above. At this point it still holds the SeatNo
                     // column, not a price, and is what ends up in SF_SeatRate.
