@@ -340,10 +340,10 @@ namespace TelsaRio
 
                     if (Tmp_Amount == 0)
                     {
-                        // Quantity and all of the Final values are read through ConvertToInt32, so
-                        // fractions are dropped. For example, a Final rate of "12.75" is read as
-                        // 12 or 13, depending on how ConvertToInt32 rounds, while a base rate is
-                        // read as 12.75.
+                        // The Final quantity, and the quantity used as its fallback, are read
+                        // through ConvertToInt32, so fractions are dropped. For example, a Final
+                        // quantity of "2.5" is read as 2 or 3, depending on how ConvertToInt32
+                        // rounds, while a base quantity is read as 2.5.
                         Tmp_Amount = AppShared.ConvertToInt32(txtQtyFinal.Text.Trim());
                     }
                 }
@@ -353,18 +353,18 @@ namespace TelsaRio
 
                 if (CtrlValue == AppShared.SafeString(txtRateFinal.Tag))
                 {
-                    Tmp_Amount = AppShared.ConvertToInt32(txtRateFinal.Text.Trim());
+                    Tmp_Amount = AppShared.ConvertToDouble(txtRateFinal.Text.Trim());
                     if (Tmp_Amount == 0)
                     {
-                        Tmp_Amount = AppShared.ConvertToInt32(txtRate.Text.Trim());
+                        Tmp_Amount = AppShared.ConvertToDouble(txtRate.Text.Trim());
                     }
                 }
                 if (CtrlValue == AppShared.SafeString(txtAmountFinal.Tag))
                 {
-                    Tmp_Amount = AppShared.ConvertToInt32(txtAmountFinal.Text.Trim());
+                    Tmp_Amount = AppShared.ConvertToDouble(txtAmountFinal.Text.Trim());
                     if (Tmp_Amount == 0)
                     {
-                        Tmp_Amount = AppShared.ConvertToInt32(txtAmount.Text.Trim());
+                        Tmp_Amount = AppShared.ConvertToDouble(txtAmount.Text.Trim());
                     }
                 }
                 if (CtrlValue == AppShared.SafeString(txtQtyFinal.Tag))
