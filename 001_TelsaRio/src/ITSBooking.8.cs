@@ -212,14 +212,14 @@ namespace TelsaRio
                                 // line breaks and keeping the first part restores the bare seat
                                 // number.
                                 string[] strOriginal = objControl.Text.ToString().Split(new Char[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries);
-                                objControl.Text = strOriginal[0].ToString();
+                                objControl.Text = strOriginal.Length > 0 ? strOriginal[0].ToString() : "";
                             }
                             else
                             {
                                 // Without fares, suffixes can follow a space or a newline, so only
                                 // the first token is kept as the seat number.
                                 string[] strOriginal = objControl.Text.ToString().Split(new Char[] { ' ', '\n' }, StringSplitOptions.RemoveEmptyEntries);
-                                objControl.Text = strOriginal[0].ToString();
+                                objControl.Text = strOriginal.Length > 0 ? strOriginal[0].ToString() : "";
 
                             }
 
