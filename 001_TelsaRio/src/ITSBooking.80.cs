@@ -267,20 +267,15 @@ namespace TelsaRio
                 if (SyteVel.OS_AllowAutoStopCount)
                 {
                     // With auto stop count on and a count of 3, the user must confirm before
-                    // continuing. Answering No calls this method again, and the same check asks
-                    // again. Answering Yes only focuses the search button and never opens the
-                    // phone grid.
+                    // continuing. Answering No focuses the search button and returns. Answering
+                    // Yes continues to the phone grid.
                     if (mPHONE_WAIT_COUNT_PNRNO == 3)
                     {
                         if (ZalviRen.Show("Default Stop Count is 3 ,Do you want to continue ??", "Message", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)
                         {
-                            FillByOption();
+                            cmd_av_search.Focus();
 
                             return;
-                        }
-                        else
-                        {
-                            cmd_av_search.Focus(); return;
                         }
                     }
                 }
