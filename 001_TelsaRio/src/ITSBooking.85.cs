@@ -66,8 +66,10 @@ namespace TelsaRio
                 
                 // Both containers are emptied so the next search starts with no controls left from
                 // the last one.
+                foreach (Control ctl in c308c9179022b7f4f87f77b8aa60a7077.Controls.Cast<Control>().ToArray()) ctl.Dispose();
                 c308c9179022b7f4f87f77b8aa60a7077.Controls.Clear();
 
+                foreach (Control ctl in c19b85662a1667095370d2b5ab9b1a19a.Controls.Cast<Control>().ToArray()) ctl.Dispose();
                 c19b85662a1667095370d2b5ab9b1a19a.Controls.Clear();
 
                 cmbFromCity.Focus();
