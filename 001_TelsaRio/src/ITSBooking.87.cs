@@ -167,6 +167,7 @@ namespace TelsaRio
         /// </summary>
         private void _ticketsGridView_CellMouseEnter(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.ColumnIndex < 0) return;
             var _headerText = cba82b0b89c5dee4f331ee3684b8598a4.Columns[e.ColumnIndex].HeaderText;
             switch (_headerText)
             {
@@ -185,6 +186,7 @@ namespace TelsaRio
         private void _ticketsGridView_CellMouseLeave(object sender, DataGridViewCellEventArgs e)
         {
             // A header row cell gives a column index but no row, so only the column is read here.
+            if (e.ColumnIndex < 0) return;
             var _headerText = cba82b0b89c5dee4f331ee3684b8598a4.Columns[e.ColumnIndex].HeaderText;
             switch (_headerText)
             {
