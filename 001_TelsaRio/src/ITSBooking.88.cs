@@ -14,6 +14,10 @@ namespace TelsaRio
         /// </summary>
         private void dgvBookings_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
             // If the clicked cell shows an action label, return early so neither the styling nor
             // the pickers change.
             string text = AppShared.SafeString(dgvBookings.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
@@ -134,11 +138,11 @@ namespace TelsaRio
                     // Any text without "AM" is treated as PM, including text with no marker at
                     // all.
                     string text4 = array[0].Contains("AM") ? "AM" : "PM";
-                    string text5 = AppShared.ConvertToInt32(array[0]).ToString("00");
                     // The marker is stripped first so the remaining digits can be converted to a
                     // number.
                     array[0] = array[0].Replace(text4, "");
-                    int num3 = AppShared.ConvertToInt32(array[0]);
+                    string text5 = AppShared.ConvertToInt32(array[0]).ToString("00");
+                    int num3 = AppShared.ConvertToInt32(array[1]);
                     // The "00" format pads single digits, so 7 becomes "07" and matches the picker
                     // items.
                     string text7 = num3.ToString("00");
