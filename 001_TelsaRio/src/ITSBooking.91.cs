@@ -37,10 +37,10 @@ namespace TelsaRio
                 }
                 else
                 {
-                    // Leftward scroll: once the label's left edge is within 850 of the panel's
+                    // Leftward scroll: once the label's left edge is 850 or more left of the panel's
                     // right edge it jumps back to x = panl.Width, just off the right side, and
                     // moves in again.
-                    if ((panl.Width - lbl.Location.X) <= 850)
+                    if ((panl.Width - lbl.Location.X) >= 850)
                     {
                         lbl.Invoke(new MethodInvoker(delegate { lbl.Location = new Point(panl.Width, lbl.Location.Y); }));
                     }
