@@ -442,9 +442,9 @@ namespace TelsaRio
                             DataTable dtbl = dtPickupPoint.Copy();
                             if (dtbl.Rows.Count > 0)
                             {
-                                // The N prefix in the filter text marks a Unicode literal for the
-                                // LocalPickup column.
-                                dtbl.DefaultView.RowFilter = "LocalPickup LIKE N'" + txtSearch.Text + "%'";
+                                // The filter text is a plain quoted literal, matched as a prefix
+                                // of the LocalPickup column.
+                                dtbl.DefaultView.RowFilter = "LocalPickup LIKE '" + txtSearch.Text + "%'";
                                 dtbl = dtbl.DefaultView.ToTable();
                             }
                             if (dtbl.Rows.Count == 0)
