@@ -15,11 +15,12 @@ namespace TelsaRio
         /// </summary>
         private void CboJourney_Paint(object sender, EventArgs e)
         {
+            Graphics graphics = null;
             try
             {
                 ComboBox comboBox = (ComboBox)sender;
                 int num = AppShared.ConvertToInt32(0);
-                Graphics graphics = comboBox.CreateGraphics();
+                graphics = comboBox.CreateGraphics();
                 // The font is captured before it is replaced, so measuring uses the previous font
                 // and not Verdana 9.75.
                 Font font = comboBox.Font;
@@ -81,6 +82,13 @@ namespace TelsaRio
             }
             catch
             {
+            }
+            finally
+            {
+                if (graphics != null)
+                {
+                    graphics.Dispose();
+                }
             }
         }
 
