@@ -62,10 +62,9 @@ namespace TelsaRio
 
                         btn_ToolTip.RemoveAll();
                         DataTable dt_BTagCol = ITSDatabase.ds_BookingType_Other.Tables.Count > 0 ? ITSDatabase.ds_BookingType_Other.Tables[0].Copy() : new DataTable();
-                        // The filter has no parentheses, so AND binds first: rows match (active
-                        // status and the rights company) or any row of the session company,
-                        // whatever its status.
-                        dt_BTagCol.DefaultView.RowFilter = "BM_Status='1' and CM_CompanyID = " + CompanyRights.CM_CompanyID.ToString() + " or CM_CompanyID = " + AppShared.Company_Id_Session.ToString();
+                        // Only active rows of the rights company match, so its own rights
+                        // decide the tooltip display.
+                        dt_BTagCol.DefaultView.RowFilter = "BM_Status='1' and CM_CompanyID = " + CompanyRights.CM_CompanyID.ToString();
                         dt_BTagCol = dt_BTagCol.DefaultView.ToTable();
 
                         PROP_OtherCompanyRights PropRights = new PROP_OtherCompanyRights();
