@@ -137,6 +137,7 @@ namespace TelsaRio
                         }
                     }
 
+                    string FirstDayFilter = CatNoFilter;
                     CategoryIDNot = "";
                     CatNoFilter = "";
                     // dtTwo starts again from the full list, not from dtResult, so it can pick up
@@ -190,7 +191,7 @@ namespace TelsaRio
                     {
                         if (dtTwo.Rows.Count > 0)
                         {
-                            dtTwo.DefaultView.RowFilter = CatNoFilter;
+                            dtTwo.DefaultView.RowFilter = "not (" + FirstDayFilter + ") and (" + CatNoFilter + ")";
                             dtTwo = dtTwo.DefaultView.ToTable();
                         }
                     }
