@@ -208,13 +208,13 @@ namespace TelsaRio
 					strMsg = "ARRANGEMENT xXFERD TO  " + AppShared.SafeString(dt.Rows[0]["strColumnArrangementTransferedToZone"]).ToUpper() + " \n";
 				}
 
-				if (strMsg != "" && AppShared.SafeString(dt.Rows[1]["strColumnArrangementTransferedByBranchName"]) != "")
+				if (strMsg != "" && AppShared.SafeString(dt.Rows[0]["strColumnArrangementTransferedByBranchName"]) != "")
 				{
-					strMsg += "  ARRANGEMENT xXFERD BY BRANCH " + AppShared.SafeString(dt.Rows[1]["strColumnArrangementTransferedByBranchName"]).ToUpper() + " \n";
+					strMsg += "  ARRANGEMENT xXFERD BY BRANCH " + AppShared.SafeString(dt.Rows[0]["strColumnArrangementTransferedByBranchName"]).ToUpper() + " \n";
 				}
-				else if (AppShared.SafeString(dt.Rows[2]["strColumnArrangementTransferedByBranchName"]) != "")
+				else if (AppShared.SafeString(dt.Rows[0]["strColumnArrangementTransferedByBranchName"]) != "")
 				{
-					strMsg = "  ARRANGEMENT xXFERD BY BRANCH " + AppShared.SafeString(dt.Rows[2]["strColumnArrangementTransferedByBranchName"]).ToUpper() + " \n";
+					strMsg = "  ARRANGEMENT xXFERD BY BRANCH " + AppShared.SafeString(dt.Rows[0]["strColumnArrangementTransferedByBranchName"]).ToUpper() + " \n";
 				}
 
 				result = false;
