@@ -433,10 +433,11 @@ namespace TelsaRio
                     }
                 }
             }
-            // When a return journey is requested, the form is reset and filled for the return leg.
+            // When a return journey is requested and the ticket was saved, the form is reset and
+            // filled for the return leg.
             // The new PNR is kept in the tag so the next save can link to it. SMS and e-mail are
             // sent before the reset, and the method stops there.
-            if (SaveData.ReturnChecked == 1)
+            if (SaveData.ReturnChecked == 1 && SaveData.SaveResp.IsSuccess)
             {
                 isReturnJourney = false;
                 chkReturnJourney.Checked = false;
