@@ -58,7 +58,7 @@ namespace TelsaRio
 						tb_Server_Url.Text = Cur_Ticket_Url + '\n' + _Server_Url;
 					}
 					ServicePointManager.Expect100Continue = true;
-					ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
+					ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
 					WebClient webClient = new WebClient();
 					webClient.Headers.Add("User-Agent", AppShared.CurrentTelsaRioAssembly);
