@@ -21,7 +21,7 @@ namespace TelsaRio
     {
         private void grdOutstanding_CellClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (c677c187c212b4171ba63d356e880d8ac.Columns[e.ColumnIndex].Name == "Column1")
+            if (e.ColumnIndex >= 0 && c677c187c212b4171ba63d356e880d8ac.Columns[e.ColumnIndex].Name == "Column1")
             {
                 SelectPaymentAmount(e.RowIndex);
             }
@@ -262,8 +262,8 @@ namespace TelsaRio
             {
                 string _Description = ((sender as Button).AccessibleDescription);
                 // AccessibleDescription has to hold exactly six '*'-separated numbers; any other
-                // count draws nothing. A part that is not numeric throws and shows a message box
-                // on every repaint.
+                // count draws nothing. A part that is not numeric throws and the error is written
+                // to the log.
                 string[] _Parts = _Description.Split('*');
                 if (_Parts.Length == 6)
                 {
@@ -289,7 +289,7 @@ namespace TelsaRio
             }
             catch (Exception ex)
             {
-                MessageBox.Show(ex.Message);
+                AppShared.SetErrorLog("button2_Paint() - Error --> " + ex.ToString());
             }
         }
     }
