@@ -229,7 +229,7 @@ namespace TelsaRio
         private void btnSaveAdminFeedBack_Click(object sender, EventArgs e)
         {
             System.Data.DataTable dt = AppShared.dtExecutiveMaster.Copy();
-            dt.DefaultView.RowFilter = "EM_EmployeeNumber = " + cmbConductor.SelectedValue;
+            dt.DefaultView.RowFilter = "EM_ID = " + cmbConductor.SelectedValue;
             dt = dt.DefaultView.ToTable();
             // Reset first so a name from an earlier successful lookup cannot carry over when this
             // lookup finds no row or several.
@@ -244,9 +244,16 @@ namespace TelsaRio
                 var webClient = new WebClient();
                 webClient.Headers.Add("user-agent", "TelsaRio" + AppShared.CurrentTelsaRioAssembly);
                 // The second argument is used as the HTTP method with an empty body, and the
-                // response is ignored. Any WebException is not caught here and leaves this
+                // response is ignored. Any failure is logged and does not leave this
                 // handler.
-                var sResult = webClient.UploadString(strURL, "UpdateUserPhotoCount", "");
+                try
+                {
+                    var sResult = webClient.UploadString(strURL, "UpdateUserPhotoCount", "");
+                }
+                catch (Exception ex)
+                {
+                    AppShared.SetErrorLog("btnSaveAdminFeedBack_Click" + ex.ToString());
+                }
             }
         }
         private void btnCloseAdminvFeedBack_Click(object sender, EventArgs e)
