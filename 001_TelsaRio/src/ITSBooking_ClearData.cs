@@ -138,6 +138,8 @@ namespace TelsaRio
                 txtError.ForeColor = Color.Red;
                 // Removes the existing other-charge controls before they are rebuilt, so charges
                 // from the previous booking do not stay on screen alongside the new set.
+                for (int i = gbxOtherCharges.Controls.Count - 1; i >= 0; i--)
+                    gbxOtherCharges.Controls[i].Dispose();
                 gbxOtherCharges.Controls.Clear(); // #02
                 OtherChargCollectedFromAwblHeader(SyteVel.IsCollectedFromAwblHeaderForOC); //#02
                 // The first flag is the auto-save setting and the second is auto-save after reset.
