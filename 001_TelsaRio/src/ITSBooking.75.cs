@@ -279,7 +279,13 @@ namespace TelsaRio
           if (SyteVel.BM_IsAskCancelReason)
           {
             frmReprintReason frmReprintReason = new frmReprintReason("CANCEL");
-            frmReprintReason.ShowDialog();
+            if (frmReprintReason.ShowDialog() == DialogResult.Cancel)
+            {
+              frmReprintReason.Dispose();
+              if (isMultiCancel && hideProgress)
+                this.HideProgress();
+              return false;
+            }
             reasonId = AppShared.ConvertToInt32(frmReprintReason.Tag.ToString());
             frmReprintReason.Dispose();
           }

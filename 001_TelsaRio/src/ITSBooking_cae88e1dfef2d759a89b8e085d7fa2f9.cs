@@ -42,6 +42,7 @@ namespace TelsaRio
                         string strDragDropMessage = ITSGeneral.MsgDragDrop(ConvertToDouble(dtblGetBooking.Rows[0]["OS_AmountToPay"]), dblPNRNo);
                         ZalviRen.Show("BOOKING IS NOT COMPLETED (AMOUNT TO PAY = " +
                               ConvertToDouble(dtblGetBooking.Rows[0]["OS_AmountToPay"]) + ") \n\n" + "PNRNO = " + dblPNRNo + "" + "\n\n" + "NOTE: " + strDragDropMessage, "IT SOFTS AC", ZalviRen.MessageIcon.Information);
+                    }
 
                         // The caller's booking type is replaced by the type stored on the booking.
                         // Every later check, the cancel call and the SMS use the stored type.
@@ -226,8 +227,20 @@ namespace TelsaRio
                                     {
                                         frmReprintReason oReprintReason = new frmReprintReason("4 Cancellation Reasons");
                                         DialogResult dResult = oReprintReason.ShowDialog();
-                                        // The reason id is taken from the dialog's Tag whatever
-                                        // the dialog result is. When no reason is asked for, it
+                                        if (dResult == DialogResult.Cancel || oReprintReason.Tag == null)
+                                        {
+                                            oReprintReason.Dispose();
+                                            if (blnSkipRefresh)
+                                            {
+                                                if (blnResetFocus)
+                                                {
+                                                    c6fb882def8268a4b4159bf15f05e626b();
+                                                }
+                                            }
+                                            return false;
+                                        }
+                                        // The reason id is taken from the dialog's Tag once a
+                                        // reason is given. When no reason is asked for, it
                                         // stays 0 when passed to BookingCancel.
                                         intOtherReasonId = ConvertToInt32(oReprintReason.Tag.ToString());
                                         oReprintReason.Dispose();
@@ -295,7 +308,6 @@ namespace TelsaRio
                                 }
                             }
                         }
-                    }
                 }
                 else
                 {
