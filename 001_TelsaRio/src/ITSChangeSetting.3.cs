@@ -89,8 +89,9 @@ namespace TelsaRio
 			// mapped values, so reordering those lists changes what the stored numbers mean. Check
 			// boxes are stored as "1" or "0".
 			ITSDatabase.InsertExeSetting(AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, this.cb1b12a8d6e9af16c42f13a92cdf5275d.SelectedIndex, SyteVel.DefaultBookingType, this.c804581e8a2cbd0177d781c37e27f3088.SelectedIndex, this.c5f7898b0eaea9adb778892f24ea6a2d7.SelectedIndex, 0, this.cbaf9726b27a725ac2acd19edefe5fe8a.Checked ? 1 : 0, this.c04b51fdacef6a84e857516c98fb55eea.Checked ? 1 : 0, this.c2f9ca0f57bfa1686edf6e6ddaa9a6be7.Checked ? 1 : 0, this.c38a0369a1a9238581b8bd3167f4292a9.Checked ? 1 : 0, this.c38b33cfe43502986ae5667b7f14db6d8.Checked ? 1 : 0, this.ccf13a63c2e1471fcd6e9715914bf0e4b.Checked ? 1 : 0, this.c03fee66d1287aa444df4f3a97c86ae57.Checked ? 1 : 0);
-			// Any failure from here to the registry write is swallowed, so the success message
-			// below is shown even if the colours or the QR port were not saved.
+			// Any failure from here to the registry write is reported, and the success message
+			// below is then not shown.
+			bool settingsSaved = true;
 			try
 			{
 				// The array has 16 slots but only 0 to 14 are filled here, so slot 15 stays null.
@@ -143,11 +144,16 @@ namespace TelsaRio
 				registryKey.SetValue("QrPort", this.c8b7a7d734bc6c1195bbfb0c9cb640b63.Text.ToString());
 				registryKey.Close();
 			}
-			catch
+			catch (Exception ex)
 			{
+				settingsSaved = false;
+				ZalviRen.Show(ex.Message, "Error", ZalviRen.MessageIcon.Error);
 			}
 			string msg = "Setting details updated successfully.";
-			ZalviRen.Show(msg, "Information", ZalviRen.MessageIcon.Information);
+			if (settingsSaved)
+			{
+				ZalviRen.Show(msg, "Information", ZalviRen.MessageIcon.Information);
+			}
 			// Raises the handler on the given control to reload the form with the values just
 			// saved.
 			this.btnCancel_Click(this.cfd4a0720967c9b8c6f38e14f15a39290, new EventArgs());
@@ -190,7 +196,7 @@ namespace TelsaRio
 			{
 				// The path, size, position and interval are fixed values, and the window is a 360
 				// by 120 area at the top-left corner of the screen.
-				string IniURL = "@assets\\bmp\\08.Holiday1.avi";
+				string IniURL = "assets\\bmp\\08.Holiday1.avi";
 				int formWidth = 360;
 				int formHeight = 120;
 				int screenLeft = 0;
