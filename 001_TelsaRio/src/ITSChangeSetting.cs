@@ -203,24 +203,24 @@ namespace TelsaRio
 
                 System.Drawing.ColorConverter colorConverter = new System.Drawing.ColorConverter();
 
-                // The "[" put back here makes the string start with a bracket again, so a stored
-                // value of "Color [Red]" becomes "[Red]" before conversion. Keep this in step with
-                // the Replace calls above, which remove "Color [".
-                BookingLastCancelTicket.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString("[" + AppShared.BookingChartTextColor[0]);
-                BookingTransit.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString("[" + AppShared.BookingChartTextColor[1]);
-                BookingTransitConfimed.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString("[" + AppShared.BookingChartTextColor[2]);
-                WBookingLastCancelTicket.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString("[" + AppShared.BookingChartTextColor[3]);
-                BookingAgencyCapacity.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString("[" + AppShared.BookingChartTextColor[4]);
-                BookingSelectedPersonCancelTkt.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString("[" + AppShared.BookingChartTextColor[5]);
-                BookingSelectedItem.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString("[" + AppShared.BookingChartTextColor[6]);
-                BookingProvisionalSoldUnpaid.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString("[" + AppShared.BookingChartTextColor[7]);
-                BookingPassengerSeats.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString("[" + AppShared.BookingChartTextColor[8]);
-                BookingProvisionalFreeSeats.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString("[" + AppShared.BookingChartTextColor[9]);
-                BookingFeeder.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString("[" + AppShared.BookingChartTextColor[10]);
-                BookingProvisionalSoldPaid.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString("[" + AppShared.BookingChartTextColor[11]);
-                BookingfixedSeats.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString("[" + AppShared.BookingChartTextColor[12]);
-                BookingOnlineBookedTickets.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString("[" + AppShared.BookingChartTextColor[13]);
-                BookingReservedSeats.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString("[" + AppShared.BookingChartTextColor[14]);
+                // The closing "]" is trimmed here, so a stored value of "Color [Red]" becomes
+                // "Red" before conversion. Keep this in step with the Replace calls above, which
+                // remove "Color [".
+                BookingLastCancelTicket.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString(AppShared.BookingChartTextColor[0].TrimEnd(']'));
+                BookingTransit.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString(AppShared.BookingChartTextColor[1].TrimEnd(']'));
+                BookingTransitConfimed.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString(AppShared.BookingChartTextColor[2].TrimEnd(']'));
+                WBookingLastCancelTicket.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString(AppShared.BookingChartTextColor[3].TrimEnd(']'));
+                BookingAgencyCapacity.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString(AppShared.BookingChartTextColor[4].TrimEnd(']'));
+                BookingSelectedPersonCancelTkt.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString(AppShared.BookingChartTextColor[5].TrimEnd(']'));
+                BookingSelectedItem.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString(AppShared.BookingChartTextColor[6].TrimEnd(']'));
+                BookingProvisionalSoldUnpaid.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString(AppShared.BookingChartTextColor[7].TrimEnd(']'));
+                BookingPassengerSeats.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString(AppShared.BookingChartTextColor[8].TrimEnd(']'));
+                BookingProvisionalFreeSeats.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString(AppShared.BookingChartTextColor[9].TrimEnd(']'));
+                BookingFeeder.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString(AppShared.BookingChartTextColor[10].TrimEnd(']'));
+                BookingProvisionalSoldPaid.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString(AppShared.BookingChartTextColor[11].TrimEnd(']'));
+                BookingfixedSeats.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString(AppShared.BookingChartTextColor[12].TrimEnd(']'));
+                BookingOnlineBookedTickets.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString(AppShared.BookingChartTextColor[13].TrimEnd(']'));
+                BookingReservedSeats.ForeColor = (System.Drawing.Color)colorConverter.ConvertFromString(AppShared.BookingChartTextColor[14].TrimEnd(']'));
 
                 BookingLastCancelTicket.Text = "Betël Transit Bereit";
                 BookingTransit.Text = "Transit Bereit";
