@@ -215,7 +215,8 @@ namespace TelsaRio
                             _Properties.PNRList = (_Properties.PNRList + ("," + AppShared.SafeString(c677c187c212b4171ba63d356e880d8ac.Rows[i].Cells[c062b72c563803ff00931b8e89c852c20.Index].Value)));
                     }
 
-                    _Properties.PNRList = _Properties.PNRList.Remove(0, 1);
+                    if (_Properties.PNRList != null && _Properties.PNRList.StartsWith(",", StringComparison.Ordinal))
+                        _Properties.PNRList = _Properties.PNRList.Remove(0, 1);
                 }
 
                 System.Data.DataTable _dtPickup = new System.Data.DataTable();

@@ -178,6 +178,32 @@ namespace TelsaRio.Tests.P4
             Assert.Contains(sent, l => l.Contains("\"RM_RouteID\":2") && l.Contains("\"JM_JourneyStartDate\":\"" + day.ToString("yyyyMMdd") + "\""));
         }
 
+        // The on-hand booking SMS with no passenger marked in the grid still reaches the SMS server.
+        [Fact]
+        public void On_hand_booking_SMS_with_no_passenger_marked_reaches_the_SMS_server()
+        {
+            UseProgramSettings();
+            var settings = ConfigurationManager.OpenExeConfiguration(typeof(ITSDatabase).Assembly.Location).AppSettings.Settings;
+            AppShared.DomainName_SMS = settings["DomainName"].Value + "/";
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!System.IO.Directory.Exists(System.IO.Path.Combine(dir, "stubs", "WebServer")))
+                dir = System.IO.Path.GetDirectoryName(dir);
+            string log = System.IO.Path.Combine(dir, "stubs", "WebServer", "messages.log");
+            int before = System.IO.File.Exists(log) ? System.IO.File.ReadAllLines(log).Length : 0;
+            DateTime day = DateTime.Today.AddDays(62);
+            var trip = new PROP_CurBookingVars { CM_CompanyID = 1, RM_RouteID = 2, RT_RouteTimeID = 3, RTM_FromCityID = 1, RTM_ToCityID = 3, JM_JourneyStartDate = day };
+
+            using (ITSChartSMS chartSms = new ITSChartSMS(trip, PickUps(day), 1))
+            {
+                Answering(() => chartSms.Show());
+                Field<CheckBox>(chartSms, "c8b69202528b7443cfc1da3cd10cbffb7").Checked = true;
+                Assert.Contains("Are you sure you want to send SMS?", Answering(() => Field<Button>(chartSms, "btnPrn").PerformClick()));
+            }
+
+            string[] sent = System.IO.File.ReadAllLines(log).Skip(before).Where(l => l.Contains("api/schedule/get_sms_messages")).ToArray();
+            Assert.Contains(sent, l => l.Contains("\"RM_RouteID\":2") && l.Contains("\"JM_JourneyStartDate\":\"" + day.ToString("yyyyMMdd") + "\""));
+        }
+
         // The arrangement transfer moves the booking's trip (route 1 at 07:00, which runs with
         // arrangement 2) to the arrangement chosen: after Save and Yes the trip of that date runs
         // with arrangement 1.
