@@ -232,7 +232,7 @@ namespace TelsaRio
                 cbo_PickUp.DisplayMember = "PICK_UP_NAME";
                 cbo_PickUp.ValueMember = "PICK_UP_ID";
                 // Row index 1 is read, not row 0, so the pick-up table needs at least two rows.
-                // With fewer, an exception jumps to the empty catch and every later step in the
+                // With fewer, an exception jumps to the catch and every later step in the
                 // try block is skipped, including the grid binding.
                 cbo_PickUp.SelectedValue = dtRoutePickUp.Rows[1]["PICK_UP_ID"].ToString();
 
@@ -275,8 +275,9 @@ namespace TelsaRio
                 grid_InFo.DataSource = dtBooking;
 
             }
-            catch
+            catch (Exception ex)
             {
+                ZalviRen.Show(ex.Message, this.Text, ZalviRen.MessageIcon.Error);
             }
 
 
