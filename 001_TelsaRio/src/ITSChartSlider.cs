@@ -544,8 +544,8 @@ namespace TelsaRio
             // Assumes only Buttons are wired here and their Tag has been set. A null Tag throws.
             Button btnCtrl = (Button)sender;
             // The tooltip is placed 20 px right and 30 px below the cursor, relative to the form's
-            // location, and is shown for 4 ms.
-            btn_ToolTip.Show(btnCtrl.Tag.ToString(), this, Cursor.Position.X - this.Location.X + 20, Cursor.Position.Y - this.Location.Y + 30, 4);
+            // location, and stays until the mouse leaves the button.
+            btn_ToolTip.Show(btnCtrl.Tag.ToString(), this, Cursor.Position.X - this.Location.X + 20, Cursor.Position.Y - this.Location.Y + 30);
         }
 
         /// <summary>
