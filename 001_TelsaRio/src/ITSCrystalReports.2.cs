@@ -689,11 +689,11 @@ namespace TelsaRio
                         CrystalViewer.ShowExportButton = ReportEnum.BusSchedule;
                     }
 
-                    // GroupName: 1 when the pickup city id equals the branch id, 2 when the drop
+                    // GroupName: 1 when the pickup city id equals the branch city id, 2 when the drop
                     // city id equals the branch city id, else 3.
                     for (int i = 0; i < tblCityPickup.Rows.Count; i++)
                     {
-                        if (AppShared.Branch_Id == AppShared.ConvertToInt32(tblCityPickup.Rows[i]["PickupCityId"]))
+                        if (AppShared.Branch_CityId == AppShared.ConvertToInt32(tblCityPickup.Rows[i]["PickupCityId"]))
                         {
                             tblCityPickup.Rows[i]["GroupName"] = 1;
                         }
@@ -717,10 +717,9 @@ namespace TelsaRio
                         {
                             if (tblCityPickup.Rows[i]["SubRouteId"].ToString() != "")
                             {
-                                // Uses a substring match on the list, so an id contained in one
-                                // already listed is skipped; e.g. with "12," present, "2" is not
-                                // added.
-                                if (!(cityId.Contains(tblCityPickup.Rows[i]["SubRouteId"].ToString())))
+                                // Matches whole comma-delimited entries, so "2" is still added
+                                // when "12," is present.
+                                if (!(("," + cityId).Contains("," + tblCityPickup.Rows[i]["SubRouteId"].ToString() + ",")))
                                 {
                                     cityId = cityId + tblCityPickup.Rows[i]["SubRouteId"].ToString() + ",";
                                 }
@@ -762,10 +761,10 @@ namespace TelsaRio
                     tblCityPickup = tblCityPickup.DefaultView.ToTable();
 
                     DataTable tblGroupName = tblCityPickup.Copy();
-                    // Filters on GroupName2 against an empty string to build the set of rows for
-                    // the group list.
-                    tblGroupName.DefaultView.RowFilter = "GroupName2 = '" + string.Empty + "'";
-                    tblGroupName = tblGroupName.DefaultView.ToTable();
+                    // Keeps one row per sub-route group that has a GroupName2 to build the set of
+                    // rows for the group list.
+                    tblGroupName.DefaultView.RowFilter = "GroupName2 IS NOT NULL";
+                    tblGroupName = tblGroupName.DefaultView.ToTable(true, "SubRouteGroupName", "SubRouteName1", "AcType", "GroupName2");
 
                     // Rebuilds the group dropdown source: one row per filtered row, numbered from
                     // 1.
@@ -1692,9 +1691,8 @@ namespace TelsaRio
                         lbl_processing.Visible = true;
                         pbrPleaseWait.Visible = false;
                         Application.DoEvents();
-                        // The download URL always uses the base file name, while the local path
-                        // may be one of the company or onward-return variants.
-                        Boolean Downloadfile = AppShared.DownloadFile(AppShared.DownloadReportUrl + ReportFileNames.PICKUP_DETAILS_REPORT, filePath);
+                        // The download URL uses the same file name as the chosen local path.
+                        Boolean Downloadfile = AppShared.DownloadFile(AppShared.DownloadReportUrl + filePath.Substring(AppShared.ReportFilePath.Length), filePath);
                         lbl_processing.Visible = false;
                         Application.DoEvents();
                     }
@@ -2253,9 +2251,8 @@ namespace TelsaRio
                         lbl_processing.Visible = true;
                         pbrPleaseWait.Visible = false;
                         Application.DoEvents();
-                        // The URL always uses the base detail file even when the company variant
-                        // path is the target.
-                        Boolean Downloadfile = AppShared.DownloadFile(AppShared.DownloadReportUrl + ReportFileNames.BOOKING_DETAIL, filePath);
+                        // The URL uses the same file name as the chosen local path.
+                        Boolean Downloadfile = AppShared.DownloadFile(AppShared.DownloadReportUrl + filePath.Substring(AppShared.ReportFilePath.Length), filePath);
                         lbl_processing.Visible = false;
                         Application.DoEvents();
                     }
@@ -2316,9 +2313,8 @@ namespace TelsaRio
                         lbl_processing.Visible = true;
                         pbrPleaseWait.Visible = false;
                         Application.DoEvents();
-                        // Downloads the base reservation template to whichever path was chosen,
-                        // including the 169 variant.
-                        Boolean Downloadfile = AppShared.DownloadFile(AppShared.DownloadReportUrl + ReportFileNames.RESERVATIONDETAILS_REPORT, filePath);
+                        // Downloads the reservation template matching the chosen path.
+                        Boolean Downloadfile = AppShared.DownloadFile(AppShared.DownloadReportUrl + filePath.Substring(AppShared.ReportFilePath.Length), filePath);
                         lbl_processing.Visible = false;
                         Application.DoEvents();
                     }
@@ -2529,8 +2525,16 @@ namespace TelsaRio
                         filePath = AppShared.ReportFilePath + ReportFileNames.SEATCHARTWITHFRAME_REPORT;
                     }
 
-                    // The download above fetched only the base template; a variant path may still
-                    // be missing on disk.
+                    // A variant template still missing on disk is downloaded here.
+                    if (!(File.Exists(filePath)))
+                    {
+                        lbl_processing.Text = "Please, Wait for downloading Report files...";
+                        lbl_processing.Visible = true;
+                        Application.DoEvents();
+                        Boolean Downloadfile = AppShared.DownloadFile(AppShared.DownloadReportUrl + filePath.Substring(AppShared.ReportFilePath.Length), filePath);
+                        lbl_processing.Visible = false;
+                        Application.DoEvents();
+                    }
                     rptMemo.FileName = filePath;
 
                     if (tblCityPickup.Rows.Count == 0)
@@ -2631,9 +2635,8 @@ namespace TelsaRio
                         lbl_processing.Visible = true;
                         pbrPleaseWait.Visible = false;
                         Application.DoEvents();
-                        // The base inquiry template is downloaded to whichever variant path was
-                        // chosen above.
-                        Boolean Downloadfile = AppShared.DownloadFile(AppShared.DownloadReportUrl + ReportFileNames.BRANCHWISE_INQUIRY_REPORT, filePath);
+                        // The inquiry template matching the path chosen above is downloaded.
+                        Boolean Downloadfile = AppShared.DownloadFile(AppShared.DownloadReportUrl + filePath.Substring(AppShared.ReportFilePath.Length), filePath);
                         lbl_processing.Visible = false;
                         Application.DoEvents();
                     }
@@ -2691,14 +2694,18 @@ namespace TelsaRio
                         filePath = AppShared.ReportFilePath + ReportFileNames.FULLCOLLECTION_169REPORT;
                     }
 
-                    // fileName only covers the base and SVS templates, so the 169 path is filled
-                    // from the base file when missing.
+                    // fileName follows the same session company choice as filePath.
                     string fileName = ReportFileNames.FULLCOLLECTION_REPORT;
 
                     if (AppShared.Company_Id_ZenleTixRoadways == AppShared.Company_Id_Session || AppShared.Company_Id_RalvalioTravels == AppShared.Company_Id_Session
                         || AppShared.Company_Id_Vallarel == AppShared.Company_Id_Session)
                     {
                         fileName = ReportFileNames.FULLCOLLECTION_REPORT_SVS;
+                    }
+
+                    if (AppShared.Company_Id_Session == AppShared.Company_Id_FENRIVIO)
+                    {
+                        fileName = ReportFileNames.FULLCOLLECTION_169REPORT;
                     }
 
                     if (!(File.Exists(filePath)))
