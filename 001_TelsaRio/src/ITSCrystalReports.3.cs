@@ -62,6 +62,11 @@ namespace TelsaRio
             {
                 flag = ITSDatabase.PutPhoneTicketOnHold(AppShared.Branch_User_Id, num, 17, text3);
             }
+            if (!flag)
+            {
+                ZalviRen.Show("Unable to " + this.c4196af0a26db6acaafdf56b37fee6c68.Text + " this ticket.", "TELSARIO", ZalviRen.MessageIcon.Warning);
+                return;
+            }
             // The checkbox decides whether the refresh timer is started after an update.
             if (this.c7ec3fcb78b54367d38522a6ac25604a4.Checked)
             {
@@ -71,8 +76,8 @@ namespace TelsaRio
             this.c67fc0ab0fa7b1ab36ff31474f1a7a972.Text = "";
             this.c4196af0a26db6acaafdf56b37fee6c68.Text = "Hold";
             base.Show();
-            // Throws if the combo holds fewer than ten items.
-            this.c626bf81b3b743ad8dcfd0366f418b531.SelectedIndex = 9;
+            // Returns the combo to its "-Select-" entry.
+            this.c626bf81b3b743ad8dcfd0366f418b531.Text = "-Select-";
             bool flag2 = this.c626bf81b3b743ad8dcfd0366f418b531.Focus();
         }
 
