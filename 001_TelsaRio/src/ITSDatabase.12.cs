@@ -327,10 +327,12 @@ namespace TelsaRio
                         "BA_NoOfColumns"
                         };
 
-                        // Tables[0] is read without checking the table count, so an empty result
-                        // set throws here; only SqlException is caught below, so any other
-                        // exception leaves this method to the caller.
-                        dtMagicboxAssignRoute = dsData.Tables[0].DefaultView.ToTable(true, selectColumns);
+                        // Tables[0] is read only when a result set came back, otherwise
+                        // dtMagicboxAssignRoute keeps whatever an earlier call stored; only
+                        // SqlException is caught below, so any other exception leaves this method
+                        // to the caller.
+                        if (dsData.Tables.Count > 0)
+                            dtMagicboxAssignRoute = dsData.Tables[0].DefaultView.ToTable(true, selectColumns);
                         // The seat-wise fare table is replaced only when a second result set comes
                         // back; otherwise dtSeatWiseFare keeps whatever an earlier call stored.
                         if (dsData.Tables.Count >= 2)
