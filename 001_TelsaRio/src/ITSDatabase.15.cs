@@ -58,9 +58,9 @@ namespace TelsaRio
         /// </summary>
         public static bool MakeConfirmToOpen(int paraCM_CompanyID, int paraJM_BookedBY_CM_CompanyID, int paraBM_BranchID, int paraUM_UserID, int paraJM_PNRNo, out string paraMessage)
         {
-            // Starts true, so a connection that fails to open, or an exception, still returns true
-            // with an empty message. Only a false result from ExecuteCommand returns false.
-            var ret = true;
+            // Starts false, so a connection that fails to open, or an exception, returns false
+            // with an empty message. Only a true result from ExecuteCommand returns true.
+            var ret = false;
             var cnnHire = new SqlConnection();
             paraMessage = "";
             try
@@ -112,9 +112,9 @@ namespace TelsaRio
         /// </summary>
         public static bool InsertPendingAmount(int paraCM_CompanyID, int paraBM_BranchID, int paraUM_UserID, int paraJM_PNRNo, int paraBTM_BookingTypeID, string paraJM_JourneyStartDate, int paraRM_RouteID, int paraRT_Time, double paraPAD_TotalAmount, double paraPAD_PendingAmount, double paraPAD_ReceiveAmount, int ReceivePaymentType)
         {
-            // As in MakeConfirmToOpen, a connection that is not open or an exception still returns
-            // true. Only ExecuteCommand can make the result false.
-            var ret = true;
+            // As in MakeConfirmToOpen, a connection that is not open or an exception returns
+            // false. Only ExecuteCommand can make the result true.
+            var ret = false;
             var cnnHire = new SqlConnection();
             try
             {
@@ -243,7 +243,7 @@ namespace TelsaRio
 
         public static bool InsertRouteTag(int paraCM_CompanyID, string paraJM_JourneyStartDate, int paraJM_JourneyFrom, int paraRM_RouteID, int paraRT_Time, int paraBM_BranchID, int paraUM_UserID, int paraTagType, out string paraTagStatus)
         {
-            var ret = true;
+            var ret = false;
             paraTagStatus = "";
             var cnnHire = new SqlConnection();
             try
@@ -289,9 +289,9 @@ namespace TelsaRio
 
         public static bool UpdateJMPhoneTimeV2(int cm_CompanyID, string jm_PNRNO_CSV, int jm_PhoneHour, int jm_PhoneMin)
         {
-            // Stays true if the connection never opens or an exception is thrown before
-            // ExecuteCommand returns, so callers cannot tell those cases from success.
-            var ret = true;
+            // Stays false if the connection never opens or an exception is thrown before
+            // ExecuteCommand returns, as in MakeConfirmToOpen.
+            var ret = false;
             // Same five-attempt pattern as FetchStopBookingData. ExecuteCommand sets isLoop when
             // the update should be repeated.
             for (int i = 1; i <= 5; i++)
