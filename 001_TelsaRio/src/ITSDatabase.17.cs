@@ -75,10 +75,10 @@ namespace TelsaRio
                                             string m_Minute = CmpHourDate.ToString().Substring(4, 2);
                                             string m_Hour = CmpHourDate.ToString().Substring(6, 2);
                                             string m_Day = CmpHourDate.ToString().Substring(8, 2);
-                                            // The parts are given to the DateTime constructor as
-                                            // year, month and day, in the order m_Day, m_Hour,
-                                            // m_Minute.
-                                            CmpDayHour = new DateTime(AppShared.ConvertToInt32(m_Day), AppShared.ConvertToInt32(m_Hour), AppShared.ConvertToInt32(m_Minute));
+                                            // The first four characters are the year; m_Minute and
+                                            // m_Hour are given to the DateTime constructor as month
+                                            // and day.
+                                            CmpDayHour = new DateTime(AppShared.ConvertToInt32(CmpHourDate.Substring(0, 4)), AppShared.ConvertToInt32(m_Minute), AppShared.ConvertToInt32(m_Hour));
                                         }
                                     }
                                     // ServerDate is optional in the result. If the column is
