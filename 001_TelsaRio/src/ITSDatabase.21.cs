@@ -341,7 +341,7 @@ namespace TelsaRio
         }
         else
         {
-            intUserID = AppShared.Admin_User_Id <= 0 ? AppShared.Admin_User_Id : AppShared.Branch_User_Id;
+            intUserID = AppShared.Admin_User_Id > 0 ? AppShared.Admin_User_Id : AppShared.Branch_User_Id;
         }
 
         DataTable datatable = new DataTable();

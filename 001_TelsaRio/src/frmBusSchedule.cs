@@ -545,7 +545,7 @@ namespace TelsaRio
                 }
                 else
                 {
-                    objInsert.BranchUserID = AppShared.Admin_User_Id <= 0 ? AppShared.Admin_User_Id : AppShared.Branch_User_Id;
+                    objInsert.BranchUserID = AppShared.Admin_User_Id > 0 ? AppShared.Admin_User_Id : AppShared.Branch_User_Id;
                 }
 
                 objInsert.ScheduleDate = paraObj.BS_ScheduleDate;

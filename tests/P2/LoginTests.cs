@@ -213,5 +213,36 @@ namespace TelsaRio.Tests.P2
                 Assert.NotEmpty(ITSDatabase.GetDataTable(history).Rows);
             }
         }
+
+        // An admin with a positive id who is signed in is recorded as the creator of both login
+        // history rows (sp_InsertLoginHistory and PROC_InsertUserLoginHistory), not the branch user.
+        [Fact]
+        public void Login_history_names_the_signed_in_admin_as_its_creator()
+        {
+            UseProgramSettings();
+            int admin = AppShared.Admin_User_Id, branchUser = AppShared.Branch_User_Id;
+            try
+            {
+                AppShared.Admin_User_Id = 1;
+                AppShared.Branch_User_Id = 9901;
+                ITSDatabase.InsertLoginHistory(AppShared.RegistrationID, 1, 1, 9901, 1, "test");
+                ITSDatabase.SetUserLogInHistory(1, "test");
+            }
+            finally
+            {
+                AppShared.Admin_User_Id = admin;
+                AppShared.Branch_User_Id = branchUser;
+            }
+            using (var history = new System.Data.SqlClient.SqlCommand("SELECT LH_CreatedBy FROM tblLoginHistory WHERE UM_UserID = 9901 ORDER BY LH_LoginHistoryID DESC"))
+            {
+                history.Connection = ITSDatabase.GetConnection();
+                Assert.Equal(1, Convert.ToInt32(ITSDatabase.GetDataTable(history).Rows[0][0]));
+            }
+            using (var history = new System.Data.SqlClient.SqlCommand("SELECT USER_ID FROM tblUserLoginHistory WHERE BranchUserID = 9901 ORDER BY ULH_ID DESC"))
+            {
+                history.Connection = ITSDatabase.GetConnection();
+                Assert.Equal(1, Convert.ToInt32(ITSDatabase.GetDataTable(history).Rows[0][0]));
+            }
+        }
     }
 }
