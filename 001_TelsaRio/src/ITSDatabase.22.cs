@@ -326,8 +326,8 @@ namespace TelsaRio
                 }
                 // With no result set, for example when the connection did not open, the table has
                 // no columns. A single Balance row of 0 is supplied so callers can read the first
-                // row's Balance without checking. This step is skipped if an exception was thrown
-                // earlier, and the table then stays without columns.
+                // row's Balance without checking. The same row is supplied if an exception is
+                // thrown.
                 if (dt.Columns.Count == 0)
                 {
                     dt.Columns.Add("Balance", typeof(double));
@@ -339,6 +339,13 @@ namespace TelsaRio
             catch (Exception ex)
             {
                 AppShared.SetErrorLog(SPNames.SP_Fetch_Prepaid_Branch_Balance + ex.ToString());
+                if (dt.Columns.Count == 0)
+                {
+                    dt.Columns.Add("Balance", typeof(double));
+                    DataRow dr = dt.NewRow();
+                    dr["Balance"] = 0;
+                    dt.Rows.Add(dr);
+                }
             }
             finally
             {
@@ -346,8 +353,7 @@ namespace TelsaRio
                 con = null;
                 GC.Collect();
             }
-            // Usually one row with a Balance column, but a table with no columns after a logged
-            // exception.
+            // Usually one row with a Balance column, also after a logged exception.
             return dt;
         }        
 
