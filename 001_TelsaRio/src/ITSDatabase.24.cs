@@ -45,10 +45,12 @@ namespace TelsaRio
                         // read only after GetDataTable has run the command, because output
                         // parameters are filled in only once execution finishes.
                         SqlParameter Disc = AddOutParameter(SqlCmd_, "@JM_Discount", SqlDbType.Decimal);
-                        // @Parameters is added a second time, now as output with size 300. The
+                        // @Parameters is also read back as output with size 300. The
                         // procedure can rewrite this string, and whatever it returns replaces
                         // paraSAVE.Parameters, so any longer text is cut off at 300 characters.
-                        SqlParameter Paras = AddOutParameter(SqlCmd_, "@Parameters", SqlDbType.VarChar, 300);
+                        SqlParameter Paras = SqlCmd_.Parameters["@Parameters"];
+                        Paras.Direction = ParameterDirection.InputOutput;
+                        Paras.Size = 300;
                         #endregion
                         DataTable dt = GetDataTable(SqlCmd_);
 
@@ -114,13 +116,16 @@ namespace TelsaRio
                         AddInParameter(SqlCmd_, "@Parameters", SqlDbType.VarChar, paraSAVE.Parameters);
                         AddInParameter(SqlCmd_, "@JM_PayableAmount", SqlDbType.Decimal, paraSAVE.JM_PayableAmount);
                         AddInParameter(SqlCmd_, "@MultiBook", SqlDbType.Int, paraSAVE.MultiBook);                                              
-                        // @JM_PayableAmount is also added a second time, now as output. The amount
+                        // @JM_PayableAmount is also read back as output. The amount
                         // the procedure returns, with extra charges added, replaces the payable
                         // amount on the ticket outright, so the two must keep this order:
                         // FetchDiscount lowers the amount and this step builds on the lowered
                         // value.
-                        SqlParameter Disc = AddOutParameter(SqlCmd_, "@JM_PayableAmount", SqlDbType.Decimal);
-                        SqlParameter Paras = AddOutParameter(SqlCmd_, "@Parameters", SqlDbType.VarChar, 300);
+                        SqlParameter Disc = SqlCmd_.Parameters["@JM_PayableAmount"];
+                        Disc.Direction = ParameterDirection.InputOutput;
+                        SqlParameter Paras = SqlCmd_.Parameters["@Parameters"];
+                        Paras.Direction = ParameterDirection.InputOutput;
+                        Paras.Size = 300;
                         #endregion
                         DataTable dt = GetDataTable(SqlCmd_);
 
@@ -219,9 +224,9 @@ namespace TelsaRio
         public static bool ReturnBooking_PNRUpdate(int JM_PNRNO, int New_PNRNO)
         {
             bool retValue = false;
-            // The result starts as true, so if the connection never opens, or an exception is
-            // thrown before ExecuteCommand sets it, the method still reports true.
-            retValue = true;
+            // The result starts as false, so if the connection never opens, or an exception is
+            // thrown before ExecuteCommand sets it, the method reports false.
+            retValue = false;
             SqlConnection con = new SqlConnection();
             try
             {
@@ -318,8 +323,8 @@ namespace TelsaRio
                         AddInParameter(SqlCmd_, "@RM_RouteID", SqlDbType.Int, OBJECTS.RM_RouteID);
                         AddInParameter(SqlCmd_, "@RT_RouteTimeID", SqlDbType.Int, OBJECTS.RT_RouteTimeID);
                         AddInParameter(SqlCmd_, "@JM_JourneyStartDate", SqlDbType.DateTime, OBJECTS.JM_JourneyStartDate);
-                        // The end date is always sent as 0 rather than taken from OBJECTS.
-                        AddInParameter(SqlCmd_, "@JM_JourneyEndDate", SqlDbType.DateTime, 0);
+                        // The end date is always sent as the server's zero date rather than taken from OBJECTS.
+                        AddInParameter(SqlCmd_, "@JM_JourneyEndDate", SqlDbType.DateTime, new DateTime(1900, 1, 1));
                         AddInParameter(SqlCmd_, "@Branch_Id", SqlDbType.Int, AppShared.Branch_Id);
                         // The cities are taken from JM_JourneyFrom and JM_JourneyTo on OBJECTS and
                         // sent as the from and to city IDs.
