@@ -224,7 +224,7 @@ namespace TelsaRio
 
 
                             AddInParameter(command, "UM_User_ID", SqlDbType.Int, AppShared.Branch_User_Id);
-                            AddInParameter(command, "UM_Branch_ID", SqlDbType.Int, AppShared.Branch_User_Id);
+                            AddInParameter(command, "UM_Branch_ID", SqlDbType.Int, AppShared.Branch_Id);
                             AddInParameter(command, "CRM_Loggedin_IP", SqlDbType.VarChar, AppShared.LiveIP);
                             IsNoError = ExecuteCommand(command, out IsCallRetry);
                             if (IsCallRetry && retryCnt <= 2)
