@@ -18,10 +18,10 @@ namespace TelsaRio
                 int intUserId = 0;
                 if (AppShared.Admin_User_Id != 0)
                 {
-                    // This branch only runs for a non-zero admin id, so a negative admin id is
-                    // stored as USER_ID and a positive one falls back to the branch user id. An
-                    // admin id of zero also uses the branch user id.
-                    if (AppShared.Admin_User_Id <= 0) { intUserId = AppShared.Admin_User_Id; }
+                    // This branch only runs for a non-zero admin id, so a positive admin id is
+                    // stored as USER_ID and a negative one falls back to the branch user id, as in
+                    // InsertLoginHistory. An admin id of zero also uses the branch user id.
+                    if (AppShared.Admin_User_Id > 0) { intUserId = AppShared.Admin_User_Id; }
                     else { intUserId = AppShared.Branch_User_Id; }
                 }
                 else { intUserId = AppShared.Branch_User_Id; }
