@@ -23,10 +23,10 @@ namespace TelsaRio
                     {
                         AddInParameter(SqlCmd, "CM_CompanyID", SqlDbType.Int, Company_Id);
                         AddInParameter(SqlCmd, "CM_CompanyID_Session", SqlDbType.Int, AppShared.Company_Id_Session);
-                        // The date is sent as text in the "dd-MMM-yyyy hh:mm:ss" form. "hh" is a
-                        // 12-hour clock with no AM/PM marker, so 14:30 goes out as "02:30:00" and
-                        // the time of day is ambiguous. Month names follow the current culture.
-                        AddInParameter(SqlCmd, "JourneyDate", SqlDbType.DateTime, JourneyDate.ToString("dd-MMM-yyyy hh:mm:ss"));
+                        // The date is sent as text in the "dd-MMM-yyyy HH:mm:ss" form. "HH" is a
+                        // 24-hour clock, so 14:30 goes out as "14:30:00".
+                        // Month names follow the current culture.
+                        AddInParameter(SqlCmd, "JourneyDate", SqlDbType.DateTime, JourneyDate.ToString("dd-MMM-yyyy HH:mm:ss"));
                         AddInParameter(SqlCmd, "RM_RouteID", SqlDbType.Int, RM_RouteID);
                         AddInParameter(SqlCmd, "RT_RouteTimeID", SqlDbType.Int, RT_RouteTimeID);
                         AddInParameter(SqlCmd, "BM_BranchID_Session", SqlDbType.Int, AppShared.Branch_Id);
