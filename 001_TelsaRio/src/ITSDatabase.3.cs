@@ -96,10 +96,9 @@ namespace TelsaRio
                         using (SqlCommand selectCommand1 = new SqlCommand("SP_select_BC_BusCategory", objConnection))
                         {
                             AddInParameter(selectCommand1, "Search", Search);
-                            // The company id here is always the literal 2. Unlike the other
-                            // lookups in this class, it does not come from
-                            // AppShared.Company_Id_Session.
-                            AddInParameter(selectCommand1, "Company_Id", 2);
+                            // The company id comes from AppShared.Company_Id_Session, like the
+                            // other lookups in this class.
+                            AddInParameter(selectCommand1, "Company_Id", AppShared.Company_Id_Session);
 
                             dtbl = GetDataTable(selectCommand1, out rlog);
 
