@@ -77,8 +77,8 @@ namespace TelsaRio
 
         string phoneNo = "";
 
-        // Each later block reads a fixed row index, so any result with fewer rows than the highest
-        // index used (13) throws IndexOutOfRangeException here; this runs after the try block, so
+        // Each later block reads a fixed row index, so any result with fewer than 12 rows (highest
+        // index used is 11) throws IndexOutOfRangeException here; this runs after the try block, so
         // that exception reaches the caller instead of the error log.
         if (
           AppShared.SafeString(dt.Rows[0]["rCTAPhone"]) != "-" ||
@@ -105,8 +105,8 @@ namespace TelsaRio
             paraSMS.MobileNo += phoneNo + ",";
           }
         }
-        // This test reads rows 1 and 7 but only row 1's phone is validated; the blocks for rows 5,
-        // 7 and 10 likewise test one row and add another.
+        // This test reads rows 1 and 7 but only row 1's phone is validated; the blocks for rows 5
+        // and 7 likewise test one row and add another.
         if (
              AppShared.SafeString(dt.Rows[1]["rCTAPhone"]) != "" ||
              AppShared.SafeString(dt.Rows[7]["rCTAPhone"]) != "")
@@ -197,7 +197,7 @@ namespace TelsaRio
         }
         if (
              AppShared.SafeString(dt.Rows[10]["rCTAPhone"]) != "-" ||
-             AppShared.SafeString(dt.Rows[13]["rCTAPhone"]) != "")
+             AppShared.SafeString(dt.Rows[10]["rCTAPhone"]) != "")
         {
           phoneNo = "";
           bool isValid = ValidatePhoneNo(AppShared.SafeString(dt.Rows[10]["rCTAPhone"]), out phoneNo);
