@@ -383,15 +383,15 @@ namespace TelsaRio
                                 // A result with exactly one table therefore throws here, and that
                                 // exception is logged by the catch block.
                                 AppShared.dt_PopUp = dsResult.Tables[1].Copy();
-                                if (dsResult.Tables.Count == 3)
+                                if (dsResult.Tables.Count >= 3)
                                 {
                                     AppShared.dtScreenSaver = dsResult.Tables[2].Copy();
                                 }
-                                if (dsResult.Tables.Count == 4)
+                                if (dsResult.Tables.Count >= 4)
                                 {
                                     AppShared.dtQRImg = dsResult.Tables[3].Copy();
                                 }
-                                if (dsResult.Tables.Count == 5)
+                                if (dsResult.Tables.Count >= 5)
                                 {
                                     AppShared.dtITSBankDetails = dsResult.Tables[4].Copy();
                                 }
