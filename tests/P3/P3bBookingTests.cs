@@ -121,6 +121,54 @@ namespace TelsaRio.Tests.P3
             }
         }
 
+        // The fare change (Enter in the total fare, ITSBooking.160) adds each fare row of the
+        // procedure to the fare, round-up and payable totals once, also where the row's price box
+        // is on the price panel (the fetch-all-passenger setting off).
+        [Fact]
+        public void P3bFareChangeCountsEachFareRowOnce()
+        {
+            bool fetchAll = SyteVel.OS_AllowToFetchAllPaxDetail;
+            SyteVel.OS_AllowToFetchAllPaxDetail = false;
+            try
+            {
+                using (ITSBooking booking = new ITSBooking())
+                {
+                    DataTable fares = new DataTable();
+                    foreach (string column in new[] { "FareAmount", "OriginalBasicFareAmount", "RoundUpAmount" })
+                        fares.Columns.Add(column, typeof(double));
+                    fares.Rows.Add(472.5, 450, 0.5);
+                    fares.Rows.Add(472.5, 450, 0.5);
+                    Panel prices = new Panel();
+                    prices.Controls.Add(new TextBox { Name = "SolbeRex1", Tag = "UID_PriceFields" });
+                    double basic = 0, roundUp = 0, payable = 0;
+
+                    booking.CalculateFareDetails(fares, prices.Controls, ref basic, ref roundUp, ref payable);
+
+                    Assert.Equal(new[] { 900.0, 1.0, 945.0 }, new[] { basic, roundUp, payable });
+                    Assert.Equal(472.5.ToString(), prices.Controls[0].Text);
+                }
+            }
+            finally
+            {
+                SyteVel.OS_AllowToFetchAllPaxDetail = fetchAll;
+            }
+        }
+
+        // With no main route time row for the trip (the window's dsMainRoute holds none) the
+        // tax loop does not run: the booking keeps its fare and is not saved at 0.
+        [Fact]
+        public void P3bSeatsAreSavedWithTheirFare()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                string shown = Book(booking, "25,26");
+
+                int pnrNo = AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg);
+                Assert.True(pnrNo > 0, shown);
+                Assert.True(AppShared.ConvertToDouble(Seats(pnrNo).Rows[0]["TotalFare"]) > 0);
+            }
+        }
+
         // An app-wide coupon (CCM_AppliestoAll) gives each passenger the discount of the UAPP row of
         // its own place (SequenceNo; GetCouponCodeDiscount, DorveLin.4.cs): 10 % of 450 for the
         // first, 50 off for the second.
@@ -195,6 +243,16 @@ namespace TelsaRio.Tests.P3
                 SyteVel.PhoneRequired = required;
                 SyteVel.PhoneValidationNeed = validated;
             }
+        }
+
+        // A flat bulk discount (type other than 3, the percentage) of 50 a seat on seats of 100
+        // and 300, with at most 80 a booking: the 80 is shared by fare, 20 and 60.
+        [Fact]
+        public void P3bFlatBulkDiscountKeepsToTheBookingsMaximum()
+        {
+            ITSBooking booking = (ITSBooking)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ITSBooking));
+
+            Assert.Equal(new[] { 20d, 60d }, booking.GetConfirmBulkDiscount(new[] { "100", "300" }, 1, 50, 80));
         }
 
         // Cancel asks with the PNR and its seats; answering No (the box closed) cancels nothing.
