@@ -61,6 +61,7 @@ namespace TelsaRio
                 // opens a fresh physical connection. Removing this line changes connection reuse
                 // for the whole application, not just this method.
                 SqlConnection.ClearPool(conn);
+                conn.Dispose();
                 conn = null;
                 // Forces a full garbage collection after every query; this runs even when the
                 // query failed or was skipped.
@@ -103,6 +104,7 @@ namespace TelsaRio
             finally
             {
                 SqlConnection.ClearPool(conn);
+                conn.Dispose();
                 conn = null;
                 GC.Collect();
             }
@@ -144,6 +146,7 @@ namespace TelsaRio
             finally
             {
                 SqlConnection.ClearPool(conn);
+                conn.Dispose();
                 conn = null;
                 GC.Collect();
             }
@@ -186,6 +189,7 @@ namespace TelsaRio
             finally
             {
                 SqlConnection.ClearPool(conn);
+                conn.Dispose();
                 conn = null;
                 GC.Collect();
             }
@@ -238,6 +242,7 @@ namespace TelsaRio
             finally
             {
                 SqlConnection.ClearPool(conn);
+                conn.Dispose();
                 conn = null;
                 GC.Collect();
             }
@@ -289,6 +294,7 @@ namespace TelsaRio
             finally
             {
                 SqlConnection.ClearPool(conn);
+                conn.Dispose();
                 conn = null;
                 GC.Collect();
             }
@@ -330,6 +336,7 @@ namespace TelsaRio
             finally
             {
                 SqlConnection.ClearPool(conn);
+                conn.Dispose();
                 conn = null;
                 GC.Collect();
             }
