@@ -94,9 +94,8 @@ namespace TelsaRio
                             ITSDatabase.AddInParameter(cmd, "CM_CompanyID", SqlDbType.SmallInt, CM_CompanyID);
                             ITSDatabase.AddInParameter(cmd, "RM_RouteID", SqlDbType.Int, RM_RouteID);
                             ITSDatabase.AddInParameter(cmd, "RT_Time", SqlDbType.SmallInt, RT_Time);
-                            // JourneyFrom is sent as TinyInt, which holds only 0 to 255, while
-                            // JourneyTo in the same call is sent as Int.
-                            ITSDatabase.AddInParameter(cmd, "JM_JourneyFrom", SqlDbType.TinyInt, JM_JourneyFrom);
+                            // JourneyFrom and JourneyTo in the same call are both sent as Int.
+                            ITSDatabase.AddInParameter(cmd, "JM_JourneyFrom", SqlDbType.Int, JM_JourneyFrom);
                             ITSDatabase.AddInParameter(cmd, "JM_JourneyTo", SqlDbType.Int, JM_JourneyTo);
                             ITSDatabase.AddInParameter(cmd, "UM_UserID", SqlDbType.SmallInt, UM_UserID);
                             ITSDatabase.AddInParameter(cmd, "JM_BookedBy_CM_CompanyID", SqlDbType.SmallInt, JM_BookedBy_CM_CompanyID);
