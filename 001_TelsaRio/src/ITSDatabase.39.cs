@@ -219,7 +219,7 @@ namespace TelsaRio
                   AddInParameter(oCmd, "@cm_CompanyID", System.Data.SqlDbType.Int, CM_CompanyID);
                   AddInParameter(oCmd, "@um_UserID", System.Data.SqlDbType.Int, UM_UserID);
                   AddInParameter(oCmd, "@FromCityID", System.Data.SqlDbType.Int, RTM_FromCityID);
-                  AddInParameter(oCmd, "@ToCityID", System.Data.SqlDbType.Int, RTM_FromCityID);
+                  AddInParameter(oCmd, "@ToCityID", System.Data.SqlDbType.Int, RTM_ToCityID);
                   AddInParameter(oCmd, "@cm_CompanyID_BookedBY", System.Data.SqlDbType.Int, CM_CompanyID_BookedBY);
 
                   // The arrangement value is passed straight through as an int. Its meaning rests
@@ -268,7 +268,7 @@ namespace TelsaRio
                   AddInParameter(oCmd, "@cm_CompanyID", System.Data.SqlDbType.Int, CM_CompanyID);
                   AddInParameter(oCmd, "@um_UserID", System.Data.SqlDbType.Int, UM_UserID);
                   AddInParameter(oCmd, "@FromCityID", System.Data.SqlDbType.Int, RTM_FromCityID);
-                  AddInParameter(oCmd, "@ToCityID", System.Data.SqlDbType.Int, RTM_FromCityID);
+                  AddInParameter(oCmd, "@ToCityID", System.Data.SqlDbType.Int, RTM_ToCityID);
                   AddInParameter(oCmd, "@cm_CompanyID_BookedBY", System.Data.SqlDbType.Int, CM_CompanyID_BookedBY);
 
                   AddInParameter(oCmd, "@Arrangement", System.Data.SqlDbType.Int, RT_Arrangement);
