@@ -187,7 +187,7 @@ namespace TelsaRio
                         // This message box is shown whatever Flag is, and it blocks the calling
                         // thread until it is dismissed. The database connection stays open until
                         // then, because it is only closed in the finally block.
-                        ZalviRen.Show(AppShared.SafeString(ParaStatus.Value), "Message", ZalviRen.MessageIcon.Information);
+                        ZalviRen.Show(AppShared.SafeString(OutputParamRemarks.Value), "Message", ZalviRen.MessageIcon.Information);
                     }
                 }
             }
