@@ -184,7 +184,7 @@ namespace TelsaRio
                         // @pBlockSeatNo. The procedure decides how the two combine.
                         AddInParameter(cmd, "@pSeatNo", SqlDbType.VarChar, OBJECTS.BAD_SeatNo);
 
-                        AddInParameter(cmd, "@pBranchUserRegId", SqlDbType.Int, AppShared.Branch_User_Id);
+                        AddInParameter(cmd, "@pBranchUserRegId", SqlDbType.Int, AppShared.RegistrationID);
 
                         // No SqlDbType is given, so the parameter type follows the overload of
                         // AddInParameter that takes the value alone.
