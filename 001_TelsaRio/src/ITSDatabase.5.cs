@@ -159,11 +159,11 @@ namespace TelsaRio
                     {
                         // Sets the cached auto-delete timing from the row for AppShared.Branch_Id,
                         // not from paraBM_BranchID. The filter runs on the DefaultView of the
-                        // table already added to the returned DataSet, so that view stays filtered
-                        // for callers. The reassignment below only rebinds the local variable, so
-                        // the returned table still has every row.
+                        // table already added to the returned DataSet and is cleared again once the
+                        // row is copied out, so callers see every row.
                         ParaDataTable.DefaultView.RowFilter = "BM_BranchId=" + AppShared.Branch_Id;
                         ParaDataTable = ParaDataTable.DefaultView.ToTable();
+                        ParaDataSet.Tables["Table1"].DefaultView.RowFilter = string.Empty;
                         if (ParaDataTable.Rows.Count > 0)
                         {
                             // If no row matches the current branch, both settings keep whatever
@@ -219,6 +219,7 @@ namespace TelsaRio
                         // unchanged when that branch is missing from the result.
                         ParaDataTable.DefaultView.RowFilter = "BM_BranchId=" + AppShared.Branch_Id;
                         ParaDataTable = ParaDataTable.DefaultView.ToTable();
+                        ParaDataSet.Tables["Table1"].DefaultView.RowFilter = string.Empty;
                         if (ParaDataTable.Rows.Count > 0)
                         {
                             SyteVel.BM_AutoDeletePHHour = AppShared.ConvertToInt32(ParaDataTable.Rows[0]["BM_AutoDeletePHHour"]);
