@@ -273,7 +273,7 @@ namespace TelsaRio
                 {
                     AddInParameter(cmd, "@CM_CompanyID", SqlDbType.Int, paraCM_CompanyID);
 
-                    dt = GetDataTable(cmd);
+                    dt = GetDataTable(cmd, CommandType.StoredProcedure);
                 }
             }
             catch (Exception ex)
@@ -311,7 +311,7 @@ namespace TelsaRio
                 {
                     AddInParameter(cmd, "@CM_CompanyID", SqlDbType.Int, paraCM_CompanyID);
 
-                    dt = GetDataTable(cmd);
+                    dt = GetDataTable(cmd, CommandType.StoredProcedure);
                 }
             }
             catch (Exception ex)
