@@ -23,9 +23,9 @@ namespace TelsaRio
             // previous static values stay in place.
             if (dt != null)
             {
-                // A table with 101 rows or fewer skips every assignment below, but the date-window
+                // A table with 599 rows or fewer skips every assignment below, but the date-window
                 // defaults after this block still run.
-                if (dt.Rows.Count > 101)
+                if (dt.Rows.Count > 599)
                 {
                     SyteVel.MinutesForRoute = AppShared.ConvertToInt32(dt.Rows[105]["M4R_WaitMinutes"]);
                     SyteVel.BackDateDayShow = AppShared.ConvertToInt32(dt.Rows[109]["BBDMD_Days"]);

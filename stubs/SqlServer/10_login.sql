@@ -248,7 +248,7 @@ FROM tblBookingType WHERE BTM_IsOther = 1;
 SELECT BUM_BranchUserID, BUM_FullName, BM_BranchID FROM tblBranchUserMaster WHERE CM_CompanyID = @Company_ID AND BUM_Status = 1;
 -- 14: stopped bookings
 SELECT RT_RouteTimeId, SB_Date FROM tblStopBooking WHERE CM_CompanyID = @Company_ID AND BTM_BookingTypeID IS NULL AND CityID IS NULL;
--- 15: minutes for route and the exe's settings (rows below 102 leave the defaults)
+-- 15: minutes for route and the exe's settings (rows below 600 leave the defaults)
 SELECT AV_MinutesForRoute AS M4R_WaitMinutes FROM tblAppVersion WHERE CM_CompanyID = @Company_ID;
 -- 16: the company's web domains (the login window reads them) and wallet keys (none)
 SELECT x.DOMINE_NAME, x.DOMINE_NAME_SMS, x.DOMINE_NAME_EMAIL, x.VERSION_REMARKS, x.ShowError, x.ITSServerTest, x.HelpLineNo,
