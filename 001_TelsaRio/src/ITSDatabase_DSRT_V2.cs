@@ -9,7 +9,7 @@ namespace TelsaRio
 
         public static bool UpdateRouteTransfer(Int32 cm_CompanyID, Int32 um_UserID, Int32 fromID, Int32 toID, string journeyStartDate_Old, string journeyStartDate_New, Int32 rm_RouteID_Old, Int32 rm_RouteID_New, Int32 rt_Time_Old, Int32 rt_Time_New, Int32 arrangementID_Old, Int32 arrangementID_New, out Int32 paraRouteXfer, out string paraSeatList)
         {
-            bool retVal = true;
+            bool retVal = false;
 
             // The out parameters are set before the try block because C# requires every out value
             // to be assigned on all paths, including the path where an exception is caught.
@@ -19,15 +19,15 @@ namespace TelsaRio
 
 
             SqlConnection dbconnection = new SqlConnection();
-            // When an exception is raised, retVal keeps its starting value of true, so the caller
-            // sees success; the error only reaches the log. The other bool methods in this file
+            // When an exception is raised, retVal keeps its starting value of false, so the caller
+            // sees failure; the error is also written to the log. The other bool methods in this file
             // behave the same way.
             try
             {
                 dbconnection = GetConnection();
 
                 // When DBConnection_New hands back a connection that is not open, no command runs
-                // and the method still returns true with its out values left at their defaults.
+                // and the method returns false with its out values left at their defaults.
                 if (dbconnection.State == ConnectionState.Open)
                 {
                     using (SqlCommand command = new SqlCommand("TELSARIO_UpdateRouteTransfer_PS_V2", dbconnection))
@@ -105,7 +105,7 @@ namespace TelsaRio
         /// </summary>
         public static bool InsertTempRouteTransfer(Int32 cm_CompanyID, Int32 um_UserID, Int32 paraJM_PNRNo, string journeyStartDate_Old, string journeyStartDate_New, string paraSeatNo_Old, string paraSeatNo_New, Int32 rm_RouteID_Old, Int32 rm_RouteID_New, Int32 rt_Time_Old, Int32 rt_Time_New, string journeyStartTime_Old, string journeyStartTime_New, string journeyCityTime_Old, string journeyCityTime_New, Int32 arrangementID_Old, Int32 arrangementID_New, out string SeatStatus, out string msgstatus)
         {
-            bool retVal = true;
+            bool retVal = false;
 
             SeatStatus = "";
             msgstatus = "";
@@ -188,7 +188,7 @@ namespace TelsaRio
         /// </summary>
         public static bool DeleteTempRouteTransfer(Int32 cm_CompanyID, Int32  um_UserID, Int32 fromID, Int32 toID, string journeyStartDate_Old, Int32 rm_RouteID_Old, Int32 rt_Time_Old, Int32 arrangementID_Old)
         {
-            bool retVal = true;
+            bool retVal = false;
 
             SqlConnection dbconnection = new SqlConnection();
             try
@@ -345,7 +345,7 @@ namespace TelsaRio
         {
             SqlConnection dbconnection = new SqlConnection();
 
-            bool retVal = true;
+            bool retVal = false;
             try
             {
                 dbconnection = GetConnection();
