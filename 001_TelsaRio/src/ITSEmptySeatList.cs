@@ -236,8 +236,8 @@ namespace TelsaRio
         #region Colors
         /// <summary>
         /// Falls back to black when the input is empty or the converter throws; a leading "#" is
-        /// removed and added back so names and hex codes with or without it both reach the
-        /// converter.
+        /// removed, known color names are resolved by name, and other codes are added back a "#"
+        /// so hex codes with or without it both reach the converter.
         /// </summary>
         private System.Drawing.Color GetColorFromString(string strColorCode)
         {
@@ -252,9 +252,13 @@ namespace TelsaRio
                 if (AppShared.SafeString(strColorCode) != "")
                 {
                     strColorCode = strColorCode.Replace("#", "");
-                    // ColorConverter receives "#" plus the name, so a plain color name such as
-                    // "White" is passed in hex form, which may throw and so log and return black.
-                    color = (System.Drawing.Color)colorConvert.ConvertFromString("#" + strColorCode);
+                    // A known color name such as "White" is resolved by name; anything else is
+                    // passed in hex form, which may throw and so log and return black.
+                    System.Drawing.Color namedColor = System.Drawing.Color.FromName(strColorCode);
+                    if (namedColor.IsKnownColor)
+                        color = namedColor;
+                    else
+                        color = (System.Drawing.Color)colorConvert.ConvertFromString("#" + strColorCode);
                 }
 
             }
