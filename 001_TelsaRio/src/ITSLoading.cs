@@ -66,6 +66,11 @@ namespace TelsaRio
         private void Worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             this.CheckCompleted();
+            if (e.Error != null)
+            {
+                AppShared.SetErrorLog(e.Error.ToString());
+                ZalviRen.Show(e.Error.Message, AppConfig.messageBoxTitle, ZalviRen.MessageIcon.Error);
+            }
         }
 
         private void CheckCompleted()
