@@ -269,10 +269,10 @@ namespace TelsaRio
                             }
 
                             string strBookingPointer = AppShared.EncryptString(AppShared.Branch_Code, AppShared.TimeSta);
-                            string str = "Z" + encUser + "Z" + encPwd + "Z" + strAdminUser + "Z" + strAdminPass + "Z" + strBookingPointer + "Z" + encString;
+                            string str = "|" + encUser + "|" + encPwd + "|" + strAdminUser + "|" + strAdminPass + "|" + strBookingPointer + "|" + encString;
                             str = str.Replace("Aㆁ大byt", "book");
                             
-                            string[] aaa = str.Split((new[] { 'Z' }), StringSplitOptions.RemoveEmptyEntries);
+                            string[] aaa = str.Split((new[] { '|' }), StringSplitOptions.RemoveEmptyEntries);
 
                             str = HttpUtility.UrlEncode(aaa[0]) + "Aㆁ大byt" + HttpUtility.UrlEncode(aaa[1]) + "Aㆁ大byt" + HttpUtility.UrlEncode(aaa[2]) + "Aㆁ大byt" + HttpUtility.UrlEncode(aaa[3]) + "Aㆁ大byt" + HttpUtility.UrlEncode(aaa[4]) + "Aㆁ大byt" + HttpUtility.UrlEncode(aaa[5]);
 
