@@ -69,9 +69,9 @@ namespace TelsaRio
                             {
                                 if (table.Rows.Count > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(214962))
                                 {
-                                    // The typed text goes straight into the RowFilter expression,
-                                    // so it must fit that expression's syntax.
-                                    table.DefaultView.RowFilter = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13561) + this.c29813e6aa6dd9505522500c606cb3336.Text + A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13604);
+                                    // The typed text goes into the RowFilter expression escaped
+                                    // (EscapeLikeValue), so quotes and brackets fit its syntax.
+                                    table.DefaultView.RowFilter = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13561) + EscapeLikeValue(this.c29813e6aa6dd9505522500c606cb3336.Text) + A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13604);
                                     table = table.DefaultView.ToTable();
                                 }
 
@@ -125,7 +125,7 @@ namespace TelsaRio
                             {
                                 if (table.Rows.Count > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215006))
                                 {
-                                    table.DefaultView.RowFilter = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13561) + this.c29813e6aa6dd9505522500c606cb3336.Text + A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13604);
+                                    table.DefaultView.RowFilter = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13561) + EscapeLikeValue(this.c29813e6aa6dd9505522500c606cb3336.Text) + A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13604);
                                     table = table.DefaultView.ToTable();
                                 }
 
@@ -186,7 +186,7 @@ namespace TelsaRio
                             {
                                 if (table.Rows.Count > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215038))
                                 {
-                                    table.DefaultView.RowFilter = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(320927) + this.c29813e6aa6dd9505522500c606cb3336.Text + A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13604);
+                                    table.DefaultView.RowFilter = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(320927) + EscapeLikeValue(this.c29813e6aa6dd9505522500c606cb3336.Text) + A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13604);
                                     table = table.DefaultView.ToTable();
                                 }
 
@@ -229,6 +229,19 @@ namespace TelsaRio
                 // on, and the log call's result is not used.
                 bool es = ITSDatabase.SetErrorLog(exception.ToString());
             }
+        }
+
+        private static string EscapeLikeValue(string value)
+        {
+            System.Text.StringBuilder sb = new System.Text.StringBuilder(value.Length);
+            foreach (char c in value)
+            {
+                if (c == '[' || c == ']' || c == '*' || c == '%') { sb.Append('[').Append(c).Append(']'); }
+                else if (c == '\'') { sb.Append("''"); }
+                else { sb.Append(c); }
+            }
+
+            return sb.ToString();
         }
 
         /// <summary>
