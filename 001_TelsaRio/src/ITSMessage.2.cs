@@ -38,8 +38,9 @@ namespace TelsaRio
                 {
                     if (IsDataForm == "FlightForm")
                     {
-                        // In this branch showChkBlackList is ignored. The panel's visibility and
-                        // the title label are not set here, so they keep their designer values.
+                        lblMessageTitle.Text = messageTitle;
+                        // In this branch showChkBlackList is ignored. The panel's visibility is
+                        // not set here, so it keeps its designer value.
                         // Only the BM_IsOfflineAgentQRShowCheckBox setting decides whether the box
                         // is shown, and any nonzero value shows it.
                         chkBlackList.Visible = (SyteVel.BM_IsOfflineAgentQRShowCheckBox == 0 ? false : true);
