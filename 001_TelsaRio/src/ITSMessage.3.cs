@@ -53,7 +53,7 @@ namespace TelsaRio
             // The stored button choice is hard-coded to OK_Cancel, so any later code that reads it
             // treats this dialog as OK/Cancel.
             this.c04fe65536e4b853c1befbbf3182ec081 = MessageButtons.OK_Cancel;
-            this.c56f90c9f1e958be0d7daf20d1f2f1854.Visible = (MessageButtons.YesNoCancel == MessageButtons.AbortRetryIgnore) || (MessageButtons.YesNoCancel == MessageButtons.YesNoCancel);
+            this.c56f90c9f1e958be0d7daf20d1f2f1854.Visible = (MessageButtons.OK_Cancel == MessageButtons.AbortRetryIgnore) || (MessageButtons.OK_Cancel == MessageButtons.YesNoCancel);
         }
 
         /// <summary>
