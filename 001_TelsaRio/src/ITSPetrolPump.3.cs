@@ -147,8 +147,8 @@ namespace TelsaRio
             {
                 c2c69e6f4229a6615e36a53be03e5665c.Text = (double.Parse(c358511ed7d67375bfbba6fe180ce101c.Text.ToString().Trim()) - double.Parse(cff042861e68966b22a31f035e512c37b.Text.ToString())).ToString();
 
-                // The warning is shown only when that difference is under 214.
-                if (double.Parse(c2c69e6f4229a6615e36a53be03e5665c.Text.ToString()) < 214)
+                // The warning is shown only when that difference is over 214.
+                if (double.Parse(c2c69e6f4229a6615e36a53be03e5665c.Text.ToString()) > 214)
                 {
                     ZalviRen.Show("Check Trip Diff Should be less than 214.", AppShared.AppCaption, ZalviRen.MessageIcon.Warning);
                 }
@@ -196,8 +196,8 @@ namespace TelsaRio
                 #region Destination
                 Property.CM_CityID = AppShared.ConvertToInt32(ce86cd07bab4cd690dca668fb2a9abb97.SelectedValue.ToString());
                 Property.BFM_RouteName = cf35a6e802376bd64b2128941ebe08be9.Text.ToString();
-                // Convert.ToSingle throws on a blank or non-numeric rate, because validation does
-                // not check this field.
+                // Validation has already confirmed the rate parses, so Convert.ToSingle does not
+                // throw here.
                 Property.BFM_Rate = Convert.ToSingle(c61af56a6b8618f8760625f17e73ef910.Text.ToString());
                 Property.BFM_RouteTime = "";
                 Property.BFM_RouteRemarks = "";
@@ -301,6 +301,11 @@ namespace TelsaRio
             if ((c89f10f1b841f30dc1210766aa9d55f8a.Text.ToString().Trim() == "") || (AppShared.ConvertToDouble(c89f10f1b841f30dc1210766aa9d55f8a.Text.ToString().Trim() == "" ? "0" : c89f10f1b841f30dc1210766aa9d55f8a.Text.ToString().Trim()) == 0))
             {
                 sMsg = sMsg + (sMsg == "" ? "" : ",") + " " + "Amount";
+            }
+            float rate;
+            if (!float.TryParse(c61af56a6b8618f8760625f17e73ef910.Text.ToString(), out rate))
+            {
+                sMsg = sMsg + (sMsg == "" ? "" : ",") + " " + "Rate";
             }
             // Remarks are required only while the remarks box is visible.
             if (cf3939b88ef136a8e153d9aedc3aca82b.Visible)
