@@ -8,6 +8,8 @@ namespace TelsaRio
 {
     public partial class ITSPetrolPump : Form
     {
+        private System.Drawing.Point? savedIniKmLocation;
+
         private void DatagridFill(int rowIndex)
         {
             try
@@ -24,7 +26,7 @@ namespace TelsaRio
                 dtpDate.Text = dgvPetrolPump.Rows[rowIndex].Cells["PetrolPumpDate"].Value.ToString();
                 cmbPetrolPumpCity.SelectedValue = dgvPetrolPump.Rows[rowIndex].Cells["PetrolPumpCityCode"].Value.ToString();
                 cmbPetrolPumpName.SelectedValue = dgvPetrolPump.Rows[rowIndex].Cells["PetrolPumpCode"].Value.ToString();
-                cmbPetrolPumpRouteName.Text = dgvPetrolPump.Rows[rowIndex].Cells["PetrolPumpRouteCode"].Value.ToString();
+                cmbPetrolPumpRouteName.SelectedValue = dgvPetrolPump.Rows[rowIndex].Cells["PetrolPumpRouteCode"].Value.ToString();
                 txtIniKm.Text = dgvPetrolPump.Rows[rowIndex].Cells["MeterIniKM"].Value.ToString();
                 txtFinalKm.Text = dgvPetrolPump.Rows[rowIndex].Cells["MeterFinalKM"].Value.ToString();
                 txtIniHM.Text = dgvPetrolPump.Rows[rowIndex].Cells["MeterIniHM"].Value.ToString();
@@ -208,6 +210,8 @@ namespace TelsaRio
             if (cmbPetrolPumpRouteName.Text.ToString() == "")
             {
                 txtIniKm.Visible = false;
+                if (savedIniKmLocation == null)
+                    savedIniKmLocation = txtIniKm.Location;
                 txtIniKm.Location = txtFinalKm.Location;
                 txtFinalKm.Visible = false;
                 lbl1.Text = "Route Name :";
@@ -215,6 +219,8 @@ namespace TelsaRio
             }
             else
             {
+                if (savedIniKmLocation != null)
+                    txtIniKm.Location = savedIniKmLocation.Value;
                 txtIniKm.Visible = true;
                 txtFinalKm.Visible = true;
                 lbl1.Text = "Petrol Pump :";
