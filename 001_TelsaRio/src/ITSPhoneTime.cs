@@ -73,11 +73,11 @@ namespace TelsaRio
 						hour = AppShared.ConvertToInt32(tmpArr[0]);
 						min = AppShared.ConvertToInt32(tmpArr[1]);
 						hour = sShow == "Pickup" ? hour : (hour % 24) + 24;
-						pickuptime = new DateTime(AppShared.ConvertToInt32(sdate.Substring(4,4)),AppShared.ConvertToInt32(sdate.Substring(2,2)),AppShared.ConvertToInt32(sdate.Substring(0,2)),hour,min,00);
+						pickuptime = new DateTime(AppShared.ConvertToInt32(sdate.Substring(4,4)),AppShared.ConvertToInt32(sdate.Substring(2,2)),AppShared.ConvertToInt32(sdate.Substring(0,2)),0,min,00).AddHours(hour);
 						if (sShow == "Pickup" && hour == 0)
 						{
 							hour = 24;
-							pickuptime = new DateTime(AppShared.ConvertToInt32(sdate.Substring(4,4)),AppShared.ConvertToInt32(sdate.Substring(2,2)),AppShared.ConvertToInt32(sdate.Substring(0,2)),hour,min,00);
+							pickuptime = new DateTime(AppShared.ConvertToInt32(sdate.Substring(4,4)),AppShared.ConvertToInt32(sdate.Substring(2,2)),AppShared.ConvertToInt32(sdate.Substring(0,2)),0,min,00).AddHours(hour);
 						}
 					}
 					// The cancel-time preview in starttimer_Tick counts from this value, so it is
@@ -491,7 +491,7 @@ namespace TelsaRio
 		
 				if (SyteVel.HasPhoneAutoCancel)
 				{
-					minCancelTime = minCancelTime * 60;
+					// The entered hours and minutes are already counted in minutes above.
 				}
 				
 				DateTime newPickupTime = now.AddMinutes(minCancelTime);
