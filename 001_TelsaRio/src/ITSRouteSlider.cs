@@ -512,9 +512,8 @@ namespace TelsaRio
                     lblRouteName.Text = AppShared.SafeString(paraDR[DT.Cols.JM_JourneyStartTime]) + " - " + AppShared.SafeString(paraDR[DT.Cols.RM_RouteName]);
                     lblRouteName.BorderStyle = BorderStyle.FixedSingle;
                     lblRouteName.TextAlign = ContentAlignment.BottomCenter;
-                    // The caption is 10 pixels high and bottom-aligned in a 9.25pt font, so most
-                    // of the text is clipped.
-                    lblRouteName.Size = new Size(pn.Width - 1, 10);
+                    // The caption is 20 pixels high and bottom-aligned in a 9.25pt font.
+                    lblRouteName.Size = new Size(pn.Width - 1, 20);
                     lblRouteName.Font = new Font("Verdana", 9.25F, FontStyle.Bold);
                     lblRouteName.Location = new Point(10, 5);
                     if (SyteVel.ThemeID == ExeSetting.ThemeIDForCyan)
@@ -536,9 +535,8 @@ namespace TelsaRio
                     btnBusChart.Tag = strText;
                     btnBusChart.TextAlign = ContentAlignment.BottomLeft;
                     btnBusChart.Size = new Size(100, 20);
-                    // Both links are placed at y = 270, below the 230-pixel panel height, so they
-                    // sit outside the visible tile area.
-                    btnBusChart.Location = new Point(pn.Width / 2 - 70, 270);
+                    // Both links are placed along the bottom edge of the tile's client area.
+                    btnBusChart.Location = new Point(pn.Width / 2 - 70, pn.ClientSize.Height - 20);
                     btnBusChart.LinkClicked += new LinkLabelLinkClickedEventHandler(LinkLabelBusChart_LinkClicked);
                     btnBusChart.Font = new Font("Verdana", 8.00F, FontStyle.Bold);
                     btnBusChart.LinkColor = Color.Red;
@@ -551,7 +549,7 @@ namespace TelsaRio
                     btnCloseWindow.Tag = AppShared.SafeString(paraDR[DT.Cols.RT_Route_TimeID]);
                     btnCloseWindow.TextAlign = ContentAlignment.BottomRight;
                     btnCloseWindow.Size = new Size(pn.Width - 1, 20);
-                    btnCloseWindow.Location = new Point(1, 270);
+                    btnCloseWindow.Location = new Point(1, pn.ClientSize.Height - 20);
                     btnCloseWindow.LinkClicked += new LinkLabelLinkClickedEventHandler(LinkLabelCloseWindow_LinkClicked);
                     btnCloseWindow.Font = new Font("Verdana", 8.00F, FontStyle.Bold);
                     btnCloseWindow.LinkColor = Color.Red;
@@ -698,6 +696,12 @@ namespace TelsaRio
                         // DoEvents is called so the change actually paints.
                         lblFare.Text = "Refreshing...";
                         Application.DoEvents();
+                        // The day's bookings are read again, so bookings made since the window
+                        // opened are shown.
+                        TelsaRio.Class.Properties.dbParameters dbParameters = new TelsaRio.Class.Properties.dbParameters();
+                        dbParameters.CM_CompanyID = AppShared.Company_Id_Session;
+                        dbParameters.JM_JourneyStartDate = AppShared.SafeString(dtProposedData.Rows[0][DT.Cols.JM_JourneyStartDate]);
+                        dtBookingAllDataOnDate = ITSDatabase.FetchBookingAllDataOnDate(dbParameters);
                         ApplyColorCode(numeric, dtProposedData.Rows[0], paraBAM_ArrangementID, true);
                         lblFare.Text = Lblstrtext;
                         Application.DoEvents();
@@ -872,9 +876,8 @@ namespace TelsaRio
 
                     #region ... Show / Hide Seats ...
                     // The reset pass shows SPDDelete seats, restores base colours and strips the
-                    // "\r\n", "L" and "Reserved" suffixes from earlier runs, so a refresh starts
-                    // from plain seat names. Seat names that themselves contain "L" are changed
-                    // too.
+                    // "\r\nL", "\r\nR", "\r\nLR" and "Reserved" suffixes from earlier runs, so a
+                    // refresh starts from plain seat names.
                     foreach (Control ctlSeatPanel in pn.Controls)
                     {
                         if (ctlSeatPanel is Button)
@@ -898,8 +901,8 @@ namespace TelsaRio
                                     (ctlSeatPanel as Button).BackColor = SyteVel.ChartStopBookingColor;
                                 }
                             }
-                            (ctlSeatPanel as Button).Text = (ctlSeatPanel as Button).Text.ToString().Replace("\r\n", "");
-                            (ctlSeatPanel as Button).Text = (ctlSeatPanel as Button).Text.ToString().Replace("L", "");
+                            (ctlSeatPanel as Button).Text = (ctlSeatPanel as Button).Text.ToString().Replace("\r\nLR", "").Replace("\r\nR", "");
+                            (ctlSeatPanel as Button).Text = (ctlSeatPanel as Button).Text.ToString().Replace("\r\nL", "").Replace("\r\n", "");
                             (ctlSeatPanel as Button).Text = (ctlSeatPanel as Button).Text.ToString().Replace("Reserved", "");
 
                         }
@@ -915,7 +918,7 @@ namespace TelsaRio
                             // they compare equal. A seat with several matching bookings gets each
                             // booking's fare added to its Tag, joined by "|", and its colour and
                             // text from the last match.
-                            SeatNo_FromChart = (ctlSeatPanel as Button).Text.ToString().Replace("L", "");
+                            SeatNo_FromChart = (ctlSeatPanel as Button).Text.ToString().Replace("\r\nL", "");
                             SeatNo_FromChart = SeatNo_FromChart.Replace("\r\n", "");
                             SeatNo_FromChart = SeatNo_FromChart.Replace("Reserved", "");
 
@@ -927,7 +930,7 @@ namespace TelsaRio
                                 for (var iChartSeats = 0; iChartSeats < dtTempSeatArrangement.Rows.Count; iChartSeats++)
                                 {
                                     SeatNo_FromSeatBooking = AppShared.SafeString(dtTempSeatArrangement.Rows[iChartSeats]["PSI_SeatName"]);
-                                    SeatNo_FromSeatBooking = SeatNo_FromSeatBooking.Replace("L", "");
+                                    SeatNo_FromSeatBooking = SeatNo_FromSeatBooking.Replace("\r\nL", "");
                                     SeatNo_FromSeatBooking = SeatNo_FromSeatBooking.Replace("\r\n", "");
                                     SeatNo_FromSeatBooking = SeatNo_FromSeatBooking.Replace("Reserved", "");
 
