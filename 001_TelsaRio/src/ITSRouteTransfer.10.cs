@@ -224,7 +224,7 @@ namespace TelsaRio
                     // The table index reuses the PRT_SRouteID constant. The rows are then narrowed
                     // to this form's arrangement ID.
                     dtSeatdetails = dsArr.Tables[Constants.PRT_SRouteID].Copy();
-                    dtSeatdetails.DefaultView.RowFilter = (MonoRail.IT_BusSystem.DeviceCornflower("dfffrth","765434","9.32") + cb7b10ebb97b469de0d965407da3072a9);
+                    dtSeatdetails.DefaultView.RowFilter = (MonoRail.IT_BusSystem.DeviceCornflower("dfffrth","765434","9.32") + dbpm.BAM_ArrangementID);
                     dtSeatdetails = dtSeatdetails.DefaultView.ToTable();
                 }
 
