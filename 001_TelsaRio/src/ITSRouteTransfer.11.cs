@@ -29,11 +29,10 @@ namespace TelsaRio
                     // Works on a copy of the current view of dtSeat, so the filter set below never
                     // changes the view shared with the rest of the form.
                     dt = dtSeat.DefaultView.ToTable();
-                    if (dt.Rows.Count > 1)
+                    if (dt.Rows.Count > 0)
                     {
-                        // The filter runs only when the copy holds more than one row; with one row
-                        // that row is kept whatever its seat number, and with none the loop below
-                        // adds nothing.
+                        // The filter runs whenever the copy holds any row, so only rows of this
+                        // seat are kept; with none the loop below adds nothing.
                         dt.DefaultView.RowFilter = "seat_no" + "='" + seatNo + "'";
                     }
                     dt = dt.DefaultView.ToTable();
@@ -153,7 +152,7 @@ namespace TelsaRio
                 {
                     toolButton.Visible = true;
                     string strMessage = "此位置無座位設定，無法調整。";
-                    ZalviRen.Show(strMessage, "提示", ZalviRen.MessageIcon.Warning);
+                    ToolTip1.SetToolTip(btn, strMessage);
                     return;
                 }
 
