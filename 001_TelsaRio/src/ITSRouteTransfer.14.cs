@@ -55,8 +55,8 @@ namespace TelsaRio
 
                 if (!flagValidate)
                 {
-                    // The input areas stay locked until the timer finishes the job. Nothing in
-                    // this method enables them again, including the early exits and the catch.
+                    // The input areas stay locked until the timer finishes the job. Only a missing
+                    // arrangement table or the catch enables them again in this method.
                     gbMain.Enabled = false;
                     groupBox2.Enabled = false;
                     panelInformationBusa.Enabled = false;
@@ -190,6 +190,10 @@ namespace TelsaRio
                         tInterval.Stop();
                         tInterval.Start();
                     }
+                    else
+                    {
+                        RestoreTransferControls();
+                    }
                 }
                 else
                 {
@@ -198,9 +202,21 @@ namespace TelsaRio
             }
             catch (Exception Exp)
             {
-                // Any failure is only logged and the controls stay disabled.
+                // Any failure is logged and the controls are enabled again.
                 AppShared.SetErrorLog("CheckIfTransferedDone: " + Exp.ToString());
+                RestoreTransferControls();
             }
+        }
+
+        private void RestoreTransferControls()
+        {
+            gbMain.Enabled = true;
+            groupBox2.Enabled = true;
+            panelInformationBusa.Enabled = true;
+            panelBusIn.Enabled = true;
+            panelExitBusa.Enabled = true;
+            panelFare.Enabled = true;
+            panelLoad.Visible = false;
         }
     }
 }
