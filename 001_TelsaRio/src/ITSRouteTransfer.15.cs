@@ -234,7 +234,7 @@ namespace TelsaRio
                             {
                                 ZalviRen.Show("Source Seat is Empty! Please Check if your Load the Same Bus Arrangement for this Scheduler.!", "", ZalviRen.MessageIcon.Error);
                                 bool lastinsert = ITSDatabase.DeleteTempRouteTransfer(AppShared.Company_Id_Session, AppShared.Branch_User_Id, CompanyFromId, BusFromId, DateFrom, CompanyToId, RouteFromId, BusToId);
-                                return;
+                                break;
                             }
 
                             string Message = "";
@@ -402,6 +402,7 @@ namespace TelsaRio
                 lbInfo.Text = "Operating... ";
 
                 ProgressBar1.Visible = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.No) >= 1);
+                Pnl_Loading.Visible = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.No) >= 1);
 
                 if (ControlBtnClicked != null)
                 {
