@@ -154,9 +154,11 @@ namespace TelsaRio
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
-                // Ignore
+                AppShared.SetErrorLog("ERROR: SaveRouteTransfer\n" + ex.ToString());
+                ZalviRen.Show("An error has occurred while updating XFER TERM.", AppShared.DisplayApplicationTitle,
+                                ZalviRen.MessageIcon.Error);
             }
 
         }
