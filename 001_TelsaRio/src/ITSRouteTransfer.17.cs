@@ -39,7 +39,7 @@ namespace TelsaRio
                 if (!System.IO.File.Exists(RPT_TktName))
                 {
                     Application.DoEvents();
-                    Boolean result = AppShared.DownloadFile(AppShared.DownloadReportUrl + "rptPassengerBookingMultiHL.rpt", RPT_TktName);
+                    Boolean result = AppShared.DownloadFile(AppShared.DownloadReportUrl + System.IO.Path.GetFileName(RPT_TktName), RPT_TktName);
                     Application.DoEvents();
                 }
 
@@ -75,6 +75,7 @@ namespace TelsaRio
                 c000fdcda5a59f5d60bac1d98f2abee90.Size = new Size(824, 500);
                 c000fdcda5a59f5d60bac1d98f2abee90.Location = new Point(180, 150);
 
+                crypt.Load(RPT_TktName);
                 crypt.SetDataSource(dtBooking);
                 ReportDocument subReport = new ReportDocument();
                 // This subreport name must match the subreport embedded in the .rpt file, or
@@ -83,7 +84,6 @@ namespace TelsaRio
                 subReport.SetDataSource(dtBookingSub);
                 c3d8c2ef9dfe3a373559bbaa193dfcdfb.ReportSource = crypt;
                 c3d8c2ef9dfe3a373559bbaa193dfcdfb.Refresh();
-                crypt.Load(RPT_TktName);
 
                 cfe35d0aa314fd4b4f1781d2e81b927a2.Text = "with no filter...";
                 Application.DoEvents();
