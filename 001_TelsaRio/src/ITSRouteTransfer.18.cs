@@ -25,7 +25,7 @@ namespace TelsaRio
                     // ignored.
                     if ((KeyAscii >= 48 && KeyAscii <= 57) || (KeyAscii >= 97 && KeyAscii <= 122) || (KeyAscii >= 65 && KeyAscii <= 90) || (KeyAscii == 8))
                     {
-                        txtSerch.Text = txtSerch.Text + e.KeyChar;
+                        txtSerch.Text = KeyAscii == 8 ? (txtSerch.Text.Length > 0 ? txtSerch.Text.Substring(0, txtSerch.Text.Length - 1) : "") : txtSerch.Text + e.KeyChar;
                         if (txtSerch.Text.Trim() != "")
                         {
                             // Works on a copy so filtering never changes the shared vehicles table
@@ -93,7 +93,7 @@ namespace TelsaRio
                 {
                     if (((KeyAscii >= 48 && KeyAscii <= 57) || (KeyAscii >= 97 && KeyAscii <= 122) || (KeyAscii >= 65 && KeyAscii <= 90) || (KeyAscii == 8)))
                     {
-                        txtSerch.Text = txtSerch.Text + e.KeyChar;
+                        txtSerch.Text = KeyAscii == 8 ? (txtSerch.Text.Length > 0 ? txtSerch.Text.Substring(0, txtSerch.Text.Length - 1) : "") : txtSerch.Text + e.KeyChar;
                         if (txtSerch.Text.Trim() != "")
                         {
                             // Copies routes so the filter never changes the table restored on
