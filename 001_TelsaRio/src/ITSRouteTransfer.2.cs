@@ -190,13 +190,14 @@ namespace TelsaRio
                 cb2da8946bbabe70c74799c61f5f75d0f = true;
                 cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Clear();
 
-                if (tblSource.Rows.Count > 0)
+                if (tblSource.Rows.Count > 0 || tblSubRoutes.Rows.Count > 0)
                 {
                     // Filtering uses the route chosen in the target combo box and then the
                     // sub-route chosen in the origin list, so the origin list has to be bound
                     // first.
                     cb6d00ce3f98b616eb66998ed0bbdad17 = tblSource.Copy();
                     tblPickup.Merge(cb6d00ce3f98b616eb66998ed0bbdad17);
+                    tblPickup.Merge(tblSubRoutes);
 
                     cb6d00ce3f98b616eb66998ed0bbdad17 = tblPickup.DefaultView.ToTable();
                     cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.RowFilter = "RouteID = " + AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue);
