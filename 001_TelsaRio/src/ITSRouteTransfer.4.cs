@@ -45,9 +45,10 @@ namespace TelsaRio
                 // single picked day.
                 string str1 = "UnitNo=" + UnitNo + " and RouteFrom=" + RouteFrom + " and TripDate>=" + int32 + " and TripDate<=" + int32 + " and VehicleType=" + VehType;
                 DataTable copy1 = ITSDatabase.ds_RTPickUpDrop.Tables["RTPickUpDrop"].Copy();
-                // When dtPickUpDrop is empty the filter is skipped and dataTable1 stays a new
-                // empty table, which still gets the two columns below and yields an empty route
-                // list.
+                dataTable1 = copy1.Clone();
+                // When dtPickUpDrop is empty the filter is skipped and dataTable1 stays an
+                // empty table with the same columns, which still gets the two columns below and
+                // yields an empty route list.
                 if (this.dtPickUpDrop.Rows.Count > 0)
                 {
                     dataTable1 = copy1.Copy();
@@ -113,14 +114,14 @@ namespace TelsaRio
                     for (int index = 0; index < copy5.Rows.Count; ++index)
                     {
                         string str6 = AppShared.SafeString(copy5.Rows[index]["RouteName"]);
-                        // Names are joined with "#%" and the whole list is placed inside one
-                        // quoted literal below, so "R1" and "R2" give RouteCode not in('R1#%R2').
+                        // Names are joined with "#%" and each name becomes its own quoted
+                        // literal below, so "R1" and "R2" give RouteCode not in('R1','R2').
                         str4 = str4 + str6 + "#%";
                     }
                     if (str4.Length > 0 && str4.EndsWith("#%"))
                         str4 = str4.Remove(str4.Length - 2);
                     if (str4 != "")
-                        str3 = " RouteCode not in('" + str4 + "')";
+                        str3 = " RouteCode not in('" + str4.Replace("#%", "','") + "')";
 
                     // With no names found for the date, only codes starting with 9 are kept
                     // instead of excluding nothing.
@@ -155,7 +156,7 @@ namespace TelsaRio
                     if (str8.Length > 0 && str8.EndsWith("#%"))
                         str8 = str8.Remove(str8.Length - 2);
                     if (str8 != "")
-                        str7 = " RouteCode not in('" + str8 + "')";
+                        str7 = " RouteCode not in('" + str8.Replace("#%", "','") + "')";
                     if (str8 == "")
                         str7 = "RouteCode like '9%'";
                     if (str7 != "" && copy6.Rows.Count > 0)
@@ -198,7 +199,7 @@ namespace TelsaRio
                     {
                         // str10 is still empty at this point, so the inner check always passes.
                         if (str10 == "")
-                            str10 = " RouteCode not in('" + str11 + "')";
+                            str10 = " RouteCode not in('" + str11.Replace("#%", "','") + "')";
                     }
                     if (str11 == "")
                         str10 = "RouteCode like '9%'";
@@ -241,7 +242,7 @@ namespace TelsaRio
                     if (str14 != "")
                     {
                         if (str13 == "")
-                            str13 = " RouteCode not in('" + str14 + "')";
+                            str13 = " RouteCode not in('" + str14.Replace("#%", "','") + "')";
                     }
                     if (str14 == "")
                         str13 = "RouteCode like '9%'";
