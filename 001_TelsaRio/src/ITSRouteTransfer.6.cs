@@ -48,9 +48,9 @@ namespace TelsaRio
 
                 if (dtResult.Rows.Count > 0)
                 {
-                    // Sub-route dates come from c4481731…, not from the date used for the main
-                    // filter above, and are compared as yyyyMMdd strings.
-                    string dtFrom = c4481731b7a07c77751f87a9c779cea50.Value.ToString("yyyyMMdd");
+                    // Sub-route dates come from the same date used for the main filter above,
+                    // and are compared as yyyyMMdd strings.
+                    string dtFrom = c6ecebe059be0dae6d19bd9e7954f7241.Value.ToString("yyyyMMdd");
                     DataTable dtRoute = dtResult.Copy();
                     DataTable dtsubRoute = ITSDatabase.dtExtraSubRoute.Copy();
                     DataTable dtsubRoute1 = new DataTable();
