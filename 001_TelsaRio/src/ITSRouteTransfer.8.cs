@@ -357,10 +357,10 @@ namespace TelsaRio
                     panel1.Controls.Add(seat);
                 }
 				
-				// The button is re-added only when the chosen panel's name contains SeatPanel_1,
-				// and the comparison ignores case; this is the counterpart to the removal made
+				// The button is re-added only when the source side is drawn, whichever of its two
+				// panels was chosen; this is the counterpart to the removal made
 				// earlier.
-				if(panel1.Name.ToUpper().Contains("SeatPanel_1".ToUpper()))
+				if(v_3=="SeatPanel_1")
 				{
 					Button _btn =new Button();
 					_btn.Name="tb_BusTemplate";
