@@ -70,7 +70,7 @@ namespace TelsaRio
                     if (dtTimeFilter.Rows.Count > 0)
                     {
                         DataTable dtTimeFilterChild = dtTimeFilter.Copy();
-                        DateTime dt = AppShared.ConvertToDateTime(dtpJourneyDate1.Value);
+                        DateTime dt = AppShared.ConvertToDateTime(dtpJourneyDate.Value);
                         string jstartDate = dt.ToString(AppGlobal.DBDateTimeFormat);
                         // Looks for an arrangement still in effect on the journey date for this
                         // route and stop pair. The #...# wrapping is the DataColumn expression
