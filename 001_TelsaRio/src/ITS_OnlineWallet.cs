@@ -289,15 +289,15 @@ namespace TelsaRio
         #region UW Related Web Services
 
         /// <summary>
-        /// The result defaults to Cancel, so any early close that follows reports Cancel. Only a
-        /// reply of "00" with "Success" keeps the dialog open for OTP entry, unless it was opened
-        /// through the integer overload.
+        /// A failed login closes with Cancel; the result is set only on that path, since a result
+        /// set during Load closes a modal dialog. Only a reply of "00" with "Success" keeps the
+        /// dialog open for OTP entry, unless it was opened through the integer overload.
         /// </summary>
         private void ITS_OnlineWallet_Load(object sender, System.EventArgs e)
         {
-            DialogResult = DialogResult.Cancel;
             if (ErrorCode != "00" || ErrorMsg != "Success")
             {
+                DialogResult = DialogResult.Cancel;
                 if (WalletOtpSuccess != "")
                 {
                     ZalviRen.Show(WalletOtpSuccess, AppShared.WCM_CompanyName, ZalviRen.MessageIcon.Warning);
@@ -959,7 +959,7 @@ namespace TelsaRio
             this.btnResendSMS.TabIndex = 23;
             this.btnResendSMS.Text = "Resend SMS";
             this.btnResendSMS.UseVisualStyleBackColor = true;
-            this.btnResendSMS.Click += new System.EventHandler(this.btnRecentBookingRedirect_Click);
+            this.btnResendSMS.Click += new System.EventHandler(this.btnRetry_Click);
             // 
             // ITS_OnlineWallet
             // 
