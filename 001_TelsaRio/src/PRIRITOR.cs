@@ -139,7 +139,7 @@ namespace TelsaRio
                             // text contains one of the two timeout phrases. Any other failure ends
                             // the loop and the method returns false. Every attempt, retried or
                             // not, is logged first.
-                            while (true)
+                            for (int SendAttempt = 1; SendAttempt <= 5; SendAttempt++)
                             {
                                 try
                                 {
@@ -275,7 +275,7 @@ namespace TelsaRio
 
                             strUrl = AppShared.DomainName_SMS + "Bin/SMSAPI.aspx?US123ER=" + strUrl;
 
-                            while (true)
+                            for (int SendAttempt = 1; SendAttempt <= 5; SendAttempt++)
                             {
                                 try
                                 {
@@ -407,7 +407,7 @@ namespace TelsaRio
 
                 strUrl = AppShared.DomainName_SMS + "Service1.svc/SendSMS?Parameter=" + strUrl;
 
-                while (true)
+                for (int SendAttempt = 1; SendAttempt <= 5; SendAttempt++)
                 {
                     try
                     {
@@ -549,7 +549,7 @@ namespace TelsaRio
 
                             strUrl = AppShared.DomainName_SMS + "Bin/RemotePaymentAPI.aspx?US123ER=" + strUrl;
 
-                            while (true)
+                            for (int SendAttempt = 1; SendAttempt <= 5; SendAttempt++)
                             {
                                 try
                                 {
@@ -671,7 +671,7 @@ namespace TelsaRio
 
                     strUrl = AppShared.DomainName_SMS + "Bin/TrackCustomer.aspx?US123ER=" + strUrl;
 
-                    while (true)
+                    for (int SendAttempt = 1; SendAttempt <= 5; SendAttempt++)
                     {
                         try
                         {
