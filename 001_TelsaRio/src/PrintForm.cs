@@ -35,6 +35,7 @@ namespace TelsaRio
         {
             if (frm == null)
                 return;
+            frmContainer = frm;
 
             PrintDocument document = new PrintDocument();
             
@@ -42,8 +43,8 @@ namespace TelsaRio
             // (more than 80 columns). Even then it applies only when the shared setting equals 1.
             if (frmContainer.m_MaxRow <= 17 || frmContainer.m_MaxCol > 80)
                 document.DefaultPageSettings.Landscape = VB6.DefInstance.prciLandscape == 1;                                                           
-            // PaperSize is measured in hundredths of an inch, so this page is 2.80 by 2.09 inches.
-            document.DefaultPageSettings.PaperSize = new PaperSize("A4", 280, 209); // A4
+            // PaperSize is measured in hundredths of an inch, so this page is 8.27 by 11.69 inches.
+            document.DefaultPageSettings.PaperSize = new PaperSize("A4", 827, 1169); // A4
 
             document.BeginPrint += new PrintEventHandler(document_BeginPrint);
             // Margins are also in hundredths of an inch, so each margin here is 0.1 inch.
@@ -65,11 +66,11 @@ namespace TelsaRio
             previewDialog.KeyPreview = VB6.DefInstance.prciKeyPreview == 1;
             previewDialog.Width = VB6.DefInstance.prclPrintW;
             previewDialog.Height = VB6.DefInstance.prclPrintH;
-            // The form is closed before the dialog is shown, yet each page is still drawn from
+            // The form is closed only after the dialog is closed, because each page is drawn from
             // frmContainer's size and controls.
-            frm.Close();
             previewDialog.DesktopLocation = new Point(VB6.DefInstance.prclPrintX, VB6.DefInstance.prciPrintY);
             previewDialog.ShowDialog();
+            frm.Close();
         }
 
         private Point[] GetPagingPoints(Rectangle clipRect)
@@ -266,8 +267,6 @@ namespace TelsaRio
             // With 4 tiles, pages use indexes 0 to 3, and index 3 sets HasMorePages to false.
             e.HasMorePages = pagecount < (pgpoints.Length - 1);
             pagecount += 1;
-
-            frmContainer.Close();
         }
     }
 }
