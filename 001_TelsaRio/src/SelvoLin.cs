@@ -246,8 +246,8 @@ namespace TelsaRio
            return flag;
         }
         /// <summary>
-        /// Multi-booking variant that uses the same procedure as the single-booking method. It
-        /// sends no PAM_Status, and the PNR string goes into an Int parameter.
+        /// Multi-booking variant that uses the multi-booking procedure. It sends no PAM_Status,
+        /// and the PNR string goes into a VarChar parameter.
         /// </summary>
         public static bool AddPNRWiseAmenities_multiBook(string PNRNo, string ParaString, int BTM_BookingTypeID)
         {
@@ -259,9 +259,9 @@ namespace TelsaRio
                     objcon = GetConnection();
                     if (objcon.State == ConnectionState.Open)
                     {
-                        using (SqlCommand objCommand = new SqlCommand(SqlQry.SP_ADD_PNR_WISE_AMENITIES, objcon))
+                        using (SqlCommand objCommand = new SqlCommand(SqlQry.SP_ADD_PNR_WISE_AMENITIES_MB, objcon))
                         {
-                            AddInParameter(objCommand, SqlQry.JM_PNRNO, SqlDbType.Int, PNRNo);
+                            AddInParameter(objCommand, SqlQry.JM_PNRNO, SqlDbType.VarChar, PNRNo);
                             AddInParameter(objCommand, SqlQry.CM_CompanyID, SqlDbType.Int, AppShared.Company_Id_Session);
                             AddInParameter(objCommand, SqlQry.BM_BranchID, SqlDbType.Int, AppShared.Branch_Id);
                             AddInParameter(objCommand, SqlQry.BM_Branch_UM_UserID, SqlDbType.Int, AppShared.Branch_User_Id);
@@ -350,8 +350,7 @@ namespace TelsaRio
                             using (SqlCommand objCommand = new SqlCommand(SqlQry.Sp_Fetch_Bulk_PnrList_For_Print, objcon))
                             {
                                 AddInParameter(objCommand, SqlQry.JM_JourneyStartDate, SqlDbType.Date, objCurrentROUTE.JM_JourneyStartDate);
-                                // CM_CompanyID is added again below with the session company, so
-                                // the command carries two parameters with the same name.
+                                // CM_CompanyID is taken from the route passed in by the caller.
                                 AddInParameter(objCommand, SqlQry.CM_CompanyID, SqlDbType.Int, objCurrentROUTE.CM_CompanyID);
                                 AddInParameter(objCommand, SqlQry.RM_RouteID, SqlDbType.Int, objCurrentROUTE.RM_RouteID);
                                 AddInParameter(objCommand, SqlQry.RT_RouteTimeID, SqlDbType.Int, objCurrentROUTE.RT_RouteTimeID);
@@ -360,7 +359,6 @@ namespace TelsaRio
                                 AddInParameter(objCommand, SqlQry.RM_RouteMainArrangementID, SqlDbType.Int, objCurrentROUTE.MainArragementID);
                                 AddInParameter(objCommand, SqlQry.BM_BranchID, SqlDbType.Int, AppShared.Branch_Id);
                                 AddInParameter(objCommand, SqlQry.BM_Branch_UM_UserID, SqlDbType.Int, AppShared.Branch_User_Id);
-                                AddInParameter(objCommand, SqlQry.CM_CompanyID, SqlDbType.Int, AppShared.Company_Id_Session);
 
                                 dtBulkPrintData = GetDataTable(objCommand, out Isdblock);
                                 // If the lock persists after the last retry, the table returned by
