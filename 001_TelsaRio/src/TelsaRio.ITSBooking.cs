@@ -24,7 +24,7 @@ namespace TelsaRio
                 AppShared.BookingType vBookingType = (AppShared.BookingType)AppShared.ConvertToInt32(cmbBookingType.SelectedValue);
                 if (vBookingType == AppShared.BookingType.AC_Adhoc)
                 {
-                    cmdTicketBooking.Visible = true;
+                    cmdTicketBooking.Visible = false;
                     cmdViewTransaction.Size = cmbAgentName.Size;
                     if (ITSCompanySetting.CDH_IsAddAgentFromBookingPage == true && AppShared.UserRightsGA.GA_AllowAddAgent == true)
                     {
@@ -282,7 +282,7 @@ namespace TelsaRio
                 {
                     // IsLoading suppresses handlers that the SelectedValue change would raise.
                     IsLoading = true;
-                    cmbJourneyDate.SelectedValue = AppShared.ConvertToInt32(vDT.Rows[0]["CM_CompanyID"]);
+                    cmbJourneyDate.SelectedValue = AppShared.ConvertToInt32(vDT.Rows[0]["JourneyDateID"]);
                     IsLoading = false;
                 }
                 dvConfirmedAgent = false;
