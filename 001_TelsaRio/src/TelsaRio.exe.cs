@@ -34,9 +34,9 @@ namespace TelsaRio
         /// <summary>
         /// Loads the first pickup-point row for the current journey and stop, then fills the
         /// on-screen and print labels and may pre-fill the payment amount. Everything reads only
-        /// row 0, so extra rows returned for the same stop are ignored. Any exception, including a
-        /// failed call to the local announcement service, is logged at the bottom. The remaining
-        /// steps are then skipped, and the manual-edit flag is not cleared.
+        /// row 0, so extra rows returned for the same stop are ignored. Any exception is logged at
+        /// the bottom; the remaining steps are then skipped, and the manual-edit flag is not
+        /// cleared. The local announcement service is called without waiting.
         /// </summary>
         private void SelectPickupPoint(string vStationDetail)
         {
@@ -245,10 +245,10 @@ namespace TelsaRio
 
 
                         // The pop-up text goes URL-encoded in the query string of an empty-bodied
-                        // POST to a service on this machine. If nothing is listening, UploadString
-                        // throws and the rest of the method is abandoned. The same PointPopUp text
-                        // is also posted by the later blocks whose conditions match, so one
-                        // selection can send it more than once.
+                        // POST to a service on this machine. The post is sent asynchronously, so a
+                        // missing or slow service does not hold up the rest of the method. The
+                        // same PointPopUp text is also posted by the later blocks whose conditions
+                        // match, so one selection can send it more than once.
                         string vPksPopup;
                         vPksPopup = AppShared.SafeString(dtPickupPoints.Rows[0]["PointPopUp"]).Trim();
                         if (vPksPopup != "")
@@ -259,7 +259,7 @@ namespace TelsaRio
                             string myParameters = "";
                             myParameters = HttpUtility.UrlEncode(vPksPopup);
                             myParameters = "PlayMessageString=" + myParameters;
-                            c.UploadString("http://localhost:61884/PlayMessage?" + myParameters, "POST", "");
+                            c.UploadStringAsync(new Uri("http://localhost:61884/PlayMessage?" + myParameters), "POST", "");
                         }
 
                     }
@@ -354,7 +354,7 @@ namespace TelsaRio
                             string myParameters = "";
                             myParameters = HttpUtility.UrlEncode(vPopUpMessage);
                             myParameters = "PlayMessageString=" + myParameters;
-                            c.UploadString("http://localhost:61884/PlayMessage?" + myParameters, "POST", "");
+                            c.UploadStringAsync(new Uri("http://localhost:61884/PlayMessage?" + myParameters), "POST", "");
                         }
                     }
                 }
@@ -435,7 +435,7 @@ namespace TelsaRio
                             string myParameters = "";
                             myParameters = HttpUtility.UrlEncode(vProQutoPopup);
                             myParameters = "PlayMessageString=" + myParameters;
-                            c.UploadString("http://localhost:61884/PlayMessage?" + myParameters, "POST", "");
+                            c.UploadStringAsync(new Uri("http://localhost:61884/PlayMessage?" + myParameters), "POST", "");
                         }
 
                     }
@@ -586,7 +586,7 @@ namespace TelsaRio
                             string myParameters = "";
                             myParameters = HttpUtility.UrlEncode(vPop);
                             myParameters = "PlayMessageString=" + myParameters;
-                            c.UploadString("http://localhost:61884/PlayMessage?" + myParameters, "POST", "");
+                            c.UploadStringAsync(new Uri("http://localhost:61884/PlayMessage?" + myParameters), "POST", "");
                         }
                     }
                 }
