@@ -129,11 +129,15 @@ namespace TelsaRio
             }
             else if (messageBoxButton == MessageButtons.YesEditNo)
             {
-                // In this overload, every result other than Yes maps to No, so Edit is never
-                // returned for YesEditNo. The blacklist overload maps Retry to Edit instead.
+                // Retry maps to Edit, as in the blacklist overload, and every other result other
+                // than Yes maps to No.
                 if (msgResult == System.Windows.Forms.DialogResult.Yes)
                 {
                     retValue = DialogResult.Yes;
+                }
+                else if (msgResult == System.Windows.Forms.DialogResult.Retry)
+                {
+                    retValue = DialogResult.Edit;
                 }
                 else
                 {
@@ -157,7 +161,7 @@ namespace TelsaRio
                 }
                 else if (msgResult == System.Windows.Forms.DialogResult.Cancel)
                 {
-                    // Only this overload has a Cancel case for YesConfirmNo.
+                    // Closing the window gives Cancel, as in the other overloads.
                     retValue = DialogResult.Cancel;
                 }
             }
@@ -201,6 +205,10 @@ namespace TelsaRio
                     // Ignore is the QR button's code only in the two YesYes_Print sets. YesNoQR
                     // uses Retry for QR, and YesEditNoQR and YesPrintNoQR use OK.
                     retValue = DialogResult.QR;
+                }
+                else if (msgResult == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    retValue = DialogResult.Cancel;
                 }
             }
             else if (messageBoxButton == MessageButtons.RetryCancel)
@@ -258,6 +266,10 @@ namespace TelsaRio
                 {
                     retValue = DialogResult.No;
                 }
+                else if (msgResult == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    retValue = DialogResult.Cancel;
+                }
             }
             else if (messageBoxButton == MessageButtons.YesNoQR)
             {
@@ -275,6 +287,10 @@ namespace TelsaRio
                     // Retry means QR in this set. In YesPrintNoQR, Retry stays Retry and OK gives
                     // QR instead.
                     retValue = DialogResult.QR;
+                }
+                else if (msgResult == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    retValue = DialogResult.Cancel;
                 }
             }
             else if (messageBoxButton == MessageButtons.YesEditNoQR)
@@ -296,6 +312,10 @@ namespace TelsaRio
                     // OK carries QR here because Retry already carries Edit in this set.
                     retValue = DialogResult.QR;
                 }
+                else if (msgResult == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    retValue = DialogResult.Cancel;
+                }
             }
             else if (messageBoxButton == MessageButtons.YesPrintNoQR)
             {
@@ -314,6 +334,10 @@ namespace TelsaRio
                 else if (msgResult == System.Windows.Forms.DialogResult.OK)
                 {
                     retValue = DialogResult.QR;
+                }
+                else if (msgResult == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    retValue = DialogResult.Cancel;
                 }
             }
             else if (messageBoxButton == MessageButtons.YesYes_PrintEditNo)
@@ -335,6 +359,25 @@ namespace TelsaRio
                 else if (msgResult == System.Windows.Forms.DialogResult.Yes)
                 {
                     retValue = DialogResult.YesAndPrintNo;
+                }
+                else if (msgResult == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    retValue = DialogResult.Cancel;
+                }
+            }
+            else if (messageBoxButton == MessageButtons.YesNoCancel)
+            {
+                if (msgResult == System.Windows.Forms.DialogResult.Yes)
+                {
+                    retValue = DialogResult.Yes;
+                }
+                else if (msgResult == System.Windows.Forms.DialogResult.No)
+                {
+                    retValue = DialogResult.No;
+                }
+                else if (msgResult == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    retValue = DialogResult.Cancel;
                 }
             }
             // This runs only after msgResult has been read. A form shown with ShowDialog is not
@@ -377,12 +420,16 @@ namespace TelsaRio
                 }
                 else if (msgResult == System.Windows.Forms.DialogResult.Retry)
                 {
-                    // Unlike the first overload, Retry maps to Edit here.
+                    // As in the first overload, Retry maps to Edit here.
                     retValue = DialogResult.Edit;
                 }
                 else if (msgResult == System.Windows.Forms.DialogResult.No)
                 {
                     retValue = DialogResult.No;
+                }
+                else if (msgResult == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    retValue = DialogResult.Cancel;
                 }
             }
             else if (messageBoxButton == MessageButtons.YesConfirmNo)
@@ -398,6 +445,10 @@ namespace TelsaRio
                 else if (msgResult == System.Windows.Forms.DialogResult.No)
                 {
                     retValue = DialogResult.No;
+                }
+                else if (msgResult == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    retValue = DialogResult.Cancel;
                 }
             }
             else if (messageBoxButton == MessageButtons.YesContinueCancel)
@@ -436,6 +487,10 @@ namespace TelsaRio
                 else if (msgResult == System.Windows.Forms.DialogResult.Ignore)
                 {
                     retValue = DialogResult.QR;
+                }
+                else if (msgResult == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    retValue = DialogResult.Cancel;
                 }
             }
             else if (messageBoxButton == MessageButtons.RetryCancel)
@@ -515,6 +570,10 @@ namespace TelsaRio
                 {
                     retValue = DialogResult.Yes;
                 }
+                else if (msgResult == System.Windows.Forms.DialogResult.Retry)
+                {
+                    retValue = DialogResult.Edit;
+                }
                 else
                 {
                     retValue = DialogResult.No;
@@ -533,6 +592,10 @@ namespace TelsaRio
                 else if (msgResult == System.Windows.Forms.DialogResult.No)
                 {
                     retValue = DialogResult.No;
+                }
+                else if (msgResult == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    retValue = DialogResult.Cancel;
                 }
             }
             else if (messageBoxButton == MessageButtons.YesContinueCancel)
@@ -571,6 +634,10 @@ namespace TelsaRio
                 else if (msgResult == System.Windows.Forms.DialogResult.Ignore)
                 {
                     retValue = DialogResult.QR;
+                }
+                else if (msgResult == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    retValue = DialogResult.Cancel;
                 }
             }
             else if (messageBoxButton == MessageButtons.RetryCancel)
@@ -622,6 +689,10 @@ namespace TelsaRio
                 {
                     retValue = DialogResult.QR;
                 }
+                else if (msgResult == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    retValue = DialogResult.Cancel;
+                }
             }
             else if (messageBoxButton == MessageButtons.YesEditNoQR)
             {
@@ -640,6 +711,10 @@ namespace TelsaRio
                 else if (msgResult == System.Windows.Forms.DialogResult.OK)
                 {
                     retValue = DialogResult.QR;
+                }
+                else if (msgResult == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    retValue = DialogResult.Cancel;
                 }
             }
             // The date was already copied out above, so disposing here cannot lose it.
@@ -675,8 +750,8 @@ namespace TelsaRio
         /// <summary>
         /// frmHeight and ShowBranchUserPanel are only passed to the form. Branches cover YesNo,
         /// YesEditNo, YesConfirmNo, YesContinueCancel, YesYes_PrintEditNoQR, RetryCancel,
-        /// RetryWebCancel and Ok; any other set returns Yes. For YesEditNo, everything but Yes maps
-        /// to No.
+        /// RetryWebCancel and Ok; any other set returns Yes. For YesEditNo, Retry maps to Edit and
+        /// everything else but Yes to No.
         /// </summary>
         public static ZalviRen.DialogResult Show(string DisplayMessage, string MessageTitle, ZalviRen.MessageButtons messageBoxButton, ZalviRen.MessageDefaultButton messageDefaultButton, ZalviRen.MessageIcon messageicon, int frmHeight, bool ShowBranchUserPanel)
         {
@@ -700,6 +775,10 @@ namespace TelsaRio
                 {
                     retValue = DialogResult.Yes;
                 }
+                else if (msgResult == System.Windows.Forms.DialogResult.Retry)
+                {
+                    retValue = DialogResult.Edit;
+                }
                 else
                 {
                     retValue = DialogResult.No;
@@ -718,6 +797,10 @@ namespace TelsaRio
                 else if (msgResult == System.Windows.Forms.DialogResult.No)
                 {
                     retValue = DialogResult.No;
+                }
+                else if (msgResult == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    retValue = DialogResult.Cancel;
                 }
             }
             else if (messageBoxButton == MessageButtons.YesContinueCancel)
@@ -756,6 +839,10 @@ namespace TelsaRio
                 else if (msgResult == System.Windows.Forms.DialogResult.Ignore)
                 {
                     retValue = DialogResult.QR;
+                }
+                else if (msgResult == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    retValue = DialogResult.Cancel;
                 }
             }
             else if (messageBoxButton == MessageButtons.RetryCancel)
@@ -825,6 +912,10 @@ namespace TelsaRio
                 {
                     retValue = DialogResult.Yes;
                 }
+                else if (msgResult == System.Windows.Forms.DialogResult.Retry)
+                {
+                    retValue = DialogResult.Edit;
+                }
                 else
                 {
                     retValue = DialogResult.No;
@@ -843,6 +934,10 @@ namespace TelsaRio
                 else if (msgResult == System.Windows.Forms.DialogResult.No)
                 {
                     retValue = DialogResult.No;
+                }
+                else if (msgResult == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    retValue = DialogResult.Cancel;
                 }
             }
             else if (messageBoxButton == MessageButtons.YesContinueCancel)
@@ -881,6 +976,10 @@ namespace TelsaRio
                 else if (msgResult == System.Windows.Forms.DialogResult.Ignore)
                 {
                     retValue = DialogResult.QR;
+                }
+                else if (msgResult == System.Windows.Forms.DialogResult.Cancel)
+                {
+                    retValue = DialogResult.Cancel;
                 }
             }
             else if (messageBoxButton == MessageButtons.RetryCancel)
