@@ -189,13 +189,23 @@ namespace TelsaRio
             objPar.BM_BusID = AppShared.ConvertToInt32(OBJECTS.BM_BusID);
             objPar.EffectiveDate = AppShared.SafeString(OBJECTS.JM_JourneyStartDate);
             objPar.ABS_ID = ABS_Id;
-            // An unselected combo gives -1 here, and that value is sent as it is.
+            // An unselected combo gives -1 here, and such a value is not sent.
             objPar.ABS_Day = AppShared.ConvertToInt32(cmbDay.SelectedValue);
             objPar.ABS_AdvanceDay = AppShared.ConvertToInt32(cmbAdvanceDay.SelectedValue);
+            if (objPar.ABS_Day == -1 || objPar.ABS_AdvanceDay == -1)
+            {
+                MessageBox.Show("Please select Day and Advance Day.");
+                return;
+            }
             objPar.ABS_IsActive = AppShared.ConvertToBoolean(chkIsActive.Checked);
             objPar.UM_UserID = AppShared.Branch_User_Id;
             objPar.CM_CompanyID = AppShared.Company_Id_Session;
             bool Save = ITSDatabase.InsertAutoScheduleBus(objPar);
+            if (!Save)
+            {
+                MessageBox.Show("Schedule could not be saved.");
+                return;
+            }
             this.Close();
         }
 
