@@ -145,9 +145,8 @@ namespace TelsaRio
             // No check is made on the card number, so an empty string reaches the database call
             // when nothing was typed.
             string BankCardNumber = AppShared.SafeString(TextBoxBankCardNumber.Text);
-            // The value sent as the bank id is the list position, not the "id" ValueMember of the
-            // bound row; the two only agree if ids run 0, 1, 2 in table order.
-            int Bank_Id = AppShared.ConvertToInt32(cmbBankType.SelectedIndex);
+            // The value sent as the bank id is the "id" ValueMember of the bound row.
+            int Bank_Id = AppShared.ConvertToInt32(cmbBankType.SelectedValue);
             int User_Id = AppShared.RegistrationID;
 
             string ResultMessage = "";
