@@ -329,8 +329,7 @@ namespace TelsaRio
                 string[] gfg = s.Except(new List<string>() { "" }).ToArray();
                 int count = gfg.Count();
                 int i = 0;
-                // The index advances by 2, so only the controls named with indexes 0, 2, 4 and so
-                // on are read.
+                // The index advances by 1, so the controls for every row index are read.
                 while (i < Convert.ToInt32(count))
                 {
                     Label labelseat = (Label)Controls["tx1i" + i];
@@ -385,7 +384,7 @@ namespace TelsaRio
 
                     stringy = stringy + "]";
                     AppShared.IDProofString = stringy.Remove(stringy.Length - 1);
-                    i += 2;
+                    i += 1;
                 }
 
                 // The shared seat and prefill strings are cleared only after every row has passed
@@ -512,55 +511,55 @@ namespace TelsaRio
                     }
                 }
 
-                // The index advances by 3. The height steps by 30px for each row built, from 160
-                // at i = 0 to 490 at i = 33.
-                for (int i = 0; i < count; i += 3)
+                // The index advances by 1. The height steps by 30px for each row built, from 160
+                // at i = 0 to 490 at i = 11.
+                for (int i = 0; i < count; i += 1)
                 {
                     if (i == 0)
                     {
                         this.Size = new Size(470, 160);
                     }
-                    else if (i == 3)
+                    else if (i == 1)
                     {
                         this.Size = new Size(470, 190);
                     }
-                    else if (i == 6)
+                    else if (i == 2)
                     {
                         this.Size = new Size(470, 220);
                     }
-                    else if (i == 9)
+                    else if (i == 3)
                     {
                         this.Size = new Size(470, 250);
                     }
-                    else if (i == 12)
+                    else if (i == 4)
                     {
                         this.Size = new Size(470, 280);
                     }
-                    else if (i == 15)
+                    else if (i == 5)
                     {
                         this.Size = new Size(470, 310);
                     }
-                    else if (i == 18)
+                    else if (i == 6)
                     {
                         this.Size = new Size(470, 340);
                     }
-                    else if (i == 21)
+                    else if (i == 7)
                     {
                         this.Size = new Size(470, 370);
                     }
-                    else if (i == 24)
+                    else if (i == 8)
                     {
                         this.Size = new Size(470, 400);
                     }
-                    else if (i == 27)
+                    else if (i == 9)
                     {
                         this.Size = new Size(470, 430);
                     }
-                    else if (i == 30)
+                    else if (i == 10)
                     {
                         this.Size = new Size(470, 460);
                     }
-                    else if (i == 33)
+                    else if (i == 11)
                     {
                         this.Size = new Size(470, 490);
                     }
@@ -570,9 +569,8 @@ namespace TelsaRio
                     Label label = new Label();
                     label.Name = "tx1i" + i;
                     label.Text = gfg[i];
-                    // The vertical offset is i * 10 because i grows by 3, which keeps the rows
-                    // 30px apart.
-                    label.Location = new Point(26, 18 + i * 10);
+                    // The vertical offset is i * 30, which keeps the rows 30px apart.
+                    label.Location = new Point(26, 18 + i * 30);
                     label.Size = new Size(120, 30);
                     label.ForeColor = Color.Yellow;
                     Controls.Add(label);
@@ -601,7 +599,7 @@ namespace TelsaRio
                     ComboBox combobox = new ComboBox();
                     combobox.Name = "cb1i" + i;
                     combobox.Size = new Size(135, 35);
-                    combobox.Location = new Point(160, 15 + i * 10);
+                    combobox.Location = new Point(160, 15 + i * 30);
                     combobox.DropDownStyle = ComboBoxStyle.DropDownList;
 
                     DataTable dtidp = ITSDatabase.dt_IDProof.Copy();
@@ -627,7 +625,7 @@ namespace TelsaRio
 
                     TextBox textbox1 = new TextBox();
                     textbox1.Name = "tb1i" + i;
-                    textbox1.Location = new Point(300, 15 + i * 10);
+                    textbox1.Location = new Point(300, 15 + i * 30);
                     textbox1.Size = new Size(135, 30);
                     textbox1.Text = idpstring.ToString();
                     textbox1.KeyPress += new KeyPressEventHandler(tb1_keypress);
