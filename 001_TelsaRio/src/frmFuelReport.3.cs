@@ -92,15 +92,14 @@ namespace TelsaRio
             try
             {
                 string sComboName = cmbCombo.Name.ToString().ToUpper();
-                // Letters, digits, number pad keys and backspace go into the search text.
-                // Backspace is tested here too, so the backspace branch further down is never
-                // reached.
+                // Letters, digits and number pad keys go into the search text.
+                // Backspace is handled by the branch further down.
                 if (((KeyEntry >= Convert.ToInt32(Keys.A)) && (KeyEntry <= Convert.ToInt32(Keys.Z))) ||
+                    ((KeyEntry >= Convert.ToInt32('a')) && (KeyEntry <= Convert.ToInt32('z'))) ||
                     ((KeyEntry >= Convert.ToInt32(Keys.D0)) && (KeyEntry <= Convert.ToInt32(Keys.D9))) ||
-                    ((KeyEntry >= Convert.ToInt32(Keys.NumPad0)) && (KeyEntry <= Convert.ToInt32(Keys.NumPad9))) ||
-                    KeyEntry == Convert.ToInt32(Keys.Back))
+                    ((KeyEntry >= Convert.ToInt32(Keys.NumPad0)) && (KeyEntry <= Convert.ToInt32(Keys.NumPad9))))
                 {
-                    // Backspace is appended as a character rather than removing one, so the search
+                    // Each accepted key is appended as a character, so the search
                     // text grows on every accepted key.
                     txtSearch.Text = txtSearch.Text + e.KeyChar;
                     if (txtSearch.Text.Trim() != "")
