@@ -125,16 +125,15 @@ namespace TelsaRio
             // Two bill sources are merged: petrol receipts (PETROL_RCP_*) and diesel bills
             // (PTL_DIESEL_CM_BILL_*). Each supplies an odometer text, which is converted to
             // decimal only when ISNUMERIC reports it as numeric; otherwise KMS, FE and RATIO fall
-            // back to 0. FE divides AMOUNT by the distance, and that divisor is set to 0 when the
-            // distance is not positive, so the query relies on the server's divide-by-zero
-            // settings for those rows. For example, reading 1500 with ODO_RUN_KM 300 gives 1200
+            // back to 0. FE divides AMOUNT by the distance and is 0 when the distance is not
+            // positive. For example, reading 1500 with ODO_RUN_KM 300 gives 1200
             // km, and an amount of 2400 then gives an FE of 2. NO_TIMES is QTY / F_CAPACITY and is
             // 0 when the capacity is 0.
-            sSql = "SELECT A.CARRIER_CODE , BILLNO, BILLDATE , FLEETCODE , CONDUCT_DATE as ARR_DATE,  FLOCATION , F_CAPACITY , QTY, AMOUNT, "
+            sSql = "SELECT A.CARRIER_CODE , A.BILLNO, A.BILLDATE , A.FLEETCODE , CONDUCT_DATE as ARR_DATE,  A.FLOCATION , A.F_CAPACITY , A.QTY, A.AMOUNT, "
                 + "(CASE WHEN ISNUMERIC(ISNULL(ODOMETERREADING,0))=1 THEN CASE WHEN ISNULL(CONVERT(decimal(18,2),ODOMETERREADING),0) > 0 THEN CONVERT(decimal(18,2),ODOMETERREADING) - ISNULL(ODO_RUN_KM,0) ELSE 0 END ELSE 0 END) AS KMS ,  ODOMETERREADING, ODO_RUN_KM,"
-                + "(ISNULL(AMOUNT,0)/CASE WHEN ISNUMERIC(ISNULL(ODOMETERREADING,0))=1 THEN CASE WHEN  ISNULL(CONVERT(decimal(18,2),ODOMETERREADING),0) - ISNULL(ODO_RUN_KM ,0) > 0 THEN  ISNULL(CONVERT(decimal(18,2),ODOMETERREADING),0) - ISNULL(ODO_RUN_KM,0)  ELSE 0 END ELSE 0 END ) AS FE , "
+                + "(ISNULL(ISNULL(A.AMOUNT,0)/NULLIF(CASE WHEN ISNUMERIC(ISNULL(ODOMETERREADING,0))=1 THEN CASE WHEN  ISNULL(CONVERT(decimal(18,2),ODOMETERREADING),0) - ISNULL(ODO_RUN_KM ,0) > 0 THEN  ISNULL(CONVERT(decimal(18,2),ODOMETERREADING),0) - ISNULL(ODO_RUN_KM,0)  ELSE 0 END ELSE 0 END ,0),0) ) AS FE , "
                 + "(ISNUmERIC(ISNULL(ODOMETERREADING,0))*  (CASE WHEN ISNUMERIC(ISNULL(ODOMETERREADING,0))=1 THEN CASE WHEN ISNULL(CONVERT(decimal(18,2),ODOMETERREADING),0)  - ISNULL(ODO_RUN_KM,0) > 0 THEN ISNULL(CONVERT(decimal(18,2),ODOMETERREADING),0) - ISNULL(ODO_RUN_KM,0) ELSE 0 END ELSE 0 END))   AS RATIO , "
-                + "(CASE WHEN F_CAPACITY > 0  THEN ISNULL(QTY,0)/ F_CAPACITY ELSE 0 END) AS NO_TIMES, F_DESC FROM  "
+                + "(CASE WHEN A.F_CAPACITY > 0  THEN ISNULL(A.QTY,0)/ A.F_CAPACITY ELSE 0 END) AS NO_TIMES, F_DESC FROM  "
                 + "(SELECT Isnull(PRC_CARRIER,'0')AS CARRIER_CODE,PRH_BILLNO AS BILLNO,PRH_BL_DATE as BILLDATE , PRH_VECH_CD AS FLEETCODE , PRD_PTI_CD AS FLOCATION ,ISNULL(PRD_OI_COMPANY_AMT,0) AS F_CAPACITY,ISNULL(PRD_QTY,0) AS QTY,ISNUMERIC(ISNULL(PRH_REMARKS,0)) AS REMARKS_NUM, ISNULL(PRH_REMARKS,0) AS ODOMETERREADING,  "
                 + "PRH_BILLAMT AS AMOUNT "
                 + "FROM PETROL_RCP_HDR (NOLOCK) , PETROL_RCP_DET (NOLOCK) ,  PETROL_TYPE_INFO (NOLOCK) , PETROL_CARRIER_INFO (NOLOCK)  "
@@ -150,9 +149,9 @@ namespace TelsaRio
                 + "and PRD_PTI_CD = PTI_CD "
                 + "and PRH_CARRIER=PRC_CARRIER ) A "
                 + "Left join "
-                + "(SELECT (CASE WHEN KM_VALUE - LAG(KM_VALUE,1) OVER(ORDER BY FLEETCODE,CONDUCT_DATE,RNO  ASC) >  0 THEN KM_VALUE - LAG(KM_VALUE,1) OVER(ORDER BY FLEETCODE,CONDUCT_DATE,RNO  ASC)  ELSE 0 END) AS ODO_RUN_KM, * FROM  "
+                + "(SELECT ISNULL(LAG(CASE WHEN ISNUMERIC(ODO_NUMBERS)=1 THEN CONVERT(decimal(18,2),ODO_NUMBERS) ELSE 0 END,1) OVER(PARTITION BY FLEETCODE ORDER BY CONDUCT_DATE,RNO  ASC),0) AS ODO_RUN_KM, * FROM  "
                 + "(SELECT 0 AS KM_VALUE , Isnull(PRH_CARRIER,'0') AS CARRIER_CODE,PRH_BILLNO AS BILLNO,PRH_BL_DATE as BILLDATE , PRD_VECH_NO AS FLEETCODE , PRD_PTI_CD AS FLOCATION ,ISNULL(PRD_CM_UNIT_PRICE,0) AS F_CAPACITY,ISNULL(PRD_QTY,0) AS QTY,ISNUMERIC(ISNULL(PRD_ODOMETER,0)) AS REMARKS_NUM , ISNULL(PRD_ODOMETER,0) AS ODO_NUMBERS , "
-                + "PRH_NET_AMT  AS AMOUNT , ISNULL(PRD_OI_COMPANY_AMT,0) AS FUEL_CAPCITY ,X.* "
+                + "PRH_NET_AMT  AS AMOUNT , ISNULL(PRD_OI_COMPANY_AMT,0) AS FUEL_CAPCITY ,X.BILLNO_1, X.CONDUCT_DATE, X.RNO "
                 + "FROM PTL_DIESEL_CM_BILL_HDR (NOLOCK) , PTL_DIESEL_CM_BILL_DET (NOLOCK) ,  PETROL_TYPE_INFO (NOLOCK) , PETROL_CARRIER_INFO (NOLOCK) , ( SELECT PRH_BILLNO AS BILLNO_1, PRH_BL_DATE as CONDUCT_DATE , ROW_NUMBER() OVER (ORDER BY PRH_BL_DATE) RNO ,PRD_VECH_NO AS FLEETCODE  FROM PTL_DIESEL_CM_BILL_HDR (NOLOCK) , PTL_DIESEL_CM_BILL_DET (NOLOCK) ,  PETROL_TYPE_INFO (NOLOCK) , PETROL_CARRIER_INFO (NOLOCK) "
                 + "WHERE    PRH_BILLNO=PRD_BILLNO and PRD_PTI_CD = PTI_CD "
                 + "and PRH_CARRIER=PRC_CARRIER ) X "
@@ -160,7 +159,7 @@ namespace TelsaRio
                 + "and PRD_PTI_CD = PTI_CD "
                 + "and PRH_CARRIER=PRC_CARRIER "
                 + " UNION ALL "
-                + "SELECT 1 AS KM_VALUE , PRH_CARRIER AS CARRIER_CODE,PRH_BILLNO AS BILLNO,PRH_BL_DATE as BILLDATE , PRH_VECH_CD AS FLEETCODE , PRD_PTI_CD AS FLOCATION ,ISNULL(PRD_OI_COMPANY_AMT,0) AS F_CAPACITY,ISNULL(PRD_QTY,0) AS QTY,ISNUMERIC(ISNULL(PRH_REMARKS,0)) AS REMARKS_NUM, ISNULL(PRH_REMARKS,0) AS ODO_NUMBERS , PRH_BILLAMT AS AMOUNT, PRD_OI_COMPANY_AMT AS FUEL_CAPACITY , X.* "
+                + "SELECT 1 AS KM_VALUE , PRH_CARRIER AS CARRIER_CODE,PRH_BILLNO AS BILLNO,PRH_BL_DATE as BILLDATE , PRH_VECH_CD AS FLEETCODE , PRD_PTI_CD AS FLOCATION ,ISNULL(PRD_OI_COMPANY_AMT,0) AS F_CAPACITY,ISNULL(PRD_QTY,0) AS QTY,ISNUMERIC(ISNULL(PRH_REMARKS,0)) AS REMARKS_NUM, ISNULL(PRH_REMARKS,0) AS ODO_NUMBERS , PRH_BILLAMT AS AMOUNT, PRD_OI_COMPANY_AMT AS FUEL_CAPACITY , X.BILLNO_1, X.CONDUCT_DATE, X.RNO "
                 + "FROM PETROL_RCP_HDR (NOLOCK) , PETROL_RCP_DET (NOLOCK) ,  PETROL_TYPE_INFO (NOLOCK) , PETROL_CARRIER_INFO (NOLOCK) , ( SELECT PRH_RCNO AS BILLNO_1 , PRH_BL_DATE as CONDUCT_DATE , ROW_NUMBER() OVER (ORDER BY PRH_BL_DATE) RNO ,PRH_VECH_CD AS FLEETCODE  FROM PETROL_RCP_HDR (NOLOCK) , PETROL_RCP_DET (NOLOCK) ,  PETROL_TYPE_INFO (NOLOCK) , PETROL_CARRIER_INFO (NOLOCK) "
                 + "WHERE  PRH_SER_TYPE='PET'  AND PRH_RCNO=PRD_RCNO and PRD_ITEM_CD = PTI_CD and PRD_OI_COMPANY=PRC_CARRIER ) X "
                 + "WHERE PRH_RCNO=PRD_RCNO and X.BILLNO_1=PRD_RCNO "
@@ -184,13 +183,13 @@ namespace TelsaRio
             // including, midnight after the to-date, so the whole final day is covered.
             if (chk_Time.Checked == true)
             {
-                sSql = sSql + "BILLDATE >='" + AppShared.Date_to_MDY_String(dt_fromdate.Value) + " " + Convert.ToDateTime(dt_fromdate.Value).ToString("HH:mm:ss") + ":000' " +
-                              "AND BILLDATE <='" + AppShared.Date_to_MDY_String(dt_toDate.Value).ToString() + " " + Convert.ToDateTime(dt_toDate.Value).ToString("HH:mm:ss") + ":000' ";
+                sSql = sSql + "A.BILLDATE >='" + AppShared.Date_to_MDY_String(dt_fromdate.Value) + " " + Convert.ToDateTime(dt_fromdate.Value).ToString("HH:mm:ss") + ":000' " +
+                              "AND A.BILLDATE <='" + AppShared.Date_to_MDY_String(dt_toDate.Value).ToString() + " " + Convert.ToDateTime(dt_toDate.Value).ToString("HH:mm:ss") + ":000' ";
             }
             else
             {
-                sSql = sSql + " BILLDATE >='" + AppShared.Date_to_MDY_String(dt_fromdate.Value) + " 00:00:000' " +
-                     "AND BILLDATE < DATEADD(DAY, 1,'" + AppShared.Date_to_MDY_String(dt_toDate.Value) + "')";
+                sSql = sSql + " A.BILLDATE >='" + AppShared.Date_to_MDY_String(dt_fromdate.Value) + " 00:00:000' " +
+                     "AND A.BILLDATE < DATEADD(DAY, 1,'" + AppShared.Date_to_MDY_String(dt_toDate.Value) + "')";
             }
 
             // "ALL" is the unfiltered choice in each combo. The selected value is quoted with
@@ -225,7 +224,7 @@ namespace TelsaRio
 
             // Ordering by fleet and then bill date keeps each vehicle's bills in sequence in the
             // output file and in the Excel export.
-            sSql = sSql + " ORDER BY FLEETCODE,CONVERT(datetime,BILLDATE) ASC ";
+            sSql = sSql + " ORDER BY A.FLEETCODE,CONVERT(datetime,A.BILLDATE) ASC ";
             dtBillItems = AppShared.GetDataTable(sSql, AppShared.conStr);
 
             // The file is recreated on every run in the current working directory, not the
@@ -236,8 +235,8 @@ namespace TelsaRio
             var dtReport = dtBillItems;
             var swStreamWriter = new StreamWriter(Directory.GetCurrentDirectory() + "\\fuelreport.txt");
 
-            // The header lists 18 columns, but each data row below writes only the first five
-            // fields. Readers of the file should not expect every column to be filled.
+            // The header lists 18 columns; fields the query does not return are written empty so
+            // the columns stay aligned. Readers of the file should not expect every column to be filled.
             string sLine = "FLEET NO,BILLNO,BILLDATE,FLLOC,CAPACITY,QTY,AMOUNT,KMS,ODOMETERREADING,FE,RATIO,NO OF TIMES,TIMES (24 HRS),REMARKS,CARRIER_CODE,KM_VALUE,ODO_RUN_KM,FUEL_CAPCITY";
 
             var woBuilder = new StringBuilder();
@@ -249,7 +248,9 @@ namespace TelsaRio
             // will shift the columns after it.
             for (int n = 0; n < dtReport.Rows.Count; n++)
             {
-                sLine = dtReport.Rows[n]["FLEETCODE"] + "," + dtReport.Rows[n]["BILLNO"] + "," + dtReport.Rows[n]["BILLDATE"] + "," + dtReport.Rows[n]["FLOCATION"] + "," + dtReport.Rows[n]["F_CAPACITY"];
+                sLine = dtReport.Rows[n]["FLEETCODE"] + "," + dtReport.Rows[n]["BILLNO"] + "," + dtReport.Rows[n]["BILLDATE"] + "," + dtReport.Rows[n]["FLOCATION"] + "," + dtReport.Rows[n]["F_CAPACITY"]
+                    + "," + dtReport.Rows[n]["QTY"] + "," + dtReport.Rows[n]["AMOUNT"] + "," + dtReport.Rows[n]["KMS"] + "," + dtReport.Rows[n]["ODOMETERREADING"] + "," + dtReport.Rows[n]["FE"] + "," + dtReport.Rows[n]["RATIO"] + "," + dtReport.Rows[n]["NO_TIMES"]
+                    + ",,," + dtReport.Rows[n]["CARRIER_CODE"] + ",," + dtReport.Rows[n]["ODO_RUN_KM"] + ",";
                 woBuilder.Append(sLine);
                 woBuilder.Append("\r\n");
 
