@@ -278,6 +278,7 @@ namespace TelsaRio
 					// order shown in cmbRoute.
 					dtRouteList.DefaultView.Sort = "RT_Name";
 					DataTable dvdt = dtRouteList.DefaultView.ToTable();
+					dtTempRouteTime = dvdt;
 
 					cmbRoute.DataSource = dtRouteList;
 					cmbRoute.DisplayMember = "RT_Name";
@@ -520,7 +521,7 @@ namespace TelsaRio
 			try
 			{
 				//Bind From and To City for the Route Time
-				BindCityForRouteTime(CurObj.RT_RouteTimeID, CurObj.RTM_FromCityID, CurObj.RTM_ToCityID);
+				BindCityForRouteTime(AppShared.ConvertToInt32(cmb_rttime.SelectedValue), CurObj.RTM_FromCityID, CurObj.RTM_ToCityID);
 			}
 			catch (Exception ex)
 			{
