@@ -212,8 +212,8 @@ namespace TelsaRio
             Int32 iDropID = 0;
             Int32 iSplRoute = 0;
 
-            iPickUpID = AppShared.ConvertToInt32(this.cmbPickUp.SelectedValue.ToString());
-            iDropID = AppShared.ConvertToInt32(this.cmbDrop.SelectedValue.ToString());
+            iPickUpID = AppShared.ConvertToInt32(Convert.ToString(this.cmbPickUp.SelectedValue));
+            iDropID = AppShared.ConvertToInt32(Convert.ToString(this.cmbDrop.SelectedValue));
             iSplRoute = chkSplRoute.Checked == true ? 1 : 0;
 
             string strErr = "";
@@ -406,6 +406,7 @@ namespace TelsaRio
                 // rebuilds the list later and reselects only IDs present in it.
                 cmbPickUp.SelectedValue = iPickUpId;
                 cmbDrop.SelectedValue = iDropId;
+                this._iDropID = iDropId;
                 chkSplRoute.Checked = true;
                 bool cbfocus = this.cmbPickUp.Focus();
             }
@@ -530,6 +531,7 @@ namespace TelsaRio
             // chkSplRoute
             // 
             this.chkSplRoute.AutoSize = true;
+            // Save sends this flag as the hot route's IsActive (Delete sends 0), so it starts checked.
             this.chkSplRoute.Checked = true;
             this.chkSplRoute.CheckState = CheckState.Checked;
             this.chkSplRoute.Font = new Font("Verdana", 9F, FontStyle.Bold);
