@@ -296,7 +296,12 @@ namespace TelsaRio
       }
       catch (Exception ex)
       {
+        ticktimer.Stop();
         DialogResult result = MessageBox.Show(ex.Message);
+        if (_timer != null && _timer.Enabled)
+        {
+          ticktimer.Start();
+        }
       }
       
     }
@@ -355,6 +360,11 @@ namespace TelsaRio
     /// </summary>
     private void frmQRCode_FormClosed(object sender, FormClosedEventArgs e)
     {
+      if (_timer != null)
+      {
+        _timer.Stop();
+      }
+      ticktimer.Stop();
       using (WebClient imgclient = new WebClient())
       {
         imgclient.DownloadFile(new Uri(AppShared.AppString_1131), Application.StartupPath + AppShared.AppString_811);
