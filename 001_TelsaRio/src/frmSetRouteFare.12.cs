@@ -26,7 +26,7 @@ namespace TelsaRio
             DataColumn dc = new DataColumn(ITSLibrary.ResQuery.ROUTEMIDDLECITY_CITYDISPLAYEXPRESS);
             // The expression column joins the city name, a space and the UIDATA value, and
             // recomputes for each row; this joined text is what the combo boxes display.
-            dc.Expression = string.Format("[{0}] + ' {1}'", ITSLibrary.ResQuery.ROUTEMIDDLECITY_CITYNAME, ITSLibrary.ResQuery.ROUTEMIDDLECITY_UIDATA);
+            dc.Expression = string.Format("[{0}] + ' ' + [{1}]", ITSLibrary.ResQuery.ROUTEMIDDLECITY_CITYNAME, ITSLibrary.ResQuery.ROUTEMIDDLECITY_UIDATA);
             dtMiddleCity.Columns.Add(dc);
 
             // Each combo box gets its own copy, so choosing a start city does not move the end
@@ -98,7 +98,14 @@ namespace TelsaRio
 
         private void backgroundWorkerSave_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            ZalviRen.Show(AppMessage.MSG0108, AppMessage.MSG0108_CAPTION, AppMessage.INFORMATION_ICON);
+            if (e.Error != null)
+            {
+                AppShared.SetErrorLog(e.Error.ToString());
+            }
+            else
+            {
+                ZalviRen.Show(AppMessage.MSG0108, AppMessage.MSG0108_CAPTION, AppMessage.INFORMATION_ICON);
+            }
 
             // Hidden only after the message box is closed.
             m_panelSaving.Visible = false;
