@@ -272,10 +272,9 @@ namespace TelsaRio
                 Ape_CboBoxZone(cboSalesMan, dtRouteFare.Copy(), "FROM_ID", "FROMZONE", "");
                 Ape_CboBoxZone(cboAkoSalesMan, dtRouteFare.Copy(), "TO_ID", "TOZONE", "");
 
-                // These lines set the e-pass combos, not the salesman combos that were loaded just
-                // above.
-                cboEPPass.SelectedIndex = 1;
-                cboAkoEPPass.SelectedIndex = 1;
+                // These lines set the salesman combos that were loaded just above.
+                cboSalesMan.SelectedIndex = 1;
+                cboAkoSalesMan.SelectedIndex = 1;
 
                 // The table is passed directly, not as a copy, unlike in the monthly and e-pass
                 // handlers.
