@@ -217,10 +217,10 @@ namespace TelsaRio
             // state with each other or with the source.
             this.c3286a46fb03e45ecec9f1928b757951e(this.c678c5b04d28e79459689af42f1ebf17a, this.c36e9c2026f0db370dcd8c41574dcb7b4.Copy(), "RM_RouteID", "CM_CityID", "BTM_FromCityName");
             this.c3286a46fb03e45ecec9f1928b757951e(this.cecc06a796bf30fcfaada9283e1ab6dcb, this.c36e9c2026f0db370dcd8c41574dcb7b4.Copy(), "RM_ToCityID", "RM_StartingCityID", "BTM_ToCityName");
-            // The default selections assume the from-city list has at least one item and the
-            // to-city list at least three. Setting SelectedIndex outside the item range throws.
+            // The default selections assume the from-city list has at least one item; the to-city
+            // list selects its third item, or its last when shorter. Setting SelectedIndex outside the item range throws.
             this.c678c5b04d28e79459689af42f1ebf17a.SelectedIndex = 0;
-            this.cecc06a796bf30fcfaada9283e1ab6dcb.SelectedIndex = 2;
+            this.cecc06a796bf30fcfaada9283e1ab6dcb.SelectedIndex = System.Math.Min(2, this.cecc06a796bf30fcfaada9283e1ab6dcb.Items.Count - 1);
             this.c4d744c1b9d58dc6b8e2505ef0259af4e(this.cfd73b608d72a71671ccf99bfc402aadc, this.c36e9c2026f0db370dcd8c41574dcb7b4.Copy(), false);
             this.c358168758f0d073f0f4fc29ba9404e71.Visible = false;
         }
@@ -238,7 +238,7 @@ namespace TelsaRio
                 this.c1c5bf6ebcea1822974aa4a02a2668e84.Clear();
                 this.c1c5bf6ebcea1822974aa4a02a2668e84.Dispose();
                 this.c678c5b04d28e79459689af42f1ebf17a.SelectedIndex = 0;
-                this.cecc06a796bf30fcfaada9283e1ab6dcb.SelectedIndex = 2;
+                this.cecc06a796bf30fcfaada9283e1ab6dcb.SelectedIndex = System.Math.Min(2, this.cecc06a796bf30fcfaada9283e1ab6dcb.Items.Count - 1);
                 this.c4d744c1b9d58dc6b8e2505ef0259af4e(this.cfd73b608d72a71671ccf99bfc402aadc, this.c36e9c2026f0db370dcd8c41574dcb7b4.Copy(), false);
                 this.c358168758f0d073f0f4fc29ba9404e71.Visible = false;
             }
