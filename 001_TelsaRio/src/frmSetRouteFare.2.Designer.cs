@@ -175,10 +175,10 @@ namespace TelsaRio
                     }
                     if ((StrDaytype == "Before") && (hour == 0))
                     {
-                        hour = 0x10;
+                        hour = 0x18;
                     }
                     Daytype = AppShared.ConvertToInt32(c7318df697d3bd2d36be61a0af962434a.Rows[RowIndex].Cells[ce7f0a53b0c2420b27264afa634a27198.Index].Value);
-                    System.DateTime DepartureTime = new System.DateTime(c4e25386547d74c236d270bb1025d1596.Year, c4e25386547d74c236d270bb1025d1596.Month, 1, hour, Minute, 0).AddDays(c4e25386547d74c236d270bb1025d1596.Day - 1 + Daytype);
+                    System.DateTime DepartureTime = new System.DateTime(c4e25386547d74c236d270bb1025d1596.Year, c4e25386547d74c236d270bb1025d1596.Month, 1, 0, Minute, 0).AddHours(hour).AddDays(c4e25386547d74c236d270bb1025d1596.Day - 1 + Daytype);
                     System.TimeSpan DepTime = DepartureTime - c4e25386547d74c236d270bb1025d1596;
                     c7318df697d3bd2d36be61a0af962434a.Rows[RowIndex].Cells[c4ca8c70a3c85acaf6d09910d606d015a.Index].Value = Math.Floor(DepTime.TotalHours);
                     c7318df697d3bd2d36be61a0af962434a.Rows[RowIndex].Cells[c45332fae461d10d524218b64fe161851.Index].Value = DepTime.Minutes;
