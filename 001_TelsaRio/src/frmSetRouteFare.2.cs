@@ -133,14 +133,15 @@ namespace TelsaRio
             }
             catch (Exception ex)
             {
-                // Any failure in the loop or the web call is only logged. The worker still
-                // completes normally.
+                // Any failure in the loop or the web call is logged and passed on to the
+                // completion handler.
                 AppShared.SetErrorLog("Error : frmSetRouteFare : " + ex.ToString());
+                throw;
             }
         }
 
         /// <summary>
-        /// Runs when the worker finishes. It shows the success message, hides the progress control
+        /// Runs when the worker finishes. It shows the outcome message, hides the progress control
         /// and re-enables the save control.
         /// </summary>
         private void backgroundWorker_RunWorkerCompleted(
@@ -148,21 +149,32 @@ namespace TelsaRio
             RunWorkerCompletedEventArgs e
         )
         {
-            ZalviRen.Show(
-                "Route Fare updated successfully.",
-                "Route Setup",
-                ZalviRen.MessageIcon.Information
-            );
+            if (e.Error != null || e.Cancelled || (e.Result is bool && !(bool)e.Result))
+            {
+                ZalviRen.Show(
+                    "Route Fare could not be saved.",
+                    "Route Setup",
+                    ZalviRen.MessageIcon.Error
+                );
+            }
+            else
+            {
+                ZalviRen.Show(
+                    "Route Fare updated successfully.",
+                    "Route Setup",
+                    ZalviRen.MessageIcon.Information
+                );
+            }
             c358168758f0d073f0f4fc29ba9404e71.Visible = false;
             c2684697532d84e6cacf131bd5d1367f9.Enabled = true;
         }
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            // The controls are reset before the worker starts. The completion handler resets them
-            // the same way.
-            c358168758f0d073f0f4fc29ba9404e71.Visible = false;
-            c2684697532d84e6cacf131bd5d1367f9.Enabled = true;
+            // The progress control is shown and the save control disabled before the worker
+            // starts. The completion handler resets them.
+            c358168758f0d073f0f4fc29ba9404e71.Visible = true;
+            c2684697532d84e6cacf131bd5d1367f9.Enabled = false;
             c30c9a2a5e148bb539b9faff037849f6f.RunWorkerAsync();
         }
 
@@ -439,6 +451,7 @@ namespace TelsaRio
                         // The first invalid row ends the method before the bulk insert, so no
                         // fares from this grid are saved. The completion handler still runs
                         // afterwards.
+                        e.Result = false;
                         return;
                     }
                 }
@@ -452,6 +465,7 @@ namespace TelsaRio
                         0,
                         AppShared.Company_Id_Session
                     );
+                e.Result = isInserted;
 
                 // The table is cleared and disposed once it has been handed to the bulk insert.
                 fareTable.Rows.Clear();
@@ -460,6 +474,7 @@ namespace TelsaRio
             catch (Exception ex)
             {
                 AppShared.SetErrorLog("Error : frmSetRouteFare : " + ex.ToString());
+                throw;
             }
         }
     }
