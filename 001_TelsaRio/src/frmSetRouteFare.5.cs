@@ -68,6 +68,10 @@ namespace TelsaRio
             // Each grid action first resets the save tag to "0" and hides the details panel, so
             // state from an earlier action does not carry over.
             btnSave.Tag = "0";
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
             if (e.ColumnIndex == colEdit.Index)
             {
                 pnlRoute.Visible = true;
@@ -134,6 +138,11 @@ namespace TelsaRio
         private void bgwCopyRouteTime_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             picLoading.Visible = false;
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
             DataTable result = (DataTable)e.Result;
             if (result.Rows.Count > 0)
             {
