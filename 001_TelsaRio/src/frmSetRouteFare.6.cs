@@ -31,7 +31,7 @@ namespace TelsaRio
                 DataView view = dtDateWiseFare.DefaultView;
                 // Keeps only distinct route, route-time and date rows, giving one grid line per
                 // fare date; the full table stays in dtDateWiseFare.
-                DataTable table2 = view.ToTable("Guid", false, "RM_RouteID", "RT_RouteTimeID", "RECORD_DATE");
+                DataTable table2 = view.ToTable("Guid", true, "RM_RouteID", "RT_RouteTimeID", "RECORD_DATE");
                 SetDataGridViewSource(DGRDateWiseFare, table2, NormalFare_DateWise == 1);
 
                 FareType(LabelResources.DateFare);
@@ -92,9 +92,8 @@ namespace TelsaRio
         private void DGRDateWiseFare_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             ITSPanelLoadingHandler.Visible = true;
-            // The date is read from DGRFare at the clicked row index, not from DGRDateWiseFare, so
-            // both grids must line up row for row.
-            DateTime _Date = AppShared.ConvertToDateTime(DGRFare.Rows[e.RowIndex].Cells[RECORD_DATE.Index].Value);
+            // The date is read from DGRDateWiseFare at the clicked row index.
+            DateTime _Date = AppShared.ConvertToDateTime(DGRDateWiseFare.Rows[e.RowIndex].Cells[COL_DateWiseDate.Index].Value);
             LBL_DateWiseFareLabel.Text = LabelResources.Date + _Date.ToString(DATE_FORMAT);
             DGR_DateWiseFare.ReadOnly = true;
             // The fare column opens the detail as view-only and the date column opens it for
