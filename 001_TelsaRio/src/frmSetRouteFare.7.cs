@@ -74,9 +74,9 @@ namespace TelsaRio
                     // change inside this loop.
                     CommaDate = CommaDate.Trim().ToString();
                     string[] Days;
-                    Days = CommaDate.Split(new char[] { ',' });
-                    // For an empty date string, Split returns one empty entry. That entry would
-                    // still be stored as Commadate for each selected row.
+                    Days = CommaDate.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                    // Empty entries are dropped, so an empty date string yields no dates and no
+                    // rows for this grid row.
                     for (int i = 0; i < Days.Count<string>(); i += 1)
                     {
 
@@ -137,11 +137,17 @@ namespace TelsaRio
                         }
                     }
                 }
-                // The return value is kept in SuccessMsg but not checked, so the grid reloads
-                // whether or not the insert worked.
+                // The return value is kept in SuccessMsg; when the insert did not work the user is
+                // told and the grid is not reloaded.
                 Boolean SuccessMsg = ITSDatabase.BulkInsertData(dtFareList, "CustomSP_SetRouteFareSettingDatewiseBulk", "RouteFareSettingDatewise", 10000000, AppShared.Company_Id_Session);
                 dtFareList.Rows.Clear();
                 dtFareList.Dispose();
+                if (!SuccessMsg)
+                {
+                    ZalviRen.Show("Fare(s) could not be saved.", "Error", ZalviRen.MessageIcon.Warning);
+                    this.c358168758f0d073f0f4fc29ba9404e71.Visible = false;
+                    return;
+                }
                 // The fare grid is reset and refilled so that it shows the saved values.
                 this.c24801408ee57846aa0ed58cef2ffa846.Tag = 0;
                 this.cac904a6aec4c84426b242d5ac598281c.Checked = false;
@@ -197,9 +203,11 @@ namespace TelsaRio
             // not show in the others or in the loaded table.
             c3286a46fb03e45ecec9f1928b757951e(c73346171423f6c0923270f71610fa7ab, cc566cbcb413931ee94cd0ec09658d7f1.Copy(), "CityName", "CTM_CityID", "RFSD_FromCityID");
             c3286a46fb03e45ecec9f1928b757951e(c04a38dd6f214730cd24449bcb4c5a667, cc566cbcb413931ee94cd0ec09658d7f1.Copy(), "RomanName", "CTM_ToCityID", "RFSD_ToCityID");
-            // Setting index 0 throws if the fetch returned no rows.
-            c73346171423f6c0923270f71610fa7ab.SelectedIndex = 0;
-            c04a38dd6f214730cd24449bcb4c5a667.SelectedIndex = 0;
+            // Index 0 is selected only when the list has entries.
+            if (c73346171423f6c0923270f71610fa7ab.Items.Count > 0)
+                c73346171423f6c0923270f71610fa7ab.SelectedIndex = 0;
+            if (c04a38dd6f214730cd24449bcb4c5a667.Items.Count > 0)
+                c04a38dd6f214730cd24449bcb4c5a667.SelectedIndex = 0;
             c4d744c1b9d58dc6b8e2505ef0259af4e(c3a412ff952b014ed884dd98241a7bf42, cc566cbcb413931ee94cd0ec09658d7f1.Copy(), false);
             this.c358168758f0d073f0f4fc29ba9404e71.Visible = false;
         }
