@@ -84,13 +84,11 @@ namespace TelsaRio
                         int iTariffID = AppShared.ConvertToInt32(dgvCopyList.Rows[i].Cells[colRouteCityID.Index].Value);
                         string connection = AppShared.SafeString(dgvCopyList.Rows[i].Cells[colRouteCityName.Index].Value);
                         string[] connectionSplit = connection.Split('-');
-                        // Only rows with status 1 are switched off; other rows are skipped.
-                        if (AppShared.ConvertToInt32(dgvCopyList.Rows[i].Cells[colStatus.Index].Value) == 1)
+                        // Only rows with status 1 and a pair name of at least three '-' parts are
+                        // switched off; other rows are skipped.
+                        if (AppShared.ConvertToInt32(dgvCopyList.Rows[i].Cells[colStatus.Index].Value) == 1 && connectionSplit.Length >= 3)
                         {
-                            // The pair name is rebuilt from only its first three '-' parts; unlike
-                            // the row-detail load, the part count is not checked, so a name with
-                            // fewer than three parts throws and ends the loop with the error box,
-                            // leaving later rows unprocessed.
+                            // The pair name is rebuilt from only its first three '-' parts.
                             ITSDatabase.InActiveFutureRateDetails(clsProp.RM_RouteID, iTariffID, string.Concat(connectionSplit[0], "-", connectionSplit[1], "-", connectionSplit[2]), clsProp.CM_CompanyID);
                         }
                     }
