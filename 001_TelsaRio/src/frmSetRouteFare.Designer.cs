@@ -121,6 +121,10 @@ namespace TelsaRio
                 {
                     startHour += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(42242);
                 }
+                else if (startHour == 12)
+                {
+                    startHour = 0;
+                }
                 startMinute = AppShared.ConvertToInt32(hourMinuteParts[A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(42246)]);
             }
             if (c36e9c2026f0db370dcd8c41574dcb7b4.Rows.Count > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(42250))
