@@ -57,8 +57,8 @@ namespace TelsaRio
                 string stringSeat = "," + txtSeatNo.Text.ToString() + ",";
                 if (cmdsender.BackColor == AppShared.ChartSeatBackColor)
                 {
-                    // Example of a release: "A1,B2," becomes ",A1,B2,,", dropping ",B2," gives
-                    // ",A1,," and stripping the leading comma gives "A1,,".
+                    // Example of a release: "A1,B2" becomes ",A1,B2,", dropping ",B2," gives
+                    // ",A1," and stripping the outer commas gives "A1".
                     if (txtSeatNo.Text.Contains(","))
                     {
                         stringSeat = stringSeat.Replace("," + cmdsender.Text.ToString() + ",", ",");
@@ -73,12 +73,12 @@ namespace TelsaRio
                 else
                 {
                     // Example of an add: "A1" becomes ",A1," plus "B2," which is ",A1,B2," and
-                    // then "A1,B2," once the leading comma is stripped.
+                    // then "A1,B2" once the outer commas are stripped.
                     stringSeat = stringSeat + cmdsender.Text.ToString() + ",";
                 }
                 if (stringSeat.StartsWith(","))
                 {
-                    stringSeat = stringSeat.Substring(1, stringSeat.Length - 1);
+                    stringSeat = stringSeat.Trim(',');
                 }
                 txtSeatNo.Text = stringSeat;
             }
