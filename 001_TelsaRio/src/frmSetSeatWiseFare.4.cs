@@ -207,6 +207,11 @@ namespace TelsaRio
         private void bgwProcess_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             pnMessage.Visible = false;
+            if (e.Error != null)
+            {
+                ZalviRen.Show(e.Error.Message, "Warning", ZalviRen.MessageIcon.Warning);
+                return;
+            }
             ZalviRen.Show(validate, "Warning", ZalviRen.MessageIcon.Warning);
             btnClose_Click(btnClose, new EventArgs());
         }
@@ -215,8 +220,8 @@ namespace TelsaRio
         {
             for (int i = 0; i < dgvSeatWise.Rows.Count; i += 1)
             {
-                // Sets every row's active cell to 1 or 0 to match the header checkbox.
-                dgvSeatWise.Rows[i].Cells[dgCSeatIsactive.Index].Value = chkSelectAll.Checked ? 1 : 0;
+                // Sets every row's active cell to -1 or 0 to match the header checkbox.
+                dgvSeatWise.Rows[i].Cells[dgCSeatIsactive.Index].Value = chkSelectAll.Checked ? -1 : 0;
             }
         }
 
@@ -230,8 +235,8 @@ namespace TelsaRio
             for (int i = 0; i < dgvSeatWise.Rows.Count; i += 1)
             {
                 var cell = dgvSeatWise.Rows[i].Cells[dgCSelect.Index];
-                // Sets every row's select cell to 2 when the toggle is on, and 1 when it is off.
-                cell.Value = tglBsSelect.Checked ? 2 : 1;
+                // Sets every row's select cell to -1 when the toggle is on, and 0 when it is off.
+                cell.Value = tglBsSelect.Checked ? -1 : 0;
             }
         }
 
