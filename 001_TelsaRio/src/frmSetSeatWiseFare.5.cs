@@ -193,8 +193,8 @@ namespace TelsaRio
             {
                 return;
             }
-            // Allowed codes are 8, 9, 45, 48–57 and 96–105. Every other key is swallowed.
-            if (num == 8 || num == 9 || num == 45 || (num >= 48 && num <= 57) || (num >= 96 && num <= 105))
+            // Allowed codes are 8, 9, 45 and 48–57. Every other key is swallowed.
+            if (num == 8 || num == 9 || num == 45 || (num >= 48 && num <= 57))
             {
                 e.Handled = false;
                 return;
