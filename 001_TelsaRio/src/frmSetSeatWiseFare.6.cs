@@ -40,7 +40,7 @@ namespace TelsaRio
 				{
 					// This filter and the table it yields are not read afterwards; the row lookup
 					// below goes by Sr instead.
-					dtbBoardStation.DefaultView.RowFilter = ("Sr=" + dtbZoneFill.Rows[intRow1]["FC_FromCity"]);
+					dtbBoardStation.DefaultView.RowFilter = ("Sr=" + (intRow1 + 10));
 					System.Data.DataTable dtbBoardStationExists = dtbBoardStation.DefaultView.ToTable();
 					string strSeatNos = "";
 					dtbTemp.DefaultView.RowFilter = ("TOC_ToCity='" + (dtbZone.Rows[intRow]["TOC_ToCity"].ToString() + ("'" + ((" AND FC_FromCity='" + dtbZoneFill.Rows[intRow1]["FC_FromCity"]) + "'"))));
