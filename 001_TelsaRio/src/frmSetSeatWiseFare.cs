@@ -204,8 +204,12 @@ namespace TelsaRio
         private void btnSubmit_Click(object sender, EventArgs e)
         {
 
-            // The cover panel is shown before the background save starts. RunWorkerAsync throws
-            // InvalidOperationException if the worker is still busy from an earlier submit.
+            // The cover panel is shown before the background save starts. A submit made while the
+            // worker is still busy from an earlier submit is ignored.
+            if (bW.IsBusy)
+            {
+                return;
+            }
             pnlCover.Visible = true;            
             bW.RunWorkerAsync();
         }
