@@ -106,7 +106,7 @@ namespace TelsaRio
         }
         private void btnVerifyOTP_Click(object sender, EventArgs e)
         {
-            if (txtVerifyOTP.Text != AppShared.SafeString(txtVerifyOTP.Tag))
+            if (txtVerifyOTP.Text == "" || txtVerifyOTP.Text != AppShared.SafeString(txtVerifyOTP.Tag))
             {
                 ZalviRen.Show(ITSResourceEN.Notification.msgOTPFailed, AppConfig.messageBoxTitle, ZalviRen.MessageIcon.Information);
                 txtVerifyOTP.Text = "";
@@ -147,9 +147,9 @@ namespace TelsaRio
 
         private void bgwResendOTP_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            btnResendOTP.Enabled = true;
             if (AppShared.SafeString(e.Result) == "SSS")
             {
-                btnResendOTP.Enabled = true;
                 ZalviRen.Show(ITSResourceEN.Notification.msgSentOTPTo + globalPROP_SaveTicket.JM_Phone1, AppConfig.messageBoxTitle, ZalviRen.MessageIcon.Information);
             }
         }
