@@ -156,8 +156,13 @@ namespace DownloadITS
             //DES decryption transform on incoming bytes.
             CryptoStream cryptostreamDecr = new CryptoStream(fsread, desdencrypt, CryptoStreamMode.Read);
             //Write the decrypted contents to the output file.
-            StreamWriter fsDecrypted = new StreamWriter(sOutputFilename);
-            fsDecrypted.Write(new StreamReader(cryptostreamDecr).ReadToEnd());
+            FileStream fsDecrypted = new FileStream(sOutputFilename, FileMode.Create, FileAccess.Write);
+            byte[] buffer = new byte[4096];
+            int bytesRead;
+            while ((bytesRead = cryptostreamDecr.Read(buffer, 0, buffer.Length)) > 0)
+            {
+                fsDecrypted.Write(buffer, 0, bytesRead);
+            }
             fsDecrypted.Flush();
             fsDecrypted.Close();
 
