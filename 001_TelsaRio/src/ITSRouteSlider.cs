@@ -686,7 +686,7 @@ namespace TelsaRio
                     dtProposedData = dtRoutes.Copy();
                     dtProposedData.DefaultView.RowFilter =
                         "RM_RouteID = " + AppShared.ConvertToInt32(BusChartFullInfo[0])
-                        + " and RT_Route_TimeID = " + AppShared.ConvertToInt32(BusChartFullInfo[1]);
+                        + " and " + DT.Cols.RT_Route_TimeID + " = " + AppShared.ConvertToInt32(BusChartFullInfo[1]);
                     dtProposedData = dtProposedData.DefaultView.ToTable();
 
                     Int32 paraBAM_ArrangementID = AppShared.ConvertToInt32(BusChartFullInfo[2]);
