@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.Data.SqlClient;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -82,6 +84,82 @@ namespace TelsaRio.Tests.P4
                 Assert.NotEqual(AppShared.ChartSeatBackColor, tile.Controls.OfType<Button>().Single(b => b.Text.Split('\r')[0] == seat).BackColor);
                 DataGridView summary = tile.Controls.OfType<DataGridView>().Single();
                 Assert.Contains(summary.Rows.Cast<DataGridViewRow>(), r => !r.IsNewRow && Convert.ToInt32(r.Cells["BookedSeat"].Value) >= 1 && Convert.ToDecimal(r.Cells["TotalFare"].Value) > 0);
+            }
+            finally
+            {
+                AppShared.UserRightsBoooking.BookingPhoneTKT = phoneRight;
+                AppShared.UserRightsBoooking.BookingBranchTKT = branchRight;
+                if (booking != null)
+                    LoginTests.CloseQuietly(booking, login);
+                LoginTests.CloseQuietly(login, login);
+            }
+        }
+
+        // A tile's Bus Chart and Close links lie inside the tile, and Bus Chart reads the day's
+        // bookings again: a seat booked after the route slider opened takes its booking type's colour.
+        [Fact]
+        public void Route_slider_bus_chart_link_shows_the_bookings_made_since_it_opened()
+        {
+            LoginTests.UseProgramSettings();
+            bool phoneRight = AppShared.UserRightsBoooking.BookingPhoneTKT, branchRight = AppShared.UserRightsBoooking.BookingBranchTKT;
+            AppShared.UserRightsBoooking.BookingPhoneTKT = AppShared.UserRightsBoooking.BookingBranchTKT = true;
+            ITSLogin login = LoginTests.OpenLogin();
+            ITSBooking booking = null;
+            PROP_CurBookingVars trip = null;
+            int ticks = 0;
+            Button seat = null;
+            Rectangle[] links = null;
+            Rectangle inside = Rectangle.Empty;
+            try
+            {
+                string loginShown = LoginTests.Login(login, "counter", "counter123", form =>
+                {
+                    if (form is ITSChartSlider)
+                    {
+                        LoginTests.Field<Button>(form, "button1").PerformClick();
+                        return true;
+                    }
+                    if (form is ITSRouteSlider slider)
+                    {
+                        if (!LoginTests.Field<Panel>(slider, "panelMain").Visible && ++ticks < 60)
+                            return true;
+                        Panel tile = LoginTests.Field<Panel>(slider, "panelMain").Controls.OfType<Panel>()
+                            .Single(t => t.Controls.OfType<LinkLabel>().Any(l => l.Tag as string == trip.RM_RouteID + "|" + trip.RT_RouteTimeID + "|" + trip.MainArragementID));
+                        links = tile.Controls.OfType<LinkLabel>().Select(l => l.Bounds).ToArray();
+                        inside = tile.ClientRectangle;
+                        seat = tile.Controls.OfType<Button>().First(b => b.Visible && AppShared.SafeString(b.Tag) == "");
+                        using (var command = new SqlCommand("INSERT INTO tblBooking (CM_CompanyID, RM_RouteID, RT_RouteTimeID, JM_JourneyStartDate, JM_JourneyFrom, JM_JourneyTo, CD_SeatCode, JM_PassengerName, BTM_BookingTypeID, TKTM_TicketStatus, JM_Fare) VALUES (1, @route, @time, @date, 1, 2, @seat, 'Route Slider', 1, 'CONFIRM', 450)", ITSDatabase.GetConnection()))
+                        {
+                            command.Parameters.AddWithValue("@route", trip.RM_RouteID);
+                            command.Parameters.AddWithValue("@time", trip.RT_RouteTimeID);
+                            command.Parameters.AddWithValue("@date", trip.JM_JourneyStartDate.ToString("yyyy-MM-dd"));
+                            command.Parameters.AddWithValue("@seat", seat.Text);
+                            command.ExecuteNonQuery();
+                        }
+                        typeof(ITSRouteSlider).GetMethod("LinkLabelBusChart_LinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(slider, new object[] { tile.Controls.OfType<LinkLabel>().First(l => l.Name.StartsWith("BusChart_")), null });
+                        slider.Close();
+                        return true;
+                    }
+                    if (!(form is ITSBooking) || booking != null)
+                        return false;
+                    Button[] seats = new[] { "Panel40", "Panel2" }.SelectMany(p => LoginTests.Field<Panel>(form, p).Controls.OfType<Button>()).ToArray();
+                    if ((seats.Length == 0 || form.Controls.OfType<PictureBox>().Any(b => b.Visible && b.Width == 86)) && ++ticks < 60)
+                        return true;
+                    booking = (ITSBooking)form;
+                    ticks = 0;
+                    trip = LoginTests.Field<PROP_CurBookingVars>(booking, "c2b74b71f18f61206f2ef0788f969e3d7");
+                    form.BeginInvoke(new Action(() =>
+                    {
+                        typeof(ITSBooking).GetMethod("btnRouteSlider_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(booking, new object[] { null, EventArgs.Empty });
+                        form.Hide();
+                    }));
+                    return true;
+                });
+                Assert.True(seat != null, "The route slider was not shown. " + loginShown);
+                Assert.All(links, l => Assert.True(l.Top >= inside.Top && l.Bottom <= inside.Bottom, l + " lies outside the tile " + inside));
+                Assert.NotEqual("", AppShared.SafeString(seat.Tag));
+                Assert.NotEqual(AppShared.ChartSeatBackColor, seat.BackColor);
             }
             finally
             {
