@@ -38,6 +38,30 @@ namespace TelsaRio.Tests.P4
             phoneTime.Dispose();
         }
 
+        // Phone booking hold time preview, with auto-cancel on and a route minimum of 1 h 30 min:
+        // the hold is counted in minutes from the pickup time, and a pickup in the midnight hour
+        // or a drop time counts from the next day.
+        [Fact]
+        public void Phone_hold_preview_counts_the_hold_from_the_pickup_or_drop_time()
+        {
+            SyteVel.HasPhoneAutoCancel = true;
+            SyteVel.RM_AutoDeletePHHour = 1;
+            SyteVel.RM_AutoDeletePHMins = 30;
+            AppShared.UserRightsGA.GA_AllowToSetLessPhoneCancelTime = false;
+            System.DateTime day = System.DateTime.Today.AddDays(1);
+            System.Func<string, string> preview = pickUp =>
+            {
+                using (var phoneTime = new ITSPhoneTime(day.ToString("dd/MM/yyyy"), pickUp))
+                {
+                    typeof(ITSPhoneTime).GetMethod("starttimer_Tick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(phoneTime, new object[] { null, System.EventArgs.Empty });
+                    return Field<Label>(phoneTime, "lblencash").Text;
+                }
+            };
+            Assert.Equal(day.AddDays(1).AddHours(12).ToString("g") + "To12:00", preview("Pickup 10:30"));
+            Assert.Equal(day.AddDays(2).AddHours(1).AddMinutes(45).ToString("g") + "To01:45", preview("Pickup 00:15"));
+            Assert.Equal(day.AddDays(1).AddHours(9).AddMinutes(30).ToString("g") + "To09:30", preview("Drop 08:00"));
+        }
+
         // Arrangement transfer: saving with no route, cities or trip time chosen is refused with
         // the window's "Enter all Field" message, and nothing is moved.
         [Fact]
