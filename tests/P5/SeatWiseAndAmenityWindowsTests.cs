@@ -100,6 +100,28 @@ namespace TelsaRio.Tests.P5
             }
         }
 
+        // The list's colours are given by name: in a theme other than black or white its column
+        // headers are sandy brown (the name read as a hex code gave black).
+        [Fact]
+        public void Empty_seat_list_headers_take_the_colour_they_name()
+        {
+            int theme = SyteVel.ThemeID;
+            SyteVel.ThemeID = (int)AppShared.Theme.LightBlue;
+            try
+            {
+                using (ITSBooking booking = OpenBooking(DateTime.Today.AddDays(new Random().Next(30, 3000)), ""))
+                {
+                    System.Drawing.Color header = System.Drawing.Color.Empty;
+                    Open<ITSEmptySeatList>(booking, "btnEmptySeatList", form => header = form.Controls.OfType<DataGridView>().Single().ColumnHeadersDefaultCellStyle.BackColor);
+                    Assert.Equal(System.Drawing.Color.SandyBrown, header);
+                }
+            }
+            finally
+            {
+                SyteVel.ThemeID = theme;
+            }
+        }
+
         // Search lists the trip's stations; OK with no seat is refused, OK with a seat and a fare puts them
         // in each row of the fare grid.
         [Fact]
