@@ -57,5 +57,21 @@ namespace TelsaRio.Tests.P1
 
             Assert.Equal(0, ITSDatabase.VerifyLogin(1, 1, "counter", "wrong").Rows.Count);
         }
+
+        // The branch list that GenerateBranchMaster returns (both overloads) still shows every
+        // branch in its default view once the current branch's auto-delete timing is read from it.
+        [Fact]
+        public void Branch_master_view_lists_every_branch()
+        {
+            var settings = ConfigurationManager.OpenExeConfiguration(typeof(ITSDatabase).Assembly.Location).AppSettings.Settings;
+            AppShared.CurrentDatabase.HostName = settings["DatabaseHost"].Value;
+            AppShared.CurrentDatabase.Name = settings["DatabaseName"].Value;
+            AppShared.Branch_Id = 1;
+            foreach (DataSet branches in new[] { ITSDatabase.GenerateBranchMaster(1), ITSDatabase.GenerateBranchMaster(1, 1, 1) })
+            {
+                Assert.Equal(2, branches.Tables["Table1"].Rows.Count);
+                Assert.Equal(2, branches.Tables["Table1"].DefaultView.Count);
+            }
+        }
     }
 }
