@@ -119,6 +119,79 @@ namespace TelsaRio.Tests.P5
             }
         }
 
+        // A fare under the company's minimum is not saved by Apply: the window says the fares could not be
+        // saved, not that they were updated.
+        [Fact]
+        public void Route_fare_apply_refused_by_the_minimum_is_not_reported_as_saved()
+        {
+            UseProgramSettings();
+            ITSCompanySetting.OS_MinFare = 100;
+            ITSCompanySetting.OS_MaxFare = 5000;
+            var form = OpenRouteFare();
+            try
+            {
+                Pair(form, 2)["RTM_AcSeat"] = "50";
+                var worker = Field<BackgroundWorker>(form, "backgroundWorkerRouteFare");
+                string shown = ReadMessages(() => Field<Button>(form, "btnApply").PerformClick(),
+                    () => !worker.IsBusy && Field<Label>(form, "c358168758f0d073f0f4fc29ba9404e71").Visible == false);
+                Assert.Contains("Route Fare could not be saved.", shown);
+                Assert.DoesNotContain("Route Fare updated successfully.", shown);
+            }
+            finally
+            {
+                form.Close();
+                ITSCompanySetting.OS_MinFare = 0;
+                ITSCompanySetting.OS_MaxFare = 0;
+            }
+        }
+
+        // On a trip with one drop (Mumbai to Pune, route time 1) the Middle City Fare link and Refresh
+        // pick the to-city list's only city and hide the wait label again.
+        [Fact]
+        public void Middle_city_fare_and_refresh_on_a_trip_with_one_drop_pick_its_city()
+        {
+            UseProgramSettings();
+            var trip = new PROP_CurBookingVars
+            {
+                CM_CompanyID = AppShared.Company_Id_Session, RM_RouteID = 1, RT_RouteTimeID = 1, RTM_FromCityID = 1, RTM_ToCityID = 2,
+                JM_JourneyStartDate = DateTime.Today.AddDays(2), JM_JourneyStartTime = "07:00 AM", PSI_IsSameDay = 1,
+            };
+            var form = new frmSetRouteFare(trip, 0);
+            form.Show();
+            Application.DoEvents();
+            string others = "";
+            // Closes any other window (an error box) that the handlers open.
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form other in Application.OpenForms.Cast<Form>().Where(f => f != form && f.Visible && f.Modal).ToList())
+                    {
+                        others += other.GetType().Name + "\n";
+                        other.Close();
+                    }
+                };
+                timer.Start();
+                try
+                {
+                    Field<Button>(form, "btnShow").PerformClick();
+                    var toCities = Field<ListBox>(form, "cecc06a796bf30fcfaada9283e1ab6dcb");
+                    var wait = Field<Label>(form, "c358168758f0d073f0f4fc29ba9404e71");
+                    typeof(frmSetRouteFare).GetMethod("lnkMiddleCityFare_LinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(form, new object[] { null, null });
+                    Assert.Equal(new object[] { 0, false }, new object[] { toCities.SelectedIndex, wait.Visible });
+                    Field<Button>(form, "btnRefresh").PerformClick();
+                    Assert.Equal(new object[] { 0, false }, new object[] { toCities.SelectedIndex, wait.Visible });
+                    Assert.Equal("", others);
+                }
+                finally
+                {
+                    timer.Stop();
+                    form.Close();
+                }
+            }
+        }
+
         // Fares applied for two city pairs in the route fare window, and a fare saved for a seat in the
         // seat-wise fare window, are what the booking window shows when that trip is chosen on each pair:
         // its chart load (Load_Seats) runs the trip's fare load (ITSBooking.29.cs), which fills the class
