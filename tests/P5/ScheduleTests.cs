@@ -31,6 +31,28 @@ namespace TelsaRio.Tests.P5
             return P2.LoginTests.Answering(action);
         }
 
+        // Runs an action while a timer closes every other modal window (a plain message box) it opens;
+        // gives the type names of the windows closed.
+        private static string ClosingDialogs(Action action)
+        {
+            string closed = "";
+            using (var timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Modal).ToList())
+                    {
+                        closed += dialog.GetType().Name + "\n";
+                        dialog.Close();
+                    }
+                };
+                timer.Start();
+                action();
+                timer.Stop();
+            }
+            return closed;
+        }
+
         // The booking window's buttons open their windows modally: runs the button's handler while a
         // timer hands the window, once shown, to use, and then closes it.
         private static void FromBookingWindow<T>(ITSBooking booking, string handler, Action<T> use) where T : Form
@@ -94,6 +116,23 @@ namespace TelsaRio.Tests.P5
             form = OpenAutoSchedule(busId);
             Assert.Equal(3, Convert.ToInt32(Field<ComboBox>(form, "cmbDay").SelectedValue));
             Assert.Equal(2, Convert.ToInt32(Field<ComboBox>(form, "cmbAdvanceDay").SelectedValue));
+            form.Close();
+        }
+
+        // Add with the day and advance day still on "---Select---" saves nothing: the window says so and
+        // stays open, and opened again for the bus it has no schedule (id 0).
+        [Fact]
+        public void Auto_schedule_without_a_day_chosen_is_not_saved()
+        {
+            UseProgramSettings();
+            int busId = 1700 + DateTime.Now.Millisecond;
+            var form = OpenAutoSchedule(busId);
+            Assert.NotEqual("", ClosingDialogs(() => Field<Button>(form, "btnAdd").PerformClick()));
+            Assert.False(form.IsDisposed);
+            form.Close();
+
+            form = OpenAutoSchedule(busId);
+            Assert.Equal(0, Field<int>(form, "ABS_Id"));
             form.Close();
         }
 
@@ -202,6 +241,62 @@ namespace TelsaRio.Tests.P5
             }
             finally
             {
+                ITSDatabase.ds_RTPickUpDrop = points;
+                AppShared.dtHotRoute = hotRoutes;
+            }
+        }
+
+        // In the hot-route window: Edit on a route whose drop is not among the shown pickup's drops shows
+        // that drop once the pickup is left; with no pickup or drop points, Save sends no pickup, which the
+        // procedure refuses, instead of failing in the handler.
+        [Fact]
+        public void Hot_route_edit_keeps_its_drop_and_save_without_a_pickup_is_refused()
+        {
+            UseProgramSettings();
+            AppShared.Company_Id_Session = 1;
+            DataSet points = ITSDatabase.ds_RTPickUpDrop;
+            DataTable hotRoutes = AppShared.dtHotRoute;
+            var pickDrop = new DataTable();
+            pickDrop.Columns.Add("Name", typeof(string));
+            pickDrop.Columns.Add("ID", typeof(int));
+            pickDrop.Columns.Add("PickUpDrop_ID", typeof(int));
+            pickDrop.Rows.Add("Agra", 1, 1);
+            pickDrop.Rows.Add("Bhopal", 2, 1);
+            pickDrop.Rows.Add("Chennai", 3, 2);
+            pickDrop.Rows.Add("Delhi", 4, 2);
+            ITSDatabase.ds_RTPickUpDrop = new DataSet();
+            ITSDatabase.ds_RTPickUpDrop.Tables.Add(pickDrop);
+            var saved = new DataTable();
+            saved.Columns.Add("HotRouteID", typeof(int));
+            saved.Columns.Add("RouteName", typeof(string));
+            saved.Columns.Add("PickUp_ID", typeof(int));
+            saved.Columns.Add("Drop_ID", typeof(int));
+            saved.Columns.Add("SplRoute", typeof(int));
+            saved.Rows.Add(1, "Bhopal - Delhi", 2, 4, 1);
+            AppShared.dtHotRoute = saved;
+            var form = new frmHotRoute();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                var pickUp = Field<ComboBox>(form, "cmbPickUp");
+                var grid = Field<DataGridView>(form, "dgrHotRoute");
+                typeof(frmHotRoute).GetMethod("dgrHotRoute_CellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { grid, new DataGridViewCellEventArgs(grid.Columns["PUName"].Index, 0) });
+                typeof(frmHotRoute).GetMethod("cmbPickUp_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { pickUp, EventArgs.Empty });
+                Assert.Equal(new object[] { 2, 4 }, new object[] { pickUp.SelectedValue, Field<ComboBox>(form, "cmbDrop").SelectedValue });
+                form.Close();
+
+                // No pickup or drop points: the lists stay empty.
+                ITSDatabase.ds_RTPickUpDrop.Tables[0].Rows.Clear();
+                form = new frmHotRoute();
+                form.Show();
+                Application.DoEvents();
+                Assert.Contains("Select the pickup and the drop.", ReadMessages(() => Field<Button>(form, "btnSave").PerformClick()));
+            }
+            finally
+            {
+                form.Close();
                 ITSDatabase.ds_RTPickUpDrop = points;
                 AppShared.dtHotRoute = hotRoutes;
             }
