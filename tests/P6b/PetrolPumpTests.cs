@@ -55,6 +55,30 @@ namespace TelsaRio.Tests.P6b
             return ((DataTable)Field<DataGridView>(form, Grid).DataSource).Rows.Cast<DataRow>().Select(r => r["BFM_BillNo"].ToString()).ToArray();
         }
 
+        // A bill with the rate box emptied: the window names the rate with the missing details and
+        // saves nothing (the save stopped on converting the empty rate).
+        [Fact]
+        public void Fuel_bill_without_a_rate_names_the_rate_and_is_not_saved()
+        {
+            UseProgramSettings();
+            AppShared.Company_Id_Session = 1;
+            AppShared.Branch_Id = 1;
+            AppShared.Branch_User_Id = 11;
+            ITSDatabase.ITS_GetRouteTimeForALLXML();
+            int n = Environment.TickCount & 0x7fffffff;
+            using (var form = new ITSPetrolPump())
+            {
+                form.Show();
+                Wait(form);
+                Field<DateTimePicker>(form, BillDate).Value = new DateTime(2200, 1, 13).AddDays(n % 30000);
+                Field<TextBox>(form, "c61af56a6b8618f8760625f17e73ef910").Text = "";
+                string shown = Save(form, "MH-01-AB-1234", "PR" + n, "40");
+                Assert.Contains("Rate", shown);
+                Assert.DoesNotContain("PR" + n, Bills(form));
+                form.Close();
+            }
+        }
+
         // From the booking window: two bills saved and listed (once with the litres left out, which
         // the window names and does not save), the first ticked and hidden, and the Report button
         // opens the fuel report.
