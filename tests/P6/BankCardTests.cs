@@ -1,5 +1,6 @@
 using System.Configuration;
 using System.Data;
+using System.Data.SqlClient;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -16,12 +17,17 @@ namespace TelsaRio.Tests.P6
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
         }
 
-        private static string SaveCard(int pnr, string cardNumber)
+        private static string SaveCard(int pnr, string cardNumber, string bank = null)
         {
             var form = new frmConfirmTobankCard(pnr);
             form.Show();
             Application.DoEvents();
             Field<TextBox>(form, "TextBoxBankCardNumber").Text = cardNumber;
+            if (bank != null)
+            {
+                ComboBox banks = Field<ComboBox>(form, "cmbBankType");
+                banks.SelectedIndex = banks.FindStringExact(bank);
+            }
             string shown = "";
             using (var timer = new Timer { Interval = 300 })
             {
@@ -43,6 +49,31 @@ namespace TelsaRio.Tests.P6
             }
             Assert.True(form.IsDisposed);
             return shown;
+        }
+
+        // The bank chosen is recorded by its id in the bank list, not by its place in the list.
+        [Fact]
+        public void Card_is_recorded_with_the_chosen_banks_id()
+        {
+            var settings = ConfigurationManager.OpenExeConfiguration(typeof(ITSDatabase).Assembly.Location).AppSettings.Settings;
+            AppShared.CurrentDatabase.HostName = settings["DatabaseHost"].Value;
+            AppShared.CurrentDatabase.Name = settings["DatabaseName"].Value;
+            var banks = new DataTable();
+            banks.Columns.Add("id", typeof(int));
+            banks.Columns.Add("BusIndonesia");
+            banks.Rows.Add(7, "HDFC");
+            banks.Rows.Add(9, "SBI");
+            ITSDatabase.Dt_BankCardType = banks;
+            string card = "5500" + (System.Environment.TickCount & 0xfffffff);
+
+            Assert.Contains("confirmed to bank card " + card, SaveCard(1, card, "SBI"));
+            SqlConnection con = ITSDatabase.GetConnection();
+            using (var cmd = new SqlCommand("SELECT PH_TransStatus FROM tblBankCardConfirm WHERE JM_PNRNO = 1 AND PH_CardHolderName = @card", con))
+            {
+                cmd.Parameters.AddWithValue("@card", card);
+                Assert.Equal(9, System.Convert.ToInt32(cmd.ExecuteScalar()));
+            }
+            ITSDatabase.CloseAndDisposeConnection(con);
         }
 
         // The card is recorded against a booked PNR, and an unknown PNR is reported as not found.
