@@ -52,6 +52,46 @@ namespace TelsaRio.Tests.P6
             Assert.Equal("30AAACT1234A1Z5", gst.GST_RegNo);
         }
 
+        // Opens the window for the booking's seats (as ITSBooking.72 lists them), gives each row a
+        // passport number and presses OK: the proofs handed back (seat||proof id||number, "]"
+        // between seats).
+        private static string ProofsOfSeats(string seats, int rows, prop_DIProof proof)
+        {
+            AppShared.IDProofString = "";
+            AppShared.journeySeats1 = seats;
+            var form = new frmFetchIdProof(ref proof);
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                for (int i = 0; i < rows; i++)
+                {
+                    var kind = (ComboBox)form.Controls["cb1i" + i];
+                    kind.SelectedIndex = kind.FindStringExact("Passport");
+                    ((TextBox)form.Controls["tb1i" + i]).Text = "P" + (i + 1);
+                }
+                Field<Button>(form, "btnOk").PerformClick();
+                return AppShared.IDProofString;
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        // Every seat of the booking gets a row and its proof, both for a new booking and for one
+        // whose proof was taken before.
+        [Fact]
+        public void Id_proof_of_each_seat_is_taken()
+        {
+            LoginLists();
+            ITSCompanySetting.OS_IsAskIDProof = true;
+            Assert.Equal("11||3||P1]12||3||P2",
+                ProofsOfSeats("11, 12, ", 2, new prop_DIProof { IDPRoofID = "", SeatNo = "", CardNumber = "" }));
+            Assert.Equal("11||3||P1]12||3||P2]13||3||P3",
+                ProofsOfSeats("11, 12, 13, ", 3, new prop_DIProof { IDPRoofID = "3", SeatNo = "11", CardNumber = "P1" }));
+        }
+
         // The proof of the booking's seat is kept as seat||proof id||number; a missing number is refused.
         [Fact]
         public void Id_proof_of_a_seat_is_taken_with_its_number()
