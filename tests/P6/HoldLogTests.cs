@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.Linq;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using TelsaRio.Class.Properties;
@@ -70,6 +72,46 @@ namespace TelsaRio.Tests.P6
                     ITSDatabase.ds_RTPickUpDrop = loaded;
                 }
                 return shown;
+            }
+        }
+
+        // Typing in the route list narrows it to the names holding the text; Backspace gives every
+        // route back.
+        [Fact]
+        public void Backspace_in_the_route_list_gives_every_route_back()
+        {
+            UseProgramSettings();
+            AppShared.Company_Id_Session = 1;
+            AppShared.Branch_Id = 1;
+            AppShared.Branch_User_Id = 11;
+            DataSet loaded = ITSDatabase.ds_RTPickUpDrop;
+            ITSDatabase.ds_RTPickUpDrop = ITSDatabase.GenerateRouteTimePickupDrop(AppShared.Company_Id_Session, AppShared.Branch_Id);
+            var trip = new PROP_CurBookingVars { RT_RouteTimeID = 1, RTM_FromCityID = 1, RTM_ToCityID = 2 };
+            MethodInfo keyPress = typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
+            using (var booking = new Form { Size = new System.Drawing.Size(900, 600) })
+            {
+                booking.Show();
+                Application.DoEvents();
+                SetActiveWindow(booking);
+                frmHoldLog log = null;
+                try
+                {
+                    log = new frmHoldLog(trip);
+                    log.Show();
+                    Application.DoEvents();
+                    ComboBox routes = Field<ComboBox>(log, "cmbRoute");
+                    string[] all = routes.Items.Cast<DataRowView>().Select(r => r["RT_Name"].ToString()).ToArray();
+                    Assert.Contains("MP - Mumbai - Pune", all);
+                    foreach (char key in "zq\b")
+                        keyPress.Invoke(routes, new object[] { new KeyPressEventArgs(key) });
+                    Assert.Equal(all, routes.Items.Cast<DataRowView>().Select(r => r["RT_Name"].ToString()).ToArray());
+                }
+                finally
+                {
+                    SetActiveWindow(null);
+                    log?.Close();
+                    ITSDatabase.ds_RTPickUpDrop = loaded;
+                }
             }
         }
 
