@@ -266,6 +266,7 @@ namespace TelsaRio
         {
             Button seat = (Button)sender;
             if (AppShared.SafeString(seat.Tag) != "") return;
+            cdbc007b78cf5845781c3ba9da9ea5b2a = seat;
             cde27339c325182f3f79aeaae66e05797 = seat.Text.Trim();
             if (cdd1b2b3abb77fbb6801413a022548218 != "") btnChangeRouteSeating01_Click(seat, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
         }
