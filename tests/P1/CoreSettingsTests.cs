@@ -35,6 +35,49 @@ namespace TelsaRio.Tests.P1
             AppDomain.CurrentDomain.SetData("RefreshChartMin", SyteVel.RefreshChartMin);
         }
 
+        // The program's message box (ZalviRen.Show over ITSMessage) turns the button the clerk
+        // presses into the answer its callers test. Closing the box is no Yes: the route transfer
+        // (YesNoCancel) runs only on Yes, the QR and confirm boxes go on only on Yes.
+        [Fact]
+        public void ClosingTheMessageBoxIsNoYes()
+        {
+            Assert.Equal(ZalviRen.DialogResult.Cancel, Answer(null, () => ZalviRen.Show("Run the bus transfer?", "", ZalviRen.MessageButtons.YesNoCancel, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question)));
+            Assert.Equal(ZalviRen.DialogResult.No, Answer(System.Windows.Forms.DialogResult.No, () => ZalviRen.Show("Run the bus transfer?", "", ZalviRen.MessageButtons.YesNoCancel, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question)));
+            Assert.Equal(ZalviRen.DialogResult.Cancel, Answer(null, () => ZalviRen.Show("Pay by QR?", "", ZalviRen.MessageButtons.YesNoQR, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question)));
+            Assert.Equal(ZalviRen.DialogResult.Cancel, Answer(null, () => ZalviRen.Show("Confirm the booking?", "", ZalviRen.MessageButtons.YesConfirmNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question, false)));
+        }
+
+        // The Edit button of a YesEditNo box (the form's Retry) comes back as Edit.
+        [Fact]
+        public void EditInTheMessageBoxIsEdit()
+        {
+            Assert.Equal(ZalviRen.DialogResult.Edit, Answer(System.Windows.Forms.DialogResult.Retry, () => ZalviRen.Show("Save the booking?", "", ZalviRen.MessageButtons.YesEditNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question)));
+        }
+
+        // Shows the box and answers it once it is up: with the button's result given, or (null)
+        // by closing the window.
+        private static ZalviRen.DialogResult Answer(System.Windows.Forms.DialogResult? button, Func<ZalviRen.DialogResult> show)
+        {
+            using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                    {
+                        if (form is ITSMessage message && message.Visible)
+                        {
+                            timer.Stop();
+                            if (button.HasValue) message.DialogResult = button.Value;
+                            else message.Close();
+                            return;
+                        }
+                    }
+                };
+                timer.Start();
+                return show();
+            }
+        }
+
         // The login and the version check send and compare texts encrypted with the session key:
         // what EncryptString gives, DecryptString with the same key turns back.
         [Fact]
