@@ -37,5 +37,21 @@ namespace TelsaRio.Tests.DownloadITS
             LibraryAppShared.DecryptFile(sealedFile, back, "8charkey");
             Assert.Equal("line one\nline two\n", File.ReadAllText(back));
         }
+
+        // A file is encrypted as bytes: decrypting gives the same bytes back, whatever they are
+        // (not only UTF-8 text), and the whole file.
+        [Fact]
+        public void DecryptFileGivesEveryByteOfTheFileBack()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string plain = Path.Combine(dir, "plain.bin"), sealedFile = Path.Combine(dir, "sealed.bin"), back = Path.Combine(dir, "back.bin");
+            byte[] bytes = new byte[10000];
+            for (int i = 0; i < bytes.Length; i++) bytes[i] = (byte)(i * 7);
+            File.WriteAllBytes(plain, bytes);
+            LibraryAppShared.EncryptFile(plain, sealedFile, "8charkey");
+            LibraryAppShared.DecryptFile(sealedFile, back, "8charkey");
+            Assert.Equal(bytes, File.ReadAllBytes(back));
+        }
     }
 }
