@@ -53,6 +53,56 @@ namespace TelsaRio.Tests.Web
             Assert.Contains("bin/smsapi.aspx\thttp://sms.provider/sendsms.aspx?user=u1&pwd=p1&to=9876543210&text=PNR 12 booked&sender=ITS", line);
         }
 
+        // A gateway that answers every post "still waiting": SendMessage posts again a few times,
+        // then gives up and returns false, instead of posting for ever on the clerk's thread.
+        [Fact]
+        public void SendMessage_gives_up_on_a_gateway_that_keeps_answering_still_waiting()
+        {
+            // Each failed post is logged to the database.
+            P2.LoginTests.UseProgramSettings();
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int posts = 0;
+            var gateway = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        using (TcpClient client = listener.AcceptTcpClient())
+                        {
+                            NetworkStream stream = client.GetStream();
+                            var reader = new StreamReader(stream);
+                            while (!string.IsNullOrEmpty(reader.ReadLine())) { }
+                            System.Threading.Interlocked.Increment(ref posts);
+                            byte[] answer = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 503 Still waiting processing your request\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                            stream.Write(answer, 0, answer.Length);
+                        }
+                    }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true };
+            gateway.Start();
+            string site = AppShared.DomainName_SMS;
+            AppShared.DomainName_SMS = "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/";
+            var sms = new PROP_SMS
+            {
+                URL = "http://sms.provider/", UserName = "u1", UserName_QS = "user", Password = "p1", Password_QS = "pwd",
+                MobileNo = "09876543210", MobileNo_QS = "to", Message = "PNR 12 booked", Message_QS = "text", GSM = "ITS", GSM_QS = "sender",
+            };
+            bool sent = true;
+            var send = new System.Threading.Thread(() => sent = PRIRITOR.SendMessage(sms)) { IsBackground = true };
+            send.Start();
+            bool returned = send.Join(30000);
+            listener.Stop();
+            send.Join(30000);
+            AppShared.DomainName_SMS = site;
+
+            Assert.True(returned, "SendMessage still posting after " + posts + " posts");
+            Assert.False(sent);
+            Assert.True(posts > 1, "the gateway was posted to " + posts + " times");
+        }
+
         // The IP lookup at the program's start: the login window's worker runs
         // AppShared.IsIConnectionAvail, which probes DomainName + KeyFileLocation and asks
         // DomainName's ipaddress.aspx for the caller's address.
