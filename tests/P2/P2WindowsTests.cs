@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -113,6 +114,39 @@ namespace TelsaRio.Tests.P2
                 }));
                 Assert.Equal(1, listed);
                 Assert.Empty(AppShared.DtArrangementXfer.Rows);
+            }
+        }
+
+        // A load that fails (its worker throws) is told and logged, not passed over as if its
+        // data were loaded.
+        [Fact]
+        public void Loading_tells_a_load_that_failed()
+        {
+            LoginTests.UseProgramSettings();
+            bool multiple = AppShared.UserRightsGA.GA_AllowMultipleLogin;
+            AppShared.UserRightsGA.GA_AllowMultipleLogin = true;
+            try
+            {
+                bool done = false;
+                string shown = LoginTests.Answering(() =>
+                {
+                    ITSLoading loading = new ITSLoading();
+                    BackgroundWorker worker = LoginTests.Field<BackgroundWorker>(loading, "extraSubRouteWorker");
+                    worker.DoWork += (s, e) => throw new InvalidOperationException("Sub-routes not read");
+                    worker.RunWorkerCompleted += (s, e) => done = true;
+                    loading.ShowDialog();
+                    DateTime end = DateTime.Now.AddSeconds(20);
+                    while (!done && DateTime.Now < end)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(50);
+                    }
+                });
+                Assert.Contains("Sub-routes not read", shown);
+            }
+            finally
+            {
+                AppShared.UserRightsGA.GA_AllowMultipleLogin = multiple;
             }
         }
 
