@@ -167,6 +167,38 @@ namespace TelsaRio.Tests.P2
             CloseQuietly(login, login);
         }
 
+        // The booking's OTP window (frmVerifyOTP) whose code could not be sent (no OTP row for the
+        // phone) refuses an empty code and lets the user ask for a code again.
+        [Fact]
+        public void Booking_OTP_refuses_an_empty_code_when_none_was_sent()
+        {
+            UseProgramSettings();
+            var ticket = new TelsaRio.Class.Properties.PROP_SaveTicket { JM_Phone1 = "9800000001" };
+            DialogResult result = DialogResult.None;
+            bool resendEnabled = false;
+            string shown = Answering(() =>
+            {
+                using (var otp = new frmVerifyOTP(ticket))
+                {
+                    otp.Show();
+                    var send = Field<System.ComponentModel.BackgroundWorker>(otp, "bgwResendOTP");
+                    DateTime end = DateTime.Now.AddSeconds(20);
+                    while (send.IsBusy && DateTime.Now < end)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(50);
+                    }
+                    resendEnabled = Field<Button>(otp, "btnResendOTP").Enabled;
+                    typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(Field<Button>(otp, "btnVerifyOTP"), new object[] { EventArgs.Empty });
+                    result = otp.DialogResult;
+                }
+            });
+            Assert.NotEqual(DialogResult.OK, result);
+            Assert.Contains("Invalid OTP", shown);
+            Assert.True(resendEnabled);
+        }
+
         // A BRANCH ADMIN user's login asks for the admin sign-in (admin_Signin); once it is given,
         // the login goes on and is written to the login history (sp_InsertLoginHistory and
         // PROC_InsertUserLoginHistory). The booking window it then opens is let go of quietly.
