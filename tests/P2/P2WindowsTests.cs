@@ -94,6 +94,29 @@ namespace TelsaRio.Tests.P2
             }
         }
 
+        // The short message box (ZalviRen.Show with text, title and icon) has the OK/Cancel
+        // layout, which has no Abort button.
+        [Fact]
+        public void Short_message_box_shows_no_abort_button()
+        {
+            bool? abort = null;
+            using (var timer = new Timer { Interval = 300 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    ITSMessage message = Application.OpenForms.OfType<ITSMessage>().FirstOrDefault(m => m.Visible);
+                    if (message == null) return;
+                    timer.Stop();
+                    abort = LoginTests.Field<Button>(message, "btnAbort").Visible;
+                    message.Close();
+                };
+                timer.Start();
+                ZalviRen.Show("Saved.", "Test", ZalviRen.MessageIcon.Information);
+                timer.Stop();
+            }
+            Assert.False(abort);
+        }
+
         // History lists the session's arrangement transfers; Clear Data empties the session's list.
         [Fact]
         public void History_lists_the_transfers_and_clears_them()
