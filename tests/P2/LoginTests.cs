@@ -199,6 +199,74 @@ namespace TelsaRio.Tests.P2
             Assert.True(resendEnabled);
         }
 
+        // The web sign-in link on URLName carries the user's name and password encrypted with
+        // TimeSta, whole, also when their text has a Z in it (as it has with this TimeSta).
+        [Fact]
+        public void Sign_in_link_carries_the_name_and_password_whole()
+        {
+            UseProgramSettings();
+            const string timeSta = "sign-in key 22";
+            Assert.Contains("Z", AppShared.EncryptString("counter", timeSta));
+            var port = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            port.Start();
+            string url = "http://127.0.0.1:" + ((System.Net.IPEndPoint)port.LocalEndpoint).Port + "/";
+            port.Stop();
+            string signIn = null;
+            var listener = new System.Net.HttpListener();
+            listener.Prefixes.Add(url);
+            listener.Start();
+            listener.BeginGetContext(ar =>
+            {
+                var context = listener.EndGetContext(ar);
+                signIn = Uri.UnescapeDataString(context.Request.RawUrl);
+                context.Response.Close();
+            }, null);
+            string[] saved = null;
+            Form booking = null;
+            try
+            {
+                saved = AppVersion("SELECT AV_URLName, AV_TimeSta FROM tblAppVersion WHERE CM_CompanyID = 1", null, null);
+                AppVersion("UPDATE tblAppVersion SET AV_URLName = @url, AV_TimeSta = @key WHERE CM_CompanyID = 1", url, timeSta);
+                ITSLogin login = OpenLogin();
+                Login(login, "counter", "counter123", form =>
+                {
+                    if (!(form is ITSBooking)) return false;
+                    booking = form;
+                    form.Hide();
+                    return true;
+                });
+                if (booking != null)
+                    CloseQuietly(booking, login);
+                CloseQuietly(login, login);
+            }
+            finally
+            {
+                if (saved != null)
+                    AppVersion("UPDATE tblAppVersion SET AV_URLName = @url, AV_TimeSta = @key WHERE CM_CompanyID = 1", saved[0], saved[1]);
+                listener.Close();
+            }
+            Assert.NotNull(signIn);
+            string[] pieces = signIn.TrimStart('/').Split(new[] { "A\u3181\u5927byt" }, StringSplitOptions.None);
+            Assert.Equal(6, pieces.Length);
+            Assert.Equal(AppShared.EncryptString("counter", timeSta), pieces[0]);
+            Assert.Equal(AppShared.EncryptString("counter123", timeSta), pieces[1]);
+        }
+
+        private static string[] AppVersion(string sql, string url, string key)
+        {
+            using (var command = new System.Data.SqlClient.SqlCommand(sql))
+            {
+                command.Connection = ITSDatabase.GetConnection();
+                if (url != null)
+                {
+                    command.Parameters.AddWithValue("@url", url);
+                    command.Parameters.AddWithValue("@key", key);
+                }
+                System.Data.DataTable table = ITSDatabase.GetDataTable(command);
+                return table.Rows.Count > 0 ? new[] { Convert.ToString(table.Rows[0][0]), Convert.ToString(table.Rows[0][1]) } : null;
+            }
+        }
+
         // A BRANCH ADMIN user's login asks for the admin sign-in (admin_Signin); once it is given,
         // the login goes on and is written to the login history (sp_InsertLoginHistory and
         // PROC_InsertUserLoginHistory). The booking window it then opens is let go of quietly.
