@@ -98,28 +98,28 @@ namespace TelsaRio
                             cf934429da2a24664f5d9e32fb41f05e8.DropDown += new EventHandler(c737bd0f264cf1b604486f4a97beb676e);
                             if (filteredTypes.Rows.Count > 0)
                             {
-                                filteredTypes.DefaultView.RowFilter = "CIC_CD" + " like " + "'%" + c29813e6aa6dd9505522500c606cb3336.Text.Replace("'", "''") + "%'";
+                                filteredTypes.DefaultView.RowFilter = "USER_NAME" + " like " + "'%" + c29813e6aa6dd9505522500c606cb3336.Text.Replace("'", "''") + "%'";
                                 filteredTypes = filteredTypes.DefaultView.ToTable();
                             }
                             if (filteredTypes.Rows.Count == 0)
                             {
                                 DataRow row = filteredTypes.NewRow();
 
-                                row["PRO_TYPE_NM"] = "不清楚資料";
-                                row["PRO_TYPE_CD"] = 9999;
+                                row["USER_NAME"] = "不清楚資料";
+                                row["USER_ID"] = 0;
 
                                 filteredTypes.Rows.Add(row);
                             }
                             cf934429da2a24664f5d9e32fb41f05e8.DataSource = filteredTypes;
-                            cf934429da2a24664f5d9e32fb41f05e8.DisplayMember = "PRO_TYPE_NM";
-                            cf934429da2a24664f5d9e32fb41f05e8.ValueMember = "PRO_TYPE_CD";
+                            cf934429da2a24664f5d9e32fb41f05e8.DisplayMember = "USER_NAME";
+                            cf934429da2a24664f5d9e32fb41f05e8.ValueMember = "USER_ID";
                             break;
                         case Int32 ci when (ci == (Int32)Keys.Enter):
                             c29813e6aa6dd9505522500c606cb3336.Text = "";
                             cf934429da2a24664f5d9e32fb41f05e8.DataSource = c92823fa9c65560818936cd6b523e32ac;
                             cf934429da2a24664f5d9e32fb41f05e8.MaxDropDownItems = 5;
-                            cf934429da2a24664f5d9e32fb41f05e8.DisplayMember = "PRO_TYPE_NM";
-                            cf934429da2a24664f5d9e32fb41f05e8.ValueMember = "PRO_TYPE_CD";
+                            cf934429da2a24664f5d9e32fb41f05e8.DisplayMember = "USER_NAME";
+                            cf934429da2a24664f5d9e32fb41f05e8.ValueMember = "USER_ID";
 
                             Application.DoEvents();
                             System.Windows.Forms.SendKeys.Send("{F4}");
