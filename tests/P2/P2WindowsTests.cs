@@ -117,6 +117,44 @@ namespace TelsaRio.Tests.P2
             Assert.False(abort);
         }
 
+        // In the message's branch and user lists (the cancel's "other user"), typing in the user
+        // list narrows it to the users whose name has the typed text.
+        [Fact]
+        public void Message_user_list_narrows_to_the_typed_name()
+        {
+            LoginTests.UseProgramSettings();
+            bool memory = AppShared.XmlSourceMemory;
+            DataSet users = ITSDatabase.ds_BranchUsers;
+            try
+            {
+                AppShared.XmlSourceMemory = true;
+                DataTable table = new DataTable();
+                table.Columns.Add("USER_BRANCH_ID", typeof(int));
+                table.Columns.Add("USER_NAME", typeof(string));
+                table.Columns.Add("USER_ID", typeof(int));
+                table.Rows.Add(1, "Ravi", 11);
+                table.Rows.Add(1, "Asha", 12);
+                ITSDatabase.ds_BranchUsers = new DataSet();
+                ITSDatabase.ds_BranchUsers.Tables.Add(table);
+                using (var message = new ITSMessage("Cancel?", "Test", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question, 200, true))
+                {
+                    typeof(ITSMessage).GetMethod("SetDecisionConnectHistory", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(int) }, null)
+                        .Invoke(message, new object[] { 1 });
+                    ComboBox list = LoginTests.Field<ComboBox>(message, "cmbUser");
+                    MethodInfo key = typeof(ITSMessage).GetMethod("cb1fd3cd78453182036c0ca966bb4beee", BindingFlags.Instance | BindingFlags.NonPublic);
+                    foreach (char c in "Ra")
+                        key.Invoke(message, new object[] { list, new KeyPressEventArgs(c) });
+                    Assert.Equal(new[] { "Ravi" }, ((DataTable)list.DataSource).Rows.Cast<DataRow>().Select(r => (string)r["USER_NAME"]).ToArray());
+                    Assert.Equal(11, list.SelectedValue);
+                }
+            }
+            finally
+            {
+                AppShared.XmlSourceMemory = memory;
+                ITSDatabase.ds_BranchUsers = users;
+            }
+        }
+
         // History lists the session's arrangement transfers; Clear Data empties the session's list.
         [Fact]
         public void History_lists_the_transfers_and_clears_them()
