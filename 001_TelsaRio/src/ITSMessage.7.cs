@@ -41,7 +41,7 @@ namespace TelsaRio
                                     // Single quotes in the typed text are doubled so the RowFilter
                                     // string literal stays closed; the like pattern with a leading
                                     // and trailing % matches the text anywhere in the code.
-                                    filtered.DefaultView.RowFilter = "CIC_CD" + " like " + "'%" + c29813e6aa6dd9505522500c606cb3336.Text.Replace("'", "''") + "%'";
+                                    filtered.DefaultView.RowFilter = "BOOKING_CODE" + " like " + "'%" + c29813e6aa6dd9505522500c606cb3336.Text.Replace("'", "''") + "%'";
                                     filtered = filtered.DefaultView.ToTable();
                                 }
 
@@ -51,15 +51,15 @@ namespace TelsaRio
                                 {
                                     DataRow row = filtered.NewRow();
 
-                                    row["CIC_NM"] = "不清楚資料";
-                                    row["CIC_CD"] = 1388;
+                                    row["BOOKING_CODE"] = "不清楚資料";
+                                    row["BRANCH_ID"] = 0;
 
                                     filtered.Rows.Add(row);
                                 }
 
                                 ce6e5e73dbd16bc37bcdde11be35d5bf4.DataSource = filtered;
-                                ce6e5e73dbd16bc37bcdde11be35d5bf4.DisplayMember = "CIC_NM";
-                                ce6e5e73dbd16bc37bcdde11be35d5bf4.ValueMember = "CIC_CD";
+                                ce6e5e73dbd16bc37bcdde11be35d5bf4.DisplayMember = "BOOKING_CODE";
+                                ce6e5e73dbd16bc37bcdde11be35d5bf4.ValueMember = "BRANCH_ID";
                             }
                             break;
                         case Int32 ci when (ci == (Int32)Keys.Enter):
@@ -68,8 +68,8 @@ namespace TelsaRio
                             c29813e6aa6dd9505522500c606cb3336.Text = "";
                             ce6e5e73dbd16bc37bcdde11be35d5bf4.DataSource = c447534404ee882d35f05e67b3da22120;
                             ce6e5e73dbd16bc37bcdde11be35d5bf4.MaxDropDownItems = 5;
-                            ce6e5e73dbd16bc37bcdde11be35d5bf4.DisplayMember = "CIC_NM";
-                            ce6e5e73dbd16bc37bcdde11be35d5bf4.ValueMember = "CIC_CD";
+                            ce6e5e73dbd16bc37bcdde11be35d5bf4.DisplayMember = "BOOKING_CODE";
+                            ce6e5e73dbd16bc37bcdde11be35d5bf4.ValueMember = "BRANCH_ID";
 
                             // Pending messages are processed before each F4, so the rebound list
                             // is drawn before the drop-down is toggled; F4 is sent twice, which
