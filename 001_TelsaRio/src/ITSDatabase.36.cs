@@ -187,8 +187,8 @@ namespace TelsaRio
                             AddInParameter(objCmd, "paraJM_JourneyFrom", SqlDbType.Int, paraJM_JourneyFrom);
                             AddInParameter(objCmd, "paraJM_JourneyTo", SqlDbType.Int, paraJM_JourneyTo);
                             AddInParameter(objCmd, "PSI_IsSameDay", SqlDbType.Int, PSI_IsSameDay);
-                            // The out flag reports whether the fetch itself succeeded; exceptions
-                            // thrown here still fall to the catch below.
+                            // The out flag is true when the fetch failed for a cause another try may
+                            // clear (GetDataSet); exceptions thrown here still fall to the catch below.
                             ds = GetDataSet(objCmd, out _isSuccess);
                             if (_isSuccess)
                             {

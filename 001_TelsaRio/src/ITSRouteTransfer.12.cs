@@ -22,8 +22,8 @@ namespace TelsaRio
                 if (e.Button == MouseButtons.Left)
                 {
                     string BusSeatVariable, DialogMsg;
-                    // If the target seat button still has the default chart colour, no seat has
-                    // been picked, so the clerk is warned and nothing is stored.
+                    // If the target seat button is not in the chart's free-seat colour, no free
+                    // seat has been picked, so the clerk is warned and nothing is stored.
                     if (cdbc007b78cf5845781c3ba9da9ea5b2a.BackColor != AppShared.ChartSeatBackColor)
                     {
                         // The seat number shown in the warning has carriage returns, line feeds
