@@ -225,9 +225,10 @@ namespace TelsaRio
         private void ITSEmptySeatList_FormClosing(object sender, FormClosingEventArgs e)
         {
 
-            // Disposing while closing releases the form as soon as it closes; the instance must
-            // not be shown again.
-            this.Dispose();
+            // Disposing once it has closed releases the form; the instance must not be shown again.
+            // Mono: the form is disposed after its modal loop ends, as that loop, when the form is
+            // disposed inside it, can wait for a quit message that never comes.
+            this.BeginInvoke(new MethodInvoker(this.Dispose));
         }
 
         #endregion
