@@ -137,13 +137,22 @@ namespace TelsaRio.Tests.Web
             AppShared.CurrentDatabase.Name = settings["DatabaseName"].Value;
             AppShared.QRPayURL = Site + "qr";
             var ticket = new PROP_SaveTicket { PM_PickUpTime = "1:10:00 PM:Main Stand", JM_PayableAmount = 550, JM_Phone1 = "9876543210" };
-            using (var timer = new Timer { Interval = 500 })
+            // On a thread of its own: the QR window's load fails on its timer interval (a hidden value, 0 here),
+            // and Mono then leaves that window as the thread's modal context, which later windows on the
+            // thread would take as their owner.
+            var run = new System.Threading.Thread(() =>
             {
-                timer.Tick += (s, e) => { foreach (Form form in Application.OpenForms.Cast<Form>().ToArray()) if (form.Modal) form.Close(); };
-                timer.Start();
-                PRIRITOR.SENDQR(ticket, "QRPGCreation");
-                timer.Stop();
-            }
+                using (var timer = new Timer { Interval = 500 })
+                {
+                    timer.Tick += (s, e) => { foreach (Form form in Application.OpenForms.Cast<Form>().ToArray()) if (form.Modal) form.Close(); };
+                    timer.Start();
+                    PRIRITOR.SENDQR(ticket, "QRPGCreation");
+                    timer.Stop();
+                }
+            });
+            run.SetApartmentState(System.Threading.ApartmentState.STA);
+            run.Start();
+            run.Join();
 
             string line = Lines(log).Skip(before).First();
             Assert.Contains("\tqr order ", line);
