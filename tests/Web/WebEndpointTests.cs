@@ -59,7 +59,7 @@ namespace TelsaRio.Tests.Web
         public void SendMessage_gives_up_on_a_gateway_that_keeps_answering_still_waiting()
         {
             // Each failed post is logged to the database.
-            P2.LoginTests.UseProgramSettings();
+            Start.LoginTests.UseProgramSettings();
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             int posts = 0;
@@ -110,16 +110,16 @@ namespace TelsaRio.Tests.Web
         public void Login_window_looks_up_the_address_on_the_site()
         {
             Record("messages.log");
-            P2.LoginTests.UseProgramSettings();
+            Start.LoginTests.UseProgramSettings();
             AppShared.DomainName = Site;
             AppShared.LiveIP = "";
-            ITSLogin login = P2.LoginTests.OpenLogin();
+            ITSLogin login = Start.LoginTests.OpenLogin();
             for (int i = 0; i < 100 && AppShared.LiveIP == ""; i++)
             {
                 System.Threading.Thread.Sleep(100);
                 Application.DoEvents();
             }
-            P2.LoginTests.CloseQuietly(login, login);
+            Start.LoginTests.CloseQuietly(login, login);
 
             Assert.Equal("127.0.0.1", AppShared.LiveIP);
         }
@@ -187,13 +187,13 @@ namespace TelsaRio.Tests.Web
         [Fact]
         public void Login_takes_the_SMS_and_email_domains_of_the_XMLKey_row()
         {
-            P2.LoginTests.UseProgramSettings();
+            Start.LoginTests.UseProgramSettings();
             AppShared.DomainName_SMS = AppShared.DomainName_Email = "";
             AppShared.tbl_XMLKey = new DataTable();
-            ITSLogin login = P2.LoginTests.OpenLogin();
+            ITSLogin login = Start.LoginTests.OpenLogin();
             Form booking = null;
             int ticks = 0;
-            P2.LoginTests.Login(login, "counter", "counter123", form =>
+            Start.LoginTests.Login(login, "counter", "counter123", form =>
             {
                 if (!(form is ITSBooking))
                     return false;
@@ -203,8 +203,8 @@ namespace TelsaRio.Tests.Web
                 return true;
             });
             if (booking != null)
-                P2.LoginTests.CloseQuietly(booking, login);
-            P2.LoginTests.CloseQuietly(login, login);
+                Start.LoginTests.CloseQuietly(booking, login);
+            Start.LoginTests.CloseQuietly(login, login);
 
             using (var xmlKey = new SqlCommand("SELECT DOMINE_NAME_SMS, DOMINE_NAME_EMAIL FROM tblXMLKey WHERE CM_CompanyID = @CompanyID"))
             {

@@ -1,0 +1,454 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using TelsaRio.Class.Properties;
+using TelsaRio.DataBase;
+using Xunit;
+using static TelsaRio.Tests.Start.LoginTests;
+
+namespace TelsaRio.Tests.Booking
+{
+    // The booking window's jobs against the stand-in stubs/SqlServer at the port of the
+    // DatabaseHost setting (.ci/run starts it before the tests): book seats (Book button ->
+    // SaveBooking, ITSBooking.73.cs -> ITSDatabase.BOOKING, which sends the window's new booking
+    // to BOOK_UPDATE without a PNR), cancel by PNR (CancelBookingByPNR), modify (Save Edit), the
+    // phone ticket's confirm (PH_Phoneticket_Confirm), the search (Search Pnr) and print the ticket
+    // (ITSPrint.PrintTicketByPNRNo: the Re-Print link, the export).
+    public class BookingTests
+    {
+        private const BindingFlags Flags = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        // A booking window with route 1, route time 1 (Mumbai - Pune, 07:00) chosen, on a day of
+        // its own so that the seats of one run do not meet those of another.
+        private static ITSBooking OpenBooking()
+        {
+            UseProgramSettings();
+            AppShared.Company_Id_Session = 1;
+            AppShared.Branch_Id = 1;
+            AppShared.Branch_User_Id = 11;
+            AppShared.dtAdminUserLogin = new DataTable();
+            ITSBooking booking = new ITSBooking();
+            PROP_CurBookingVars route = Field<PROP_CurBookingVars>(booking, "c2b74b71f18f61206f2ef0788f969e3d7");
+            route.RM_RouteID = 1;
+            route.RT_RouteTimeID = 1;
+            route.JM_JourneyCityTime = "07:00";
+            booking.DtpDateTime.Value = DateTime.Today.AddDays(new Random().Next(30, 3000));
+            DataTable mainRouteTimes = new DataTable("MainRouteTimes");
+            foreach (string column in new[] { "CM_CompanyID", "RM_RouteID", "RT_RouteTimeID", "RTM_FromCityID", "RTM_ToCityID" })
+            {
+                mainRouteTimes.Columns.Add(column, typeof(int));
+            }
+            Field<DataSet>(booking, "dsMainRoute").Tables.Add(mainRouteTimes);
+            return booking;
+        }
+
+        // Seats clicked on the chart, the passenger typed, then the Book button.
+        private static string Book(ITSBooking booking, string seats)
+        {
+            Field<TextBox>(booking, "txtSelectedSeats").Text = seats;
+            Field<TextBox>(booking, "txtPassengerName").Text = "Test Passenger";
+            Field<TextBox>(booking, "txtMobile").Text = "9800000009";
+            Field<TextBox>(booking, "txtFare").Text = "450";
+            AppShared.CurrentBookingStatusMsg = "";
+            return Answering(() => typeof(ITSBooking).GetMethod("btnBook_Click", Flags).Invoke(booking, new object[] { null, EventArgs.Empty }));
+        }
+
+        // Runs the action answering Yes to each of the program's message boxes, keeping their text.
+        private static string AnsweringYes(Action action)
+        {
+            string shown = "";
+            ITSMessage seen = null;
+            int waited = 0;
+            using (var timer = new Timer { Interval = 300 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms)
+                    {
+                        if (form is ITSMessage message && message.Visible)
+                        {
+                            if (seen != message || (message.lblMessage.Text == "" && ++waited < 20))
+                            {
+                                if (seen != message) waited = 0;
+                                seen = message;
+                                return;
+                            }
+                            shown += message.lblMessage.Text + "\n";
+                            message.DialogResult = DialogResult.Yes;
+                            return;
+                        }
+                    }
+                };
+                timer.Start();
+                action();
+                Application.DoEvents();
+                timer.Stop();
+            }
+            return shown;
+        }
+
+        private static DataTable Seats(int pnrNo)
+        {
+            string message;
+            return ITSDatabase.FetchAllBookingDataByPNRNO(pnrNo, 1, 0, out message);
+        }
+
+        // How often the stand-in counted the PNR's ticket as printed.
+        private static int PrintCount(int pnrNo)
+        {
+            using (var connection = ITSDatabase.GetConnection())
+            using (var command = new System.Data.SqlClient.SqlCommand("SELECT max(coalesce(JM_PrintCount, 0)) FROM tblBooking WHERE JM_PNRNO = @PNR", connection))
+            {
+                command.Parameters.AddWithValue("@PNR", pnrNo);
+                return Convert.ToInt32(command.ExecuteScalar());
+            }
+        }
+
+        [Fact]
+        public void TwoSeatsAreSavedUnderOnePnr()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                string shown = Book(booking, "21,22");
+
+                int pnrNo = AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg);
+                Assert.True(pnrNo > 0, shown);
+                DataTable seats = Seats(pnrNo);
+                Assert.Equal(new[] { "21", "22" }, new[] { seats.Rows[0]["SeatNo"].ToString(), seats.Rows[1]["SeatNo"].ToString() });
+                Assert.Equal("Test Passenger", seats.Rows[0]["JM_PassengerName"]);
+            }
+        }
+
+        // The fare change (Enter in the total fare, ITSBooking.160) adds each fare row of the
+        // procedure to the fare, round-up and payable totals once, also where the row's price box
+        // is on the price panel (the fetch-all-passenger setting off).
+        [Fact]
+        public void FareChangeCountsEachFareRowOnce()
+        {
+            bool fetchAll = SyteVel.OS_AllowToFetchAllPaxDetail;
+            SyteVel.OS_AllowToFetchAllPaxDetail = false;
+            try
+            {
+                using (ITSBooking booking = new ITSBooking())
+                {
+                    DataTable fares = new DataTable();
+                    foreach (string column in new[] { "FareAmount", "OriginalBasicFareAmount", "RoundUpAmount" })
+                        fares.Columns.Add(column, typeof(double));
+                    fares.Rows.Add(472.5, 450, 0.5);
+                    fares.Rows.Add(472.5, 450, 0.5);
+                    Panel prices = new Panel();
+                    prices.Controls.Add(new TextBox { Name = "SolbeRex1", Tag = "UID_PriceFields" });
+                    double basic = 0, roundUp = 0, payable = 0;
+
+                    booking.CalculateFareDetails(fares, prices.Controls, ref basic, ref roundUp, ref payable);
+
+                    Assert.Equal(new[] { 900.0, 1.0, 945.0 }, new[] { basic, roundUp, payable });
+                    Assert.Equal(472.5.ToString(), prices.Controls[0].Text);
+                }
+            }
+            finally
+            {
+                SyteVel.OS_AllowToFetchAllPaxDetail = fetchAll;
+            }
+        }
+
+        // With no main route time row for the trip (the window's dsMainRoute holds none) the
+        // tax loop does not run: the booking keeps its fare and is not saved at 0.
+        [Fact]
+        public void SeatsAreSavedWithTheirFare()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                string shown = Book(booking, "25,26");
+
+                int pnrNo = AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg);
+                Assert.True(pnrNo > 0, shown);
+                Assert.True(AppShared.ConvertToDouble(Seats(pnrNo).Rows[0]["TotalFare"]) > 0);
+            }
+        }
+
+        // An app-wide coupon (CCM_AppliestoAll) gives each passenger the discount of the UAPP row of
+        // its own place (SequenceNo; GetCouponCodeDiscount, DorveLin.4.cs): 10 % of 450 for the
+        // first, 50 off for the second.
+        [Fact]
+        public void AppWideCouponDiscountsEachPassengerByItsOwnRow()
+        {
+            DataTable coupon = new DataTable();
+            coupon.Columns.Add("CCM_AppliestoAll", typeof(bool));
+            foreach (string c in new[] { "CCM_Malestatus", "CCM_Femalestatus", "CCM_Childstatus", "CCM_Seniorstatus", "CC_MaleDiscount", "CC_FemaleDiscount",
+                "CC_ChildDisountvalue", "CC_SeniorDiscount", "CC_CouponCode", "CC_CouponCodeDiscount", "CC_Charges", "CCM_DiscountType", "CCM_Discount", "CCM_DiscountValue" })
+                coupon.Columns.Add(c, typeof(string));
+            coupon.Columns.Add("SequenceNo", typeof(int));
+            foreach (object[] row in new[] { new object[] { "10", "1", "10", "1", 1 }, new object[] { "50", "0", "50", "2", 2 } })
+            {
+                DataRow r = coupon.NewRow();
+                r["CCM_AppliestoAll"] = true;
+                r["CC_CouponCode"] = "UAPP";
+                r["CC_CouponCodeDiscount"] = row[0];
+                r["CCM_DiscountType"] = row[1];
+                r["CCM_Discount"] = row[2];
+                r["CCM_DiscountValue"] = row[3];
+                r["SequenceNo"] = row[4];
+                coupon.Rows.Add(r);
+            }
+            using (ITSBooking booking = new ITSBooking())
+            {
+                Assert.Equal(new[] { 45.0, 50.0 }, booking.GetCouponCodeDiscount(new[] { "450", "500" }, coupon));
+            }
+        }
+
+        // A seat already booked on the journey is refused by the database: SaveBooking shows its
+        // message and saves nothing.
+        [Fact]
+        public void BookedSeatIsNotBookedAgain()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                Book(booking, "23");
+                int firstPnr = AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg);
+
+                string shown = Book(booking, "23");
+
+                Assert.True(firstPnr > 0);
+                Assert.Contains("23 already booked", shown);
+                Assert.Equal(0, AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg));
+            }
+        }
+
+        // With the phone required and validated, a mobile typed in full passes Enter
+        // (txtMobile_KeyDown) without a message; a blank one is still asked for.
+        [Fact]
+        public void TypedMobilePassesWhenThePhoneIsValidated()
+        {
+            bool required = SyteVel.PhoneRequired, validated = SyteVel.PhoneValidationNeed;
+            SyteVel.PhoneRequired = SyteVel.PhoneValidationNeed = true;
+            try
+            {
+                using (ITSBooking booking = OpenBooking())
+                {
+                    TextBox mobile = Field<TextBox>(booking, "txtMobile");
+                    MethodInfo enter = typeof(ITSBooking).GetMethod("txtMobile_KeyDown", Flags);
+
+                    mobile.Text = "9800000009";
+                    Assert.Equal("", Answering(() => enter.Invoke(booking, new object[] { mobile, new KeyEventArgs(Keys.Enter) })));
+
+                    mobile.Text = "";
+                    Assert.Contains("Please enter the mobile number.", Answering(() => enter.Invoke(booking, new object[] { mobile, new KeyEventArgs(Keys.Enter) })));
+                }
+            }
+            finally
+            {
+                SyteVel.PhoneRequired = required;
+                SyteVel.PhoneValidationNeed = validated;
+            }
+        }
+
+        // A flat bulk discount (type other than 3, the percentage) of 50 a seat on seats of 100
+        // and 300, with at most 80 a booking: the 80 is shared by fare, 20 and 60.
+        [Fact]
+        public void FlatBulkDiscountKeepsToTheBookingsMaximum()
+        {
+            ITSBooking booking = (ITSBooking)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ITSBooking));
+
+            Assert.Equal(new[] { 20d, 60d }, booking.GetConfirmBulkDiscount(new[] { "100", "300" }, 1, 50, 80));
+        }
+
+        // Cancel asks with the PNR and its seats; answering No (the box closed) cancels nothing.
+        // (The cancel itself, ITSDatabase.BookingCancel, calls a procedure whose name is hidden.)
+        [Fact]
+        public void CancelAsksWithThePnrsSeatsAndNoKeepsThem()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                Book(booking, "31,32");
+                int pnrNo = AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg);
+                Assert.True(pnrNo > 0);
+
+                string shown = Answering(() => typeof(ITSBooking).GetMethod("CancelBookingByPNR", Flags, null,
+                    new[] { typeof(int), typeof(AppShared.BookingType), typeof(bool), typeof(bool), typeof(bool) }, null)
+                    .Invoke(booking, new object[] { pnrNo, AppShared.BookingType.Confirm, false, false, true }));
+
+                Assert.Contains("PNR No: " + pnrNo + "\nSeat No: 31,32", shown);
+                Assert.Equal(2, Seats(pnrNo).Select("JM_TicketStatus = 'CONFIRM'").Length);
+            }
+        }
+
+        // Modify: the seat left unticked in the edit panel is cancelled (Save Edit ->
+        // CancelAndInsertNewTicket) and the seat kept is booked again under a new PNR. Nothing in
+        // the program fills the edit panel, so the test puts the PNR's seats there.
+        [Fact]
+        public void ModifyCancelsTheUntickedSeat()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                Book(booking, "51,52");
+                int pnrNo = AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg);
+                Field<TextBox>(booking, "TxtBookNo").Text = pnrNo.ToString();
+                Panel editSeats = Field<Panel>(booking, "pnlEditSeats");
+                editSeats.Controls.Add(new CheckBox { Text = "51", Checked = true });
+                editSeats.Controls.Add(new CheckBox { Text = "52", Checked = false });
+
+                string shown = AnsweringYes(() => typeof(ITSBooking).GetMethod("btnSaveEdit_Click", Flags).Invoke(booking, new object[] { null, EventArgs.Empty }));
+
+                DataTable oldSeats = Seats(pnrNo);
+                Assert.True(oldSeats.Rows.Count == 1, shown);
+                Assert.Equal("52", oldSeats.Rows[0]["SeatNo"].ToString());
+                Assert.Equal("CANCEL", oldSeats.Rows[0]["JM_TicketStatus"]);
+                Assert.Equal("51", Seats(pnrNo + 1).Rows[0]["SeatNo"].ToString());
+            }
+        }
+
+        // A phone ticket is confirmed (held) only from its own route: with another route chosen
+        // the window says which route it belongs to. (The hold itself,
+        // ITSDatabase.PutPhoneTicketOnHold, calls a procedure whose name is hidden.)
+        [Fact]
+        public void PhoneTicketIsConfirmedOnlyOnItsRoute()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                // PNR 3 of the seed: a phone booking Mumbai - Pune; no cities chosen.
+                Field<Label>(booking, "c10b3a9e37107045aea62ec189d11b82e").Text = "3";
+
+                string shown = Answering(() => typeof(ITSBooking).GetMethod("PH_Phoneticket_Confirm", Flags, null,
+                    new[] { typeof(bool), typeof(int) }, null).Invoke(booking, new object[] { true, 0 }));
+
+                Assert.Contains("This Ticket is doing MUMBAI to PUNE. Please Select the same Route and Continue!", shown);
+            }
+        }
+
+        // A phone ticket is refused also when only one of its two cities differs from the chosen
+        // route: with From Mumbai chosen and no To city, PNR 3 (Mumbai - Pune) is not held.
+        [Fact]
+        public void PhoneTicketIsRefusedWhenOnlyItsFromCityIsChosen()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                DataTable cities = new DataTable();
+                cities.Columns.Add("CityID", typeof(int));
+                cities.Columns.Add("CityName", typeof(string));
+                cities.Rows.Add(1, "Mumbai");
+                booking.cmbFromCity.DisplayMember = "CityName";
+                booking.cmbFromCity.ValueMember = "CityID";
+                booking.cmbFromCity.DataSource = cities;
+                booking.cmbFromCity.SelectedValue = 1;
+                Field<Label>(booking, "c10b3a9e37107045aea62ec189d11b82e").Text = "3";
+
+                string shown = Answering(() => typeof(ITSBooking).GetMethod("PH_Phoneticket_Confirm", Flags, null,
+                    new[] { typeof(bool), typeof(int) }, null).Invoke(booking, new object[] { true, 0 }));
+
+                Assert.Equal(1, AppShared.ConvertToInt32(booking.cmbFromCity.SelectedValue));
+                Assert.Contains("This Ticket is doing MUMBAI to PUNE. Please Select the same Route and Continue!", shown);
+            }
+        }
+
+        // The Search Pnr button runs the window's search (DisplayAvailabilty, ITSBooking.82.cs)
+        // in the mode of the journey type list: by PNR the PNR's seats are listed.
+        [Fact]
+        public void SearchByPnrListsThePnrsSeats()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                Book(booking, "61,62");
+                int pnrNo = AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg);
+                booking.Show();
+                Field<ComboBox>(booking, "cmbJourneyType").SelectedValue = (int)AppShared.JourneyType.PNRNo;
+                Field<TextBox>(booking, "txtPNR").Text = pnrNo.ToString();
+
+                string shown = Answering(() => Field<Button>(booking, "btnSearchPnr").PerformClick());
+
+                DataTable listed = (DataTable)Field<DataGridView>(booking, "dgvBookings").DataSource;
+                Assert.True(listed != null, shown);
+                Assert.Equal(new[] { "61", "62" }, new[] { listed.Rows[0]["SeatNo"].ToString(), listed.Rows[1]["SeatNo"].ToString() });
+                Assert.Equal(pnrNo.ToString(), Field<TextBox>(booking, "txtPNRNo").Text);
+            }
+        }
+
+        // A source's ticket list (ItsTiketingDisplay, the bound dtDiplay) of an adult and a child:
+        // bus, sleeper and booking sources list each ticket once under its fare-group row, with the
+        // passenger name masked, and keep their layout's name. (The grid's later column settings
+        // need columns this short table lacks; the list is what is checked.)
+        [Fact]
+        public void TicketListShowsEachTicketOnceMasked()
+        {
+            UseProgramSettings();
+            foreach (string[] source in new[] { new[] { "odbus_bd", "odbus_bd" }, new[] { "odbus_bd_mhenika", "odbus_bd" },
+                new[] { "odbkc_bd", "odbkc_bd" }, new[] { "booking_bus", "booking_bus" } })
+            {
+                DataTable tickets = new DataTable(source[0]);
+                foreach (string column in ("faretype tname ttel dpt_name Arr_name returnno fdesc busid sale_time DocumentID Roundtrip sourcesale VoucherCode "
+                    + "bording_time departTime arrivalTime date_depart_org_c CreateDateSql counterCodeBooking dateOriginalDeparture routeOriginalName "
+                    + "CalendarDay BookingTime mi_member_no longitude_Depart latitude_Depart longitude_Arrival latitude_Arrival assignment TicketCode "
+                    + "tcard_name start_discount end_discount confirmDate ลำดับ DptSt DptSt_1 ArrSt dpt Arrt ทะเบียน rno สายรถ หมายเลขรถ countTicket "
+                    + "ที่นั่ง ผู้โดยสาร tcard เบอร์โทร CreateDate เวลาขาย เวลาขึ้น เวลารถ เวลาทำรายการ เวลายืนยัน source CaptainCode").Split(' '))
+                    tickets.Columns.Add(column, typeof(string));
+                tickets.Rows.Add("Adult", "Somchai Jaidee", "0812345678");
+                tickets.Rows.Add("Child", "Malee Jaidee", "0898765432");
+
+                using (ITSBooking booking = new ITSBooking())
+                {
+                    typeof(ITSBooking).GetMethod("ItsTiketingDisplay", Flags).Invoke(booking, new object[] { tickets });
+
+                    DataTable listed = Field<DataTable>(booking, "dtDiplay");
+                    Assert.Equal(source[1], listed.TableName);
+                    Assert.Equal(4, listed.Rows.Count);
+                    foreach (DataRow row in listed.Rows)
+                        Assert.Equal("XXXXXXXXXXXXX", row["ผู้โดยสาร"]);
+                    Assert.Equal("XXXXXXXX345678", listed.Rows[1]["เบอร์โทร"]);
+                }
+            }
+        }
+
+        // Re-Print (the LinkRePrint link) asks to print the ticket of the PNR in the PNR box again;
+        // Yes prints it through the Crystal stand-in, and the print is counted (gen_TicketCount).
+        [Fact]
+        public void RePrintPrintsThePnrsTicket()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                Book(booking, "63,64");
+                int pnrNo = AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg);
+                Field<Label>(booking, "c10b3a9e37107045aea62ec189d11b82e").Text = pnrNo.ToString();
+                bool allowRePrint = AppShared.UserRightsGA.AllowRePrint;
+                AppShared.UserRightsGA.AllowRePrint = true;
+                string shown;
+                try
+                {
+                    LinkLabel rePrint = Field<LinkLabel>(booking, "LinkRePrint");
+                    shown = AnsweringYes(() => typeof(LinkLabel).GetMethod("OnLinkClicked", Flags).Invoke(rePrint, new object[] { new LinkLabelLinkClickedEventArgs(null) }));
+                }
+                finally
+                {
+                    AppShared.UserRightsGA.AllowRePrint = allowRePrint;
+                }
+
+                Assert.Contains("Do u want to take Re-Print of PNR No: " + pnrNo + ".", shown);
+                // Mono's PrintDocument needs an installed (CUPS) printer: without one it stops on
+                // "No printers are installed" before the print is counted.
+                Assert.Equal(System.Drawing.Printing.PrinterSettings.InstalledPrinters.Count > 0 ? 1 : 0, PrintCount(pnrNo));
+            }
+        }
+
+        // The ticket exported through the Crystal Reports stand-in lists the PNR's seats.
+        [Fact]
+        public void TicketIsExportedWithItsSeats()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                Book(booking, "41,42");
+                int pnrNo = AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg);
+                string file = AppDomain.CurrentDomain.BaseDirectory + pnrNo + ".pdf";
+                File.Delete(file);
+
+                Answering(() => ITSPrint.PrintTicketByPNRNo(pnrNo, true));
+
+                string ticket = File.ReadAllText(file);
+                Assert.Contains("41", ticket);
+                Assert.Contains("42", ticket);
+                Assert.Contains("Test Passenger", ticket);
+                File.Delete(file);
+            }
+        }
+    }
+}

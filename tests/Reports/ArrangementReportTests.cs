@@ -1,0 +1,103 @@
+using System;
+using System.Configuration;
+using System.Data.SqlClient;
+using System.Reflection;
+using System.Windows.Forms;
+using CrystalDecisions.CrystalReports.Engine;
+using CrystalDecisions.Windows.Forms;
+using TelsaRio.Class.Properties;
+using Xunit;
+
+namespace TelsaRio.Tests.Reports
+{
+    // The arrangement report window (ITSCrystalReports) as the booking window opens it for a trip,
+    // against the stand-in stubs/SqlServer and the Crystal Reports stand-in.
+    [Collection("Report windows")]
+    public class ArrangementReportTests
+    {
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        private static void UseProgramSettings()
+        {
+            var settings = ConfigurationManager.OpenExeConfiguration(typeof(ITSDatabase).Assembly.Location).AppSettings.Settings;
+            AppShared.CurrentDatabase.HostName = settings["DatabaseHost"].Value;
+            AppShared.CurrentDatabase.Name = settings["DatabaseName"].Value;
+        }
+
+        private static ITSCrystalReports Run(DateTime journeyDate)
+        {
+            UseProgramSettings();
+            // The passenger list of route 1's first trip (Mumbai to Pune), as cmdArragementReportGujrait_Click sends it.
+            var trip = new PROP_CurBookingVars
+            {
+                ReportName = "5. Passenger List",
+                ReportValue = 5,
+                CM_CompanyID = 1,
+                RM_RouteID = 1,
+                RT_RouteTimeID = 1,
+                RTM_FromCityID = 1,
+                RTM_ToCityID = 2,
+                JM_JourneyStartDate = journeyDate,
+            };
+            var report = new ITSCrystalReports(trip);
+            report.Show();
+            // The report is built on the window's load timer.
+            DateTime until = DateTime.Now.AddSeconds(20);
+            while (DateTime.Now < until && Field<Timer>(report, "tmr_load").Enabled)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Application.DoEvents();
+            return report;
+        }
+
+        // Two passengers on the trip, one on another trip time and one on the next day.
+        private static void Book(DateTime journeyDate, int routeTime, string seat, string name)
+        {
+            SqlConnection con = ITSDatabase.GetConnection();
+            using (var cmd = new SqlCommand("INSERT INTO tblBooking (CM_CompanyID, RM_RouteID, RT_RouteTimeID, JM_JourneyStartDate, JM_JourneyFrom, JM_JourneyTo, CD_SeatCode, JM_PassengerName, TKTM_TicketStatus, JM_Fare) VALUES (1, 1, @rt, @date, 1, 2, @seat, @name, 'CONFIRM', 450)", con))
+            {
+                cmd.Parameters.AddWithValue("@rt", routeTime);
+                cmd.Parameters.AddWithValue("@date", journeyDate.ToString("yyyy-MM-dd"));
+                cmd.Parameters.AddWithValue("@seat", seat);
+                cmd.Parameters.AddWithValue("@name", name);
+                cmd.ExecuteNonQuery();
+            }
+            ITSDatabase.CloseAndDisposeConnection(con);
+        }
+
+        // The report lists the passengers booked on the trip and no others.
+        [Fact]
+        public void Passenger_list_shows_the_trips_passengers()
+        {
+            DateTime day = DateTime.Today.AddDays(40);
+            UseProgramSettings();
+            Book(day, 1, "11", "Report Passenger One");
+            Book(day, 1, "12", "Report Passenger Two");
+            Book(day, 2, "13", "Other Time Passenger");
+            Book(day.AddDays(1), 1, "11", "Next Day Passenger");
+            ITSCrystalReports report = Run(day);
+            var source = (ReportDocument)Field<CrystalReportViewer>(report, "CrystalViewer").ReportSource;
+            string text = string.Join("\n", source.RenderLines());
+            Assert.Contains("Report Passenger One", text);
+            Assert.Contains("Report Passenger Two", text);
+            Assert.DoesNotContain("Other Time Passenger", text);
+            Assert.DoesNotContain("Next Day Passenger", text);
+            report.Dispose();
+        }
+
+        // A trip with no bookings gives the window's own message and no report.
+        [Fact]
+        public void Trip_without_bookings_says_so()
+        {
+            ITSCrystalReports report = Run(DateTime.Today.AddDays(30));
+            Assert.Null(Field<CrystalReportViewer>(report, "CrystalViewer").ReportSource);
+            Assert.Equal("No Booking Available for Selected Schedule...", Field<Label>(report, "lbl_processing").Text);
+            report.Dispose();
+        }
+    }
+}
