@@ -28,7 +28,7 @@ namespace DownloadITS
         /// <returns>encrypted message</returns>
         public static string EncryptString(string paraMessage, string encKey)
         {
-            byte[] keyArray;
+            byte[] resultArray;
             UTF8Encoding utfBytes = new UTF8Encoding();
             MD5CryptoServiceProvider hashmd5 = new MD5CryptoServiceProvider();
             byte[] key = hashmd5.ComputeHash(utfBytes.GetBytes(encKey));
@@ -41,12 +41,9 @@ namespace DownloadITS
 
             byte[] utfArray = utfBytes.GetBytes(paraMessage);
 
-            ICryptoTransform cryptoTransform;
-
             try
             {
-                 cryptoTransform = desObj.CreateEncryptor();
-                 keyArray = cryptoTransform.TransformFinalBlock(utfArray, 0, utfArray.Length);
+                 resultArray = desObj.CreateEncryptor().TransformFinalBlock(utfArray, 0, utfArray.Length);
             }
             finally
             {
@@ -54,9 +51,7 @@ namespace DownloadITS
                 hashmd5.Clear();
             }
 
-            string stringResult = Convert.ToBase64String(keyArray); // Base64 allows encrypted to be encoded before being stored in db
-
-            return stringResult;
+            return Convert.ToBase64String(resultArray); // Base64 allows encrypted to be encoded before being stored in db
         }
 
 
@@ -68,7 +63,7 @@ namespace DownloadITS
         /// <returns>decrypted message</returns>
         public static string DecryptString(string paraMessage, string decKey)
         {
-            byte[] keyArray;
+            byte[] resultArray;
             UTF8Encoding utfBytes = new UTF8Encoding();
             MD5CryptoServiceProvider hashmd5 = new MD5CryptoServiceProvider();
             byte[] key = hashmd5.ComputeHash(utfBytes.GetBytes(decKey));
@@ -81,12 +76,9 @@ namespace DownloadITS
 
             byte[] utfArray = Convert.FromBase64String(paraMessage);
 
-            ICryptoTransform cryptoTransform;
-
             try
             {
-                cryptoTransform = desObj.CreateDecryptor();
-                keyArray = cryptoTransform.TransformFinalBlock(utfArray, 0, utfArray.Length);
+                resultArray = desObj.CreateDecryptor().TransformFinalBlock(utfArray, 0, utfArray.Length);
             }
             finally
             {
@@ -94,9 +86,7 @@ namespace DownloadITS
                 hashmd5.Clear();
             }
 
-            string stringResult = utfBytes.GetString(keyArray);
-
-            return stringResult;
+            return utfBytes.GetString(resultArray);
         }
 
         /// <summary>
@@ -138,7 +128,7 @@ namespace DownloadITS
             string outputFolder = Path.GetDirectoryName(sOutputFilename);
             if (!string.IsNullOrEmpty(outputFolder) && !Directory.Exists(outputFolder))
             {
-                DirectoryInfo di = Directory.CreateDirectory(outputFolder);
+                Directory.CreateDirectory(outputFolder);
             }
             //the same key and IV that are used for encryption should be used for decryption
             DESCryptoServiceProvider DES = new DESCryptoServiceProvider();
