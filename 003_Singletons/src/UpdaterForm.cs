@@ -133,16 +133,16 @@ namespace Singletons
             try
             {
                 string fileName;
-                Uri requestUriString = new Uri(url);
-                string str = Path.GetFileName(requestUriString.ToString());
-                fileName = Path.GetTempPath() + @"\" + str;
-                HttpWebRequest request = (HttpWebRequest) WebRequest.Create(requestUriString);
+                Uri requestUri = new Uri(url);
+                string zipFileName = Path.GetFileName(requestUri.ToString());
+                fileName = Path.GetTempPath() + @"\" + zipFileName;
+                HttpWebRequest request = (HttpWebRequest) WebRequest.Create(requestUri);
                 HttpWebResponse response = (HttpWebResponse) request.GetResponse();
                 long contentLength = response.ContentLength;
                 long progress = 0L;
                 WebClient client = new WebClient();
                 client.Headers.Add("user-agent", "Its Client");
-                Stream file = client.OpenRead(requestUriString);
+                Stream file = client.OpenRead(requestUri);
                 FileStream fStream = new FileStream(fileName, FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
                 int count = 0;
                 byte[] buffer = new byte[0x400];
@@ -152,9 +152,7 @@ namespace Singletons
                     progress += count;
                     double received = progress;
                     double total = contentLength;
-                    double fraction = received / total;
-                    int percentProgress = (int) (fraction * 100.0);
-                    this.workerW.ReportProgress(percentProgress);
+                    this.workerW.ReportProgress((int) ((received / total) * 100.0));
                     if (received == total)
                     {
                         fStream.Dispose();
@@ -172,8 +170,7 @@ namespace Singletons
 
         private void workerW_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            int progressPercentage = e.ProgressPercentage;
-            this.textBox.Text = "Downloading " + progressPercentage.ToString() + "%";
+            this.textBox.Text = "Downloading " + e.ProgressPercentage.ToString() + "%";
             this.progressBar.Value = e.ProgressPercentage;
         }
 
