@@ -1,4 +1,4 @@
--- The settings window's procedures (ITSChangeSetting.UpdateButton_Click, issue 12): the exe
+-- The settings window's procedures (ITSChangeSetting.UpdateButton_Click): the exe
 -- settings a user saves are kept per company in tblExeSetting, which ITS_GetRouteTimeForALLXML
 -- gives back after the next login; the chart's fore colours are kept per company, nine-digit
 -- R,G,B texts as the window builds them.

@@ -1,4 +1,4 @@
--- Stand-in for SQL Server: the booking window's seat chart (issue 5): the seats booked on a
+-- Stand-in for SQL Server: the booking window's seat chart: the seats booked on a
 -- journey with their status colours, the route time's fares, and seed bookings for today and
 -- tomorrow. Procedures are SQLite statements over their parameters (Database.cs says how).
 

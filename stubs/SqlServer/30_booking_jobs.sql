@@ -1,4 +1,4 @@
--- Stand-in for SQL Server: the booking window's save and modify (issue 6, ITSBooking.73.cs
+-- Stand-in for SQL Server: the booking window's save and modify (ITSBooking.73.cs
 -- SaveBooking -> ITSDatabase.BOOKING). Procedures are SQLite statements over their parameters
 -- (Database.cs says how).
 -- @Parameters holds one passenger a seat, the seats parted by '|' and each seat's fields by ';':

@@ -1,4 +1,4 @@
--- Stand-in for SQL Server: PNR details, the chart SMS list and the arrangement transfer (issue 7).
+-- Stand-in for SQL Server: PNR details, the chart SMS list and the arrangement transfer.
 -- Procedures are SQLite statements over their parameters (Database.cs says how).
 
 -- The company's sub-companies (result set 40 of ITS_GetRouteTimeForALLXML, as NCODE and NAME): the

@@ -1,6 +1,6 @@
 -- Stand-in for SQL Server: the route slider (ITSRouteSlider, opened by the chart slider's "12"
 -- button): the day's bookings that colour its seat charts, and the day's booking figures of each
--- trip for its summary grids (issue 17). Procedures are SQLite statements over their parameters
+-- trip for its summary grids. Procedures are SQLite statements over their parameters
 -- (Database.cs says how).
 
 -- PROCEDURE ssp_SER_FetchBookingDataOnDate_V1(@CM_CompanyID, @JM_JourneyStartDate, @UM_UserID)

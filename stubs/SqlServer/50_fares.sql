@@ -1,5 +1,5 @@
--- Stand-in for SQL Server: the procedures of the fare, seat-block and bus-schedule windows (issue 8,
--- part P5). Procedures are SQLite statements over their parameters (Database.cs says how).
+-- Stand-in for SQL Server: the procedures of the fare, seat-block and bus-schedule windows.
+-- Procedures are SQLite statements over their parameters (Database.cs says how).
 
 -- A seat blocked on a journey is a row of tblBooking with status BLOCK; releasing it deletes the row.
 -- Its booking type gives it the chart's block colour (the 'Seat Height' setting, which the booking window

@@ -1,4 +1,4 @@
--- Stand-in for SQL Server: the empty seats of a trip by middle city (issue 17: ITSEmptySeatList,
+-- Stand-in for SQL Server: the empty seats of a trip by middle city (ITSEmptySeatList,
 -- opened by the booking window's Empty Seat List button, and the middle-station list of
 -- frmSetSeatWiseFare). Procedures are SQLite statements over their parameters (Database.cs says how).
 

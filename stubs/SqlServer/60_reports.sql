@@ -1,5 +1,5 @@
--- Stand-in for SQL Server: the procedures of the reports, payments and bank-note windows (issue 9,
--- part P6). Procedures are SQLite statements over their parameters (Database.cs says how).
+-- Stand-in for SQL Server: the procedures of the reports, payments and bank-note windows.
+-- Procedures are SQLite statements over their parameters (Database.cs says how).
 
 -- The bank notes of a booking (FrmBankNoteEntry): five quantity/amount pairs a PNR.
 CREATE TABLE tblBankNote (

@@ -1,5 +1,5 @@
 -- Stand-in for SQL Server: the procedures of the petrol pump (fuel entry) window and the fuel
--- report (issue 9, part P6). Procedures are SQLite statements over their parameters (Database.cs
+-- report. Procedures are SQLite statements over their parameters (Database.cs
 -- says how).
 
 -- The company's petrol pumps, each in a city and on a route.

@@ -1,4 +1,4 @@
--- Stand-in for SQL Server: the petrol pump window's procedures that 65_fuel.sql lacks (issue 17).
+-- Stand-in for SQL Server: the petrol pump window's procedures that 65_fuel.sql lacks.
 -- Procedures are SQLite statements over their parameters (Database.cs says how).
 
 -- PROCEDURE SP_DELETE_FUEL_DETAIL(@CM_CompanyID, @BFM_ID, @BFM_BillDate, @BUM_BranchUserID)
