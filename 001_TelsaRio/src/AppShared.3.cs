@@ -18,11 +18,11 @@ namespace TelsaRio
             bool ret = false;
             try
             {
-                if (ce7049f173061c447ea319ad14b73ac24 == null)
+                if (certValidationCallback == null)
                 {
-                    ce7049f173061c447ea319ad14b73ac24 = new RemoteCertificateValidationCallback(OnValidateCertificate);
+                    certValidationCallback = new RemoteCertificateValidationCallback(OnValidateCertificate);
                 }
-                ServicePointManager.ServerCertificateValidationCallback = ce7049f173061c447ea319ad14b73ac24;
+                ServicePointManager.ServerCertificateValidationCallback = certValidationCallback;
 
                 if (FileExistsOnServer(sourceFile))
                 {

@@ -28,7 +28,7 @@ namespace TelsaRio
         /// <summary>Printer chosen for the company's reports; empty for the default printer.</summary>
         public static string CurDrpPrinterName = "";
 
-        private static RemoteCertificateValidationCallback ce7049f173061c447ea319ad14b73ac24;
+        private static RemoteCertificateValidationCallback certValidationCallback;
 
         private static bool OnValidateCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
