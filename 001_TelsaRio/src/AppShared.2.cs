@@ -170,8 +170,7 @@ namespace TelsaRio
                 hashmd5.Clear();
             }
 
-            string encryptedText = Convert.ToBase64String(keyArray);
-            return encryptedText;
+            return Convert.ToBase64String(keyArray);
         }
         public static string DecryptString(string paraMessage, string decKey)
         {
@@ -196,8 +195,7 @@ namespace TelsaRio
                 tdesAlgorithm.Clear();
                 hashmd5.Clear();
             }
-            string decryptedText = utf8.GetString(keyArray);
-            return decryptedText;
+            return utf8.GetString(keyArray);
         }
         public static void EncryptFile(string sInputFilename,
           string sOutputFilename, string encKey)
@@ -251,8 +249,7 @@ namespace TelsaRio
             {
                 paraStringValue = String.Empty;
             }
-            String RtnStringValue = paraStringValue.ToString().Trim();
-            return RtnStringValue;
+            return paraStringValue.ToString().Trim();
 
         }
         public static int ConvertToInt32(Object paraIntValue)

@@ -619,8 +619,7 @@ namespace TelsaRio
                 WebClient ws = new WebClient();
                 ws.Headers.Add("Content-Type", "application/x-www-form-urlencoded" + AppShared.CurrentTelsaRioAssembly);
 
-                string UrlMobileNo = MobileNo;
-                string[] ar = UrlMobileNo.Split(new char[] { ',' });
+                string[] ar = MobileNo.Split(new char[] { ',' });
                 string MobileNoList = "";
                 foreach (string StrNum in ar)
                 {
