@@ -52,13 +52,13 @@ namespace TelsaRio
             }
             if (Convert.ToInt32(e.KeyCode) == 40)
             {
-                if (c2e78d4fa2f28609a9ffe9351e52bc185.Enabled == true)
+                if (cmbLoginBranch.Enabled == true)
                 {
-                    c2e78d4fa2f28609a9ffe9351e52bc185.Focus();
+                    cmbLoginBranch.Focus();
                 }
                 else
                 {
-                    c92d504295255596d05e79eeda5e41e12.Focus();
+                    cmbRegisteredBranch.Focus();
                 }
             }
             Application.DoEvents();
@@ -70,13 +70,13 @@ namespace TelsaRio
             {
                 // When the flag is set, the change handler runs as if the company combo had raised
                 // it, before focus moves.
-                if (c728c81767e5c420526cd45c7fcbd41b3)
+                if (Is_Company_Change)
                 {
-                    c8824a48997186627c04ef56a14dbb3b7(c92d504295255596d05e79eeda5e41e12, new EventArgs());
+                    cmbRegisteredBranch_SelectedIndexChanged(cmbRegisteredBranch, new EventArgs());
                 }
-                if (c2e78d4fa2f28609a9ffe9351e52bc185.Enabled == true)
+                if (cmbLoginBranch.Enabled == true)
                 {
-                    c2e78d4fa2f28609a9ffe9351e52bc185.Focus();
+                    cmbLoginBranch.Focus();
                 }
                 else
                 {
@@ -88,34 +88,34 @@ namespace TelsaRio
         //[--- Begning Of Hide Application : Panel Visible false ---]
         private void RevealTimer_Tick(object sender, EventArgs e)
         {
-            c5d2ed78755526578ebeff0a90022039e.Stop();
+            RevealTimer.Stop();
             // The panel layout runs only while the window is not at the full 455 height. At full
             // height the panel is just shown.
             if (Height != 455)
             {
-                c4bfe2004663073137579180146f789f2.Visible = false;
-                c4bfe2004663073137579180146f789f2.Size = c7d592f7687d65b458574de91c62b4027.Size;
-                c4bfe2004663073137579180146f789f2.Location = new Point(c7d592f7687d65b458574de91c62b4027.Location.X, c7d592f7687d65b458574de91c62b4027.Location.Y);
+                pnlPopUp.Visible = false;
+                pnlPopUp.Size = pnlPopUpPlace.Size;
+                pnlPopUp.Location = new Point(pnlPopUpPlace.Location.X, pnlPopUpPlace.Location.Y);
                 Application.DoEvents();
-                cf1069a2e5e09d7cfdff425922e5b7555.Visible = false;
+                pnlAdvertisement.Visible = false;
                 // The panel overlaps the bottom 21 pixels of the other panel. For a panel at Y 100
                 // with height 300, it is placed at Y 379.
-                cf1069a2e5e09d7cfdff425922e5b7555.Location = new Point(c4bfe2004663073137579180146f789f2.Location.X, c4bfe2004663073137579180146f789f2.Location.Y + c4bfe2004663073137579180146f789f2.Height - 21);
-                cf1069a2e5e09d7cfdff425922e5b7555.BringToFront();
+                pnlAdvertisement.Location = new Point(pnlPopUp.Location.X, pnlPopUp.Location.Y + pnlPopUp.Height - 21);
+                pnlAdvertisement.BringToFront();
                 // The background worker runs only when the image control is visible.
                 // RunWorkerAsync throws if that worker is already busy.
-                if (cb4eb718d221d980ee50b29de4e41e060.Visible)
+                if (pb_Home.Visible)
                 {
                     c7e380900ce2a9597b4e3f680d9aeb956.RunWorkerAsync();
                 }
             }
             else
             {
-                cf1069a2e5e09d7cfdff425922e5b7555.Visible = true;
+                pnlAdvertisement.Visible = true;
             }
             // This worker starts on every tick that reaches here, so a second tick while it is
             // still busy would throw.
-            c17d17e818fc980f6ef1b56acd0e12fca.RunWorkerAsync();
+            RouteWorker.RunWorkerAsync();
             Application.DoEvents();
         }
         //[--- Ending Of Hide Application : Panel Visible false ---]
@@ -127,8 +127,8 @@ namespace TelsaRio
             Application.DoEvents();
             // Both animation timers stop before the modal dialog opens, so no tick resizes or
             // moves the hidden login window.
-            c5d2ed78755526578ebeff0a90022039e.Stop();
-            cb5b3fa4fc56cb500ebf6f5ebb6894c2c.Stop();
+            RevealTimer.Stop();
+            GrowTimer.Stop();
             ITSBooking objBooking = new ITSBooking();
             // Closing the booking form ends the whole application through the login's close
             // handler.
@@ -178,12 +178,12 @@ namespace TelsaRio
             }
             else
             {
-                cb5b3fa4fc56cb500ebf6f5ebb6894c2c.Stop();
+                GrowTimer.Stop();
                 // Height is set to exactly 455 before the reveal timer starts, so the reveal check
                 // compares against the final size.
                 this.Height = 455;
-                c5d2ed78755526578ebeff0a90022039e.Enabled = true;
-                c5d2ed78755526578ebeff0a90022039e.Start();
+                RevealTimer.Enabled = true;
+                RevealTimer.Start();
             }
         }
 
@@ -223,7 +223,7 @@ namespace TelsaRio
                         {
                             // Compute throws if the table or column is missing. The exception is
                             // ignored and the edition line is left out of the message.
-                            strEdtionInfo = "New Edition :" + c119b9ca08d93abe4f8ba498b6ec4dd2b.Compute("MAX(Edtion)", string.Empty).ToString();
+                            strEdtionInfo = "New Edition :" + dt_RegisteredBranch.Compute("MAX(Edtion)", string.Empty).ToString();
                         }
                         catch { }
                         DialogResult dgResult = MessageBox.Show("Branch_Id :" + AppShared.Branch_Id + "\nBranch_CityId :" + AppShared.Branch_CityId
@@ -288,32 +288,32 @@ namespace TelsaRio
         {
             if (AppShared.HomeIMG != null)
             {
-                cb4eb718d221d980ee50b29de4e41e060.Image = AppShared.HomeIMG;
+                pb_Home.Image = AppShared.HomeIMG;
             }
         }
 
         private void CompanyCombo_Changed(object sender, EventArgs e)
         {
 
-            if (c2e78d4fa2f28609a9ffe9351e52bc185.Items.Count > 1)
+            if (cmbLoginBranch.Items.Count > 1)
             {
                 c6613200199d99ba0c8a165d7be4da851.Focus();
             }
             else
             {
-                c92d504295255596d05e79eeda5e41e12.Focus();
+                cmbRegisteredBranch.Focus();
             }
             c29813e6aa6dd9505522500c606cb3336.Text = "";
-            c129749b21f6850c648e876b3d02b3d3e.Text = "";
+            lblCompanySearch.Text = "";
             if (AppShared.ISCompanyAutoSugest)
             {
                 // The current value is saved first because assigning DataSource resets the
                 // selection. It is restored after rebinding.
-                string SelectedComp = c92d504295255596d05e79eeda5e41e12.SelectedValue.ToString();
-                c92d504295255596d05e79eeda5e41e12.DataSource = c119b9ca08d93abe4f8ba498b6ec4dd2b;
-                c92d504295255596d05e79eeda5e41e12.DisplayMember = "Fleet_Title";
-                c92d504295255596d05e79eeda5e41e12.ValueMember = "Fleet_Id";
-                c92d504295255596d05e79eeda5e41e12.SelectedValue = SelectedComp;
+                string SelectedComp = cmbRegisteredBranch.SelectedValue.ToString();
+                cmbRegisteredBranch.DataSource = dt_RegisteredBranch;
+                cmbRegisteredBranch.DisplayMember = "Fleet_Title";
+                cmbRegisteredBranch.ValueMember = "Fleet_Id";
+                cmbRegisteredBranch.SelectedValue = SelectedComp;
             }
         }
 
@@ -322,18 +322,18 @@ namespace TelsaRio
         {
             // While this flag is set the handler returns early and the session and branch values
             // stay as they were.
-            if (cb2da8946bbabe70c74799c61f5f75d0f)
+            if (Is_Binding)
                 return;
 
             try
             {
-                AppShared.Company_Id_Session = AppShared.ConvertToInt32(c92d504295255596d05e79eeda5e41e12.SelectedValue);
+                AppShared.Company_Id_Session = AppShared.ConvertToInt32(cmbRegisteredBranch.SelectedValue);
                 // The table is copied so the row filter does not change the default view of the
                 // shared table.
-                DataTable dtTemp = c1377f9efb2d14434bf7c4adb0fd9e83a.Copy();
+                DataTable dtTemp = dt_BranchList.Copy();
                 // The filter takes the other combo's value as a number. If no row matches, the
                 // branch values keep their earlier contents.
-                dtTemp.DefaultView.RowFilter = "Fleet_Id=" + AppShared.ConvertToInt32(c2e78d4fa2f28609a9ffe9351e52bc185.SelectedValue);
+                dtTemp.DefaultView.RowFilter = "Fleet_Id=" + AppShared.ConvertToInt32(cmbLoginBranch.SelectedValue);
                 dtTemp = dtTemp.DefaultView.ToTable();
 
                 if (dtTemp.Rows.Count > 0)
@@ -341,7 +341,7 @@ namespace TelsaRio
                     AppShared.Branch_CityId = AppShared.ConvertToInt32(dtTemp.Rows[0]["City_Id"]);
                     AppShared.Branch_Id = AppShared.ConvertToInt32(dtTemp.Rows[0]["Branch_Id"]);
                     AppShared.Branch_Name = AppShared.SafeString(dtTemp.Rows[0]["Branch_Name"]);
-                    c4b694e887e844a2fc7397a8c1206466d.Text = AppShared.Branch_Name;
+                    lblSelectedBranch.Text = AppShared.Branch_Name;
                 }
             }
             catch (Exception ex)

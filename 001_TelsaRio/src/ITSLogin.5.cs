@@ -38,7 +38,7 @@ namespace TelsaRio
                 {
                     // Filtering always works on a copy, so the master branch table keeps every row
                     // however many keys are typed.
-                    table = this.c1377f9efb2d14434bf7c4adb0fd9e83a.Copy();
+                    table = this.dt_BranchList.Copy();
                     if (num == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(214942))
                     {
                         this.ResetBranchList();
@@ -59,7 +59,7 @@ namespace TelsaRio
                         {
                             if (this.c29813e6aa6dd9505522500c606cb3336.Text != "")
                             {
-                                this.c3ba208baa6092b9824c109b801748b69.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(320837) + this.c29813e6aa6dd9505522500c606cb3336.Text + A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(320874);
+                                this.lblBranchSearch.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(320837) + this.c29813e6aa6dd9505522500c606cb3336.Text + A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(320874);
                             }
                         }
 
@@ -88,17 +88,17 @@ namespace TelsaRio
                                     table.Rows.Add(newRow);
                                 }
 
-                                this.c2e78d4fa2f28609a9ffe9351e52bc185.DataSource = table;
-                                this.c2e78d4fa2f28609a9ffe9351e52bc185.DisplayMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13177);
-                                this.c2e78d4fa2f28609a9ffe9351e52bc185.ValueMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13204);
+                                this.cmbLoginBranch.DataSource = table;
+                                this.cmbLoginBranch.DisplayMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13177);
+                                this.cmbLoginBranch.ValueMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13204);
                                 // The buffer length is stored here so the other key branch can
                                 // shorten the buffer by one position at a time. It must be updated
                                 // whenever the buffer text changes.
-                                this.c6d48890bb0cb0950351fb2c1f8e3f7e4 = this.c29813e6aa6dd9505522500c606cb3336.Text.Length;
-                                this.c3ba208baa6092b9824c109b801748b69.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(320879) + this.c29813e6aa6dd9505522500c606cb3336.Text + A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(28025);
+                                this.int_SearchLength = this.c29813e6aa6dd9505522500c606cb3336.Text.Length;
+                                this.lblBranchSearch.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(320879) + this.c29813e6aa6dd9505522500c606cb3336.Text + A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(28025);
                                 // The warning shows only past a set length and only when nothing
                                 // matched. The list is then reset, which clears the buffer.
-                                if (this.c6d48890bb0cb0950351fb2c1f8e3f7e4 > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(214974) && !flag)
+                                if (this.int_SearchLength > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(214974) && !flag)
                                 {
                                     ZalviRen.Show(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13640) + this.c29813e6aa6dd9505522500c606cb3336.Text + A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13757), A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(274), ZalviRen.MessageIcon.Warning);
                                     SendKeys.Send(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13762));
@@ -115,12 +115,12 @@ namespace TelsaRio
                         // The stored length shrinks first and is then used as the Substring
                         // length. If it were larger than the buffer, Substring would throw, so the
                         // condition below also checks the buffer length.
-                        this.c6d48890bb0cb0950351fb2c1f8e3f7e4 -= A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(214986);
-                        if (this.c6d48890bb0cb0950351fb2c1f8e3f7e4 > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(214990) && this.c6d48890bb0cb0950351fb2c1f8e3f7e4 > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(214994) && this.c29813e6aa6dd9505522500c606cb3336.Text.Length > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(214998))
+                        this.int_SearchLength -= A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(214986);
+                        if (this.int_SearchLength > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(214990) && this.int_SearchLength > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(214994) && this.c29813e6aa6dd9505522500c606cb3336.Text.Length > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(214998))
                         {
                             // Example: with buffer "abc" and stored length 3, the length drops to
                             // 2, and a start of 0 would keep "ab".
-                            this.c29813e6aa6dd9505522500c606cb3336.Text = this.c29813e6aa6dd9505522500c606cb3336.Text.Substring(A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215002), this.c6d48890bb0cb0950351fb2c1f8e3f7e4);
+                            this.c29813e6aa6dd9505522500c606cb3336.Text = this.c29813e6aa6dd9505522500c606cb3336.Text.Substring(A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215002), this.int_SearchLength);
                             if (this.c29813e6aa6dd9505522500c606cb3336.Text.Trim() != "")
                             {
                                 if (table.Rows.Count > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215006))
@@ -137,11 +137,11 @@ namespace TelsaRio
                                     table.Rows.Add(row2);
                                 }
 
-                                this.c2e78d4fa2f28609a9ffe9351e52bc185.DataSource = table;
-                                this.c2e78d4fa2f28609a9ffe9351e52bc185.DisplayMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13177);
-                                this.c2e78d4fa2f28609a9ffe9351e52bc185.ValueMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13204);
-                                this.c6d48890bb0cb0950351fb2c1f8e3f7e4 = this.c29813e6aa6dd9505522500c606cb3336.Text.Length;
-                                this.c3ba208baa6092b9824c109b801748b69.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(320879) + this.c29813e6aa6dd9505522500c606cb3336.Text + A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(28025);
+                                this.cmbLoginBranch.DataSource = table;
+                                this.cmbLoginBranch.DisplayMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13177);
+                                this.cmbLoginBranch.ValueMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13204);
+                                this.int_SearchLength = this.c29813e6aa6dd9505522500c606cb3336.Text.Length;
+                                this.lblBranchSearch.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(320879) + this.c29813e6aa6dd9505522500c606cb3336.Text + A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(28025);
                             }
                         }
                         else
@@ -158,13 +158,13 @@ namespace TelsaRio
                 {
                     // The company branch works the same way on a copy of the company table, with
                     // its own column names.
-                    table = this.c119b9ca08d93abe4f8ba498b6ec4dd2b.Copy();
+                    table = this.dt_RegisteredBranch.Copy();
                     if (num == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215014) || num == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215018))
                     {
                         this.ResetCompanyList();
                         // After the company reset, the company combo's handler is called directly
                         // so that dependent state follows the new selection.
-                        this.c8824a48997186627c04ef56a14dbb3b7(this.c92d504295255596d05e79eeda5e41e12, new EventArgs());
+                        this.cmbRegisteredBranch_SelectedIndexChanged(this.cmbRegisteredBranch, new EventArgs());
                         return;
                     }
 
@@ -176,7 +176,7 @@ namespace TelsaRio
                         {
                             if (this.c29813e6aa6dd9505522500c606cb3336.Text != "")
                             {
-                                this.c129749b21f6850c648e876b3d02b3d3e.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(320837) + this.c29813e6aa6dd9505522500c606cb3336.Text + A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(320874);
+                                this.lblCompanySearch.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(320837) + this.c29813e6aa6dd9505522500c606cb3336.Text + A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(320874);
                             }
                         }
 
@@ -201,16 +201,16 @@ namespace TelsaRio
                                     row2[A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(16305)] = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215046);
                                     table.Rows.Add(row2);
                                     this.c29813e6aa6dd9505522500c606cb3336.Text = "";
-                                    this.c129749b21f6850c648e876b3d02b3d3e.Text = "";
-                                    table = this.c119b9ca08d93abe4f8ba498b6ec4dd2b.Copy();
+                                    this.lblCompanySearch.Text = "";
+                                    table = this.dt_RegisteredBranch.Copy();
                                 }
 
-                                this.c92d504295255596d05e79eeda5e41e12.DataSource = table;
-                                this.c92d504295255596d05e79eeda5e41e12.DisplayMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(317391);
-                                this.c92d504295255596d05e79eeda5e41e12.ValueMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(16305);
-                                this.c6d48890bb0cb0950351fb2c1f8e3f7e4 = this.c29813e6aa6dd9505522500c606cb3336.Text.Length;
-                                this.c129749b21f6850c648e876b3d02b3d3e.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(320879) + this.c29813e6aa6dd9505522500c606cb3336.Text + A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(28025);
-                                if (this.c6d48890bb0cb0950351fb2c1f8e3f7e4 > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215050) && !flag2)
+                                this.cmbRegisteredBranch.DataSource = table;
+                                this.cmbRegisteredBranch.DisplayMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(317391);
+                                this.cmbRegisteredBranch.ValueMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(16305);
+                                this.int_SearchLength = this.c29813e6aa6dd9505522500c606cb3336.Text.Length;
+                                this.lblCompanySearch.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(320879) + this.c29813e6aa6dd9505522500c606cb3336.Text + A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(28025);
+                                if (this.int_SearchLength > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215050) && !flag2)
                                 {
                                     ZalviRen.Show(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13640) + this.c29813e6aa6dd9505522500c606cb3336.Text + A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13757), A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(274), ZalviRen.MessageIcon.Warning);
                                     SendKeys.Send(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13762));
@@ -251,19 +251,19 @@ namespace TelsaRio
         private void ResetBranchList()
         {
             this.c29813e6aa6dd9505522500c606cb3336.Text = "";
-            this.c3ba208baa6092b9824c109b801748b69.Text = "";
-            DataTable table = this.c1377f9efb2d14434bf7c4adb0fd9e83a.Copy();
+            this.lblBranchSearch.Text = "";
+            DataTable table = this.dt_BranchList.Copy();
             if (table.Rows.Count > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215058))
             {
                 // Holds the first branch's id before filtering, so a value is set even if the
                 // company lookup below finds nothing.
-                this.c30b4a5aa010eefe0e068a1b26a177cca = AppShared.ConvertToInt32(table.Rows[A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215062)][A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13204)]);
-                DataTable table2 = this.c119b9ca08d93abe4f8ba498b6ec4dd2b.Copy();
+                this.int_SelectedBranchId = AppShared.ConvertToInt32(table.Rows[A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215062)][A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13204)]);
+                DataTable table2 = this.dt_RegisteredBranch.Copy();
                 if (table2.Rows.Count > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215066))
                 {
                     // The selected company is looked up in the company table, and its row supplies
                     // the key used to narrow the branches.
-                    table2.DefaultView.RowFilter = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(46607) + AppShared.ConvertToInt32(this.c92d504295255596d05e79eeda5e41e12.SelectedValue);
+                    table2.DefaultView.RowFilter = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(46607) + AppShared.ConvertToInt32(this.cmbRegisteredBranch.SelectedValue);
                     table2 = table2.DefaultView.ToTable();
                     if (table2.Rows.Count > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215070))
                     {
@@ -284,7 +284,7 @@ namespace TelsaRio
                             // The first row after filtering becomes the current branch, and its
                             // name is stored in shared state for later screens. This can be the
                             // placeholder row.
-                            this.c30b4a5aa010eefe0e068a1b26a177cca = AppShared.ConvertToInt32(table.Rows[A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215086)][A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13204)]);
+                            this.int_SelectedBranchId = AppShared.ConvertToInt32(table.Rows[A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215086)][A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13204)]);
                             AppShared.Branch_Name = AppShared.SafeString(table.Rows[A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215090)][A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13177)]);
                         }
                     }
@@ -293,12 +293,12 @@ namespace TelsaRio
 
             // The combo is rebound even when no filtering happened; in that case it shows the full
             // branch copy.
-            this.c2e78d4fa2f28609a9ffe9351e52bc185.DataSource = table;
-            this.c2e78d4fa2f28609a9ffe9351e52bc185.DisplayMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13177);
-            this.c2e78d4fa2f28609a9ffe9351e52bc185.ValueMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13204);
+            this.cmbLoginBranch.DataSource = table;
+            this.cmbLoginBranch.DisplayMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13177);
+            this.cmbLoginBranch.ValueMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13204);
             if (table.Rows.Count > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215094))
             {
-                this.c2e78d4fa2f28609a9ffe9351e52bc185.SelectedValue = table.Rows[A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215098)][A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13204)];
+                this.cmbLoginBranch.SelectedValue = table.Rows[A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215098)][A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(13204)];
             }
         }
 
@@ -306,7 +306,7 @@ namespace TelsaRio
         {
             // A selected value of zero counts as no branch picked. Focus goes back to the combo,
             // but e.Cancel is not set.
-            if (AppShared.ConvertToInt32(this.c2e78d4fa2f28609a9ffe9351e52bc185.SelectedValue) == 0) { ZalviRen.Show(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(321005), A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(274), ZalviRen.MessageIcon.Warning); bool retr = this.c2e78d4fa2f28609a9ffe9351e52bc185.Focus(); }
+            if (AppShared.ConvertToInt32(this.cmbLoginBranch.SelectedValue) == 0) { ZalviRen.Show(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(321005), A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(274), ZalviRen.MessageIcon.Warning); bool retr = this.cmbLoginBranch.Focus(); }
         }
 
         /// <summary>
@@ -326,8 +326,8 @@ namespace TelsaRio
             // the login time is recorded and the next step runs.
             AppShared.BranchDefalutPickUp();
             AppShared.LoginDateTime = AppShared.ServerDateTime;
-            this.cf1069a2e5e09d7cfdff425922e5b7555.Visible = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215106) != 0;
-            this.c797232e4a5489eef25056971d7ee3193();
+            this.pnlAdvertisement.Visible = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215106) != 0;
+            this.AfterRoutesLoaded();
         }
 
         private void RightsWorker_DoWork(object sender, DoWorkEventArgs e)
@@ -353,31 +353,31 @@ namespace TelsaRio
             // The login is recorded as the left-out copy in ITSLogin.6.cs records it.
             ITSDatabase.InsertLoginHistory(AppShared.RegistrationID, AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, AppShared.Machine_ID, AppShared.CurrentTelsaRioAssembly);
             ITSDatabase.SetUserLogInHistory(AppShared.Machine_ID, System.Net.Dns.GetHostName());
-            this.cf1069a2e5e09d7cfdff425922e5b7555.Visible = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215114) != 0;
-            this.c797232e4a5489eef25056971d7ee3193();
+            this.pnlAdvertisement.Visible = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215114) != 0;
+            this.AfterRoutesLoaded();
         }
 
         private void ResetCompanyList()
         {
             // Each sort and filter is made permanent through ToTable and stored back in the field,
             // so later copies of the company table start sorted and filtered.
-            this.c119b9ca08d93abe4f8ba498b6ec4dd2b.DefaultView.Sort = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(317391);
-            this.c119b9ca08d93abe4f8ba498b6ec4dd2b = this.c119b9ca08d93abe4f8ba498b6ec4dd2b.DefaultView.ToTable();
+            this.dt_RegisteredBranch.DefaultView.Sort = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(317391);
+            this.dt_RegisteredBranch = this.dt_RegisteredBranch.DefaultView.ToTable();
             // This flag is set before and reset after the rebind and branch reset. Between those
             // two points, events raised by changing the selection see a different value.
-            this.cb2da8946bbabe70c74799c61f5f75d0f = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215118) != 0;
-            this.c119b9ca08d93abe4f8ba498b6ec4dd2b.DefaultView.RowFilter = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(317420);
-            this.c119b9ca08d93abe4f8ba498b6ec4dd2b = this.c119b9ca08d93abe4f8ba498b6ec4dd2b.DefaultView.ToTable();
-            this.c92d504295255596d05e79eeda5e41e12.DataSource = this.c119b9ca08d93abe4f8ba498b6ec4dd2b;
-            this.c92d504295255596d05e79eeda5e41e12.DisplayMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(317391);
-            this.c92d504295255596d05e79eeda5e41e12.ValueMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(16305);
+            this.Is_Binding = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215118) != 0;
+            this.dt_RegisteredBranch.DefaultView.RowFilter = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(317420);
+            this.dt_RegisteredBranch = this.dt_RegisteredBranch.DefaultView.ToTable();
+            this.cmbRegisteredBranch.DataSource = this.dt_RegisteredBranch;
+            this.cmbRegisteredBranch.DisplayMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(317391);
+            this.cmbRegisteredBranch.ValueMember = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(16305);
             // Choosing an index here can raise selection events, which is why the flag above
             // surrounds this step.
-            this.c92d504295255596d05e79eeda5e41e12.SelectedIndex = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215122);
+            this.cmbRegisteredBranch.SelectedIndex = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215122);
             // The branch list depends on the selected company, so it must be reset after the
             // company selection is made.
             this.ResetBranchList();
-            this.cb2da8946bbabe70c74799c61f5f75d0f = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215126) != 0;
+            this.Is_Binding = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215126) != 0;
         }
 
         private void DownloadUrlWorker_DoWork(object sender, DoWorkEventArgs e)

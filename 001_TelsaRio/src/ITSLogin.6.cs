@@ -14,22 +14,22 @@ namespace TelsaRio
         {
             c3e3bc090cffd0cbf6e956bde2b6657fe.Enabled = AppShared.string_To_Int32("txtpassword:enabled") != 0;
             c6613200199d99ba0c8a165d7be4da851.Enabled = AppShared.string_To_Int32("txtUsername:enabled") != 0;
-            c61bcec415a36d923f6eef8d6c1c9efec.Enabled = AppShared.string_To_Int32("lnk_Download_Data:enabled") != 0;
-            ca486509fc85a2e7543022e6f561b8c32.BorderStyle = (BorderStyle)AppShared.string_To_Int32("pnl_ErrorMessage:Bordermode");
+            lnkDownloadData.Enabled = AppShared.string_To_Int32("lnk_Download_Data:enabled") != 0;
+            pnl_ErrorMessage.BorderStyle = (BorderStyle)AppShared.string_To_Int32("pnl_ErrorMessage:Bordermode");
             // Work on a copy so the RowFilter and ToTable calls below never change the shared
             // branch-detail table.
-            DataTable dt_BraDetail = c1377f9efb2d14434bf7c4adb0fd9e83a.Copy();
-            c30b4a5aa010eefe0e068a1b26a177cca = AppShared.string_To_Int32("intuserbranch:Value");
+            DataTable dt_BraDetail = dt_BranchList.Copy();
+            int_SelectedBranchId = AppShared.string_To_Int32("intuserbranch:Value");
             if (dt_BraDetail.Rows.Count > AppShared.string_To_Int32("dt_BraDetail.Rows.Count (intuserbranch:Value)"))
             {
                 // Start from the first detail row's branch so a branch is set even when the
                 // narrower matches below find nothing.
-                c30b4a5aa010eefe0e068a1b26a177cca = AppShared.ConvertToInt32(dt_BraDetail.Rows[AppShared.string_To_Int32("0 (Initializecomponent())")]["BRANCH_ID"]);
-                DataTable dt_BranchMaster = c119b9ca08d93abe4f8ba498b6ec4dd2b.Copy();
+                int_SelectedBranchId = AppShared.ConvertToInt32(dt_BraDetail.Rows[AppShared.string_To_Int32("0 (Initializecomponent())")]["BRANCH_ID"]);
+                DataTable dt_BranchMaster = dt_RegisteredBranch.Copy();
                 if (dt_BranchMaster.Rows.Count > AppShared.string_To_Int32("dt_BraMast.Rows.Count (intuserbranch:Value)"))
                 {
                     dt_BranchMaster.DefaultView.RowFilter = AppShared.ITS_TabDelimitedChr("s-('{q4zycKiNidHK")
-                    + AppShared.ConvertToInt32(c92d504295255596d05e79eeda5e41e12.SelectedValue);
+                    + AppShared.ConvertToInt32(cmbRegisteredBranch.SelectedValue);
                     // ToTable swaps in only the filtered rows, so the row index read next points
                     // at the matching master row, not the original first row.
                     dt_BranchMaster = dt_BranchMaster.DefaultView.ToTable();
@@ -40,22 +40,22 @@ namespace TelsaRio
                         dt_BraDetail = dt_BraDetail.DefaultView.ToTable();
                         if (dt_BraDetail.Rows.Count > AppShared.string_To_Int32("0 (Initializecomponent())"))
                         {
-                            c30b4a5aa010eefe0e068a1b26a177cca = AppShared.ConvertToInt32(dt_BraDetail.Rows[AppShared.string_To_Int32("0 (Initializecomponent())")]["BRANCH_ID"]);
+                            int_SelectedBranchId = AppShared.ConvertToInt32(dt_BraDetail.Rows[AppShared.string_To_Int32("0 (Initializecomponent())")]["BRANCH_ID"]);
                         }
                         else
                         {
                             // If no detail row matches the master row's branch, the user's branch
                             // falls back to the master row's own branch.
-                            c30b4a5aa010eefe0e068a1b26a177cca = AppShared.ConvertToInt32(dt_BranchMaster.Rows[AppShared.string_To_Int32("0 (Initializecomponent())")]["BRANCH_ID"]);
+                            int_SelectedBranchId = AppShared.ConvertToInt32(dt_BranchMaster.Rows[AppShared.string_To_Int32("0 (Initializecomponent())")]["BRANCH_ID"]);
                         }
                     }
                 }
             }
-            int int_logedBranch = AppShared.ConvertToInt32(c2e78d4fa2f28609a9ffe9351e52bc185.SelectedValue);
+            int int_logedBranch = AppShared.ConvertToInt32(cmbLoginBranch.SelectedValue);
             AppShared.IsRegisteredBranchLogin = AppShared.string_To_Int32("intuserbranch:Value") != 0;
             // The other-branch flag is set only when both branches are known and differ. Otherwise
             // IsOtherBranchLogin keeps whatever value it already held.
-            if (c30b4a5aa010eefe0e068a1b26a177cca > AppShared.string_To_Int32("0 (Initializecomponent())") && c30b4a5aa010eefe0e068a1b26a177cca != int_logedBranch && int_logedBranch > AppShared.string_To_Int32("0 (Initializecomponent())"))
+            if (int_SelectedBranchId > AppShared.string_To_Int32("0 (Initializecomponent())") && int_SelectedBranchId != int_logedBranch && int_logedBranch > AppShared.string_To_Int32("0 (Initializecomponent())"))
             {
                 AppShared.IsRegisteredBranchLogin = AppShared.string_To_Int32("intuserbranch:Value") != 0;
                 AppShared.IsOtherBranchLogin = AppShared.string_To_Int32("2 (Initializecomponent())");
@@ -89,52 +89,52 @@ namespace TelsaRio
             // two lines must stay in this order.
             AppShared.ITSXmlFilePath = AppShared.ITSXmlFilePath + AppShared.Company_Id_Session + AppShared.ITS_TabDelimitedChr("7tE37qmCiKfKwQAA");
             AppShared.TempDirectoryPath = AppShared.ITSXmlFilePath + AppShared.ITS_TabDelimitedChr("KSU\\Tpn_h(cow{vy}");
-            c92d504295255596d05e79eeda5e41e12.Enabled = AppShared.string_To_Int32("cmbregisteredbranch.Enabled") != 0;
+            cmbRegisteredBranch.Enabled = AppShared.string_To_Int32("cmbregisteredbranch.Enabled") != 0;
             c6613200199d99ba0c8a165d7be4da851.Enabled = AppShared.string_To_Int32("txtusername.Enabled") != 0;
             c3e3bc090cffd0cbf6e956bde2b6657fe.Enabled = AppShared.string_To_Int32("txtpassword.Enabled") != 0;
-            ccf4e3ca905a0b7beb5c3987d9f4386ad.Enabled = AppShared.string_To_Int32("chkisdisableloginscreen.Enabled") != 0;
-            c2e78d4fa2f28609a9ffe9351e52bc185.Enabled = AppShared.string_To_Int32("cmbbranchname.Enabled") != 0;
+            chkIsDisableLoginScreen.Enabled = AppShared.string_To_Int32("chkisdisableloginscreen.Enabled") != 0;
+            cmbLoginBranch.Enabled = AppShared.string_To_Int32("cmbbranchname.Enabled") != 0;
             if (AppShared.dt_PopUp.Rows.Count > AppShared.string_To_Int32("0:popup:dauphin"))
             {
                 // Only the first popup row's REMARKS2 decides whether the help grid or the home
                 // picture is shown.
                 if (AppShared.dt_PopUp.Rows[AppShared.string_To_Int32("0:popup:dauphin")]["REMARKS2"].ToString() == AppShared.ITS_TabDelimitedChr(")N/"))
                 {
-                    c09c6b8bb4e71a95f3f965f2782da9b91.Visible = AppShared.string_To_Int32("location:message:value") != 0;
-                    c09c6b8bb4e71a95f3f965f2782da9b91.Dock = (DockStyle)AppShared.string_To_Int32("dgHelpDescrp.Dock");
-                    c09c6b8bb4e71a95f3f965f2782da9b91.Height = AppShared.string_To_Int32("400:dgHelpDescrp.Height");
-                    c78995694f00e3bb6ceefd8c9f954a23d.Width = AppShared.string_To_Int32("700:DataGridViewTextBoxColumn.setting (0:popup:dauphin)");
-                    c09c6b8bb4e71a95f3f965f2782da9b91.DataSource = AppShared.dt_PopUp;
+                    dgHelpDescrp.Visible = AppShared.string_To_Int32("location:message:value") != 0;
+                    dgHelpDescrp.Dock = (DockStyle)AppShared.string_To_Int32("dgHelpDescrp.Dock");
+                    dgHelpDescrp.Height = AppShared.string_To_Int32("400:dgHelpDescrp.Height");
+                    colRemarks.Width = AppShared.string_To_Int32("700:DataGridViewTextBoxColumn.setting (0:popup:dauphin)");
+                    dgHelpDescrp.DataSource = AppShared.dt_PopUp;
                 }
                 if (AppShared.dt_PopUp.Rows[AppShared.string_To_Int32("0:popup:dauphin")]["REMARKS2"].ToString() == AppShared.ITS_TabDelimitedChr("*OS/HEs"))
                 {
-                    cb4eb718d221d980ee50b29de4e41e060.Visible = AppShared.string_To_Int32("location:message:value") != 0;
-                    cb4eb718d221d980ee50b29de4e41e060.Dock = (DockStyle)AppShared.string_To_Int32("pb_Home.Dock");
-                    cb4eb718d221d980ee50b29de4e41e060.Height = AppShared.string_To_Int32("400:pb_Home.Height");
+                    pb_Home.Visible = AppShared.string_To_Int32("location:message:value") != 0;
+                    pb_Home.Dock = (DockStyle)AppShared.string_To_Int32("pb_Home.Dock");
+                    pb_Home.Height = AppShared.string_To_Int32("400:pb_Home.Height");
 
                     // A null HomeIMG leaves the picture box's existing image in place.
                     if (AppShared.HomeIMG != null)
                     {
-                        cb4eb718d221d980ee50b29de4e41e060.Image = AppShared.HomeIMG;
+                        pb_Home.Image = AppShared.HomeIMG;
                     }
                 }
             }
-            c4bfe2004663073137579180146f789f2.Visible = AppShared.string_To_Int32("location:popup:value") != 0;
+            pnlPopUp.Visible = AppShared.string_To_Int32("location:popup:value") != 0;
             // The count of popup rows decides which of the two timers carries the flow forward.
             // Only one of them is restarted.
             if (AppShared.dt_PopUp.Rows.Count < AppShared.string_To_Int32("1:popup:dauphin"))
             {
-                cb5b3fa4fc56cb500ebf6f5ebb6894c2c.Enabled = AppShared.string_To_Int32("location:popup:value") != 0;
+                GrowTimer.Enabled = AppShared.string_To_Int32("location:popup:value") != 0;
                 // Stop before Start so that the timer's interval counts from now, even if it was
                 // already running.
-                cb5b3fa4fc56cb500ebf6f5ebb6894c2c.Stop();
-                cb5b3fa4fc56cb500ebf6f5ebb6894c2c.Start();
+                GrowTimer.Stop();
+                GrowTimer.Start();
             }
             else
             {
-                c5d2ed78755526578ebeff0a90022039e.Enabled = AppShared.string_To_Int32("location:timer:value") != 0;
-                c5d2ed78755526578ebeff0a90022039e.Stop();
-                c5d2ed78755526578ebeff0a90022039e.Start();
+                RevealTimer.Enabled = AppShared.string_To_Int32("location:timer:value") != 0;
+                RevealTimer.Stop();
+                RevealTimer.Start();
             }
         }
 #endif

@@ -105,7 +105,7 @@ namespace TelsaRio.Tests.P2
         {
             UseProgramSettings();
             ITSLogin login = OpenLogin();
-            Assert.Equal("Mumbai Central", Field<ComboBox>(login, "c92d504295255596d05e79eeda5e41e12").Text);
+            Assert.Equal("Mumbai Central", Field<ComboBox>(login, "cmbRegisteredBranch").Text);
 
             string shown = Login(login, "counter", "wrong");
             Assert.Contains("Your username and password do not match.", shown);
