@@ -9,7 +9,7 @@ namespace TelsaRio
         /// Handles a key press on one control. The key is compared with values returned by the
         /// lookup, so which keys apply is set there, not by Keys constants.
         /// </summary>
-        private void c1e3421c6d9e9d808ff7b21df2d97cf68(object sender, System.Windows.Forms.KeyEventArgs e)
+        private void cmbTheme_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             // The two tests are separate ifs, not else-if, so if both lookups return the same
             // code, both actions run in order.
@@ -26,7 +26,7 @@ namespace TelsaRio
                 btnCancel_Click(cfd4a0720967c9b8c6f38e14f15a39290, new System.EventArgs());
             }
         }
-        private void cc6df4a7f9c877db0997ba13ee659af41(object sender, System.Windows.Forms.KeyEventArgs e)
+        private void cmbBookingStatus_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             if ((int)e.KeyCode == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(187874))
             {
@@ -37,7 +37,7 @@ namespace TelsaRio
                 bool b = cb1b12a8d6e9af16c42f13a92cdf5275d.Focus();
             }
         }
-        private void ce4d9c3c354b8d98325b44663b45d588d(object sender, System.Windows.Forms.KeyEventArgs e)
+        private void cmbDateSet_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             if ((int)e.KeyCode == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(187882))
             {
@@ -48,7 +48,7 @@ namespace TelsaRio
                 cd2c0d7b9ff60d210bebc1891f6b4571c.Focus();
             }
         }
-        private void ca9e47108e1811ddc7a4d3f617a6ad44e(object sender, System.Windows.Forms.KeyEventArgs e)
+        private void cmbCrystalUse_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             if ((int)e.KeyCode == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(187890))
             {
@@ -62,7 +62,7 @@ namespace TelsaRio
         /// <summary>
         /// Only one key is handled here. Every other key is left to the control's default handling.
         /// </summary>
-        private void ce41ce24ee475c3e1e3938e5697147a61(object sender, System.Windows.Forms.KeyEventArgs e)
+        private void UpdateButton_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             if ((int)e.KeyCode == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(187898))
             {

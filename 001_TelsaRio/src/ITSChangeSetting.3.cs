@@ -141,7 +141,7 @@ namespace TelsaRio
 				// CreateSubKey opens the key, or creates it if it is absent, under the current
 				// user, so the QR port is kept per Windows user.
 				RegistryKey registryKey = Registry.CurrentUser.CreateSubKey("SOFTWARE\\ESSENTIAL\\TELSARIO\\SETTINGS");
-				registryKey.SetValue("QrPort", this.c8b7a7d734bc6c1195bbfb0c9cb640b63.Text.ToString());
+				registryKey.SetValue("QrPort", this.txtQrPort.Text.ToString());
 				registryKey.Close();
 			}
 			catch (Exception ex)

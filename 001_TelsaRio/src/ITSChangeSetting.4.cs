@@ -14,26 +14,26 @@ namespace TelsaRio
         /// </summary>
         public void FiilBooking()
         {
-            this.c31f438c7ead60d0e76f472f1be97a625 = new DataTable();
-            DataColumn column = this.c31f438c7ead60d0e76f472f1be97a625.Columns.Add("Name", Type.GetType("System.String"));
-            DataColumn column1 = this.c31f438c7ead60d0e76f472f1be97a625.Columns.Add("ID", Type.GetType("System.String"));
-            DataRow row = this.c31f438c7ead60d0e76f472f1be97a625.NewRow();
+            this.dtLanguage = new DataTable();
+            DataColumn column = this.dtLanguage.Columns.Add("Name", Type.GetType("System.String"));
+            DataColumn column1 = this.dtLanguage.Columns.Add("ID", Type.GetType("System.String"));
+            DataRow row = this.dtLanguage.NewRow();
             row["Name"] = "English";
             // ID values are assigned as ints but stored as strings, because both columns are typed
             // System.String. Code reading SelectedValue gets "1", "2" or "3", not a number.
             row["ID"] = 1;
-            this.c31f438c7ead60d0e76f472f1be97a625.Rows.Add(row);
-            row = this.c31f438c7ead60d0e76f472f1be97a625.NewRow();
+            this.dtLanguage.Rows.Add(row);
+            row = this.dtLanguage.NewRow();
             row["Name"] = "Арабский";
             row["ID"] = 2;
-            this.c31f438c7ead60d0e76f472f1be97a625.Rows.Add(row);
-            row = this.c31f438c7ead60d0e76f472f1be97a625.NewRow();
+            this.dtLanguage.Rows.Add(row);
+            row = this.dtLanguage.NewRow();
             row["Name"] = "Французский";
             row["ID"] = 3;
-            this.c31f438c7ead60d0e76f472f1be97a625.Rows.Add(row);
+            this.dtLanguage.Rows.Add(row);
             // DataSource is set before DisplayMember and ValueMember, so the member names are
             // applied to the bound table.
-            this.cd2c0d7b9ff60d210bebc1891f6b4571c.DataSource = this.c31f438c7ead60d0e76f472f1be97a625;
+            this.cd2c0d7b9ff60d210bebc1891f6b4571c.DataSource = this.dtLanguage;
             this.cd2c0d7b9ff60d210bebc1891f6b4571c.DisplayMember = "Name";
             this.cd2c0d7b9ff60d210bebc1891f6b4571c.ValueMember = "ID";
         }
@@ -112,11 +112,11 @@ namespace TelsaRio
                 // SafeString turns the stored QrPort value into text for the box. The box text
                 // is then copied to AppShared.QRPort, so the shared setting always matches what is
                 // displayed.
-                c8b7a7d734bc6c1195bbfb0c9cb640b63.Text = AppShared.SafeString(registryKey.GetValue("QrPort"));
+                txtQrPort.Text = AppShared.SafeString(registryKey.GetValue("QrPort"));
                 // The key is closed once the value has been read. QRPort is set from the text box,
                 // not from the registry object.
                 registryKey.Close();
-                AppShared.QRPort = c8b7a7d734bc6c1195bbfb0c9cb640b63.Text;
+                AppShared.QRPort = txtQrPort.Text;
             }
         }
 
@@ -152,121 +152,121 @@ namespace TelsaRio
         private void l9_Click(object sender, EventArgs e)
         {
             // Because the dialog is shared, it opens on the last colour picked for any label.
-            if (cca2cb58c1e884ac6e9d001e53ac91e8a.ShowDialog() == DialogResult.OK)
+            if (dlgTextColor.ShowDialog() == DialogResult.OK)
             {
-                ccdb51cb93a4ac20915e68829197df83d.ForeColor = cca2cb58c1e884ac6e9d001e53ac91e8a.Color;
+                ccdb51cb93a4ac20915e68829197df83d.ForeColor = dlgTextColor.Color;
             }
         }
 
         private void l8_Click(object sender, EventArgs e)
         {
-            if (cca2cb58c1e884ac6e9d001e53ac91e8a.ShowDialog() == DialogResult.OK)
+            if (dlgTextColor.ShowDialog() == DialogResult.OK)
             {
-                c9c4994e11ce0fe1b1c8078fc6703d992.ForeColor = cca2cb58c1e884ac6e9d001e53ac91e8a.Color;
+                c9c4994e11ce0fe1b1c8078fc6703d992.ForeColor = dlgTextColor.Color;
             }
         }
 
         private void l7_Click(object sender, EventArgs e)
         {
-            if (cca2cb58c1e884ac6e9d001e53ac91e8a.ShowDialog() == DialogResult.OK)
+            if (dlgTextColor.ShowDialog() == DialogResult.OK)
             {
-                cdf4a55e049835d3344ae998ab25cfdd8.ForeColor = cca2cb58c1e884ac6e9d001e53ac91e8a.Color;
+                cdf4a55e049835d3344ae998ab25cfdd8.ForeColor = dlgTextColor.Color;
             }
         }
 
         private void l6_Click(object sender, EventArgs e)
         {
-            if (cca2cb58c1e884ac6e9d001e53ac91e8a.ShowDialog() == DialogResult.OK)
+            if (dlgTextColor.ShowDialog() == DialogResult.OK)
             {
-                c6bd750ec7cb03ff20ed138e27d430a24.ForeColor = cca2cb58c1e884ac6e9d001e53ac91e8a.Color;
+                c6bd750ec7cb03ff20ed138e27d430a24.ForeColor = dlgTextColor.Color;
             }
         }
 
         private void l5_Click(object sender, EventArgs e)
         {
-            if (cca2cb58c1e884ac6e9d001e53ac91e8a.ShowDialog() == DialogResult.OK)
+            if (dlgTextColor.ShowDialog() == DialogResult.OK)
             {
-                c95b321356c28f2b5d00e1d26b96d39a6.ForeColor = cca2cb58c1e884ac6e9d001e53ac91e8a.Color;
+                c95b321356c28f2b5d00e1d26b96d39a6.ForeColor = dlgTextColor.Color;
             }
         }
 
         private void l4_Click(object sender, EventArgs e)
         {
-            if (cca2cb58c1e884ac6e9d001e53ac91e8a.ShowDialog() == DialogResult.OK)
+            if (dlgTextColor.ShowDialog() == DialogResult.OK)
             {
-                c6efee933570d7243456cdedf15dbf568.ForeColor = cca2cb58c1e884ac6e9d001e53ac91e8a.Color;
+                c6efee933570d7243456cdedf15dbf568.ForeColor = dlgTextColor.Color;
             }
         }
 
         private void l3_Click(object sender, EventArgs e)
         {
-            if (cca2cb58c1e884ac6e9d001e53ac91e8a.ShowDialog() == DialogResult.OK)
+            if (dlgTextColor.ShowDialog() == DialogResult.OK)
             {
-                c9b7f51f26f93358586e415faef914fa0.ForeColor = cca2cb58c1e884ac6e9d001e53ac91e8a.Color;
+                c9b7f51f26f93358586e415faef914fa0.ForeColor = dlgTextColor.Color;
             }
         }
 
         private void l2_Click(object sender, EventArgs e)
         {
-            if (cca2cb58c1e884ac6e9d001e53ac91e8a.ShowDialog() == DialogResult.OK)
+            if (dlgTextColor.ShowDialog() == DialogResult.OK)
             {
-                cca94aac66e056c16c543767a4a47c7a7.ForeColor = cca2cb58c1e884ac6e9d001e53ac91e8a.Color;
+                cca94aac66e056c16c543767a4a47c7a7.ForeColor = dlgTextColor.Color;
             }
         }
 
         private void l1_Click(object sender, EventArgs e)
         {
-            if (cca2cb58c1e884ac6e9d001e53ac91e8a.ShowDialog() == DialogResult.OK)
+            if (dlgTextColor.ShowDialog() == DialogResult.OK)
             {
-                c25a51237af69664a292e1c9a2dcf97e5.ForeColor = cca2cb58c1e884ac6e9d001e53ac91e8a.Color;
+                c25a51237af69664a292e1c9a2dcf97e5.ForeColor = dlgTextColor.Color;
             }
         }
 
         private void l11_Click(object sender, EventArgs e)
         {
-            if (cca2cb58c1e884ac6e9d001e53ac91e8a.ShowDialog() == DialogResult.OK)
+            if (dlgTextColor.ShowDialog() == DialogResult.OK)
             {
-                c8937842bce8ff0ecc639c446b965966c.ForeColor = cca2cb58c1e884ac6e9d001e53ac91e8a.Color;
+                c8937842bce8ff0ecc639c446b965966c.ForeColor = dlgTextColor.Color;
             }
         }
 
         private void l14_Click(object sender, EventArgs e)
         {
-            if (cca2cb58c1e884ac6e9d001e53ac91e8a.ShowDialog() == DialogResult.OK)
+            if (dlgTextColor.ShowDialog() == DialogResult.OK)
             {
-                cccb255f3aeeab52ae4f5cb5868074bf2.ForeColor = cca2cb58c1e884ac6e9d001e53ac91e8a.Color;
+                cccb255f3aeeab52ae4f5cb5868074bf2.ForeColor = dlgTextColor.Color;
             }
         }
 
         private void l13_Click(object sender, EventArgs e)
         {
-            if (cca2cb58c1e884ac6e9d001e53ac91e8a.ShowDialog() == DialogResult.OK)
+            if (dlgTextColor.ShowDialog() == DialogResult.OK)
             {
-                c7d4f045bd5d49a53275ba537ec6fbbfc.ForeColor = cca2cb58c1e884ac6e9d001e53ac91e8a.Color;
+                c7d4f045bd5d49a53275ba537ec6fbbfc.ForeColor = dlgTextColor.Color;
             }
         }
 
         private void l12_Click(object sender, EventArgs e)
         {
-            if (cca2cb58c1e884ac6e9d001e53ac91e8a.ShowDialog() == DialogResult.OK)
+            if (dlgTextColor.ShowDialog() == DialogResult.OK)
             {
-                cf0c11da9017a692a918da4f131cdedcf.ForeColor = cca2cb58c1e884ac6e9d001e53ac91e8a.Color;
+                cf0c11da9017a692a918da4f131cdedcf.ForeColor = dlgTextColor.Color;
             }
         }
 
         private void l16_Click(object sender, EventArgs e)
         {
-            if (cca2cb58c1e884ac6e9d001e53ac91e8a.ShowDialog() == DialogResult.OK)
+            if (dlgTextColor.ShowDialog() == DialogResult.OK)
             {
-                cb447a5051ab1468a65ea8a5c0a38a90f.ForeColor = cca2cb58c1e884ac6e9d001e53ac91e8a.Color;
+                cb447a5051ab1468a65ea8a5c0a38a90f.ForeColor = dlgTextColor.Color;
             }
         }
 
         private void l15_Click(object sender, EventArgs e)
         {
-            if (cca2cb58c1e884ac6e9d001e53ac91e8a.ShowDialog() == DialogResult.OK)
+            if (dlgTextColor.ShowDialog() == DialogResult.OK)
             {
-                cc4635353db23729605efe846fda82a35.ForeColor = cca2cb58c1e884ac6e9d001e53ac91e8a.Color;
+                cc4635353db23729605efe846fda82a35.ForeColor = dlgTextColor.Color;
             }
         }
 

@@ -12,10 +12,10 @@ namespace TelsaRio
     public partial class ITSChangeSetting
     {
         private IContainer c07526ae4f4ed817167a84f1216e2b29c;
-        private DataTable dtbtype, dtlTakenBy, c31f438c7ead60d0e76f472f1be97a625;
-        private ColorDialog cca2cb58c1e884ac6e9d001e53ac91e8a;
+        private DataTable dtbtype, dtlTakenBy, dtLanguage;
+        private ColorDialog dlgTextColor;
         private Button UpdateButton, c4375ac1c873805715bfaf978c57d4d1f, btnCancel, cfd4a0720967c9b8c6f38e14f15a39290, btnMore, cc0f1cad0475a42ea7944097fb696d625;
-        private TextBox c8b7a7d734bc6c1195bbfb0c9cb640b63;
+        private TextBox txtQrPort;
         private RadioButton chkESBookingUseHTTP, chkESBookingUseHTTPS, ccf13a63c2e1471fcd6e9715914bf0e4b;
         private CheckBox chkClearSeat;
         private LinkLabel linkLabel1;
@@ -59,14 +59,14 @@ namespace TelsaRio
         private void InintialComponents()
         {
             this.c07526ae4f4ed817167a84f1216e2b29c = new Container();
-            this.cca2cb58c1e884ac6e9d001e53ac91e8a = new ColorDialog();
+            this.dlgTextColor = new ColorDialog();
             int y = 12;
             NewLabel("Theme", 12, y + 4);
             this.cb1b12a8d6e9af16c42f13a92cdf5275d = new ComboBox();
             this.cb1b12a8d6e9af16c42f13a92cdf5275d.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cb1b12a8d6e9af16c42f13a92cdf5275d.Location = new Point(150, y);
             this.cb1b12a8d6e9af16c42f13a92cdf5275d.Size = new Size(300, 21);
-            this.cb1b12a8d6e9af16c42f13a92cdf5275d.KeyDown += new KeyEventHandler(this.c1e3421c6d9e9d808ff7b21df2d97cf68);
+            this.cb1b12a8d6e9af16c42f13a92cdf5275d.KeyDown += new KeyEventHandler(this.cmbTheme_KeyDown);
             this.cmbTheme = this.cb1b12a8d6e9af16c42f13a92cdf5275d;
             this.Controls.Add(this.cb1b12a8d6e9af16c42f13a92cdf5275d);
             y += 28;
@@ -75,7 +75,7 @@ namespace TelsaRio
             this.cd2c0d7b9ff60d210bebc1891f6b4571c.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cd2c0d7b9ff60d210bebc1891f6b4571c.Location = new Point(150, y);
             this.cd2c0d7b9ff60d210bebc1891f6b4571c.Size = new Size(300, 21);
-            this.cd2c0d7b9ff60d210bebc1891f6b4571c.KeyDown += new KeyEventHandler(this.cc6df4a7f9c877db0997ba13ee659af41);
+            this.cd2c0d7b9ff60d210bebc1891f6b4571c.KeyDown += new KeyEventHandler(this.cmbBookingStatus_KeyDown);
             this.cmbBookingStatus = this.cd2c0d7b9ff60d210bebc1891f6b4571c;
             this.Controls.Add(this.cd2c0d7b9ff60d210bebc1891f6b4571c);
             y += 28;
@@ -84,7 +84,7 @@ namespace TelsaRio
             this.c804581e8a2cbd0177d781c37e27f3088.DropDownStyle = ComboBoxStyle.DropDownList;
             this.c804581e8a2cbd0177d781c37e27f3088.Location = new Point(150, y);
             this.c804581e8a2cbd0177d781c37e27f3088.Size = new Size(300, 21);
-            this.c804581e8a2cbd0177d781c37e27f3088.KeyDown += new KeyEventHandler(this.ce4d9c3c354b8d98325b44663b45d588d);
+            this.c804581e8a2cbd0177d781c37e27f3088.KeyDown += new KeyEventHandler(this.cmbDateSet_KeyDown);
             this.cmbDateSet = this.c804581e8a2cbd0177d781c37e27f3088;
             this.Controls.Add(this.c804581e8a2cbd0177d781c37e27f3088);
             y += 28;
@@ -93,7 +93,7 @@ namespace TelsaRio
             this.c5f7898b0eaea9adb778892f24ea6a2d7.DropDownStyle = ComboBoxStyle.DropDownList;
             this.c5f7898b0eaea9adb778892f24ea6a2d7.Location = new Point(150, y);
             this.c5f7898b0eaea9adb778892f24ea6a2d7.Size = new Size(300, 21);
-            this.c5f7898b0eaea9adb778892f24ea6a2d7.KeyDown += new KeyEventHandler(this.ca9e47108e1811ddc7a4d3f617a6ad44e);
+            this.c5f7898b0eaea9adb778892f24ea6a2d7.KeyDown += new KeyEventHandler(this.cmbCrystalUse_KeyDown);
             this.cmbCrystalUse = this.c5f7898b0eaea9adb778892f24ea6a2d7;
             this.Controls.Add(this.c5f7898b0eaea9adb778892f24ea6a2d7);
             y += 28;
@@ -166,16 +166,16 @@ namespace TelsaRio
             this.Controls.Add(this.chkESBookingUseHTTPS);
             y += 28;
             NewLabel("QR display port", 12, y + 4);
-            this.c8b7a7d734bc6c1195bbfb0c9cb640b63 = new TextBox();
-            this.c8b7a7d734bc6c1195bbfb0c9cb640b63.Location = new Point(150, y);
-            this.Controls.Add(this.c8b7a7d734bc6c1195bbfb0c9cb640b63);
+            this.txtQrPort = new TextBox();
+            this.txtQrPort.Location = new Point(150, y);
+            this.Controls.Add(this.txtQrPort);
             y += 32;
             this.UpdateButton = new Button();
             this.UpdateButton.Location = new Point(150, y);
             this.UpdateButton.Size = new Size(90, 28);
             this.UpdateButton.Text = "Update";
             this.UpdateButton.Click += new System.EventHandler(this.UpdateButton_Click);
-            this.UpdateButton.KeyDown += new KeyEventHandler(this.ce41ce24ee475c3e1e3938e5697147a61);
+            this.UpdateButton.KeyDown += new KeyEventHandler(this.UpdateButton_KeyDown);
             this.c4375ac1c873805715bfaf978c57d4d1f = this.UpdateButton;
             this.btnCancel = new Button();
             this.btnCancel.Location = new Point(250, y);

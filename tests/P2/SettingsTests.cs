@@ -29,7 +29,7 @@ namespace TelsaRio.Tests.P2
             ITSChangeSetting settings = null;
             Answering(() => { settings = new ITSChangeSetting(new Color[15]); settings.Show(); });
             Field<CheckBox>(settings, "chkRoutePopUp").Checked = true;
-            Field<TextBox>(settings, "c8b7a7d734bc6c1195bbfb0c9cb640b63").Text = "COM9";
+            Field<TextBox>(settings, "txtQrPort").Text = "COM9";
             Field<Label>(settings, "ccdb51cb93a4ac20915e68829197df83d").ForeColor = Color.FromArgb(255, 0, 128);
             Field<Label>(settings, "c25a51237af69664a292e1c9a2dcf97e5").ForeColor = Color.FromArgb(1, 2, 3);
 
@@ -46,7 +46,7 @@ namespace TelsaRio.Tests.P2
             Assert.Equal("255000128", AppShared.BookingChartTextColor[0]);
             Assert.Equal("001002003", AppShared.BookingChartTextColor[7]);
             Answering(() => { settings = new ITSChangeSetting(new Color[15]); settings.Show(); });
-            Assert.Equal("COM9", Field<TextBox>(settings, "c8b7a7d734bc6c1195bbfb0c9cb640b63").Text);
+            Assert.Equal("COM9", Field<TextBox>(settings, "txtQrPort").Text);
             // The stand-in's row goes back to no route pop-up, as seeded, for the logins of other tests.
             Field<CheckBox>(settings, "chkRoutePopUp").Checked = false;
             Answering(() => Field<Button>(settings, "UpdateButton").PerformClick());
