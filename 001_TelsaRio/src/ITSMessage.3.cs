@@ -70,8 +70,8 @@ namespace TelsaRio
             this.cd0dd001748fbdac92ea76c418b885d4f.Text = messageTitle;
             // The refund panel switch arrives as an int and is turned into the Visible flag by
             // AppShared.ConvertToBoolean.
-            this.c289b11a0abd3f796714364aaa0c6512c.Visible = AppShared.ConvertToBoolean(ShowRefundPnl);
-            this.c8c015b9f7577a91705a4a9aa721d968c.Visible = ShowRefundBy;
+            this.panRefund.Visible = AppShared.ConvertToBoolean(ShowRefundPnl);
+            this.panRefundBy.Visible = ShowRefundBy;
             // The branch/user panel follows ShowBranchUserPanel on its own, whether or not the
             // refund-by panel is shown.
             this.c1e2b6a0d20c70d36fceb0e066c49ed85.Visible = ShowBranchUserPanel;
@@ -84,8 +84,8 @@ namespace TelsaRio
             }
             // The refund amount is shown exactly as the caller passed it. It is not reformatted,
             // and RefundAmount must not be null because ToString is called on it.
-            this.c46f82fa9fd2013b94c9802f21da1468c.Tag = RefundAmount.ToString();
-            this.c46f82fa9fd2013b94c9802f21da1468c.Text = RefundAmount.ToString();
+            this.lblRefundAmount.Tag = RefundAmount.ToString();
+            this.lblRefundAmount.Text = RefundAmount.ToString();
             // The Tag must be set before the next line, because the difference below reads the
             // ticket amount back from this Tag. The "n2" format uses the current culture, so the
             // Tag holds a culture-formatted string rather than the raw double.
@@ -214,7 +214,7 @@ namespace TelsaRio
             }
             // The adjusted height is stored after the panel check, so the extra 50 is included.
             // When the panel is not shown, the caller's height is stored unchanged.
-            this.c4ded87eb24567a6d8c6f8c655687c7a4 = frmHeight;
+            this.defaultMessageHeight = frmHeight;
             if ((this.c04fe65536e4b853c1befbbf3182ec081 == MessageButtons.OK) || (this.c04fe65536e4b853c1befbbf3182ec081 == MessageButtons.Abort))
             {
                 this.ce0fd2a9bccb827de775928e749f0af3b.Visible = (MessageButtons.OK != MessageButtons.YesNo) && (MessageButtons.OK != MessageButtons.YesNoCancel);

@@ -22,19 +22,19 @@ namespace TelsaRio
 			this.cbad290c7c81a0c9ffa4fc9e3784a1ab0.Location = new System.Drawing.Point(7, 2);
 			this.cfd85dd7135636a9558b7f31b93cf77ce.Location = new System.Drawing.Point(10, 855);
 			this.c9f4c1bedc79004ed9440a36dfd823ef6.Location = new System.Drawing.Point(0, 0);
-			this.c289b11a0abd3f796714364aaa0c6512c.Location = new System.Drawing.Point(10, 145);
+			this.panRefund.Location = new System.Drawing.Point(10, 145);
 			this.ccc683f2e41650a4dff04a2044b2048f3.Location = new System.Drawing.Point(301, 276);
 			this.ccd238abd9d0c5da22c4230ecc6be6d05.Location = new System.Drawing.Point(194, 646);
 			this.c2b40462c4ab6f9a15e28471404152211.Location = new System.Drawing.Point(10, 719);
-			this.c46f82fa9fd2013b94c9802f21da1468c.Location = new System.Drawing.Point(10, 745);
+			this.lblRefundAmount.Location = new System.Drawing.Point(10, 745);
 			this.c00095a5557a7f226223f3bc685e8a043.Location = new System.Drawing.Point(16, 281);
 			this.cd7921924c07d5ce0671d13d9548ef45e.Location = new System.Drawing.Point(10, 649);
 			this.cca320d06ce8df3fdb98423dca66d1e95.Location = new System.Drawing.Point(19, 167);
 			this.c63426f2bad8e4fcc5a3e0e5259debed7.Location = new System.Drawing.Point(301, 160);
 			this.cd322f49bad13ee2912408ee29dd41c97.Location = new System.Drawing.Point(13, 1157);
-			this.c8c015b9f7577a91705a4a9aa721d968c.Location = new System.Drawing.Point(28, 826);
+			this.panRefundBy.Location = new System.Drawing.Point(28, 826);
 			this.c888a957ae38768ecd41724ef063a7c0a.Location = new System.Drawing.Point(17, -28);
-			this.c08b99d4553e491f1b051902e20d62db5.Location = new System.Drawing.Point(236, -32);
+			this.rdoMyAccount.Location = new System.Drawing.Point(236, -32);
 			this.cde19584532b3964adcbf829de519adf4.Location = new System.Drawing.Point(19, 24);
 			this.c960283c9fa0db25e759a138232c19774.Location = new System.Drawing.Point(29, 256);
 			this.c29813e6aa6dd9505522500c606cb3336.Location = new System.Drawing.Point(572, 61);
@@ -201,7 +201,7 @@ namespace TelsaRio
 					this.c1e2b6a0d20c70d36fceb0e066c49ed85.Visible = (0 != 0);
 					this.SetBookingCode();
 				}
-				else if (this.c08b99d4553e491f1b051902e20d62db5.Checked)
+				else if (this.rdoMyAccount.Checked)
 				{
 					this.c1e2b6a0d20c70d36fceb0e066c49ed85.Visible = (0 != 0);
 					this.SetBookingCode();

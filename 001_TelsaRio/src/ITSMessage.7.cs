@@ -11,7 +11,7 @@ namespace TelsaRio
         /// Key-press handler that uses each combo box's Tag to choose which list to filter;
         /// letters, digits and Backspace go to the search text, and Enter resets the list.
         /// </summary>
-        private void cb1fd3cd78453182036c0ca966bb4beee(object sender, KeyPressEventArgs e)
+        private void SearchCombo_KeyPress(object sender, KeyPressEventArgs e)
         {
             Int32 keyValue = Convert.ToInt32(e.KeyChar);
 
@@ -34,7 +34,7 @@ namespace TelsaRio
                                 DataTable filtered = c447534404ee882d35f05e67b3da22120.Copy();
 
                                 ce6e5e73dbd16bc37bcdde11be35d5bf4.DropDownStyle = ComboBoxStyle.DropDown;
-                                ce6e5e73dbd16bc37bcdde11be35d5bf4.DropDown += new EventHandler(c737bd0f264cf1b604486f4a97beb676e);
+                                ce6e5e73dbd16bc37bcdde11be35d5bf4.DropDown += new EventHandler(SearchCombo_DropDown);
 
                                 if (filtered.Rows.Count > 0)
                                 {
@@ -95,7 +95,7 @@ namespace TelsaRio
                             DataTable filteredTypes = c92823fa9c65560818936cd6b523e32ac.Copy();
 
                             cf934429da2a24664f5d9e32fb41f05e8.DropDownStyle = ComboBoxStyle.DropDown;
-                            cf934429da2a24664f5d9e32fb41f05e8.DropDown += new EventHandler(c737bd0f264cf1b604486f4a97beb676e);
+                            cf934429da2a24664f5d9e32fb41f05e8.DropDown += new EventHandler(SearchCombo_DropDown);
                             if (filteredTypes.Rows.Count > 0)
                             {
                                 filteredTypes.DefaultView.RowFilter = "USER_NAME" + " like " + "'%" + c29813e6aa6dd9505522500c606cb3336.Text.Replace("'", "''") + "%'";
@@ -140,7 +140,7 @@ namespace TelsaRio
         /// Drop-down handler that lifts the dialog when the list would run past the bottom of the
         /// screen.
         /// </summary>
-        private void c737bd0f264cf1b604486f4a97beb676e(object sender, EventArgs e)
+        private void SearchCombo_DropDown(object sender, EventArgs e)
         {
             ComboBox comboBox = (ComboBox)sender;
 
@@ -164,7 +164,7 @@ namespace TelsaRio
         /// Up and Down move focus to the previous or next control in tab order, wrapping at the
         /// ends and also reaching nested controls.
         /// </summary>
-        private void ccc562c4746e8bbbc44f67e88697550c0(object sender, KeyEventArgs e)
+        private void ArrowKeys_KeyDown(object sender, KeyEventArgs e)
         {
             Control control = sender as Control;
 
@@ -188,14 +188,14 @@ namespace TelsaRio
         /// value, including one that does not convert, selects the third option and shows the
         /// panel.
         /// </summary>
-        private void c33ef8f13c3238fda4a85faa1ca56c613()
+        private void SelectDefaultCancelByOption()
         {
             int option = AppShared.ConvertToInt32(SyteVel.CDH_CancelByOptionSetDefault);
 
             switch (option)
             {
                 case 0:
-                    c08b99d4553e491f1b051902e20d62db5.Checked = true;
+                    rdoMyAccount.Checked = true;
                     c1e2b6a0d20c70d36fceb0e066c49ed85.Visible = false;
                     break;
                 case 1:
@@ -213,21 +213,21 @@ namespace TelsaRio
         /// Picks a fixed form height for each mix of visible panels; the first match wins, so the
         /// order of the checks matters.
         /// </summary>
-        private void c53259b7be6ea0869d30cf41dcf5add3a()
+        private void SetHeightForVisiblePanels()
         {
-            if (c1e2b6a0d20c70d36fceb0e066c49ed85.Visible && c8c015b9f7577a91705a4a9aa721d968c.Visible && c289b11a0abd3f796714364aaa0c6512c.Visible)
+            if (c1e2b6a0d20c70d36fceb0e066c49ed85.Visible && panRefundBy.Visible && panRefund.Visible)
                 this.Height = 240;
-            else if (c1e2b6a0d20c70d36fceb0e066c49ed85.Visible && c8c015b9f7577a91705a4a9aa721d968c.Visible)
+            else if (c1e2b6a0d20c70d36fceb0e066c49ed85.Visible && panRefundBy.Visible)
                 this.Height = 270;
-            else if (c1e2b6a0d20c70d36fceb0e066c49ed85.Visible && c289b11a0abd3f796714364aaa0c6512c.Visible)
+            else if (c1e2b6a0d20c70d36fceb0e066c49ed85.Visible && panRefund.Visible)
                 this.Height = 240;
             else if (c1e2b6a0d20c70d36fceb0e066c49ed85.Visible)
                 this.Height = 240;
-            else if (c8c015b9f7577a91705a4a9aa721d968c.Visible && c289b11a0abd3f796714364aaa0c6512c.Visible)
+            else if (panRefundBy.Visible && panRefund.Visible)
                 this.Height = 240;
-            else if (c289b11a0abd3f796714364aaa0c6512c.Visible)
+            else if (panRefund.Visible)
                 this.Height = 175;
-            else if (c8c015b9f7577a91705a4a9aa721d968c.Visible)
+            else if (panRefundBy.Visible)
                 this.Height = 270;
             else
                 this.Height = 305;

@@ -17,8 +17,8 @@ namespace TelsaRio
         private DataTable c92823fa9c65560818936cd6b523e32ac { get { return TableBirthCert; } set { TableBirthCert = value; } }
         private ZalviRen.MessageButtons c04fe65536e4b853c1befbbf3182ec081 { get { return CallerMessageButton; } set { CallerMessageButton = value; } }
         private ZalviRen.MessageDefaultButton cc1d1d98f1bfeaad5f16edbb4398aadbe { get { return CallerDefaultButton; } set { CallerDefaultButton = value; } }
-        private int c4ded87eb24567a6d8c6f8c655687c7a4;
-        private int DefaultMessageHight { get { return c4ded87eb24567a6d8c6f8c655687c7a4; } }
+        private int defaultMessageHeight;
+        private int DefaultMessageHight { get { return defaultMessageHeight; } }
         private string _title { get { return lblTitle.Text; } }
         private int myHSpaceControl = 10;
 
@@ -47,9 +47,9 @@ namespace TelsaRio
         private RadioButton rdoCancelByEmail, rdoCancelByMobile, rdoCancelByICPPOrMobile, rdoRefundCashOption, rdoRefundICCardBalanceOption, rdoCreditAccount, RdoRecall;
         private Label lblTTIReservationNo, lblCallerName, lblCaller, lblEmail, lblCancelBy, lblICCardRefundOption, lblRecivableNow;
         private TextBox txtCallerTel, txtCallerName, txtEmail1, txtRefundCharges, txtRemarks, txtCreditCardNo;
-        private Panel c289b11a0abd3f796714364aaa0c6512c, c8c015b9f7577a91705a4a9aa721d968c;
-        private Label c46f82fa9fd2013b94c9802f21da1468c, ccc683f2e41650a4dff04a2044b2048f3;
-        private RadioButton c08b99d4553e491f1b051902e20d62db5, c1cc03be6626a0a7fc56b83d94b9b7b8a, c888a957ae38768ecd41724ef063a7c0a;
+        private Panel panRefund, panRefundBy;
+        private Label lblRefundAmount, ccc683f2e41650a4dff04a2044b2048f3;
+        private RadioButton rdoMyAccount, c1cc03be6626a0a7fc56b83d94b9b7b8a, c888a957ae38768ecd41724ef063a7c0a;
         private TextBox c29813e6aa6dd9505522500c606cb3336;
         // Controls ApplyControlLocations (ITSMessage.6.cs) places and nothing else uses.
         private Label c4651f7db3dc1f7995a69ea2100e65502, cfd85dd7135636a9558b7f31b93cf77ce, c9f4c1bedc79004ed9440a36dfd823ef6, ccd238abd9d0c5da22c4230ecc6be6d05;
@@ -201,9 +201,9 @@ namespace TelsaRio
             this.panelPaxBirthDate.Controls.Add(this.gbxDOB);
 
             // refund panels (ITSMessage.3.cs) and the branch/user choice (ITSMessage.6.cs/.7.cs)
-            this.c46f82fa9fd2013b94c9802f21da1468c = new Label();
-            this.c46f82fa9fd2013b94c9802f21da1468c.AutoSize = true;
-            this.c46f82fa9fd2013b94c9802f21da1468c.Location = new Point(8, 6);
+            this.lblRefundAmount = new Label();
+            this.lblRefundAmount.AutoSize = true;
+            this.lblRefundAmount.Location = new Point(8, 6);
             this.ccc683f2e41650a4dff04a2044b2048f3 = new Label();
             this.ccc683f2e41650a4dff04a2044b2048f3.AutoSize = true;
             this.ccc683f2e41650a4dff04a2044b2048f3.Location = new Point(160, 6);
@@ -213,14 +213,14 @@ namespace TelsaRio
             this.txtRefundCharges.Leave += new System.EventHandler(this.txtRefundCharges_Leave);
             this.txtRefundCharges.KeyDown += new KeyEventHandler(this.txtRefundCharges_KeyDown);
             this.lblRecivableNow = this.ccc683f2e41650a4dff04a2044b2048f3;
-            this.c289b11a0abd3f796714364aaa0c6512c = new Panel();
-            this.c289b11a0abd3f796714364aaa0c6512c.Size = new Size(480, 28);
-            this.c289b11a0abd3f796714364aaa0c6512c.Dock = DockStyle.Bottom;
-            this.c289b11a0abd3f796714364aaa0c6512c.Visible = false;
-            this.c289b11a0abd3f796714364aaa0c6512c.Controls.AddRange(new Control[] { this.c46f82fa9fd2013b94c9802f21da1468c, this.ccc683f2e41650a4dff04a2044b2048f3, this.txtRefundCharges });
-            this.c08b99d4553e491f1b051902e20d62db5 = new RadioButton();
-            this.c08b99d4553e491f1b051902e20d62db5.Text = "My account";
-            this.c08b99d4553e491f1b051902e20d62db5.Location = new Point(8, 4);
+            this.panRefund = new Panel();
+            this.panRefund.Size = new Size(480, 28);
+            this.panRefund.Dock = DockStyle.Bottom;
+            this.panRefund.Visible = false;
+            this.panRefund.Controls.AddRange(new Control[] { this.lblRefundAmount, this.ccc683f2e41650a4dff04a2044b2048f3, this.txtRefundCharges });
+            this.rdoMyAccount = new RadioButton();
+            this.rdoMyAccount.Text = "My account";
+            this.rdoMyAccount.Location = new Point(8, 4);
             this.c1cc03be6626a0a7fc56b83d94b9b7b8a = new RadioButton();
             this.c1cc03be6626a0a7fc56b83d94b9b7b8a.Text = "Booked user";
             this.c1cc03be6626a0a7fc56b83d94b9b7b8a.Location = new Point(130, 4);
@@ -229,11 +229,11 @@ namespace TelsaRio
             this.c888a957ae38768ecd41724ef063a7c0a.Location = new Point(252, 4);
             this.rdoCreditAccount = this.c1cc03be6626a0a7fc56b83d94b9b7b8a;
             this.RdoRecall = this.c888a957ae38768ecd41724ef063a7c0a;
-            this.c8c015b9f7577a91705a4a9aa721d968c = new Panel();
-            this.c8c015b9f7577a91705a4a9aa721d968c.Size = new Size(480, 30);
-            this.c8c015b9f7577a91705a4a9aa721d968c.Dock = DockStyle.Bottom;
-            this.c8c015b9f7577a91705a4a9aa721d968c.Visible = false;
-            this.c8c015b9f7577a91705a4a9aa721d968c.Controls.AddRange(new Control[] { this.c08b99d4553e491f1b051902e20d62db5, this.c1cc03be6626a0a7fc56b83d94b9b7b8a, this.c888a957ae38768ecd41724ef063a7c0a });
+            this.panRefundBy = new Panel();
+            this.panRefundBy.Size = new Size(480, 30);
+            this.panRefundBy.Dock = DockStyle.Bottom;
+            this.panRefundBy.Visible = false;
+            this.panRefundBy.Controls.AddRange(new Control[] { this.rdoMyAccount, this.c1cc03be6626a0a7fc56b83d94b9b7b8a, this.c888a957ae38768ecd41724ef063a7c0a });
             this.ce6e5e73dbd16bc37bcdde11be35d5bf4 = new ComboBox();
             this.ce6e5e73dbd16bc37bcdde11be35d5bf4.Location = new Point(8, 4);
             this.ce6e5e73dbd16bc37bcdde11be35d5bf4.Size = new Size(200, 21);
@@ -253,9 +253,9 @@ namespace TelsaRio
             this.c1e2b6a0d20c70d36fceb0e066c49ed85.Controls.AddRange(new Control[] { this.ce6e5e73dbd16bc37bcdde11be35d5bf4, this.cf934429da2a24664f5d9e32fb41f05e8, this.c29813e6aa6dd9505522500c606cb3336 });
             this.panelRecall = this.c1e2b6a0d20c70d36fceb0e066c49ed85;
             this.ce6e5e73dbd16bc37bcdde11be35d5bf4.SelectedValueChanged += new System.EventHandler(this.cmb_BranchList_SelectedValueChanged);
-            this.ce6e5e73dbd16bc37bcdde11be35d5bf4.KeyPress += new KeyPressEventHandler(this.cb1fd3cd78453182036c0ca966bb4beee);
-            this.cf934429da2a24664f5d9e32fb41f05e8.KeyPress += new KeyPressEventHandler(this.cb1fd3cd78453182036c0ca966bb4beee);
-            this.c08b99d4553e491f1b051902e20d62db5.CheckedChanged += new System.EventHandler(this.Rb_CheckedChanged);
+            this.ce6e5e73dbd16bc37bcdde11be35d5bf4.KeyPress += new KeyPressEventHandler(this.SearchCombo_KeyPress);
+            this.cf934429da2a24664f5d9e32fb41f05e8.KeyPress += new KeyPressEventHandler(this.SearchCombo_KeyPress);
+            this.rdoMyAccount.CheckedChanged += new System.EventHandler(this.Rb_CheckedChanged);
             this.c1cc03be6626a0a7fc56b83d94b9b7b8a.CheckedChanged += new System.EventHandler(this.Rb_CheckedChanged);
             this.c888a957ae38768ecd41724ef063a7c0a.CheckedChanged += new System.EventHandler(this.Rb_CheckedChanged);
 
@@ -368,8 +368,8 @@ namespace TelsaRio
             this.Controls.Add(this.panCancelByICCardBalance);
             this.Controls.Add(this.panCancelByOptionSetDefault);
             this.Controls.Add(this.panCancelByEmail);
-            this.Controls.Add(this.c289b11a0abd3f796714364aaa0c6512c);
-            this.Controls.Add(this.c8c015b9f7577a91705a4a9aa721d968c);
+            this.Controls.Add(this.panRefund);
+            this.Controls.Add(this.panRefundBy);
             this.Controls.Add(this.c1e2b6a0d20c70d36fceb0e066c49ed85);
             this.Controls.Add(this.panRightBottom);
             this.Controls.Add(this.panRightTop);

@@ -141,7 +141,7 @@ namespace TelsaRio.Tests.P2
                     typeof(ITSMessage).GetMethod("SetDecisionConnectHistory", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(int) }, null)
                         .Invoke(message, new object[] { 1 });
                     ComboBox list = LoginTests.Field<ComboBox>(message, "cmbUser");
-                    MethodInfo key = typeof(ITSMessage).GetMethod("cb1fd3cd78453182036c0ca966bb4beee", BindingFlags.Instance | BindingFlags.NonPublic);
+                    MethodInfo key = typeof(ITSMessage).GetMethod("SearchCombo_KeyPress", BindingFlags.Instance | BindingFlags.NonPublic);
                     foreach (char c in "Ra")
                         key.Invoke(message, new object[] { list, new KeyPressEventArgs(c) });
                     Assert.Equal(new[] { "Ravi" }, ((DataTable)list.DataSource).Rows.Cast<DataRow>().Select(r => (string)r["USER_NAME"]).ToArray());
