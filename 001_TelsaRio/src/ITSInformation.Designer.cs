@@ -10,11 +10,11 @@ namespace TelsaRio
     public partial class ITSInformation
     {
         private IContainer c07526ae4f4ed817167a84f1216e2b29c;
-        private DataGridView cf0c8ca12f32f39926a45f0ba0790e9fc;
+        private DataGridView dgvInformation;
         private Panel caba6d854a914f962709ff0113d21b89d;
         private Panel c7e3800bbb784a536a3a7780a8f1e4275;
         private LinkLabel lkVersionHistory;
-        private Button c06e96b4f0aec1c438943d85fc4224853;
+        private Button btnClose;
 
         public ITSInformation()
         {
@@ -23,7 +23,7 @@ namespace TelsaRio
         }
 
         // The close button (Escape goes here too, ITSInformation_KeyDown).
-        private void cee4185a7e91b7b43e5bde15a0e6df4ec(object sender, EventArgs e)
+        private void btnClose_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -31,32 +31,32 @@ namespace TelsaRio
         private void InitializeComponent()
         {
             this.c07526ae4f4ed817167a84f1216e2b29c = new Container();
-            this.cf0c8ca12f32f39926a45f0ba0790e9fc = new DataGridView();
+            this.dgvInformation = new DataGridView();
             this.caba6d854a914f962709ff0113d21b89d = new Panel();
             this.c7e3800bbb784a536a3a7780a8f1e4275 = new Panel();
             this.lkVersionHistory = new LinkLabel();
-            this.c06e96b4f0aec1c438943d85fc4224853 = new Button();
-            this.cf0c8ca12f32f39926a45f0ba0790e9fc.BackgroundColor = Color.White;
-            this.cf0c8ca12f32f39926a45f0ba0790e9fc.Location = new Point(12, 12);
-            this.cf0c8ca12f32f39926a45f0ba0790e9fc.ReadOnly = true;
-            this.cf0c8ca12f32f39926a45f0ba0790e9fc.RowHeadersVisible = false;
-            this.cf0c8ca12f32f39926a45f0ba0790e9fc.Size = new Size(640, 360);
+            this.btnClose = new Button();
+            this.dgvInformation.BackgroundColor = Color.White;
+            this.dgvInformation.Location = new Point(12, 12);
+            this.dgvInformation.ReadOnly = true;
+            this.dgvInformation.RowHeadersVisible = false;
+            this.dgvInformation.Size = new Size(640, 360);
             this.caba6d854a914f962709ff0113d21b89d.Location = new Point(12, 380);
             this.caba6d854a914f962709ff0113d21b89d.Size = new Size(640, 36);
             this.caba6d854a914f962709ff0113d21b89d.Controls.Add(this.lkVersionHistory);
-            this.caba6d854a914f962709ff0113d21b89d.Controls.Add(this.c06e96b4f0aec1c438943d85fc4224853);
+            this.caba6d854a914f962709ff0113d21b89d.Controls.Add(this.btnClose);
             this.lkVersionHistory.AutoSize = true;
             this.lkVersionHistory.Location = new Point(4, 10);
             this.lkVersionHistory.Text = "Version history";
             this.lkVersionHistory.LinkClicked += new LinkLabelLinkClickedEventHandler(this.lkVersionHistory_LinkClicked);
-            this.c06e96b4f0aec1c438943d85fc4224853.Location = new Point(550, 4);
-            this.c06e96b4f0aec1c438943d85fc4224853.Size = new Size(86, 28);
-            this.c06e96b4f0aec1c438943d85fc4224853.Text = "Close";
-            this.c06e96b4f0aec1c438943d85fc4224853.Click += new EventHandler(this.cee4185a7e91b7b43e5bde15a0e6df4ec);
+            this.btnClose.Location = new Point(550, 4);
+            this.btnClose.Size = new Size(86, 28);
+            this.btnClose.Text = "Close";
+            this.btnClose.Click += new EventHandler(this.btnClose_Click);
             this.c7e3800bbb784a536a3a7780a8f1e4275.Visible = false;
             this.ClientSize = new Size(664, 426);
             this.Controls.Add(this.c7e3800bbb784a536a3a7780a8f1e4275);
-            this.Controls.Add(this.cf0c8ca12f32f39926a45f0ba0790e9fc);
+            this.Controls.Add(this.dgvInformation);
             this.Controls.Add(this.caba6d854a914f962709ff0113d21b89d);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.KeyPreview = true;

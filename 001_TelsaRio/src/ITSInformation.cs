@@ -35,11 +35,11 @@ namespace TelsaRio
             dgv.Dock = DockStyle.Fill;
             dgv.RowHeadersVisible = false;
             dgv.CellBorderStyle = DataGridViewCellBorderStyle.SingleHorizontal;
-            dgv.BackgroundColor = cf0c8ca12f32f39926a45f0ba0790e9fc.BackgroundColor;
+            dgv.BackgroundColor = dgvInformation.BackgroundColor;
             // The grid shares this style object rather than receiving its own copy, so later edits
             // to either grid's default style affect both.
-            dgv.DefaultCellStyle = cf0c8ca12f32f39926a45f0ba0790e9fc.DefaultCellStyle;
-            dgv.ColumnHeadersDefaultCellStyle = cf0c8ca12f32f39926a45f0ba0790e9fc.ColumnHeadersDefaultCellStyle;
+            dgv.DefaultCellStyle = dgvInformation.DefaultCellStyle;
+            dgv.ColumnHeadersDefaultCellStyle = dgvInformation.ColumnHeadersDefaultCellStyle;
             dgv.ReadOnly = true;
             dgv.AllowUserToResizeRows = false;
 
@@ -83,7 +83,7 @@ namespace TelsaRio
                     c7e3800bbb784a536a3a7780a8f1e4275.Visible = false;
                     return;
                 }
-                cee4185a7e91b7b43e5bde15a0e6df4ec(c06e96b4f0aec1c438943d85fc4224853, new EventArgs());
+                btnClose_Click(btnClose, new EventArgs());
             }
         }
 
