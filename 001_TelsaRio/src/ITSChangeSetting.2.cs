@@ -17,7 +17,7 @@ namespace TelsaRio
             {
                 // Focus returns false if the target cannot take focus. The result is ignored, so
                 // focus then stays where it was.
-                bool b = cd2c0d7b9ff60d210bebc1891f6b4571c.Focus();
+                cd2c0d7b9ff60d210bebc1891f6b4571c.Focus();
             }
             if ((int)e.KeyCode == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(187870))
             {
@@ -34,14 +34,14 @@ namespace TelsaRio
             }
             if ((int)e.KeyCode == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(187878))
             {
-                bool b = cb1b12a8d6e9af16c42f13a92cdf5275d.Focus();
+                cb1b12a8d6e9af16c42f13a92cdf5275d.Focus();
             }
         }
         private void cmbDateSet_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             if ((int)e.KeyCode == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(187882))
             {
-                bool b = c5f7898b0eaea9adb778892f24ea6a2d7.Focus();
+                c5f7898b0eaea9adb778892f24ea6a2d7.Focus();
             }
             if ((int)e.KeyCode == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(187886))
             {
@@ -52,11 +52,11 @@ namespace TelsaRio
         {
             if ((int)e.KeyCode == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(187890))
             {
-                bool b = c4375ac1c873805715bfaf978c57d4d1f.Focus();
+                c4375ac1c873805715bfaf978c57d4d1f.Focus();
             }
             if ((int)e.KeyCode == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(187894))
             {
-                bool d = c804581e8a2cbd0177d781c37e27f3088.Focus();
+                c804581e8a2cbd0177d781c37e27f3088.Focus();
             }
         }
         /// <summary>
@@ -66,7 +66,7 @@ namespace TelsaRio
         {
             if ((int)e.KeyCode == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(187898))
             {
-                bool b = c5f7898b0eaea9adb778892f24ea6a2d7.Focus();
+                c5f7898b0eaea9adb778892f24ea6a2d7.Focus();
             }
         }
     }

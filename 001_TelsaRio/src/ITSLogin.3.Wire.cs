@@ -2,8 +2,8 @@ using System.Windows.Forms;
 
 namespace TelsaRio
 {
-    // Joins the controls to the handlers of ITSLogin.3.cs; built with that file, which waits for
-    // ITSBooking (part P3).
+    // Joins the controls to the handlers of ITSLogin.3.cs; built with that file, which uses
+    // ITSBooking.
     public partial class ITSLogin
     {
         partial void WireBookingHandlers()

@@ -336,7 +336,7 @@ namespace TelsaRio
             }
             // The form is not shown yet while the constructor runs, so Focus can return false
             // here. The returned value is not used afterwards.
-            bool blnSetFocus = cmbDateBirth.Focus();
+            cmbDateBirth.Focus();
         }
     }
 }

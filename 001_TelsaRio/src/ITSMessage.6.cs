@@ -238,7 +238,7 @@ namespace TelsaRio
 			}
 			if (e.KeyCode == Keys.Escape)
 			{
-				bool flag = this.c68a5bece2b8150f18236beba10002abf.Focus();
+				this.c68a5bece2b8150f18236beba10002abf.Focus();
 			}
 		}
 		private void btnNewBooking_Click(object sender, EventArgs e)

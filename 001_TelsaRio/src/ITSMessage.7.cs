@@ -170,7 +170,7 @@ namespace TelsaRio
 
             if (e.KeyCode == Keys.Up)
             {
-                bool selected = this.SelectNextControl(control,
+                this.SelectNextControl(control,
                                                                       false, true, true, true);
                 return;
             }

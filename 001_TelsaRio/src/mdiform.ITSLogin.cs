@@ -264,7 +264,7 @@ namespace TelsaRio
             Compnay_BranchSelection();
             bxLogo.Image = TelsaRio.Properties.Resources.elvodor_logo;
             base.Show();
-            bool retVal = txtUserName.Focus();
+            txtUserName.Focus();
             cmbUserLoginWith.DropDownHeight = DB.SetInt32(50);
         }
     }
