@@ -204,8 +204,7 @@ namespace TelsaRio
 
         private void Website_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string targetURL = "http://www.company.example/";
-            System.Diagnostics.Process.Start(targetURL);
+            System.Diagnostics.Process.Start("http://www.company.example/");
         }
 
         private void Diagnostics_KeyDown(object sender, KeyEventArgs e)

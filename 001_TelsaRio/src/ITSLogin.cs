@@ -262,8 +262,7 @@ namespace TelsaRio
 			{
 				// Errors are shown to the user instead of being logged, and the result is forced
 				// to false.
-				string s_ErrMsg = "Error:-" + ex.Message;
-				ZalviRen.Show(s_ErrMsg, "ITS", ZalviRen.MessageIcon.Error);
+				ZalviRen.Show("Error:-" + ex.Message, "ITS", ZalviRen.MessageIcon.Error);
 				b_result = false;
 			}
 

@@ -416,8 +416,7 @@ namespace TelsaRio
                 btnCancel.Location = new Point(btnCancel.Width + btnOK.Location.X + myHSpaceControl, btnOK.Location.Y);
                 // The off-screen txtFocus is parked just after the last button, so focus sitting
                 // there still lines up with the row.
-                int btnPostion = btnCancel.Width + btnCancel.Location.X - myHSpaceControl;
-                txtFocus.Location = new Point(btnPostion, txtFocus.Location.Y);
+                txtFocus.Location = new Point(btnCancel.Width + btnCancel.Location.X - myHSpaceControl, txtFocus.Location.Y);
             }
             if (AppShared.ControlPic == "highYNPrintClosePage")
             {
@@ -427,8 +426,7 @@ namespace TelsaRio
                 btnYes.Location = new Point(panBottomLocation, btnYes.Location.Y);
                 btnNo.Text = "關閉視窗(Ｃ)";
                 btnNo.Location = new Point(btnNo.Width + btnYes.Location.X + myHSpaceControl, btnYes.Location.Y);
-                int btnPostion = btnNo.Width + btnNo.Location.X - myHSpaceControl;
-                txtFocus.Location = new Point(btnPostion, txtFocus.Location.Y);
+                txtFocus.Location = new Point(btnNo.Width + btnNo.Location.X - myHSpaceControl, txtFocus.Location.Y);
             }
             if (AppShared.ControlPic == "YNntf")
             {
@@ -436,8 +434,7 @@ namespace TelsaRio
                 btnYes.Location = new Point(panBottomLocation, btnYes.Location.Y);
                 btnNo.Text = "關閉視窗(Ｃ)";
                 btnNo.Location = new Point(btnNo.Width + btnYes.Location.X + myHSpaceControl, btnYes.Location.Y);
-                int btnPostion = btnNo.Width + btnNo.Location.X - myHSpaceControl;
-                txtFocus.Location = new Point(btnPostion, txtFocus.Location.Y);
+                txtFocus.Location = new Point(btnNo.Width + btnNo.Location.X - myHSpaceControl, txtFocus.Location.Y);
             }
             if (AppShared.ControlPic == "YNPrintClosePage")
             {
@@ -455,8 +452,7 @@ namespace TelsaRio
                 btnNo.Text = "關閉視窗(Ｃ)";
                 // MoveMessageToLeft reduces only the last gap, before No.
                 btnNo.Location = new Point(btnPrintTicket.Location.X + btnPrintTicket.Width +( myHSpaceControl - AppShared.MoveMessageToLeft), btnYes.Location.Y);
-                int btnNoLocation = btnNo.Width + btnNo.Location.X + myHSpaceControl;
-                txtFocus.Location = new Point(btnNoLocation, txtFocus.Location.Y);
+                txtFocus.Location = new Point(btnNo.Width + btnNo.Location.X + myHSpaceControl, txtFocus.Location.Y);
 
             }
             // TTI variant: 140×70 buttons with 30 px gaps. myHSpaceControl must be set before the
@@ -477,8 +473,7 @@ namespace TelsaRio
 
                 btnNo.Text = "關閉視窗(Ｃ)";
                 btnNo.Location = new Point(btnPrintTicket.Location.X + btnPrintTicket.Width + (myHSpaceControl - AppShared.MoveMessageToLeft), btnYes.Location.Y);
-                int btnNoLocation = btnNo.Width + btnNo.Location.X + myHSpaceControl;
-                txtFocus.Location = new Point(btnNoLocation, txtFocus.Location.Y);
+                txtFocus.Location = new Point(btnNo.Width + btnNo.Location.X + myHSpaceControl, txtFocus.Location.Y);
 
             }
             if (AppShared.ControlPic == "YNClosePage")
@@ -487,8 +482,7 @@ namespace TelsaRio
                 btnYes.Text = "確 定(Ｙ)";
                 btnNo.Text = "關閉視窗(Ｃ)";
                 btnNo.Location = new Point(btnNo.Width + btnYes.Location.X + myHSpaceControl, btnYes.Location.Y);
-                int btnPostion = btnNo.Width + btnNo.Location.X - myHSpaceControl;
-                txtFocus.Location = new Point(btnPostion, txtFocus.Location.Y);
+                txtFocus.Location = new Point(btnNo.Width + btnNo.Location.X - myHSpaceControl, txtFocus.Location.Y);
             }
 
             if (AppShared.ControlPic == "highOKClosePageTTI")
@@ -505,8 +499,7 @@ namespace TelsaRio
 
                 btnCancel.Text = "關閉視窗(Ｃ)";
                 btnCancel.Location = new Point(btnOK.Location.X + btnOK.Width + myHSpaceControl, btnOK.Location.Y);
-                int btnPostion = btnCancel.Width + btnCancel.Location.X + myHSpaceControl;
-                txtFocus.Location = new Point(btnPostion, txtFocus.Location.Y);
+                txtFocus.Location = new Point(btnCancel.Width + btnCancel.Location.X + myHSpaceControl, txtFocus.Location.Y);
 
             }
             // OK keeps its designer X here. Only Cancel is placed after it.
@@ -521,8 +514,7 @@ namespace TelsaRio
                 btnOK.Text = "確 定(Ｙ)";
                 btnCancel.Text = "關閉視窗(Ｃ)";
                 btnCancel.Location = new Point(btnCancel.Width + btnOK.Location.X + myHSpaceControl, btnOK.Location.Y);
-                int btnPostion = btnCancel.Width + btnCancel.Location.X + myHSpaceControl;
-                txtFocus.Location = new Point(btnPostion, txtFocus.Location.Y);
+                txtFocus.Location = new Point(btnCancel.Width + btnCancel.Location.X + myHSpaceControl, txtFocus.Location.Y);
 
             }
             if (AppShared.ControlPic == "YNClosePageTTINotAutoApply")
@@ -536,8 +528,7 @@ namespace TelsaRio
                 btnNotAutoApply.Text = "確 定(Ｙ)";
                 btnCancel.Text = "關閉視窗(Ｃ)";
                 btnCancel.Location = new Point(btnCancel.Width + btnNotAutoApply.Location.X + myHSpaceControl, btnNotAutoApply.Location.Y);
-                int btnPostion = btnCancel.Width + btnCancel.Location.X + myHSpaceControl;
-                txtFocus.Location = new Point(btnPostion, txtFocus.Location.Y);
+                txtFocus.Location = new Point(btnCancel.Width + btnCancel.Location.X + myHSpaceControl, txtFocus.Location.Y);
 
             }
             if (AppShared.ControlPic == "YNC")
@@ -555,8 +546,7 @@ namespace TelsaRio
                 btnNo.Location = new Point(btnNo.Location.X, btnYes.Location.Y);
                 btnCancel.Location = new Point(btnNo.Location.X + btnNo.Width + myHSpaceControl, btnYes.Location.Y);
 
-                int btnPostion = btnCancel.Width + btnCancel.Location.X + myHSpaceControl;
-                txtFocus.Location = new Point(btnPostion, txtFocus.Location.Y);
+                txtFocus.Location = new Point(btnCancel.Width + btnCancel.Location.X + myHSpaceControl, txtFocus.Location.Y);
 
             }
             if (AppShared.ControlPic == "YNPrintClosePageNew")
@@ -782,12 +772,11 @@ namespace TelsaRio
 
             }
             // Manual placement: centred on the primary screen's working area, then moved 100 px
-            // left. The variable named setMessageTop holds the working-area width.
+            // left.
             if (SyteVel.OS_IsFirstYesAndPrint)
             {
                 this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
-                int setMessageTop = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width;
-                int setMessageLeft = (setMessageTop - (this.Width)) / 2;
+                int setMessageLeft = (System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width - (this.Width)) / 2;
 
                 Location = new Point(setMessageLeft - 100, (System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height - (this.Height)) / 2);
             }

@@ -371,8 +371,7 @@ namespace TelsaRio
         {
             // The value read here is the year combo's text. Anything below 1 resets the year to
             // the first entry.
-            int day = AppShared.ConvertToInt32(cmbYear.Text);
-            if (day < 1)
+            if (AppShared.ConvertToInt32(cmbYear.Text) < 1)
             {
                cmbYear.SelectedIndex=0;
                 cmbYear.Focus();

@@ -114,8 +114,7 @@ namespace TelsaRio
 				// raise SelectedValueChanged, so the staff list can be filled more than once.
 				if (this.c447534404ee882d35f05e67b3da22120.Rows.Count > 0)
 				{
-					int intValue = AppShared.ConvertToInt32(this.ce6e5e73dbd16bc37bcdde11be35d5bf4.SelectedValue);
-					this.SetDecisionConnectHistory(intValue);
+					this.SetDecisionConnectHistory(AppShared.ConvertToInt32(this.ce6e5e73dbd16bc37bcdde11be35d5bf4.SelectedValue));
 				}
 			}
 			catch (Exception ex)
