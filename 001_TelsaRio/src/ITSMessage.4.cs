@@ -814,9 +814,7 @@ namespace TelsaRio
             {
                 // With OK visible, focus goes to txtFocus only when the marker is in the message,
                 // which matches txtFocus being shown above. Otherwise it goes to btnNo.
-                bool contains = (this.ControlPickMessage.Contains("COLONLESS_V160930SAMPLE"));
-
-                if (contains)
+                if (this.ControlPickMessage.Contains("COLONLESS_V160930SAMPLE"))
                 {
                     this.txtFocus.Focus();
                 }
