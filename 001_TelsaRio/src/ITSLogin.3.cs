@@ -23,7 +23,7 @@ namespace TelsaRio
         {
             // Key code 13 is Enter and runs the login handler. Key code 37 is Left Arrow and moves
             // focus back to the first text box.
-            if (Convert.ToInt32(e.KeyCode) == 13)
+            if (Convert.ToInt32(e.KeyCode) == (int)Keys.Enter)
             {
                 cmdLogin_Click(sender, e);
             }
@@ -66,7 +66,7 @@ namespace TelsaRio
 
         private void EnterNavigation_KeyDown(object sender, KeyEventArgs e)
         {
-            if (Convert.ToInt32(e.KeyCode) == 13)
+            if (Convert.ToInt32(e.KeyCode) == (int)Keys.Enter)
             {
                 // When the flag is set, the change handler runs as if the company combo had raised
                 // it, before focus moves.

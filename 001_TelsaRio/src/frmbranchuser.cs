@@ -74,35 +74,35 @@ namespace TelsaRio
         /// </summary>
         private void SetLookAndFeel()
         {
-            if ((int)SyteVel.ThemeID == 1)
+            if (SyteVel.ThemeID == 1)
             {
                 this.BackColor = ConvertColor("#483249");
                 label2.ForeColor = Color.Yellow;
                 btnSubmit.BackColor = AppShared.SearchBackColor;
                 btnSubmit.ForeColor = Color.White;
             }
-            else if ((int)SyteVel.ThemeID == 3)
+            else if (SyteVel.ThemeID == 3)
             {
                 this.BackColor = ConvertColor("#073049");
                 label2.ForeColor = Color.GreenYellow;
                 btnSubmit.BackColor = Color.Black;
                 btnSubmit.ForeColor = Color.White;
             }
-            else if ((int)SyteVel.ThemeID == 4)
+            else if (SyteVel.ThemeID == 4)
             {
                 this.BackColor = ConvertColor("#492905");
                 label2.ForeColor = Color.Yellow;
                 btnSubmit.BackColor = AppShared.SearchBackColor;
                 btnSubmit.ForeColor = Color.White;
             }
-            else if ((int)SyteVel.ThemeID == 5)
+            else if (SyteVel.ThemeID == 5)
             {
                 this.BackColor = AppShared.SearchBackColor;
                 label2.ForeColor = ConvertColor("#0484C4");
                 btnSubmit.BackColor = AppShared.SearchBackColor;
                 btnSubmit.ForeColor = Color.Black;
             }
-            else if ((int)SyteVel.ThemeID == 6 || (int)SyteVel.ThemeID == 7 || (int)SyteVel.ThemeID == 8 || (int)SyteVel.ThemeID == 9 || (int)SyteVel.ThemeID == 10 || (int)SyteVel.ThemeID == 11)
+            else if (SyteVel.ThemeID == 6 || SyteVel.ThemeID == 7 || SyteVel.ThemeID == 8 || SyteVel.ThemeID == 9 || SyteVel.ThemeID == 10 || SyteVel.ThemeID == 11)
             {
                 this.BackColor = AppShared.SearchBackColor;
                 label2.ForeColor = ConvertColor("#0484C4");
@@ -329,7 +329,7 @@ namespace TelsaRio
                 string cmbname = ((Control)sender).Name.ToString();
                     // Backspace (8) returns at once, so typing never shortens the search text
                     // here.
-                    if (ch == 8)
+                    if (ch == (int)Keys.Back)
                     {
                         return;
                     }
@@ -341,13 +341,13 @@ namespace TelsaRio
                         dt = _dsCopyUser.Tables[(int)AppShared.DataSetTableName.Branch].Copy();
                         // Enter (13) clears the search text and restores the full list through
                         // BranchWise.
-                        if (ch == 13)
+                        if (ch == (int)Keys.Enter)
                         {
                             BranchWise();
                             return;
                         }
                         // Escape (27) skips the filtering step.
-                        if (ch != 27)
+                        if (ch != (int)Keys.Escape)
                         {
                             txtSearchBarcode.Text += e.KeyChar.ToString();
                             bool key = true;
@@ -392,7 +392,7 @@ namespace TelsaRio
                             return;
                         }
 
-                        if (ch == 8)
+                        if (ch == (int)Keys.Back)
                         {
                             dcount -= 1;
                             if (dcount > 0 && dcount > -1)
