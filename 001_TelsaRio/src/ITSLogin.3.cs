@@ -27,7 +27,7 @@ namespace TelsaRio
             {
                 cmdLogin_Click(sender, e);
             }
-            if (Convert.ToInt32(e.KeyCode) == 37)
+            if (Convert.ToInt32(e.KeyCode) == (int)Keys.Left)
             {
                 c6613200199d99ba0c8a165d7be4da851.Focus();
             }
@@ -46,11 +46,11 @@ namespace TelsaRio
         {
             // Key code 38 is Up Arrow. Key code 40 is Down Arrow and skips the second combo when
             // it is disabled.
-            if (Convert.ToInt32(e.KeyCode) == 38)
+            if (Convert.ToInt32(e.KeyCode) == (int)Keys.Up)
             {
                 c3e3bc090cffd0cbf6e956bde2b6657fe.Focus();
             }
-            if (Convert.ToInt32(e.KeyCode) == 40)
+            if (Convert.ToInt32(e.KeyCode) == (int)Keys.Down)
             {
                 if (cmbLoginBranch.Enabled == true)
                 {
@@ -215,7 +215,7 @@ namespace TelsaRio
                 if (e.Alt == true)
                 {
                     // The dialog opens only for Ctrl+Alt+X, where X is key code 88.
-                    if (Convert.ToInt32(e.KeyCode) == 88)
+                    if (Convert.ToInt32(e.KeyCode) == (int)Keys.X)
                     {
                         string strEdtionInfo = "";
                         try
