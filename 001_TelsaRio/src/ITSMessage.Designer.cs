@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace TelsaRio
 {
-    // Designer part of the message box. ITSMessage.2.cs/.3.cs name the fields and controls of
+    // Designer part of the message box. ITSMessage.2.cs and ITSMessage.3.cs name the fields and controls of
     // ITSMessage.cs under other names (btnOK, lblMessageTitle, picture, c… names): each such name
     // holds the same field or control.
     public partial class ITSMessage
@@ -200,7 +200,7 @@ namespace TelsaRio
             this.panelPaxBirthDate.Visible = false;
             this.panelPaxBirthDate.Controls.Add(this.gbxDOB);
 
-            // refund panels (ITSMessage.3.cs) and the branch/user choice (ITSMessage.6.cs/.7.cs)
+            // refund panels (ITSMessage.3.cs) and the branch/user choice (ITSMessage.6.cs, ITSMessage.7.cs)
             this.lblRefundAmount = new Label();
             this.lblRefundAmount.AutoSize = true;
             this.lblRefundAmount.Location = new Point(8, 6);
