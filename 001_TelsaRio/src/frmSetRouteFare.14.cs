@@ -261,7 +261,7 @@ namespace TelsaRio
 
                 // The grid is filled once with the first-stage result and again with the narrowed
                 // result.
-                c4d744c1b9d58dc6b8e2505ef0259af4e(dgv, SourceData, (cb_Except_SameCity.Checked));
+                ShowTableInGrid(dgv, SourceData, (cb_Except_SameCity.Checked));
 
                 // The second stage applies whichever list, city or transport, the first stage did
                 // not use.
@@ -300,7 +300,7 @@ namespace TelsaRio
                     SourceData = SourceData.DefaultView.ToTable();
                 }
 
-                c4d744c1b9d58dc6b8e2505ef0259af4e(dgv, SourceData, (cb_Except_SameCity.Checked));
+                ShowTableInGrid(dgv, SourceData, (cb_Except_SameCity.Checked));
             }
             catch { }
 

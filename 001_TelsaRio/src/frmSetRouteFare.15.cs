@@ -44,7 +44,7 @@ namespace TelsaRio
                     dtReturn = dtReturn.DefaultView.ToTable();
                 }
 
-                c4d744c1b9d58dc6b8e2505ef0259af4e(dgv, dtReturn, true);
+                ShowTableInGrid(dgv, dtReturn, true);
 
             }
             catch (Exception ex)
@@ -101,7 +101,7 @@ namespace TelsaRio
             {
                 // The result is dropped, since the call is made to rebind the grid. Any error is
                 // swallowed, so the grid can keep its old rows.
-                DataTable dt = c9a8fa257061f6f08bc4382222dc61fb5(c3a412ff952b014ed884dd98241a7bf42, cc566cbcb413931ee94cd0ec09658d7f1.Copy(), c73346171423f6c0923270f71610fa7ab, c04a38dd6f214730cd24449bcb4c5a667, "DepartCityId", "DestinationCityId");
+                DataTable dt = FilterCityPairs(grdSeatAddition, dtConsolidatedFare.Copy(), lstCountry, lstDestination, "DepartCityId", "DestinationCityId");
             }
             catch
             {
@@ -111,7 +111,7 @@ namespace TelsaRio
 
         private void btnUpdateRFareKeyIn_Click(object sender, EventArgs e)
         {
-            SaveConsolidatedRouteFare(cc566cbcb413931ee94cd0ec09658d7f1.Copy());
+            SaveConsolidatedRouteFare(dtConsolidatedFare.Copy());
         }
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace TelsaRio
         /// </summary>
         private void SaveConsolidatedRouteFare(DataTable dtTarget)
         {
-            dtTarget = c9a8fa257061f6f08bc4382222dc61fb5(c3a412ff952b014ed884dd98241a7bf42, dtTarget.Copy(), c73346171423f6c0923270f71610fa7ab, c04a38dd6f214730cd24449bcb4c5a667, "DepartCityId", "DestinationCityId");
+            dtTarget = FilterCityPairs(grdSeatAddition, dtTarget.Copy(), lstCountry, lstDestination, "DepartCityId", "DestinationCityId");
             // Each field changes only when its box has text. Whatever ConvertToInt32 returns for
             // text that is not a number is what gets stored.
             foreach (DataRow dr in dtTarget.Rows)
@@ -157,7 +157,7 @@ namespace TelsaRio
             }
             // The grid gets a copy, so the updated dtTarget is not bound and is lost once the
             // method returns.
-            c4d744c1b9d58dc6b8e2505ef0259af4e(c3a412ff952b014ed884dd98241a7bf42, dtTarget.Copy(), true);
+            ShowTableInGrid(grdSeatAddition, dtTarget.Copy(), true);
         }
 
 
@@ -168,7 +168,7 @@ namespace TelsaRio
         /// </summary>
         private void SaveConsolidatedSubAgentCommission(DataTable dtTarget)
         {
-            dtTarget = c9a8fa257061f6f08bc4382222dc61fb5(c6c8cf27324199f440549a1c28e52a69c, dtTarget.Copy(), c4dc1a14e96eb023519858f3985a94f60, cbef3494d7092acae9954be590ee63214, "DepartCityId", "DestinationCityId");
+            dtTarget = FilterCityPairs(grdCommission, dtTarget.Copy(), lstPkgCountry, lstPkgDestination, "DepartCityId", "DestinationCityId");
             foreach (DataRow dr in dtTarget.Rows)
             {
                 if (cfd90462bfee74a6903456bb27ffd1c1f.Text.Trim() != "")
@@ -196,7 +196,7 @@ namespace TelsaRio
                 else { dr["ResidentAdultFare"] = AppShared.ConvertToInt32(dr["ResidentAdultFare"]); }
                 dtTarget.AcceptChanges();
             }
-            c4d744c1b9d58dc6b8e2505ef0259af4e(c6c8cf27324199f440549a1c28e52a69c, dtTarget.Copy(), true);
+            ShowTableInGrid(grdCommission, dtTarget.Copy(), true);
         }
 
         private void btnUpdatePCommKeyIn_Click(object sender, EventArgs e)
@@ -204,12 +204,12 @@ namespace TelsaRio
             // This starts from the grid's current DataSource, unlike the route fare save, which
             // starts from the stored full table. Its filter can only narrow rows that are already
             // shown.
-            SaveConsolidatedSubAgentCommission((DataTable)c6c8cf27324199f440549a1c28e52a69c.DataSource);
+            SaveConsolidatedSubAgentCommission((DataTable)grdCommission.DataSource);
         }
 
         private void lstPkgCountry_SelectedIndexChanged(object sender, EventArgs e)
         {
-            c9a8fa257061f6f08bc4382222dc61fb5(c6c8cf27324199f440549a1c28e52a69c, c88914af90648f8d4c453c2e882dceff3.Copy(), c4dc1a14e96eb023519858f3985a94f60, cbef3494d7092acae9954be590ee63214, "DepartCityId", "DestinationCityId");
+            FilterCityPairs(grdCommission, dtMiddleCityFare.Copy(), lstPkgCountry, lstPkgDestination, "DepartCityId", "DestinationCityId");
         }
 
         private void pnlRouteFare_Paint(object sender, PaintEventArgs e)
@@ -220,38 +220,38 @@ namespace TelsaRio
         {
             // Each row is selected one at a time. The checked state is never read, so clearing the
             // box does not deselect anything.
-            for (int i = 0; i < c73346171423f6c0923270f71610fa7ab.Items.Count; i++)
+            for (int i = 0; i < lstCountry.Items.Count; i++)
             {
-                c73346171423f6c0923270f71610fa7ab.SetSelected(i, true);
-                c73346171423f6c0923270f71610fa7ab.EndUpdate();
+                lstCountry.SetSelected(i, true);
+                lstCountry.EndUpdate();
             }
         }
 
         private void chkAllDestCities_CheckedChanged(object sender, EventArgs e)
         {
-            for (int i = 0; i < c04a38dd6f214730cd24449bcb4c5a667.Items.Count; i++)
+            for (int i = 0; i < lstDestination.Items.Count; i++)
             {
-                c04a38dd6f214730cd24449bcb4c5a667.SetSelected(i, true);
-                c04a38dd6f214730cd24449bcb4c5a667.EndUpdate();
+                lstDestination.SetSelected(i, true);
+                lstDestination.EndUpdate();
             }
 
         }
 
         private void chkPkgAllDepCities_CheckedChanged(object sender, EventArgs e)
         {
-            for (int i = 0; i < c4dc1a14e96eb023519858f3985a94f60.Items.Count; i++)
+            for (int i = 0; i < lstPkgCountry.Items.Count; i++)
             {
-                c4dc1a14e96eb023519858f3985a94f60.SetSelected(i, true);
-                c4dc1a14e96eb023519858f3985a94f60.EndUpdate();
+                lstPkgCountry.SetSelected(i, true);
+                lstPkgCountry.EndUpdate();
             }
         }
 
         private void chkPkgAllDestCities_CheckedChanged(object sender, EventArgs e)
         {
-            for (int i = 0; i < cbef3494d7092acae9954be590ee63214.Items.Count; i++)
+            for (int i = 0; i < lstPkgDestination.Items.Count; i++)
             {
-                cbef3494d7092acae9954be590ee63214.SetSelected(i, true);
-                cbef3494d7092acae9954be590ee63214.EndUpdate();
+                lstPkgDestination.SetSelected(i, true);
+                lstPkgDestination.EndUpdate();
             }
         }
     }

@@ -161,11 +161,11 @@ namespace TelsaRio
         }
         private void btnSelectAllFromCity_Click(object sender, System.EventArgs e)
         {
-            SelectAllItems(this.c678c5b04d28e79459689af42f1ebf17a);
+            SelectAllItems(this.lstFromCity);
         }
         private void btnSelectAllToCity_Click(object sender, System.EventArgs e)
         {
-            SelectAllItems(this.cecc06a796bf30fcfaada9283e1ab6dcb);
+            SelectAllItems(this.lstToCity);
         }
         /// <summary>
         /// BeginUpdate and EndUpdate wrap the loop so the list box repaints once, not once per
@@ -185,8 +185,8 @@ namespace TelsaRio
         {
             // The panel made visible here is hidden again at the end. If any step in between
             // throws, it stays visible, because this handler has no try block.
-            this.c358168758f0d073f0f4fc29ba9404e71.Visible = true;
-            ccd15154d2a74f660aca2cf470318386c("MiddleCity");
+            this.lblWait.Visible = true;
+            SelectTabByName("MiddleCity");
             TelsaRio.Class.Properties.dbParameters parameters = new TelsaRio.Class.Properties.dbParameters();
             parameters.CM_CompanyID = this.c1e4915858f79a5c2d57af616611bb7a2.CM_CompanyID;
             parameters.RM_RouteID = this.c1e4915858f79a5c2d57af616611bb7a2.RM_RouteID;
@@ -196,51 +196,51 @@ namespace TelsaRio
             parameters.JM_JourneyFrom = this.c1e4915858f79a5c2d57af616611bb7a2.RTM_FromCityID;
             parameters.JM_JourneyTo = this.c1e4915858f79a5c2d57af616611bb7a2.RTM_ToCityID;
             parameters.PSI_IsSameDay = this.c1e4915858f79a5c2d57af616611bb7a2.PSI_IsSameDay;
-            this.c88914af90648f8d4c453c2e882dceff3 = TelsaRio.ITSDatabase.FetchMiddleCityFare(parameters, 0);
+            this.dtMiddleCityFare = TelsaRio.ITSDatabase.FetchMiddleCityFare(parameters, 0);
             // The fetched columns are renamed to the names the grid and the city lists bind to,
             // such as CM_CityID and RM_StartingCityID. Each column lookup by name throws if the
             // result lacks that column. Several lines below assign a name to itself and leave that
             // column unchanged.
-            this.c88914af90648f8d4c453c2e882dceff3.Columns["BSM_FromCityID"].ColumnName = "CM_CityID";
-            this.c88914af90648f8d4c453c2e882dceff3.Columns["BTM_FromCityName"].ColumnName = "CM_CityName";
-            this.c88914af90648f8d4c453c2e882dceff3.Columns["BSM_ToCityID"].ColumnName = "RM_StartingCityID";
-            this.c88914af90648f8d4c453c2e882dceff3.Columns["BTM_ToCityName"].ColumnName = "CM_CityName1";
-            this.c88914af90648f8d4c453c2e882dceff3.Columns["BSM_Dist"].ColumnName = "BSM_Dist";
-            this.c88914af90648f8d4c453c2e882dceff3.Columns["BSM_HalfTicketFare"].ColumnName = "BSM_HalfTicketFare";
-            this.c88914af90648f8d4c453c2e882dceff3.Columns["BSM_ChildFare1"].ColumnName = "BSM_ChildFare1";
-            this.c88914af90648f8d4c453c2e882dceff3.Columns["BSM_ChildFare2"].ColumnName = "BSM_ChildFare2";
-            this.c88914af90648f8d4c453c2e882dceff3.Columns["BSM_Fare"].ColumnName = "BSD_Fare";
-            this.c88914af90648f8d4c453c2e882dceff3.Columns["BSD_TicketFare1"].ColumnName = "BSD_TicketFare1";
-            this.c88914af90648f8d4c453c2e882dceff3.Columns["RT_RouteTimeID"].ColumnName = "RT_RouteTimeID";
-            this.c88914af90648f8d4c453c2e882dceff3.Columns["RM_ToCityID"].ColumnName = "RM_ToCityID";
+            this.dtMiddleCityFare.Columns["BSM_FromCityID"].ColumnName = "CM_CityID";
+            this.dtMiddleCityFare.Columns["BTM_FromCityName"].ColumnName = "CM_CityName";
+            this.dtMiddleCityFare.Columns["BSM_ToCityID"].ColumnName = "RM_StartingCityID";
+            this.dtMiddleCityFare.Columns["BTM_ToCityName"].ColumnName = "CM_CityName1";
+            this.dtMiddleCityFare.Columns["BSM_Dist"].ColumnName = "BSM_Dist";
+            this.dtMiddleCityFare.Columns["BSM_HalfTicketFare"].ColumnName = "BSM_HalfTicketFare";
+            this.dtMiddleCityFare.Columns["BSM_ChildFare1"].ColumnName = "BSM_ChildFare1";
+            this.dtMiddleCityFare.Columns["BSM_ChildFare2"].ColumnName = "BSM_ChildFare2";
+            this.dtMiddleCityFare.Columns["BSM_Fare"].ColumnName = "BSD_Fare";
+            this.dtMiddleCityFare.Columns["BSD_TicketFare1"].ColumnName = "BSD_TicketFare1";
+            this.dtMiddleCityFare.Columns["RT_RouteTimeID"].ColumnName = "RT_RouteTimeID";
+            this.dtMiddleCityFare.Columns["RM_ToCityID"].ColumnName = "RM_ToCityID";
             // Each list is filled from its own copy of the table, so the two lists never share row
             // state with each other or with the source.
-            this.c3286a46fb03e45ecec9f1928b757951e(this.c678c5b04d28e79459689af42f1ebf17a, this.c36e9c2026f0db370dcd8c41574dcb7b4.Copy(), "RM_RouteID", "CM_CityID", "BTM_FromCityName");
-            this.c3286a46fb03e45ecec9f1928b757951e(this.cecc06a796bf30fcfaada9283e1ab6dcb, this.c36e9c2026f0db370dcd8c41574dcb7b4.Copy(), "RM_ToCityID", "RM_StartingCityID", "BTM_ToCityName");
+            this.BindCityList(this.lstFromCity, this.dtRouteTimeMatrix.Copy(), "RM_RouteID", "CM_CityID", "BTM_FromCityName");
+            this.BindCityList(this.lstToCity, this.dtRouteTimeMatrix.Copy(), "RM_ToCityID", "RM_StartingCityID", "BTM_ToCityName");
             // The default selections assume the from-city list has at least one item; the to-city
             // list selects its third item, or its last when shorter. Setting SelectedIndex outside the item range throws.
-            this.c678c5b04d28e79459689af42f1ebf17a.SelectedIndex = 0;
-            this.cecc06a796bf30fcfaada9283e1ab6dcb.SelectedIndex = System.Math.Min(2, this.cecc06a796bf30fcfaada9283e1ab6dcb.Items.Count - 1);
-            this.c4d744c1b9d58dc6b8e2505ef0259af4e(this.cfd73b608d72a71671ccf99bfc402aadc, this.c36e9c2026f0db370dcd8c41574dcb7b4.Copy(), false);
-            this.c358168758f0d073f0f4fc29ba9404e71.Visible = false;
+            this.lstFromCity.SelectedIndex = 0;
+            this.lstToCity.SelectedIndex = System.Math.Min(2, this.lstToCity.Items.Count - 1);
+            this.ShowTableInGrid(this.grdFare, this.dtRouteTimeMatrix.Copy(), false);
+            this.lblWait.Visible = false;
         }
         private void btnRefresh_Click(object sender, System.EventArgs e)
         {
             try
             {
-                this.c358168758f0d073f0f4fc29ba9404e71.Visible = true;
-                this.c3286a46fb03e45ecec9f1928b757951e(this.c678c5b04d28e79459689af42f1ebf17a, this.c36e9c2026f0db370dcd8c41574dcb7b4.Copy(), "RM_RouteID", "CM_CityID", "BTM_FromCityName");
-                this.c3286a46fb03e45ecec9f1928b757951e(this.cecc06a796bf30fcfaada9283e1ab6dcb, this.c36e9c2026f0db370dcd8c41574dcb7b4.Copy(), "RM_ToCityID", "RM_StartingCityID", "BTM_ToCityName");
-                ccd15154d2a74f660aca2cf470318386c("MiddleCity");
+                this.lblWait.Visible = true;
+                this.BindCityList(this.lstFromCity, this.dtRouteTimeMatrix.Copy(), "RM_RouteID", "CM_CityID", "BTM_FromCityName");
+                this.BindCityList(this.lstToCity, this.dtRouteTimeMatrix.Copy(), "RM_ToCityID", "RM_StartingCityID", "BTM_ToCityName");
+                SelectTabByName("MiddleCity");
                 // The table is cleared and then disposed, but the field still refers to it. The
                 // Rows.Count test in btnShow_Click reads this same field, so after a refresh it
                 // sees zero rows and filters the main table instead.
-                this.c1c5bf6ebcea1822974aa4a02a2668e84.Clear();
-                this.c1c5bf6ebcea1822974aa4a02a2668e84.Dispose();
-                this.c678c5b04d28e79459689af42f1ebf17a.SelectedIndex = 0;
-                this.cecc06a796bf30fcfaada9283e1ab6dcb.SelectedIndex = System.Math.Min(2, this.cecc06a796bf30fcfaada9283e1ab6dcb.Items.Count - 1);
-                this.c4d744c1b9d58dc6b8e2505ef0259af4e(this.cfd73b608d72a71671ccf99bfc402aadc, this.c36e9c2026f0db370dcd8c41574dcb7b4.Copy(), false);
-                this.c358168758f0d073f0f4fc29ba9404e71.Visible = false;
+                this.dtFilteredFare.Clear();
+                this.dtFilteredFare.Dispose();
+                this.lstFromCity.SelectedIndex = 0;
+                this.lstToCity.SelectedIndex = System.Math.Min(2, this.lstToCity.Items.Count - 1);
+                this.ShowTableInGrid(this.grdFare, this.dtRouteTimeMatrix.Copy(), false);
+                this.lblWait.Visible = false;
             }
             catch (System.Exception ex)
             {
@@ -253,18 +253,18 @@ namespace TelsaRio
         {
             // When this table has rows, the filter runs on a copy of it and the main table is not
             // consulted. The filtered result is not used in either branch here.
-            if (this.c1c5bf6ebcea1822974aa4a02a2668e84.Rows.Count > 0)
+            if (this.dtFilteredFare.Rows.Count > 0)
             {
-                System.Data.DataTable filteredTable = this.c9a8fa257061f6f08bc4382222dc61fb5(this.cfd73b608d72a71671ccf99bfc402aadc, this.c1c5bf6ebcea1822974aa4a02a2668e84.Copy(), this.c678c5b04d28e79459689af42f1ebf17a, this.cecc06a796bf30fcfaada9283e1ab6dcb, "BTM_FromCityName", "BTM_ToCityName");
+                System.Data.DataTable filteredTable = this.FilterCityPairs(this.grdFare, this.dtFilteredFare.Copy(), this.lstFromCity, this.lstToCity, "BTM_FromCityName", "BTM_ToCityName");
                 return;
             }
-            System.Data.DataTable routeTable = this.c9a8fa257061f6f08bc4382222dc61fb5(this.cfd73b608d72a71671ccf99bfc402aadc, this.c36e9c2026f0db370dcd8c41574dcb7b4.Copy(), this.c678c5b04d28e79459689af42f1ebf17a, this.cecc06a796bf30fcfaada9283e1ab6dcb, "BTM_FromCityName", "BTM_ToCityName");
+            System.Data.DataTable routeTable = this.FilterCityPairs(this.grdFare, this.dtRouteTimeMatrix.Copy(), this.lstFromCity, this.lstToCity, "BTM_FromCityName", "BTM_ToCityName");
         }
         private void btnApply_Click(object sender, System.EventArgs e)
         {
             // The apply step receives a copy of the table, so changes it makes to its argument do
             // not reach the table held by the form.
-            this.c0b756cc877ad7b35b65b1a627821c5b8(this.c36e9c2026f0db370dcd8c41574dcb7b4.Copy());
+            this.ApplyRouteFare(this.dtRouteTimeMatrix.Copy());
         }
     }
 }

@@ -34,7 +34,7 @@ namespace TelsaRio
             {
                 // The grid's table is copied so that edits in the grid on the UI thread cannot
                 // change the rows while this loop reads them.
-                DataTable routeTable = ((DataTable)c7318df697d3bd2d36be61a0af962434a.DataSource).Copy();
+                DataTable routeTable = ((DataTable)grdRouteTime.DataSource).Copy();
 
                 foreach (DataRow row in routeTable.Rows)
                 {
@@ -165,17 +165,17 @@ namespace TelsaRio
                     ZalviRen.MessageIcon.Information
                 );
             }
-            c358168758f0d073f0f4fc29ba9404e71.Visible = false;
-            c2684697532d84e6cacf131bd5d1367f9.Enabled = true;
+            lblWait.Visible = false;
+            tabRouteFare.Enabled = true;
         }
 
         private void btnSave_Click(object sender, EventArgs e)
         {
             // The progress control is shown and the save control disabled before the worker
             // starts. The completion handler resets them.
-            c358168758f0d073f0f4fc29ba9404e71.Visible = true;
-            c2684697532d84e6cacf131bd5d1367f9.Enabled = false;
-            c30c9a2a5e148bb539b9faff037849f6f.RunWorkerAsync();
+            lblWait.Visible = true;
+            tabRouteFare.Enabled = false;
+            backgroundWorkerRouteTime.RunWorkerAsync();
         }
 
         /// <summary>
@@ -276,7 +276,7 @@ namespace TelsaRio
                 // The grid's table is copied so that the worker does not read a table the UI
                 // thread may be editing.
                 DataTable sourceTable =
-                    ((DataTable)cfd73b608d72a71671ccf99bfc402aadc.DataSource).Copy();
+                    ((DataTable)grdFare.DataSource).Copy();
 
                 foreach (
                     DataRow row in

@@ -13,9 +13,9 @@ namespace TelsaRio
         {
             // Any nonzero setting shows the capacity control, and zero hides it.
             if (AppShared.ShowCapacityProtectionButton != 0)
-                c358168758f0d073f0f4fc29ba9404e71.Visible = true;
+                lblWait.Visible = true;
             else
-                c358168758f0d073f0f4fc29ba9404e71.Visible = false;
+                lblWait.Visible = false;
 
             string dtFrom; ;
             string dtTo;
@@ -57,26 +57,26 @@ namespace TelsaRio
         private void btnCapacityProtection_Click(object sender, EventArgs e)
         {
             // Passes a copy so the filter and edits never touch the stored source table.
-            bgVe_DoWork(c36e9c2026f0db370dcd8c41574dcb7b4.Copy());
+            bgVe_DoWork(dtRouteTimeMatrix.Copy());
         }
 
         private void btn_Clear_Click(object sender, EventArgs e)
         {
-            bgVe_DoWork(c36e9c2026f0db370dcd8c41574dcb7b4.Copy());
+            bgVe_DoWork(dtRouteTimeMatrix.Copy());
         }
 
         private void bgVe_DoWork(DataTable mAllBk)
         {
             // When this box is unchecked, only rows with TypeOfJourney=1 are kept. The filter is
             // set on the passed-in table's view, which callers supply as a copy.
-            if (!c6ee3e1316cebb0238082d4f7ac75e6b6.Checked)
+            if (!chkAllJourney.Checked)
             {
                 mAllBk.DefaultView.RowFilter = "TypeOfJourney=1";
                 mAllBk = mAllBk.DefaultView.ToTable();
             }
             // For the outbound grid, both order columns are OnboardPointOrder. The return grid in
             // bgVe_DoWork2 pairs OnboardPointOrder with OffboardPointOrder.
-            mAllBk = c9a8fa257061f6f08bc4382222dc61fb5(cfd73b608d72a71671ccf99bfc402aadc, mAllBk.Copy(), c678c5b04d28e79459689af42f1ebf17a, cecc06a796bf30fcfaada9283e1ab6dcb, "OnboardPointOrder", "OnboardPointOrder");
+            mAllBk = FilterCityPairs(grdFare, mAllBk.Copy(), lstFromCity, lstToCity, "OnboardPointOrder", "OnboardPointOrder");
 
             foreach (DataRow DR2 in mAllBk.Rows)
             {
@@ -126,15 +126,15 @@ namespace TelsaRio
                 mAllBk.AcceptChanges();
             }
             // Keeps the adjusted table separately from the copy handed to the grid.
-            c1c5bf6ebcea1822974aa4a02a2668e84 = mAllBk.Copy();
-            c4d744c1b9d58dc6b8e2505ef0259af4e(cfd73b608d72a71671ccf99bfc402aadc, mAllBk.Copy(), true);
+            dtFilteredFare = mAllBk.Copy();
+            ShowTableInGrid(grdFare, mAllBk.Copy(), true);
         }
 
         private void bgVe_DoWork2(DataTable mAllBk)
         {
             // Return-grid counterpart of bgVe_DoWork. It applies no TypeOfJourney filter and uses
             // its own set of adjustment boxes.
-            mAllBk = c9a8fa257061f6f08bc4382222dc61fb5(c3a412ff952b014ed884dd98241a7bf42, mAllBk.Copy(), c73346171423f6c0923270f71610fa7ab, c04a38dd6f214730cd24449bcb4c5a667, "OnboardPointOrder", "OffboardPointOrder");
+            mAllBk = FilterCityPairs(grdSeatAddition, mAllBk.Copy(), lstCountry, lstDestination, "OnboardPointOrder", "OffboardPointOrder");
 
             foreach (DataRow DR2 in mAllBk.Rows)
             {
@@ -178,7 +178,7 @@ namespace TelsaRio
                 mAllBk.AcceptChanges();
             }
 
-            c4d744c1b9d58dc6b8e2505ef0259af4e(c3a412ff952b014ed884dd98241a7bf42, mAllBk.Copy(), true);
+            ShowTableInGrid(grdSeatAddition, mAllBk.Copy(), true);
         }
     }
 }

@@ -17,12 +17,12 @@ namespace TelsaRio
         {
             try
             {
-                this.c358168758f0d073f0f4fc29ba9404e71.Visible = true;
+                this.lblWait.Visible = true;
                 // The start date is rebuilt from year, month and day so its time of day is
                 // midnight. Without this, a start picker carrying a later time than the end picker
                 // would drop the last day from the loop.
-                DateTime dtFrom = new DateTime(this.c3090f3eb21382401177be11b8312bea5.Value.Year, this.c3090f3eb21382401177be11b8312bea5.Value.Month, this.c3090f3eb21382401177be11b8312bea5.Value.Day);
-                DateTime dtTo = this.c367863d3fcd5be43a6f67805363687e8.Value;
+                DateTime dtFrom = new DateTime(this.dtpDatewiseFrom.Value.Year, this.dtpDatewiseFrom.Value.Month, this.dtpDatewiseFrom.Value.Day);
+                DateTime dtTo = this.dtpDatewiseTo.Value;
                 String CommaDate = String.Empty;
                 // A range of up to 90 days passes, which gives at most 91 dates because both ends
                 // are included. For example, 1 to 31 January is 30 days apart and yields 31 dates.
@@ -68,7 +68,7 @@ namespace TelsaRio
 
                 // Rows are built for every grid row times every date. For example, 4 selected rows
                 // over 31 dates give 124 rows.
-                foreach (DataGridViewRow row in this.c3a412ff952b014ed884dd98241a7bf42.Rows)
+                foreach (DataGridViewRow row in this.grdSeatAddition.Rows)
                 {
                     // The date string is split again for every grid row even though it does not
                     // change inside this loop.
@@ -82,18 +82,18 @@ namespace TelsaRio
 
                         // Only rows whose flag cell reads "Y" are saved. The check runs once per
                         // date, so its result is the same for every date of that row.
-                        if(AppShared.SafeString(row.Cells[c7f3e16c99b84036785b73ee00da1722b.Index].Value) == "Y")
+                        if(AppShared.SafeString(row.Cells[colRFSD_Select.Index].Value) == "Y")
                         {
                             Boolean IsOk = false;
                             PROP_RouteFareSettingDatewise RouteFare = new PROP_RouteFareSettingDatewise();
-                            RouteFare.RFSD_FromCityID = AppShared.ConvertToInt32(row.Cells[c1b16ced0adfb5e900876fdfbb20b169f.Index].Value);
-                            RouteFare.RFSD_ToCityID = AppShared.ConvertToInt32(row.Cells[cf79efce2374380f798a2c5cbb8421de2.Index].Value);
-                            RouteFare.RFSD_AcSeat = AppShared.ConvertToInt32(row.Cells[cb1bce7e6d17e2fb128e01dfb25ceee2d.Index].Value);
-                            RouteFare.RFSD_AcSleep = AppShared.ConvertToInt32(row.Cells[ca24a117efe40b5eb325eb92c3731ba18.Index].Value);
-                            RouteFare.RFSD_AcSlumb = AppShared.ConvertToInt32(row.Cells[c1cd0a11c150f2b719b98986388775739.Index].Value);
-                            RouteFare.RFSD_NonAcSeat = AppShared.ConvertToInt32(row.Cells[cb99fee065c3841892f07adf161455ac2.Index].Value);
-                            RouteFare.RFSD_NonAcSleep = AppShared.ConvertToInt32(row.Cells[ce8a6d6b1fcdb54eb599ff4174676573a.Index].Value);
-                            RouteFare.RFSD_NonAcSlumb = AppShared.ConvertToInt32(row.Cells[c932b25deaeb058ee90704bbb5d6e77f6.Index].Value);
+                            RouteFare.RFSD_FromCityID = AppShared.ConvertToInt32(row.Cells[colRFSD_FromCityID.Index].Value);
+                            RouteFare.RFSD_ToCityID = AppShared.ConvertToInt32(row.Cells[colRFSD_ToCityID.Index].Value);
+                            RouteFare.RFSD_AcSeat = AppShared.ConvertToInt32(row.Cells[colRFSD_AcSeat.Index].Value);
+                            RouteFare.RFSD_AcSleep = AppShared.ConvertToInt32(row.Cells[colRFSD_AcSleep.Index].Value);
+                            RouteFare.RFSD_AcSlumb = AppShared.ConvertToInt32(row.Cells[colRFSD_AcSlumb.Index].Value);
+                            RouteFare.RFSD_NonAcSeat = AppShared.ConvertToInt32(row.Cells[colRFSD_NonAcSeat.Index].Value);
+                            RouteFare.RFSD_NonAcSleep = AppShared.ConvertToInt32(row.Cells[colRFSD_NonAcSleep.Index].Value);
+                            RouteFare.RFSD_NonAcSlumb = AppShared.ConvertToInt32(row.Cells[colRFSD_NonAcSlumb.Index].Value);
                             IsOk = ValidateFareValue(RouteFare.RFSD_AcSeat, RouteFare.RFSD_AcSleep, RouteFare.RFSD_AcSlumb, RouteFare.RFSD_NonAcSeat, RouteFare.RFSD_NonAcSleep, RouteFare.RFSD_NonAcSlumb);
                             if (IsOk)
                             {
@@ -145,14 +145,14 @@ namespace TelsaRio
                 if (!SuccessMsg)
                 {
                     ZalviRen.Show("Fare(s) could not be saved.", "Error", ZalviRen.MessageIcon.Warning);
-                    this.c358168758f0d073f0f4fc29ba9404e71.Visible = false;
+                    this.lblWait.Visible = false;
                     return;
                 }
                 // The fare grid is reset and refilled so that it shows the saved values.
                 this.c24801408ee57846aa0ed58cef2ffa846.Tag = 0;
-                this.cac904a6aec4c84426b242d5ac598281c.Checked = false;
+                this.chkFareSetting.Checked = false;
                 this.LoadTabData(this.c24801408ee57846aa0ed58cef2ffa846);
-                this.c358168758f0d073f0f4fc29ba9404e71.Visible = false;
+                this.lblWait.Visible = false;
             }
             catch (Exception ex)
             {
@@ -161,7 +161,7 @@ namespace TelsaRio
                 AppShared.SetErrorLog("ErrorRC - frmRouteSettingNewVersion.cs : _ColumnHeaderMouseClick : " + ex.ToString());
                 // The progress indicator is hidden on failure so the screen is not left looking
                 // busy.
-                c358168758f0d073f0f4fc29ba9404e71.Visible = false;
+                lblWait.Visible = false;
             }
         }
 
@@ -173,8 +173,8 @@ namespace TelsaRio
         /// </summary>
         private void lnkLoadMiddleCityFare_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            this.c358168758f0d073f0f4fc29ba9404e71.Visible = true;
-            ccd15154d2a74f660aca2cf470318386c("MiddleCity");
+            this.lblWait.Visible = true;
+            SelectTabByName("MiddleCity");
             TelsaRio.Class.Properties.dbParameters db1 = new TelsaRio.Class.Properties.dbParameters();
             db1.CM_CompanyID = c1e4915858f79a5c2d57af616611bb7a2.CM_CompanyID;
             db1.RM_RouteID = c1e4915858f79a5c2d57af616611bb7a2.RM_RouteID;
@@ -182,45 +182,45 @@ namespace TelsaRio
             db1.JM_JourneyStartDate = c1e4915858f79a5c2d57af616611bb7a2.JM_JourneyStartDate.ToString("dd-MMM-yyyy");
             db1.JM_JourneyFrom = c1e4915858f79a5c2d57af616611bb7a2.RTM_FromCityID;
             db1.PSI_IsSameDay = c1e4915858f79a5c2d57af616611bb7a2.PSI_IsSameDay;
-            cc566cbcb413931ee94cd0ec09658d7f1 = ITSDatabase.FetchMiddleCityFare(db1, 1);
+            dtConsolidatedFare = ITSDatabase.FetchMiddleCityFare(db1, 1);
             // The column renames are applied in this order. Several target names match source
             // names that are renamed elsewhere in the list, for example CM_CompanyID becomes
             // CTM_CityID before the existing CTM_CityID is renamed to itself. Reordering these
             // lines can raise a duplicate-name error.
-            cc566cbcb413931ee94cd0ec09658d7f1.Columns["CM_CompanyID"].ColumnName = "CTM_CityID";
-            cc566cbcb413931ee94cd0ec09658d7f1.Columns["TK_TicketID"].ColumnName = "RFSD_FromCityID";
-            cc566cbcb413931ee94cd0ec09658d7f1.Columns["dgvRouteDetail"].ColumnName = "CTM_ToCityID";
-            cc566cbcb413931ee94cd0ec09658d7f1.Columns["CTM_SrNo"].ColumnName = "RFSD_ToCityID";
-            cc566cbcb413931ee94cd0ec09658d7f1.Columns["CTM_CityID"].ColumnName = "CTM_CityID";
-            cc566cbcb413931ee94cd0ec09658d7f1.Columns["Fare"].ColumnName = "Fare";
-            cc566cbcb413931ee94cd0ec09658d7f1.Columns["RM_RouteID"].ColumnName = "RM_RouteID";
-            cc566cbcb413931ee94cd0ec09658d7f1.Columns["RT_RouteTimeID"].ColumnName = "RT_RouteTimeID";
-            cc566cbcb413931ee94cd0ec09658d7f1.Columns["TranType"].ColumnName = "MD_MiddleDropID";
-            cc566cbcb413931ee94cd0ec09658d7f1.Columns["CityName"].ColumnName = "CityName";
-            cc566cbcb413931ee94cd0ec09658d7f1.Columns["RomanName"].ColumnName = "RomanName";
-            cc566cbcb413931ee94cd0ec09658d7f1.Columns["CityCode"].ColumnName = "CityCode";
+            dtConsolidatedFare.Columns["CM_CompanyID"].ColumnName = "CTM_CityID";
+            dtConsolidatedFare.Columns["TK_TicketID"].ColumnName = "RFSD_FromCityID";
+            dtConsolidatedFare.Columns["dgvRouteDetail"].ColumnName = "CTM_ToCityID";
+            dtConsolidatedFare.Columns["CTM_SrNo"].ColumnName = "RFSD_ToCityID";
+            dtConsolidatedFare.Columns["CTM_CityID"].ColumnName = "CTM_CityID";
+            dtConsolidatedFare.Columns["Fare"].ColumnName = "Fare";
+            dtConsolidatedFare.Columns["RM_RouteID"].ColumnName = "RM_RouteID";
+            dtConsolidatedFare.Columns["RT_RouteTimeID"].ColumnName = "RT_RouteTimeID";
+            dtConsolidatedFare.Columns["TranType"].ColumnName = "MD_MiddleDropID";
+            dtConsolidatedFare.Columns["CityName"].ColumnName = "CityName";
+            dtConsolidatedFare.Columns["RomanName"].ColumnName = "RomanName";
+            dtConsolidatedFare.Columns["CityCode"].ColumnName = "CityCode";
             // Each list box and the grid get their own copy of the table, so a change in one does
             // not show in the others or in the loaded table.
-            c3286a46fb03e45ecec9f1928b757951e(c73346171423f6c0923270f71610fa7ab, cc566cbcb413931ee94cd0ec09658d7f1.Copy(), "CityName", "CTM_CityID", "RFSD_FromCityID");
-            c3286a46fb03e45ecec9f1928b757951e(c04a38dd6f214730cd24449bcb4c5a667, cc566cbcb413931ee94cd0ec09658d7f1.Copy(), "RomanName", "CTM_ToCityID", "RFSD_ToCityID");
+            BindCityList(lstCountry, dtConsolidatedFare.Copy(), "CityName", "CTM_CityID", "RFSD_FromCityID");
+            BindCityList(lstDestination, dtConsolidatedFare.Copy(), "RomanName", "CTM_ToCityID", "RFSD_ToCityID");
             // Index 0 is selected only when the list has entries.
-            if (c73346171423f6c0923270f71610fa7ab.Items.Count > 0)
-                c73346171423f6c0923270f71610fa7ab.SelectedIndex = 0;
-            if (c04a38dd6f214730cd24449bcb4c5a667.Items.Count > 0)
-                c04a38dd6f214730cd24449bcb4c5a667.SelectedIndex = 0;
-            c4d744c1b9d58dc6b8e2505ef0259af4e(c3a412ff952b014ed884dd98241a7bf42, cc566cbcb413931ee94cd0ec09658d7f1.Copy(), false);
-            this.c358168758f0d073f0f4fc29ba9404e71.Visible = false;
+            if (lstCountry.Items.Count > 0)
+                lstCountry.SelectedIndex = 0;
+            if (lstDestination.Items.Count > 0)
+                lstDestination.SelectedIndex = 0;
+            ShowTableInGrid(grdSeatAddition, dtConsolidatedFare.Copy(), false);
+            this.lblWait.Visible = false;
         }
 
         private void btnApplyAll_Click(object sender, EventArgs e)
         {
             // Works on a copy of the loaded fare table, so the loaded table itself is not changed.
-            this.SaveConsolidatedRouteFare(this.cc566cbcb413931ee94cd0ec09658d7f1.Copy());
+            this.SaveConsolidatedRouteFare(this.dtConsolidatedFare.Copy());
         }
 
         private void btnSaveCityList_Click(object sender, EventArgs e)
         {
-            this.SaveConsolidatedSubAgentCommission((DataTable)this.c6c8cf27324199f440549a1c28e52a69c.DataSource);
+            this.SaveConsolidatedSubAgentCommission((DataTable)this.grdCommission.DataSource);
         }
 
         private void btnApplyDays_Click(object sender, EventArgs e)
@@ -228,8 +228,8 @@ namespace TelsaRio
             // One entry per weekday checkbox, in this fixed order. A checked box passes its Tag
             // and an unchecked box passes "no-change". The background worker depends on this order
             // and on that literal.
-            string[] strArray = new string[] { this.c759902ce38d6b425a05f83a962780902.Checked ? this.c759902ce38d6b425a05f83a962780902.Tag.ToString() : "no-change", this.c1cd48826d7d6401f40c838a1e86d497f.Checked ? this.c1cd48826d7d6401f40c838a1e86d497f.Tag.ToString() : "no-change", this.cc40672c70012845d5afce659e7d5060b.Checked ? this.cc40672c70012845d5afce659e7d5060b.Tag.ToString() : "no-change", this.c39eca2447a6a28e9efe83565cbe6d699.Checked ? this.c39eca2447a6a28e9efe83565cbe6d699.Tag.ToString() : "no-change", this.cce1b9eedeb0febc1abb73a9c2620e18d.Checked ? this.cce1b9eedeb0febc1abb73a9c2620e18d.Tag.ToString() : "no-change", this.c49e406729c2433a2211da231cb6d1d01.Checked ? this.c49e406729c2433a2211da231cb6d1d01.Tag.ToString() : "no-change", this.c4495c721de7d4800ba0682ab5c2d3eb0.Checked ? this.c4495c721de7d4800ba0682ab5c2d3eb0.Tag.ToString() : "no-change" };
-            this.c23f767bed4ab139e939c9cec16a96f5f.RunWorkerAsync(strArray);
+            string[] strArray = new string[] { this.chkSun.Checked ? this.chkSun.Tag.ToString() : "no-change", this.chkMon.Checked ? this.chkMon.Tag.ToString() : "no-change", this.chkTue.Checked ? this.chkTue.Tag.ToString() : "no-change", this.chkWed.Checked ? this.chkWed.Tag.ToString() : "no-change", this.chkThu.Checked ? this.chkThu.Tag.ToString() : "no-change", this.chkFri.Checked ? this.chkFri.Tag.ToString() : "no-change", this.chkSat.Checked ? this.chkSat.Tag.ToString() : "no-change" };
+            this.bgwDayWiseFare.RunWorkerAsync(strArray);
         }
 
     }

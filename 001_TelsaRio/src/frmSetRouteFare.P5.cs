@@ -102,25 +102,25 @@ namespace TelsaRio
         // Route fares by city pair (frmSetRouteFare.2.cs, .16.cs, .Designer.cs): the pair table of the
         // route time, its from and to city lists, the fare grid and the stop-time grid, and their workers.
         private Class.Properties.PROP_CurBookingVars c1e4915858f79a5c2d57af616611bb7a2 => objBookingVars;
-        private DataTable c36e9c2026f0db370dcd8c41574dcb7b4 = new DataTable();
-        private DataTable c88914af90648f8d4c453c2e882dceff3 = new DataTable();
-        private DataTable c1c5bf6ebcea1822974aa4a02a2668e84 = new DataTable();
-        private DataTable c699003a58b48bddd41cd5f2b862d90fd = new DataTable();
-        private DataTable ce8f6940ef3444ae78b57aacc8b582f55 = new DataTable();
-        private DataTable c30d7a612e54e3ac8b31862dfff0369d4 = new DataTable();
-        private DateTime c4e25386547d74c236d270bb1025d1596;
-        private TabControl c2684697532d84e6cacf131bd5d1367f9;
-        private Label c358168758f0d073f0f4fc29ba9404e71;
-        private ListBox c678c5b04d28e79459689af42f1ebf17a;
-        private ListBox cecc06a796bf30fcfaada9283e1ab6dcb;
-        private DataGridView cfd73b608d72a71671ccf99bfc402aadc;
-        private DataGridView c7318df697d3bd2d36be61a0af962434a;
-        private DataGridViewComboBoxColumn ce7f0a53b0c2420b27264afa634a27198;
-        private DataGridViewComboBoxColumn c20ef66a8e5ead2a50c3101448f18fbf5;
-        private DataGridViewComboBoxColumn c0b454271707d7b23f0d1d4963c421087;
-        private DataGridViewComboBoxColumn c2f32122fc25b441eaee97268c1621ad4;
-        private DataGridViewComboBoxColumn c7ea53f4b7f9db90af65cc8d2b82c1ad8;
-        private System.ComponentModel.BackgroundWorker c30c9a2a5e148bb539b9faff037849f6f;
+        private DataTable dtRouteTimeMatrix = new DataTable();
+        private DataTable dtMiddleCityFare = new DataTable();
+        private DataTable dtFilteredFare = new DataTable();
+        private DataTable dtDayTypes = new DataTable();
+        private DataTable dtMinutes = new DataTable();
+        private DataTable dtHours = new DataTable();
+        private DateTime journeyStartTime;
+        private TabControl tabRouteFare;
+        private Label lblWait;
+        private ListBox lstFromCity;
+        private ListBox lstToCity;
+        private DataGridView grdFare;
+        private DataGridView grdRouteTime;
+        private DataGridViewComboBoxColumn colDayType;
+        private DataGridViewComboBoxColumn colMinute;
+        private DataGridViewComboBoxColumn colHaltMinute;
+        private DataGridViewComboBoxColumn colHour;
+        private DataGridViewComboBoxColumn colHaltHour;
+        private System.ComponentModel.BackgroundWorker backgroundWorkerRouteTime;
         private System.ComponentModel.BackgroundWorker backgroundWorkerRouteFare;
         private Button btnSelectAllFromCity;
         private Button btnSelectAllToCity;
@@ -131,23 +131,23 @@ namespace TelsaRio
         private LinkLabel lnkMiddleCityFare;
         // Seat additions by kind (frmSetRouteFare.3.cs, .4.Designer.cs): the all-journeys check, the six boxes of
         // the fare grid and the six of the second grid with its from and to lists; capacity protection and clear.
-        private CheckBox c6ee3e1316cebb0238082d4f7ac75e6b6;
+        private CheckBox chkAllJourney;
         private TextBox c1ad30293958368503a52d0c44aaf7c1d, ce44029ed3dc2573587bef0eb79fc543a, cf2bb0e86fcb77d4971e47ebf68a5cd66,
             c520602f8517a906311a9827938e4c1e3, c888654d85e1823ae33cd563e92bdb18d, cd430550c7e9d32bd2758c2ee21b1a2e6;
         private TextBox c76844d6cd729cebbe86292edf381b5d0, c7cc692fd4ee8c46155f5653b20ddacd6, c8e8b7cdc224ba0bd48e6639830ae88ba,
             c1a327d5f7b8566f0b13d32856613723b, c670ff574dc418960b03886cf17306f99, cf607f97e44f25544a1c376dac1eec762;
-        private DataGridView c3a412ff952b014ed884dd98241a7bf42;
-        private ListBox c73346171423f6c0923270f71610fa7ab;
-        private ListBox c04a38dd6f214730cd24449bcb4c5a667;
+        private DataGridView grdSeatAddition;
+        private ListBox lstCountry;
+        private ListBox lstDestination;
         private Button btnCapacityProtection;
         private Button btn_Clear;
         private System.ComponentModel.BackgroundWorker bgVe;
         // Consolidated route fares and sub-agent commission (frmSetRouteFare.15.cs): the second grid's table, the
         // commission grid with its from and to lists and six boxes, the key-in buttons and the select-all checks.
-        private DataTable cc566cbcb413931ee94cd0ec09658d7f1 = new DataTable();
-        private DataGridView c6c8cf27324199f440549a1c28e52a69c;
-        private ListBox c4dc1a14e96eb023519858f3985a94f60;
-        private ListBox cbef3494d7092acae9954be590ee63214;
+        private DataTable dtConsolidatedFare = new DataTable();
+        private DataGridView grdCommission;
+        private ListBox lstPkgCountry;
+        private ListBox lstPkgDestination;
         private TextBox cfd90462bfee74a6903456bb27ffd1c1f, ccbfc40593f57641bef9f99b0b3da4141, c596848510802509184f59abfc83b567a,
             cd62d10e0c389c7c8784c4ff7f51f14c9, c41750f1e5041d0e720a15f9a5f9e9ca7, c70506733bd42ce5f2f47827cb4e0176f;
         private Button btnUpdateRFareKeyIn, btnUpdatePCommKeyIn;
@@ -156,16 +156,16 @@ namespace TelsaRio
         // Fare captions and the grids' extra columns (frmSetRouteFare.2.Designer.cs): the eight caption boxes
         // and their Save, the route time id (the heading's Tag), the stop grid's day and halt columns, the fare
         // grid's walk-in and booking columns, and the panels the window's resize sizes.
-        private TextBox c565678bf68c76a1322067ac925de3be5, cf863d3754c04216c36cf590b28cbeee5, c8cef0cd0300a8ad3a9ed4155e2728fd6,
-            c851c5ed26936f3d22457ac41c4992031, cadc92ab4b4b9027b564364d91fd49c2c, cbda75207a10c87bc95ba2d98eb7e6666,
-            c16de70d5d607347adfe73e0914697eaf, c73b5f2c7f857c481cc7be303ffe16f42;
+        private TextBox txtCaptionACFare, txtCaptionNonACFare, txtCaptionACSeat,
+            txtCaptionACSLP, txtCaptionACSlmb, txtCaptionNonACSeat,
+            txtCaptionNonACSLP, txtCaptionNonACSlmb;
         private Button SaveBtn;
         private Label cdb8811e41a81f5219ccd59e43191c379 => lblHead;
-        private DataGridViewColumn cf955607fd030ba089bbd8b2e98adbcac = new DataGridViewTextBoxColumn { Name = "colDayText" };
-        private DataGridViewColumn c4ca8c70a3c85acaf6d09910d606d015a = new DataGridViewTextBoxColumn { Name = "colHaltHours" };
-        private DataGridViewColumn c45332fae461d10d524218b64fe161851 = new DataGridViewTextBoxColumn { Name = "colHaltMinutes" };
-        private DataGridViewColumn ce9a54135a77cbec7cf6802778aa651df = new DataGridViewCheckBoxColumn { Name = "colAllowWalking" };
-        private DataGridViewColumn c362b224b4c4aeabaa029a98756ffd317 = new DataGridViewCheckBoxColumn { Name = "colAllowBooking" };
+        private DataGridViewColumn colDayText = new DataGridViewTextBoxColumn { Name = "colDayText" };
+        private DataGridViewColumn colHaltHours = new DataGridViewTextBoxColumn { Name = "colHaltHours" };
+        private DataGridViewColumn colHaltMinutes = new DataGridViewTextBoxColumn { Name = "colHaltMinutes" };
+        private DataGridViewColumn colAllowWalking = new DataGridViewCheckBoxColumn { Name = "colAllowWalking" };
+        private DataGridViewColumn colAllowBooking = new DataGridViewCheckBoxColumn { Name = "colAllowBooking" };
         private Panel c6e0d17ba0850d5f33c2f0a8710061660 = new Panel(), c05099df094d433e74a7e67eb8afc6fbb = new Panel(), c15d75a7ac1950135f5f03ea3b727c26b = new Panel();
         private System.ComponentModel.BackgroundWorker ceb548830bad8f507713c885a1d866042 = new System.ComponentModel.BackgroundWorker();
         // The four fare grids with their six fare boxes each and select-all checks, and the pickup settings
@@ -427,8 +427,8 @@ namespace TelsaRio
             dgvraFare.Dock = DockStyle.Fill;
             dgvraFare.Name = "dgvraFare";
             Controls.Add(dgvraFare);
-            Controls.Add(c2684697532d84e6cacf131bd5d1367f9);
-            Controls.Add(c358168758f0d073f0f4fc29ba9404e71);
+            Controls.Add(tabRouteFare);
+            Controls.Add(lblWait);
             Controls.Add(flow);
             Controls.Add(lblHead);
             Name = "frmSetRouteFare";
@@ -443,18 +443,18 @@ namespace TelsaRio
         /// </summary>
         private void InitializeRouteFareTabs()
         {
-            c2684697532d84e6cacf131bd5d1367f9 = new TabControl { Name = "tabRouteFare", Dock = DockStyle.Bottom, Height = 340 };
-            c358168758f0d073f0f4fc29ba9404e71 = new Label { Name = "lblWait", Text = "Please wait...", AutoSize = true, Visible = false };
-            c678c5b04d28e79459689af42f1ebf17a = new ListBox { Name = "lstFromCity", SelectionMode = SelectionMode.MultiExtended, Dock = DockStyle.Left, Width = 160 };
-            cecc06a796bf30fcfaada9283e1ab6dcb = new ListBox { Name = "lstToCity", SelectionMode = SelectionMode.MultiExtended, Dock = DockStyle.Left, Width = 160 };
-            cfd73b608d72a71671ccf99bfc402aadc = new DataGridView { Name = "grdFare", Dock = DockStyle.Fill, AllowUserToAddRows = false };
-            c7318df697d3bd2d36be61a0af962434a = new DataGridView { Name = "grdRouteTime", Dock = DockStyle.Fill, AllowUserToAddRows = false };
-            ce7f0a53b0c2420b27264afa634a27198 = new DataGridViewComboBoxColumn { Name = "colDayType" };
-            c20ef66a8e5ead2a50c3101448f18fbf5 = new DataGridViewComboBoxColumn { Name = "colMinute" };
-            c0b454271707d7b23f0d1d4963c421087 = new DataGridViewComboBoxColumn { Name = "colHaltMinute" };
-            c2f32122fc25b441eaee97268c1621ad4 = new DataGridViewComboBoxColumn { Name = "colHour" };
-            c7ea53f4b7f9db90af65cc8d2b82c1ad8 = new DataGridViewComboBoxColumn { Name = "colHaltHour" };
-            c30c9a2a5e148bb539b9faff037849f6f = new System.ComponentModel.BackgroundWorker();
+            tabRouteFare = new TabControl { Name = "tabRouteFare", Dock = DockStyle.Bottom, Height = 340 };
+            lblWait = new Label { Name = "lblWait", Text = "Please wait...", AutoSize = true, Visible = false };
+            lstFromCity = new ListBox { Name = "lstFromCity", SelectionMode = SelectionMode.MultiExtended, Dock = DockStyle.Left, Width = 160 };
+            lstToCity = new ListBox { Name = "lstToCity", SelectionMode = SelectionMode.MultiExtended, Dock = DockStyle.Left, Width = 160 };
+            grdFare = new DataGridView { Name = "grdFare", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            grdRouteTime = new DataGridView { Name = "grdRouteTime", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            colDayType = new DataGridViewComboBoxColumn { Name = "colDayType" };
+            colMinute = new DataGridViewComboBoxColumn { Name = "colMinute" };
+            colHaltMinute = new DataGridViewComboBoxColumn { Name = "colHaltMinute" };
+            colHour = new DataGridViewComboBoxColumn { Name = "colHour" };
+            colHaltHour = new DataGridViewComboBoxColumn { Name = "colHaltHour" };
+            backgroundWorkerRouteTime = new System.ComponentModel.BackgroundWorker();
             backgroundWorkerRouteFare = new System.ComponentModel.BackgroundWorker();
             btnSelectAllFromCity = new Button { Name = "btnSelectAllFromCity", Text = "All From" };
             btnSelectAllToCity = new Button { Name = "btnSelectAllToCity", Text = "All To" };
@@ -466,26 +466,26 @@ namespace TelsaRio
             FlowLayoutPanel fareButtons = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 34 };
             fareButtons.Controls.AddRange(new Control[] { lnkMiddleCityFare, btnSelectAllFromCity, btnSelectAllToCity, btnShow, btnRefresh, btnApply });
             TabPage pageFare = new TabPage("Middle City Fare") { Name = "MiddleCity" };
-            pageFare.Controls.Add(cfd73b608d72a71671ccf99bfc402aadc);
-            pageFare.Controls.Add(cecc06a796bf30fcfaada9283e1ab6dcb);
-            pageFare.Controls.Add(c678c5b04d28e79459689af42f1ebf17a);
+            pageFare.Controls.Add(grdFare);
+            pageFare.Controls.Add(lstToCity);
+            pageFare.Controls.Add(lstFromCity);
             pageFare.Controls.Add(fareButtons);
             FlowLayoutPanel timeButtons = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 34 };
             timeButtons.Controls.Add(btnSave);
             TabPage pageTime = new TabPage("Route Time") { Name = "RouteTime" };
-            pageTime.Controls.Add(c7318df697d3bd2d36be61a0af962434a);
+            pageTime.Controls.Add(grdRouteTime);
             pageTime.Controls.Add(timeButtons);
-            c2684697532d84e6cacf131bd5d1367f9.TabPages.Add(pageFare);
-            c2684697532d84e6cacf131bd5d1367f9.TabPages.Add(pageTime);
-            c6ee3e1316cebb0238082d4f7ac75e6b6 = new CheckBox { Name = "chkAllJourney", Text = "All journeys", AutoSize = true };
+            tabRouteFare.TabPages.Add(pageFare);
+            tabRouteFare.TabPages.Add(pageTime);
+            chkAllJourney = new CheckBox { Name = "chkAllJourney", Text = "All journeys", AutoSize = true };
             btnCapacityProtection = new Button { Name = "btnCapacityProtection", Text = "Capacity Protection", AutoSize = true };
             btn_Clear = new Button { Name = "btn_Clear", Text = "Clear" };
             bgVe = new System.ComponentModel.BackgroundWorker();
-            c3a412ff952b014ed884dd98241a7bf42 = new DataGridView { Name = "grdSeatAddition", Dock = DockStyle.Fill, AllowUserToAddRows = false };
-            c73346171423f6c0923270f71610fa7ab = new ListBox { Name = "lstAddFrom", SelectionMode = SelectionMode.MultiExtended, Dock = DockStyle.Left };
-            c04a38dd6f214730cd24449bcb4c5a667 = new ListBox { Name = "lstAddTo", SelectionMode = SelectionMode.MultiExtended, Dock = DockStyle.Left };
+            grdSeatAddition = new DataGridView { Name = "grdSeatAddition", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            lstCountry = new ListBox { Name = "lstAddFrom", SelectionMode = SelectionMode.MultiExtended, Dock = DockStyle.Left };
+            lstDestination = new ListBox { Name = "lstAddTo", SelectionMode = SelectionMode.MultiExtended, Dock = DockStyle.Left };
             FlowLayoutPanel seatAdditions = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 64 };
-            seatAdditions.Controls.AddRange(new Control[] { c6ee3e1316cebb0238082d4f7ac75e6b6, btnCapacityProtection, btn_Clear });
+            seatAdditions.Controls.AddRange(new Control[] { chkAllJourney, btnCapacityProtection, btn_Clear });
             string[] kinds = { "Seat", "HSeat", "TSeat", "CSeat", "SSeat", "DSeat" };
             TextBox[][] boxes = {
                 new[] { c1ad30293958368503a52d0c44aaf7c1d = new TextBox(), ce44029ed3dc2573587bef0eb79fc543a = new TextBox(), cf2bb0e86fcb77d4971e47ebf68a5cd66 = new TextBox(),
@@ -503,18 +503,18 @@ namespace TelsaRio
                 }
             }
             TabPage pageSeats = new TabPage("Seat Additions") { Name = "SeatAdditions" };
-            pageSeats.Controls.Add(c3a412ff952b014ed884dd98241a7bf42);
-            pageSeats.Controls.Add(c04a38dd6f214730cd24449bcb4c5a667);
-            pageSeats.Controls.Add(c73346171423f6c0923270f71610fa7ab);
+            pageSeats.Controls.Add(grdSeatAddition);
+            pageSeats.Controls.Add(lstDestination);
+            pageSeats.Controls.Add(lstCountry);
             pageSeats.Controls.Add(seatAdditions);
-            c2684697532d84e6cacf131bd5d1367f9.TabPages.Add(pageSeats);
+            tabRouteFare.TabPages.Add(pageSeats);
             InitializeFareGrids();
             SaveBtn = new Button { Name = "SaveBtn", Text = "Save Captions", AutoSize = true };
             FlowLayoutPanel captions = new FlowLayoutPanel { Dock = DockStyle.Fill };
             string[] captionNames = { "AC Fare", "Non AC Fare", "AC Seat", "AC Sleeper", "AC Slumber", "Non AC Seat", "Non AC Sleeper", "Non AC Slumber" };
-            TextBox[] captionBoxes = { c565678bf68c76a1322067ac925de3be5 = new TextBox(), cf863d3754c04216c36cf590b28cbeee5 = new TextBox(),
-                c8cef0cd0300a8ad3a9ed4155e2728fd6 = new TextBox(), c851c5ed26936f3d22457ac41c4992031 = new TextBox(), cadc92ab4b4b9027b564364d91fd49c2c = new TextBox(),
-                cbda75207a10c87bc95ba2d98eb7e6666 = new TextBox(), c16de70d5d607347adfe73e0914697eaf = new TextBox(), c73b5f2c7f857c481cc7be303ffe16f42 = new TextBox() };
+            TextBox[] captionBoxes = { txtCaptionACFare = new TextBox(), txtCaptionNonACFare = new TextBox(),
+                txtCaptionACSeat = new TextBox(), txtCaptionACSLP = new TextBox(), txtCaptionACSlmb = new TextBox(),
+                txtCaptionNonACSeat = new TextBox(), txtCaptionNonACSLP = new TextBox(), txtCaptionNonACSlmb = new TextBox() };
             for (int i = 0; i < captionBoxes.Length; i++)
             {
                 captionBoxes[i].Name = "txtCaption" + (i + 1);
@@ -524,20 +524,20 @@ namespace TelsaRio
             captions.Controls.Add(SaveBtn);
             TabPage pageCaption = new TabPage("Fare Caption") { Name = "FareCaption" };
             pageCaption.Controls.Add(captions);
-            c2684697532d84e6cacf131bd5d1367f9.TabPages.Add(pageCaption);
+            tabRouteFare.TabPages.Add(pageCaption);
             SaveBtn.Click += SaveBtn_Click;
             Resize += frmSetRouteFare_Resize;
-            cfd73b608d72a71671ccf99bfc402aadc.CellEndEdit += grdFare_CellEndEdit;
-            cfd73b608d72a71671ccf99bfc402aadc.CellValidated += grdFare_CellValidated;
-            cfd73b608d72a71671ccf99bfc402aadc.CellValueChanged += grdFare_CellValueChanged;
+            grdFare.CellEndEdit += grdFare_CellEndEdit;
+            grdFare.CellValidated += grdFare_CellValidated;
+            grdFare.CellValueChanged += grdFare_CellValueChanged;
             btnUpdateRFareKeyIn = new Button { Name = "btnUpdateRFareKeyIn", Text = "Update Fare", AutoSize = true };
             chkAllDepCities = new CheckBox { Name = "chkAllDepCities", Text = "All From", AutoSize = true };
             chkAllDestCities = new CheckBox { Name = "chkAllDestCities", Text = "All To", AutoSize = true };
             seatAdditions.Controls.AddRange(new Control[] { btnUpdateRFareKeyIn, chkAllDepCities, chkAllDestCities });
-            c73346171423f6c0923270f71610fa7ab.Name = "lstCountry";
-            c6c8cf27324199f440549a1c28e52a69c = new DataGridView { Name = "grdCommission", Dock = DockStyle.Fill, AllowUserToAddRows = false };
-            c4dc1a14e96eb023519858f3985a94f60 = new ListBox { Name = "lstPkgCountry", SelectionMode = SelectionMode.MultiExtended, Dock = DockStyle.Left };
-            cbef3494d7092acae9954be590ee63214 = new ListBox { Name = "lstPkgDestination", SelectionMode = SelectionMode.MultiExtended, Dock = DockStyle.Left };
+            lstCountry.Name = "lstCountry";
+            grdCommission = new DataGridView { Name = "grdCommission", Dock = DockStyle.Fill, AllowUserToAddRows = false };
+            lstPkgCountry = new ListBox { Name = "lstPkgCountry", SelectionMode = SelectionMode.MultiExtended, Dock = DockStyle.Left };
+            lstPkgDestination = new ListBox { Name = "lstPkgDestination", SelectionMode = SelectionMode.MultiExtended, Dock = DockStyle.Left };
             btnUpdatePCommKeyIn = new Button { Name = "btnUpdatePCommKeyIn", Text = "Update Commission", AutoSize = true };
             chkPkgAllDepCities = new CheckBox { Name = "chkPkgAllDepCities", Text = "All From", AutoSize = true };
             chkPkgAllDestCities = new CheckBox { Name = "chkPkgAllDestCities", Text = "All To", AutoSize = true };
@@ -554,13 +554,13 @@ namespace TelsaRio
             }
             commission.Controls.AddRange(new Control[] { btnUpdatePCommKeyIn, chkPkgAllDepCities, chkPkgAllDestCities });
             TabPage pageCommission = new TabPage("Commission") { Name = "Commission" };
-            pageCommission.Controls.Add(c6c8cf27324199f440549a1c28e52a69c);
-            pageCommission.Controls.Add(cbef3494d7092acae9954be590ee63214);
-            pageCommission.Controls.Add(c4dc1a14e96eb023519858f3985a94f60);
+            pageCommission.Controls.Add(grdCommission);
+            pageCommission.Controls.Add(lstPkgDestination);
+            pageCommission.Controls.Add(lstPkgCountry);
             pageCommission.Controls.Add(commission);
-            c2684697532d84e6cacf131bd5d1367f9.TabPages.Add(pageCommission);
-            c73346171423f6c0923270f71610fa7ab.SelectedIndexChanged += lstCountry_SelectedIndexChanged;
-            c4dc1a14e96eb023519858f3985a94f60.SelectedIndexChanged += lstPkgCountry_SelectedIndexChanged;
+            tabRouteFare.TabPages.Add(pageCommission);
+            lstCountry.SelectedIndexChanged += lstCountry_SelectedIndexChanged;
+            lstPkgCountry.SelectedIndexChanged += lstPkgCountry_SelectedIndexChanged;
             btnUpdateRFareKeyIn.Click += btnUpdateRFareKeyIn_Click;
             btnUpdatePCommKeyIn.Click += btnUpdatePCommKeyIn_Click;
             chkAllDepCities.CheckedChanged += chkAllDepCities_CheckedChanged;
@@ -577,10 +577,10 @@ namespace TelsaRio
             btnApply.Click += btnApply_Click;
             btnSave.Click += btnSave_Click;
             lnkMiddleCityFare.LinkClicked += lnkMiddleCityFare_LinkClicked;
-            cfd73b608d72a71671ccf99bfc402aadc.DataError += grdFare_DataError;
-            c7318df697d3bd2d36be61a0af962434a.DataError += Grid_DataError;
-            c30c9a2a5e148bb539b9faff037849f6f.DoWork += backgroundWorkerRouteTime_DoWork;
-            c30c9a2a5e148bb539b9faff037849f6f.RunWorkerCompleted += backgroundWorker_RunWorkerCompleted;
+            grdFare.DataError += grdFare_DataError;
+            grdRouteTime.DataError += Grid_DataError;
+            backgroundWorkerRouteTime.DoWork += backgroundWorkerRouteTime_DoWork;
+            backgroundWorkerRouteTime.RunWorkerCompleted += backgroundWorker_RunWorkerCompleted;
             backgroundWorkerRouteFare.DoWork += backgroundWorkerRouteFare_DoWork;
             backgroundWorkerRouteFare.RunWorkerCompleted += backgroundWorker_RunWorkerCompleted;
         }
@@ -634,7 +634,7 @@ namespace TelsaRio
             }
             TabPage pageGrids = new TabPage("Fare Grids") { Name = "FareGrids" };
             pageGrids.Controls.Add(fareGrids);
-            c2684697532d84e6cacf131bd5d1367f9.TabPages.Add(pageGrids);
+            tabRouteFare.TabPages.Add(pageGrids);
 
             colPickupSettingID = new DataGridViewTextBoxColumn { Name = "colPickupSettingID", HeaderText = "Setting", Visible = false };
             colPickupID = new DataGridViewTextBoxColumn { Name = "colPickupID", HeaderText = "Pickup", Visible = false };
@@ -658,7 +658,7 @@ namespace TelsaRio
             pagePickup.Controls.Add(dgvPickup);
             pagePickup.Controls.Add(pnlPickupProgress);
             pagePickup.Controls.Add(txtPickupCity);
-            c2684697532d84e6cacf131bd5d1367f9.TabPages.Add(pagePickup);
+            tabRouteFare.TabPages.Add(pagePickup);
             chkFareGrid1SelectAll.CheckedChanged += chkFareGrid1SelectAll_CheckedChanged;
             chkFareGrid2SelectAll.CheckedChanged += chkFareGrid2SelectAll_CheckedChanged;
             dtpFromDate.ValueChanged += dtpFromDate_ValueChanged;
@@ -682,12 +682,12 @@ namespace TelsaRio
         {
             if (page != null)
             {
-                c2684697532d84e6cacf131bd5d1367f9.SelectedTab = page;
+                tabRouteFare.SelectedTab = page;
             }
         }
 
         /// <summary>Fills a city list with the distinct value and name pairs of the table, ordered by the filter column.</summary>
-        private void c3286a46fb03e45ecec9f1928b757951e(ListBox list, DataTable table, string sortColumn, string valueColumn, string displayColumn)
+        private void BindCityList(ListBox list, DataTable table, string sortColumn, string valueColumn, string displayColumn)
         {
             if (valueColumn != "" && table.Columns.Contains(valueColumn) && table.Columns.Contains(displayColumn))
             {
@@ -702,13 +702,13 @@ namespace TelsaRio
         }
 
         /// <summary>The stop times of the route time go to the stop-time grid.</summary>
-        private void c3bfd5ddbc3c531a260871dd371e322f5(DataTable table)
+        private void BindRouteTimeGrid(DataTable table)
         {
-            c4d744c1b9d58dc6b8e2505ef0259af4e(c7318df697d3bd2d36be61a0af962434a, table, true);
+            ShowTableInGrid(grdRouteTime, table, true);
         }
 
         /// <summary>Shows the table in the grid, one column a table column; without sorting when asked.</summary>
-        private void c4d744c1b9d58dc6b8e2505ef0259af4e(DataGridView grid, DataTable table, bool allowSort)
+        private void ShowTableInGrid(DataGridView grid, DataTable table, bool allowSort)
         {
             grid.AutoGenerateColumns = true;
             grid.DataSource = table;
@@ -719,11 +719,11 @@ namespace TelsaRio
         }
 
         /// <summary>The fare tab is brought forward (MiddleCity: the city-pair fares).</summary>
-        private void ccd15154d2a74f660aca2cf470318386c(string tabName)
+        private void SelectTabByName(string tabName)
         {
-            if (c2684697532d84e6cacf131bd5d1367f9.TabPages.ContainsKey(tabName))
+            if (tabRouteFare.TabPages.ContainsKey(tabName))
             {
-                c2684697532d84e6cacf131bd5d1367f9.SelectedTab = c2684697532d84e6cacf131bd5d1367f9.TabPages[tabName];
+                tabRouteFare.SelectedTab = tabRouteFare.TabPages[tabName];
             }
         }
 
@@ -731,7 +731,7 @@ namespace TelsaRio
         /// Shows in the fare grid the city pairs whose from city and to city are selected in the lists
         /// (no selection on a side: every city of that side), and keeps them as the shown table.
         /// </summary>
-        private DataTable c9a8fa257061f6f08bc4382222dc61fb5(DataGridView grid, DataTable table, ListBox fromList, ListBox toList, string fromColumn, string toColumn)
+        private DataTable FilterCityPairs(DataGridView grid, DataTable table, ListBox fromList, ListBox toList, string fromColumn, string toColumn)
         {
             DataTable shown = table.Clone();
             foreach (DataRow row in table.Rows)
@@ -741,8 +741,8 @@ namespace TelsaRio
                     shown.ImportRow(row);
                 }
             }
-            c4d744c1b9d58dc6b8e2505ef0259af4e(grid, shown, false);
-            c1c5bf6ebcea1822974aa4a02a2668e84 = shown;
+            ShowTableInGrid(grid, shown, false);
+            dtFilteredFare = shown;
             return shown;
         }
 
@@ -763,14 +763,14 @@ namespace TelsaRio
         }
 
         /// <summary>Apply: the fares as edited in the fare grid are saved by the route fare worker.</summary>
-        private void c0b756cc877ad7b35b65b1a627821c5b8(DataTable routeTable)
+        private void ApplyRouteFare(DataTable routeTable)
         {
-            if (backgroundWorkerRouteFare.IsBusy || cfd73b608d72a71671ccf99bfc402aadc.DataSource == null)
+            if (backgroundWorkerRouteFare.IsBusy || grdFare.DataSource == null)
             {
                 return;
             }
-            c358168758f0d073f0f4fc29ba9404e71.Visible = true;
-            c2684697532d84e6cacf131bd5d1367f9.Enabled = false;
+            lblWait.Visible = true;
+            tabRouteFare.Enabled = false;
             backgroundWorkerRouteFare.RunWorkerAsync();
         }
 
@@ -794,7 +794,7 @@ namespace TelsaRio
         {
             dtMainFromCity = ITSDatabase.GetRouteMiddlecity(RM_RouteID, objBookingVars.RT_RouteTimeID, objBookingVars.JM_JourneyStartTime);
             // The city pairs of the route time with their fares, which the fare tab lists.
-            c36e9c2026f0db370dcd8c41574dcb7b4 = ITSDatabase.GetRouteTimeMatrix(objBookingVars);
+            dtRouteTimeMatrix = ITSDatabase.GetRouteTimeMatrix(objBookingVars);
         }
 
         /// <summary>The copy-time from-lists take the route's cities.</summary>

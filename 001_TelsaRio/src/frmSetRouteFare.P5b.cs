@@ -80,29 +80,29 @@ namespace TelsaRio
             }
         }
         // Date-wise fare range (frmSetRouteFare.7.cs btnSaveDatewiseFare_Click).
-        private DateTimePicker c3090f3eb21382401177be11b8312bea5 = new DateTimePicker { Name = "dtpDatewiseFrom" };
-        private DateTimePicker c367863d3fcd5be43a6f67805363687e8 = new DateTimePicker { Name = "dtpDatewiseTo" };
+        private DateTimePicker dtpDatewiseFrom = new DateTimePicker { Name = "dtpDatewiseFrom" };
+        private DateTimePicker dtpDatewiseTo = new DateTimePicker { Name = "dtpDatewiseTo" };
         // Columns of the seat-addition fare grid that the date-wise save reads: the "Y" flag, the
         // city pair and the six fares.
-        private DataGridViewTextBoxColumn c7f3e16c99b84036785b73ee00da1722b = new DataGridViewTextBoxColumn { Name = "colSelect" };
-        private DataGridViewTextBoxColumn c1b16ced0adfb5e900876fdfbb20b169f = new DataGridViewTextBoxColumn { Name = "RFSD_FromCityID" };
-        private DataGridViewTextBoxColumn cf79efce2374380f798a2c5cbb8421de2 = new DataGridViewTextBoxColumn { Name = "RFSD_ToCityID" };
-        private DataGridViewTextBoxColumn cb1bce7e6d17e2fb128e01dfb25ceee2d = new DataGridViewTextBoxColumn { Name = "RFSD_AcSeat" };
-        private DataGridViewTextBoxColumn ca24a117efe40b5eb325eb92c3731ba18 = new DataGridViewTextBoxColumn { Name = "RFSD_AcSleep" };
-        private DataGridViewTextBoxColumn c1cd0a11c150f2b719b98986388775739 = new DataGridViewTextBoxColumn { Name = "RFSD_AcSlumb" };
-        private DataGridViewTextBoxColumn cb99fee065c3841892f07adf161455ac2 = new DataGridViewTextBoxColumn { Name = "RFSD_NonAcSeat" };
-        private DataGridViewTextBoxColumn ce8a6d6b1fcdb54eb599ff4174676573a = new DataGridViewTextBoxColumn { Name = "RFSD_NonAcSleep" };
-        private DataGridViewTextBoxColumn c932b25deaeb058ee90704bbb5d6e77f6 = new DataGridViewTextBoxColumn { Name = "RFSD_NonAcSlumb" };
+        private DataGridViewTextBoxColumn colRFSD_Select = new DataGridViewTextBoxColumn { Name = "colSelect" };
+        private DataGridViewTextBoxColumn colRFSD_FromCityID = new DataGridViewTextBoxColumn { Name = "RFSD_FromCityID" };
+        private DataGridViewTextBoxColumn colRFSD_ToCityID = new DataGridViewTextBoxColumn { Name = "RFSD_ToCityID" };
+        private DataGridViewTextBoxColumn colRFSD_AcSeat = new DataGridViewTextBoxColumn { Name = "RFSD_AcSeat" };
+        private DataGridViewTextBoxColumn colRFSD_AcSleep = new DataGridViewTextBoxColumn { Name = "RFSD_AcSleep" };
+        private DataGridViewTextBoxColumn colRFSD_AcSlumb = new DataGridViewTextBoxColumn { Name = "RFSD_AcSlumb" };
+        private DataGridViewTextBoxColumn colRFSD_NonAcSeat = new DataGridViewTextBoxColumn { Name = "RFSD_NonAcSeat" };
+        private DataGridViewTextBoxColumn colRFSD_NonAcSleep = new DataGridViewTextBoxColumn { Name = "RFSD_NonAcSleep" };
+        private DataGridViewTextBoxColumn colRFSD_NonAcSlumb = new DataGridViewTextBoxColumn { Name = "RFSD_NonAcSlumb" };
         // The check box cleared after the date-wise save.
-        private CheckBox cac904a6aec4c84426b242d5ac598281c = new CheckBox { Name = "chkFareSetting" };
+        private CheckBox chkFareSetting = new CheckBox { Name = "chkFareSetting" };
         // Weekday boxes of btnApplyDays_Click; each carries its day in Tag.
-        private CheckBox c759902ce38d6b425a05f83a962780902 = new CheckBox { Name = "chkSun", Tag = "1" };
-        private CheckBox c1cd48826d7d6401f40c838a1e86d497f = new CheckBox { Name = "chkMon", Tag = "2" };
-        private CheckBox cc40672c70012845d5afce659e7d5060b = new CheckBox { Name = "chkTue", Tag = "3" };
-        private CheckBox c39eca2447a6a28e9efe83565cbe6d699 = new CheckBox { Name = "chkWed", Tag = "4" };
-        private CheckBox cce1b9eedeb0febc1abb73a9c2620e18d = new CheckBox { Name = "chkThu", Tag = "5" };
-        private CheckBox c49e406729c2433a2211da231cb6d1d01 = new CheckBox { Name = "chkFri", Tag = "6" };
-        private CheckBox c4495c721de7d4800ba0682ab5c2d3eb0 = new CheckBox { Name = "chkSat", Tag = "7" };
+        private CheckBox chkSun = new CheckBox { Name = "chkSun", Tag = "1" };
+        private CheckBox chkMon = new CheckBox { Name = "chkMon", Tag = "2" };
+        private CheckBox chkTue = new CheckBox { Name = "chkTue", Tag = "3" };
+        private CheckBox chkWed = new CheckBox { Name = "chkWed", Tag = "4" };
+        private CheckBox chkThu = new CheckBox { Name = "chkThu", Tag = "5" };
+        private CheckBox chkFri = new CheckBox { Name = "chkFri", Tag = "6" };
+        private CheckBox chkSat = new CheckBox { Name = "chkSat", Tag = "7" };
         // The route copy and fare grids of frmSetRouteFare.14.cs.
         private DataGridView dataGridView_Insert = new DataGridView { Name = "dataGridView_Insert" };
         private DataGridView dataGridView_FareC = new DataGridView { Name = "dataGridView_FareC" };
@@ -156,7 +156,7 @@ namespace TelsaRio
 
         // The day-wise save worker that btnApplyDays_Click starts: BulkInsertRouteMatrix
         // (frmSetRouteFare.10.cs) takes its weekday list, made with its handlers on first use.
-        private System.ComponentModel.BackgroundWorker c23f767bed4ab139e939c9cec16a96f5f
+        private System.ComponentModel.BackgroundWorker bgwDayWiseFare
         {
             get
             {

@@ -78,7 +78,7 @@ namespace TelsaRio.Tests.P5
 
         private static DataRow Pair(frmSetRouteFare form, int toCityId)
         {
-            var table = (DataTable)Field<DataGridView>(form, "cfd73b608d72a71671ccf99bfc402aadc").DataSource;
+            var table = (DataTable)Field<DataGridView>(form, "grdFare").DataSource;
             return table.Rows.Cast<DataRow>().Single(r => Convert.ToInt32(r["RTM_ToCityID"]) == toCityId);
         }
 
@@ -98,7 +98,7 @@ namespace TelsaRio.Tests.P5
                 Pair(form, 4)["RTM_NonAcSeat"] = "1100";
                 var worker = Field<BackgroundWorker>(form, "backgroundWorkerRouteFare");
                 string shown = ReadMessages(() => Field<Button>(form, "btnApply").PerformClick(),
-                    () => !worker.IsBusy && Field<Label>(form, "c358168758f0d073f0f4fc29ba9404e71").Visible == false);
+                    () => !worker.IsBusy && Field<Label>(form, "lblWait").Visible == false);
                 Assert.Contains("Route Fare updated successfully.", shown);
             }
             finally
@@ -133,7 +133,7 @@ namespace TelsaRio.Tests.P5
                 Pair(form, 2)["RTM_AcSeat"] = "50";
                 var worker = Field<BackgroundWorker>(form, "backgroundWorkerRouteFare");
                 string shown = ReadMessages(() => Field<Button>(form, "btnApply").PerformClick(),
-                    () => !worker.IsBusy && Field<Label>(form, "c358168758f0d073f0f4fc29ba9404e71").Visible == false);
+                    () => !worker.IsBusy && Field<Label>(form, "lblWait").Visible == false);
                 Assert.Contains("Route Fare could not be saved.", shown);
                 Assert.DoesNotContain("Route Fare updated successfully.", shown);
             }
@@ -175,8 +175,8 @@ namespace TelsaRio.Tests.P5
                 try
                 {
                     Field<Button>(form, "btnShow").PerformClick();
-                    var toCities = Field<ListBox>(form, "cecc06a796bf30fcfaada9283e1ab6dcb");
-                    var wait = Field<Label>(form, "c358168758f0d073f0f4fc29ba9404e71");
+                    var toCities = Field<ListBox>(form, "lstToCity");
+                    var wait = Field<Label>(form, "lblWait");
                     typeof(frmSetRouteFare).GetMethod("lnkMiddleCityFare_LinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(form, new object[] { null, null });
                     Assert.Equal(new object[] { 0, false }, new object[] { toCities.SelectedIndex, wait.Visible });
@@ -212,7 +212,7 @@ namespace TelsaRio.Tests.P5
                 Pair(form, 4)["RTM_NonAcSeat"] = (fare + 500).ToString();
                 var worker = Field<BackgroundWorker>(form, "backgroundWorkerRouteFare");
                 ReadMessages(() => Field<Button>(form, "btnApply").PerformClick(),
-                    () => !worker.IsBusy && Field<Label>(form, "c358168758f0d073f0f4fc29ba9404e71").Visible == false);
+                    () => !worker.IsBusy && Field<Label>(form, "lblWait").Visible == false);
             }
             finally
             {
@@ -272,7 +272,7 @@ namespace TelsaRio.Tests.P5
                 var form = OpenRouteFare();
                 try
                 {
-                    var tabs = Field<TabControl>(form, "c2684697532d84e6cacf131bd5d1367f9");
+                    var tabs = Field<TabControl>(form, "tabRouteFare");
                     tabs.SelectedTab = tabs.TabPages["FareCaption"];
                     Application.DoEvents();
                     for (int i = 1; i <= 8; i++)
