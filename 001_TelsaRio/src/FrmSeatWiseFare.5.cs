@@ -12,7 +12,7 @@ namespace TelsaRio
         {
             try
             {
-                DataTable dtTest = GetSeatFareDetail(cd55e5cd336500217e68405b6816fc302, c1fa800b3cbd737e892044949dde9f24d.Copy(), c00aa158630a780946feb2e48691984a9, c835528f83fd63c02866676342540595e, AppShared.GetLongDateString(19899), AppShared.GetLongDateString(20010));
+                DataTable dtTest = GetSeatFareDetail(dgvSeatFare, dtSeatFareDetail.Copy(), lstSeatFareFrom, lstSeatFareTo, AppShared.GetLongDateString(19899), AppShared.GetLongDateString(20010));
             }
             catch
             {
@@ -158,8 +158,8 @@ namespace TelsaRio
         /// </summary>
         private void rdoSeperate_CheckedChanged(object sender, EventArgs e)
         {
-            c4a481c4c29eb202f0d9711e47cda3750.Checked = false;
-            ce2b4a3b7144cc7a49f7881f87aca5cd4.Checked = true;
+            rdoQuota.Checked = false;
+            rdoSeperate.Checked = true;
         }
 
         /// <summary>
@@ -170,11 +170,11 @@ namespace TelsaRio
         private void dgvPAX_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             e.Control.KeyPress -= txtNumeric_KeyPress;
-            if (cd55e5cd336500217e68405b6816fc302.Name == ((Control)sender).Name && cd55e5cd336500217e68405b6816fc302.CurrentCell.ColumnIndex == cd41abf02145b6e77bca77a08aa540f69.Index
-                || cd55e5cd336500217e68405b6816fc302.CurrentCell.ColumnIndex == c4fb95afa3b635bb8149183ea4a759960.Index
-                || cd55e5cd336500217e68405b6816fc302.CurrentCell.ColumnIndex == c5487e5983de836e54f490aa22a7e4714.Index
-                || cd55e5cd336500217e68405b6816fc302.CurrentCell.ColumnIndex == c28cddea8f0d38c67016eb30d1a28b41a.Index
-                || cd55e5cd336500217e68405b6816fc302.CurrentCell.ColumnIndex == cdd4b65c37a53304f58969950576d4ae2.Index)
+            if (dgvSeatFare.Name == ((Control)sender).Name && dgvSeatFare.CurrentCell.ColumnIndex == colFromSeatNo.Index
+                || dgvSeatFare.CurrentCell.ColumnIndex == colToSeatNo.Index
+                || dgvSeatFare.CurrentCell.ColumnIndex == colFareSeatNo.Index
+                || dgvSeatFare.CurrentCell.ColumnIndex == colConcession.Index
+                || dgvSeatFare.CurrentCell.ColumnIndex == colFareAmount.Index)
             {
                 TextBox textBox = e.Control as TextBox;
                 if (textBox != null)
@@ -214,10 +214,10 @@ namespace TelsaRio
         {
             try
             {
-                if (cd55e5cd336500217e68405b6816fc302.CurrentCell.ColumnIndex == c28cddea8f0d38c67016eb30d1a28b41a.Index)
+                if (dgvSeatFare.CurrentCell.ColumnIndex == colConcession.Index)
                 {
-                    cd55e5cd336500217e68405b6816fc302.CurrentRow.Cells[cdd4b65c37a53304f58969950576d4ae2.Index].Value = 1;
-                    cd55e5cd336500217e68405b6816fc302.CurrentRow.Cells[c126a86b93366450969cc6a58652ba932.Index].Value = 1;
+                    dgvSeatFare.CurrentRow.Cells[colFareAmount.Index].Value = 1;
+                    dgvSeatFare.CurrentRow.Cells[colRowFlag.Index].Value = 1;
                 }
             }
             catch (Exception e2)

@@ -19,19 +19,19 @@ namespace TelsaRio
                 StringBuilder stbDays = new StringBuilder();
                 // Either range option walks the From–To span; picked dates are used only when
                 // neither range option is checked.
-                if (c645ee2f2b87b013bf501c00c16743112.Checked || c95ca69c28a9c75d3770fd3d461d8e49a.Checked)
+                if (rdoAllDays.Checked || rdoWeekDays.Checked)
                 {
                     HashSet<int> intDays = new HashSet<int>();
                     #region Single Day
-                    if (c95ca69c28a9c75d3770fd3d461d8e49a.Checked)
+                    if (rdoWeekDays.Checked)
                     {
-                        if (c82233bfc2ca35b0c98ce9bfb9653f2dc.Checked) intDays.Add(Convert.ToInt32(c82233bfc2ca35b0c98ce9bfb9653f2dc.Tag));
-                        if (c635c063d3c12402680ec4fdb9680e889.Checked) intDays.Add(Convert.ToInt32(c635c063d3c12402680ec4fdb9680e889.Tag));
-                        if (c9c5e049316e0e5d174cff673c618e52a.Checked) intDays.Add(Convert.ToInt32(c9c5e049316e0e5d174cff673c618e52a.Tag));
-                        if (c54cc286b3cd33efac9e3e62f78e09f6f.Checked) intDays.Add(Convert.ToInt32(c54cc286b3cd33efac9e3e62f78e09f6f.Tag));
-                        if (c1e31365f3ed688c016001cae054e890f.Checked) intDays.Add(Convert.ToInt32(c1e31365f3ed688c016001cae054e890f.Tag));
-                        if (cc78c9ad71271291d3ea0e054f9c14c40.Checked) intDays.Add(Convert.ToInt32(cc78c9ad71271291d3ea0e054f9c14c40.Tag));
-                        if (c2457ca15950e2720f4832f4284548450.Checked) intDays.Add(Convert.ToInt32(c2457ca15950e2720f4832f4284548450.Tag));
+                        if (chkWeekSun.Checked) intDays.Add(Convert.ToInt32(chkWeekSun.Tag));
+                        if (chkWeekMon.Checked) intDays.Add(Convert.ToInt32(chkWeekMon.Tag));
+                        if (chkWeekTue.Checked) intDays.Add(Convert.ToInt32(chkWeekTue.Tag));
+                        if (chkWeekWed.Checked) intDays.Add(Convert.ToInt32(chkWeekWed.Tag));
+                        if (chkWeekThu.Checked) intDays.Add(Convert.ToInt32(chkWeekThu.Tag));
+                        if (chkWeekFri.Checked) intDays.Add(Convert.ToInt32(chkWeekFri.Tag));
+                        if (chkWeekSat.Checked) intDays.Add(Convert.ToInt32(chkWeekSat.Tag));
                     }
                     #endregion
                     // Both ends are inclusive: 1 to 3 of a month with only Monday ticked yields
@@ -42,13 +42,13 @@ namespace TelsaRio
                         // Weekday tags are compared with the DayOfWeek number, where Sunday is 0
                         // and Saturday is 6; when the full range option is checked, every date is
                         // taken regardless of the tags.
-                        if (c645ee2f2b87b013bf501c00c16743112.Checked || intDays.Contains(Convert.ToInt32(datFrom.DayOfWeek)))
+                        if (rdoAllDays.Checked || intDays.Contains(Convert.ToInt32(datFrom.DayOfWeek)))
                             stbDays.Append(datFrom.ToString(Consts.Format.Date)).Append(',');
                         datFrom = datFrom.AddDays(1);
                     }
                 }
                 #region Multiple Date
-                else if (cb4016d8d8c29f7d75be2ae7296e2c8aa.Checked)
+                else if (rdoListedDates.Checked)
                 {
                     foreach (object item in c923e97af3876a9a934c47173cc2a41d7.Items)
                     {
@@ -93,25 +93,25 @@ namespace TelsaRio
                 var lstExsitingFareSeatNo = new HashSet<string>(cfa847ee145b19ff6aecc226ac35184fc.AsEnumerable().Select(t => t.Field<string>(Column.FareSeatNo)));
                 bool isInvalidData = false;
                 StringBuilder sbDataInvalid = new StringBuilder();
-                foreach (DataGridViewRow rows in cd55e5cd336500217e68405b6816fc302.Rows)
+                foreach (DataGridViewRow rows in dgvSeatFare.Rows)
                 {
-                    var cellFlag = rows.Cells[c126a86b93366450969cc6a58652ba932.Index].Value;
+                    var cellFlag = rows.Cells[colRowFlag.Index].Value;
                     // Only rows flagged as accommodating, or holding -1 in the flag cell, are
                     // taken; all other grid rows are ignored.
                     if (cellFlag != null && (AppShared.SafeString(cellFlag) == ChkFlg.Accomodating || AppShared.ConvertToInt32(cellFlag) == -1))
                     {
-                        int intFrmSeatNo = AppShared.ConvertToInt32(rows.Cells[cd41abf02145b6e77bca77a08aa540f69.Index].Value);
-                        int intToSeatNo = AppShared.ConvertToInt32(rows.Cells[c4fb95afa3b635bb8149183ea4a759960.Index].Value);
-                        int IntFareAmt = AppShared.ConvertToInt32(rows.Cells[cdd4b65c37a53304f58969950576d4ae2.Index].Value);
-                        string strFaresSeats = AppShared.SafeString(rows.Cells[c5487e5983de836e54f490aa22a7e4714.Index].Value);
-                        int intConcessionID = AppShared.ConvertToInt32(rows.Cells[c28cddea8f0d38c67016eb30d1a28b41a.Index].Value);
+                        int intFrmSeatNo = AppShared.ConvertToInt32(rows.Cells[colFromSeatNo.Index].Value);
+                        int intToSeatNo = AppShared.ConvertToInt32(rows.Cells[colToSeatNo.Index].Value);
+                        int IntFareAmt = AppShared.ConvertToInt32(rows.Cells[colFareAmount.Index].Value);
+                        string strFaresSeats = AppShared.SafeString(rows.Cells[colFareSeatNo.Index].Value);
+                        int intConcessionID = AppShared.ConvertToInt32(rows.Cells[colConcession.Index].Value);
                         List<string> lstStrFareSeat = strFaresSeats.Split(',').ToList();
                         // The match is on exact tokens after splitting on commas, so spacing
                         // inside the cell decides whether a seat counts as already present.
                         List<string> lstSameFareSeat = lstStrFareSeat.Where(t => lstExsitingFareSeatNo.Contains(t)).ToList();
                         if (lstSameFareSeat.Count > 0)
                         {
-                            sbDataInvalid.AppendFormat("Service No.: {0}, Time: {1},  FareSeatNo {2} Already present", AppShared.SafeString(rows.Cells[c4f451697237051d2c3b99f11cbe73585.Index].Value), AppShared.SafeString(rows.Cells[c4a100bf78b4f2adc998681f713f47c29.Index].Value), string.Join(",", lstSameFareSeat.ToArray()));
+                            sbDataInvalid.AppendFormat("Service No.: {0}, Time: {1},  FareSeatNo {2} Already present", AppShared.SafeString(rows.Cells[colServiceNo.Index].Value), AppShared.SafeString(rows.Cells[colServiceTime.Index].Value), string.Join(",", lstSameFareSeat.ToArray()));
                             isInvalidData = true;
                             // A rejected row does not stop the rest; valid rows are still inserted
                             // after the warning below.
@@ -137,8 +137,8 @@ namespace TelsaRio
                             IntFareAmt,
                             strFaresSeats,
                             intConcessionID,
-                            c4a481c4c29eb202f0d9711e47cda3750.Checked ? ChkFlg.Quota : ChkFlg.Normal,
-                            c4a481c4c29eb202f0d9711e47cda3750.Checked ? ChkFlg.Normal : ChkFlg.Accomodating,
+                            rdoQuota.Checked ? ChkFlg.Quota : ChkFlg.Normal,
+                            rdoQuota.Checked ? ChkFlg.Normal : ChkFlg.Accomodating,
                             string.Concat(AppShared.LiveIP, "/", AppShared.RegistrationID));
                     }
                 }
@@ -147,8 +147,8 @@ namespace TelsaRio
                 if (isInvalidData)
                 {
                     ZalviRen.Show(sbDataInvalid + "\nPlease Remove Comma Seperated Values", "Stop", ZalviRen.MessageIcon.Error);
-                    c358168758f0d073f0f4fc29ba9404e71.Visible = false;
-                    Btn_Clear_Click(c21b08fce22d2f356255044524dfedd78, new EventArgs());
+                    lblWait.Visible = false;
+                    Btn_Clear_Click(Btn_Clear, new EventArgs());
                 }
                 // The table's column order must match the table-valued parameter of the stored
                 // procedure, since rows are added by position.
@@ -161,8 +161,8 @@ namespace TelsaRio
                     if (strError != "")
                     {
                         ZalviRen.Show(strError, "", ZalviRen.MessageIcon.Error);
-                        c358168758f0d073f0f4fc29ba9404e71.Visible = false;
-                        Btn_Clear_Click(c21b08fce22d2f356255044524dfedd78, new EventArgs());
+                        lblWait.Visible = false;
+                        Btn_Clear_Click(Btn_Clear, new EventArgs());
                     }
                 }
                 else
@@ -170,8 +170,8 @@ namespace TelsaRio
                     // This also appears when every candidate row was rejected as a duplicate,
                     // following the duplicate warning.
                     ZalviRen.Show("Please Enter and Proper Values", "", ZalviRen.MessageIcon.Error);
-                    c358168758f0d073f0f4fc29ba9404e71.Visible = false;
-                    Btn_Clear_Click(c21b08fce22d2f356255044524dfedd78, new EventArgs());
+                    lblWait.Visible = false;
+                    Btn_Clear_Click(Btn_Clear, new EventArgs());
                 }
                 dtbltemp.Clear();
                 dtbltemp.Dispose();

@@ -10,35 +10,35 @@ namespace TelsaRio
 {
     public partial class FrmSeatWiseFare
     {
-        private DataGridView cd55e5cd336500217e68405b6816fc302 = new DataGridView();
-        private DataTable c1fa800b3cbd737e892044949dde9f24d = new DataTable();
-        private ListBox c00aa158630a780946feb2e48691984a9 = new ListBox();
-        private ListBox c835528f83fd63c02866676342540595e = new ListBox();
-        private RadioButton c4a481c4c29eb202f0d9711e47cda3750 = new RadioButton();
-        private RadioButton ce2b4a3b7144cc7a49f7881f87aca5cd4 = new RadioButton();
-        private DataGridViewColumn cd41abf02145b6e77bca77a08aa540f69 = new DataGridViewTextBoxColumn();
-        private DataGridViewColumn c4fb95afa3b635bb8149183ea4a759960 = new DataGridViewTextBoxColumn();
-        private DataGridViewColumn c5487e5983de836e54f490aa22a7e4714 = new DataGridViewTextBoxColumn();
-        private DataGridViewColumn c28cddea8f0d38c67016eb30d1a28b41a = new DataGridViewTextBoxColumn();
-        private DataGridViewColumn cdd4b65c37a53304f58969950576d4ae2 = new DataGridViewTextBoxColumn();
-        private DataGridViewColumn c126a86b93366450969cc6a58652ba932 = new DataGridViewTextBoxColumn();
+        private DataGridView dgvSeatFare = new DataGridView();
+        private DataTable dtSeatFareDetail = new DataTable();
+        private ListBox lstSeatFareFrom = new ListBox();
+        private ListBox lstSeatFareTo = new ListBox();
+        private RadioButton rdoQuota = new RadioButton();
+        private RadioButton rdoSeperate = new RadioButton();
+        private DataGridViewColumn colFromSeatNo = new DataGridViewTextBoxColumn();
+        private DataGridViewColumn colToSeatNo = new DataGridViewTextBoxColumn();
+        private DataGridViewColumn colFareSeatNo = new DataGridViewTextBoxColumn();
+        private DataGridViewColumn colConcession = new DataGridViewTextBoxColumn();
+        private DataGridViewColumn colFareAmount = new DataGridViewTextBoxColumn();
+        private DataGridViewColumn colRowFlag = new DataGridViewTextBoxColumn();
         // The seat fare entry of FrmSeatWiseFare.7.cs (Btn_Insert_Click): the grid's service and time columns,
         // which dates the fares are for (all days of the range, chosen week days, or the dates listed), the
         // wait label and the clear button; the rest are this window's own controls under the names .7 uses.
-        private DataGridViewColumn c4f451697237051d2c3b99f11cbe73585 = new DataGridViewTextBoxColumn();
-        private DataGridViewColumn c4a100bf78b4f2adc998681f713f47c29 = new DataGridViewTextBoxColumn();
-        private RadioButton c645ee2f2b87b013bf501c00c16743112 = new RadioButton { Text = "All days", Checked = true, AutoSize = true };
-        private RadioButton c95ca69c28a9c75d3770fd3d461d8e49a = new RadioButton { Text = "Week days", AutoSize = true };
-        private RadioButton cb4016d8d8c29f7d75be2ae7296e2c8aa = new RadioButton { Text = "Listed dates", AutoSize = true };
-        private CheckBox c82233bfc2ca35b0c98ce9bfb9653f2dc = new CheckBox { Text = "Sun", Tag = 0, AutoSize = true };
-        private CheckBox c635c063d3c12402680ec4fdb9680e889 = new CheckBox { Text = "Mon", Tag = 1, AutoSize = true };
-        private CheckBox c9c5e049316e0e5d174cff673c618e52a = new CheckBox { Text = "Tue", Tag = 2, AutoSize = true };
-        private CheckBox c54cc286b3cd33efac9e3e62f78e09f6f = new CheckBox { Text = "Wed", Tag = 3, AutoSize = true };
-        private CheckBox c1e31365f3ed688c016001cae054e890f = new CheckBox { Text = "Thu", Tag = 4, AutoSize = true };
-        private CheckBox cc78c9ad71271291d3ea0e054f9c14c40 = new CheckBox { Text = "Fri", Tag = 5, AutoSize = true };
-        private CheckBox c2457ca15950e2720f4832f4284548450 = new CheckBox { Text = "Sat", Tag = 6, AutoSize = true };
-        private Label c358168758f0d073f0f4fc29ba9404e71 = new Label { Text = "Please wait...", AutoSize = true, Visible = false };
-        private Button c21b08fce22d2f356255044524dfedd78 = new Button { Name = "Btn_Clear", Text = "Clear" };
+        private DataGridViewColumn colServiceNo = new DataGridViewTextBoxColumn();
+        private DataGridViewColumn colServiceTime = new DataGridViewTextBoxColumn();
+        private RadioButton rdoAllDays = new RadioButton { Text = "All days", Checked = true, AutoSize = true };
+        private RadioButton rdoWeekDays = new RadioButton { Text = "Week days", AutoSize = true };
+        private RadioButton rdoListedDates = new RadioButton { Text = "Listed dates", AutoSize = true };
+        private CheckBox chkWeekSun = new CheckBox { Text = "Sun", Tag = 0, AutoSize = true };
+        private CheckBox chkWeekMon = new CheckBox { Text = "Mon", Tag = 1, AutoSize = true };
+        private CheckBox chkWeekTue = new CheckBox { Text = "Tue", Tag = 2, AutoSize = true };
+        private CheckBox chkWeekWed = new CheckBox { Text = "Wed", Tag = 3, AutoSize = true };
+        private CheckBox chkWeekThu = new CheckBox { Text = "Thu", Tag = 4, AutoSize = true };
+        private CheckBox chkWeekFri = new CheckBox { Text = "Fri", Tag = 5, AutoSize = true };
+        private CheckBox chkWeekSat = new CheckBox { Text = "Sat", Tag = 6, AutoSize = true };
+        private Label lblWait = new Label { Text = "Please wait...", AutoSize = true, Visible = false };
+        private Button Btn_Clear = new Button { Name = "Btn_Clear", Text = "Clear" };
         private DateTimePicker cf4dc8884cc5efa29beb9cc7d7e5d3ddf => dtpJourneyDate;
         private DateTimePicker c32bfab06d98e869b108572376e77efc9 => dtpToDate;
         private ListBox c923e97af3876a9a934c47173cc2a41d7 => lstSelectedDates;
@@ -316,29 +316,29 @@ namespace TelsaRio
         /// </summary>
         private void InitializeSeatFareEntry()
         {
-            DataGridViewColumn[] seatColumns = { c4f451697237051d2c3b99f11cbe73585, c4a100bf78b4f2adc998681f713f47c29, cd41abf02145b6e77bca77a08aa540f69,
-                c4fb95afa3b635bb8149183ea4a759960, c5487e5983de836e54f490aa22a7e4714, c28cddea8f0d38c67016eb30d1a28b41a, cdd4b65c37a53304f58969950576d4ae2, c126a86b93366450969cc6a58652ba932 };
+            DataGridViewColumn[] seatColumns = { colServiceNo, colServiceTime, colFromSeatNo,
+                colToSeatNo, colFareSeatNo, colConcession, colFareAmount, colRowFlag };
             string[] headers = { "Service No", "Time", "Seat From", "Seat To", "Seat Nos", "Concession", "Fare", "Flag" };
             for (int i = 0; i < seatColumns.Length; i++)
             {
                 seatColumns[i].HeaderText = seatColumns[i].Name = headers[i];
             }
-            cd55e5cd336500217e68405b6816fc302.Name = "dgvSeatFare";
-            cd55e5cd336500217e68405b6816fc302.Columns.AddRange(seatColumns);
-            cd55e5cd336500217e68405b6816fc302.Dock = DockStyle.Fill;
-            cd55e5cd336500217e68405b6816fc302.EditingControlShowing += dgvPAX_EditingControlShowing;
+            dgvSeatFare.Name = "dgvSeatFare";
+            dgvSeatFare.Columns.AddRange(seatColumns);
+            dgvSeatFare.Dock = DockStyle.Fill;
+            dgvSeatFare.EditingControlShowing += dgvPAX_EditingControlShowing;
             dtpAddDates.Format = DateTimePickerFormat.Custom;
             dtpAddDates.CustomFormat = "dd/MM/yyyy";
             FlowLayoutPanel dateOptions = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 30 };
-            dateOptions.Controls.AddRange(new Control[] { c645ee2f2b87b013bf501c00c16743112, c95ca69c28a9c75d3770fd3d461d8e49a, c82233bfc2ca35b0c98ce9bfb9653f2dc,
-                c635c063d3c12402680ec4fdb9680e889, c9c5e049316e0e5d174cff673c618e52a, c54cc286b3cd33efac9e3e62f78e09f6f, c1e31365f3ed688c016001cae054e890f,
-                cc78c9ad71271291d3ea0e054f9c14c40, c2457ca15950e2720f4832f4284548450, cb4016d8d8c29f7d75be2ae7296e2c8aa, c21b08fce22d2f356255044524dfedd78, c358168758f0d073f0f4fc29ba9404e71 });
+            dateOptions.Controls.AddRange(new Control[] { rdoAllDays, rdoWeekDays, chkWeekSun,
+                chkWeekMon, chkWeekTue, chkWeekWed, chkWeekThu,
+                chkWeekFri, chkWeekSat, rdoListedDates, Btn_Clear, lblWait });
             Panel seatFare = new Panel { Dock = DockStyle.Bottom, Height = 220 };
-            seatFare.Controls.Add(cd55e5cd336500217e68405b6816fc302);
+            seatFare.Controls.Add(dgvSeatFare);
             seatFare.Controls.Add(dateOptions);
             Controls.Add(seatFare);
             btnSave.Click += (sender, e) => Btn_Insert_Click();
-            c21b08fce22d2f356255044524dfedd78.Click += Btn_Clear_Click;
+            Btn_Clear.Click += Btn_Clear_Click;
             FlowLayoutPanel locations = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 30 };
             locations.Controls.AddRange(new Control[] { lbl_HideFixedLocations, txt_LocationCode, txt_SeatNoMatrix, btn_StayList, Pic_ExitLocMatrix });
             Panel matrix = new Panel { Dock = DockStyle.Right, Width = 320 };
@@ -361,8 +361,8 @@ namespace TelsaRio
         /// <summary>Clears the seat fare rows entered, after a save that was refused.</summary>
         private void Btn_Clear_Click(object sender, EventArgs e)
         {
-            cd55e5cd336500217e68405b6816fc302.Rows.Clear();
-            c358168758f0d073f0f4fc29ba9404e71.Visible = false;
+            dgvSeatFare.Rows.Clear();
+            lblWait.Visible = false;
         }
 
         /// <summary>Reads the trip's fares already set per seat, kept for the existing-fare options.</summary>

@@ -221,7 +221,7 @@ namespace TelsaRio.Tests.P5
             var seatForm = OpenSeatWiseFare();
             try
             {
-                Field<DataGridView>(seatForm, "cd55e5cd336500217e68405b6816fc302").Rows.Add("", "", seat, seat, "", 0, fare + 50, "1");
+                Field<DataGridView>(seatForm, "dgvSeatFare").Rows.Add("", "", seat, seat, "", 0, fare + 50, "1");
                 ReadMessages(() => Field<Button>(seatForm, "btnSave").PerformClick(), () => true);
             }
             finally
@@ -348,7 +348,7 @@ namespace TelsaRio.Tests.P5
             var form = OpenSeatWiseFare();
             try
             {
-                var grid = Field<DataGridView>(form, "cd55e5cd336500217e68405b6816fc302");
+                var grid = Field<DataGridView>(form, "dgvSeatFare");
                 grid.Rows.Add("", "", seat, seat + 1, "", 0, 950, "1");
                 string shown = ReadMessages(() => Field<Button>(form, "btnSave").PerformClick(), () => true);
                 Assert.Equal("", shown);
@@ -365,7 +365,7 @@ namespace TelsaRio.Tests.P5
                     .Where(r => Convert.ToString(r["PSS_SeatCode"]) == seat.ToString() || Convert.ToString(r["PSS_SeatCode"]) == (seat + 1).ToString());
                 Assert.Equal(new[] { 950m, 950m }, fares.Select(r => Convert.ToDecimal(r["PSS_Fare"])).ToArray());
 
-                Field<DataGridView>(form, "cd55e5cd336500217e68405b6816fc302").Rows.Add("", "", 0, 0, seat.ToString(), 0, 700, "1");
+                Field<DataGridView>(form, "dgvSeatFare").Rows.Add("", "", 0, 0, seat.ToString(), 0, 700, "1");
                 string shown = ReadMessages(() => Field<Button>(form, "btnSave").PerformClick(), () => true);
                 Assert.Contains("FareSeatNo " + seat + " Already present", shown);
             }
