@@ -14,8 +14,8 @@ namespace TelsaRio
         {
             try
             {
-                DateTime datFrom = cf4dc8884cc5efa29beb9cc7d7e5d3ddf.Value;
-                DateTime datTo = c32bfab06d98e869b108572376e77efc9.Value;
+                DateTime datFrom = dtpJourneyDate.Value;
+                DateTime datTo = dtpToDate.Value;
                 StringBuilder stbDays = new StringBuilder();
                 // Either range option walks the From–To span; picked dates are used only when
                 // neither range option is checked.
@@ -50,7 +50,7 @@ namespace TelsaRio
                 #region Multiple Date
                 else if (rdoListedDates.Checked)
                 {
-                    foreach (object item in c923e97af3876a9a934c47173cc2a41d7.Items)
+                    foreach (object item in lstSelectedDates.Items)
                     {
                         string strDateValue = item.ToString();
                         string[] arrDateValues = strDateValue.Split('/');
@@ -90,7 +90,7 @@ namespace TelsaRio
     new DataColumn(Column.LiveIP, typeof(string))});
                 // Seat numbers already carrying a fare on this layout; any grid row naming one of
                 // them is skipped and reported, never saved.
-                var lstExsitingFareSeatNo = new HashSet<string>(cfa847ee145b19ff6aecc226ac35184fc.AsEnumerable().Select(t => t.Field<string>(Column.FareSeatNo)));
+                var lstExsitingFareSeatNo = new HashSet<string>(dtTempExistingFare.AsEnumerable().Select(t => t.Field<string>(Column.FareSeatNo)));
                 bool isInvalidData = false;
                 StringBuilder sbDataInvalid = new StringBuilder();
                 foreach (DataGridViewRow rows in dgvSeatFare.Rows)
@@ -124,13 +124,13 @@ namespace TelsaRio
                             intCompid = AppShared.ConvertToInt32(AppShared.dtAdminUserLogin.Rows[0][Column.UM_UserID]);
                         else
                             intCompid = AppShared.Branch_User_Id;
-                        dtbltemp.Rows.Add(c5fba859235c5e630f85a44143d945e3c.CM_CompanyID,
+                        dtbltemp.Rows.Add(curBookingObj.CM_CompanyID,
                             AppShared.Branch_Id,
                             intCompid,
-                            c5fba859235c5e630f85a44143d945e3c.CM_CompanyID_BookBy,
-                            c5fba859235c5e630f85a44143d945e3c.RM_RouteID,
-                            c5fba859235c5e630f85a44143d945e3c.RT_RouteTimeID,
-                            c5fba859235c5e630f85a44143d945e3c.MainArragementID,
+                            curBookingObj.CM_CompanyID_BookBy,
+                            curBookingObj.RM_RouteID,
+                            curBookingObj.RT_RouteTimeID,
+                            curBookingObj.MainArragementID,
                             strDays,
                             intFrmSeatNo,
                             intToSeatNo,

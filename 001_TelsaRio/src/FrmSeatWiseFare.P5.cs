@@ -39,11 +39,6 @@ namespace TelsaRio
         private CheckBox chkWeekSat = new CheckBox { Text = "Sat", Tag = 6, AutoSize = true };
         private Label lblWait = new Label { Text = "Please wait...", AutoSize = true, Visible = false };
         private Button Btn_Clear = new Button { Name = "Btn_Clear", Text = "Clear" };
-        private DateTimePicker cf4dc8884cc5efa29beb9cc7d7e5d3ddf => dtpJourneyDate;
-        private DateTimePicker c32bfab06d98e869b108572376e77efc9 => dtpToDate;
-        private ListBox c923e97af3876a9a934c47173cc2a41d7 => lstSelectedDates;
-        private Class.Properties.PROP_CurBookingVars c5fba859235c5e630f85a44143d945e3c => curBookingObj;
-        private DataTable cfa847ee145b19ff6aecc226ac35184fc => dtTempExistingFare;
         private IContainer c07526ae4f4ed817167a84f1216e2b29c => components;
         // The seat-location matrix of FrmSeatWiseFare.6.cs: the location code box (a double click opens the
         // seat layout, frmGridPopUp), the seat numbers box, the matrix panel and its close icon. Its numbers and

@@ -188,14 +188,14 @@ namespace TelsaRio
             this.lblWait.Visible = true;
             SelectTabByName("MiddleCity");
             TelsaRio.Class.Properties.dbParameters parameters = new TelsaRio.Class.Properties.dbParameters();
-            parameters.CM_CompanyID = this.c1e4915858f79a5c2d57af616611bb7a2.CM_CompanyID;
-            parameters.RM_RouteID = this.c1e4915858f79a5c2d57af616611bb7a2.RM_RouteID;
-            parameters.RT_RouteTimeID = this.c1e4915858f79a5c2d57af616611bb7a2.RT_RouteTimeID;
+            parameters.CM_CompanyID = this.objBookingVars.CM_CompanyID;
+            parameters.RM_RouteID = this.objBookingVars.RM_RouteID;
+            parameters.RT_RouteTimeID = this.objBookingVars.RT_RouteTimeID;
             // The journey date is sent as yyyy-MM-dd text rather than a DateTime value.
-            parameters.JM_JourneyStartDate = this.c1e4915858f79a5c2d57af616611bb7a2.JM_JourneyStartDate.ToString("yyyy-MM-dd");
-            parameters.JM_JourneyFrom = this.c1e4915858f79a5c2d57af616611bb7a2.RTM_FromCityID;
-            parameters.JM_JourneyTo = this.c1e4915858f79a5c2d57af616611bb7a2.RTM_ToCityID;
-            parameters.PSI_IsSameDay = this.c1e4915858f79a5c2d57af616611bb7a2.PSI_IsSameDay;
+            parameters.JM_JourneyStartDate = this.objBookingVars.JM_JourneyStartDate.ToString("yyyy-MM-dd");
+            parameters.JM_JourneyFrom = this.objBookingVars.RTM_FromCityID;
+            parameters.JM_JourneyTo = this.objBookingVars.RTM_ToCityID;
+            parameters.PSI_IsSameDay = this.objBookingVars.PSI_IsSameDay;
             this.dtMiddleCityFare = TelsaRio.ITSDatabase.FetchMiddleCityFare(parameters, 0);
             // The fetched columns are renamed to the names the grid and the city lists bind to,
             // such as CM_CityID and RM_StartingCityID. Each column lookup by name throws if the

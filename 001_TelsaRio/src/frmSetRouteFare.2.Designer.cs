@@ -41,7 +41,7 @@ namespace TelsaRio
                 this.RemoveTab(tabRemove);
             }
 
-            if (this.c1e4915858f79a5c2d57af616611bb7a2.CM_CompanyID != AppShared.Company_Id_Session)
+            if (this.objBookingVars.CM_CompanyID != AppShared.Company_Id_Session)
             {
                 string[] tabRemove = { UP.GetLanguageWord(796), UP.GetLanguageWord(803), UP.GetLanguageWord(801), UP.GetLanguageWord(793), UP.GetLanguageWord(791) };
                 this.RemoveTab(tabRemove);
@@ -51,11 +51,11 @@ namespace TelsaRio
             {
 
                 bool IsReturnRouteBooking;
-                if (AppShared.Branch_CityId == this.c1e4915858f79a5c2d57af616611bb7a2.RTM_FromCityID)
+                if (AppShared.Branch_CityId == this.objBookingVars.RTM_FromCityID)
                 {
                     IsReturnRouteBooking = false;
                 }
-                else if (this.c1e4915858f79a5c2d57af616611bb7a2.RTM_FromCityID == 2)
+                else if (this.objBookingVars.RTM_FromCityID == 2)
                 {
                     IsReturnRouteBooking = true;
                 }
@@ -227,7 +227,7 @@ namespace TelsaRio
 
                 }
                 FareCaptionProperty.CM_CompanyID = AppShared.Company_Id_Session;
-                FareCaptionProperty.RT_RouteTimeID = AppShared.ConvertToInt32(cdb8811e41a81f5219ccd59e43191c379.Tag);
+                FareCaptionProperty.RT_RouteTimeID = AppShared.ConvertToInt32(lblHead.Tag);
                 FareCaptionProperty.FC_ACFare = txtCaptionACFare.Text;
                 FareCaptionProperty.FC_NonACFare = txtCaptionNonACFare.Text;
                 FareCaptionProperty.FC_ACSeat = txtCaptionACSeat.Text;

@@ -363,7 +363,7 @@ namespace TelsaRio
                         DataRow newRow = fareTable.NewRow();
                         // The company id comes from a form field, not from the grid row.
                         newRow["CM_CompanyID"] =
-                            c1e4915858f79a5c2d57af616611bb7a2.CM_CompanyID;
+                            objBookingVars.CM_CompanyID;
                         newRow[
                             "RM_RouteID"
                         ] = routeTimeMatrix.RM_RouteID;

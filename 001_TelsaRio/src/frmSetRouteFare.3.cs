@@ -37,8 +37,8 @@ namespace TelsaRio
                 if (!AppShared.RunAsLocal)
                 {
                     WebClient client = new WebClient();
-                    UrlCapacity = AppShared.RestWebUrl + "api/UpdateServerCode?CompanyCode=" + AppShared.Company_Id_Session + "&RouteCode=" + c1e4915858f79a5c2d57af616611bb7a2.RM_RouteID 
-                        +"&ScheduleCode=" + c1e4915858f79a5c2d57af616611bb7a2.RT_RouteTimeID + "&DateFrom=" + dtFrom +"&DateTo=" + dtTo;
+                    UrlCapacity = AppShared.RestWebUrl + "api/UpdateServerCode?CompanyCode=" + AppShared.Company_Id_Session + "&RouteCode=" + objBookingVars.RM_RouteID 
+                        +"&ScheduleCode=" + objBookingVars.RT_RouteTimeID + "&DateFrom=" + dtFrom +"&DateTo=" + dtTo;
 
 
                     // UploadString with an empty body sends a POST with all parameters in the
@@ -51,7 +51,7 @@ namespace TelsaRio
             {
                 // A failed refresh is only logged with the same parameters. The form continues
                 // without telling the user.
-                AppShared.SetErrorLog("Company: " + AppShared.Company_Id_Session + "&RouteCode=" + c1e4915858f79a5c2d57af616611bb7a2.RM_RouteID + "&ScheduleCode=" + c1e4915858f79a5c2d57af616611bb7a2.RT_RouteTimeID + "&DateFrom=" + dtFrom + "&DateTo=" + dtTo + " >>> " + ex);
+                AppShared.SetErrorLog("Company: " + AppShared.Company_Id_Session + "&RouteCode=" + objBookingVars.RM_RouteID + "&ScheduleCode=" + objBookingVars.RT_RouteTimeID + "&DateFrom=" + dtFrom + "&DateTo=" + dtTo + " >>> " + ex);
             }
         }
         private void btnCapacityProtection_Click(object sender, EventArgs e)

@@ -110,9 +110,9 @@ namespace TelsaRio
                                     RouteFare.CUM_UserID = AppShared.Branch_User_Id;
                                 }
                                 DataRow dr = dtFareList.NewRow();
-                                dr["CM_CompanyID"] = c1e4915858f79a5c2d57af616611bb7a2.CM_CompanyID;
-                                dr["RM_RouteID"] = c1e4915858f79a5c2d57af616611bb7a2.RM_RouteID;
-                                dr["RT_RouteTimeID"] = c1e4915858f79a5c2d57af616611bb7a2.RT_RouteTimeID;
+                                dr["CM_CompanyID"] = objBookingVars.CM_CompanyID;
+                                dr["RM_RouteID"] = objBookingVars.RM_RouteID;
+                                dr["RT_RouteTimeID"] = objBookingVars.RT_RouteTimeID;
                                 // TranType 3 and IsAc 1 are written as constants for every row on
                                 // this screen.
                                 dr["TranType"] = 3;
@@ -149,9 +149,9 @@ namespace TelsaRio
                     return;
                 }
                 // The fare grid is reset and refilled so that it shows the saved values.
-                this.c24801408ee57846aa0ed58cef2ffa846.Tag = 0;
+                this.tabDateWiseFare.Tag = 0;
                 this.chkFareSetting.Checked = false;
-                this.LoadTabData(this.c24801408ee57846aa0ed58cef2ffa846);
+                this.LoadTabData(this.tabDateWiseFare);
                 this.lblWait.Visible = false;
             }
             catch (Exception ex)
@@ -176,12 +176,12 @@ namespace TelsaRio
             this.lblWait.Visible = true;
             SelectTabByName("MiddleCity");
             TelsaRio.Class.Properties.dbParameters db1 = new TelsaRio.Class.Properties.dbParameters();
-            db1.CM_CompanyID = c1e4915858f79a5c2d57af616611bb7a2.CM_CompanyID;
-            db1.RM_RouteID = c1e4915858f79a5c2d57af616611bb7a2.RM_RouteID;
-            db1.RT_RouteTimeID = c1e4915858f79a5c2d57af616611bb7a2.RT_RouteTimeID;
-            db1.JM_JourneyStartDate = c1e4915858f79a5c2d57af616611bb7a2.JM_JourneyStartDate.ToString("dd-MMM-yyyy");
-            db1.JM_JourneyFrom = c1e4915858f79a5c2d57af616611bb7a2.RTM_FromCityID;
-            db1.PSI_IsSameDay = c1e4915858f79a5c2d57af616611bb7a2.PSI_IsSameDay;
+            db1.CM_CompanyID = objBookingVars.CM_CompanyID;
+            db1.RM_RouteID = objBookingVars.RM_RouteID;
+            db1.RT_RouteTimeID = objBookingVars.RT_RouteTimeID;
+            db1.JM_JourneyStartDate = objBookingVars.JM_JourneyStartDate.ToString("dd-MMM-yyyy");
+            db1.JM_JourneyFrom = objBookingVars.RTM_FromCityID;
+            db1.PSI_IsSameDay = objBookingVars.PSI_IsSameDay;
             dtConsolidatedFare = ITSDatabase.FetchMiddleCityFare(db1, 1);
             // The column renames are applied in this order. Several target names match source
             // names that are renamed elsewhere in the list, for example CM_CompanyID becomes

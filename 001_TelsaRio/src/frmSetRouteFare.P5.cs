@@ -101,7 +101,6 @@ namespace TelsaRio
         private DataGridView dgvraFare;
         // Route fares by city pair (frmSetRouteFare.2.cs, .16.cs, .Designer.cs): the pair table of the
         // route time, its from and to city lists, the fare grid and the stop-time grid, and their workers.
-        private Class.Properties.PROP_CurBookingVars c1e4915858f79a5c2d57af616611bb7a2 => objBookingVars;
         private DataTable dtRouteTimeMatrix = new DataTable();
         private DataTable dtMiddleCityFare = new DataTable();
         private DataTable dtFilteredFare = new DataTable();
@@ -160,7 +159,6 @@ namespace TelsaRio
             txtCaptionACSLP, txtCaptionACSlmb, txtCaptionNonACSeat,
             txtCaptionNonACSLP, txtCaptionNonACSlmb;
         private Button SaveBtn;
-        private Label cdb8811e41a81f5219ccd59e43191c379 => lblHead;
         private DataGridViewColumn colDayText = new DataGridViewTextBoxColumn { Name = "colDayText" };
         private DataGridViewColumn colHaltHours = new DataGridViewTextBoxColumn { Name = "colHaltHours" };
         private DataGridViewColumn colHaltMinutes = new DataGridViewTextBoxColumn { Name = "colHaltMinutes" };

@@ -23,7 +23,6 @@ namespace TelsaRio
         private TabPage tabDateWiseFare = new TabPage { Name = "tabDateWiseFare", Text = "Date Wise", Tag = "0" };
         private TabPage tpDayWise => tabDayWiseFare;
         private TabPage tpDateWise => tabDateWiseFare;
-        private TabPage c24801408ee57846aa0ed58cef2ffa846 => tabDateWiseFare;
         private TabPage tabStopBooking = new TabPage { Name = "tabStopBooking", Text = "Stop Booking", Tag = "0" };
         private TabPage tabFutureRate = new TabPage { Name = "tabFutureRate", Text = "Future Rate", Tag = "0" };
         private TabPage tabGeneral = new TabPage { Name = "tabGeneral", Text = "General", Tag = "0" };
