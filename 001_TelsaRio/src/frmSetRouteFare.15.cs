@@ -171,28 +171,28 @@ namespace TelsaRio
             dtTarget = FilterCityPairs(grdCommission, dtTarget.Copy(), lstPkgCountry, lstPkgDestination, "DepartCityId", "DestinationCityId");
             foreach (DataRow dr in dtTarget.Rows)
             {
-                if (cfd90462bfee74a6903456bb27ffd1c1f.Text.Trim() != "")
-                { dr["AdultCounterId"] = AppShared.ConvertToInt32(cfd90462bfee74a6903456bb27ffd1c1f.Text.Trim()); }
+                if (txtPkgAdultCounterId.Text.Trim() != "")
+                { dr["AdultCounterId"] = AppShared.ConvertToInt32(txtPkgAdultCounterId.Text.Trim()); }
                 else { dr["AdultCounterId"] = AppShared.ConvertToInt32(dr["AdultCounterId"]); }
 
-                if (ccbfc40593f57641bef9f99b0b3da4141.Text.Trim() != "")
-                { dr["ChildrenCounterId"] = AppShared.ConvertToInt32(ccbfc40593f57641bef9f99b0b3da4141.Text.Trim()); }
+                if (txtPkgChildrenCounterId.Text.Trim() != "")
+                { dr["ChildrenCounterId"] = AppShared.ConvertToInt32(txtPkgChildrenCounterId.Text.Trim()); }
                 else { dr["ChildrenCounterId"] = AppShared.ConvertToInt32(dr["ChildrenCounterId"]); }
 
-                if (c596848510802509184f59abfc83b567a.Text.Trim() != "")
-                { dr["AdultSeatTypeID"] = AppShared.ConvertToInt32(c596848510802509184f59abfc83b567a.Text.Trim()); }
+                if (txtPkgAdultSeatTypeID.Text.Trim() != "")
+                { dr["AdultSeatTypeID"] = AppShared.ConvertToInt32(txtPkgAdultSeatTypeID.Text.Trim()); }
                 else { dr["AdultSeatTypeID"] = AppShared.ConvertToInt32(dr["AdultSeatTypeID"]); }
 
-                if (cd62d10e0c389c7c8784c4ff7f51f14c9.Text.Trim() != "")
-                { dr["ChildrenSeatTypeID"] = AppShared.ConvertToInt32(cd62d10e0c389c7c8784c4ff7f51f14c9.Text.Trim()); }
+                if (txtPkgChildrenSeatTypeID.Text.Trim() != "")
+                { dr["ChildrenSeatTypeID"] = AppShared.ConvertToInt32(txtPkgChildrenSeatTypeID.Text.Trim()); }
                 else { dr["ChildrenSeatTypeID"] = AppShared.ConvertToInt32(dr["ChildrenSeatTypeID"]); }
 
-                if (c41750f1e5041d0e720a15f9a5f9e9ca7.Text.Trim() != "")
-                { dr["StaffNetFare"] = AppShared.ConvertToInt32(c41750f1e5041d0e720a15f9a5f9e9ca7.Text.Trim()); }
+                if (txtPkgStaffNetFare.Text.Trim() != "")
+                { dr["StaffNetFare"] = AppShared.ConvertToInt32(txtPkgStaffNetFare.Text.Trim()); }
                 else { dr["StaffNetFare"] = AppShared.ConvertToInt32(dr["StaffNetFare"]); }
 
-                if (c70506733bd42ce5f2f47827cb4e0176f.Text.Trim() != "")
-                { dr["ResidentAdultFare"] = AppShared.ConvertToInt32(c70506733bd42ce5f2f47827cb4e0176f.Text.Trim()); }
+                if (txtPkgResidentAdultFare.Text.Trim() != "")
+                { dr["ResidentAdultFare"] = AppShared.ConvertToInt32(txtPkgResidentAdultFare.Text.Trim()); }
                 else { dr["ResidentAdultFare"] = AppShared.ConvertToInt32(dr["ResidentAdultFare"]); }
                 dtTarget.AcceptChanges();
             }

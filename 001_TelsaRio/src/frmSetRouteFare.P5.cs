@@ -147,8 +147,8 @@ namespace TelsaRio
         private DataGridView grdCommission;
         private ListBox lstPkgCountry;
         private ListBox lstPkgDestination;
-        private TextBox cfd90462bfee74a6903456bb27ffd1c1f, ccbfc40593f57641bef9f99b0b3da4141, c596848510802509184f59abfc83b567a,
-            cd62d10e0c389c7c8784c4ff7f51f14c9, c41750f1e5041d0e720a15f9a5f9e9ca7, c70506733bd42ce5f2f47827cb4e0176f;
+        private TextBox txtPkgAdultCounterId, txtPkgChildrenCounterId, txtPkgAdultSeatTypeID,
+            txtPkgChildrenSeatTypeID, txtPkgStaffNetFare, txtPkgResidentAdultFare;
         private Button btnUpdateRFareKeyIn, btnUpdatePCommKeyIn;
         private CheckBox chkAllDepCities, chkAllDestCities, chkPkgAllDepCities, chkPkgAllDestCities;
         private System.ComponentModel.IContainer c07526ae4f4ed817167a84f1216e2b29c => components;
@@ -541,9 +541,9 @@ namespace TelsaRio
             chkPkgAllDestCities = new CheckBox { Name = "chkPkgAllDestCities", Text = "All To", AutoSize = true };
             FlowLayoutPanel commission = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 64 };
             string[] commissionNames = { "Adult Counter", "Child Counter", "Adult Seat Type", "Child Seat Type", "Staff Fare", "Resident Fare" };
-            TextBox[] commissionBoxes = { cfd90462bfee74a6903456bb27ffd1c1f = new TextBox(), ccbfc40593f57641bef9f99b0b3da4141 = new TextBox(),
-                c596848510802509184f59abfc83b567a = new TextBox(), cd62d10e0c389c7c8784c4ff7f51f14c9 = new TextBox(), c41750f1e5041d0e720a15f9a5f9e9ca7 = new TextBox(),
-                c70506733bd42ce5f2f47827cb4e0176f = new TextBox() };
+            TextBox[] commissionBoxes = { txtPkgAdultCounterId = new TextBox(), txtPkgChildrenCounterId = new TextBox(),
+                txtPkgAdultSeatTypeID = new TextBox(), txtPkgChildrenSeatTypeID = new TextBox(), txtPkgStaffNetFare = new TextBox(),
+                txtPkgResidentAdultFare = new TextBox() };
             for (int i = 0; i < commissionBoxes.Length; i++)
             {
                 commissionBoxes[i].Width = 50;
