@@ -1,6 +1,6 @@
 // FrmSeatWiseFare (seat-wise variable fare window, FrmSeatWiseFare.cs): the window's designer
-// code, which no file held (FrmSeatWiseFare.Designer.cs is another window's), the fields that
-// FrmSeatWiseFare.5.cs uses, and the methods the window calls that no file holds.
+// code (FrmSeatWiseFare.Designer.cs is another window's), the fields that FrmSeatWiseFare.5.cs
+// uses, and methods the window calls.
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -24,7 +24,7 @@ namespace TelsaRio
         private DataGridViewColumn colRowFlag = new DataGridViewTextBoxColumn();
         // The seat fare entry of FrmSeatWiseFare.7.cs (Btn_Insert_Click): the grid's service and time columns,
         // which dates the fares are for (all days of the range, chosen week days, or the dates listed), the
-        // wait label and the clear button; the rest are this window's own controls under the names .7 uses.
+        // wait label and the clear button.
         private DataGridViewColumn colServiceNo = new DataGridViewTextBoxColumn();
         private DataGridViewColumn colServiceTime = new DataGridViewTextBoxColumn();
         private RadioButton rdoAllDays = new RadioButton { Text = "All days", Checked = true, AutoSize = true };

@@ -1,6 +1,6 @@
 // frmSetRouteFare (route fare window opened from the booking window and the chart slider; its
-// constructor is in frmSetRouteFaref6.cs): the window's designer code and controls, which no file
-// held, and the methods the constructor calls that no file holds.
+// constructor is in frmSetRouteFaref6.cs): the window's designer code and controls, and methods
+// the constructor calls.
 using System;
 using System.Data;
 using System.Windows.Forms;

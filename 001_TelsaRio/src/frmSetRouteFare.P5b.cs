@@ -1,6 +1,6 @@
 // frmSetRouteFare: the controls and fields that the fare-tab code (frmSetRouteFare.5.cs) and the
 // day-wise and date-wise fare saves (frmSetRouteFare.7.cs, .10.cs) and the route copy grids
-// (frmSetRouteFare.14.cs) use and no file declared.
+// (frmSetRouteFare.14.cs) use.
 using System.Windows.Forms;
 
 namespace TelsaRio

@@ -1,6 +1,6 @@
 // frmSetSeatWiseFare (seat-wise fare window, opened by the booking window's Seat Wise Rate button): the controls
-// and fields its files use that no file declared, the designer code no file held (frmSetSeatWiseFare.Designer.cs
-// lays out another window and stays out), and the helpers its files call that no file holds.
+// and fields its files use, the designer code (frmSetSeatWiseFare.Designer.cs lays out another window and stays
+// out), and methods its files call.
 using System;
 using System.ComponentModel;
 using System.Data;
