@@ -15,23 +15,23 @@ namespace TelsaRio
             // Each block below repeats the same test for one argument. Once a block sets isInvalid
             // to true, later blocks can only set it to true again, so one bad fare marks the whole
             // set invalid.
-            if (value1 != (int)(0))
+            if (value1 != 0)
             {
                 fare = AppShared.ConvertToInt32(value1);
                 // A limit of zero or less means that limit is not configured. With both limits
                 // unset, no fare is rejected.
-                if (ITSCompanySetting.OS_MinFare > (int)(0) || ITSCompanySetting.OS_MaxFare > (int)(0))
+                if (ITSCompanySetting.OS_MinFare > 0 || ITSCompanySetting.OS_MaxFare > 0)
                 {
                     // Minimum and maximum are tested as else-if, so a fare gets at most one
                     // message. Example: with minimum 100 and maximum 500, a fare of 80 reports the
                     // minimum, 600 reports the maximum, and 100 or 500 pass because the bounds are
                     // inclusive.
-                    if (ITSCompanySetting.OS_MinFare > (int)(0) && fare < ITSCompanySetting.OS_MinFare)
+                    if (ITSCompanySetting.OS_MinFare > 0 && fare < ITSCompanySetting.OS_MinFare)
                     {
                         ZalviRen.Show("Fare Should Be Minimum " + ITSCompanySetting.OS_MinFare + " Rs", "BEST ITS", ZalviRen.MessageIcon.Information);
                         isInvalid = true;
                     }
-                    else if (ITSCompanySetting.OS_MaxFare > (int)(0) && fare > ITSCompanySetting.OS_MaxFare)
+                    else if (ITSCompanySetting.OS_MaxFare > 0 && fare > ITSCompanySetting.OS_MaxFare)
                     {
                         ZalviRen.Show("Fare Should Be Maximum " + ITSCompanySetting.OS_MaxFare + " Rs", "BEST ITS", ZalviRen.MessageIcon.Information);
                         isInvalid = true;
@@ -45,17 +45,17 @@ namespace TelsaRio
                     isInvalid = false;
                 }
             }
-            if (value2 != (int)(0))
+            if (value2 != 0)
             {
                 fare = AppShared.ConvertToInt32(value2);
-                if (ITSCompanySetting.OS_MinFare > (int)(0) || ITSCompanySetting.OS_MaxFare > (int)(0))
+                if (ITSCompanySetting.OS_MinFare > 0 || ITSCompanySetting.OS_MaxFare > 0)
                 {
-                    if (ITSCompanySetting.OS_MinFare > (int)(0) && fare < ITSCompanySetting.OS_MinFare)
+                    if (ITSCompanySetting.OS_MinFare > 0 && fare < ITSCompanySetting.OS_MinFare)
                     {
                         ZalviRen.Show("Fare Should Be Minimum " + ITSCompanySetting.OS_MinFare + " Rs", "BEST ITS", ZalviRen.MessageIcon.Information);
                         isInvalid = true;
                     }
-                    else if (ITSCompanySetting.OS_MaxFare > (int)(0) && fare > ITSCompanySetting.OS_MaxFare)
+                    else if (ITSCompanySetting.OS_MaxFare > 0 && fare > ITSCompanySetting.OS_MaxFare)
                     {
                         ZalviRen.Show("Fare Should Be Maximum " + ITSCompanySetting.OS_MaxFare + " Rs", "BEST ITS", ZalviRen.MessageIcon.Information);
                         isInvalid = true;
@@ -66,17 +66,17 @@ namespace TelsaRio
                     isInvalid = false;
                 }
             }
-            if (value3 != (int)(0))
+            if (value3 != 0)
             {
                 fare = AppShared.ConvertToInt32(value3);
-                if (ITSCompanySetting.OS_MinFare > (int)(0) || ITSCompanySetting.OS_MaxFare > (int)(0))
+                if (ITSCompanySetting.OS_MinFare > 0 || ITSCompanySetting.OS_MaxFare > 0)
                 {
-                    if (ITSCompanySetting.OS_MinFare > (int)(0) && fare < ITSCompanySetting.OS_MinFare)
+                    if (ITSCompanySetting.OS_MinFare > 0 && fare < ITSCompanySetting.OS_MinFare)
                     {
                         ZalviRen.Show("Fare Should Be Minimum " + ITSCompanySetting.OS_MinFare + " Rs", "BEST ITS", ZalviRen.MessageIcon.Information);
                         isInvalid = true;
                     }
-                    else if (ITSCompanySetting.OS_MaxFare > (int)(0) && fare > ITSCompanySetting.OS_MaxFare)
+                    else if (ITSCompanySetting.OS_MaxFare > 0 && fare > ITSCompanySetting.OS_MaxFare)
                     {
                         ZalviRen.Show("Fare Should Be Maximum " + ITSCompanySetting.OS_MaxFare + " Rs", "BEST ITS", ZalviRen.MessageIcon.Information);
                         isInvalid = true;
@@ -87,17 +87,17 @@ namespace TelsaRio
                     isInvalid = false;
                 }
             }
-            if (value4 != (int)(0))
+            if (value4 != 0)
             {
                 fare = AppShared.ConvertToInt32(value4);
-                if (ITSCompanySetting.OS_MinFare > (int)(0) || ITSCompanySetting.OS_MaxFare > (int)(0))
+                if (ITSCompanySetting.OS_MinFare > 0 || ITSCompanySetting.OS_MaxFare > 0)
                 {
-                    if (ITSCompanySetting.OS_MinFare > (int)(0) && fare < ITSCompanySetting.OS_MinFare)
+                    if (ITSCompanySetting.OS_MinFare > 0 && fare < ITSCompanySetting.OS_MinFare)
                     {
                         ZalviRen.Show("Fare Should Be Minimum " + ITSCompanySetting.OS_MinFare + " Rs", "BEST ITS", ZalviRen.MessageIcon.Information);
                         isInvalid = true;
                     }
-                    else if (ITSCompanySetting.OS_MaxFare > (int)(0) && fare > ITSCompanySetting.OS_MaxFare)
+                    else if (ITSCompanySetting.OS_MaxFare > 0 && fare > ITSCompanySetting.OS_MaxFare)
                     {
                         ZalviRen.Show("Fare Should Be Maximum " + ITSCompanySetting.OS_MaxFare + " Rs", "BEST ITS", ZalviRen.MessageIcon.Information);
                         isInvalid = true;
@@ -108,17 +108,17 @@ namespace TelsaRio
                     isInvalid = false;
                 }
             }
-            if (value5 != (int)(0))
+            if (value5 != 0)
             {
                 fare = AppShared.ConvertToInt32(value5);
-                if (ITSCompanySetting.OS_MinFare > (int)(0) || ITSCompanySetting.OS_MaxFare > (int)(0))
+                if (ITSCompanySetting.OS_MinFare > 0 || ITSCompanySetting.OS_MaxFare > 0)
                 {
-                    if (ITSCompanySetting.OS_MinFare > (int)(0) && fare < ITSCompanySetting.OS_MinFare)
+                    if (ITSCompanySetting.OS_MinFare > 0 && fare < ITSCompanySetting.OS_MinFare)
                     {
                         ZalviRen.Show("Fare Should Be Minimum " + ITSCompanySetting.OS_MinFare + " Rs", "BEST ITS", ZalviRen.MessageIcon.Information);
                         isInvalid = true;
                     }
-                    else if (ITSCompanySetting.OS_MaxFare > (int)(0) && fare > ITSCompanySetting.OS_MaxFare)
+                    else if (ITSCompanySetting.OS_MaxFare > 0 && fare > ITSCompanySetting.OS_MaxFare)
                     {
                         ZalviRen.Show("Fare Should Be Maximum " + ITSCompanySetting.OS_MaxFare + " Rs", "BEST ITS", ZalviRen.MessageIcon.Information);
                         isInvalid = true;
@@ -129,17 +129,17 @@ namespace TelsaRio
                     isInvalid = false;
                 }
             }
-            if (value6 != (int)(0))
+            if (value6 != 0)
             {
                 fare = AppShared.ConvertToInt32(value6);
-                if (ITSCompanySetting.OS_MinFare > (int)(0) || ITSCompanySetting.OS_MaxFare > (int)(0))
+                if (ITSCompanySetting.OS_MinFare > 0 || ITSCompanySetting.OS_MaxFare > 0)
                 {
-                    if (ITSCompanySetting.OS_MinFare > (int)(0) && fare < ITSCompanySetting.OS_MinFare)
+                    if (ITSCompanySetting.OS_MinFare > 0 && fare < ITSCompanySetting.OS_MinFare)
                     {
                         ZalviRen.Show("Fare Should Be Minimum " + ITSCompanySetting.OS_MinFare + " Rs", "BEST ITS", ZalviRen.MessageIcon.Information);
                         isInvalid = true;
                     }
-                    else if (ITSCompanySetting.OS_MaxFare > (int)(0) && fare > ITSCompanySetting.OS_MaxFare)
+                    else if (ITSCompanySetting.OS_MaxFare > 0 && fare > ITSCompanySetting.OS_MaxFare)
                     {
                         ZalviRen.Show("Fare Should Be Maximum " + ITSCompanySetting.OS_MaxFare + " Rs", "BEST ITS", ZalviRen.MessageIcon.Information);
                         isInvalid = true;

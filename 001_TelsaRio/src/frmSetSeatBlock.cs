@@ -522,7 +522,7 @@ namespace TelsaRio
                         lblH.TextAlign = ContentAlignment.MiddleCenter;
                         lblH.Font = new Font("BOO_TAMIL-01", 07F, FontStyle.Bold);
                         lblH.BringToFront();
-                        switch ((int)SyteVel.ThemeID)
+                        switch (SyteVel.ThemeID)
                         {
                             case AppShared.CommonColorThemeA:
                                 lblH.ForeColor = Color.White;
