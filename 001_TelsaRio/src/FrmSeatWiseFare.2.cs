@@ -561,11 +561,11 @@ namespace TelsaRio
                     mySeatLabel.BringToFront();
                     // Label colour follows the theme: 1 gives white, 2 gives red, any other value
                     // gives black.
-                    if (SyteVel.ThemeID == 1)
+                    if (SyteVel.ThemeID == AppShared.CommonColorThemeA)
                     {
                         mySeatLabel.ForeColor = Color.White;
                     }
-                    else if (SyteVel.ThemeID == 2)
+                    else if (SyteVel.ThemeID == AppShared.CommonColorThemeB)
                     {
                         mySeatLabel.ForeColor = Color.Red;
                     }
