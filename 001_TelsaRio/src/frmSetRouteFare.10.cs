@@ -68,8 +68,8 @@ namespace TelsaRio
                             {
                                 bool Val = true;
                                 PROP_RouteFareSettingDaywise objSR = new PROP_RouteFareSettingDaywise();
-                                objSR.RM_RouteID = _p.RM_RouteID;
-                                objSR.RT_RouteTimeID = _p.RT_RouteTimeID;
+                                objSR.RM_RouteID = objBookingVars.RM_RouteID;
+                                objSR.RT_RouteTimeID = objBookingVars.RT_RouteTimeID;
                                 objSR.RTM_RouteTimeMatrixID = 0;
                                 objSR.RFSD_ToCityID = AppShared.ConvertToInt32(dgvRouteFare.Rows[row].Cells["colRouteFareToCityTo"].Value);
                                 objSR.RFSD_FromCityID = AppShared.ConvertToInt32(dgvRouteFare.Rows[row].Cells["colRouteFareToCityFrom"].Value);
@@ -87,7 +87,7 @@ namespace TelsaRio
                                 if (Val)
                                 {
                                     DataRow dr = dtRouteMatrix.NewRow();
-                                    dr["CM_CompanyID"] = _p.CM_CompanyID;
+                                    dr["CM_CompanyID"] = objBookingVars.CM_CompanyID;
                                     dr["RM_RouteID"] = objSR.RM_RouteID;
                                     dr["RT_RouteTimeID"] = objSR.RT_RouteTimeID;
                                     dr["RTM_RouteTimeMatrixID"] = 0;
@@ -185,7 +185,7 @@ namespace TelsaRio
                 for (int row = 0; row < dgvRouteFareDate.Rows.Count; row++)
                 {
                     PROP_RouteFareSettingDatewise objSR = new PROP_RouteFareSettingDatewise();
-                    objSR.RM_RouteID = _p.RM_RouteID;
+                    objSR.RM_RouteID = objBookingVars.RM_RouteID;
                     objSR.RTM_RouteTimeMatrixID = 0;
                     objSR.RFSD_ToCityID = AppShared.ConvertToInt32(dgvRouteFareDate.Rows[row].Cells["colRouteFareToCityToD"].Value);
                     objSR.RFSD_FromCityID = AppShared.ConvertToInt32(dgvRouteFareDate.Rows[row].Cells["colRouteFareFromCityToD"].Value);
@@ -220,7 +220,7 @@ namespace TelsaRio
                             if (Val)
                             {
                                 DataRow dr = dtRouteMatrix.NewRow();
-                                dr["CM_CompanyID"] = _p.CM_CompanyID;
+                                dr["CM_CompanyID"] = objBookingVars.CM_CompanyID;
                                 dr["RM_RouteID"] = objSR.RM_RouteID;
                                 dr["RT_RouteTimeID"] = objSR.RT_RouteTimeID;
                                 dr["RTM_RouteTimeMatrixID"] = 0;

@@ -7,9 +7,8 @@ namespace TelsaRio
 {
     public partial class frmSetRouteFare
     {
-        // The booking passed to the constructor (frmSetRouteFaref6.cs), read under these names by the
-        // saves and the fare tabs.
-        private Class.Properties.PROP_CurBookingVars _p => objBookingVars;
+        // The booking passed to the constructor (frmSetRouteFaref6.cs), read under this name by the
+        // fare tabs.
         private Class.Properties.PROP_CurBookingVars selectedRoute => objBookingVars;
         private DataGridView dgvRouteFare = new DataGridView { Name = "dgvRouteFare" };
         private DataGridView dgvRouteFareDate = new DataGridView { Name = "dgvRouteFareDate" };
