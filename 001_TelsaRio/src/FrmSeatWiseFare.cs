@@ -113,13 +113,11 @@ namespace TelsaRio
             {
                 // Dates are stored and compared as the picker's display text, so the duplicate
                 // check depends on the picker format staying the same.
-                bool flag = lstSelectedDates.Items.Contains(dtpAddDates.Text);
-                if (!flag)
+                if (!lstSelectedDates.Items.Contains(dtpAddDates.Text))
                 {
                     // The count is checked before adding, so the list can hold up to 31 dates: at
                     // 30 items one more is still accepted.
-                    bool flag_vari_0_1 = lstSelectedDates.Items.Count <= 30;
-                    if (flag_vari_0_1)
+                    if (lstSelectedDates.Items.Count <= 30)
                     {
                         lstSelectedDates.Items.Add(dtpAddDates.Text);
                     }
@@ -227,21 +225,18 @@ namespace TelsaRio
                     int fare = AppShared.ConvertToInt32(txtFare.Text);
                     // Limits apply only when at least one is configured above zero; with both at
                     // zero any converted fare passes straight through to FillDataTable.
-                    bool flag = ITSCompanySetting.OS_MinFare > 0 || ITSCompanySetting.OS_MaxFare > 0;
-                    if (flag)
+                    if (ITSCompanySetting.OS_MinFare > 0 || ITSCompanySetting.OS_MaxFare > 0)
                     {
                         // Each bound is checked only when it is set, so a minimum of 50 with
                         // maximum 0 rejects 40 but accepts any amount from 50 upward.
-                        bool flag2 = ITSCompanySetting.OS_MinFare > 0 && fare < ITSCompanySetting.OS_MinFare;
-                        if (flag2)
+                        if (ITSCompanySetting.OS_MinFare > 0 && fare < ITSCompanySetting.OS_MinFare)
                         {
                             ZalviRen.Show("Fare Should Be Greater than Minimum Fare Amount : " + ITSCompanySetting.OS_MinFare, "Information", ZalviRen.MessageIcon.Information);
                             return;
                         }
                         // The comparisons are strict, so a fare exactly equal to either limit is
                         // accepted despite the wording of the messages.
-                        bool flag3 = ITSCompanySetting.OS_MaxFare > 0 && fare > ITSCompanySetting.OS_MaxFare;
-                        if (flag3)
+                        if (ITSCompanySetting.OS_MaxFare > 0 && fare > ITSCompanySetting.OS_MaxFare)
                         {
                             ZalviRen.Show("Fare Should Be Less Than Maximum Fare Amount : " + ITSCompanySetting.OS_MaxFare, "Information", ZalviRen.MessageIcon.Information);
                             return;
