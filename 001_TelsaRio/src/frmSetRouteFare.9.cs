@@ -101,8 +101,7 @@ namespace TelsaRio
             }
             catch (Exception ex)
             {
-                Exception exception = ex;
-                ZalviRen.Show(exception.Message, "M0556", ZalviRen.MessageIcon.Error);
+                ZalviRen.Show(ex.Message, "M0556", ZalviRen.MessageIcon.Error);
             }
         }
 

@@ -646,8 +646,7 @@ namespace TelsaRio
                     seatno = seatno + currCtrlColor.Text + AppShared.SingleQuote;
                 }
             }
-            string tmp = seatno;
-            seatno = tmp.Trim(AppShared.SingleQuoteChar);
+            seatno = seatno.Trim(AppShared.SingleQuoteChar);
             txtblksNames.Text = seatno;
         }
         /// <summary>
