@@ -269,34 +269,34 @@ namespace TelsaRio
                 item.BackColor = AppShared.SearchBackColor;
                 item.ForeColor = Color.Yellow;
             }
-            foreach (Control item2 in GetAll(this, typeof(Button)))
+            foreach (Control buttonControl in GetAll(this, typeof(Button)))
             {
-                item2.BackColor = AppShared.SearchBackColor;
-                item2.ForeColor = Color.Yellow;
+                buttonControl.BackColor = AppShared.SearchBackColor;
+                buttonControl.ForeColor = Color.Yellow;
             }
-            foreach (Control item3 in GetAll(this, typeof(GroupBox)))
+            foreach (Control groupBoxControl in GetAll(this, typeof(GroupBox)))
             {
-                item3.BackColor = AppShared.SearchBackColor;
-                item3.ForeColor = Color.Black;
+                groupBoxControl.BackColor = AppShared.SearchBackColor;
+                groupBoxControl.ForeColor = Color.Black;
             }
-            foreach (Control item4 in GetAll(this, typeof(Panel)))
+            foreach (Control panelControl in GetAll(this, typeof(Panel)))
             {
-                item4.BackColor = AppShared.SearchBackColor;
-                item4.ForeColor = Color.Black;
+                panelControl.BackColor = AppShared.SearchBackColor;
+                panelControl.ForeColor = Color.Black;
             }
-            foreach (Control item5 in GetAll(this, typeof(RadioButton)))
+            foreach (Control radioButtonControl in GetAll(this, typeof(RadioButton)))
             {
-                item5.BackColor = AppShared.SearchBackColor;
-                item5.ForeColor = Color.Yellow;
+                radioButtonControl.BackColor = AppShared.SearchBackColor;
+                radioButtonControl.ForeColor = Color.Yellow;
             }
-            foreach (Control item6 in GetAll(this, typeof(CheckBox)))
+            foreach (Control checkBoxControl in GetAll(this, typeof(CheckBox)))
             {
-                item6.BackColor = AppShared.SearchBackColor;
-                item6.ForeColor = Color.Yellow;
+                checkBoxControl.BackColor = AppShared.SearchBackColor;
+                checkBoxControl.ForeColor = Color.Yellow;
             }
-            foreach (Control item7 in GetAll(this, typeof(DataGridView)))
+            foreach (Control gridControl in GetAll(this, typeof(DataGridView)))
             {
-                DataGridView dataGridView = (DataGridView)item7;
+                DataGridView dataGridView = (DataGridView)gridControl;
                 dataGridView.ColumnHeadersBorderStyle = DataGridViewHeaderBorderStyle.Raised;
                 dataGridView.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.TopRight;
                 dataGridView.ColumnHeadersDefaultCellStyle.BackColor = AppShared.SearchBackColor;
