@@ -29,8 +29,8 @@ namespace TelsaRio
             // The filtering works on a copy, so the caller's table and its DefaultView filter stay
             // untouched.
             DataTable dataTable = dt.Copy();
-            string text = "";
-            string text2 = "";
+            string fromFilterValues = "";
+            string toFilterValues = "";
             if (dataTable.Rows.Count > 0)
             {
                 if (cmbfrom.SelectedIndex != 0)
@@ -38,35 +38,35 @@ namespace TelsaRio
                     foreach (object selectedItem in cmbfrom.SelectedItems)
                     {
                         DataRowView dataRowView = selectedItem as DataRowView;
-                        text = text + dataRowView["agn_gstin_state_data"].ToString() + ",";
+                        fromFilterValues = fromFilterValues + dataRowView["agn_gstin_state_data"].ToString() + ",";
                     }
 
-                    if (text.EndsWith(","))
+                    if (fromFilterValues.EndsWith(","))
                     {
-                        text = text.Remove(text.Length - 1);
+                        fromFilterValues = fromFilterValues.Remove(fromFilterValues.Length - 1);
                     }
                     
                     // Builds a DataView filter such as "col in (27,29)". The state values go in
                     // exactly as they are in the list, without quotes, so they must be valid
                     // literals for the filter column.
-                    dataTable.DefaultView.RowFilter = dt1 + " in (" + text + ")";
+                    dataTable.DefaultView.RowFilter = dt1 + " in (" + fromFilterValues + ")";
                 }
                 else
                 {
                     foreach (object selectedItem2 in cmbto.SelectedItems)
                     {
                         DataRowView dataRowView2 = selectedItem2 as DataRowView;
-                        text2 = text2 + dataRowView2["agn_gstin_state_data"].ToString() + ",";
+                        toFilterValues = toFilterValues + dataRowView2["agn_gstin_state_data"].ToString() + ",";
                     }
 
-                    if (text2.EndsWith(","))
+                    if (toFilterValues.EndsWith(","))
                     {
-                        text2 = text2.Remove(text2.Length - 1);
+                        toFilterValues = toFilterValues.Remove(toFilterValues.Length - 1);
                     }
-                    // text2 is filled here only when this branch runs. In that case the second
-                    // pass uses text, which is still empty.
-                    if (text2.Length > 0)
-                        dataTable.DefaultView.RowFilter = dt2 + " in (" + text2 + ")";
+                    // toFilterValues is filled here only when this branch runs. In that case the second
+                    // pass uses fromFilterValues, which is still empty.
+                    if (toFilterValues.Length > 0)
+                        dataTable.DefaultView.RowFilter = dt2 + " in (" + toFilterValues + ")";
                 }
 
                 // Filtered rows are copied into a new table, so the second pass filters this
@@ -83,31 +83,31 @@ namespace TelsaRio
                     foreach (object selectedItem3 in cmbto.SelectedItems)
                     {
                         DataRowView dataRowView3 = selectedItem3 as DataRowView;
-                        text2 = text2 + dataRowView3["agn_gstin_state_data"].ToString() + ",";
+                        toFilterValues = toFilterValues + dataRowView3["agn_gstin_state_data"].ToString() + ",";
                     }
 
-                    if (text2.EndsWith(","))
+                    if (toFilterValues.EndsWith(","))
                     {
-                        text2 = text2.Remove(text2.Length - 1);
+                        toFilterValues = toFilterValues.Remove(toFilterValues.Length - 1);
                     }
 
-                    if (text2.Length > 0)
-                        dataTable.DefaultView.RowFilter = dt2 + " in (" + text2 + ")";
+                    if (toFilterValues.Length > 0)
+                        dataTable.DefaultView.RowFilter = dt2 + " in (" + toFilterValues + ")";
                 }
                 else
                 {
                     foreach (object selectedItem4 in cmbfrom.SelectedItems)
                     {
                         DataRowView dataRowView4 = selectedItem4 as DataRowView;
-                        text = text + dataRowView4["agn_gstin_state_data"].ToString() + ",";
+                        fromFilterValues = fromFilterValues + dataRowView4["agn_gstin_state_data"].ToString() + ",";
                     }
 
-                    if (text.EndsWith(","))
+                    if (fromFilterValues.EndsWith(","))
                     {
-                        text = text.Remove(text.Length - 1);
+                        fromFilterValues = fromFilterValues.Remove(fromFilterValues.Length - 1);
                     }
                     
-                    dataTable.DefaultView.RowFilter = dt1 + " in (" + text + ")";
+                    dataTable.DefaultView.RowFilter = dt1 + " in (" + fromFilterValues + ")";
                 }
                 dataTable = dataTable.DefaultView.ToTable();
             }

@@ -26,8 +26,8 @@ namespace TelsaRio
             System.Data.DataTable dataSource = dtCurrent.Copy();
             try
             {
-                string text = "";
-                string text2 = "";
+                string boardingPointValues = "";
+                string droppingPointValues = "";
                 if (dataSource.Rows.Count > 0)
                 {
                     // Selected index 0 switches the order. Otherwise boarding points are filtered
@@ -39,28 +39,28 @@ namespace TelsaRio
                             System.Data.DataRowView dataRowView = selectedItem as System.Data.DataRowView;
                             // Names are put into the RowFilter IN list exactly as they stand, so
                             // each must already be a valid literal in DataView filter syntax.
-                            text = text + dataRowView["ItsMaster_Name"] + ",";
+                            boardingPointValues = boardingPointValues + dataRowView["ItsMaster_Name"] + ",";
                         }
                         // This drops the trailing comma. With nothing selected, the list stays
                         // empty.
-                        if (text.EndsWith(","))
+                        if (boardingPointValues.EndsWith(","))
                         {
-                            text = text.Remove(text.Length - 1);
+                            boardingPointValues = boardingPointValues.Remove(boardingPointValues.Length - 1);
                         }
-                        dataSource.DefaultView.RowFilter = string.Concat(columnTrashArrangedBy + " IN (", text, ")");
+                        dataSource.DefaultView.RowFilter = string.Concat(columnTrashArrangedBy + " IN (", boardingPointValues, ")");
                     }
                     else
                     {
                         foreach (object selectedItem2 in listBoxDropingPoints.SelectedItems)
                         {
                             System.Data.DataRowView dataRowView2 = selectedItem2 as System.Data.DataRowView;
-                            text2 = text2 + dataRowView2["ItsMaster_Name"] + ",";
+                            droppingPointValues = droppingPointValues + dataRowView2["ItsMaster_Name"] + ",";
                         }
-                        if (text2.EndsWith(","))
+                        if (droppingPointValues.EndsWith(","))
                         {
-                            text2 = text2.Remove(text2.Length - 1);
+                            droppingPointValues = droppingPointValues.Remove(droppingPointValues.Length - 1);
                         }
-                        dataSource.DefaultView.RowFilter = string.Concat(columnTrashChartNumber, " IN (", text2, ")");
+                        dataSource.DefaultView.RowFilter = string.Concat(columnTrashChartNumber, " IN (", droppingPointValues, ")");
                     }
                     // ToTable turns the filtered view into a new table, so the next RowFilter
                     // applies on top of this result rather than on the full data.
@@ -71,31 +71,31 @@ namespace TelsaRio
                 {
                     if (listBoxBoardingPoints.SelectedIndex != 0)
                     {
-                        // text2 is still empty here, because the first pass built only text. The
-                        // same holds for text in the else branch, so each list is built only once.
+                        // droppingPointValues is still empty here, because the first pass built only boardingPointValues. The
+                        // same holds for boardingPointValues in the else branch, so each list is built only once.
                         foreach (object selectedItem3 in listBoxDropingPoints.SelectedItems)
                         {
                             System.Data.DataRowView dataRowView3 = selectedItem3 as System.Data.DataRowView;
-                            text2 = text2 + dataRowView3["ItsMaster_Name"] + ",";
+                            droppingPointValues = droppingPointValues + dataRowView3["ItsMaster_Name"] + ",";
                         }
-                        if (text2.EndsWith(","))
+                        if (droppingPointValues.EndsWith(","))
                         {
-                            text2 = text2.Remove(text2.Length - 1);
+                            droppingPointValues = droppingPointValues.Remove(droppingPointValues.Length - 1);
                         }
-                        dataSource.DefaultView.RowFilter = string.Concat(columnTrashChartNumber, " IN (", text2, ")");
+                        dataSource.DefaultView.RowFilter = string.Concat(columnTrashChartNumber, " IN (", droppingPointValues, ")");
                     }
                     else
                     {
                         foreach (object selectedItem4 in listBoxBoardingPoints.SelectedItems)
                         {
                             System.Data.DataRowView dataRowView4 = selectedItem4 as System.Data.DataRowView;
-                            text = text + dataRowView4["ItsMaster_Name"] + ",";
+                            boardingPointValues = boardingPointValues + dataRowView4["ItsMaster_Name"] + ",";
                         }
-                        if (text.EndsWith(","))
+                        if (boardingPointValues.EndsWith(","))
                         {
-                            text = text.Remove(text.Length - 1);
+                            boardingPointValues = boardingPointValues.Remove(boardingPointValues.Length - 1);
                         }
-                        dataSource.DefaultView.RowFilter = string.Concat(columnTrashArrangedBy, " IN (", text, ")");
+                        dataSource.DefaultView.RowFilter = string.Concat(columnTrashArrangedBy, " IN (", boardingPointValues, ")");
                     }
                     dataSource = dataSource.DefaultView.ToTable();
                 }
