@@ -183,7 +183,7 @@ namespace TelsaRio
         }
         private void lnkMiddleCityFare_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
         {
-            // The panel made visible here is hidden again at the end. If any step in between
+            // The wait label made visible here is hidden again at the end. If any step in between
             // throws, it stays visible, because this handler has no try block.
             this.lblWait.Visible = true;
             SelectTabByName("MiddleCity");
@@ -245,7 +245,7 @@ namespace TelsaRio
             catch (System.Exception ex)
             {
                 // Any failure during the refresh is shown only as its message text. Steps already
-                // done stay done, and the panel may be left visible.
+                // done stay done, and the wait label may be left visible.
                 System.Windows.Forms.DialogResult result = System.Windows.Forms.MessageBox.Show(ex.Message);
             }
         }

@@ -141,8 +141,8 @@ namespace TelsaRio
         }
 
         /// <summary>
-        /// Runs when the worker finishes. It shows the outcome message, hides the progress control
-        /// and re-enables the save control.
+        /// Runs when the worker finishes. It shows the outcome message, hides the wait label
+        /// and re-enables the fare tabs.
         /// </summary>
         private void backgroundWorker_RunWorkerCompleted(
             object sender,
@@ -171,7 +171,7 @@ namespace TelsaRio
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            // The progress control is shown and the save control disabled before the worker
+            // The wait label is shown and the fare tabs disabled before the worker
             // starts. The completion handler resets them.
             lblWait.Visible = true;
             tabRouteFare.Enabled = false;
