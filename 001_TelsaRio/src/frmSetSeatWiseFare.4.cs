@@ -106,7 +106,7 @@ namespace TelsaRio
             objPSFare.AM_ArragnementID = objPSVar.MainArragementID;
             objPSFare.IN_DateString = tempDate;
 
-            bool flag = true;
+            bool showZeroRateWarning = true;
             for (int i = 0; i < dgvSeatWise.Rows.Count; i += 1)
             {
                 // A row counts as selected when its select cell holds -1, either as text or as a
@@ -149,10 +149,10 @@ namespace TelsaRio
                     // warning to one box per run.
                     if (objPSFare.SF_IsActive == -1 && objPSFare.SF_SeatRate == 0 && !rdoAllDate.Checked)
                     {
-                        if (flag)
+                        if (showZeroRateWarning)
                         {
                             ZalviRen.Show(objPSFare.SF_SeatNo + " you can't set seat fare 0 set Default seat Fare", "Warning", ZalviRen.MessageIcon.Warning);
-                            flag = false;
+                            showZeroRateWarning = false;
                         }
                     }
                     else if (objPSFare.SF_IsActive == -1 && objPSFare.SF_SeatRate > 0)
