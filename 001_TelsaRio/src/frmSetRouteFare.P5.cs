@@ -99,7 +99,7 @@ namespace TelsaRio
         private ComboBox cmbSuperFrom;
         private Label lblHead;
         private DataGridView dgvraFare;
-        // Route fares by city pair (frmSetRouteFare.2.cs, .16.cs, .Designer.cs): the pair table of the
+        // Route fares by city pair (frmSetRouteFare.2.cs, frmSetRouteFare.16.cs, frmSetRouteFare.Designer.cs): the pair table of the
         // route time, its from and to city lists, the fare grid and the stop-time grid, and their workers.
         private DataTable dtRouteTimeMatrix = new DataTable();
         private DataTable dtMiddleCityFare = new DataTable();
@@ -128,7 +128,7 @@ namespace TelsaRio
         private Button btnApply;
         private Button btnSave;
         private LinkLabel lnkMiddleCityFare;
-        // Seat additions by kind (frmSetRouteFare.3.cs, .4.Designer.cs): the all-journeys check, the six boxes of
+        // Seat additions by kind (frmSetRouteFare.3.cs, frmSetRouteFare.4.Designer.cs): the all-journeys check, the six boxes of
         // the fare grid and the six of the second grid with its from and to lists; capacity protection and clear.
         private CheckBox chkAllJourney;
         private TextBox c1ad30293958368503a52d0c44aaf7c1d, ce44029ed3dc2573587bef0eb79fc543a, cf2bb0e86fcb77d4971e47ebf68a5cd66,

@@ -1,5 +1,5 @@
 // frmSetRouteFare: the controls and fields that the fare-tab code (frmSetRouteFare.5.cs) and the
-// day-wise and date-wise fare saves (frmSetRouteFare.7.cs, .10.cs) and the route copy grids
+// day-wise and date-wise fare saves (frmSetRouteFare.7.cs, frmSetRouteFare.10.cs) and the route copy grids
 // (frmSetRouteFare.14.cs) use.
 using System.Windows.Forms;
 
