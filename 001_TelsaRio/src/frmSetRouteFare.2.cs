@@ -34,7 +34,7 @@ namespace TelsaRio
             {
                 // The grid's table is copied so that edits in the grid on the UI thread cannot
                 // change the rows while this loop reads them.
-                DataTable routeTable = ((DataTable)c7318df697d3bd2d36be61a0af962434a.DataSource).Copy();
+                DataTable routeTable = ((DataTable)grdRouteTime.DataSource).Copy();
 
                 foreach (DataRow row in routeTable.Rows)
                 {
@@ -141,8 +141,8 @@ namespace TelsaRio
         }
 
         /// <summary>
-        /// Runs when the worker finishes. It shows the outcome message, hides the progress control
-        /// and re-enables the save control.
+        /// Runs when the worker finishes. It shows the outcome message, hides the wait label
+        /// and re-enables the fare tabs.
         /// </summary>
         private void backgroundWorker_RunWorkerCompleted(
             object sender,
@@ -165,17 +165,17 @@ namespace TelsaRio
                     ZalviRen.MessageIcon.Information
                 );
             }
-            c358168758f0d073f0f4fc29ba9404e71.Visible = false;
-            c2684697532d84e6cacf131bd5d1367f9.Enabled = true;
+            lblWait.Visible = false;
+            tabRouteFare.Enabled = true;
         }
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            // The progress control is shown and the save control disabled before the worker
+            // The wait label is shown and the fare tabs disabled before the worker
             // starts. The completion handler resets them.
-            c358168758f0d073f0f4fc29ba9404e71.Visible = true;
-            c2684697532d84e6cacf131bd5d1367f9.Enabled = false;
-            c30c9a2a5e148bb539b9faff037849f6f.RunWorkerAsync();
+            lblWait.Visible = true;
+            tabRouteFare.Enabled = false;
+            backgroundWorkerRouteTime.RunWorkerAsync();
         }
 
         /// <summary>
@@ -276,7 +276,7 @@ namespace TelsaRio
                 // The grid's table is copied so that the worker does not read a table the UI
                 // thread may be editing.
                 DataTable sourceTable =
-                    ((DataTable)cfd73b608d72a71671ccf99bfc402aadc.DataSource).Copy();
+                    ((DataTable)grdFare.DataSource).Copy();
 
                 foreach (
                     DataRow row in
@@ -363,7 +363,7 @@ namespace TelsaRio
                         DataRow newRow = fareTable.NewRow();
                         // The company id comes from a form field, not from the grid row.
                         newRow["CM_CompanyID"] =
-                            c1e4915858f79a5c2d57af616611bb7a2.CM_CompanyID;
+                            objBookingVars.CM_CompanyID;
                         newRow[
                             "RM_RouteID"
                         ] = routeTimeMatrix.RM_RouteID;

@@ -522,7 +522,7 @@ namespace TelsaRio
                         lblH.TextAlign = ContentAlignment.MiddleCenter;
                         lblH.Font = new Font("BOO_TAMIL-01", 07F, FontStyle.Bold);
                         lblH.BringToFront();
-                        switch ((int)SyteVel.ThemeID)
+                        switch (SyteVel.ThemeID)
                         {
                             case AppShared.CommonColorThemeA:
                                 lblH.ForeColor = Color.White;
@@ -646,8 +646,7 @@ namespace TelsaRio
                     seatno = seatno + currCtrlColor.Text + AppShared.SingleQuote;
                 }
             }
-            string tmp = seatno;
-            seatno = tmp.Trim(AppShared.SingleQuoteChar);
+            seatno = seatno.Trim(AppShared.SingleQuoteChar);
             txtblksNames.Text = seatno;
         }
         /// <summary>
