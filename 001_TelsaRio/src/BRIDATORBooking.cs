@@ -16,7 +16,7 @@ namespace TelsaRio
         private void ResetBookingState(object sender, EventArgs e)
         {
             // The destination is set back to the last one used only for a new transaction.
-            if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.NEW)
+            if (transactionMode == AppShared.TransactionType.NEW)
                 cmbToCity.SelectedValue = LastToId;
 
             c255c8b283db4ca83fbd10b20e31b2dcd.Visible = false;

@@ -16,7 +16,7 @@ namespace TelsaRio
 			// Clears the tooltip first so stale text is not shown when the checks below fail.
 			btn_ToolTip.SetToolTip(c90fa3ec86faf75b4aec54955b091d838, szMsg);
 			// A positive scanned count guards the percentage below against division by zero.
-			if (cb0e2ee58547f03116ed3147082f035fd > 0)
+			if (scannedTicketCount > 0)
 			{
 				if (!c32252413dd9f5aaeb18de238d4af8803)
 				{
@@ -24,12 +24,12 @@ namespace TelsaRio
 					szMsg += "\r\n";
 					szMsg = szMsg + "From " + cmbFromCity.Text.ToUpper() + " To " + cmbToCity.Text.ToUpper();
 					szMsg += "\r\n";
-					szMsg = szMsg + "Scanned Ticket Count " + cb0e2ee58547f03116ed3147082f035fd;
-					szMsg = szMsg + "\r\n" + "Pending Ticket Count " + cda58e0690b18cc857b265003c3bd7d65;
+					szMsg = szMsg + "Scanned Ticket Count " + scannedTicketCount;
+					szMsg = szMsg + "\r\n" + "Pending Ticket Count " + pendingTicketCount;
 					// The decimal cast keeps the fraction: 5 pending of 20 scanned gives 25.00%
 					// Pending.
-					szMsg += "\r\n" + Math.Round((decimal)(cda58e0690b18cc857b265003c3bd7d65 * 100) / cb0e2ee58547f03116ed3147082f035fd, 2) + "% Pending";
-					szMsg = szMsg + "\r\n" + "Ticket Total Count " + cc2525e272fb05b5e291d2c4f9481fdb6;
+					szMsg += "\r\n" + Math.Round((decimal)(pendingTicketCount * 100) / scannedTicketCount, 2) + "% Pending";
+					szMsg = szMsg + "\r\n" + "Ticket Total Count " + totalTicketCount;
 					szMsg = szMsg + "\r\n" + "Press P Key to pause p_pcscan.";
 					btn_ToolTip.SetToolTip(c90fa3ec86faf75b4aec54955b091d838, szMsg);
 				}

@@ -40,15 +40,15 @@ namespace TelsaRio
         }
         private void Pnl_Main_Scroll(object sender, ScrollEventArgs e)
         {          
-            cc379ef6f51d5cd89e3a223dd5cbdfa8b = e.NewValue;            
+            mainScrollPosition = e.NewValue;            
 
             // The scroll position is clamped to at least 90, so the panel never scrolls above that
             // offset.
-            if (cc379ef6f51d5cd89e3a223dd5cbdfa8b < 90)
+            if (mainScrollPosition < 90)
             {
-                cc379ef6f51d5cd89e3a223dd5cbdfa8b = 90;
+                mainScrollPosition = 90;
             }
-            c031e2898cb2b53a354efd71bfc6a1f6a.AutoScrollPosition = new Point (0, cc379ef6f51d5cd89e3a223dd5cbdfa8b);
+            c031e2898cb2b53a354efd71bfc6a1f6a.AutoScrollPosition = new Point (0, mainScrollPosition);
         }
 
         private void lnk_AvailabilityShow_Click(object sender, EventArgs e)

@@ -18,9 +18,9 @@ public partial class ITSBooking : Form
 		{
 			// Totals restart at zero on each fetch and are summed only for routes that have an
 			// availability row; the flag marks the result as not ready until the end.
-			cb0e2ee58547f03116ed3147082f035fd = 0;
-			cda58e0690b18cc857b265003c3bd7d65 = 0;
-			cc2525e272fb05b5e291d2c4f9481fdb6 = 0;
+			scannedTicketCount = 0;
+			pendingTicketCount = 0;
+			totalTicketCount = 0;
 			c32252413dd9f5aaeb18de238d4af8803 = false;
 			DataTable availabilityTable = new DataTable();
 			DataTable stopBookingTable = new DataTable();
@@ -155,9 +155,9 @@ public partial class ITSBooking : Form
 							int totalSeats = AppShared.ConvertToInt32(filterTable.Rows[0]["APJ_TotalSeats"]);
 							int availableSeats = AppShared.ConvertToInt32(filterTable.Rows[0]["AvailableSeats"]);
 							busNo = AppShared.SafeString(filterTable.Rows[0]["CCM_BusNo"]);
-							cb0e2ee58547f03116ed3147082f035fd += bookedSeats;
-							cda58e0690b18cc857b265003c3bd7d65 += totalSeats;
-							cc2525e272fb05b5e291d2c4f9481fdb6 += availableSeats;
+							scannedTicketCount += bookedSeats;
+							pendingTicketCount += totalSeats;
+							totalTicketCount += availableSeats;
 							if (ITSCompanySetting.OS_IsShow_SeatAvailability_WithBusNo)
 							{
 								seatDesc = "'";

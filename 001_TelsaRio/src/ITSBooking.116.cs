@@ -62,7 +62,7 @@ namespace TelsaRio
 
                 //Booking Grid View
 
-                c90d4c4a9508b5db2672329f5c0bedfc6.DataSource = ccd15cb533960dc0a3195d880dcad1458;
+                c90d4c4a9508b5db2672329f5c0bedfc6.DataSource = dtPickUpDrop;
 
                 // These widths are starting values only. The width branch after the column
                 // visibility checks always sets the final widths.
@@ -82,9 +82,9 @@ namespace TelsaRio
                 // flags stay true, so only TownCode is shown.
                 Boolean IsTownNameMMEmpty = true;
                 int i;
-                for (i = 0; i <= ccd15cb533960dc0a3195d880dcad1458.Rows.Count - 1; i++)
+                for (i = 0; i <= dtPickUpDrop.Rows.Count - 1; i++)
                 {
-                    if (AppShared.SafeString(ccd15cb533960dc0a3195d880dcad1458.Rows[i]["TownNameMM"]) != "")
+                    if (AppShared.SafeString(dtPickUpDrop.Rows[i]["TownNameMM"]) != "")
                     {
                         IsTownNameMMEmpty = false;
                         break;
@@ -92,9 +92,9 @@ namespace TelsaRio
                 }
                 // This does the same scan for the English name column.
                 Boolean IsTownNameEMEmpty = true;
-                for (i = 0; i <= ccd15cb533960dc0a3195d880dcad1458.Rows.Count - 1; i++)
+                for (i = 0; i <= dtPickUpDrop.Rows.Count - 1; i++)
                 {
-                    if (AppShared.SafeString(ccd15cb533960dc0a3195d880dcad1458.Rows[i]["TownNameEN"]) != "")
+                    if (AppShared.SafeString(dtPickUpDrop.Rows[i]["TownNameEN"]) != "")
                     {
                         IsTownNameEMEmpty = false;
                         break;

@@ -29,7 +29,7 @@ namespace TelsaRio
             bool IsReported = false;
             try
             {
-                ce31da12173444a5cf6c9ed3c75b4de0f = AppShared.TransactionType.BookingCode;
+                transactionMode = AppShared.TransactionType.BookingCode;
                 string str = "";
                 string STRNSELECTEDTICKETS = "";
 

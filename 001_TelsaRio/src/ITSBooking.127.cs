@@ -210,7 +210,7 @@ namespace TelsaRio
 
                 c6ae1eea596d58743783f715d276e09da = AppShared.ConvertToInt32(cmb_RouteTimeCount.SelectedValue);
 
-                if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Modify)
+                if (transactionMode == AppShared.TransactionType.Modify)
                 {
                     if ((CurBookingType == AppShared.BookingType.AfterPlanning) || (CurBookingType == AppShared.BookingType.EarlyPlanning) || (CurBookingType == AppShared.BookingType.Standby))
                     {
@@ -319,9 +319,9 @@ namespace TelsaRio
                         // Only in Modify, the pickup point is reselected, and only if its id
                         // exists in the route pickup table, so SelectedValue is never set to a
                         // value missing from the list.
-                        if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Modify)
+                        if (transactionMode == AppShared.TransactionType.Modify)
                         {
-                            DataTable dtPickUpPoints = ccd15cb533960dc0a3195d880dcad1458.Copy();
+                            DataTable dtPickUpPoints = dtPickUpDrop.Copy();
 
                             if (dtPickUpPoints.Rows.Count > 0)
                             {

@@ -72,7 +72,7 @@ namespace TelsaRio
             }
             catch (Exception ex)
             {
-                String ErrMsg = string.Format("Reference:66AX73454_{0}\r\nCBO :{1}\r\nCBD :{2}\r\n{3}", ce31da12173444a5cf6c9ed3c75b4de0f, cmbFromCity.Text, cmbToCity.Text, ex);
+                String ErrMsg = string.Format("Reference:66AX73454_{0}\r\nCBO :{1}\r\nCBD :{2}\r\n{3}", transactionMode, cmbFromCity.Text, cmbToCity.Text, ex);
                 AppShared.SetErrorLog(ErrMsg);
                 // Focus moves away from the drop-down after a logged drawing error.
                 cmbJourneyDate.Focus();
@@ -123,9 +123,9 @@ namespace TelsaRio
             try
             {
                 // A click while a save is still running is dropped rather than queued.
-                if (!cc5ce4c03dcb3cc1459db1e5513ae8385.IsBusy)
+                if (!bwSaveCurrentKm.IsBusy)
                 {
-                    cc5ce4c03dcb3cc1459db1e5513ae8385.RunWorkerAsync(CurrentReading);
+                    bwSaveCurrentKm.RunWorkerAsync(CurrentReading);
                 }
             }
             catch (Exception ex)

@@ -19,7 +19,7 @@ namespace TelsaRio
         /// </summary>
         private void animationTimer_Tick(object sender, EventArgs e)
         {
-            if (cbd27fc5e12e6bf30c1d48ab4aed0de51 >= A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(155293))
+            if (animationIndex >= A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(155293))
             {
                 c92f6422387581ab15b3c31a0b21e4be8.Stop();
                 return;
@@ -28,16 +28,16 @@ namespace TelsaRio
             // The panels are created first and added to the containers afterwards. BringToFront on
             // a control that has no parent yet does not decide its z-order among its future
             // siblings.
-            cfb76b9905ce81a59ecfccb47d9cbb0a6[cbd27fc5e12e6bf30c1d48ab4aed0de51] = new A.c1bdc4b0e386cad7691bdc2284cdd0530();
-            cfb76b9905ce81a59ecfccb47d9cbb0a6[cbd27fc5e12e6bf30c1d48ab4aed0de51].BringToFront();
+            cfb76b9905ce81a59ecfccb47d9cbb0a6[animationIndex] = new A.c1bdc4b0e386cad7691bdc2284cdd0530();
+            cfb76b9905ce81a59ecfccb47d9cbb0a6[animationIndex].BringToFront();
 
-            c73ed3907f136c103320fa17e19c131ca[cbd27fc5e12e6bf30c1d48ab4aed0de51] = new A.c1bdc4b0e386cad7691bdc2284cdd0530();
-            c73ed3907f136c103320fa17e19c131ca[cbd27fc5e12e6bf30c1d48ab4aed0de51].BringToFront();
+            c73ed3907f136c103320fa17e19c131ca[animationIndex] = new A.c1bdc4b0e386cad7691bdc2284cdd0530();
+            c73ed3907f136c103320fa17e19c131ca[animationIndex].BringToFront();
 
-            c81c4ed73547a08f9719833ebc84d5f47.Controls.Add(cfb76b9905ce81a59ecfccb47d9cbb0a6[cbd27fc5e12e6bf30c1d48ab4aed0de51]);
-            ccb637d27e3704a558a6a01442afab287.Controls.Add(c73ed3907f136c103320fa17e19c131ca[cbd27fc5e12e6bf30c1d48ab4aed0de51]);
+            c81c4ed73547a08f9719833ebc84d5f47.Controls.Add(cfb76b9905ce81a59ecfccb47d9cbb0a6[animationIndex]);
+            ccb637d27e3704a558a6a01442afab287.Controls.Add(c73ed3907f136c103320fa17e19c131ca[animationIndex]);
 
-            cbd27fc5e12e6bf30c1d48ab4aed0de51 += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(155297);
+            animationIndex += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(155297);
         }
 
 #if REPEAT_OF_ITSBOOKING_48 // cmbFromCity_KeyDown stands fuller in ITSBooking.48.cs

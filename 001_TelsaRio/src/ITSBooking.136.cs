@@ -31,21 +31,21 @@ namespace TelsaRio
                 // always replaces it with AppShared.AllCompany, so every path overwrites it.
                 int cm_cat = AppShared.CM_Cat_Nm(AppShared.Company_Id_Session);
                 int cmp_id = AppShared.Company_Id_Session;
-                if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.NewBooking)
+                if (transactionMode == AppShared.TransactionType.NewBooking)
                 {
                     // For a new booking the category passed to the lookup is the company id
                     // itself, not a category from CM_Cat_Nm.
                     cm_cat = cmp_id;
                     cmp_id = AppShared.Company_Id_Session;
                 }
-                else if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.CounterBooking
+                else if (transactionMode == AppShared.TransactionType.CounterBooking
                     && cmbBookingType.SelectedValue.ToString() == AppShared.Ctm.ToString()
                     && ((int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctm || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.WebAgnt && c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline == 0 || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctc || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctm || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Mtc || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Itc))
                 {
                     cm_cat = AppShared.WebAgnt;
                     cmp_id = AppShared.Company_Id_Session;
                 }
-                else if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.OnlineCounterBooking
+                else if (transactionMode == AppShared.TransactionType.OnlineCounterBooking
                     && c048866b9fcb3b987d77092b571a558e2.CM_CompanyID_BookedBY != AppShared.Company_Id_Session
                     && c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Grb
                     && cmbBookingType.SelectedValue.ToString() == AppShared.Ctm.ToString())
@@ -84,13 +84,13 @@ namespace TelsaRio
                     // The lookup category and this acceptance test are separate checks. A row can
                     // come back and still be refused here if the booking type and the BM_Type
                     // value don't match one of the three accepted combinations.
-                    if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.NewBooking
+                    if (transactionMode == AppShared.TransactionType.NewBooking
                         && cmbBookingType.SelectedValue.ToString() == AppShared.Web.ToString()
                         && c30380e169c47cb2777eb689607c14a1b.Rows[0]["BM_Type"].ToString() == "BC")
                     {
                         SetBusCreditCodeControl();
                     }
-                    else if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.NewBooking
+                    else if (transactionMode == AppShared.TransactionType.NewBooking
                         && cmbBookingType.SelectedValue.ToString() == AppShared.WebAgnt.ToString()
                         && c30380e169c47cb2777eb689607c14a1b.Rows[0]["BM_Type"].ToString() == "AB")
                     {
@@ -106,14 +106,14 @@ namespace TelsaRio
                         // selection unchanged.
                         return blnresult;
                     }
-                    else if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.CounterBooking
+                    else if (transactionMode == AppShared.TransactionType.CounterBooking
                         && cmbBookingType.SelectedValue.ToString() == AppShared.Ctm.ToString()
                         && ((int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctm || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.WebAgnt && c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline == 0 || ((int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctc || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Mtc || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Itc))
                         && c30380e169c47cb2777eb689607c14a1b.Rows[0]["BM_Type"].ToString() == "BC")
                     {
                         SetBusCreditCodeControl();
                     }
-                    else if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.OnlineCounterBooking
+                    else if (transactionMode == AppShared.TransactionType.OnlineCounterBooking
                         && cmbBookingType.SelectedValue.ToString() == AppShared.Ctm.ToString()
                         && c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Grb)
                     {

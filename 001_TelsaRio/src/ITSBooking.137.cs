@@ -59,7 +59,7 @@ namespace TelsaRio
 				// The seat range goes to one panel when the checkbox is ticked or the setting to
 				// fetch all passenger details is on. Otherwise it goes to the other panel.
 				System.Windows.Forms.Panel panel = this.cd441d5727eef1261333141ec2e50a891.Checked || SyteVel.OS_AllowToFetchAllPaxDetail ? this.c19b85662a1667095370d2b5ab9b1a19a : this.c308c9179022b7f4f87f77b8aa60a7077;
-				if (this.ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Booking)
+				if (this.transactionMode == AppShared.TransactionType.Booking)
 				{
 					// A seat count that is blank or reads as zero is replaced by a fixed default,
 					// so the range is never built from zero seats.
@@ -75,7 +75,7 @@ namespace TelsaRio
 			this.ced0e3fea6ace2167feca21729f26436e.ForeColor = System.Drawing.Color.Black;
 			this.ced0e3fea6ace2167feca21729f26436e.ReadOnly = (A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(157809) != 0);
 			this.ced0e3fea6ace2167feca21729f26436e.Focus();
-			this.cd441d5727eef1261333141ec2e50a891.Enabled = ((this.ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Booking) ? A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(157817) : A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(157813)) != 0;
+			this.cd441d5727eef1261333141ec2e50a891.Enabled = ((this.transactionMode == AppShared.TransactionType.Booking) ? A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(157817) : A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(157813)) != 0;
 			this.c2a8d2351151fa989d47f52898cf05a99 = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(157821);
 			// For the session's own company, the discount follows the user's fare-change right.
 			// For any other company, it follows a named setting.
@@ -174,7 +174,7 @@ namespace TelsaRio
 			{
 				// Cancellation checks cancel rights and booking checks modify rights. Only one of
 				// the two blocks can match a given transaction type.
-				if (this.ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Cancellation)
+				if (this.transactionMode == AppShared.TransactionType.Cancellation)
 				{
 					if (InsTickettType == AppShared.BookingType.ConfirmBooking)
 					{
@@ -201,7 +201,7 @@ namespace TelsaRio
 						result = AppShared.UserRightsOtherBranch.CancelRemotePayment;
 					}
 				}
-				if (this.ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Booking)
+				if (this.transactionMode == AppShared.TransactionType.Booking)
 				{
 					if (InsTickettType == AppShared.BookingType.ConfirmBooking)
 					{

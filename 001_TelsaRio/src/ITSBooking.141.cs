@@ -213,7 +213,7 @@ namespace TelsaRio
                 // In insert mode the user must confirm before DataControl runs; answering No moves
                 // focus away so the field cannot be edited. In any other mode the recharge panel
                 // is shown instead.
-                if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Insert)
+                if (transactionMode == AppShared.TransactionType.Insert)
                 {
 
                     if (ZalviRen.Show("Are you Sure You want to change that!?", "Sales",

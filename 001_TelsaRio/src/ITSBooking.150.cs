@@ -98,7 +98,7 @@ namespace TelsaRio
 
         private void LblMsg_Click(object sender, EventArgs e)
         {
-            if (cdfba0b983f849e4b75128aeed4d0cab2 == AppShared.EmailSms.Chart && AppShared.SMSRights.GA_AllowToSendBusTrackSMS)
+            if (emailSmsChannel == AppShared.EmailSms.Chart && AppShared.SMSRights.GA_AllowToSendBusTrackSMS)
             {
                 if (AppShared.SafeString(cd8410a74edb933f40d439316aad73b4d.Tag) != "0")
                 {
@@ -158,11 +158,11 @@ namespace TelsaRio
 
                 try
                 {
-                    if (ccca437ede5c87eb54e93fba08ce7fb6b == null)
+                    if (certificateValidationCallback == null)
                     {
-                        ccca437ede5c87eb54e93fba08ce7fb6b = new System.Net.Security.RemoteCertificateValidationCallback(CertificateValidationCallBack);
+                        certificateValidationCallback = new System.Net.Security.RemoteCertificateValidationCallback(CertificateValidationCallBack);
                     }
-                    System.Net.ServicePointManager.ServerCertificateValidationCallback = ccca437ede5c87eb54e93fba08ce7fb6b;
+                    System.Net.ServicePointManager.ServerCertificateValidationCallback = certificateValidationCallback;
                     System.Net.ServicePointManager.Expect100Continue = true;
                     System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls | System.Net.SecurityProtocolType.Tls11 | System.Net.SecurityProtocolType.Tls12;
                     System.Net.WebClient client = new System.Net.WebClient();

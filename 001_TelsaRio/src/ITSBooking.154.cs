@@ -122,12 +122,12 @@ namespace TelsaRio
                 //保存当前座位界面
                 Size bounds = cf7040c0dbdb1a0a666ec969e16680968.Size;
                 //新建图片，准备在图片上绘制
-                ccf056056c6789a6b9bb0249d21bb97a2 = new Bitmap(bounds.Width, bounds.Height);
+                capturedScreenImage = new Bitmap(bounds.Width, bounds.Height);
                 //将图片作为绘制背景
                 Graphics g;
                 // The Graphics object is never disposed, so each capture leaves one handle to the
                 // garbage collector.
-                g = Graphics.FromImage(ccf056056c6789a6b9bb0249d21bb97a2);
+                g = Graphics.FromImage(capturedScreenImage);
 
                 #region "Test Case"
 
@@ -147,15 +147,15 @@ namespace TelsaRio
                 #region "数据准备"
 
                 //打印设置-----------------------------------------------------------
-                ca132aea43a499c41e5055b1141fbb03e.Document = cd7e0cf393269259b26271ed1bc66a255;
+                printPreviewDialog.Document = screenPrintDocument;
                 // A zoom of 0.9 shows the preview page at 90 percent so the whole page fits the
                 // 800 by 600 client area set below.
-                ca132aea43a499c41e5055b1141fbb03e.PrintPreviewControl.Zoom = (float)0.9;
-                ca132aea43a499c41e5055b1141fbb03e.Name = "打印预订";
-                ca132aea43a499c41e5055b1141fbb03e.ClientSize = new System.Drawing.Size(800, 600);
+                printPreviewDialog.PrintPreviewControl.Zoom = (float)0.9;
+                printPreviewDialog.Name = "打印预订";
+                printPreviewDialog.ClientSize = new System.Drawing.Size(800, 600);
                 // The result is not checked; printing from the preview raises the PrintPage event,
                 // which draws the captured bitmap and then restores the panel.
-                DialogResult dr = ca132aea43a499c41e5055b1141fbb03e.ShowDialog(); //查看---------
+                DialogResult dr = printPreviewDialog.ShowDialog(); //查看---------
 
                 #endregion
 
@@ -198,7 +198,7 @@ namespace TelsaRio
             
                 // DrawImage throws if no capture has run yet, because the bitmap is only created
                 // in CaptureScreen; the catch shows the message and the restore below still runs.
-                e.Graphics.DrawImage(ccf056056c6789a6b9bb0249d21bb97a2, (float)AppShared.CmToPrint(0.95), imageTop);
+                e.Graphics.DrawImage(capturedScreenImage, (float)AppShared.CmToPrint(0.95), imageTop);
             }
             catch (Exception err)
             {
@@ -283,7 +283,7 @@ namespace TelsaRio
         private void printForm1_Paint(object sender, PaintEventArgs e)
         {
             // Stores the horizontal DPI of the screen graphics each time the form paints.
-            cdf9e79f2e6779eedf5e5d29dbf00cb66 = e.Graphics.DpiX;
+            printDpiX = e.Graphics.DpiX;
 
         }
 
@@ -315,7 +315,7 @@ namespace TelsaRio
                 e.Graphics.DrawString(strRouteN, fRauteMsg, Brushes.Black, 100, 80);
                 e.Graphics.DrawString("Time: " + strTime + " Bus No: " + strCoachNo, fRauteMsg, Brushes.Black, 100, 120);
                 e.Graphics.DrawString("Arrived: " + strArrivalTime, fRauteMsg, Brushes.Black, 100, 160);
-                e.Graphics.DrawImage(ccf056056c6789a6b9bb0249d21bb97a2, 100, 200);
+                e.Graphics.DrawImage(capturedScreenImage, 100, 200);
             }
             catch (Exception err)
             {

@@ -181,9 +181,9 @@ namespace TelsaRio
             dbParaObj.BM_BranchID = AppShared.Branch_Id;
             dbParaObj.UM_UserID = AppShared.Branch_User_Id;
 
-            cbde0b20f0356d0fd2d73abc720be5cb9 = ITSDatabase.FetchBookingAfterCitytime(dbParaObj);
+            dtBookingAfterCitytime = ITSDatabase.FetchBookingAfterCitytime(dbParaObj);
 
-            if (cbde0b20f0356d0fd2d73abc720be5cb9.Rows.Count > 0)
+            if (dtBookingAfterCitytime.Rows.Count > 0)
             {
                 this.Invoke((MethodInvoker)delegate
                 {
@@ -202,7 +202,7 @@ namespace TelsaRio
                 // until the clerk closes it, so the next one-minute check waits for the dialog.
                 if (AppShared.ShowOne == 0)
                 {
-                    frmBookingAfterCitytime f = new frmBookingAfterCitytime(cbde0b20f0356d0fd2d73abc720be5cb9);
+                    frmBookingAfterCitytime f = new frmBookingAfterCitytime(dtBookingAfterCitytime);
                     DialogResult diagResult = f.ShowDialog();
                 }
                 });
@@ -232,7 +232,7 @@ namespace TelsaRio
 
             // Opens the form modelessly with the rows from the last check. If no check has run
             // yet, the field may not be filled.
-            frmBookingAfterCitytime f = new frmBookingAfterCitytime(cbde0b20f0356d0fd2d73abc720be5cb9);
+            frmBookingAfterCitytime f = new frmBookingAfterCitytime(dtBookingAfterCitytime);
             f.Show();
         }
 

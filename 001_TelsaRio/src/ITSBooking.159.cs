@@ -288,7 +288,7 @@ namespace TelsaRio
         {
             // For booking transactions the user first confirms the override; answering No shows
             // the manual fare boxes and skips the seat wise form.
-            if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Booking)
+            if (transactionMode == AppShared.TransactionType.Booking)
             {
                 if (ConfirmFareOverride() == ZalviRen.DialogResult.Yes)
                 {
@@ -348,7 +348,7 @@ namespace TelsaRio
             ApplySeatFareOverride();
             // The field is cleared after the override is applied, so the override runs before the
             // value is dropped.
-            c89fd228cb672d6a2219c069b47e12a7f = null;
+            prevControlValue = null;
         }
 
         /// <summary>

@@ -107,7 +107,7 @@ namespace TelsaRio{
 				}
 			}
 			#endregion Modeling of stage.
-			ce31da12173444a5cf6c9ed3c75b4de0f = ticket.TranType;
+			transactionMode = ticket.TranType;
 			if(ticket.TranType == AppShared.TransactionType.Booking)
 			{
 				c10b3a9e37107045aea62ec189d11b82e.Text=ticket.JM_PNRNO.ToString();
@@ -180,24 +180,24 @@ namespace TelsaRio{
 					cd441d5727eef1261333141ec2e50a891.Checked = false;
 					c308c9179022b7f4f87f77b8aa60a7077 = new System.Windows.Forms.Panel();
 					c308c9179022b7f4f87f77b8aa60a7077 = ticket.Pnl_Seats;
-					c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, c308c9179022b7f4f87f77b8aa60a7077);
+					prevControlValue = ticket.PrevControlValue;
+					c36473f53a5cb6762f95c5d3d101d72e0(this.prevControlValue, c308c9179022b7f4f87f77b8aa60a7077);
 				}
 				else if(ticket.MultiBook == 1)
 				{
 					cd441d5727eef1261333141ec2e50a891.Checked = true;
 					c19b85662a1667095370d2b5ab9b1a19a = new System.Windows.Forms.Panel();
 					c19b85662a1667095370d2b5ab9b1a19a = ticket.Pnl_Seats_Multi;
-					this.c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.c19b85662a1667095370d2b5ab9b1a19a);
+					this.prevControlValue = ticket.PrevControlValue;
+					c36473f53a5cb6762f95c5d3d101d72e0(this.prevControlValue, this.c19b85662a1667095370d2b5ab9b1a19a);
 				}
 				else
 				{
 					cd441d5727eef1261333141ec2e50a891.Checked = true;
 					this.c19b85662a1667095370d2b5ab9b1a19a = new System.Windows.Forms.Panel();
 					c19b85662a1667095370d2b5ab9b1a19a = ticket.Pnl_Seats_Multi;
-					this.c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.c19b85662a1667095370d2b5ab9b1a19a);
+					this.prevControlValue = ticket.PrevControlValue;
+					c36473f53a5cb6762f95c5d3d101d72e0(this.prevControlValue, this.c19b85662a1667095370d2b5ab9b1a19a);
 				}
 				ccb47ecdea264195d1aaa31f729280a36(ced0e3fea6ace2167feca21729f26436e, new System.EventArgs());
 				if(ticket.MultiBook == 0)
@@ -205,24 +205,24 @@ namespace TelsaRio{
 					cd441d5727eef1261333141ec2e50a891.Checked = false;
 					c308c9179022b7f4f87f77b8aa60a7077 = new System.Windows.Forms.Panel();
 					c308c9179022b7f4f87f77b8aa60a7077 = ticket.Pnl_Seats;
-					c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, c308c9179022b7f4f87f77b8aa60a7077);
+					prevControlValue = ticket.PrevControlValue;
+					c36473f53a5cb6762f95c5d3d101d72e0(this.prevControlValue, c308c9179022b7f4f87f77b8aa60a7077);
 				}
 				else if(ticket.MultiBook == 1)
 				{
 					cd441d5727eef1261333141ec2e50a891.Checked = true;
 					this.c19b85662a1667095370d2b5ab9b1a19a = new System.Windows.Forms.Panel();
 					c19b85662a1667095370d2b5ab9b1a19a = ticket.Pnl_Seats_Multi;
-					this.c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.c19b85662a1667095370d2b5ab9b1a19a);
+					this.prevControlValue = ticket.PrevControlValue;
+					c36473f53a5cb6762f95c5d3d101d72e0(this.prevControlValue, this.c19b85662a1667095370d2b5ab9b1a19a);
 				}
 				else
 				{
 					cd441d5727eef1261333141ec2e50a891.Checked = true;
 					this.c19b85662a1667095370d2b5ab9b1a19a = new System.Windows.Forms.Panel();
 					this.c19b85662a1667095370d2b5ab9b1a19a = ticket.Pnl_Seats_Multi;
-					this.c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.c19b85662a1667095370d2b5ab9b1a19a);
+					this.prevControlValue = ticket.PrevControlValue;
+					c36473f53a5cb6762f95c5d3d101d72e0(this.prevControlValue, this.c19b85662a1667095370d2b5ab9b1a19a);
 				}
 				c360afc3612b45c7b317e9af88ad881dd = ticket.UniqueID.ToString();
 				// For showing approved special remarks

@@ -48,7 +48,7 @@ namespace TelsaRio
                 }
                 // For a booking, a prepaid branch may only book for itself. The list is cut to the
                 // row whose Bus_Id equals the logged-in branch.
-                if (AppShared.Branch_IsPrepaid & ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Booking)
+                if (AppShared.Branch_IsPrepaid & transactionMode == AppShared.TransactionType.Booking)
                 {
                     c447534404ee882d35f05e67b3da22120.DefaultView.RowFilter = @"Bus_Id=" + AppShared.Branch_Id + "";
                     // ToTable materialises the filtered view into a new table, so later filters
@@ -63,7 +63,7 @@ namespace TelsaRio
                         c447534404ee882d35f05e67b3da22120 = c447534404ee882d35f05e67b3da22120.DefaultView.ToTable();
                     }
                 }
-                else if (AppShared.Branch_IsPrepaid & ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Amendment && !c048866b9fcb3b987d77092b571a558e2.IsPrepaidBranch_PNRNo)
+                else if (AppShared.Branch_IsPrepaid & transactionMode == AppShared.TransactionType.Amendment && !c048866b9fcb3b987d77092b571a558e2.IsPrepaidBranch_PNRNo)
                 {
                     c447534404ee882d35f05e67b3da22120.DefaultView.RowFilter = @"Bus_Id=" + AppShared.Branch_Id + "";
                     c447534404ee882d35f05e67b3da22120 = c447534404ee882d35f05e67b3da22120.DefaultView.ToTable();
@@ -161,11 +161,11 @@ namespace TelsaRio
                 cmbBranchUser.ValueMember = "Id";
                 // Only a new booking preselects the logged-in user. If that user is not in the
                 // list, SelectedValue stays null and the first entry is chosen instead.
-                if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Booking)
+                if (transactionMode == AppShared.TransactionType.Booking)
                 {
                     cmbBranchUser.SelectedValue = AppShared.Branch_User_Id;
                 }
-                if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Booking & cmbBranchUser.SelectedValue == null)
+                if (transactionMode == AppShared.TransactionType.Booking & cmbBranchUser.SelectedValue == null)
                 {
                     cmbBranchUser.SelectedIndex = 0;
                 }
@@ -231,26 +231,26 @@ namespace TelsaRio
                 // before the remark types are read.
                 c27146eccbf4cf3a22fc75f9f90a05ac8.Visible = AppShared.UserRightsGA.GA_AllowSpecialRemarks;
                 c09f37c6e62ada3f1fdf73cbbdbb3308c.Visible = AppShared.UserRightsGA.GA_ShowRemarksInExe;
-                cf7bcfffc97bf5f7f9ee18617800ce20b = ITSDatabase.dt_RemarksType.Copy();
+                dtRemarksType = ITSDatabase.dt_RemarksType.Copy();
                 // An empty remark-type table is replaced by a one-row " Select" table with Rem_Id
                 // 0.
-                if (cf7bcfffc97bf5f7f9ee18617800ce20b.Rows.Count == 0)
+                if (dtRemarksType.Rows.Count == 0)
                 {
-                    cf7bcfffc97bf5f7f9ee18617800ce20b = new DataTable();
-                    DataRow dr = cf7bcfffc97bf5f7f9ee18617800ce20b.NewRow();
-                    cf7bcfffc97bf5f7f9ee18617800ce20b.Columns.Add("Rem_Id", typeof(int));
-                    DataColumn DataTextField = cf7bcfffc97bf5f7f9ee18617800ce20b.Columns.Add("Rem_Name", typeof(string));
+                    dtRemarksType = new DataTable();
+                    DataRow dr = dtRemarksType.NewRow();
+                    dtRemarksType.Columns.Add("Rem_Id", typeof(int));
+                    DataColumn DataTextField = dtRemarksType.Columns.Add("Rem_Name", typeof(string));
                     dr["Rem_Id"] = 0;
                     dr["Rem_Name"] = " Select";
-                    cf7bcfffc97bf5f7f9ee18617800ce20b.Rows.Add(dr);
+                    dtRemarksType.Rows.Add(dr);
                 }
                 // The layout depends on the remark-type rows. When there are exactly two and the
                 // second has Rem_Id 0, the type combo is hidden, a "*" marker is shown and the
                 // remarks box grows to 60 high at y=41. Every other case shows the combo at y=16
                 // with an 80-high box.
-                if (cf7bcfffc97bf5f7f9ee18617800ce20b.Rows.Count == 2)
+                if (dtRemarksType.Rows.Count == 2)
                 {
-                    if (AppShared.ConvertToInt32(cf7bcfffc97bf5f7f9ee18617800ce20b.Rows[1]["Rem_Id"]) == 0)
+                    if (AppShared.ConvertToInt32(dtRemarksType.Rows[1]["Rem_Id"]) == 0)
                     {
                         ce47921d7994102c3b457401c0aa90c95.Location = new Point(407, 36);
                         ce47921d7994102c3b457401c0aa90c95.Text = "*";
@@ -277,7 +277,7 @@ namespace TelsaRio
                     cmbRemarksType.Visible = true;
                     cmbRemarksType.Location = new Point(417, 16);
                 }
-                cmbRemarksType.DataSource = cf7bcfffc97bf5f7f9ee18617800ce20b;
+                cmbRemarksType.DataSource = dtRemarksType;
                 cmbRemarksType.DisplayMember = "Rem_Name";
                 cmbRemarksType.ValueMember = "Rem_Id";
             }

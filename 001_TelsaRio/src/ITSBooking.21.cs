@@ -30,7 +30,7 @@ namespace TelsaRio
                 {
                     c62436752ce8a0c9c6830d13bca4cf6b1 = dsAllAgent.Tables[0].Copy();
                 }
-                if ((ITSDatabase.dt_RouteTimeWiseAgent.Rows.Count > 0) && (Convert.ToInt32(ce31da12173444a5cf6c9ed3c75b4de0f) == 0))
+                if ((ITSDatabase.dt_RouteTimeWiseAgent.Rows.Count > 0) && (Convert.ToInt32(transactionMode) == 0))
                 {
                     DataTable routeAgents = ITSDatabase.dt_RouteTimeWiseAgent.Copy();
                     DataView routeAgentView = routeAgents.DefaultView;

@@ -225,10 +225,10 @@ namespace TelsaRio
                 else { panelBusSeat = c308c9179022b7f4f87f77b8aa60a7077; }
                 i = AppShared.ConvertToInt32(ced0e3fea6ace2167feca21729f26436e.Text);
                 // The snapshot is taken only while this flag is false. Otherwise the existing
-                // snapshot in c89fd228cb672d6a2219c069b47e12a7f is kept.
+                // snapshot in prevControlValue is kept.
                 if (c933f74c95f5ad07edeaf9f1538e32d8a == false)
                 {
-                    c89fd228cb672d6a2219c069b47e12a7f = BookTicket(i, panelBusSeat, sender);
+                    prevControlValue = BookTicket(i, panelBusSeat, sender);
                 }
                 if (i != 0)
                 {
@@ -242,7 +242,7 @@ namespace TelsaRio
                     {
                         ced0e3fea6ace2167feca21729f26436e.Text = "1";
                         i = 0;
-                        c89fd228cb672d6a2219c069b47e12a7f = BookTicket(i, panelBusSeat, string.Empty);
+                        prevControlValue = BookTicket(i, panelBusSeat, string.Empty);
                         GenerateSeatControls(i, panelBusSeat);
                     }
                 }
@@ -297,13 +297,13 @@ namespace TelsaRio
                     {
                         if (ctl is TextBox)
                         {
-                            if (i <= c89fd228cb672d6a2219c069b47e12a7f.Length - 1)
+                            if (i <= prevControlValue.Length - 1)
                             {
                                 if (AppShared.SafeString((ctl as TextBox).Tag) == "NORMAL_SEAT")
                                 {
-                                    if (c89fd228cb672d6a2219c069b47e12a7f[i] != null)
+                                    if (prevControlValue[i] != null)
                                     {
-                                        ctl.Text = AppShared.SafeString(c89fd228cb672d6a2219c069b47e12a7f[i]);
+                                        ctl.Text = AppShared.SafeString(prevControlValue[i]);
                                     }
                                 }
                             }

@@ -37,20 +37,20 @@ namespace TelsaRio
                     if (dtOnlineAPIBookingFeeRate.Rows.Count > 0)
                     {
                         c703ecc72456dc7cb4eb7450831bf9641 = AppShared.ConvertToDouble(dtOnlineAPIBookingFeeRate.Rows[0]["fractionRate"]);
-                        ccd5ed5202cced2fde916db872308ecfa = AppShared.ConvertToDouble(dtOnlineAPIBookingFeeRate.Rows[0]["maxAccidentFeePerTicket"]);
+                        maxAccidentFee = AppShared.ConvertToDouble(dtOnlineAPIBookingFeeRate.Rows[0]["maxAccidentFeePerTicket"]);
                         c3e6554cb6c33338802081f5b31b4ab80 = AppShared.ConvertToDouble(dtOnlineAPIBookingFeeRate.Rows[0]["minChargeAmount"]);
-                        cdd6d6fb41171011759a9fa25a8e7ce69 = AppShared.ConvertToDouble(dtOnlineAPIBookingFeeRate.Rows[0]["onlineTicketFeePerTicket"]);
-                        cffa0382f67c7fef7ce2852633410f8a3 = AppShared.ConvertToDouble(dtOnlineAPIBookingFeeRate.Rows[0]["fractionRate_onlineTicketFee"]);
-                        cd9b2c298c643480faf252ab77419a989 = AppShared.ConvertToDouble(dtOnlineAPIBookingFeeRate.Rows[0]["maxAccidentFeePerTicket_onlineTicketFee"]);
+                        onlineTicketFee = AppShared.ConvertToDouble(dtOnlineAPIBookingFeeRate.Rows[0]["onlineTicketFeePerTicket"]);
+                        onlineTicketFeeFractionRate = AppShared.ConvertToDouble(dtOnlineAPIBookingFeeRate.Rows[0]["fractionRate_onlineTicketFee"]);
+                        maxAccidentFeeOnlineTicketFee = AppShared.ConvertToDouble(dtOnlineAPIBookingFeeRate.Rows[0]["maxAccidentFeePerTicket_onlineTicketFee"]);
                     }
                     else
                     {
                         c703ecc72456dc7cb4eb7450831bf9641 = AppConstant.fractionRate;
-                        ccd5ed5202cced2fde916db872308ecfa = AppConstant.maxAccidentFeePerTicket;
+                        maxAccidentFee = AppConstant.maxAccidentFeePerTicket;
                         c3e6554cb6c33338802081f5b31b4ab80 = AppConstant.minChargeAmount;
-                        cdd6d6fb41171011759a9fa25a8e7ce69 = AppConstant.onlineTicketFeePerTicket;
-                        cffa0382f67c7fef7ce2852633410f8a3 = AppConstant.fractionRate_onlineTicketFee;
-                        cd9b2c298c643480faf252ab77419a989 = AppConstant.maxAccidentFeePerTicket_onlineTicketFee;
+                        onlineTicketFee = AppConstant.onlineTicketFeePerTicket;
+                        onlineTicketFeeFractionRate = AppConstant.fractionRate_onlineTicketFee;
+                        maxAccidentFeeOnlineTicketFee = AppConstant.maxAccidentFeePerTicket_onlineTicketFee;
                     }
                     // Returning here keeps the defaults below from overwriting the rates just
                     // loaded.
@@ -59,11 +59,11 @@ namespace TelsaRio
             }
 
             c703ecc72456dc7cb4eb7450831bf9641 = AppConstant.fractionRate;
-            ccd5ed5202cced2fde916db872308ecfa = AppConstant.maxAccidentFeePerTicket;
+            maxAccidentFee = AppConstant.maxAccidentFeePerTicket;
             c3e6554cb6c33338802081f5b31b4ab80 = AppConstant.minChargeAmount;
-            cdd6d6fb41171011759a9fa25a8e7ce69 = AppConstant.onlineTicketFeePerTicket;
-            cffa0382f67c7fef7ce2852633410f8a3 = AppConstant.fractionRate_onlineTicketFee;
-            cd9b2c298c643480faf252ab77419a989 = AppConstant.maxAccidentFeePerTicket_onlineTicketFee;
+            onlineTicketFee = AppConstant.onlineTicketFeePerTicket;
+            onlineTicketFeeFractionRate = AppConstant.fractionRate_onlineTicketFee;
+            maxAccidentFeeOnlineTicketFee = AppConstant.maxAccidentFeePerTicket_onlineTicketFee;
             return;
         }
 

@@ -18,7 +18,7 @@ namespace TelsaRio
         {
             try
             {
-                if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Modify)
+                if (transactionMode == AppShared.TransactionType.Modify)
                 {
                     // In C#, && binds tighter than ||, so types 10, 11 and 12 qualify only with
                     // their extra condition, while the other listed types qualify unconditionally.
@@ -98,7 +98,7 @@ namespace TelsaRio
                     // parameter's default unless no changed seat matches a seat typed in the
                     // passenger boxes.
                     if (ITSCompanySetting.OS_ApplyEnRouteQuota &&
-                        ce31da12173444a5cf6c9ed3c75b4de0f != AppShared.TransactionType.Modify)
+                        transactionMode != AppShared.TransactionType.Modify)
                     {
                         DataTable dtChangedSeats = new DataTable();
                         if (c1392873774fab2ebeffad71812232a53.Rows.Count > 0)
@@ -142,9 +142,9 @@ namespace TelsaRio
                     // These company-setting values and the timer are reset before the new result
                     // is read, so a trip without a settings row shows no stale logo or compression
                     // state.
-                    cb39555df071b8d9ae598fa5313d272ed = false;
-                    ca2fd9cfba2a1c1f8386d1d978f12295a = "";
-                    ced8c2a9ccfa1f48f15c68ec962a49573 = 0;
+                    isCompressed = false;
+                    companyLogoName = "";
+                    companySettingCssId = 0;
                     c1280e094b29c36e151e6c4df0207ae3b = 0;
                     c6353871d194aa1f0e3f8bbd6e1d578ff.Reset();
                     c6353871d194aa1f0e3f8bbd6e1d578ff.Stop();
@@ -157,7 +157,7 @@ namespace TelsaRio
                             // On a modify of an offline-agent booking, the booked fares are kept
                             // unless the user has the fare-change right. With the right, nothing
                             // here fills the boxes, so they keep what they showed before.
-                            if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Modify &&
+                            if (transactionMode == AppShared.TransactionType.Modify &&
                                 (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 1 &&
                                 c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline == 0)
                             {
@@ -184,9 +184,9 @@ namespace TelsaRio
                                 var nonAcSlumberRate = AppShared.ConvertToDouble(dtFare.Rows[0]["NonACSlumberRate"]);
                                 c2e06a7021074b19b68b03ab6b36608d3 = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsBHTHFareActive"]);
                                 c38a9a3a90e6c088ee9e7442ac86027ed = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsSeatFareActive"]);
-                                c8059dedd1c64a4d911685839341d6600 = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsSleeperFareActive"]);
-                                ce2b4fb23f3441f25519e37e00ffe6907 = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsSlumberFareActive"]);
-                                c9fa059ebea60651768c9d9316aff2540 = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsNonAcSeatFareActive"]);
+                                isSleeperFareActive = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsSleeperFareActive"]);
+                                isSlumberFareActive = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsSlumberFareActive"]);
+                                isNonAcSeatFareActive = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsNonAcSeatFareActive"]);
                                 c4cd35872571df02304352dfefa03e2fb = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsNonAcSleeperFareActive"]);
 
                                 // Each rate is stored in its matching field.
@@ -211,9 +211,9 @@ namespace TelsaRio
                         dtCompanySetting = dsRouteFare.Tables[2].Copy();
                         if (dtCompanySetting.Rows.Count > 0)
                         {
-                            cb39555df071b8d9ae598fa5313d272ed = AppShared.ConvertToBoolean(dtCompanySetting.Rows[0]["CSS_IsCompressed"]);
-                            ca2fd9cfba2a1c1f8386d1d978f12295a = AppShared.SafeString(dtCompanySetting.Rows[0]["CML_CompanyLogoName"]);
-                            ced8c2a9ccfa1f48f15c68ec962a49573 = AppShared.ConvertToInt32(dtCompanySetting.Rows[0]["CSS_ID"]);
+                            isCompressed = AppShared.ConvertToBoolean(dtCompanySetting.Rows[0]["CSS_IsCompressed"]);
+                            companyLogoName = AppShared.SafeString(dtCompanySetting.Rows[0]["CML_CompanyLogoName"]);
+                            companySettingCssId = AppShared.ConvertToInt32(dtCompanySetting.Rows[0]["CSS_ID"]);
                             c1280e094b29c36e151e6c4df0207ae3b = AppShared.ConvertToInt32(dtCompanySetting.Rows[0]["CML_Id"]);
                         }
                     }
@@ -232,9 +232,9 @@ namespace TelsaRio
 
                 // The timer is started only when the company setting says compressed. It was
                 // stopped above, so it restarts from zero each time.
-                if (cb39555df071b8d9ae598fa5313d272ed)
+                if (isCompressed)
                     c6353871d194aa1f0e3f8bbd6e1d578ff.Start();
-                c9ff069f944ac62317ffea412d9abf78a.Visible = cb39555df071b8d9ae598fa5313d272ed;
+                c9ff069f944ac62317ffea412d9abf78a.Visible = isCompressed;
                 c9ff069f944ac62317ffea412d9abf78a.BringToFront();
 
                 // Only enabled, visible, labeled buttons showing the free-seat colour get a rate.

@@ -55,7 +55,7 @@ namespace TelsaRio
 				{
 					// This field is reset and the timer stopped before the panels are cleared, and
 					// only for theme 5. Other themes leave both untouched.
-					cbd27fc5e12e6bf30c1d48ab4aed0de51 = 0;
+					animationIndex = 0;
 					c92f6422387581ab15b3c31a0b21e4be8.Stop();
 					// ToList takes a copy first, because removing from a ControlCollection while
 					// enumerating it directly would throw InvalidOperationException.

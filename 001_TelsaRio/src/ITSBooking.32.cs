@@ -504,7 +504,7 @@ namespace TelsaRio
                     // c308c9179022b7f4f87f77b8aa60a7077 is used.
                     Panel chartPanel = cd441d5727eef1261333141ec2e50a891.Checked || SyteVel.OS_AllowToFetchAllPaxDetail ? c19b85662a1667095370d2b5ab9b1a19a :
                         c308c9179022b7f4f87f77b8aa60a7077;
-                    c89fd228cb672d6a2219c069b47e12a7f = cc3d3ff42b316eb81339a79e0e37c7320(blockSeatCount, chartPanel, "");
+                    prevControlValue = cc3d3ff42b316eb81339a79e0e37c7320(blockSeatCount, chartPanel, "");
                 }
             }
             catch (Exception ex)

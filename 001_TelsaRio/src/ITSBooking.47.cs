@@ -64,7 +64,7 @@ namespace TelsaRio
                      || (int)c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline > (int)AppShared.BookingType.BOOKING_HOTLINE && c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.BookingType.BOOKING_HOTLINE
                      || (c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.BookingType.BOOKING_BRANCH && SyteVel.OS_IsBranchBookingAsConfirm))
                 {
-                    if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Reservation)
+                    if (transactionMode == AppShared.TransactionType.Reservation)
                     {
                         e.Handled = false;
                         return;
@@ -198,7 +198,7 @@ namespace TelsaRio
 
             c6ae1eea596d58743783f715d276e09da = AppShared.ConvertToInt32(cmb_RouteTimeCount.SelectedValue);
 
-            if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Reservation)
+            if (transactionMode == AppShared.TransactionType.Reservation)
             {
                 fillCheckedSeat();
             }
@@ -245,7 +245,7 @@ namespace TelsaRio
 
                 if (AppShared.UserRightsGA.NeedStaticData == false)
                 {
-                    if (cf7bcfffc97bf5f7f9ee18617800ce20b.Rows.Count == 0)
+                    if (dtRemarksType.Rows.Count == 0)
                     {
                         if (AppShared.ConvertToInt32(cmbRemarksType.SelectedValue) == 0)
                         {

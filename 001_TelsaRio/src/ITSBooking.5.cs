@@ -14,7 +14,7 @@ namespace TelsaRio
             try
             {
                 // Filters a copy so the shared pickup table's DefaultView filter stays untouched.
-                DataTable dtPoint = ccd15cb533960dc0a3195d880dcad1458.Copy();
+                DataTable dtPoint = dtPickUpDrop.Copy();
 
                 if (dtPoint.Rows.Count > 0)
                 {

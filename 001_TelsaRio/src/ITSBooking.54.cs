@@ -395,7 +395,7 @@ namespace TelsaRio
                 {
                     if ((AppShared.UserRightsGA.NeedStaticData == false))
                     {
-                        if ((cf7bcfffc97bf5f7f9ee18617800ce20b.Rows.Count == 0))
+                        if ((dtRemarksType.Rows.Count == 0))
                         {
                             if (AppShared.ConvertToInt32(cmbRemarksType.SelectedValue) == 0)
                             {
@@ -473,7 +473,7 @@ namespace TelsaRio
                             // mirrors the last-control branch above.
                             if ((AppShared.UserRightsGA.NeedStaticData == false))
                             {
-                                if ((cf7bcfffc97bf5f7f9ee18617800ce20b.Rows.Count == 0))
+                                if ((dtRemarksType.Rows.Count == 0))
                                 {
                                     try
                                     {

@@ -36,14 +36,14 @@ namespace TelsaRio
             dtRouteTimeCount.Columns.Add(AppDefine.COL_EXTRA_BUS, typeof(int));
             DataColumn colSeatVacant = dtRouteTimeCount.Columns.Add(AppDefine.COL_SEAT_VACANT, typeof(int));
             DataColumn colServiceDate = dtRouteTimeCount.Columns.Add(AppDefine.COL_SERVICE_DATE, typeof(DateTime));
-            ccd15cb533960dc0a3195d880dcad1458 = new DataTable();
-            ccd15cb533960dc0a3195d880dcad1458 = c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables[AppDefine.TableAcSeaterRouteListNew].Clone();
-            DataColumn colSearchDirection = ccd15cb533960dc0a3195d880dcad1458.Columns.Add(AppDefine.COL_SEARCH_DIRECTION, typeof(string));
-            DataColumn colTicketIssueDate = ccd15cb533960dc0a3195d880dcad1458.Columns.Add(AppDefine.COL_TICKET_ISSUE_DATE, typeof(string));
-            ccd15cb533960dc0a3195d880dcad1458.Columns.Add(AppDefine.COL_REGISTRATION_NO, typeof(string));
-            DataColumn colServiceTypeAc = ccd15cb533960dc0a3195d880dcad1458.Columns.Add(AppDefine.COL_SERVICE_TYPE, typeof(string));
-            DataColumn colRouteId = ccd15cb533960dc0a3195d880dcad1458.Columns.Add(AppDefine.COL_ROUTE_ID, typeof(int));
-            DataColumn colScheduleIdAc = ccd15cb533960dc0a3195d880dcad1458.Columns.Add(AppDefine.COL_SCHEDULE_ID, typeof(int));
+            dtPickUpDrop = new DataTable();
+            dtPickUpDrop = c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables[AppDefine.TableAcSeaterRouteListNew].Clone();
+            DataColumn colSearchDirection = dtPickUpDrop.Columns.Add(AppDefine.COL_SEARCH_DIRECTION, typeof(string));
+            DataColumn colTicketIssueDate = dtPickUpDrop.Columns.Add(AppDefine.COL_TICKET_ISSUE_DATE, typeof(string));
+            dtPickUpDrop.Columns.Add(AppDefine.COL_REGISTRATION_NO, typeof(string));
+            DataColumn colServiceTypeAc = dtPickUpDrop.Columns.Add(AppDefine.COL_SERVICE_TYPE, typeof(string));
+            DataColumn colRouteId = dtPickUpDrop.Columns.Add(AppDefine.COL_ROUTE_ID, typeof(int));
+            DataColumn colScheduleIdAc = dtPickUpDrop.Columns.Add(AppDefine.COL_SCHEDULE_ID, typeof(int));
             c3f79ed632a93167a54d3a29c6eadc1fd = new DataTable();
             c3f79ed632a93167a54d3a29c6eadc1fd = c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables[AppDefine.TableNonAcSeaterRouteListNew].Clone();
         }

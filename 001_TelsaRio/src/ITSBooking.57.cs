@@ -39,55 +39,55 @@ namespace TelsaRio
 				// that fixed layout.
 				_dbParameters.JM_JourneyStartDate = jMJourneyStartDate.ToString("dd/MM/yyyy");
 				_dbParameters.PSI_IsSameDay = this.c2b74b71f18f61206f2ef0788f969e3d7.PSI_IsSameDay;
-				this.ccd15cb533960dc0a3195d880dcad1458 = ITSDatabase.FetchPickUpDrop(_dbParameters);
+				this.dtPickUpDrop = ITSDatabase.FetchPickUpDrop(_dbParameters);
 				// These columns are added before the null check, so a null result throws here and
 				// ends in the catch below with the labels left unchanged.
-				DataColumn dataColumn = this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("DisplayText", typeof(string));
-				this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("displaytrip", typeof(string));
-				DataColumn dataColumn1 = this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("landmarkname", typeof(string));
-				DataColumn dataColumn2 = this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("JD_JourneyTimeDate", typeof(string));
-				DataColumn dataColumn3 = this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("JM_JourneyCityTime", typeof(int));
-				DataColumn dataColumn4 = this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("OCM_OffCommonPickpPointID", typeof(int));
+				DataColumn dataColumn = this.dtPickUpDrop.Columns.Add("DisplayText", typeof(string));
+				this.dtPickUpDrop.Columns.Add("displaytrip", typeof(string));
+				DataColumn dataColumn1 = this.dtPickUpDrop.Columns.Add("landmarkname", typeof(string));
+				DataColumn dataColumn2 = this.dtPickUpDrop.Columns.Add("JD_JourneyTimeDate", typeof(string));
+				DataColumn dataColumn3 = this.dtPickUpDrop.Columns.Add("JM_JourneyCityTime", typeof(int));
+				DataColumn dataColumn4 = this.dtPickUpDrop.Columns.Add("OCM_OffCommonPickpPointID", typeof(int));
 				// Cleared first so a previous trip's seat count never survives when the new text
 				// has too few parts.
 				this.c805868a99c800b75af244e7a5b894b2c.Text = "00";
-				if (this.ccd15cb533960dc0a3195d880dcad1458 != null)
+				if (this.dtPickUpDrop != null)
 				{
-					if (this.ccd15cb533960dc0a3195d880dcad1458.Columns.Count > 0)
+					if (this.dtPickUpDrop.Columns.Count > 0)
 					{
 						// Snapshot taken before the pickup filter replaces the field, so the drop
 						// list can still be built from the full result.
-						DataTable dataTable = this.ccd15cb533960dc0a3195d880dcad1458.Copy();
-						if (this.ccd15cb533960dc0a3195d880dcad1458.Rows.Count > 0 && this.ccd15cb533960dc0a3195d880dcad1458.Columns.Contains("PGM_PhotographerID"))
+						DataTable dataTable = this.dtPickUpDrop.Copy();
+						if (this.dtPickUpDrop.Rows.Count > 0 && this.dtPickUpDrop.Columns.Contains("PGM_PhotographerID"))
 						{
-							this.ccd15cb533960dc0a3195d880dcad1458.DefaultView.RowFilter = "PGM_PhotographerID = 1";
-							this.ccd15cb533960dc0a3195d880dcad1458 = this.ccd15cb533960dc0a3195d880dcad1458.DefaultView.ToTable();
+							this.dtPickUpDrop.DefaultView.RowFilter = "PGM_PhotographerID = 1";
+							this.dtPickUpDrop = this.dtPickUpDrop.DefaultView.ToTable();
 						}
 						this.cmbPickUpPoint.ForeColor = Color.Black;
 						this.CmbDropPoint.ForeColor = Color.Black;
-						this.ccd15cb533960dc0a3195d880dcad1458 = this.TransformPickupPointData(this.ccd15cb533960dc0a3195d880dcad1458, "PickupPoint");
-						if (this.ccd15cb533960dc0a3195d880dcad1458.Rows.Count == 0)
+						this.dtPickUpDrop = this.TransformPickupPointData(this.dtPickUpDrop, "PickupPoint");
+						if (this.dtPickUpDrop.Rows.Count == 0)
 						{
 							// When no point remains, the table is rebuilt with one placeholder row
 							// whose value is 0; the selected-value check below then treats it as
 							// no real point, and the red text marks it.
-							this.ccd15cb533960dc0a3195d880dcad1458 = new DataTable();
-							this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("DisplayText", typeof(string));
-							this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("OCM_OffCommonPickpPointID", typeof(int));
-							this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("landmarkname", typeof(string));
-							this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("JD_JourneyTimeDate", typeof(string));
-							this.ccd15cb533960dc0a3195d880dcad1458.Columns.Add("displaytrip", typeof(string));
-							DataRow dataColumn5 = this.ccd15cb533960dc0a3195d880dcad1458.NewRow();
+							this.dtPickUpDrop = new DataTable();
+							this.dtPickUpDrop.Columns.Add("DisplayText", typeof(string));
+							this.dtPickUpDrop.Columns.Add("OCM_OffCommonPickpPointID", typeof(int));
+							this.dtPickUpDrop.Columns.Add("landmarkname", typeof(string));
+							this.dtPickUpDrop.Columns.Add("JD_JourneyTimeDate", typeof(string));
+							this.dtPickUpDrop.Columns.Add("displaytrip", typeof(string));
+							DataRow dataColumn5 = this.dtPickUpDrop.NewRow();
 							dataColumn5["DisplayText"] = "No Point Available For This Route/Time";
 							dataColumn5["OCM_OffCommonPickpPointID"] = 0;
-							this.ccd15cb533960dc0a3195d880dcad1458.Rows.Add(dataColumn5);
+							this.dtPickUpDrop.Rows.Add(dataColumn5);
 							this.cmbPickUpPoint.ForeColor = Color.Red;
 						}
 						// Flag stays true while DataSource is assigned and is reset after the try,
 						// on success or failure, so code that reads it can tell binding-driven
 						// changes apart.
 						this.cb2da8946bbabe70c74799c61f5f75d0f = true;
-						this.cmbPickUpPoint.DataSource = this.ccd15cb533960dc0a3195d880dcad1458;
+						this.cmbPickUpPoint.DataSource = this.dtPickUpDrop;
 						this.cmbPickUpPoint.DisplayMember = "DisplayText";
 						this.cmbPickUpPoint.ValueMember = "OCM_OffCommonPickpPointID";
 						if (AppShared.ConvertToInt32(this.cmbPickUpPoint.SelectedValue) > 0)

@@ -19,9 +19,9 @@ namespace TelsaRio
 			caaf3c1efece57456b223d4f01c402f1a.Visible = SyteVel.ISShowVehicreGroupDate;
 			cfd1acef58f826ca327de855d513ea190.Visible = SyteVel.ISShowVehicreGroupPoint;
 			cb3f594851cb804c72d9f18122c97252a.Visible = SyteVel.IsMultipleVehicleType;
-			cc2525e272fb05b5e291d2c4f9481fdb6 = -1;
-			cda58e0690b18cc857b265003c3bd7d65 = 0;
-			cb0e2ee58547f03116ed3147082f035fd = 0;
+			totalTicketCount = -1;
+			pendingTicketCount = 0;
+			scannedTicketCount = 0;
 			
 			SetFormLoading();
 			// Stops before the schedule load when that flag is set or the destination city table
@@ -40,7 +40,7 @@ namespace TelsaRio
 			// The point combos must exist, with their placeholder row, before the schedules load.
 			CreateCombody();
 			
-			c8685ec10e960a4bab951a225e07ce60e = AppShared.LoadChart.None;
+			loadChartMode = AppShared.LoadChart.None;
 			
 			c6196f32dd7a4cc32f100f1fb0e50823c.Rows.Clear();
 			_FilterBookingSchedule("Back");
@@ -58,23 +58,23 @@ namespace TelsaRio
 			
 			try
 			{
-				ccd15cb533960dc0a3195d880dcad1458 = new DataTable();
+				dtPickUpDrop = new DataTable();
 				
-				ccd15cb533960dc0a3195d880dcad1458.Columns.Add("Name", typeof(string));
-				DataColumn column1 = ccd15cb533960dc0a3195d880dcad1458.Columns.Add("Code", typeof(int));
-				DataColumn column2 = ccd15cb533960dc0a3195d880dcad1458.Columns.Add("Address", typeof(string));
-				DataColumn column3 = ccd15cb533960dc0a3195d880dcad1458.Columns.Add("Arr_Time", typeof(string));
-				DataColumn column4 = ccd15cb533960dc0a3195d880dcad1458.Columns.Add("Land_Mark", typeof(string));
+				dtPickUpDrop.Columns.Add("Name", typeof(string));
+				DataColumn column1 = dtPickUpDrop.Columns.Add("Code", typeof(int));
+				DataColumn column2 = dtPickUpDrop.Columns.Add("Address", typeof(string));
+				DataColumn column3 = dtPickUpDrop.Columns.Add("Arr_Time", typeof(string));
+				DataColumn column4 = dtPickUpDrop.Columns.Add("Land_Mark", typeof(string));
 				
-				DataRow row1 = ccd15cb533960dc0a3195d880dcad1458.NewRow();
+				DataRow row1 = dtPickUpDrop.NewRow();
 				row1["Name"] = "<Select Point>";
 				row1["Code"] = 0;
 				// Land_Mark is left unset, so it stays DBNull in the placeholder row.
 				row1["Arr_Time"] = "";
 				row1["Address"] = "";
 				
-				ccd15cb533960dc0a3195d880dcad1458.Rows.Add(row1);
-				cmbPickUpPoint.DataSource = ccd15cb533960dc0a3195d880dcad1458;
+				dtPickUpDrop.Rows.Add(row1);
+				cmbPickUpPoint.DataSource = dtPickUpDrop;
 				cmbPickUpPoint.DisplayMember = "Name";
 				cmbPickUpPoint.ValueMember = "Code";
 				

@@ -7,7 +7,7 @@ namespace TelsaRio
     public partial class ITSBooking : Form
     {
         /// <summary>
-        /// Runs whichever action code the key handlers stored in cf666243839d256bb9012a49d76b041be,
+        /// Runs whichever action code the key handlers stored in keyActionCode,
         /// using the clicked link's text as the PNR number. Every path ends by clearing that code,
         /// including after a caught exception, so one stored action runs for one click only. Apart
         /// from a confirmed cancellation, the early returns inside the try skip that clearing, so
@@ -32,11 +32,11 @@ namespace TelsaRio
                     // when no action is pending.
                     int pPNRNo = AppShared.ConvertToInt32(label.Text);
                     this.c10b3a9e37107045aea62ec189d11b82e.Text = pPNRNo.ToString();
-                    if (this.cf666243839d256bb9012a49d76b041be == "BKS")
+                    if (this.keyActionCode == "BKS")
                     {
                         bool flag = this.c7baa2b1438c6d01d99be6078622f95a6(pPNRNo, (AppShared.BookingType) this.c96ab84b1b5bd2e8f8b8cb18f4c2b893a, AppShared.UserRightsGA.AllowPrint != 0, AppShared.UserRightsGA.AllowSMS != 0, AppShared.UserRightsGA.AllowEmail != 0);
                     }
-                    else if (this.cf666243839d256bb9012a49d76b041be == "INQ")
+                    else if (this.keyActionCode == "INQ")
                     {
                         string pMessage = "";
                         // The "code", "ttc" and "" arguments choose what data is fetched for each
@@ -72,7 +72,7 @@ namespace TelsaRio
                             this.RefreshNow();
                         }
                     }
-                    else if (this.cf666243839d256bb9012a49d76b041be == "CAN")
+                    else if (this.keyActionCode == "CAN")
                     {
                         string str4 = "";
                         DataTable table2 = ITSDatabase.FetchAllBookingDataByPNRNO(pPNRNo, AppShared.Company_Id_Session, 0, out str4);
@@ -104,7 +104,7 @@ namespace TelsaRio
                                 // Set only after a confirmed cancellation has gone through the
                                 // fare step with print rights.
                                 this.c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
-                                this.cf666243839d256bb9012a49d76b041be = "";
+                                this.keyActionCode = "";
                                 this.RefreshNow();
                                 return;
                             }
@@ -151,11 +151,11 @@ namespace TelsaRio
                             }
                         }
                     }
-                    else if (this.cf666243839d256bb9012a49d76b041be == "EML")
+                    else if (this.keyActionCode == "EML")
                     {
                         this._EmailSMSReSend(AppShared.UserRightsGA.AllowSMS != 0);
                     }
-                    else if (this.cf666243839d256bb9012a49d76b041be == "CRU")
+                    else if (this.keyActionCode == "CRU")
                     {
                         DataTable table3 = this.c1392873774fab2ebeffad71812232a53.Copy();
                         // The link text goes into the filter unquoted, so Field1 is compared as a
@@ -169,7 +169,7 @@ namespace TelsaRio
                         num3 = (num3 == AppKeys.TAKE_FORM_ROUTES_V) ? AppKeys.TAKE_FORM_GROUPCODES_V : AppKeys.TAKE_FORM_SUBURBS_V;
                         bool flag4 = this.BindModifyData(num3 == AppKeys.TAKE_FORM_SUBURBS_V, num3);
                     }
-                    else if (this.cf666243839d256bb9012a49d76b041be == "PRE")
+                    else if (this.keyActionCode == "PRE")
                     {
                         string str6 = "";
                         DataTable table4 = ITSDatabase.FetchAllBookingDataByPNRNO(pPNRNo, AppShared.Company_Id_Session, 0, out str6);
@@ -182,33 +182,33 @@ namespace TelsaRio
                         }
                         this._BalancePrint(table4, AppShared.UserRightsGA.AllowPrint != 0);
                     }
-                    else if (this.cf666243839d256bb9012a49d76b041be == "BSE")
+                    else if (this.keyActionCode == "BSE")
                     {
-                        this.cdfba0b983f849e4b75128aeed4d0cab2 = AppShared.EmailSms.Email;
+                        this.emailSmsChannel = AppShared.EmailSms.Email;
                         this._BookingEMailSMS(pPNRNo);
                     }
-                    else if (this.cf666243839d256bb9012a49d76b041be == "BOT")
+                    else if (this.keyActionCode == "BOT")
                     {
                         this._BookingTransfer(pPNRNo);
                     }
-                    else if (this.cf666243839d256bb9012a49d76b041be == "CFC")
+                    else if (this.keyActionCode == "CFC")
                     {
                         this._CancelFaresConfirmation();
                     }
-                    else if (this.cf666243839d256bb9012a49d76b041be == "CTC")
+                    else if (this.keyActionCode == "CTC")
                     {
                         // Receives the link itself as sender, not the event arguments.
                         this._ViewDataByOnlyPNRNo_Click(sender);
                     }
-                    else if (this.cf666243839d256bb9012a49d76b041be == "TBU")
+                    else if (this.keyActionCode == "TBU")
                     {
                         this._ReBookTransferTicket(pPNRNo);
                     }
-                    else if (this.cf666243839d256bb9012a49d76b041be == "NNS")
+                    else if (this.keyActionCode == "NNS")
                     {
                         bool flag5 = this._NotifyBusStart(pPNRNo);
                     }
-                    else if (this.cf666243839d256bb9012a49d76b041be == "DUE")
+                    else if (this.keyActionCode == "DUE")
                     {
                         bool flag6 = this._DueBalancePayment(pPNRNo);
                     }
@@ -221,7 +221,7 @@ namespace TelsaRio
                 // only the message.
                 AppShared.SetErrorLog("Booking 1069 : " + exception.ToString());
             }
-            this.cf666243839d256bb9012a49d76b041be = "";
+            this.keyActionCode = "";
         }
 
         /// <summary>
@@ -264,10 +264,10 @@ namespace TelsaRio
             Application.DoEvents();
             try
             {
-                this.cf666243839d256bb9012a49d76b041be = "";
+                this.keyActionCode = "";
                 if (this._StatusValidation("BKS"))
                 {
-                    this.cf666243839d256bb9012a49d76b041be = "BKS";
+                    this.keyActionCode = "BKS";
                 }
                 else
                 {
@@ -287,10 +287,10 @@ namespace TelsaRio
             Application.DoEvents();
             try
             {
-                this.cf666243839d256bb9012a49d76b041be = "";
+                this.keyActionCode = "";
                 if (this._StatusValidation("NNS"))
                 {
-                    this.cf666243839d256bb9012a49d76b041be = "NNS";
+                    this.keyActionCode = "NNS";
                 }
                 else
                 {
@@ -310,11 +310,11 @@ namespace TelsaRio
             Application.DoEvents();
             try
             {
-                this.cf666243839d256bb9012a49d76b041be = "";
+                this.keyActionCode = "";
                 // A stored "DUE" runs the due balance payment on the next ticket link click.
                 if (this._StatusValidation("DUE"))
                 {
-                    this.cf666243839d256bb9012a49d76b041be = "DUE";
+                    this.keyActionCode = "DUE";
                 }
                 else
                 {
@@ -334,10 +334,10 @@ namespace TelsaRio
             Application.DoEvents();
             try
             {
-                this.cf666243839d256bb9012a49d76b041be = "";
+                this.keyActionCode = "";
                 if (this._StatusValidation("TBU"))
                 {
-                    this.cf666243839d256bb9012a49d76b041be = "TBU";
+                    this.keyActionCode = "TBU";
                 }
                 else
                 {

@@ -212,7 +212,7 @@ namespace TelsaRio
                 // nothing is loaded.
                 if (LockedByOtherSystemUser(AppShared.Session_SYSTEMUSERID))
                 {
-                    cf666243839d256bb9012a49d76b041be = AppShared.LCK_SEATS_MSG + " " + AppShared.DefaultSeatColorLockedByWho;
+                    keyActionCode = AppShared.LCK_SEATS_MSG + " " + AppShared.DefaultSeatColorLockedByWho;
                     return;
                 }
 
@@ -277,7 +277,7 @@ namespace TelsaRio
             {
                 if (LockedByOtherSystemUser(AppShared.Session_SYSTEMUSERID))
                 {
-                    cf666243839d256bb9012a49d76b041be = AppShared.LCK_SEATS_MSG;
+                    keyActionCode = AppShared.LCK_SEATS_MSG;
                     return;
                 }
 

@@ -159,7 +159,7 @@ namespace TelsaRio
                 // check is satisfied.
                 if (IsSalesManExect1("View an"))
                 {
-                    cf666243839d256bb9012a49d76b041be = "View an";
+                    keyActionCode = "View an";
                 }
                 else
                 {
@@ -273,7 +273,7 @@ namespace TelsaRio
                 c56034497e4d86328533f828993acbcc5 = AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text.Trim());
                 if (IsSalesManExect1("Print"))
                 {
-                    cf666243839d256bb9012a49d76b041be = "Print";
+                    keyActionCode = "Print";
                     return;
                 }
                 else
@@ -350,11 +350,11 @@ namespace TelsaRio
                 var intEmailSmsFlagId = AppShared.ConvertToInt32(lnkLbl.Tag);
                 if (IsSalesManExect1("Email"))
                 {
-                    cf666243839d256bb9012a49d76b041be = "Email";
+                    keyActionCode = "Email";
                 }
                 else
                 {
-                    cdfba0b983f849e4b75128aeed4d0cab2 = AppShared.EmailSms.Email;
+                    emailSmsChannel = AppShared.EmailSms.Email;
                     // The channel is set to e-mail before the file is saved, since
                     // SaveFileForSmsEmail is given only the reservation number.
                     SaveFileForSmsEmail(AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text));

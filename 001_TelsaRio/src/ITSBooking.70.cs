@@ -15,7 +15,7 @@ namespace TelsaRio {
         private void ShowSMSResult(int pnrNo) {
             try {
                 SetResendSMSMode(true, false);
-                cdfba0b983f849e4b75128aeed4d0cab2 = AppShared.EmailSms.SMS;
+                emailSmsChannel = AppShared.EmailSms.SMS;
                 // Limits the phone box to 10 characters, so a stored number that is longer is cut
                 // off when it is prefilled.
                 ccce7770b5956bf24c9a7cc60bad4c3aa.MaxLength = 10;
@@ -32,7 +32,7 @@ namespace TelsaRio {
                 string resultText = "";
                 // The SMS type is set above before this call because it is passed with the PNR.
                 // When no row is found, resultText carries the reason shown below.
-                DataTable dtBookingForResendSMS = ITSDatabase.FetchAllBookingDataByPNRNO(pnrNo, AppShared.Company_Id_Session, (int)cdfba0b983f849e4b75128aeed4d0cab2, out resultText);
+                DataTable dtBookingForResendSMS = ITSDatabase.FetchAllBookingDataByPNRNO(pnrNo, AppShared.Company_Id_Session, (int)emailSmsChannel, out resultText);
 
                 // Only the first row is read, so BOOKING_FROM, AGENT_TYPE and the phone number
                 // come from that row alone.
@@ -146,10 +146,10 @@ namespace TelsaRio {
                     if (isAllowSMS) {
                         // The stored selling phone number prefills the box and is fully selected,
                         // so typing replaces it at once.
-                        ca146697627e60f885f18b2a2f2a4f8a1 = AppShared.SafeString(dtBookingForResendSMS.Rows[0]["SELLING_PHONE_NR"]);
+                        sellingPhoneNo = AppShared.SafeString(dtBookingForResendSMS.Rows[0]["SELLING_PHONE_NR"]);
                         ce0180e28361668f14480421c54ee57d4.BackColor = ce2c3f5fd65229d932e8a8fe63f535ac6.BackColor;
                         ce0180e28361668f14480421c54ee57d4.BringToFront();
-                        ccce7770b5956bf24c9a7cc60bad4c3aa.Text = ca146697627e60f885f18b2a2f2a4f8a1;
+                        ccce7770b5956bf24c9a7cc60bad4c3aa.Text = sellingPhoneNo;
                         ccce7770b5956bf24c9a7cc60bad4c3aa.SelectionStart = 0;
                         ccce7770b5956bf24c9a7cc60bad4c3aa.SelectionLength = ccce7770b5956bf24c9a7cc60bad4c3aa.Text.Length;
                         // The box keeps focus, but it can only be edited when the user holds the
@@ -247,7 +247,7 @@ namespace TelsaRio {
                 // reset is skipped. Because of the return, the finally-style
                 // SetSearchFormBaseState below is also skipped.
                 if (IsMarkingBooking("Sales Order")) {
-                    cf666243839d256bb9012a49d76b041be = "SALES ORDER";
+                    keyActionCode = "SALES ORDER";
                     return;
                 }
 

@@ -269,7 +269,7 @@ namespace TelsaRio
             Application.DoEvents();
             if (this.PH_ValidateFormData(""))
             {
-                this.cf666243839d256bb9012a49d76b041be = "[I]";
+                this.keyActionCode = "[I]";
                 return;
             }
             this.PH_Save(false);

@@ -23,13 +23,13 @@ namespace TelsaRio
             {
                 // The typed fare is converted to an integer and stored on the seat object before
                 // the insert, so the database call sees the new rate.
-                c8e165190d44fbd94ddd77f19ed20fff8.SF_SeatRate = AppShared.ConvertToInt32((c3b3520a42047a08888e5c49bc878ff19.Controls["txtSeatFare"] as TextBox).Text);
+                propSeatWiseFare.SF_SeatRate = AppShared.ConvertToInt32((c3b3520a42047a08888e5c49bc878ff19.Controls["txtSeatFare"] as TextBox).Text);
                 // On failure the fare panel stays open so the user can correct the value and
                 // retry.
-                if (ITSDatabase.InsertSeatwiseRate(c8e165190d44fbd94ddd77f19ed20fff8) == true)
+                if (ITSDatabase.InsertSeatwiseRate(propSeatWiseFare) == true)
                 {
                     c3b3520a42047a08888e5c49bc878ff19.Visible = false;
-                    ZalviRen.Show("Set Fare Successfully for Seat No : " + c8e165190d44fbd94ddd77f19ed20fff8.SF_SeatNo, "ITSBooking", (ZalviRen.MessageIcon)(MessageBoxIcon.Information));
+                    ZalviRen.Show("Set Fare Successfully for Seat No : " + propSeatWiseFare.SF_SeatNo, "ITSBooking", (ZalviRen.MessageIcon)(MessageBoxIcon.Information));
                     // Refresh first, then reapply colours, so the seat chart shows the saved fare.
                     BookingRefresh();
                     ApplyColorCode();
@@ -37,7 +37,7 @@ namespace TelsaRio
                 }
                 else
                 {
-                    ZalviRen.Show("Not Set Fare Successfully for Seat No : " + c8e165190d44fbd94ddd77f19ed20fff8.SF_SeatNo, "ITSBooking", (ZalviRen.MessageIcon)(MessageBoxIcon.Information));
+                    ZalviRen.Show("Not Set Fare Successfully for Seat No : " + propSeatWiseFare.SF_SeatNo, "ITSBooking", (ZalviRen.MessageIcon)(MessageBoxIcon.Information));
                 }
             }
             catch (Exception ex)
@@ -71,12 +71,12 @@ namespace TelsaRio
             Application.DoEvents();
             try
             {
-                cf666243839d256bb9012a49d76b041be = "";
+                keyActionCode = "";
                 // A true result means no route is selected; the message is kept in the field and
                 // no dialog opens.
                 if (SetErrorWhenRouteBlank("Select Any Route then do Change-Rule."))
                 {
-                    cf666243839d256bb9012a49d76b041be = "Select Any Route then do Change-Rule.";
+                    keyActionCode = "Select Any Route then do Change-Rule.";
                 }
                 else
                 {
@@ -184,7 +184,7 @@ namespace TelsaRio
                     Application.DoEvents();
                     cmbBookingType.Focus();
                     // The chart load mode must be set before ShowBookingChartOnly, which reads it.
-                    c8685ec10e960a4bab951a225e07ce60e = AppShared.LoadChart.TimeCount;
+                    loadChartMode = AppShared.LoadChart.TimeCount;
                     ShowBookingChartOnly();
                     Application.DoEvents();
                 }
@@ -273,7 +273,7 @@ namespace TelsaRio
             {
                 // In edit mode the user chooses: Yes discards the edit by refreshing, No keeps the
                 // edit and returns focus to the edit field.
-                if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Edit_Booking)
+                if (transactionMode == AppShared.TransactionType.Edit_Booking)
                 {
                     if ((int)ZalviRen.Show("Currently You have Selected EDIT MODE, If You press Yes Button then " +
                         "all information populate Booking Mode, else press No and Operation Mode will be " +

@@ -236,7 +236,7 @@ namespace TelsaRio
             try
             {
                 //If booking Been Done then Clear
-                if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Void)
+                if (transactionMode == AppShared.TransactionType.Void)
                 {
                     if (ZalviRen.Show(Constants.Common.CANCEL_MSG, Constants.Common.CAPTION, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                     {
@@ -273,7 +273,7 @@ namespace TelsaRio
         #region Events-->cmbChartName_SelectionChangeCommitted
         private void cmbChartName_SelectionChangeCommitted(object sender, EventArgs e)
         {
-            c8685ec10e960a4bab951a225e07ce60e = AppShared.LoadChart.ViewBookingChart;
+            loadChartMode = AppShared.LoadChart.ViewBookingChart;
             
             ResetFormData();
         }

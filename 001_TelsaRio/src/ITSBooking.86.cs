@@ -92,7 +92,7 @@ namespace TelsaRio
                         dataTable.TableName = ((int)bookingType).ToString();
                         this.ced0161fc864051e27da3c888d7d6f3df(dataTable);
                         this.c10b3a9e37107045aea62ec189d11b82e.Text = "";
-                        this.ce31da12173444a5cf6c9ed3c75b4de0f = AppShared.TransactionType.Booking;
+                        this.transactionMode = AppShared.TransactionType.Booking;
                         Application.DoEvents();
                     }
                     return;
@@ -113,7 +113,7 @@ namespace TelsaRio
                         GC.Collect();
                         bool flag = TelsaRio.DataBase.ITSPrint.PrintTicketByPNRNo(pnrNo, false);
                         this.c10b3a9e37107045aea62ec189d11b82e.Text = "";
-                        this.ce31da12173444a5cf6c9ed3c75b4de0f = AppShared.TransactionType.Booking;
+                        this.transactionMode = AppShared.TransactionType.Booking;
                         return;
                     }
                 }
@@ -135,7 +135,7 @@ namespace TelsaRio
                         // The second argument is 1; its meaning is set by the called method.
                         bool flag1 = this.cbe2f7989b0e27aaf7dc36ea52228fab5(dataTable1, 1);
                         this.c10b3a9e37107045aea62ec189d11b82e.Text = "";
-                        this.ce31da12173444a5cf6c9ed3c75b4de0f = AppShared.TransactionType.Booking;
+                        this.transactionMode = AppShared.TransactionType.Booking;
                         return;
                     }
                 }

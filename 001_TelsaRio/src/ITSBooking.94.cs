@@ -103,7 +103,7 @@ namespace TelsaRio
                 // Offered only while a transaction is in the Modifying state; declining leaves the
                 // seat type unchanged, moves focus back and returns before any seat data is
                 // fetched.
-                if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Modifying)
+                if (transactionMode == AppShared.TransactionType.Modifying)
                 {
                     if ((int)ZalviRen.Show("Information is not Saved. Do you want Save first ?", ZalviRen.OutputMessage(ZalviRen.OutputMessageCode.CONFIRMATION_BOX), ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == (int)DialogResult.Yes)
                     {

@@ -134,7 +134,7 @@ namespace TelsaRio
                 int index_TripData = AppShared.ConvertToInt32(cmbPickUpPoint.SelectedValue);
                 // The filter is built by joining the route id column name with the selected value.
                 // A null or non-numeric selection gives whatever ConvertToInt32 returns for it.
-                DataRow[] drs = ccd15cb533960dc0a3195d880dcad1458.Select(WebClient.RouteID + index_TripData);
+                DataRow[] drs = dtPickUpDrop.Select(WebClient.RouteID + index_TripData);
                 StringBuilder ToolTipText = new StringBuilder();
                 // The combo text is added with Append, so the first detail that follows lands on
                 // the same line as the text. Each detail then ends with a line break.
@@ -360,17 +360,17 @@ namespace TelsaRio
                 // Removing the type fragment leaves the row number. For example, a name of the txt
                 // fragment followed by "3" becomes "3", which converts to 3.
                 index = index.Replace(type, "");
-                c8a4b053b8a46504c9492f8e1a9650884 = AppShared.ConvertToInt32(index);
+                searchRowIndex = AppShared.ConvertToInt32(index);
 
                 // The Search and txt controls of the same row are found by name in the container.
                 // The panel opens only when that row has a search control.
-                Control btn_search = this.ca5355b80f11848774576952f141295d5.Controls[AppConstants.Search + c8a4b053b8a46504c9492f8e1a9650884];
+                Control btn_search = this.ca5355b80f11848774576952f141295d5.Controls[AppConstants.Search + searchRowIndex];
                 // The field is set again to the row's txt control, which replaces the sender
                 // stored above. It is null if no control has that name.
-                c18b888358507262ffcfbabb1465efe1f = this.ca5355b80f11848774576952f141295d5.Controls[AppConstants.txt + c8a4b053b8a46504c9492f8e1a9650884];
+                c18b888358507262ffcfbabb1465efe1f = this.ca5355b80f11848774576952f141295d5.Controls[AppConstants.txt + searchRowIndex];
                 if (btn_search != null)
                 {
-                    ShowStatusPNL(c8a4b053b8a46504c9492f8e1a9650884);
+                    ShowStatusPNL(searchRowIndex);
                 }
             }
             catch (Exception ex)

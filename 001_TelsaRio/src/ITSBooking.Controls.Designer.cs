@@ -641,7 +641,7 @@ namespace TelsaRio
             this.c9f81660395acbc1c3981e51c488eb502 = new Label();
             this.c9ff069f944ac62317ffea412d9abf78a = new Label();
             this.ca1213729735173a1598399e4a45dc461 = new DataGridView();
-            this.ca132aea43a499c41e5055b1141fbb03e = new PrintPreviewDialog();
+            this.printPreviewDialog = new PrintPreviewDialog();
             this.ca41fc18edad7cd0df82e04b7400ad0b9 = new Label();
             this.ca506c058987f3be1039a02c8f36d1ca2 = new Label();
             this.ca5355b80f11848774576952f141295d5 = new Panel();
@@ -677,7 +677,7 @@ namespace TelsaRio
             this.cc1064114f2d5b679adaacd817aaa5af7 = new Label();
             this.cc2e256ff48dba88ed19d74efa095b2fe = new Label();
             this.cc39c71e47adc1881fc7b8d449e8a73e8 = new WebBrowser();
-            this.cc5ce4c03dcb3cc1459db1e5513ae8385 = new BackgroundWorker();
+            this.bwSaveCurrentKm = new BackgroundWorker();
             this.cc623bf22c5d1f3601ed0f2f27bab6c00 = new Label();
             this.cc69c17e88c8e60f5157501bf13c46f9c = new Label();
             this.cc708c772df9ebad0e0f2376dad238b4c = new Label();
@@ -697,7 +697,7 @@ namespace TelsaRio
             this.cd3aa8053f2cda46330376264ca49bf3c = new TextBox();
             this.cd441d5727eef1261333141ec2e50a891 = new CheckBox();
             this.cd646ddd0fbfbeea473c9c984c2d9d50a = new Label();
-            this.cd7e0cf393269259b26271ed1bc66a255 = new System.Drawing.Printing.PrintDocument();
+            this.screenPrintDocument = new System.Drawing.Printing.PrintDocument();
             this.cd80c1f0ad171156d1ffbc816ae75be8b = new Label();
             this.cd8410a74edb933f40d439316aad73b4d = new Label();
             this.cd8c4e69197c2667567305bc4cf48edbd = new Label();
@@ -6852,7 +6852,7 @@ namespace TelsaRio
         private bool BookDataDBError;
         private TelsaRio.AppShared.TransactionType BookTransactionType;
         private int BookingID;
-        private TelsaRio.AppShared.TransactionType BookingType { get => ce31da12173444a5cf6c9ed3c75b4de0f; set => ce31da12173444a5cf6c9ed3c75b4de0f = value; }
+        private TelsaRio.AppShared.TransactionType BookingType { get => transactionMode; set => transactionMode = value; }
         private int BookingTypeFocuse;
         private TelsaRio.Class.Properties.PROP_ModifyData BookingTypeInfo = new TelsaRio.Class.Properties.PROP_ModifyData();
         private int Bottom2;
@@ -6953,7 +6953,7 @@ namespace TelsaRio
         private Label FlowLayoutPanel1;
         private string FormAccessName;
         private object FormSingle;
-        private TelsaRio.AppShared.EmailSms FormType { get => cdfba0b983f849e4b75128aeed4d0cab2; set => cdfba0b983f849e4b75128aeed4d0cab2 = value; }
+        private TelsaRio.AppShared.EmailSms FormType { get => emailSmsChannel; set => emailSmsChannel = value; }
         private Button FormatSlip;
         private DataTable FromCityData = new DataTable();
         private int FromSeatType;
@@ -7191,7 +7191,7 @@ namespace TelsaRio
         private string ToatalfareperPerson;
         private int Top2;
         private int TotalSeat;
-        private TelsaRio.AppShared.TransactionType TranType { get => ce31da12173444a5cf6c9ed3c75b4de0f; set => ce31da12173444a5cf6c9ed3c75b4de0f = value; }
+        private TelsaRio.AppShared.TransactionType TranType { get => transactionMode; set => transactionMode = value; }
         private int TranTypeID;
         private TelsaRio.AppShared.TransactionType TransType;
         private TelsaRio.AppShared.TransactionType TransactionType;
@@ -7847,19 +7847,19 @@ namespace TelsaRio
         private Color c8;
         private Label c801eafa3c61961d37d2baa199745ff51;
         private Label c805868a99c800b75af244e7a5b894b2c;
-        private int c8059dedd1c64a4d911685839341d6600;
+        private int isSleeperFareActive;
         private DataTable c819b6d70f14a0e00c643e365363e63e9 = new DataTable();
         private Panel c81c4ed73547a08f9719833ebc84d5f47;
         private Label c81f3aa7e1cae3f821c26a833ea6d534a;
         private Label c8298458f6026bfe8ecd09535675615d3;
         private string c85925175bd15d2f0e09fa359d06f106f;
         private bool c85a4ea4fd975b2a83b8c82ea2cd8bfc7;
-        private TelsaRio.AppShared.LoadChart c8685ec10e960a4bab951a225e07ce60e;
+        private TelsaRio.AppShared.LoadChart loadChartMode;
         private Label c87710823d32147d69cb3e3f0add9d9e5;
         private TextBox c886f00ed8bd72b0044fad0ba8cef849b;
-        private string[] c89fd228cb672d6a2219c069b47e12a7f;
+        private string[] prevControlValue;
         private Label c8a225f3ddfe56e7fee073c5d3f0c3c9d;
-        private int c8a4b053b8a46504c9492f8e1a9650884;
+        private int searchRowIndex;
         private Button c8b0e0a1a4971f284dc309a861a8ba22a;
         private bool c8bd202cb20c8d0eed0524e2a13925011;
         private Label c8c2110c720e8b463907182fd804c09e8;
@@ -7868,7 +7868,7 @@ namespace TelsaRio
         private TextBox c8d54393014ca54d016aafbb3452c20dc;
         private Label c8d63edfee0bccd626224fb2522c53407;
         private Button c8ddaff7f48eac877b9e26b19ad1988d8;
-        private TelsaRio.PROP_SeatWiseFare c8e165190d44fbd94ddd77f19ed20fff8 = new TelsaRio.PROP_SeatWiseFare();
+        private TelsaRio.PROP_SeatWiseFare propSeatWiseFare = new TelsaRio.PROP_SeatWiseFare();
         private Label c8f1699a5377fcf86e9637998101ef4df;
         private int c8f774198ee30f8ace36f978cd8a157ec;
         private Label c8fa1bedf36988a69c9b57f08d19ad05a;
@@ -7887,7 +7887,7 @@ namespace TelsaRio
         private System.Windows.Forms.Timer c957b6e143fe7d29baf91e48bdb9d3235;
         private int c96ab84b1b5bd2e8f8b8cb18f4c2b893a;
         private TextBox c97305c24bc034428b12ec2e3ec055fe9;
-        private string[] c976b357df279a5cfed70f9efaec48748;
+        private string[] passengerFirstNames;
         private int c97eca21753ab6ae06142566a0718ec56;
         private int c985c9116359336a51ae8ce473a7a366a;
         private Label c98c03dd7931a7cc2b9e88124d7d24a5c;
@@ -7902,17 +7902,17 @@ namespace TelsaRio
         private Label c9dae08519ad69d8a772ebf51629e7edb;
         private TextBox c9de0350cbc02b34d5d59e1be6a340a68;
         private Label c9f81660395acbc1c3981e51c488eb502;
-        private int c9fa059ebea60651768c9d9316aff2540;
+        private int isNonAcSeatFareActive;
         private Label c9ff069f944ac62317ffea412d9abf78a;
         private bool ca01da44da8d189c1b2db5b5b0b0c4838;
         private DataGridView ca1213729735173a1598399e4a45dc461;
-        private PrintPreviewDialog ca132aea43a499c41e5055b1141fbb03e;
+        private PrintPreviewDialog printPreviewDialog;
         private bool ca13e04b10a6cc8daa7d199433322f06d;
-        private string ca146697627e60f885f18b2a2f2a4f8a1;
+        private string sellingPhoneNo;
         private int ca2242d4585bdbae6f513961a519ad73a;
-        private string ca2fd9cfba2a1c1f8386d1d978f12295a;
+        private string companyLogoName;
         private DataSet ca370d56ff63ff8e641334b80afd660b0;
-        private string ca37f59893ff32ee334b8dd18934c6116;
+        private string bookingEmailId;
         private Label ca41fc18edad7cd0df82e04b7400ad0b9;
         private Label ca506c058987f3be1039a02c8f36d1ca2;
         private Panel ca5355b80f11848774576952f141295d5;
@@ -7929,14 +7929,14 @@ namespace TelsaRio
         private TextBox caf3ab4aa9591804d3972757f51bf9e99;
         private BackgroundWorker callAsyncPopulateEticket2;
         private Label cb02d2007ff308669ce82a57b47fdb781;
-        private int cb0e2ee58547f03116ed3147082f035fd;
+        private int scannedTicketCount;
         private Label cb13abf58215fa60393cd4c297ca23aa3;
         private BackgroundWorker cb13dd83489348deb446afff2bb341951;
         private Label cb16a666bda24332a67773a1169df3c72;
         private TextBox cb1e3068c35e63ebfef7b27c2a95d62b8;
         private Label cb1fdd64ca82c3e640a70bc0527487207;
         private bool cb2da8946bbabe70c74799c61f5f75d0f;
-        private bool cb39555df071b8d9ae598fa5313d272ed;
+        private bool isCompressed;
         private Label cb3f594851cb804c72d9f18122c97252a;
         private DataTable cb7cc2d87f6cfccb77b4f385daf6a4879;
         private Label cb89404c5896e78971c3cb107af706516;
@@ -7950,8 +7950,8 @@ namespace TelsaRio
         private ComboBox cbbusn;
         private int? cbc31a5a6b8d5d593d40dbab2144810b8;
         private Label cbc74934a832b69b349cd1e8c6407223d;
-        private int cbd27fc5e12e6bf30c1d48ab4aed0de51;
-        private DataTable cbde0b20f0356d0fd2d73abc720be5cb9;
+        private int animationIndex;
+        private DataTable dtBookingAfterCitytime;
         private object cbff256176b91179204fcbbe6cb9cc4ec;
         private bool cblnSeatDetailsFormEnable;
         private ComboBox cboMonths;
@@ -7960,14 +7960,14 @@ namespace TelsaRio
         private CheckBox cbxEditFromCoulmn;
         private Label cc0cb2b0315aff2197b4681308ce47ef2;
         private Label cc1064114f2d5b679adaacd817aaa5af7;
-        private int cc2525e272fb05b5e291d2c4f9481fdb6;
+        private int totalTicketCount;
         private Label cc2e256ff48dba88ed19d74efa095b2fe;
         private TelsaRio.AppShared.ITSSeatType cc3482e87d019d7180a9f0afe01987503;
-        private int cc379ef6f51d5cd89e3a223dd5cbdfa8b;
+        private int mainScrollPosition;
         private WebBrowser cc39c71e47adc1881fc7b8d449e8a73e8;
         private DataTable cc45277572883c95b7f755aa18b19b4e0 = new DataTable();
         private Control cc5a17bfa48bc7f31d8a151081012632a;
-        private BackgroundWorker cc5ce4c03dcb3cc1459db1e5513ae8385;
+        private BackgroundWorker bwSaveCurrentKm;
         private Label cc623bf22c5d1f3601ed0f2f27bab6c00;
         private Label cc69c17e88c8e60f5157501bf13c46f9c;
         private Label cc708c772df9ebad0e0f2376dad238b4c;
@@ -7981,45 +7981,45 @@ namespace TelsaRio
         private Label ccbf0c49f46c1b4c18accf55baa8f17cc;
         private Label ccc3ca87d188ccb01196b965248d6e8da;
         private Label ccc53e8c2a600ad625615f631acc473ef;
-        private static System.Net.Security.RemoteCertificateValidationCallback ccca437ede5c87eb54e93fba08ce7fb6b;
+        private static System.Net.Security.RemoteCertificateValidationCallback certificateValidationCallback;
         private TextBox ccce7770b5956bf24c9a7cc60bad4c3aa;
-        private DataTable ccd15cb533960dc0a3195d880dcad1458;
-        private double ccd5ed5202cced2fde916db872308ecfa;
+        private DataTable dtPickUpDrop;
+        private double maxAccidentFee;
         private Label ccde8703955bc3f625f5166e3e3ba8243;
-        private Image ccf056056c6789a6b9bb0249d21bb97a2;
+        private Image capturedScreenImage;
         private Label cd00061acd7dcb7f64e6d5e06f49f6b79;
         private Label cd04e8334acef84aa5f6ee38c96e31149;
         private CheckBox cd1c5144e8d4628a96c4ca0c7cb69a994;
         private Label cd1d4e7001510f14d9ab866cef18300cb;
-        private string[] cd2b20954a04a15e7776ae82da69ea582;
+        private string[] passengerLastNames;
         private TextBox cd3aa8053f2cda46330376264ca49bf3c;
         private CheckBox cd441d5727eef1261333141ec2e50a891;
         private DataTable cd480b4ba3a81f1f8ed38275716d7c226 = new DataTable();
         private Label cd646ddd0fbfbeea473c9c984c2d9d50a;
         private DataTable cd7b96b28236fb15d452b906a0159003e;
-        private System.Drawing.Printing.PrintDocument cd7e0cf393269259b26271ed1bc66a255;
+        private System.Drawing.Printing.PrintDocument screenPrintDocument;
         private Label cd80c1f0ad171156d1ffbc816ae75be8b;
         private Label cd8410a74edb933f40d439316aad73b4d;
         private string[] cd84d14a8895a95925df8a64faf66d950;
         private Label cd8c4e69197c2667567305bc4cf48edbd;
         private Label cd8f33c264f76e899f5b8a87f62d10354;
-        private double cd9b2c298c643480faf252ab77419a989;
+        private double maxAccidentFeeOnlineTicketFee;
         private bool cd9cec4724659581382a4e881eaa0e91a;
         private Color cda3309576f09e3a9b3325e9324790546;
         private Button cda46536930de99d7f2af58b29bd206b9;
-        private int cda58e0690b18cc857b265003c3bd7d65;
+        private int pendingTicketCount;
         private DataGridView cdafef3f4cc6e756b1cd670568aeb953a;
         private Label cdbe2a4ecc8541edd79669a99e1d69295;
-        private string[] cdc3919e5eed8790c43ba321654d9b4c7;
+        private string[] passengerSeatNos;
         private Control cdc7bed253f53eab378f46efb89f0fea7;
         private Label cdc7e25efcefc4e11f566961356c3887e;
         private Label cdc9bf561b2ea3a761554e54961c0b85a;
-        private double cdd6d6fb41171011759a9fa25a8e7ce69;
+        private double onlineTicketFee;
         private TextBox cddd13e2c872c66f2ac38ffde5542ad7f;
         private ComboBox cdea185756b137c60b87e52c8119e35cc;
         private Label cdeeca7dcd096e94e95acae373ec4338d;
-        private float cdf9e79f2e6779eedf5e5d29dbf00cb66;
-        private TelsaRio.AppShared.EmailSms cdfba0b983f849e4b75128aeed4d0cab2;
+        private float printDpiX;
+        private TelsaRio.AppShared.EmailSms emailSmsChannel;
         private Color cdff7a14c0fcf6948ff85f906b44d4510;
         private Panel ce0180e28361668f14480421c54ee57d4;
         private System.Windows.Forms.Timer ce0893978ac48edc5f3d7bf1261fca1dc;
@@ -8028,11 +8028,11 @@ namespace TelsaRio
         private Label ce14a228e8cd033d61b7424ab6fe9fb78;
         private Color ce1bcb6764909b58709ddf245e50a2c84;
         private Label ce22a8cfb21ce7a5ca61e2e3e9bc63da6;
-        private DataTable ce283ebcb5ff4869d9b8d1b5218d37b83;
-        private int ce2b4fb23f3441f25519e37e00ffe6907;
+        private DataTable dtReportNames;
+        private int isSlumberFareActive;
         private Label ce2c3f5fd65229d932e8a8fe63f535ac6;
         private object ce2ef153c60de503d2c693847dc52f457;
-        private TelsaRio.AppShared.TransactionType ce31da12173444a5cf6c9ed3c75b4de0f = TelsaRio.AppShared.TransactionType.NEW;
+        private TelsaRio.AppShared.TransactionType transactionMode = TelsaRio.AppShared.TransactionType.NEW;
         private Label ce47921d7994102c3b457401c0aa90c95;
         private ProgressBar ce59275003aeb805acd1b72c667fed361;
         private Control ce667325d793072a960234ea56f3336d3;
@@ -8050,7 +8050,7 @@ namespace TelsaRio
         private Label cec7f07c9c4128a7956d01419ae2ab687;
         private object cecb299332fe8a6f3acb01b68f26424a8;
         private TextBox ced0e3fea6ace2167feca21729f26436e;
-        private int ced8c2a9ccfa1f48f15c68ec962a49573;
+        private int companySettingCssId;
         private BackgroundWorker cee87126a7f40c9082c7a927c2d840001;
         private Label cef6fc30091a6255656c2b390e537bf2e;
         private Label cefd63d72c1fa6551d5d19c1451072c0e;
@@ -8064,9 +8064,9 @@ namespace TelsaRio
         private Panel cf4056e0171bd0775c8cbaa5d3ce5da27;
         private Color cf59daa1faa29932a0c720eb910496943;
         private System.Windows.Forms.Timer cf656e5255a80ab943eb5c7a8764e5acf;
-        private string cf666243839d256bb9012a49d76b041be;
+        private string keyActionCode;
         private Panel cf7040c0dbdb1a0a666ec969e16680968;
-        private DataTable cf7bcfffc97bf5f7f9ee18617800ce20b;
+        private DataTable dtRemarksType;
         private bool cf7dcdcb340afffc0f52425d92c88d1e3;
         private Label cf8a6f125b42270c43485c23375b84548;
         private bool cf8d8788798ba59415320b5c9d0228b11;
@@ -8083,7 +8083,7 @@ namespace TelsaRio
         private Label cfd797c1b4d984f77f63a267cae937d44;
         private Label cfde05f2375f9b92b9006cb03fb59dad4;
         private Color cfe06a2589a7d21fc80f771860b19c372;
-        private double cffa0382f67c7fef7ce2852633410f8a3;
+        private double onlineTicketFeeFractionRate;
         private ProgressBar ch_ProgressBar;
         private string[] chartBoardingPoint;
         private CheckBox chbAutoCapture;
@@ -8349,7 +8349,7 @@ namespace TelsaRio
         private TelsaRio.AppShared.TelsaRioType eSelectedBusType;
         private TelsaRio.AppShared.ITSSeatType eSelectedSeatType;
         private TelsaRio.AppShared.TransactionType eSelectedTransaction;
-        private TelsaRio.AppShared.EmailSms emailSmsType { get => cdfba0b983f849e4b75128aeed4d0cab2; set => cdfba0b983f849e4b75128aeed4d0cab2 = value; }
+        private TelsaRio.AppShared.EmailSms emailSmsType { get => emailSmsChannel; set => emailSmsChannel = value; }
         private DateTimePicker endDateTime;
         private TelsaRio.AppShared.SearchBy enumSearch;
         private Panel fGroup;

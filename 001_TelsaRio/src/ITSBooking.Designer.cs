@@ -15,10 +15,10 @@ namespace TelsaRio
 		private void FillDropDownReports()
 		{
 			int iSerialNo = 0;
-			ce283ebcb5ff4869d9b8d1b5218d37b83 = new DataTable();
+			dtReportNames = new DataTable();
 
-			DataColumn strColumnReportNames = ce283ebcb5ff4869d9b8d1b5218d37b83.Columns.Add("strColumnReportNames", typeof(System.String));
-			DataColumn strColumnReportNames_ID = ce283ebcb5ff4869d9b8d1b5218d37b83.Columns.Add("strColumnReportNames_ID", typeof(System.Int32));
+			DataColumn strColumnReportNames = dtReportNames.Columns.Add("strColumnReportNames", typeof(System.String));
+			DataColumn strColumnReportNames_ID = dtReportNames.Columns.Add("strColumnReportNames_ID", typeof(System.Int32));
 
 			iSerialNo = 45056;
 
@@ -70,22 +70,22 @@ namespace TelsaRio
 			AddItemBoundedOnRights(ref iSerialNo, "Passenger Pickup Drop Chart", 55118, AppShared.UserRightsForReportsView.RA_PassengerPickupDropChart);
 			#endregion
 
-			if (ce283ebcb5ff4869d9b8d1b5218d37b83.Rows.Count == 0)
+			if (dtReportNames.Rows.Count == 0)
 			{
-				newRowForEmptySelection = ce283ebcb5ff4869d9b8d1b5218d37b83.NewRow();
+				newRowForEmptySelection = dtReportNames.NewRow();
 				newRowForEmptySelection["strColumnReportNames"] = "<<No Rights>>";
 				newRowForEmptySelection["strColumnReportNames_ID"] = 0;
-				ce283ebcb5ff4869d9b8d1b5218d37b83.Rows.Add(newRowForEmptySelection);
+				dtReportNames.Rows.Add(newRowForEmptySelection);
 				CmbReports.Enabled = false;
 			}
 			else
 			{   
 				CmbReports.Enabled = true;
 			}
-			CmbReports.DataSource = ce283ebcb5ff4869d9b8d1b5218d37b83;
+			CmbReports.DataSource = dtReportNames;
 			CmbReports.DisplayMember = "strColumnReportNames";
 			CmbReports.ValueMember = "strColumnReportNames_ID";
-			CmbReports.MaxDropDownItems = ce283ebcb5ff4869d9b8d1b5218d37b83.Rows.Count;
+			CmbReports.MaxDropDownItems = dtReportNames.Rows.Count;
 
 		}
 
@@ -93,10 +93,10 @@ namespace TelsaRio
 		{
 			if (rights)
 			{
-				DataRow newRow = ce283ebcb5ff4869d9b8d1b5218d37b83.NewRow();
+				DataRow newRow = dtReportNames.NewRow();
 				newRow["strColumnReportNames"] = strReportName;
 				newRow["strColumnReportNames_ID"] = nRepID;
-				ce283ebcb5ff4869d9b8d1b5218d37b83.Rows.Add(newRow);
+				dtReportNames.Rows.Add(newRow);
 				nSrno += 1;
 			}
 		}

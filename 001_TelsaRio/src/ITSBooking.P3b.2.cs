@@ -1174,7 +1174,7 @@ namespace TelsaRio
         private void EmptyPNRScreen()
         {
             c10b3a9e37107045aea62ec189d11b82e.Text = "";
-            ca37f59893ff32ee334b8dd18934c6116 = "";
+            bookingEmailId = "";
         }
 
         /// <summary>True when the ticket's status is one that may not be reissued or voided (the status code given).</summary>

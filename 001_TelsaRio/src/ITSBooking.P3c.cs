@@ -1243,7 +1243,7 @@ namespace TelsaRio
         // The fare typed over the seat's fare is taken for the selected seat.
         private void ApplySeatFareOverride()
         {
-            if (c89fd228cb672d6a2219c069b47e12a7f != null)
+            if (prevControlValue != null)
                 SetSeatFare();
         }
 

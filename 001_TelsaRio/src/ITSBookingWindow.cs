@@ -31,7 +31,7 @@ namespace TelsaRio
                 // offset inside another otherwise. The flag picks its side: to the right of the
                 // anchor when false, and shifted left by its own width when true, so its right
                 // edge meets the anchor's left edge.
-                if (cdfba0b983f849e4b75128aeed4d0cab2 == AppShared.EmailSms.AgentEmail)
+                if (emailSmsChannel == AppShared.EmailSms.AgentEmail)
                 {
                     if (!c338108008e3e3bcf6bd9a623f735ffb0)
                     {
@@ -143,7 +143,7 @@ namespace TelsaRio
                     {
                         // The stored email is prefilled and fully selected, so typing replaces it.
                         // The box's MaxLength of 1000 caps what can be entered.
-                        ca37f59893ff32ee334b8dd18934c6116 = AppShared.SafeString(dtBookingDetail.Rows[0]["EmailId"]);
+                        bookingEmailId = AppShared.SafeString(dtBookingDetail.Rows[0]["EmailId"]);
                         Visibility_RMKBK(true, true);
 
                         ce0180e28361668f14480421c54ee57d4.Visible = true;
@@ -152,7 +152,7 @@ namespace TelsaRio
                         ce0180e28361668f14480421c54ee57d4.BackColor = ce2c3f5fd65229d932e8a8fe63f535ac6.BackColor;
                         ce0180e28361668f14480421c54ee57d4.BringToFront();
 
-                        ccce7770b5956bf24c9a7cc60bad4c3aa.Text = ca37f59893ff32ee334b8dd18934c6116;
+                        ccce7770b5956bf24c9a7cc60bad4c3aa.Text = bookingEmailId;
                         ccce7770b5956bf24c9a7cc60bad4c3aa.SelectionStart = 0;
                         ccce7770b5956bf24c9a7cc60bad4c3aa.SelectionLength = ccce7770b5956bf24c9a7cc60bad4c3aa.Text.Length;
                         ccce7770b5956bf24c9a7cc60bad4c3aa.Focus();
@@ -190,7 +190,7 @@ namespace TelsaRio
                 // Non-numeric text goes through ConvertToInt32.
                 if (Check_TICKETS_ARE_NOT_ALLOWED_FOR_REISSUE_OR_VOIDED("3"))
                 {
-                    cf666243839d256bb9012a49d76b041be = "3";
+                    keyActionCode = "3";
                 }
                 else
                 {

@@ -10,7 +10,7 @@ public partial class ITSBooking : Form
     {
         try
         {
-            if (ce31da12173444a5cf6c9ed3c75b4de0f == (AppShared.TransactionType)ITSCrypto.DecryptInt(107526))
+            if (transactionMode == (AppShared.TransactionType)ITSCrypto.DecryptInt(107526))
             {
                 cd441d5727eef1261333141ec2e50a891.Enabled = ITSCrypto.DecryptInt(107530) != 0;
                 cd1c5144e8d4628a96c4ca0c7cb69a994.Checked = ITSCrypto.DecryptInt(107534) != 0;

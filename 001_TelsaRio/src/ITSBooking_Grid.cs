@@ -162,15 +162,15 @@ namespace TelsaRio
 						// seatIndex grows once per entry passed, so it holds the position in the
 						// name lists. If no entry matches, it ends past the last entry, and the
 						// name lookup below throws.
-						for (int i = NumberTable.Int(90050); i < cdc3919e5eed8790c43ba321654d9b4c7.Length; i += NumberTable.Int(90058))
+						for (int i = NumberTable.Int(90050); i < passengerSeatNos.Length; i += NumberTable.Int(90058))
 						{
-							if (seatNo == cdc3919e5eed8790c43ba321654d9b4c7[i])
+							if (seatNo == passengerSeatNos[i])
 							{
 								break;
 							}
 							seatIndex += NumberTable.Int(90054);
 						}
-						string firstNameList = c976b357df279a5cfed70f9efaec48748[seatIndex];
+						string firstNameList = passengerFirstNames[seatIndex];
 						char[] separator = new char[1]
 						{
 							(char)NumberTable.Int(90070)
@@ -178,7 +178,7 @@ namespace TelsaRio
 						// Each list holds several names in one string, split on a single separator
 						// char. If there are too few parts, the indexing throws.
 						string[] firstNames = firstNameList.Split(separator);
-						string lastNameList = cd2b20954a04a15e7776ae82da69ea582[seatIndex];
+						string lastNameList = passengerLastNames[seatIndex];
 						char[] separator2 = new char[1]
 						{
 							(char)NumberTable.Int(90082)

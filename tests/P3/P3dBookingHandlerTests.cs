@@ -75,7 +75,7 @@ namespace TelsaRio.Tests.P3
 
                 Field<Label>(booking, "c10b3a9e37107045aea62ec189d11b82e").Text = "";
                 ClickLink(booking, "_BusStartConfirmation_Key");
-                Assert.Equal("NNS", Field<string>(booking, "cf666243839d256bb9012a49d76b041be"));
+                Assert.Equal("NNS", Field<string>(booking, "keyActionCode"));
             }
         }
 
