@@ -52,7 +52,7 @@ public partial class ITSBooking : Form
 				string branchCode = AppShared.SafeString(routeTable.Rows[rowIndex]["BranchCode"]);
 				string busRouteCode = AppShared.SafeString(routeTable.Rows[rowIndex]["BusRouteCode"]);
 				int timeId = AppShared.ConvertToInt32(routeTable.Rows[rowIndex]["Time_Id"]);
-				int routeTime = cb4eba0eb6fd1a766f49b4e7d1068969e(routeTable.Rows[rowIndex]);
+				int routeTime = GetRouteDepartureTime(routeTable.Rows[rowIndex]);
 				int apmOffset = AppShared.ConvertToInt32(routeTable.Rows[rowIndex]["APM_Offset"]);
 				int noOfDays = AppShared.ConvertToInt32(routeTable.Rows[rowIndex]["Rou_NoOfDays"]);
 				int busNumber = AppShared.ConvertToInt32(routeTable.Rows[rowIndex]["BusNo"]);
@@ -252,14 +252,14 @@ public partial class ITSBooking : Form
 					{
 						dayOffset = dayFlag - 2;
 					}
-					updatedRouteTable = cbb16b6378ca01a95856bd6245de8e1f1(updatedRouteTable, dateStopTable, dayFlag, dayOffset, noOfDays, busNumber);
+					updatedRouteTable = RemoveStoppedBusRoutes(updatedRouteTable, dateStopTable, dayFlag, dayOffset, noOfDays, busNumber);
 				}
 				// The whole table is copied again for each row, so the cost grows with the square
 				// of the route count.
 				routeTable = updatedRouteTable.Copy();
 				rowIndex += 1;
 			}
-			routeTable = cedaf92081bd1e9e859cb930809104620(routeTable);
+			routeTable = SortRoutesByDeparture(routeTable);
 			dtRouteTimeCount = routeTable.Copy();
 			// A second copy is kept apart from dtRouteTimeCount, and the ready flag is set only
 			// after both are assigned.

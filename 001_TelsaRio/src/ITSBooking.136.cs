@@ -263,7 +263,7 @@ namespace TelsaRio
             // The previous lookup result is replaced with an empty table before the "CD" call, so
             // no earlier coupon row is carried into it.
             c30380e169c47cb2777eb689607c14a1b = new DataTable();
-            ca3858b23a45b60033cddb12c36f3690b(sender, "CD");
+            LookUpCoupon(sender, "CD");
 
         }
         #endregion

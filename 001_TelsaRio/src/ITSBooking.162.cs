@@ -209,11 +209,11 @@ namespace TelsaRio
                     string extension = Path.GetExtension(path).ToLower();
                     if (extension == A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(277031))
                     {
-                        form.c877dccefb3ea2547096db7eba53b3890(path);
+                        form.PlaySoundFile(path);
                     }
                     else if (extension == A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(354026))
                     {
-                        form.c88daa33c15f9ca0e6a391ed7de2daba8(path);
+                        form.QueueAnnouncementLines(path);
                     }
                 }
                 // The controls are updated through Invoke because this method runs on a background
@@ -249,14 +249,14 @@ namespace TelsaRio
                     // stops without deleting the file.
                     if (openResult != 0)
                     {
-                        form.cd6ca7d543f929e4aa1fbaea84b54d875(openResult);
+                        form.LogAudioError(openResult);
                         return;
                     }
 
                     int playResult = MciSendString(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(354125), null, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(248046), IntPtr.Zero);
                     if (playResult != 0)
                     {
-                        form.cd6ca7d543f929e4aa1fbaea84b54d875(playResult);
+                        form.LogAudioError(playResult);
                         return;
                     }
 

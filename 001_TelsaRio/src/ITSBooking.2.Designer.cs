@@ -77,11 +77,11 @@ namespace TelsaRio{
 				{
 					#region For multi booking check.
 					loadTicket = false;
-					cdcd096e59e142882555f0da55899ccef(false);
+					SetSaveEnabled(false);
 					cb8eec98b726dc785140d9df4d0acf9a6(false, false);
 
 					// Reset Previous Tag View.
-					cabc16a31053058d70a25c6cbb4bfc407();
+					ResetPreviousTagView();
 					#endregion For multi booking check.
 
 					#region For rebooking.
@@ -90,7 +90,7 @@ namespace TelsaRio{
 				}
 				else
 				{
-					cd9d5be906ee3a76afab2c3ea9be27b7a(); //----- Added to fetch point Rate at Modify mode
+					FetchPointRate(); //----- Added to fetch point Rate at Modify mode
 					c307de24707fd83cabdc2f4f6bf96e8a7();
 
 					#region For rebooking.
@@ -102,7 +102,7 @@ namespace TelsaRio{
 					loadTicket = true;
 					#endregion For checking multi booking availability.
 
-					cdaf44c231a72110d7267a28a923a3d9c(cmb_RouteTimeCount, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Enter));
+					FocusComboOnEnter(cmb_RouteTimeCount, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Enter));
 					return;
 				}
 			}
@@ -174,7 +174,7 @@ namespace TelsaRio{
 					cbbc41a9d0d307a61894abee44ab9abf1.Text = ticket.PH_CardID;
 				}
 				c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
-				ccb47ecdea264195d1aaa31f729280a36(ced0e3fea6ace2167feca21729f26436e, new System.EventArgs());
+				SelectAllText(ced0e3fea6ace2167feca21729f26436e, new System.EventArgs());
 				if(ticket.MultiBook == 0)
 				{
 					cd441d5727eef1261333141ec2e50a891.Checked = false;
@@ -199,7 +199,7 @@ namespace TelsaRio{
 					this.prevControlValue = ticket.PrevControlValue;
 					c36473f53a5cb6762f95c5d3d101d72e0(this.prevControlValue, this.c19b85662a1667095370d2b5ab9b1a19a);
 				}
-				ccb47ecdea264195d1aaa31f729280a36(ced0e3fea6ace2167feca21729f26436e, new System.EventArgs());
+				SelectAllText(ced0e3fea6ace2167feca21729f26436e, new System.EventArgs());
 				if(ticket.MultiBook == 0)
 				{
 					cd441d5727eef1261333141ec2e50a891.Checked = false;
@@ -237,7 +237,7 @@ namespace TelsaRio{
 				txtEmailAddress.Text = ticket.JM_EmailID;
 				cmbPickUpPoint.SelectedValue = ticket.PM_PickupID;
 				CmbDropPoint.SelectedValue = ticket.DM_DropID;
-				cabc16a31053058d70a25c6cbb4bfc407(); // Reset Previous Tag View.
+				ResetPreviousTagView(); // Reset Previous Tag View.
 			}
 		}
 	}

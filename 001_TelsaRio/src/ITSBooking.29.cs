@@ -14,7 +14,7 @@ namespace TelsaRio
         /// exception falls through to the parameterless overload instead. The trailing call always
         /// runs, including after an exception.
         /// </summary>
-        private void c84fdded4742178afcbf16fa32f474f3b(DataRow drSchedule)
+        private void LoadTripFares(DataRow drSchedule)
         {
             try
             {
@@ -171,7 +171,7 @@ namespace TelsaRio
                                     ce87f1e114c80737769d9dc3fd3d219e0.Text = AppShared.SafeString(c048866b9fcb3b987d77092b571a558e2.RM_NonACSlumberRate);
                                     // Called with false after restoring the booked fares. Booking
                                     // type 3 later calls it with true.
-                                    cdab4654cf93acf7b9d21b270d166ff2b(false);
+                                    SetFareChangeAllowed(false);
                                 }
                             }
                             else
@@ -219,16 +219,16 @@ namespace TelsaRio
                     }
                     else
                     {
-                        c84fdded4742178afcbf16fa32f474f3b();
+                        LoadTripFares();
                     }
                 }
                 else
-                    c84fdded4742178afcbf16fa32f474f3b();
+                    LoadTripFares();
 
                 // Runs after the fare is loaded so it is not undone by the modify branch's false
                 // call.
                 if (AppShared.ConvertToInt32(cmbBookingType.SelectedValue) == 3)
-                    cdab4654cf93acf7b9d21b270d166ff2b(true);
+                    SetFareChangeAllowed(true);
 
                 // The timer is started only when the company setting says compressed. It was
                 // stopped above, so it restarts from zero each time.
@@ -254,7 +254,7 @@ namespace TelsaRio
                                         {
                                             var lblSeatRate = ((Label) foundLabels[0]);
                                             lblSeatRate.TextAlign = ContentAlignment.MiddleCenter;
-                                            lblSeatRate.Text = ce0cb08b09e689fb8410625b6d4fced8f((Button) seatControl);
+                                            lblSeatRate.Text = GetSeatRate((Button) seatControl);
                                             lblSeatRate.Visible = true;
                                         }
                                     }
@@ -263,7 +263,7 @@ namespace TelsaRio
             {
                 // On any failure the form is reset through the parameterless overload before the
                 // error is logged.
-                c84fdded4742178afcbf16fa32f474f3b();
+                LoadTripFares();
                 AppShared.SetErrorLog("GetChartFare: " + ex);
             }
 

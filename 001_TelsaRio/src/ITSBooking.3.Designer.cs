@@ -14,7 +14,7 @@ namespace TelsaRio
     {
         #region Private
 
-        void cf22e30c6987c46865fd6332d16ae64f1()
+        void InitVersionHistoryPanel()
         {
 
             c7e3800bbb784a536a3a7780a8f1e4275.Text = AppShared.m_Locale.c7047b0bb41c4073519622d543cb0cb23(260103);
@@ -62,7 +62,7 @@ namespace TelsaRio
             int xindex = c334cd23c3bf712345eb587420d96c28d.Columns.Add(vx_ColAll);
         }
 
-        void cf3567e64ee6cd60ee84f44471a479150()
+        void FillVersionHistory()
         {
             System.Data.DataTable vl_table = new System.Data.DataTable();
             System.Data.DataColumn vl_Col_Link = vl_table.Columns.Add(AppShared.m_Locale.c7047b0bb41c4073519622d543cb0cb23(260146), typeof(string));

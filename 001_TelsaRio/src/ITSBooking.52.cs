@@ -62,7 +62,7 @@ namespace TelsaRio
                 // way, so rows left from an earlier search still let focus move.
                 if (cbbc41a9d0d307a61894abee44ab9abf1.Text.Trim() != "")
                 {
-                    c84fdded4742178afcbf16fa32f474f3b();
+                    LoadTripFares();
                     c85499f1d5e6569d66128d20a2c52a93a(cbbc41a9d0d307a61894abee44ab9abf1.Text.Trim());
                 }
                 // With no rows, focus stays in the search box.

@@ -50,7 +50,7 @@ namespace TelsaRio
                     this.c7fed95d2ec2ea9bac624cb4f042da531.Visible = false;
                     Application.DoEvents();
                     this.c8d31f8db27b047bbacfe9253764eecfb(false, true);
-                    this.c898a578e911034b282cfb2b7766d4b30(false);
+                    this.SetModifyControlsEnabled(false);
                     if (this.c6f706c8b9167c2f82aa20badc837aba9(pnrNo, true))
                     {
                         this.c7fed95d2ec2ea9bac624cb4f042da531.Visible = false;
@@ -90,7 +90,7 @@ namespace TelsaRio
                         // The table name carries the numeric booking type, for example "2" for
                         // enum value 2.
                         dataTable.TableName = ((int)bookingType).ToString();
-                        this.ced0161fc864051e27da3c888d7d6f3df(dataTable);
+                        this.ColourBookingTypeSeats(dataTable);
                         this.c10b3a9e37107045aea62ec189d11b82e.Text = "";
                         this.transactionMode = AppShared.TransactionType.Booking;
                         Application.DoEvents();
@@ -133,7 +133,7 @@ namespace TelsaRio
                     if (ZalviRen.Show("Do you want to duplicate print the Ticket then press Yes else No", "ITS", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                     {
                         // The second argument is 1; its meaning is set by the called method.
-                        bool flag1 = this.cbe2f7989b0e27aaf7dc36ea52228fab5(dataTable1, 1);
+                        bool flag1 = this.ReprintTickets(dataTable1, 1);
                         this.c10b3a9e37107045aea62ec189d11b82e.Text = "";
                         this.transactionMode = AppShared.TransactionType.Booking;
                         return;
@@ -238,7 +238,7 @@ namespace TelsaRio
                                 // Named "2" as text, in the same form the Seats branch produces
                                 // from the numeric type.
                                 dataTable2.TableName = "2";
-                                this.ced0161fc864051e27da3c888d7d6f3df(dataTable2);
+                                this.ColourBookingTypeSeats(dataTable2);
                                 Application.DoEvents();
                             }
                             // Checked independently of the return value, so the error message

@@ -659,7 +659,7 @@ namespace TelsaRio
             if (c2b74b71f18f61206f2ef0788f969e3d7.MainArragementID > 0)
                 BusArrangement(Panel40, Panel2, c2b74b71f18f61206f2ef0788f969e3d7.MainArragementID, AppShared.ChartType._1Floor);
             // The chosen trip's fares (ITSBooking.29), from its row of the time list.
-            foreach (DataRow drTrip in dtRouteTimeCount.Columns.Contains("RTM_ID") ? dtRouteTimeCount.Select("RTM_ID = " + AppShared.ConvertToInt32(cmb_RouteTimeCount.SelectedValue)) : new DataRow[0]) c84fdded4742178afcbf16fa32f474f3b(drTrip);
+            foreach (DataRow drTrip in dtRouteTimeCount.Columns.Contains("RTM_ID") ? dtRouteTimeCount.Select("RTM_ID = " + AppShared.ConvertToInt32(cmb_RouteTimeCount.SelectedValue)) : new DataRow[0]) LoadTripFares(drTrip);
         }
 
         private void ITS_Career_Rating_Update()
@@ -863,14 +863,14 @@ namespace TelsaRio
         }
 
         /// <summary>The rate shown on a seat: its AccessibleDescription when it holds a number, else the route fare.</summary>
-        private string ce0cb08b09e689fb8410625b6d4fced8f(Button seat)
+        private string GetSeatRate(Button seat)
         {
             double rate = AppShared.ConvertToDouble(seat.AccessibleDescription);
             return AppShared.SafeString(rate > 0 ? rate : AppShared.ConvertToDouble(txtFare.Text));
         }
 
         /// <summary>Fallback of the fare load when no schedule row or fare table is at hand: the fare boxes are cleared.</summary>
-        private void c84fdded4742178afcbf16fa32f474f3b()
+        private void LoadTripFares()
         {
             txtFare.Text = "";
         }
@@ -896,7 +896,7 @@ namespace TelsaRio
             return dtAgent.Copy();
         }
 
-        private void cdcd096e59e142882555f0da55899ccef(bool enable)
+        private void SetSaveEnabled(bool enable)
         {
             btnSave.Enabled = enable;
         }
@@ -906,12 +906,12 @@ namespace TelsaRio
             if (clear) ResetTicketInformation(keepRoute);
         }
 
-        private void cdaf44c231a72110d7267a28a923a3d9c(ComboBox combo, KeyEventArgs e)
+        private void FocusComboOnEnter(ComboBox combo, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter) combo.Focus();
         }
 
-        private void ccb47ecdea264195d1aaa31f729280a36(TextBox box, EventArgs e)
+        private void SelectAllText(TextBox box, EventArgs e)
         {
             box.SelectAll();
         }
@@ -933,9 +933,9 @@ namespace TelsaRio
             if (reset) Reset_Booking();
         }
 
-        private void cabc16a31053058d70a25c6cbb4bfc407() { }
+        private void ResetPreviousTagView() { }
         private void cb0b9c800fb314b585b22270f822c08cd() { }
-        private void cd9d5be906ee3a76afab2c3ea9be27b7a() { }
+        private void FetchPointRate() { }
         private void c307de24707fd83cabdc2f4f6bf96e8a7() { }
         private void ca83755a1df11a4a83f9fd479e595638e() { }
         private void cc7f8187ceed75ec043bef834e41a45ed() { }

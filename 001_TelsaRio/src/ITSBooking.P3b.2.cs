@@ -336,19 +336,19 @@ namespace TelsaRio
         }
 
         /// <summary>Modify fields on or off while the grid action runs.</summary>
-        private void c898a578e911034b282cfb2b7766d4b30(bool enabled)
+        private void SetModifyControlsEnabled(bool enabled)
         {
             EnableModifyControls(enabled);
         }
 
         /// <summary>Colours the chart seats of the booking type's seats.</summary>
-        private void ced0161fc864051e27da3c888d7d6f3df(DataTable dtSeats)
+        private void ColourBookingTypeSeats(DataTable dtSeats)
         {
             ApplyColorCode(dtSeats);
         }
 
         /// <summary>Prints the tickets of the rows again, the given number of copies; false when nothing printed.</summary>
-        private bool cbe2f7989b0e27aaf7dc36ea52228fab5(DataTable dtTickets, int copies)
+        private bool ReprintTickets(DataTable dtTickets, int copies)
         {
             bool printed = false;
             for (int i = 0; i < copies; i++)
@@ -899,13 +899,13 @@ namespace TelsaRio
         }
 
         /// <summary>Departure of a route row in minutes (Time_Id, as the row carries it).</summary>
-        private int cb4eba0eb6fd1a766f49b4e7d1068969e(DataRow drRoute)
+        private int GetRouteDepartureTime(DataRow drRoute)
         {
             return AppShared.ConvertToInt32(drRoute["Time_Id"]);
         }
 
         /// <summary>Drops the routes of the bus whose booking is stopped on that day.</summary>
-        private DataTable cbb16b6378ca01a95856bd6245de8e1f1(DataTable routes, DataTable dateStopTable, int dayFlag, int dayOffset, int noOfDays, int busNumber)
+        private DataTable RemoveStoppedBusRoutes(DataTable routes, DataTable dateStopTable, int dayFlag, int dayOffset, int noOfDays, int busNumber)
         {
             if (dateStopTable.Rows.Count == 0 || !routes.Columns.Contains("BusNumber")) return routes;
             routes.DefaultView.RowFilter = "BusNumber <> " + busNumber;
@@ -913,7 +913,7 @@ namespace TelsaRio
         }
 
         /// <summary>The route list in departure order.</summary>
-        private DataTable cedaf92081bd1e9e859cb930809104620(DataTable routes)
+        private DataTable SortRoutesByDeparture(DataTable routes)
         {
             if (routes.Columns.Contains("Time_Id")) routes.DefaultView.Sort = "Time_Id ASC";
             return routes.DefaultView.ToTable();
@@ -1213,7 +1213,7 @@ namespace TelsaRio
         }
 
         /// <summary>Fare box read-only with the reason shown in its tooltip.</summary>
-        private void c894dde6c314b65b50d000f66763b9347(string reason)
+        private void LockFareWithReason(string reason)
         {
             txtFare.ReadOnly = true;
             btn_ToolTip.SetToolTip(txtFare, reason);
@@ -1297,7 +1297,7 @@ namespace TelsaRio
         }
 
         /// <summary>Fare change of the chosen route on or off (the user's fare right).</summary>
-        private void cdab4654cf93acf7b9d21b270d166ff2b(bool allowFareChange)
+        private void SetFareChangeAllowed(bool allowFareChange)
         {
             txtFare.ReadOnly = !allowFareChange;
         }

@@ -1004,7 +1004,7 @@ namespace TelsaRio
         }
 
         // Looks up the coupon of the given type for the amount typed (ITSBooking.136).
-        private void ca3858b23a45b60033cddb12c36f3690b(object sender, string couponType)
+        private void LookUpCoupon(object sender, string couponType)
         {
             FetchCouponCodeDetailNAmount(couponType, 0, "", "", AppShared.ConvertToInt32(cmbBookingType.SelectedValue), (int)c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline);
         }
@@ -1125,7 +1125,7 @@ namespace TelsaRio
         }
 
         // A failed MCI command of the audio player is reported with its text.
-        internal void cd6ca7d543f929e4aa1fbaea84b54d875(int errorCode)
+        internal void LogAudioError(int errorCode)
         {
             System.Text.StringBuilder text = new System.Text.StringBuilder(256);
             MciGetErrorString(errorCode, text, text.Capacity);
@@ -1133,13 +1133,13 @@ namespace TelsaRio
         }
 
         // An imported sound file is played; a text file's lines are queued for the announcement.
-        internal void c877dccefb3ea2547096db7eba53b3890(string path)
+        internal void PlaySoundFile(string path)
         {
             using (System.Media.SoundPlayer player = new System.Media.SoundPlayer(path))
                 player.PlaySync();
         }
 
-        internal void c88daa33c15f9ca0e6a391ed7de2daba8(string path)
+        internal void QueueAnnouncementLines(string path)
         {
             string lines = string.Join(",", System.IO.File.ReadAllLines(path).Where(l => l.Trim() != ""));
             Invoke((MethodInvoker)(() => btnPlay.Tag = lines));

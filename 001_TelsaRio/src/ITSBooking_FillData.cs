@@ -49,11 +49,11 @@ public partial class ITSBooking : Form
                         c78f14fb50da1e3071a30aa1cf19b37d0.ReadOnly = ITSCrypto.DecryptInt(107642) != 0;
                         if (c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID == AppShared.Company_Id_Session)
                         {
-                            cdab4654cf93acf7b9d21b270d166ff2b(AppShared.UserRightsGA.AllowFareChange);
+                            SetFareChangeAllowed(AppShared.UserRightsGA.AllowFareChange);
                         }
                         else
                         {
-                            c894dde6c314b65b50d000f66763b9347(ITSStrings.Get(194711));
+                            LockFareWithReason(ITSStrings.Get(194711));
                         }
                     }
                 }
@@ -68,11 +68,11 @@ public partial class ITSBooking : Form
                 // state.
                 if (c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID == AppShared.Company_Id_Session)
                 {
-                    cdab4654cf93acf7b9d21b270d166ff2b(AppShared.UserRightsGA.AllowFareChange);
+                    SetFareChangeAllowed(AppShared.UserRightsGA.AllowFareChange);
                 }
                 else
                 {
-                    c894dde6c314b65b50d000f66763b9347(ITSStrings.Get(194711));
+                    LockFareWithReason(ITSStrings.Get(194711));
                 }
                 c886f00ed8bd72b0044fad0ba8cef849b.Text = c048866b9fcb3b987d77092b571a558e2.RM_ACSeatRate.ToString();
                 c684c50b5796039b57cda93f9c2dbad77.Text = c048866b9fcb3b987d77092b571a558e2.RM_ACSleeperRate.ToString();
@@ -95,7 +95,7 @@ public partial class ITSBooking : Form
                     ced0e3fea6ace2167feca21729f26436e.ReadOnly = ITSCrypto.DecryptInt(107674) != 0;
                     // Red text marks the passenger count as locked for another company's booking.
                     ced0e3fea6ace2167feca21729f26436e.ForeColor = System.Drawing.Color.Red;
-                    c894dde6c314b65b50d000f66763b9347(ITSStrings.Get(194711));
+                    LockFareWithReason(ITSStrings.Get(194711));
                 }
                 // All three boxes follow the one name/phone right, each compared with its own
                 // value.
