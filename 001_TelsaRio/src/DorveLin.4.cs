@@ -163,7 +163,7 @@ namespace TelsaRio
                             ccb637d27e3704a558a6a01442afab287.Visible = false;
                             // Resets the active panel reference to the first hidden panel, so the
                             // next fare display starts from a known state.
-                            cf7040c0dbdb1a0a666ec969e16680968 = c81c4ed73547a08f9719833ebc84d5f47;
+                            activeFarePanel = c81c4ed73547a08f9719833ebc84d5f47;
 
                             c801eafa3c61961d37d2baa199745ff51.Visible = false;
 
@@ -224,7 +224,7 @@ namespace TelsaRio
 
                             c81c4ed73547a08f9719833ebc84d5f47.Visible = false;
                             ccb637d27e3704a558a6a01442afab287.Visible = false;
-                            cf7040c0dbdb1a0a666ec969e16680968 = c81c4ed73547a08f9719833ebc84d5f47;
+                            activeFarePanel = c81c4ed73547a08f9719833ebc84d5f47;
 
                             c801eafa3c61961d37d2baa199745ff51.Visible = false;
                             c1392873774fab2ebeffad71812232a53.Rows.Clear();

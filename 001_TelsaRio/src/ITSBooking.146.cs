@@ -102,7 +102,7 @@ namespace TelsaRio
         {
             this.c2b74b71f18f61206f2ef0788f969e3d7.RTMB_IsActive = 0;
             this.c2b74b71f18f61206f2ef0788f969e3d7.RTMB_IsActive = dtPromoBanner.Rows.Count > 0 ? ConvertToInt32(dtPromoBanner.Rows[0]["RTMB_IsActive"]) : 0;
-            foreach (Control c in this.cf7040c0dbdb1a0a666ec969e16680968.Controls)
+            foreach (Control c in this.activeFarePanel.Controls)
             {
                 // Only the panel named pnlPromoMessage is handled, and only if it directly
                 // contains lblPromoMessage.

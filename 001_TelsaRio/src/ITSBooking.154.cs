@@ -84,11 +84,11 @@ namespace TelsaRio
                 //** 0) 隐藏'打印'图标
                 cef6fc30091a6255656c2b390e537bf2e.Visible = false;
                 //现将底色改白
-                cf7040c0dbdb1a0a666ec969e16680968.BackColor = Color.White;
+                activeFarePanel.BackColor = Color.White;
 
                 #region "指定当前的'座位'打印尺寸"
 
-                foreach (Control item in cf7040c0dbdb1a0a666ec969e16680968.Controls) 
+                foreach (Control item in activeFarePanel.Controls) 
                 {
                     if (item is PictureBox) 
                     {
@@ -120,7 +120,7 @@ namespace TelsaRio
                 #region "设置打印座位"
 
                 //保存当前座位界面
-                Size bounds = cf7040c0dbdb1a0a666ec969e16680968.Size;
+                Size bounds = activeFarePanel.Size;
                 //新建图片，准备在图片上绘制
                 capturedScreenImage = new Bitmap(bounds.Width, bounds.Height);
                 //将图片作为绘制背景
@@ -134,10 +134,10 @@ namespace TelsaRio
                 // CopyFromScreen reads pixels from the desktop, not from the control, so the panel
                 // must be visible, on screen and uncovered at this moment; any window over it ends
                 // up in the bitmap.
-                Point screenPoint = this.cf7040c0dbdb1a0a666ec969e16680968.PointToScreen(Point.Empty);
+                Point screenPoint = this.activeFarePanel.PointToScreen(Point.Empty);
                 // The panel is repainted first, so the copy shows the visibility and colour
                 // changes made above.
-                this.cf7040c0dbdb1a0a666ec969e16680968.Refresh();
+                this.activeFarePanel.Refresh();
                 g.CopyFromScreen(screenPoint.X, screenPoint.Y, 0, 0, bounds);
                 
                 #endregion
@@ -213,12 +213,12 @@ namespace TelsaRio
             cef6fc30091a6255656c2b390e537bf2e.Visible = true;
             // Colours come back from other controls rather than saved values, so those controls
             // must hold the panel's normal colours.
-            cf7040c0dbdb1a0a666ec969e16680968.BackColor = c48a73a7bb39b92115a5690f27a37555b.BackColor;
+            activeFarePanel.BackColor = c48a73a7bb39b92115a5690f27a37555b.BackColor;
             c81c4ed73547a08f9719833ebc84d5f47.BackColor = cb16a666bda24332a67773a1169df3c72.BackColor;
             
             // Visibility is set back to true for every control matched by tag or name, whatever it
             // was before the capture.
-            foreach (Control c in cf7040c0dbdb1a0a666ec969e16680968.Controls)
+            foreach (Control c in activeFarePanel.Controls)
             {
                 if (c is PictureBox)
                 {
@@ -324,12 +324,12 @@ namespace TelsaRio
 
             //恢复座位界面
             cef6fc30091a6255656c2b390e537bf2e.Visible = true;
-            cf7040c0dbdb1a0a666ec969e16680968.BackColor = c48a73a7bb39b92115a5690f27a37555b.BackColor;
+            activeFarePanel.BackColor = c48a73a7bb39b92115a5690f27a37555b.BackColor;
             c81c4ed73547a08f9719833ebc84d5f47.BackColor = cb16a666bda24332a67773a1169df3c72.BackColor;
 
             // This loop restores the same controls as the first handler, in a single type test for
             // each control.
-            foreach (Control ctl in cf7040c0dbdb1a0a666ec969e16680968.Controls)
+            foreach (Control ctl in activeFarePanel.Controls)
             {
                 PictureBox pb = ctl as PictureBox;
                 if (pb != null)

@@ -71,7 +71,7 @@ namespace TelsaRio
         {
             try
             {
-                Control.ControlCollection ctrcoll = cf7040c0dbdb1a0a666ec969e16680968.Controls;
+                Control.ControlCollection ctrcoll = activeFarePanel.Controls;
                 // The counters are cleared first. Otherwise, each call would add onto the previous
                 // counts.
                 this.ResetReservedSeat();

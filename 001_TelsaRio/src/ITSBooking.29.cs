@@ -241,7 +241,7 @@ namespace TelsaRio
                 // Each label is looked up by "lbl" plus the seat text within the button's parent,
                 // which must be a Panel or the cast throws.
                 if (ITSCompanySetting.OS_ShowRateOnSeat)
-                    foreach (Control seatControl in cf7040c0dbdb1a0a666ec969e16680968.Controls)
+                    foreach (Control seatControl in activeFarePanel.Controls)
                         if (seatControl is Button)
                             if (seatControl.BackColor == AppShared.ChartSeatBackColor && seatControl.Visible)
                                 if (seatControl.Enabled)

@@ -32,7 +32,7 @@ namespace TelsaRio
                 {
                     if (!c766c50cda254b2c5ef6552a167b186d3(seatLetter.ToString(), ""))
                     {
-                        foreach (Control control in cf7040c0dbdb1a0a666ec969e16680968.Controls)
+                        foreach (Control control in activeFarePanel.Controls)
                         {
                             if (control is Button)
                             {
@@ -179,7 +179,7 @@ namespace TelsaRio
                         break;
                     }
 
-                    foreach (Control control in cf7040c0dbdb1a0a666ec969e16680968.Controls)
+                    foreach (Control control in activeFarePanel.Controls)
                     {
                         if (control is Button)
                         {
@@ -261,7 +261,7 @@ namespace TelsaRio
                         (seatNumber == 0 ? "" : seatNumber.ToString()),
                         ""))
                     {
-                        foreach (Control control in cf7040c0dbdb1a0a666ec969e16680968.Controls)
+                        foreach (Control control in activeFarePanel.Controls)
                         {
                             if (control is Button)
                             {
@@ -370,7 +370,7 @@ namespace TelsaRio
                         break;
                     }
 
-                    foreach (Control control in cf7040c0dbdb1a0a666ec969e16680968.Controls)
+                    foreach (Control control in activeFarePanel.Controls)
                     {
                         if (control is Button)
                         {
@@ -491,7 +491,7 @@ namespace TelsaRio
                 // seat is filled or blocked.
                 String seatNo = (sender as TextBox).Text;
 
-                TextBox nextSeatTextBox = cfa1a16bb3dedbb39a7f77994987bb002();
+                TextBox nextSeatTextBox = GetNextSeatTextBox();
                 // When no next-seat box is returned, nothing is filled and no seats are blocked.
                 if (nextSeatTextBox != null)
                 {
@@ -504,7 +504,7 @@ namespace TelsaRio
                     // c308c9179022b7f4f87f77b8aa60a7077 is used.
                     Panel chartPanel = cd441d5727eef1261333141ec2e50a891.Checked || SyteVel.OS_AllowToFetchAllPaxDetail ? c19b85662a1667095370d2b5ab9b1a19a :
                         c308c9179022b7f4f87f77b8aa60a7077;
-                    prevControlValue = cc3d3ff42b316eb81339a79e0e37c7320(blockSeatCount, chartPanel, "");
+                    prevControlValue = PickFreeSeats(blockSeatCount, chartPanel, "");
                 }
             }
             catch (Exception ex)

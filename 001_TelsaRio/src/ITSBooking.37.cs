@@ -47,16 +47,16 @@ namespace TelsaRio
                         c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID = AppShared.ConvertToInt32(dt.Rows[0][CommonColumns.RouteTimeID]);
                         c2b74b71f18f61206f2ef0788f969e3d7.RT_BusCategoryID = AppShared.ConvertToInt32(dt.Rows[0][CommonColumns.SubcatID]);
                     }
-                    ca370d56ff63ff8e641334b80afd660b0 = ITSDatabase.FetchStopBookingData(c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID,
+                    dsStopBookingList = ITSDatabase.FetchStopBookingData(c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID,
                         c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID,
                         c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID,
                         c2b74b71f18f61206f2ef0788f969e3d7.RTM_FromCityID,
                         c2b74b71f18f61206f2ef0788f969e3d7.JM_JourneyStartDate.ToString("yyyy-MM-dd"),
                         c2b74b71f18f61206f2ef0788f969e3d7.PSI_IsSameDay);
-                    if (ca370d56ff63ff8e641334b80afd660b0.Tables.Count > 0)
-                        cb7cc2d87f6cfccb77b4f385daf6a4879 = ca370d56ff63ff8e641334b80afd660b0.Tables[0];
+                    if (dsStopBookingList.Tables.Count > 0)
+                        dtStopBookingList = dsStopBookingList.Tables[0];
                     // True only when the fetched boarding table has at least one row.
-                    c14361132982cbc6b5f537c9cba545934 = cb7cc2d87f6cfccb77b4f385daf6a4879.Rows.Count > 0;
+                    c14361132982cbc6b5f537c9cba545934 = dtStopBookingList.Rows.Count > 0;
                 }
                 catch (Exception ex) { AppShared.SetErrorLog("Checking Boarding Info : " + ex.ToString()); }
                 return c14361132982cbc6b5f537c9cba545934;
@@ -69,16 +69,16 @@ namespace TelsaRio
             if (dt.Rows.Count > 0)
             {
                 c990a901e7dbf0b7e3334f30f45f8ea5b.Size = new Size(533, 40);
-                cdc7bed253f53eab378f46efb89f0fea7.Location = new Point(476, c990a901e7dbf0b7e3334f30f45f8ea5b.Location.Y);
-                cdc7bed253f53eab378f46efb89f0fea7.Tag = AppShared.SafeString(dt.Rows[0][CommonColumns.BusCategoryImg]);
-                btn_ToolTip.SetToolTip(cdc7bed253f53eab378f46efb89f0fea7, AppShared.SafeString(dt.Rows[0][CommonColumns.BusCategoryImg]));
-                cdc7bed253f53eab378f46efb89f0fea7.Visible = true;
+                busCategoryImage.Location = new Point(476, c990a901e7dbf0b7e3334f30f45f8ea5b.Location.Y);
+                busCategoryImage.Tag = AppShared.SafeString(dt.Rows[0][CommonColumns.BusCategoryImg]);
+                btn_ToolTip.SetToolTip(busCategoryImage, AppShared.SafeString(dt.Rows[0][CommonColumns.BusCategoryImg]));
+                busCategoryImage.Visible = true;
             }
             else
             {
                 c990a901e7dbf0b7e3334f30f45f8ea5b.Size = new Size(542, 50);
-                cdc7bed253f53eab378f46efb89f0fea7.Tag = 0;
-                cdc7bed253f53eab378f46efb89f0fea7.Visible = AppShared.FALSE;
+                busCategoryImage.Tag = 0;
+                busCategoryImage.Visible = AppShared.FALSE;
             }
         }
 

@@ -188,10 +188,10 @@ namespace TelsaRio
         {
             c83af05570ea8c5ccbe006c30a2f53558();
 
-            ca21cf587c08a32240c457fdc8784ab5f(c693a89cbcc25656351c91b873f4c276a);
-            ca21cf587c08a32240c457fdc8784ab5f(c2e17d1402bb35c7a8a051085ed8b7789);
+            RestartStopwatch(c693a89cbcc25656351c91b873f4c276a);
+            RestartStopwatch(c2e17d1402bb35c7a8a051085ed8b7789);
 
-            c8d31f8db27b047bbacfe9253764eecfb(false, false);
+            SetPassengerFieldsEnabled(false, false);
 
             c4fb1901ab4e3ba6ed6e65842a3a5087c = false;
             c13ef6ab7d11926f7adcdcda30d428536.Text = ITSLanguage.ITSLang.c9e9272584cb499669a10cedbea9a62f8(AppShared.ControlMessage.c066A0E265FFB645E93EE61705EC8139B);

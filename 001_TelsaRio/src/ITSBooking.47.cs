@@ -225,7 +225,7 @@ namespace TelsaRio
                 // Seats on the chart with the selected colour go back to the normal chart colour,
                 // but only if they are both enabled and visible. Hidden or disabled seats keep
                 // their colour.
-                foreach (Control c in cf7040c0dbdb1a0a666ec969e16680968.Controls)
+                foreach (Control c in activeFarePanel.Controls)
                 {
                     if (c is Button)
                     {

@@ -234,7 +234,7 @@ namespace TelsaRio
                     ApplyColorCodeWithArrangement(c1392873774fab2ebeffad71812232a53);
                     if (ITSCompanySetting.OS_ShowRateOnSeat)
                     {
-                        foreach (Control ctrl in cf7040c0dbdb1a0a666ec969e16680968.Controls)
+                        foreach (Control ctrl in activeFarePanel.Controls)
                         {
                             if (ctrl is Button && ctrl.BackColor == AppShared.ChartSeatBackColor)
                             {

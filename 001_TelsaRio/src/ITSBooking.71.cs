@@ -146,7 +146,7 @@ namespace TelsaRio
                     result = ITSDatabase.PutPhoneTicketOnHold(branch_User_Id, this.c56034497e4d86328533f828993acbcc5, ph_type_code, createdBy);
                     // The chart buttons are read before the result is checked and are used only
                     // when the hold succeeds.
-                    Control.ControlCollection controls = this.cf7040c0dbdb1a0a666ec969e16680968.Controls;
+                    Control.ControlCollection controls = this.activeFarePanel.Controls;
                     if (result)
                     {
                         // Runs the tooltip update before the seats are relabelled.
@@ -233,7 +233,7 @@ namespace TelsaRio
                 string text2 = AppShared.Branch_Code + ": " + AppShared.Branch_UserName;
                 int branch_User_Id = AppShared.Branch_User_Id;
                 result = ITSDatabase.PutPhoneTicketOnHold(branch_User_Id, this.c56034497e4d86328533f828993acbcc5, ph_type_code, text2);
-                Control.ControlCollection controls = this.cf7040c0dbdb1a0a666ec969e16680968.Controls;
+                Control.ControlCollection controls = this.activeFarePanel.Controls;
                 if (result)
                 {
                     this.RunToolTipWorker(this.c2b74b71f18f61206f2ef0788f969e3d7);

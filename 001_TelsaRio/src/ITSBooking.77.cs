@@ -229,7 +229,7 @@ namespace TelsaRio
                         c05f4521fa5b11ba76b3061cc202b8e2e.Width = c81c4ed73547a08f9719833ebc84d5f47.Width - 10;
                         // The group panel is recorded in this field before
                         // ApplyColorCodeWithArrangement runs.
-                        cf7040c0dbdb1a0a666ec969e16680968 = c05f4521fa5b11ba76b3061cc202b8e2e;
+                        activeFarePanel = c05f4521fa5b11ba76b3061cc202b8e2e;
                         ApplyColorCodeWithArrangement();
                         // The caption set above is replaced with the clicked link's text.
                         c64399a7bd05e4e9080dbf2b5d0479f3e.Text = (sender as LinkLabel).Text;

@@ -49,7 +49,7 @@ namespace TelsaRio
                     // the cancel call returns false.
                     this.c7fed95d2ec2ea9bac624cb4f042da531.Visible = false;
                     Application.DoEvents();
-                    this.c8d31f8db27b047bbacfe9253764eecfb(false, true);
+                    this.SetPassengerFieldsEnabled(false, true);
                     this.SetModifyControlsEnabled(false);
                     if (this.c6f706c8b9167c2f82aa20badc837aba9(pnrNo, true))
                     {

@@ -7911,7 +7911,7 @@ namespace TelsaRio
         private string sellingPhoneNo;
         private int ca2242d4585bdbae6f513961a519ad73a;
         private string companyLogoName;
-        private DataSet ca370d56ff63ff8e641334b80afd660b0;
+        private DataSet dsStopBookingList;
         private string bookingEmailId;
         private Label ca41fc18edad7cd0df82e04b7400ad0b9;
         private Label ca506c058987f3be1039a02c8f36d1ca2;
@@ -7938,7 +7938,7 @@ namespace TelsaRio
         private bool cb2da8946bbabe70c74799c61f5f75d0f;
         private bool isCompressed;
         private Label cb3f594851cb804c72d9f18122c97252a;
-        private DataTable cb7cc2d87f6cfccb77b4f385daf6a4879;
+        private DataTable dtStopBookingList;
         private Label cb89404c5896e78971c3cb107af706516;
         private bool cbBrowseBooking;
         private CheckBox cbSualPaging;
@@ -8011,7 +8011,7 @@ namespace TelsaRio
         private DataGridView cdafef3f4cc6e756b1cd670568aeb953a;
         private Label cdbe2a4ecc8541edd79669a99e1d69295;
         private string[] passengerSeatNos;
-        private Control cdc7bed253f53eab378f46efb89f0fea7;
+        private Control busCategoryImage;
         private Label cdc7e25efcefc4e11f566961356c3887e;
         private Label cdc9bf561b2ea3a761554e54961c0b85a;
         private double onlineTicketFee;
@@ -8065,7 +8065,7 @@ namespace TelsaRio
         private Color cf59daa1faa29932a0c720eb910496943;
         private System.Windows.Forms.Timer cf656e5255a80ab943eb5c7a8764e5acf;
         private string keyActionCode;
-        private Panel cf7040c0dbdb1a0a666ec969e16680968;
+        private Panel activeFarePanel;
         private DataTable dtRemarksType;
         private bool cf7dcdcb340afffc0f52425d92c88d1e3;
         private Label cf8a6f125b42270c43485c23375b84548;

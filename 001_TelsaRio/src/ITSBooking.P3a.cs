@@ -838,19 +838,19 @@ namespace TelsaRio
         private string c1af8b94b67879313bad259e21e484bad(string seatNo, string lastSeat, string mode)
         {
             int from = AppShared.ConvertToInt32(seatNo);
-            foreach (Button seat in cf7040c0dbdb1a0a666ec969e16680968.Controls.OfType<Button>().OrderBy(b => AppShared.ConvertToInt32(b.Text)))
+            foreach (Button seat in activeFarePanel.Controls.OfType<Button>().OrderBy(b => AppShared.ConvertToInt32(b.Text)))
                 if (AppShared.ConvertToInt32(seat.Text) > from && seat.BackColor == AppShared.ChartSeatBackColor && !c766c50cda254b2c5ef6552a167b186d3(seat.Text, "")) return seat.Text;
             return "";
         }
 
         /// <summary>The first empty seat-number box of the seat panel.</summary>
-        private TextBox cfa1a16bb3dedbb39a7f77994987bb002()
+        private TextBox GetNextSeatTextBox()
         {
             return c308c9179022b7f4f87f77b8aa60a7077.Controls.OfType<TextBox>().FirstOrDefault(t => t.Text.Trim() == "");
         }
 
         /// <summary>Seat numbers of the chart panel that are still free, as many as asked.</summary>
-        private string[] cc3d3ff42b316eb81339a79e0e37c7320(int count, Panel chartPanel, string after)
+        private string[] PickFreeSeats(int count, Panel chartPanel, string after)
         {
             return chartPanel.Controls.OfType<Button>().Where(b => b.BackColor == AppShared.ChartSeatBackColor && b.Text != "").Select(b => b.Text).Take(count).ToArray();
         }
@@ -876,7 +876,7 @@ namespace TelsaRio
         }
 
         /// <summary>Restarts the given stopwatch.</summary>
-        private void ca21cf587c08a32240c457fdc8784ab5f(System.Diagnostics.Stopwatch watch)
+        private void RestartStopwatch(System.Diagnostics.Stopwatch watch)
         {
             watch.Reset();
             watch.Start();

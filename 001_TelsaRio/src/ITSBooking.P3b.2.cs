@@ -1285,7 +1285,7 @@ namespace TelsaRio
         #region obfuscated helpers called by several files (P3a dropped its copies, 00:55)
 
         /// <summary>Booking buttons and search box on or off while a grid action runs.</summary>
-        private void c8d31f8db27b047bbacfe9253764eecfb(bool enabled, bool searchEnabled)
+        private void SetPassengerFieldsEnabled(bool enabled, bool searchEnabled)
         {
             SetControlsEnabled(enabled, searchEnabled);
         }

@@ -128,13 +128,13 @@ namespace TelsaRio
                 this.btn_ToolTip.IsBalloon = true;
                 // RemoveAll clears earlier tooltips so that only one balloon is visible.
                 this.btn_ToolTip.RemoveAll();
-                this.btn_ToolTip.Show(this.cdc7bed253f53eab378f46efb89f0fea7.Tag.ToString(), this, this.c81f3aa7e1cae3f821c26a833ea6d534a.Location.X - 20, this.c81f3aa7e1cae3f821c26a833ea6d534a.Location.Y + this.cdc7bed253f53eab378f46efb89f0fea7.Location.Y - 25, 5000);
+                this.btn_ToolTip.Show(this.busCategoryImage.Tag.ToString(), this, this.c81f3aa7e1cae3f821c26a833ea6d534a.Location.X - 20, this.c81f3aa7e1cae3f821c26a833ea6d534a.Location.Y + this.busCategoryImage.Location.Y - 25, 5000);
             }
             else
             {
                 this.btn_ToolTip.ToolTipTitle = "SMS Tag Name";
                 this.btn_ToolTip.ToolTipIcon = ToolTipIcon.Error;
-                this.btn_ToolTip.SetToolTip(this.cdc7bed253f53eab378f46efb89f0fea7, this.cdc7bed253f53eab378f46efb89f0fea7.Tag.ToString());
+                this.btn_ToolTip.SetToolTip(this.busCategoryImage, this.busCategoryImage.Tag.ToString());
             }
         }
         private void PicSMS_MouseLeave(object sender, EventArgs e)

@@ -149,7 +149,7 @@ public partial class ITSBooking : Form
             // its starting value.
             if (c599657bdb61827d82baceb654d9da4ca.Rows.Count > ITSCrypto.DecryptInt(107706))
             {
-                foreach (Control control in cf7040c0dbdb1a0a666ec969e16680968.Controls)
+                foreach (Control control in activeFarePanel.Controls)
                 {
                     if (control is Button)
                     {
