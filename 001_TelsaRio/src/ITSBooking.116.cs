@@ -184,7 +184,7 @@ namespace TelsaRio
 
                 // Themes 0 and 1 take their selection colour from another themed control. All
                 // other themes use WhiteSmoke.
-                if ((int)SyteVel.ThemeID == 0 || (int)SyteVel.ThemeID == 1)
+                if (SyteVel.ThemeID == 0 || SyteVel.ThemeID == 1)
                 {
                     c90d4c4a9508b5db2672329f5c0bedfc6.DefaultCellStyle.SelectionBackColor = cb16a666bda24332a67773a1169df3c72.BackColor;
                     c90d4c4a9508b5db2672329f5c0bedfc6.DefaultCellStyle.SelectionForeColor = Color.Black;
@@ -202,15 +202,15 @@ namespace TelsaRio
 
                 // Only themes 2, 3 and 13 set a cell text colour. Any other theme keeps whatever
                 // ForeColor the grid already had.
-                if ((int)SyteVel.ThemeID == 2)
+                if (SyteVel.ThemeID == 2)
                 {
                     c90d4c4a9508b5db2672329f5c0bedfc6.DefaultCellStyle.ForeColor = Color.Black;
                 }
-                else if ((int)SyteVel.ThemeID == 3)
+                else if (SyteVel.ThemeID == 3)
                 {
                     c90d4c4a9508b5db2672329f5c0bedfc6.DefaultCellStyle.ForeColor = Color.WhiteSmoke;
                 }
-                else if ((int)SyteVel.ThemeID == 13)
+                else if (SyteVel.ThemeID == 13)
                 {
                     c90d4c4a9508b5db2672329f5c0bedfc6.DefaultCellStyle.ForeColor = Color.Black;
                 }

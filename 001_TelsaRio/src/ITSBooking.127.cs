@@ -356,7 +356,7 @@ namespace TelsaRio
                     c255c8b283db4ca83fbd10b20e31b2dcd.BackColor = c81c4ed73547a08f9719833ebc84d5f47.BackColor;
                     c255c8b283db4ca83fbd10b20e31b2dcd.ForeColor = this.ce2c3f5fd65229d932e8a8fe63f535ac6.BackColor;
 
-                    if ((int)SyteVel.ThemeID == 2) c255c8b283db4ca83fbd10b20e31b2dcd.ForeColor = System.Drawing.Color.YellowGreen;
+                    if (SyteVel.ThemeID == 2) c255c8b283db4ca83fbd10b20e31b2dcd.ForeColor = System.Drawing.Color.YellowGreen;
                     // The label is shown only when the trip's company differs from the company in
                     // the session.
                     c255c8b283db4ca83fbd10b20e31b2dcd.Visible = AppShared.Company_Id_Session != c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID ? true : false;

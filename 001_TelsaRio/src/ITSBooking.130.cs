@@ -174,8 +174,8 @@ namespace TelsaRio
 				    this.lblServicesFerrol.ForeColor = this.tlsProcessStrip.BackColor;
 				    // Theme 0 uses black text. Any other theme uses the app back colour. Lines
 				    // 157, 319, 321 and 328 apply the same rule.
-				    this.lblMainCityDetails.ForeColor = ((int)SyteVel.ThemeID == 0) ? Color.Black : this.tlsProcessStrip.BackColor;
-				    this.lblMainCityOrgEmail.ForeColor = ((int)SyteVel.ThemeID == 0) ? Color.Black : this.tlsProcessStrip.BackColor;
+				    this.lblMainCityDetails.ForeColor = (SyteVel.ThemeID == 0) ? Color.Black : this.tlsProcessStrip.BackColor;
+				    this.lblMainCityOrgEmail.ForeColor = (SyteVel.ThemeID == 0) ? Color.Black : this.tlsProcessStrip.BackColor;
 				    // lblTicketNo was given labelForeColor above. Everything chained from
 				    // lblGuiderMobileNo and lblPassengersInfo ends up with that colour.
 				    this.lblGuiderMobileNo.ForeColor = this.lblTicketNo.ForeColor;
@@ -294,7 +294,7 @@ namespace TelsaRio
 				    // Theme 0 gets black text on the app back colour. Every other theme gets
 				    // white. Everything that copies pnlSeatLegend.ForeColor below follows this
 				    // choice.
-				    if ((int)SyteVel.ThemeID == 0)
+				    if (SyteVel.ThemeID == 0)
 				    {
 					    this.pnlSeatLegend.ForeColor = Color.Black;
 				    }
@@ -361,9 +361,9 @@ namespace TelsaRio
 				    this.UCControl_Transparent.ForeColor = tlsProcessStrip.BackColor;
 				    this.btnRouteServices.ForeColor = tlsProcessStrip.BackColor;
 				    this.btnClientRoute.ForeColor = tlsProcessStrip.BackColor;
-				    this.btnReports.ForeColor = ((int)SyteVel.ThemeID == 0) ? Color.Black : tlsProcessStrip.BackColor;
+				    this.btnReports.ForeColor = (SyteVel.ThemeID == 0) ? Color.Black : tlsProcessStrip.BackColor;
 				    this.btnTicket.ForeColor = tlsProcessStrip.BackColor;
-				    this.btnRouteFare.ForeColor = ((int)SyteVel.ThemeID == 0) ? Color.Black : tlsProcessStrip.BackColor;
+				    this.btnRouteFare.ForeColor = (SyteVel.ThemeID == 0) ? Color.Black : tlsProcessStrip.BackColor;
 				    this.btnRouteTimes.ForeColor = tlsProcessStrip.BackColor;
 				    this.btnUnit.ForeColor = tlsProcessStrip.BackColor;
 				    this.btnReportList.ForeColor = tlsProcessStrip.BackColor;
@@ -371,7 +371,7 @@ namespace TelsaRio
 				    this.btnRoute.ForeColor = tlsProcessStrip.BackColor;
 				    // This overrides the FromBackColor given to btnSettings at line 85.
 				    this.btnSettings.BackColor = tlsProcessStrip.BackColor;
-				    this.btnSettings.ForeColor = ((int)SyteVel.ThemeID == 0) ? Color.Black : tlsProcessStrip.BackColor;
+				    this.btnSettings.ForeColor = (SyteVel.ThemeID == 0) ? Color.Black : tlsProcessStrip.BackColor;
 				    this.pnlSettings.BackColor = tlsProcessStrip.BackColor;
 				    this.pnlPosPrintSetting.BackColor = tlsProcessStrip.BackColor;
 				    // Line 495 later sets this to black, and that value remains.

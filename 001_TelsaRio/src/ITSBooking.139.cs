@@ -54,7 +54,7 @@ namespace TelsaRio
                 // carry FromStation, Toroute, DepartureTime, ArrivalTime, TotalSeats, TotalBooking
                 // and Balanceseats. A missing name throws and the catch then skips the rest of the
                 // layout.
-                myGridView.DataSource = (DataTable)dtInventoryDetail;
+                myGridView.DataSource = dtInventoryDetail;
                 myGridView.Refresh();
 
                 myGridView.SelectionMode = DataGridViewSelectionMode.FullRowSelect;

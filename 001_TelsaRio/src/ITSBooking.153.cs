@@ -39,7 +39,7 @@ namespace TelsaRio
                             "\nNew Cancellation Amount : " + dblCancellationRate +
                             "\n\n\nPlease begin the cancellation process again." +
                             ITSGeneral.MsgDragDrop(AppShared.ConvertToDouble(dtBookingData.Rows[0]["PM_BookingAmt"]), dblCancellationRate),
-                            AppShared.AppTitle, (ZalviRen.MessageIcon)ZalviRen.MessageIcon.Warning);
+                            AppShared.AppTitle, ZalviRen.MessageIcon.Warning);
                     }
 
                     // final checking before booking
@@ -50,7 +50,7 @@ namespace TelsaRio
 
                     if (iTicketStatus == (int)AppShared.TransactionType.Cancelled)
                     {
-                        ZalviRen.Show("Cancelled ticket cannot be checked for modification", AppShared.AppTitle, (ZalviRen.MessageIcon)ZalviRen.MessageIcon.Warning);
+                        ZalviRen.Show("Cancelled ticket cannot be checked for modification", AppShared.AppTitle, ZalviRen.MessageIcon.Warning);
 
                         if (blnAfterBook == true)
                         {
@@ -181,7 +181,7 @@ namespace TelsaRio
 
                             objLastBooking = null;
                             IsResult = true;
-                            ZalviRen.Show(strBookingAmt__, AppShared.AppTitle, (ZalviRen.MessageIcon)ZalviRen.MessageIcon.Information);
+                            ZalviRen.Show(strBookingAmt__, AppShared.AppTitle, ZalviRen.MessageIcon.Information);
 
                         }
                         // save route time id of the cancelled booking
@@ -201,7 +201,7 @@ namespace TelsaRio
                 else
                 {
                     strBookingAmt__ = sMsg == "" ? "msggg-day" : sMsg;
-                    ZalviRen.Show(strBookingAmt__, AppShared.AppTitle, (ZalviRen.MessageIcon)ZalviRen.MessageIcon.Warning);
+                    ZalviRen.Show(strBookingAmt__, AppShared.AppTitle, ZalviRen.MessageIcon.Warning);
                     ApplyColorCode();
                     Application.DoEvents();
 
@@ -210,7 +210,7 @@ namespace TelsaRio
             }
             catch (Exception printErr)
             {
-                ZalviRen.Show("Error - Log", AppShared.AppTitle, (ZalviRen.MessageIcon)ZalviRen.MessageIcon.Error);
+                ZalviRen.Show("Error - Log", AppShared.AppTitle, ZalviRen.MessageIcon.Error);
                 AppShared.SetErrorLog("MSG-20 - Cancellation not successfull " + intPnrNo + ".Exception " + printErr.Message);
             }
 

@@ -46,7 +46,7 @@ namespace TelsaRio
                     // When the form is in this mode, a new search first asks for confirmation. A
                     // yes answer resets the form and runs the search again. Any other answer keeps
                     // the current booking and returns focus to the seat count.
-                    if ((int)currentFormMode == IntegerPool.Get(133456))
+                    if (currentFormMode == IntegerPool.Get(133456))
                     {
                         if ((int)ZalviRen.Show(StringPool.Get(157952), StringPool.Get(274), (ZalviRen.MessageButtons)IntegerPool.Get(133460), (ZalviRen.MessageDefaultButton)IntegerPool.Get(133464), (ZalviRen.MessageIcon)IntegerPool.Get(133468)) == IntegerPool.Get(133472))
                         {

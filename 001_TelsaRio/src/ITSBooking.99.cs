@@ -181,32 +181,32 @@ namespace TelsaRio
             // Only the first matching booking type sets the text, and each branch returns. If the
             // selection matches none of them, the title still changes but the tooltip text set
             // earlier is kept.
-            if (AppShared.ConvertToInt32(c31865be07ae9f07de8af5c7a035c07a8.SelectedValue) == (int)AppConstants.BookingType.Pending)
+            if (AppShared.ConvertToInt32(c31865be07ae9f07de8af5c7a035c07a8.SelectedValue) == AppConstants.BookingType.Pending)
             {
                 btn_ToolTip.SetToolTip(c2ea7ff15e62dd24704036b50d6f912cc, AppShared.GetValue(AppConstants.PendingTicketsToolTip));
                 return;
             }
-            if (AppShared.ConvertToInt32(c31865be07ae9f07de8af5c7a035c07a8.SelectedValue) == (int)AppConstants.BookingType.Confirmed)
+            if (AppShared.ConvertToInt32(c31865be07ae9f07de8af5c7a035c07a8.SelectedValue) == AppConstants.BookingType.Confirmed)
             {
                 btn_ToolTip.SetToolTip(c2ea7ff15e62dd24704036b50d6f912cc, AppShared.GetValue(AppConstants.ConfirmedTicketsToolTip));
                 return;
             }
-            if (AppShared.ConvertToInt32(c31865be07ae9f07de8af5c7a035c07a8.SelectedValue) == (int)AppConstants.BookingType.CancelTicket)
+            if (AppShared.ConvertToInt32(c31865be07ae9f07de8af5c7a035c07a8.SelectedValue) == AppConstants.BookingType.CancelTicket)
             {
                 btn_ToolTip.SetToolTip(c2ea7ff15e62dd24704036b50d6f912cc, AppShared.GetValue(AppConstants.CancelTicketsToolTip));
                 return;
             }
-            if (AppShared.ConvertToInt32(c31865be07ae9f07de8af5c7a035c07a8.SelectedValue) == (int)AppConstants.BookingType.TPR)
+            if (AppShared.ConvertToInt32(c31865be07ae9f07de8af5c7a035c07a8.SelectedValue) == AppConstants.BookingType.TPR)
             {
                 btn_ToolTip.SetToolTip(c2ea7ff15e62dd24704036b50d6f912cc, AppShared.GetValue(AppConstants.TPRTicketsToolTip));
                 return;
             }
-            if (AppShared.ConvertToInt32(c31865be07ae9f07de8af5c7a035c07a8.SelectedValue) == (int)AppConstants.BookingType.OnlineQueue)
+            if (AppShared.ConvertToInt32(c31865be07ae9f07de8af5c7a035c07a8.SelectedValue) == AppConstants.BookingType.OnlineQueue)
             {
                 btn_ToolTip.SetToolTip(c2ea7ff15e62dd24704036b50d6f912cc, AppShared.GetValue(AppConstants.OnlineTicketToolTip));
                 return;
             }
-            if (AppShared.ConvertToInt32(c31865be07ae9f07de8af5c7a035c07a8.SelectedValue) == (int)AppConstants.BookingType.ExpressPending)
+            if (AppShared.ConvertToInt32(c31865be07ae9f07de8af5c7a035c07a8.SelectedValue) == AppConstants.BookingType.ExpressPending)
             {
                 btn_ToolTip.SetToolTip(c2ea7ff15e62dd24704036b50d6f912cc, AppShared.GetValue(AppConstants.ExpressPendingTicketToolTip));
             }
@@ -384,7 +384,7 @@ namespace TelsaRio
             try
             {
                 // The link colour follows the theme: white on the dark theme, black otherwise.
-                if ((int)SyteVel.ThemeID == (int)AppConstants.Theme.Dark)
+                if (SyteVel.ThemeID == AppConstants.Theme.Dark)
                 {
                     (sender as LinkLabel).LinkColor = Color.White;
                     return;

@@ -153,11 +153,11 @@ namespace TelsaRio
             if (!SaveData.SaveResp.IsSuccess)
             {
                 // Themes other than 2, 3 and 4 keep the current label colour.
-                if ((int)SyteVel.ThemeID == 2)
+                if (SyteVel.ThemeID == 2)
                     lblMessage.ForeColor = Color.Red;
-                else if ((int)SyteVel.ThemeID == 3)
+                else if (SyteVel.ThemeID == 3)
                     lblMessage.ForeColor = Color.Maroon;
-                else if ((int)SyteVel.ThemeID == 4)
+                else if (SyteVel.ThemeID == 4)
                     lblMessage.ForeColor = Color.Red;
                 lblMessage.Text = "Error In Saving Ticket";
                 lblViewTickets.Tag = 0;
@@ -333,7 +333,7 @@ namespace TelsaRio
                             if (bookingTypeForPrint == AppShared.BookingType.Branch && AppShared.EmailRights.AllowConfirmEmail
                                 || ((int)bookingTypeForPrint == (int)AppShared.BookingType.Phone && AppShared.EmailRights.AllowPhoneEmail)
                                 || ((int)bookingTypeForPrint == (int)AppShared.BookingType.Branch && AppShared.EmailRights.AllowBranchEmail)
-                                || ((int)bookingTypeForPrint == (int)AppShared.BookingType.Agent && AppShared.EmailRights.AllowGENERALAgentEmail && (int)SaveData.CAM_IsOnline == (int)0)
+                                || ((int)bookingTypeForPrint == (int)AppShared.BookingType.Agent && AppShared.EmailRights.AllowGENERALAgentEmail && (int)SaveData.CAM_IsOnline == 0)
                                 || ((int)bookingTypeForPrint == (int)AppShared.BookingType.Agent && AppShared.EmailRights.AllowONLINEAgentEmail && (int)SaveData.CAM_IsOnline == (int)AppShared.AgentType.ONLINEAGENT)
                                 || ((int)bookingTypeForPrint == (int)AppShared.BookingType.Agent && AppShared.EmailRights.AllowAPIAgentEmail && (int)SaveData.CAM_IsOnline == (int)AppShared.AgentType.APIAGENT)
                                 || ((int)bookingTypeForPrint == (int)AppShared.BookingType.B2C && AppShared.EmailRights.AllowB2CAgentEmail && (int)SaveData.CAM_IsOnline == (int)AppShared.AgentType.B2CAGENT)
