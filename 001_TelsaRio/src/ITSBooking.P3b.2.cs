@@ -12,7 +12,7 @@ namespace TelsaRio
     // list, phone booking, reprint and the recent-booking panel.
     public partial class ITSBooking : Form
     {
-        #region route times (ITSBooking.62-65, 105, P3c's FillCmbRouteTimeCount)
+        #region route times (ITSBooking.62-65, 105, FillCmbRouteTimeCount)
 
         /// <summary>
         /// Route times from one city to another (the branch's route time points loaded at login,
@@ -1282,7 +1282,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region obfuscated helpers called by several files (P3a dropped its copies, 00:55)
+        #region methods with obfuscated names called by several files
 
         /// <summary>Booking buttons and search box on or off while a grid action runs.</summary>
         private void SetPassengerFieldsEnabled(bool enabled, bool searchEnabled)
