@@ -7863,7 +7863,7 @@ namespace TelsaRio
         private Button c8b0e0a1a4971f284dc309a861a8ba22a;
         private bool c8bd202cb20c8d0eed0524e2a13925011;
         private Label c8c2110c720e8b463907182fd804c09e8;
-        private int c8c23af7dbd0707ebf2c9956ef58ab89c;
+        private int freightTotal;
         private Button c8c9cc7ea951b2a7a94e097486b895883;
         private TextBox c8d54393014ca54d016aafbb3452c20dc;
         private Label c8d63edfee0bccd626224fb2522c53407;
@@ -7888,8 +7888,8 @@ namespace TelsaRio
         private int c96ab84b1b5bd2e8f8b8cb18f4c2b893a;
         private TextBox c97305c24bc034428b12ec2e3ec055fe9;
         private string[] passengerFirstNames;
-        private int c97eca21753ab6ae06142566a0718ec56;
-        private int c985c9116359336a51ae8ce473a7a366a;
+        private int webSeatCount;
+        private int courierCount;
         private Label c98c03dd7931a7cc2b9e88124d7d24a5c;
         private Label c990a901e7dbf0b7e3334f30f45f8ea5b;
         private Label c99a50a3e9858635890b1dcf3408c9bbc;
@@ -7909,7 +7909,7 @@ namespace TelsaRio
         private PrintPreviewDialog printPreviewDialog;
         private bool ca13e04b10a6cc8daa7d199433322f06d;
         private string sellingPhoneNo;
-        private int ca2242d4585bdbae6f513961a519ad73a;
+        private int externalAgentFreightCount;
         private string companyLogoName;
         private DataSet dsStopBookingList;
         private string bookingEmailId;
@@ -7924,7 +7924,7 @@ namespace TelsaRio
         private LinkLabel caa26de7dd516b21489b18efd9b27b4a2;
         private Label caaf3c1efece57456b223d4f01c402f1a;
         private Label cab3ce784c16cacd01d48563d46bd71af;
-        private int cac5ddcfc57fe265f067ce267344a3d38;
+        private int webParcelCount;
         private bool caef309714a792b6c63761bd47ec857b5;
         private TextBox caf3ab4aa9591804d3972757f51bf9e99;
         private BackgroundWorker callAsyncPopulateEticket2;

@@ -48,12 +48,12 @@ namespace TelsaRio
             // These are fields, not locals. Resetting them here makes each call start fresh
             // instead of adding to the previous trip's totals.
             c1da7ed9e8577f0c1412d2a79a7865b62 = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89518);
-            c8c23af7dbd0707ebf2c9956ef58ab89c = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89522);
-            ca2242d4585bdbae6f513961a519ad73a = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89526);
+            freightTotal = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89522);
+            externalAgentFreightCount = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89526);
             c24455c9269a4e7ff4e599526d5d84ce4 = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89530);
-            c97eca21753ab6ae06142566a0718ec56 = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89534);
-            cac5ddcfc57fe265f067ce267344a3d38 = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89538);
-            c985c9116359336a51ae8ce473a7a366a = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89542);
+            webSeatCount = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89534);
+            webParcelCount = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89538);
+            courierCount = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89542);
 
             // The chart table is recreated up front with its three columns and no rows. The
             // empty-trip path and an early failure therefore leave an empty table, not the
@@ -101,9 +101,9 @@ namespace TelsaRio
                         else if (bookingType == AppShared.BookingType.Parcel)
                         { parcelCount += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89578); }
                         else if (bookingType == AppShared.BookingType.WebSeat)
-                        { c97eca21753ab6ae06142566a0718ec56 += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89586); }
+                        { webSeatCount += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89586); }
                         else if (bookingType == AppShared.BookingType.WebParcel)
-                        { cac5ddcfc57fe265f067ce267344a3d38 += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89594); }
+                        { webParcelCount += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89594); }
                         else if (bookingType == AppShared.BookingType.Freight)
                         {
                             if (agentType == AppShared.AgentType.NoAgent)
@@ -115,7 +115,7 @@ namespace TelsaRio
                             }
                             else if (agentType == AppShared.AgentType.External)
                             {
-                                ca2242d4585bdbae6f513961a519ad73a += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89618);
+                                externalAgentFreightCount += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89618);
                             }
                             else if (agentType == AppShared.AgentType.Ticket)
                             {
@@ -139,7 +139,7 @@ namespace TelsaRio
                         else if (bookingType == AppShared.BookingType.Courl)
                         { courlCount += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89674); }
                         else if (bookingType == AppShared.BookingType.Courier)
-                        { c985c9116359336a51ae8ce473a7a366a += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89682); }
+                        { courierCount += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89682); }
                         else if (bookingType == AppShared.BookingType.Pariyatan)
                         { pariyatanCount += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89690); }
                         else if (bookingType == AppShared.BookingType.Quotation)
@@ -148,10 +148,10 @@ namespace TelsaRio
 
                     c15bf62bdff6832a4c993516d0de7cb8c.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(162063) + seatCount;
                     // This button shows parcels, web parcels and web seats together as one sum.
-                    c9d949abfa78d754e78b6909a4ff6f34b.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(162080) + (parcelCount + cac5ddcfc57fe265f067ce267344a3d38 + c97eca21753ab6ae06142566a0718ec56).ToString();
+                    c9d949abfa78d754e78b6909a4ff6f34b.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(162080) + (parcelCount + webParcelCount + webSeatCount).ToString();
                     // When the courier counter is above the threshold, couriers are folded into
                     // the freight figure and a different caption is used.
-                    c12a151e6b022e402db68d7cda1a17720.Text = c985c9116359336a51ae8ce473a7a366a <= A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89710) ? A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(162095) + freightCount : A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(162110) + (freightCount + c985c9116359336a51ae8ce473a7a366a);
+                    c12a151e6b022e402db68d7cda1a17720.Text = courierCount <= A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89710) ? A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(162095) + freightCount : A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(162110) + (freightCount + courierCount);
                     c0d19cd330ef018172b6d6c79e1a030af.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(162121) + webFreightCount;
                     c3565f757b9493cde5d351fcabd42088e.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(162138) + cargoCount;
                     c8b0e0a1a4971f284dc309a861a8ba22a.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(162153) + cargoDetailCount;
@@ -164,7 +164,7 @@ namespace TelsaRio
 
                     // The freight total is stored in a field after counting, for use outside this
                     // method.
-                    c8c23af7dbd0707ebf2c9956ef58ab89c = freightCount;
+                    freightTotal = freightCount;
 
                     // The order here must match the colour order in BookingChartTextColor, because
                     // both are read with the same index. The common button is left out on purpose
