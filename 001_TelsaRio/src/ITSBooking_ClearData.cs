@@ -101,12 +101,12 @@ namespace TelsaRio
                 // Only the normal, high contrast and compact themes set colours here. Any other
                 // theme keeps whatever colours the group box already has, and the controls below
                 // copy them.
-                if ((int)SyteVel.ThemeID == (int)ThemeID.NORMAL_THEME)
+                if (SyteVel.ThemeID == (int)ThemeID.NORMAL_THEME)
                 {
                     gbRouteAndBookingDetails.ForeColor = Color.Black;
                     gbRouteAndBookingDetails.BackColor = gbxPROCourier.BackColor;
                 }
-                else if ((int)SyteVel.ThemeID == (int)ThemeID.HIGH_CONTRAST || (int)SyteVel.ThemeID == (int)ThemeID.Compact)
+                else if (SyteVel.ThemeID == (int)ThemeID.HIGH_CONTRAST || SyteVel.ThemeID == (int)ThemeID.Compact)
                 {
                     gbRouteAndBookingDetails.ForeColor = Color.Wheat;
                     gbRouteAndBookingDetails.BackColor = Color.Black;
@@ -229,15 +229,15 @@ namespace TelsaRio
                 cmbPaymentType.Enabled = AppShared.GetColumnValue(SyteVel.BranchRow, "BranchSettings.AllowPaymentType").ToInt32() == 0 ? false : true;
                 // As above, a theme outside these three leaves the city combo colour unchanged,
                 // and the combos below inherit it.
-                if ((int)SyteVel.ThemeID == (int)ThemeID.NORMAL_THEME)
+                if (SyteVel.ThemeID == (int)ThemeID.NORMAL_THEME)
                 {
                     cmbFromCity.BackColor = Color.White;
                 }
-                else if ((int)SyteVel.ThemeID == (int)ThemeID.HIGH_CONTRAST)
+                else if (SyteVel.ThemeID == (int)ThemeID.HIGH_CONTRAST)
                 {
                     cmbFromCity.BackColor = TelsaRio.DataBase.ITSGeneral.Hexa_ColorCode("#000000");
                 }
-                else if ((int)SyteVel.ThemeID == (int)ThemeID.Compact)
+                else if (SyteVel.ThemeID == (int)ThemeID.Compact)
                 {
                     cmbFromCity.BackColor = TelsaRio.DataBase.ITSGeneral.Hexa_ColorCode("#000000");
                 }
