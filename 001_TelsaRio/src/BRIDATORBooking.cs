@@ -30,8 +30,8 @@ namespace TelsaRio
 
             // The stopwatch is reset and then stopped, so the next booking starts from zero with
             // timing off.
-            ca8333896f5107d758de39e88b080fa7c.Reset();
-            ca8333896f5107d758de39e88b080fa7c.Stop();
+            bookingStopwatch.Reset();
+            bookingStopwatch.Stop();
 
             cf91f37fae7d4a05cf0e488099a06b965 = false;
             c599657bdb61827d82baceb654d9da4ca.Rows.Clear();

@@ -108,7 +108,7 @@ namespace TelsaRio
                     // evaluates both conversions, which has no side effect here.
                     if (((AppShared.ConvertToInt32(cmbBookingType.SelectedValue) == 1) | (AppShared.ConvertToInt32(cmbBookingType.SelectedValue) == 3)))
                     {
-                        if (c85a4ea4fd975b2a83b8c82ea2cd8bfc7)
+                        if (isOverBookingStatusGrid)
                         {
                             labelNameY = c25ffbf01d5b2bfc6aaf78e24ca52289b.Location.Y;
                             labelNameY = labelNameY - Convert.ToInt32(2);

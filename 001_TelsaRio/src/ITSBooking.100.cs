@@ -331,13 +331,13 @@ namespace TelsaRio
         private void dgBookingStatus_MouseEnter(object sender, EventArgs e)
         {
             // Records whether the pointer is over the booking-status grid.
-            c85a4ea4fd975b2a83b8c82ea2cd8bfc7 = true;
+            isOverBookingStatusGrid = true;
             Cursor = Cursors.Hand;
         }
 
         private void dgBookingStatus_MouseLeave(object sender, EventArgs e)
         {
-            c85a4ea4fd975b2a83b8c82ea2cd8bfc7 = false;
+            isOverBookingStatusGrid = false;
             Cursor = Cursors.Default;
         }
 

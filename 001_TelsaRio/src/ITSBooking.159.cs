@@ -82,7 +82,7 @@ namespace TelsaRio
         /// </summary>
         private void ResetBusCountSelection()
         {
-            cbc31a5a6b8d5d593d40dbab2144810b8 = null;
+            pendingBusCount = null;
             c1b61040c516d26320389805c0edd9b68 = false;
             cc39c71e47adc1881fc7b8d449e8a73e8.Stop();
         }
@@ -141,14 +141,14 @@ namespace TelsaRio
         private void BusCountTimer_Tick(object sender, EventArgs e)
         {
             // The tick does nothing until a bus count is pending, so an idle timer has no effect.
-            if (cbc31a5a6b8d5d593d40dbab2144810b8.HasValue)
+            if (pendingBusCount.HasValue)
             {
                 if (!c1b61040c516d26320389805c0edd9b68)
                 {
                     // The timer is stopped before the selection so a slow route load cannot let
                     // another tick start a second selection.
                     cc39c71e47adc1881fc7b8d449e8a73e8.Stop();
-                    SelectChildRouteBusCount(cbc31a5a6b8d5d593d40dbab2144810b8.Value);
+                    SelectChildRouteBusCount(pendingBusCount.Value);
                     // The flag is set after the selection, and ResetBusCountSelection below clears
                     // it again along with the pending value.
                     c1b61040c516d26320389805c0edd9b68 = true;

@@ -7853,7 +7853,7 @@ namespace TelsaRio
         private Label c81f3aa7e1cae3f821c26a833ea6d534a;
         private Label c8298458f6026bfe8ecd09535675615d3;
         private string c85925175bd15d2f0e09fa359d06f106f;
-        private bool c85a4ea4fd975b2a83b8c82ea2cd8bfc7;
+        private bool isOverBookingStatusGrid;
         private TelsaRio.AppShared.LoadChart loadChartMode;
         private Label c87710823d32147d69cb3e3f0add9d9e5;
         private TextBox c886f00ed8bd72b0044fad0ba8cef849b;
@@ -7919,7 +7919,7 @@ namespace TelsaRio
         private Label ca5952678c3c191322c8fa53c5b7be462;
         private System.Windows.Forms.Timer ca639ac92966aaf4710897009d2189494;
         private double[] ca7ce5eb7271c6bab912b1c658fe41700;
-        private System.Diagnostics.Stopwatch ca8333896f5107d758de39e88b080fa7c = new System.Diagnostics.Stopwatch();
+        private System.Diagnostics.Stopwatch bookingStopwatch = new System.Diagnostics.Stopwatch();
         private Label ca90bcbe2812a660f28ef42a143e12452;
         private LinkLabel caa26de7dd516b21489b18efd9b27b4a2;
         private Label caaf3c1efece57456b223d4f01c402f1a;
@@ -7948,7 +7948,7 @@ namespace TelsaRio
         private DataGridView cba82b0b89c5dee4f331ee3684b8598a4;
         private TextBox cbbc41a9d0d307a61894abee44ab9abf1;
         private ComboBox cbbusn;
-        private int? cbc31a5a6b8d5d593d40dbab2144810b8;
+        private int? pendingBusCount;
         private Label cbc74934a832b69b349cd1e8c6407223d;
         private int animationIndex;
         private DataTable dtBookingAfterCitytime;
