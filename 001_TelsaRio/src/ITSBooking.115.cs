@@ -80,16 +80,13 @@ namespace TelsaRio
 		{
 			try
 			{
-				int cM_CompanyID = c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID;
-				string v = cM_CompanyID.ToString();
+				string v = c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID.ToString();
 				// An empty company code is sent as "ICS" rather than as an empty field.
 				string v2 = ((!(c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyCode == "")) ? c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyCode : "ICS");
 				string routeNameDisplay = c2b74b71f18f61206f2ef0788f969e3d7.RouteNameDisplay;
-				int rM_RouteID = c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID;
-				string v3 = rM_RouteID.ToString();
+				string v3 = c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID.ToString();
 				string jM_JourneyStartTime = c2b74b71f18f61206f2ef0788f969e3d7.JM_JourneyStartTime;
-				int rT_RouteTimeID = c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID;
-				string v4 = rT_RouteTimeID.ToString();
+				string v4 = c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID.ToString();
 				// Branch and user details are packed into one field, with '#' between items and
 				// '$' closing each group, for example "12#BR1$3#45#ram$".
 				object[] array = new object[10]
@@ -154,8 +151,7 @@ namespace TelsaRio
 
 		private void lnkSwitchUser_MouseEnter(object sender, EventArgs e)
 		{
-			string branch_UserName = AppShared.Branch_UserName;
-			string text = branch_UserName.Trim();
+			string text = AppShared.Branch_UserName.Trim();
 			// Only a trailing "ICS" leads to a strip, but Replace removes every "ICS" in the name.
 			if (text.EndsWith("ICS"))
 			{

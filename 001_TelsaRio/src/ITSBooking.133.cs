@@ -49,8 +49,7 @@ namespace TelsaRio
                     // When set, messages go out under the booking's company (CM_CompanyID) rather
                     // than the logged-in session company.
                     bool flag2 = objRights.OCBR_SentOwnBookingSMS;
-                    bool flag3 = flag2;
-                    if (flag3)
+                    if (flag2)
                     {
                         num = this.objCurBookingVars.CM_CompanyID;
                     }
@@ -74,22 +73,19 @@ namespace TelsaRio
                             // These checks run one after another over disjoint ID sets, so at most
                             // one override applies. Any other ID keeps template type 1.
                             bool flag8 = (int)prop_SMS.BookingTypeID_Cur == 2 || (int)prop_SMS.BookingTypeID_Cur == 15 || (int)prop_SMS.BookingTypeID_Cur == 9 || (int)prop_SMS.BookingTypeID_Cur == 6 || (int)prop_SMS.BookingTypeID_Cur == 12 || (int)prop_SMS.BookingTypeID_Cur == 1 || (int)prop_SMS.BookingTypeID_Cur == 3 || (int)prop_SMS.BookingTypeID_Cur == 10;
-                            bool flag9 = flag8;
-                            if (flag9)
+                            if (flag8)
                             {
                                 itssmstType = (AppShared.ITSSMSTType)7;
                             }
                             // ID 14 maps to type 2 here, but in the cancellation branch below it
                             // keeps type 6.
                             bool flag10 = (int)prop_SMS.BookingTypeID_Cur == 7 || (int)prop_SMS.BookingTypeID_Cur == 8 || (int)prop_SMS.BookingTypeID_Cur == 14;
-                            bool flag11 = flag10;
-                            if (flag11)
+                            if (flag10)
                             {
                                 itssmstType = (AppShared.ITSSMSTType)2;
                             }
                             bool flag12 = (int)prop_SMS.BookingTypeID_Cur == 11;
-                            bool flag13 = flag12;
-                            if (flag13)
+                            if (flag12)
                             {
                                 itssmstType = (AppShared.ITSSMSTType)5;
                             }
@@ -144,24 +140,21 @@ namespace TelsaRio
                             // Unlike the block above, this is an else-if chain. The first match
                             // wins, and the default template is type 6, not type 1.
                             bool flag20 = (int)prop_SMS.BookingTypeID_Cur == 12 || (int)prop_SMS.BookingTypeID_Cur == 2 || (int)prop_SMS.BookingTypeID_Cur == 15 || (int)prop_SMS.BookingTypeID_Cur == 9 || (int)prop_SMS.BookingTypeID_Cur == 6 || (int)prop_SMS.BookingTypeID_Cur == 1 || (int)prop_SMS.BookingTypeID_Cur == 3 || (int)prop_SMS.BookingTypeID_Cur == 10;
-                            bool flag21 = flag20;
-                            if (flag21)
+                            if (flag20)
                             {
                                 itssmstType2 = (AppShared.ITSSMSTType)7;
                             }
                             else
                             {
                                 bool flag22 = (int)prop_SMS.BookingTypeID_Cur == 7 || (int)prop_SMS.BookingTypeID_Cur == 8;
-                                bool flag23 = flag22;
-                                if (flag23)
+                                if (flag22)
                                 {
                                     itssmstType2 = (AppShared.ITSSMSTType)2;
                                 }
                                 else
                                 {
                                     bool flag24 = (int)prop_SMS.BookingTypeID_Cur == 11;
-                                    bool flag25 = flag24;
-                                    if (flag25)
+                                    if (flag24)
                                     {
                                         itssmstType2 = (AppShared.ITSSMSTType)5;
                                     }
