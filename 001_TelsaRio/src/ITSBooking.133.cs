@@ -48,8 +48,7 @@ namespace TelsaRio
 
                     // When set, messages go out under the booking's company (CM_CompanyID) rather
                     // than the logged-in session company.
-                    bool flag2 = objRights.OCBR_SentOwnBookingSMS;
-                    if (flag2)
+                    if (objRights.OCBR_SentOwnBookingSMS)
                     {
                         num = this.objCurBookingVars.CM_CompanyID;
                     }
@@ -72,20 +71,17 @@ namespace TelsaRio
                             AppShared.ITSSMSTType itssmstType = (AppShared.ITSSMSTType)1;
                             // These checks run one after another over disjoint ID sets, so at most
                             // one override applies. Any other ID keeps template type 1.
-                            bool flag8 = (int)prop_SMS.BookingTypeID_Cur == 2 || (int)prop_SMS.BookingTypeID_Cur == 15 || (int)prop_SMS.BookingTypeID_Cur == 9 || (int)prop_SMS.BookingTypeID_Cur == 6 || (int)prop_SMS.BookingTypeID_Cur == 12 || (int)prop_SMS.BookingTypeID_Cur == 1 || (int)prop_SMS.BookingTypeID_Cur == 3 || (int)prop_SMS.BookingTypeID_Cur == 10;
-                            if (flag8)
+                            if ((int)prop_SMS.BookingTypeID_Cur == 2 || (int)prop_SMS.BookingTypeID_Cur == 15 || (int)prop_SMS.BookingTypeID_Cur == 9 || (int)prop_SMS.BookingTypeID_Cur == 6 || (int)prop_SMS.BookingTypeID_Cur == 12 || (int)prop_SMS.BookingTypeID_Cur == 1 || (int)prop_SMS.BookingTypeID_Cur == 3 || (int)prop_SMS.BookingTypeID_Cur == 10)
                             {
                                 itssmstType = (AppShared.ITSSMSTType)7;
                             }
                             // ID 14 maps to type 2 here, but in the cancellation branch below it
                             // keeps type 6.
-                            bool flag10 = (int)prop_SMS.BookingTypeID_Cur == 7 || (int)prop_SMS.BookingTypeID_Cur == 8 || (int)prop_SMS.BookingTypeID_Cur == 14;
-                            if (flag10)
+                            if ((int)prop_SMS.BookingTypeID_Cur == 7 || (int)prop_SMS.BookingTypeID_Cur == 8 || (int)prop_SMS.BookingTypeID_Cur == 14)
                             {
                                 itssmstType = (AppShared.ITSSMSTType)2;
                             }
-                            bool flag12 = (int)prop_SMS.BookingTypeID_Cur == 11;
-                            if (flag12)
+                            if ((int)prop_SMS.BookingTypeID_Cur == 11)
                             {
                                 itssmstType = (AppShared.ITSSMSTType)5;
                             }
@@ -111,8 +107,7 @@ namespace TelsaRio
                             bool flag15 = (int)prop_SMS.BookingTypeID_Cur == 15;
                             // The guest notice goes out only while company SMS is active; later
                             // entries are still processed.
-                            bool flag16 = flag15 && SyteVel.CompanySMSActive;
-                            if (flag16)
+                            if (flag15 && SyteVel.CompanySMSActive)
                             {
                                 prop_SMS2 = new PROP_SMS();
                                 // The guest notice takes its mobile number from this fetch; the
@@ -132,29 +127,25 @@ namespace TelsaRio
 
                         // TranType 3 is handled independently of the block above, so one entry can
                         // trigger both notices if both conditions hold.
-                        bool flag19 = (AppShared.ITSSMSTType)prop_SMS.TranType == (AppShared.ITSSMSTType)3;
-                        if (flag19)
+                        if ((AppShared.ITSSMSTType)prop_SMS.TranType == (AppShared.ITSSMSTType)3)
                         {
                             AppShared.ITSSMSTType itssmstType2 = (AppShared.ITSSMSTType)6;
                             PROP_SMS prop_SMS3 = new PROP_SMS();
                             // Unlike the block above, this is an else-if chain. The first match
                             // wins, and the default template is type 6, not type 1.
-                            bool flag20 = (int)prop_SMS.BookingTypeID_Cur == 12 || (int)prop_SMS.BookingTypeID_Cur == 2 || (int)prop_SMS.BookingTypeID_Cur == 15 || (int)prop_SMS.BookingTypeID_Cur == 9 || (int)prop_SMS.BookingTypeID_Cur == 6 || (int)prop_SMS.BookingTypeID_Cur == 1 || (int)prop_SMS.BookingTypeID_Cur == 3 || (int)prop_SMS.BookingTypeID_Cur == 10;
-                            if (flag20)
+                            if ((int)prop_SMS.BookingTypeID_Cur == 12 || (int)prop_SMS.BookingTypeID_Cur == 2 || (int)prop_SMS.BookingTypeID_Cur == 15 || (int)prop_SMS.BookingTypeID_Cur == 9 || (int)prop_SMS.BookingTypeID_Cur == 6 || (int)prop_SMS.BookingTypeID_Cur == 1 || (int)prop_SMS.BookingTypeID_Cur == 3 || (int)prop_SMS.BookingTypeID_Cur == 10)
                             {
                                 itssmstType2 = (AppShared.ITSSMSTType)7;
                             }
                             else
                             {
-                                bool flag22 = (int)prop_SMS.BookingTypeID_Cur == 7 || (int)prop_SMS.BookingTypeID_Cur == 8;
-                                if (flag22)
+                                if ((int)prop_SMS.BookingTypeID_Cur == 7 || (int)prop_SMS.BookingTypeID_Cur == 8)
                                 {
                                     itssmstType2 = (AppShared.ITSSMSTType)2;
                                 }
                                 else
                                 {
-                                    bool flag24 = (int)prop_SMS.BookingTypeID_Cur == 11;
-                                    if (flag24)
+                                    if ((int)prop_SMS.BookingTypeID_Cur == 11)
                                     {
                                         itssmstType2 = (AppShared.ITSSMSTType)5;
                                     }
@@ -178,14 +169,12 @@ namespace TelsaRio
                         // pickup staff unless its type is 6, 2 or 15. On TranType 1 they are
                         // notified only when the pickup point changes between two nonzero IDs, or
                         // when the booking leaves type 15.
-                        bool flag27 = (prop_SMS.TranType == 0 && (int)prop_SMS.BookingTypeID_Cur != 6 && (int)prop_SMS.BookingTypeID_Cur != 2 && (int)prop_SMS.BookingTypeID_Cur != 15) || ((prop_SMS.PickUpID_Cur != prop_SMS.PickUpID_Prev && prop_SMS.PickUpID_Prev > 0 && prop_SMS.PickUpID_Cur > 0) || ((int)prop_SMS.BookingTypeID_Prev == 15 && prop_SMS.BookingTypeID_Cur != prop_SMS.BookingTypeID_Prev)) && (AppShared.ITSSMSTType)prop_SMS.TranType == (AppShared.ITSSMSTType)1;
-                        if (flag27)
+                        if ((prop_SMS.TranType == 0 && (int)prop_SMS.BookingTypeID_Cur != 6 && (int)prop_SMS.BookingTypeID_Cur != 2 && (int)prop_SMS.BookingTypeID_Cur != 15) || ((prop_SMS.PickUpID_Cur != prop_SMS.PickUpID_Prev && prop_SMS.PickUpID_Prev > 0 && prop_SMS.PickUpID_Cur > 0) || ((int)prop_SMS.BookingTypeID_Prev == 15 && prop_SMS.BookingTypeID_Cur != prop_SMS.BookingTypeID_Prev)) && (AppShared.ITSSMSTType)prop_SMS.TranType == (AppShared.ITSSMSTType)1)
                         {
                             PROP_SMS prop_SMS4 = new PROP_SMS();
                             DataTable dataTable2 = ITSDatabase.FetchPickUpManSMS(prop_SMS.PNRNO);
                             // Without a pickup row for this PNR, no pickup message is sent.
-                            bool flag28 = dataTable2.Rows.Count > 0;
-                            if (flag28)
+                            if (dataTable2.Rows.Count > 0)
                             {
                                 // Credentials come from the pickup query. The message and number
                                 // are read from its first row only.

@@ -214,8 +214,7 @@ namespace TelsaRio
                             bool flag3 = false;
                             // The returned flag drives the seat refresh, and the out flag
                             // separately drives the error message.
-                            bool flag4 = ITSDatabase.UpdateJMPhoneTime(AppShared.Company_Id_Session, AppShared.Branch_User_Id, pnrNo, str5, out flag3);
-                            if (flag4)
+                            if (ITSDatabase.UpdateJMPhoneTime(AppShared.Company_Id_Session, AppShared.Branch_User_Id, pnrNo, str5, out flag3))
                             {
                                 Application.DoEvents();
                                 this.c7fed95d2ec2ea9bac624cb4f042da531.BringToFront();
