@@ -16,7 +16,7 @@ namespace TelsaRio
         private void ResetBookingState(object sender, EventArgs e)
         {
             // The destination is set back to the last one used only for a new transaction.
-            if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.NEW)
+            if (transactionMode == AppShared.TransactionType.NEW)
                 cmbToCity.SelectedValue = LastToId;
 
             c255c8b283db4ca83fbd10b20e31b2dcd.Visible = false;
@@ -30,8 +30,8 @@ namespace TelsaRio
 
             // The stopwatch is reset and then stopped, so the next booking starts from zero with
             // timing off.
-            ca8333896f5107d758de39e88b080fa7c.Reset();
-            ca8333896f5107d758de39e88b080fa7c.Stop();
+            bookingStopwatch.Reset();
+            bookingStopwatch.Stop();
 
             cf91f37fae7d4a05cf0e488099a06b965 = false;
             c599657bdb61827d82baceb654d9da4ca.Rows.Clear();

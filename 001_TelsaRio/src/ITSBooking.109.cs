@@ -18,9 +18,9 @@ public partial class ITSBooking : Form
 		{
 			// Totals restart at zero on each fetch and are summed only for routes that have an
 			// availability row; the flag marks the result as not ready until the end.
-			cb0e2ee58547f03116ed3147082f035fd = 0;
-			cda58e0690b18cc857b265003c3bd7d65 = 0;
-			cc2525e272fb05b5e291d2c4f9481fdb6 = 0;
+			scannedTicketCount = 0;
+			pendingTicketCount = 0;
+			totalTicketCount = 0;
 			c32252413dd9f5aaeb18de238d4af8803 = false;
 			DataTable availabilityTable = new DataTable();
 			DataTable stopBookingTable = new DataTable();
@@ -52,7 +52,7 @@ public partial class ITSBooking : Form
 				string branchCode = AppShared.SafeString(routeTable.Rows[rowIndex]["BranchCode"]);
 				string busRouteCode = AppShared.SafeString(routeTable.Rows[rowIndex]["BusRouteCode"]);
 				int timeId = AppShared.ConvertToInt32(routeTable.Rows[rowIndex]["Time_Id"]);
-				int routeTime = cb4eba0eb6fd1a766f49b4e7d1068969e(routeTable.Rows[rowIndex]);
+				int routeTime = GetRouteDepartureTime(routeTable.Rows[rowIndex]);
 				int apmOffset = AppShared.ConvertToInt32(routeTable.Rows[rowIndex]["APM_Offset"]);
 				int noOfDays = AppShared.ConvertToInt32(routeTable.Rows[rowIndex]["Rou_NoOfDays"]);
 				int busNumber = AppShared.ConvertToInt32(routeTable.Rows[rowIndex]["BusNo"]);
@@ -155,9 +155,9 @@ public partial class ITSBooking : Form
 							int totalSeats = AppShared.ConvertToInt32(filterTable.Rows[0]["APJ_TotalSeats"]);
 							int availableSeats = AppShared.ConvertToInt32(filterTable.Rows[0]["AvailableSeats"]);
 							busNo = AppShared.SafeString(filterTable.Rows[0]["CCM_BusNo"]);
-							cb0e2ee58547f03116ed3147082f035fd += bookedSeats;
-							cda58e0690b18cc857b265003c3bd7d65 += totalSeats;
-							cc2525e272fb05b5e291d2c4f9481fdb6 += availableSeats;
+							scannedTicketCount += bookedSeats;
+							pendingTicketCount += totalSeats;
+							totalTicketCount += availableSeats;
 							if (ITSCompanySetting.OS_IsShow_SeatAvailability_WithBusNo)
 							{
 								seatDesc = "'";
@@ -252,14 +252,14 @@ public partial class ITSBooking : Form
 					{
 						dayOffset = dayFlag - 2;
 					}
-					updatedRouteTable = cbb16b6378ca01a95856bd6245de8e1f1(updatedRouteTable, dateStopTable, dayFlag, dayOffset, noOfDays, busNumber);
+					updatedRouteTable = RemoveStoppedBusRoutes(updatedRouteTable, dateStopTable, dayFlag, dayOffset, noOfDays, busNumber);
 				}
 				// The whole table is copied again for each row, so the cost grows with the square
 				// of the route count.
 				routeTable = updatedRouteTable.Copy();
 				rowIndex += 1;
 			}
-			routeTable = cedaf92081bd1e9e859cb930809104620(routeTable);
+			routeTable = SortRoutesByDeparture(routeTable);
 			dtRouteTimeCount = routeTable.Copy();
 			// A second copy is kept apart from dtRouteTimeCount, and the ready flag is set only
 			// after both are assigned.

@@ -62,7 +62,7 @@ namespace TelsaRio
 
                 //Booking Grid View
 
-                c90d4c4a9508b5db2672329f5c0bedfc6.DataSource = ccd15cb533960dc0a3195d880dcad1458;
+                c90d4c4a9508b5db2672329f5c0bedfc6.DataSource = dtPickUpDrop;
 
                 // These widths are starting values only. The width branch after the column
                 // visibility checks always sets the final widths.
@@ -82,9 +82,9 @@ namespace TelsaRio
                 // flags stay true, so only TownCode is shown.
                 Boolean IsTownNameMMEmpty = true;
                 int i;
-                for (i = 0; i <= ccd15cb533960dc0a3195d880dcad1458.Rows.Count - 1; i++)
+                for (i = 0; i <= dtPickUpDrop.Rows.Count - 1; i++)
                 {
-                    if (AppShared.SafeString(ccd15cb533960dc0a3195d880dcad1458.Rows[i]["TownNameMM"]) != "")
+                    if (AppShared.SafeString(dtPickUpDrop.Rows[i]["TownNameMM"]) != "")
                     {
                         IsTownNameMMEmpty = false;
                         break;
@@ -92,9 +92,9 @@ namespace TelsaRio
                 }
                 // This does the same scan for the English name column.
                 Boolean IsTownNameEMEmpty = true;
-                for (i = 0; i <= ccd15cb533960dc0a3195d880dcad1458.Rows.Count - 1; i++)
+                for (i = 0; i <= dtPickUpDrop.Rows.Count - 1; i++)
                 {
-                    if (AppShared.SafeString(ccd15cb533960dc0a3195d880dcad1458.Rows[i]["TownNameEN"]) != "")
+                    if (AppShared.SafeString(dtPickUpDrop.Rows[i]["TownNameEN"]) != "")
                     {
                         IsTownNameEMEmpty = false;
                         break;
@@ -184,7 +184,7 @@ namespace TelsaRio
 
                 // Themes 0 and 1 take their selection colour from another themed control. All
                 // other themes use WhiteSmoke.
-                if ((int)SyteVel.ThemeID == 0 || (int)SyteVel.ThemeID == 1)
+                if (SyteVel.ThemeID == 0 || SyteVel.ThemeID == 1)
                 {
                     c90d4c4a9508b5db2672329f5c0bedfc6.DefaultCellStyle.SelectionBackColor = cb16a666bda24332a67773a1169df3c72.BackColor;
                     c90d4c4a9508b5db2672329f5c0bedfc6.DefaultCellStyle.SelectionForeColor = Color.Black;
@@ -202,15 +202,15 @@ namespace TelsaRio
 
                 // Only themes 2, 3 and 13 set a cell text colour. Any other theme keeps whatever
                 // ForeColor the grid already had.
-                if ((int)SyteVel.ThemeID == 2)
+                if (SyteVel.ThemeID == 2)
                 {
                     c90d4c4a9508b5db2672329f5c0bedfc6.DefaultCellStyle.ForeColor = Color.Black;
                 }
-                else if ((int)SyteVel.ThemeID == 3)
+                else if (SyteVel.ThemeID == 3)
                 {
                     c90d4c4a9508b5db2672329f5c0bedfc6.DefaultCellStyle.ForeColor = Color.WhiteSmoke;
                 }
-                else if ((int)SyteVel.ThemeID == 13)
+                else if (SyteVel.ThemeID == 13)
                 {
                     c90d4c4a9508b5db2672329f5c0bedfc6.DefaultCellStyle.ForeColor = Color.Black;
                 }

@@ -21,7 +21,7 @@ namespace TelsaRio
             {
                 if (this.cd480b4ba3a81f1f8ed38275716d7c226.Rows.Count > 0)
                 {
-                    if (this.cmbBookingType.SelectedValue.ToString() == "1" && ((int)this.ce31da12173444a5cf6c9ed3c75b4de0f == 0 || (int)this.ce31da12173444a5cf6c9ed3c75b4de0f == 2 && ((int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 202 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 201 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 200 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 195 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 203 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 204 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 190)) && ConvertToInt32(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_DiscountTypeID"]) > 0)
+                    if (this.cmbBookingType.SelectedValue.ToString() == "1" && ((int)this.transactionMode == 0 || (int)this.transactionMode == 2 && ((int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 202 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 201 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 200 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 195 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 203 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 204 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 190)) && ConvertToInt32(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_DiscountTypeID"]) > 0)
                     {
                         double discQuota = ConvertToDouble(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_ProcesseMoney"].ToString());
                         this.ApplyAllowPromo();
@@ -51,7 +51,7 @@ namespace TelsaRio
                 {
                     // Its booking type ID list is not the same as the lists in the ApplyQuota and
                     // second RelApplyQuota checks.
-                    if (this.cmbBookingType.SelectedValue.ToString() == "1" && (this.c3323a802fb44f7b37ee675b8afd5b6bc.Text == "" && ((int)this.ce31da12173444a5cf6c9ed3c75b4de0f == 0 || (int)this.ce31da12173444a5cf6c9ed3c75b4de0f == 2 && ((int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 202 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 201 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 200 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 197 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 196 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 195 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 193))) && ConvertToInt32(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_DiscountTypeID"]) > 0)
+                    if (this.cmbBookingType.SelectedValue.ToString() == "1" && (this.c3323a802fb44f7b37ee675b8afd5b6bc.Text == "" && ((int)this.transactionMode == 0 || (int)this.transactionMode == 2 && ((int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 202 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 201 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 200 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 197 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 196 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 195 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 193))) && ConvertToInt32(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_DiscountTypeID"]) > 0)
                     {
                         double _DiscQuota = ConvertToDouble(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_ProcesseMoney"].ToString());
                         this.ApplyAllowPromo();
@@ -71,7 +71,7 @@ namespace TelsaRio
             {
                 if (this.cd480b4ba3a81f1f8ed38275716d7c226.Rows.Count > 0)
                 {
-                    if (this.cmbBookingType.SelectedValue.ToString() == "1" && this.c3323a802fb44f7b37ee675b8afd5b6bc.Text != "" && ((int)this.ce31da12173444a5cf6c9ed3c75b4de0f == 0 || (int)this.ce31da12173444a5cf6c9ed3c75b4de0f == 2 && ((int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 202 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 201 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 200 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 195 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 203 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 204 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 190)) && ConvertToInt32(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_DiscountTypeID"]) > 0)
+                    if (this.cmbBookingType.SelectedValue.ToString() == "1" && this.c3323a802fb44f7b37ee675b8afd5b6bc.Text != "" && ((int)this.transactionMode == 0 || (int)this.transactionMode == 2 && ((int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 202 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 201 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 200 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 195 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 203 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 204 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 190)) && ConvertToInt32(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_DiscountTypeID"]) > 0)
                     {
                         // The amount already shown in the box is read before ApplyAllowPromo runs,
                         // so it stays the earlier applied discount.
@@ -102,7 +102,7 @@ namespace TelsaRio
         {
             this.c2b74b71f18f61206f2ef0788f969e3d7.RTMB_IsActive = 0;
             this.c2b74b71f18f61206f2ef0788f969e3d7.RTMB_IsActive = dtPromoBanner.Rows.Count > 0 ? ConvertToInt32(dtPromoBanner.Rows[0]["RTMB_IsActive"]) : 0;
-            foreach (Control c in this.cf7040c0dbdb1a0a666ec969e16680968.Controls)
+            foreach (Control c in this.activeFarePanel.Controls)
             {
                 // Only the panel named pnlPromoMessage is handled, and only if it directly
                 // contains lblPromoMessage.

@@ -84,11 +84,11 @@ namespace TelsaRio
                 //** 0) 隐藏'打印'图标
                 cef6fc30091a6255656c2b390e537bf2e.Visible = false;
                 //现将底色改白
-                cf7040c0dbdb1a0a666ec969e16680968.BackColor = Color.White;
+                activeFarePanel.BackColor = Color.White;
 
                 #region "指定当前的'座位'打印尺寸"
 
-                foreach (Control item in cf7040c0dbdb1a0a666ec969e16680968.Controls) 
+                foreach (Control item in activeFarePanel.Controls) 
                 {
                     if (item is PictureBox) 
                     {
@@ -120,24 +120,24 @@ namespace TelsaRio
                 #region "设置打印座位"
 
                 //保存当前座位界面
-                Size bounds = cf7040c0dbdb1a0a666ec969e16680968.Size;
+                Size bounds = activeFarePanel.Size;
                 //新建图片，准备在图片上绘制
-                ccf056056c6789a6b9bb0249d21bb97a2 = new Bitmap(bounds.Width, bounds.Height);
+                capturedScreenImage = new Bitmap(bounds.Width, bounds.Height);
                 //将图片作为绘制背景
                 Graphics g;
                 // The Graphics object is never disposed, so each capture leaves one handle to the
                 // garbage collector.
-                g = Graphics.FromImage(ccf056056c6789a6b9bb0249d21bb97a2);
+                g = Graphics.FromImage(capturedScreenImage);
 
                 #region "Test Case"
 
                 // CopyFromScreen reads pixels from the desktop, not from the control, so the panel
                 // must be visible, on screen and uncovered at this moment; any window over it ends
                 // up in the bitmap.
-                Point screenPoint = this.cf7040c0dbdb1a0a666ec969e16680968.PointToScreen(Point.Empty);
+                Point screenPoint = this.activeFarePanel.PointToScreen(Point.Empty);
                 // The panel is repainted first, so the copy shows the visibility and colour
                 // changes made above.
-                this.cf7040c0dbdb1a0a666ec969e16680968.Refresh();
+                this.activeFarePanel.Refresh();
                 g.CopyFromScreen(screenPoint.X, screenPoint.Y, 0, 0, bounds);
                 
                 #endregion
@@ -147,15 +147,15 @@ namespace TelsaRio
                 #region "数据准备"
 
                 //打印设置-----------------------------------------------------------
-                ca132aea43a499c41e5055b1141fbb03e.Document = cd7e0cf393269259b26271ed1bc66a255;
+                printPreviewDialog.Document = screenPrintDocument;
                 // A zoom of 0.9 shows the preview page at 90 percent so the whole page fits the
                 // 800 by 600 client area set below.
-                ca132aea43a499c41e5055b1141fbb03e.PrintPreviewControl.Zoom = (float)0.9;
-                ca132aea43a499c41e5055b1141fbb03e.Name = "打印预订";
-                ca132aea43a499c41e5055b1141fbb03e.ClientSize = new System.Drawing.Size(800, 600);
+                printPreviewDialog.PrintPreviewControl.Zoom = (float)0.9;
+                printPreviewDialog.Name = "打印预订";
+                printPreviewDialog.ClientSize = new System.Drawing.Size(800, 600);
                 // The result is not checked; printing from the preview raises the PrintPage event,
                 // which draws the captured bitmap and then restores the panel.
-                DialogResult dr = ca132aea43a499c41e5055b1141fbb03e.ShowDialog(); //查看---------
+                DialogResult dr = printPreviewDialog.ShowDialog(); //查看---------
 
                 #endregion
 
@@ -198,7 +198,7 @@ namespace TelsaRio
             
                 // DrawImage throws if no capture has run yet, because the bitmap is only created
                 // in CaptureScreen; the catch shows the message and the restore below still runs.
-                e.Graphics.DrawImage(ccf056056c6789a6b9bb0249d21bb97a2, (float)AppShared.CmToPrint(0.95), imageTop);
+                e.Graphics.DrawImage(capturedScreenImage, (float)AppShared.CmToPrint(0.95), imageTop);
             }
             catch (Exception err)
             {
@@ -213,12 +213,12 @@ namespace TelsaRio
             cef6fc30091a6255656c2b390e537bf2e.Visible = true;
             // Colours come back from other controls rather than saved values, so those controls
             // must hold the panel's normal colours.
-            cf7040c0dbdb1a0a666ec969e16680968.BackColor = c48a73a7bb39b92115a5690f27a37555b.BackColor;
+            activeFarePanel.BackColor = c48a73a7bb39b92115a5690f27a37555b.BackColor;
             c81c4ed73547a08f9719833ebc84d5f47.BackColor = cb16a666bda24332a67773a1169df3c72.BackColor;
             
             // Visibility is set back to true for every control matched by tag or name, whatever it
             // was before the capture.
-            foreach (Control c in cf7040c0dbdb1a0a666ec969e16680968.Controls)
+            foreach (Control c in activeFarePanel.Controls)
             {
                 if (c is PictureBox)
                 {
@@ -283,7 +283,7 @@ namespace TelsaRio
         private void printForm1_Paint(object sender, PaintEventArgs e)
         {
             // Stores the horizontal DPI of the screen graphics each time the form paints.
-            cdf9e79f2e6779eedf5e5d29dbf00cb66 = e.Graphics.DpiX;
+            printDpiX = e.Graphics.DpiX;
 
         }
 
@@ -315,7 +315,7 @@ namespace TelsaRio
                 e.Graphics.DrawString(strRouteN, fRauteMsg, Brushes.Black, 100, 80);
                 e.Graphics.DrawString("Time: " + strTime + " Bus No: " + strCoachNo, fRauteMsg, Brushes.Black, 100, 120);
                 e.Graphics.DrawString("Arrived: " + strArrivalTime, fRauteMsg, Brushes.Black, 100, 160);
-                e.Graphics.DrawImage(ccf056056c6789a6b9bb0249d21bb97a2, 100, 200);
+                e.Graphics.DrawImage(capturedScreenImage, 100, 200);
             }
             catch (Exception err)
             {
@@ -324,12 +324,12 @@ namespace TelsaRio
 
             //恢复座位界面
             cef6fc30091a6255656c2b390e537bf2e.Visible = true;
-            cf7040c0dbdb1a0a666ec969e16680968.BackColor = c48a73a7bb39b92115a5690f27a37555b.BackColor;
+            activeFarePanel.BackColor = c48a73a7bb39b92115a5690f27a37555b.BackColor;
             c81c4ed73547a08f9719833ebc84d5f47.BackColor = cb16a666bda24332a67773a1169df3c72.BackColor;
 
             // This loop restores the same controls as the first handler, in a single type test for
             // each control.
-            foreach (Control ctl in cf7040c0dbdb1a0a666ec969e16680968.Controls)
+            foreach (Control ctl in activeFarePanel.Controls)
             {
                 PictureBox pb = ctl as PictureBox;
                 if (pb != null)

@@ -77,11 +77,11 @@ namespace TelsaRio{
 				{
 					#region For multi booking check.
 					loadTicket = false;
-					cdcd096e59e142882555f0da55899ccef(false);
+					SetSaveEnabled(false);
 					cb8eec98b726dc785140d9df4d0acf9a6(false, false);
 
 					// Reset Previous Tag View.
-					cabc16a31053058d70a25c6cbb4bfc407();
+					ResetPreviousTagView();
 					#endregion For multi booking check.
 
 					#region For rebooking.
@@ -90,7 +90,7 @@ namespace TelsaRio{
 				}
 				else
 				{
-					cd9d5be906ee3a76afab2c3ea9be27b7a(); //----- Added to fetch point Rate at Modify mode
+					FetchPointRate(); //----- Added to fetch point Rate at Modify mode
 					c307de24707fd83cabdc2f4f6bf96e8a7();
 
 					#region For rebooking.
@@ -102,12 +102,12 @@ namespace TelsaRio{
 					loadTicket = true;
 					#endregion For checking multi booking availability.
 
-					cdaf44c231a72110d7267a28a923a3d9c(cmb_RouteTimeCount, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Enter));
+					FocusComboOnEnter(cmb_RouteTimeCount, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Enter));
 					return;
 				}
 			}
 			#endregion Modeling of stage.
-			ce31da12173444a5cf6c9ed3c75b4de0f = ticket.TranType;
+			transactionMode = ticket.TranType;
 			if(ticket.TranType == AppShared.TransactionType.Booking)
 			{
 				c10b3a9e37107045aea62ec189d11b82e.Text=ticket.JM_PNRNO.ToString();
@@ -174,55 +174,55 @@ namespace TelsaRio{
 					cbbc41a9d0d307a61894abee44ab9abf1.Text = ticket.PH_CardID;
 				}
 				c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
-				ccb47ecdea264195d1aaa31f729280a36(ced0e3fea6ace2167feca21729f26436e, new System.EventArgs());
+				SelectAllText(ced0e3fea6ace2167feca21729f26436e, new System.EventArgs());
 				if(ticket.MultiBook == 0)
 				{
 					cd441d5727eef1261333141ec2e50a891.Checked = false;
 					c308c9179022b7f4f87f77b8aa60a7077 = new System.Windows.Forms.Panel();
 					c308c9179022b7f4f87f77b8aa60a7077 = ticket.Pnl_Seats;
-					c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, c308c9179022b7f4f87f77b8aa60a7077);
+					prevControlValue = ticket.PrevControlValue;
+					c36473f53a5cb6762f95c5d3d101d72e0(this.prevControlValue, c308c9179022b7f4f87f77b8aa60a7077);
 				}
 				else if(ticket.MultiBook == 1)
 				{
 					cd441d5727eef1261333141ec2e50a891.Checked = true;
 					c19b85662a1667095370d2b5ab9b1a19a = new System.Windows.Forms.Panel();
 					c19b85662a1667095370d2b5ab9b1a19a = ticket.Pnl_Seats_Multi;
-					this.c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.c19b85662a1667095370d2b5ab9b1a19a);
+					this.prevControlValue = ticket.PrevControlValue;
+					c36473f53a5cb6762f95c5d3d101d72e0(this.prevControlValue, this.c19b85662a1667095370d2b5ab9b1a19a);
 				}
 				else
 				{
 					cd441d5727eef1261333141ec2e50a891.Checked = true;
 					this.c19b85662a1667095370d2b5ab9b1a19a = new System.Windows.Forms.Panel();
 					c19b85662a1667095370d2b5ab9b1a19a = ticket.Pnl_Seats_Multi;
-					this.c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.c19b85662a1667095370d2b5ab9b1a19a);
+					this.prevControlValue = ticket.PrevControlValue;
+					c36473f53a5cb6762f95c5d3d101d72e0(this.prevControlValue, this.c19b85662a1667095370d2b5ab9b1a19a);
 				}
-				ccb47ecdea264195d1aaa31f729280a36(ced0e3fea6ace2167feca21729f26436e, new System.EventArgs());
+				SelectAllText(ced0e3fea6ace2167feca21729f26436e, new System.EventArgs());
 				if(ticket.MultiBook == 0)
 				{
 					cd441d5727eef1261333141ec2e50a891.Checked = false;
 					c308c9179022b7f4f87f77b8aa60a7077 = new System.Windows.Forms.Panel();
 					c308c9179022b7f4f87f77b8aa60a7077 = ticket.Pnl_Seats;
-					c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, c308c9179022b7f4f87f77b8aa60a7077);
+					prevControlValue = ticket.PrevControlValue;
+					c36473f53a5cb6762f95c5d3d101d72e0(this.prevControlValue, c308c9179022b7f4f87f77b8aa60a7077);
 				}
 				else if(ticket.MultiBook == 1)
 				{
 					cd441d5727eef1261333141ec2e50a891.Checked = true;
 					this.c19b85662a1667095370d2b5ab9b1a19a = new System.Windows.Forms.Panel();
 					c19b85662a1667095370d2b5ab9b1a19a = ticket.Pnl_Seats_Multi;
-					this.c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.c19b85662a1667095370d2b5ab9b1a19a);
+					this.prevControlValue = ticket.PrevControlValue;
+					c36473f53a5cb6762f95c5d3d101d72e0(this.prevControlValue, this.c19b85662a1667095370d2b5ab9b1a19a);
 				}
 				else
 				{
 					cd441d5727eef1261333141ec2e50a891.Checked = true;
 					this.c19b85662a1667095370d2b5ab9b1a19a = new System.Windows.Forms.Panel();
 					this.c19b85662a1667095370d2b5ab9b1a19a = ticket.Pnl_Seats_Multi;
-					this.c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.c19b85662a1667095370d2b5ab9b1a19a);
+					this.prevControlValue = ticket.PrevControlValue;
+					c36473f53a5cb6762f95c5d3d101d72e0(this.prevControlValue, this.c19b85662a1667095370d2b5ab9b1a19a);
 				}
 				c360afc3612b45c7b317e9af88ad881dd = ticket.UniqueID.ToString();
 				// For showing approved special remarks
@@ -237,7 +237,7 @@ namespace TelsaRio{
 				txtEmailAddress.Text = ticket.JM_EmailID;
 				cmbPickUpPoint.SelectedValue = ticket.PM_PickupID;
 				CmbDropPoint.SelectedValue = ticket.DM_DropID;
-				cabc16a31053058d70a25c6cbb4bfc407(); // Reset Previous Tag View.
+				ResetPreviousTagView(); // Reset Previous Tag View.
 			}
 		}
 	}

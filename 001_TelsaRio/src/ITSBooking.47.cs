@@ -64,7 +64,7 @@ namespace TelsaRio
                      || (int)c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline > (int)AppShared.BookingType.BOOKING_HOTLINE && c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.BookingType.BOOKING_HOTLINE
                      || (c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.BookingType.BOOKING_BRANCH && SyteVel.OS_IsBranchBookingAsConfirm))
                 {
-                    if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Reservation)
+                    if (transactionMode == AppShared.TransactionType.Reservation)
                     {
                         e.Handled = false;
                         return;
@@ -198,7 +198,7 @@ namespace TelsaRio
 
             c6ae1eea596d58743783f715d276e09da = AppShared.ConvertToInt32(cmb_RouteTimeCount.SelectedValue);
 
-            if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Reservation)
+            if (transactionMode == AppShared.TransactionType.Reservation)
             {
                 fillCheckedSeat();
             }
@@ -225,7 +225,7 @@ namespace TelsaRio
                 // Seats on the chart with the selected colour go back to the normal chart colour,
                 // but only if they are both enabled and visible. Hidden or disabled seats keep
                 // their colour.
-                foreach (Control c in cf7040c0dbdb1a0a666ec969e16680968.Controls)
+                foreach (Control c in activeFarePanel.Controls)
                 {
                     if (c is Button)
                     {
@@ -245,7 +245,7 @@ namespace TelsaRio
 
                 if (AppShared.UserRightsGA.NeedStaticData == false)
                 {
-                    if (cf7bcfffc97bf5f7f9ee18617800ce20b.Rows.Count == 0)
+                    if (dtRemarksType.Rows.Count == 0)
                     {
                         if (AppShared.ConvertToInt32(cmbRemarksType.SelectedValue) == 0)
                         {

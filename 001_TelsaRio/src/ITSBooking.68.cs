@@ -212,7 +212,7 @@ namespace TelsaRio
                 // nothing is loaded.
                 if (LockedByOtherSystemUser(AppShared.Session_SYSTEMUSERID))
                 {
-                    cf666243839d256bb9012a49d76b041be = AppShared.LCK_SEATS_MSG + " " + AppShared.DefaultSeatColorLockedByWho;
+                    keyActionCode = AppShared.LCK_SEATS_MSG + " " + AppShared.DefaultSeatColorLockedByWho;
                     return;
                 }
 
@@ -234,7 +234,7 @@ namespace TelsaRio
                     ApplyColorCodeWithArrangement(c1392873774fab2ebeffad71812232a53);
                     if (ITSCompanySetting.OS_ShowRateOnSeat)
                     {
-                        foreach (Control ctrl in cf7040c0dbdb1a0a666ec969e16680968.Controls)
+                        foreach (Control ctrl in activeFarePanel.Controls)
                         {
                             if (ctrl is Button && ctrl.BackColor == AppShared.ChartSeatBackColor)
                             {
@@ -277,7 +277,7 @@ namespace TelsaRio
             {
                 if (LockedByOtherSystemUser(AppShared.Session_SYSTEMUSERID))
                 {
-                    cf666243839d256bb9012a49d76b041be = AppShared.LCK_SEATS_MSG;
+                    keyActionCode = AppShared.LCK_SEATS_MSG;
                     return;
                 }
 

@@ -659,7 +659,7 @@ namespace TelsaRio
             if (c2b74b71f18f61206f2ef0788f969e3d7.MainArragementID > 0)
                 BusArrangement(Panel40, Panel2, c2b74b71f18f61206f2ef0788f969e3d7.MainArragementID, AppShared.ChartType._1Floor);
             // The chosen trip's fares (ITSBooking.29), from its row of the time list.
-            foreach (DataRow drTrip in dtRouteTimeCount.Columns.Contains("RTM_ID") ? dtRouteTimeCount.Select("RTM_ID = " + AppShared.ConvertToInt32(cmb_RouteTimeCount.SelectedValue)) : new DataRow[0]) c84fdded4742178afcbf16fa32f474f3b(drTrip);
+            foreach (DataRow drTrip in dtRouteTimeCount.Columns.Contains("RTM_ID") ? dtRouteTimeCount.Select("RTM_ID = " + AppShared.ConvertToInt32(cmb_RouteTimeCount.SelectedValue)) : new DataRow[0]) LoadTripFares(drTrip);
         }
 
         private void ITS_Career_Rating_Update()
@@ -838,19 +838,19 @@ namespace TelsaRio
         private string c1af8b94b67879313bad259e21e484bad(string seatNo, string lastSeat, string mode)
         {
             int from = AppShared.ConvertToInt32(seatNo);
-            foreach (Button seat in cf7040c0dbdb1a0a666ec969e16680968.Controls.OfType<Button>().OrderBy(b => AppShared.ConvertToInt32(b.Text)))
+            foreach (Button seat in activeFarePanel.Controls.OfType<Button>().OrderBy(b => AppShared.ConvertToInt32(b.Text)))
                 if (AppShared.ConvertToInt32(seat.Text) > from && seat.BackColor == AppShared.ChartSeatBackColor && !c766c50cda254b2c5ef6552a167b186d3(seat.Text, "")) return seat.Text;
             return "";
         }
 
         /// <summary>The first empty seat-number box of the seat panel.</summary>
-        private TextBox cfa1a16bb3dedbb39a7f77994987bb002()
+        private TextBox GetNextSeatTextBox()
         {
             return c308c9179022b7f4f87f77b8aa60a7077.Controls.OfType<TextBox>().FirstOrDefault(t => t.Text.Trim() == "");
         }
 
         /// <summary>Seat numbers of the chart panel that are still free, as many as asked.</summary>
-        private string[] cc3d3ff42b316eb81339a79e0e37c7320(int count, Panel chartPanel, string after)
+        private string[] PickFreeSeats(int count, Panel chartPanel, string after)
         {
             return chartPanel.Controls.OfType<Button>().Where(b => b.BackColor == AppShared.ChartSeatBackColor && b.Text != "").Select(b => b.Text).Take(count).ToArray();
         }
@@ -863,20 +863,20 @@ namespace TelsaRio
         }
 
         /// <summary>The rate shown on a seat: its AccessibleDescription when it holds a number, else the route fare.</summary>
-        private string ce0cb08b09e689fb8410625b6d4fced8f(Button seat)
+        private string GetSeatRate(Button seat)
         {
             double rate = AppShared.ConvertToDouble(seat.AccessibleDescription);
             return AppShared.SafeString(rate > 0 ? rate : AppShared.ConvertToDouble(txtFare.Text));
         }
 
         /// <summary>Fallback of the fare load when no schedule row or fare table is at hand: the fare boxes are cleared.</summary>
-        private void c84fdded4742178afcbf16fa32f474f3b()
+        private void LoadTripFares()
         {
             txtFare.Text = "";
         }
 
         /// <summary>Restarts the given stopwatch.</summary>
-        private void ca21cf587c08a32240c457fdc8784ab5f(System.Diagnostics.Stopwatch watch)
+        private void RestartStopwatch(System.Diagnostics.Stopwatch watch)
         {
             watch.Reset();
             watch.Start();
@@ -896,7 +896,7 @@ namespace TelsaRio
             return dtAgent.Copy();
         }
 
-        private void cdcd096e59e142882555f0da55899ccef(bool enable)
+        private void SetSaveEnabled(bool enable)
         {
             btnSave.Enabled = enable;
         }
@@ -906,12 +906,12 @@ namespace TelsaRio
             if (clear) ResetTicketInformation(keepRoute);
         }
 
-        private void cdaf44c231a72110d7267a28a923a3d9c(ComboBox combo, KeyEventArgs e)
+        private void FocusComboOnEnter(ComboBox combo, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter) combo.Focus();
         }
 
-        private void ccb47ecdea264195d1aaa31f729280a36(TextBox box, EventArgs e)
+        private void SelectAllText(TextBox box, EventArgs e)
         {
             box.SelectAll();
         }
@@ -933,9 +933,9 @@ namespace TelsaRio
             if (reset) Reset_Booking();
         }
 
-        private void cabc16a31053058d70a25c6cbb4bfc407() { }
+        private void ResetPreviousTagView() { }
         private void cb0b9c800fb314b585b22270f822c08cd() { }
-        private void cd9d5be906ee3a76afab2c3ea9be27b7a() { }
+        private void FetchPointRate() { }
         private void c307de24707fd83cabdc2f4f6bf96e8a7() { }
         private void ca83755a1df11a4a83f9fd479e595638e() { }
         private void cc7f8187ceed75ec043bef834e41a45ed() { }

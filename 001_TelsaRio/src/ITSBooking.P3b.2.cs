@@ -12,7 +12,7 @@ namespace TelsaRio
     // list, phone booking, reprint and the recent-booking panel.
     public partial class ITSBooking : Form
     {
-        #region route times (ITSBooking.62-65, 105, P3c's FillCmbRouteTimeCount)
+        #region route times (ITSBooking.62-65, 105, FillCmbRouteTimeCount)
 
         /// <summary>
         /// Route times from one city to another (the branch's route time points loaded at login,
@@ -336,19 +336,19 @@ namespace TelsaRio
         }
 
         /// <summary>Modify fields on or off while the grid action runs.</summary>
-        private void c898a578e911034b282cfb2b7766d4b30(bool enabled)
+        private void SetModifyControlsEnabled(bool enabled)
         {
             EnableModifyControls(enabled);
         }
 
         /// <summary>Colours the chart seats of the booking type's seats.</summary>
-        private void ced0161fc864051e27da3c888d7d6f3df(DataTable dtSeats)
+        private void ColourBookingTypeSeats(DataTable dtSeats)
         {
             ApplyColorCode(dtSeats);
         }
 
         /// <summary>Prints the tickets of the rows again, the given number of copies; false when nothing printed.</summary>
-        private bool cbe2f7989b0e27aaf7dc36ea52228fab5(DataTable dtTickets, int copies)
+        private bool ReprintTickets(DataTable dtTickets, int copies)
         {
             bool printed = false;
             for (int i = 0; i < copies; i++)
@@ -899,13 +899,13 @@ namespace TelsaRio
         }
 
         /// <summary>Departure of a route row in minutes (Time_Id, as the row carries it).</summary>
-        private int cb4eba0eb6fd1a766f49b4e7d1068969e(DataRow drRoute)
+        private int GetRouteDepartureTime(DataRow drRoute)
         {
             return AppShared.ConvertToInt32(drRoute["Time_Id"]);
         }
 
         /// <summary>Drops the routes of the bus whose booking is stopped on that day.</summary>
-        private DataTable cbb16b6378ca01a95856bd6245de8e1f1(DataTable routes, DataTable dateStopTable, int dayFlag, int dayOffset, int noOfDays, int busNumber)
+        private DataTable RemoveStoppedBusRoutes(DataTable routes, DataTable dateStopTable, int dayFlag, int dayOffset, int noOfDays, int busNumber)
         {
             if (dateStopTable.Rows.Count == 0 || !routes.Columns.Contains("BusNumber")) return routes;
             routes.DefaultView.RowFilter = "BusNumber <> " + busNumber;
@@ -913,7 +913,7 @@ namespace TelsaRio
         }
 
         /// <summary>The route list in departure order.</summary>
-        private DataTable cedaf92081bd1e9e859cb930809104620(DataTable routes)
+        private DataTable SortRoutesByDeparture(DataTable routes)
         {
             if (routes.Columns.Contains("Time_Id")) routes.DefaultView.Sort = "Time_Id ASC";
             return routes.DefaultView.ToTable();
@@ -1174,7 +1174,7 @@ namespace TelsaRio
         private void EmptyPNRScreen()
         {
             c10b3a9e37107045aea62ec189d11b82e.Text = "";
-            ca37f59893ff32ee334b8dd18934c6116 = "";
+            bookingEmailId = "";
         }
 
         /// <summary>True when the ticket's status is one that may not be reissued or voided (the status code given).</summary>
@@ -1213,7 +1213,7 @@ namespace TelsaRio
         }
 
         /// <summary>Fare box read-only with the reason shown in its tooltip.</summary>
-        private void c894dde6c314b65b50d000f66763b9347(string reason)
+        private void LockFareWithReason(string reason)
         {
             txtFare.ReadOnly = true;
             btn_ToolTip.SetToolTip(txtFare, reason);
@@ -1282,10 +1282,10 @@ namespace TelsaRio
 
         #endregion
 
-        #region obfuscated helpers called by several files (P3a dropped its copies, 00:55)
+        #region methods with obfuscated names called by several files
 
         /// <summary>Booking buttons and search box on or off while a grid action runs.</summary>
-        private void c8d31f8db27b047bbacfe9253764eecfb(bool enabled, bool searchEnabled)
+        private void SetPassengerFieldsEnabled(bool enabled, bool searchEnabled)
         {
             SetControlsEnabled(enabled, searchEnabled);
         }
@@ -1297,7 +1297,7 @@ namespace TelsaRio
         }
 
         /// <summary>Fare change of the chosen route on or off (the user's fare right).</summary>
-        private void cdab4654cf93acf7b9d21b270d166ff2b(bool allowFareChange)
+        private void SetFareChangeAllowed(bool allowFareChange)
         {
             txtFare.ReadOnly = !allowFareChange;
         }
