@@ -99,7 +99,7 @@ namespace TelsaRio
         {
             // The stored schedule value is put back into the combo box every time it gets focus,
             // which replaces whatever the operator had picked.
-            cmb_RouteTimeCount.SelectedValue = c6ae1eea596d58743783f715d276e09da;
+            cmb_RouteTimeCount.SelectedValue = selectedRouteTimeId;
             cf91f37fae7d4a05cf0e488099a06b965 = false;
             ChangeBookingCondition(sender, Resources.ConditionCheck);
         }
@@ -142,7 +142,7 @@ namespace TelsaRio
             ChangeBookingCondition(sender, Resources.ConditionCheck);
 
             //если есть обязательные поля не заполненные
-            if (!c4fb1901ab4e3ba6ed6e65842a3a5087c)  
+            if (!suppressAutoTab)  
                 SendKeys.Send(Resources.KeyShiftTab);	        //Назад
         }
 

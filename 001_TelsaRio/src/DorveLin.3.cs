@@ -129,7 +129,7 @@ namespace TelsaRio
 
                 // Any cursor movement away from the stored position resets the idle counter and
                 // hides the screen saver.
-                if (((Cursor.Position != c2e5395f545b552a9bf67a1a076ec99f6) && (c5439606dab27c368edddc8794d116159.Visible == true)))
+                if (((Cursor.Position != lastCursorPosition) && (c5439606dab27c368edddc8794d116159.Visible == true)))
                 {
                     c08c2ad5902a4e4fdb7410826743c9970 = 0;
                     c5439606dab27c368edddc8794d116159.Visible = false;
@@ -169,7 +169,7 @@ namespace TelsaRio
 
                             // The check is repeated right after showing, so a mouse that has
                             // already moved hides the saver in the same tick.
-                            if (Cursor.Position != c2e5395f545b552a9bf67a1a076ec99f6)
+                            if (Cursor.Position != lastCursorPosition)
                             {
                                 c08c2ad5902a4e4fdb7410826743c9970 = 0;
                                 c5439606dab27c368edddc8794d116159.Visible = false;
@@ -302,10 +302,10 @@ namespace TelsaRio
             // only a message is shown.
             if ((c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID != AppShared.Company_Id_Session) && (!c2b74b71f18f61206f2ef0788f969e3d7.AllowStopBooking))
             {
-                c1835202d36707be111cd9956dcf85087 = "This route belongs to another company. " + (c14361132982cbc6b5f537c9cba545934 ? "Start booking" : "Stop booking") + " is not allowed on this route";
+                c1835202d36707be111cd9956dcf85087 = "This route belongs to another company. " + (isBookingStopped ? "Start booking" : "Stop booking") + " is not allowed on this route";
                 ZalviRen.Show(c1835202d36707be111cd9956dcf85087, "LANROVEX", ZalviRen.MessageIcon.Information);
             }
-            else if ((!c14361132982cbc6b5f537c9cba545934))
+            else if ((!isBookingStopped))
             {
                 c9c26baa00fb5f0865b9d0eb14066fc15.Visible = true;
                 // DoEvents lets the panel paint before focus moves to the input box.
@@ -332,23 +332,23 @@ namespace TelsaRio
 
                     // A zero id means there is no stop-booking record to delete, and it counts as
                     // removed.
-                    if (c67b9370d2549261566cebc0c2c786bb2 != 0)
+                    if (stopBookingId != 0)
                     {
-                        isStopBookingRemoved = ITSDatabase.DeleteStopBooking(c67b9370d2549261566cebc0c2c786bb2, DtpDateTime.Value, c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID, c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID, c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID);
+                        isStopBookingRemoved = ITSDatabase.DeleteStopBooking(stopBookingId, DtpDateTime.Value, c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID, c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID, c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID);
                     }
 
                     // This flag is set from the result: false on success; on failure it stays
                     // true, because the result was false.
-                    c14361132982cbc6b5f537c9cba545934 = (isStopBookingRemoved == false);
+                    isBookingStopped = (isStopBookingRemoved == false);
 
                     if (isStopBookingRemoved)
                     {
                         c5d5dd19b466c6ce4033bc6d4d4f07716.Text = "Stop Booking On";
                         c24176c8a8100bfea5592ef696f28b1ce.SendToBack();
-                        c14361132982cbc6b5f537c9cba545934 = false;
+                        isBookingStopped = false;
                         // The id is cleared so a second click does not try to delete the same
                         // record again.
-                        c67b9370d2549261566cebc0c2c786bb2 = 0;
+                        stopBookingId = 0;
 
                         FillBottomRow();
                     }

@@ -170,7 +170,7 @@ namespace TelsaRio
 
                             // Clears the fare slab rows so that no slabs from the old date are
                             // left showing.
-                            c1392873774fab2ebeffad71812232a53.Rows.Clear();
+                            dtSeatBookingData.Rows.Clear();
 
 
                         }
@@ -216,9 +216,9 @@ namespace TelsaRio
                             cb2da8946bbabe70c74799c61f5f75d0f = true;
                             cmbToCity.SelectedValue = LastToId;
                             cb2da8946bbabe70c74799c61f5f75d0f = false;
-                            // Only this branch zeroes c6ae1eea596d58743783f715d276e09da. The
+                            // Only this branch zeroes selectedRouteTimeId. The
                             // day-change branch above leaves it unchanged.
-                            c6ae1eea596d58743783f715d276e09da = 0;
+                            selectedRouteTimeId = 0;
 
                             DataTable dtRouteTimeCount_mod2 = FillCmbRouteTimeCount(LastFromId, LastToId);
 
@@ -227,7 +227,7 @@ namespace TelsaRio
                             cf7040c0dbdb1a0a666ec969e16680968 = c81c4ed73547a08f9719833ebc84d5f47;
 
                             c801eafa3c61961d37d2baa199745ff51.Visible = false;
-                            c1392873774fab2ebeffad71812232a53.Rows.Clear();
+                            dtSeatBookingData.Rows.Clear();
                         }
 
                         FillBookingGrid(cf26e84107df2f4860f1ee513f27cd9f8);
@@ -376,7 +376,7 @@ namespace TelsaRio
                 //Retrieve Total Fare
                 double TotalFare = 0;
                 //Discoutn Applied for Total Price once used in Loop 
-                c4f046ab3680ca115d7181139f3af761b = 0; //0
+                totalCardCharges = 0; //0
                 int Status = 0;
                 double Charges = 0;
                 int type = 0;
@@ -488,7 +488,7 @@ namespace TelsaRio
                         // The running total is reset to 0 before the loop and sums each
                         // passenger's value. In the Status x type 0 cases this value is the
                         // remaining fare, not a discount.
-                        c4f046ab3680ca115d7181139f3af761b += CCCharges[i];
+                        totalCardCharges += CCCharges[i];
 
                     }
                     else
@@ -507,7 +507,7 @@ namespace TelsaRio
                             CCCharges[i] = Charges;
                         }
 
-                        c4f046ab3680ca115d7181139f3af761b += CCCharges[i];
+                        totalCardCharges += CCCharges[i];
                     }
                 }// end for 
                 return CCCharges;

@@ -35,7 +35,7 @@ namespace TelsaRio
                 p_dbParameters.BAM_ArrangementID = paraArrangementID;
                 p_dbParameters.PSI_IsSameDay = PSI_IsSameDay;
 
-                c1392873774fab2ebeffad71812232a53 = ITSDatabase.FetchBookingData(p_dbParameters);
+                dtSeatBookingData = ITSDatabase.FetchBookingData(p_dbParameters);
 
 
                 Control.ControlCollection controls = c48a73a7bb39b92115a5690f27a37555b.Controls;
@@ -112,19 +112,19 @@ namespace TelsaRio
                         lblSeatVar = AppShared.CleanSeat(((Button)ctrl).Text);
                         ((Button)ctrl).Tag = "";
                         string strSeatNo = null;
-                        if (c1392873774fab2ebeffad71812232a53.Rows.Count > 0)
+                        if (dtSeatBookingData.Rows.Count > 0)
                         {
-                            for (int i = 0; i < c1392873774fab2ebeffad71812232a53.Rows.Count; i++)
+                            for (int i = 0; i < dtSeatBookingData.Rows.Count; i++)
                             {
-                                strSeatNo = AppShared.SafeString(c1392873774fab2ebeffad71812232a53.Rows[i]["CabinSeatNo"]);
+                                strSeatNo = AppShared.SafeString(dtSeatBookingData.Rows[i]["CabinSeatNo"]);
                                 strSeatNo = AppShared.CleanSeat(strSeatNo);
-                                int ColumnView = AppShared.ConvertToInt32(c1392873774fab2ebeffad71812232a53.Rows[i]["SeatCategoryId"]);
+                                int ColumnView = AppShared.ConvertToInt32(dtSeatBookingData.Rows[i]["SeatCategoryId"]);
 
 
                                 if (strSeatNo.ToString() == lblSeatVar)
                                 {
-                                    string ctrlColor = AppShared.SafeString(c1392873774fab2ebeffad71812232a53.Rows[i]["ctrlColor"]);
-                                    string SeatType = AppShared.SafeString(c1392873774fab2ebeffad71812232a53.Rows[i]["SeatType"]);
+                                    string ctrlColor = AppShared.SafeString(dtSeatBookingData.Rows[i]["ctrlColor"]);
+                                    string SeatType = AppShared.SafeString(dtSeatBookingData.Rows[i]["SeatType"]);
 
                                     if (ctrlColor != string.Empty || ctrlColor == null)
                                     {
@@ -135,7 +135,7 @@ namespace TelsaRio
                                         Color colorName = (Color)converter.ConvertFromString("#" + ctrlColor);
                                         ((Button)ctrl).BackColor = colorName;
 
-                                        string strText = AppShared.SafeString(c1392873774fab2ebeffad71812232a53.Rows[i]["colSeatBookingStatus"]);
+                                        string strText = AppShared.SafeString(dtSeatBookingData.Rows[i]["colSeatBookingStatus"]);
                                         // Several rows for the same seat are joined with '/'. For
                                         // example, statuses "A" then "B" give the tag "A/B".
                                         if (AppShared.SafeString(((Button)ctrl).Tag) != "")
@@ -150,7 +150,7 @@ namespace TelsaRio
                                             ((Button)ctrl).Text = strSeatNo + " (S)";
                                         }
 
-                                        int bookingStatus = AppShared.ConvertToInt32(c1392873774fab2ebeffad71812232a53.Rows[i]["CabinBookingStatus"]);
+                                        int bookingStatus = AppShared.ConvertToInt32(dtSeatBookingData.Rows[i]["CabinBookingStatus"]);
                                         // Category 1 with booking status 0 replaces the " (S)"
                                         // text set just above, giving " (S-B)" or a trailing '#'.
                                         if (ColumnView == 1 && bookingStatus == 0)
@@ -165,7 +165,7 @@ namespace TelsaRio
                                             }
                                         }
 
-                                        int BCM_ConfigurationPageID = AppShared.ConvertToInt32(c1392873774fab2ebeffad71812232a53.Rows[i]["CabinBookingStatus"]);
+                                        int BCM_ConfigurationPageID = AppShared.ConvertToInt32(dtSeatBookingData.Rows[i]["CabinBookingStatus"]);
                                         // Every other non-zero status adds one per matching row,
                                         // so a seat matched by two rows counts twice.
                                         if ((BCM_ConfigurationPageID != 3) && (BCM_ConfigurationPageID != 14) && BCM_ConfigurationPageID != 0)
@@ -209,7 +209,7 @@ namespace TelsaRio
 
                 // Layout visibility is applied only when the trip has no booking rows. It only
                 // ever shows buttons and never hides them.
-                if (c1392873774fab2ebeffad71812232a53.Rows.Count == 0)
+                if (dtSeatBookingData.Rows.Count == 0)
                 {
                     for (int i = 0; i < dtMain_BA.Rows.Count; i++)
                     {

@@ -405,7 +405,7 @@ namespace TelsaRio
         {
             if (c04812b026418a0491457d761566efef1.Text.Contains(""))
             {
-                c04812b026418a0491457d761566efef1.DataSource = c62436752ce8a0c9c6830d13bca4cf6b1;
+                c04812b026418a0491457d761566efef1.DataSource = dtAgents;
                 c04812b026418a0491457d761566efef1.DisplayMember = "";
                 c04812b026418a0491457d761566efef1.ValueMember = "";
                 c04812b026418a0491457d761566efef1.Focus();

@@ -53,11 +53,11 @@ namespace TelsaRio
 
         private void lnk_AvailabilityShow_Click(object sender, EventArgs e)
         {
-            if (c18b888358507262ffcfbabb1465efe1f != null)
+            if (lastClickedControl != null)
             {
                 // Reuses the link click handler with an empty link so the last shown availability
                 // opens again; nothing happens before one is set.
-                lnkLbl_Click(c18b888358507262ffcfbabb1465efe1f,new LinkLabelLinkClickedEventArgs(new LinkLabel.Link()));
+                lnkLbl_Click(lastClickedControl,new LinkLabelLinkClickedEventArgs(new LinkLabel.Link()));
             }
         }
 
@@ -91,7 +91,7 @@ namespace TelsaRio
 
                 // The combo is bound to dtRouteTimeCount itself, so this copy is taken first to
                 // keep a separate snapshot of the de-duplicated departures.
-                c4cc11ed78e887b3256ade6dcc7a8301d = dtRouteTimeCount.Copy();
+                dtRouteTimeCountSaved = dtRouteTimeCount.Copy();
                 cmb_RouteTimeCount.DataSource = dtRouteTimeCount;
                 cmb_RouteTimeCount.DisplayMember = "DisplayTime";
                 cmb_RouteTimeCount.ValueMember = "RTM_ID";
@@ -108,17 +108,17 @@ namespace TelsaRio
                 {
                     dt = dtRouteTimeCount.Copy();
                     if(dt.Rows.Count > 0)
-                        dt.DefaultView.RowFilter = "(RTM_ID<>0)and (RTM_ID=" + c6ae1eea596d58743783f715d276e09da + ")";
+                        dt.DefaultView.RowFilter = "(RTM_ID<>0)and (RTM_ID=" + selectedRouteTimeId + ")";
                     dt = dt.DefaultView.ToTable();
                     if (dt.Rows.Count > 0)
                     {
-                        cmb_RouteTimeCount.SelectedValue = c6ae1eea596d58743783f715d276e09da;
+                        cmb_RouteTimeCount.SelectedValue = selectedRouteTimeId;
                     }
                     else if (dtRouteTimeCount.Rows.Count > 0)
                     {
                        
-                        c6ae1eea596d58743783f715d276e09da = AppShared.ConvertToInt32(dtRouteTimeCount.Rows[0]["RTM_ID"]);
-                        cmb_RouteTimeCount.SelectedValue = c6ae1eea596d58743783f715d276e09da;
+                        selectedRouteTimeId = AppShared.ConvertToInt32(dtRouteTimeCount.Rows[0]["RTM_ID"]);
+                        cmb_RouteTimeCount.SelectedValue = selectedRouteTimeId;
                     }
                 }
                 else
@@ -136,19 +136,19 @@ namespace TelsaRio
                         }
                         if (dt.Rows.Count > 0)
                         {
-                            c6ae1eea596d58743783f715d276e09da = AppShared.ConvertToInt32(dt.Rows[0]["RTM_ID"]);
-                            cmb_RouteTimeCount.SelectedValue = c6ae1eea596d58743783f715d276e09da;
+                            selectedRouteTimeId = AppShared.ConvertToInt32(dt.Rows[0]["RTM_ID"]);
+                            cmb_RouteTimeCount.SelectedValue = selectedRouteTimeId;
                         }
                         else if (dtRouteTimeCount.Rows.Count > 0)
                         {
                             dt = dtRouteTimeCount.Copy();
                             if(dt.Rows.Count>0)
-                                dt.DefaultView.RowFilter = "(RTM_ID<>0)and ((RAM_ID is null) or (RAM_ID=" + c6ae1eea596d58743783f715d276e09da + "))";
+                                dt.DefaultView.RowFilter = "(RTM_ID<>0)and ((RAM_ID is null) or (RAM_ID=" + selectedRouteTimeId + "))";
                             dt = dt.DefaultView.ToTable();
                             if (dt.Rows.Count > 0)
                             {
-                                c6ae1eea596d58743783f715d276e09da = AppShared.ConvertToInt32(dt.Rows[0]["RTM_ID"]);
-                                cmb_RouteTimeCount.SelectedValue = c6ae1eea596d58743783f715d276e09da;
+                                selectedRouteTimeId = AppShared.ConvertToInt32(dt.Rows[0]["RTM_ID"]);
+                                cmb_RouteTimeCount.SelectedValue = selectedRouteTimeId;
                             }
                             
                         }
@@ -160,7 +160,7 @@ namespace TelsaRio
                 // sees every departure no matter which branch ran above.
                 if (dtt.Rows.Count > 0)
                 {
-                    dtt.DefaultView.RowFilter = "RTM_ID=" + c6ae1eea596d58743783f715d276e09da;
+                    dtt.DefaultView.RowFilter = "RTM_ID=" + selectedRouteTimeId;
                     dtt = dtt.DefaultView.ToTable();
                     if (dtt.Rows.Count > 0)
                     {
@@ -172,7 +172,7 @@ namespace TelsaRio
                 }
                 // The reminder timer is restarted so its 50000 ms (50 second) interval counts from
                 // this load, not from an earlier start.
-                if (SyteVel.RoutePopUpNeed && !c4fb1901ab4e3ba6ed6e65842a3a5087c)
+                if (SyteVel.RoutePopUpNeed && !suppressAutoTab)
                 {
                     c957b6e143fe7d29baf91e48bdb9d3235.Enabled = true;
                     c957b6e143fe7d29baf91e48bdb9d3235.Interval = 50000;

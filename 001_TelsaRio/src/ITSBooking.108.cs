@@ -180,7 +180,7 @@ namespace TelsaRio
         {
             try
             {
-                c6ae1eea596d58743783f715d276e09da = AppShared.ConvertToInt32(cmb_RouteTimeCount.SelectedValue);
+                selectedRouteTimeId = AppShared.ConvertToInt32(cmb_RouteTimeCount.SelectedValue);
                 cb2da8946bbabe70c74799c61f5f75d0f = false;
                 dtRouteTimeCount = AppShared.GetDataTableWithDistinctRecords(dtRouteTimeCount);
                 dtRouteTimeCount = dtRouteTimeCount.Copy();
@@ -191,7 +191,7 @@ namespace TelsaRio
                 System.Data.DataTable dt = dtRouteTimeCount.Copy();
                 if (dt.Rows.Count > 0)
                 {
-                    dt.DefaultView.RowFilter = "RTTCount>15 and RTTCount<=" + c6ae1eea596d58743783f715d276e09da;
+                    dt.DefaultView.RowFilter = "RTTCount>15 and RTTCount<=" + selectedRouteTimeId;
                 }
                 dt = dt.DefaultView.ToTable();
                 if (dt.Rows.Count > 0)

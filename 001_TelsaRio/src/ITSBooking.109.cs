@@ -263,7 +263,7 @@ public partial class ITSBooking : Form
 			dtRouteTimeCount = routeTable.Copy();
 			// A second copy is kept apart from dtRouteTimeCount, and the ready flag is set only
 			// after both are assigned.
-			c4cc11ed78e887b3256ade6dcc7a8301d = dtRouteTimeCount.Copy();
+			dtRouteTimeCountSaved = dtRouteTimeCount.Copy();
 			c32252413dd9f5aaeb18de238d4af8803 = true;
 		}
 		catch (Exception ex)

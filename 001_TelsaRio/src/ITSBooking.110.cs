@@ -22,17 +22,17 @@ namespace TelsaRio {
 
         private void BookingProgressChanged(object sender, RunWorkerCompletedEventArgs e) {
             try {
-                this.c6ae1eea596d58743783f715d276e09da = AppShared.ConvertToInt32(this.cmb_RouteTimeCount.SelectedValue);
+                this.selectedRouteTimeId = AppShared.ConvertToInt32(this.cmb_RouteTimeCount.SelectedValue);
                 this.cb2da8946bbabe70c74799c61f5f75d0f = true;
                 ITSBooking.dtRouteTimeCount = AppShared.GetDataTableWithDistinctRecords(ITSBooking.dtRouteTimeCount);
-                this.c4cc11ed78e887b3256ade6dcc7a8301d = ITSBooking.dtRouteTimeCount.Copy();
+                this.dtRouteTimeCountSaved = ITSBooking.dtRouteTimeCount.Copy();
                 this.cmb_RouteTimeCount.DataSource = ITSBooking.dtRouteTimeCount;
                 this.cmb_RouteTimeCount.DisplayMember = "RT_RouteTimeNo";
                 this.cmb_RouteTimeCount.ValueMember = "RT_RouteTimeId";
                 this.cb2da8946bbabe70c74799c61f5f75d0f = false;
                 DataTable dt = ITSBooking.dtRouteTimeCount.Copy();
                 if (dt.Rows.Count > 0) {
-                    dt.DefaultView.RowFilter = "RT_RouteTimeId =" + this.c6ae1eea596d58743783f715d276e09da.ToString();
+                    dt.DefaultView.RowFilter = "RT_RouteTimeId =" + this.selectedRouteTimeId.ToString();
                 }
                 dt = dt.DefaultView.ToTable();
                 if (dt.Rows.Count > 0) {
@@ -54,7 +54,7 @@ namespace TelsaRio {
             Resp.IsSuccess = false;
             try {
                 string NewPnrNo = "";
-                if ((tkt.TranType == AppShared.TransactionType.Modify) && (tkt.BTM_BookingTypeID == this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID) && (((tkt.BTM_BookingTypeID == this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID) && (AppShared.UserRightsGA.GA_AddFareOnModify > 0)) && tkt.OS_AllowModifyCharge)) {
+                if ((tkt.TranType == AppShared.TransactionType.Modify) && (tkt.BTM_BookingTypeID == this.modifyBookingData.BTM_BookingTypeID) && (((tkt.BTM_BookingTypeID == this.modifyBookingData.BTM_BookingTypeID) && (AppShared.UserRightsGA.GA_AddFareOnModify > 0)) && tkt.OS_AllowModifyCharge)) {
                     if (this.c2b74b71f18f61206f2ef0788f969e3d7.RT_ISIncludeTax == 0) {
                         tkt.JM_PayableAmount -= tkt.ServiceTaxRoundUpAmt + tkt.ServiceTaxAmt;
                     }
@@ -65,7 +65,7 @@ namespace TelsaRio {
                         tkt.JM_SpecialRemarks = tkt.JM_SpecialRemarks;
                         Resp.PrintData = ITSDatabase.BOOKING(tkt, out NewPnrNo);
                     }
-                } else if (((tkt.TranType == AppShared.TransactionType.Modify) && (tkt.BTM_BookingTypeID == this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID)) && ((((tkt.BTM_BookingTypeID == this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID) && AppShared.UserRightsGA.AllowFareChange) && AppShared.UserRightsGA.GA_AllowBookWithNewFare) && !this.c048866b9fcb3b987d77092b571a558e2.IsPrepaidBranch_PNRNo) && ((AppShared.Company_Id_Session == AppShared.ConvertToInt32(tkt.CM_CompanyID)) && ((this.c048866b9fcb3b987d77092b571a558e2.JM_PayableAmount - ((this.c048866b9fcb3b987d77092b571a558e2.JM_IsIncludeTax == ((int)ITSEnum.YesNo.Yes)) ? 0D : this.c048866b9fcb3b987d77092b571a558e2.ServiceTaxAmount)) != (tkt.JM_PayableAmount - ((this.c2b74b71f18f61206f2ef0788f969e3d7.RT_ISIncludeTax == ((int)ITSEnum.YesNo.Yes)) ? 0D : tkt.ServiceTaxAmt + tkt.ServiceTaxRoundUpAmt))))) {
+                } else if (((tkt.TranType == AppShared.TransactionType.Modify) && (tkt.BTM_BookingTypeID == this.modifyBookingData.BTM_BookingTypeID)) && ((((tkt.BTM_BookingTypeID == this.modifyBookingData.BTM_BookingTypeID) && AppShared.UserRightsGA.AllowFareChange) && AppShared.UserRightsGA.GA_AllowBookWithNewFare) && !this.modifyBookingData.IsPrepaidBranch_PNRNo) && ((AppShared.Company_Id_Session == AppShared.ConvertToInt32(tkt.CM_CompanyID)) && ((this.modifyBookingData.JM_PayableAmount - ((this.modifyBookingData.JM_IsIncludeTax == ((int)ITSEnum.YesNo.Yes)) ? 0D : this.modifyBookingData.ServiceTaxAmount)) != (tkt.JM_PayableAmount - ((this.c2b74b71f18f61206f2ef0788f969e3d7.RT_ISIncludeTax == ((int)ITSEnum.YesNo.Yes)) ? 0D : tkt.ServiceTaxAmt + tkt.ServiceTaxRoundUpAmt))))) {
                     bool GA_AllowBookWithNewFare = true;
                     if ((!AppShared.UserRightsBoooking.GA_AllowFareChangeInReturnBooking && (AppShared.Branch_CityId != this.c2b74b71f18f61206f2ef0788f969e3d7.RTM_FromCityID)) && (this.c2b74b71f18f61206f2ef0788f969e3d7.RTM_FromCityID != 0)) {
                         GA_AllowBookWithNewFare = false;

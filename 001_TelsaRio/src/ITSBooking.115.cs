@@ -147,7 +147,7 @@ namespace TelsaRio
 		{
 			c4ae837ac12e0c2cdc98905c0939fa0b1.Text = "SWITCH TO ANOTHER USER";
 			User_Collection();
-			c4fb1901ab4e3ba6ed6e65842a3a5087c = false;
+			suppressAutoTab = false;
 			c9d9d24613b1efb5e187dd041ba00e8ca = false;
 			cmbFromCity.Focus();
 		}

@@ -122,7 +122,7 @@ namespace TelsaRio
         void cmbToCity_SelectedIndexChanged(object sender, EventArgs e)
         {
             txtBoardingPlaceValidating(sender, "txtToCity");
-            if (!c4fb1901ab4e3ba6ed6e65842a3a5087c)
+            if (!suppressAutoTab)
             {
                 // Sends a Tab to move focus to the next field after a selection, unless the flag
                 // is set.
@@ -149,7 +149,7 @@ namespace TelsaRio
             if (cmbCombo == null || !cmbCombo.Visible || cmbCombo.SelectedIndex < 0)
                 return;
             txtBoardingPlaceValidating(sender, "txtToCity");
-            if (!c4fb1901ab4e3ba6ed6e65842a3a5087c)
+            if (!suppressAutoTab)
             {
                 SendKeys.Send("\t");
             }

@@ -71,11 +71,11 @@ namespace TelsaRio
                     STRNSELECTEDTICKETS = STRNSELECTEDTICKETS.Remove(STRNSELECTEDTICKETS.Length - 1);
                 }
 
-                c56034497e4d86328533f828993acbcc5 = AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text);
+                currentPnrNo = AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text);
                 string Str1 = "";
                 // A non-empty Str1 means the fetch reported a message. It is shown as is and the
                 // rows are not used.
-                DataTable DataEntry = ITSDatabase.FetchAllBookingDataByPNRNO(c56034497e4d86328533f828993acbcc5, AppShared.Company_Id_Session, 1, out Str1);
+                DataTable DataEntry = ITSDatabase.FetchAllBookingDataByPNRNO(currentPnrNo, AppShared.Company_Id_Session, 1, out Str1);
                 if (Str1 != "")
                 {
                     ZalviRen.Show(Str1, AppShared.ErrorHeader, ZalviRen.MessageIcon.Warning);
@@ -114,7 +114,7 @@ namespace TelsaRio
                 objLastBooking.MainRouteName = AppShared.SafeString(DataEntry.Rows[0]["RM_Group_Report_Name"]);
                 objLastBooking.SubRouteName = RouteName1 + " to " + RouteName2;
                 objLastBooking.PNRAmount = AppShared.ConvertToDouble(DataEntry.Rows[0]["TotalAmount"]).ToString("0.00");
-                objLastBooking.PNRNo = c56034497e4d86328533f828993acbcc5.ToString();
+                objLastBooking.PNRNo = currentPnrNo.ToString();
                 objLastBooking.JDate = AppShared.ConvertToDateTime(DataEntry.Rows[0]["JM_JourneyStartDate"]).ToString("dd-MM-yyyy");
                 objLastBooking.JTime = AppShared.SafeString(DataEntry.Rows[0]["RT_Time"]);
                 objLastBooking.BTypeID = AppShared.ConvertToInt32(DataEntry.Rows[0]["BT_BookingTypeID"]);
@@ -183,7 +183,7 @@ namespace TelsaRio
                 // The date is passed as "dd-MM-yyyy" text, not as a DateTime. The failure text
                 // goes into TransferError, and on a false result nothing further happens here.
                 IsReported = ITSDatabase.TransferToReported(Prop.CM_CompanyID,
-                                                                                                c56034497e4d86328533f828993acbcc5,
+                                                                                                currentPnrNo,
                                                                                                 Prop.JM_JourneyStartDate.ToString("dd-MM-yyyy"),
                                                                                                 Prop.RM_RouteID,
                                                                                                 Prop.RT_RouteTimeID,
@@ -256,7 +256,7 @@ namespace TelsaRio
                             ex.ToString().Contains(strError5)))
                         {
                             c1835202d36707be111cd9956dcf85087 = "No network connection!" +
-                                            "\n\nPNR No : " + c56034497e4d86328533f828993acbcc5;
+                                            "\n\nPNR No : " + currentPnrNo;
                             ZalviRen.Show(c1835202d36707be111cd9956dcf85087, AppShared.ErrorHeader, ZalviRen.MessageIcon.Warning);
                         }
                         else
@@ -264,7 +264,7 @@ namespace TelsaRio
                             ZalviRen.Show("There is error in booking.", AppShared.ErrorHeader, ZalviRen.MessageIcon.Warning);
                             // Only errors other than the network ones are logged, with the PNR
                             // number kept for tracing.
-                            AppShared.SetErrorLog("PNR No : " + c56034497e4d86328533f828993acbcc5 + ", " + ex.ToString());
+                            AppShared.SetErrorLog("PNR No : " + currentPnrNo + ", " + ex.ToString());
                         }
 
                         UpdateTranUI(c2b74b71f18f61206f2ef0788f969e3d7.IsConfig_PrintRegisterTickets != 0);
@@ -300,7 +300,7 @@ namespace TelsaRio
         /// </summary>
         protected void BlinkMFsheat(DataTable paraDtApplyColor)
         {
-            c345dd42cbb958691a936a5654100540a = null;
+            splitTickets = null;
             if (SyteVel.IsBlinkMF == 1)
             {
                 if (paraDtApplyColor.Rows.Count > 0)
@@ -328,10 +328,10 @@ namespace TelsaRio
                         // not just the matching rows themselves.
                         Dt2.DefaultView.RowFilter = "SplitTickets IN" + str;
                         Dt2 = Dt2.DefaultView.ToTable();
-                        c345dd42cbb958691a936a5654100540a = new string[Dt2.Rows.Count];
+                        splitTickets = new string[Dt2.Rows.Count];
                         for (int i = 0; i < Dt2.Rows.Count; i++)
                         {
-                            c345dd42cbb958691a936a5654100540a[i] = AppShared.SafeString(Dt2.Rows[i]["SplitTickets"]);
+                            splitTickets[i] = AppShared.SafeString(Dt2.Rows[i]["SplitTickets"]);
                         }
                     }
                 }

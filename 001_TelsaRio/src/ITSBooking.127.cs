@@ -37,7 +37,7 @@ namespace TelsaRio
 
                     // The summary table is cleared here so it is rebuilt from the grid after the
                     // seat is removed.
-                    c57d8750df2a726c5bd7d3e1e1d0aeb4c = null;
+                    dtBookingSummary = null;
 
                     // The panel is shown so the controls stay locked during the removal and is
                     // hidden right after to unlock them.
@@ -81,9 +81,9 @@ namespace TelsaRio
                         // Walk rows from last to first so that Delete, which can drop an added row
                         // from the collection at once, never shifts a row that is still to be
                         // visited.
-                        for (int intTDelCount = c57d8750df2a726c5bd7d3e1e1d0aeb4c.Rows.Count - 1; intTDelCount >= 0; intTDelCount--)
+                        for (int intTDelCount = dtBookingSummary.Rows.Count - 1; intTDelCount >= 0; intTDelCount--)
                         {
-                            DataRow dtDelRow = c57d8750df2a726c5bd7d3e1e1d0aeb4c.Rows[intTDelCount];
+                            DataRow dtDelRow = dtBookingSummary.Rows[intTDelCount];
 
                             if (dtDelRow["BPD_SeatNo"].ToString() == cdafef3f4cc6e756b1cd670568aeb953a.Rows[e.RowIndex].Cells["Seat No"].Value.ToString())
                             {
@@ -93,15 +93,15 @@ namespace TelsaRio
 
                         // AcceptChanges turns the remaining deletions into real removals, so
                         // Rows.Count below counts only the seats that are left.
-                        c57d8750df2a726c5bd7d3e1e1d0aeb4c.AcceptChanges();
+                        dtBookingSummary.AcceptChanges();
 
-                        if (c57d8750df2a726c5bd7d3e1e1d0aeb4c.Rows.Count > 0)
-                            CommonBookingSummaryGrid(c57d8750df2a726c5bd7d3e1e1d0aeb4c);
+                        if (dtBookingSummary.Rows.Count > 0)
+                            CommonBookingSummaryGrid(dtBookingSummary);
 
                         // Once the grid is empty, the table is reset to null so the next booking
                         // starts from a new table.
                         if (cdafef3f4cc6e756b1cd670568aeb953a.Rows.Count == 0)
-                            c57d8750df2a726c5bd7d3e1e1d0aeb4c = null;
+                            dtBookingSummary = null;
                     }
                     catch (Exception Ex)
                     {
@@ -151,7 +151,7 @@ namespace TelsaRio
                 // goes to the seat control whose name was stored.
                 if (ccb1a625f8dcd87c9d8e770680f792929.Text == "")
                 {
-                    foreach (System.Windows.Forms.Control ctrlSeat in c19b85662a1667095370d2b5ab9b1a19a.Controls)
+                    foreach (System.Windows.Forms.Control ctrlSeat in pnlSeatsMulti.Controls)
                     {
                         if (ctrlSeat.Name.ToString() == "" + c2f10490dc6ac90e5c68c82dfe2037b57)
                         {
@@ -200,7 +200,7 @@ namespace TelsaRio
             {
                 // Stop the timer and reset state before reloading, so the old trip's state is not
                 // applied to the new one.
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = false;
+                suppressAutoTab = false;
 
                 c957b6e143fe7d29baf91e48bdb9d3235.Stop();
 
@@ -208,7 +208,7 @@ namespace TelsaRio
 
                 AppShared.BookingType CurBookingType = (AppShared.BookingType)AppShared.ConvertToInt32(cmbBookingType.SelectedValue);
 
-                c6ae1eea596d58743783f715d276e09da = AppShared.ConvertToInt32(cmb_RouteTimeCount.SelectedValue);
+                selectedRouteTimeId = AppShared.ConvertToInt32(cmb_RouteTimeCount.SelectedValue);
 
                 if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Modify)
                 {
@@ -269,7 +269,7 @@ namespace TelsaRio
                 if (dtTempBusSchedule.Rows.Count > 0)
                 {
                      // Keep only the schedule rows of the selected service time.
-                     dtTempBusSchedule.DefaultView.RowFilter = "BS_TranID = " + c6ae1eea596d58743783f715d276e09da;
+                     dtTempBusSchedule.DefaultView.RowFilter = "BS_TranID = " + selectedRouteTimeId;
                 }
 
                 // If the table was empty, no filter was set and ToTable returns an empty table, so
@@ -290,7 +290,7 @@ namespace TelsaRio
                     // 0. For example, loaded 57 with stored 57 gives true, loaded 0 gives true,
                     // loaded 57 with stored 12 gives true, and loaded 57 with stored 0 gives
                     // false.
-                    c7b85fec82260a34620648117454c327a = (c0affa9c953d3b0763485b7674ebbbbd1 == c048866b9fcb3b987d77092b571a558e2.RouteIDTimeID || c0affa9c953d3b0763485b7674ebbbbd1 == 0) ? true : ((c048866b9fcb3b987d77092b571a558e2.RouteIDTimeID == 0) ? false : true);
+                    c7b85fec82260a34620648117454c327a = (c0affa9c953d3b0763485b7674ebbbbd1 == modifyBookingData.RouteIDTimeID || c0affa9c953d3b0763485b7674ebbbbd1 == 0) ? true : ((modifyBookingData.RouteIDTimeID == 0) ? false : true);
 
                     RetriveTemplateFromTemplateName(dtTempBusSchedule.Rows[0]);
 

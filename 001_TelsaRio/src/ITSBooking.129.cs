@@ -19,7 +19,7 @@ namespace TelsaRio
             {
                 // Rows are read by the combo item index, so drawing goes ahead only while the
                 // table and the combo hold the same number of entries; otherwise nothing is drawn.
-                if (c4cc11ed78e887b3256ade6dcc7a8301d != null && cmb_RouteTimeCount.Items.Count != 0 && c4cc11ed78e887b3256ade6dcc7a8301d.Rows.Count == cmb_RouteTimeCount.Items.Count)
+                if (dtRouteTimeCountSaved != null && cmb_RouteTimeCount.Items.Count != 0 && dtRouteTimeCountSaved.Rows.Count == cmb_RouteTimeCount.Items.Count)
                 {
                     // A negative index is raised when the combo has no current item to draw.
                     if (e.Index < 0) { return; }
@@ -31,8 +31,8 @@ namespace TelsaRio
                         cForecolor = Color.White;
                     }
                     int i = e.Index;
-                    if (i >= c4cc11ed78e887b3256ade6dcc7a8301d.Rows.Count) { return; }
-                    DataRow dr = c4cc11ed78e887b3256ade6dcc7a8301d.Rows[i];
+                    if (i >= dtRouteTimeCountSaved.Rows.Count) { return; }
+                    DataRow dr = dtRouteTimeCountSaved.Rows[i];
                     // For Bus type wise color code
                     int BusTypeID;
                     if (int.TryParse(dr["BM_TypeID"].ToString(), out BusTypeID))

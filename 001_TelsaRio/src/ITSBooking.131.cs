@@ -159,7 +159,7 @@ namespace TelsaRio
 
                 // These flags are reset after the background fetch has started. They can be set
                 // before the worker reports back.
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(155385) != 0;
+                suppressAutoTab = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(155385) != 0;
 
                 c9d9d24613b1efb5e187dd041ba00e8ca = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(155389) != 0;
                 cmbFromCity.Focus();
@@ -248,14 +248,14 @@ namespace TelsaRio
 
         private void mouseMovementTimerHD_Tick(object sender, EventArgs e)
         {
-            if (Cursor.Position != c2e5395f545b552a9bf67a1a076ec99f6)
+            if (Cursor.Position != lastCursorPosition)
             {
                 c08c2ad5902a4e4fdb7410826743c9970 = 0;
             } else
             {
                 c08c2ad5902a4e4fdb7410826743c9970 += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(155433);
             }
-            c2e5395f545b552a9bf67a1a076ec99f6 = Cursor.Position;
+            lastCursorPosition = Cursor.Position;
         }
 
         public void ShowToolTipPNL(string headerDetail, string toolTipDetail,

@@ -40,20 +40,20 @@ namespace TelsaRio
                 }
                 else if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.CounterBooking
                     && cmbBookingType.SelectedValue.ToString() == AppShared.Ctm.ToString()
-                    && ((int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctm || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.WebAgnt && c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline == 0 || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctc || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctm || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Mtc || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Itc))
+                    && ((int)modifyBookingData.BTM_BookingTypeID == AppShared.Ctm || (int)modifyBookingData.BTM_BookingTypeID == AppShared.WebAgnt && modifyBookingData.CAM_IsOnline == 0 || (int)modifyBookingData.BTM_BookingTypeID == AppShared.Ctc || (int)modifyBookingData.BTM_BookingTypeID == AppShared.Ctm || (int)modifyBookingData.BTM_BookingTypeID == AppShared.Mtc || (int)modifyBookingData.BTM_BookingTypeID == AppShared.Itc))
                 {
                     cm_cat = AppShared.WebAgnt;
                     cmp_id = AppShared.Company_Id_Session;
                 }
                 else if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.OnlineCounterBooking
-                    && c048866b9fcb3b987d77092b571a558e2.CM_CompanyID_BookedBY != AppShared.Company_Id_Session
-                    && c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Grb
+                    && modifyBookingData.CM_CompanyID_BookedBY != AppShared.Company_Id_Session
+                    && modifyBookingData.BTM_BookingTypeID == AppShared.Grb
                     && cmbBookingType.SelectedValue.ToString() == AppShared.Ctm.ToString())
                 {
                     // For an online counter booking made by another company, the lookup runs under
                     // the booking company's id rather than the session company's id.
                     cm_cat = AppShared.Mtc;
-                    cmp_id = c048866b9fcb3b987d77092b571a558e2.CM_CompanyID_BookedBY;
+                    cmp_id = modifyBookingData.CM_CompanyID_BookedBY;
                 }
                 else
                 {
@@ -63,7 +63,7 @@ namespace TelsaRio
                 string strmsg = "";
                 // The lookup reports its reason through strmsg. That message is shown to the user
                 // only when no row comes back.
-                c30380e169c47cb2777eb689607c14a1b = ITSDatabase.FetchCouponCodeData(cmp_id, strCouponType, cm_cat, c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID, c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID, c2b74b71f18f61206f2ef0788f969e3d7.RTM_FromCityID, c2b74b71f18f61206f2ef0788f969e3d7.RTM_ToCityID, agentId, GroupType, stuType, BTMBookingTypeId, isOnline, out strmsg);
+                dtCouponCode = ITSDatabase.FetchCouponCodeData(cmp_id, strCouponType, cm_cat, c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID, c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID, c2b74b71f18f61206f2ef0788f969e3d7.RTM_FromCityID, c2b74b71f18f61206f2ef0788f969e3d7.RTM_ToCityID, agentId, GroupType, stuType, BTMBookingTypeId, isOnline, out strmsg);
 
                 c16c652e78b3c7c7dee099e627f6ffad2.Text = "";
                 c16c652e78b3c7c7dee099e627f6ffad2.AutoSize = true;
@@ -79,43 +79,43 @@ namespace TelsaRio
                 ceb48003e86445b093baf3febac1863dc.BackColor = cb16a666bda24332a67773a1169df3c72.BackColor;
 
                 // Every branch below reads only Rows[0]; any extra rows are ignored.
-                if ((c30380e169c47cb2777eb689607c14a1b.Rows.Count > 0))
+                if ((dtCouponCode.Rows.Count > 0))
                 {
                     // The lookup category and this acceptance test are separate checks. A row can
                     // come back and still be refused here if the booking type and the BM_Type
                     // value don't match one of the three accepted combinations.
                     if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.NewBooking
                         && cmbBookingType.SelectedValue.ToString() == AppShared.Web.ToString()
-                        && c30380e169c47cb2777eb689607c14a1b.Rows[0]["BM_Type"].ToString() == "BC")
+                        && dtCouponCode.Rows[0]["BM_Type"].ToString() == "BC")
                     {
                         SetBusCreditCodeControl();
                     }
                     else if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.NewBooking
                         && cmbBookingType.SelectedValue.ToString() == AppShared.WebAgnt.ToString()
-                        && c30380e169c47cb2777eb689607c14a1b.Rows[0]["BM_Type"].ToString() == "AB")
+                        && dtCouponCode.Rows[0]["BM_Type"].ToString() == "AB")
                     {
                         blnresult = false;
                         c16c652e78b3c7c7dee099e627f6ffad2.Text = "Insufficient Available Balance";
                         // The actual balance is never shown. A zero balance reads "0", and any
                         // other value reads "-".
-                        cdeeca7dcd096e94e95acae373ec4338d.Text = (AppShared.ConvertToInt32(c30380e169c47cb2777eb689607c14a1b.Rows[0]["ACM_AvailableBalance"]) == 0 ? "(Available Balance: 0" : "(Available Balance: -") + ")";
+                        cdeeca7dcd096e94e95acae373ec4338d.Text = (AppShared.ConvertToInt32(dtCouponCode.Rows[0]["ACM_AvailableBalance"]) == 0 ? "(Available Balance: 0" : "(Available Balance: -") + ")";
                         c796eaf6daf3084223e7ed59ca66140ce.Tag = "";
                         c16c652e78b3c7c7dee099e627f6ffad2.ForeColor = Color.Red;
-                        c1190dac331bf6fd84266c5a6516ef386 = "";
+                        couponDiscount = "";
                         // This branch returns at once, so the coupon field keeps its focus and
                         // selection unchanged.
                         return blnresult;
                     }
                     else if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.CounterBooking
                         && cmbBookingType.SelectedValue.ToString() == AppShared.Ctm.ToString()
-                        && ((int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctm || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.WebAgnt && c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline == 0 || ((int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Ctc || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Mtc || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Itc))
-                        && c30380e169c47cb2777eb689607c14a1b.Rows[0]["BM_Type"].ToString() == "BC")
+                        && ((int)modifyBookingData.BTM_BookingTypeID == AppShared.Ctm || (int)modifyBookingData.BTM_BookingTypeID == AppShared.WebAgnt && modifyBookingData.CAM_IsOnline == 0 || ((int)modifyBookingData.BTM_BookingTypeID == AppShared.Ctc || (int)modifyBookingData.BTM_BookingTypeID == AppShared.Mtc || (int)modifyBookingData.BTM_BookingTypeID == AppShared.Itc))
+                        && dtCouponCode.Rows[0]["BM_Type"].ToString() == "BC")
                     {
                         SetBusCreditCodeControl();
                     }
                     else if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.OnlineCounterBooking
                         && cmbBookingType.SelectedValue.ToString() == AppShared.Ctm.ToString()
-                        && c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.Grb)
+                        && modifyBookingData.BTM_BookingTypeID == AppShared.Grb)
                     {
                         SetBusCreditCodeControl();
                     }
@@ -131,7 +131,7 @@ namespace TelsaRio
                         c68dc84860702a575e1889ab2bcbee094.SelectionStart = 0;
                         c68dc84860702a575e1889ab2bcbee094.SelectionLength = c68dc84860702a575e1889ab2bcbee094.Text.Length;
                         bool blnfocuscheck = c68dc84860702a575e1889ab2bcbee094.Focus();
-                        c1190dac331bf6fd84266c5a6516ef386 = "";
+                        couponDiscount = "";
                     }
                 }
                 else
@@ -140,7 +140,7 @@ namespace TelsaRio
                     cdeeca7dcd096e94e95acae373ec4338d.Text = "(Remaining Balance: -)";
                     c796eaf6daf3084223e7ed59ca66140ce.Tag = "";
                     c16c652e78b3c7c7dee099e627f6ffad2.ForeColor = Color.Red;
-                    c1190dac331bf6fd84266c5a6516ef386 = "";
+                    couponDiscount = "";
                     // A message from the lookup takes priority over the generic text and is shown
                     // in upper case.
                     c16c652e78b3c7c7dee099e627f6ffad2.Text = strmsg == "" ? "Invalid Company Discount code" : strmsg.ToUpper();
@@ -168,63 +168,63 @@ namespace TelsaRio
         private void SetBusCreditCodeControl()
         {
             string strBMName = "";
-            string strBMLogin = AppShared.SafeString(c30380e169c47cb2777eb689607c14a1b.Rows[0]["ITS_Login"]);
+            string strBMLogin = AppShared.SafeString(dtCouponCode.Rows[0]["ITS_Login"]);
             strBMName = strBMName + "BM Login: " + strBMLogin;
-            c58a185ec326f3f6bd3a4483334dadfaf = AppShared.SafeString(c30380e169c47cb2777eb689607c14a1b.Rows[0]["ITS_Login"]);
+            couponItsLogin = AppShared.SafeString(dtCouponCode.Rows[0]["ITS_Login"]);
             string strBMDCode = "";
-            strBMDCode = AppShared.SafeString(c30380e169c47cb2777eb689607c14a1b.Rows[0]["BM_DiscountCode"]);
+            strBMDCode = AppShared.SafeString(dtCouponCode.Rows[0]["BM_DiscountCode"]);
             strBMName = strBMName + ", Discount Code: " + strBMDCode;
             // Fields are overwritten only when the row supplies a non-empty value; otherwise the
             // existing text is kept, trimmed.
             cd3aa8053f2cda46330376264ca49bf3c.Text = strBMDCode == "" ? cd3aa8053f2cda46330376264ca49bf3c.Text.Trim() : strBMDCode;
             ccb1a625f8dcd87c9d8e770680f792929.Text = strBMLogin == "" ? ccb1a625f8dcd87c9d8e770680f792929.Text.Trim() : strBMLogin;
-            if (c30380e169c47cb2777eb689607c14a1b.Columns.Contains("UD_Amount"))
+            if (dtCouponCode.Columns.Contains("UD_Amount"))
             {
                 // A UD_Amount of exactly "0" marks a zero-amount coupon. It is shown as 0.00 and
                 // the name replaces the login text. Any other value falls through to the balance
                 // paths.
-                if (c30380e169c47cb2777eb689607c14a1b.Rows[0]["UD_Amount"].ToString() == "0")
+                if (dtCouponCode.Rows[0]["UD_Amount"].ToString() == "0")
                 {
                     double dblDDiscount = 0;
                     c796eaf6daf3084223e7ed59ca66140ce.Tag = dblDDiscount.ToString("###0.00");
-                    c1190dac331bf6fd84266c5a6516ef386 = dblDDiscount.ToString("###0.00");
-                    c2a8d2351151fa989d47f52898cf05a99 = AppShared.ConvertToInt32(c30380e169c47cb2777eb689607c14a1b.Rows[0]["BM_CouponCodeID"]);
+                    couponDiscount = dblDDiscount.ToString("###0.00");
+                    couponCodeId = AppShared.ConvertToInt32(dtCouponCode.Rows[0]["BM_CouponCodeID"]);
                     c796eaf6daf3084223e7ed59ca66140ce.Text = "(Discount Amount: 0.00)";
                     c16c652e78b3c7c7dee099e627f6ffad2.Tag = "";
                     // Underscores in BM_Name are shown as spaces.
-                    strBMName = AppShared.SafeString(c30380e169c47cb2777eb689607c14a1b.Rows[0]["BM_Name"]).Replace("_", " ");
-                    c16c652e78b3c7c7dee099e627f6ffad2.Text = strBMName + " - Coupon ID: " + c2a8d2351151fa989d47f52898cf05a99.ToString();
+                    strBMName = AppShared.SafeString(dtCouponCode.Rows[0]["BM_Name"]).Replace("_", " ");
+                    c16c652e78b3c7c7dee099e627f6ffad2.Text = strBMName + " - Coupon ID: " + couponCodeId.ToString();
                     return;
                 }
             }
             // Without the Allow_Minus column, the label uses the "BM Login: x, Discount Code: y"
             // text built above.
-            if (!c30380e169c47cb2777eb689607c14a1b.Columns.Contains("Allow_Minus"))
+            if (!dtCouponCode.Columns.Contains("Allow_Minus"))
             {
-                double dblTotal = AppShared.ConvertToDouble(c30380e169c47cb2777eb689607c14a1b.Rows[0]["BM_Total"]);
+                double dblTotal = AppShared.ConvertToDouble(dtCouponCode.Rows[0]["BM_Total"]);
                 // The "(-)" suffix appears whenever ACM_AvailableBalance is non-empty, whatever
                 // its value. Example: a BM_Total of 1250.5 shows "(Remaining Balance: 1250.50
                 // )(-)".
-                c796eaf6daf3084223e7ed59ca66140ce.Text = "(Remaining Balance: " + dblTotal.ToString("###0.00") + (c30380e169c47cb2777eb689607c14a1b.Rows[0]["ACM_AvailableBalance"].ToString() == "" ? ")" : " )(-)");
+                c796eaf6daf3084223e7ed59ca66140ce.Text = "(Remaining Balance: " + dblTotal.ToString("###0.00") + (dtCouponCode.Rows[0]["ACM_AvailableBalance"].ToString() == "" ? ")" : " )(-)");
                 c796eaf6daf3084223e7ed59ca66140ce.Tag = dblTotal.ToString("###0.00");
-                c1190dac331bf6fd84266c5a6516ef386 = dblTotal.ToString("###0.00");
-                c2a8d2351151fa989d47f52898cf05a99 = AppShared.ConvertToInt32(c30380e169c47cb2777eb689607c14a1b.Rows[0]["BM_CouponCodeID"]);
-                c16c652e78b3c7c7dee099e627f6ffad2.Text = strBMName + ", Coupon ID: " + c2a8d2351151fa989d47f52898cf05a99.ToString();
+                couponDiscount = dblTotal.ToString("###0.00");
+                couponCodeId = AppShared.ConvertToInt32(dtCouponCode.Rows[0]["BM_CouponCodeID"]);
+                c16c652e78b3c7c7dee099e627f6ffad2.Text = strBMName + ", Coupon ID: " + couponCodeId.ToString();
                 c16c652e78b3c7c7dee099e627f6ffad2.Tag = "";
                 return;
             }
             // With Allow_Minus present, the raw coupon code replaces the login and discount text
             // in the label.
-            strBMName = c30380e169c47cb2777eb689607c14a1b.Rows[0]["BM_CouponCode"].ToString();
-            double dblAmount = AppShared.ConvertToDouble(c30380e169c47cb2777eb689607c14a1b.Rows[0]["BM_Total"]);
-            c796eaf6daf3084223e7ed59ca66140ce.Text = "(Remaining Balance: " + dblAmount.ToString("###0.00") + (c30380e169c47cb2777eb689607c14a1b.Rows[0]["ACM_AvailableBalance"].ToString() == "" ? ")" : " )(-)");
+            strBMName = dtCouponCode.Rows[0]["BM_CouponCode"].ToString();
+            double dblAmount = AppShared.ConvertToDouble(dtCouponCode.Rows[0]["BM_Total"]);
+            c796eaf6daf3084223e7ed59ca66140ce.Text = "(Remaining Balance: " + dblAmount.ToString("###0.00") + (dtCouponCode.Rows[0]["ACM_AvailableBalance"].ToString() == "" ? ")" : " )(-)");
             c796eaf6daf3084223e7ed59ca66140ce.Tag = dblAmount.ToString("###0.00");
-            c1190dac331bf6fd84266c5a6516ef386 = dblAmount.ToString("###0.00");
-            c2a8d2351151fa989d47f52898cf05a99 = AppShared.ConvertToInt32(c30380e169c47cb2777eb689607c14a1b.Rows[0]["BM_CouponCodeID"]);
-            c16c652e78b3c7c7dee099e627f6ffad2.Text = strBMName + ", Coupon ID: " + c2a8d2351151fa989d47f52898cf05a99.ToString();
+            couponDiscount = dblAmount.ToString("###0.00");
+            couponCodeId = AppShared.ConvertToInt32(dtCouponCode.Rows[0]["BM_CouponCodeID"]);
+            c16c652e78b3c7c7dee099e627f6ffad2.Text = strBMName + ", Coupon ID: " + couponCodeId.ToString();
             // This Tag is always "True" here, because this line is reached only when the column
             // exists. The earlier paths set it to "".
-            c16c652e78b3c7c7dee099e627f6ffad2.Tag = c30380e169c47cb2777eb689607c14a1b.Columns.Contains("Allow_Minus").ToString();
+            c16c652e78b3c7c7dee099e627f6ffad2.Tag = dtCouponCode.Columns.Contains("Allow_Minus").ToString();
         }
 
         /// <summary>
@@ -236,7 +236,7 @@ namespace TelsaRio
         {
             if (e.KeyCode == Keys.Enter)
             {
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
+                suppressAutoTab = true;
                 if (SyteVel.OS_AllowToFetchAllPaxDetail)
                 {
                     bool blnfocuscheck = ced0e3fea6ace2167feca21729f26436e.Focus();
@@ -249,7 +249,7 @@ namespace TelsaRio
             }
             if (e.KeyCode == Keys.Left)
             {
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
+                suppressAutoTab = true;
                 bool blnfocuscheck = cmbBookingType.Focus();
             }
         }
@@ -262,7 +262,7 @@ namespace TelsaRio
 
             // The previous lookup result is replaced with an empty table before the "CD" call, so
             // no earlier coupon row is carried into it.
-            c30380e169c47cb2777eb689607c14a1b = new DataTable();
+            dtCouponCode = new DataTable();
             ca3858b23a45b60033cddb12c36f3690b(sender, "CD");
 
         }

@@ -58,7 +58,7 @@ namespace TelsaRio
 				this.cd441d5727eef1261333141ec2e50a891.Enabled = (A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(157801) != 0);
 				// The seat range goes to one panel when the checkbox is ticked or the setting to
 				// fetch all passenger details is on. Otherwise it goes to the other panel.
-				System.Windows.Forms.Panel panel = this.cd441d5727eef1261333141ec2e50a891.Checked || SyteVel.OS_AllowToFetchAllPaxDetail ? this.c19b85662a1667095370d2b5ab9b1a19a : this.c308c9179022b7f4f87f77b8aa60a7077;
+				System.Windows.Forms.Panel panel = this.cd441d5727eef1261333141ec2e50a891.Checked || SyteVel.OS_AllowToFetchAllPaxDetail ? this.pnlSeatsMulti : this.pnlSeats;
 				if (this.ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Booking)
 				{
 					// A seat count that is blank or reads as zero is replaced by a fixed default,
@@ -76,7 +76,7 @@ namespace TelsaRio
 			this.ced0e3fea6ace2167feca21729f26436e.ReadOnly = (A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(157809) != 0);
 			this.ced0e3fea6ace2167feca21729f26436e.Focus();
 			this.cd441d5727eef1261333141ec2e50a891.Enabled = ((this.ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Booking) ? A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(157817) : A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(157813)) != 0;
-			this.c2a8d2351151fa989d47f52898cf05a99 = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(157821);
+			this.couponCodeId = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(157821);
 			// For the session's own company, the discount follows the user's fare-change right.
 			// For any other company, it follows a named setting.
 			if (this.c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID == AppShared.Company_Id_Session)
@@ -169,7 +169,7 @@ namespace TelsaRio
 			bool flag = (byte)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(157857) != 0;
 			// The flag comes from comparing the session branch with the ticket's branch. The
 			// rights on UserRightsOtherBranch are consulted only when it is set.
-			flag = (AppShared.Branch_Id == this.c048866b9fcb3b987d77092b571a558e2.BM_BranchID ? 1 : 0) == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(157861);
+			flag = (AppShared.Branch_Id == this.modifyBookingData.BM_BranchID ? 1 : 0) == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(157861);
 			if (flag)
 			{
 				// Cancellation checks cancel rights and booking checks modify rights. Only one of

@@ -35,7 +35,7 @@ namespace TelsaRio
                         // With an ST_Amount column, the amount at index i is taken from the same
                         // index of arrReturn. That list must hold at least arrReturn.Length
                         // entries, or the indexer throws.
-                        if (c30380e169c47cb2777eb689607c14a1b.Columns.Contains("ST_Amount"))
+                        if (dtCouponCode.Columns.Contains("ST_Amount"))
                         {
                             taxableAmt = AppShared.ConvertToDouble(arrReturn[i]) - ca7ce5eb7271c6bab912b1c658fe41700[i];
                         }
@@ -43,7 +43,7 @@ namespace TelsaRio
                         {
                             // Without ST_Amount, arrReturn[4] is used on every pass, so arrReturn
                             // needs at least five entries here.
-                            taxableAmt = AppShared.ConvertToDouble(arrReturn[4]) - AppShared.ConvertToDouble(c1190dac331bf6fd84266c5a6516ef386);
+                            taxableAmt = AppShared.ConvertToDouble(arrReturn[4]) - AppShared.ConvertToDouble(couponDiscount);
                         }
                     }
                     else
@@ -77,19 +77,19 @@ namespace TelsaRio
                     // Schedule kinds 3, 5 and 7 each pick their own AC/non-AC rate pair. Any other
                     // value falls back to the IS_*Per rates. The four calls differ only in these
                     // two rate arguments.
-                    if (c7117c3a0319d0ccabd2116a21fd017ca == 3)
+                    if (selectedRouteCode == 3)
                     {
                         CalculatedTaxAmount = ITSGSTCalc.GETRateAndServiceTaxAmount(taxableAmt, AppShared.ConvertToInt32(cd00061acd7dcb7f64e6d5e06f49f6b79.Tag.ToString()), ref TaxableAmount, ref CalculatedTaxAmount, ITS_ServiceTax.IS_ACBusServiceTax, ITS_ServiceTax.IS_ACBusServiceTaxIncluded, ITS_ServiceTax.CM_ACPackageServiceTax, ITS_ServiceTax.IS_NonACBusServiceTax, ITS_ServiceTax.IS_NonACBusServiceTaxIncluded, ITS_ServiceTax.CM_NonACPackageServiceTax, ref totalTax, c6e08b45e4b5e1a2d557f99c3c6d878b0.Tag.ToString(), AppShared.ConvertToInt32(cmbBookingType.SelectedValue), (int)c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline, ITS_ServiceTax.CM_ISSTOffline, ITS_ServiceTax.CM_IsSTLogin, ITS_ServiceTax.CM_IsSTAPI, ITS_ServiceTax.CM_IsSTB2C, ITS_ServiceTax.CM_IsSTBranch, ITS_ServiceTax.CM_ServiceTaxRoundUp, ITS_ServiceTax.CM_IsSTBankCard, ITS_ServiceTax.CM_IsSTITSPLWallet, ITS_ServiceTax.CM_IsSTRemotePayment, ITS_ServiceTax.CM_IsSTNonAcBranch, ITS_ServiceTax.CM_IsSTNonAcOfflineAgent, ITS_ServiceTax.CM_IsSTNonAcLoginAgent, ITS_ServiceTax.CM_IsSTNonAcBankCard, out IsIncludeTax);
                         // Overwritten on each computed pass, so the value from the last entry that
                         // was not skipped is the one kept.
                         c2b74b71f18f61206f2ef0788f969e3d7.RT_ISIncludeTax = IsIncludeTax;
                     }
-                    else if (c7117c3a0319d0ccabd2116a21fd017ca == 5)
+                    else if (selectedRouteCode == 5)
                     {
                         CalculatedTaxAmount = ITSGSTCalc.GETRateAndServiceTaxAmount(taxableAmt, AppShared.ConvertToInt32(cd00061acd7dcb7f64e6d5e06f49f6b79.Tag.ToString()), ref TaxableAmount, ref CalculatedTaxAmount, ITS_ServiceTax.IS_ACBusServiceTax, ITS_ServiceTax.IS_ACBusServiceTaxIncluded, ITS_ServiceTax.CM_ACOwnScheduleServiceTax, ITS_ServiceTax.IS_NonACBusServiceTax, ITS_ServiceTax.IS_NonACBusServiceTaxIncluded, ITS_ServiceTax.CM_NonACOwnScheduleServiceTax, ref totalTax, c6e08b45e4b5e1a2d557f99c3c6d878b0.Tag.ToString(), AppShared.ConvertToInt32(cmbBookingType.SelectedValue), (int)c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline, ITS_ServiceTax.CM_ISSTOffline, ITS_ServiceTax.CM_IsSTLogin, ITS_ServiceTax.CM_IsSTAPI, ITS_ServiceTax.CM_IsSTB2C, ITS_ServiceTax.CM_IsSTBranch, ITS_ServiceTax.CM_ServiceTaxRoundUp, ITS_ServiceTax.CM_IsSTBankCard, ITS_ServiceTax.CM_IsSTITSPLWallet, ITS_ServiceTax.CM_IsSTRemotePayment, ITS_ServiceTax.CM_IsSTNonAcBranch, ITS_ServiceTax.CM_IsSTNonAcOfflineAgent, ITS_ServiceTax.CM_IsSTNonAcLoginAgent, ITS_ServiceTax.CM_IsSTNonAcBankCard, out IsIncludeTax);
                         c2b74b71f18f61206f2ef0788f969e3d7.RT_ISIncludeTax = IsIncludeTax;
                     }
-                    else if (c7117c3a0319d0ccabd2116a21fd017ca == 7)
+                    else if (selectedRouteCode == 7)
                     {
                         CalculatedTaxAmount = ITSGSTCalc.GETRateAndServiceTaxAmount(taxableAmt, AppShared.ConvertToInt32(cd00061acd7dcb7f64e6d5e06f49f6b79.Tag.ToString()), ref TaxableAmount, ref CalculatedTaxAmount, ITS_ServiceTax.IS_ACBusServiceTax, ITS_ServiceTax.IS_ACBusServiceTaxIncluded, ITS_ServiceTax.CM_ACOtherOwnScheduleServiceTax, ITS_ServiceTax.IS_NonACBusServiceTax, ITS_ServiceTax.IS_NonACBusServiceTaxIncluded, ITS_ServiceTax.CM_NonACOtherOwnScheduleServiceTax, ref totalTax, c6e08b45e4b5e1a2d557f99c3c6d878b0.Tag.ToString(), AppShared.ConvertToInt32(cmbBookingType.SelectedValue), (int)c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline, ITS_ServiceTax.CM_ISSTOffline, ITS_ServiceTax.CM_IsSTLogin, ITS_ServiceTax.CM_IsSTAPI, ITS_ServiceTax.CM_IsSTB2C, ITS_ServiceTax.CM_IsSTBranch, ITS_ServiceTax.CM_ServiceTaxRoundUp, ITS_ServiceTax.CM_IsSTBankCard, ITS_ServiceTax.CM_IsSTITSPLWallet, ITS_ServiceTax.CM_IsSTRemotePayment, ITS_ServiceTax.CM_IsSTNonAcBranch, ITS_ServiceTax.CM_IsSTNonAcOfflineAgent, ITS_ServiceTax.CM_IsSTNonAcLoginAgent, ITS_ServiceTax.CM_IsSTNonAcBankCard, out IsIncludeTax);
                         c2b74b71f18f61206f2ef0788f969e3d7.RT_ISIncludeTax = IsIncludeTax;
@@ -158,17 +158,17 @@ namespace TelsaRio
                             }
                         }
 
-                        if (c7117c3a0319d0ccabd2116a21fd017ca == 3)
+                        if (selectedRouteCode == 3)
                         {
                             NonACPer = AppShared.ConvertToDouble(dtTempGSTCal.Rows[0]["NonACPackageGST"]);
                             ACPer = AppShared.ConvertToDouble(dtTempGSTCal.Rows[0]["ACPackageGST"]);
                         }
-                        else if (c7117c3a0319d0ccabd2116a21fd017ca == 5)
+                        else if (selectedRouteCode == 5)
                         {
                             NonACPer = AppShared.ConvertToDouble(dtTempGSTCal.Rows[0]["CM_NonACOwnScheduleServiceTaxPer"]);
                             ACPer = AppShared.ConvertToDouble(dtTempGSTCal.Rows[0]["CM_ACOwnScheduleServiceTaxPer"]);
                         }
-                        else if (c7117c3a0319d0ccabd2116a21fd017ca == 7)
+                        else if (selectedRouteCode == 7)
                         {
                             NonACPer = AppShared.ConvertToDouble(dtTempGSTCal.Rows[0]["CM_NonACOtherOwnScheduleServiceTaxPer"]);
                             ACPer = AppShared.ConvertToDouble(dtTempGSTCal.Rows[0]["CM_ACOtherOwnScheduleServiceTaxPer"]);

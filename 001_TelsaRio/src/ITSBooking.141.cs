@@ -82,13 +82,13 @@ namespace TelsaRio
 
         /// <summary>
         /// Enter checks the quoted fare and moves focus on; Delete jumps to another field. Both set
-        /// c4fb1901ab4e3ba6ed6e65842a3a5087c.
+        /// suppressAutoTab.
         /// </summary>
         private void ChkKeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter)
             {
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
+                suppressAutoTab = true;
 
                 // Each Rows.Count check comes first so the row indexing is skipped when the table
                 // is empty. The column values are compared as the text "True".
@@ -134,7 +134,7 @@ namespace TelsaRio
 
             if (e.KeyCode == Keys.Delete)
             {
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
+                suppressAutoTab = true;
                 cbbc41a9d0d307a61894abee44ab9abf1.Focus();
                 cbbc41a9d0d307a61894abee44ab9abf1.SelectionStart = 0;
                 cbbc41a9d0d307a61894abee44ab9abf1.SelectionLength = cbbc41a9d0d307a61894abee44ab9abf1.Text.Length;
@@ -201,7 +201,7 @@ namespace TelsaRio
             {
                 ZalviRen.Show(c1835202d36707be111cd9956dcf85087, "Sales", ZalviRen.MessageIcon.Warning);
                 c9d9d24613b1efb5e187dd041ba00e8ca = true;
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
+                suppressAutoTab = true;
                 cmbFromCity.Focus();
             }
         }

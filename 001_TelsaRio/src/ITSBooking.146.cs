@@ -21,14 +21,14 @@ namespace TelsaRio
             {
                 if (this.cd480b4ba3a81f1f8ed38275716d7c226.Rows.Count > 0)
                 {
-                    if (this.cmbBookingType.SelectedValue.ToString() == "1" && ((int)this.ce31da12173444a5cf6c9ed3c75b4de0f == 0 || (int)this.ce31da12173444a5cf6c9ed3c75b4de0f == 2 && ((int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 202 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 201 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 200 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 195 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 203 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 204 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 190)) && ConvertToInt32(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_DiscountTypeID"]) > 0)
+                    if (this.cmbBookingType.SelectedValue.ToString() == "1" && ((int)this.ce31da12173444a5cf6c9ed3c75b4de0f == 0 || (int)this.ce31da12173444a5cf6c9ed3c75b4de0f == 2 && ((int)this.modifyBookingData.BTM_BookingTypeID == 202 || (int)this.modifyBookingData.BTM_BookingTypeID == 201 || (int)this.modifyBookingData.BTM_BookingTypeID == 200 || (int)this.modifyBookingData.BTM_BookingTypeID == 195 || (int)this.modifyBookingData.BTM_BookingTypeID == 203 || (int)this.modifyBookingData.BTM_BookingTypeID == 204 || (int)this.modifyBookingData.BTM_BookingTypeID == 190)) && ConvertToInt32(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_DiscountTypeID"]) > 0)
                     {
                         double discQuota = ConvertToDouble(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_ProcesseMoney"].ToString());
                         this.ApplyAllowPromo();
                         // The discount is cut only when it is above the remaining quota. A
                         // discount equal to or below the quota passes through unchanged, and the
                         // result stays empty.
-                        if (discQuota < ConvertToDouble(this.c1190dac331bf6fd84266c5a6516ef386))
+                        if (discQuota < ConvertToDouble(this.couponDiscount))
                         {
                             // A "Y" result tells the caller that an excess was moved out of the
                             // discount.
@@ -36,12 +36,12 @@ namespace TelsaRio
                             // The amount above the quota is added to this field before the
                             // discount is cut. For example, a discount of 5,000 against a quota of
                             // 3,000 adds 2,000 here and leaves a discount of 3,000.
-                            this.c6a770ab12dfc945a771c99f1b65ba393.Text = (ConvertToDouble(this.c6a770ab12dfc945a771c99f1b65ba393.Text) + (ConvertToDouble(this.c1190dac331bf6fd84266c5a6516ef386) - discQuota)).ToString("N0");
-                            this.c1190dac331bf6fd84266c5a6516ef386 = discQuota.ToString("N0");
+                            this.c6a770ab12dfc945a771c99f1b65ba393.Text = (ConvertToDouble(this.c6a770ab12dfc945a771c99f1b65ba393.Text) + (ConvertToDouble(this.couponDiscount) - discQuota)).ToString("N0");
+                            this.couponDiscount = discQuota.ToString("N0");
                         }
-                        this.c3323a802fb44f7b37ee675b8afd5b6bc.Text = this.c1190dac331bf6fd84266c5a6516ef386;
+                        this.c3323a802fb44f7b37ee675b8afd5b6bc.Text = this.couponDiscount;
                         // Tag keeps the same applied amount as the visible text.
-                        this.c3323a802fb44f7b37ee675b8afd5b6bc.Tag = this.c1190dac331bf6fd84266c5a6516ef386;
+                        this.c3323a802fb44f7b37ee675b8afd5b6bc.Tag = this.couponDiscount;
                     }
                 }
             }
@@ -51,15 +51,15 @@ namespace TelsaRio
                 {
                     // Its booking type ID list is not the same as the lists in the ApplyQuota and
                     // second RelApplyQuota checks.
-                    if (this.cmbBookingType.SelectedValue.ToString() == "1" && (this.c3323a802fb44f7b37ee675b8afd5b6bc.Text == "" && ((int)this.ce31da12173444a5cf6c9ed3c75b4de0f == 0 || (int)this.ce31da12173444a5cf6c9ed3c75b4de0f == 2 && ((int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 202 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 201 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 200 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 197 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 196 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 195 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 193))) && ConvertToInt32(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_DiscountTypeID"]) > 0)
+                    if (this.cmbBookingType.SelectedValue.ToString() == "1" && (this.c3323a802fb44f7b37ee675b8afd5b6bc.Text == "" && ((int)this.ce31da12173444a5cf6c9ed3c75b4de0f == 0 || (int)this.ce31da12173444a5cf6c9ed3c75b4de0f == 2 && ((int)this.modifyBookingData.BTM_BookingTypeID == 202 || (int)this.modifyBookingData.BTM_BookingTypeID == 201 || (int)this.modifyBookingData.BTM_BookingTypeID == 200 || (int)this.modifyBookingData.BTM_BookingTypeID == 197 || (int)this.modifyBookingData.BTM_BookingTypeID == 196 || (int)this.modifyBookingData.BTM_BookingTypeID == 195 || (int)this.modifyBookingData.BTM_BookingTypeID == 193))) && ConvertToInt32(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_DiscountTypeID"]) > 0)
                     {
                         double _DiscQuota = ConvertToDouble(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_ProcesseMoney"].ToString());
                         this.ApplyAllowPromo();
                         // This is the first re-apply, while the discount box is still empty. The
                         // discount is set to the smaller of itself and the quota, and no excess is
                         // recorded. For example, 5,000 against a quota of 3,000 gives 3,000.
-                        this.c1190dac331bf6fd84266c5a6516ef386 = ((double)((ConvertToDouble(this.c1190dac331bf6fd84266c5a6516ef386) < _DiscQuota ? ConvertToDouble(this.c1190dac331bf6fd84266c5a6516ef386) : _DiscQuota))).ToString("N0");
-                        this.c3323a802fb44f7b37ee675b8afd5b6bc.Text = this.c1190dac331bf6fd84266c5a6516ef386;
+                        this.couponDiscount = ((double)((ConvertToDouble(this.couponDiscount) < _DiscQuota ? ConvertToDouble(this.couponDiscount) : _DiscQuota))).ToString("N0");
+                        this.c3323a802fb44f7b37ee675b8afd5b6bc.Text = this.couponDiscount;
                         // The early return stops the second RelApplyQuota block from running again
                         // in the same call. That block requires the box to be non-empty, and this
                         // block has just filled it.
@@ -71,7 +71,7 @@ namespace TelsaRio
             {
                 if (this.cd480b4ba3a81f1f8ed38275716d7c226.Rows.Count > 0)
                 {
-                    if (this.cmbBookingType.SelectedValue.ToString() == "1" && this.c3323a802fb44f7b37ee675b8afd5b6bc.Text != "" && ((int)this.ce31da12173444a5cf6c9ed3c75b4de0f == 0 || (int)this.ce31da12173444a5cf6c9ed3c75b4de0f == 2 && ((int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 202 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 201 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 200 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 195 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 203 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 204 || (int)this.c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 190)) && ConvertToInt32(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_DiscountTypeID"]) > 0)
+                    if (this.cmbBookingType.SelectedValue.ToString() == "1" && this.c3323a802fb44f7b37ee675b8afd5b6bc.Text != "" && ((int)this.ce31da12173444a5cf6c9ed3c75b4de0f == 0 || (int)this.ce31da12173444a5cf6c9ed3c75b4de0f == 2 && ((int)this.modifyBookingData.BTM_BookingTypeID == 202 || (int)this.modifyBookingData.BTM_BookingTypeID == 201 || (int)this.modifyBookingData.BTM_BookingTypeID == 200 || (int)this.modifyBookingData.BTM_BookingTypeID == 195 || (int)this.modifyBookingData.BTM_BookingTypeID == 203 || (int)this.modifyBookingData.BTM_BookingTypeID == 204 || (int)this.modifyBookingData.BTM_BookingTypeID == 190)) && ConvertToInt32(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_DiscountTypeID"]) > 0)
                     {
                         // The amount already shown in the box is read before ApplyAllowPromo runs,
                         // so it stays the earlier applied discount.
@@ -80,18 +80,18 @@ namespace TelsaRio
                         double _DiscQuota = ConvertToDouble(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_ProcesseMoney"].ToString());
                         // Any excess over the earlier applied discount is moved to the excess
                         // field, in the same way as in ApplyQuota.
-                        if (_Discount < ConvertToDouble(this.c1190dac331bf6fd84266c5a6516ef386))
+                        if (_Discount < ConvertToDouble(this.couponDiscount))
                         {
                             str = "Y";
-                            this.c6a770ab12dfc945a771c99f1b65ba393.Text = (ConvertToDouble(this.c6a770ab12dfc945a771c99f1b65ba393.Text) + (ConvertToDouble(this.c1190dac331bf6fd84266c5a6516ef386) - _Discount)).ToString("N0");
-                            this.c1190dac331bf6fd84266c5a6516ef386 = _Discount.ToString("N0");
+                            this.c6a770ab12dfc945a771c99f1b65ba393.Text = (ConvertToDouble(this.c6a770ab12dfc945a771c99f1b65ba393.Text) + (ConvertToDouble(this.couponDiscount) - _Discount)).ToString("N0");
+                            this.couponDiscount = _Discount.ToString("N0");
                         }
                         // These two lines clamp the discount to the earlier applied amount and
                         // then to the quota. For example, a discount of 4,000 with an earlier
                         // 3,500 and a quota of 3,000 ends at 3,000.
-                        this.c1190dac331bf6fd84266c5a6516ef386 = (_Discount > ConvertToDouble(this.c1190dac331bf6fd84266c5a6516ef386) ? this.c1190dac331bf6fd84266c5a6516ef386 : _Discount.ToString("N0"));
-                        this.c1190dac331bf6fd84266c5a6516ef386 = ((ConvertToDouble(this.c1190dac331bf6fd84266c5a6516ef386) < _DiscQuota ? ConvertToDouble(this.c1190dac331bf6fd84266c5a6516ef386) : _DiscQuota)).ToString("N0");
-                        this.c3323a802fb44f7b37ee675b8afd5b6bc.Text = this.c1190dac331bf6fd84266c5a6516ef386;
+                        this.couponDiscount = (_Discount > ConvertToDouble(this.couponDiscount) ? this.couponDiscount : _Discount.ToString("N0"));
+                        this.couponDiscount = ((ConvertToDouble(this.couponDiscount) < _DiscQuota ? ConvertToDouble(this.couponDiscount) : _DiscQuota)).ToString("N0");
+                        this.c3323a802fb44f7b37ee675b8afd5b6bc.Text = this.couponDiscount;
                     }
                 }
             }

@@ -179,7 +179,7 @@ namespace TelsaRio
             iAgentID = 0;
             iAgentAccountID = 0;
 
-            if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.NEW || (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Modify && (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 1))
+            if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.NEW || (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Modify && (int)modifyBookingData.BTM_BookingTypeID == 1))
             {
                 if (AppShared.ConvertToInt32(cmbBookingType.SelectedValue) == 1)
                 {

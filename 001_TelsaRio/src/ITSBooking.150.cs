@@ -142,7 +142,7 @@ namespace TelsaRio
                 }
                 TelsaRio.Class.Properties.PROP_SMS smsObj = new TelsaRio.Class.Properties.PROP_SMS();
                 List<TelsaRio.Class.Properties.PROP_SMS> smsObjArr = new List<TelsaRio.Class.Properties.PROP_SMS>();
-                smsObj.PNRNO = c56034497e4d86328533f828993acbcc5;
+                smsObj.PNRNO = currentPnrNo;
                 smsObj.CM_CompanyID = c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID;
                 smsObj.MobileNo = AppShared.SafeString(ccce7770b5956bf24c9a7cc60bad4c3aa.Text);
                 smsObjArr.Add(smsObj);

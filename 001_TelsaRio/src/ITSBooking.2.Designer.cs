@@ -94,8 +94,8 @@ namespace TelsaRio{
 					c307de24707fd83cabdc2f4f6bf96e8a7();
 
 					#region For rebooking.
-					c308c9179022b7f4f87f77b8aa60a7077.Controls.Clear();
-					c19b85662a1667095370d2b5ab9b1a19a.Controls.Clear();
+					pnlSeats.Controls.Clear();
+					pnlSeatsMulti.Controls.Clear();
 					#endregion For rebooking.
 
 					#region For checking multi booking availability.
@@ -173,58 +173,58 @@ namespace TelsaRio{
 				{
 					cbbc41a9d0d307a61894abee44ab9abf1.Text = ticket.PH_CardID;
 				}
-				c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
+				suppressAutoTab = true;
 				ccb47ecdea264195d1aaa31f729280a36(ced0e3fea6ace2167feca21729f26436e, new System.EventArgs());
 				if(ticket.MultiBook == 0)
 				{
 					cd441d5727eef1261333141ec2e50a891.Checked = false;
-					c308c9179022b7f4f87f77b8aa60a7077 = new System.Windows.Forms.Panel();
-					c308c9179022b7f4f87f77b8aa60a7077 = ticket.Pnl_Seats;
+					pnlSeats = new System.Windows.Forms.Panel();
+					pnlSeats = ticket.Pnl_Seats;
 					c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, c308c9179022b7f4f87f77b8aa60a7077);
+					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, pnlSeats);
 				}
 				else if(ticket.MultiBook == 1)
 				{
 					cd441d5727eef1261333141ec2e50a891.Checked = true;
-					c19b85662a1667095370d2b5ab9b1a19a = new System.Windows.Forms.Panel();
-					c19b85662a1667095370d2b5ab9b1a19a = ticket.Pnl_Seats_Multi;
+					pnlSeatsMulti = new System.Windows.Forms.Panel();
+					pnlSeatsMulti = ticket.Pnl_Seats_Multi;
 					this.c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.c19b85662a1667095370d2b5ab9b1a19a);
+					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.pnlSeatsMulti);
 				}
 				else
 				{
 					cd441d5727eef1261333141ec2e50a891.Checked = true;
-					this.c19b85662a1667095370d2b5ab9b1a19a = new System.Windows.Forms.Panel();
-					c19b85662a1667095370d2b5ab9b1a19a = ticket.Pnl_Seats_Multi;
+					this.pnlSeatsMulti = new System.Windows.Forms.Panel();
+					pnlSeatsMulti = ticket.Pnl_Seats_Multi;
 					this.c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.c19b85662a1667095370d2b5ab9b1a19a);
+					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.pnlSeatsMulti);
 				}
 				ccb47ecdea264195d1aaa31f729280a36(ced0e3fea6ace2167feca21729f26436e, new System.EventArgs());
 				if(ticket.MultiBook == 0)
 				{
 					cd441d5727eef1261333141ec2e50a891.Checked = false;
-					c308c9179022b7f4f87f77b8aa60a7077 = new System.Windows.Forms.Panel();
-					c308c9179022b7f4f87f77b8aa60a7077 = ticket.Pnl_Seats;
+					pnlSeats = new System.Windows.Forms.Panel();
+					pnlSeats = ticket.Pnl_Seats;
 					c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, c308c9179022b7f4f87f77b8aa60a7077);
+					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, pnlSeats);
 				}
 				else if(ticket.MultiBook == 1)
 				{
 					cd441d5727eef1261333141ec2e50a891.Checked = true;
-					this.c19b85662a1667095370d2b5ab9b1a19a = new System.Windows.Forms.Panel();
-					c19b85662a1667095370d2b5ab9b1a19a = ticket.Pnl_Seats_Multi;
+					this.pnlSeatsMulti = new System.Windows.Forms.Panel();
+					pnlSeatsMulti = ticket.Pnl_Seats_Multi;
 					this.c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.c19b85662a1667095370d2b5ab9b1a19a);
+					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.pnlSeatsMulti);
 				}
 				else
 				{
 					cd441d5727eef1261333141ec2e50a891.Checked = true;
-					this.c19b85662a1667095370d2b5ab9b1a19a = new System.Windows.Forms.Panel();
-					this.c19b85662a1667095370d2b5ab9b1a19a = ticket.Pnl_Seats_Multi;
+					this.pnlSeatsMulti = new System.Windows.Forms.Panel();
+					this.pnlSeatsMulti = ticket.Pnl_Seats_Multi;
 					this.c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.c19b85662a1667095370d2b5ab9b1a19a);
+					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.pnlSeatsMulti);
 				}
-				c360afc3612b45c7b317e9af88ad881dd = ticket.UniqueID.ToString();
+				ticketUniqueId = ticket.UniqueID.ToString();
 				// For showing approved special remarks
 				if(c27146eccbf4cf3a22fc75f9f90a05ac8.Checked && AppShared.UserRightsGA.GA_AllowSpecialRemarks)
 				{

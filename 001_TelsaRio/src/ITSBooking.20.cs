@@ -63,7 +63,7 @@ namespace TelsaRio
                         c447534404ee882d35f05e67b3da22120 = c447534404ee882d35f05e67b3da22120.DefaultView.ToTable();
                     }
                 }
-                else if (AppShared.Branch_IsPrepaid & ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Amendment && !c048866b9fcb3b987d77092b571a558e2.IsPrepaidBranch_PNRNo)
+                else if (AppShared.Branch_IsPrepaid & ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Amendment && !modifyBookingData.IsPrepaidBranch_PNRNo)
                 {
                     c447534404ee882d35f05e67b3da22120.DefaultView.RowFilter = @"Bus_Id=" + AppShared.Branch_Id + "";
                     c447534404ee882d35f05e67b3da22120 = c447534404ee882d35f05e67b3da22120.DefaultView.ToTable();

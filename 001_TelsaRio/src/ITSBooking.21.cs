@@ -28,7 +28,7 @@ namespace TelsaRio
                 int selectedValue = AppShared.ConvertToInt32(c430162dd787f51c7f09ec67e5c89a9d7.SelectedValue);
                 if (dsAllAgent.Tables.Count > 0)
                 {
-                    c62436752ce8a0c9c6830d13bca4cf6b1 = dsAllAgent.Tables[0].Copy();
+                    dtAgents = dsAllAgent.Tables[0].Copy();
                 }
                 if ((ITSDatabase.dt_RouteTimeWiseAgent.Rows.Count > 0) && (Convert.ToInt32(ce31da12173444a5cf6c9ed3c75b4de0f) == 0))
                 {
@@ -58,62 +58,62 @@ namespace TelsaRio
                         }
                         // The filter is set only when the table has rows. ToTable then copies the
                         // view either way, so an empty table stays empty.
-                        if (c62436752ce8a0c9c6830d13bca4cf6b1.Rows.Count > 0)
+                        if (dtAgents.Rows.Count > 0)
                         {
-                            c62436752ce8a0c9c6830d13bca4cf6b1.DefaultView.RowFilter = "AA_AgentID IN (" + agentIds + ")";
+                            dtAgents.DefaultView.RowFilter = "AA_AgentID IN (" + agentIds + ")";
                         }
-                        c62436752ce8a0c9c6830d13bca4cf6b1 = c62436752ce8a0c9c6830d13bca4cf6b1.DefaultView.ToTable();
+                        dtAgents = dtAgents.DefaultView.ToTable();
                     }
                 }
                 // Counters are narrowed to the requested city, and only rows whose OP_CounterID is
                 // 0 are kept.
-                if (c62436752ce8a0c9c6830d13bca4cf6b1.Rows.Count > 0)
+                if (dtAgents.Rows.Count > 0)
                 {
-                    c62436752ce8a0c9c6830d13bca4cf6b1.DefaultView.RowFilter = "CTM_CityID = " + cityId + " And OP_CounterID=0";
+                    dtAgents.DefaultView.RowFilter = "CTM_CityID = " + cityId + " And OP_CounterID=0";
                 }
 
-                c62436752ce8a0c9c6830d13bca4cf6b1 = c62436752ce8a0c9c6830d13bca4cf6b1.DefaultView.ToTable();
-                if (c62436752ce8a0c9c6830d13bca4cf6b1.Rows.Count == 0)
+                dtAgents = dtAgents.DefaultView.ToTable();
+                if (dtAgents.Rows.Count == 0)
                 {
                     // When nothing survives the filters, the table is rebuilt with one "NA" row.
                     // This keeps the drop-down from binding to an empty source. Its AgentID of -1
                     // never matches a real agent id.
-                    c62436752ce8a0c9c6830d13bca4cf6b1 = new DataTable();
-                    DataColumn loginNameColumn = c62436752ce8a0c9c6830d13bca4cf6b1.Columns.Add("A_LoginName", Type.GetType("System.String"));
-                    c62436752ce8a0c9c6830d13bca4cf6b1.Columns.Add("AA_AgentID", Type.GetType("System.Int32"));
-                    DataColumn cityIdColumn = c62436752ce8a0c9c6830d13bca4cf6b1.Columns.Add("CTM_CityID", Type.GetType("System.Int32"));
-                    DataColumn ledgerCodeColumn = c62436752ce8a0c9c6830d13bca4cf6b1.Columns.Add("AA_LedgerCode", Type.GetType("System.String"));
-                    DataRow dConter = c62436752ce8a0c9c6830d13bca4cf6b1.NewRow();
+                    dtAgents = new DataTable();
+                    DataColumn loginNameColumn = dtAgents.Columns.Add("A_LoginName", Type.GetType("System.String"));
+                    dtAgents.Columns.Add("AA_AgentID", Type.GetType("System.Int32"));
+                    DataColumn cityIdColumn = dtAgents.Columns.Add("CTM_CityID", Type.GetType("System.Int32"));
+                    DataColumn ledgerCodeColumn = dtAgents.Columns.Add("AA_LedgerCode", Type.GetType("System.String"));
+                    DataRow dConter = dtAgents.NewRow();
                     dConter["A_LoginName"]     = "NA"     ;
                     dConter["AA_AgentID"]      = -1     ;
                     // CTM_CityID is the requested city so the placeholder row passes the city
                     // filter applied next.
                     dConter["CTM_CityID"]      = cityId ;
                     dConter["AA_LedgerCode"]   = ""     ;
-                    c62436752ce8a0c9c6830d13bca4cf6b1.Rows.Add(dConter);
+                    dtAgents.Rows.Add(dConter);
                 }
 
-                if (c62436752ce8a0c9c6830d13bca4cf6b1.Rows.Count > 0)
+                if (dtAgents.Rows.Count > 0)
                 {
-                    c62436752ce8a0c9c6830d13bca4cf6b1.DefaultView.RowFilter = "CTM_CityID = " + cityId;
-                    c62436752ce8a0c9c6830d13bca4cf6b1 = c62436752ce8a0c9c6830d13bca4cf6b1.DefaultView.ToTable();
+                    dtAgents.DefaultView.RowFilter = "CTM_CityID = " + cityId;
+                    dtAgents = dtAgents.DefaultView.ToTable();
                     // Sorting the view and then calling ToTable stores the rows in name order, so
                     // the binding follows that order without relying on the view.
-                    c62436752ce8a0c9c6830d13bca4cf6b1.DefaultView.Sort = "A_LoginName";
-                    c62436752ce8a0c9c6830d13bca4cf6b1 = c62436752ce8a0c9c6830d13bca4cf6b1.DefaultView.ToTable();
+                    dtAgents.DefaultView.Sort = "A_LoginName";
+                    dtAgents = dtAgents.DefaultView.ToTable();
                 }
 
 
                 // Columns refers to the live collection, so each Contains check sees the column
                 // just added. Running the method again does not add a duplicate.
-                DataColumnCollection columns  =   c62436752ce8a0c9c6830d13bca4cf6b1.Columns;
+                DataColumnCollection columns  =   dtAgents.Columns;
                 if (!(columns.Contains("CounterCode"))) 
                 {
-                    c62436752ce8a0c9c6830d13bca4cf6b1.Columns.Add("CounterCode", Type.GetType("System.String"));
+                    dtAgents.Columns.Add("CounterCode", Type.GetType("System.String"));
                 }
                 if (!(columns.Contains("AA_AgentIDshow"))) 
                 {
-                    c62436752ce8a0c9c6830d13bca4cf6b1.Columns.Add("AA_AgentIDshow", Type.GetType("System.String"));
+                    dtAgents.Columns.Add("AA_AgentIDshow", Type.GetType("System.String"));
                 }
                 if (SyteVel.ShowAgentCode == true)
                 {
@@ -121,9 +121,9 @@ namespace TelsaRio
                     // 1. For example, codes "7" and "123" give the format "000", so 7 is shown as
                     // "007".
                     int codeLength = 1;
-                    for (int rowIndex = 0; rowIndex < c62436752ce8a0c9c6830d13bca4cf6b1.Rows.Count; rowIndex++)
+                    for (int rowIndex = 0; rowIndex < dtAgents.Rows.Count; rowIndex++)
                     {
-                        string ledgerCode = AppShared.SafeString(c62436752ce8a0c9c6830d13bca4cf6b1.Rows[rowIndex]["AA_LedgerCode"]);
+                        string ledgerCode = AppShared.SafeString(dtAgents.Rows[rowIndex]["AA_LedgerCode"]);
                         if (ledgerCode.Length > codeLength)
                         {
                             codeLength = ledgerCode.Length;
@@ -134,21 +134,21 @@ namespace TelsaRio
                     {
                         codeFormat = codeFormat + "0";
                     }
-                    for (int row = 0; row < c62436752ce8a0c9c6830d13bca4cf6b1.Rows.Count; row++)
+                    for (int row = 0; row < dtAgents.Rows.Count; row++)
                     {
-                        c62436752ce8a0c9c6830d13bca4cf6b1.Rows[row]["CounterCode"] = AppShared.ConvertToInt32(c62436752ce8a0c9c6830d13bca4cf6b1.Rows[row]["AA_LedgerCode"]).ToString(codeFormat);
-                        c62436752ce8a0c9c6830d13bca4cf6b1.Rows[row]["AA_AgentIDshow"] = AppShared.SafeString(c62436752ce8a0c9c6830d13bca4cf6b1.Rows[row]["AA_LedgerCode"]);
+                        dtAgents.Rows[row]["CounterCode"] = AppShared.ConvertToInt32(dtAgents.Rows[row]["AA_LedgerCode"]).ToString(codeFormat);
+                        dtAgents.Rows[row]["AA_AgentIDshow"] = AppShared.SafeString(dtAgents.Rows[row]["AA_LedgerCode"]);
                         // Rows whose ledger code converts to 0 keep their plain login name. This
                         // includes the "NA" placeholder, whose code is an empty string.
-                        if (AppShared.ConvertToInt32(c62436752ce8a0c9c6830d13bca4cf6b1.Rows[row]["AA_LedgerCode"]) != 0)
+                        if (AppShared.ConvertToInt32(dtAgents.Rows[row]["AA_LedgerCode"]) != 0)
                         {
-                            c62436752ce8a0c9c6830d13bca4cf6b1.Rows[row]["A_LoginName"] = AppShared.SafeString(c62436752ce8a0c9c6830d13bca4cf6b1.Rows[row]["A_LoginName"]) + "  ($ " + AppShared.SafeString(c62436752ce8a0c9c6830d13bca4cf6b1.Rows[row]["AA_LedgerCode"]) + ")";
+                            dtAgents.Rows[row]["A_LoginName"] = AppShared.SafeString(dtAgents.Rows[row]["A_LoginName"]) + "  ($ " + AppShared.SafeString(dtAgents.Rows[row]["AA_LedgerCode"]) + ")";
                         }
                     }
                 }
                 // The display and value members must name columns that exist in every path above.
                 // The placeholder table defines the same names for this reason.
-                c04812b026418a0491457d761566efef1.DataSource = c62436752ce8a0c9c6830d13bca4cf6b1;
+                c04812b026418a0491457d761566efef1.DataSource = dtAgents;
                 c04812b026418a0491457d761566efef1.DisplayMember = "A_LoginName";
                 c04812b026418a0491457d761566efef1.ValueMember = "AA_AgentID";
             }

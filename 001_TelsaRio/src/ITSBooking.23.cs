@@ -235,7 +235,7 @@ namespace TelsaRio
 						c81c4ed73547a08f9719833ebc84d5f47.Visible = true;
 						ccb637d27e3704a558a6a01442afab287.Visible = false;
 						c801eafa3c61961d37d2baa199745ff51.Visible = false;
-						c1392873774fab2ebeffad71812232a53.Rows.Clear();
+						dtSeatBookingData.Rows.Clear();
 					}
 					else
 					{
@@ -268,13 +268,13 @@ namespace TelsaRio
 							cb2da8946bbabe70c74799c61f5f75d0f = false;
 							cmbToCity.SelectedValue = LastToId;
 							cb2da8946bbabe70c74799c61f5f75d0f = true;
-							c6ae1eea596d58743783f715d276e09da = 0;
+							selectedRouteTimeId = 0;
 							DataTable filteredTimeFare3 = GetFilteredTimeFare(LastFromId, LastToId);
 							c81c4ed73547a08f9719833ebc84d5f47.Visible = true;
 							ccb637d27e3704a558a6a01442afab287.Visible = false;
 							cf7040c0dbdb1a0a666ec969e16680968 = c81c4ed73547a08f9719833ebc84d5f47;
 							c801eafa3c61961d37d2baa199745ff51.Visible = false;
-							c1392873774fab2ebeffad71812232a53.Rows.Clear();
+							dtSeatBookingData.Rows.Clear();
 						}
 						else
 						{
@@ -368,7 +368,7 @@ namespace TelsaRio
 						c81c4ed73547a08f9719833ebc84d5f47.Visible = true;
 						ccb637d27e3704a558a6a01442afab287.Visible = false;
 						c801eafa3c61961d37d2baa199745ff51.Visible = false;
-						c1392873774fab2ebeffad71812232a53.Rows.Clear();
+						dtSeatBookingData.Rows.Clear();
 					}
 				}
 			}

@@ -210,7 +210,7 @@ namespace TelsaRio
                     {
                         c1835202d36707be111cd9956dcf85087 = "Maximum allowed seat is 40";
                         ZalviRen.Show(c1835202d36707be111cd9956dcf85087, "Error", ZalviRen.MessageIcon.Error);
-                        c19b85662a1667095370d2b5ab9b1a19a.Controls.Clear();
+                        pnlSeatsMulti.Controls.Clear();
                         ced0e3fea6ace2167feca21729f26436e.Focus();
                         ced0e3fea6ace2167feca21729f26436e.SelectionStart = 0;
                         ced0e3fea6ace2167feca21729f26436e.SelectionLength = ced0e3fea6ace2167feca21729f26436e.Text.Length;
@@ -221,8 +221,8 @@ namespace TelsaRio
                 // BookTicket, so the snapshot and the rebuild use the same layout.
                 Panel panelBusSeat = null;
                 if (cd441d5727eef1261333141ec2e50a891.Checked == true || SyteVel.OS_AllowToFetchAllPaxDetail == true)
-                { panelBusSeat = c19b85662a1667095370d2b5ab9b1a19a; }
-                else { panelBusSeat = c308c9179022b7f4f87f77b8aa60a7077; }
+                { panelBusSeat = pnlSeatsMulti; }
+                else { panelBusSeat = pnlSeats; }
                 i = AppShared.ConvertToInt32(ced0e3fea6ace2167feca21729f26436e.Text);
                 // The snapshot is taken only while this flag is false. Otherwise the existing
                 // snapshot in c89fd228cb672d6a2219c069b47e12a7f is kept.

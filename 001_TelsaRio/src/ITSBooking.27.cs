@@ -36,18 +36,18 @@ namespace TelsaRio
 
                     if (dtOnlineAPIBookingFeeRate.Rows.Count > 0)
                     {
-                        c703ecc72456dc7cb4eb7450831bf9641 = AppShared.ConvertToDouble(dtOnlineAPIBookingFeeRate.Rows[0]["fractionRate"]);
+                        onlineFeeFractionRate = AppShared.ConvertToDouble(dtOnlineAPIBookingFeeRate.Rows[0]["fractionRate"]);
                         ccd5ed5202cced2fde916db872308ecfa = AppShared.ConvertToDouble(dtOnlineAPIBookingFeeRate.Rows[0]["maxAccidentFeePerTicket"]);
-                        c3e6554cb6c33338802081f5b31b4ab80 = AppShared.ConvertToDouble(dtOnlineAPIBookingFeeRate.Rows[0]["minChargeAmount"]);
+                        onlineFeeMinCharge = AppShared.ConvertToDouble(dtOnlineAPIBookingFeeRate.Rows[0]["minChargeAmount"]);
                         cdd6d6fb41171011759a9fa25a8e7ce69 = AppShared.ConvertToDouble(dtOnlineAPIBookingFeeRate.Rows[0]["onlineTicketFeePerTicket"]);
                         cffa0382f67c7fef7ce2852633410f8a3 = AppShared.ConvertToDouble(dtOnlineAPIBookingFeeRate.Rows[0]["fractionRate_onlineTicketFee"]);
                         cd9b2c298c643480faf252ab77419a989 = AppShared.ConvertToDouble(dtOnlineAPIBookingFeeRate.Rows[0]["maxAccidentFeePerTicket_onlineTicketFee"]);
                     }
                     else
                     {
-                        c703ecc72456dc7cb4eb7450831bf9641 = AppConstant.fractionRate;
+                        onlineFeeFractionRate = AppConstant.fractionRate;
                         ccd5ed5202cced2fde916db872308ecfa = AppConstant.maxAccidentFeePerTicket;
-                        c3e6554cb6c33338802081f5b31b4ab80 = AppConstant.minChargeAmount;
+                        onlineFeeMinCharge = AppConstant.minChargeAmount;
                         cdd6d6fb41171011759a9fa25a8e7ce69 = AppConstant.onlineTicketFeePerTicket;
                         cffa0382f67c7fef7ce2852633410f8a3 = AppConstant.fractionRate_onlineTicketFee;
                         cd9b2c298c643480faf252ab77419a989 = AppConstant.maxAccidentFeePerTicket_onlineTicketFee;
@@ -58,9 +58,9 @@ namespace TelsaRio
                 }
             }
 
-            c703ecc72456dc7cb4eb7450831bf9641 = AppConstant.fractionRate;
+            onlineFeeFractionRate = AppConstant.fractionRate;
             ccd5ed5202cced2fde916db872308ecfa = AppConstant.maxAccidentFeePerTicket;
-            c3e6554cb6c33338802081f5b31b4ab80 = AppConstant.minChargeAmount;
+            onlineFeeMinCharge = AppConstant.minChargeAmount;
             cdd6d6fb41171011759a9fa25a8e7ce69 = AppConstant.onlineTicketFeePerTicket;
             cffa0382f67c7fef7ce2852633410f8a3 = AppConstant.fractionRate_onlineTicketFee;
             cd9b2c298c643480faf252ab77419a989 = AppConstant.maxAccidentFeePerTicket_onlineTicketFee;
@@ -161,9 +161,9 @@ namespace TelsaRio
             double minTicketPrice = 0;
             try
             {
-                for (int i = 0; i < c375282adec48c7ac4c5482c0a9d0227c.Length; i++)
+                for (int i = 0; i < seatPrices.Length; i++)
                 {
-                    ticketPrice = AppShared.ConvertToDouble(c375282adec48c7ac4c5482c0a9d0227c[i]);
+                    ticketPrice = AppShared.ConvertToDouble(seatPrices[i]);
                     
                     for (int j = 0; j < cd480b4ba3a81f1f8ed38275716d7c226.Rows.Count; j++)
                     {
@@ -246,7 +246,7 @@ namespace TelsaRio
                 c3d010095c7369c24dfbb0c1d19fdd0ee.Text = checkStowageFeeTotal.ToString("#,##0.00");
 
                 // The rounded total is kept as text, in addition to being returned.
-                c1190dac331bf6fd84266c5a6516ef386 = calc_totalTicketPriceAfterDiscount.ToString();
+                couponDiscount = calc_totalTicketPriceAfterDiscount.ToString();
             }
             catch (Exception e)
             {

@@ -22,19 +22,19 @@ namespace TelsaRio
                 {
                     // In C#, && binds tighter than ||, so types 10, 11 and 12 qualify only with
                     // their extra condition, while the other listed types qualify unconditionally.
-                    if ((int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 1 ||
-                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 3 ||
-                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 5 ||
-                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 7 ||
-                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 8 ||
-                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 9 ||
-                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 10 &&
-                        c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline > 0 ||
-                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 11 &&
-                        c048866b9fcb3b987d77092b571a558e2.IsPrepaidBranch_PNRNo ||
-                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 12 && SyteVel.OS_IsBranchBookingAsConfirm ||
-                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 13 ||
-                        (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 14)
+                    if ((int)modifyBookingData.BTM_BookingTypeID == 1 ||
+                        (int)modifyBookingData.BTM_BookingTypeID == 3 ||
+                        (int)modifyBookingData.BTM_BookingTypeID == 5 ||
+                        (int)modifyBookingData.BTM_BookingTypeID == 7 ||
+                        (int)modifyBookingData.BTM_BookingTypeID == 8 ||
+                        (int)modifyBookingData.BTM_BookingTypeID == 9 ||
+                        (int)modifyBookingData.BTM_BookingTypeID == 10 &&
+                        modifyBookingData.CAM_IsOnline > 0 ||
+                        (int)modifyBookingData.BTM_BookingTypeID == 11 &&
+                        modifyBookingData.IsPrepaidBranch_PNRNo ||
+                        (int)modifyBookingData.BTM_BookingTypeID == 12 && SyteVel.OS_IsBranchBookingAsConfirm ||
+                        (int)modifyBookingData.BTM_BookingTypeID == 13 ||
+                        (int)modifyBookingData.BTM_BookingTypeID == 14)
                     {
                         // With this right, a modify of a qualifying booking only refreshes the
                         // RTMB_IsActive flag and returns early. No fares are fetched, no fare
@@ -73,7 +73,7 @@ namespace TelsaRio
                     cd00061acd7dcb7f64e6d5e06f49f6b79.Tag = AppShared.ConvertToBoolean(drSchedule["RTT_TravelTime"])
                         ? drSchedule["BusCategoryID"].ToString()
                         : 0.ToString();
-                    c7117c3a0319d0ccabd2116a21fd017ca = AppShared.ConvertToInt32(drSchedule["RM_RouteCode"]);
+                    selectedRouteCode = AppShared.ConvertToInt32(drSchedule["RM_RouteCode"]);
 
                     // All six rates are zeroed before the fetch, so a trip that returns no fare
                     // row carries no rates from the previously selected trip.
@@ -101,20 +101,20 @@ namespace TelsaRio
                         ce31da12173444a5cf6c9ed3c75b4de0f != AppShared.TransactionType.Modify)
                     {
                         DataTable dtChangedSeats = new DataTable();
-                        if (c1392873774fab2ebeffad71812232a53.Rows.Count > 0)
+                        if (dtSeatBookingData.Rows.Count > 0)
                         {
                             // Setting the filter also changes the shared table's DefaultView, and
                             // the filter stays in place after this method.
-                            c1392873774fab2ebeffad71812232a53.DefaultView.RowFilter = "PSS_IsChange = 1";
-                            dtChangedSeats = c1392873774fab2ebeffad71812232a53.DefaultView.ToTable();
+                            dtSeatBookingData.DefaultView.RowFilter = "PSS_IsChange = 1";
+                            dtChangedSeats = dtSeatBookingData.DefaultView.ToTable();
                         }
 
                         // The full passenger panel is used when the checkbox is ticked or the
                         // setting requires all passenger details; otherwise the other panel is
                         // used.
                         var paxControls = cd441d5727eef1261333141ec2e50a891.Checked || SyteVel.OS_AllowToFetchAllPaxDetail
-                            ? c19b85662a1667095370d2b5ab9b1a19a.Controls
-                            : c308c9179022b7f4f87f77b8aa60a7077.Controls;
+                            ? pnlSeatsMulti.Controls
+                            : pnlSeats.Controls;
 
                         // Builds a quoted list for an IN filter, e.g. seats A1 and B2 give "'A1',
                         // 'B2'". Seat text is inserted unescaped, so a quote inside it breaks the
@@ -145,7 +145,7 @@ namespace TelsaRio
                     cb39555df071b8d9ae598fa5313d272ed = false;
                     ca2fd9cfba2a1c1f8386d1d978f12295a = "";
                     ced8c2a9ccfa1f48f15c68ec962a49573 = 0;
-                    c1280e094b29c36e151e6c4df0207ae3b = 0;
+                    companySettingId = 0;
                     c6353871d194aa1f0e3f8bbd6e1d578ff.Reset();
                     c6353871d194aa1f0e3f8bbd6e1d578ff.Stop();
                     ca83755a1df11a4a83f9fd479e595638e();
@@ -158,17 +158,17 @@ namespace TelsaRio
                             // unless the user has the fare-change right. With the right, nothing
                             // here fills the boxes, so they keep what they showed before.
                             if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Modify &&
-                                (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == 1 &&
-                                c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline == 0)
+                                (int)modifyBookingData.BTM_BookingTypeID == 1 &&
+                                modifyBookingData.CAM_IsOnline == 0)
                             {
                                 if (!AppShared.UserRightsGA.GA_AllowFareChangeInOfflineAgentModify)
                                 {
-                                    c886f00ed8bd72b0044fad0ba8cef849b.Text = AppShared.SafeString(c048866b9fcb3b987d77092b571a558e2.RM_ACSeatRate);
-                                    c97305c24bc034428b12ec2e3ec055fe9.Text = AppShared.SafeString(c048866b9fcb3b987d77092b571a558e2.RM_ACSleeperRate);
-                                    c684c50b5796039b57cda93f9c2dbad77.Text = AppShared.SafeString(c048866b9fcb3b987d77092b571a558e2.RM_ACSlumberRate);
-                                    cfd37a142f914ce5e13e843f9293e6275.Text = AppShared.SafeString(c048866b9fcb3b987d77092b571a558e2.RM_NonACSeatRate);
-                                    c633dc173cfe8716ef6406bb2fb7ed290.Text = AppShared.SafeString(c048866b9fcb3b987d77092b571a558e2.RM_NonACSleeperRate);
-                                    ce87f1e114c80737769d9dc3fd3d219e0.Text = AppShared.SafeString(c048866b9fcb3b987d77092b571a558e2.RM_NonACSlumberRate);
+                                    c886f00ed8bd72b0044fad0ba8cef849b.Text = AppShared.SafeString(modifyBookingData.RM_ACSeatRate);
+                                    c97305c24bc034428b12ec2e3ec055fe9.Text = AppShared.SafeString(modifyBookingData.RM_ACSleeperRate);
+                                    c684c50b5796039b57cda93f9c2dbad77.Text = AppShared.SafeString(modifyBookingData.RM_ACSlumberRate);
+                                    cfd37a142f914ce5e13e843f9293e6275.Text = AppShared.SafeString(modifyBookingData.RM_NonACSeatRate);
+                                    c633dc173cfe8716ef6406bb2fb7ed290.Text = AppShared.SafeString(modifyBookingData.RM_NonACSleeperRate);
+                                    ce87f1e114c80737769d9dc3fd3d219e0.Text = AppShared.SafeString(modifyBookingData.RM_NonACSlumberRate);
                                     // Called with false after restoring the booked fares. Booking
                                     // type 3 later calls it with true.
                                     cdab4654cf93acf7b9d21b270d166ff2b(false);
@@ -182,12 +182,12 @@ namespace TelsaRio
                                 var nonAcSeatRate = AppShared.ConvertToDouble(dtFare.Rows[0]["NonACSeatRate"]);
                                 var nonAcSleeperRate = AppShared.ConvertToDouble(dtFare.Rows[0]["NonAcSleeperRate"]);
                                 var nonAcSlumberRate = AppShared.ConvertToDouble(dtFare.Rows[0]["NonACSlumberRate"]);
-                                c2e06a7021074b19b68b03ab6b36608d3 = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsBHTHFareActive"]);
-                                c38a9a3a90e6c088ee9e7442ac86027ed = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsSeatFareActive"]);
+                                bhthFareActive = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsBHTHFareActive"]);
+                                seatFareActive = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsSeatFareActive"]);
                                 c8059dedd1c64a4d911685839341d6600 = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsSleeperFareActive"]);
                                 ce2b4fb23f3441f25519e37e00ffe6907 = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsSlumberFareActive"]);
                                 c9fa059ebea60651768c9d9316aff2540 = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsNonAcSeatFareActive"]);
-                                c4cd35872571df02304352dfefa03e2fb = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsNonAcSleeperFareActive"]);
+                                nonAcSleeperFareActive = AppShared.ConvertToInt32(dtFare.Rows[0]["RTBD_IsNonAcSleeperFareActive"]);
 
                                 // Each rate is stored in its matching field.
                                 c2b74b71f18f61206f2ef0788f969e3d7.RM_ACSeatRate = acSeatRate;
@@ -214,7 +214,7 @@ namespace TelsaRio
                             cb39555df071b8d9ae598fa5313d272ed = AppShared.ConvertToBoolean(dtCompanySetting.Rows[0]["CSS_IsCompressed"]);
                             ca2fd9cfba2a1c1f8386d1d978f12295a = AppShared.SafeString(dtCompanySetting.Rows[0]["CML_CompanyLogoName"]);
                             ced8c2a9ccfa1f48f15c68ec962a49573 = AppShared.ConvertToInt32(dtCompanySetting.Rows[0]["CSS_ID"]);
-                            c1280e094b29c36e151e6c4df0207ae3b = AppShared.ConvertToInt32(dtCompanySetting.Rows[0]["CML_Id"]);
+                            companySettingId = AppShared.ConvertToInt32(dtCompanySetting.Rows[0]["CML_Id"]);
                         }
                     }
                     else

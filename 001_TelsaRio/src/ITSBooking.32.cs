@@ -58,11 +58,11 @@ namespace TelsaRio
                         if (!isFound)
                         {
                             letterCode += 1;
-                            // The flag c34f7c48cab8fa1514107de1cd5145622 keeps its value across
+                            // The flag isBackwardSeatSearch keeps its value across
                             // calls, and this method never clears it. Once it is true, only the
                             // first letter after lastSeat is tried going forward before the
                             // backward walk starts.
-                            if (letterCode <= 90 && !c34f7c48cab8fa1514107de1cd5145622)
+                            if (letterCode <= 90 && !isBackwardSeatSearch)
                             {
                                 seatLetter = (char)letterCode;
                                 continue;
@@ -71,7 +71,7 @@ namespace TelsaRio
                             // Backward walk example: for start "C" with D to Z all missed, it
                             // tries B and then A. It stops below A (65), and that ends the whole
                             // search with no seat.
-                            c34f7c48cab8fa1514107de1cd5145622 = true;
+                            isBackwardSeatSearch = true;
                             Boolean retry = false;
                             while (true)
                             {
@@ -109,13 +109,13 @@ namespace TelsaRio
                         // When the check holds for a letter, that letter is skipped without
                         // looking at the chart.
                         letterCode += 1;
-                        if (letterCode <= 90 && !c34f7c48cab8fa1514107de1cd5145622)
+                        if (letterCode <= 90 && !isBackwardSeatSearch)
                         {
                             seatLetter = (char)letterCode;
                         }
                         else
                         {
-                            c34f7c48cab8fa1514107de1cd5145622 = true;
+                            isBackwardSeatSearch = true;
                             Boolean retry = false;
                             while (true)
                             {
@@ -160,7 +160,7 @@ namespace TelsaRio
             {
                 // Clears the shared flag so that a later numeric lookup in GetNextSeatNo sees it
                 // reset.
-                c34f7c48cab8fa1514107de1cd5145622 = false;
+                isBackwardSeatSearch = false;
                 String seatPrefix = "A";
                 Boolean isFound = false;
                 // If lastSeat has no "A" the scan starts at A1. Other text left after removing "A"
@@ -234,7 +234,7 @@ namespace TelsaRio
             String seatFound = "";
             try
             {
-                c34f7c48cab8fa1514107de1cd5145622 = false;
+                isBackwardSeatSearch = false;
 
                 Char seatLetter = 'A';
                 Boolean isFound = false;
@@ -289,13 +289,13 @@ namespace TelsaRio
                         if (!isFound)
                         {
                             letterCode = letterCode + 1;
-                            if (letterCode <= 90 && !c34f7c48cab8fa1514107de1cd5145622)
+                            if (letterCode <= 90 && !isBackwardSeatSearch)
                             {
                                 seatLetter = (char)letterCode;
                                 continue;
                             }
 
-                            c34f7c48cab8fa1514107de1cd5145622 = true;
+                            isBackwardSeatSearch = true;
                             Boolean retry = false;
                             while (true)
                             {
@@ -435,7 +435,7 @@ namespace TelsaRio
                 {
                     // The third argument is "B" while the shared flag is set and "M" otherwise.
                     nextSeatNo = c1af8b94b67879313bad259e21e484bad(seatNo, seatNo,
-                                                    c34f7c48cab8fa1514107de1cd5145622 ? "B" : "M");
+                                                    isBackwardSeatSearch ? "B" : "M");
                     if (nextSeatNo == "")
                     {
                         // The fallback starts after "A", so only B to Z are tried. There is
@@ -463,7 +463,7 @@ namespace TelsaRio
                     {
                         // Sets the flag before the numeric lookup, so later numeric lookups pass
                         // "B" until a serial or letter-number search clears it.
-                        c34f7c48cab8fa1514107de1cd5145622 = true;
+                        isBackwardSeatSearch = true;
                         nextSeatNo = c1af8b94b67879313bad259e21e484bad("A", "9", "M");
                     }
                 }
@@ -499,11 +499,11 @@ namespace TelsaRio
                     this.GetNextSeatNo(seatNo.ToString(), out nextSeatNo);
 
                     nextSeatTextBox.Text = nextSeatNo.ToString();
-                    // The c19b85662a1667095370d2b5ab9b1a19a panel is used when the checkbox is
+                    // The pnlSeatsMulti panel is used when the checkbox is
                     // ticked or the setting allows fetching all passenger details. Otherwise
-                    // c308c9179022b7f4f87f77b8aa60a7077 is used.
-                    Panel chartPanel = cd441d5727eef1261333141ec2e50a891.Checked || SyteVel.OS_AllowToFetchAllPaxDetail ? c19b85662a1667095370d2b5ab9b1a19a :
-                        c308c9179022b7f4f87f77b8aa60a7077;
+                    // pnlSeats is used.
+                    Panel chartPanel = cd441d5727eef1261333141ec2e50a891.Checked || SyteVel.OS_AllowToFetchAllPaxDetail ? pnlSeatsMulti :
+                        pnlSeats;
                     c89fd228cb672d6a2219c069b47e12a7f = cc3d3ff42b316eb81339a79e0e37c7320(blockSeatCount, chartPanel, "");
                 }
             }

@@ -25,10 +25,10 @@ namespace TelsaRio
             get
             {
                 // Reset before the try so any exception below makes the property return false.
-                c14361132982cbc6b5f537c9cba545934 = false;
+                isBookingStopped = false;
                 try
                 {
-                    c67b9370d2549261566cebc0c2c786bb2 = 0;
+                    stopBookingId = 0;
                     DataTable dt = dtRouteTimeCount.Copy();
                     // A single row is used as is; the filter by bus category runs only when there
                     // are several rows.
@@ -36,7 +36,7 @@ namespace TelsaRio
                     {
                         dt.DefaultView.RowFilter = string.Concat(
                              CommonColumns.LSubcatID,
-                            AppShared.ConvertToInt32(c6ae1eea596d58743783f715d276e09da));
+                            AppShared.ConvertToInt32(selectedRouteTimeId));
                        dt = dt.DefaultView.ToTable();
                     }
                     // The route, time and category ids are set here before the fetch below reads
@@ -56,10 +56,10 @@ namespace TelsaRio
                     if (ca370d56ff63ff8e641334b80afd660b0.Tables.Count > 0)
                         cb7cc2d87f6cfccb77b4f385daf6a4879 = ca370d56ff63ff8e641334b80afd660b0.Tables[0];
                     // True only when the fetched boarding table has at least one row.
-                    c14361132982cbc6b5f537c9cba545934 = cb7cc2d87f6cfccb77b4f385daf6a4879.Rows.Count > 0;
+                    isBookingStopped = cb7cc2d87f6cfccb77b4f385daf6a4879.Rows.Count > 0;
                 }
                 catch (Exception ex) { AppShared.SetErrorLog("Checking Boarding Info : " + ex.ToString()); }
-                return c14361132982cbc6b5f537c9cba545934;
+                return isBookingStopped;
             }
         }
         void SetLabelSize(DataTable dt)

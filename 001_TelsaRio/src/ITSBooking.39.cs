@@ -193,7 +193,7 @@ namespace TelsaRio
 
             c8d31f8db27b047bbacfe9253764eecfb(false, false);
 
-            c4fb1901ab4e3ba6ed6e65842a3a5087c = false;
+            suppressAutoTab = false;
             c13ef6ab7d11926f7adcdcda30d428536.Text = ITSLanguage.ITSLang.c9e9272584cb499669a10cedbea9a62f8(AppShared.ControlMessage.c066A0E265FFB645E93EE61705EC8139B);
             c9d9d24613b1efb5e187dd041ba00e8ca = false;
 

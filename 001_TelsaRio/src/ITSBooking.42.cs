@@ -19,7 +19,7 @@ namespace TelsaRio
             c81c4ed73547a08f9719833ebc84d5f47.Controls.Clear();
             ccb637d27e3704a558a6a01442afab287.Visible = Convert.ToInt32(0) != 0;
             ccb637d27e3704a558a6a01442afab287.Controls.Clear();
-            c1392873774fab2ebeffad71812232a53.Rows.Clear();
+            dtSeatBookingData.Rows.Clear();
 
             UpdateMaxCount();
             ca01da44da8d189c1b2db5b5b0b0c4838 = Convert.ToInt32(0) != 0;
@@ -162,7 +162,7 @@ namespace TelsaRio
             if (c1835202d36707be111cd9956dcf85087 != "")
             {
                 ZalviRen.Show(c1835202d36707be111cd9956dcf85087, Convert.ToString("Bus Desk"), (ZalviRen.MessageIcon)Convert.ToInt32(0x2));
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = Convert.ToInt32(1) != 0;
+                suppressAutoTab = Convert.ToInt32(1) != 0;
                 scrollTo = Convert.ToInt32(0) != 0;
                 c9d9d24613b1efb5e187dd041ba00e8ca = Convert.ToInt32(1) != 0;
                 bool setFous = cmbFromCity.Focus();
@@ -329,7 +329,7 @@ namespace TelsaRio
               
                 // The minute label is kept in a field and the timer is restarted, so the panel's
                 // own timing starts again for each display.
-                c18b888358507262ffcfbabb1465efe1f = ctrlMinuteLabel;
+                lastClickedControl = ctrlMinuteLabel;
                 c0922bf2d3438b44c887d0ed0ef8105c0.Reset();
                 c0922bf2d3438b44c887d0ed0ef8105c0.Start();
             }

@@ -16,8 +16,8 @@ namespace TelsaRio
             {
                 // Controls are looked up by name in the panel. A missing name or the wrong control
                 // type ends up in the empty catch, and the counter label is simply left unchanged.
-                Label lblMob = (Label)c19b85662a1667095370d2b5ab9b1a19a.Controls["lblMob"];
-                TextBox txtMobile = (TextBox)c19b85662a1667095370d2b5ab9b1a19a.Controls["txtPassengerMobileNo"];
+                Label lblMob = (Label)pnlSeatsMulti.Controls["lblMob"];
+                TextBox txtMobile = (TextBox)pnlSeatsMulti.Controls["txtPassengerMobileNo"];
                 lblMob.Text = txtMobile.Text.Length.ToString();
             }
             catch { }
@@ -27,8 +27,8 @@ namespace TelsaRio
         {
             try
             {
-                Label lblName = (Label)c19b85662a1667095370d2b5ab9b1a19a.Controls["lblNameCount"];
-                TextBox txtBox = (TextBox)c19b85662a1667095370d2b5ab9b1a19a.Controls["txtPassengerName"];
+                Label lblName = (Label)pnlSeatsMulti.Controls["lblNameCount"];
+                TextBox txtBox = (TextBox)pnlSeatsMulti.Controls["txtPassengerName"];
                 lblName.Text = txtBox.Text.Length.ToString();
             }
             catch { }
@@ -58,11 +58,11 @@ namespace TelsaRio
                 // When the booking type matches and the transaction is a reservation, the key is
                 // allowed through. In every other case it is swallowed by the final Handled =
                 // true, so typing only works in reservation mode.
-                if (c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.BookingType.BOOKING_COUNTER
-                     || c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.BookingType.BOOKING_ALL
-                     || c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.BookingType.BOOKING_MOBILE
-                     || (int)c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline > (int)AppShared.BookingType.BOOKING_HOTLINE && c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.BookingType.BOOKING_HOTLINE
-                     || (c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == AppShared.BookingType.BOOKING_BRANCH && SyteVel.OS_IsBranchBookingAsConfirm))
+                if (modifyBookingData.BTM_BookingTypeID == AppShared.BookingType.BOOKING_COUNTER
+                     || modifyBookingData.BTM_BookingTypeID == AppShared.BookingType.BOOKING_ALL
+                     || modifyBookingData.BTM_BookingTypeID == AppShared.BookingType.BOOKING_MOBILE
+                     || (int)modifyBookingData.CAM_IsOnline > (int)AppShared.BookingType.BOOKING_HOTLINE && modifyBookingData.BTM_BookingTypeID == AppShared.BookingType.BOOKING_HOTLINE
+                     || (modifyBookingData.BTM_BookingTypeID == AppShared.BookingType.BOOKING_BRANCH && SyteVel.OS_IsBranchBookingAsConfirm))
                 {
                     if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Reservation)
                     {
@@ -187,7 +187,7 @@ namespace TelsaRio
             // is skipped.
             fillNoOfSeat_Validate(sender, "");
 
-            if (c4fb1901ab4e3ba6ed6e65842a3a5087c)
+            if (suppressAutoTab)
             {
                 return;
             }
@@ -196,7 +196,7 @@ namespace TelsaRio
             // Any handler may run again during this call.
             System.Windows.Forms.Application.DoEvents();
 
-            c6ae1eea596d58743783f715d276e09da = AppShared.ConvertToInt32(cmb_RouteTimeCount.SelectedValue);
+            selectedRouteTimeId = AppShared.ConvertToInt32(cmb_RouteTimeCount.SelectedValue);
 
             if (ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Reservation)
             {
@@ -219,7 +219,7 @@ namespace TelsaRio
                 ced0e3fea6ace2167feca21729f26436e.Text = "0";
                 // The passenger panel that gets cleared depends on the same checkbox and setting
                 // that decide the 60-seat ceiling below.
-                Panel temp = cd441d5727eef1261333141ec2e50a891.Checked || SyteVel.OS_AllowToFetchAllPaxDetail ? c19b85662a1667095370d2b5ab9b1a19a : c308c9179022b7f4f87f77b8aa60a7077;
+                Panel temp = cd441d5727eef1261333141ec2e50a891.Checked || SyteVel.OS_AllowToFetchAllPaxDetail ? pnlSeatsMulti : pnlSeats;
                 temp.Controls.Clear();
 
                 // Seats on the chart with the selected colour go back to the normal chart colour,
@@ -335,7 +335,7 @@ namespace TelsaRio
             if (AppShared.SafeString(ced0e3fea6ace2167feca21729f26436e.Tag) == "")
             {
                 c6e1ba3ce430220fa2964e8d50e421e4b = new string[AppShared.ConvertToInt32(ced0e3fea6ace2167feca21729f26436e.Text)];
-                c375282adec48c7ac4c5482c0a9d0227c = new string[AppShared.ConvertToInt32(ced0e3fea6ace2167feca21729f26436e.Text)];
+                seatPrices = new string[AppShared.ConvertToInt32(ced0e3fea6ace2167feca21729f26436e.Text)];
                 c6074fa915c626e80cfcc52bfe80996f3 = new string[AppShared.ConvertToInt32(ced0e3fea6ace2167feca21729f26436e.Text)];
                 cd84d14a8895a95925df8a64faf66d950 = new string[AppShared.ConvertToInt32(ced0e3fea6ace2167feca21729f26436e.Text)];
                 fillPassengerDetail("");
@@ -360,7 +360,7 @@ namespace TelsaRio
         {
             fillNoOfSeat_Validate(sender, "");
 
-            if (c4fb1901ab4e3ba6ed6e65842a3a5087c == true)
+            if (suppressAutoTab == true)
             {
                 return;
             }

@@ -15,7 +15,7 @@ namespace TelsaRio
             {
                 // The shared flag is set before the check so it holds whether or not the check
                 // passes.
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(110954) != 0;
+                suppressAutoTab = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(110954) != 0;
                 // Text made only of spaces counts as empty.
                 if (c78f14fb50da1e3071a30aa1cf19b37d0.Text.Trim() == "")
                 {
@@ -32,7 +32,7 @@ namespace TelsaRio
             }
             if ((int)e.KeyCode == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(110966))
             {
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(110970) != 0;
+                suppressAutoTab = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(110970) != 0;
                 cmbBranchUser.Focus();
             }
         }
@@ -57,7 +57,7 @@ namespace TelsaRio
         {
             if ((int)e.KeyCode == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(110982))
             {
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(110986) != 0;
+                suppressAutoTab = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(110986) != 0;
                 // The lookup runs only on non-blank input, but the row check below runs either
                 // way, so rows left from an earlier search still let focus move.
                 if (cbbc41a9d0d307a61894abee44ab9abf1.Text.Trim() != "")
@@ -91,7 +91,7 @@ namespace TelsaRio
             }
             if ((int)e.KeyCode == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(111002))
             {
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(111006) != 0;
+                suppressAutoTab = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(111006) != 0;
                 cmbBookingType.Focus();
             }
         }
@@ -115,8 +115,8 @@ namespace TelsaRio
 
                     // The panel gets focus before its children are searched, so even a failed
                     // search leaves focus moved to the panel.
-                    c19b85662a1667095370d2b5ab9b1a19a.Focus();
-                    foreach (Control control in c19b85662a1667095370d2b5ab9b1a19a.Controls)
+                    pnlSeatsMulti.Focus();
+                    foreach (Control control in pnlSeatsMulti.Controls)
                     {
                         // A child must match both the type of the first fare box and the looked-up
                         // name; a name match on another control type is passed over.
@@ -200,8 +200,8 @@ namespace TelsaRio
                         {
                             // Same panel search as above; if nothing in it matches, the result
                             // stays null.
-                            c19b85662a1667095370d2b5ab9b1a19a.Focus();
-                            foreach (Control control in c19b85662a1667095370d2b5ab9b1a19a.Controls)
+                            pnlSeatsMulti.Focus();
+                            foreach (Control control in pnlSeatsMulti.Controls)
                             {
                                 if (control.GetType() == c684c50b5796039b57cda93f9c2dbad77.GetType()
                                     && control.Name == A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(199791))
@@ -242,7 +242,7 @@ namespace TelsaRio
                 }
                 else
                 {
-                    c4fb1901ab4e3ba6ed6e65842a3a5087c = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(111326) != 0;
+                    suppressAutoTab = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(111326) != 0;
                     cmbFromCity.Focus();
                     // Called after focus moves, so it acts with the from-city list already
                     // focused.

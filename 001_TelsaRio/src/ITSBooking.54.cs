@@ -25,7 +25,7 @@ namespace TelsaRio
                 bool _isallowneginum = false;
                 // Set on Enter and cleared on Tab further down, so it records which of the two
                 // keys was handled last.
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
+                suppressAutoTab = true;
                 if (sender is TextBox)
                 {
                     TextBox txtName = (sender as TextBox);
@@ -205,10 +205,10 @@ namespace TelsaRio
                                     // Assumes the control right after the phone field in this
                                     // panel is the matching name TextBox. If it is not a TextBox,
                                     // the cast gives null and the catch below ends the autofill.
-                                    int r_indx = c19b85662a1667095370d2b5ab9b1a19a.Controls.IndexOf(txtName);
+                                    int r_indx = pnlSeatsMulti.Controls.IndexOf(txtName);
                                     r_indx = r_indx + 1;
 
-                                    Control _txtname = c19b85662a1667095370d2b5ab9b1a19a.Controls[r_indx];
+                                    Control _txtname = pnlSeatsMulti.Controls[r_indx];
                                     string _txtage = (_txtname as TextBox).Text;
                                     // _prefil starts true, so the phone book is consulted unless
                                     // another row supplies a name first.
@@ -222,7 +222,7 @@ namespace TelsaRio
                                         // empty. Typed names are never replaced.
                                         if (_txtage == "")
                                         {
-                                            foreach (Control _ctrl in c19b85662a1667095370d2b5ab9b1a19a.Controls)
+                                            foreach (Control _ctrl in pnlSeatsMulti.Controls)
                                             {
                                                 // A name longer than 10 guarantees Substring(0, 9)
                                                 // cannot throw.
@@ -232,7 +232,7 @@ namespace TelsaRio
                                                     {
                                                         // Skips the control at the phone field's own
                                                         // position.
-                                                        if (c19b85662a1667095370d2b5ab9b1a19a.Controls.IndexOf(_ctrl) != (r_indx - 1))
+                                                        if (pnlSeatsMulti.Controls.IndexOf(_ctrl) != (r_indx - 1))
                                                         {
                                                             // On equal text, the name is copied from the control
                                                             // after the matching one and the phone-book call is
@@ -241,7 +241,7 @@ namespace TelsaRio
                                                             if (txtName.Text.Trim() == _ctrl.Text.Trim())
                                                             {
                                                                 _prefil = false;
-                                                                Control _cctl = c19b85662a1667095370d2b5ab9b1a19a.Controls[c19b85662a1667095370d2b5ab9b1a19a.Controls.IndexOf(_ctrl) + 1];
+                                                                Control _cctl = pnlSeatsMulti.Controls[pnlSeatsMulti.Controls.IndexOf(_ctrl) + 1];
                                                                 _valname = (_cctl as TextBox).Text;
                                                             }
                                                         }
@@ -278,10 +278,10 @@ namespace TelsaRio
                 }
 
 
-                // The special-character check below looks at the c308c9179022b7f4f87f77b8aa60a7077
+                // The special-character check below looks at the pnlSeats
                 // panel whatever the sender is, and it also runs for non-TextBox senders.
                 bool _isvalue = false;
-                if (CheckSpecialCharctor(c308c9179022b7f4f87f77b8aa60a7077) == true)
+                if (CheckSpecialCharctor(pnlSeats) == true)
                 {
                     if (sender is TextBox)
                     {
@@ -346,7 +346,7 @@ namespace TelsaRio
                         {
                             string strname = "";
                             string strage = "";
-                            foreach (Control _ctrl in c308c9179022b7f4f87f77b8aa60a7077.Controls)
+                            foreach (Control _ctrl in pnlSeats.Controls)
                             {
                                 if (_ctrl is TextBox == true)
                                 {
@@ -369,7 +369,7 @@ namespace TelsaRio
                 // Both the autofill panel and the plain panel are chosen by the same
                 // checkbox-or-setting rule used above, so navigation follows the panel that was
                 // validated.
-                Panel pnl_Seat = (cd441d5727eef1261333141ec2e50a891.Checked == true || SyteVel.OS_AllowToFetchAllPaxDetail == true ? c19b85662a1667095370d2b5ab9b1a19a : c308c9179022b7f4f87f77b8aa60a7077);
+                Panel pnl_Seat = (cd441d5727eef1261333141ec2e50a891.Checked == true || SyteVel.OS_AllowToFetchAllPaxDetail == true ? pnlSeatsMulti : pnlSeats);
 
                 Control.ControlCollection ctlcol = pnl_Seat.Controls;
                 int ctrlColCount = ctlcol.Count;
@@ -383,7 +383,7 @@ namespace TelsaRio
                 // A failed minimum-amount check keeps focus on the current field and does not move
                 // on.
                 if (CheckMinTravelAmount((AppShared.BookingType)_bookingtypeid,
-                    c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID) == false)
+                    modifyBookingData.BTM_BookingTypeID) == false)
                 {
                     (sender as Control).Focus();
                     return;
@@ -537,9 +537,9 @@ namespace TelsaRio
             // Tab does no validation and only moves focus.
             if (e.KeyCode == Keys.Tab)
             {
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = false;
+                suppressAutoTab = false;
                 Panel pnl_Seat = (cd441d5727eef1261333141ec2e50a891.Checked == true ||
-                    SyteVel.OS_AllowToFetchAllPaxDetail == true ? c19b85662a1667095370d2b5ab9b1a19a : c308c9179022b7f4f87f77b8aa60a7077);
+                    SyteVel.OS_AllowToFetchAllPaxDetail == true ? pnlSeatsMulti : pnlSeats);
 
                 Control.ControlCollection ctlcol = pnl_Seat.Controls;
                 int ctrlColCount = ctlcol.Count;

@@ -26,7 +26,7 @@ namespace TelsaRio
                         // The filter text is built by concatenating the box's raw text, so it is
                         // only applied when the ticket number is numeric. Working on a copy leaves
                         // the cached table's own view filter untouched.
-                        DataTable dttbl = c5bebed1f3a94f225f2ea7c1f06e2445d.Copy();
+                        DataTable dttbl = dtBookedSeats.Copy();
                         dttbl.DefaultView.RowFilter = "ticket_no=" + ((TextBox)sender).Text.ToString() + " and trans_no <> 0";
                         dttbl = dttbl.DefaultView.ToTable();
                         // No row with a nonzero trans_no for this ticket means the ticket has no
@@ -65,9 +65,9 @@ namespace TelsaRio
             {
                 if (cd441d5727eef1261333141ec2e50a891.Checked || SyteVel.OS_AllowToFetchAllPaxDetail)
                 {
-                    if (((TextBox)cntrl).Tag.ToString().ToUpper() == "TICKETNO".ToUpper() && c57d8750df2a726c5bd7d3e1e1d0aeb4c != null)
+                    if (((TextBox)cntrl).Tag.ToString().ToUpper() == "TICKETNO".ToUpper() && dtBookingSummary != null)
                     {
-                        if (c57d8750df2a726c5bd7d3e1e1d0aeb4c.Rows.Count > 0)
+                        if (dtBookingSummary.Rows.Count > 0)
                         {
                             
                             if (c2f10490dc6ac90e5c68c82dfe2037b57 == "")
@@ -143,11 +143,11 @@ namespace TelsaRio
             Panel pnlAll = null;
             if (cd441d5727eef1261333141ec2e50a891.Checked || SyteVel.OS_AllowToFetchAllPaxDetail)
             {
-                pnlAll = this.c19b85662a1667095370d2b5ab9b1a19a;
+                pnlAll = this.pnlSeatsMulti;
             }
             else
             {
-                pnlAll = this.c308c9179022b7f4f87f77b8aa60a7077;
+                pnlAll = this.pnlSeats;
             }
 
             //IN CASE OF ARRANGEMENT WITHOUT DOOR
@@ -177,7 +177,7 @@ namespace TelsaRio
            // least 16 characters, otherwise Substring throws.
            if(((Control)cntrl).Name.ToString().Substring(10,6) == "TxtSNo" &&  cd441d5727eef1261333141ec2e50a891.Checked)
             {
-                Panel pnlAll2 = cd441d5727eef1261333141ec2e50a891.Checked || SyteVel.OS_AllowToFetchAllPaxDetail ? this.c19b85662a1667095370d2b5ab9b1a19a : this.c308c9179022b7f4f87f77b8aa60a7077;
+                Panel pnlAll2 = cd441d5727eef1261333141ec2e50a891.Checked || SyteVel.OS_AllowToFetchAllPaxDetail ? this.pnlSeatsMulti : this.pnlSeats;
                 // Remove(10, 6) drops the box-kind characters, and Convert.ToInt32 must be able to
                 // parse the rest, otherwise it throws. The previous row's boxes are found at that
                 // number minus 1, so the first row has no source box.

@@ -99,7 +99,7 @@ namespace TelsaRio
                     drTemp["IsTriple"] = 1;
                 }
 
-                if (c14361132982cbc6b5f537c9cba545934)
+                if (isBookingStopped)
                 {
                     drTemp["IsDiscountValidated"] = 1;
                 }

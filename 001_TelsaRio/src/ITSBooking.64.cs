@@ -30,7 +30,7 @@ namespace TelsaRio
 			{
 				return;
 			}
-			c4fb1901ab4e3ba6ed6e65842a3a5087c = false;
+			suppressAutoTab = false;
 			
 			c599657bdb61827d82baceb654d9da4ca.Rows.Clear();
 			// Remembers the selected cities so later changes to the selection can be compared

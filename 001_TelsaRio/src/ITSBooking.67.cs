@@ -103,7 +103,7 @@ namespace TelsaRio
                                 this._TicketFaresByPNRNo(AppShared.UserRightsGA.AllowPrint != 0);
                                 // Set only after a confirmed cancellation has gone through the
                                 // fare step with print rights.
-                                this.c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
+                                this.suppressAutoTab = true;
                                 this.cf666243839d256bb9012a49d76b041be = "";
                                 this.RefreshNow();
                                 return;
@@ -129,7 +129,7 @@ namespace TelsaRio
                                 // cd3aa8053f2cda46330376264ca49bf3c.
                                 if (((num2 == 1) || (num2 == 2)) || ((num2 == 3) || (num2 == 4)))
                                 {
-                                    if (this.c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline == 0)
+                                    if (this.modifyBookingData.CAM_IsOnline == 0)
                                     {
                                         this.cmbBookingType.Focus();
                                     }
@@ -157,7 +157,7 @@ namespace TelsaRio
                     }
                     else if (this.cf666243839d256bb9012a49d76b041be == "CRU")
                     {
-                        DataTable table3 = this.c1392873774fab2ebeffad71812232a53.Copy();
+                        DataTable table3 = this.dtSeatBookingData.Copy();
                         // The link text goes into the filter unquoted, so Field1 is compared as a
                         // number. If no row matches, Rows[0] throws and the catch below reports
                         // it.
@@ -241,8 +241,8 @@ namespace TelsaRio
                 else
                 {
                     // The PNR is kept in a field as well as being passed as text.
-                    this.c56034497e4d86328533f828993acbcc5 = AppShared.ConvertToInt32(label.Text);
-                    this._BusStartNotifyUpdate(sender, this.c56034497e4d86328533f828993acbcc5.ToString());
+                    this.currentPnrNo = AppShared.ConvertToInt32(label.Text);
+                    this._BusStartNotifyUpdate(sender, this.currentPnrNo.ToString());
                 }
             }
             catch (Exception exception)

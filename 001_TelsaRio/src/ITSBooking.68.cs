@@ -8,7 +8,7 @@ namespace TelsaRio
     {
 
         /// <summary>
-        /// Sends the SMS notice for the booking whose PNR is in c56034497e4d86328533f828993acbcc5.
+        /// Sends the SMS notice for the booking whose PNR is in currentPnrNo.
         /// SeatNumber is not read here. Every failure ends in a message box and is never thrown to
         /// the caller.
         /// </summary>
@@ -17,7 +17,7 @@ namespace TelsaRio
             try
             {
                 string errorReason = "";
-                DataTable dataTable = ITSDatabase.FetchAllBookingDataByPNRNO(c56034497e4d86328533f828993acbcc5, AppShared.Company_Id_Session,
+                DataTable dataTable = ITSDatabase.FetchAllBookingDataByPNRNO(currentPnrNo, AppShared.Company_Id_Session,
                     RuleAction.BookTicket, out errorReason);
                 // With no booking rows nothing is sent, no message is shown and the seat map is
                 // not refreshed.
@@ -123,7 +123,7 @@ namespace TelsaRio
                         {
                             System.GC.Collect();
                             SaveData(true);
-                            c4fb1901ab4e3ba6ed6e65842a3a5087c = false;
+                            suppressAutoTab = false;
                             FillSeatAvailabilityLabel(true, true);
                         }
                         return returnValue;
@@ -218,8 +218,8 @@ namespace TelsaRio
 
                 // A booking ID that is empty or not numeric is passed through ConvertToInt32
                 // before the lookup.
-                c56034497e4d86328533f828993acbcc5 = AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text);
-                FetchBookingDetails(c56034497e4d86328533f828993acbcc5, (AppShared.BookingType)c96ab84b1b5bd2e8f8b8cb18f4c2b893a, false, false, false);
+                currentPnrNo = AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text);
+                FetchBookingDetails(currentPnrNo, (AppShared.BookingType)c96ab84b1b5bd2e8f8b8cb18f4c2b893a, false, false, false);
 
                 // Uses the first link of the view-ticket label to open the ticket for the booking
                 // that was just loaded.
@@ -231,7 +231,7 @@ namespace TelsaRio
                 // enabled buttons that still have the free-seat color get a fare.
                 if (ITSCompanySetting.FemaleSeatHalfColor != "")
                 {
-                    ApplyColorCodeWithArrangement(c1392873774fab2ebeffad71812232a53);
+                    ApplyColorCodeWithArrangement(dtSeatBookingData);
                     if (ITSCompanySetting.OS_ShowRateOnSeat)
                     {
                         foreach (Control ctrl in cf7040c0dbdb1a0a666ec969e16680968.Controls)

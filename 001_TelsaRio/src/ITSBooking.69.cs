@@ -19,7 +19,7 @@ namespace TelsaRio
             try
             {
                 var strMsgBR = "";
-                var dtCurBookingDetails = ITSDatabase.FetchAllBookingDataByPNRNO(c56034497e4d86328533f828993acbcc5, AppShared.Company_Id_Session, 0, out strMsgBR);
+                var dtCurBookingDetails = ITSDatabase.FetchAllBookingDataByPNRNO(currentPnrNo, AppShared.Company_Id_Session, 0, out strMsgBR);
                 if (dtCurBookingDetails.Rows.Count > 0)
                 {
                     var intPaymentMode = AppShared.ConvertToInt32(dtCurBookingDetails.Rows[0][DataBase.DbBookingTicket.BookingPaymentMode]);
@@ -101,16 +101,16 @@ namespace TelsaRio
                         {
                             // The number is read again from the text box here, after the rights
                             // check. That check used the value already in
-                            // c56034497e4d86328533f828993acbcc5, so if the box was edited since it
+                            // currentPnrNo, so if the box was edited since it
                             // was last read, the print goes to a different number than the one
                             // checked.
-                            c56034497e4d86328533f828993acbcc5 = AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text);
+                            currentPnrNo = AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text);
                             ((LinkLabel)sender).Text = "Processing...";
                             // The label is repainted before the synchronous print call, so
                             // "Processing..." shows while the UI thread is blocked.
                             Application.DoEvents();
 
-                            DataBase.ITSPrint.PrintTicketByPNRNo(c56034497e4d86328533f828993acbcc5, false);
+                            DataBase.ITSPrint.PrintTicketByPNRNo(currentPnrNo, false);
 
                             ((LinkLabel)sender).Text = "Confirm";
                             Application.DoEvents();
@@ -175,9 +175,9 @@ namespace TelsaRio
 
         private void OpenBooking()
         {
-            c56034497e4d86328533f828993acbcc5 = AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text);
+            currentPnrNo = AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text);
             var strMsgBR = "";
-            var dtCurBookingDetails = ITSDatabase.FetchAllBookingDataByPNRNO(c56034497e4d86328533f828993acbcc5, AppShared.Company_Id_Session, 0, out strMsgBR);
+            var dtCurBookingDetails = ITSDatabase.FetchAllBookingDataByPNRNO(currentPnrNo, AppShared.Company_Id_Session, 0, out strMsgBR);
             if (dtCurBookingDetails.Rows.Count > 0)
             {
                 var bookingDetails = new PROP_SaveTicket();
@@ -236,13 +236,13 @@ namespace TelsaRio
                 // isOK is reset before the second detail fetch, so only that fetch decides whether
                 // charges may be modified.
                 bookingDetails.OS_AllowModifyCharge = isOK;
-                if (ZalviRen.Show("Do You Want to Open this Reservation No. : " + c56034497e4d86328533f828993acbcc5 + " ?", AppShared.ZalviRenHeading, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Information) == 0)
+                if (ZalviRen.Show("Do You Want to Open this Reservation No. : " + currentPnrNo + " ?", AppShared.ZalviRenHeading, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Information) == 0)
                 {
                     c1835202d36707be111cd9956dcf85087 = "";
                     // The confirm-to-open call uses the company of
                     // c2b74b71f18f61206f2ef0788f969e3d7, not the company read from the booking row
                     // above.
-                    var success = ITSDatabase.MakeConfirmToOpen(c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID, AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, c56034497e4d86328533f828993acbcc5, out c1835202d36707be111cd9956dcf85087);
+                    var success = ITSDatabase.MakeConfirmToOpen(c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID, AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, currentPnrNo, out c1835202d36707be111cd9956dcf85087);
                     if (success)
                     {
                         ApplyColorCode();
@@ -270,7 +270,7 @@ namespace TelsaRio
             {
                 // The number is stored before the salesman check, so a deferred "Print" action
                 // later finds it already set.
-                c56034497e4d86328533f828993acbcc5 = AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text.Trim());
+                currentPnrNo = AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text.Trim());
                 if (IsSalesManExect1("Print"))
                 {
                     cf666243839d256bb9012a49d76b041be = "Print";
@@ -288,14 +288,14 @@ namespace TelsaRio
                         return;
                     }
                     Application.DoEvents();
-                    c1835202d36707be111cd9956dcf85087 = "Do u want to take Re-Print of PNR No: " + c56034497e4d86328533f828993acbcc5 + "." + "\nClick on No to Give up...";
+                    c1835202d36707be111cd9956dcf85087 = "Do u want to take Re-Print of PNR No: " + currentPnrNo + "." + "\nClick on No to Give up...";
                     if (ZalviRen.Show(c1835202d36707be111cd9956dcf85087, AppShared.ZalviRenHeading, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Information) == 0)
                     {
                         Application.DoEvents();
                         // GC.Collect runs before and after printing, which ties in with the
                         // OutOfMemoryException text matched in the catch block.
                         GC.Collect();
-                        bool blnPrint = DataBase.ITSPrint.PrintTicketByPNRNo(c56034497e4d86328533f828993acbcc5, false);
+                        bool blnPrint = DataBase.ITSPrint.PrintTicketByPNRNo(currentPnrNo, false);
                     }
                     GetControllerStatus();
                     GC.Collect();

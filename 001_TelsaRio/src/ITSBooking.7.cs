@@ -14,7 +14,7 @@ namespace TelsaRio
             {
                 // The old rows are cleared first, so if the copy below throws, the table is left
                 // empty rather than holding the previous review data.
-                c5bebed1f3a94f225f2ea7c1f06e2445d.Rows.Clear();
+                dtBookedSeats.Rows.Clear();
                 DataTable dt = dtCheckDetails.Copy();
                 if (dt.Rows.Count > 0)
                 {
@@ -23,7 +23,7 @@ namespace TelsaRio
                     dt.DefaultView.RowFilter = "CM_CompanyID = " + AppShared.Company_Id_Session + "";
                 }
                 dt = dt.DefaultView.ToTable();
-                c5bebed1f3a94f225f2ea7c1f06e2445d = dt.Copy();
+                dtBookedSeats = dt.Copy();
             }
             catch (Exception ex)
             {
@@ -78,12 +78,12 @@ namespace TelsaRio
                     objdb1.BAM_ArrangementID = c2b74b71f18f61206f2ef0788f969e3d7.MainArragementID;
                     objdb1.PSI_IsSameDay = c2b74b71f18f61206f2ef0788f969e3d7.PSI_IsSameDay;
 
-                    c1392873774fab2ebeffad71812232a53 = ITSDatabase.FetchBookingData(objdb1);
+                    dtSeatBookingData = ITSDatabase.FetchBookingData(objdb1);
                     
                     //apply color coding only to lime-light color seats
-                    if (c1392873774fab2ebeffad71812232a53.Rows.Count > 0)
+                    if (dtSeatBookingData.Rows.Count > 0)
                     {
-                        ApplyColorCode(c1392873774fab2ebeffad71812232a53);
+                        ApplyColorCode(dtSeatBookingData);
                     }
 
                     //first convert all the color-code to greenish seats and then apply color-code on already fetched seats
@@ -106,22 +106,22 @@ namespace TelsaRio
                     {
                         // Errors while merging are swallowed, so the chart may be partly updated
                         // without any error being logged.
-                        for (int i = 0; i < c1392873774fab2ebeffad71812232a53.Rows.Count; i++)
+                        for (int i = 0; i < dtSeatBookingData.Rows.Count; i++)
                         {
                             //to exclude the seats that are already shown with lime-lit color
-                            DataRow[] drTemp = c819b6d70f14a0e00c643e365363e63e9.Select("CD_SeatCode = " + AppShared.SafeString(c1392873774fab2ebeffad71812232a53.Rows[i]["CD_SeatCode"]) + " AND Color=1");
+                            DataRow[] drTemp = c819b6d70f14a0e00c643e365363e63e9.Select("CD_SeatCode = " + AppShared.SafeString(dtSeatBookingData.Rows[i]["CD_SeatCode"]) + " AND Color=1");
 
                             if (drTemp.Length > 0)
                             {
                                 int index = c819b6d70f14a0e00c643e365363e63e9.Rows.IndexOf(drTemp[0]);
                                 // Status is set only for CONFIRM; any other ticket status leaves
                                 // the row at "Empty" and only its colours change.
-                                if (AppShared.SafeString(c1392873774fab2ebeffad71812232a53.Rows[i]["TKTM_TicketStatus"]) == "CONFIRM")
+                                if (AppShared.SafeString(dtSeatBookingData.Rows[i]["TKTM_TicketStatus"]) == "CONFIRM")
                                 {
                                     c819b6d70f14a0e00c643e365363e63e9.Rows[index]["Status"] = "CONFIRM";
                                 }
-                                c819b6d70f14a0e00c643e365363e63e9.Rows[index]["Color"] = c1392873774fab2ebeffad71812232a53.Rows[i]["Color"];
-                                c819b6d70f14a0e00c643e365363e63e9.Rows[index]["Color2"] = c1392873774fab2ebeffad71812232a53.Rows[i]["Color2"];
+                                c819b6d70f14a0e00c643e365363e63e9.Rows[index]["Color"] = dtSeatBookingData.Rows[i]["Color"];
+                                c819b6d70f14a0e00c643e365363e63e9.Rows[index]["Color2"] = dtSeatBookingData.Rows[i]["Color2"];
                             }
                         }
 
@@ -196,16 +196,16 @@ namespace TelsaRio
                     objdb1.BAM_ArrangementID = c2b74b71f18f61206f2ef0788f969e3d7.MainArragementID;
                     objdb1.PSI_IsSameDay = c2b74b71f18f61206f2ef0788f969e3d7.PSI_IsSameDay;
 
-                    c1392873774fab2ebeffad71812232a53 = ITSDatabase.FetchBookingData(objdb1);
-                    if (c1392873774fab2ebeffad71812232a53.Rows.Count > 0)
+                    dtSeatBookingData = ITSDatabase.FetchBookingData(objdb1);
+                    if (dtSeatBookingData.Rows.Count > 0)
                     {
-                        int CountryID_From = AppShared.ConvertToInt32(c1392873774fab2ebeffad71812232a53.Rows[0]["CountryID_From"]);
-                        int CountryID_To = AppShared.ConvertToInt32(c1392873774fab2ebeffad71812232a53.Rows[0]["CountryID_To"]);
+                        int CountryID_From = AppShared.ConvertToInt32(dtSeatBookingData.Rows[0]["CountryID_From"]);
+                        int CountryID_To = AppShared.ConvertToInt32(dtSeatBookingData.Rows[0]["CountryID_To"]);
 
                         // Route-level settings are taken from the first fetched row only, so they
                         // apply only when at least one booking row exists; with no rows the
                         // previous values stay in place.
-                        ITSCompanySetting.OS_GetExtraValueOnFare = AppShared.ConvertToBoolean(c1392873774fab2ebeffad71812232a53.Rows[0]["OS_GetExtraValueOnFare"]);
+                        ITSCompanySetting.OS_GetExtraValueOnFare = AppShared.ConvertToBoolean(dtSeatBookingData.Rows[0]["OS_GetExtraValueOnFare"]);
 
                         // Cross-state ID proof becomes mandatory only when the source and
                         // destination countries differ; a journey within one country clears the
@@ -219,8 +219,8 @@ namespace TelsaRio
                             ITSCompanySetting.OS_IsCrossStateIDProofMandatory = (1 == 1) ? true : false;
                         }
 
-                        double ACBusServiceTaxPer = AppShared.ConvertToDouble(c1392873774fab2ebeffad71812232a53.Rows[0]["ACBusServiceTaxPer"]);
-                        double NonACBusServiceTaxPer = AppShared.ConvertToDouble(c1392873774fab2ebeffad71812232a53.Rows[0]["NonACBusServiceTaxPer"]);
+                        double ACBusServiceTaxPer = AppShared.ConvertToDouble(dtSeatBookingData.Rows[0]["ACBusServiceTaxPer"]);
+                        double NonACBusServiceTaxPer = AppShared.ConvertToDouble(dtSeatBookingData.Rows[0]["NonACBusServiceTaxPer"]);
 
                         DataTable dtOSSetting = new DataTable();
                         dtOSSetting = ITSDatabase.ds_Minutes4Route.Tables[0].Copy();
@@ -251,9 +251,9 @@ namespace TelsaRio
                     }
                      
                     //apply color coding only to lime-light color seats
-                    if (c1392873774fab2ebeffad71812232a53.Rows.Count > 0)
+                    if (dtSeatBookingData.Rows.Count > 0)
                     {
-                        ApplyColorCodeWithArrangement(c1392873774fab2ebeffad71812232a53);
+                        ApplyColorCodeWithArrangement(dtSeatBookingData);
                     }
 
                     //first convert all the color-code to greenish seats and then apply color-code on already fetched seats
@@ -272,10 +272,10 @@ namespace TelsaRio
                     //take fetched seat and replac with chartDetailsTable.
                     try
                     {
-                        for (int i = 0; i < c1392873774fab2ebeffad71812232a53.Rows.Count; i++)
+                        for (int i = 0; i < dtSeatBookingData.Rows.Count; i++)
                         {
                             //to exclude the seats that are already shown with lime-lit color
-                            DataRow[] drTemp = c819b6d70f14a0e00c643e365363e63e9.Select("CD_SeatCode = " + AppShared.SafeString(c1392873774fab2ebeffad71812232a53.Rows[i]["CD_SeatCode"]) + " AND Color=1");
+                            DataRow[] drTemp = c819b6d70f14a0e00c643e365363e63e9.Select("CD_SeatCode = " + AppShared.SafeString(dtSeatBookingData.Rows[i]["CD_SeatCode"]) + " AND Color=1");
 
                             if (drTemp.Length > 0)
                             {
@@ -283,12 +283,12 @@ namespace TelsaRio
                                 int index = c819b6d70f14a0e00c643e365363e63e9.Rows.IndexOf(drTemp[0]);
                                 // Status is set only for CONFIRM; any other ticket status leaves
                                 // the row at "Empty" and only its colours change.
-                                if (AppShared.SafeString(c1392873774fab2ebeffad71812232a53.Rows[i]["TKTM_TicketStatus"]) == "CONFIRM")
+                                if (AppShared.SafeString(dtSeatBookingData.Rows[i]["TKTM_TicketStatus"]) == "CONFIRM")
                                 {
                                     c819b6d70f14a0e00c643e365363e63e9.Rows[index]["Status"] = "CONFIRM";
                                 }
-                                c819b6d70f14a0e00c643e365363e63e9.Rows[index]["Color"] = c1392873774fab2ebeffad71812232a53.Rows[i]["Color"];
-                                c819b6d70f14a0e00c643e365363e63e9.Rows[index]["Color2"] = c1392873774fab2ebeffad71812232a53.Rows[i]["Color2"];
+                                c819b6d70f14a0e00c643e365363e63e9.Rows[index]["Color"] = dtSeatBookingData.Rows[i]["Color"];
+                                c819b6d70f14a0e00c643e365363e63e9.Rows[index]["Color2"] = dtSeatBookingData.Rows[i]["Color2"];
                             }
                         }
 
@@ -302,11 +302,11 @@ namespace TelsaRio
                     {
                     }
 
-                    if (c1392873774fab2ebeffad71812232a53.Rows.Count > 0)
+                    if (dtSeatBookingData.Rows.Count > 0)
                     {
                         // The waiting-list count also comes from the first row; with no bookings
                         // fetched it keeps its previous value.
-                        TotalWaitingCount = AppShared.ConvertToInt32(c1392873774fab2ebeffad71812232a53.Rows[0]["TotalWaitingCount"]);
+                        TotalWaitingCount = AppShared.ConvertToInt32(dtSeatBookingData.Rows[0]["TotalWaitingCount"]);
                     }
                 }
             }

@@ -21,9 +21,9 @@ namespace TelsaRio
             {
                 // A number that cannot be converted reaches the lookup as whatever ConvertToInt32
                 // yields. A blank result leads to the "Invalid PNR No." path below.
-                this.c56034497e4d86328533f828993acbcc5 = AppShared.ConvertToInt32(this.c10b3a9e37107045aea62ec189d11b82e.Text.Trim());
+                this.currentPnrNo = AppShared.ConvertToInt32(this.c10b3a9e37107045aea62ec189d11b82e.Text.Trim());
                 string text2 = "";
-                DataTable dataTable = ITSDatabase.FetchAllBookingDataByPNRNO(this.c56034497e4d86328533f828993acbcc5, AppShared.Company_Id_Session, 0, out text2);
+                DataTable dataTable = ITSDatabase.FetchAllBookingDataByPNRNO(this.currentPnrNo, AppShared.Company_Id_Session, 0, out text2);
                 if (dataTable.Rows.Count > 0)
                 {
                     int seatChartStatus = 0;
@@ -72,7 +72,7 @@ namespace TelsaRio
                         string statusText = (str != "") ? string.Concat(new object[]
                         {
                             "PNR No. ",
-                            this.c56034497e4d86328533f828993acbcc5,
+                            this.currentPnrNo,
                             " is Already ",
                             str
                         }) : "";
@@ -100,19 +100,19 @@ namespace TelsaRio
                         // comparison differs here.
                         if (seatChartStatus != id)
                         {
-                            this.c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
+                            this.suppressAutoTab = true;
                             this.cmbFromCity.Focus();
                             this.c9d9d24613b1efb5e187dd041ba00e8ca = true;
                         }
                         else if (seatChartStatus2 != id2)
                         {
-                            this.c4fb1901ab4e3ba6ed6e65842a3a5087c = false;
+                            this.suppressAutoTab = false;
                             this.c9d9d24613b1efb5e187dd041ba00e8ca = true;
                             this.cmbFromCity.Focus();
                         }
                         else
                         {
-                            this.c4fb1901ab4e3ba6ed6e65842a3a5087c = false;
+                            this.suppressAutoTab = false;
                             this.cmbFromCity.Focus();
                             this.c9d9d24613b1efb5e187dd041ba00e8ca = false;
                         }
@@ -131,7 +131,7 @@ namespace TelsaRio
                     if (flag2)
                     {
                         GC.Collect();
-                        this.c4fb1901ab4e3ba6ed6e65842a3a5087c = false;
+                        this.suppressAutoTab = false;
                         this.PH_Clear();
                         return result;
                     }
@@ -143,7 +143,7 @@ namespace TelsaRio
                     // john".
                     string createdBy = branch_Code + ": " + loggedInUserName;
                     int branch_User_Id = AppShared.Branch_User_Id;
-                    result = ITSDatabase.PutPhoneTicketOnHold(branch_User_Id, this.c56034497e4d86328533f828993acbcc5, ph_type_code, createdBy);
+                    result = ITSDatabase.PutPhoneTicketOnHold(branch_User_Id, this.currentPnrNo, ph_type_code, createdBy);
                     // The chart buttons are read before the result is checked and are used only
                     // when the hold succeeds.
                     Control.ControlCollection controls = this.cf7040c0dbdb1a0a666ec969e16680968.Controls;
@@ -155,7 +155,7 @@ namespace TelsaRio
                         {
                             // The match is a substring test on the Tag, so a Tag holding a longer
                             // number that contains this PNR also matches. Empty Tags are excluded.
-                            if (control is Button && AppShared.SafeString((control as Button).Tag).Contains(this.c56034497e4d86328533f828993acbcc5.ToString()) && AppShared.SafeString((control as Button).Tag) != "")
+                            if (control is Button && AppShared.SafeString((control as Button).Tag).Contains(this.currentPnrNo.ToString()) && AppShared.SafeString((control as Button).Tag) != "")
                             {
                                 string text5 = (control as Button).Text;
                                 text5 = AppShared.CleanSeat(text5);
@@ -226,13 +226,13 @@ namespace TelsaRio
             try
             {
                 System.Windows.Forms.Application.DoEvents();
-                this.c56034497e4d86328533f828993acbcc5 = AppShared.ConvertToInt32(dtPhoneBooking.Rows[0]["PNRNo"]);
+                this.currentPnrNo = AppShared.ConvertToInt32(dtPhoneBooking.Rows[0]["PNRNo"]);
                 text = "[O] Error in holding Phone Ticket.";
                 // Here the creator uses Branch_UserName, whereas the other overload uses
                 // CurrentUserName.
                 string text2 = AppShared.Branch_Code + ": " + AppShared.Branch_UserName;
                 int branch_User_Id = AppShared.Branch_User_Id;
-                result = ITSDatabase.PutPhoneTicketOnHold(branch_User_Id, this.c56034497e4d86328533f828993acbcc5, ph_type_code, text2);
+                result = ITSDatabase.PutPhoneTicketOnHold(branch_User_Id, this.currentPnrNo, ph_type_code, text2);
                 Control.ControlCollection controls = this.cf7040c0dbdb1a0a666ec969e16680968.Controls;
                 if (result)
                 {
@@ -241,7 +241,7 @@ namespace TelsaRio
                     {
                         // Uses the same Tag substring match as the other overload. The whole
                         // cleaned text is kept without any line split.
-                        if (control is Button && AppShared.SafeString((control as Button).Tag).Contains(this.c56034497e4d86328533f828993acbcc5.ToString()) && AppShared.SafeString((control as Button).Tag) != "")
+                        if (control is Button && AppShared.SafeString((control as Button).Tag).Contains(this.currentPnrNo.ToString()) && AppShared.SafeString((control as Button).Tag) != "")
                         {
                             string text3 = (control as Button).Text;
                             text3 = AppShared.CleanSeat(text3);

@@ -51,7 +51,7 @@ namespace TelsaRio
             Cursor = Cursors.Default;
             // Every reset in this file leaves this pair of flags as false and true.
             c9d9d24613b1efb5e187dd041ba00e8ca = false;
-            c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
+            suppressAutoTab = true;
             cmbFromCity.Focus();
         }
         private void llblChangeFareLog_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -60,7 +60,7 @@ namespace TelsaRio
         private void btnAdvanceSettings_Click(object sender, LinkLabelLinkClickedEventArgs e)
         {
             BookingRefresh();
-            c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
+            suppressAutoTab = true;
             c9d9d24613b1efb5e187dd041ba00e8ca = false;
             cmbFromCity.Focus();
             this.Focus();
@@ -89,7 +89,7 @@ namespace TelsaRio
                     BookingRefresh();
                     Cursor = Cursors.Default;
                     c9d9d24613b1efb5e187dd041ba00e8ca = false;
-                    c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
+                    suppressAutoTab = true;
                     cmbFromCity.Focus();
                     this.Focus();
                 }
@@ -157,7 +157,7 @@ namespace TelsaRio
                 c1835202d36707be111cd9956dcf85087 = "Your Transport Software not have right to Site Access, if you need then call our Customer Service Unit.";
                 ZalviRen.Show(c1835202d36707be111cd9956dcf85087, "ITSBooking", (ZalviRen.MessageIcon)(MessageBoxIcon.Information));
                 c9d9d24613b1efb5e187dd041ba00e8ca = false;
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
+                suppressAutoTab = true;
                 cmbFromCity.Focus();
             }
         }
@@ -169,9 +169,9 @@ namespace TelsaRio
                 LinkLabelShortDetailsShow(Resources.BtnChangeTimeCount.ToString());
                 // The clicked link's Tag holds the route time ID; it is selected in the combo
                 // before either mouse branch runs.
-                c18b888358507262ffcfbabb1465efe1f = sender as LinkLabel;
-                c6ae1eea596d58743783f715d276e09da = AppShared.ConvertToInt32(c18b888358507262ffcfbabb1465efe1f.Tag);
-                cmb_RouteTimeCount.SelectedValue = c6ae1eea596d58743783f715d276e09da;
+                lastClickedControl = sender as LinkLabel;
+                selectedRouteTimeId = AppShared.ConvertToInt32(lastClickedControl.Tag);
+                cmb_RouteTimeCount.SelectedValue = selectedRouteTimeId;
                 // Left click loads the chart for this time; right click opens the group menu for
                 // it.
                 if (e.Button == MouseButtons.Left)
@@ -198,7 +198,7 @@ namespace TelsaRio
                         // The filter is applied only when the copied table has rows; ToTable then
                         // returns just the rows matching the clicked route time, and the first
                         // match drives the group menu.
-                        dt.DefaultView.RowFilter = "RT_RouteTimeID=" + c6ae1eea596d58743783f715d276e09da;
+                        dt.DefaultView.RowFilter = "RT_RouteTimeID=" + selectedRouteTimeId;
                     }
                     dt = dt.DefaultView.ToTable(); if (dt.Rows.Count > 0)
                     {

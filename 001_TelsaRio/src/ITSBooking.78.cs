@@ -15,22 +15,22 @@ namespace TelsaRio
             if (c6b76ec5030eb3ade97172d3e6a94dd55)
             {
                 Button seatButton = sender as Button;
-                c1c05b464055654f4bc638a00b66c036d = seatButton.Text;
+                hoveredSeatText = seatButton.Text;
 
                 // The first three letters of the button name encode the seat type. A name shorter
                 // than three characters makes Substring throw, and an unknown prefix leaves the
                 // type from the previous seat in place.
                 if (seatButton.Name.Substring(0, 3) == "nor")
                 {
-                    c34541892d3d7eda08b77c051d1c35f01 = AppShared.ITSSeatType.Normal;
+                    hoveredSeatType = AppShared.ITSSeatType.Normal;
                 }
                 else if (seatButton.Name.Substring(0, 3) == "fam")
                 {
-                    c34541892d3d7eda08b77c051d1c35f01 = AppShared.ITSSeatType.Family;
+                    hoveredSeatType = AppShared.ITSSeatType.Family;
                 }
                 else if (seatButton.Name.Substring(0, 3) == "dis")
                 {
-                    c34541892d3d7eda08b77c051d1c35f01 = AppShared.ITSSeatType.Disabled;
+                    hoveredSeatType = AppShared.ITSSeatType.Disabled;
                 }
 
                 // A seat still showing the chart's default back color is treated as free; any
@@ -48,11 +48,11 @@ namespace TelsaRio
                 // The fare is whatever follows the three-letter prefix in the name, so "nor25"
                 // yields 25.
                 cecb299332fe8a6f3acb01b68f26424a8 = ConvertFareToFloat(seatButton.Name.Substring(3, seatButton.Name.Length - 3));
-                c65536811fd73af592bc0216f5c1114c7.Font = new Font("Adobe Garamond Pro", 10, FontStyle.Bold, GraphicsUnit.Pixel, ((byte)(204)));
-                c65536811fd73af592bc0216f5c1114c7.ForeColor = Color.Maroon;
-                c65536811fd73af592bc0216f5c1114c7.Text = c1c05b464055654f4bc638a00b66c036d;
-                c65536811fd73af592bc0216f5c1114c7.Size = seatButton.Size;
-                c65536811fd73af592bc0216f5c1114c7.BackColor = seatButton.BackColor;
+                seatPreview.Font = new Font("Adobe Garamond Pro", 10, FontStyle.Bold, GraphicsUnit.Pixel, ((byte)(204)));
+                seatPreview.ForeColor = Color.Maroon;
+                seatPreview.Text = hoveredSeatText;
+                seatPreview.Size = seatButton.Size;
+                seatPreview.BackColor = seatButton.BackColor;
 
                 string seat = c4e16f5b6c62182105b049d7f3a9fee7a;
                 seat = AppShared.CleanSeat(seat);
@@ -60,24 +60,24 @@ namespace TelsaRio
                 // This chain stops at the first match, so the order decides which single message
                 // appears: repeating the same seat beats a type mismatch, and a type mismatch
                 // beats a fare mismatch.
-                if (c4e16f5b6c62182105b049d7f3a9fee7a == c1c05b464055654f4bc638a00b66c036d)
+                if (c4e16f5b6c62182105b049d7f3a9fee7a == hoveredSeatText)
                 {
                     btn_ToolTip.ToolTipIcon = ToolTipIcon.Warning;
                     message = "يجب اختيار مقعد مختلف";
                 }
-                else if (c34541892d3d7eda08b77c051d1c35f01 != cc3482e87d019d7180a9f0afe01987503 && ce6d2cf79f595d90dc66362a9a2a5ef5a)
+                else if (hoveredSeatType != cc3482e87d019d7180a9f0afe01987503 && ce6d2cf79f595d90dc66362a9a2a5ef5a)
                 {
                     btn_ToolTip.ToolTipIcon = ToolTipIcon.Info;
                     // This branch appends while the others assign; message is still empty here, so
                     // the result is the same.
                     message += "لا يمكن القيام بحجز لشخصين مختلفين في مقاعد مختلفي الأنواع";
                 }
-                else if (c34541892d3d7eda08b77c051d1c35f01 == cc3482e87d019d7180a9f0afe01987503 && ce6d2cf79f595d90dc66362a9a2a5ef5a)
+                else if (hoveredSeatType == cc3482e87d019d7180a9f0afe01987503 && ce6d2cf79f595d90dc66362a9a2a5ef5a)
                 {
                     btn_ToolTip.ToolTipIcon = ToolTipIcon.Error;
                     message = "منوع الحجز في هذا الخط لشخصين مختلفين إذا تم اختيار شخص بالغ";
                 }
-                else if (c34541892d3d7eda08b77c051d1c35f01 != cc3482e87d019d7180a9f0afe01987503 && ce6d2cf79f595d90dc66362a9a2a5ef5a == false)
+                else if (hoveredSeatType != cc3482e87d019d7180a9f0afe01987503 && ce6d2cf79f595d90dc66362a9a2a5ef5a == false)
                 {
                     btn_ToolTip.ToolTipIcon = ToolTipIcon.Warning;
                     message = "لا يمكن اختيار مقعدين مختلفين في مقعدين مختلفي الأنوع";
@@ -87,7 +87,7 @@ namespace TelsaRio
                     btn_ToolTip.ToolTipIcon = ToolTipIcon.None;
                     message = "المقعد يحتوي على سعر مختلف عن مقاعد أخرى";
                 }
-                else if (c34541892d3d7eda08b77c051d1c35f01 == cc3482e87d019d7180a9f0afe01987503 && ce6d2cf79f595d90dc66362a9a2a5ef5a == false)
+                else if (hoveredSeatType == cc3482e87d019d7180a9f0afe01987503 && ce6d2cf79f595d90dc66362a9a2a5ef5a == false)
                 {
                     // Same type on a free seat with a matching fare gives an empty message, which
                     // shows no tooltip.
@@ -95,17 +95,17 @@ namespace TelsaRio
                 }
 
                 btn_ToolTip.ToolTipTitle = "رسالة حول المقعد";
-                btn_ToolTip.SetToolTip(c65536811fd73af592bc0216f5c1114c7, message);
+                btn_ToolTip.SetToolTip(seatPreview, message);
 
                 // This flag picks between two pixel offsets for placing the preview over the seat
                 // button.
                 if (c338108008e3e3bcf6bd9a623f735ffb0)
                 {
-                    c65536811fd73af592bc0216f5c1114c7.Location = new Point(seatButton.Location.X + 12, seatButton.Location.Y + 3);
+                    seatPreview.Location = new Point(seatButton.Location.X + 12, seatButton.Location.Y + 3);
                 }
                 else
                 {
-                    c65536811fd73af592bc0216f5c1114c7.Location = new Point(seatButton.Location.X + 5, seatButton.Location.Y + 5);
+                    seatPreview.Location = new Point(seatButton.Location.X + 5, seatButton.Location.Y + 5);
                 }
             }
         }

@@ -14,13 +14,13 @@ namespace TelsaRio
             // left unchanged.
             try
             {
-                c56034497e4d86328533f828993acbcc5 = AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text.Trim());
-                bool result = c7baa2b1438c6d01d99be6078622f95a6(c56034497e4d86328533f828993acbcc5, (AppShared.BookingType)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(132824), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(132828) != 0, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(132832) != 0, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(132836) != 0);
+                currentPnrNo = AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text.Trim());
+                bool result = c7baa2b1438c6d01d99be6078622f95a6(currentPnrNo, (AppShared.BookingType)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(132824), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(132828) != 0, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(132832) != 0, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(132836) != 0);
                 // Refresh runs before the panels are cleared, so their old controls are still
                 // present during the refresh.
                 c6fb882def8268a4b4159bf15f05e626b();
-                c308c9179022b7f4f87f77b8aa60a7077.Controls.Clear();
-                c19b85662a1667095370d2b5ab9b1a19a.Controls.Clear();
+                pnlSeats.Controls.Clear();
+                pnlSeatsMulti.Controls.Clear();
             }
             catch
             {

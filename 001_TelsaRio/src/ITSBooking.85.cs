@@ -29,12 +29,12 @@ namespace TelsaRio
                 if (pnrNo > 0)
                 {
                     //Assign PNRNO for printing and cancelling 
-                    c443ea17daf0c4c1da9100a49a8c88e61 = pnrNo.ToString();
+                    pnrNoText = pnrNo.ToString();
                     // The number goes through a string and back to an int so that the text field
                     // and the int field used by BookAction always hold the same value.
-                    c56034497e4d86328533f828993acbcc5 = AppShared.ConvertToInt32(c443ea17daf0c4c1da9100a49a8c88e61);
+                    currentPnrNo = AppShared.ConvertToInt32(pnrNoText);
                     AppShared.mPHONE_WAIT_COUNT_PNRNO = 0;
-                    c10b3a9e37107045aea62ec189d11b82e.Text = c56034497e4d86328533f828993acbcc5.ToString();
+                    c10b3a9e37107045aea62ec189d11b82e.Text = currentPnrNo.ToString();
 
                     // Action 3 is the refresh choice, so a looked-up ticket lands on a value that
                     // BookAction refuses. The user has to pick print or cancel explicitly.
@@ -66,11 +66,11 @@ namespace TelsaRio
                 
                 // Both containers are emptied so the next search starts with no controls left from
                 // the last one.
-                foreach (Control ctl in c308c9179022b7f4f87f77b8aa60a7077.Controls.Cast<Control>().ToArray()) ctl.Dispose();
-                c308c9179022b7f4f87f77b8aa60a7077.Controls.Clear();
+                foreach (Control ctl in pnlSeats.Controls.Cast<Control>().ToArray()) ctl.Dispose();
+                pnlSeats.Controls.Clear();
 
-                foreach (Control ctl in c19b85662a1667095370d2b5ab9b1a19a.Controls.Cast<Control>().ToArray()) ctl.Dispose();
-                c19b85662a1667095370d2b5ab9b1a19a.Controls.Clear();
+                foreach (Control ctl in pnlSeatsMulti.Controls.Cast<Control>().ToArray()) ctl.Dispose();
+                pnlSeatsMulti.Controls.Clear();
 
                 cmbFromCity.Focus();
                 base.Show();
@@ -78,7 +78,7 @@ namespace TelsaRio
                 // These two flags are set after the form is shown, so anything raised during Show
                 // still sees their old values.
                 c9d9d24613b1efb5e187dd041ba00e8ca = true;
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = false;
+                suppressAutoTab = false;
 
             }
             catch
@@ -116,7 +116,7 @@ namespace TelsaRio
                 }
 
                 //Phone No Reservation 
-                if (Int32.TryParse(c2ea7ff15e62dd24704036b50d6f912cc.Text.Trim(), out c56034497e4d86328533f828993acbcc5) == false)
+                if (Int32.TryParse(c2ea7ff15e62dd24704036b50d6f912cc.Text.Trim(), out currentPnrNo) == false)
                 {
                     c1835202d36707be111cd9956dcf85087 = Constants.Common.PNRNO_EMPTY_ERR;
                     ZalviRen.Show(c1835202d36707be111cd9956dcf85087, Constants.Common.CAPTION, ZalviRen.MessageIcon.Warning);
@@ -140,7 +140,7 @@ namespace TelsaRio
                     string sRecentPNROStatus = "";
 
                     //Assign Journey Arrangement ID for Printing Purpose... 
-                    DataTable dt = ITSDatabase.FetchAllBookingDataByPNRNO(c56034497e4d86328533f828993acbcc5, AppShared.Company_Id_Session, DBQueryValue.Dispatch, out sRecentPNROStatus);
+                    DataTable dt = ITSDatabase.FetchAllBookingDataByPNRNO(currentPnrNo, AppShared.Company_Id_Session, DBQueryValue.Dispatch, out sRecentPNROStatus);
                     
                     //Declare ...
                     int mPNROStatus = DBQueryValue.Dispatch;
@@ -193,7 +193,7 @@ namespace TelsaRio
                         Application.DoEvents();
 
                         //Print Tickets 
-                        bool isPrint = TelsaRio.DataBase.ITSPrint.PrintTicketByPNRNo(c56034497e4d86328533f828993acbcc5 , AppShared.ConvertToInt32(c31865be07ae9f07de8af5c7a035c07a8.SelectedValue) == DBQueryValue.Booking);
+                        bool isPrint = TelsaRio.DataBase.ITSPrint.PrintTicketByPNRNo(currentPnrNo , AppShared.ConvertToInt32(c31865be07ae9f07de8af5c7a035c07a8.SelectedValue) == DBQueryValue.Booking);
 
                     } //if found..
                     else
@@ -211,7 +211,7 @@ namespace TelsaRio
                 {
                    
                     //..
-                    bool isSaved = DoCancelTicket(c56034497e4d86328533f828993acbcc5);
+                    bool isSaved = DoCancelTicket(currentPnrNo);
 
                 }//if Cancel Ticket
                 

@@ -326,37 +326,37 @@ namespace TelsaRio
             {
                 return;
             }
-            c18b888358507262ffcfbabb1465efe1f = sender as Control;
+            lastClickedControl = sender as Control;
             try
             {
                 string type = "";
                 // These checks are not exclusive, so the last name fragment that matches decides
                 // the type.
-                if (c18b888358507262ffcfbabb1465efe1f.Name.Contains(AppConstants.Search))
+                if (lastClickedControl.Name.Contains(AppConstants.Search))
                 {
                     type = AppConstants.Search;
                 }
-                if (c18b888358507262ffcfbabb1465efe1f.Name.Contains(AppConstants.Stat))
+                if (lastClickedControl.Name.Contains(AppConstants.Stat))
                 {
                     type = AppConstants.Stat;
                 }
-                if (c18b888358507262ffcfbabb1465efe1f.Name.Contains(AppConstants.show))
+                if (lastClickedControl.Name.Contains(AppConstants.show))
                 {
                     type = AppConstants.show;
                 }
-                if (c18b888358507262ffcfbabb1465efe1f.Name.Contains(AppConstants.tripData))
+                if (lastClickedControl.Name.Contains(AppConstants.tripData))
                 {
                     type = AppConstants.tripData;
                 }
-                if (c18b888358507262ffcfbabb1465efe1f.Name.Contains(AppConstants.DropPoint))
+                if (lastClickedControl.Name.Contains(AppConstants.DropPoint))
                 {
                     type = AppConstants.DropPoint;
                 }
-                if (c18b888358507262ffcfbabb1465efe1f.Name.Contains(AppConstants.txt))
+                if (lastClickedControl.Name.Contains(AppConstants.txt))
                 {
                     type = AppConstants.txt;
                 }
-                string index = c18b888358507262ffcfbabb1465efe1f.Name;
+                string index = lastClickedControl.Name;
                 // Removing the type fragment leaves the row number. For example, a name of the txt
                 // fragment followed by "3" becomes "3", which converts to 3.
                 index = index.Replace(type, "");
@@ -367,7 +367,7 @@ namespace TelsaRio
                 Control btn_search = this.ca5355b80f11848774576952f141295d5.Controls[AppConstants.Search + c8a4b053b8a46504c9492f8e1a9650884];
                 // The field is set again to the row's txt control, which replaces the sender
                 // stored above. It is null if no control has that name.
-                c18b888358507262ffcfbabb1465efe1f = this.ca5355b80f11848774576952f141295d5.Controls[AppConstants.txt + c8a4b053b8a46504c9492f8e1a9650884];
+                lastClickedControl = this.ca5355b80f11848774576952f141295d5.Controls[AppConstants.txt + c8a4b053b8a46504c9492f8e1a9650884];
                 if (btn_search != null)
                 {
                     ShowStatusPNL(c8a4b053b8a46504c9492f8e1a9650884);
@@ -400,17 +400,17 @@ namespace TelsaRio
         {
             // The flag is true only while the button is held over the link. Mouse up or leaving
             // the link clears it.
-            c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
+            suppressAutoTab = true;
         }
 
         private void ls_link_MouseUp(object sender, MouseEventArgs e)
         {
-            c4fb1901ab4e3ba6ed6e65842a3a5087c = false;
+            suppressAutoTab = false;
         }
 
         private void ls_link_MouseLeave(object sender, EventArgs e)
         {
-            c4fb1901ab4e3ba6ed6e65842a3a5087c = false;
+            suppressAutoTab = false;
         }
 
         private void btnStatus_MouseDown(object sender, MouseEventArgs e)

@@ -846,7 +846,7 @@ namespace TelsaRio
         /// <summary>The first empty seat-number box of the seat panel.</summary>
         private TextBox cfa1a16bb3dedbb39a7f77994987bb002()
         {
-            return c308c9179022b7f4f87f77b8aa60a7077.Controls.OfType<TextBox>().FirstOrDefault(t => t.Text.Trim() == "");
+            return pnlSeats.Controls.OfType<TextBox>().FirstOrDefault(t => t.Text.Trim() == "");
         }
 
         /// <summary>Seat numbers of the chart panel that are still free, as many as asked.</summary>

@@ -214,12 +214,12 @@ namespace TelsaRio
             int index = cmb.FindStringExact(cmb.Text.Trim());
             if (index < 0)
             {
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
+                suppressAutoTab = true;
                 cmb.SelectedIndex = -1;
             }
             else
             {
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = false;
+                suppressAutoTab = false;
                 cmb.SelectedIndex = index;
             }
         }
@@ -415,7 +415,7 @@ namespace TelsaRio
         {
             if (ZalviRen.Show(MSG.GT_DeleteBookingQuery, MSG.GC_Caption, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) != ZalviRen.DialogResult.Yes)
                 return;
-            ITSDatabase.DeleteStopBooking(c67b9370d2549261566cebc0c2c786bb2, DtpDateTime.Value, c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID, c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID, c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID);
+            ITSDatabase.DeleteStopBooking(stopBookingId, DtpDateTime.Value, c2b74b71f18f61206f2ef0788f969e3d7.RT_RouteTimeID, c2b74b71f18f61206f2ef0788f969e3d7.RM_RouteID, c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID);
             RunChartWorker(AppShared.OperationType.ReloadRouteTime);
         }
 
@@ -434,7 +434,7 @@ namespace TelsaRio
         private void SendBusTrackingSms()
         {
             PROP_SMS smsObj = new PROP_SMS();
-            smsObj.PNRNO = c56034497e4d86328533f828993acbcc5;
+            smsObj.PNRNO = currentPnrNo;
             smsObj.CM_CompanyID = AppShared.Company_Id_Session;
             smsObj.MobileNo = ccce7770b5956bf24c9a7cc60bad4c3aa.Text.Trim();
             SendSMS(new List<PROP_SMS> { smsObj });
@@ -697,7 +697,7 @@ namespace TelsaRio
 
         private void AddNewSearchItem(LastBooking lastBooking)
         {
-            lastBooking.PNRNo = c56034497e4d86328533f828993acbcc5.ToString();
+            lastBooking.PNRNo = currentPnrNo.ToString();
             if (!cmbSearchBy.Items.Contains(lastBooking.PNRNo))
                 cmbSearchBy.Items.Insert(0, lastBooking.PNRNo);
         }
@@ -1151,7 +1151,7 @@ namespace TelsaRio
 
         private void TrySendSMS()
         {
-            if (dgvSMSLog.Rows.Count == 0 && c56034497e4d86328533f828993acbcc5 == 0) return;
+            if (dgvSMSLog.Rows.Count == 0 && currentPnrNo == 0) return;
             SendBusTrackingSms();
         }
 

@@ -14,9 +14,9 @@ public partial class ITSBooking : Form
             {
                 cd441d5727eef1261333141ec2e50a891.Enabled = ITSCrypto.DecryptInt(107530) != 0;
                 cd1c5144e8d4628a96c4ca0c7cb69a994.Checked = ITSCrypto.DecryptInt(107534) != 0;
-                if ((int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == ITSCrypto.DecryptInt(107538) || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == ITSCrypto.DecryptInt(107542) || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == ITSCrypto.DecryptInt(107546) || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == ITSCrypto.DecryptInt(107550) || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == ITSCrypto.DecryptInt(107554) || ((int)c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline > ITSCrypto.DecryptInt(107558) && (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == ITSCrypto.DecryptInt(107562)) || ((int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == ITSCrypto.DecryptInt(107566) && SyteVel.OS_IsBranchBookingAsConfirm) || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == ITSCrypto.DecryptInt(107570) || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == ITSCrypto.DecryptInt(107574))
+                if ((int)modifyBookingData.BTM_BookingTypeID == ITSCrypto.DecryptInt(107538) || (int)modifyBookingData.BTM_BookingTypeID == ITSCrypto.DecryptInt(107542) || (int)modifyBookingData.BTM_BookingTypeID == ITSCrypto.DecryptInt(107546) || (int)modifyBookingData.BTM_BookingTypeID == ITSCrypto.DecryptInt(107550) || (int)modifyBookingData.BTM_BookingTypeID == ITSCrypto.DecryptInt(107554) || ((int)modifyBookingData.CAM_IsOnline > ITSCrypto.DecryptInt(107558) && (int)modifyBookingData.BTM_BookingTypeID == ITSCrypto.DecryptInt(107562)) || ((int)modifyBookingData.BTM_BookingTypeID == ITSCrypto.DecryptInt(107566) && SyteVel.OS_IsBranchBookingAsConfirm) || (int)modifyBookingData.BTM_BookingTypeID == ITSCrypto.DecryptInt(107570) || (int)modifyBookingData.BTM_BookingTypeID == ITSCrypto.DecryptInt(107574))
                 {
-                    cmbBookingType.SelectedValue = c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID;
+                    cmbBookingType.SelectedValue = modifyBookingData.BTM_BookingTypeID;
                     cmbBookingType.Enabled = ITSCrypto.DecryptInt(107578) != 0;
                     cmbFromCity.Enabled = AppShared.UserRightsGA.AllowModifyFromCity;
                     cmbToCity.Enabled = AppShared.UserRightsGA.AllowModifyToCity;
@@ -28,16 +28,16 @@ public partial class ITSBooking : Form
                     cec1f85beffcd589cb355b5847ff7751b.Enabled = cmbBookingType.Enabled;
                     cb1e3068c35e63ebfef7b27c2a95d62b8.ReadOnly = cmbBookingType.Enabled;
                 }
-                else if ((int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == ITSCrypto.DecryptInt(107582) || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == ITSCrypto.DecryptInt(107586) || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == ITSCrypto.DecryptInt(107590) || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == ITSCrypto.DecryptInt(107594) || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == ITSCrypto.DecryptInt(107598) || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == ITSCrypto.DecryptInt(107602) || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == ITSCrypto.DecryptInt(107606) || (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == ITSCrypto.DecryptInt(107610))
+                else if ((int)modifyBookingData.BTM_BookingTypeID == ITSCrypto.DecryptInt(107582) || (int)modifyBookingData.BTM_BookingTypeID == ITSCrypto.DecryptInt(107586) || (int)modifyBookingData.BTM_BookingTypeID == ITSCrypto.DecryptInt(107590) || (int)modifyBookingData.BTM_BookingTypeID == ITSCrypto.DecryptInt(107594) || (int)modifyBookingData.BTM_BookingTypeID == ITSCrypto.DecryptInt(107598) || (int)modifyBookingData.BTM_BookingTypeID == ITSCrypto.DecryptInt(107602) || (int)modifyBookingData.BTM_BookingTypeID == ITSCrypto.DecryptInt(107606) || (int)modifyBookingData.BTM_BookingTypeID == ITSCrypto.DecryptInt(107610))
                 {
                     // Only a prepaid branch PNR, or a booking made by another company for the
                     // session's company, gets these settings. Other booking types in this list
                     // leave the controls as they were.
-                    if (c048866b9fcb3b987d77092b571a558e2.IsPrepaidBranch_PNRNo || (c048866b9fcb3b987d77092b571a558e2.CM_CompanyID != c048866b9fcb3b987d77092b571a558e2.CM_CompanyID_BookedBY && AppShared.Company_Id_Session == c048866b9fcb3b987d77092b571a558e2.CM_CompanyID))
+                    if (modifyBookingData.IsPrepaidBranch_PNRNo || (modifyBookingData.CM_CompanyID != modifyBookingData.CM_CompanyID_BookedBY && AppShared.Company_Id_Session == modifyBookingData.CM_CompanyID))
                     {
-                        cmbBookingType.SelectedValue = c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID;
+                        cmbBookingType.SelectedValue = modifyBookingData.BTM_BookingTypeID;
                         // The booking type stays selectable only for one type in this list.
-                        cmbBookingType.Enabled = (int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == ITSCrypto.DecryptInt(107614);
+                        cmbBookingType.Enabled = (int)modifyBookingData.BTM_BookingTypeID == ITSCrypto.DecryptInt(107614);
                         cmbFromCity.Enabled = AppShared.UserRightsGA.AllowModifyFromCity;
                         cmbToCity.Enabled = AppShared.UserRightsGA.AllowModifyToCity;
                         ced0e3fea6ace2167feca21729f26436e.ReadOnly = ITSCrypto.DecryptInt(107618) != 0;
@@ -59,7 +59,7 @@ public partial class ITSBooking : Form
                 }
                 // Runs after both branches, so for this booking type it overrides whatever
                 // cmbBookingType.Enabled was set above.
-                if ((int)c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID == ITSCrypto.DecryptInt(107646))
+                if ((int)modifyBookingData.BTM_BookingTypeID == ITSCrypto.DecryptInt(107646))
                 {
                     cmbBookingType.Enabled = ITSCrypto.DecryptInt(107650) != 0;
                 }
@@ -74,18 +74,18 @@ public partial class ITSBooking : Form
                 {
                     c894dde6c314b65b50d000f66763b9347(ITSStrings.Get(194711));
                 }
-                c886f00ed8bd72b0044fad0ba8cef849b.Text = c048866b9fcb3b987d77092b571a558e2.RM_ACSeatRate.ToString();
-                c684c50b5796039b57cda93f9c2dbad77.Text = c048866b9fcb3b987d77092b571a558e2.RM_ACSleeperRate.ToString();
-                c97305c24bc034428b12ec2e3ec055fe9.Text = c048866b9fcb3b987d77092b571a558e2.RM_ACSlumberRate.ToString();
-                cfd37a142f914ce5e13e843f9293e6275.Text = c048866b9fcb3b987d77092b571a558e2.RM_NonACSeatRate.ToString();
-                ce87f1e114c80737769d9dc3fd3d219e0.Text = c048866b9fcb3b987d77092b571a558e2.RM_NonACSleeperRate.ToString();
-                c633dc173cfe8716ef6406bb2fb7ed290.Text = c048866b9fcb3b987d77092b571a558e2.RM_NonACSlumberRate.ToString();
+                c886f00ed8bd72b0044fad0ba8cef849b.Text = modifyBookingData.RM_ACSeatRate.ToString();
+                c684c50b5796039b57cda93f9c2dbad77.Text = modifyBookingData.RM_ACSleeperRate.ToString();
+                c97305c24bc034428b12ec2e3ec055fe9.Text = modifyBookingData.RM_ACSlumberRate.ToString();
+                cfd37a142f914ce5e13e843f9293e6275.Text = modifyBookingData.RM_NonACSeatRate.ToString();
+                ce87f1e114c80737769d9dc3fd3d219e0.Text = modifyBookingData.RM_NonACSleeperRate.ToString();
+                c633dc173cfe8716ef6406bb2fb7ed290.Text = modifyBookingData.RM_NonACSlumberRate.ToString();
                 // The passenger count is written after the ReadOnly changes above, so it shows the
                 // booking's value even when the box is locked.
-                ced0e3fea6ace2167feca21729f26436e.Text = c048866b9fcb3b987d77092b571a558e2.JM_TotalPassengers.ToString();
+                ced0e3fea6ace2167feca21729f26436e.Text = modifyBookingData.JM_TotalPassengers.ToString();
                 // This comes after the branch blocks, so for a booking owned by another company
                 // these locks win over the from/to city rights applied earlier.
-                if (AppShared.Company_Id_Session != c048866b9fcb3b987d77092b571a558e2.CM_CompanyID)
+                if (AppShared.Company_Id_Session != modifyBookingData.CM_CompanyID)
                 {
                     cmbFromCity.Enabled = ITSCrypto.DecryptInt(107654) != 0;
                     cmbToCity.Enabled = ITSCrypto.DecryptInt(107658) != 0;

@@ -47,7 +47,7 @@ namespace TelsaRio
 				string info6 = "";
 				// The filter works on a copy, so the shared table's DefaultView.RowFilter is left
 				// untouched.
-				DataTable bookedSeats = c5bebed1f3a94f225f2ea7c1f06e2445d.Copy();
+				DataTable bookedSeats = dtBookedSeats.Copy();
 				if (bookedSeats.Rows.Count > NumberTable.Int(89850))
 				{
 					// The filter text is built around the button text, so the seat label has to
@@ -144,15 +144,15 @@ namespace TelsaRio
 			try
 			{
 				// The parsed Tag is kept in fields, so other handlers see the last seat hovered.
-				c443ea17daf0c4c1da9100a49a8c88e61 = AppShared.SafeString(seatButton.Tag);
-				if (c443ea17daf0c4c1da9100a49a8c88e61 == "" || c443ea17daf0c4c1da9100a49a8c88e61 == null)
+				pnrNoText = AppShared.SafeString(seatButton.Tag);
+				if (pnrNoText == "" || pnrNoText == null)
 				{
 					return;
 				}
 				// A Tag that does not parse leaves the field at 0 and falls through to the
 				// comparison.
-				int.TryParse(c443ea17daf0c4c1da9100a49a8c88e61, out c56034497e4d86328533f828993acbcc5);
-				if (c56034497e4d86328533f828993acbcc5 == NumberTable.Int(90042))
+				int.TryParse(pnrNoText, out currentPnrNo);
+				if (currentPnrNo == NumberTable.Int(90042))
 				{
 					try
 					{
@@ -215,7 +215,7 @@ namespace TelsaRio
 				}
 				else
 				{
-					ShowBookingInfoByCustomerRow(seatButton, c443ea17daf0c4c1da9100a49a8c88e61);
+					ShowBookingInfoByCustomerRow(seatButton, pnrNoText);
 				}
 			}
 			catch (Exception ex)

@@ -97,7 +97,7 @@ namespace TelsaRio.Tests.P3
                 Assert.True(booked.Length == 2, loginShown);
                 Assert.True(AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg) > 0, shown);
                 Button[] bookedSeats = seats.Where(b => booked.Contains(b.Text)).ToArray();
-                Button freeSeat = seats.First(b => !LoginTests.Field<DataTable>(booking, "c1392873774fab2ebeffad71812232a53").Select("CD_SeatCode = '" + b.Text + "'").Any());
+                Button freeSeat = seats.First(b => !LoginTests.Field<DataTable>(booking, "dtSeatBookingData").Select("CD_SeatCode = '" + b.Text + "'").Any());
                 Assert.Equal(AppShared.ChartSeatBackColor, freeSeat.BackColor);
                 Assert.All(bookedSeats, b => Assert.NotEqual(AppShared.ChartSeatBackColor, b.BackColor));
             }
