@@ -239,7 +239,7 @@ namespace TelsaRio
 				AppShared.SetErrorLog(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(238890) + logerr.ToString());
 			}
 			// Runs whether or not the merge succeeded.
-			c34765286984b5624c59450602d527311();
+			RefillRouteTimeList();
 		}
 	}
 }

@@ -177,7 +177,7 @@ namespace TelsaRio
 			{
 				ITSFeedBack feedBack = new ITSFeedBack();
 				DialogResult result = feedBack.ShowDialog();
-				c6fb882def8268a4b4159bf15f05e626b();
+				RefreshChartColours();
 			}
 			catch (Exception ex)
 			{

@@ -63,7 +63,7 @@ namespace TelsaRio
                 // an unset or placeholder selection loads nothing.
                 if (LastFromId > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(187134) && LastToId > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(187138))
                 {
-                    DataTable routeTable = c499365736b31dd3ec1227867790ecd27(LastFromId, LastToId);
+                    DataTable routeTable = FillRouteTimeList(LastFromId, LastToId);
                     // Resets the wait cursor once the route table has been fetched; on an
                     // exception this line is skipped and only the log entry is written.
                     Cursor.Current = Cursors.Default;

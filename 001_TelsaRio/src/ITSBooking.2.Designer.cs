@@ -181,7 +181,7 @@ namespace TelsaRio{
 					pnlSeats = new System.Windows.Forms.Panel();
 					pnlSeats = ticket.Pnl_Seats;
 					c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, pnlSeats);
+					FillSeatBoxes(this.c89fd228cb672d6a2219c069b47e12a7f, pnlSeats);
 				}
 				else if(ticket.MultiBook == 1)
 				{
@@ -189,7 +189,7 @@ namespace TelsaRio{
 					pnlSeatsMulti = new System.Windows.Forms.Panel();
 					pnlSeatsMulti = ticket.Pnl_Seats_Multi;
 					this.c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.pnlSeatsMulti);
+					FillSeatBoxes(this.c89fd228cb672d6a2219c069b47e12a7f, this.pnlSeatsMulti);
 				}
 				else
 				{
@@ -197,7 +197,7 @@ namespace TelsaRio{
 					this.pnlSeatsMulti = new System.Windows.Forms.Panel();
 					pnlSeatsMulti = ticket.Pnl_Seats_Multi;
 					this.c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.pnlSeatsMulti);
+					FillSeatBoxes(this.c89fd228cb672d6a2219c069b47e12a7f, this.pnlSeatsMulti);
 				}
 				ccb47ecdea264195d1aaa31f729280a36(ced0e3fea6ace2167feca21729f26436e, new System.EventArgs());
 				if(ticket.MultiBook == 0)
@@ -206,7 +206,7 @@ namespace TelsaRio{
 					pnlSeats = new System.Windows.Forms.Panel();
 					pnlSeats = ticket.Pnl_Seats;
 					c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, pnlSeats);
+					FillSeatBoxes(this.c89fd228cb672d6a2219c069b47e12a7f, pnlSeats);
 				}
 				else if(ticket.MultiBook == 1)
 				{
@@ -214,7 +214,7 @@ namespace TelsaRio{
 					this.pnlSeatsMulti = new System.Windows.Forms.Panel();
 					pnlSeatsMulti = ticket.Pnl_Seats_Multi;
 					this.c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.pnlSeatsMulti);
+					FillSeatBoxes(this.c89fd228cb672d6a2219c069b47e12a7f, this.pnlSeatsMulti);
 				}
 				else
 				{
@@ -222,7 +222,7 @@ namespace TelsaRio{
 					this.pnlSeatsMulti = new System.Windows.Forms.Panel();
 					this.pnlSeatsMulti = ticket.Pnl_Seats_Multi;
 					this.c89fd228cb672d6a2219c069b47e12a7f = ticket.PrevControlValue;
-					c36473f53a5cb6762f95c5d3d101d72e0(this.c89fd228cb672d6a2219c069b47e12a7f, this.pnlSeatsMulti);
+					FillSeatBoxes(this.c89fd228cb672d6a2219c069b47e12a7f, this.pnlSeatsMulti);
 				}
 				ticketUniqueId = ticket.UniqueID.ToString();
 				// For showing approved special remarks

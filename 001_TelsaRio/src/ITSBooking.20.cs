@@ -304,7 +304,7 @@ namespace TelsaRio
                 {
                     // The raw agent table is passed through a transform before binding, and only
                     // when a source table exists.
-                    dt_AgentTBL = c689131bebc36469cb54128885ac1f37e(ds_Agent.Tables[0]);
+                    dt_AgentTBL = CopyAgentTable(ds_Agent.Tables[0]);
                 }
                 // An empty agent list gets a " Select" row with Id 0. That row has no CityId_fk
                 // column, so the city filters that follow depend on the source columns being

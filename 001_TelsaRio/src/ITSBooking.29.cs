@@ -137,7 +137,7 @@ namespace TelsaRio
                     dsRouteFare = ITSDatabase.FetchCurrentRouteTimeFare(fareParams);
                     // Tables[1] and Tables[2] are indexed before and apart from the Tables.Count
                     // check below, so a result with fewer tables throws and ends in the catch.
-                    c19dddec0fc423d21cf69321a86f30f51(dsRouteFare.Tables[1].Copy());
+                    SetSeatWiseFareTable(dsRouteFare.Tables[1].Copy());
                     cefd6a162ad13f60bf4e4cffa8e29bee7(ccaada05be87c398558d09243c64e9e9f, ITSDatabase.dtSeatWiseFare);
                     // These company-setting values and the timer are reset before the new result
                     // is read, so a trip without a settings row shows no stale logo or compression

@@ -79,13 +79,13 @@ namespace TelsaRio
 
         void c0f07209137a2c488882b62c3b06ceaa6(object sender, EventArgs e)
         {
-            c6fb882def8268a4b4159bf15f05e626b();
+            RefreshChartColours();
             cd81556f896a128b6fa474ff7973521ee();
             c2ea7ff15e62dd24704036b50d6f912cc.Text = "";
             c2ea7ff15e62dd24704036b50d6f912cc.Enabled = true;
         }
 
-        void c5ed6f4d24ad5d126259e53a0c9f184b0(object sender, EventArgs e)
+        void OpenAaideSalesLogin_Click(object sender, EventArgs e)
         {
             string v_CurrentUserName = AppShared.EncryptString(AppShared.CurrentUserName, AppShared.SecretKey);
             string v_CurrentUserPassword = AppShared.EncryptString(AppShared.CurrentUserPassword, AppShared.SecretKey);
@@ -188,7 +188,7 @@ namespace TelsaRio
             btn_ToolTip.SetToolTip(cc5a17bfa48bc7f31d8a151081012632a, AppShared.m_Locale.c7047b0bb41c4073519622d543cb0cb23(260411));
         }
 
-        void c66550883f0986fe9d20a4de827642302(object sender, EventArgs e)
+        void ShowHelpLinkPanel_Click(object sender, EventArgs e)
         {
             #region Show Help link Panel
             {

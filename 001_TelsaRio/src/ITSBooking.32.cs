@@ -30,7 +30,7 @@ namespace TelsaRio
 
                 while (true)
                 {
-                    if (!c766c50cda254b2c5ef6552a167b186d3(seatLetter.ToString(), ""))
+                    if (!IsSeatAlreadySelected(seatLetter.ToString(), ""))
                     {
                         foreach (Control control in cf7040c0dbdb1a0a666ec969e16680968.Controls)
                         {
@@ -82,7 +82,7 @@ namespace TelsaRio
                                 }
                                 letterCode = startCode;
                                 seatLetter = (char)letterCode;
-                                if (!c766c50cda254b2c5ef6552a167b186d3(seatLetter.ToString(), ""))
+                                if (!IsSeatAlreadySelected(seatLetter.ToString(), ""))
                                 {
                                     retry = true;
                                     break;
@@ -97,7 +97,7 @@ namespace TelsaRio
                         // The search stops at the first free seat unless the check with "-" holds
                         // for it. In that case it carries on from the letter just below the seat
                         // found.
-                        if (!c766c50cda254b2c5ef6552a167b186d3(seatFound, "-"))
+                        if (!IsSeatAlreadySelected(seatFound, "-"))
                             break;
                         isFound = false;
                         int nextCode = Convert.ToInt32(seatFound[0]);
@@ -124,7 +124,7 @@ namespace TelsaRio
                                 {
                                     letterCode = startCode;
                                     seatLetter = (char)letterCode;
-                                    if (!c766c50cda254b2c5ef6552a167b186d3(seatLetter.ToString(), ""))
+                                    if (!IsSeatAlreadySelected(seatLetter.ToString(), ""))
                                     {
                                         retry = true;
                                         break;
@@ -174,7 +174,7 @@ namespace TelsaRio
                 while (true)
                 {
                     // The scan ends as soon as the check holds for the candidate seat.
-                    if (c766c50cda254b2c5ef6552a167b186d3(seatPrefix + seatNumber.ToString(), ""))
+                    if (IsSeatAlreadySelected(seatPrefix + seatNumber.ToString(), ""))
                     {
                         break;
                     }
@@ -211,7 +211,7 @@ namespace TelsaRio
                     }
                     else
                     {
-                        if (!c766c50cda254b2c5ef6552a167b186d3(seatFound, "-"))
+                        if (!IsSeatAlreadySelected(seatFound, "-"))
                             break;
                         isFound = false;
                         seatNumber = seatNumber + 1;
@@ -257,7 +257,7 @@ namespace TelsaRio
 
                 while (true)
                 {
-                    if (!c766c50cda254b2c5ef6552a167b186d3(seatLetter.ToString() +
+                    if (!IsSeatAlreadySelected(seatLetter.ToString() +
                         (seatNumber == 0 ? "" : seatNumber.ToString()),
                         ""))
                     {
@@ -304,7 +304,7 @@ namespace TelsaRio
                                 {
                                     letterCode = startCode;
                                     seatLetter = (char)letterCode;
-                                    if (!c766c50cda254b2c5ef6552a167b186d3(seatLetter.ToString(), ""))
+                                    if (!IsSeatAlreadySelected(seatLetter.ToString(), ""))
                                     {
                                         retry = true;
                                         break;
@@ -321,7 +321,7 @@ namespace TelsaRio
                             break;
                         }
 
-                        if (!c766c50cda254b2c5ef6552a167b186d3(seatFound, "-"))
+                        if (!IsSeatAlreadySelected(seatFound, "-"))
                             break;
                         isFound = false;
                         int nextCode = Convert.ToInt32(seatFound[0]);
@@ -365,7 +365,7 @@ namespace TelsaRio
                 seatNumber = seatNumber + 1;
                 while (true)
                 {
-                    if (c766c50cda254b2c5ef6552a167b186d3(seatPrefix + seatNumber.ToString(), ""))
+                    if (IsSeatAlreadySelected(seatPrefix + seatNumber.ToString(), ""))
                     {
                         break;
                     }
@@ -400,7 +400,7 @@ namespace TelsaRio
                     }
                     else
                     {
-                        if (!c766c50cda254b2c5ef6552a167b186d3(seatFound, "-"))
+                        if (!IsSeatAlreadySelected(seatFound, "-"))
                             break;
                         isFound = false;
                         seatNumber = seatNumber + 1;
@@ -434,7 +434,7 @@ namespace TelsaRio
                 if (isNumeric)
                 {
                     // The third argument is "B" while the shared flag is set and "M" otherwise.
-                    nextSeatNo = c1af8b94b67879313bad259e21e484bad(seatNo, seatNo,
+                    nextSeatNo = NextFreeSeatNo(seatNo, seatNo,
                                                     isBackwardSeatSearch ? "B" : "M");
                     if (nextSeatNo == "")
                     {
@@ -464,7 +464,7 @@ namespace TelsaRio
                         // Sets the flag before the numeric lookup, so later numeric lookups pass
                         // "B" until a serial or letter-number search clears it.
                         isBackwardSeatSearch = true;
-                        nextSeatNo = c1af8b94b67879313bad259e21e484bad("A", "9", "M");
+                        nextSeatNo = NextFreeSeatNo("A", "9", "M");
                     }
                 }
             }

@@ -34,7 +34,7 @@ namespace TelsaRio
                     this.c10b3a9e37107045aea62ec189d11b82e.Text = pPNRNo.ToString();
                     if (this.cf666243839d256bb9012a49d76b041be == "BKS")
                     {
-                        bool flag = this.c7baa2b1438c6d01d99be6078622f95a6(pPNRNo, (AppShared.BookingType) this.c96ab84b1b5bd2e8f8b8cb18f4c2b893a, AppShared.UserRightsGA.AllowPrint != 0, AppShared.UserRightsGA.AllowSMS != 0, AppShared.UserRightsGA.AllowEmail != 0);
+                        bool flag = this.TryFetchBookingDetails(pPNRNo, (AppShared.BookingType) this.c96ab84b1b5bd2e8f8b8cb18f4c2b893a, AppShared.UserRightsGA.AllowPrint != 0, AppShared.UserRightsGA.AllowSMS != 0, AppShared.UserRightsGA.AllowEmail != 0);
                     }
                     else if (this.cf666243839d256bb9012a49d76b041be == "INQ")
                     {

@@ -15,10 +15,10 @@ namespace TelsaRio
             try
             {
                 currentPnrNo = AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text.Trim());
-                bool result = c7baa2b1438c6d01d99be6078622f95a6(currentPnrNo, (AppShared.BookingType)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(132824), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(132828) != 0, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(132832) != 0, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(132836) != 0);
+                bool result = TryFetchBookingDetails(currentPnrNo, (AppShared.BookingType)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(132824), A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(132828) != 0, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(132832) != 0, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(132836) != 0);
                 // Refresh runs before the panels are cleared, so their old controls are still
                 // present during the refresh.
-                c6fb882def8268a4b4159bf15f05e626b();
+                RefreshChartColours();
                 pnlSeats.Controls.Clear();
                 pnlSeatsMulti.Controls.Clear();
             }

@@ -51,7 +51,7 @@ namespace TelsaRio
                     Application.DoEvents();
                     this.c8d31f8db27b047bbacfe9253764eecfb(false, true);
                     this.c898a578e911034b282cfb2b7766d4b30(false);
-                    if (this.c6f706c8b9167c2f82aa20badc837aba9(pnrNo, true))
+                    if (this.CancelGridBooking(pnrNo, true))
                     {
                         this.c7fed95d2ec2ea9bac624cb4f042da531.Visible = false;
                         // Unbinding empties the grid after a successful cancel.
@@ -67,7 +67,7 @@ namespace TelsaRio
                 TelsaRio.Class.Properties.dbParameters dbParameter;
                 if (this.cba82b0b89c5dee4f331ee3684b8598a4.Columns[e.ColumnIndex].HeaderText.ToUpper() == "Seats".ToUpper())
                 {
-                    if (this.c7baa2b1438c6d01d99be6078622f95a6(pnrNo, bookingType, false, false, false))
+                    if (this.TryFetchBookingDetails(pnrNo, bookingType, false, false, false))
                     {
                         Application.DoEvents();
                         this.c7fed95d2ec2ea9bac624cb4f042da531.BringToFront();
@@ -141,7 +141,7 @@ namespace TelsaRio
                 }
                 if (AppShared.SafeString(this.cba82b0b89c5dee4f331ee3684b8598a4.Columns[e.ColumnIndex].HeaderText).ToUpper() == "Reset".ToUpper())
                 {
-                    this.c7328bd072dda017981153de23cbbce5e(pnrNo);
+                    this.ResetBookingForPnr(pnrNo);
                     return;
                 }
                 if (AppShared.SafeString(this.cba82b0b89c5dee4f331ee3684b8598a4.Columns[e.ColumnIndex].HeaderText).ToUpper() == "Phone".ToUpper())

@@ -829,17 +829,17 @@ namespace TelsaRio
         #region obfuscated methods whose bodies are not in the sources
 
         /// <summary>Whether the seat is one of the seats already taken in this booking.</summary>
-        private bool c766c50cda254b2c5ef6552a167b186d3(string seatNo, string except)
+        private bool IsSeatAlreadySelected(string seatNo, string except)
         {
             return seatNo != except && txtSelectedSeats.Text.Split(',').Contains(seatNo);
         }
 
         /// <summary>Next free numbered seat after seatNo on the chart ("" when none).</summary>
-        private string c1af8b94b67879313bad259e21e484bad(string seatNo, string lastSeat, string mode)
+        private string NextFreeSeatNo(string seatNo, string lastSeat, string mode)
         {
             int from = AppShared.ConvertToInt32(seatNo);
             foreach (Button seat in cf7040c0dbdb1a0a666ec969e16680968.Controls.OfType<Button>().OrderBy(b => AppShared.ConvertToInt32(b.Text)))
-                if (AppShared.ConvertToInt32(seat.Text) > from && seat.BackColor == AppShared.ChartSeatBackColor && !c766c50cda254b2c5ef6552a167b186d3(seat.Text, "")) return seat.Text;
+                if (AppShared.ConvertToInt32(seat.Text) > from && seat.BackColor == AppShared.ChartSeatBackColor && !IsSeatAlreadySelected(seat.Text, "")) return seat.Text;
             return "";
         }
 
@@ -856,7 +856,7 @@ namespace TelsaRio
         }
 
         /// <summary>Writes the given seat numbers into the seat boxes of the panel.</summary>
-        private void c36473f53a5cb6762f95c5d3d101d72e0(string[] seats, Panel panel)
+        private void FillSeatBoxes(string[] seats, Panel panel)
         {
             TextBox[] boxes = panel.Controls.OfType<TextBox>().ToArray();
             for (int i = 0; i < boxes.Length && seats != null && i < seats.Length; i += 1) boxes[i].Text = seats[i];
@@ -882,7 +882,7 @@ namespace TelsaRio
             watch.Start();
         }
 
-        private void c19dddec0fc423d21cf69321a86f30f51(DataTable dtFare)
+        private void SetSeatWiseFareTable(DataTable dtFare)
         {
             ITSDatabase.dtSeatWiseFare = dtFare;
         }
@@ -891,7 +891,7 @@ namespace TelsaRio
         {
         }
 
-        private DataTable c689131bebc36469cb54128885ac1f37e(DataTable dtAgent)
+        private DataTable CopyAgentTable(DataTable dtAgent)
         {
             return dtAgent.Copy();
         }

@@ -311,11 +311,11 @@ namespace TelsaRio
         /// <summary>Loads a booking into the booking panel (its PNR, passenger and seats).</summary>
         private void FetchBookingDetails(int pnrNo, AppShared.BookingType bookingType, bool isModify, bool isCancel, bool resetFocus)
         {
-            c7baa2b1438c6d01d99be6078622f95a6(pnrNo, bookingType, isModify, isCancel, resetFocus);
+            TryFetchBookingDetails(pnrNo, bookingType, isModify, isCancel, resetFocus);
         }
 
         /// <summary>Loads a booking into the booking panel; false when the PNR is not found.</summary>
-        private bool c7baa2b1438c6d01d99be6078622f95a6(int pnrNo, AppShared.BookingType bookingType, bool isModify, bool isCancel, bool resetFocus)
+        private bool TryFetchBookingDetails(int pnrNo, AppShared.BookingType bookingType, bool isModify, bool isCancel, bool resetFocus)
         {
             string message;
             DataTable dtBooking = ITSDatabase.FetchAllBookingDataByPNRNO(pnrNo, AppShared.Company_Id_Session, 0, out message);
@@ -330,7 +330,7 @@ namespace TelsaRio
         }
 
         /// <summary>Cancels a booking from the booking details grid (CancelBookingByPNR; the booking's own type is read there).</summary>
-        private bool c6f706c8b9167c2f82aa20badc837aba9(int pnrNo, bool hideProgress)
+        private bool CancelGridBooking(int pnrNo, bool hideProgress)
         {
             return CancelBookingByPNR(pnrNo, AppShared.BookingType.Confirm, false, false, hideProgress);
         }
@@ -359,7 +359,7 @@ namespace TelsaRio
         }
 
         /// <summary>Resets the booking panel for a PNR of the grid.</summary>
-        private void c7328bd072dda017981153de23cbbce5e(int pnrNo)
+        private void ResetBookingForPnr(int pnrNo)
         {
             ResetBooking(true);
             ApplyColorCode();
@@ -1291,7 +1291,7 @@ namespace TelsaRio
         }
 
         /// <summary>Refreshes the chart after a booking was loaded or changed.</summary>
-        private void c6fb882def8268a4b4159bf15f05e626b()
+        private void RefreshChartColours()
         {
             ApplyColorCode();
         }
@@ -1316,7 +1316,7 @@ namespace TelsaRio
         /// <summary>Loads the PNR in the PNR box into the booking panel.</summary>
         private bool LoadRecentBooking(bool resetFocus)
         {
-            return c7baa2b1438c6d01d99be6078622f95a6(AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text), AppShared.BookingType.Confirm, false, false, resetFocus);
+            return TryFetchBookingDetails(AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text), AppShared.BookingType.Confirm, false, false, resetFocus);
         }
 
         /// <summary>The search part of the recent booking panel goes back to its first state.</summary>
@@ -1644,7 +1644,7 @@ namespace TelsaRio
         /// <summary>Loads the PNR in the PNR box for a modify; false when it is not found.</summary>
         private bool BindModifyData(bool isSuburb, int formCode)
         {
-            return c7baa2b1438c6d01d99be6078622f95a6(AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text), AppShared.BookingType.Confirm, true, false, true);
+            return TryFetchBookingDetails(AppShared.ConvertToInt32(c10b3a9e37107045aea62ec189d11b82e.Text), AppShared.BookingType.Confirm, true, false, true);
         }
 
         /// <summary>Sends the booking e-mail or SMS of a PNR.</summary>
@@ -1702,7 +1702,7 @@ namespace TelsaRio
         /// <summary>Loads a PNR into the booking panel and prints it when the user may print.</summary>
         private void _GetByPNRNo(int pnrNo, bool allowPrint)
         {
-            if (c7baa2b1438c6d01d99be6078622f95a6(pnrNo, AppShared.BookingType.Confirm, false, false, true) && allowPrint)
+            if (TryFetchBookingDetails(pnrNo, AppShared.BookingType.Confirm, false, false, true) && allowPrint)
             {
                 ITSPrint.PrintTicketByPNRNo(pnrNo, false);
             }

@@ -997,7 +997,7 @@ namespace TelsaRio
         #endregion
 
         // After the extra routes are merged (ITSBooking.113), the route-time list is filled again.
-        private void c34765286984b5624c59450602d527311()
+        private void RefillRouteTimeList()
         {
             if (LastFromId != 0 && LastToId != 0)
                 FillCmbRouteTimeCount(LastFromId, LastToId);
@@ -1119,7 +1119,7 @@ namespace TelsaRio
 
         #region ITSBooking.162: route, audio, file import
 
-        private DataTable c499365736b31dd3ec1227867790ecd27(int fromCityId, int toCityId)
+        private DataTable FillRouteTimeList(int fromCityId, int toCityId)
         {
             return FillCmbRouteTimeCount(fromCityId, toCityId);
         }

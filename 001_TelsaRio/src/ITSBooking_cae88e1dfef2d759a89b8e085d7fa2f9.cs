@@ -60,7 +60,7 @@ namespace TelsaRio
                                 {
                                     if (blnResetFocus)
                                     {
-                                        c6fb882def8268a4b4159bf15f05e626b();
+                                        RefreshChartColours();
                                     }
                                 }
                                 return functionReturnValue;
@@ -86,7 +86,7 @@ namespace TelsaRio
                             {
                                 if (blnResetFocus)
                                 {
-                                    c6fb882def8268a4b4159bf15f05e626b();
+                                    RefreshChartColours();
                                 }
                             }
                             return functionReturnValue;
@@ -104,7 +104,7 @@ namespace TelsaRio
                             {
                                 if (blnResetFocus)
                                 {
-                                    c6fb882def8268a4b4159bf15f05e626b();
+                                    RefreshChartColours();
                                 }
                             }
                             return functionReturnValue;
@@ -121,7 +121,7 @@ namespace TelsaRio
                                 {
                                     if (blnResetFocus)
                                     {
-                                        c6fb882def8268a4b4159bf15f05e626b();
+                                        RefreshChartColours();
                                     }
                                 }
                                 return functionReturnValue;
@@ -147,7 +147,7 @@ namespace TelsaRio
                             {
                                 if (blnResetFocus)
                                 {
-                                    c6fb882def8268a4b4159bf15f05e626b();
+                                    RefreshChartColours();
                                 }
                             }
                             return functionReturnValue;
@@ -196,7 +196,7 @@ namespace TelsaRio
                                     {
                                         if (blnResetFocus)
                                         {
-                                            c6fb882def8268a4b4159bf15f05e626b();
+                                            RefreshChartColours();
                                         }
                                     }
                                     return functionReturnValue;
@@ -234,7 +234,7 @@ namespace TelsaRio
                                             {
                                                 if (blnResetFocus)
                                                 {
-                                                    c6fb882def8268a4b4159bf15f05e626b();
+                                                    RefreshChartColours();
                                                 }
                                             }
                                             return false;
@@ -286,7 +286,7 @@ namespace TelsaRio
                                         {
                                             if (blnResetFocus)
                                             {
-                                                c6fb882def8268a4b4159bf15f05e626b();
+                                                RefreshChartColours();
                                             }
                                             RefershDataAfterTicketChangeSave(PropSaveTicket);
                                         }
@@ -331,7 +331,7 @@ namespace TelsaRio
             // blnSkipRefresh is set.
             if (blnResetFocus)
             {
-                c6fb882def8268a4b4159bf15f05e626b();
+                RefreshChartColours();
             }
             return functionReturnValue;
         }
