@@ -213,8 +213,8 @@ namespace TelsaRio
             {
                 // The warning text is built from resource fragments around the duplicated name and
                 // stored in the field before it is shown.
-                c1835202d36707be111cd9956dcf85087 = Resources.textDupPass + sFIO + Resources.textEditPass;
-                ZalviRen.Show(c1835202d36707be111cd9956dcf85087, Resources.textWarning, ZalviRen.MessageIcon.Warning);
+                msgBoxText = Resources.textDupPass + sFIO + Resources.textEditPass;
+                ZalviRen.Show(msgBoxText, Resources.textWarning, ZalviRen.MessageIcon.Warning);
             }
 
             // Returns true when a duplicate name was found, the opposite of fOk.

@@ -89,7 +89,7 @@ namespace TelsaRio
                     {
                         c13ef6ab7d11926f7adcdcda30d428536.Location = new Point(cfce2283b364f963e37e29fea10a5e3a5.Location.X, Convert.ToInt32(30));
 
-                        if (c338108008e3e3bcf6bd9a623f735ffb0)
+                        if (placePopupsLeft)
                         {
                             // After the reset, the counter is rebuilt from width and X; Abs keeps
                             // it non-negative when X exceeds the width.
@@ -131,7 +131,7 @@ namespace TelsaRio
                 // hides the screen saver.
                 if (((Cursor.Position != lastCursorPosition) && (c5439606dab27c368edddc8794d116159.Visible == true)))
                 {
-                    c08c2ad5902a4e4fdb7410826743c9970 = 0;
+                    mouseIdleTime = 0;
                     c5439606dab27c368edddc8794d116159.Visible = false;
                 }
 
@@ -171,7 +171,7 @@ namespace TelsaRio
                             // already moved hides the saver in the same tick.
                             if (Cursor.Position != lastCursorPosition)
                             {
-                                c08c2ad5902a4e4fdb7410826743c9970 = 0;
+                                mouseIdleTime = 0;
                                 c5439606dab27c368edddc8794d116159.Visible = false;
                             }
                         }
@@ -267,8 +267,8 @@ namespace TelsaRio
                 if (caf3ab4aa9591804d3972757f51bf9e99.Text.Trim() == "")
                 {
                     caf3ab4aa9591804d3972757f51bf9e99.Tag = "";
-                    c1835202d36707be111cd9956dcf85087 = "Enter your login password for changing to direct booking";
-                    ZalviRen.Show(c1835202d36707be111cd9956dcf85087, "LANROVEX", ZalviRen.MessageIcon.Information);
+                    msgBoxText = "Enter your login password for changing to direct booking";
+                    ZalviRen.Show(msgBoxText, "LANROVEX", ZalviRen.MessageIcon.Information);
                     bool f = caf3ab4aa9591804d3972757f51bf9e99.Focus();
                     caf3ab4aa9591804d3972757f51bf9e99.SelectionStart = 0;
                     caf3ab4aa9591804d3972757f51bf9e99.SelectionLength = caf3ab4aa9591804d3972757f51bf9e99.Text.ToString().Length;
@@ -279,8 +279,8 @@ namespace TelsaRio
                 else if (!(caf3ab4aa9591804d3972757f51bf9e99.Text.Trim() == AppShared.CurrentUserPassword))
                 {
                     caf3ab4aa9591804d3972757f51bf9e99.Tag = "";
-                    c1835202d36707be111cd9956dcf85087 = "Incorrect password, Enter your login password for changing to direct booking";
-                    ZalviRen.Show(c1835202d36707be111cd9956dcf85087, "LANROVEX", ZalviRen.MessageIcon.Warning);
+                    msgBoxText = "Incorrect password, Enter your login password for changing to direct booking";
+                    ZalviRen.Show(msgBoxText, "LANROVEX", ZalviRen.MessageIcon.Warning);
                     bool f = caf3ab4aa9591804d3972757f51bf9e99.Focus();
                     caf3ab4aa9591804d3972757f51bf9e99.SelectionStart = 0;
                     caf3ab4aa9591804d3972757f51bf9e99.SelectionLength = caf3ab4aa9591804d3972757f51bf9e99.Text.ToString().Length;
@@ -302,8 +302,8 @@ namespace TelsaRio
             // only a message is shown.
             if ((c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID != AppShared.Company_Id_Session) && (!c2b74b71f18f61206f2ef0788f969e3d7.AllowStopBooking))
             {
-                c1835202d36707be111cd9956dcf85087 = "This route belongs to another company. " + (isBookingStopped ? "Start booking" : "Stop booking") + " is not allowed on this route";
-                ZalviRen.Show(c1835202d36707be111cd9956dcf85087, "LANROVEX", ZalviRen.MessageIcon.Information);
+                msgBoxText = "This route belongs to another company. " + (isBookingStopped ? "Start booking" : "Stop booking") + " is not allowed on this route";
+                ZalviRen.Show(msgBoxText, "LANROVEX", ZalviRen.MessageIcon.Information);
             }
             else if ((!isBookingStopped))
             {
@@ -316,10 +316,10 @@ namespace TelsaRio
             }
             else
             {
-                c1835202d36707be111cd9956dcf85087 = "This option is avaliable only for working on the same date";
+                msgBoxText = "This option is avaliable only for working on the same date";
 
                 // No is the default button, so pressing Enter keeps the current state.
-                if ((ZalviRen.Show(c1835202d36707be111cd9956dcf85087, "LANROVEX", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Information) == ZalviRen.DialogResult.No))
+                if ((ZalviRen.Show(msgBoxText, "LANROVEX", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Information) == ZalviRen.DialogResult.No))
                 {
                     System.GC.Collect();
                     FillBottomRow();
@@ -327,7 +327,7 @@ namespace TelsaRio
                 else
                 {
                     System.Windows.Forms.Application.DoEvents();
-                    c5d5dd19b466c6ce4033bc6d4d4f07716.Text = "Sending Command...Pl Wait...";
+                    stopBookingLabel.Text = "Sending Command...Pl Wait...";
                     bool isStopBookingRemoved = true;
 
                     // A zero id means there is no stop-booking record to delete, and it counts as
@@ -343,7 +343,7 @@ namespace TelsaRio
 
                     if (isStopBookingRemoved)
                     {
-                        c5d5dd19b466c6ce4033bc6d4d4f07716.Text = "Stop Booking On";
+                        stopBookingLabel.Text = "Stop Booking On";
                         c24176c8a8100bfea5592ef696f28b1ce.SendToBack();
                         isBookingStopped = false;
                         // The id is cleared so a second click does not try to delete the same
@@ -354,7 +354,7 @@ namespace TelsaRio
                     }
                     else
                     {
-                        c5d5dd19b466c6ce4033bc6d4d4f07716.Text = "Stop Booking Off";
+                        stopBookingLabel.Text = "Stop Booking Off";
                     }
                 }
             }
@@ -372,7 +372,7 @@ namespace TelsaRio
         {
             this.Cursor = Cursors.Hand;
             btn_ToolTip.ToolTipTitle = "Information";
-            btn_ToolTip.SetToolTip(c5d5dd19b466c6ce4033bc6d4d4f07716, "Click here to stop booking for this route");
+            btn_ToolTip.SetToolTip(stopBookingLabel, "Click here to stop booking for this route");
         }
     }
 

@@ -375,7 +375,7 @@ namespace TelsaRio
                 // Route times between the two stations are fetched before seats and amounts,
                 // because the amounts call takes this list as input.
                 dtMultiViewRouteTimeList = GetMultiViewRouteTimeList(fromStationID, toStationID);
-                c20167e3ba1b7a911c908f14aabe19307 = GetMultiView_AvailableSeatsAmount(fromStationID, toStationID, DateString, dtMultiViewRouteTimeList);
+                multiViewSeatsAmount = GetMultiView_AvailableSeatsAmount(fromStationID, toStationID, DateString, dtMultiViewRouteTimeList);
                 c2205b2e68b49aef370517fd9ddf1318d.Refresh();
                 Application.DoEvents();
                 // The grid is built only after the seat and amount data has been stored.

@@ -18,7 +18,7 @@ namespace TelsaRio
 			// A positive scanned count guards the percentage below against division by zero.
 			if (cb0e2ee58547f03116ed3147082f035fd > 0)
 			{
-				if (!c32252413dd9f5aaeb18de238d4af8803)
+				if (!routeAvailabilityReady)
 				{
 					btn_ToolTip.ToolTipTitle = "Routes Covered: " + cmb_RouteTimeCount.Items.Count;
 					szMsg += "\r\n";

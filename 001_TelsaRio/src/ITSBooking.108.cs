@@ -44,11 +44,11 @@ namespace TelsaRio
                 {
                     if (AppShared.ValidateEmailAddress(sMSMessage.CustomerEmail))
                     {
-                        if (ITSBooking.c57b06061e084b8e2af74cd1ac64242f2 == null)
+                        if (ITSBooking.serverCertificateCallback == null)
                         {
-                            ITSBooking.c57b06061e084b8e2af74cd1ac64242f2 = new System.Net.Security.RemoteCertificateValidationCallback(ValidateServerCertificate);
+                            ITSBooking.serverCertificateCallback = new System.Net.Security.RemoteCertificateValidationCallback(ValidateServerCertificate);
                         }
-                        ServicePointManager.ServerCertificateValidationCallback = ITSBooking.c57b06061e084b8e2af74cd1ac64242f2;
+                        ServicePointManager.ServerCertificateValidationCallback = ITSBooking.serverCertificateCallback;
                         ServicePointManager.Expect100Continue = true;
                         ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 

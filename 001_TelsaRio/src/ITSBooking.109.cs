@@ -21,7 +21,7 @@ public partial class ITSBooking : Form
 			cb0e2ee58547f03116ed3147082f035fd = 0;
 			cda58e0690b18cc857b265003c3bd7d65 = 0;
 			cc2525e272fb05b5e291d2c4f9481fdb6 = 0;
-			c32252413dd9f5aaeb18de238d4af8803 = false;
+			routeAvailabilityReady = false;
 			DataTable availabilityTable = new DataTable();
 			DataTable stopBookingTable = new DataTable();
 			AppShared.Availability_OR_StopBooking fetchType = (AppShared.Availability_OR_StopBooking)fetchArgument;
@@ -264,7 +264,7 @@ public partial class ITSBooking : Form
 			// A second copy is kept apart from dtRouteTimeCount, and the ready flag is set only
 			// after both are assigned.
 			dtRouteTimeCountSaved = dtRouteTimeCount.Copy();
-			c32252413dd9f5aaeb18de238d4af8803 = true;
+			routeAvailabilityReady = true;
 		}
 		catch (Exception ex)
 		{

@@ -184,10 +184,10 @@ namespace TelsaRio {
                 if (dt.Columns.Contains("EmailId")) {
                     for (int rowCount = 0; rowCount < dt.Rows.Count; rowCount++) {
                         if (AppShared.SafeString(dt.Rows[rowCount]["EmailId"].ToString()) != "") {
-                            if (null == c1c2efa0df2a9341cb5d7f16e1991fe98) {
-                                c1c2efa0df2a9341cb5d7f16e1991fe98 = new RemoteCertificateValidationCallback((o, certificate, chain, errors) => errors == SslPolicyErrors.None);
+                            if (null == strictCertificateCallback) {
+                                strictCertificateCallback = new RemoteCertificateValidationCallback((o, certificate, chain, errors) => errors == SslPolicyErrors.None);
                             }
-                            ServicePointManager.ServerCertificateValidationCallback = c1c2efa0df2a9341cb5d7f16e1991fe98;
+                            ServicePointManager.ServerCertificateValidationCallback = strictCertificateCallback;
                             ServicePointManager.Expect100Continue = false;
                             ServicePointManager.SecurityProtocol = SecurityProtocolType.Ssl3 | SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
                             WebClient wc = new WebClient();

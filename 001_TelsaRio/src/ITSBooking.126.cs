@@ -220,8 +220,8 @@ namespace TelsaRio
                         // refresh.
                         if (AppShared.IsArrangementChanged)
                         {
-                            c1835202d36707be111cd9956dcf85087 = "Selected Seat is Changed because\n\nConfigure by Admin.";
-                            ZalviRen.Show(c1835202d36707be111cd9956dcf85087, AppShared.ErrorHeader, ZalviRen.MessageIcon.Warning);
+                            msgBoxText = "Selected Seat is Changed because\n\nConfigure by Admin.";
+                            ZalviRen.Show(msgBoxText, AppShared.ErrorHeader, ZalviRen.MessageIcon.Warning);
                             UpdateTranUI(c2b74b71f18f61206f2ef0788f969e3d7.IsConfig_PrintRegisterTickets != 0);
                             UpdateRowsByChangeOperation(AppShared.OperationType.ChangeSeat);
                             return;
@@ -255,9 +255,9 @@ namespace TelsaRio
                             ex.ToString().Contains(strError4) ||
                             ex.ToString().Contains(strError5)))
                         {
-                            c1835202d36707be111cd9956dcf85087 = "No network connection!" +
+                            msgBoxText = "No network connection!" +
                                             "\n\nPNR No : " + currentPnrNo;
-                            ZalviRen.Show(c1835202d36707be111cd9956dcf85087, AppShared.ErrorHeader, ZalviRen.MessageIcon.Warning);
+                            ZalviRen.Show(msgBoxText, AppShared.ErrorHeader, ZalviRen.MessageIcon.Warning);
                         }
                         else
                         {

@@ -153,11 +153,11 @@ namespace TelsaRio
                 {
                     foreach (System.Windows.Forms.Control ctrlSeat in pnlSeatsMulti.Controls)
                     {
-                        if (ctrlSeat.Name.ToString() == "" + c2f10490dc6ac90e5c68c82dfe2037b57)
+                        if (ctrlSeat.Name.ToString() == "" + seatBoxNameSuffix)
                         {
                             ctrlSeat.Focus();
                             // The stored name is cleared so this focus jump happens only once.
-                            c2f10490dc6ac90e5c68c82dfe2037b57 = "";
+                            seatBoxNameSuffix = "";
                             break;
                         }
                     }
@@ -325,14 +325,14 @@ namespace TelsaRio
 
                             if (dtPickUpPoints.Rows.Count > 0)
                             {
-                                dtPickUpPoints.DefaultView.RowFilter = "RFM_RoutefromID = " + c22ca4eac8d5d1c465582917ec0ab8966;
+                                dtPickUpPoints.DefaultView.RowFilter = "RFM_RoutefromID = " + pickUpPointId;
                             }
 
                             dtPickUpPoints = dtPickUpPoints.DefaultView.ToTable();
 
                             if (dtPickUpPoints.Rows.Count > 0)
                             {
-                                cmbPickUpPoint.SelectedValue = c22ca4eac8d5d1c465582917ec0ab8966;
+                                cmbPickUpPoint.SelectedValue = pickUpPointId;
                             }
                         }
                     }

@@ -243,17 +243,17 @@ namespace TelsaRio
         /// </summary>
         private bool timeCondition(int pTimeSpan)
         {
-            return (c08c2ad5902a4e4fdb7410826743c9970 < pTimeSpan);
+            return (mouseIdleTime < pTimeSpan);
         }
 
         private void mouseMovementTimerHD_Tick(object sender, EventArgs e)
         {
             if (Cursor.Position != lastCursorPosition)
             {
-                c08c2ad5902a4e4fdb7410826743c9970 = 0;
+                mouseIdleTime = 0;
             } else
             {
-                c08c2ad5902a4e4fdb7410826743c9970 += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(155433);
+                mouseIdleTime += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(155433);
             }
             lastCursorPosition = Cursor.Position;
         }

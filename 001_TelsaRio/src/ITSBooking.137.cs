@@ -356,20 +356,20 @@ namespace TelsaRio
 				// parent is.
 				System.Drawing.Point point = button.FindForm().PointToClient(button.Parent.PointToScreen(button.Location));
 				int num = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(158021);
-				if (this.c338108008e3e3bcf6bd9a623f735ffb0)
+				if (this.placePopupsLeft)
 				{
 					// The panel is centred vertically on the button, then clamped between the top
 					// and bottom bounds. Example: with a height of 100, a start of 450 and a
 					// bottom bound of 500, it moves up by 50 to 400, so its bottom edge sits on
 					// the bound.
 					num = point.Y - this.ca90bcbe2812a660f28ef42a143e12452.Height / A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(158025);
-					if (num < this.c1f90220b28db3063cc2b00991805a5fe)
+					if (num < this.popupTopBound)
 					{
-						num = this.c1f90220b28db3063cc2b00991805a5fe;
+						num = this.popupTopBound;
 					}
-					else if (num + this.ca90bcbe2812a660f28ef42a143e12452.Height > this.c74d0f3aebf3d65037b9bf9a22a402f05)
+					else if (num + this.ca90bcbe2812a660f28ef42a143e12452.Height > this.popupBottomBound)
 					{
-						num -= num + this.ca90bcbe2812a660f28ef42a143e12452.Height - this.c74d0f3aebf3d65037b9bf9a22a402f05;
+						num -= num + this.ca90bcbe2812a660f28ef42a143e12452.Height - this.popupBottomBound;
 					}
 					// In this branch the panel goes to the left of the button, leaving a gap. The
 					// else branch puts it to the right, past the button's width.
@@ -378,13 +378,13 @@ namespace TelsaRio
 				else
 				{
 					num = point.Y - this.ca90bcbe2812a660f28ef42a143e12452.Height / A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(158033);
-					if (num < this.c1f90220b28db3063cc2b00991805a5fe)
+					if (num < this.popupTopBound)
 					{
-						num = this.c1f90220b28db3063cc2b00991805a5fe;
+						num = this.popupTopBound;
 					}
-					else if (num + this.ca90bcbe2812a660f28ef42a143e12452.Height > this.c74d0f3aebf3d65037b9bf9a22a402f05)
+					else if (num + this.ca90bcbe2812a660f28ef42a143e12452.Height > this.popupBottomBound)
 					{
-						num -= num + this.ca90bcbe2812a660f28ef42a143e12452.Height - this.c74d0f3aebf3d65037b9bf9a22a402f05;
+						num -= num + this.ca90bcbe2812a660f28ef42a143e12452.Height - this.popupBottomBound;
 					}
 					this.ca90bcbe2812a660f28ef42a143e12452.Location = new System.Drawing.Point(point.X + button.Width + A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(158037), num);
 				}

@@ -195,11 +195,11 @@ namespace TelsaRio
         private void btn_Redirect_ChargesClick(object sender, EventArgs e)
         {
             // The date is passed as day-month-year text.
-            c1835202d36707be111cd9956dcf85087 = AppShared.RedirectToCargo(c2b74b71f18f61206f2ef0788f969e3d7, DtpDateTime.Value.ToString("dd-MM-yyyy"));
+            msgBoxText = AppShared.RedirectToCargo(c2b74b71f18f61206f2ef0788f969e3d7, DtpDateTime.Value.ToString("dd-MM-yyyy"));
 
-            if (c1835202d36707be111cd9956dcf85087 != "")
+            if (msgBoxText != "")
             {
-                ZalviRen.Show(c1835202d36707be111cd9956dcf85087, "Sales", ZalviRen.MessageIcon.Warning);
+                ZalviRen.Show(msgBoxText, "Sales", ZalviRen.MessageIcon.Warning);
                 c9d9d24613b1efb5e187dd041ba00e8ca = true;
                 suppressAutoTab = true;
                 cmbFromCity.Focus();

@@ -189,11 +189,11 @@ namespace TelsaRio
                 {
                 // The 5000 ms timer recolours the link every 5 seconds to make it flash. It keeps
                 // running until the link is clicked, which disables it.
-                c0b69c2c43717c43663e31b95271974eb.Elapsed += new System.Timers.ElapsedEventHandler(OnTimedEvent);
-                c0b69c2c43717c43663e31b95271974eb.Interval = 5000;
-                c0b69c2c43717c43663e31b95271974eb.Enabled = true;
+                afterCityTimeFlashTimer.Elapsed += new System.Timers.ElapsedEventHandler(OnTimedEvent);
+                afterCityTimeFlashTimer.Interval = 5000;
+                afterCityTimeFlashTimer.Enabled = true;
 
-                c3869ad5977fb2ce29ea82996a9920bda.BackColor = this.BackColor;
+                afterCityTimeLink.BackColor = this.BackColor;
                 // Pumps pending window messages so the reset colour is painted before the dialog
                 // below opens.
                 Application.DoEvents();
@@ -218,7 +218,7 @@ namespace TelsaRio
             int randomNumber = random.Next(50, 255);
             int randomNumber2 = random.Next(50, 255);
             int randomNumber3 = random.Next(50, 255);
-            c3869ad5977fb2ce29ea82996a9920bda.BackColor = Color.FromArgb(randomNumber, randomNumber2, randomNumber3);
+            afterCityTimeLink.BackColor = Color.FromArgb(randomNumber, randomNumber2, randomNumber3);
         }
 
 
@@ -226,8 +226,8 @@ namespace TelsaRio
         {
             // Stopping the timer first prevents a pending tick from recolouring the link after it
             // has been reset to the form colour.
-            c0b69c2c43717c43663e31b95271974eb.Enabled = false;
-            c3869ad5977fb2ce29ea82996a9920bda.BackColor = this.BackColor;
+            afterCityTimeFlashTimer.Enabled = false;
+            afterCityTimeLink.BackColor = this.BackColor;
             Application.DoEvents();
 
             // Opens the form modelessly with the rows from the last check. If no check has run
@@ -241,7 +241,7 @@ namespace TelsaRio
             this.Cursor = Cursors.Hand;
 
             btn_ToolTip.ToolTipTitle = "How To Deal With After City Time Booking";
-            btn_ToolTip.SetToolTip(c3869ad5977fb2ce29ea82996a9920bda, "How To deal with Passenger, If he/she call booking after Coach departure time from a city");
+            btn_ToolTip.SetToolTip(afterCityTimeLink, "How To deal with Passenger, If he/she call booking after Coach departure time from a city");
         }
 
         private void lnkBookingAfterCitytime_MouseLeave(object sender, EventArgs e)

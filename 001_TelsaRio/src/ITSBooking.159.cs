@@ -83,7 +83,7 @@ namespace TelsaRio
         private void ResetBusCountSelection()
         {
             cbc31a5a6b8d5d593d40dbab2144810b8 = null;
-            c1b61040c516d26320389805c0edd9b68 = false;
+            isBusCountSelecting = false;
             cc39c71e47adc1881fc7b8d449e8a73e8.Stop();
         }
 
@@ -95,10 +95,10 @@ namespace TelsaRio
         {
             // The flag blocks a selection while one is already being applied; it is reset to false
             // afterwards so the next call can proceed.
-            if (!c1b61040c516d26320389805c0edd9b68)
+            if (!isBusCountSelecting)
             {
                 SelectRouteByBusCount(busCount);
-                c1b61040c516d26320389805c0edd9b68 = false;
+                isBusCountSelecting = false;
             }
         }
 
@@ -108,10 +108,10 @@ namespace TelsaRio
         /// <param name="busCount">The selected bus count</param>
         private void SelectMainRouteBusCount(int busCount)
         {
-            if (!c1b61040c516d26320389805c0edd9b68)
+            if (!isBusCountSelecting)
             {
                 SelectRouteByBusCount(busCount);
-                c1b61040c516d26320389805c0edd9b68 = false;
+                isBusCountSelecting = false;
             }
         }
 
@@ -143,7 +143,7 @@ namespace TelsaRio
             // The tick does nothing until a bus count is pending, so an idle timer has no effect.
             if (cbc31a5a6b8d5d593d40dbab2144810b8.HasValue)
             {
-                if (!c1b61040c516d26320389805c0edd9b68)
+                if (!isBusCountSelecting)
                 {
                     // The timer is stopped before the selection so a slow route load cannot let
                     // another tick start a second selection.
@@ -151,7 +151,7 @@ namespace TelsaRio
                     SelectChildRouteBusCount(cbc31a5a6b8d5d593d40dbab2144810b8.Value);
                     // The flag is set after the selection, and ResetBusCountSelection below clears
                     // it again along with the pending value.
-                    c1b61040c516d26320389805c0edd9b68 = true;
+                    isBusCountSelecting = true;
                     ResetBusCountSelection();
                 }
             }

@@ -109,7 +109,7 @@ namespace TelsaRio
                 // The date is set before the departure city so the journey-date selection is in
                 // place when the city changes.
                 ExecuteSetCurDate(cf26e84107df2f4860f1ee513f27cd9f8);
-                if (c3f5e3b7d84e057b54297c660464f0738 == false)
+                if (selectFirstFromCity == false)
                 {
                     cb2da8946bbabe70c74799c61f5f75d0f = false;
                     if (dtFromCity.Rows.Count > 0)
@@ -128,7 +128,7 @@ namespace TelsaRio
                         cb2da8946bbabe70c74799c61f5f75d0f = true;
                     }
                 }
-                else if (c3f5e3b7d84e057b54297c660464f0738 == true)
+                else if (selectFirstFromCity == true)
                 {
                     if (dtFromCity.Rows.Count > 0)
                     {
@@ -138,7 +138,7 @@ namespace TelsaRio
                     }
                     // The flag is honoured once: after the first city is picked it is reset, so
                     // later calls take the branch-city path.
-                    c3f5e3b7d84e057b54297c660464f0738 = false;
+                    selectFirstFromCity = false;
                 }
 
                 // This needs at least three entries in the reports list, or the assignment throws

@@ -92,26 +92,26 @@ namespace TelsaRio
 				// unmatched is only logged.
 				if (ex.ToString().ToUpper().Contains("RPT".ToUpper()) || ex.ToString().ToUpper().Contains("0x80004005 (E_FAIL)".ToUpper()) || (ex.ToString().ToUpper().Contains("Unable to open the physical file ".ToUpper()) || ex.ToString().ToUpper().Contains("network".ToUpper())))
 				{
-					c1835202d36707be111cd9956dcf85087 = "Please Copy V-14 Folder from D:\\ to C:\\";
-					ZalviRen.Show(c1835202d36707be111cd9956dcf85087,
+					msgBoxText = "Please Copy V-14 Folder from D:\\ to C:\\";
+					ZalviRen.Show(msgBoxText,
 					   "Message", ZalviRen.MessageIcon.Warning);
 				}
 				else if (ex.ToString().Contains(strNullReference) && ex.ToString().Contains(strNullReferenceType) || ex.ToString().Contains(strGridColumn) || (ex.ToString().Contains(strServiceProduct) || ex.ToString().Contains(strUnhandled)))
 				{
-					c1835202d36707be111cd9956dcf85087 = "An unhandled exception has Occurred Please Contact Your Service Provider";
-					ZalviRen.Show(c1835202d36707be111cd9956dcf85087,
+					msgBoxText = "An unhandled exception has Occurred Please Contact Your Service Provider";
+					ZalviRen.Show(msgBoxText,
 					   "Message", ZalviRen.MessageIcon.Warning);
 				}
 				else if (ex.ToString().Contains(strBindingManager))
 				{
-					c1835202d36707be111cd9956dcf85087 = "An unhandled exception has Occurred Please Contact Your Service Provider";
-					ZalviRen.Show(c1835202d36707be111cd9956dcf85087,
+					msgBoxText = "An unhandled exception has Occurred Please Contact Your Service Provider";
+					ZalviRen.Show(msgBoxText,
 					   "Message", ZalviRen.MessageIcon.Warning);
 				}
 				else if (ex.ToString().Contains(strPrinterNotFound))
 				{
-					c1835202d36707be111cd9956dcf85087 = "Specified Printer Not Found";
-					ZalviRen.Show(c1835202d36707be111cd9956dcf85087,
+					msgBoxText = "Specified Printer Not Found";
+					ZalviRen.Show(msgBoxText,
 					   "Message", ZalviRen.MessageIcon.Warning);
 				}
 			}
@@ -327,8 +327,8 @@ namespace TelsaRio
 					ApplyColorCode();
 					// The message is built from the combo texts at this moment, not from the
 					// ticket's city ids.
-					c1835202d36707be111cd9956dcf85087 = "No such Route..." + cmbToCity.Text + " / " + cmbFromCity.Text + " not Allotted";
-					ZalviRen.Show(c1835202d36707be111cd9956dcf85087,
+					msgBoxText = "No such Route..." + cmbToCity.Text + " / " + cmbFromCity.Text + " not Allotted";
+					ZalviRen.Show(msgBoxText,
  "Message", ZalviRen.MessageIcon.Warning);
 				}
 				else

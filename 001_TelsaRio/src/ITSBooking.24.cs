@@ -120,8 +120,8 @@ namespace TelsaRio
                 fl = int.TryParse(ced0e3fea6ace2167feca21729f26436e.Text, out i);
                 if (fl == false)
                 {
-                    c1835202d36707be111cd9956dcf85087 = "Invalid Seat Book";
-                    ZalviRen.Show(c1835202d36707be111cd9956dcf85087, "Error", ZalviRen.MessageIcon.Error);
+                    msgBoxText = "Invalid Seat Book";
+                    ZalviRen.Show(msgBoxText, "Error", ZalviRen.MessageIcon.Error);
                     ced0e3fea6ace2167feca21729f26436e.Focus();
                     ced0e3fea6ace2167feca21729f26436e.SelectionStart = 0;
                     ced0e3fea6ace2167feca21729f26436e.SelectionLength = ced0e3fea6ace2167feca21729f26436e.Text.Length;
@@ -135,8 +135,8 @@ namespace TelsaRio
                     {
                         if (AppShared.ConvertToInt32(ced0e3fea6ace2167feca21729f26436e.Text) > 1)
                         {
-                            c1835202d36707be111cd9956dcf85087 = "Corporate Client(Card) Booking Not Allow To More Then 1 Seat in One Ticket";
-                            ZalviRen.Show(c1835202d36707be111cd9956dcf85087, "Error", ZalviRen.MessageIcon.Error);
+                            msgBoxText = "Corporate Client(Card) Booking Not Allow To More Then 1 Seat in One Ticket";
+                            ZalviRen.Show(msgBoxText, "Error", ZalviRen.MessageIcon.Error);
                             ced0e3fea6ace2167feca21729f26436e.Focus();
                             ced0e3fea6ace2167feca21729f26436e.SelectionStart = 0;
                             ced0e3fea6ace2167feca21729f26436e.SelectionLength = ced0e3fea6ace2167feca21729f26436e.Text.Length;
@@ -150,8 +150,8 @@ namespace TelsaRio
                 {
                     if (AppShared.ConvertToInt32(ced0e3fea6ace2167feca21729f26436e.Text) > SyteVel.OS_MaxCompanyCardBooking)
                     {
-                        c1835202d36707be111cd9956dcf85087 = "You are only allowed to book maximum " + SyteVel.OS_MaxCompanyCardBooking.ToString() + " ticket with this agent.";
-                        ZalviRen.Show(c1835202d36707be111cd9956dcf85087, "Error", ZalviRen.MessageIcon.Error);
+                        msgBoxText = "You are only allowed to book maximum " + SyteVel.OS_MaxCompanyCardBooking.ToString() + " ticket with this agent.";
+                        ZalviRen.Show(msgBoxText, "Error", ZalviRen.MessageIcon.Error);
                         ced0e3fea6ace2167feca21729f26436e.Focus();
                         ced0e3fea6ace2167feca21729f26436e.SelectionStart = 0;
                         ced0e3fea6ace2167feca21729f26436e.SelectionLength = ced0e3fea6ace2167feca21729f26436e.Text.Length;
@@ -164,8 +164,8 @@ namespace TelsaRio
                     {
                         if (AppShared.ConvertToInt32(ced0e3fea6ace2167feca21729f26436e.Text) > SyteVel.OS_MaxCouponCodeBooking)
                         {
-                            c1835202d36707be111cd9956dcf85087 = "You are only allowed to book maximum " + SyteVel.OS_MaxCouponCodeBooking.ToString() + " ticket with Coupon Code.";
-                            ZalviRen.Show(c1835202d36707be111cd9956dcf85087, "Error", ZalviRen.MessageIcon.Error);
+                            msgBoxText = "You are only allowed to book maximum " + SyteVel.OS_MaxCouponCodeBooking.ToString() + " ticket with Coupon Code.";
+                            ZalviRen.Show(msgBoxText, "Error", ZalviRen.MessageIcon.Error);
                             ced0e3fea6ace2167feca21729f26436e.Focus();
                             ced0e3fea6ace2167feca21729f26436e.SelectionStart = 0;
                             ced0e3fea6ace2167feca21729f26436e.SelectionLength = ced0e3fea6ace2167feca21729f26436e.Text.Length;
@@ -194,8 +194,8 @@ namespace TelsaRio
                 {
                     if (ced0e3fea6ace2167feca21729f26436e.Text == "1")
                     {
-                        c1835202d36707be111cd9956dcf85087 = "Please Select Multiple Seat";
-                        ZalviRen.Show(c1835202d36707be111cd9956dcf85087, "Error", ZalviRen.MessageIcon.Warning);
+                        msgBoxText = "Please Select Multiple Seat";
+                        ZalviRen.Show(msgBoxText, "Error", ZalviRen.MessageIcon.Warning);
                         ced0e3fea6ace2167feca21729f26436e.Focus();
                         ced0e3fea6ace2167feca21729f26436e.SelectionStart = 0;
                         ced0e3fea6ace2167feca21729f26436e.SelectionLength = ced0e3fea6ace2167feca21729f26436e.Text.Length;
@@ -208,8 +208,8 @@ namespace TelsaRio
                 {
                     if (AppShared.ConvertToInt32(ced0e3fea6ace2167feca21729f26436e.Text) > 40)
                     {
-                        c1835202d36707be111cd9956dcf85087 = "Maximum allowed seat is 40";
-                        ZalviRen.Show(c1835202d36707be111cd9956dcf85087, "Error", ZalviRen.MessageIcon.Error);
+                        msgBoxText = "Maximum allowed seat is 40";
+                        ZalviRen.Show(msgBoxText, "Error", ZalviRen.MessageIcon.Error);
                         pnlSeatsMulti.Controls.Clear();
                         ced0e3fea6ace2167feca21729f26436e.Focus();
                         ced0e3fea6ace2167feca21729f26436e.SelectionStart = 0;

@@ -146,8 +146,8 @@ namespace TelsaRio
                     ca2fd9cfba2a1c1f8386d1d978f12295a = "";
                     ced8c2a9ccfa1f48f15c68ec962a49573 = 0;
                     companySettingId = 0;
-                    c6353871d194aa1f0e3f8bbd6e1d578ff.Reset();
-                    c6353871d194aa1f0e3f8bbd6e1d578ff.Stop();
+                    compressionStopwatch.Reset();
+                    compressionStopwatch.Stop();
                     ca83755a1df11a4a83f9fd479e595638e();
                     if (dsRouteFare.Tables.Count > 0)
                     {
@@ -233,7 +233,7 @@ namespace TelsaRio
                 // The timer is started only when the company setting says compressed. It was
                 // stopped above, so it restarts from zero each time.
                 if (cb39555df071b8d9ae598fa5313d272ed)
-                    c6353871d194aa1f0e3f8bbd6e1d578ff.Start();
+                    compressionStopwatch.Start();
                 c9ff069f944ac62317ffea412d9abf78a.Visible = cb39555df071b8d9ae598fa5313d272ed;
                 c9ff069f944ac62317ffea412d9abf78a.BringToFront();
 

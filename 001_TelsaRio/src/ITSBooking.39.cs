@@ -117,13 +117,13 @@ namespace TelsaRio
             {
                 // The message is a localised prefix, then the type text, a separator, the right
                 // name and a closing part, in that order.
-                c1835202d36707be111cd9956dcf85087 = ITSLanguage.ITSLang.c9e9272584cb499669a10cedbea9a62f8(AppShared.ControlMessage.cA23F6C935CE4155C955470BCC9934AF5)
+                msgBoxText = ITSLanguage.ITSLang.c9e9272584cb499669a10cedbea9a62f8(AppShared.ControlMessage.cA23F6C935CE4155C955470BCC9934AF5)
                     + bookingTypeText
                     + ITSLanguage.ITSLang.c9e9272584cb499669a10cedbea9a62f8(AppShared.ControlMessage.cD87036EFCC19A63CDC4D6831DA1FED4C)
                     + rightName
                     + ITSLanguage.ITSLang.c9e9272584cb499669a10cedbea9a62f8(AppShared.ControlMessage.c033791449428FB22FF955B122BBA11B4);
 
-                ZalviRen.Show(c1835202d36707be111cd9956dcf85087, TelsaRio.Class.AppMessage.c4f1bb90a8cb8102593828186fc20813e, ZalviRen.MessageIcon.Warning);
+                ZalviRen.Show(msgBoxText, TelsaRio.Class.AppMessage.c4f1bb90a8cb8102593828186fc20813e, ZalviRen.MessageIcon.Warning);
                 // The status text is changed only on refusal. A granted right leaves the previous
                 // status as it stands.
                 cd04e8334acef84aa5f6ee38c96e31149.Text = ITSLanguage.ITSLang.c9e9272584cb499669a10cedbea9a62f8(AppShared.ControlMessage.c2D3D67773A7D5977B81CD25B621372FB);

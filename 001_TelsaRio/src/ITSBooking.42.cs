@@ -97,39 +97,39 @@ namespace TelsaRio
         private bool ValidateMaxMinSeatAndSleeper(string validateFrom)
         {
             bool scrollTo = Convert.ToInt32(1) != 0;
-            c1835202d36707be111cd9956dcf85087 = "";
+            msgBoxText = "";
             // Each check overwrites the message, so when several panels are open the user sees
             // only the last matching one in this order.
             if (validateFrom == Convert.ToString("Save"))
             {
                 if (c7fed95d2ec2ea9bac624cb4f042da531.Visible)
                 {
-                    c1835202d36707be111cd9956dcf85087 = Convert.ToString("Please close Seat Layout");
+                    msgBoxText = Convert.ToString("Please close Seat Layout");
                 }
 
                 if (c9c26baa00fb5f0865b9d0eb14066fc15.Visible)
                 {
-                    c1835202d36707be111cd9956dcf85087 = Convert.ToString("Please close Customer Phone History");
+                    msgBoxText = Convert.ToString("Please close Customer Phone History");
                 }
 
                 if (cfd797c1b4d984f77f63a267cae937d44.Visible)
                 {
-                    c1835202d36707be111cd9956dcf85087 = Convert.ToString("Please close Main");
+                    msgBoxText = Convert.ToString("Please close Main");
                 }
 
                 if (c10078810fadab06cffe8afad1fa67868.Visible)
                 {
-                    c1835202d36707be111cd9956dcf85087 = Convert.ToString("Please close Customer SMS History");
+                    msgBoxText = Convert.ToString("Please close Customer SMS History");
                 }
 
                 if (c4c0f137350ca86817182f11b81a25871.Visible)
                 {
-                    c1835202d36707be111cd9956dcf85087 = Convert.ToString("Please close AC Seat History");
+                    msgBoxText = Convert.ToString("Please close AC Seat History");
                 }
 
                 if (c7e3800bbb784a536a3a7780a8f1e4275.Visible)
                 {
-                    c1835202d36707be111cd9956dcf85087 = Convert.ToString("Please close AC Customer History");
+                    msgBoxText = Convert.ToString("Please close AC Customer History");
                 }
 
                 // This panel does not block a save. It is just hidden.
@@ -143,25 +143,25 @@ namespace TelsaRio
             {
                 if (c7fed95d2ec2ea9bac624cb4f042da531.Visible)
                 {
-                    c1835202d36707be111cd9956dcf85087 = Convert.ToString("Please close Seat Layout");
+                    msgBoxText = Convert.ToString("Please close Seat Layout");
                 }
 
                 if (cfd797c1b4d984f77f63a267cae937d44.Visible)
                 {
-                    c1835202d36707be111cd9956dcf85087 = Convert.ToString("Please close Main");
+                    msgBoxText = Convert.ToString("Please close Main");
                 }
 
                 if (c10078810fadab06cffe8afad1fa67868.Visible)
                 {
-                    c1835202d36707be111cd9956dcf85087 = Convert.ToString("Please close Customer SMS History");
+                    msgBoxText = Convert.ToString("Please close Customer SMS History");
                 }
             }
 
             // On a block, the message is shown once, two form flags are set and focus moves to the
             // from-city box.
-            if (c1835202d36707be111cd9956dcf85087 != "")
+            if (msgBoxText != "")
             {
-                ZalviRen.Show(c1835202d36707be111cd9956dcf85087, Convert.ToString("Bus Desk"), (ZalviRen.MessageIcon)Convert.ToInt32(0x2));
+                ZalviRen.Show(msgBoxText, Convert.ToString("Bus Desk"), (ZalviRen.MessageIcon)Convert.ToInt32(0x2));
                 suppressAutoTab = Convert.ToInt32(1) != 0;
                 scrollTo = Convert.ToInt32(0) != 0;
                 c9d9d24613b1efb5e187dd041ba00e8ca = Convert.ToInt32(1) != 0;
@@ -179,7 +179,7 @@ namespace TelsaRio
         {
             try
             {
-                if (c6196f32dd7a4cc32f100f1fb0e50823c.Rows.Count == Convert.ToInt32(0))
+                if (dtColorCodes.Rows.Count == Convert.ToInt32(0))
                 {
                     return;
                 }
@@ -330,8 +330,8 @@ namespace TelsaRio
                 // The minute label is kept in a field and the timer is restarted, so the panel's
                 // own timing starts again for each display.
                 lastClickedControl = ctrlMinuteLabel;
-                c0922bf2d3438b44c887d0ed0ef8105c0.Reset();
-                c0922bf2d3438b44c887d0ed0ef8105c0.Start();
+                colorCodesStopwatch.Reset();
+                colorCodesStopwatch.Start();
             }
             catch (Exception ex)
             {

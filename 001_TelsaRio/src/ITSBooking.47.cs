@@ -75,8 +75,8 @@ namespace TelsaRio
                 {
                     if (cd441d5727eef1261333141ec2e50a891.Checked)
                     {
-                        c1835202d36707be111cd9956dcf85087 = FILL_ENTER_VALID_MOBILE_NO;
-                        ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MsgTitle, (ZalviRen.MessageIcon)ZalviRen.MessageIcon.Information);
+                        msgBoxText = FILL_ENTER_VALID_MOBILE_NO;
+                        ZalviRen.Show(msgBoxText, MsgTitle, (ZalviRen.MessageIcon)ZalviRen.MessageIcon.Information);
                         e.Handled = true;
                         return;
                     }
@@ -320,8 +320,8 @@ namespace TelsaRio
             {
                 if (!cd441d5727eef1261333141ec2e50a891.Checked && !SyteVel.OS_AllowToFetchAllPaxDetail)
                 {
-                    c1835202d36707be111cd9956dcf85087 = SEAT_NO_MORE_THAN_60;
-                    ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MsgTitle, (ZalviRen.MessageIcon)ZalviRen.MessageIcon.Information);
+                    msgBoxText = SEAT_NO_MORE_THAN_60;
+                    ZalviRen.Show(msgBoxText, MsgTitle, (ZalviRen.MessageIcon)ZalviRen.MessageIcon.Information);
                     ced0e3fea6ace2167feca21729f26436e.Text = "60";
                     ced0e3fea6ace2167feca21729f26436e.Focus();
                     ced0e3fea6ace2167feca21729f26436e.SelectionStart = 0;

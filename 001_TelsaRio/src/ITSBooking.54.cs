@@ -33,8 +33,8 @@ namespace TelsaRio
                     {
                         if (AppShared.SafeString(txtName.Tag).ToUpper() == "Name".ToUpper())
                         {
-                            c1835202d36707be111cd9956dcf85087 = "Please enter your Name";
-                            ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MessageHeading_Information, ZalviRen.MessageIcon.Information);
+                            msgBoxText = "Please enter your Name";
+                            ZalviRen.Show(msgBoxText, MessageHeading_Information, ZalviRen.MessageIcon.Information);
                             txtName.SelectionStart = 0;
                             txtName.SelectionLength = txtName.Text.Length;
                             txtName.Focus();
@@ -50,8 +50,8 @@ namespace TelsaRio
                         {
                             if (AppShared.SafeString(txtName.Tag).ToUpper() == "Age".ToUpper() && txtName.Visible == true)
                             {
-                                c1835202d36707be111cd9956dcf85087 = "Please enter Age";
-                                ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MessageHeading_Information, ZalviRen.MessageIcon.Information);
+                                msgBoxText = "Please enter Age";
+                                ZalviRen.Show(msgBoxText, MessageHeading_Information, ZalviRen.MessageIcon.Information);
                                 txtName.SelectionStart = 0;
                                 txtName.SelectionLength = txtName.Text.Length;
                                 txtName.Focus();
@@ -73,8 +73,8 @@ namespace TelsaRio
                                 {
                                     if ((txtName.Name == s_phone330332))
                                     {
-                                        c1835202d36707be111cd9956dcf85087 = "Please enter Mobile number";
-                                        ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MessageHeading_Information, ZalviRen.MessageIcon.Information);
+                                        msgBoxText = "Please enter Mobile number";
+                                        ZalviRen.Show(msgBoxText, MessageHeading_Information, ZalviRen.MessageIcon.Information);
                                         txtName.SelectionStart = 0;
                                         txtName.SelectionLength = txtName.Text.Length;
                                         txtName.Focus();
@@ -90,8 +90,8 @@ namespace TelsaRio
                         {
                             if (AppShared.SafeString(txtName.Tag).ToUpper() == "Phone".ToUpper())
                             {
-                                c1835202d36707be111cd9956dcf85087 = "Please enter Mobile number";
-                                ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MessageHeading_Information, ZalviRen.MessageIcon.Information);
+                                msgBoxText = "Please enter Mobile number";
+                                ZalviRen.Show(msgBoxText, MessageHeading_Information, ZalviRen.MessageIcon.Information);
                                 txtName.SelectionStart = 0;
                                 txtName.SelectionLength = txtName.Text.Length;
                                 txtName.Focus();
@@ -127,8 +127,8 @@ namespace TelsaRio
                                         {
                                             if (txtName.Name == s_phone330332)
                                             {
-                                                c1835202d36707be111cd9956dcf85087 = "Invalid Phone number";
-                                                ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MessageHeading_Information,
+                                                msgBoxText = "Invalid Phone number";
+                                                ZalviRen.Show(msgBoxText, MessageHeading_Information,
                                                     ZalviRen.MessageIcon.Information);
                                                 txtName.SelectionStart = 0;
                                                 txtName.SelectionLength = txtName.Text.Length;
@@ -137,8 +137,8 @@ namespace TelsaRio
                                             }
                                         }
                                     }
-                                    c1835202d36707be111cd9956dcf85087 = "Invalid Phone number";
-                                    ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MessageHeading_Information, ZalviRen.MessageIcon.Information);
+                                    msgBoxText = "Invalid Phone number";
+                                    ZalviRen.Show(msgBoxText, MessageHeading_Information, ZalviRen.MessageIcon.Information);
                                     txtName.SelectionStart = 0;
                                     txtName.SelectionLength = txtName.Text.Length;
                                     txtName.Focus();
@@ -166,8 +166,8 @@ namespace TelsaRio
                     {
                         if (AppShared.SafeString(txtName.Tag).ToUpper() == "Address".ToUpper())
                         {
-                            c1835202d36707be111cd9956dcf85087 = "Please enter Address";
-                            ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MessageHeading_Information, ZalviRen.MessageIcon.Information);
+                            msgBoxText = "Please enter Address";
+                            ZalviRen.Show(msgBoxText, MessageHeading_Information, ZalviRen.MessageIcon.Information);
                             txtName.SelectionStart = 0;
                             txtName.SelectionLength = txtName.Text.Length;
                             txtName.Focus();
@@ -179,8 +179,8 @@ namespace TelsaRio
                     {
                         if (AppShared.SafeString(txtName.Tag).ToUpper() == "AgentCode".ToUpper())
                         {
-                            c1835202d36707be111cd9956dcf85087 = "Please Enter Agent Code";
-                            ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MessageHeading_Information, ZalviRen.MessageIcon.Information);
+                            msgBoxText = "Please Enter Agent Code";
+                            ZalviRen.Show(msgBoxText, MessageHeading_Information, ZalviRen.MessageIcon.Information);
                             txtName.SelectionStart = 0;
                             txtName.SelectionLength = txtName.Text.Length;
                             txtName.Focus();

@@ -70,12 +70,12 @@ namespace TelsaRio
                         if (dtBookingSummary.Rows.Count > 0)
                         {
                             
-                            if (c2f10490dc6ac90e5c68c82dfe2037b57 == "")
+                            if (seatBoxNameSuffix == "")
                             {
                                 // Names are assumed to be at least ten characters long, otherwise
                                 // Substring throws. Only the first ticket box entered with
                                 // passenger rows loaded sets this value.
-                                c2f10490dc6ac90e5c68c82dfe2037b57 = ((TextBox)cntrl).Name.ToString().Substring(10, ((TextBox)cntrl).Name.Length - 10);
+                                seatBoxNameSuffix = ((TextBox)cntrl).Name.ToString().Substring(10, ((TextBox)cntrl).Name.Length - 10);
                             }
                         }
                     }
@@ -88,9 +88,9 @@ namespace TelsaRio
                     else if (((TextBox)cntrl).Tag.ToString() == "SEATNO")
                     {
                         lastTextBoxName = ((TextBox)cntrl).Name.ToString();
-                        if (c2f10490dc6ac90e5c68c82dfe2037b57 != lastTextBoxName)
+                        if (seatBoxNameSuffix != lastTextBoxName)
                         {
-                            c2f10490dc6ac90e5c68c82dfe2037b57 = lastTextBoxName.Substring(10, lastTextBoxName.Length - 10);
+                            seatBoxNameSuffix = lastTextBoxName.Substring(10, lastTextBoxName.Length - 10);
                         }
                     }
                     else if (((TextBox)cntrl).Tag.ToString() == "MOBILE")

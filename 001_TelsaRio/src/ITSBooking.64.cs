@@ -42,7 +42,7 @@ namespace TelsaRio
 			
 			c8685ec10e960a4bab951a225e07ce60e = AppShared.LoadChart.None;
 			
-			c6196f32dd7a4cc32f100f1fb0e50823c.Rows.Clear();
+			dtColorCodes.Rows.Clear();
 			_FilterBookingSchedule("Back");
 			
 			

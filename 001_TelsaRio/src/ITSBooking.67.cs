@@ -55,14 +55,14 @@ namespace TelsaRio
                         // invalid before a missing reprint right is reported.
                         if (!AppShared.UserRightsGA.AllowRePrint)
                         {
-                            this.c1835202d36707be111cd9956dcf85087 = (pMessage == "") ? "You do not have privilege for Re-Printing." : pMessage;
-                            ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Alert", ZalviRen.MessageIcon.Error);
+                            this.msgBoxText = (pMessage == "") ? "You do not have privilege for Re-Printing." : pMessage;
+                            ZalviRen.Show(this.msgBoxText, "Alert", ZalviRen.MessageIcon.Error);
                             this.RefreshNow();
                             return;
                         }
-                        this.c1835202d36707be111cd9956dcf85087 = "Print only ticket (PNRNO: " + pPNRNo + ") ?";
+                        this.msgBoxText = "Print only ticket (PNRNO: " + pPNRNo + ") ?";
                         // Button2 makes No the default, so pressing Enter does not print.
-                        if (ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Alert", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
+                        if (ZalviRen.Show(this.msgBoxText, "Alert", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                         {
                             Application.DoEvents();
                             TelsaRio.DataBase.ITSPrint.PrintTicketByPNRNo(pPNRNo, true);
@@ -96,8 +96,8 @@ namespace TelsaRio
                             // Read before the dialog because the No branch uses the quantity to
                             // decide where focus goes.
                             int num2 = AppShared.ConvertToInt32(table2.Rows[0]["BookingQty"]);
-                            this.c1835202d36707be111cd9956dcf85087 = "Confirm Ticket Cancellation?";
-                            if (ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Alert", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
+                            this.msgBoxText = "Confirm Ticket Cancellation?";
+                            if (ZalviRen.Show(this.msgBoxText, "Alert", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                             {
                                 GC.Collect();
                                 this._TicketFaresByPNRNo(AppShared.UserRightsGA.AllowPrint != 0);

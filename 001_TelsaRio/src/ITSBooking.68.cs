@@ -113,9 +113,9 @@ namespace TelsaRio
             {
                 if (!AskForConfirmation)
                 {
-                    c1835202d36707be111cd9956dcf85087 = "Do you want to save this Reservation? ";
+                    msgBoxText = "Do you want to save this Reservation? ";
 
-                    if (ZalviRen.Show(c1835202d36707be111cd9956dcf85087, AppShared.MessageTitle, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Information) == ZalviRen.DialogResult.Yes)
+                    if (ZalviRen.Show(msgBoxText, AppShared.MessageTitle, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Information) == ZalviRen.DialogResult.Yes)
                     {
                         // This test always passes here, since the outer branch already requires
                         // AskForConfirmation to be false.

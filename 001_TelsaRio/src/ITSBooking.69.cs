@@ -238,19 +238,19 @@ namespace TelsaRio
                 bookingDetails.OS_AllowModifyCharge = isOK;
                 if (ZalviRen.Show("Do You Want to Open this Reservation No. : " + currentPnrNo + " ?", AppShared.ZalviRenHeading, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Information) == 0)
                 {
-                    c1835202d36707be111cd9956dcf85087 = "";
+                    msgBoxText = "";
                     // The confirm-to-open call uses the company of
                     // c2b74b71f18f61206f2ef0788f969e3d7, not the company read from the booking row
                     // above.
-                    var success = ITSDatabase.MakeConfirmToOpen(c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID, AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, currentPnrNo, out c1835202d36707be111cd9956dcf85087);
+                    var success = ITSDatabase.MakeConfirmToOpen(c2b74b71f18f61206f2ef0788f969e3d7.CM_CompanyID, AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, currentPnrNo, out msgBoxText);
                     if (success)
                     {
                         ApplyColorCode();
                         // A server message is shown only on success and only when it is non-empty;
                         // a failed call gives no feedback here.
-                        if (c1835202d36707be111cd9956dcf85087 != "")
+                        if (msgBoxText != "")
                         {
-                            ZalviRen.Show(c1835202d36707be111cd9956dcf85087, AppShared.ZalviRenHeading, ZalviRen.MessageIcon.Information);
+                            ZalviRen.Show(msgBoxText, AppShared.ZalviRenHeading, ZalviRen.MessageIcon.Information);
                         }
                     }
                 }
@@ -282,14 +282,14 @@ namespace TelsaRio
                     // pass through the salesman path never reach this check here.
                     if (!AppShared.UserRightsGA.AllowRePrint)
                     {
-                        c1835202d36707be111cd9956dcf85087 = "Your Rights do not allow you to GET Re-Print Option..." + "\nPlease Contact Administrator.";
-                        ZalviRen.Show(c1835202d36707be111cd9956dcf85087, AppShared.ZalviRenHeading, ZalviRen.MessageIcon.Information);
+                        msgBoxText = "Your Rights do not allow you to GET Re-Print Option..." + "\nPlease Contact Administrator.";
+                        ZalviRen.Show(msgBoxText, AppShared.ZalviRenHeading, ZalviRen.MessageIcon.Information);
                         GetControllerStatus();
                         return;
                     }
                     Application.DoEvents();
-                    c1835202d36707be111cd9956dcf85087 = "Do u want to take Re-Print of PNR No: " + currentPnrNo + "." + "\nClick on No to Give up...";
-                    if (ZalviRen.Show(c1835202d36707be111cd9956dcf85087, AppShared.ZalviRenHeading, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Information) == 0)
+                    msgBoxText = "Do u want to take Re-Print of PNR No: " + currentPnrNo + "." + "\nClick on No to Give up...";
+                    if (ZalviRen.Show(msgBoxText, AppShared.ZalviRenHeading, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Information) == 0)
                     {
                         Application.DoEvents();
                         // GC.Collect runs before and after printing, which ties in with the
@@ -316,15 +316,15 @@ namespace TelsaRio
                     ex.ToString().ToUpper().Contains("Please enter valid PNR No".ToUpper()) ||
                     ex.ToString().ToUpper().Contains("Please enter PNR No".ToUpper()))
                 {
-                    c1835202d36707be111cd9956dcf85087 = "There is No PNR Found for this Reservation No.\nPlease Check the ReservationNo.";
-                    ZalviRen.Show(c1835202d36707be111cd9956dcf85087, AppShared.ZalviRenHeading, ZalviRen.MessageIcon.Error);
+                    msgBoxText = "There is No PNR Found for this Reservation No.\nPlease Check the ReservationNo.";
+                    ZalviRen.Show(msgBoxText, AppShared.ZalviRenHeading, ZalviRen.MessageIcon.Error);
                 }
                 else if (ex.ToString().Contains(strmsg1) && ex.ToString().Contains(strmsg2) || 
                          ex.ToString().Contains(strmsg3) || ex.ToString().Contains(strmsg4) ||
                          ex.ToString().Contains(strmsg5))
                 {
-                    c1835202d36707be111cd9956dcf85087 = "Sorry It is Not Working Now...";
-                    ZalviRen.Show(c1835202d36707be111cd9956dcf85087, AppShared.ZalviRenHeading, ZalviRen.MessageIcon.Error);
+                    msgBoxText = "Sorry It is Not Working Now...";
+                    ZalviRen.Show(msgBoxText, AppShared.ZalviRenHeading, ZalviRen.MessageIcon.Error);
                 }
                 else
                 {

@@ -23,7 +23,7 @@ namespace TelsaRio {
 
                 // Places the resend panel beside the container: to its right when the flag is
                 // false, to its left when it is true, at the same vertical position.
-                if (!c338108008e3e3bcf6bd9a623f735ffb0) {
+                if (!placePopupsLeft) {
                     ce0180e28361668f14480421c54ee57d4.Location = new System.Drawing.Point(c3b3520a42047a08888e5c49bc878ff19.Location.X + c3b3520a42047a08888e5c49bc878ff19.Width, c3b3520a42047a08888e5c49bc878ff19.Location.Y);
                 } else {
                     ce0180e28361668f14480421c54ee57d4.Location = new System.Drawing.Point(c3b3520a42047a08888e5c49bc878ff19.Location.X - c3b3520a42047a08888e5c49bc878ff19.Width, c3b3520a42047a08888e5c49bc878ff19.Location.Y);

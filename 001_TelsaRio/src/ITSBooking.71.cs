@@ -86,7 +86,7 @@ namespace TelsaRio
                         string text3 = AppShared.SafeString(dataTable.Rows[0]["oFromCity"]);
                         string text4 = AppShared.SafeString(dataTable.Rows[0]["oToCity"]);
                         this.PH_Refresh(false);
-                        this.c1835202d36707be111cd9956dcf85087 = string.Concat(new string[]
+                        this.msgBoxText = string.Concat(new string[]
                         {
                             "This Ticket is doing ",
                             text3.ToUpper(),
@@ -94,7 +94,7 @@ namespace TelsaRio
                             text4.ToUpper(),
                             ". Please Select the same Route and Continue!"
                         });
-                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Phone Ticket", ZalviRen.MessageIcon.Information);
+                        ZalviRen.Show(this.msgBoxText, "Phone Ticket", ZalviRen.MessageIcon.Information);
                         // These flags record which combo box the user is sent back to. The final
                         // else cannot be reached inside this block, because at least one
                         // comparison differs here.
@@ -124,8 +124,8 @@ namespace TelsaRio
                     }
                     // ph_type_code 0 means the entry is labelled a PNR number, and any other value
                     // a ticket number.
-                    this.c1835202d36707be111cd9956dcf85087 = "Invalid " + ((ph_type_code == 0) ? "PNR No." : "Ticket No.") + " ";
-                    bool flag2 = ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Phone Ticket", ZalviRen.MessageButtons.OK, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Error) == ZalviRen.DialogResult.Ok;
+                    this.msgBoxText = "Invalid " + ((ph_type_code == 0) ? "PNR No." : "Ticket No.") + " ";
+                    bool flag2 = ZalviRen.Show(this.msgBoxText, "Phone Ticket", ZalviRen.MessageButtons.OK, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Error) == ZalviRen.DialogResult.Ok;
                     // When the dialog returns OK, the form is cleared and false is returned.
                     // Execution reaches the hold call below only for any other dialog result.
                     if (flag2)
@@ -200,8 +200,8 @@ namespace TelsaRio
                 {
                     // An error text returned by the lookup takes precedence over the generic
                     // message.
-                    this.c1835202d36707be111cd9956dcf85087 = ((text2 == "") ? "Invalid PNR No." : text2);
-                    ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Phone Ticket", ZalviRen.MessageIcon.Error);
+                    this.msgBoxText = ((text2 == "") ? "Invalid PNR No." : text2);
+                    ZalviRen.Show(this.msgBoxText, "Phone Ticket", ZalviRen.MessageIcon.Error);
                     this.PH_Clear();
                     this.ApplyColorCode();
                     return result;

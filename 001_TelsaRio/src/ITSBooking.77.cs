@@ -154,8 +154,8 @@ namespace TelsaRio
             }
             else
             {
-                c1835202d36707be111cd9956dcf85087 = "Your Transport Software not have right to Site Access, if you need then call our Customer Service Unit.";
-                ZalviRen.Show(c1835202d36707be111cd9956dcf85087, "ITSBooking", (ZalviRen.MessageIcon)(MessageBoxIcon.Information));
+                msgBoxText = "Your Transport Software not have right to Site Access, if you need then call our Customer Service Unit.";
+                ZalviRen.Show(msgBoxText, "ITSBooking", (ZalviRen.MessageIcon)(MessageBoxIcon.Information));
                 c9d9d24613b1efb5e187dd041ba00e8ca = false;
                 suppressAutoTab = true;
                 cmbFromCity.Focus();

@@ -99,7 +99,7 @@ namespace TelsaRio
 
                 // This flag picks between two pixel offsets for placing the preview over the seat
                 // button.
-                if (c338108008e3e3bcf6bd9a623f735ffb0)
+                if (placePopupsLeft)
                 {
                     seatPreview.Location = new Point(seatButton.Location.X + 12, seatButton.Location.Y + 3);
                 }

@@ -99,8 +99,8 @@ namespace TelsaRio
                         // Reached only when the action selector is neither 1 (print) nor 2
                         // (cancel), for example 3 (refresh). The cancel line appears in the
                         // message only when SyteVel.CanPrintCancelTicket is set.
-                        c1835202d36707be111cd9956dcf85087 = Constants.Common.BOOKING_DISALLOW + (SyteVel.CanPrintCancelTicket ? " \r\n" + Constants.Common.BOOKING_DISALLOW_CANCEL : "") + " \r\n" + Constants.Common.BOOKING_DISALLOW_REFRESH;
-                        ZalviRen.Show(c1835202d36707be111cd9956dcf85087, Constants.Common.CAPTION, ZalviRen.MessageIcon.Warning);
+                        msgBoxText = Constants.Common.BOOKING_DISALLOW + (SyteVel.CanPrintCancelTicket ? " \r\n" + Constants.Common.BOOKING_DISALLOW_CANCEL : "") + " \r\n" + Constants.Common.BOOKING_DISALLOW_REFRESH;
+                        ZalviRen.Show(msgBoxText, Constants.Common.CAPTION, ZalviRen.MessageIcon.Warning);
                         ResetPhoneWaitFormData();
                         return;
                     }
@@ -109,8 +109,8 @@ namespace TelsaRio
                 //Phone TextBox is Empty
                 if (c2ea7ff15e62dd24704036b50d6f912cc.Text.Trim() == "")
                 {
-                    c1835202d36707be111cd9956dcf85087 = Constants.Common.SEAT_EMPTY_MSG;
-                    ZalviRen.Show(c1835202d36707be111cd9956dcf85087, Constants.Common.CAPTION, ZalviRen.MessageIcon.Warning);
+                    msgBoxText = Constants.Common.SEAT_EMPTY_MSG;
+                    ZalviRen.Show(msgBoxText, Constants.Common.CAPTION, ZalviRen.MessageIcon.Warning);
                     c2ea7ff15e62dd24704036b50d6f912cc.Focus();
                     return;
                 }
@@ -118,8 +118,8 @@ namespace TelsaRio
                 //Phone No Reservation 
                 if (Int32.TryParse(c2ea7ff15e62dd24704036b50d6f912cc.Text.Trim(), out currentPnrNo) == false)
                 {
-                    c1835202d36707be111cd9956dcf85087 = Constants.Common.PNRNO_EMPTY_ERR;
-                    ZalviRen.Show(c1835202d36707be111cd9956dcf85087, Constants.Common.CAPTION, ZalviRen.MessageIcon.Warning);
+                    msgBoxText = Constants.Common.PNRNO_EMPTY_ERR;
+                    ZalviRen.Show(msgBoxText, Constants.Common.CAPTION, ZalviRen.MessageIcon.Warning);
                     c2ea7ff15e62dd24704036b50d6f912cc.Focus();
                     return;
                 }
@@ -130,8 +130,8 @@ namespace TelsaRio
                     //Print Rights 
                     if (AppShared.UserRightsGA.AllowRePrint == false)
                     {
-                        c1835202d36707be111cd9956dcf85087 = Constants.Common.PRINT_RIGHTS_MSG;
-                        ZalviRen.Show(c1835202d36707be111cd9956dcf85087, Constants.Common.CAPTION, ZalviRen.MessageIcon.Warning);
+                        msgBoxText = Constants.Common.PRINT_RIGHTS_MSG;
+                        ZalviRen.Show(msgBoxText, Constants.Common.CAPTION, ZalviRen.MessageIcon.Warning);
                         ResetPhoneWaitFormData();
                         return;
                     }
@@ -173,17 +173,17 @@ namespace TelsaRio
                                 sMsg = Constants.Common.CANCELLED_MSG;
                             }
                             //..
-                            c1835202d36707be111cd9956dcf85087 = "Ticket cannot be printed because " + (sMsg != "" ? "ticket's status is set to " + sMsg : "");
-                            ZalviRen.Show(c1835202d36707be111cd9956dcf85087, Constants.Common.CAPTION, ZalviRen.MessageIcon.Warning);
+                            msgBoxText = "Ticket cannot be printed because " + (sMsg != "" ? "ticket's status is set to " + sMsg : "");
+                            ZalviRen.Show(msgBoxText, Constants.Common.CAPTION, ZalviRen.MessageIcon.Warning);
                             c2ea7ff15e62dd24704036b50d6f912cc.Focus();
                             return;
                         }
                         //..
 
                         //Confirmation Message 
-                        c1835202d36707be111cd9956dcf85087 = Constants.Common.PRINT_MSG;
+                        msgBoxText = Constants.Common.PRINT_MSG;
                         // The default button is No (Button2), so pressing Enter does not reprint.
-                        if (ZalviRen.Show(c1835202d36707be111cd9956dcf85087, Constants.Common.CAPTION, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)
+                        if (ZalviRen.Show(msgBoxText, Constants.Common.CAPTION, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)
                         {
                             ResetPhoneWaitFormData();
                             return;

@@ -101,8 +101,8 @@ namespace TelsaRio
                 {
                     if (!AppShared.UserRightsGA.AllowRePrint)
                     {
-                        this.c1835202d36707be111cd9956dcf85087 = "You don't have rights for reprint";
-                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", ZalviRen.MessageIcon.Information);
+                        this.msgBoxText = "You don't have rights for reprint";
+                        ZalviRen.Show(this.msgBoxText, "ITS", ZalviRen.MessageIcon.Information);
                         return;
                     }
                     // Answering No does not return here, so control continues to the checks below.
@@ -126,8 +126,8 @@ namespace TelsaRio
                     // text is empty.
                     if (dataTable1.Rows.Count <= 1)
                     {
-                        this.c1835202d36707be111cd9956dcf85087 = (str == "" ? "No Data In List" : str);
-                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", ZalviRen.MessageIcon.Error);
+                        this.msgBoxText = (str == "" ? "No Data In List" : str);
+                        ZalviRen.Show(this.msgBoxText, "ITS", ZalviRen.MessageIcon.Error);
                         return;
                     }
                     if (ZalviRen.Show("Do you want to duplicate print the Ticket then press Yes else No", "ITS", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
@@ -201,8 +201,8 @@ namespace TelsaRio
                     // below.
                     if (!SyteVel.HasPhoneAutoCancel)
                     {
-                        this.c1835202d36707be111cd9956dcf85087 = "You cannot change the phone reservation type";
-                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", ZalviRen.MessageIcon.Warning);
+                        this.msgBoxText = "You cannot change the phone reservation type";
+                        ZalviRen.Show(this.msgBoxText, "ITS", ZalviRen.MessageIcon.Warning);
                     }
                     else
                     {
@@ -245,8 +245,8 @@ namespace TelsaRio
                             // depends only on the out flag.
                             if (!flag3)
                             {
-                                this.c1835202d36707be111cd9956dcf85087 = "Error while updating the phone reservation auto cancel type!";
-                                ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", ZalviRen.MessageIcon.Error);
+                                this.msgBoxText = "Error while updating the phone reservation auto cancel type!";
+                                ZalviRen.Show(this.msgBoxText, "ITS", ZalviRen.MessageIcon.Error);
                             }
                         }
                         // Whether the user answered Yes or No, the row goes back to InActive and

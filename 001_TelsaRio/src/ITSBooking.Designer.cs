@@ -112,8 +112,8 @@ namespace TelsaRio
 
 		private void ChangeOperation(AppShared.OperationType value)
 		{
-			c0a674fdd53e246b4fde119d8ebc5c8aa = value;
-			ChangeMenu(c0a674fdd53e246b4fde119d8ebc5c8aa == AppShared.OperationType.itsNone);
+			currentOperationType = value;
+			ChangeMenu(currentOperationType == AppShared.OperationType.itsNone);
 		}
 
 		#region Setting caption

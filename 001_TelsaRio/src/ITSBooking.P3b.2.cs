@@ -724,7 +724,7 @@ namespace TelsaRio
         /// <summary>Binds the multi-view grid to the seats and amounts of the route times.</summary>
         private void CreateMultiviewDatagridview(ref DataGridView dgvMultiView)
         {
-            dgvMultiView.DataSource = c20167e3ba1b7a911c908f14aabe19307;
+            dgvMultiView.DataSource = multiViewSeatsAmount;
             if (!dgvMultiView.Columns.Contains(grdButtons.Print)) dgvMultiView.Columns.Add(grdButtons.Print);
             if (!dgvMultiView.Columns.Contains(grdButtons.SeatView)) dgvMultiView.Columns.Add(grdButtons.SeatView);
             dgvMultiView.Visible = true;

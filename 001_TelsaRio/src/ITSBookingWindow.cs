@@ -33,7 +33,7 @@ namespace TelsaRio
                 // edge meets the anchor's left edge.
                 if (cdfba0b983f849e4b75128aeed4d0cab2 == AppShared.EmailSms.AgentEmail)
                 {
-                    if (!c338108008e3e3bcf6bd9a623f735ffb0)
+                    if (!placePopupsLeft)
                     {
                         ce0180e28361668f14480421c54ee57d4.Location = new Point(c3b3520a42047a08888e5c49bc878ff19.Location.X + c3b3520a42047a08888e5c49bc878ff19.Width, c3b3520a42047a08888e5c49bc878ff19.Location.Y);
                     }

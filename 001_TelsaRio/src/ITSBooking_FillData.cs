@@ -186,8 +186,8 @@ public partial class ITSBooking : Form
     {
         // Reset comes before Stop, so the timer is left stopped and at its start until something
         // starts it again.
-        c6353871d194aa1f0e3f8bbd6e1d578ff.Reset();
-        c6353871d194aa1f0e3f8bbd6e1d578ff.Stop();
+        compressionStopwatch.Reset();
+        compressionStopwatch.Stop();
         c9ff069f944ac62317ffea412d9abf78a.Visible = ITSCrypto.DecryptInt(107714) != 0;
     }
 }
