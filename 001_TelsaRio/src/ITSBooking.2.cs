@@ -25,7 +25,7 @@ namespace TelsaRio
         public static int SC_Height_Chair = 44;
         #endregion
 
-#if false // repeat: the fuller copy of ITSBooking_KeyDown is in ITSBooking.135.cs
+#if false // repeat: the fuller copy of ITSBooking_KeyDown is in ITSBooking.HotRoute.cs
         private void ITSBooking_KeyDown(object sender, KeyEventArgs e)
         {
             // Only F9 is handled. The timer is stopped before the update starts so the auto-exit

@@ -157,7 +157,7 @@ namespace TelsaRio
                 AppShared.SetErrorLog("ITSBooking:Bind_Counter()-" + ex.ToString());
             }
         }
-#if false // repeat: the fuller copy of BindAgent is in ITSBooking.20.cs
+#if false // repeat: the fuller copy of BindAgent is in ITSBooking.BindBranchUserAgent.cs
         private void BindAgent()
         {
             DataSet dsAllAgent = new DataSet();

@@ -198,7 +198,7 @@ namespace TelsaRio
                                 c2b74b71f18f61206f2ef0788f969e3d7.RM_NonAcSlumberRate = nonAcSlumberRate;
 
                                 // A zero rate shows as an empty box. Each rate goes to its own box,
-                                // as where the booking's rates are shown (ITSBooking.137.cs).
+                                // as where the booking's rates are shown (ITSBooking.ShownAndRights.cs).
                                 c886f00ed8bd72b0044fad0ba8cef849b.Text = acSeatRate == 0 ? "" : acSeatRate.ToString();
                                 c97305c24bc034428b12ec2e3ec055fe9.Text = acSlumberRate == 0 ? "" : acSlumberRate.ToString();
                                 c684c50b5796039b57cda93f9c2dbad77.Text = acSleeperRate == 0 ? "" : acSleeperRate.ToString();

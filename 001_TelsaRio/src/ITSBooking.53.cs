@@ -16,7 +16,7 @@ namespace TelsaRio
     {
         #region "Private Methods"
 
-#if false // repeat: cmbJourneyDate_KeyDown of the route, date and time chain stands in ITSBooking.48.cs
+#if false // repeat: cmbJourneyDate_KeyDown of the route, date and time chain stands in ITSBooking.CityAndRouteComboEvents.cs
         /// <summary>
         /// Enter loads an existing ticket by number and rebuilds the screen from it. Tab counts
         /// presses and moves focus on after every third one.

@@ -191,7 +191,7 @@ namespace TelsaRio
             }
         }
 
-#if false // repeat: the fuller copy is in ITSBooking.48.cs
+#if false // repeat: the fuller copy is in ITSBooking.CityAndRouteComboEvents.cs
         private void cmbBranchName_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (_bFormLoad) return;

@@ -191,7 +191,7 @@ namespace TelsaRio
             }
         }
 
-#if false // repeat: the fuller copy is in ITSBooking.48.cs
+#if false // repeat: the fuller copy is in ITSBooking.CityAndRouteComboEvents.cs
         private void cmbJourneyDate_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Focus is moved back to the journey date combo, and the result is not used.

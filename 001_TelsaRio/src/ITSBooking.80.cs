@@ -118,7 +118,7 @@ namespace TelsaRio
                 txt_age_KeyDown(sender, e);
             }
         }
-#if false // repeat: the fuller copy is in ITSBooking.51.cs
+#if false // repeat: the fuller copy is in ITSBooking.ExtraFieldKeyDown.cs
         /// <summary>
         /// Handles keydown on textboxes related to user details
         /// </summary>
