@@ -80,14 +80,14 @@ namespace TelsaRio
                             {
                                 if (txtSeniorCitizen.Visible)
                                 {
-                                    txtSeniorCitizen.ForeColor = (int)borstatus == (int)EnumJourneyBook.Online ? System.Drawing.Color.Maroon : System.Drawing.Color.Red;
+                                    txtSeniorCitizen.ForeColor = borstatus == (int)EnumJourneyBook.Online ? System.Drawing.Color.Maroon : System.Drawing.Color.Red;
                                 }
                                 if (txtCAMCount.Visible)
                                 {
-                                    txtCAMCount.ForeColor = (int)borstatus == (int)EnumJourneyBook.Online ? System.Drawing.Color.Maroon : System.Drawing.Color.Red;
+                                    txtCAMCount.ForeColor = borstatus == (int)EnumJourneyBook.Online ? System.Drawing.Color.Maroon : System.Drawing.Color.Red;
                                 }
                                 (arrCLocation[0] as TextBox).ReadOnly = true;
-                                (arrCLocation[0] as TextBox).BackColor = (int)borstatus == (int)EnumJourneyBook.Online ? System.Drawing.Color.Maroon : System.Drawing.Color.Red;
+                                (arrCLocation[0] as TextBox).BackColor = borstatus == (int)EnumJourneyBook.Online ? System.Drawing.Color.Maroon : System.Drawing.Color.Red;
                                 (arrCLocation[0] as TextBox).ForeColor = System.Drawing.Color.Yellow;
                             }
                             else
@@ -307,7 +307,7 @@ namespace TelsaRio
                     }
                 }
 
-                if ((int)borstatus == (int)EnumJourneyBook.Modify)
+                if (borstatus == (int)EnumJourneyBook.Modify)
                 {
                     // In edit mode, the listed booking types keep their original fares. Agent
                     // bookings count here only when CAM_IsOnline is 0.
@@ -328,7 +328,7 @@ namespace TelsaRio
 
                 // When total fare change is allowed and all-pax detail is off, the original fare
                 // is restored whether or not a seat-wise fare was found.
-                if (!SyteVel.OS_AllowToFetchAllPaxDetail && (int)borstatus == (int)EnumJourneyBook.Modify && SyteVel.CDH_AllowTotalFareChange == 1)
+                if (!SyteVel.OS_AllowToFetchAllPaxDetail && borstatus == (int)EnumJourneyBook.Modify && SyteVel.CDH_AllowTotalFareChange == 1)
                 {
                     if ((int)currentJourney.BTM_BookingTypeID == (int)EnumBookingType.Confirmed
                         || (int)currentJourney.BTM_BookingTypeID == (int)EnumBookingType.Phone
@@ -416,14 +416,14 @@ namespace TelsaRio
                         {
                             if (txtSeniorCitizen.Visible)
                             {
-                                txtSeniorCitizen.ForeColor = (int)borstatus == (int)EnumJourneyBook.Online ? System.Drawing.Color.Maroon : System.Drawing.Color.Red;
+                                txtSeniorCitizen.ForeColor = borstatus == (int)EnumJourneyBook.Online ? System.Drawing.Color.Maroon : System.Drawing.Color.Red;
                             }
                             if (txtCAMCount.Visible)
                             {
-                                txtCAMCount.ForeColor = (int)borstatus == (int)EnumJourneyBook.Online ? System.Drawing.Color.Maroon : System.Drawing.Color.Red;
+                                txtCAMCount.ForeColor = borstatus == (int)EnumJourneyBook.Online ? System.Drawing.Color.Maroon : System.Drawing.Color.Red;
                             }
                             txtFare.ReadOnly = true;
-                            txtFare.BackColor = (int)borstatus == (int)EnumJourneyBook.Online ? System.Drawing.Color.Maroon : System.Drawing.Color.Red;
+                            txtFare.BackColor = borstatus == (int)EnumJourneyBook.Online ? System.Drawing.Color.Maroon : System.Drawing.Color.Red;
                             txtFare.ForeColor = System.Drawing.Color.Yellow;
                         }
                         else

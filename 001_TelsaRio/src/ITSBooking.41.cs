@@ -871,7 +871,7 @@ namespace TelsaRio
                 dtDiplay.TableName = displayData.TableName;
                 // Theme 100 is the only one given black grid text. All other theme IDs get white.
                 this.gdTicket.BackColor = this.panel1.BackColor;
-                if ((int)SyteVel.ThemeID == 100)
+                if (SyteVel.ThemeID == 100)
                 {
                     this.gdTicket.ForeColor = Color.Black;
                 }
@@ -886,12 +886,12 @@ namespace TelsaRio
                 this.GdGrvfore.Location = new Point(15, 51);
                 // Themes 104 and 102 take header colours from panel5. Every other theme uses
                 // panel1 with WhiteSmoke text.
-                if ((int)SyteVel.ThemeID == 104)
+                if (SyteVel.ThemeID == 104)
                 {
                     this.GdGrvfore.ColumnHeadersDefaultCellStyle.BackColor = this.panel5.BackColor;
                     this.GdGrvfore.ColumnHeadersDefaultCellStyle.ForeColor = Color.Black;
                 }
-                else if ((int)SyteVel.ThemeID == 102)
+                else if (SyteVel.ThemeID == 102)
                 {
                     this.GdGrvfore.ColumnHeadersDefaultCellStyle.BackColor = this.panel5.BackColor;
                     this.GdGrvfore.ColumnHeadersDefaultCellStyle.ForeColor = Color.White;
@@ -905,23 +905,23 @@ namespace TelsaRio
                 this.GdGrvfore.RowsDefaultCellStyle.BackColor = this.panel4.BackColor;
                 // These odd-numbered themes get black row text. Every other theme gets WhiteSmoke.
                 if (
-                    (int)SyteVel.ThemeID == 101
+                    SyteVel.ThemeID == 101
                     ||
-                    (int)SyteVel.ThemeID == 103
+                    SyteVel.ThemeID == 103
                     ||
-                    (int)SyteVel.ThemeID == 105
+                    SyteVel.ThemeID == 105
                     ||
-                    (int)SyteVel.ThemeID == 107
+                    SyteVel.ThemeID == 107
                     ||
-                    (int)SyteVel.ThemeID == 109
+                    SyteVel.ThemeID == 109
                     ||
-                    (int)SyteVel.ThemeID == 111
+                    SyteVel.ThemeID == 111
                     ||
-                    (int)SyteVel.ThemeID == 113
+                    SyteVel.ThemeID == 113
                     ||
-                    (int)SyteVel.ThemeID == 115
+                    SyteVel.ThemeID == 115
                     ||
-                    (int)SyteVel.ThemeID == 117
+                    SyteVel.ThemeID == 117
                     )
                 {
                     this.GdGrvfore.RowsDefaultCellStyle.ForeColor = Color.Black;
@@ -937,15 +937,15 @@ namespace TelsaRio
                 // and 115 keep the default selection text colour.
                 this.GdGrvfore.DefaultCellStyle.SelectionBackColor = this.GdGrvfore.BackgroundColor;
 
-                if ((int)SyteVel.ThemeID == 113)
+                if (SyteVel.ThemeID == 113)
                 {
                     this.GdGrvfore.DefaultCellStyle.SelectionForeColor = Color.Black;
                 }
-                else if ((int)SyteVel.ThemeID == 103)
+                else if (SyteVel.ThemeID == 103)
                 {
                     this.GdGrvfore.DefaultCellStyle.SelectionForeColor = Color.WhiteSmoke;
                 }
-                else if ((int)SyteVel.ThemeID == 115)
+                else if (SyteVel.ThemeID == 115)
                 {
                     this.GdGrvfore.DefaultCellStyle.SelectionForeColor = Color.Black;
                 }

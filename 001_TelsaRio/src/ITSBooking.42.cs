@@ -216,56 +216,56 @@ namespace TelsaRio
                 Color ctvforeColor = Color.Yellow;
                 // Theme 0 gets white text for the minutes label, themes 1 and 2 get black. Any
                 // other theme keeps the defaults set just above.
-                if ((int)SyteVel.ThemeID == Convert.ToInt32(0))
+                if (SyteVel.ThemeID == Convert.ToInt32(0))
                 {
                     fromforeColor = Color.White;
                 }
-                else if ((int)SyteVel.ThemeID == Convert.ToInt32(0x1))
+                else if (SyteVel.ThemeID == Convert.ToInt32(0x1))
                 {
                     fromforeColor = Color.White;
                 }
-                else if ((int)SyteVel.ThemeID == Convert.ToInt32(0x2))
+                else if (SyteVel.ThemeID == Convert.ToInt32(0x2))
                 {
                     fromforeColor = Color.White;
                 }
 
 
-                if ((int)SyteVel.ThemeID == Convert.ToInt32(0))
+                if (SyteVel.ThemeID == Convert.ToInt32(0))
                 {
                     minutesforeColor = Color.White;
                 }
-                else if ((int)SyteVel.ThemeID == Convert.ToInt32(0x1))
+                else if (SyteVel.ThemeID == Convert.ToInt32(0x1))
                 {
                     minutesforeColor = Color.Black;
                 }
-                else if ((int)SyteVel.ThemeID == Convert.ToInt32(0x2))
+                else if (SyteVel.ThemeID == Convert.ToInt32(0x2))
                 {
                     minutesforeColor = Color.Black;
                 }
 
-                if ((int)SyteVel.ThemeID == Convert.ToInt32(0))
+                if (SyteVel.ThemeID == Convert.ToInt32(0))
                 {
                     ctoforeColor = Color.Yellow;
                 }
-                else if ((int)SyteVel.ThemeID == Convert.ToInt32(0x1))
+                else if (SyteVel.ThemeID == Convert.ToInt32(0x1))
                 {
                     ctoforeColor = Color.Yellow;
                 }
-                else if ((int)SyteVel.ThemeID == Convert.ToInt32(0x2))
+                else if (SyteVel.ThemeID == Convert.ToInt32(0x2))
                 {
                     ctoforeColor = Color.Yellow;
                 }
 
 
-                if ((int)SyteVel.ThemeID == Convert.ToInt32(0))
+                if (SyteVel.ThemeID == Convert.ToInt32(0))
                 {
                     ctvforeColor = Color.Yellow;
                 }
-                else if ((int)SyteVel.ThemeID == Convert.ToInt32(0x1))
+                else if (SyteVel.ThemeID == Convert.ToInt32(0x1))
                 {
                     ctvforeColor = Color.Yellow;
                 }
-                else if ((int)SyteVel.ThemeID == Convert.ToInt32(0x2))
+                else if (SyteVel.ThemeID == Convert.ToInt32(0x2))
                 {
                     ctvforeColor = Color.Yellow;
                 }

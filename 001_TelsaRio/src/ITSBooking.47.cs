@@ -76,7 +76,7 @@ namespace TelsaRio
                     if (cd441d5727eef1261333141ec2e50a891.Checked)
                     {
                         msgBoxText = FILL_ENTER_VALID_MOBILE_NO;
-                        ZalviRen.Show(msgBoxText, MsgTitle, (ZalviRen.MessageIcon)ZalviRen.MessageIcon.Information);
+                        ZalviRen.Show(msgBoxText, MsgTitle, ZalviRen.MessageIcon.Information);
                         e.Handled = true;
                         return;
                     }
@@ -321,7 +321,7 @@ namespace TelsaRio
                 if (!cd441d5727eef1261333141ec2e50a891.Checked && !SyteVel.OS_AllowToFetchAllPaxDetail)
                 {
                     msgBoxText = SEAT_NO_MORE_THAN_60;
-                    ZalviRen.Show(msgBoxText, MsgTitle, (ZalviRen.MessageIcon)ZalviRen.MessageIcon.Information);
+                    ZalviRen.Show(msgBoxText, MsgTitle, ZalviRen.MessageIcon.Information);
                     ced0e3fea6ace2167feca21729f26436e.Text = "60";
                     ced0e3fea6ace2167feca21729f26436e.Focus();
                     ced0e3fea6ace2167feca21729f26436e.SelectionStart = 0;

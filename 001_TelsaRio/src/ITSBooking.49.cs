@@ -173,7 +173,7 @@ namespace TelsaRio
 					this.lbl_Total.Height = 1;
 					this.lbl_Total.BackColor = this.pnl_SeatLayout.BackColor;
 					this.lbl_Total.ForeColor = this.pnlHold.BackColor;
-					if ((int)SyteVel.ThemeID == 2)
+					if (SyteVel.ThemeID == 2)
 					{
 						this.lbl_Total.ForeColor = Color.YellowGreen;
 					}

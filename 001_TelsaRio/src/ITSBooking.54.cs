@@ -382,7 +382,7 @@ namespace TelsaRio
 
                 // A failed minimum-amount check keeps focus on the current field and does not move
                 // on.
-                if (CheckMinTravelAmount((AppShared.BookingType)_bookingtypeid,
+                if (CheckMinTravelAmount(_bookingtypeid,
                     modifyBookingData.BTM_BookingTypeID) == false)
                 {
                     (sender as Control).Focus();
@@ -431,7 +431,7 @@ namespace TelsaRio
                         // This path clears the picture box border, while the same path below sets
                         // it to FixedSingle.
                         ce14a228e8cd033d61b7424ab6fe9fb78.Focus();
-                        (c7162fea24f0b12b41d6bbfe4b4b6a585 as PictureBox).BorderStyle = BorderStyle.None;
+                        c7162fea24f0b12b41d6bbfe4b4b6a585.BorderStyle = BorderStyle.None;
                     }
                 }
                 else
@@ -508,7 +508,7 @@ namespace TelsaRio
                             else
                             {
                                 ce14a228e8cd033d61b7424ab6fe9fb78.Focus();
-                                (c7162fea24f0b12b41d6bbfe4b4b6a585 as PictureBox).BorderStyle = BorderStyle.FixedSingle;
+                                c7162fea24f0b12b41d6bbfe4b4b6a585.BorderStyle = BorderStyle.FixedSingle;
 
                             }
                         }

@@ -150,7 +150,7 @@ namespace TelsaRio
                 if (dtTemp0.Rows.Count > 0) {
                     dtTemp0.DefaultView.RowFilter = "Orientation1 = 0";
                 }
-                dtTemp0 = (DataTable)dtTemp0.DefaultView.ToTable();
+                dtTemp0 = dtTemp0.DefaultView.ToTable();
                 // bFD marks rows with orientation 0 and bCD rows with orientation 180. Which of
                 // the two exist selects a sizing branch inside the seat loop.
                 bFD = dtTemp0.Rows.Count > 0;
@@ -159,7 +159,7 @@ namespace TelsaRio
                 if (dtTemp0.Rows.Count > 0) {
                     dtTemp0.DefaultView.RowFilter = "Orientation1 = 180";
                 }
-                dtTemp0 = (DataTable)dtTemp0.DefaultView.ToTable();
+                dtTemp0 = dtTemp0.DefaultView.ToTable();
                 bCD = dtTemp0.Rows.Count > 0;
 
                 // The first row's Width decides the scale for the whole chart. If the active and
@@ -197,7 +197,7 @@ namespace TelsaRio
                 if (dtTemp00.Rows.Count > 0) {
                     dtTemp00.DefaultView.RowFilter = "Orientation1 = 90";
                 }
-                dtTemp00 = (DataTable)dtTemp00.DefaultView.ToTable();
+                dtTemp00 = dtTemp00.DefaultView.ToTable();
                 int _MaxRow = 0;
                 // _MaxRow counts only rows with orientation 90. It stays 0 when none exist, and
                 // then the height defaults below are kept.
@@ -485,7 +485,7 @@ namespace TelsaRio
                         // The label appears only when some row has PHONE_NO equal to this seat's
                         // column. SEAT_VALUE decides between the down and up text and icon.
                         dtTemp00.DefaultView.RowFilter = "PHONE_NO = " + Column;
-                        dtTemp00 = (DataTable)dtTemp00.DefaultView.ToTable();
+                        dtTemp00 = dtTemp00.DefaultView.ToTable();
 
                         if (dtTemp00.Rows.Count > 0) {
                             Label lblMsg = new Label();

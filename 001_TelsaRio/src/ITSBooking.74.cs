@@ -23,7 +23,7 @@ namespace TelsaRio
 			dt = ITSDatabase.FetchAllBookingDataByPNRNO(Ticket_PnrNo, AppShared.Company_Id_Session, AppShared.EnumDataState.ID_EMPTY, out bankReturnMsg);
 			if (bankReturnMsg != "")
 			{
-				ZalviRen.Show(bankReturnMsg, Constants.MessageCaptions.MSG_VALIDATION, (ZalviRen.MessageIcon)ZalviRen.MessageIcon.Warning);
+				ZalviRen.Show(bankReturnMsg, Constants.MessageCaptions.MSG_VALIDATION, ZalviRen.MessageIcon.Warning);
 				this.SetDefaultValue();
 				cmbFromCity.Focus();
 				Application.DoEvents();
@@ -44,7 +44,7 @@ namespace TelsaRio
 				{
 					mMessage = Constants.MessageCaptions.PNRMSG01;
 					mMessage += " - " + pnrBookingType.ToString();
-					ZalviRen.Show(mMessage, Constants.MessageCaptions.MSG_VALIDATION, (ZalviRen.MessageIcon)ZalviRen.MessageIcon.Warning);
+					ZalviRen.Show(mMessage, Constants.MessageCaptions.MSG_VALIDATION, ZalviRen.MessageIcon.Warning);
 					this.SetDefaultValue();
 					cmbFromCity.Focus();
 					Application.DoEvents();
@@ -58,7 +58,7 @@ namespace TelsaRio
 				if (transactionCompanyId != bookingCompanyId & AppShared.Company_Id_Session == transactionCompanyId)
 				{
 					mMessage = Constants.MessageCaptions.PNRMSG02;
-					ZalviRen.Show(mMessage, Constants.MessageCaptions.MSG_VALIDATION, (ZalviRen.MessageIcon)ZalviRen.MessageIcon.Warning);
+					ZalviRen.Show(mMessage, Constants.MessageCaptions.MSG_VALIDATION, ZalviRen.MessageIcon.Warning);
 					this.SetDefaultValue();
 					cmbFromCity.Focus();
 					Application.DoEvents();
@@ -146,7 +146,7 @@ namespace TelsaRio
 					clsBooking_TransactionDescription((int)AppSettings.EnumGlobalSettings.TypeDisable != 0);
 
 					mMessage = Constants.MessageCaptions.PNRMSG05 + sFromCity.ToUpper() + Constants.MessageCaptions.PNRMSG06 + sToCity.ToUpper() + Constants.MessageCaptions.PNRMSG07;
-					ZalviRen.Show(mMessage, Constants.MessageCaptions.MSG_VALIDATION, (ZalviRen.MessageIcon)ZalviRen.MessageIcon.Warning);
+					ZalviRen.Show(mMessage, Constants.MessageCaptions.MSG_VALIDATION, ZalviRen.MessageIcon.Warning);
 					GC.Collect();
 
 					if (pnrFromCityId != presentSelectedFromCity)
@@ -176,7 +176,7 @@ namespace TelsaRio
 				// The default button is No. No loads the seats as a saved copy and copies the seat
 				// chart, and Yes loads them for modifying in place. Any other answer leaves the
 				// form unchanged.
-				ZalviRen.DialogResult Response = ZalviRen.Show(Constants.MessageCaptions.PNRMSG03, Constants.MessageCaptions.MSG_VALIDATION, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, (ZalviRen.MessageIcon)ZalviRen.MessageIcon.Question);
+				ZalviRen.DialogResult Response = ZalviRen.Show(Constants.MessageCaptions.PNRMSG03, Constants.MessageCaptions.MSG_VALIDATION, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question);
 				if (Response == ZalviRen.DialogResult.Yes || Response == ZalviRen.DialogResult.No)
 				{
 					Application.DoEvents();
@@ -218,7 +218,7 @@ namespace TelsaRio
 			// This line is reached only when no rows came back. bankReturnMsg is always empty
 			// here, because a non-empty message returned earlier.
 			mMessage = string.IsNullOrEmpty(bankReturnMsg) ? Constants.MessageCaptions.PNRMSG04 : bankReturnMsg;
-			ZalviRen.Show(mMessage, Constants.MessageCaptions.MSG_VALIDATION, (ZalviRen.MessageIcon)ZalviRen.MessageIcon.Warning);
+			ZalviRen.Show(mMessage, Constants.MessageCaptions.MSG_VALIDATION, ZalviRen.MessageIcon.Warning);
 			Application.DoEvents();
 			ApplyColorCode();
 		}

@@ -207,15 +207,15 @@ namespace TelsaRio
                         // another control; its fore colour depends on the theme.
                         c64399a7bd05e4e9080dbf2b5d0479f3e.Location = new Point(1, 28);
                         c64399a7bd05e4e9080dbf2b5d0479f3e.BackColor = ce2c3f5fd65229d932e8a8fe63f535ac6.BackColor;
-                        if ((int)SyteVel.ThemeID == (int)Access_MethodName.Themes_Base_Color._WhiteSmoke)
+                        if (SyteVel.ThemeID == (int)Access_MethodName.Themes_Base_Color._WhiteSmoke)
                         {
                             c64399a7bd05e4e9080dbf2b5d0479f3e.ForeColor = Color.White;
                         }
-                        else if ((int)SyteVel.ThemeID == (int)Access_MethodName.Themes_Base_Color._Green)
+                        else if (SyteVel.ThemeID == (int)Access_MethodName.Themes_Base_Color._Green)
                         {
                             c64399a7bd05e4e9080dbf2b5d0479f3e.ForeColor = Color.Wheat;
                         }
-                        else if ((int)SyteVel.ThemeID == (int)Access_MethodName.Themes_Base_Color._Sky_Blue)
+                        else if (SyteVel.ThemeID == (int)Access_MethodName.Themes_Base_Color._Sky_Blue)
                         {
                             c64399a7bd05e4e9080dbf2b5d0479f3e.ForeColor = Color.Wheat;
                         }

@@ -149,27 +149,27 @@ namespace TelsaRio
                     // column becomes CurrentSeatEDID. For example, category 1 with type 2 takes
                     // InsurancePer. Any other pair leaves CurrentSeatEDID unchanged from its
                     // earlier value.
-                    if ((int)SeatCategory == 0 && (int)FromSeatType == 0)
+                    if (SeatCategory == 0 && FromSeatType == 0)
                     {
                         CurrentSeatEDID = SeatEDID;
                     }
-                    else if ((int)SeatCategory == 0 && (int)FromSeatType == 1)
+                    else if (SeatCategory == 0 && FromSeatType == 1)
                     {
                         CurrentSeatEDID = Sales_Tax;
                     }
-                    else if ((int)SeatCategory == 0 && (int)FromSeatType == 2)
+                    else if (SeatCategory == 0 && FromSeatType == 2)
                     {
                         CurrentSeatEDID = farebasic;
                     }
-                    else if ((int)SeatCategory == 1 && (int)FromSeatType == 0)
+                    else if (SeatCategory == 1 && FromSeatType == 0)
                     {
                         CurrentSeatEDID = adc_amt;
                     }
-                    else if ((int)SeatCategory == 1 && (int)FromSeatType == 1)
+                    else if (SeatCategory == 1 && FromSeatType == 1)
                     {
                         CurrentSeatEDID = rol_amt_3;
                     }
-                    else if ((int)SeatCategory == 1 && (int)FromSeatType == 2)
+                    else if (SeatCategory == 1 && FromSeatType == 2)
                     {
                         CurrentSeatEDID = InsurancePer;
                     }
@@ -192,7 +192,7 @@ namespace TelsaRio
                             // fall through. A Yes answer sets AllowSeatChange and then goes on to
                             // the check on the line for 195, which passes because that branch
                             // already required a matching, non-zero PNRSeatEDID.
-                            if (FromSeatType != ToSeatType && (int)FromSeatType != (int)ITSCode.ClsDefination.TripStatus.COMPLETED && (int)ToSeatType != (int)ITSCode.ClsDefination.TripStatus.COMPLETED && CurrentSeatEDID == PNRSeatEDID && (PNRSeatEDID != 0))
+                            if (FromSeatType != ToSeatType && FromSeatType != (int)ITSCode.ClsDefination.TripStatus.COMPLETED && ToSeatType != (int)ITSCode.ClsDefination.TripStatus.COMPLETED && CurrentSeatEDID == PNRSeatEDID && (PNRSeatEDID != 0))
                             {
                                 _input = "Sorry! Booking Already Exist on Seat No. " + PNRSeatEDID.ToString() + ", Do You want to change?";
                                 if (ZalviRen.Show(_input, "Information", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)
@@ -207,7 +207,7 @@ namespace TelsaRio
                                     AllowSeatChange = true;
                                 }
                             }
-                            else if (FromSeatType != ToSeatType && (int)FromSeatType != (int)ITSCode.ClsDefination.TripStatus.COMPLETED && (int)ToSeatType != (int)ITSCode.ClsDefination.TripStatus.COMPLETED)
+                            else if (FromSeatType != ToSeatType && FromSeatType != (int)ITSCode.ClsDefination.TripStatus.COMPLETED && ToSeatType != (int)ITSCode.ClsDefination.TripStatus.COMPLETED)
                             {
                                 _input = "Sorry! Unable To Change from " + CurrentSeatEDID.ToString() + " city to other city. How ever you can change seat on same city Seat No. " + PNRSeatEDID.ToString();
                                 ZalviRen.Show(_input, "Information", ZalviRen.MessageIcon.Information);
