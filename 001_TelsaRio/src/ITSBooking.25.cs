@@ -299,8 +299,7 @@ namespace TelsaRio
                             // commission keeps its seed value.
                             if ((int)bookingMode == 0 || (int)bookingMode == Literals.Numbers.Int(96474) && (int)currentBooking.BTM_BookingTypeID == Literals.Numbers.Int(96478) && AppShared.ConvertToInt32(cmbBookingType.SelectedValue) == Literals.Numbers.Int(96482))
                             {
-                                double agentTotal = totalFare;
-                                double agentFare = GetAgentTotalFare(addSeatNosDefault, agentTotal);
+                                double agentFare = GetAgentTotalFare(addSeatNosDefault, totalFare);
                                 agentCommission = GetAgentCommission(agentFare);
                             }
                         }

@@ -105,8 +105,7 @@ namespace TelsaRio
                     {
                         result = AppShared.ConvertToDouble(stringResult);
                         this.lblChange.Text = "Change: " + result.ToString("F2");
-                        double num12 = AppShared.ConvertToDouble(this.lblFare.Text);
-                        this.lblFare.Text = num12.ToString("F2");
+                        this.lblFare.Text = AppShared.ConvertToDouble(this.lblFare.Text).ToString("F2");
                         return result;
                     }
                 }
@@ -115,8 +114,7 @@ namespace TelsaRio
                 // 14.
                 result = Math.Round(result);
                 this.lblChange.Text = "Total: " + result.ToString("F2");
-                double num13 = AppShared.ConvertToDouble(this.lblFare.Text);
-                this.lblFare.Text = num13.ToString("F2");
+                this.lblFare.Text = AppShared.ConvertToDouble(this.lblFare.Text).ToString("F2");
                 // Saved for reuse when the "Change" path above runs on a later call.
                 this.stringResult = result.ToString();
             }

@@ -485,8 +485,7 @@ namespace TelsaRio
             try
             {
 
-                int paxCount = AppShared.ConvertToInt32(ced0e3fea6ace2167feca21729f26436e.Text);
-                int blockSeatCount = paxCount;
+                int blockSeatCount = AppShared.ConvertToInt32(ced0e3fea6ace2167feca21729f26436e.Text);
                 // A sender that is not a TextBox throws here. The exception is only logged, and no
                 // seat is filled or blocked.
                 String seatNo = (sender as TextBox).Text;

@@ -371,9 +371,7 @@ namespace TelsaRio
                 // hours begin the string.
                 if (Houts > Convert.ToInt32(0) && Days > Convert.ToInt32(0))
                 {
-                    object cmdpm_TotInstance = cmdpm_Tot;
-                    object[] cmdpm_TotObj = new object[] { cmdpm_TotInstance, " ", Houts, " Hr" };
-                    cmdpm_Tot = string.Concat(cmdpm_TotObj);
+                    cmdpm_Tot = string.Concat(new object[] { cmdpm_Tot, " ", Houts, " Hr" });
                 }
                 else if (Houts > Convert.ToInt32(0))
                 {
@@ -385,9 +383,7 @@ namespace TelsaRio
                 // Day(s)", but 1441 minutes shows "1 Day(s)1 Mins" with no space.
                 if (minuts > Convert.ToInt32(0) && Houts > Convert.ToInt32(0))
                 {
-                    object cmdpm_TotInstance2 = cmdpm_Tot;
-                    object[] cmdpm_TotObj2 = new object[] { cmdpm_TotInstance2, " ", minuts, " Mins" };
-                    cmdpm_Tot = string.Concat(cmdpm_TotObj2);
+                    cmdpm_Tot = string.Concat(new object[] { cmdpm_Tot, " ", minuts, " Mins" });
                 }
                 else if (minuts > Convert.ToInt32(0))
                 {

@@ -121,8 +121,7 @@ namespace TelsaRio
                 // the day after the start date; any other value leaves the plain name.
                 if (m_ITSBooking_Properties.PSI_IsSameDay == 0)
                 {
-                    DateTime tmp_dt = m_ITSBooking_Properties.JM_JourneyStartDate;
-                    DateTime tmp2_dt = tmp_dt.AddDays(1);
+                    DateTime tmp2_dt = m_ITSBooking_Properties.JM_JourneyStartDate.AddDays(1);
                     // The format gives short weekday, two-digit day, short month and four-digit
                     // year, so a trip starting on the last day of a month shows the first of the
                     // next month.

@@ -142,8 +142,7 @@ namespace TelsaRio
                     // The hold is recorded under "branch code: user name", for example "B01:
                     // john".
                     string createdBy = branch_Code + ": " + loggedInUserName;
-                    int branch_User_Id = AppShared.Branch_User_Id;
-                    result = ITSDatabase.PutPhoneTicketOnHold(branch_User_Id, this.currentPnrNo, ph_type_code, createdBy);
+                    result = ITSDatabase.PutPhoneTicketOnHold(AppShared.Branch_User_Id, this.currentPnrNo, ph_type_code, createdBy);
                     // The chart buttons are read before the result is checked and are used only
                     // when the hold succeeds.
                     Control.ControlCollection controls = this.cf7040c0dbdb1a0a666ec969e16680968.Controls;
@@ -231,8 +230,7 @@ namespace TelsaRio
                 // Here the creator uses Branch_UserName, whereas the other overload uses
                 // CurrentUserName.
                 string text2 = AppShared.Branch_Code + ": " + AppShared.Branch_UserName;
-                int branch_User_Id = AppShared.Branch_User_Id;
-                result = ITSDatabase.PutPhoneTicketOnHold(branch_User_Id, this.currentPnrNo, ph_type_code, text2);
+                result = ITSDatabase.PutPhoneTicketOnHold(AppShared.Branch_User_Id, this.currentPnrNo, ph_type_code, text2);
                 Control.ControlCollection controls = this.cf7040c0dbdb1a0a666ec969e16680968.Controls;
                 if (result)
                 {
