@@ -99,7 +99,7 @@ namespace TelsaRio
 
                 // A type 3 booking whose first two rows are both "Change" returns the stringResult
                 // saved by an earlier call. That value is not recalculated or rounded again.
-                if (this.trans == AppShared.TransactionType.Booking && (int)this.tc.BTM_BookingTypeID == 3 && this.tblFare.Rows.Count > 0 && this.tblFare.Rows[0]["DetailName"].ToString() == "Change")
+                if (this.trans == AppShared.TransactionType.Booking && this.tc.BTM_BookingTypeID == AppShared.BookingType.Agent && this.tblFare.Rows.Count > 0 && this.tblFare.Rows[0]["DetailName"].ToString() == "Change")
                 {
                     if (this.tblFare.Rows.Count > 1 && this.tblFare.Rows[1]["DetailName"].ToString() == "Change" && this.tbxChange.Visible)
                     {

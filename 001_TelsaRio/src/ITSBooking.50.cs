@@ -43,7 +43,7 @@ namespace TelsaRio
 					// Setting booking type 2 sends focus to the agent phone number ahead of every
 					// panel check. The later panelAgent test for type 2 is only reached if this
 					// one is false.
-					if ((int)oItsBookingSettingRow.BTM_BookingTypeID == 2) {
+					if (oItsBookingSettingRow.BTM_BookingTypeID == AppShared.BookingType.Phone) {
 						txtAgentPhoneNo.Focus();
 						txtAgentPhoneNo.SelectionStart = 0;
 						txtAgentPhoneNo.SelectionLength = txtAgentPhoneNo.Text.Length;
@@ -67,9 +67,9 @@ namespace TelsaRio
 						// value.
 						txtAgentPhoneNo.SelectionStart = 0;
 						txtAgentPhoneNo.SelectionLength = txtAgentPhoneNo.Text.Length;
-					} else if ((int)oItsBookingSettingRow.BTM_BookingTypeID == 2 && panelAgent.Visible) {
+					} else if (oItsBookingSettingRow.BTM_BookingTypeID == AppShared.BookingType.Phone && panelAgent.Visible) {
 						cmbAgentName.Focus ();
-					} else if ((int)oItsBookingSettingRow.BTM_BookingTypeID == 3 && panelAgent.Visible) {
+					} else if (oItsBookingSettingRow.BTM_BookingTypeID == AppShared.BookingType.Agent && panelAgent.Visible) {
 						cmbAgentName.SelectedValue = oItsBookingSettingRow.WCM_ID.ToString ();
 						cmbAgentName_SelectedIndexChanged (cmbAgentName, new EventArgs ());
 						txtAgentPhoneNo.Focus ();

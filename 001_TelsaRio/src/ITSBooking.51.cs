@@ -157,7 +157,7 @@ namespace TelsaRio
                     {
                         // The stored booking-type record is checked by its ID here, not by the
                         // combo value read above. These two can differ.
-                        if ((int)objCompBookingTypes.BTM_BookingTypeID == 3)
+                        if (objCompBookingTypes.BTM_BookingTypeID == AppShared.BookingType.Agent)
                         {
                             this.cmbBookingType.Focus();
                             return;
@@ -167,7 +167,7 @@ namespace TelsaRio
                             this.cmb_RouteTimeCount.Focus();
                             return;
                         }
-                        else if ((int)objCompBookingTypes.BTM_BookingTypeID == 6 || (int)objCompBookingTypes.BTM_BookingTypeID == 4 || (int)objCompBookingTypes.BTM_BookingTypeID == 5 || (int)objCompBookingTypes.BTM_BookingTypeID == 7 || (int)objCompBookingTypes.BTM_BookingTypeID == 8)
+                        else if (objCompBookingTypes.BTM_BookingTypeID == AppShared.BookingType.BankCard || objCompBookingTypes.BTM_BookingTypeID == AppShared.BookingType.Branch || objCompBookingTypes.BTM_BookingTypeID == AppShared.BookingType.Guest || objCompBookingTypes.BTM_BookingTypeID == AppShared.BookingType.CompanyCard || objCompBookingTypes.BTM_BookingTypeID == AppShared.BookingType.Waiting)
                         {
                             // A disabled reference box cannot take focus, so the route-time combo
                             // takes its place.
