@@ -112,16 +112,16 @@ namespace TelsaRio
                         {
                             labelNameY = c25ffbf01d5b2bfc6aaf78e24ca52289b.Location.Y;
                             labelNameY = labelNameY - Convert.ToInt32(2);
-                            c4210bd0c2ebdb2cb26335ebfc08c6765 = (c4210bd0c2ebdb2cb26335ebfc08c6765 - 2);
+                            scrollingLabelBottom = (scrollingLabelBottom - 2);
                             labelNameX = c25ffbf01d5b2bfc6aaf78e24ca52289b.Location.X;
                             c25ffbf01d5b2bfc6aaf78e24ca52289b.Location = new Point(labelNameX, labelNameY);
 
                             // The counter falls by 2 per tick with the label; below 65 the label
                             // goes back to (15, 75) and the counter becomes height plus 75.
-                            if ((c4210bd0c2ebdb2cb26335ebfc08c6765 < 65))
+                            if ((scrollingLabelBottom < 65))
                             {
                                 c25ffbf01d5b2bfc6aaf78e24ca52289b.Location = new Point(15, 75);
-                                c4210bd0c2ebdb2cb26335ebfc08c6765 = (c25ffbf01d5b2bfc6aaf78e24ca52289b.Height + c25ffbf01d5b2bfc6aaf78e24ca52289b.Location.Y);
+                                scrollingLabelBottom = (c25ffbf01d5b2bfc6aaf78e24ca52289b.Height + c25ffbf01d5b2bfc6aaf78e24ca52289b.Location.Y);
                             }
                         }
                     }

@@ -23,18 +23,18 @@ namespace TelsaRio
                 {
                     ds_AllBranch = ITSDatabase.ds_AllBranch.Copy();
                 }
-                c447534404ee882d35f05e67b3da22120 = new DataTable();
+                dtBranches = new DataTable();
                 if (ds_AllBranch.Tables.Count > 0)
                 {
-                    c447534404ee882d35f05e67b3da22120 = ds_AllBranch.Tables[0].Copy();
+                    dtBranches = ds_AllBranch.Tables[0].Copy();
                 }
                 // An empty source gets a one-row table holding a " Select" entry with Bus_Id and
                 // Branch_Code 0. This keeps the columns that DisplayMember, ValueMember and the
                 // filters below refer to.
-                if (c447534404ee882d35f05e67b3da22120.Rows.Count == 0)
+                if (dtBranches.Rows.Count == 0)
                 {
-                    c447534404ee882d35f05e67b3da22120 = new DataTable();
-                    var _with4 = c447534404ee882d35f05e67b3da22120;
+                    dtBranches = new DataTable();
+                    var _with4 = dtBranches;
                     var _with5 = _with4.Columns;
                     var DataTextField = _with5.Add(@"Branch_Name", typeof(string));
                     var DataValueField = _with5.Add(@"Bus_Id", typeof(int));
@@ -50,38 +50,38 @@ namespace TelsaRio
                 // row whose Bus_Id equals the logged-in branch.
                 if (AppShared.Branch_IsPrepaid & ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Booking)
                 {
-                    c447534404ee882d35f05e67b3da22120.DefaultView.RowFilter = @"Bus_Id=" + AppShared.Branch_Id + "";
+                    dtBranches.DefaultView.RowFilter = @"Bus_Id=" + AppShared.Branch_Id + "";
                     // ToTable materialises the filtered view into a new table, so later filters
                     // and the combo work on the filtered rows only, not on the full branch list.
-                    c447534404ee882d35f05e67b3da22120 = c447534404ee882d35f05e67b3da22120.DefaultView.ToTable();
+                    dtBranches = dtBranches.DefaultView.ToTable();
                     if (!AppShared.ConvertToBoolean(AppShared.UserRightsGA.GA_AllowPrepaidBranchBooking))
                     {
                         // A prepaid branch without the prepaid-booking right keeps only a Bus_Id 0
                         // row, if the table has one. Otherwise the list ends up empty and no
                         // branch is preselected.
-                        c447534404ee882d35f05e67b3da22120.DefaultView.RowFilter = @"Bus_Id=0";
-                        c447534404ee882d35f05e67b3da22120 = c447534404ee882d35f05e67b3da22120.DefaultView.ToTable();
+                        dtBranches.DefaultView.RowFilter = @"Bus_Id=0";
+                        dtBranches = dtBranches.DefaultView.ToTable();
                     }
                 }
                 else if (AppShared.Branch_IsPrepaid & ce31da12173444a5cf6c9ed3c75b4de0f == AppShared.TransactionType.Amendment && !modifyBookingData.IsPrepaidBranch_PNRNo)
                 {
-                    c447534404ee882d35f05e67b3da22120.DefaultView.RowFilter = @"Bus_Id=" + AppShared.Branch_Id + "";
-                    c447534404ee882d35f05e67b3da22120 = c447534404ee882d35f05e67b3da22120.DefaultView.ToTable();
+                    dtBranches.DefaultView.RowFilter = @"Bus_Id=" + AppShared.Branch_Id + "";
+                    dtBranches = dtBranches.DefaultView.ToTable();
                 }
                 else if (AppShared.Branch_IsPrepaid == false)
                 {
                     if (!AppShared.ConvertToBoolean(AppShared.UserRightsGA.GA_AllowPrepaidBranchBooking))
                     {
-                        c447534404ee882d35f05e67b3da22120.DefaultView.RowFilter = @"Bus_Id=0";
-                        c447534404ee882d35f05e67b3da22120 = c447534404ee882d35f05e67b3da22120.DefaultView.ToTable();
+                        dtBranches.DefaultView.RowFilter = @"Bus_Id=0";
+                        dtBranches = dtBranches.DefaultView.ToTable();
                     }
                 }
                 cb2da8946bbabe70c74799c61f5f75d0f = true;
 
-                cmbBranchName.DataSource = c447534404ee882d35f05e67b3da22120;
+                cmbBranchName.DataSource = dtBranches;
                 cmbBranchName.DisplayMember = @"Branch_Name";
                 cmbBranchName.ValueMember = @"Bus_Id";
-                DataTable dt_result = c447534404ee882d35f05e67b3da22120.Copy();
+                DataTable dt_result = dtBranches.Copy();
                 // A single row cannot be narrowed further, so the Branch_Code filter runs only
                 // when there is a choice. A one-row table then counts as a match and its value is
                 // selected directly.
@@ -98,14 +98,14 @@ namespace TelsaRio
                 {
                     cmbBranchName.SelectedValue = AppShared.ConvertToInt32(dt_result.Rows[0]["Bus_Id"]);
                 }
-                else if (c447534404ee882d35f05e67b3da22120.Rows.Count > 0)
+                else if (dtBranches.Rows.Count > 0)
                 {
-                    cmbBranchName.SelectedValue = AppShared.ConvertToInt32(c447534404ee882d35f05e67b3da22120.Rows[0]["Bus_Id"]);
+                    cmbBranchName.SelectedValue = AppShared.ConvertToInt32(dtBranches.Rows[0]["Bus_Id"]);
                 }
 
                 // The user list depends on the selected branch, so it is rebuilt right after the
                 // selection. Nothing is rebound when the branch list is empty.
-                if (c447534404ee882d35f05e67b3da22120.Rows.Count > 0)
+                if (dtBranches.Rows.Count > 0)
                 {
                     int intSelBranch = AppShared.ConvertToInt32(cmbBranchName.SelectedValue);
                     BindUser(intSelBranch);

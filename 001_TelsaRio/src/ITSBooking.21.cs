@@ -202,7 +202,7 @@ namespace TelsaRio
                     agentCityTable.DefaultView.RowFilter = "CTM_CityID = " + AppShared.Branch_CityId;
                     AgentTable = GetDistinctAgents(agentCityTable.DefaultView.ToTable());
                 }
-                c1173e8e97160ecd57836345be325858c = AgentTable.Copy();
+                dtAgentTableCopy = AgentTable.Copy();
                 c93fa872a5203a2b3ebf7054f30cc4d7f.DataSource = AgentTable;
                 c93fa872a5203a2b3ebf7054f30cc4d7f.DisplayMember = "UM_Name";
                 c93fa872a5203a2b3ebf7054f30cc4d7f.ValueMember = "UR_UserID";

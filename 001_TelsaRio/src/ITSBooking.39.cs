@@ -123,7 +123,7 @@ namespace TelsaRio
                     + rightName
                     + ITSLanguage.ITSLang.c9e9272584cb499669a10cedbea9a62f8(AppShared.ControlMessage.c033791449428FB22FF955B122BBA11B4);
 
-                ZalviRen.Show(msgBoxText, TelsaRio.Class.AppMessage.c4f1bb90a8cb8102593828186fc20813e, ZalviRen.MessageIcon.Warning);
+                ZalviRen.Show(msgBoxText, TelsaRio.Class.AppMessage.WarningMsgTitle, ZalviRen.MessageIcon.Warning);
                 // The status text is changed only on refusal. A granted right leaves the previous
                 // status as it stands.
                 cd04e8334acef84aa5f6ee38c96e31149.Text = ITSLanguage.ITSLang.c9e9272584cb499669a10cedbea9a62f8(AppShared.ControlMessage.c2D3D67773A7D5977B81CD25B621372FB);
@@ -165,7 +165,7 @@ namespace TelsaRio
                         {
                             // 'Cancel Date' entered cannot be prior to travel date
                             message = ITSLanguage.ITSLang.c9e9272584cb499669a10cedbea9a62f8(AppShared.ControlMessage.cBC5BE2AD60BC6D2440E59BDBDB4FD5D0);
-                            ZalviRen.Show(message, TelsaRio.Class.AppMessage.c4f1bb90a8cb8102593828186fc20813e, ZalviRen.MessageIcon.Warning);
+                            ZalviRen.Show(message, TelsaRio.Class.AppMessage.WarningMsgTitle, ZalviRen.MessageIcon.Warning);
                             // The refusal returns here. isValid itself is never set to false.
                             return false;
                         }

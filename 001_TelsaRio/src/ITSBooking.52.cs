@@ -285,7 +285,7 @@ namespace TelsaRio
             if ((int)e.KeyCode == A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(111350))
             {
                 // This key changes no focus; it only sets the flag and the shared field.
-                c17aad8b4a9094ab68a83187fcc5f443f = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(111354) != 0;
+                isArrangementBooking = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(111354) != 0;
                 c8f774198ee30f8ace36f978cd8a157ec = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(111358);
             }
         }

@@ -44,8 +44,8 @@ namespace TelsaRio
             DataColumn colServiceTypeAc = ccd15cb533960dc0a3195d880dcad1458.Columns.Add(AppDefine.COL_SERVICE_TYPE, typeof(string));
             DataColumn colRouteId = ccd15cb533960dc0a3195d880dcad1458.Columns.Add(AppDefine.COL_ROUTE_ID, typeof(int));
             DataColumn colScheduleIdAc = ccd15cb533960dc0a3195d880dcad1458.Columns.Add(AppDefine.COL_SCHEDULE_ID, typeof(int));
-            c3f79ed632a93167a54d3a29c6eadc1fd = new DataTable();
-            c3f79ed632a93167a54d3a29c6eadc1fd = c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables[AppDefine.TableNonAcSeaterRouteListNew].Clone();
+            dtDropPoints = new DataTable();
+            dtDropPoints = c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables[AppDefine.TableNonAcSeaterRouteListNew].Clone();
         }
         /// <summary>
         /// Fill City from route

@@ -107,28 +107,28 @@ namespace TelsaRio
 							{
 							}
 						}
-						this.c3f79ed632a93167a54d3a29c6eadc1fd = dataTable.Copy();
-						if (this.c3f79ed632a93167a54d3a29c6eadc1fd.Rows.Count > 0 && this.c3f79ed632a93167a54d3a29c6eadc1fd.Columns.Contains("PGM_PhotographerID"))
+						this.dtDropPoints = dataTable.Copy();
+						if (this.dtDropPoints.Rows.Count > 0 && this.dtDropPoints.Columns.Contains("PGM_PhotographerID"))
 						{
-							this.c3f79ed632a93167a54d3a29c6eadc1fd.DefaultView.RowFilter = "PGM_PhotographerID = 2";
-							this.c3f79ed632a93167a54d3a29c6eadc1fd = this.c3f79ed632a93167a54d3a29c6eadc1fd.DefaultView.ToTable();
+							this.dtDropPoints.DefaultView.RowFilter = "PGM_PhotographerID = 2";
+							this.dtDropPoints = this.dtDropPoints.DefaultView.ToTable();
 						}
-						this.c3f79ed632a93167a54d3a29c6eadc1fd = this.TransformPickupPointData(this.c3f79ed632a93167a54d3a29c6eadc1fd, "DropPoint");
-						if (this.c3f79ed632a93167a54d3a29c6eadc1fd.Rows.Count == 0)
+						this.dtDropPoints = this.TransformPickupPointData(this.dtDropPoints, "DropPoint");
+						if (this.dtDropPoints.Rows.Count == 0)
 						{
-							this.c3f79ed632a93167a54d3a29c6eadc1fd = new DataTable();
-							this.c3f79ed632a93167a54d3a29c6eadc1fd.Columns.Add("DisplayText", typeof(string));
-							this.c3f79ed632a93167a54d3a29c6eadc1fd.Columns.Add("OCM_OffCommonPickpPointID", typeof(int));
-							this.c3f79ed632a93167a54d3a29c6eadc1fd.Columns.Add("landmarkname", typeof(string));
-							this.c3f79ed632a93167a54d3a29c6eadc1fd.Columns.Add("JD_JourneyTimeDate", typeof(string));
-							this.c3f79ed632a93167a54d3a29c6eadc1fd.Columns.Add("displaytrip", typeof(string));
-							DataRow dataColumn6 = this.c3f79ed632a93167a54d3a29c6eadc1fd.NewRow();
+							this.dtDropPoints = new DataTable();
+							this.dtDropPoints.Columns.Add("DisplayText", typeof(string));
+							this.dtDropPoints.Columns.Add("OCM_OffCommonPickpPointID", typeof(int));
+							this.dtDropPoints.Columns.Add("landmarkname", typeof(string));
+							this.dtDropPoints.Columns.Add("JD_JourneyTimeDate", typeof(string));
+							this.dtDropPoints.Columns.Add("displaytrip", typeof(string));
+							DataRow dataColumn6 = this.dtDropPoints.NewRow();
 							dataColumn6["DisplayText"] = "No Point Available For This Route/Time";
 							dataColumn6["OCM_OffCommonPickpPointID"] = 0;
-							this.c3f79ed632a93167a54d3a29c6eadc1fd.Rows.Add(dataColumn6);
+							this.dtDropPoints.Rows.Add(dataColumn6);
 							this.CmbDropPoint.ForeColor = Color.Red;
 						}
-						this.CmbDropPoint.DataSource = this.c3f79ed632a93167a54d3a29c6eadc1fd;
+						this.CmbDropPoint.DataSource = this.dtDropPoints;
 						this.CmbDropPoint.DisplayMember = "DisplayText";
 						this.CmbDropPoint.ValueMember = "OCM_OffCommonPickpPointID";
 						this.BINDDATA();

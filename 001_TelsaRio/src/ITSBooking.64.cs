@@ -79,23 +79,23 @@ namespace TelsaRio
 				cmbPickUpPoint.ValueMember = "Code";
 				
 				
-				c3f79ed632a93167a54d3a29c6eadc1fd = new DataTable();
+				dtDropPoints = new DataTable();
 				
-				c3f79ed632a93167a54d3a29c6eadc1fd.Columns.Add("Name", typeof(string));
-				DataColumn column11 = c3f79ed632a93167a54d3a29c6eadc1fd.Columns.Add("Code", typeof(int));
-				DataColumn column21 = c3f79ed632a93167a54d3a29c6eadc1fd.Columns.Add("Address", typeof(string));
-				DataColumn column31 = c3f79ed632a93167a54d3a29c6eadc1fd.Columns.Add("Arr_Time", typeof(string));
-				c3f79ed632a93167a54d3a29c6eadc1fd.Columns.Add("Land_Mark", typeof(string));
+				dtDropPoints.Columns.Add("Name", typeof(string));
+				DataColumn column11 = dtDropPoints.Columns.Add("Code", typeof(int));
+				DataColumn column21 = dtDropPoints.Columns.Add("Address", typeof(string));
+				DataColumn column31 = dtDropPoints.Columns.Add("Arr_Time", typeof(string));
+				dtDropPoints.Columns.Add("Land_Mark", typeof(string));
 				
-				DataRow row2 = c3f79ed632a93167a54d3a29c6eadc1fd.NewRow();
+				DataRow row2 = dtDropPoints.NewRow();
 				row2["Name"] = "<Select Point>";
 				row2["Code"] = 0;
 				row2["Arr_Time"] = "";
 				row2["Address"] = "";
 				
 				
-				c3f79ed632a93167a54d3a29c6eadc1fd.Rows.Add(row2);
-				CmbDropPoint.DataSource = c3f79ed632a93167a54d3a29c6eadc1fd;
+				dtDropPoints.Rows.Add(row2);
+				CmbDropPoint.DataSource = dtDropPoints;
 				CmbDropPoint.DisplayMember = "Name";
 				CmbDropPoint.ValueMember = "Code";
 				

@@ -18,7 +18,7 @@ namespace TelsaRio
         {
             // The row index is stored before anything else, so it is recorded even if a cell
             // lookup below throws.
-            c0c2f5b230b21de2eef816c2964c51c72 = e.RowIndex;
+            ticketsGridRowIndex = e.RowIndex;
             try
             {
                 DataGridViewCell _CurDep                    = c2205b2e68b49aef370517fd9ddf1318d.Rows[e.RowIndex].Cells["Dep"];

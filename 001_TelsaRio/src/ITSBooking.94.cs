@@ -151,7 +151,7 @@ namespace TelsaRio
                 dataTable.TableName = ((int)bookingType).ToString();
                 // The Arrangement flag is true only when the numeric value matches Arrangement,
                 // whichever control raised the click.
-                c17aad8b4a9094ab68a83187fcc5f443f = ((int)bookingType == (int)AppShared.BookingType.Arrangement);
+                isArrangementBooking = ((int)bookingType == (int)AppShared.BookingType.Arrangement);
                 c8f774198ee30f8ace36f978cd8a157ec = AppShared.ConvertToInt32(0);
                 cc708c772df9ebad0e0f2376dad238b4c.Enabled = (AppShared.ConvertToInt32(1) != 0);
                 Application.DoEvents();

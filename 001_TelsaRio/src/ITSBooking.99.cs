@@ -95,7 +95,7 @@ namespace TelsaRio
             {
                 // Work on a copy so the row filter below never changes the view of the shared
                 // status table.
-                DataTable statusDt = c3f79ed632a93167a54d3a29c6eadc1fd.Copy();
+                DataTable statusDt = dtDropPoints.Copy();
                 if (statusDt.Rows.Count > 0)
                 {
                     // The filter is only set when the copy has rows. On an empty table ToTable

@@ -7628,7 +7628,7 @@ namespace TelsaRio
         private ComboBox c0b18d3edd5f523e7f21c1fb3320e5240;
         private Label c0b1e1b44b5d0f143cc3750164ef9ee5f;
         private System.Timers.Timer afterCityTimeFlashTimer;
-        private int c0c2f5b230b21de2eef816c2964c51c72;
+        private int ticketsGridRowIndex;
         private Button c0d19cd330ef018172b6d6c79e1a030af;
         private Label c0d8684fae61fdddef897b3b9e6cf5520;
         private Label c0f3fa347f2143ee9e9bbfbfe0857d806;
@@ -7638,7 +7638,7 @@ namespace TelsaRio
         private Label c10078810fadab06cffe8afad1fa67868;
         private Label c10b3a9e37107045aea62ec189d11b82e;
         private Label c10f6476d6026e85d606e8f83769ef558;
-        private DataTable c1173e8e97160ecd57836345be325858c;
+        private DataTable dtAgentTableCopy;
         private string couponDiscount;
         private int companySettingId;
         private Button c12a151e6b022e402db68d7cda1a17720;
@@ -7648,7 +7648,7 @@ namespace TelsaRio
         private Button c15bf62bdff6832a4c993516d0de7cb8c;
         private Label c169f3b75031e6a82ac3ee0f78eb7975f;
         private Label c16c652e78b3c7c7dee099e627f6ffad2;
-        private bool c17aad8b4a9094ab68a83187fcc5f443f;
+        private bool isArrangementBooking;
         private string msgBoxText;
         private Control lastClickedControl;
         private Panel pnlSeatsMulti;
@@ -7730,14 +7730,14 @@ namespace TelsaRio
         private System.Windows.Forms.Timer c3f18ba64752d286b0f638df39b84254a;
         private Label c3f54229c5761a4819f6f27cde56cb930;
         private bool selectFirstFromCity;
-        private DataTable c3f79ed632a93167a54d3a29c6eadc1fd;
+        private DataTable dtDropPoints;
         private Color c4;
         private Label c40908c7397099ec4508ef58a6e11c6ed;
         private System.Windows.Forms.Timer c4140fa17886ef520f416b62f9606263b;
-        private int c4210bd0c2ebdb2cb26335ebfc08c6765;
+        private int scrollingLabelBottom;
         private ComboBox c430162dd787f51c7f09ec67e5c89a9d7;
         private string pnrNoText;
-        private DataTable c447534404ee882d35f05e67b3da22120;
+        private DataTable dtBranches;
         private Label c449262ea41d9bd30afa5596f8e82f807;
         internal Label c44f9eb49170bcb323e44a0bbdda29c5d;
         private Label c46320aadac1839e2783e1c2407ca0f4f;
@@ -7833,7 +7833,7 @@ namespace TelsaRio
         private Label c795fddd8d6b2f29dda4ce30086f09316;
         private Label c796eaf6daf3084223e7ed59ca66140ce;
         private Label c79ed145fa456984c64f99ecc9ada9501;
-        private DataTable c7b2800c7b0f0fe1695cff0207cfb1457;
+        private DataTable dtAgentChart;
         private Label c7b5d9789b929ce3676db4dd8ca1db19d;
         private bool c7b85fec82260a34620648117454c327a;
         private BackgroundWorker c7b8767b7575b49d1da51e7c78993324b;

@@ -178,7 +178,7 @@ namespace TelsaRio.Class
     /// <summary>Message texts kept hidden in the program; they are not in this build and stay empty.</summary>
     internal static class AppMessage
     {
-        public static readonly string c4f1bb90a8cb8102593828186fc20813e = "", ThreadErrorMessage = "", MsgBoxTitle = "";
+        public static readonly string WarningMsgTitle = "", ThreadErrorMessage = "", MsgBoxTitle = "";
     }
 
     /// <summary>The entries of the quick-option list of the booking screen.</summary>

@@ -58,10 +58,10 @@ namespace TelsaRio
             // The chart table is recreated up front with its three columns and no rows. The
             // empty-trip path and an early failure therefore leave an empty table, not the
             // previous trip's rows.
-            c7b2800c7b0f0fe1695cff0207cfb1457 = new DataTable();
-            c7b2800c7b0f0fe1695cff0207cfb1457.Columns.Add(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(75934));
-            c7b2800c7b0f0fe1695cff0207cfb1457.Columns.Add(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(22165));
-            c7b2800c7b0f0fe1695cff0207cfb1457.Columns.Add(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(162044));
+            dtAgentChart = new DataTable();
+            dtAgentChart.Columns.Add(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(75934));
+            dtAgentChart.Columns.Add(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(22165));
+            dtAgentChart.Columns.Add(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(162044));
             try
             {
                 if (bookingTable.Rows.Count > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89546))
@@ -197,7 +197,7 @@ namespace TelsaRio
 
                     // The table is replaced again here. A failure after this point leaves a
                     // column-less or partly filled chart table.
-                    c7b2800c7b0f0fe1695cff0207cfb1457 = new DataTable();
+                    dtAgentChart = new DataTable();
                     DataTable filteredTable = new DataTable();
                     // Filtering a copy keeps the caller's table and its DefaultView unchanged.
                     filteredTable = bookingTable.Copy();
@@ -209,8 +209,8 @@ namespace TelsaRio
 
                     // Clone copies only the schema. The count column is then added as int so the
                     // chart receives numbers, not strings.
-                    c7b2800c7b0f0fe1695cff0207cfb1457 = dt.Clone();
-                    c7b2800c7b0f0fe1695cff0207cfb1457.Columns.Add(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(162044), typeof(int));
+                    dtAgentChart = dt.Clone();
+                    dtAgentChart.Columns.Add(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(162044), typeof(int));
 
                     for (int rowIndex = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89798); rowIndex < dt.Rows.Count; rowIndex += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89830))
                     {
@@ -226,11 +226,11 @@ namespace TelsaRio
                         // Pairs whose count does not pass the threshold get no chart row.
                         if (agentRowCount > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(89826))
                         {
-                            DataRow chartRow = c7b2800c7b0f0fe1695cff0207cfb1457.NewRow();
+                            DataRow chartRow = dtAgentChart.NewRow();
                             chartRow[A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(75934)] = dt.Rows[rowIndex][A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(75934)];
                             chartRow[A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(22165)] = dt.Rows[rowIndex][A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(22165)];
                             chartRow[A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(162044)] = agentRowCount;
-                            c7b2800c7b0f0fe1695cff0207cfb1457.Rows.Add(chartRow);
+                            dtAgentChart.Rows.Add(chartRow);
                         }
                     }
                 }
