@@ -20,7 +20,6 @@ using System.Resources;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.ComponentModel;
-using WaterMark = System.Windows.Forms.TextBox;
 using System.Web.Security;
 using System.Xml.Xsl;
 using Newtonsoft.Json.Converters;
