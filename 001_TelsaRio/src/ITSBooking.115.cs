@@ -29,13 +29,13 @@ namespace TelsaRio
 				else
 				{
 					cb13dd83489348deb446afff2bb341951.CancelAsync();
-					if (!c7b8767b7575b49d1da51e7c78993324b.IsBusy)
+					if (!bwMail2.IsBusy)
 					{
-						c7b8767b7575b49d1da51e7c78993324b.RunWorkerAsync();
+						bwMail2.RunWorkerAsync();
 					}
 					else
 					{
-						c7b8767b7575b49d1da51e7c78993324b.CancelAsync();
+						bwMail2.CancelAsync();
 					}
 				}
 			}
@@ -53,20 +53,20 @@ namespace TelsaRio
 		{
 			try
 			{
-				if (!c4f6cda93b8305ac2b60820e703a76090.IsBusy)
+				if (!bwArgument.IsBusy)
 				{
-					c4f6cda93b8305ac2b60820e703a76090.RunWorkerAsync(argument);
+					bwArgument.RunWorkerAsync(argument);
 				}
 				else
 				{
-					c4f6cda93b8305ac2b60820e703a76090.CancelAsync();
-					if (!c766d5abca9191ed17555372bdbfd44e7.IsBusy)
+					bwArgument.CancelAsync();
+					if (!bwArgument2.IsBusy)
 					{
-						c766d5abca9191ed17555372bdbfd44e7.RunWorkerAsync(argument);
+						bwArgument2.RunWorkerAsync(argument);
 					}
 					else
 					{
-						c766d5abca9191ed17555372bdbfd44e7.CancelAsync();
+						bwArgument2.CancelAsync();
 					}
 				}
 			}

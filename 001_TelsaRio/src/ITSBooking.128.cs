@@ -325,7 +325,7 @@ namespace TelsaRio
             }
             // RunWorkerAsync throws InvalidOperationException if this worker is already busy, so
             // the form must not load twice while it runs.
-            c21ffd3b9346abac01a0bdc51dd7b1dcb.RunWorkerAsync();
+            bwFormLoad.RunWorkerAsync();
         }
     }
 }

@@ -499,7 +499,7 @@ namespace TelsaRio
             this.c1e36fa2c2b95b473bd461f09c29d3590 = new Label();
             this.c20a27a0227ec065ea16442abb8be67a1 = new Label();
             this.c2183e55357704ec809a9952367447805 = new Label();
-            this.c21ffd3b9346abac01a0bdc51dd7b1dcb = new BackgroundWorker();
+            this.bwFormLoad = new BackgroundWorker();
             this.c2205b2e68b49aef370517fd9ddf1318d = new DataGridView();
             this.c239e8822ac05300e93355685eb62cfe6 = new Label();
             this.c25219b30bc50fba67e77da3c64897348 = new Label();
@@ -551,7 +551,7 @@ namespace TelsaRio
             this.c4c472a5c518edaee2572c5a977de17ac = new Button();
             this.c4dc26bb2750d6f8f689a08dcfef0b30e = new Label();
             this.c4ee227bc9cdb6e3d9f27baeae54a9d73 = new Label();
-            this.c4f6cda93b8305ac2b60820e703a76090 = new BackgroundWorker();
+            this.bwArgument = new BackgroundWorker();
             this.c50a6dbe525eb24825892fe9ac195813e = new Label();
             this.c51d49c808889817e871aa2e49886dbe9 = new Label();
             this.c53001c690b23f399507c087313e8f2dd = new Label();
@@ -589,7 +589,7 @@ namespace TelsaRio
             this.c74659cf8e2d85e15c7cdbf64fba15f9b = new Label();
             this.c7659fd8b2d7f9dab74dc7718866cc6a7 = new Label();
             this.c7661d89ff1a47189d1d943f3ad0d7e02 = new Label();
-            this.c766d5abca9191ed17555372bdbfd44e7 = new BackgroundWorker();
+            this.bwArgument2 = new BackgroundWorker();
             this.c773850dfaf20eaa616fd9ce678179c94 = new Label();
             this.c7849d9b9e412cb5e07863f7c3d0514b5 = new Label();
             this.c78f14fb50da1e3071a30aa1cf19b37d0 = new TextBox();
@@ -597,7 +597,7 @@ namespace TelsaRio
             this.c796eaf6daf3084223e7ed59ca66140ce = new Label();
             this.c79ed145fa456984c64f99ecc9ada9501 = new Label();
             this.c7b5d9789b929ce3676db4dd8ca1db19d = new Label();
-            this.c7b8767b7575b49d1da51e7c78993324b = new BackgroundWorker();
+            this.bwMail2 = new BackgroundWorker();
             this.c7c718380e961f9aa6f264c8790475bb7 = new Label();
             this.c7e25204b6abc17b16a6bea382495dc94 = new Label();
             this.c7e3800bbb784a536a3a7780a8f1e4275 = new Panel();
@@ -6572,7 +6572,7 @@ namespace TelsaRio
             this.button2.Paint += this.button2_Paint;
             this.bw_Timing.DoWork += this.bw_Timing_DoWork;
             this.bw_Timing.RunWorkerCompleted += this.bw_Timing_RunWorkerCompleted;
-            this.c21ffd3b9346abac01a0bdc51dd7b1dcb.RunWorkerCompleted += this.c21ffd3b9346abac01a0bdc51dd7b1dcb_RunWorkerCompleted;
+            this.bwFormLoad.RunWorkerCompleted += this.bwFormLoad_RunWorkerCompleted;
             this.callAsyncPopulateEticket2.RunWorkerCompleted += this.callAsyncPopulateEticket2_RunWorkerCompleted;
             this.callAsyncPopulateEticket2.RunWorkerCompleted += this.callAsyncPopulateEticket2_RunWorkerCompletedPointAddition;
             this.chkAutoApproval.Click += this.chkAutoApproval_Click;
@@ -7663,7 +7663,7 @@ namespace TelsaRio
         private object multiViewSeatsAmount;
         private Label c20a27a0227ec065ea16442abb8be67a1;
         private Label c2183e55357704ec809a9952367447805;
-        private BackgroundWorker c21ffd3b9346abac01a0bdc51dd7b1dcb;
+        private BackgroundWorker bwFormLoad;
         private DataGridView c2205b2e68b49aef370517fd9ddf1318d;
         private string pickUpPointId;
         private object c233104c7ed188d7ad167c5e6d39157c4;
@@ -7757,7 +7757,7 @@ namespace TelsaRio
         private string c4e16f5b6c62182105b049d7f3a9fee7a;
         private Label c4ee227bc9cdb6e3d9f27baeae54a9d73;
         private double totalCardCharges;
-        private BackgroundWorker c4f6cda93b8305ac2b60820e703a76090;
+        private BackgroundWorker bwArgument;
         private bool suppressAutoTab;
         private Color c5;
         private Label c50a6dbe525eb24825892fe9ac195813e;
@@ -7826,7 +7826,7 @@ namespace TelsaRio
         private int popupBottomBound;
         private Label c7659fd8b2d7f9dab74dc7718866cc6a7;
         private Label c7661d89ff1a47189d1d943f3ad0d7e02;
-        private BackgroundWorker c766d5abca9191ed17555372bdbfd44e7;
+        private BackgroundWorker bwArgument2;
         private Label c773850dfaf20eaa616fd9ce678179c94;
         private Label c7849d9b9e412cb5e07863f7c3d0514b5;
         private TextBox c78f14fb50da1e3071a30aa1cf19b37d0;
@@ -7836,7 +7836,7 @@ namespace TelsaRio
         private DataTable dtAgentChart;
         private Label c7b5d9789b929ce3676db4dd8ca1db19d;
         private bool c7b85fec82260a34620648117454c327a;
-        private BackgroundWorker c7b8767b7575b49d1da51e7c78993324b;
+        private BackgroundWorker bwMail2;
         private Label c7c718380e961f9aa6f264c8790475bb7;
         private Color c7cd27edb90e1c9f574d5adb0ba4d4c80;
         private Label c7e25204b6abc17b16a6bea382495dc94;
