@@ -375,7 +375,7 @@ namespace TelsaRio
                 // Route times between the two stations are fetched before seats and amounts,
                 // because the amounts call takes this list as input.
                 dtMultiViewRouteTimeList = GetMultiViewRouteTimeList(fromStationID, toStationID);
-                c20167e3ba1b7a911c908f14aabe19307 = GetMultiView_AvailableSeatsAmount(fromStationID, toStationID, DateString, dtMultiViewRouteTimeList);
+                multiViewSeatsAmount = GetMultiView_AvailableSeatsAmount(fromStationID, toStationID, DateString, dtMultiViewRouteTimeList);
                 c2205b2e68b49aef370517fd9ddf1318d.Refresh();
                 Application.DoEvents();
                 // The grid is built only after the seat and amount data has been stored.
@@ -405,7 +405,7 @@ namespace TelsaRio
         {
             if (c04812b026418a0491457d761566efef1.Text.Contains(""))
             {
-                c04812b026418a0491457d761566efef1.DataSource = c62436752ce8a0c9c6830d13bca4cf6b1;
+                c04812b026418a0491457d761566efef1.DataSource = dtAgents;
                 c04812b026418a0491457d761566efef1.DisplayMember = "";
                 c04812b026418a0491457d761566efef1.ValueMember = "";
                 c04812b026418a0491457d761566efef1.Focus();

@@ -21,7 +21,7 @@ public partial class ITSBooking : Form
 			scannedTicketCount = 0;
 			pendingTicketCount = 0;
 			totalTicketCount = 0;
-			c32252413dd9f5aaeb18de238d4af8803 = false;
+			routeAvailabilityReady = false;
 			DataTable availabilityTable = new DataTable();
 			DataTable stopBookingTable = new DataTable();
 			AppShared.Availability_OR_StopBooking fetchType = (AppShared.Availability_OR_StopBooking)fetchArgument;
@@ -263,8 +263,8 @@ public partial class ITSBooking : Form
 			dtRouteTimeCount = routeTable.Copy();
 			// A second copy is kept apart from dtRouteTimeCount, and the ready flag is set only
 			// after both are assigned.
-			c4cc11ed78e887b3256ade6dcc7a8301d = dtRouteTimeCount.Copy();
-			c32252413dd9f5aaeb18de238d4af8803 = true;
+			dtRouteTimeCountSaved = dtRouteTimeCount.Copy();
+			routeAvailabilityReady = true;
 		}
 		catch (Exception ex)
 		{

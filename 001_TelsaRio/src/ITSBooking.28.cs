@@ -99,14 +99,13 @@ namespace TelsaRio
 
                 // A type 3 booking whose first two rows are both "Change" returns the stringResult
                 // saved by an earlier call. That value is not recalculated or rounded again.
-                if (this.trans == AppShared.TransactionType.Booking && (int)this.tc.BTM_BookingTypeID == 3 && this.tblFare.Rows.Count > 0 && this.tblFare.Rows[0]["DetailName"].ToString() == "Change")
+                if (this.trans == AppShared.TransactionType.Booking && this.tc.BTM_BookingTypeID == AppShared.BookingType.Agent && this.tblFare.Rows.Count > 0 && this.tblFare.Rows[0]["DetailName"].ToString() == "Change")
                 {
                     if (this.tblFare.Rows.Count > 1 && this.tblFare.Rows[1]["DetailName"].ToString() == "Change" && this.tbxChange.Visible)
                     {
                         result = AppShared.ConvertToDouble(stringResult);
                         this.lblChange.Text = "Change: " + result.ToString("F2");
-                        double num12 = AppShared.ConvertToDouble(this.lblFare.Text);
-                        this.lblFare.Text = num12.ToString("F2");
+                        this.lblFare.Text = AppShared.ConvertToDouble(this.lblFare.Text).ToString("F2");
                         return result;
                     }
                 }
@@ -115,8 +114,7 @@ namespace TelsaRio
                 // 14.
                 result = Math.Round(result);
                 this.lblChange.Text = "Total: " + result.ToString("F2");
-                double num13 = AppShared.ConvertToDouble(this.lblFare.Text);
-                this.lblFare.Text = num13.ToString("F2");
+                this.lblFare.Text = AppShared.ConvertToDouble(this.lblFare.Text).ToString("F2");
                 // Saved for reuse when the "Change" path above runs on a later call.
                 this.stringResult = result.ToString();
             }

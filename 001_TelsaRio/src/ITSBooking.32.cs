@@ -30,7 +30,7 @@ namespace TelsaRio
 
                 while (true)
                 {
-                    if (!c766c50cda254b2c5ef6552a167b186d3(seatLetter.ToString(), ""))
+                    if (!IsSeatAlreadySelected(seatLetter.ToString(), ""))
                     {
                         foreach (Control control in activeFarePanel.Controls)
                         {
@@ -58,11 +58,11 @@ namespace TelsaRio
                         if (!isFound)
                         {
                             letterCode += 1;
-                            // The flag c34f7c48cab8fa1514107de1cd5145622 keeps its value across
+                            // The flag isBackwardSeatSearch keeps its value across
                             // calls, and this method never clears it. Once it is true, only the
                             // first letter after lastSeat is tried going forward before the
                             // backward walk starts.
-                            if (letterCode <= 90 && !c34f7c48cab8fa1514107de1cd5145622)
+                            if (letterCode <= 90 && !isBackwardSeatSearch)
                             {
                                 seatLetter = (char)letterCode;
                                 continue;
@@ -71,7 +71,7 @@ namespace TelsaRio
                             // Backward walk example: for start "C" with D to Z all missed, it
                             // tries B and then A. It stops below A (65), and that ends the whole
                             // search with no seat.
-                            c34f7c48cab8fa1514107de1cd5145622 = true;
+                            isBackwardSeatSearch = true;
                             Boolean retry = false;
                             while (true)
                             {
@@ -82,7 +82,7 @@ namespace TelsaRio
                                 }
                                 letterCode = startCode;
                                 seatLetter = (char)letterCode;
-                                if (!c766c50cda254b2c5ef6552a167b186d3(seatLetter.ToString(), ""))
+                                if (!IsSeatAlreadySelected(seatLetter.ToString(), ""))
                                 {
                                     retry = true;
                                     break;
@@ -97,7 +97,7 @@ namespace TelsaRio
                         // The search stops at the first free seat unless the check with "-" holds
                         // for it. In that case it carries on from the letter just below the seat
                         // found.
-                        if (!c766c50cda254b2c5ef6552a167b186d3(seatFound, "-"))
+                        if (!IsSeatAlreadySelected(seatFound, "-"))
                             break;
                         isFound = false;
                         int nextCode = Convert.ToInt32(seatFound[0]);
@@ -109,13 +109,13 @@ namespace TelsaRio
                         // When the check holds for a letter, that letter is skipped without
                         // looking at the chart.
                         letterCode += 1;
-                        if (letterCode <= 90 && !c34f7c48cab8fa1514107de1cd5145622)
+                        if (letterCode <= 90 && !isBackwardSeatSearch)
                         {
                             seatLetter = (char)letterCode;
                         }
                         else
                         {
-                            c34f7c48cab8fa1514107de1cd5145622 = true;
+                            isBackwardSeatSearch = true;
                             Boolean retry = false;
                             while (true)
                             {
@@ -124,7 +124,7 @@ namespace TelsaRio
                                 {
                                     letterCode = startCode;
                                     seatLetter = (char)letterCode;
-                                    if (!c766c50cda254b2c5ef6552a167b186d3(seatLetter.ToString(), ""))
+                                    if (!IsSeatAlreadySelected(seatLetter.ToString(), ""))
                                     {
                                         retry = true;
                                         break;
@@ -160,7 +160,7 @@ namespace TelsaRio
             {
                 // Clears the shared flag so that a later numeric lookup in GetNextSeatNo sees it
                 // reset.
-                c34f7c48cab8fa1514107de1cd5145622 = false;
+                isBackwardSeatSearch = false;
                 String seatPrefix = "A";
                 Boolean isFound = false;
                 // If lastSeat has no "A" the scan starts at A1. Other text left after removing "A"
@@ -174,7 +174,7 @@ namespace TelsaRio
                 while (true)
                 {
                     // The scan ends as soon as the check holds for the candidate seat.
-                    if (c766c50cda254b2c5ef6552a167b186d3(seatPrefix + seatNumber.ToString(), ""))
+                    if (IsSeatAlreadySelected(seatPrefix + seatNumber.ToString(), ""))
                     {
                         break;
                     }
@@ -211,7 +211,7 @@ namespace TelsaRio
                     }
                     else
                     {
-                        if (!c766c50cda254b2c5ef6552a167b186d3(seatFound, "-"))
+                        if (!IsSeatAlreadySelected(seatFound, "-"))
                             break;
                         isFound = false;
                         seatNumber = seatNumber + 1;
@@ -234,7 +234,7 @@ namespace TelsaRio
             String seatFound = "";
             try
             {
-                c34f7c48cab8fa1514107de1cd5145622 = false;
+                isBackwardSeatSearch = false;
 
                 Char seatLetter = 'A';
                 Boolean isFound = false;
@@ -257,7 +257,7 @@ namespace TelsaRio
 
                 while (true)
                 {
-                    if (!c766c50cda254b2c5ef6552a167b186d3(seatLetter.ToString() +
+                    if (!IsSeatAlreadySelected(seatLetter.ToString() +
                         (seatNumber == 0 ? "" : seatNumber.ToString()),
                         ""))
                     {
@@ -289,13 +289,13 @@ namespace TelsaRio
                         if (!isFound)
                         {
                             letterCode = letterCode + 1;
-                            if (letterCode <= 90 && !c34f7c48cab8fa1514107de1cd5145622)
+                            if (letterCode <= 90 && !isBackwardSeatSearch)
                             {
                                 seatLetter = (char)letterCode;
                                 continue;
                             }
 
-                            c34f7c48cab8fa1514107de1cd5145622 = true;
+                            isBackwardSeatSearch = true;
                             Boolean retry = false;
                             while (true)
                             {
@@ -304,7 +304,7 @@ namespace TelsaRio
                                 {
                                     letterCode = startCode;
                                     seatLetter = (char)letterCode;
-                                    if (!c766c50cda254b2c5ef6552a167b186d3(seatLetter.ToString(), ""))
+                                    if (!IsSeatAlreadySelected(seatLetter.ToString(), ""))
                                     {
                                         retry = true;
                                         break;
@@ -321,7 +321,7 @@ namespace TelsaRio
                             break;
                         }
 
-                        if (!c766c50cda254b2c5ef6552a167b186d3(seatFound, "-"))
+                        if (!IsSeatAlreadySelected(seatFound, "-"))
                             break;
                         isFound = false;
                         int nextCode = Convert.ToInt32(seatFound[0]);
@@ -365,7 +365,7 @@ namespace TelsaRio
                 seatNumber = seatNumber + 1;
                 while (true)
                 {
-                    if (c766c50cda254b2c5ef6552a167b186d3(seatPrefix + seatNumber.ToString(), ""))
+                    if (IsSeatAlreadySelected(seatPrefix + seatNumber.ToString(), ""))
                     {
                         break;
                     }
@@ -400,7 +400,7 @@ namespace TelsaRio
                     }
                     else
                     {
-                        if (!c766c50cda254b2c5ef6552a167b186d3(seatFound, "-"))
+                        if (!IsSeatAlreadySelected(seatFound, "-"))
                             break;
                         isFound = false;
                         seatNumber = seatNumber + 1;
@@ -434,8 +434,8 @@ namespace TelsaRio
                 if (isNumeric)
                 {
                     // The third argument is "B" while the shared flag is set and "M" otherwise.
-                    nextSeatNo = c1af8b94b67879313bad259e21e484bad(seatNo, seatNo,
-                                                    c34f7c48cab8fa1514107de1cd5145622 ? "B" : "M");
+                    nextSeatNo = NextFreeSeatNo(seatNo, seatNo,
+                                                    isBackwardSeatSearch ? "B" : "M");
                     if (nextSeatNo == "")
                     {
                         // The fallback starts after "A", so only B to Z are tried. There is
@@ -463,8 +463,8 @@ namespace TelsaRio
                     {
                         // Sets the flag before the numeric lookup, so later numeric lookups pass
                         // "B" until a serial or letter-number search clears it.
-                        c34f7c48cab8fa1514107de1cd5145622 = true;
-                        nextSeatNo = c1af8b94b67879313bad259e21e484bad("A", "9", "M");
+                        isBackwardSeatSearch = true;
+                        nextSeatNo = NextFreeSeatNo("A", "9", "M");
                     }
                 }
             }
@@ -485,8 +485,7 @@ namespace TelsaRio
             try
             {
 
-                int paxCount = AppShared.ConvertToInt32(ced0e3fea6ace2167feca21729f26436e.Text);
-                int blockSeatCount = paxCount;
+                int blockSeatCount = AppShared.ConvertToInt32(ced0e3fea6ace2167feca21729f26436e.Text);
                 // A sender that is not a TextBox throws here. The exception is only logged, and no
                 // seat is filled or blocked.
                 String seatNo = (sender as TextBox).Text;
@@ -499,11 +498,11 @@ namespace TelsaRio
                     this.GetNextSeatNo(seatNo.ToString(), out nextSeatNo);
 
                     nextSeatTextBox.Text = nextSeatNo.ToString();
-                    // The c19b85662a1667095370d2b5ab9b1a19a panel is used when the checkbox is
+                    // The pnlSeatsMulti panel is used when the checkbox is
                     // ticked or the setting allows fetching all passenger details. Otherwise
-                    // c308c9179022b7f4f87f77b8aa60a7077 is used.
-                    Panel chartPanel = cd441d5727eef1261333141ec2e50a891.Checked || SyteVel.OS_AllowToFetchAllPaxDetail ? c19b85662a1667095370d2b5ab9b1a19a :
-                        c308c9179022b7f4f87f77b8aa60a7077;
+                    // pnlSeats is used.
+                    Panel chartPanel = cd441d5727eef1261333141ec2e50a891.Checked || SyteVel.OS_AllowToFetchAllPaxDetail ? pnlSeatsMulti :
+                        pnlSeats;
                     prevControlValue = PickFreeSeats(blockSeatCount, chartPanel, "");
                 }
             }

@@ -19,7 +19,7 @@ namespace TelsaRio
             c81c4ed73547a08f9719833ebc84d5f47.Controls.Clear();
             ccb637d27e3704a558a6a01442afab287.Visible = Convert.ToInt32(0) != 0;
             ccb637d27e3704a558a6a01442afab287.Controls.Clear();
-            c1392873774fab2ebeffad71812232a53.Rows.Clear();
+            dtSeatBookingData.Rows.Clear();
 
             UpdateMaxCount();
             ca01da44da8d189c1b2db5b5b0b0c4838 = Convert.ToInt32(0) != 0;
@@ -97,39 +97,39 @@ namespace TelsaRio
         private bool ValidateMaxMinSeatAndSleeper(string validateFrom)
         {
             bool scrollTo = Convert.ToInt32(1) != 0;
-            c1835202d36707be111cd9956dcf85087 = "";
+            msgBoxText = "";
             // Each check overwrites the message, so when several panels are open the user sees
             // only the last matching one in this order.
             if (validateFrom == Convert.ToString("Save"))
             {
                 if (c7fed95d2ec2ea9bac624cb4f042da531.Visible)
                 {
-                    c1835202d36707be111cd9956dcf85087 = Convert.ToString("Please close Seat Layout");
+                    msgBoxText = Convert.ToString("Please close Seat Layout");
                 }
 
                 if (c9c26baa00fb5f0865b9d0eb14066fc15.Visible)
                 {
-                    c1835202d36707be111cd9956dcf85087 = Convert.ToString("Please close Customer Phone History");
+                    msgBoxText = Convert.ToString("Please close Customer Phone History");
                 }
 
                 if (cfd797c1b4d984f77f63a267cae937d44.Visible)
                 {
-                    c1835202d36707be111cd9956dcf85087 = Convert.ToString("Please close Main");
+                    msgBoxText = Convert.ToString("Please close Main");
                 }
 
                 if (c10078810fadab06cffe8afad1fa67868.Visible)
                 {
-                    c1835202d36707be111cd9956dcf85087 = Convert.ToString("Please close Customer SMS History");
+                    msgBoxText = Convert.ToString("Please close Customer SMS History");
                 }
 
                 if (c4c0f137350ca86817182f11b81a25871.Visible)
                 {
-                    c1835202d36707be111cd9956dcf85087 = Convert.ToString("Please close AC Seat History");
+                    msgBoxText = Convert.ToString("Please close AC Seat History");
                 }
 
                 if (c7e3800bbb784a536a3a7780a8f1e4275.Visible)
                 {
-                    c1835202d36707be111cd9956dcf85087 = Convert.ToString("Please close AC Customer History");
+                    msgBoxText = Convert.ToString("Please close AC Customer History");
                 }
 
                 // This panel does not block a save. It is just hidden.
@@ -143,26 +143,26 @@ namespace TelsaRio
             {
                 if (c7fed95d2ec2ea9bac624cb4f042da531.Visible)
                 {
-                    c1835202d36707be111cd9956dcf85087 = Convert.ToString("Please close Seat Layout");
+                    msgBoxText = Convert.ToString("Please close Seat Layout");
                 }
 
                 if (cfd797c1b4d984f77f63a267cae937d44.Visible)
                 {
-                    c1835202d36707be111cd9956dcf85087 = Convert.ToString("Please close Main");
+                    msgBoxText = Convert.ToString("Please close Main");
                 }
 
                 if (c10078810fadab06cffe8afad1fa67868.Visible)
                 {
-                    c1835202d36707be111cd9956dcf85087 = Convert.ToString("Please close Customer SMS History");
+                    msgBoxText = Convert.ToString("Please close Customer SMS History");
                 }
             }
 
             // On a block, the message is shown once, two form flags are set and focus moves to the
             // from-city box.
-            if (c1835202d36707be111cd9956dcf85087 != "")
+            if (msgBoxText != "")
             {
-                ZalviRen.Show(c1835202d36707be111cd9956dcf85087, Convert.ToString("Bus Desk"), (ZalviRen.MessageIcon)Convert.ToInt32(0x2));
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = Convert.ToInt32(1) != 0;
+                ZalviRen.Show(msgBoxText, Convert.ToString("Bus Desk"), (ZalviRen.MessageIcon)Convert.ToInt32(0x2));
+                suppressAutoTab = Convert.ToInt32(1) != 0;
                 scrollTo = Convert.ToInt32(0) != 0;
                 c9d9d24613b1efb5e187dd041ba00e8ca = Convert.ToInt32(1) != 0;
                 bool setFous = cmbFromCity.Focus();
@@ -179,7 +179,7 @@ namespace TelsaRio
         {
             try
             {
-                if (c6196f32dd7a4cc32f100f1fb0e50823c.Rows.Count == Convert.ToInt32(0))
+                if (dtColorCodes.Rows.Count == Convert.ToInt32(0))
                 {
                     return;
                 }
@@ -216,56 +216,56 @@ namespace TelsaRio
                 Color ctvforeColor = Color.Yellow;
                 // Theme 0 gets white text for the minutes label, themes 1 and 2 get black. Any
                 // other theme keeps the defaults set just above.
-                if ((int)SyteVel.ThemeID == Convert.ToInt32(0))
+                if (SyteVel.ThemeID == Convert.ToInt32(0))
                 {
                     fromforeColor = Color.White;
                 }
-                else if ((int)SyteVel.ThemeID == Convert.ToInt32(0x1))
+                else if (SyteVel.ThemeID == Convert.ToInt32(0x1))
                 {
                     fromforeColor = Color.White;
                 }
-                else if ((int)SyteVel.ThemeID == Convert.ToInt32(0x2))
+                else if (SyteVel.ThemeID == Convert.ToInt32(0x2))
                 {
                     fromforeColor = Color.White;
                 }
 
 
-                if ((int)SyteVel.ThemeID == Convert.ToInt32(0))
+                if (SyteVel.ThemeID == Convert.ToInt32(0))
                 {
                     minutesforeColor = Color.White;
                 }
-                else if ((int)SyteVel.ThemeID == Convert.ToInt32(0x1))
+                else if (SyteVel.ThemeID == Convert.ToInt32(0x1))
                 {
                     minutesforeColor = Color.Black;
                 }
-                else if ((int)SyteVel.ThemeID == Convert.ToInt32(0x2))
+                else if (SyteVel.ThemeID == Convert.ToInt32(0x2))
                 {
                     minutesforeColor = Color.Black;
                 }
 
-                if ((int)SyteVel.ThemeID == Convert.ToInt32(0))
+                if (SyteVel.ThemeID == Convert.ToInt32(0))
                 {
                     ctoforeColor = Color.Yellow;
                 }
-                else if ((int)SyteVel.ThemeID == Convert.ToInt32(0x1))
+                else if (SyteVel.ThemeID == Convert.ToInt32(0x1))
                 {
                     ctoforeColor = Color.Yellow;
                 }
-                else if ((int)SyteVel.ThemeID == Convert.ToInt32(0x2))
+                else if (SyteVel.ThemeID == Convert.ToInt32(0x2))
                 {
                     ctoforeColor = Color.Yellow;
                 }
 
 
-                if ((int)SyteVel.ThemeID == Convert.ToInt32(0))
+                if (SyteVel.ThemeID == Convert.ToInt32(0))
                 {
                     ctvforeColor = Color.Yellow;
                 }
-                else if ((int)SyteVel.ThemeID == Convert.ToInt32(0x1))
+                else if (SyteVel.ThemeID == Convert.ToInt32(0x1))
                 {
                     ctvforeColor = Color.Yellow;
                 }
-                else if ((int)SyteVel.ThemeID == Convert.ToInt32(0x2))
+                else if (SyteVel.ThemeID == Convert.ToInt32(0x2))
                 {
                     ctvforeColor = Color.Yellow;
                 }
@@ -329,9 +329,9 @@ namespace TelsaRio
               
                 // The minute label is kept in a field and the timer is restarted, so the panel's
                 // own timing starts again for each display.
-                c18b888358507262ffcfbabb1465efe1f = ctrlMinuteLabel;
-                c0922bf2d3438b44c887d0ed0ef8105c0.Reset();
-                c0922bf2d3438b44c887d0ed0ef8105c0.Start();
+                lastClickedControl = ctrlMinuteLabel;
+                colorCodesStopwatch.Reset();
+                colorCodesStopwatch.Start();
             }
             catch (Exception ex)
             {
@@ -371,9 +371,7 @@ namespace TelsaRio
                 // hours begin the string.
                 if (Houts > Convert.ToInt32(0) && Days > Convert.ToInt32(0))
                 {
-                    object cmdpm_TotInstance = cmdpm_Tot;
-                    object[] cmdpm_TotObj = new object[] { cmdpm_TotInstance, " ", Houts, " Hr" };
-                    cmdpm_Tot = string.Concat(cmdpm_TotObj);
+                    cmdpm_Tot = string.Concat(new object[] { cmdpm_Tot, " ", Houts, " Hr" });
                 }
                 else if (Houts > Convert.ToInt32(0))
                 {
@@ -385,9 +383,7 @@ namespace TelsaRio
                 // Day(s)", but 1441 minutes shows "1 Day(s)1 Mins" with no space.
                 if (minuts > Convert.ToInt32(0) && Houts > Convert.ToInt32(0))
                 {
-                    object cmdpm_TotInstance2 = cmdpm_Tot;
-                    object[] cmdpm_TotObj2 = new object[] { cmdpm_TotInstance2, " ", minuts, " Mins" };
-                    cmdpm_Tot = string.Concat(cmdpm_TotObj2);
+                    cmdpm_Tot = string.Concat(new object[] { cmdpm_Tot, " ", minuts, " Mins" });
                 }
                 else if (minuts > Convert.ToInt32(0))
                 {

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using xmlNative = System.Xml;
 using System.Web.Security;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Windows.Forms;
@@ -43,7 +42,7 @@ namespace TelsaRio
 					// Setting booking type 2 sends focus to the agent phone number ahead of every
 					// panel check. The later panelAgent test for type 2 is only reached if this
 					// one is false.
-					if ((int)oItsBookingSettingRow.BTM_BookingTypeID == 2) {
+					if (oItsBookingSettingRow.BTM_BookingTypeID == AppShared.BookingType.Phone) {
 						txtAgentPhoneNo.Focus();
 						txtAgentPhoneNo.SelectionStart = 0;
 						txtAgentPhoneNo.SelectionLength = txtAgentPhoneNo.Text.Length;
@@ -67,9 +66,9 @@ namespace TelsaRio
 						// value.
 						txtAgentPhoneNo.SelectionStart = 0;
 						txtAgentPhoneNo.SelectionLength = txtAgentPhoneNo.Text.Length;
-					} else if ((int)oItsBookingSettingRow.BTM_BookingTypeID == 2 && panelAgent.Visible) {
+					} else if (oItsBookingSettingRow.BTM_BookingTypeID == AppShared.BookingType.Phone && panelAgent.Visible) {
 						cmbAgentName.Focus ();
-					} else if ((int)oItsBookingSettingRow.BTM_BookingTypeID == 3 && panelAgent.Visible) {
+					} else if (oItsBookingSettingRow.BTM_BookingTypeID == AppShared.BookingType.Agent && panelAgent.Visible) {
 						cmbAgentName.SelectedValue = oItsBookingSettingRow.WCM_ID.ToString ();
 						cmbAgentName_SelectedIndexChanged (cmbAgentName, new EventArgs ());
 						txtAgentPhoneNo.Focus ();

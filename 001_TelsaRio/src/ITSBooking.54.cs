@@ -25,7 +25,7 @@ namespace TelsaRio
                 bool _isallowneginum = false;
                 // Set on Enter and cleared on Tab further down, so it records which of the two
                 // keys was handled last.
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
+                suppressAutoTab = true;
                 if (sender is TextBox)
                 {
                     TextBox txtName = (sender as TextBox);
@@ -33,8 +33,8 @@ namespace TelsaRio
                     {
                         if (AppShared.SafeString(txtName.Tag).ToUpper() == "Name".ToUpper())
                         {
-                            c1835202d36707be111cd9956dcf85087 = "Please enter your Name";
-                            ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MessageHeading_Information, ZalviRen.MessageIcon.Information);
+                            msgBoxText = "Please enter your Name";
+                            ZalviRen.Show(msgBoxText, MessageHeading_Information, ZalviRen.MessageIcon.Information);
                             txtName.SelectionStart = 0;
                             txtName.SelectionLength = txtName.Text.Length;
                             txtName.Focus();
@@ -50,8 +50,8 @@ namespace TelsaRio
                         {
                             if (AppShared.SafeString(txtName.Tag).ToUpper() == "Age".ToUpper() && txtName.Visible == true)
                             {
-                                c1835202d36707be111cd9956dcf85087 = "Please enter Age";
-                                ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MessageHeading_Information, ZalviRen.MessageIcon.Information);
+                                msgBoxText = "Please enter Age";
+                                ZalviRen.Show(msgBoxText, MessageHeading_Information, ZalviRen.MessageIcon.Information);
                                 txtName.SelectionStart = 0;
                                 txtName.SelectionLength = txtName.Text.Length;
                                 txtName.Focus();
@@ -73,8 +73,8 @@ namespace TelsaRio
                                 {
                                     if ((txtName.Name == s_phone330332))
                                     {
-                                        c1835202d36707be111cd9956dcf85087 = "Please enter Mobile number";
-                                        ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MessageHeading_Information, ZalviRen.MessageIcon.Information);
+                                        msgBoxText = "Please enter Mobile number";
+                                        ZalviRen.Show(msgBoxText, MessageHeading_Information, ZalviRen.MessageIcon.Information);
                                         txtName.SelectionStart = 0;
                                         txtName.SelectionLength = txtName.Text.Length;
                                         txtName.Focus();
@@ -90,8 +90,8 @@ namespace TelsaRio
                         {
                             if (AppShared.SafeString(txtName.Tag).ToUpper() == "Phone".ToUpper())
                             {
-                                c1835202d36707be111cd9956dcf85087 = "Please enter Mobile number";
-                                ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MessageHeading_Information, ZalviRen.MessageIcon.Information);
+                                msgBoxText = "Please enter Mobile number";
+                                ZalviRen.Show(msgBoxText, MessageHeading_Information, ZalviRen.MessageIcon.Information);
                                 txtName.SelectionStart = 0;
                                 txtName.SelectionLength = txtName.Text.Length;
                                 txtName.Focus();
@@ -127,8 +127,8 @@ namespace TelsaRio
                                         {
                                             if (txtName.Name == s_phone330332)
                                             {
-                                                c1835202d36707be111cd9956dcf85087 = "Invalid Phone number";
-                                                ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MessageHeading_Information,
+                                                msgBoxText = "Invalid Phone number";
+                                                ZalviRen.Show(msgBoxText, MessageHeading_Information,
                                                     ZalviRen.MessageIcon.Information);
                                                 txtName.SelectionStart = 0;
                                                 txtName.SelectionLength = txtName.Text.Length;
@@ -137,8 +137,8 @@ namespace TelsaRio
                                             }
                                         }
                                     }
-                                    c1835202d36707be111cd9956dcf85087 = "Invalid Phone number";
-                                    ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MessageHeading_Information, ZalviRen.MessageIcon.Information);
+                                    msgBoxText = "Invalid Phone number";
+                                    ZalviRen.Show(msgBoxText, MessageHeading_Information, ZalviRen.MessageIcon.Information);
                                     txtName.SelectionStart = 0;
                                     txtName.SelectionLength = txtName.Text.Length;
                                     txtName.Focus();
@@ -166,8 +166,8 @@ namespace TelsaRio
                     {
                         if (AppShared.SafeString(txtName.Tag).ToUpper() == "Address".ToUpper())
                         {
-                            c1835202d36707be111cd9956dcf85087 = "Please enter Address";
-                            ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MessageHeading_Information, ZalviRen.MessageIcon.Information);
+                            msgBoxText = "Please enter Address";
+                            ZalviRen.Show(msgBoxText, MessageHeading_Information, ZalviRen.MessageIcon.Information);
                             txtName.SelectionStart = 0;
                             txtName.SelectionLength = txtName.Text.Length;
                             txtName.Focus();
@@ -179,8 +179,8 @@ namespace TelsaRio
                     {
                         if (AppShared.SafeString(txtName.Tag).ToUpper() == "AgentCode".ToUpper())
                         {
-                            c1835202d36707be111cd9956dcf85087 = "Please Enter Agent Code";
-                            ZalviRen.Show(c1835202d36707be111cd9956dcf85087, MessageHeading_Information, ZalviRen.MessageIcon.Information);
+                            msgBoxText = "Please Enter Agent Code";
+                            ZalviRen.Show(msgBoxText, MessageHeading_Information, ZalviRen.MessageIcon.Information);
                             txtName.SelectionStart = 0;
                             txtName.SelectionLength = txtName.Text.Length;
                             txtName.Focus();
@@ -205,10 +205,10 @@ namespace TelsaRio
                                     // Assumes the control right after the phone field in this
                                     // panel is the matching name TextBox. If it is not a TextBox,
                                     // the cast gives null and the catch below ends the autofill.
-                                    int r_indx = c19b85662a1667095370d2b5ab9b1a19a.Controls.IndexOf(txtName);
+                                    int r_indx = pnlSeatsMulti.Controls.IndexOf(txtName);
                                     r_indx = r_indx + 1;
 
-                                    Control _txtname = c19b85662a1667095370d2b5ab9b1a19a.Controls[r_indx];
+                                    Control _txtname = pnlSeatsMulti.Controls[r_indx];
                                     string _txtage = (_txtname as TextBox).Text;
                                     // _prefil starts true, so the phone book is consulted unless
                                     // another row supplies a name first.
@@ -222,7 +222,7 @@ namespace TelsaRio
                                         // empty. Typed names are never replaced.
                                         if (_txtage == "")
                                         {
-                                            foreach (Control _ctrl in c19b85662a1667095370d2b5ab9b1a19a.Controls)
+                                            foreach (Control _ctrl in pnlSeatsMulti.Controls)
                                             {
                                                 // A name longer than 10 guarantees Substring(0, 9)
                                                 // cannot throw.
@@ -232,7 +232,7 @@ namespace TelsaRio
                                                     {
                                                         // Skips the control at the phone field's own
                                                         // position.
-                                                        if (c19b85662a1667095370d2b5ab9b1a19a.Controls.IndexOf(_ctrl) != (r_indx - 1))
+                                                        if (pnlSeatsMulti.Controls.IndexOf(_ctrl) != (r_indx - 1))
                                                         {
                                                             // On equal text, the name is copied from the control
                                                             // after the matching one and the phone-book call is
@@ -241,7 +241,7 @@ namespace TelsaRio
                                                             if (txtName.Text.Trim() == _ctrl.Text.Trim())
                                                             {
                                                                 _prefil = false;
-                                                                Control _cctl = c19b85662a1667095370d2b5ab9b1a19a.Controls[c19b85662a1667095370d2b5ab9b1a19a.Controls.IndexOf(_ctrl) + 1];
+                                                                Control _cctl = pnlSeatsMulti.Controls[pnlSeatsMulti.Controls.IndexOf(_ctrl) + 1];
                                                                 _valname = (_cctl as TextBox).Text;
                                                             }
                                                         }
@@ -278,10 +278,10 @@ namespace TelsaRio
                 }
 
 
-                // The special-character check below looks at the c308c9179022b7f4f87f77b8aa60a7077
+                // The special-character check below looks at the pnlSeats
                 // panel whatever the sender is, and it also runs for non-TextBox senders.
                 bool _isvalue = false;
-                if (CheckSpecialCharctor(c308c9179022b7f4f87f77b8aa60a7077) == true)
+                if (CheckSpecialCharctor(pnlSeats) == true)
                 {
                     if (sender is TextBox)
                     {
@@ -346,7 +346,7 @@ namespace TelsaRio
                         {
                             string strname = "";
                             string strage = "";
-                            foreach (Control _ctrl in c308c9179022b7f4f87f77b8aa60a7077.Controls)
+                            foreach (Control _ctrl in pnlSeats.Controls)
                             {
                                 if (_ctrl is TextBox == true)
                                 {
@@ -369,7 +369,7 @@ namespace TelsaRio
                 // Both the autofill panel and the plain panel are chosen by the same
                 // checkbox-or-setting rule used above, so navigation follows the panel that was
                 // validated.
-                Panel pnl_Seat = (cd441d5727eef1261333141ec2e50a891.Checked == true || SyteVel.OS_AllowToFetchAllPaxDetail == true ? c19b85662a1667095370d2b5ab9b1a19a : c308c9179022b7f4f87f77b8aa60a7077);
+                Panel pnl_Seat = (cd441d5727eef1261333141ec2e50a891.Checked == true || SyteVel.OS_AllowToFetchAllPaxDetail == true ? pnlSeatsMulti : pnlSeats);
 
                 Control.ControlCollection ctlcol = pnl_Seat.Controls;
                 int ctrlColCount = ctlcol.Count;
@@ -382,8 +382,8 @@ namespace TelsaRio
 
                 // A failed minimum-amount check keeps focus on the current field and does not move
                 // on.
-                if (CheckMinTravelAmount((AppShared.BookingType)_bookingtypeid,
-                    c048866b9fcb3b987d77092b571a558e2.BTM_BookingTypeID) == false)
+                if (CheckMinTravelAmount(_bookingtypeid,
+                    modifyBookingData.BTM_BookingTypeID) == false)
                 {
                     (sender as Control).Focus();
                     return;
@@ -431,7 +431,7 @@ namespace TelsaRio
                         // This path clears the picture box border, while the same path below sets
                         // it to FixedSingle.
                         ce14a228e8cd033d61b7424ab6fe9fb78.Focus();
-                        (c7162fea24f0b12b41d6bbfe4b4b6a585 as PictureBox).BorderStyle = BorderStyle.None;
+                        c7162fea24f0b12b41d6bbfe4b4b6a585.BorderStyle = BorderStyle.None;
                     }
                 }
                 else
@@ -508,7 +508,7 @@ namespace TelsaRio
                             else
                             {
                                 ce14a228e8cd033d61b7424ab6fe9fb78.Focus();
-                                (c7162fea24f0b12b41d6bbfe4b4b6a585 as PictureBox).BorderStyle = BorderStyle.FixedSingle;
+                                c7162fea24f0b12b41d6bbfe4b4b6a585.BorderStyle = BorderStyle.FixedSingle;
 
                             }
                         }
@@ -537,9 +537,9 @@ namespace TelsaRio
             // Tab does no validation and only moves focus.
             if (e.KeyCode == Keys.Tab)
             {
-                c4fb1901ab4e3ba6ed6e65842a3a5087c = false;
+                suppressAutoTab = false;
                 Panel pnl_Seat = (cd441d5727eef1261333141ec2e50a891.Checked == true ||
-                    SyteVel.OS_AllowToFetchAllPaxDetail == true ? c19b85662a1667095370d2b5ab9b1a19a : c308c9179022b7f4f87f77b8aa60a7077);
+                    SyteVel.OS_AllowToFetchAllPaxDetail == true ? pnlSeatsMulti : pnlSeats);
 
                 Control.ControlCollection ctlcol = pnl_Seat.Controls;
                 int ctrlColCount = ctlcol.Count;

@@ -44,8 +44,8 @@ namespace TelsaRio
             DataColumn colServiceTypeAc = dtPickUpDrop.Columns.Add(AppDefine.COL_SERVICE_TYPE, typeof(string));
             DataColumn colRouteId = dtPickUpDrop.Columns.Add(AppDefine.COL_ROUTE_ID, typeof(int));
             DataColumn colScheduleIdAc = dtPickUpDrop.Columns.Add(AppDefine.COL_SCHEDULE_ID, typeof(int));
-            c3f79ed632a93167a54d3a29c6eadc1fd = new DataTable();
-            c3f79ed632a93167a54d3a29c6eadc1fd = c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables[AppDefine.TableNonAcSeaterRouteListNew].Clone();
+            dtDropPoints = new DataTable();
+            dtDropPoints = c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables[AppDefine.TableNonAcSeaterRouteListNew].Clone();
         }
         /// <summary>
         /// Fill City from route

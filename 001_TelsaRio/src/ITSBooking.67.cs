@@ -34,7 +34,7 @@ namespace TelsaRio
                     this.c10b3a9e37107045aea62ec189d11b82e.Text = pPNRNo.ToString();
                     if (this.keyActionCode == "BKS")
                     {
-                        bool flag = this.c7baa2b1438c6d01d99be6078622f95a6(pPNRNo, (AppShared.BookingType) this.c96ab84b1b5bd2e8f8b8cb18f4c2b893a, AppShared.UserRightsGA.AllowPrint != 0, AppShared.UserRightsGA.AllowSMS != 0, AppShared.UserRightsGA.AllowEmail != 0);
+                        bool flag = this.TryFetchBookingDetails(pPNRNo, (AppShared.BookingType) this.c96ab84b1b5bd2e8f8b8cb18f4c2b893a, AppShared.UserRightsGA.AllowPrint != 0, AppShared.UserRightsGA.AllowSMS != 0, AppShared.UserRightsGA.AllowEmail != 0);
                     }
                     else if (this.keyActionCode == "INQ")
                     {
@@ -55,14 +55,14 @@ namespace TelsaRio
                         // invalid before a missing reprint right is reported.
                         if (!AppShared.UserRightsGA.AllowRePrint)
                         {
-                            this.c1835202d36707be111cd9956dcf85087 = (pMessage == "") ? "You do not have privilege for Re-Printing." : pMessage;
-                            ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Alert", ZalviRen.MessageIcon.Error);
+                            this.msgBoxText = (pMessage == "") ? "You do not have privilege for Re-Printing." : pMessage;
+                            ZalviRen.Show(this.msgBoxText, "Alert", ZalviRen.MessageIcon.Error);
                             this.RefreshNow();
                             return;
                         }
-                        this.c1835202d36707be111cd9956dcf85087 = "Print only ticket (PNRNO: " + pPNRNo + ") ?";
+                        this.msgBoxText = "Print only ticket (PNRNO: " + pPNRNo + ") ?";
                         // Button2 makes No the default, so pressing Enter does not print.
-                        if (ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Alert", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
+                        if (ZalviRen.Show(this.msgBoxText, "Alert", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                         {
                             Application.DoEvents();
                             TelsaRio.DataBase.ITSPrint.PrintTicketByPNRNo(pPNRNo, true);
@@ -96,14 +96,14 @@ namespace TelsaRio
                             // Read before the dialog because the No branch uses the quantity to
                             // decide where focus goes.
                             int num2 = AppShared.ConvertToInt32(table2.Rows[0]["BookingQty"]);
-                            this.c1835202d36707be111cd9956dcf85087 = "Confirm Ticket Cancellation?";
-                            if (ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Alert", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
+                            this.msgBoxText = "Confirm Ticket Cancellation?";
+                            if (ZalviRen.Show(this.msgBoxText, "Alert", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                             {
                                 GC.Collect();
                                 this._TicketFaresByPNRNo(AppShared.UserRightsGA.AllowPrint != 0);
                                 // Set only after a confirmed cancellation has gone through the
                                 // fare step with print rights.
-                                this.c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
+                                this.suppressAutoTab = true;
                                 this.keyActionCode = "";
                                 this.RefreshNow();
                                 return;
@@ -129,7 +129,7 @@ namespace TelsaRio
                                 // cd3aa8053f2cda46330376264ca49bf3c.
                                 if (((num2 == 1) || (num2 == 2)) || ((num2 == 3) || (num2 == 4)))
                                 {
-                                    if (this.c048866b9fcb3b987d77092b571a558e2.CAM_IsOnline == 0)
+                                    if (this.modifyBookingData.CAM_IsOnline == 0)
                                     {
                                         this.cmbBookingType.Focus();
                                     }
@@ -157,7 +157,7 @@ namespace TelsaRio
                     }
                     else if (this.keyActionCode == "CRU")
                     {
-                        DataTable table3 = this.c1392873774fab2ebeffad71812232a53.Copy();
+                        DataTable table3 = this.dtSeatBookingData.Copy();
                         // The link text goes into the filter unquoted, so Field1 is compared as a
                         // number. If no row matches, Rows[0] throws and the catch below reports
                         // it.
@@ -241,8 +241,8 @@ namespace TelsaRio
                 else
                 {
                     // The PNR is kept in a field as well as being passed as text.
-                    this.c56034497e4d86328533f828993acbcc5 = AppShared.ConvertToInt32(label.Text);
-                    this._BusStartNotifyUpdate(sender, this.c56034497e4d86328533f828993acbcc5.ToString());
+                    this.currentPnrNo = AppShared.ConvertToInt32(label.Text);
+                    this._BusStartNotifyUpdate(sender, this.currentPnrNo.ToString());
                 }
             }
             catch (Exception exception)

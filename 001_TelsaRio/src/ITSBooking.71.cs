@@ -21,9 +21,9 @@ namespace TelsaRio
             {
                 // A number that cannot be converted reaches the lookup as whatever ConvertToInt32
                 // yields. A blank result leads to the "Invalid PNR No." path below.
-                this.c56034497e4d86328533f828993acbcc5 = AppShared.ConvertToInt32(this.c10b3a9e37107045aea62ec189d11b82e.Text.Trim());
+                this.currentPnrNo = AppShared.ConvertToInt32(this.c10b3a9e37107045aea62ec189d11b82e.Text.Trim());
                 string text2 = "";
-                DataTable dataTable = ITSDatabase.FetchAllBookingDataByPNRNO(this.c56034497e4d86328533f828993acbcc5, AppShared.Company_Id_Session, 0, out text2);
+                DataTable dataTable = ITSDatabase.FetchAllBookingDataByPNRNO(this.currentPnrNo, AppShared.Company_Id_Session, 0, out text2);
                 if (dataTable.Rows.Count > 0)
                 {
                     int seatChartStatus = 0;
@@ -72,7 +72,7 @@ namespace TelsaRio
                         string statusText = (str != "") ? string.Concat(new object[]
                         {
                             "PNR No. ",
-                            this.c56034497e4d86328533f828993acbcc5,
+                            this.currentPnrNo,
                             " is Already ",
                             str
                         }) : "";
@@ -86,7 +86,7 @@ namespace TelsaRio
                         string text3 = AppShared.SafeString(dataTable.Rows[0]["oFromCity"]);
                         string text4 = AppShared.SafeString(dataTable.Rows[0]["oToCity"]);
                         this.PH_Refresh(false);
-                        this.c1835202d36707be111cd9956dcf85087 = string.Concat(new string[]
+                        this.msgBoxText = string.Concat(new string[]
                         {
                             "This Ticket is doing ",
                             text3.ToUpper(),
@@ -94,25 +94,25 @@ namespace TelsaRio
                             text4.ToUpper(),
                             ". Please Select the same Route and Continue!"
                         });
-                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Phone Ticket", ZalviRen.MessageIcon.Information);
+                        ZalviRen.Show(this.msgBoxText, "Phone Ticket", ZalviRen.MessageIcon.Information);
                         // These flags record which combo box the user is sent back to. The final
                         // else cannot be reached inside this block, because at least one
                         // comparison differs here.
                         if (seatChartStatus != id)
                         {
-                            this.c4fb1901ab4e3ba6ed6e65842a3a5087c = true;
+                            this.suppressAutoTab = true;
                             this.cmbFromCity.Focus();
                             this.c9d9d24613b1efb5e187dd041ba00e8ca = true;
                         }
                         else if (seatChartStatus2 != id2)
                         {
-                            this.c4fb1901ab4e3ba6ed6e65842a3a5087c = false;
+                            this.suppressAutoTab = false;
                             this.c9d9d24613b1efb5e187dd041ba00e8ca = true;
                             this.cmbFromCity.Focus();
                         }
                         else
                         {
-                            this.c4fb1901ab4e3ba6ed6e65842a3a5087c = false;
+                            this.suppressAutoTab = false;
                             this.cmbFromCity.Focus();
                             this.c9d9d24613b1efb5e187dd041ba00e8ca = false;
                         }
@@ -124,14 +124,14 @@ namespace TelsaRio
                     }
                     // ph_type_code 0 means the entry is labelled a PNR number, and any other value
                     // a ticket number.
-                    this.c1835202d36707be111cd9956dcf85087 = "Invalid " + ((ph_type_code == 0) ? "PNR No." : "Ticket No.") + " ";
-                    bool flag2 = ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Phone Ticket", ZalviRen.MessageButtons.OK, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Error) == ZalviRen.DialogResult.Ok;
+                    this.msgBoxText = "Invalid " + ((ph_type_code == 0) ? "PNR No." : "Ticket No.") + " ";
+                    bool flag2 = ZalviRen.Show(this.msgBoxText, "Phone Ticket", ZalviRen.MessageButtons.OK, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Error) == ZalviRen.DialogResult.Ok;
                     // When the dialog returns OK, the form is cleared and false is returned.
                     // Execution reaches the hold call below only for any other dialog result.
                     if (flag2)
                     {
                         GC.Collect();
-                        this.c4fb1901ab4e3ba6ed6e65842a3a5087c = false;
+                        this.suppressAutoTab = false;
                         this.PH_Clear();
                         return result;
                     }
@@ -142,8 +142,7 @@ namespace TelsaRio
                     // The hold is recorded under "branch code: user name", for example "B01:
                     // john".
                     string createdBy = branch_Code + ": " + loggedInUserName;
-                    int branch_User_Id = AppShared.Branch_User_Id;
-                    result = ITSDatabase.PutPhoneTicketOnHold(branch_User_Id, this.c56034497e4d86328533f828993acbcc5, ph_type_code, createdBy);
+                    result = ITSDatabase.PutPhoneTicketOnHold(AppShared.Branch_User_Id, this.currentPnrNo, ph_type_code, createdBy);
                     // The chart buttons are read before the result is checked and are used only
                     // when the hold succeeds.
                     Control.ControlCollection controls = this.activeFarePanel.Controls;
@@ -155,7 +154,7 @@ namespace TelsaRio
                         {
                             // The match is a substring test on the Tag, so a Tag holding a longer
                             // number that contains this PNR also matches. Empty Tags are excluded.
-                            if (control is Button && AppShared.SafeString((control as Button).Tag).Contains(this.c56034497e4d86328533f828993acbcc5.ToString()) && AppShared.SafeString((control as Button).Tag) != "")
+                            if (control is Button && AppShared.SafeString((control as Button).Tag).Contains(this.currentPnrNo.ToString()) && AppShared.SafeString((control as Button).Tag) != "")
                             {
                                 string text5 = (control as Button).Text;
                                 text5 = AppShared.CleanSeat(text5);
@@ -200,8 +199,8 @@ namespace TelsaRio
                 {
                     // An error text returned by the lookup takes precedence over the generic
                     // message.
-                    this.c1835202d36707be111cd9956dcf85087 = ((text2 == "") ? "Invalid PNR No." : text2);
-                    ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "Phone Ticket", ZalviRen.MessageIcon.Error);
+                    this.msgBoxText = ((text2 == "") ? "Invalid PNR No." : text2);
+                    ZalviRen.Show(this.msgBoxText, "Phone Ticket", ZalviRen.MessageIcon.Error);
                     this.PH_Clear();
                     this.ApplyColorCode();
                     return result;
@@ -226,13 +225,12 @@ namespace TelsaRio
             try
             {
                 System.Windows.Forms.Application.DoEvents();
-                this.c56034497e4d86328533f828993acbcc5 = AppShared.ConvertToInt32(dtPhoneBooking.Rows[0]["PNRNo"]);
+                this.currentPnrNo = AppShared.ConvertToInt32(dtPhoneBooking.Rows[0]["PNRNo"]);
                 text = "[O] Error in holding Phone Ticket.";
                 // Here the creator uses Branch_UserName, whereas the other overload uses
                 // CurrentUserName.
                 string text2 = AppShared.Branch_Code + ": " + AppShared.Branch_UserName;
-                int branch_User_Id = AppShared.Branch_User_Id;
-                result = ITSDatabase.PutPhoneTicketOnHold(branch_User_Id, this.c56034497e4d86328533f828993acbcc5, ph_type_code, text2);
+                result = ITSDatabase.PutPhoneTicketOnHold(AppShared.Branch_User_Id, this.currentPnrNo, ph_type_code, text2);
                 Control.ControlCollection controls = this.activeFarePanel.Controls;
                 if (result)
                 {
@@ -241,7 +239,7 @@ namespace TelsaRio
                     {
                         // Uses the same Tag substring match as the other overload. The whole
                         // cleaned text is kept without any line split.
-                        if (control is Button && AppShared.SafeString((control as Button).Tag).Contains(this.c56034497e4d86328533f828993acbcc5.ToString()) && AppShared.SafeString((control as Button).Tag) != "")
+                        if (control is Button && AppShared.SafeString((control as Button).Tag).Contains(this.currentPnrNo.ToString()) && AppShared.SafeString((control as Button).Tag) != "")
                         {
                             string text3 = (control as Button).Text;
                             text3 = AppShared.CleanSeat(text3);

@@ -51,7 +51,7 @@ namespace TelsaRio
                     Application.DoEvents();
                     this.SetPassengerFieldsEnabled(false, true);
                     this.SetModifyControlsEnabled(false);
-                    if (this.c6f706c8b9167c2f82aa20badc837aba9(pnrNo, true))
+                    if (this.CancelGridBooking(pnrNo, true))
                     {
                         this.c7fed95d2ec2ea9bac624cb4f042da531.Visible = false;
                         // Unbinding empties the grid after a successful cancel.
@@ -67,7 +67,7 @@ namespace TelsaRio
                 TelsaRio.Class.Properties.dbParameters dbParameter;
                 if (this.cba82b0b89c5dee4f331ee3684b8598a4.Columns[e.ColumnIndex].HeaderText.ToUpper() == "Seats".ToUpper())
                 {
-                    if (this.c7baa2b1438c6d01d99be6078622f95a6(pnrNo, bookingType, false, false, false))
+                    if (this.TryFetchBookingDetails(pnrNo, bookingType, false, false, false))
                     {
                         Application.DoEvents();
                         this.c7fed95d2ec2ea9bac624cb4f042da531.BringToFront();
@@ -101,8 +101,8 @@ namespace TelsaRio
                 {
                     if (!AppShared.UserRightsGA.AllowRePrint)
                     {
-                        this.c1835202d36707be111cd9956dcf85087 = "You don't have rights for reprint";
-                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", ZalviRen.MessageIcon.Information);
+                        this.msgBoxText = "You don't have rights for reprint";
+                        ZalviRen.Show(this.msgBoxText, "ITS", ZalviRen.MessageIcon.Information);
                         return;
                     }
                     // Answering No does not return here, so control continues to the checks below.
@@ -126,8 +126,8 @@ namespace TelsaRio
                     // text is empty.
                     if (dataTable1.Rows.Count <= 1)
                     {
-                        this.c1835202d36707be111cd9956dcf85087 = (str == "" ? "No Data In List" : str);
-                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", ZalviRen.MessageIcon.Error);
+                        this.msgBoxText = (str == "" ? "No Data In List" : str);
+                        ZalviRen.Show(this.msgBoxText, "ITS", ZalviRen.MessageIcon.Error);
                         return;
                     }
                     if (ZalviRen.Show("Do you want to duplicate print the Ticket then press Yes else No", "ITS", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
@@ -141,7 +141,7 @@ namespace TelsaRio
                 }
                 if (AppShared.SafeString(this.cba82b0b89c5dee4f331ee3684b8598a4.Columns[e.ColumnIndex].HeaderText).ToUpper() == "Reset".ToUpper())
                 {
-                    this.c7328bd072dda017981153de23cbbce5e(pnrNo);
+                    this.ResetBookingForPnr(pnrNo);
                     return;
                 }
                 if (AppShared.SafeString(this.cba82b0b89c5dee4f331ee3684b8598a4.Columns[e.ColumnIndex].HeaderText).ToUpper() == "Phone".ToUpper())
@@ -201,8 +201,8 @@ namespace TelsaRio
                     // below.
                     if (!SyteVel.HasPhoneAutoCancel)
                     {
-                        this.c1835202d36707be111cd9956dcf85087 = "You cannot change the phone reservation type";
-                        ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", ZalviRen.MessageIcon.Warning);
+                        this.msgBoxText = "You cannot change the phone reservation type";
+                        ZalviRen.Show(this.msgBoxText, "ITS", ZalviRen.MessageIcon.Warning);
                     }
                     else
                     {
@@ -244,8 +244,8 @@ namespace TelsaRio
                             // depends only on the out flag.
                             if (!flag3)
                             {
-                                this.c1835202d36707be111cd9956dcf85087 = "Error while updating the phone reservation auto cancel type!";
-                                ZalviRen.Show(this.c1835202d36707be111cd9956dcf85087, "ITS", ZalviRen.MessageIcon.Error);
+                                this.msgBoxText = "Error while updating the phone reservation auto cancel type!";
+                                ZalviRen.Show(this.msgBoxText, "ITS", ZalviRen.MessageIcon.Error);
                             }
                         }
                         // Whether the user answered Yes or No, the row goes back to InActive and
