@@ -19,7 +19,7 @@ namespace TelsaRio
         /// ITSBooking_Load starts this worker, which has no work of its own; when it completes (on
         /// the UI thread) the route data is loaded into the window.
         /// </summary>
-        private void c21ffd3b9346abac01a0bdc51dd7b1dcb_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        private void bwFormLoad_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             Loading(false);
         }
