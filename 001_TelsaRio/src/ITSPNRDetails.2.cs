@@ -15,40 +15,40 @@ namespace TelsaRio
 		{
 			// Clears the stored booking id before the lookup so a PNR with no rows leaves it at 0
 			// rather than the previous booking's id.
-			c66da1c5ad01e080ff6e9f894aaee4c72 = ITSDatabase.FetchPNRStatistics(pnrNo);
-			cf5b4aedf8d497c39d764d2deee116d47 = 0;
-			if (c66da1c5ad01e080ff6e9f894aaee4c72.Rows.Count > 0)
+			dtPnrStatistics = ITSDatabase.FetchPNRStatistics(pnrNo);
+			busBookingId = 0;
+			if (dtPnrStatistics.Rows.Count > 0)
 			{
-				DataRow dataRow = c66da1c5ad01e080ff6e9f894aaee4c72.Rows[0];
+				DataRow dataRow = dtPnrStatistics.Rows[0];
 				c70dbf4e701c6c9e12977b2070c779581.Text = "";
-				cf5b4aedf8d497c39d764d2deee116d47 = AppShared.ConvertToInt32(dataRow[ITSSeatTranDb.F_BusBookingID]);
+				busBookingId = AppShared.ConvertToInt32(dataRow[ITSSeatTranDb.F_BusBookingID]);
 				if (AppShared.ConvertToInt32(dataRow[TelsaRioBookingDb.F_BranchCancel_EmployeeID]) != 0)
 				{
 					// The label's Tag holds the cancelling employee id, or -1 when the booking was
 					// not cancelled.
-					cf6201cee3840db8de34eeae70232275a.Tag = AppShared.ConvertToInt32(dataRow[TelsaRioBookingDb.F_BranchCancel_EmployeeID]);
-					cf6201cee3840db8de34eeae70232275a.Text = "Already cancelled by user " + AppShared.ConvertToInt32(dataRow[TelsaRioBookingDb.F_BranchCancel_EmployeeID]).ToString();
-					cf6201cee3840db8de34eeae70232275a.Visible = true;
+					btnCancelledBy.Tag = AppShared.ConvertToInt32(dataRow[TelsaRioBookingDb.F_BranchCancel_EmployeeID]);
+					btnCancelledBy.Text = "Already cancelled by user " + AppShared.ConvertToInt32(dataRow[TelsaRioBookingDb.F_BranchCancel_EmployeeID]).ToString();
+					btnCancelledBy.Visible = true;
 				}
 				else
 				{
-					cf6201cee3840db8de34eeae70232275a.Tag = -1;
-					cf6201cee3840db8de34eeae70232275a.Visible = false;
+					btnCancelledBy.Tag = -1;
+					btnCancelledBy.Visible = false;
 				}
 				if (AppShared.ConvertToInt32(dataRow[TelsaRioBookingDb.F_View_PrintCancelID]) != 0)
 				{
 					// Same pattern for reprints: Tag is the reprinting employee id, or -1 when
 					// none.
-					cc1c2537776db6183c531c684af40b489.Tag = AppShared.ConvertToInt32(dataRow[TelsaRioBookingDb.F_View_PrintCancelID]);
-					cc1c2537776db6183c531c684af40b489.Text = "Already re-printed by user " + AppShared.ConvertToInt32(dataRow[TelsaRioBookingDb.F_View_PrintCancelID]).ToString();
-					cc1c2537776db6183c531c684af40b489.Visible = true;
+					btnReprintedBy.Tag = AppShared.ConvertToInt32(dataRow[TelsaRioBookingDb.F_View_PrintCancelID]);
+					btnReprintedBy.Text = "Already re-printed by user " + AppShared.ConvertToInt32(dataRow[TelsaRioBookingDb.F_View_PrintCancelID]).ToString();
+					btnReprintedBy.Visible = true;
 				}
 				else
 				{
-					cc1c2537776db6183c531c684af40b489.Tag = -1;
-					cc1c2537776db6183c531c684af40b489.Visible = false;
+					btnReprintedBy.Tag = -1;
+					btnReprintedBy.Visible = false;
 				}
-				ce4c8b4b0defd1da32c221da5620e2b61.Enabled = AppShared.UserRightsGA.GA_AllowPickupChangeInModify;
+				chkChangePickup.Enabled = AppShared.UserRightsGA.GA_AllowPickupChangeInModify;
 				// With no branch name the counter details are hidden and the three buttons move up
 				// to y=209; with one they sit at y=255 below the details. The no-rows branch uses
 				// the compact layout too.
@@ -57,24 +57,24 @@ namespace TelsaRio
 					c0139480c7abae9d55665dff1ebab3d3d.Size = new System.Drawing.Size(129, 23);
 					c5e88dd4009c1a42974db845c68cc3b20.Location = new System.Drawing.Point(15, 209);
 					c921e1bf1675af66aedc0993033291bc6.Location = new System.Drawing.Point(151, 209);
-					c682d5992e58e3653af9c4734fbd2cfaf.Location = new System.Drawing.Point(259, 209);
-					cc5960357e740e6db8f32ff8b3ba4f699.Visible = false;
+					pnlClose.Location = new System.Drawing.Point(259, 209);
+					pnlCounterDetails.Visible = false;
 				}
 				else
 				{
 					c0139480c7abae9d55665dff1ebab3d3d.Size = new System.Drawing.Size(150, 23);
 					c5e88dd4009c1a42974db845c68cc3b20.Location = new System.Drawing.Point(15, 255);
 					c921e1bf1675af66aedc0993033291bc6.Location = new System.Drawing.Point(151, 255);
-					c682d5992e58e3653af9c4734fbd2cfaf.Location = new System.Drawing.Point(259, 255);
-					cc5960357e740e6db8f32ff8b3ba4f699.Visible = true;
-					c4ae63d37c719112bad23a445203a21ad.Text = AppShared.SafeString(dataRow[TelsaRioBookingDb.F_Location_NM]);
-					c7fb09d793dcf889c363cf4396c4bc1c8.Text = AppShared.SafeString(dataRow[ITSEmployeeDb.F_FirstNm]);
-					cb0ea5be89722088bc75356c9c43523c9.Text = AppShared.SafeString(dataRow[ITSBranchDb.F_BranchNm]);
-					c411204ce4f77e77de978f6b694aa454d.Text = AppShared.SafeString(dataRow[TelsaRioBookingDb.F_BusBTime]);
-					c4ae63d37c719112bad23a445203a21ad.Visible = true;
-					c7fb09d793dcf889c363cf4396c4bc1c8.Visible = true;
-					cb0ea5be89722088bc75356c9c43523c9.Visible = true;
-					c411204ce4f77e77de978f6b694aa454d.Visible = true;
+					pnlClose.Location = new System.Drawing.Point(259, 255);
+					pnlCounterDetails.Visible = true;
+					lblLocationName.Text = AppShared.SafeString(dataRow[TelsaRioBookingDb.F_Location_NM]);
+					lblEmployeeName.Text = AppShared.SafeString(dataRow[ITSEmployeeDb.F_FirstNm]);
+					cmbBranchName.Text = AppShared.SafeString(dataRow[ITSBranchDb.F_BranchNm]);
+					lblBusBTime.Text = AppShared.SafeString(dataRow[TelsaRioBookingDb.F_BusBTime]);
+					lblLocationName.Visible = true;
+					lblEmployeeName.Visible = true;
+					cmbBranchName.Visible = true;
+					lblBusBTime.Visible = true;
 				}
 			}
 			else
@@ -82,8 +82,8 @@ namespace TelsaRio
 				c0139480c7abae9d55665dff1ebab3d3d.Size = new System.Drawing.Size(129, 23);
 				c5e88dd4009c1a42974db845c68cc3b20.Location = new System.Drawing.Point(15, 209);
 				c921e1bf1675af66aedc0993033291bc6.Location = new System.Drawing.Point(151, 209);
-				c682d5992e58e3653af9c4734fbd2cfaf.Location = new System.Drawing.Point(259, 209);
-				cc5960357e740e6db8f32ff8b3ba4f699.Visible = false;
+				pnlClose.Location = new System.Drawing.Point(259, 209);
+				pnlCounterDetails.Visible = false;
 				ZalviRen.Show("No PNR found.", "Kept", ZalviRen.MessageIcon.Warning);
 			}
 		}
@@ -232,8 +232,8 @@ namespace TelsaRio
 			int num = 0;
 			frmReprintReason frmReprintReason = null;
 			// A modify reason is asked for only when the setting is on, reasons exist and the
-			// move-to-counter box is checked; otherwise reason id 0 is sent.
-			if (SyteVel.BM_IsAskModifyReason && ITSDatabase.dtModifyReasons.Rows.Count > 0 && ce4c8b4b0defd1da32c221da5620e2b61.Checked)
+			// change-pickup box is checked; otherwise reason id 0 is sent.
+			if (SyteVel.BM_IsAskModifyReason && ITSDatabase.dtModifyReasons.Rows.Count > 0 && chkChangePickup.Checked)
 			{
 				frmReprintReason = new frmReprintReason("Ticket Modify");
 				DialogResult dialogResult = frmReprintReason.ShowDialog();
@@ -241,13 +241,13 @@ namespace TelsaRio
 				frmReprintReason.Dispose();
 			}
 			// Saves the booking using the id loaded in FetchPNRDetails; the ticket number comes
-			// from the text box and the counter from the combo's selected value.
-			bool flag = ITSDatabase.UpdateJourneyInformation(cf5b4aedf8d497c39d764d2deee116d47, AppShared.ConvertToInt32(c20d939cc6d911449d156d76898f1aa79.Text), AppShared.ConvertToInt32(c782fc841f6b824371b0477bb7d26ca45.SelectedValue), AppShared.SafeString(c09f37c6e62ada3f1fdf73cbbdbb3308c.Text), num, AppShared.SafeString(c5d1231051b1337e8c327afed07813d3c.Text));
+			// from the label and the pickup from the combo's selected value.
+			bool flag = ITSDatabase.UpdateJourneyInformation(busBookingId, AppShared.ConvertToInt32(lblTicketNo.Text), AppShared.ConvertToInt32(cmbChangePickup.SelectedValue), AppShared.SafeString(c09f37c6e62ada3f1fdf73cbbdbb3308c.Text), num, AppShared.SafeString(lblPhone1.Text));
 			if (flag)
 			{
 				ZalviRen.Show("Record updated successfully.", "Kept", ZalviRen.MessageIcon.Information);
 				// The form closes only after a successful update, so staff can retry on failure.
-				btnClose_Click(c682d5992e58e3653af9c4734fbd2cfaf, new EventArgs());
+				btnClose_Click(pnlClose, new EventArgs());
 			}
 		}
 
@@ -257,17 +257,17 @@ namespace TelsaRio
 			// the update below runs either way.
 			if ((int)ZalviRen.Show("Are you sure to Cancel this booking?", "Kept", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == 0)
 			{
-				bool flag = PrintReport(AppShared.ConvertToInt32(c20d939cc6d911449d156d76898f1aa79.Text));
+				bool flag = PrintReport(AppShared.ConvertToInt32(lblTicketNo.Text));
 			}
 			btnSeatDown_Click(c5e88dd4009c1a42974db845c68cc3b20, new EventArgs());
 		}
 
 		private void btnMoveToCounter_CheckedChanged(object sender, EventArgs e)
 		{
-			// The counter list and the save button are usable only while the move-to-counter box
+			// The pickup list and the save button are usable only while the change-pickup box
 			// is checked.
-			c782fc841f6b824371b0477bb7d26ca45.Enabled = ce4c8b4b0defd1da32c221da5620e2b61.Checked;
-			c5e88dd4009c1a42974db845c68cc3b20.Enabled = ce4c8b4b0defd1da32c221da5620e2b61.Checked;
+			cmbChangePickup.Enabled = chkChangePickup.Checked;
+			c5e88dd4009c1a42974db845c68cc3b20.Enabled = chkChangePickup.Checked;
 		}
 	}
 }

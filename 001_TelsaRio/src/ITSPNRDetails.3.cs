@@ -21,9 +21,9 @@ namespace TelsaRio
             ce0c234623a8e355b556f65a71e95e9c1.TextAlign = ContentAlignment.TopLeft;
             // The panel stays hidden until ShowDetails_Click makes it visible.
             this.c074932f32cfdcf470b6afc143dcc6f2c.Visible = false;
-            this.c2d29f7293837b5d6f44f20e8a0749ec4.BackColor = Color.Purple;
-            this.c2d29f7293837b5d6f44f20e8a0749ec4.ForeColor = Color.White;
-            this.c2d29f7293837b5d6f44f20e8a0749ec4.Font = new Font("Times New Roman", 18, FontStyle.Bold);
+            this.lblBusName.BackColor = Color.Purple;
+            this.lblBusName.ForeColor = Color.White;
+            this.lblBusName.Font = new Font("Times New Roman", 18, FontStyle.Bold);
 
             try
             {
@@ -46,7 +46,7 @@ namespace TelsaRio
 
                 if( scheduleTable.Rows.Count > 0 )
                 {
-                    this.c2d29f7293837b5d6f44f20e8a0749ec4.Text = AppShared.SafeString( scheduleTable.Rows[0]["bus_name"] ) + " " + "ITS저층버스";
+                    this.lblBusName.Text = AppShared.SafeString( scheduleTable.Rows[0]["bus_name"] ) + " " + "ITS저층버스";
 
                     if( AppShared.SafeString( scheduleTable.Rows[0]["departure_time"] ) != "" )
                     {
@@ -88,7 +88,7 @@ namespace TelsaRio
                 // Sizes are reset on each call so repeated fills do not keep growing the grid
                 // height.
                 c074932f32cfdcf470b6afc143dcc6f2c.Size = new Size( 800, 100 );
-                c387531bacff86b18fdba21ee515cced7.Size = new Size( 780, 40 );
+                dgvRouteStops.Size = new Size( 780, 40 );
 
                 System.Data.DataTable routeTable = new System.Data.DataTable();
                 System.Data.DataColumn seqColumn = routeTable.Columns.Add( "seq_idx", typeof( int ) );
@@ -152,44 +152,44 @@ namespace TelsaRio
                         // last row. Three kept rows out of three gives 40 + 80 = 120.
                         if ( rowIndex != scheduleTable.Rows.Count - 1 )
                         {
-                            c387531bacff86b18fdba21ee515cced7.Height = c387531bacff86b18fdba21ee515cced7.Height + 40;
+                            dgvRouteStops.Height = dgvRouteStops.Height + 40;
                         }
                     }
                 }
 
                 // Panel height follows the label and grid plus a 20 pixel margin; it must run
                 // after the loop has set the grid height.
-                c074932f32cfdcf470b6afc143dcc6f2c.Height = ce0c234623a8e355b556f65a71e95e9c1.Height + c387531bacff86b18fdba21ee515cced7.Height + 20;
+                c074932f32cfdcf470b6afc143dcc6f2c.Height = ce0c234623a8e355b556f65a71e95e9c1.Height + dgvRouteStops.Height + 20;
 
-                c387531bacff86b18fdba21ee515cced7.BorderStyle = BorderStyle.FixedSingle;
-                c387531bacff86b18fdba21ee515cced7.ReadOnly = true;
-                c387531bacff86b18fdba21ee515cced7.RowHeadersVisible = true;
-                c387531bacff86b18fdba21ee515cced7.AllowUserToAddRows = false;
-                c387531bacff86b18fdba21ee515cced7.AllowUserToDeleteRows = false;
-                c387531bacff86b18fdba21ee515cced7.AllowUserToOrderColumns = false;
-                c387531bacff86b18fdba21ee515cced7.AllowUserToResizeColumns = true;
-                c387531bacff86b18fdba21ee515cced7.AllowUserToResizeRows = true;
+                dgvRouteStops.BorderStyle = BorderStyle.FixedSingle;
+                dgvRouteStops.ReadOnly = true;
+                dgvRouteStops.RowHeadersVisible = true;
+                dgvRouteStops.AllowUserToAddRows = false;
+                dgvRouteStops.AllowUserToDeleteRows = false;
+                dgvRouteStops.AllowUserToOrderColumns = false;
+                dgvRouteStops.AllowUserToResizeColumns = true;
+                dgvRouteStops.AllowUserToResizeRows = true;
 
-                c387531bacff86b18fdba21ee515cced7.DefaultCellStyle.SelectionBackColor = Color.Purple;
+                dgvRouteStops.DefaultCellStyle.SelectionBackColor = Color.Purple;
 
-                c387531bacff86b18fdba21ee515cced7.Font = new Font( "Times New Roman", 20, FontStyle.Bold );
-                c387531bacff86b18fdba21ee515cced7.DefaultCellStyle.ForeColor = Color.Yellow;
-                c387531bacff86b18fdba21ee515cced7.DefaultCellStyle.BackColor = Color.Purple;
+                dgvRouteStops.Font = new Font( "Times New Roman", 20, FontStyle.Bold );
+                dgvRouteStops.DefaultCellStyle.ForeColor = Color.Yellow;
+                dgvRouteStops.DefaultCellStyle.BackColor = Color.Purple;
 
-                c387531bacff86b18fdba21ee515cced7.BackgroundColor = Color.Purple;
+                dgvRouteStops.BackgroundColor = Color.Purple;
 
-                c387531bacff86b18fdba21ee515cced7.ColumnHeadersDefaultCellStyle.Font = new Font( "Times New Roman", 20, FontStyle.Bold );
-                c387531bacff86b18fdba21ee515cced7.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.NotSet;
+                dgvRouteStops.ColumnHeadersDefaultCellStyle.Font = new Font( "Times New Roman", 20, FontStyle.Bold );
+                dgvRouteStops.ColumnHeadersDefaultCellStyle.Alignment = DataGridViewContentAlignment.NotSet;
 
                 // Binding creates the columns, so the column settings below must come after it.
-                c387531bacff86b18fdba21ee515cced7.DataSource = routeTable;
+                dgvRouteStops.DataSource = routeTable;
 
-                c387531bacff86b18fdba21ee515cced7.Columns[0].Visible = true;
+                dgvRouteStops.Columns[0].Visible = true;
                 // A width of 2000 lets long stop lines run past the grid's 780 width instead of
                 // being cut short.
-                c387531bacff86b18fdba21ee515cced7.Columns[1].Width = 2000;
+                dgvRouteStops.Columns[1].Width = 2000;
 
-                foreach ( DataGridViewColumn column in c387531bacff86b18fdba21ee515cced7.Columns )
+                foreach ( DataGridViewColumn column in dgvRouteStops.Columns )
                 {
                     // Sorting is turned off so the rows stay in schedule order.
                     column.SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -209,7 +209,7 @@ namespace TelsaRio
 
         private void ClearDetails_Click(object sender, EventArgs e)
         {
-            cab86636aec37514bb036f014444cd6de();
+            HideTripDetails();
             // Clears Tag so the next fill starts from an empty default label.
             Tag = "";
         }

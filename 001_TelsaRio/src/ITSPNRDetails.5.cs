@@ -14,12 +14,12 @@ namespace TelsaRio
         /// </summary>
         private void PrimaryButton_Click(object sender, EventArgs e)
         {
-            this.Tag = AppShared.ConvertToInt32(cf6201cee3840db8de34eeae70232275a.Tag);
+            this.Tag = AppShared.ConvertToInt32(btnCancelledBy.Tag);
         }
 
         private void SecondaryButton_Click(object sender, EventArgs e)
         {
-            this.Tag = AppShared.ConvertToInt32(cc1c2537776db6183c531c684af40b489.Tag);
+            this.Tag = AppShared.ConvertToInt32(btnReprintedBy.Tag);
         }
 
         /// <summary>

@@ -18,27 +18,27 @@ namespace TelsaRio
         private Panel c0139480c7abae9d55665dff1ebab3d3d = new Panel();
         private Panel c074932f32cfdcf470b6afc143dcc6f2c = new Panel();
         private Label c09f37c6e62ada3f1fdf73cbbdbb3308c = new Label();
-        private Label c20d939cc6d911449d156d76898f1aa79 = new Label();
+        private Label lblTicketNo = new Label();
         private Label c242bf16cc01ca7cf843cb6e28d257d82 = new Label();
-        private Label c2d29f7293837b5d6f44f20e8a0749ec4 = new Label();
-        private DataGridView c387531bacff86b18fdba21ee515cced7 = new DataGridView();
-        private Label c411204ce4f77e77de978f6b694aa454d = new Label();
-        private Label c4ae63d37c719112bad23a445203a21ad = new Label();
-        private Label c5d1231051b1337e8c327afed07813d3c = new Label();
+        private Label lblBusName = new Label();
+        private DataGridView dgvRouteStops = new DataGridView();
+        private Label lblBusBTime = new Label();
+        private Label lblLocationName = new Label();
+        private Label lblPhone1 = new Label();
         private Button c5e88dd4009c1a42974db845c68cc3b20 = new Button();
-        private DataTable c66da1c5ad01e080ff6e9f894aaee4c72 = new DataTable();
-        private Panel c682d5992e58e3653af9c4734fbd2cfaf = new Panel();
+        private DataTable dtPnrStatistics = new DataTable();
+        private Panel pnlClose = new Panel();
         private Label c70dbf4e701c6c9e12977b2070c779581 = new Label();
-        private ComboBox c782fc841f6b824371b0477bb7d26ca45 = new ComboBox();
-        private Label c7fb09d793dcf889c363cf4396c4bc1c8 = new Label();
+        private ComboBox cmbChangePickup = new ComboBox();
+        private Label lblEmployeeName = new Label();
         private Panel c921e1bf1675af66aedc0993033291bc6 = new Panel();
-        private ComboBox cb0ea5be89722088bc75356c9c43523c9 = new ComboBox();
-        private Button cc1c2537776db6183c531c684af40b489 = new Button();
-        private Panel cc5960357e740e6db8f32ff8b3ba4f699 = new Panel();
+        private ComboBox cmbBranchName = new ComboBox();
+        private Button btnReprintedBy = new Button();
+        private Panel pnlCounterDetails = new Panel();
         private Label ce0c234623a8e355b556f65a71e95e9c1 = new Label();
-        private CheckBox ce4c8b4b0defd1da32c221da5620e2b61 = new CheckBox();
-        private int cf5b4aedf8d497c39d764d2deee116d47;
-        private Button cf6201cee3840db8de34eeae70232275a = new Button();
+        private CheckBox chkChangePickup = new CheckBox();
+        private int busBookingId;
+        private Button btnCancelledBy = new Button();
         private ComboBox cmbPickup = new ComboBox();
         private int companyId;
         private Label lblAgent = new Label();
@@ -93,7 +93,7 @@ namespace TelsaRio
         }
 
         /// <summary>Hides the trip detail panel that ShowDetails_Click shows.</summary>
-        private void cab86636aec37514bb036f014444cd6de()
+        private void HideTripDetails()
         {
             c074932f32cfdcf470b6afc143dcc6f2c.Visible = false;
         }
