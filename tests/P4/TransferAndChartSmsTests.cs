@@ -170,7 +170,7 @@ namespace TelsaRio.Tests.P4
             using (ITSChartSMS chartSms = new ITSChartSMS(trip, PickUps(day), 1))
             {
                 Answering(() => chartSms.Show());
-                Field<CheckBox>(chartSms, "c86346224e89caa56348c9d61c14747b2").Checked = true;
+                Field<CheckBox>(chartSms, "chkUpdateChartSms").Checked = true;
                 Assert.Contains("Are you sure you want to send SMS?", Answering(() => Field<Button>(chartSms, "btnPrn").PerformClick()));
             }
 
@@ -196,7 +196,7 @@ namespace TelsaRio.Tests.P4
             using (ITSChartSMS chartSms = new ITSChartSMS(trip, PickUps(day), 1))
             {
                 Answering(() => chartSms.Show());
-                Field<CheckBox>(chartSms, "c8b69202528b7443cfc1da3cd10cbffb7").Checked = true;
+                Field<CheckBox>(chartSms, "chkOnHandSms").Checked = true;
                 Assert.Contains("Are you sure you want to send SMS?", Answering(() => Field<Button>(chartSms, "btnPrn").PerformClick()));
             }
 
