@@ -34,7 +34,7 @@ namespace TelsaRio
                         str = ITSMessages.getMessageText(255);
                     ZalviRen.Show(str, ITSMessages.getMessageText(6), ZalviRen.MessageIcon.Information);
                     int _num1 = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
-                    int _num2 = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
+                    int _num2 = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
                     DateTime _dateTime = c0cb07640364f1c1db2630d7ca05f3eee.Value;
                     string _str = _dateTime.ToString(ITSMessages.getMessageText(95));
                     // Note the argument order: the combo read into _num2 goes before the one read
@@ -45,8 +45,8 @@ namespace TelsaRio
                       _num2,
                       _num1,
                       c0ae1b10407a4adf5e476d4ed0c403998,
-                      c0130ef631786d0ca6c5742e0094d3799,
-                      cb7b10ebb97b469de0d965407da3072a9);
+                      targetArrangementId,
+                      sourceArrangementId);
                 }
                 else
                 {
@@ -86,8 +86,8 @@ namespace TelsaRio
                         int _num1 = 0;
                         int _num2 = 0;
                         int _num3 = 0;
-                        _num1 = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
-                        _num2 = AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue);
+                        _num1 = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
+                        _num2 = AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue);
                         _num3 = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
                         // The loop walks a copy, so changes made to the source table during
                         // DoEvents do not alter the row count or indexes being read.
@@ -113,7 +113,7 @@ namespace TelsaRio
                                     GC.Collect();
                                     c844428c92de455a7b7304b30cd3459ab = 0 != 0;
                                     int _num9 = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
-                                    int _num16 = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
+                                    int _num16 = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
                                     string _str3 = c0cb07640364f1c1db2630d7ca05f3eee.Value.ToString(ITSMessages.getMessageText(95));
                                     ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session,
                                       _str3,
@@ -121,8 +121,8 @@ namespace TelsaRio
                                       _num16,
                                       _num9,
                                       c0ae1b10407a4adf5e476d4ed0c403998,
-                                      c0130ef631786d0ca6c5742e0094d3799,
-                                      cb7b10ebb97b469de0d965407da3072a9);
+                                      targetArrangementId,
+                                      sourceArrangementId);
                                     // Leaving here skips the seat chart updates for all later
                                     // rows; the cleanup after the loop still runs.
                                     break;
@@ -143,8 +143,8 @@ namespace TelsaRio
                             // Both seat fields start from the row's value; when the checkbox path
                             // below finds a match, the first is cleared and then possibly replaced
                             // by the matched seat.
-                            cde27339c325182f3f79aeaae66e05797 = _datatable1.Rows[_num8][ITSMessages.getMessageText(29)].ToString();
-                            cdd1b2b3abb77fbb6801413a022548218 = str3;
+                            targetSeatNo = _datatable1.Rows[_num8][ITSMessages.getMessageText(29)].ToString();
+                            sourceTicketNo = str3;
                             if (c809712ef42260ff4252fdc0b73e2a9d1.Checked)
                             {
                                 DataTable dataTable1 = c90f67f15c7b8653dcb8af2aa2e43824c.Copy();
@@ -158,8 +158,8 @@ namespace TelsaRio
                                 {
                                     // Cleared before the second lookup, so if no matching row is
                                     // found the insert below is skipped for this seat.
-                                    cde27339c325182f3f79aeaae66e05797 = "";
-                                    cdd1b2b3abb77fbb6801413a022548218 = str3;
+                                    targetSeatNo = "";
+                                    sourceTicketNo = str3;
                                     int num8 = Convert.ToInt32(dataTable1.Rows[0][ITSMessages.getMessageText(97)]);
                                     int _num10 = Convert.ToInt32(dataTable1.Rows[0][ITSMessages.getMessageText(98)]);
                                     int _num11 = Convert.ToInt32(dataTable1.Rows[0][ITSMessages.getMessageText(99)]);
@@ -179,7 +179,7 @@ namespace TelsaRio
                                     _datatable2 = _datatable2.DefaultView.ToTable();
                                     if (_datatable2.Rows.Count > 0)
                                     {
-                                        cde27339c325182f3f79aeaae66e05797 = _datatable2.Rows[0][ITSMessages.getMessageText(29)].ToString().Trim();
+                                        targetSeatNo = _datatable2.Rows[0][ITSMessages.getMessageText(29)].ToString().Trim();
                                     }
                                 }
                             }
@@ -189,23 +189,23 @@ namespace TelsaRio
                             // values.
                             _num1 = AppShared.ConvertToInt32(_datatable1.Rows[_num8][ITSMessages.getMessageText(102)]);
                             _num2 = AppShared.ConvertToInt32(_datatable1.Rows[_num8][ITSMessages.getMessageText(103)]);
-                            c0130ef631786d0ca6c5742e0094d3799 = AppShared.ConvertToInt32(ce3d7b8e4c2845bb78847369ed53f8caa.SelectedValue);
+                            targetArrangementId = AppShared.ConvertToInt32(ce3d7b8e4c2845bb78847369ed53f8caa.SelectedValue);
                             DateTime _dateTime = c641a13a8294a92e2eb0c6bb9119d427c.Value;
                             string str5 = _dateTime.ToString(ITSMessages.getMessageText(95));
-                            string _str4 = ceac716b5119d6827c646e3717480269f.Text;
+                            string _str4 = cmbTargetTime.Text;
                             // An empty seat means no target was resolved, and no temporary record
                             // is written; the seat chart update below still runs.
-                            if (cde27339c325182f3f79aeaae66e05797 != "")
+                            if (targetSeatNo != "")
                                 ITSDatabase.InsertTempArrangement(AppShared.Company_Id_Session, AppShared.Branch_Id,
                                     AppShared.Branch_User_Id, str5, c7a49949a3dacc4e5a87081ff6835a8ed, _str4, _num1, _num2, _num3,
-                                    c0ae1b10407a4adf5e476d4ed0c403998, _cardinal1, cde27339c325182f3f79aeaae66e05797,
-                                    cdd1b2b3abb77fbb6801413a022548218, c0130ef631786d0ca6c5742e0094d3799,
-                                    cb7b10ebb97b469de0d965407da3072a9);
-                            cb618a1900e99ee16904edc6fe26d61ea();
-                            c3e89d1e13c6089d10fa6cadabb3d89bb(ITSMessages.getMessageText(2325));
+                                    c0ae1b10407a4adf5e476d4ed0c403998, _cardinal1, targetSeatNo,
+                                    sourceTicketNo, targetArrangementId,
+                                    sourceArrangementId);
+                            RefreshSeats();
+                            ShowStatus(ITSMessages.getMessageText(2325));
                             // With the checkbox on, the chart is searched by the source seat;
                             // otherwise by the resolved target seat.
-                            string strSeatNo = c809712ef42260ff4252fdc0b73e2a9d1.Checked ? cdd1b2b3abb77fbb6801413a022548218 : cde27339c325182f3f79aeaae66e05797;
+                            string strSeatNo = c809712ef42260ff4252fdc0b73e2a9d1.Checked ? sourceTicketNo : targetSeatNo;
                             Application.DoEvents();
                             if (cc28ff32d58f41c746b96d3f63bf76227 != null)
                             {
@@ -251,7 +251,7 @@ namespace TelsaRio
                     {
                         GC.Collect();
                         int _num14 = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
-                        int _num15 = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
+                        int _num15 = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
                         DateTime _dateTime1 = c0cb07640364f1c1db2630d7ca05f3eee.Value;
                         string str6 = _dateTime1.ToString(ITSMessages.getMessageText(95));
                         ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session,
@@ -260,8 +260,8 @@ namespace TelsaRio
                           _num15,
                           _num14,
                           c0ae1b10407a4adf5e476d4ed0c403998,
-                          c0130ef631786d0ca6c5742e0094d3799,
-                          cb7b10ebb97b469de0d965407da3072a9);
+                          targetArrangementId,
+                          sourceArrangementId);
                     }
                 }
 
@@ -303,25 +303,25 @@ namespace TelsaRio
         {
             // This flag guards against re-entry: setting the second date below can raise this same
             // handler again.
-            if (cb2da8946bbabe70c74799c61f5f75d0f)
+            if (Is_Binding)
                 return;
             try
             {
-                int _num1 = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
-                int _num2 = AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue);
+                int _num1 = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
+                int _num2 = AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue);
                 int _num3 = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
                 // A zero or negative value from any of the three combos means the selection is
                 // incomplete, and nothing is loaded.
                 if (_num1 <= 0 || _num2 <= 0 || _num3 <= 0)
                     return;
-                cb2da8946bbabe70c74799c61f5f75d0f = 1 != 0;
+                Is_Binding = 1 != 0;
                 // Copies the source date to the target date; the flag is cleared right after so
                 // later user changes are handled again.
                 c641a13a8294a92e2eb0c6bb9119d427c.Value = c0cb07640364f1c1db2630d7ca05f3eee.Value;
-                cb2da8946bbabe70c74799c61f5f75d0f = 0 != 0;
+                Is_Binding = 0 != 0;
                 // Called twice with the same numbers and two different message keys.
-                cced1e18abf07dc978b5f5d2ab5c41b9a(_num1, _num2, _num3, ITSMessages.getMessageText(107));
-                cced1e18abf07dc978b5f5d2ab5c41b9a(_num1, _num2, _num3, ITSMessages.getMessageText(110));
+                FillSideList(_num1, _num2, _num3, ITSMessages.getMessageText(107));
+                FillSideList(_num1, _num2, _num3, ITSMessages.getMessageText(110));
             }
             catch (InvalidCastException _invalidCastException)
             {
@@ -351,9 +351,9 @@ namespace TelsaRio
           FormClosingEventArgs _e)
         {
             // The call runs only when this flag is false.
-            if (!c78ad05b9337c46e9024dcfb65df9fe77)
+            if (!closeConfirmed)
             {
-                c122df0e7e976742786c703ade7865282();
+                DiscardTempArrangement();
             }
 
             // Cleared on every close so the form can be opened again.

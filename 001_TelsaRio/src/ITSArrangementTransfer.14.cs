@@ -79,12 +79,12 @@ namespace TelsaRio
                                     c844428c92de455a7b7304b30cd3459ab = true;
 
                                     int companyId = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
-                                    int branchUserId = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
+                                    int branchUserId = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
                                     // The delete on cancel uses the source date picker, while the
                                     // inserts below use the target date picker.
                                     string tmpArrStrDate = c0cb07640364f1c1db2630d7ca05f3eee.Value.ToString("yyyy-MM-dd");
 
-                                    bool breturn = ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session, tmpArrStrDate, c7a49949a3dacc4e5a87081ff6835a8ed, branchUserId, companyId, c0ae1b10407a4adf5e476d4ed0c403998, c0130ef631786d0ca6c5742e0094d3799, cb7b10ebb97b469de0d965407da3072a9);
+                                    bool breturn = ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session, tmpArrStrDate, c7a49949a3dacc4e5a87081ff6835a8ed, branchUserId, companyId, c0ae1b10407a4adf5e476d4ed0c403998, targetArrangementId, sourceArrangementId);
 
                                     break;
                                 }
@@ -118,8 +118,8 @@ namespace TelsaRio
                             {
                                 // This is cleared before the seat lookup, so a paid row with no
                                 // machine at the same seat leaves it empty.
-                                cde27339c325182f3f79aeaae66e05797 = "";
-                                cdd1b2b3abb77fbb6801413a022548218 = gameNo;
+                                targetSeatNo = "";
+                                sourceTicketNo = gameNo;
 
                                 newSeatNoCol = Convert.ToInt32(dtTmpPaidArr.Rows[0]["TmpSeatNoCol"]);
                                 newSeatNoRow = Convert.ToInt32(dtTmpPaidArr.Rows[0]["TmpSeatNoRow"]);
@@ -139,7 +139,7 @@ namespace TelsaRio
 
                                 if (dtTmpMach.Rows.Count > 0)
                                 {
-                                    cde27339c325182f3f79aeaae66e05797 = dtTmpMach.Rows[0]["GameNo"].ToString().Trim();
+                                    targetSeatNo = dtTmpMach.Rows[0]["GameNo"].ToString().Trim();
                                     // indexNo is declared outside the loop and reset for each
                                     // row before this lookup.
                                     indexNo = AppShared.ConvertToInt32(dtTmpPaidArr.Rows[0]["TmpIsSPAT"]);
@@ -149,8 +149,8 @@ namespace TelsaRio
                             int seatNoCol = AppShared.ConvertToInt32(dtResult.Rows[i]["SeatNoCol"]);
                             int seatNoRow = AppShared.ConvertToInt32(dtResult.Rows[i]["SeatNoRow"]);
                             int companyIdLocal = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
-                            c0130ef631786d0ca6c5742e0094d3799 = AppShared.ConvertToInt32(ce3d7b8e4c2845bb78847369ed53f8caa.SelectedValue);
-                            string seatNoColStr = ceac716b5119d6827c646e3717480269f.Text;
+                            targetArrangementId = AppShared.ConvertToInt32(ce3d7b8e4c2845bb78847369ed53f8caa.SelectedValue);
+                            string seatNoColStr = cmbTargetTime.Text;
 
                             // Each row is inserted under the target date, not the source date used
                             // by the delete paths.
@@ -160,12 +160,12 @@ namespace TelsaRio
                             // other value only sets the status to Transfered.
                             if (indexNo == 0)
                             {
-                                ITSDatabase.InsertTempArrangement(AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, tmpArrStrDateLocal, c7a49949a3dacc4e5a87081ff6835a8ed, seatNoColStr, seatNoCol, seatNoRow, companyIdLocal, c0ae1b10407a4adf5e476d4ed0c403998, tmpNo, cde27339c325182f3f79aeaae66e05797, cdd1b2b3abb77fbb6801413a022548218, c0130ef631786d0ca6c5742e0094d3799, cb7b10ebb97b469de0d965407da3072a9);
+                                ITSDatabase.InsertTempArrangement(AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, tmpArrStrDateLocal, c7a49949a3dacc4e5a87081ff6835a8ed, seatNoColStr, seatNoCol, seatNoRow, companyIdLocal, c0ae1b10407a4adf5e476d4ed0c403998, tmpNo, targetSeatNo, sourceTicketNo, targetArrangementId, sourceArrangementId);
 
-                                cb618a1900e99ee16904edc6fe26d61ea();
-                                c3e89d1e13c6089d10fa6cadabb3d89bb("Updated");
+                                RefreshSeats();
+                                ShowStatus("Updated");
 
-                                string btnTxt = c809712ef42260ff4252fdc0b73e2a9d1.Checked ? cdd1b2b3abb77fbb6801413a022548218 : cde27339c325182f3f79aeaae66e05797;
+                                string btnTxt = c809712ef42260ff4252fdc0b73e2a9d1.Checked ? sourceTicketNo : targetSeatNo;
 
                                 Application.DoEvents();
 
@@ -198,8 +198,8 @@ namespace TelsaRio
                             }
                             else
                             {
-                                c3e89d1e13c6089d10fa6cadabb3d89bb("Transfered");
-                                cb618a1900e99ee16904edc6fe26d61ea();
+                                ShowStatus("Transfered");
+                                RefreshSeats();
                             }
                         }
 
@@ -262,9 +262,9 @@ namespace TelsaRio
         {
             string tmpArrStrDate = c641a13a8294a92e2eb0c6bb9119d427c.Value.ToString("yyyy-MM-dd");
             int companyId = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
-            string seatNoColStr = ceac716b5119d6827c646e3717480269f.Text;
+            string seatNoColStr = cmbTargetTime.Text;
 
-            bool breturn_var = ITSDatabase.UpdateArrangementMaster(AppShared.Company_Id_Session, companyId, c0ae1b10407a4adf5e476d4ed0c403998, c0130ef631786d0ca6c5742e0094d3799, tmpArrStrDate, seatNoColStr, AppShared.Branch_User_Id);
+            bool breturn_var = ITSDatabase.UpdateArrangementMaster(AppShared.Company_Id_Session, companyId, c0ae1b10407a4adf5e476d4ed0c403998, targetArrangementId, tmpArrStrDate, seatNoColStr, AppShared.Branch_User_Id);
 
             if (breturn_var == true)
             {
@@ -272,7 +272,7 @@ namespace TelsaRio
                 ZalviRen.Show(mesg, ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("zvx5ebbi-b1tv-70ij-v7qp-3508jzsi73lp"), ZalviRen.MessageIcon.Information);
                 // A successful update clears the open flag before closing, so the screen can be
                 // opened again.
-                c78ad05b9337c46e9024dcfb65df9fe77 = false;
+                closeConfirmed = false;
 
                 SyteVel.IsArrngementXFerOPEN = false;
                 Close();
@@ -287,12 +287,12 @@ namespace TelsaRio
         private void DeleteTempArrangement()
         {
             int companyId = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
-            int branchUserId = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
+            int branchUserId = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
 
             string tmpArrStrDate;
             tmpArrStrDate = c0cb07640364f1c1db2630d7ca05f3eee.Value.ToString("yyyy-MM-dd");
 
-            bool breturn = ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session, tmpArrStrDate, c7a49949a3dacc4e5a87081ff6835a8ed, branchUserId, companyId, c0ae1b10407a4adf5e476d4ed0c403998, c0130ef631786d0ca6c5742e0094d3799, cb7b10ebb97b469de0d965407da3072a9);
+            bool breturn = ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session, tmpArrStrDate, c7a49949a3dacc4e5a87081ff6835a8ed, branchUserId, companyId, c0ae1b10407a4adf5e476d4ed0c403998, targetArrangementId, sourceArrangementId);
         }
 
         /// <summary>

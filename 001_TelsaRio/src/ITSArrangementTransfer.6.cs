@@ -18,7 +18,7 @@ namespace TelsaRio
             Button btn = (Button)sender;
             Cursor = Cursors.Default;
 
-            if (AppShared.SafeString(btn.Tag)=="") { c1850f19d8e7519d271999393950af4f7.SetToolTip(btn, ""); return; }
+            if (AppShared.SafeString(btn.Tag)=="") { seatToolTip.SetToolTip(btn, ""); return; }
             try
             {
                 int CashAmount = 0;
@@ -52,7 +52,7 @@ namespace TelsaRio
                 DataTable dt = new DataTable();
                 try
                 {
-                    dt = c82e5ecbadfcc3b7cb3896259300c7686.DefaultView.ToTable();
+                    dt = dtToolTipData.DefaultView.ToTable();
                     if (dt.Rows.Count > 0)
                     {
                         // assignValue is placed in the filter as is, so it must be a numeric
@@ -132,11 +132,11 @@ namespace TelsaRio
                     }
                     // Balloon style follows the shared setting; the icon and title are set again
                     // on every hover.
-                    c1850f19d8e7519d271999393950af4f7.IsBalloon = (SyteVel.DefaultToolTip == true);
-                    c1850f19d8e7519d271999393950af4f7.ToolTipIcon = ToolTipIcon.Warning;
-                    c1850f19d8e7519d271999393950af4f7.ToolTipTitle = "Call Information";
+                    seatToolTip.IsBalloon = (SyteVel.DefaultToolTip == true);
+                    seatToolTip.ToolTipIcon = ToolTipIcon.Warning;
+                    seatToolTip.ToolTipTitle = "Call Information";
 
-                    c1850f19d8e7519d271999393950af4f7.SetToolTip(control, _Module);
+                    seatToolTip.SetToolTip(control, _Module);
                     
                 }
             
@@ -177,39 +177,39 @@ namespace TelsaRio
 
                 // Each id stays 0 when its source table has no rows. A combo box with rows but no
                 // selected value makes ToString throw, and the load stops in the catch.
-                if (cad60a4a150783bdc50153ba4b6ab9ee4.Rows.Count > 0) { forBusTypeId = Convert.ToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue.ToString()); }
-                if (cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Count > 0) { routeId = Convert.ToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue.ToString()); }
+                if (dtTransferFrom.Rows.Count > 0) { forBusTypeId = Convert.ToInt32(cmbTransferFromCity.SelectedValue.ToString()); }
+                if (dtTransferTo.Rows.Count > 0) { routeId = Convert.ToInt32(cmbTransferToCity.SelectedValue.ToString()); }
                 if (c0424472abfad8d89f099b2d8ac342dd4.Rows.Count > 0) { sectorId = Convert.ToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue.ToString()); }
-                if (cbcae8ab3e4b37287955e88b10c0c68cc.Rows.Count > 0) { stage = Convert.ToInt32(c134c87671f2cda1901ec914c42a4bfa1.SelectedValue.ToString()); }
+                if (dtSourceTimes.Rows.Count > 0) { stage = Convert.ToInt32(cmbSourceTime.SelectedValue.ToString()); }
 
                 if (dataType == "PlantingData")
                 {
-                    DataTable dt = cbcae8ab3e4b37287955e88b10c0c68cc.Copy();
+                    DataTable dt = dtSourceTimes.Copy();
                     // The selected stage picks the row whose _Reserve is used as the filter value;
                     // with no matching row, 0 is passed.
                     dt.DefaultView.RowFilter = "AssignValues =" + stage;
                     dt = dt.DefaultView.ToTable();
                     if (dt.Rows.Count > 0) { intSelectedFilterDDLVal = AppShared.ConvertToInt32(dt.Rows[0]["_Reserve"]); }
                     // Only the hour part of the schedule text is sent with planting data.
-                    string _ScheduleData = GetScheduleHour(c134c87671f2cda1901ec914c42a4bfa1.Text);
+                    string _ScheduleData = GetScheduleHour(cmbSourceTime.Text);
                     c24b3949726a3f0ac9cd6631c334d9d94 =
                         ITSDatabase.FetchBookingDataForArrangement(AppShared.Company_Id_Session, forBusTypeId,
                         routeId, DepartureTime, c7a49949a3dacc4e5a87081ff6835a8ed, _ScheduleData, sectorId,
-                        c0ae1b10407a4adf5e476d4ed0c403998, cb7b10ebb97b469de0d965407da3072a9, intSelectedFilterDDLVal);
+                        c0ae1b10407a4adf5e476d4ed0c403998, sourceArrangementId, intSelectedFilterDDLVal);
                     // A copy of the planting result is kept separately; the temporary branch
                     // leaves that copy unchanged.
                     cd81d22efab95002ff330fe220b31d41d = c24b3949726a3f0ac9cd6631c334d9d94.Copy();
                 }
                 else
                 {
-                    DataTable dt = cf325fee75c0793f51bc0daaabbb7e81e.Copy();
+                    DataTable dt = dtTargetTimes.Copy();
                     dt.DefaultView.RowFilter = "AssignValues =" + stage;
                     dt = dt.DefaultView.ToTable();
                     if (dt.Rows.Count > 0) { intSelectedFilterDDLVal = AppShared.ConvertToInt32(dt.Rows[0]["_Reserve"]); }
                     c24b3949726a3f0ac9cd6631c334d9d94 =
                         ITSDatabase.FetchTempArrangementData(AppShared.Company_Id_Session, forBusTypeId, 
                         routeId, DepartureTime, c7a49949a3dacc4e5a87081ff6835a8ed, sectorId, 
-                        c0ae1b10407a4adf5e476d4ed0c403998, c0130ef631786d0ca6c5742e0094d3799, intSelectedFilterDDLVal);
+                        c0ae1b10407a4adf5e476d4ed0c403998, targetArrangementId, intSelectedFilterDDLVal);
                 }
 
 
@@ -305,7 +305,7 @@ namespace TelsaRio
                 {
                     // The filter text is built by joining strings, so the stored value has to be
                     // valid DataView filter syntax for this to work.
-                    ds.Tables[0].DefaultView.RowFilter = "_SystemIP = " + cb7b10ebb97b469de0d965407da3072a9;
+                    ds.Tables[0].DefaultView.RowFilter = "_SystemIP = " + sourceArrangementId;
                     dtXML = ds.Tables[0].DefaultView.ToTable();
                 }
 

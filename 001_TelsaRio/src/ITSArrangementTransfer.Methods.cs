@@ -33,13 +33,13 @@ namespace TelsaRio
         }
 
         /// <summary>Reads the seat allocation again after a temporary arrangement is written.</summary>
-        private void cb618a1900e99ee16904edc6fe26d61ea()
+        private void RefreshSeats()
         {
             LoadSeatAllocation();
         }
 
         /// <summary>Shows the state of the last transfer step in the status link.</summary>
-        private void c3e89d1e13c6089d10fa6cadabb3d89bb(string status)
+        private void ShowStatus(string status)
         {
             lnkLbStatus.Text = status;
         }

@@ -81,7 +81,7 @@ namespace TelsaRio
         private void Button_MouseHover(object sender, EventArgs e)
         {
             Button seat = (Button)sender;
-            c1850f19d8e7519d271999393950af4f7.SetToolTip(seat, seat.Text + " " + AppShared.SafeString(seat.Tag));
+            seatToolTip.SetToolTip(seat, seat.Text + " " + AppShared.SafeString(seat.Tag));
         }
 
         private void MouseOver(object sender, EventArgs e)
@@ -97,7 +97,7 @@ namespace TelsaRio
         /// <summary>Shows the clicked target seat in the status link.</summary>
         private void Propertie_Click(object sender, EventArgs e)
         {
-            c3e89d1e13c6089d10fa6cadabb3d89bb(((Button)sender).Text);
+            ShowStatus(((Button)sender).Text);
         }
 
         /// <summary>Reads the seat allocation of the drawn side again.</summary>
@@ -156,13 +156,13 @@ namespace TelsaRio
         }
 
         /// <summary>Loads the routes of the chosen cities for one side.</summary>
-        private void cced1e18abf07dc978b5f5d2ab5c41b9a(int paraFromID, int paraToID, int paraFilterID, string paraSide)
+        private void FillSideList(int paraFromID, int paraToID, int paraFilterID, string paraSide)
         {
             LoadRoutes(paraFromID, paraToID, paraFilterID, paraSide);
         }
 
         /// <summary>Drops the temporary arrangement rows of a transfer that was not saved.</summary>
-        private void c122df0e7e976742786c703ade7865282()
+        private void DiscardTempArrangement()
         {
             DeleteTempArrangement();
         }

@@ -262,12 +262,12 @@ namespace TelsaRio
                 try
                 {
                     
-                        if (ce7049f173061c447ea319ad14b73ac24 == null)
+                        if (certValidationCallback == null)
                         {
-                            ce7049f173061c447ea319ad14b73ac24 = new RemoteCertificateValidationCallback(ValidateServerCertificate);
+                            certValidationCallback = new RemoteCertificateValidationCallback(ValidateServerCertificate);
                         }
 
-                        ServicePointManager.ServerCertificateValidationCallback = ce7049f173061c447ea319ad14b73ac24;
+                        ServicePointManager.ServerCertificateValidationCallback = certValidationCallback;
 
                         System.Net.ServicePointManager.Expect100Continue = (0 != 1);
                         System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;

@@ -71,7 +71,7 @@ namespace TelsaRio
         private int pickupCityId;
         private CheckBox chkSendEmail = new CheckBox();
         private CheckBox chkStopChangeMsg = new CheckBox();
-        private RemoteCertificateValidationCallback ce7049f173061c447ea319ad14b73ac24;
+        private RemoteCertificateValidationCallback certValidationCallback;
         private Panel cfb6a762526f0441afa7522023668e72e = new Panel();
         private Label lblNewPickupSecond = new Label();
         private CheckBox chkAllSelectAll = new CheckBox();

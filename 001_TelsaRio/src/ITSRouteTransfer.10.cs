@@ -36,11 +36,11 @@ namespace TelsaRio
                 int PSI_IsSameDay = Constants.PRT_UnReserve;
                 if (level_pon == MonoRail.IT_BusSystem.DeviceCornflower("Beattie77","759657","161.25"))
                 {
-                    DateTime dt = AppShared.ConvertToDateTime(c4481731b7a07c77751f87a9c779cea50.Value);
+                    DateTime dt = AppShared.ConvertToDateTime(dtpSourceDate.Value);
                     arrangementDt = dt.ToString("dd/MM/yyyy");
                 }
                 else
-                    arrangementDt = AppShared.ConvertToDateTime(c6ecebe059be0dae6d19bd9e7954f7241.Value).ToString("dd/MM/yyyy");
+                    arrangementDt = AppShared.ConvertToDateTime(dtpTargetDate.Value).ToString("dd/MM/yyyy");
 
                 int busStationFrom_Id = Constants.PRT_BusStaionFrIn;
                 int busStationTo_Id = Constants.PRT_BusStationToIn;
@@ -48,21 +48,21 @@ namespace TelsaRio
                 int route_Id = Constants.PRT_SRouteID;
                 // A combo's SelectedValue is read only when its bound table has rows. Otherwise
                 // the constant default ID is sent, which avoids converting a null SelectedValue.
-                if (cad60a4a150783bdc50153ba4b6ab9ee4.Rows.Count > 0)
-                    busStationFrom_Id = System.Convert.ToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue.ToString());
-                if (cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Count > 0)
-                    busStationTo_Id = System.Convert.ToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue.ToString());
+                if (dtTransferFrom.Rows.Count > 0)
+                    busStationFrom_Id = System.Convert.ToInt32(cmbTransferFromCity.SelectedValue.ToString());
+                if (dtTransferTo.Rows.Count > 0)
+                    busStationTo_Id = System.Convert.ToInt32(cmbTransferToCity.SelectedValue.ToString());
 
                 if (level_pon == MonoRail.IT_BusSystem.DeviceCornflower("Beattie77","759657","161.25"))
                 {
-                    if (c8f2bb78077d45a2a0dafce330e7434ff.Rows.Count > 0)
-                        route_Id = System.Convert.ToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue.ToString());
-                    if (cbcae8ab3e4b37287955e88b10c0c68cc.Rows.Count > 0)
-                        timeslot_Id = System.Convert.ToInt32(c134c87671f2cda1901ec914c42a4bfa1.SelectedValue.ToString());
+                    if (dtSourceRoutes.Rows.Count > 0)
+                        route_Id = System.Convert.ToInt32(cmbSourceRoute.SelectedValue.ToString());
+                    if (dtSourceTimes.Rows.Count > 0)
+                        timeslot_Id = System.Convert.ToInt32(cmbSourceTime.SelectedValue.ToString());
 
                     // The filter is applied to a copy so the combo's own bound table and its
                     // default view are not filtered.
-                    DataTable dt = cbcae8ab3e4b37287955e88b10c0c68cc.Copy();
+                    DataTable dt = dtSourceTimes.Copy();
                     dt.DefaultView.RowFilter = ("BAM_ArrangementID = " + timeslot_Id);
                     dt = dt.DefaultView.ToTable();
 					if (dt.Rows.Count > Constants.PRT_PreBook)
@@ -70,12 +70,12 @@ namespace TelsaRio
 				}
                 else
                 {
-                    if (c4ed557e8c6875169dab26d62f49f0897.Rows.Count > 0)
-                        route_Id = System.Convert.ToInt32(cdd81f172f9d8f023cc29f1d0e05ada7b.SelectedValue.ToString());
-                    if (cf325fee75c0793f51bc0daaabbb7e81e.Rows.Count > 0)
-                        timeslot_Id = System.Convert.ToInt32(ceac716b5119d6827c646e3717480269f.SelectedValue.ToString());
+                    if (dtTargetRoutes.Rows.Count > 0)
+                        route_Id = System.Convert.ToInt32(cmbTargetRoute.SelectedValue.ToString());
+                    if (dtTargetTimes.Rows.Count > 0)
+                        timeslot_Id = System.Convert.ToInt32(cmbTargetTime.SelectedValue.ToString());
 
-					DataTable dt = cf325fee75c0793f51bc0daaabbb7e81e.Copy();
+					DataTable dt = dtTargetTimes.Copy();
 					dt.DefaultView.RowFilter = ("BAM_ArrangementID = " + timeslot_Id);
 					dt = dt.DefaultView.ToTable();
 					if (dt.Rows.Count > Constants.PRT_PreBook)
@@ -95,8 +95,8 @@ namespace TelsaRio
 				dbpm.PSI_IsSameDay = PSI_IsSameDay;
 				if (level_pon == MonoRail.IT_BusSystem.DeviceCornflower("Beattie77","759657","161.25"))
                 {
-                    dbpm.JM_JourneyStartTime = c551be2912d95189bee62e28338a8cdd2;
-                    dbpm.BAM_ArrangementID = cb7b10ebb97b469de0d965407da3072a9;
+                    dbpm.JM_JourneyStartTime = sourceStartTime;
+                    dbpm.BAM_ArrangementID = sourceArrangementId;
                     dt_B4_System = ITSDatabase.FetchBookingData(dbpm);
                     System.Data.DataTable dt_rowfilter = dt_B4_System.Copy();
 
@@ -104,26 +104,26 @@ namespace TelsaRio
                     // PRT_PreBook. Otherwise the unfiltered copy passes through unchanged.
                     if (dt_rowfilter.Rows.Count > Constants.PRT_PreBook)
                     {
-                        dt_rowfilter.DefaultView.RowFilter = MonoRail.IT_BusSystem.DeviceCornflower("fexcv","533495","94.34") + AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue) + MonoRail.IT_BusSystem.DeviceCornflower("aascvv","567866","455.23") + AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue) + MonoRail.IT_BusSystem.DeviceCornflower("cvgvg","45654","88.09");
+                        dt_rowfilter.DefaultView.RowFilter = MonoRail.IT_BusSystem.DeviceCornflower("fexcv","533495","94.34") + AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue) + MonoRail.IT_BusSystem.DeviceCornflower("aascvv","567866","455.23") + AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue) + MonoRail.IT_BusSystem.DeviceCornflower("cvgvg","45654","88.09");
                     }
 
                     dt_rowfilter = dt_rowfilter.DefaultView.ToTable();
                     // This count is taken after the station filter, so it reflects only the
                     // bookings for the selected from and to stations.
-                    c23159d8efa5494e8f2869e27b877e7ef = dt_rowfilter.Rows.Count;
+                    totalSeatCount = dt_rowfilter.Rows.Count;
                     dt_B4_System = dt_rowfilter.Copy();
-                    cad34e9358706b3090571dede653348c6.Text = c402cdaf6234b3d143d24ace8db1d9bec.Text.ToUpper() + MonoRail.IT_BusSystem.DeviceCornflower("odd8","67846","42.34") + cc53b8ac1a4d82349f200c52b8731e4c1.Text.ToUpper();
-                    ce910a93088fdb9da4055d89ca8f02fa0.Text = MonoRail.IT_BusSystem.DeviceCornflower("logp","55455","67.34") + dt_B4_System.Rows.Count.ToString();
-					ceb6aa1bd6af8de9c45121d10988afc26.Text = (c402cdaf6234b3d143d24ace8db1d9bec.Text.ToUpper() + MonoRail.IT_BusSystem.DeviceCornflower("odd8","67846","42.34") + cc53b8ac1a4d82349f200c52b8731e4c1.Text.ToUpper());
-					c47d687a72a57454610e4522915156d3a.Text =( MonoRail.IT_BusSystem.DeviceCornflower("gfghgh","213213","995.65"));
+                    cad34e9358706b3090571dede653348c6.Text = cmbTransferFromCity.Text.ToUpper() + MonoRail.IT_BusSystem.DeviceCornflower("odd8","67846","42.34") + cmbTransferToCity.Text.ToUpper();
+                    lblVacantSeats.Text = MonoRail.IT_BusSystem.DeviceCornflower("logp","55455","67.34") + dt_B4_System.Rows.Count.ToString();
+					ceb6aa1bd6af8de9c45121d10988afc26.Text = (cmbTransferFromCity.Text.ToUpper() + MonoRail.IT_BusSystem.DeviceCornflower("odd8","67846","42.34") + cmbTransferToCity.Text.ToUpper());
+					lblTransferredSeats.Text =( MonoRail.IT_BusSystem.DeviceCornflower("gfghgh","213213","995.65"));
 					// dtRoutes is assigned again after both branches, so the value returned is
 					// always the final booking table.
 					dtRoutes  = dt_B4_System.Copy();					
 				}           
                 else
                 {
-                    dbpm.JM_JourneyStartTime = c96279bb82206de64c8a889dab405f0c3;
-                    dbpm.BAM_ArrangementID = c0130ef631786d0ca6c5742e0094d3799;
+                    dbpm.JM_JourneyStartTime = targetStartTime;
+                    dbpm.BAM_ArrangementID = targetArrangementId;
 					dt_B4_System = ITSDatabase.FetchTempRouteTransferData(dbpm);
 				}
                 dtRoutes = dt_B4_System.Copy();
@@ -282,7 +282,7 @@ namespace TelsaRio
             // nothing opens.
             if (AppShared.SafeString(button.Tag) == "")
             {
-                c1850f19d8e7519d271999393950af4f7.SetToolTip(button, "");
+                seatToolTip.SetToolTip(button, "");
                 return;
             }
             try

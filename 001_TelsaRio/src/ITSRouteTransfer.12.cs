@@ -24,12 +24,12 @@ namespace TelsaRio
                     string BusSeatVariable, DialogMsg;
                     // If the target seat button is not in the chart's free-seat colour, no free
                     // seat has been picked, so the clerk is warned and nothing is stored.
-                    if (cdbc007b78cf5845781c3ba9da9ea5b2a.BackColor != AppShared.ChartSeatBackColor)
+                    if (selectedTargetSeat.BackColor != AppShared.ChartSeatBackColor)
                     {
                         // The seat number shown in the warning has carriage returns, line feeds
                         // and spaces removed, so a button caption spread over several lines shows
                         // as one token.
-                        BusSeatVariable = cde27339c325182f3f79aeaae66e05797;
+                        BusSeatVariable = targetSeatNo;
                         BusSeatVariable = BusSeatVariable.Replace("\r", "");
                         BusSeatVariable = BusSeatVariable.Replace("\n", "");
                         BusSeatVariable = BusSeatVariable.Replace(" ", "");
@@ -38,40 +38,40 @@ namespace TelsaRio
                         ZalviRen.Show(DialogMsg, AppShared.iTSMessageTitle, ZalviRen.MessageIcon.Error);
 
                         System.GC.Collect();
-                        c65536811fd73af592bc0216f5c1114c7.Visible = false;
+                        seatPreview.Visible = false;
                         return;
                     }
                     
                     c2ce56fc899d09bd551782f6ddda84f01 = true;
-                    c65536811fd73af592bc0216f5c1114c7.Visible = true;
+                    seatPreview.Visible = true;
                     
                     // The line breaks and spaces found in the source seat text are added back to
                     // the caption before that text is stripped, so the target button keeps the
                     // same caption layout.
-                    string DisplayText = cde27339c325182f3f79aeaae66e05797;
-                    if (cdd1b2b3abb77fbb6801413a022548218.Contains("\r"))
+                    string DisplayText = targetSeatNo;
+                    if (sourceTicketNo.Contains("\r"))
                         DisplayText = DisplayText + "\r";
-                    if (cdd1b2b3abb77fbb6801413a022548218.Contains("\n"))
+                    if (sourceTicketNo.Contains("\n"))
                         DisplayText = DisplayText + "\n";
-                    if (cdd1b2b3abb77fbb6801413a022548218.Contains(" "))
+                    if (sourceTicketNo.Contains(" "))
                         DisplayText = DisplayText + " ";
                     
                     // Only carriage returns and line feeds are removed here, not spaces, so a
                     // value with inner spaces is compared and stored with those spaces kept.
-                    cdd1b2b3abb77fbb6801413a022548218 = cdd1b2b3abb77fbb6801413a022548218.Replace("\r", "");
-                    cdd1b2b3abb77fbb6801413a022548218 = cdd1b2b3abb77fbb6801413a022548218.Replace("\n", "");
+                    sourceTicketNo = sourceTicketNo.Replace("\r", "");
+                    sourceTicketNo = sourceTicketNo.Replace("\n", "");
                     string DisplayMsg = "You are about to transfer bus seat";
                     string SeatMsg;
 
                     // When the two seat values are equal after stripping, the prompt names one
                     // seat; otherwise it reads "seat A to seat B".
-                    if (cdd1b2b3abb77fbb6801413a022548218 != cde27339c325182f3f79aeaae66e05797)
+                    if (sourceTicketNo != targetSeatNo)
                     {
-                        SeatMsg = " " + cdd1b2b3abb77fbb6801413a022548218 + " to seat " + cde27339c325182f3f79aeaae66e05797 + " ";
+                        SeatMsg = " " + sourceTicketNo + " to seat " + targetSeatNo + " ";
                     }
                     else
                     {
-                        SeatMsg = " " + cdd1b2b3abb77fbb6801413a022548218 + ". ";
+                        SeatMsg = " " + sourceTicketNo + ". ";
                     }
 
                     DisplayMsg = DisplayMsg + SeatMsg + "Would you like to continue?";
@@ -95,38 +95,38 @@ namespace TelsaRio
                     c37dc5fe221f5270f1b6089c969eb4070.Text = c37dc5fe221f5270f1b6089c969eb4070.Text.Replace("\r", "");
                     c37dc5fe221f5270f1b6089c969eb4070.Text = c37dc5fe221f5270f1b6089c969eb4070.Text.Replace("\n", "");
 
-                    cdbc007b78cf5845781c3ba9da9ea5b2a.Text = DisplayText;
-                    cdbc007b78cf5845781c3ba9da9ea5b2a.BackColor = c65536811fd73af592bc0216f5c1114c7.BackColor;
-                    cdbc007b78cf5845781c3ba9da9ea5b2a.Tag = c65536811fd73af592bc0216f5c1114c7.Tag;
+                    selectedTargetSeat.Text = DisplayText;
+                    selectedTargetSeat.BackColor = seatPreview.BackColor;
+                    selectedTargetSeat.Tag = seatPreview.Tag;
                     
                     // The user id comes from the selected control's Tag, so it must hold a value
                     // AppShared.ConvertToInt32 accepts.
-                    int UserID = AppShared.ConvertToInt32(c65536811fd73af592bc0216f5c1114c7.Tag);
+                    int UserID = AppShared.ConvertToInt32(seatPreview.Tag);
                     
                     // The dates sent to the database use the culture-independent "yyyy-MM-dd"
                     // form; the local log row further down uses "dd/MM/yyyy" for display.
-                    string TripDate = c4481731b7a07c77751f87a9c779cea50.Value.ToString("yyyy-MM-dd");
-                    string TransferDate = c6ecebe059be0dae6d19bd9e7954f7241.Value.ToString("yyyy-MM-dd");
+                    string TripDate = dtpSourceDate.Value.ToString("yyyy-MM-dd");
+                    string TransferDate = dtpTargetDate.Value.ToString("yyyy-MM-dd");
                     
-                    int TripRouteID = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
-                    int TripBusId = AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue);
-                    int NewBusId = AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue);
-                    int TransferRouteID = AppShared.ConvertToInt32(cdd81f172f9d8f023cc29f1d0e05ada7b.SelectedValue);
-                    int TransferPricingID = AppShared.ConvertToInt32(c134c87671f2cda1901ec914c42a4bfa1.SelectedValue);
-                    int TripPricingID = AppShared.ConvertToInt32(ceac716b5119d6827c646e3717480269f.SelectedValue);
+                    int TripRouteID = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
+                    int TripBusId = AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue);
+                    int NewBusId = AppShared.ConvertToInt32(cmbSourceRoute.SelectedValue);
+                    int TransferRouteID = AppShared.ConvertToInt32(cmbTargetRoute.SelectedValue);
+                    int TransferPricingID = AppShared.ConvertToInt32(cmbSourceTime.SelectedValue);
+                    int TripPricingID = AppShared.ConvertToInt32(cmbTargetTime.SelectedValue);
 
                     // Each GetExpressPricingDetails call sets form fields as a side effect. The
                     // child flag is read straight after the "TRIP" call and the fill-seat value
                     // straight after the "TRANSFER" call, so these calls and reads must stay in
                     // this order.
                     GetExpressPricingDetails(TripRouteID, TripBusId, NewBusId, TransferPricingID, "TRIP");
-                    int NEW_IS_CHILD = cb7b10ebb97b469de0d965407da3072a9;
+                    int NEW_IS_CHILD = sourceArrangementId;
 
                     GetExpressPricingDetails(TripRouteID, TripBusId, TransferRouteID, TripPricingID, "TRANSFER");
-                    int NEW_FILL_SEAT = c0130ef631786d0ca6c5742e0094d3799;
+                    int NEW_FILL_SEAT = targetArrangementId;
 
-                    string NEW_BUS_NAME = GetDisplayName(c134c87671f2cda1901ec914c42a4bfa1.Text);
-                    string NEW_SUBROUTE = GetDisplayName(ceac716b5119d6827c646e3717480269f.Text);
+                    string NEW_BUS_NAME = GetDisplayName(cmbSourceTime.Text);
+                    string NEW_SUBROUTE = GetDisplayName(cmbTargetTime.Text);
 
                     // The closed-trip check runs after the chart has been recoloured, so a closed
                     // trip returns with the seat colours already changed and no request stored.
@@ -139,14 +139,14 @@ namespace TelsaRio
                                                             UserID,
                                                             TripDate, 
                                                             TransferDate,
-                                                            cdd1b2b3abb77fbb6801413a022548218, 
-                                                            cde27339c325182f3f79aeaae66e05797,
+                                                            sourceTicketNo, 
+                                                            targetSeatNo,
                                                             NewBusId, 
                                                             TransferRouteID, 
                                                             TransferPricingID, 
                                                             TripPricingID, 
-                                                            c551be2912d95189bee62e28338a8cdd2,
-                                                            c96279bb82206de64c8a889dab405f0c3,
+                                                            sourceStartTime,
+                                                            targetStartTime,
                                                             NEW_BUS_NAME, NEW_SUBROUTE, 
                                                             NEW_IS_CHILD, 
                                                             NEW_FILL_SEAT, 
@@ -156,38 +156,38 @@ namespace TelsaRio
                     // run.
                     if (msg.ToString() == "SUCCESS")
                     {
-                        ZalviRen.Show("Transfer request for \nticket " + cdd1b2b3abb77fbb6801413a022548218.ToString() +
-                                           " to seat " + cde27339c325182f3f79aeaae66e05797.ToString() +
-                                           " / " + cde27339c325182f3f79aeaae66e05797.ToString() +
+                        ZalviRen.Show("Transfer request for \nticket " + sourceTicketNo.ToString() +
+                                           " to seat " + targetSeatNo.ToString() +
+                                           " / " + targetSeatNo.ToString() +
                                            " has been added successfully.", AppShared.iTSMessageTitle, ZalviRen.MessageIcon.Information);
 
-                        ClearRequest_Trip_Click(c43bda00dcc120c7b5411a04ffc73e877, new EventArgs());
-                        ClearRequest_Transfer_Click(c9d66f9821305abf966424d8c08d544e1, new EventArgs());
+                        ClearRequest_Trip_Click(btnShowSource, new EventArgs());
+                        ClearRequest_Transfer_Click(btnShowTarget, new EventArgs());
                     }
                     else if (msg.ToString() == "ERROR")
                     {
-                        ZalviRen.Show("Transfer request for \nticket " + cdd1b2b3abb77fbb6801413a022548218.ToString() +
-                                           " to seat " + cde27339c325182f3f79aeaae66e05797.ToString() +
-                                           " / " + cde27339c325182f3f79aeaae66e05797.ToString() +
+                        ZalviRen.Show("Transfer request for \nticket " + sourceTicketNo.ToString() +
+                                           " to seat " + targetSeatNo.ToString() +
+                                           " / " + targetSeatNo.ToString() +
                                            " could not be added.\nPlease contact your administrator!", 
                                            AppShared.iTSMessageTitle,
                                            ZalviRen.MessageIcon.Error);
 
-                        ClearRequest_Trip_Click(c43bda00dcc120c7b5411a04ffc73e877, new EventArgs());
-                        ClearRequest_Transfer_Click(c9d66f9821305abf966424d8c08d544e1, new EventArgs());
+                        ClearRequest_Trip_Click(btnShowSource, new EventArgs());
+                        ClearRequest_Transfer_Click(btnShowTarget, new EventArgs());
                     }
                     // The transferred-seat counter goes up only when the insert returned true, no
                     // matter which message was shown.
                     if (res)
                     {
                         c14a1f6827aa924d13a07247c4d308047 = false;
-                        ca1c4f9b4303b5ff839bdba07fc7a36a1 = true;
-                        c3e08a9444a301a31b33877df9cf584df = c3e08a9444a301a31b33877df9cf584df + 1;
+                        requestsPending = true;
+                        transferredSeatCount = transferredSeatCount + 1;
                     }
 
                     // When the transferred count reaches the total, further transfers are blocked
                     // by clearing that flag.
-                    if ((c23159d8efa5494e8f2869e27b877e7ef - c3e08a9444a301a31b33877df9cf584df) <= 0)
+                    if ((totalSeatCount - transferredSeatCount) <= 0)
                     {
                         c14a1f6827aa924d13a07247c4d308047 = false;
                     }
@@ -204,19 +204,19 @@ namespace TelsaRio
                             dr["UserIdXfer"] = UserID;
                             // Each descriptive column holds "text^id^TT"; anything reading these
                             // columns has to split on '^'.
-                            dr["BusNameXfer"] = c402cdaf6234b3d143d24ace8db1d9bec.Text + "^" + TripRouteID + "^TT";
-                            dr["RouteIDXfer"] = cc53b8ac1a4d82349f200c52b8731e4c1.Text + "^" + TripBusId + "^TT";
-                            dr["BusSeatXfer"] = cde27339c325182f3f79aeaae66e05797;
-                            dr["newBusSeatXfer"] = cdd1b2b3abb77fbb6801413a022548218;
+                            dr["BusNameXfer"] = cmbTransferFromCity.Text + "^" + TripRouteID + "^TT";
+                            dr["RouteIDXfer"] = cmbTransferToCity.Text + "^" + TripBusId + "^TT";
+                            dr["BusSeatXfer"] = targetSeatNo;
+                            dr["newBusSeatXfer"] = sourceTicketNo;
                             // SelectedValue.ToString() throws if nothing is selected, and the
                             // empty catch below then silently drops the log row after the request
                             // was already stored.
-                            dr["newBusNameXfer"] = cefc2745fa564aed5a73f986ecf567356.Text + "^" + cefc2745fa564aed5a73f986ecf567356.SelectedValue.ToString() + "^TT";
-                            dr["newTimeTableCodeXfer"] = cdd81f172f9d8f023cc29f1d0e05ada7b.Text + "^" + cdd81f172f9d8f023cc29f1d0e05ada7b.SelectedValue.ToString() + "^TT";
-                            dr["newRouteIDXfer"] = c134c87671f2cda1901ec914c42a4bfa1.Text + "^" + c134c87671f2cda1901ec914c42a4bfa1.SelectedValue.ToString() + "^TT";
-                            dr["newPricingCodeXfer"] = ceac716b5119d6827c646e3717480269f.Text + "^" + ceac716b5119d6827c646e3717480269f.SelectedValue.ToString() + "^TT";
-                            dr["TripDateXfer"] = this.c4481731b7a07c77751f87a9c779cea50.Value.ToString("dd/MM/yyyy");
-                            dr["TransTypeXfer"] = this.c6ecebe059be0dae6d19bd9e7954f7241.Value.ToString("dd/MM/yyyy");
+                            dr["newBusNameXfer"] = cmbSourceRoute.Text + "^" + cmbSourceRoute.SelectedValue.ToString() + "^TT";
+                            dr["newTimeTableCodeXfer"] = cmbTargetRoute.Text + "^" + cmbTargetRoute.SelectedValue.ToString() + "^TT";
+                            dr["newRouteIDXfer"] = cmbSourceTime.Text + "^" + cmbSourceTime.SelectedValue.ToString() + "^TT";
+                            dr["newPricingCodeXfer"] = cmbTargetTime.Text + "^" + cmbTargetTime.SelectedValue.ToString() + "^TT";
+                            dr["TripDateXfer"] = this.dtpSourceDate.Value.ToString("dd/MM/yyyy");
+                            dr["TransTypeXfer"] = this.dtpTargetDate.Value.ToString("dd/MM/yyyy");
                             dr["TransferTime"] = AppShared.GetServerDateTime.ToLongTimeString() + "";
 
                             AppShared.DtRouteXFer.Rows.Add(dr);
@@ -252,8 +252,8 @@ namespace TelsaRio
                     c5e88dd4009c1a42974db845c68cc3b20.Enabled = false;
                     // Both labels are clamped. For example, with 40 total and 42 transferred,
                     // vacant shows 0 and transferred shows 40.
-                    ce910a93088fdb9da4055d89ca8f02fa0.Text = "TOTAL VACANT SEATS: " + ((c23159d8efa5494e8f2869e27b877e7ef - c3e08a9444a301a31b33877df9cf584df) < 0 ? 0 : (c23159d8efa5494e8f2869e27b877e7ef - c3e08a9444a301a31b33877df9cf584df));
-                    c47d687a72a57454610e4522915156d3a.Text = "TOTAL TRANSFERRED SEATS: " + ((c3e08a9444a301a31b33877df9cf584df > c23159d8efa5494e8f2869e27b877e7ef) ? c23159d8efa5494e8f2869e27b877e7ef : c3e08a9444a301a31b33877df9cf584df);
+                    lblVacantSeats.Text = "TOTAL VACANT SEATS: " + ((totalSeatCount - transferredSeatCount) < 0 ? 0 : (totalSeatCount - transferredSeatCount));
+                    lblTransferredSeats.Text = "TOTAL TRANSFERRED SEATS: " + ((transferredSeatCount > totalSeatCount) ? totalSeatCount : transferredSeatCount);
                     // Seat status is reloaded for both charts, which may recolour buttons, so the
                     // caption clean-up below has to come after it.
                     LoadStatusSeat_Trip("TRANSFER");

@@ -12,9 +12,9 @@ namespace TelsaRio
 		/// reloading time lists and layouts for both sides. It does nothing while the guard flag is
 		/// set, so changes made in code during loading don't cascade.
 		/// </summary>
-		private void c7d71ddd6cada010f5ac9274c3c9aa4c9(object sender, EventArgs e)
+		private void cmbSourceRoute_SelectionChangeCommitted(object sender, EventArgs e)
 		{
-			if (cb2da8946bbabe70c74799c61f5f75d0f)
+			if (Is_Binding)
 			{
 				return;
 			}
@@ -27,27 +27,27 @@ namespace TelsaRio
 				c0b378ba94f6e0d7473977c9f38e4d777.Controls.Clear();
 				cd20ee5f7141c3aac2b89780c8ecb4679.Controls.Clear();
 				cad34e9358706b3090571dede653348c6.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338471);
-				ce910a93088fdb9da4055d89ca8f02fa0.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338514);
+				lblVacantSeats.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338514);
 				ca893c1d39118ac023a9f6f4b5d79dc72.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338541);
 				ceb6aa1bd6af8de9c45121d10988afc26.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338594);
-				c47d687a72a57454610e4522915156d3a.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338514);
+				lblTransferredSeats.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338514);
 				cba63785b34a8c2d25fa5cd480cbccac9.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338633);
-				c3e08a9444a301a31b33877df9cf584df = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240354);
-				c23159d8efa5494e8f2869e27b877e7ef = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240358);
+				transferredSeatCount = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240354);
+				totalSeatCount = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240358);
 				// routeID first holds the source route and is reassigned on line 41 to the target
 				// route. Both loads share the same from and to cities.
-				int routeID = AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue);
-				c8fe2d70e2bd6a53b51cd7bf56ba434a6(routeID, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240362));
-				int fromCityID = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
+				int routeID = AppShared.ConvertToInt32(cmbSourceRoute.SelectedValue);
+				FillFromCities(routeID, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240362));
+				int fromCityID = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
 				// The to-city is read only after this call, so it sees whatever state the call
 				// leaves in that list.
-				cba870cb6e3fe250b369b332e0871622a();
-				int toCityID = AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue);
-				c6512f7ae291552e7213da1ea41aa53e3(fromCityID, toCityID);
-				cced1e18abf07dc978b5f5d2ab5c41b9a(fromCityID, toCityID, routeID, A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145804));
+				FillToCities();
+				int toCityID = AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue);
+				FillTargetRoutes(fromCityID, toCityID);
+				FillSideList(fromCityID, toCityID, routeID, A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145804));
 				// The second load differs from the first only in route and side argument.
-				routeID = AppShared.ConvertToInt32(cdd81f172f9d8f023cc29f1d0e05ada7b.SelectedValue);
-				cced1e18abf07dc978b5f5d2ab5c41b9a(fromCityID, toCityID, routeID, A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145813));
+				routeID = AppShared.ConvertToInt32(cmbTargetRoute.SelectedValue);
+				FillSideList(fromCityID, toCityID, routeID, A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145813));
 			}
 			catch (Exception ex)
 			{
@@ -60,25 +60,25 @@ namespace TelsaRio
 		/// Only the target panels are cleared. Errors from the clearing are swallowed, while errors
 		/// earlier in the method reach the caller.
 		/// </summary>
-		private void c965e3971716b3741eb920fc217be02e7(object sender, EventArgs e)
+		private void cmbTransferFromCity_SelectionChangeCommitted(object sender, EventArgs e)
 		{
-			if (!cb2da8946bbabe70c74799c61f5f75d0f)
+			if (!Is_Binding)
 			{
-				c1ac52a0d28d0a0747c35ea275c1960bd.Text = c402cdaf6234b3d143d24ace8db1d9bec.Text;
-				int fromCityID = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
-				cba870cb6e3fe250b369b332e0871622a();
-				int toCityID = AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue);
+				lblFromCityName.Text = cmbTransferFromCity.Text;
+				int fromCityID = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
+				FillToCities();
+				int toCityID = AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue);
 				int routeID = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240374);
-				routeID = AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue);
-				cced1e18abf07dc978b5f5d2ab5c41b9a(fromCityID, toCityID, routeID, A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145804));
-				c6512f7ae291552e7213da1ea41aa53e3(fromCityID, toCityID);
+				routeID = AppShared.ConvertToInt32(cmbSourceRoute.SelectedValue);
+				FillSideList(fromCityID, toCityID, routeID, A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145804));
+				FillTargetRoutes(fromCityID, toCityID);
 				try
 				{
 					c0b378ba94f6e0d7473977c9f38e4d777.Controls.Clear();
 					cd20ee5f7141c3aac2b89780c8ecb4679.Controls.Clear();
 					cba63785b34a8c2d25fa5cd480cbccac9.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338751);
-					c3e08a9444a301a31b33877df9cf584df = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240378);
-					c23159d8efa5494e8f2869e27b877e7ef = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240382);
+					transferredSeatCount = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240378);
+					totalSeatCount = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240382);
 				}
 				catch
 				{
@@ -90,46 +90,46 @@ namespace TelsaRio
 		/// Reloads the source time list when either city changes. It returns before doing anything
 		/// if either list has no selection (null) or converts to 0.
 		/// </summary>
-		private void ca24baae87d8cb42a3da1279b4c280088(object sender, EventArgs e)
+		private void cmbTransferToCity_SelectionChangeCommitted(object sender, EventArgs e)
 		{
 			try
 			{
-				if (c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue == null || cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue == null)
+				if (cmbTransferFromCity.SelectedValue == null || cmbTransferToCity.SelectedValue == null)
 				{
 					return;
 				}
-				cf6f64efca3d197c06d201fed7872dfe4.Text = cc53b8ac1a4d82349f200c52b8731e4c1.Text;
-				int fromCityID = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
-				int toCityID = AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue);
+				lblToCityName.Text = cmbTransferToCity.Text;
+				int fromCityID = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
+				int toCityID = AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue);
 				if (fromCityID == 0 || toCityID == 0)
 				{
 					return;
 				}
-				int routeID = AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue);
-				int index = AppShared.ConvertToInt32(c134c87671f2cda1901ec914c42a4bfa1.SelectedValue);
+				int routeID = AppShared.ConvertToInt32(cmbSourceRoute.SelectedValue);
+				int index = AppShared.ConvertToInt32(cmbSourceTime.SelectedValue);
 				// The chosen time is saved before the reload and reapplied afterwards, so the
 				// selection survives the call on line 94.
-				cc826ee64f9bee7a0e8365c3874f0d73d = index;
-				cced1e18abf07dc978b5f5d2ab5c41b9a(fromCityID, toCityID, routeID, A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145804));
+				loadedRouteTimeId = index;
+				FillSideList(fromCityID, toCityID, routeID, A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145804));
 				// With no previous time (0), the first usable row is selected instead, but only if
 				// the list holds more rows than the threshold. Rows that are not DataRowView are
 				// skipped silently.
 				if (index != 0)
 				{
-					c134c87671f2cda1901ec914c42a4bfa1.SelectedValue = index;
+					cmbSourceTime.SelectedValue = index;
 				}
-				else if (c134c87671f2cda1901ec914c42a4bfa1.Items.Count > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240386))
+				else if (cmbSourceTime.Items.Count > A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240386))
 				{
-					DataRowView dataRowView = c134c87671f2cda1901ec914c42a4bfa1.Items[A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240390)] as DataRowView;
+					DataRowView dataRowView = cmbSourceTime.Items[A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240390)] as DataRowView;
 					if (dataRowView != null)
 					{
-						c134c87671f2cda1901ec914c42a4bfa1.SelectedValue = Convert.ToInt32(dataRowView[A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(9398)]);
+						cmbSourceTime.SelectedValue = Convert.ToInt32(dataRowView[A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(9398)]);
 					}
 				}
 				// DoEvents lets queued messages run here, so other handlers can fire before line
 				// 108 and see a half-updated screen.
 				System.Windows.Forms.Application.DoEvents();
-				c6512f7ae291552e7213da1ea41aa53e3(fromCityID, toCityID);
+				FillTargetRoutes(fromCityID, toCityID);
 				// Clearing failures are logged on their own, so they don't hide the outer message
 				// and don't stop the outer try.
 				try
@@ -153,22 +153,22 @@ namespace TelsaRio
 		/// the value reads back as 0 and a fixed index is chosen instead. With no source time, a
 		/// fixed index is set directly.
 		/// </summary>
-		private void c85f710d9f30c51eac35c55e1c7099c22(object sender, EventArgs e)
+		private void cmbSourceTime_SelectionChangeCommitted(object sender, EventArgs e)
 		{
-			if (!cb2da8946bbabe70c74799c61f5f75d0f && ceac716b5119d6827c646e3717480269f != null && c134c87671f2cda1901ec914c42a4bfa1 != null)
+			if (!Is_Binding && cmbTargetTime != null && cmbSourceTime != null)
 			{
-				object selectedValue = c134c87671f2cda1901ec914c42a4bfa1.SelectedValue;
+				object selectedValue = cmbSourceTime.SelectedValue;
 				if (selectedValue != null)
 				{
-					ceac716b5119d6827c646e3717480269f.SelectedValue = selectedValue;
-					if (AppShared.ConvertToInt32(ceac716b5119d6827c646e3717480269f.SelectedValue) == 0)
+					cmbTargetTime.SelectedValue = selectedValue;
+					if (AppShared.ConvertToInt32(cmbTargetTime.SelectedValue) == 0)
 					{
-						ceac716b5119d6827c646e3717480269f.SelectedIndex = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240394);
+						cmbTargetTime.SelectedIndex = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240394);
 					}
 				}
 				else
 				{
-					ceac716b5119d6827c646e3717480269f.SelectedIndex = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240398);
+					cmbTargetTime.SelectedIndex = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240398);
 				}
 			}
 		}
@@ -177,9 +177,9 @@ namespace TelsaRio
 		/// A target-route change resets only the target panels and labels. It reloads the target
 		/// times only when route, from and to are all non-zero.
 		/// </summary>
-		private void c12beafb503740586f45b77836b4af1ef(object sender, EventArgs e)
+		private void cmbTargetRoute_SelectionChangeCommitted(object sender, EventArgs e)
 		{
-			if (cb2da8946bbabe70c74799c61f5f75d0f)
+			if (Is_Binding)
 			{
 				return;
 			}
@@ -188,18 +188,18 @@ namespace TelsaRio
 				c0b378ba94f6e0d7473977c9f38e4d777.Controls.Clear();
 				cd20ee5f7141c3aac2b89780c8ecb4679.Controls.Clear();
 				ceb6aa1bd6af8de9c45121d10988afc26.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338594);
-				c47d687a72a57454610e4522915156d3a.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338514);
+				lblTransferredSeats.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338514);
 				cba63785b34a8c2d25fa5cd480cbccac9.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338633);
-				c3e08a9444a301a31b33877df9cf584df = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240402);
-				c23159d8efa5494e8f2869e27b877e7ef = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240406);
-				int routeID = AppShared.ConvertToInt32(cdd81f172f9d8f023cc29f1d0e05ada7b.SelectedValue);
-				int fromCityID = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
-				int toCityID = AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue);
+				transferredSeatCount = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240402);
+				totalSeatCount = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240406);
+				int routeID = AppShared.ConvertToInt32(cmbTargetRoute.SelectedValue);
+				int fromCityID = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
+				int toCityID = AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue);
 				if (routeID != 0 && fromCityID != 0 && toCityID != 0)
 				{
-					cced1e18abf07dc978b5f5d2ab5c41b9a(fromCityID, toCityID, routeID, A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145813));
+					FillSideList(fromCityID, toCityID, routeID, A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145813));
 				}
-				c9d66f9821305abf966424d8c08d544e1.Enabled = (A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240410) != 0);
+				btnShowTarget.Enabled = (A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240410) != 0);
 			}
 			catch (Exception ex)
 			{
@@ -207,25 +207,25 @@ namespace TelsaRio
 			}
 		}
 
-		private void cedaff9c9470b33fc4a7c0276592ef827(object sender, EventArgs e)
+		private void cmbSourceTime_EnableShowTarget(object sender, EventArgs e)
 		{
 			// The cast gives null for a non-ComboBox, which would throw here. The button is
 			// enabled only when a non-zero time is selected.
-			c9d66f9821305abf966424d8c08d544e1.Enabled = (AppShared.ConvertToInt32((c134c87671f2cda1901ec914c42a4bfa1 as ComboBox).SelectedValue) != 0);
+			btnShowTarget.Enabled = (AppShared.ConvertToInt32((cmbSourceTime as ComboBox).SelectedValue) != 0);
 		}
 
-		private void cf8412bb5d627f8137225bf6398df51d5(object sender, EventArgs e)
+		private void dtpSourceDate_ValueChanged(object sender, EventArgs e)
 		{
-			if (cb2da8946bbabe70c74799c61f5f75d0f)
+			if (Is_Binding)
 			{
 				return;
 			}
 			// The target date follows the source date before the source reload, so both sides
 			// always use the same journey date.
-			c6ecebe059be0dae6d19bd9e7954f7241.Value = c4481731b7a07c77751f87a9c779cea50.Value;
+			dtpTargetDate.Value = dtpSourceDate.Value;
 			try
 			{
-				cced1e18abf07dc978b5f5d2ab5c41b9a(AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue), AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue), AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue), A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145804));
+				FillSideList(AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue), AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue), AppShared.ConvertToInt32(cmbSourceRoute.SelectedValue), A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145804));
 			}
 			catch (Exception ex)
 			{
@@ -237,11 +237,11 @@ namespace TelsaRio
 		/// Loads the source trip. If the check on line 201 is true, it shows a message and stops
 		/// before any field or context is changed.
 		/// </summary>
-		private void c658a0b22a9d577a382a1cca58f013aa1(object sender, EventArgs e)
+		private void btnShowSource_Click(object sender, EventArgs e)
 		{
 			try
 			{
-				if (c8c5b266703844ed9a0a865497bda6018())
+				if (HasPendingRequests())
 				{
 					ZalviRen.Show(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(339080), A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(274), (ZalviRen.MessageIcon)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240418));
 					return;
@@ -251,38 +251,38 @@ namespace TelsaRio
 				int routeID = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240430);
 				// The values set on lines 206 to 208 are always replaced by the current
 				// selections.
-				fromCityID = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
-				toCityID = AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue);
-				routeID = AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue);
-				int num = AppShared.ConvertToInt32(c134c87671f2cda1901ec914c42a4bfa1.SelectedValue);
+				fromCityID = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
+				toCityID = AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue);
+				routeID = AppShared.ConvertToInt32(cmbSourceRoute.SelectedValue);
+				int num = AppShared.ConvertToInt32(cmbSourceTime.SelectedValue);
 				// This shared field holds the time of whichever side loaded last, so a target load
 				// overwrites the source value.
-				cc826ee64f9bee7a0e8365c3874f0d73d = num;
-				c56d1c69e6cbdd8194c9f35c85fd3c362(fromCityID, toCityID, routeID, num, A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145804));
+				loadedRouteTimeId = num;
+				LoadTripArrangement(fromCityID, toCityID, routeID, num, A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145804));
 				// The source layout call gets the source arrangement field. The target path passes
 				// a different field, so the two must not be swapped.
-				c963550e0db1f5b5527ae303d2f0c0a7c(cb7b10ebb97b469de0d965407da3072a9, num, A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145804));
-				c6512f7ae291552e7213da1ea41aa53e3(fromCityID, toCityID);
-				c1ac52a0d28d0a0747c35ea275c1960bd.Text = c402cdaf6234b3d143d24ace8db1d9bec.Text;
-				cf6f64efca3d197c06d201fed7872dfe4.Text = cc53b8ac1a4d82349f200c52b8731e4c1.Text;
+				DrawSeatPlan(sourceArrangementId, num, A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145804));
+				FillTargetRoutes(fromCityID, toCityID);
+				lblFromCityName.Text = cmbTransferFromCity.Text;
+				lblToCityName.Text = cmbTransferToCity.Text;
 				// A new context object replaces the old one on every source load. Its fields come
 				// only from the current selections and session. Company and booked-by company are
 				// both set to the session company.
-				c2e418db14219b268f4075a0d41c58872 = new PROP_CurBookingVars();
-				c2e418db14219b268f4075a0d41c58872.CM_CompanyID = AppShared.Company_Id_Session;
-				c2e418db14219b268f4075a0d41c58872.CM_CompanyID_BookBy = AppShared.Company_Id_Session;
-				c2e418db14219b268f4075a0d41c58872.RTM_FromCityID = fromCityID;
-				c2e418db14219b268f4075a0d41c58872.RTM_ToCityID = toCityID;
-				c2e418db14219b268f4075a0d41c58872.RM_RouteID = routeID;
-				c2e418db14219b268f4075a0d41c58872.RT_RouteTimeID = num;
-				c2e418db14219b268f4075a0d41c58872.MainArragementID = cb7b10ebb97b469de0d965407da3072a9;
-				c2e418db14219b268f4075a0d41c58872.JM_JourneyStartDate = c4481731b7a07c77751f87a9c779cea50.Value;
+				sourceTrip = new PROP_CurBookingVars();
+				sourceTrip.CM_CompanyID = AppShared.Company_Id_Session;
+				sourceTrip.CM_CompanyID_BookBy = AppShared.Company_Id_Session;
+				sourceTrip.RTM_FromCityID = fromCityID;
+				sourceTrip.RTM_ToCityID = toCityID;
+				sourceTrip.RM_RouteID = routeID;
+				sourceTrip.RT_RouteTimeID = num;
+				sourceTrip.MainArragementID = sourceArrangementId;
+				sourceTrip.JM_JourneyStartDate = dtpSourceDate.Value;
 				string jM_JourneyCityTime = "";
 				// The display text of the time list is stored, not its value.
-				jM_JourneyCityTime = c134c87671f2cda1901ec914c42a4bfa1.Text;
-				c2e418db14219b268f4075a0d41c58872.JM_JourneyCityTime = jM_JourneyCityTime;
+				jM_JourneyCityTime = cmbSourceTime.Text;
+				sourceTrip.JM_JourneyCityTime = jM_JourneyCityTime;
 				cf4db88dc7f5a38345dd206ff3bf9f066.Visible = (A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240434) != 0);
-				cdd81f172f9d8f023cc29f1d0e05ada7b.Focus();
+				cmbTargetRoute.Focus();
 				try
 				{
 					// At most one worker is started per call. The second starts only while the
@@ -303,8 +303,8 @@ namespace TelsaRio
 				catch
 				{
 				}
-				c3e89d1e13c6089d10fa6cadabb3d89bb(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145804));
-				cb618a1900e99ee16904edc6fe26d61ea(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145804));
+				ShowStatus(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145804));
+				RefreshSeats(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145804));
 				Application.DoEvents();
 			}
 			catch (Exception ex)
@@ -318,11 +318,11 @@ namespace TelsaRio
 		/// the target-side argument, and neither rebuilds the booking context nor starts the
 		/// workers.
 		/// </summary>
-		private void cb2018d8d483d3c232fb49345a1a252f8(object sender, EventArgs e)
+		private void btnShowTarget_Click(object sender, EventArgs e)
 		{
 			try
 			{
-				if (c8c5b266703844ed9a0a865497bda6018())
+				if (HasPendingRequests())
 				{
 					ZalviRen.Show(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(339080), A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(274), (ZalviRen.MessageIcon)A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240438));
 					return;
@@ -330,19 +330,19 @@ namespace TelsaRio
 				int fromCityID = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240442);
 				int toCityID = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240446);
 				int routeID = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240450);
-				fromCityID = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
-				toCityID = AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue);
-				routeID = AppShared.ConvertToInt32(cdd81f172f9d8f023cc29f1d0e05ada7b.SelectedValue);
-				int num = AppShared.ConvertToInt32(ceac716b5119d6827c646e3717480269f.SelectedValue);
-				cc826ee64f9bee7a0e8365c3874f0d73d = num;
-				c56d1c69e6cbdd8194c9f35c85fd3c362(fromCityID, toCityID, routeID, num, A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145813));
-				c963550e0db1f5b5527ae303d2f0c0a7c(c0130ef631786d0ca6c5742e0094d3799, num, A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145813));
-				c1ac52a0d28d0a0747c35ea275c1960bd.Text = c402cdaf6234b3d143d24ace8db1d9bec.Text;
-				cf6f64efca3d197c06d201fed7872dfe4.Text = cc53b8ac1a4d82349f200c52b8731e4c1.Text;
+				fromCityID = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
+				toCityID = AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue);
+				routeID = AppShared.ConvertToInt32(cmbTargetRoute.SelectedValue);
+				int num = AppShared.ConvertToInt32(cmbTargetTime.SelectedValue);
+				loadedRouteTimeId = num;
+				LoadTripArrangement(fromCityID, toCityID, routeID, num, A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145813));
+				DrawSeatPlan(targetArrangementId, num, A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145813));
+				lblFromCityName.Text = cmbTransferFromCity.Text;
+				lblToCityName.Text = cmbTransferToCity.Text;
 				cf4db88dc7f5a38345dd206ff3bf9f066.Visible = (A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240454) != 0);
-				cdd81f172f9d8f023cc29f1d0e05ada7b.Focus();
-				c3e89d1e13c6089d10fa6cadabb3d89bb(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145813));
-				cb618a1900e99ee16904edc6fe26d61ea(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145813));
+				cmbTargetRoute.Focus();
+				ShowStatus(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145813));
+				RefreshSeats(A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145813));
 				Application.DoEvents();
 			}
 			catch (Exception ex)

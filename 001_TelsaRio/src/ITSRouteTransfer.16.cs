@@ -23,14 +23,14 @@ namespace TelsaRio
                 int intTmpPlateSendID;
                 int intReturn;
                 string strReturn;
-                string strDateRoute = c4481731b7a07c77751f87a9c779cea50.Value.ToString(AppShared.DBDateFormat);
-                string strDateTimeRoute = c6ecebe059be0dae6d19bd9e7954f7241.Value.ToString(AppShared.DBDateFormat);
-                intRouteAmID = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
-                intRouteType = AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue);
-                intSendTypeID = AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue);
-                intPlateSendID = AppShared.ConvertToInt32(cdd81f172f9d8f023cc29f1d0e05ada7b.SelectedValue);
-                intDriverID = AppShared.ConvertToInt32(c134c87671f2cda1901ec914c42a4bfa1.SelectedValue);
-                intRouteStatus = AppShared.ConvertToInt32(ceac716b5119d6827c646e3717480269f.SelectedValue);
+                string strDateRoute = dtpSourceDate.Value.ToString(AppShared.DBDateFormat);
+                string strDateTimeRoute = dtpTargetDate.Value.ToString(AppShared.DBDateFormat);
+                intRouteAmID = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
+                intRouteType = AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue);
+                intSendTypeID = AppShared.ConvertToInt32(cmbSourceRoute.SelectedValue);
+                intPlateSendID = AppShared.ConvertToInt32(cmbTargetRoute.SelectedValue);
+                intDriverID = AppShared.ConvertToInt32(cmbSourceTime.SelectedValue);
+                intRouteStatus = AppShared.ConvertToInt32(cmbTargetTime.SelectedValue);
 
                 var msgResult = ZalviRen.Show(
                                   "Do you want to save XFER TERM changes?",
@@ -45,7 +45,7 @@ namespace TelsaRio
                 // is treated as a deliberate exit.
                 if (msgResult == ZalviRen.DialogResult.No)
                 {
-                    c78ad05b9337c46e9024dcfb65df9fe77 = false;
+                    closeConfirmed = false;
 
                     // IsRouteXFerOPEN is set to true on every exit path, here, in the cancel
                     // handler and again in FormClosed.
@@ -56,15 +56,15 @@ namespace TelsaRio
 
                 // The same helper runs twice with different AppConstants modes; each run leaves
                 // its result in a different field, which is read right after the call.
-                c56d1c69e6cbdd8194c9f35c85fd3c362(intRouteAmID, intRouteType, intSendTypeID, intDriverID, AppConstants.ROUTE_TRANSFER);
+                LoadTripArrangement(intRouteAmID, intRouteType, intSendTypeID, intDriverID, AppConstants.ROUTE_TRANSFER);
                 // Read this field only after the ROUTE_TRANSFER call above, because the helper
                 // sets it as a side effect.
-                intTmpRouteAmID = cb7b10ebb97b469de0d965407da3072a9;
+                intTmpRouteAmID = sourceArrangementId;
 
                 // The second call passes the plate and status where the first passed send type and
                 // driver, and uses the ROUTE_TRANSFER_TO mode.
-                c56d1c69e6cbdd8194c9f35c85fd3c362(intRouteAmID, intRouteType, intPlateSendID, intRouteStatus, AppConstants.ROUTE_TRANSFER_TO);
-                intTmpPlateSendID = c0130ef631786d0ca6c5742e0094d3799;
+                LoadTripArrangement(intRouteAmID, intRouteType, intPlateSendID, intRouteStatus, AppConstants.ROUTE_TRANSFER_TO);
+                intTmpPlateSendID = targetArrangementId;
 
                 // These out values are assigned by UpdateRouteTransfer; the defaults only keep the
                 // compiler's definite-assignment rule.
@@ -107,7 +107,7 @@ namespace TelsaRio
                 {
                     // Clearing this flag marks the temporary data as committed, so FormClosed and
                     // CheckCancelTransfer no longer delete it.
-                    ca1c4f9b4303b5ff839bdba07fc7a36a1 = false;
+                    requestsPending = false;
 
                     msgResult = ZalviRen.Show("Do you want to edit another XFER TERM?",
                                   AppShared.DisplayApplicationTitle,
@@ -118,7 +118,7 @@ namespace TelsaRio
 
                     if (msgResult == ZalviRen.DialogResult.No)
                     {
-                        c78ad05b9337c46e9024dcfb65df9fe77 = false;
+                        closeConfirmed = false;
 
                         SyteVel.IsRouteXFerOPEN = true;
                         this.Close();
@@ -140,17 +140,17 @@ namespace TelsaRio
                     ca2e9512e3b64756cc34a268332f5620e.Enabled = true;
                     c5e88dd4009c1a42974db845c68cc3b20.Enabled = true;
                     c35211c91d26e976cfe21393b6c8a3326.Enabled = true;
-                    c9d66f9821305abf966424d8c08d544e1.Enabled = true;
+                    btnShowTarget.Enabled = true;
 
                     Application.DoEvents();
                     // The show handler is called directly with a control as sender to reload the
                     // data for the next transfer.
-                    c658a0b22a9d577a382a1cca58f013aa1(c43bda00dcc120c7b5411a04ffc73e877, new EventArgs());
+                    btnShowSource_Click(btnShowSource, new EventArgs());
 
                     Application.DoEvents();
                     // The apply handler is run last, after the show handler, with the same control
                     // that was just enabled.
-                    cb2018d8d483d3c232fb49345a1a252f8(c9d66f9821305abf966424d8c08d544e1, new EventArgs());
+                    btnShowTarget_Click(btnShowTarget, new EventArgs());
                 }
 
             }
@@ -167,16 +167,16 @@ namespace TelsaRio
         {
             // This value is overwritten at once by the out parameter below; what decides closing
             // is what CheckCancelTransfer returns through it.
-            c78ad05b9337c46e9024dcfb65df9fe77 = true;
+            closeConfirmed = true;
 
-            bool answer = CheckCancelTransfer(out c78ad05b9337c46e9024dcfb65df9fe77);
+            bool answer = CheckCancelTransfer(out closeConfirmed);
 
             // The search filter is reset whether or not the user goes on to cancel.
             AppShared.FilterData = new TelsaRio.Class.Properties.SearchData();
 
             // The form closes only when the user confirmed, or when there was no temporary data to
             // lose.
-            if (c78ad05b9337c46e9024dcfb65df9fe77)
+            if (closeConfirmed)
             {
                 SyteVel.IsRouteXFerOPEN = true;
                 this.Close();
@@ -190,7 +190,7 @@ namespace TelsaRio
 
             // Temporary rows are deleted only while they are still uncommitted. A successful save
             // clears this flag, so closing afterwards keeps the saved transfer.
-            if (ca1c4f9b4303b5ff839bdba07fc7a36a1)
+            if (requestsPending)
             {
                 int intRouteAmID;
                 int intRouteType;
@@ -200,20 +200,20 @@ namespace TelsaRio
                 int intRouteStatus;
                 int intTmpRouteAmID;
 
-                intRouteAmID = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
-                intRouteType = AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue);
-                intSendTypeID = AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue);
-                intPlateSendID = AppShared.ConvertToInt32(cdd81f172f9d8f023cc29f1d0e05ada7b.SelectedValue);
-                intDriverID = AppShared.ConvertToInt32(c134c87671f2cda1901ec914c42a4bfa1.SelectedValue);
-                intRouteStatus = AppShared.ConvertToInt32(ceac716b5119d6827c646e3717480269f.SelectedValue);
+                intRouteAmID = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
+                intRouteType = AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue);
+                intSendTypeID = AppShared.ConvertToInt32(cmbSourceRoute.SelectedValue);
+                intPlateSendID = AppShared.ConvertToInt32(cmbTargetRoute.SelectedValue);
+                intDriverID = AppShared.ConvertToInt32(cmbSourceTime.SelectedValue);
+                intRouteStatus = AppShared.ConvertToInt32(cmbTargetTime.SelectedValue);
 
                 // The temporary route id has to be worked out again with the same ROUTE_TRANSFER
                 // call the save used, so the delete targets the same rows.
-                c56d1c69e6cbdd8194c9f35c85fd3c362(intRouteAmID, intRouteType, intSendTypeID, intDriverID, AppConstants.ROUTE_TRANSFER);
-                intTmpRouteAmID = cb7b10ebb97b469de0d965407da3072a9;
+                LoadTripArrangement(intRouteAmID, intRouteType, intSendTypeID, intDriverID, AppConstants.ROUTE_TRANSFER);
+                intTmpRouteAmID = sourceArrangementId;
 
                 bool isDeleteSucc = ITSDatabase.DeleteTempRouteTransfer(AppShared.Company_Id_Session,
-                                                AppShared.Branch_User_Id, intRouteAmID, intRouteType, c4481731b7a07c77751f87a9c779cea50.Value.ToString(AppShared.DBDateFormat),
+                                                AppShared.Branch_User_Id, intRouteAmID, intRouteType, dtpSourceDate.Value.ToString(AppShared.DBDateFormat),
                                                 intSendTypeID, intDriverID, intTmpRouteAmID);
             }
 
@@ -252,14 +252,14 @@ namespace TelsaRio
             // The warning about lost driver changes is added only when the count is positive. For
             // example, 3 gives "You will lose 3 cells of Driver change on Departure List."
             string strConfirm = "Do you want to Cancel?" +
-                                (c23159d8efa5494e8f2869e27b877e7ef > 0 ? "\n\nNote: You will lose " + c23159d8efa5494e8f2869e27b877e7ef + 
+                                (totalSeatCount > 0 ? "\n\nNote: You will lose " + totalSeatCount + 
                                                     " cells of Driver change on Departure List."
                                                     : "");
 
             ZalviRen.DialogResult msgResult = ZalviRen.DialogResult.None;
             // The user is only asked when uncommitted temporary data exists; otherwise cancelling
             // needs no confirmation.
-            if (ca1c4f9b4303b5ff839bdba07fc7a36a1)
+            if (requestsPending)
             {
                 msgResult = ZalviRen.Show(strConfirm, AppShared.DisplayApplicationTitle, 
                               ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, 
@@ -275,23 +275,23 @@ namespace TelsaRio
             {
                 isCancel = true;
 
-                int intRouteAmID = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
-                int intRouteType = AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue);
-                int intSendTypeID = AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue);
-                int intPlateSendID = AppShared.ConvertToInt32(cdd81f172f9d8f023cc29f1d0e05ada7b.SelectedValue);
-                int intDriverID = AppShared.ConvertToInt32(c134c87671f2cda1901ec914c42a4bfa1.SelectedValue);
-                int intRouteStatus = AppShared.ConvertToInt32(ceac716b5119d6827c646e3717480269f.SelectedValue);
+                int intRouteAmID = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
+                int intRouteType = AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue);
+                int intSendTypeID = AppShared.ConvertToInt32(cmbSourceRoute.SelectedValue);
+                int intPlateSendID = AppShared.ConvertToInt32(cmbTargetRoute.SelectedValue);
+                int intDriverID = AppShared.ConvertToInt32(cmbSourceTime.SelectedValue);
+                int intRouteStatus = AppShared.ConvertToInt32(cmbTargetTime.SelectedValue);
 
                 // This check repeats the outer one, because Yes can only come from the prompt
                 // shown under the same condition.
-                if (ca1c4f9b4303b5ff839bdba07fc7a36a1)
+                if (requestsPending)
                 {
-                    c56d1c69e6cbdd8194c9f35c85fd3c362(intRouteAmID, intRouteType, intSendTypeID, intDriverID, AppConstants.ROUTE_TRANSFER);
-                    int intTmpRouteAmID = (cb7b10ebb97b469de0d965407da3072a9);
+                    LoadTripArrangement(intRouteAmID, intRouteType, intSendTypeID, intDriverID, AppConstants.ROUTE_TRANSFER);
+                    int intTmpRouteAmID = (sourceArrangementId);
 
                     bool isDeleteSucc = ITSDatabase.DeleteTempRouteTransfer(AppShared.Company_Id_Session,
                                                     AppShared.Branch_User_Id, intRouteAmID, intRouteType, 
-                                                    c4481731b7a07c77751f87a9c779cea50.Value.ToString(AppShared.DBDateFormat),
+                                                    dtpSourceDate.Value.ToString(AppShared.DBDateFormat),
                                                     intSendTypeID, intDriverID, intTmpRouteAmID);
                 }
             }
@@ -303,14 +303,14 @@ namespace TelsaRio
         {
             // This guard stops reentry while the lists are being filled by code, so programmatic
             // selection does not trigger a reload.
-            if (cb2da8946bbabe70c74799c61f5f75d0f) return; // retun immediately.
+            if (Is_Binding) return; // retun immediately.
 
             try
             {
                 LoadRouteTimingsCombo(
-                  AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue),
-                  AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue),
-                  AppShared.ConvertToInt32(cdd81f172f9d8f023cc29f1d0e05ada7b.SelectedValue),
+                  AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue),
+                  AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue),
+                  AppShared.ConvertToInt32(cmbTargetRoute.SelectedValue),
                   AppConstants.ROUTE_TRANSFER_TO);
             }
             catch (Exception ex)
@@ -319,14 +319,14 @@ namespace TelsaRio
             }
 
             // Changing the driver always disables this control until the user takes the next step.
-            c9d66f9821305abf966424d8c08d544e1.Enabled = false;
+            btnShowTarget.Enabled = false;
         }
 
         private void ibbRouteTransferNo_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Tab)
             {
-                bool isFocused = c402cdaf6234b3d143d24ace8db1d9bec.Focus();
+                bool isFocused = cmbTransferFromCity.Focus();
             }
         }
 
@@ -334,13 +334,13 @@ namespace TelsaRio
         {
             if (e.KeyCode == Keys.Tab)
             {
-                bool isFocused = cc53b8ac1a4d82349f200c52b8731e4c1.Focus();
+                bool isFocused = cmbTransferToCity.Focus();
             }
             // This combined value is ShiftKey with Tab, which is not the same as the Shift
             // modifier pressed with Tab; whether it ever matches depends on the key data received.
             if (e.KeyCode == (Keys.ShiftKey | Keys.Tab))
             {
-                cefc2745fa564aed5a73f986ecf567356.Focus();
+                cmbSourceRoute.Focus();
             }
         }
 
@@ -348,11 +348,11 @@ namespace TelsaRio
         {
             if (e.KeyCode == Keys.Tab)
             {
-                bool isFocused = c4481731b7a07c77751f87a9c779cea50.Focus();
+                bool isFocused = dtpSourceDate.Focus();
             }
             if (e.KeyCode == (Keys.ShiftKey | Keys.Tab))
             {
-                bool isBackFocused = c402cdaf6234b3d143d24ace8db1d9bec.Focus();
+                bool isBackFocused = cmbTransferFromCity.Focus();
             }
         }
 
@@ -360,11 +360,11 @@ namespace TelsaRio
         {
             if (e.KeyCode == Keys.Tab)
             {
-                bool isFocused = c134c87671f2cda1901ec914c42a4bfa1.Focus();
+                bool isFocused = cmbSourceTime.Focus();
             }
             if (e.KeyCode == (Keys.ShiftKey | Keys.Tab))
             {
-                bool isBackFocused = cc53b8ac1a4d82349f200c52b8731e4c1.Focus();
+                bool isBackFocused = cmbTransferToCity.Focus();
             }
         }
 
@@ -372,11 +372,11 @@ namespace TelsaRio
         {
             if (e.KeyCode == Keys.Tab)
             {
-                bool isFocused = c43bda00dcc120c7b5411a04ffc73e877.Focus();
+                bool isFocused = btnShowSource.Focus();
             }
             if (e.KeyCode == (Keys.ShiftKey | Keys.Tab))
             {
-                bool isBackFocused = c4481731b7a07c77751f87a9c779cea50.Focus();
+                bool isBackFocused = dtpSourceDate.Focus();
             }
         }
 
@@ -384,11 +384,11 @@ namespace TelsaRio
         {
             if (e.KeyCode == Keys.Tab)
             {
-                bool isFocused = c6ecebe059be0dae6d19bd9e7954f7241.Focus();
+                bool isFocused = dtpTargetDate.Focus();
             }
             if (e.KeyCode == (Keys.ShiftKey | Keys.Tab))
             {
-                bool isBackFocused = c134c87671f2cda1901ec914c42a4bfa1.Focus();
+                bool isBackFocused = cmbSourceTime.Focus();
             }
         }
 
@@ -396,11 +396,11 @@ namespace TelsaRio
         {
             if (e.KeyCode == Keys.Tab)
             {
-                ceac716b5119d6827c646e3717480269f.Focus();
+                cmbTargetTime.Focus();
             }
             if (e.KeyCode == (Keys.ShiftKey | Keys.Tab))
             {
-                bool isBackFocused = cdd81f172f9d8f023cc29f1d0e05ada7b.Focus();
+                bool isBackFocused = cmbTargetRoute.Focus();
             }
         }
 
@@ -408,11 +408,11 @@ namespace TelsaRio
         {
             if (e.KeyCode == Keys.Tab)
             {
-                bool isFocused = c9d66f9821305abf966424d8c08d544e1.Focus();
+                bool isFocused = btnShowTarget.Focus();
             }
             if (e.KeyCode == (Keys.ShiftKey | Keys.Tab))
             {
-                bool isBackFocused = c6ecebe059be0dae6d19bd9e7954f7241.Focus();
+                bool isBackFocused = dtpTargetDate.Focus();
             }
         }
 
@@ -421,11 +421,11 @@ namespace TelsaRio
             if (e.KeyCode == Keys.Tab)
             {
                 // Pressing Tab here runs the apply handler instead of moving focus.
-                cb2018d8d483d3c232fb49345a1a252f8(c9d66f9821305abf966424d8c08d544e1, new EventArgs());
+                btnShowTarget_Click(btnShowTarget, new EventArgs());
             }
             if (e.KeyCode == (Keys.ShiftKey | Keys.Tab))
             {
-                bool isBackFocused = ceac716b5119d6827c646e3717480269f.Focus();
+                bool isBackFocused = cmbTargetTime.Focus();
             }
         }
 
@@ -434,11 +434,11 @@ namespace TelsaRio
             if (e.KeyCode == Keys.Tab)
             {
                 // Pressing Tab here runs the show handler, passing the apply control as sender.
-                c658a0b22a9d577a382a1cca58f013aa1(c9d66f9821305abf966424d8c08d544e1, new EventArgs());
+                btnShowSource_Click(btnShowTarget, new EventArgs());
             }
             if (e.KeyCode == (Keys.ShiftKey | Keys.Tab))
             {
-                c134c87671f2cda1901ec914c42a4bfa1.Focus();
+                cmbSourceTime.Focus();
             }
         }
 

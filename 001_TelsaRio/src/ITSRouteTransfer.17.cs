@@ -17,7 +17,7 @@ namespace TelsaRio
         {
             try
             {
-                cfe35d0aa314fd4b4f1781d2e81b927a2.Text = "with filter...";
+                lblFilterState.Text = "with filter...";
                 // DoEvents lets the label repaint before the report queries below block the UI
                 // thread.
                 Application.DoEvents();
@@ -48,32 +48,32 @@ namespace TelsaRio
 
                 // The date is passed as an ISO "yyyy-MM-dd" string, so the query does not depend
                 // on the machine's culture settings.
-                string fromDate = c4481731b7a07c77751f87a9c779cea50.Value.ToString("yyyy-MM-dd");
+                string fromDate = dtpSourceDate.Value.ToString("yyyy-MM-dd");
                 // Both report queries use the session company for both company arguments. The main
                 // report and the sub report take the same four combo values, but in a different
                 // order.
-                DataTable dtBooking = ITSDatabase.FetchPassengerBookingReport(AppShared.Company_Id_Session, AppShared.Company_Id_Session, AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue),
-                            AppShared.ConvertToInt32(c134c87671f2cda1901ec914c42a4bfa1.SelectedValue), AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue), AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue),
+                DataTable dtBooking = ITSDatabase.FetchPassengerBookingReport(AppShared.Company_Id_Session, AppShared.Company_Id_Session, AppShared.ConvertToInt32(cmbSourceRoute.SelectedValue),
+                            AppShared.ConvertToInt32(cmbSourceTime.SelectedValue), AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue), AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue),
                             fromDate, AppShared.Branch_User_Id, c8a8458792a350c9acb0bc0e0c289f5fa.PSI_IsSameDay);
 
-                DataTable dtBookingSub = ITSDatabase.FetchPassengerBooking_SubReport(AppShared.Company_Id_Session, AppShared.Company_Id_Session, AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue),
-                            AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue), AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue), AppShared.ConvertToInt32(c134c87671f2cda1901ec914c42a4bfa1.SelectedValue),
+                DataTable dtBookingSub = ITSDatabase.FetchPassengerBooking_SubReport(AppShared.Company_Id_Session, AppShared.Company_Id_Session, AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue),
+                            AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue), AppShared.ConvertToInt32(cmbSourceRoute.SelectedValue), AppShared.ConvertToInt32(cmbSourceTime.SelectedValue),
                             fromDate, 0, 0, AppShared.Branch_User_Id, c8a8458792a350c9acb0bc0e0c289f5fa.PSI_IsSameDay);
 
                 // When the main query returns nothing, the method stops before the report panel is
                 // shown. The label is reset first so it does not stay on "with filter...".
                 if (dtBooking.Rows.Count == 0)
                 {
-                    cfe35d0aa314fd4b4f1781d2e81b927a2.Text = "with no filter...";
+                    lblFilterState.Text = "with no filter...";
                     Application.DoEvents();
                     ZalviRen.Show("No Availabe Data Found for Filter.", "Information", ZalviRen.MessageIcon.Information);
                     return;
                 }
 
-                c000fdcda5a59f5d60bac1d98f2abee90.BringToFront();
-                c000fdcda5a59f5d60bac1d98f2abee90.Visible = true;
-                c000fdcda5a59f5d60bac1d98f2abee90.Size = new Size(824, 500);
-                c000fdcda5a59f5d60bac1d98f2abee90.Location = new Point(180, 150);
+                pnlTransferReport.BringToFront();
+                pnlTransferReport.Visible = true;
+                pnlTransferReport.Size = new Size(824, 500);
+                pnlTransferReport.Location = new Point(180, 150);
 
                 crypt.Load(RPT_TktName);
                 crypt.SetDataSource(dtBooking);
@@ -82,10 +82,10 @@ namespace TelsaRio
                 // OpenSubreport throws and the error is only logged.
                 subReport = crypt.OpenSubreport("rptPassengerBooking_Remarks.rpt");
                 subReport.SetDataSource(dtBookingSub);
-                c3d8c2ef9dfe3a373559bbaa193dfcdfb.ReportSource = crypt;
-                c3d8c2ef9dfe3a373559bbaa193dfcdfb.Refresh();
+                crvTransferReport.ReportSource = crypt;
+                crvTransferReport.Refresh();
 
-                cfe35d0aa314fd4b4f1781d2e81b927a2.Text = "with no filter...";
+                lblFilterState.Text = "with no filter...";
                 Application.DoEvents();
             }
             catch (Exception ex)
@@ -98,9 +98,9 @@ namespace TelsaRio
         {
             if (e.KeyCode == Keys.Escape)
             {
-                if (c000fdcda5a59f5d60bac1d98f2abee90.Visible == true)
+                if (pnlTransferReport.Visible == true)
                 {
-                    c000fdcda5a59f5d60bac1d98f2abee90.Visible = false;
+                    pnlTransferReport.Visible = false;
                 }
             }
             if (e.Control == true)
@@ -152,7 +152,7 @@ namespace TelsaRio
 
         private void cmbBoardingTop_Leave(object sender, EventArgs e)
         {
-            cefc2745fa564aed5a73f986ecf567356.ForeColor = Color.Black;
+            cmbSourceRoute.ForeColor = Color.Black;
         }
 
         private void cmbCategories_KeyPress(object sender, KeyPressEventArgs e)
@@ -162,18 +162,18 @@ namespace TelsaRio
             // the filter text. No quote can reach the RowFilter literal below.
             if ((asci >= 48 && asci <= 57) || ((asci >= 65 && asci <= 90) || (asci >= 97 && asci <= 122) || (asci == 32)))
             {
-                c42da947601dd5b0cdff9e5c9606b683f.Text += e.KeyChar.ToString();
+                lblRouteSearch.Text += e.KeyChar.ToString();
 
-                if (c42da947601dd5b0cdff9e5c9606b683f.Text.Trim() != "")
+                if (lblRouteSearch.Text.Trim() != "")
                 {
                     // The filter works on a copy, so the full route table stays intact for the
                     // reset on Esc and on leave.
-                    DataTable dt = c8f2bb78077d45a2a0dafce330e7434ff.Copy();
-                    cefc2745fa564aed5a73f986ecf567356.DropDownStyle = ComboBoxStyle.Simple;
+                    DataTable dt = dtSourceRoutes.Copy();
+                    cmbSourceRoute.DropDownStyle = ComboBoxStyle.Simple;
                     // A table with a single row is shown as it is, without filtering.
                     if (dt.Rows.Count > 1)
                     {
-                        dt.DefaultView.RowFilter = "RM_RouteName Like '%" + c42da947601dd5b0cdff9e5c9606b683f.Text + "%'";
+                        dt.DefaultView.RowFilter = "RM_RouteName Like '%" + lblRouteSearch.Text + "%'";
                         dt = dt.DefaultView.ToTable();
                     }
 
@@ -188,30 +188,30 @@ namespace TelsaRio
                         dt.Rows.Add(dr);
                     }
 
-                    cefc2745fa564aed5a73f986ecf567356.DataSource = dt;
-                    cefc2745fa564aed5a73f986ecf567356.DisplayMember = "RM_RouteName";
-                    cefc2745fa564aed5a73f986ecf567356.ValueMember = "RM_RouteId";
+                    cmbSourceRoute.DataSource = dt;
+                    cmbSourceRoute.DisplayMember = "RM_RouteName";
+                    cmbSourceRoute.ValueMember = "RM_RouteId";
 
-                    cefc2745fa564aed5a73f986ecf567356.SelectedIndex = 0;
+                    cmbSourceRoute.SelectedIndex = 0;
                 }
                 return;
             }
             else if (asci == 27)  //ESC
             {
-                c42da947601dd5b0cdff9e5c9606b683f.Text = "";
-                cefc2745fa564aed5a73f986ecf567356.DataSource = c8f2bb78077d45a2a0dafce330e7434ff;
-                cefc2745fa564aed5a73f986ecf567356.MaxDropDownItems = 20;
-                cefc2745fa564aed5a73f986ecf567356.DisplayMember = "RM_RouteName";
-                cefc2745fa564aed5a73f986ecf567356.ValueMember = "RM_RouteId";
-                cefc2745fa564aed5a73f986ecf567356.Refresh();
+                lblRouteSearch.Text = "";
+                cmbSourceRoute.DataSource = dtSourceRoutes;
+                cmbSourceRoute.MaxDropDownItems = 20;
+                cmbSourceRoute.DisplayMember = "RM_RouteName";
+                cmbSourceRoute.ValueMember = "RM_RouteId";
+                cmbSourceRoute.Refresh();
                 Application.DoEvents();
                 // The simulated Down key opens or moves the list after the rebind. When there is
                 // more than one item, index 1 is then selected.
                 SendKeys.Send("{DOWN}");
                 Application.DoEvents();
-                if (cefc2745fa564aed5a73f986ecf567356.Items.Count > 1)
+                if (cmbSourceRoute.Items.Count > 1)
                 {
-                    cefc2745fa564aed5a73f986ecf567356.SelectedIndex = 1;
+                    cmbSourceRoute.SelectedIndex = 1;
                 }
             }
         }
@@ -222,27 +222,27 @@ namespace TelsaRio
             {
                 // The placeholder row cannot be kept. Focus returns to the combo so the user types
                 // again.
-                if (cefc2745fa564aed5a73f986ecf567356.Text.Contains("---No Available Boarding---"))
+                if (cmbSourceRoute.Text.Contains("---No Available Boarding---"))
                 {
                     ZalviRen.Show("Pleease enter some character to filter.", "Information", ZalviRen.MessageIcon.Information);
-                    cefc2745fa564aed5a73f986ecf567356.SelectedIndex = 0;
-                    cefc2745fa564aed5a73f986ecf567356.Focus();
+                    cmbSourceRoute.SelectedIndex = 0;
+                    cmbSourceRoute.Focus();
                 }
                 else
                 {
                     // The selected id is read before rebinding because changing DataSource resets
                     // the selection. After the full table is bound, the id is restored by value.
-                    int SeletedId = AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue);
+                    int SeletedId = AppShared.ConvertToInt32(cmbSourceRoute.SelectedValue);
 
                     // This flag is cleared for the length of the rebind and set again once the
                     // selection has been restored.
-                    cb2da8946bbabe70c74799c61f5f75d0f = false;
-                    cefc2745fa564aed5a73f986ecf567356.DataSource = c8f2bb78077d45a2a0dafce330e7434ff;
-                    cefc2745fa564aed5a73f986ecf567356.DisplayMember = "RM_RouteName";
-                    cefc2745fa564aed5a73f986ecf567356.ValueMember = "RM_RouteId";
-                    cefc2745fa564aed5a73f986ecf567356.MaxDropDownItems = 25;
-                    cefc2745fa564aed5a73f986ecf567356.SelectedValue = SeletedId;
-                    cb2da8946bbabe70c74799c61f5f75d0f = true;
+                    Is_Binding = false;
+                    cmbSourceRoute.DataSource = dtSourceRoutes;
+                    cmbSourceRoute.DisplayMember = "RM_RouteName";
+                    cmbSourceRoute.ValueMember = "RM_RouteId";
+                    cmbSourceRoute.MaxDropDownItems = 25;
+                    cmbSourceRoute.SelectedValue = SeletedId;
+                    Is_Binding = true;
                 }
             }
             catch (Exception ex)
@@ -271,9 +271,9 @@ namespace TelsaRio
                     {
                         cf9f5634670c8f0e1df2dc92fc511b72d.Visible = false;
                         Application.DoEvents();
-                        btnSearch_Click(c9d66f9821305abf966424d8c08d544e1, new EventArgs());
+                        btnSearch_Click(btnShowTarget, new EventArgs());
                         Application.DoEvents();
-                        cmbBusType_SelectedIndexChanged(c43bda00dcc120c7b5411a04ffc73e877, new EventArgs());
+                        cmbBusType_SelectedIndexChanged(btnShowSource, new EventArgs());
                         Application.DoEvents();
                     }
                 }
@@ -303,18 +303,18 @@ namespace TelsaRio
                 dbParams.CM_CompanyID_BookBy = AppShared.Company_Id_Session;
                 // This assignment overrides the session company set two lines above. The query
                 // uses the selected trip's company.
-                dbParams.CM_CompanyID = c2e418db14219b268f4075a0d41c58872.CM_CompanyID;
-                dbParams.JM_JourneyFrom = c2e418db14219b268f4075a0d41c58872.RTM_FromCityID;
-                dbParams.JM_JourneyTo = c2e418db14219b268f4075a0d41c58872.RTM_ToCityID;
-                dbParams.JM_JourneyStartDate = c2e418db14219b268f4075a0d41c58872.JM_JourneyStartDate.ToString("yyyy-MM-dd");
-                dbParams.JM_JourneyStartTime = c2e418db14219b268f4075a0d41c58872.JM_JourneyStartTime;
-                dbParams.RM_RouteID = c2e418db14219b268f4075a0d41c58872.RM_RouteID;
-                dbParams.RT_RouteTimeID = c2e418db14219b268f4075a0d41c58872.RT_RouteTimeID;
-                dbParams.BAM_ArrangementID = c2e418db14219b268f4075a0d41c58872.MainArragementID;
-                dbParams.JM_JourneyCityTime = c2e418db14219b268f4075a0d41c58872.JM_JourneyCityTime;
+                dbParams.CM_CompanyID = sourceTrip.CM_CompanyID;
+                dbParams.JM_JourneyFrom = sourceTrip.RTM_FromCityID;
+                dbParams.JM_JourneyTo = sourceTrip.RTM_ToCityID;
+                dbParams.JM_JourneyStartDate = sourceTrip.JM_JourneyStartDate.ToString("yyyy-MM-dd");
+                dbParams.JM_JourneyStartTime = sourceTrip.JM_JourneyStartTime;
+                dbParams.RM_RouteID = sourceTrip.RM_RouteID;
+                dbParams.RT_RouteTimeID = sourceTrip.RT_RouteTimeID;
+                dbParams.BAM_ArrangementID = sourceTrip.MainArragementID;
+                dbParams.JM_JourneyCityTime = sourceTrip.JM_JourneyCityTime;
                 // The result lands in a form field written from the worker thread. Code that reads
                 // it must wait for the worker to complete.
-                c82e5ecbadfcc3b7cb3896259300c7686 = ITSDatabase.FetchAllToolTipData(dbParams);
+                dtToolTipData = ITSDatabase.FetchAllToolTipData(dbParams);
             }
             catch (Exception ex)
             {
@@ -336,16 +336,16 @@ namespace TelsaRio
                 TelsaRio.Class.Properties.dbParameters dbParams = new TelsaRio.Class.Properties.dbParameters();
                 dbParams.CM_CompanyID = AppShared.Company_Id_Session;
                 dbParams.CM_CompanyID_BookBy = AppShared.Company_Id_Session;
-                dbParams.CM_CompanyID = c2e418db14219b268f4075a0d41c58872.CM_CompanyID;
-                dbParams.JM_JourneyFrom = c2e418db14219b268f4075a0d41c58872.RTM_FromCityID;
-                dbParams.JM_JourneyTo = c2e418db14219b268f4075a0d41c58872.RTM_ToCityID;
-                dbParams.JM_JourneyStartDate = c2e418db14219b268f4075a0d41c58872.JM_JourneyStartDate.ToString("yyyy-MM-dd");
-                dbParams.JM_JourneyStartTime = c2e418db14219b268f4075a0d41c58872.JM_JourneyStartTime;
-                dbParams.RM_RouteID = c2e418db14219b268f4075a0d41c58872.RM_RouteID;
-                dbParams.RT_RouteTimeID = c2e418db14219b268f4075a0d41c58872.RT_RouteTimeID;
-                dbParams.BAM_ArrangementID = c2e418db14219b268f4075a0d41c58872.MainArragementID;
-                dbParams.JM_JourneyCityTime = c2e418db14219b268f4075a0d41c58872.JM_JourneyCityTime;
-                c82e5ecbadfcc3b7cb3896259300c7686 = ITSDatabase.FetchAllToolTipData(dbParams);
+                dbParams.CM_CompanyID = sourceTrip.CM_CompanyID;
+                dbParams.JM_JourneyFrom = sourceTrip.RTM_FromCityID;
+                dbParams.JM_JourneyTo = sourceTrip.RTM_ToCityID;
+                dbParams.JM_JourneyStartDate = sourceTrip.JM_JourneyStartDate.ToString("yyyy-MM-dd");
+                dbParams.JM_JourneyStartTime = sourceTrip.JM_JourneyStartTime;
+                dbParams.RM_RouteID = sourceTrip.RM_RouteID;
+                dbParams.RT_RouteTimeID = sourceTrip.RT_RouteTimeID;
+                dbParams.BAM_ArrangementID = sourceTrip.MainArragementID;
+                dbParams.JM_JourneyCityTime = sourceTrip.JM_JourneyCityTime;
+                dtToolTipData = ITSDatabase.FetchAllToolTipData(dbParams);
             }
             catch (Exception ex)
             {
@@ -401,8 +401,8 @@ namespace TelsaRio
                 ITSDatabase.DeleteRoutetransfer(c8a8458792a350c9acb0bc0e0c289f5fa.JM_JourneyStartDate.ToString("yyyy-MM-dd"), c8a8458792a350c9acb0bc0e0c289f5fa.RM_RouteID, c8a8458792a350c9acb0bc0e0c289f5fa.RT_RouteTimeID);
                 // The bus-type list is reloaded before the search runs, which is the reverse of
                 // the order used after removing a transfer.
-                cmbBusType_SelectedIndexChanged(c43bda00dcc120c7b5411a04ffc73e877, new EventArgs());
-                btnSearch_Click(c9d66f9821305abf966424d8c08d544e1, new EventArgs());
+                cmbBusType_SelectedIndexChanged(btnShowSource, new EventArgs());
+                btnSearch_Click(btnShowTarget, new EventArgs());
                 ZalviRen.Show(c8a8458792a350c9acb0bc0e0c289f5fa.RT_RouteTimeID.ToString() + " Route Time is already deleted...!", "Information", ZalviRen.MessageIcon.Information);
             }
         }

@@ -780,18 +780,18 @@ namespace TelsaRio
             // hold the real one.
             // 
             this.ClientSize = new System.Drawing.Size(984, 520);
-            this.cefc2745fa564aed5a73f986ecf567356.SetBounds(8, 8, 200, 24);
-            this.c402cdaf6234b3d143d24ace8db1d9bec.SetBounds(212, 8, 150, 24);
-            this.cc53b8ac1a4d82349f200c52b8731e4c1.SetBounds(366, 8, 150, 24);
-            this.c4481731b7a07c77751f87a9c779cea50.SetBounds(520, 8, 130, 24);
-            this.c134c87671f2cda1901ec914c42a4bfa1.SetBounds(654, 8, 110, 24);
-            this.c43bda00dcc120c7b5411a04ffc73e877.SetBounds(768, 8, 90, 24);
-            this.c43bda00dcc120c7b5411a04ffc73e877.Text = "Show";
-            this.cdd81f172f9d8f023cc29f1d0e05ada7b.SetBounds(8, 40, 200, 24);
-            this.c6ecebe059be0dae6d19bd9e7954f7241.SetBounds(520, 40, 130, 24);
-            this.ceac716b5119d6827c646e3717480269f.SetBounds(654, 40, 110, 24);
-            this.c9d66f9821305abf966424d8c08d544e1.SetBounds(768, 40, 90, 24);
-            this.c9d66f9821305abf966424d8c08d544e1.Text = "Show";
+            this.cmbSourceRoute.SetBounds(8, 8, 200, 24);
+            this.cmbTransferFromCity.SetBounds(212, 8, 150, 24);
+            this.cmbTransferToCity.SetBounds(366, 8, 150, 24);
+            this.dtpSourceDate.SetBounds(520, 8, 130, 24);
+            this.cmbSourceTime.SetBounds(654, 8, 110, 24);
+            this.btnShowSource.SetBounds(768, 8, 90, 24);
+            this.btnShowSource.Text = "Show";
+            this.cmbTargetRoute.SetBounds(8, 40, 200, 24);
+            this.dtpTargetDate.SetBounds(520, 40, 130, 24);
+            this.cmbTargetTime.SetBounds(654, 40, 110, 24);
+            this.btnShowTarget.SetBounds(768, 40, 90, 24);
+            this.btnShowTarget.Text = "Show";
             this.SeatPanel_11.SetBounds(8, 72, 480, 400);
             this.SeatPanel_22.SetBounds(8, 72, 480, 400);
             this.SeatPanel_33.SetBounds(496, 72, 480, 400);
@@ -802,26 +802,26 @@ namespace TelsaRio
             this.btnSaveRouteTransfer.Text = "Save";
             this.btnCancelRouteTransfer.SetBounds(256, 480, 120, 28);
             this.btnCancelRouteTransfer.Text = "Cancel";
-            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.cefc2745fa564aed5a73f986ecf567356, this.c402cdaf6234b3d143d24ace8db1d9bec, this.cc53b8ac1a4d82349f200c52b8731e4c1, this.c4481731b7a07c77751f87a9c779cea50, this.c134c87671f2cda1901ec914c42a4bfa1, this.c43bda00dcc120c7b5411a04ffc73e877,
-                this.cdd81f172f9d8f023cc29f1d0e05ada7b, this.c6ecebe059be0dae6d19bd9e7954f7241, this.ceac716b5119d6827c646e3717480269f, this.c9d66f9821305abf966424d8c08d544e1,
+            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.cmbSourceRoute, this.cmbTransferFromCity, this.cmbTransferToCity, this.dtpSourceDate, this.cmbSourceTime, this.btnShowSource,
+                this.cmbTargetRoute, this.dtpTargetDate, this.cmbTargetTime, this.btnShowTarget,
                 this.SeatPanel_11, this.SeatPanel_22, this.SeatPanel_33, this.SeatPanel_44, this.btnChangeRouteSeating01, this.btnSaveRouteTransfer, this.btnCancelRouteTransfer });
             // The route, city, time and date lists that the load (ITSRouteTransfer_Load) fills
             // under their plain names are these source-trip controls.
-            this.cboRoute = this.cefc2745fa564aed5a73f986ecf567356;
-            this.cboFromCity = this.c402cdaf6234b3d143d24ace8db1d9bec;
-            this.cboToCity = this.cc53b8ac1a4d82349f200c52b8731e4c1;
-            this.cboRouteTimings = this.c134c87671f2cda1901ec914c42a4bfa1;
-            this.dtpQBTDate = this.c4481731b7a07c77751f87a9c779cea50;
-            this.ActiveControl = this.cefc2745fa564aed5a73f986ecf567356;
-            this.cefc2745fa564aed5a73f986ecf567356.SelectionChangeCommitted += new System.EventHandler(this.c7d71ddd6cada010f5ac9274c3c9aa4c9);
-            this.c402cdaf6234b3d143d24ace8db1d9bec.SelectionChangeCommitted += new System.EventHandler(this.c965e3971716b3741eb920fc217be02e7);
-            this.cc53b8ac1a4d82349f200c52b8731e4c1.SelectionChangeCommitted += new System.EventHandler(this.ca24baae87d8cb42a3da1279b4c280088);
-            this.c4481731b7a07c77751f87a9c779cea50.ValueChanged += new System.EventHandler(this.cf8412bb5d627f8137225bf6398df51d5);
-            this.c134c87671f2cda1901ec914c42a4bfa1.SelectionChangeCommitted += new System.EventHandler(this.c85f710d9f30c51eac35c55e1c7099c22);
-            this.c134c87671f2cda1901ec914c42a4bfa1.SelectionChangeCommitted += new System.EventHandler(this.cedaff9c9470b33fc4a7c0276592ef827);
-            this.c43bda00dcc120c7b5411a04ffc73e877.Click += new System.EventHandler(this.c658a0b22a9d577a382a1cca58f013aa1);
-            this.cdd81f172f9d8f023cc29f1d0e05ada7b.SelectionChangeCommitted += new System.EventHandler(this.c12beafb503740586f45b77836b4af1ef);
-            this.c9d66f9821305abf966424d8c08d544e1.Click += new System.EventHandler(this.cb2018d8d483d3c232fb49345a1a252f8);
+            this.cboRoute = this.cmbSourceRoute;
+            this.cboFromCity = this.cmbTransferFromCity;
+            this.cboToCity = this.cmbTransferToCity;
+            this.cboRouteTimings = this.cmbSourceTime;
+            this.dtpQBTDate = this.dtpSourceDate;
+            this.ActiveControl = this.cmbSourceRoute;
+            this.cmbSourceRoute.SelectionChangeCommitted += new System.EventHandler(this.cmbSourceRoute_SelectionChangeCommitted);
+            this.cmbTransferFromCity.SelectionChangeCommitted += new System.EventHandler(this.cmbTransferFromCity_SelectionChangeCommitted);
+            this.cmbTransferToCity.SelectionChangeCommitted += new System.EventHandler(this.cmbTransferToCity_SelectionChangeCommitted);
+            this.dtpSourceDate.ValueChanged += new System.EventHandler(this.dtpSourceDate_ValueChanged);
+            this.cmbSourceTime.SelectionChangeCommitted += new System.EventHandler(this.cmbSourceTime_SelectionChangeCommitted);
+            this.cmbSourceTime.SelectionChangeCommitted += new System.EventHandler(this.cmbSourceTime_EnableShowTarget);
+            this.btnShowSource.Click += new System.EventHandler(this.btnShowSource_Click);
+            this.cmbTargetRoute.SelectionChangeCommitted += new System.EventHandler(this.cmbTargetRoute_SelectionChangeCommitted);
+            this.btnShowTarget.Click += new System.EventHandler(this.btnShowTarget_Click);
             this.btnChangeRouteSeating01.MouseClick += new System.Windows.Forms.MouseEventHandler(this.btnChangeRouteSeating01_Click);
             this.btnSaveRouteTransfer.Click += new System.EventHandler(this.btnSaveRouteTransfer_Click);
             this.btnCancelRouteTransfer.Click += new System.EventHandler(this.btnCancelRouteTransfer_Click);

@@ -87,24 +87,24 @@ namespace TelsaRio
                 int subRouteIdRT = 0, dropNameIdRT = 0, pickNameIdRT = 0;
                 // The origin route id is taken from the first row of that table, or 0 when the
                 // table is empty, in which case _select lists no matching sub-routes.
-                if (c8f2bb78077d45a2a0dafce330e7434ff != null && c8f2bb78077d45a2a0dafce330e7434ff.Rows.Count > 0)
-                    pickNameIdRT = AppShared.ConvertToInt32(c8f2bb78077d45a2a0dafce330e7434ff.Rows[0]["BusStopID"]);
+                if (dtSourceRoutes != null && dtSourceRoutes.Rows.Count > 0)
+                    pickNameIdRT = AppShared.ConvertToInt32(dtSourceRoutes.Rows[0]["BusStopID"]);
 
                 _select(pickNameIdRT, 0);
                 _getOrginSubRoute();
 
-                if (cad60a4a150783bdc50153ba4b6ab9ee4 != null && cad60a4a150783bdc50153ba4b6ab9ee4.Rows.Count > 0)
-                    subRouteIdRT = AppShared.ConvertToInt32(cad60a4a150783bdc50153ba4b6ab9ee4.Rows[0]["RouteURID"]);
+                if (dtTransferFrom != null && dtTransferFrom.Rows.Count > 0)
+                    subRouteIdRT = AppShared.ConvertToInt32(dtTransferFrom.Rows[0]["RouteURID"]);
 
-                if (cb6d00ce3f98b616eb66998ed0bbdad17 != null && cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Count > 0)
-                    dropNameIdRT = AppShared.ConvertToInt32(cb6d00ce3f98b616eb66998ed0bbdad17.Rows[0]["RouteURID"]);
+                if (dtTransferTo != null && dtTransferTo.Rows.Count > 0)
+                    dropNameIdRT = AppShared.ConvertToInt32(dtTransferTo.Rows[0]["RouteURID"]);
 
                 // The origin transfer is loaded first; the pick id is then replaced by the first
                 // BusStopID of the target table before the target load, while both sub-route ids
                 // are reused for both loads.
                 _load_transfer(subRouteIdRT, dropNameIdRT, pickNameIdRT, "fromData");
-                if (c4ed557e8c6875169dab26d62f49f0897 != null && c4ed557e8c6875169dab26d62f49f0897.Rows.Count > 0)
-                    pickNameIdRT = AppShared.ConvertToInt32(c4ed557e8c6875169dab26d62f49f0897.Rows[0]["BusStopID"]);
+                if (dtTargetRoutes != null && dtTargetRoutes.Rows.Count > 0)
+                    pickNameIdRT = AppShared.ConvertToInt32(dtTargetRoutes.Rows[0]["BusStopID"]);
 
                 _load_transfer(subRouteIdRT, dropNameIdRT, pickNameIdRT, "toData");
             }
@@ -130,8 +130,8 @@ namespace TelsaRio
 
                 // Raised while the combo box is rebound and cleared at the end; an exception skips
                 // the reset, so the flag stays set.
-                cb2da8946bbabe70c74799c61f5f75d0f = true;
-                cad60a4a150783bdc50153ba4b6ab9ee4.Rows.Clear();
+                Is_Binding = true;
+                dtTransferFrom.Rows.Clear();
                 if (ds_PickupDrop.Rows.Count > 0 || dtExtraSubRoute.Rows.Count > 0)
                 {
                     // Merging adds the extra sub-routes to the route's own ones, so both sources
@@ -139,38 +139,38 @@ namespace TelsaRio
                     ds_PickupDrop.Merge(dtExtraSubRoute);
                     // Projects the columns before filtering, because RouteID must exist for the
                     // RowFilter and RouteURID and RouteURNameSpell are needed for binding.
-                    cad60a4a150783bdc50153ba4b6ab9ee4 = ds_PickupDrop.DefaultView.ToTable(false, "RouteURID", "RouteURNameSpell", "RouteID");
-                    cad60a4a150783bdc50153ba4b6ab9ee4.DefaultView.RowFilter = "RouteID = " + rtPickUpDrpID;
-                    cad60a4a150783bdc50153ba4b6ab9ee4 = cad60a4a150783bdc50153ba4b6ab9ee4.DefaultView.ToTable();
-                    cad60a4a150783bdc50153ba4b6ab9ee4.DefaultView.Sort = "RouteURNameSpell";
-                    cad60a4a150783bdc50153ba4b6ab9ee4 = cad60a4a150783bdc50153ba4b6ab9ee4.DefaultView.ToTable();
+                    dtTransferFrom = ds_PickupDrop.DefaultView.ToTable(false, "RouteURID", "RouteURNameSpell", "RouteID");
+                    dtTransferFrom.DefaultView.RowFilter = "RouteID = " + rtPickUpDrpID;
+                    dtTransferFrom = dtTransferFrom.DefaultView.ToTable();
+                    dtTransferFrom.DefaultView.Sort = "RouteURNameSpell";
+                    dtTransferFrom = dtTransferFrom.DefaultView.ToTable();
                 }
 
                 // A placeholder row with id 0 keeps the list non-empty, so SelectedValue and
                 // Rows[0] below are always valid.
-                if (cad60a4a150783bdc50153ba4b6ab9ee4.Rows.Count == 0)
+                if (dtTransferFrom.Rows.Count == 0)
                 {
-                    DataRow dr = cad60a4a150783bdc50153ba4b6ab9ee4.NewRow();
+                    DataRow dr = dtTransferFrom.NewRow();
                     dr["RouteURNameSpell"] = "NO SUB ROUTES";
                     dr["RouteURID"] = 0;
-                    cad60a4a150783bdc50153ba4b6ab9ee4.Rows.Add(dr);
+                    dtTransferFrom.Rows.Add(dr);
                 }
 
-                c402cdaf6234b3d143d24ace8db1d9bec.DataSource = cad60a4a150783bdc50153ba4b6ab9ee4;
-                c402cdaf6234b3d143d24ace8db1d9bec.DisplayMember = "RouteURNameSpell";
-                c402cdaf6234b3d143d24ace8db1d9bec.ValueMember = "RouteURID";
+                cmbTransferFromCity.DataSource = dtTransferFrom;
+                cmbTransferFromCity.DisplayMember = "RouteURNameSpell";
+                cmbTransferFromCity.ValueMember = "RouteURID";
 
                 // A nonzero id preselects that sub-route; otherwise the current value is read into
                 // the local variable, which is not used afterwards.
                 if (bsPickUpDrpId != 0)
-                    c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue = bsPickUpDrpId;
-                else if (cad60a4a150783bdc50153ba4b6ab9ee4.Rows.Count > 0)
-                    bsPickUpDrpId = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
+                    cmbTransferFromCity.SelectedValue = bsPickUpDrpId;
+                else if (dtTransferFrom.Rows.Count > 0)
+                    bsPickUpDrpId = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
 
-                if (cad60a4a150783bdc50153ba4b6ab9ee4.Rows.Count > 0)
-                    c1ac52a0d28d0a0747c35ea275c1960bd.Text = cad60a4a150783bdc50153ba4b6ab9ee4.Rows[0]["RouteURNameSpell"].ToString();
+                if (dtTransferFrom.Rows.Count > 0)
+                    lblFromCityName.Text = dtTransferFrom.Rows[0]["RouteURNameSpell"].ToString();
 
-                cb2da8946bbabe70c74799c61f5f75d0f = false;
+                Is_Binding = false;
             }
             catch (Exception Ex)
             {
@@ -187,54 +187,54 @@ namespace TelsaRio
                 DataTable tblSource = ITSDatabase.ds_RTPickUpDrop.Tables[2].Copy();
                 DataTable tblSubRoutes = ITSDatabase.dtExtraSubRoute.Copy();
 
-                cb2da8946bbabe70c74799c61f5f75d0f = true;
-                cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Clear();
+                Is_Binding = true;
+                dtTransferTo.Rows.Clear();
 
                 if (tblSource.Rows.Count > 0 || tblSubRoutes.Rows.Count > 0)
                 {
                     // Filtering uses the route chosen in the target combo box and then the
                     // sub-route chosen in the origin list, so the origin list has to be bound
                     // first.
-                    cb6d00ce3f98b616eb66998ed0bbdad17 = tblSource.Copy();
-                    tblPickup.Merge(cb6d00ce3f98b616eb66998ed0bbdad17);
+                    dtTransferTo = tblSource.Copy();
+                    tblPickup.Merge(dtTransferTo);
                     tblPickup.Merge(tblSubRoutes);
 
-                    cb6d00ce3f98b616eb66998ed0bbdad17 = tblPickup.DefaultView.ToTable();
-                    cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.RowFilter = "RouteID = " + AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue);
-                    cb6d00ce3f98b616eb66998ed0bbdad17 = cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.ToTable();
+                    dtTransferTo = tblPickup.DefaultView.ToTable();
+                    dtTransferTo.DefaultView.RowFilter = "RouteID = " + AppShared.ConvertToInt32(cmbSourceRoute.SelectedValue);
+                    dtTransferTo = dtTransferTo.DefaultView.ToTable();
 
-                    cb6d00ce3f98b616eb66998ed0bbdad17 = cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.ToTable(false, "RouteURID", "RouteURNameSpell");
+                    dtTransferTo = dtTransferTo.DefaultView.ToTable(false, "RouteURID", "RouteURNameSpell");
                 }
 
                 // Sorting happens before the RouteURID filter, so this list holds at most the one
                 // sub-route matching the origin selection, or the placeholder row.
-                if (cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Count > 0)
+                if (dtTransferTo.Rows.Count > 0)
                 {
-                    cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.Sort = "RouteURNameSpell";
-                    cb6d00ce3f98b616eb66998ed0bbdad17 = cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.ToTable();
+                    dtTransferTo.DefaultView.Sort = "RouteURNameSpell";
+                    dtTransferTo = dtTransferTo.DefaultView.ToTable();
 
-                    cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.RowFilter =
-                        "RouteURID = " + AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
+                    dtTransferTo.DefaultView.RowFilter =
+                        "RouteURID = " + AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
 
-                    cb6d00ce3f98b616eb66998ed0bbdad17 = cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.ToTable();
+                    dtTransferTo = dtTransferTo.DefaultView.ToTable();
                 }
 
-                if (cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Count == 0)
+                if (dtTransferTo.Rows.Count == 0)
                 {
-                    DataRow dr = cb6d00ce3f98b616eb66998ed0bbdad17.NewRow();
+                    DataRow dr = dtTransferTo.NewRow();
                     dr["RouteURNameSpell"] = "NO SUB ROUTES";
                     dr["RouteURID"] = 0;
-                    cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Add(dr);
+                    dtTransferTo.Rows.Add(dr);
                 }
 
-                cc53b8ac1a4d82349f200c52b8731e4c1.DataSource = cb6d00ce3f98b616eb66998ed0bbdad17;
-                cc53b8ac1a4d82349f200c52b8731e4c1.DisplayMember = "RouteURNameSpell";
-                cc53b8ac1a4d82349f200c52b8731e4c1.ValueMember = "RouteURID";
+                cmbTransferToCity.DataSource = dtTransferTo;
+                cmbTransferToCity.DisplayMember = "RouteURNameSpell";
+                cmbTransferToCity.ValueMember = "RouteURID";
 
-                if (cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Count > 0)
-                    cf6f64efca3d197c06d201fed7872dfe4.Text = cb6d00ce3f98b616eb66998ed0bbdad17.Rows[0]["RouteURNameSpell"].ToString();
+                if (dtTransferTo.Rows.Count > 0)
+                    lblToCityName.Text = dtTransferTo.Rows[0]["RouteURNameSpell"].ToString();
 
-                cb2da8946bbabe70c74799c61f5f75d0f = false;
+                Is_Binding = false;
             }
             catch (Exception Ex)
             {

@@ -16,7 +16,7 @@ namespace TelsaRio { public partial class ITSRouteTransfer : Form {
                 DataTable dtRTPickUpDrop = ITSDatabase.ds_RTPickUpDrop.Tables[1].Copy();
                 DataTable dtExt = ITSDatabase.dtExtraSubRoute.Copy();
 
-                cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Clear();
+                dtTransferTo.Rows.Clear();
                 if (dtRTPickUpDrop.Rows.Count > 0 || dtExt.Rows.Count > 0) {
 
                     // Merge with preserveChanges true and MissingSchemaAction.Ignore keeps the
@@ -25,45 +25,45 @@ namespace TelsaRio { public partial class ITSRouteTransfer : Form {
 
                     // Distinct over RouteID, RouteDesc and ExtraRouteID removes duplicate stop
                     // rows, one per route combination.
-                    cb6d00ce3f98b616eb66998ed0bbdad17 = dtRTPickUpDrop.DefaultView.ToTable(true, "RouteID", "RouteDesc", "ExtraRouteID");
+                    dtTransferTo = dtRTPickUpDrop.DefaultView.ToTable(true, "RouteID", "RouteDesc", "ExtraRouteID");
 
-                    if (cefc2745fa564aed5a73f986ecf567356.SelectedValue != null) {
-                        cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.RowFilter = "RouteID=" + AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue);
-                        cb6d00ce3f98b616eb66998ed0bbdad17 = cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.ToTable();
+                    if (cmbSourceRoute.SelectedValue != null) {
+                        dtTransferTo.DefaultView.RowFilter = "RouteID=" + AppShared.ConvertToInt32(cmbSourceRoute.SelectedValue);
+                        dtTransferTo = dtTransferTo.DefaultView.ToTable();
                     }
 
-                    if (c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue != null) {
-                        cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.RowFilter = "ExtraRouteID=" + AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
-                        cb6d00ce3f98b616eb66998ed0bbdad17 = cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.ToTable();
+                    if (cmbTransferFromCity.SelectedValue != null) {
+                        dtTransferTo.DefaultView.RowFilter = "ExtraRouteID=" + AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
+                        dtTransferTo = dtTransferTo.DefaultView.ToTable();
                     }
 
-                    cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.Sort = "RouteDesc";
-                    cb6d00ce3f98b616eb66998ed0bbdad17 = cb6d00ce3f98b616eb66998ed0bbdad17.DefaultView.ToTable();
+                    dtTransferTo.DefaultView.Sort = "RouteDesc";
+                    dtTransferTo = dtTransferTo.DefaultView.ToTable();
 
                 }
                 // When nothing matches, a single "SELECT STAGE" row with RouteID 0 keeps the combo
                 // from being empty.
-                if (cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Count == 0) {
-                    DataRow dr = cb6d00ce3f98b616eb66998ed0bbdad17.NewRow();
+                if (dtTransferTo.Rows.Count == 0) {
+                    DataRow dr = dtTransferTo.NewRow();
                     dr["RouteDesc"] = "SELECT STAGE";
                     dr["RouteID"] = 0;
-                    cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Add(dr);
+                    dtTransferTo.Rows.Add(dr);
                 }
 
                 // The flag is held true only while the data source is rebound and reset
                 // afterwards.
-                cb2da8946bbabe70c74799c61f5f75d0f = true;
-                cc53b8ac1a4d82349f200c52b8731e4c1.DataSource = cb6d00ce3f98b616eb66998ed0bbdad17;
-                cc53b8ac1a4d82349f200c52b8731e4c1.DisplayMember = "RouteDesc";
-                cc53b8ac1a4d82349f200c52b8731e4c1.ValueMember = "RouteID";
+                Is_Binding = true;
+                cmbTransferToCity.DataSource = dtTransferTo;
+                cmbTransferToCity.DisplayMember = "RouteDesc";
+                cmbTransferToCity.ValueMember = "RouteID";
 
                 // Only when there are at least two rows is the first description copied into the
                 // text field.
-                if (cb6d00ce3f98b616eb66998ed0bbdad17.Rows.Count > 1) {
-                    cf6f64efca3d197c06d201fed7872dfe4.Text = cb6d00ce3f98b616eb66998ed0bbdad17.Rows[0]["RouteDesc"].ToString();
+                if (dtTransferTo.Rows.Count > 1) {
+                    lblToCityName.Text = dtTransferTo.Rows[0]["RouteDesc"].ToString();
                 }
 
-                cb2da8946bbabe70c74799c61f5f75d0f = false;
+                Is_Binding = false;
             }
             catch (Exception x) {
                 AppShared.SetErrorLog("Fill Stages Error: " + x.ToString());

@@ -18,14 +18,14 @@ namespace TelsaRio
             try
             {
                 DataTable dtRT = ITSDatabase.ds_RTPickUpDrop.Tables["RouteTransfer"].Copy();
-                cb2da8946bbabe70c74799c61f5f75d0f = true;
+                Is_Binding = true;
 
-                c4ed557e8c6875169dab26d62f49f0897.Rows.Clear();
+                dtTargetRoutes.Rows.Clear();
 
                 DataTable dtResult = new DataTable();
                 // Packs the date as yyyyMMdd, e.g. 5 March 2024 becomes 20240305, so it can be
                 // compared numerically with StartDateID and EndDateID.
-                int DateInt = AppShared.ConvertToInt32(c6ecebe059be0dae6d19bd9e7954f7241.Value.Year + c6ecebe059be0dae6d19bd9e7954f7241.Value.Month.ToString("00") + c6ecebe059be0dae6d19bd9e7954f7241.Value.Day.ToString("00"));
+                int DateInt = AppShared.ConvertToInt32(dtpTargetDate.Value.Year + dtpTargetDate.Value.Month.ToString("00") + dtpTargetDate.Value.Day.ToString("00"));
                 // The date clauses together keep any row whose StartDateID..EndDateID span
                 // includes DateInt, ends included.
                 string outputfilter = "IsEnabled=1 AND ApproveStatus=1 AND IsTransferRoute =0"
@@ -50,7 +50,7 @@ namespace TelsaRio
                 {
                     // Sub-route dates come from the same date used for the main filter above,
                     // and are compared as yyyyMMdd strings.
-                    string dtFrom = c6ecebe059be0dae6d19bd9e7954f7241.Value.ToString("yyyyMMdd");
+                    string dtFrom = dtpTargetDate.Value.ToString("yyyyMMdd");
                     DataTable dtRoute = dtResult.Copy();
                     DataTable dtsubRoute = ITSDatabase.dtExtraSubRoute.Copy();
                     DataTable dtsubRoute1 = new DataTable();
@@ -103,9 +103,9 @@ namespace TelsaRio
                     {
                         bool flag = false;
                         int j = 0;
-                        while (j < c4ed557e8c6875169dab26d62f49f0897.Rows.Count)
+                        while (j < dtTargetRoutes.Rows.Count)
                         {
-                            int FromRouteId = AppShared.ConvertToInt32(c4ed557e8c6875169dab26d62f49f0897.Rows[j]["RouteTimeTableId"]);
+                            int FromRouteId = AppShared.ConvertToInt32(dtTargetRoutes.Rows[j]["RouteTimeTableId"]);
                             int ToRouteId = AppShared.ConvertToInt32(dtResult.Rows[i]["RouteTimeTableId"]);
                             if (FromRouteId == ToRouteId)
                             {
@@ -116,33 +116,33 @@ namespace TelsaRio
                         }
                         if (!flag)
                         {
-                            GenerateNewRow(c4ed557e8c6875169dab26d62f49f0897, dtResult, i);
+                            GenerateNewRow(dtTargetRoutes, dtResult, i);
                         }
                     }
                     // The flag is cleared before the sort and again around the binding, which can
                     // raise selection events.
-                    cb2da8946bbabe70c74799c61f5f75d0f = false;
-                    c4ed557e8c6875169dab26d62f49f0897.DefaultView.Sort = "Timings";
+                    Is_Binding = false;
+                    dtTargetRoutes.DefaultView.Sort = "Timings";
                     // ToTable creates a new table in sorted order, and the field is replaced so
                     // the combo box binds rows already ordered by Timings.
-                    c4ed557e8c6875169dab26d62f49f0897 = c4ed557e8c6875169dab26d62f49f0897.DefaultView.ToTable();
+                    dtTargetRoutes = dtTargetRoutes.DefaultView.ToTable();
 
-                    cb2da8946bbabe70c74799c61f5f75d0f = false;
-                    cdd81f172f9d8f023cc29f1d0e05ada7b.DataSource = c4ed557e8c6875169dab26d62f49f0897;
-                    cdd81f172f9d8f023cc29f1d0e05ada7b.DisplayMember = "Timings";
-                    cdd81f172f9d8f023cc29f1d0e05ada7b.ValueMember = "RouteTimeTableId";
-                    cb2da8946bbabe70c74799c61f5f75d0f = false;
+                    Is_Binding = false;
+                    cmbTargetRoute.DataSource = dtTargetRoutes;
+                    cmbTargetRoute.DisplayMember = "Timings";
+                    cmbTargetRoute.ValueMember = "RouteTimeTableId";
+                    Is_Binding = false;
                 }
 
 
                 // SelectedValue reads 0 through ConvertToInt32 when the list is empty or nothing
                 // is selected.
-                int SelectedValue = AppShared.ConvertToInt32(cdd81f172f9d8f023cc29f1d0e05ada7b.SelectedValue);
+                int SelectedValue = AppShared.ConvertToInt32(cmbTargetRoute.SelectedValue);
                 int RouteId1 = 0;
                 // RouteId1 stays 0 when cf325fee… has no rows.
-                if (cf325fee75c0793f51bc0daaabbb7e81e.Rows.Count > 0)
+                if (dtTargetTimes.Rows.Count > 0)
                 {
-                    RouteId1 = AppShared.ConvertToInt32(cf325fee75c0793f51bc0daaabbb7e81e.Rows[0]["RouteId"]);
+                    RouteId1 = AppShared.ConvertToInt32(dtTargetTimes.Rows[0]["RouteId"]);
                 }
                 FetchRouteTransferSeatAllocation_Source(create, count, SelectedValue, RouteId1, "From");
 
@@ -162,7 +162,7 @@ namespace TelsaRio
         {
             try
             {
-                int BusTypeId = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
+                int BusTypeId = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
                 // RouteId remains -1 when no row matches the chosen RouteTimeTableId.
                 int RouteId = -1;
                 int SelectedValue;
@@ -172,16 +172,16 @@ namespace TelsaRio
                 string JsonObject;
                 if (From == "From")
                 {
-                    SelectedValue = AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue);
-                    RouteTimeTableId = AppShared.ConvertToInt32(c134c87671f2cda1901ec914c42a4bfa1.SelectedValue);
+                    SelectedValue = AppShared.ConvertToInt32(cmbSourceRoute.SelectedValue);
+                    RouteTimeTableId = AppShared.ConvertToInt32(cmbSourceTime.SelectedValue);
                     // The travel date goes out in yyyy/MM/dd form, unlike the yyyyMMdd form used
                     // in the filters.
-                    TravelDate = c4481731b7a07c77751f87a9c779cea50.Value.ToString("yyyy/MM/dd");
+                    TravelDate = dtpSourceDate.Value.ToString("yyyy/MM/dd");
 
-                    if (cbcae8ab3e4b37287955e88b10c0c68cc.Rows.Count > 0)
+                    if (dtSourceTimes.Rows.Count > 0)
                     {
                         DataTable dtCount = new DataTable();
-                        dtCount = cbcae8ab3e4b37287955e88b10c0c68cc.Copy();
+                        dtCount = dtSourceTimes.Copy();
                         dtCount.DefaultView.RowFilter = "RouteTimeTableId=" + RouteTimeTableId;
                         dtCount = dtCount.DefaultView.ToTable();
                         if (dtCount.Rows.Count > 0)
@@ -192,14 +192,14 @@ namespace TelsaRio
                 }
                 else
                 {
-                    SelectedValue = AppShared.ConvertToInt32(cdd81f172f9d8f023cc29f1d0e05ada7b.SelectedValue);
-                    RouteTimeTableId = AppShared.ConvertToInt32(ceac716b5119d6827c646e3717480269f.SelectedValue);
-                    TravelDate = c6ecebe059be0dae6d19bd9e7954f7241.Value.ToString("yyyy/MM/dd");
+                    SelectedValue = AppShared.ConvertToInt32(cmbTargetRoute.SelectedValue);
+                    RouteTimeTableId = AppShared.ConvertToInt32(cmbTargetTime.SelectedValue);
+                    TravelDate = dtpTargetDate.Value.ToString("yyyy/MM/dd");
 
-                    if (cf325fee75c0793f51bc0daaabbb7e81e.Rows.Count > 0)
+                    if (dtTargetTimes.Rows.Count > 0)
                     {
                         DataTable dtCount = new DataTable();
-                        dtCount = cf325fee75c0793f51bc0daaabbb7e81e.Copy();
+                        dtCount = dtTargetTimes.Copy();
                         dtCount.DefaultView.RowFilter = "RouteTimeTableId=" + RouteTimeTableId;
                         dtCount = dtCount.DefaultView.ToTable();
                         if (dtCount.Rows.Count > 0)
@@ -209,8 +209,8 @@ namespace TelsaRio
                     }
                 }
                 dtOut = ITSDatabase.FetchRouteTransferSeatAllocation(AppShared.Company_Id_Session, BusTypeId, SelectedValue, RouteTimeTableId, TravelDate,
-                    From == "From" ? c551be2912d95189bee62e28338a8cdd2 : c96279bb82206de64c8a889dab405f0c3,
-                    From == "From" ? cb7b10ebb97b469de0d965407da3072a9 : c0130ef631786d0ca6c5742e0094d3799,
+                    From == "From" ? sourceStartTime : targetStartTime,
+                    From == "From" ? sourceArrangementId : targetArrangementId,
                     RouteId);
 
                 // No rows gives the fixed JSON message; otherwise one "SeatType : SeatCount" line

@@ -67,10 +67,10 @@ namespace TelsaRio
 
         /// <summary>
         /// Reads the arrangement a trip runs with: with ROUTE_TRANSFER the source trip on the
-        /// source date, kept in cb7b10ebb97b469de0d965407da3072a9; with ROUTE_TRANSFER_TO the
-        /// target trip on the target date, kept in c0130ef631786d0ca6c5742e0094d3799.
+        /// source date, kept in sourceArrangementId; with ROUTE_TRANSFER_TO the
+        /// target trip on the target date, kept in targetArrangementId.
         /// </summary>
-        private void c56d1c69e6cbdd8194c9f35c85fd3c362(int paraFromCityID, int paraToCityID, int paraRouteID, int paraRouteTimeID, object paraMode)
+        private void LoadTripArrangement(int paraFromCityID, int paraToCityID, int paraRouteID, int paraRouteTimeID, object paraMode)
         {
             bool isTarget = Equals(paraMode, AppConstants.ROUTE_TRANSFER_TO);
             TelsaRio.Class.Properties.dbParameters objParaDB = new TelsaRio.Class.Properties.dbParameters();
@@ -79,10 +79,10 @@ namespace TelsaRio
             objParaDB.JM_JourneyTo = paraToCityID;
             objParaDB.RM_RouteID = paraRouteID;
             objParaDB.RT_RouteTimeID = paraRouteTimeID;
-            objParaDB.JM_JourneyStartDate = (isTarget ? c6ecebe059be0dae6d19bd9e7954f7241 : c4481731b7a07c77751f87a9c779cea50).Value.ToString("yyyy-MM-dd");
+            objParaDB.JM_JourneyStartDate = (isTarget ? dtpTargetDate : dtpSourceDate).Value.ToString("yyyy-MM-dd");
             DataTable dtArrangement = ITSDatabase.FetchNewArrangementData(objParaDB);
             int arrangementID = dtArrangement.Rows.Count > 0 ? AppShared.ConvertToInt32(dtArrangement.Rows[0]["NewArrangementID"]) : 0;
-            if (isTarget) c0130ef631786d0ca6c5742e0094d3799 = arrangementID; else cb7b10ebb97b469de0d965407da3072a9 = arrangementID;
+            if (isTarget) targetArrangementId = arrangementID; else sourceArrangementId = arrangementID;
         }
 
         /// <summary>Reads the trip times of the chosen route and cities again.</summary>

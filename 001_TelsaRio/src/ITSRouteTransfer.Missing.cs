@@ -46,26 +46,26 @@ namespace TelsaRio
         #region Source and target lists (13.cs)
 
         /// <summary>Fills the from-city list with the cities of the source route.</summary>
-        private void c8fe2d70e2bd6a53b51cd7bf56ba434a6(int paraRouteID, int paraSelected)
+        private void FillFromCities(int paraRouteID, int paraSelected)
         {
-            cb2da8946bbabe70c74799c61f5f75d0f = true;
-            Bind(c402cdaf6234b3d143d24ace8db1d9bec, RoutePoints(paraRouteID).DefaultView.ToTable(true, "CityID", "CityName"), "CityName", "CityID");
-            cb2da8946bbabe70c74799c61f5f75d0f = false;
+            Is_Binding = true;
+            Bind(cmbTransferFromCity, RoutePoints(paraRouteID).DefaultView.ToTable(true, "CityID", "CityName"), "CityName", "CityID");
+            Is_Binding = false;
         }
 
         /// <summary>Fills the to-city list with the source route's cities other than the from city.</summary>
-        private void cba870cb6e3fe250b369b332e0871622a()
+        private void FillToCities()
         {
-            int fromCityID = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
-            DataTable dtCities = RoutePoints(AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue)).DefaultView.ToTable(true, "CityID", "CityName");
+            int fromCityID = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
+            DataTable dtCities = RoutePoints(AppShared.ConvertToInt32(cmbSourceRoute.SelectedValue)).DefaultView.ToTable(true, "CityID", "CityName");
             dtCities.DefaultView.RowFilter = "CityID <> " + fromCityID;
-            cb2da8946bbabe70c74799c61f5f75d0f = true;
-            Bind(cc53b8ac1a4d82349f200c52b8731e4c1, dtCities.DefaultView.ToTable(), "CityName", "CityID");
-            cb2da8946bbabe70c74799c61f5f75d0f = false;
+            Is_Binding = true;
+            Bind(cmbTransferToCity, dtCities.DefaultView.ToTable(), "CityName", "CityID");
+            Is_Binding = false;
         }
 
         /// <summary>Fills the target route list with the routes that serve both cities.</summary>
-        private void c6512f7ae291552e7213da1ea41aa53e3(int paraFromCityID, int paraToCityID)
+        private void FillTargetRoutes(int paraFromCityID, int paraToCityID)
         {
             DataTable dtPoints = RoutePoints(0);
             if (!dtPoints.Columns.Contains("RM_RouteID")) return;
@@ -74,49 +74,49 @@ namespace TelsaRio
             DataTable dtRoutes = dtPoints.DefaultView.ToTable(true, "RM_RouteID", "RM_RouteName").Clone();
             foreach (DataRow dr in dtPoints.DefaultView.ToTable(true, "RM_RouteID", "RM_RouteName").Rows)
                 if (routeIds.Contains(AppShared.ConvertToInt32(dr["RM_RouteID"]))) dtRoutes.ImportRow(dr);
-            cb2da8946bbabe70c74799c61f5f75d0f = true;
-            Bind(cdd81f172f9d8f023cc29f1d0e05ada7b, dtRoutes, "RM_RouteName", "RM_RouteID");
-            cb2da8946bbabe70c74799c61f5f75d0f = false;
+            Is_Binding = true;
+            Bind(cmbTargetRoute, dtRoutes, "RM_RouteName", "RM_RouteID");
+            Is_Binding = false;
         }
 
         /// <summary>Fills the trip times of a route into the source or the target time list.</summary>
-        private void cced1e18abf07dc978b5f5d2ab5c41b9a(int paraFromCityID, int paraToCityID, int paraRouteID, string paraSide)
+        private void FillSideList(int paraFromCityID, int paraToCityID, int paraRouteID, string paraSide)
         {
             DataTable dtTimes = RoutePoints(paraRouteID).DefaultView.ToTable(true, "RT_RouteTimeID", "RT_Time");
-            cb2da8946bbabe70c74799c61f5f75d0f = true;
+            Is_Binding = true;
             if (IsTargetSide(paraSide))
             {
-                cf325fee75c0793f51bc0daaabbb7e81e = dtTimes;
-                Bind(ceac716b5119d6827c646e3717480269f, dtTimes, "RT_Time", "RT_RouteTimeID");
+                dtTargetTimes = dtTimes;
+                Bind(cmbTargetTime, dtTimes, "RT_Time", "RT_RouteTimeID");
             }
             else
             {
-                cbcae8ab3e4b37287955e88b10c0c68cc = dtTimes;
-                Bind(c134c87671f2cda1901ec914c42a4bfa1, dtTimes, "RT_Time", "RT_RouteTimeID");
+                dtSourceTimes = dtTimes;
+                Bind(cmbSourceTime, dtTimes, "RT_Time", "RT_RouteTimeID");
             }
-            cb2da8946bbabe70c74799c61f5f75d0f = false;
+            Is_Binding = false;
         }
 
         /// <summary>True while transfer requests are added and not yet saved or cancelled.</summary>
-        private bool c8c5b266703844ed9a0a865497bda6018()
+        private bool HasPendingRequests()
         {
-            return ca1c4f9b4303b5ff839bdba07fc7a36a1;
+            return requestsPending;
         }
 
         /// <summary>Draws the seat plan of a side's arrangement.</summary>
-        private void c963550e0db1f5b5527ae303d2f0c0a7c(int paraArrangementID, int paraRouteTimeID, string paraSide)
+        private void DrawSeatPlan(int paraArrangementID, int paraRouteTimeID, string paraSide)
         {
             RenewParam_1(paraArrangementID, paraRouteTimeID, IsTargetSide(paraSide) ? "SeatPanel_2" : "SeatPanel_1");
         }
 
         /// <summary>Shows the state of the last step in the window's title.</summary>
-        private void c3e89d1e13c6089d10fa6cadabb3d89bb(string paraStatus)
+        private void ShowStatus(string paraStatus)
         {
             Text = string.IsNullOrEmpty(paraStatus) ? "Route Transfer" : "Route Transfer - " + paraStatus;
         }
 
         /// <summary>Colours a side's seats by their bookings.</summary>
-        private void cb618a1900e99ee16904edc6fe26d61ea(string paraSide)
+        private void RefreshSeats(string paraSide)
         {
             DataTable dtBooked;
             FillButtonInfo(paraSide, out dtBooked);
@@ -129,7 +129,7 @@ namespace TelsaRio
         /// <summary>Reads the arrangement of the source (TRIP) or target (TRANSFER) trip.</summary>
         private void GetExpressPricingDetails(int paraFromCityID, int paraToCityID, int paraRouteID, int paraRouteTimeID, string paraSide)
         {
-            c56d1c69e6cbdd8194c9f35c85fd3c362(paraFromCityID, paraToCityID, paraRouteID, paraRouteTimeID,
+            LoadTripArrangement(paraFromCityID, paraToCityID, paraRouteID, paraRouteTimeID,
                 paraSide == "TRANSFER" ? AppConstants.ROUTE_TRANSFER_TO : AppConstants.ROUTE_TRANSFER);
         }
 
@@ -145,10 +145,10 @@ namespace TelsaRio
         {
             int isBeingTransferred;
             string branchCode;
-            ITSDatabase.CheckRouteTransfer(AppShared.Company_Id_Session, c4481731b7a07c77751f87a9c779cea50.Value.ToString("yyyy-MM-dd"),
-                AppShared.ConvertToInt32(cefc2745fa564aed5a73f986ecf567356.SelectedValue), AppShared.ConvertToInt32(c134c87671f2cda1901ec914c42a4bfa1.SelectedValue),
-                cb7b10ebb97b469de0d965407da3072a9, out isBeingTransferred, out branchCode);
-            if (isBeingTransferred > 0 && ca1c4f9b4303b5ff839bdba07fc7a36a1 == false)
+            ITSDatabase.CheckRouteTransfer(AppShared.Company_Id_Session, dtpSourceDate.Value.ToString("yyyy-MM-dd"),
+                AppShared.ConvertToInt32(cmbSourceRoute.SelectedValue), AppShared.ConvertToInt32(cmbSourceTime.SelectedValue),
+                sourceArrangementId, out isBeingTransferred, out branchCode);
+            if (isBeingTransferred > 0 && requestsPending == false)
             {
                 ZalviRen.Show("This trip is being transferred by " + branchCode + ".", AppShared.iTSMessageTitle, ZalviRen.MessageIcon.Warning);
                 return true;
@@ -159,25 +159,25 @@ namespace TelsaRio
         /// <summary>Drops the source seat picked for the request.</summary>
         private void ClearRequest_Trip_Click(object sender, EventArgs e)
         {
-            cdd1b2b3abb77fbb6801413a022548218 = "";
-            cb618a1900e99ee16904edc6fe26d61ea(AppConstants.ROUTE_TRANSFER);
+            sourceTicketNo = "";
+            RefreshSeats(AppConstants.ROUTE_TRANSFER);
         }
 
         /// <summary>Drops the target seat picked for the request.</summary>
         private void ClearRequest_Transfer_Click(object sender, EventArgs e)
         {
-            cde27339c325182f3f79aeaae66e05797 = "";
-            cb618a1900e99ee16904edc6fe26d61ea(AppConstants.ROUTE_TRANSFER_TO);
+            targetSeatNo = "";
+            RefreshSeats(AppConstants.ROUTE_TRANSFER_TO);
         }
 
         private void LoadStatusSeat_Trip(string paraSide)
         {
-            cb618a1900e99ee16904edc6fe26d61ea(GetSide(paraSide));
+            RefreshSeats(GetSide(paraSide));
         }
 
         private void LoadStatusSeat(string paraSide)
         {
-            cb618a1900e99ee16904edc6fe26d61ea(GetSide(paraSide));
+            RefreshSeats(GetSide(paraSide));
         }
 
         private static string GetSide(string paraSide)
@@ -192,14 +192,14 @@ namespace TelsaRio
         /// <summary>Shows the booking of a seat (its Tag) in the tooltip.</summary>
         private void FetchInformation(int paraFromID, int paraToID, int paraRouteID, int paraRouteTimeID, string paraSide)
         {
-            c3e89d1e13c6089d10fa6cadabb3d89bb((IsTargetSide(paraSide) ? cdd81f172f9d8f023cc29f1d0e05ada7b.Text : cefc2745fa564aed5a73f986ecf567356.Text)
-                + " " + (IsTargetSide(paraSide) ? ceac716b5119d6827c646e3717480269f.Text : c134c87671f2cda1901ec914c42a4bfa1.Text));
+            ShowStatus((IsTargetSide(paraSide) ? cmbTargetRoute.Text : cmbSourceRoute.Text)
+                + " " + (IsTargetSide(paraSide) ? cmbTargetTime.Text : cmbSourceTime.Text));
         }
 
         /// <summary>Shows the booking state of a booked seat next to it.</summary>
         private void ShowTransferSeatDesign(Button paraSeat, string paraState)
         {
-            c1850f19d8e7519d271999393950af4f7.SetToolTip(paraSeat, paraSeat.Text + " : " + paraState);
+            seatToolTip.SetToolTip(paraSeat, paraSeat.Text + " : " + paraState);
         }
 
         /// <summary>Draws one button a seat of the trip's arrangement on the Up or Down panel.</summary>
@@ -247,7 +247,7 @@ namespace TelsaRio
             if (selectedSourceSeat != null) selectedSourceSeat.FlatAppearance.BorderSize = 1;
             selectedSourceSeat = seat;
             seat.FlatAppearance.BorderSize = 3;
-            cdd1b2b3abb77fbb6801413a022548218 = AppShared.SafeString(seat.Tag);
+            sourceTicketNo = AppShared.SafeString(seat.Tag);
         }
 
         private void seat_MouseHover(object sender, EventArgs e)
@@ -266,15 +266,15 @@ namespace TelsaRio
         {
             Button seat = (Button)sender;
             if (AppShared.SafeString(seat.Tag) != "") return;
-            cdbc007b78cf5845781c3ba9da9ea5b2a = seat;
-            cde27339c325182f3f79aeaae66e05797 = seat.Text.Trim();
-            if (cdd1b2b3abb77fbb6801413a022548218 != "") btnChangeRouteSeating01_Click(seat, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            selectedTargetSeat = seat;
+            targetSeatNo = seat.Text.Trim();
+            if (sourceTicketNo != "") btnChangeRouteSeating01_Click(seat, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
         }
 
         /// <summary>Draws the source trip's seat plan again.</summary>
         private void btn_searchbusTemplate_Click(object sender, EventArgs e)
         {
-            c963550e0db1f5b5527ae303d2f0c0a7c(cb7b10ebb97b469de0d965407da3072a9, AppShared.ConvertToInt32(c134c87671f2cda1901ec914c42a4bfa1.SelectedValue), AppConstants.ROUTE_TRANSFER);
+            DrawSeatPlan(sourceArrangementId, AppShared.ConvertToInt32(cmbSourceTime.SelectedValue), AppConstants.ROUTE_TRANSFER);
         }
 
         #endregion
@@ -295,13 +295,13 @@ namespace TelsaRio
             bool isTarget = paraMachine == "MACHINEID2";
             dbParameters dbpm = new dbParameters();
             dbpm.CM_CompanyID = AppShared.Company_Id_Session;
-            dbpm.JM_JourneyFrom = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
-            dbpm.JM_JourneyTo = AppShared.ConvertToInt32(cc53b8ac1a4d82349f200c52b8731e4c1.SelectedValue);
-            dbpm.JM_JourneyStartDate = (isTarget ? c6ecebe059be0dae6d19bd9e7954f7241 : c4481731b7a07c77751f87a9c779cea50).Value.ToString("yyyy-MM-dd");
-            dbpm.JM_JourneyStartTime = isTarget ? c96279bb82206de64c8a889dab405f0c3 : c551be2912d95189bee62e28338a8cdd2;
-            dbpm.RM_RouteID = AppShared.ConvertToInt32((isTarget ? cdd81f172f9d8f023cc29f1d0e05ada7b : cefc2745fa564aed5a73f986ecf567356).SelectedValue);
-            dbpm.RT_RouteTimeID = AppShared.ConvertToInt32((isTarget ? ceac716b5119d6827c646e3717480269f : c134c87671f2cda1901ec914c42a4bfa1).SelectedValue);
-            dbpm.BAM_ArrangementID = isTarget ? c0130ef631786d0ca6c5742e0094d3799 : cb7b10ebb97b469de0d965407da3072a9;
+            dbpm.JM_JourneyFrom = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
+            dbpm.JM_JourneyTo = AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue);
+            dbpm.JM_JourneyStartDate = (isTarget ? dtpTargetDate : dtpSourceDate).Value.ToString("yyyy-MM-dd");
+            dbpm.JM_JourneyStartTime = isTarget ? targetStartTime : sourceStartTime;
+            dbpm.RM_RouteID = AppShared.ConvertToInt32((isTarget ? cmbTargetRoute : cmbSourceRoute).SelectedValue);
+            dbpm.RT_RouteTimeID = AppShared.ConvertToInt32((isTarget ? cmbTargetTime : cmbSourceTime).SelectedValue);
+            dbpm.BAM_ArrangementID = isTarget ? targetArrangementId : sourceArrangementId;
             paraTable = ITSDatabase.FetchTempRouteTransferData(dbpm);
             if (!paraTable.Columns.Contains("SEATNO") && paraTable.Columns.Contains(AppGlobal.AT_SeatNo))
                 paraTable.Columns[AppGlobal.AT_SeatNo].ColumnName = "SEATNO";
@@ -327,7 +327,7 @@ namespace TelsaRio
 
         private void UpDateTitle(string paraKind)
         {
-            c3e89d1e13c6089d10fa6cadabb3d89bb(paraKind + " " + CountLbl.Text);
+            ShowStatus(paraKind + " " + CountLbl.Text);
         }
 
         private void UpDateLimit(string paraKind)
@@ -342,20 +342,20 @@ namespace TelsaRio
 
         private void _get_IOTRSubOrginRoute()
         {
-            c8f2bb78077d45a2a0dafce330e7434ff = c3849d5aa1cc71a80cc53a3ea2a38acd1.Copy();
+            dtSourceRoutes = c3849d5aa1cc71a80cc53a3ea2a38acd1.Copy();
         }
 
         private void _callTransferFromCompo(DataTable paraRoutes)
         {
-            c4ed557e8c6875169dab26d62f49f0897 = paraRoutes.Copy();
+            dtTargetRoutes = paraRoutes.Copy();
         }
 
         /// <summary>The sub-routes that start (origin) and end (drop) at the chosen stops.</summary>
         private void _getOrginSubRoute()
         {
             DataTable dtSub = ITSDatabase.dtExtraSubRoute == null ? new DataTable() : ITSDatabase.dtExtraSubRoute.Copy();
-            cad60a4a150783bdc50153ba4b6ab9ee4 = dtSub;
-            cb6d00ce3f98b616eb66998ed0bbdad17 = dtSub.Copy();
+            dtTransferFrom = dtSub;
+            dtTransferTo = dtSub.Copy();
         }
 
         /// <summary>Loads the seat allocation of the source (fromData) or target (toData) trip.</summary>

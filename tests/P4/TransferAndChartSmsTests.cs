@@ -77,8 +77,8 @@ namespace TelsaRio.Tests.P4
                     Assert.NotNull(routeTransfer);
                     // It runs on the booking window's thread, whose message loop serves it.
                     Assert.False(routeTransfer.InvokeRequired);
-                    Assert.Equal(2, Convert.ToInt32(Field<ComboBox>(routeTransfer, "cefc2745fa564aed5a73f986ecf567356").SelectedValue));
-                    Assert.Equal(trip.JM_JourneyStartDate, Field<DateTimePicker>(routeTransfer, "c4481731b7a07c77751f87a9c779cea50").Value.Date);
+                    Assert.Equal(2, Convert.ToInt32(Field<ComboBox>(routeTransfer, "cmbSourceRoute").SelectedValue));
+                    Assert.Equal(trip.JM_JourneyStartDate, Field<DateTimePicker>(routeTransfer, "dtpSourceDate").Value.Date);
                 }
                 finally
                 {
