@@ -28,14 +28,14 @@ namespace TelsaRio
                 if (!c4a660b82e3ca53af712293acc4f80293)
                 {
                     string str = "";
-                    if (c809712ef42260ff4252fdc0b73e2a9d1.Checked)
+                    if (chkFinalArrangement.Checked)
                         str = ITSMessages.getMessageText(63);
                     else
                         str = ITSMessages.getMessageText(255);
                     ZalviRen.Show(str, ITSMessages.getMessageText(6), ZalviRen.MessageIcon.Information);
-                    int _num1 = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
+                    int _num1 = AppShared.ConvertToInt32(cmbCompany.SelectedValue);
                     int _num2 = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
-                    DateTime _dateTime = c0cb07640364f1c1db2630d7ca05f3eee.Value;
+                    DateTime _dateTime = dtpArrangementDate.Value;
                     string _str = _dateTime.ToString(ITSMessages.getMessageText(95));
                     // Note the argument order: the combo read into _num2 goes before the one read
                     // into _num1, the same order used in the other two delete calls.
@@ -51,7 +51,7 @@ namespace TelsaRio
                 else
                 {
                     string str = "";
-                    if (c809712ef42260ff4252fdc0b73e2a9d1.Checked)
+                    if (chkFinalArrangement.Checked)
                         str = ITSMessages.getMessageText(441);
                     else
                         str = ITSMessages.getMessageText(448);
@@ -61,12 +61,12 @@ namespace TelsaRio
                       ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
                     {
                         GC.Collect();
-                        cb7c679872af52a9ab3a1330def3369d2.Visible = 1 != 0;
+                        prgArrangement.Visible = 1 != 0;
                         // One step per row, so with 12 rows the bar fills after 12 steps; a cancel
                         // leaves it short of the maximum.
-                        cb7c679872af52a9ab3a1330def3369d2.Maximum = c90b87c9f3bbaa4bab2c68f7a4b8a4960.Rows.Count;
-                        cb7c679872af52a9ab3a1330def3369d2.Minimum = 0;
-                        cb7c679872af52a9ab3a1330def3369d2.Step = 1;
+                        prgArrangement.Maximum = c90b87c9f3bbaa4bab2c68f7a4b8a4960.Rows.Count;
+                        prgArrangement.Minimum = 0;
+                        prgArrangement.Step = 1;
                         cf4db88dc7f5a38345dd206ff3bf9f066.Visible = 1 != 0;
                         // The label is searched by name across all child controls, but only when
                         // the seat chart container exists.
@@ -88,7 +88,7 @@ namespace TelsaRio
                         int _num3 = 0;
                         _num1 = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
                         _num2 = AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue);
-                        _num3 = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
+                        _num3 = AppShared.ConvertToInt32(cmbCompany.SelectedValue);
                         // The loop walks a copy, so changes made to the source table during
                         // DoEvents do not alter the row count or indexes being read.
                         DataTable _datatable1 = c90b87c9f3bbaa4bab2c68f7a4b8a4960.Copy();
@@ -112,9 +112,9 @@ namespace TelsaRio
                                     // removed rather than left half-done.
                                     GC.Collect();
                                     c844428c92de455a7b7304b30cd3459ab = 0 != 0;
-                                    int _num9 = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
+                                    int _num9 = AppShared.ConvertToInt32(cmbCompany.SelectedValue);
                                     int _num16 = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
-                                    string _str3 = c0cb07640364f1c1db2630d7ca05f3eee.Value.ToString(ITSMessages.getMessageText(95));
+                                    string _str3 = dtpArrangementDate.Value.ToString(ITSMessages.getMessageText(95));
                                     ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session,
                                       _str3,
                                       c7a49949a3dacc4e5a87081ff6835a8ed,
@@ -132,8 +132,8 @@ namespace TelsaRio
                                 c844428c92de455a7b7304b30cd3459ab = 0 != 0;
                             }
 
-                            cb7c679872af52a9ab3a1330def3369d2.PerformStep();
-                            cb7c679872af52a9ab3a1330def3369d2.Update();
+                            prgArrangement.PerformStep();
+                            prgArrangement.Update();
                             // Pumping messages keeps the progress bar painting and lets the cancel
                             // flag be set; any handler can run here, including ones that change
                             // the selections read later in this pass.
@@ -145,7 +145,7 @@ namespace TelsaRio
                             // by the matched seat.
                             targetSeatNo = _datatable1.Rows[_num8][ITSMessages.getMessageText(29)].ToString();
                             sourceTicketNo = str3;
-                            if (c809712ef42260ff4252fdc0b73e2a9d1.Checked)
+                            if (chkFinalArrangement.Checked)
                             {
                                 DataTable dataTable1 = c90f67f15c7b8653dcb8af2aa2e43824c.Copy();
                                 DataTable _datatable2 = c2ac2b9839c25ff3fed9600bc8513e65e.Copy();
@@ -189,8 +189,8 @@ namespace TelsaRio
                             // values.
                             _num1 = AppShared.ConvertToInt32(_datatable1.Rows[_num8][ITSMessages.getMessageText(102)]);
                             _num2 = AppShared.ConvertToInt32(_datatable1.Rows[_num8][ITSMessages.getMessageText(103)]);
-                            targetArrangementId = AppShared.ConvertToInt32(ce3d7b8e4c2845bb78847369ed53f8caa.SelectedValue);
-                            DateTime _dateTime = c641a13a8294a92e2eb0c6bb9119d427c.Value;
+                            targetArrangementId = AppShared.ConvertToInt32(cmbTargetArrangement.SelectedValue);
+                            DateTime _dateTime = dtpTransferDate.Value;
                             string str5 = _dateTime.ToString(ITSMessages.getMessageText(95));
                             string _str4 = cmbTargetTime.Text;
                             // An empty seat means no target was resolved, and no temporary record
@@ -205,7 +205,7 @@ namespace TelsaRio
                             ShowStatus(ITSMessages.getMessageText(2325));
                             // With the checkbox on, the chart is searched by the source seat;
                             // otherwise by the resolved target seat.
-                            string strSeatNo = c809712ef42260ff4252fdc0b73e2a9d1.Checked ? sourceTicketNo : targetSeatNo;
+                            string strSeatNo = chkFinalArrangement.Checked ? sourceTicketNo : targetSeatNo;
                             Application.DoEvents();
                             if (cc28ff32d58f41c746b96d3f63bf76227 != null)
                             {
@@ -250,9 +250,9 @@ namespace TelsaRio
                     else
                     {
                         GC.Collect();
-                        int _num14 = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
+                        int _num14 = AppShared.ConvertToInt32(cmbCompany.SelectedValue);
                         int _num15 = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
-                        DateTime _dateTime1 = c0cb07640364f1c1db2630d7ca05f3eee.Value;
+                        DateTime _dateTime1 = dtpArrangementDate.Value;
                         string str6 = _dateTime1.ToString(ITSMessages.getMessageText(95));
                         ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session,
                           str6,
@@ -269,10 +269,10 @@ namespace TelsaRio
                 // when an exception jumps to the catch.
                 cf4db88dc7f5a38345dd206ff3bf9f066.Visible = 0 != 0;
                 cf4db88dc7f5a38345dd206ff3bf9f066.Text = ITSMessages.getMessageText(2358);
-                cb7c679872af52a9ab3a1330def3369d2.Visible = 0 != 0;
-                if (c809712ef42260ff4252fdc0b73e2a9d1.Checked)
+                prgArrangement.Visible = 0 != 0;
+                if (chkFinalArrangement.Checked)
                 {
-                    c809712ef42260ff4252fdc0b73e2a9d1.Checked = 0 != 0;
+                    chkFinalArrangement.Checked = 0 != 0;
                 }
 
                 if (_control1 != null)
@@ -309,7 +309,7 @@ namespace TelsaRio
             {
                 int _num1 = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
                 int _num2 = AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue);
-                int _num3 = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
+                int _num3 = AppShared.ConvertToInt32(cmbCompany.SelectedValue);
                 // A zero or negative value from any of the three combos means the selection is
                 // incomplete, and nothing is loaded.
                 if (_num1 <= 0 || _num2 <= 0 || _num3 <= 0)
@@ -317,7 +317,7 @@ namespace TelsaRio
                 Is_Binding = 1 != 0;
                 // Copies the source date to the target date; the flag is cleared right after so
                 // later user changes are handled again.
-                c641a13a8294a92e2eb0c6bb9119d427c.Value = c0cb07640364f1c1db2630d7ca05f3eee.Value;
+                dtpTransferDate.Value = dtpArrangementDate.Value;
                 Is_Binding = 0 != 0;
                 // Called twice with the same numbers and two different message keys.
                 FillSideList(_num1, _num2, _num3, ITSMessages.getMessageText(107));
@@ -340,7 +340,7 @@ namespace TelsaRio
             // Only Enter moves focus; other keys pass through unchanged.
             if (_e.KeyCode != Keys.Return)
                 return;
-            ce3d7b8e4c2845bb78847369ed53f8caa.Focus();
+            cmbTargetArrangement.Focus();
         }
 
         /// <summary>

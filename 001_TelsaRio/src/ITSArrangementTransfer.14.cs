@@ -16,11 +16,11 @@ namespace TelsaRio
     {
         private void SaveArrangement()
         {
-            string confirmMessage = c809712ef42260ff4252fdc0b73e2a9d1.Checked ? "Are you sure to save Final Arrangement ?" : "Are you sure to save Temp Arrangement ?";
+            string confirmMessage = chkFinalArrangement.Checked ? "Are you sure to save Final Arrangement ?" : "Are you sure to save Temp Arrangement ?";
 
             if (ZalviRen.Show(confirmMessage, "Save", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
             {
-                if (!c809712ef42260ff4252fdc0b73e2a9d1.Checked)
+                if (!chkFinalArrangement.Checked)
                 {
                     UpdateArrangement();
                 }
@@ -33,10 +33,10 @@ namespace TelsaRio
 
                         GC.Collect();
 
-                        cb7c679872af52a9ab3a1330def3369d2.Visible = true;
-                        cb7c679872af52a9ab3a1330def3369d2.Maximum = c90b87c9f3bbaa4bab2c68f7a4b8a4960.Rows.Count;
-                        cb7c679872af52a9ab3a1330def3369d2.Minimum = 0;
-                        cb7c679872af52a9ab3a1330def3369d2.Step = 1;
+                        prgArrangement.Visible = true;
+                        prgArrangement.Maximum = c90b87c9f3bbaa4bab2c68f7a4b8a4960.Rows.Count;
+                        prgArrangement.Minimum = 0;
+                        prgArrangement.Step = 1;
 
                         cf4db88dc7f5a38345dd206ff3bf9f066.Visible = true;
 
@@ -78,11 +78,11 @@ namespace TelsaRio
                                     GC.Collect();
                                     c844428c92de455a7b7304b30cd3459ab = true;
 
-                                    int companyId = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
+                                    int companyId = AppShared.ConvertToInt32(cmbCompany.SelectedValue);
                                     int branchUserId = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
                                     // The delete on cancel uses the source date picker, while the
                                     // inserts below use the target date picker.
-                                    string tmpArrStrDate = c0cb07640364f1c1db2630d7ca05f3eee.Value.ToString("yyyy-MM-dd");
+                                    string tmpArrStrDate = dtpArrangementDate.Value.ToString("yyyy-MM-dd");
 
                                     bool breturn = ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session, tmpArrStrDate, c7a49949a3dacc4e5a87081ff6835a8ed, branchUserId, companyId, c0ae1b10407a4adf5e476d4ed0c403998, targetArrangementId, sourceArrangementId);
 
@@ -94,9 +94,9 @@ namespace TelsaRio
                                 }
                             }
 
-                            cb7c679872af52a9ab3a1330def3369d2.PerformStep();
+                            prgArrangement.PerformStep();
 
-                            cb7c679872af52a9ab3a1330def3369d2.Update();
+                            prgArrangement.Update();
                             // Pending window events run here, between rows, so the bar repaints
                             // and the cancel flag checked on the next pass is read after them.
                             Application.DoEvents();
@@ -148,13 +148,13 @@ namespace TelsaRio
 
                             int seatNoCol = AppShared.ConvertToInt32(dtResult.Rows[i]["SeatNoCol"]);
                             int seatNoRow = AppShared.ConvertToInt32(dtResult.Rows[i]["SeatNoRow"]);
-                            int companyIdLocal = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
-                            targetArrangementId = AppShared.ConvertToInt32(ce3d7b8e4c2845bb78847369ed53f8caa.SelectedValue);
+                            int companyIdLocal = AppShared.ConvertToInt32(cmbCompany.SelectedValue);
+                            targetArrangementId = AppShared.ConvertToInt32(cmbTargetArrangement.SelectedValue);
                             string seatNoColStr = cmbTargetTime.Text;
 
                             // Each row is inserted under the target date, not the source date used
                             // by the delete paths.
-                            string tmpArrStrDateLocal = c641a13a8294a92e2eb0c6bb9119d427c.Value.ToString("yyyy-MM-dd");
+                            string tmpArrStrDateLocal = dtpTransferDate.Value.ToString("yyyy-MM-dd");
 
                             // Zero means the row is inserted and its chart button is marked. Any
                             // other value only sets the status to Transfered.
@@ -165,7 +165,7 @@ namespace TelsaRio
                                 RefreshSeats();
                                 ShowStatus("Updated");
 
-                                string btnTxt = c809712ef42260ff4252fdc0b73e2a9d1.Checked ? sourceTicketNo : targetSeatNo;
+                                string btnTxt = chkFinalArrangement.Checked ? sourceTicketNo : targetSeatNo;
 
                                 Application.DoEvents();
 
@@ -205,13 +205,13 @@ namespace TelsaRio
 
                         cf4db88dc7f5a38345dd206ff3bf9f066.Visible = false;
                         cf4db88dc7f5a38345dd206ff3bf9f066.Text = ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("d2486sa3-2d13-90al-efrb-hakqor95nnoi");
-                        cb7c679872af52a9ab3a1330def3369d2.Visible = false;
+                        prgArrangement.Visible = false;
 
                         // Unticking the final option after a run means the next save asks for a
                         // temporary arrangement by default.
-                        if (c809712ef42260ff4252fdc0b73e2a9d1.Checked)
+                        if (chkFinalArrangement.Checked)
                         {
-                            c809712ef42260ff4252fdc0b73e2a9d1.Checked = false;
+                            chkFinalArrangement.Checked = false;
                         }
 
                         if (paidParam != null)
@@ -232,7 +232,7 @@ namespace TelsaRio
                     {
                         AppShared.SetErrorLog(ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("wwh419jp-gn20-7aqd-d23z-xaimnzqka3e5") + ex.ToString());
                         cf4db88dc7f5a38345dd206ff3bf9f066.Visible = false;
-                        cb7c679872af52a9ab3a1330def3369d2.Visible = false;
+                        prgArrangement.Visible = false;
                         c35211c91d26e976cfe21393b6c8a3326.Enabled = true;
                         ca2e9512e3b64756cc34a268332f5620e.Enabled = true;
                         c0b378ba94f6e0d7473977c9f38e4d777.Enabled = true;
@@ -260,8 +260,8 @@ namespace TelsaRio
 
         private void UpdateArrangement()
         {
-            string tmpArrStrDate = c641a13a8294a92e2eb0c6bb9119d427c.Value.ToString("yyyy-MM-dd");
-            int companyId = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
+            string tmpArrStrDate = dtpTransferDate.Value.ToString("yyyy-MM-dd");
+            int companyId = AppShared.ConvertToInt32(cmbCompany.SelectedValue);
             string seatNoColStr = cmbTargetTime.Text;
 
             bool breturn_var = ITSDatabase.UpdateArrangementMaster(AppShared.Company_Id_Session, companyId, c0ae1b10407a4adf5e476d4ed0c403998, targetArrangementId, tmpArrStrDate, seatNoColStr, AppShared.Branch_User_Id);
@@ -286,11 +286,11 @@ namespace TelsaRio
 
         private void DeleteTempArrangement()
         {
-            int companyId = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
+            int companyId = AppShared.ConvertToInt32(cmbCompany.SelectedValue);
             int branchUserId = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
 
             string tmpArrStrDate;
-            tmpArrStrDate = c0cb07640364f1c1db2630d7ca05f3eee.Value.ToString("yyyy-MM-dd");
+            tmpArrStrDate = dtpArrangementDate.Value.ToString("yyyy-MM-dd");
 
             bool breturn = ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session, tmpArrStrDate, c7a49949a3dacc4e5a87081ff6835a8ed, branchUserId, companyId, c0ae1b10407a4adf5e476d4ed0c403998, targetArrangementId, sourceArrangementId);
         }

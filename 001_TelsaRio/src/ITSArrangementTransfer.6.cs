@@ -172,14 +172,14 @@ namespace TelsaRio
                 seatViewPlantint.Visible = false;
                 int intSelectedFilterDDLVal = 0;
                 // The departure date goes to the database calls as dd/MM/yyyy text.
-                string DepartureTime = AppShared.ConvertToDateTime((object)c0cb07640364f1c1db2630d7ca05f3eee.Value).ToString("dd/MM/yyyy");
+                string DepartureTime = AppShared.ConvertToDateTime((object)dtpArrangementDate.Value).ToString("dd/MM/yyyy");
                 int forBusTypeId = 0, routeId = 0, sectorId = 0, stage = 0;
 
                 // Each id stays 0 when its source table has no rows. A combo box with rows but no
                 // selected value makes ToString throw, and the load stops in the catch.
                 if (dtTransferFrom.Rows.Count > 0) { forBusTypeId = Convert.ToInt32(cmbTransferFromCity.SelectedValue.ToString()); }
                 if (dtTransferTo.Rows.Count > 0) { routeId = Convert.ToInt32(cmbTransferToCity.SelectedValue.ToString()); }
-                if (c0424472abfad8d89f099b2d8ac342dd4.Rows.Count > 0) { sectorId = Convert.ToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue.ToString()); }
+                if (c0424472abfad8d89f099b2d8ac342dd4.Rows.Count > 0) { sectorId = Convert.ToInt32(cmbCompany.SelectedValue.ToString()); }
                 if (dtSourceTimes.Rows.Count > 0) { stage = Convert.ToInt32(cmbSourceTime.SelectedValue.ToString()); }
 
                 if (dataType == "PlantingData")
@@ -192,13 +192,13 @@ namespace TelsaRio
                     if (dt.Rows.Count > 0) { intSelectedFilterDDLVal = AppShared.ConvertToInt32(dt.Rows[0]["_Reserve"]); }
                     // Only the hour part of the schedule text is sent with planting data.
                     string _ScheduleData = GetScheduleHour(cmbSourceTime.Text);
-                    c24b3949726a3f0ac9cd6631c334d9d94 =
+                    dtSeatStatus =
                         ITSDatabase.FetchBookingDataForArrangement(AppShared.Company_Id_Session, forBusTypeId,
                         routeId, DepartureTime, c7a49949a3dacc4e5a87081ff6835a8ed, _ScheduleData, sectorId,
                         c0ae1b10407a4adf5e476d4ed0c403998, sourceArrangementId, intSelectedFilterDDLVal);
                     // A copy of the planting result is kept separately; the temporary branch
                     // leaves that copy unchanged.
-                    cd81d22efab95002ff330fe220b31d41d = c24b3949726a3f0ac9cd6631c334d9d94.Copy();
+                    cd81d22efab95002ff330fe220b31d41d = dtSeatStatus.Copy();
                 }
                 else
                 {
@@ -206,7 +206,7 @@ namespace TelsaRio
                     dt.DefaultView.RowFilter = "AssignValues =" + stage;
                     dt = dt.DefaultView.ToTable();
                     if (dt.Rows.Count > 0) { intSelectedFilterDDLVal = AppShared.ConvertToInt32(dt.Rows[0]["_Reserve"]); }
-                    c24b3949726a3f0ac9cd6631c334d9d94 =
+                    dtSeatStatus =
                         ITSDatabase.FetchTempArrangementData(AppShared.Company_Id_Session, forBusTypeId, 
                         routeId, DepartureTime, c7a49949a3dacc4e5a87081ff6835a8ed, sectorId, 
                         c0ae1b10407a4adf5e476d4ed0c403998, targetArrangementId, intSelectedFilterDDLVal);
@@ -231,20 +231,20 @@ namespace TelsaRio
                         value = value.Replace("-", "");
                         _Control.Tag = "";
                         string _GetBusTNo = null;
-                        if (c24b3949726a3f0ac9cd6631c334d9d94.Rows.Count > 0)
+                        if (dtSeatStatus.Rows.Count > 0)
                         {
-                            for (int j = 0; j < c24b3949726a3f0ac9cd6631c334d9d94.Rows.Count; j++)
+                            for (int j = 0; j < dtSeatStatus.Rows.Count; j++)
                             {
-                                _GetBusTNo = Convert.ToString(c24b3949726a3f0ac9cd6631c334d9d94.Rows[j]["busNo"].ToString());
+                                _GetBusTNo = Convert.ToString(dtSeatStatus.Rows[j]["busNo"].ToString());
                                 _GetBusTNo = _GetBusTNo.Replace("<b>", "");
                                 _GetBusTNo = _GetBusTNo.Replace("-", "");
                                 // An empty IsDataFound is read as 0; any other non-numeric text
                                 // makes Convert.ToInt32 throw.
-                                int _IsDataFound = Convert.ToInt32((c24b3949726a3f0ac9cd6631c334d9d94.Rows[j]["IsDataFound"].ToString()=="")?"0": c24b3949726a3f0ac9cd6631c334d9d94.Rows[j]["IsDataFound"].ToString());
+                                int _IsDataFound = Convert.ToInt32((dtSeatStatus.Rows[j]["IsDataFound"].ToString()=="")?"0": dtSeatStatus.Rows[j]["IsDataFound"].ToString());
                                 if (_GetBusTNo.ToString() == value)
                                 {
-                                    String _ColorCode = c24b3949726a3f0ac9cd6631c334d9d94.Rows[j]["ColorCode"].ToString();
-                                    String _TransferStatus = c24b3949726a3f0ac9cd6631c334d9d94.Rows[j]["TransferStatus"].ToString();
+                                    String _ColorCode = dtSeatStatus.Rows[j]["ColorCode"].ToString();
+                                    String _TransferStatus = dtSeatStatus.Rows[j]["TransferStatus"].ToString();
                                     // When a row's ColorCode is empty, the button keeps its
                                     // previous colour, Tag and text, and the search goes on to
                                     // later rows.
@@ -257,12 +257,12 @@ namespace TelsaRio
                                         // outer catch.
                                         Color col = (Color)colorConv.ConvertFromString("#" + _ColorCode);
                                         (_Control as Button).BackColor = col;
-                                        (_Control as Button).Tag = Convert.ToString(c24b3949726a3f0ac9cd6631c334d9d94.Rows[j]["CashCollected"].ToString());
+                                        (_Control as Button).Tag = Convert.ToString(dtSeatStatus.Rows[j]["CashCollected"].ToString());
                                         if (_TransferStatus == "T")
                                         {
                                             (_Control as Button).Text = _GetBusTNo + "<b>";
                                         }
-                                        int _CashCollected = AppShared.ConvertToInt32(c24b3949726a3f0ac9cd6631c334d9d94.Rows[j]["_CashCollected"]);
+                                        int _CashCollected = AppShared.ConvertToInt32(dtSeatStatus.Rows[j]["_CashCollected"]);
                                         // The "*" suffix needs both IsDataFound and _CashCollected
                                         // to equal 1; an empty IsDataFound counts as 0.
                                         if (_IsDataFound == 1 && _CashCollected == 1)
@@ -311,7 +311,7 @@ namespace TelsaRio
 
                 // Saved arrangement data is only applied when the fetch returned no rows. Buses
                 // marked "Fetched" there are shown for TemporaryData and hidden for PlantingData.
-                if (c24b3949726a3f0ac9cd6631c334d9d94.Rows.Count == 0)
+                if (dtSeatStatus.Rows.Count == 0)
                 {
                     for (int y = 0; y < dtXML.Rows.Count; y++)
                     {
