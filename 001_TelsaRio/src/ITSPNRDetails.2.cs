@@ -55,7 +55,7 @@ namespace TelsaRio
 				if (AppShared.SafeString(dataRow[ITSBranchDb.F_BranchNm]) == "")
 				{
 					c0139480c7abae9d55665dff1ebab3d3d.Size = new System.Drawing.Size(129, 23);
-					c5e88dd4009c1a42974db845c68cc3b20.Location = new System.Drawing.Point(15, 209);
+					btnSaveEntry.Location = new System.Drawing.Point(15, 209);
 					c921e1bf1675af66aedc0993033291bc6.Location = new System.Drawing.Point(151, 209);
 					pnlClose.Location = new System.Drawing.Point(259, 209);
 					pnlCounterDetails.Visible = false;
@@ -63,7 +63,7 @@ namespace TelsaRio
 				else
 				{
 					c0139480c7abae9d55665dff1ebab3d3d.Size = new System.Drawing.Size(150, 23);
-					c5e88dd4009c1a42974db845c68cc3b20.Location = new System.Drawing.Point(15, 255);
+					btnSaveEntry.Location = new System.Drawing.Point(15, 255);
 					c921e1bf1675af66aedc0993033291bc6.Location = new System.Drawing.Point(151, 255);
 					pnlClose.Location = new System.Drawing.Point(259, 255);
 					pnlCounterDetails.Visible = true;
@@ -80,7 +80,7 @@ namespace TelsaRio
 			else
 			{
 				c0139480c7abae9d55665dff1ebab3d3d.Size = new System.Drawing.Size(129, 23);
-				c5e88dd4009c1a42974db845c68cc3b20.Location = new System.Drawing.Point(15, 209);
+				btnSaveEntry.Location = new System.Drawing.Point(15, 209);
 				c921e1bf1675af66aedc0993033291bc6.Location = new System.Drawing.Point(151, 209);
 				pnlClose.Location = new System.Drawing.Point(259, 209);
 				pnlCounterDetails.Visible = false;
@@ -259,7 +259,7 @@ namespace TelsaRio
 			{
 				bool flag = PrintReport(AppShared.ConvertToInt32(lblTicketNo.Text));
 			}
-			btnSeatDown_Click(c5e88dd4009c1a42974db845c68cc3b20, new EventArgs());
+			btnSeatDown_Click(btnSaveEntry, new EventArgs());
 		}
 
 		private void btnMoveToCounter_CheckedChanged(object sender, EventArgs e)
@@ -267,7 +267,7 @@ namespace TelsaRio
 			// The pickup list and the save button are usable only while the change-pickup box
 			// is checked.
 			cmbChangePickup.Enabled = chkChangePickup.Checked;
-			c5e88dd4009c1a42974db845c68cc3b20.Enabled = chkChangePickup.Checked;
+			btnSaveEntry.Enabled = chkChangePickup.Checked;
 		}
 	}
 }

@@ -25,7 +25,7 @@ namespace TelsaRio
         private Label lblBusBTime = new Label();
         private Label lblLocationName = new Label();
         private Label lblPhone1 = new Label();
-        private Button c5e88dd4009c1a42974db845c68cc3b20 = new Button();
+        private Button btnSaveEntry = new Button();
         private DataTable dtPnrStatistics = new DataTable();
         private Panel pnlClose = new Panel();
         private Label c70dbf4e701c6c9e12977b2070c779581 = new Label();

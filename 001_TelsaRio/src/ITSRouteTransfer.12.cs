@@ -249,7 +249,7 @@ namespace TelsaRio
                         }
                     }
 
-                    c5e88dd4009c1a42974db845c68cc3b20.Enabled = false;
+                    btnSaveEntry.Enabled = false;
                     // Both labels are clamped. For example, with 40 total and 42 transferred,
                     // vacant shows 0 and transferred shows 40.
                     lblVacantSeats.Text = "TOTAL VACANT SEATS: " + ((totalSeatCount - transferredSeatCount) < 0 ? 0 : (totalSeatCount - transferredSeatCount));

@@ -138,7 +138,7 @@ namespace TelsaRio
                     cd20ee5f7141c3aac2b89780c8ecb4679.Controls.Clear();
 
                     ca2e9512e3b64756cc34a268332f5620e.Enabled = true;
-                    c5e88dd4009c1a42974db845c68cc3b20.Enabled = true;
+                    btnSaveEntry.Enabled = true;
                     c35211c91d26e976cfe21393b6c8a3326.Enabled = true;
                     btnShowTarget.Enabled = true;
 

@@ -14,7 +14,7 @@ namespace TelsaRio
         {
             // Starts from an empty table so later steps see zero rows, not stale data, when the
             // source has no third table or no rows.
-            c3849d5aa1cc71a80cc53a3ea2a38acd1 = new DataTable();
+            rtPickUpDropData = new DataTable();
             try
             {
                 DataSet ds = new DataSet();
@@ -36,13 +36,13 @@ namespace TelsaRio
                         // format as a plain number.
                         string filter = "CompanyId = " + AppShared.Company_Id_Session;
                         dt.DefaultView.RowFilter = filter;
-                        c3849d5aa1cc71a80cc53a3ea2a38acd1 = dt.DefaultView.ToTable();
+                        rtPickUpDropData = dt.DefaultView.ToTable();
                         dt.Dispose();
                         GC.Collect();
                     }
                 }
 
-                if (c3849d5aa1cc71a80cc53a3ea2a38acd1 != null && c3849d5aa1cc71a80cc53a3ea2a38acd1.Rows.Count > 0)
+                if (rtPickUpDropData != null && rtPickUpDropData.Rows.Count > 0)
                 {
                     string sFilter = "";
                     // Only the city and route filter types narrow the table; any other type leaves
@@ -73,8 +73,8 @@ namespace TelsaRio
 
                     if (!string.IsNullOrEmpty(sFilter))
                     {
-                        c3849d5aa1cc71a80cc53a3ea2a38acd1.DefaultView.RowFilter = sFilter;
-                        c3849d5aa1cc71a80cc53a3ea2a38acd1 = c3849d5aa1cc71a80cc53a3ea2a38acd1.DefaultView.ToTable();
+                        rtPickUpDropData.DefaultView.RowFilter = sFilter;
+                        rtPickUpDropData = rtPickUpDropData.DefaultView.ToTable();
                     }
                 }
 
@@ -82,7 +82,7 @@ namespace TelsaRio
                 // tell this is a programmatic load.
                 c4567f4ef9287fb8bf3a0f3f09670eb22 = true;
                 _get_IOTRSubOrginRoute();
-                _callTransferFromCompo(c3849d5aa1cc71a80cc53a3ea2a38acd1);
+                _callTransferFromCompo(rtPickUpDropData);
 
                 int subRouteIdRT = 0, dropNameIdRT = 0, pickNameIdRT = 0;
                 // The origin route id is taken from the first row of that table, or 0 when the

@@ -43,7 +43,7 @@ namespace TelsaRio
         private PROP_CurBookingVars sourceTrip = new PROP_CurBookingVars();
         private Button c35211c91d26e976cfe21393b6c8a3326 = new Button();
         private Button c37dc5fe221f5270f1b6089c969eb4070 = new Button();
-        private DataTable c3849d5aa1cc71a80cc53a3ea2a38acd1 = new DataTable();
+        private DataTable rtPickUpDropData = new DataTable();
         private CrystalDecisions.Windows.Forms.CrystalReportViewer crvTransferReport = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
         private int transferredSeatCount;
         private Panel c3f1d412125090eb43f76515512ff2d6d = new Panel();
@@ -55,7 +55,7 @@ namespace TelsaRio
         private Label lblTransferredSeats = new Label();
         private DataTable dtTargetRoutes = new DataTable();
         private string sourceStartTime = "";
-        private Button c5e88dd4009c1a42974db845c68cc3b20 = new Button();
+        private Button btnSaveEntry = new Button();
         private Panel seatPreview = new Panel();
         private DateTimePicker dtpTargetDate = new DateTimePicker();
         private bool closeConfirmed;

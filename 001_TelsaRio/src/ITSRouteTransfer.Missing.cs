@@ -342,7 +342,7 @@ namespace TelsaRio
 
         private void _get_IOTRSubOrginRoute()
         {
-            dtSourceRoutes = c3849d5aa1cc71a80cc53a3ea2a38acd1.Copy();
+            dtSourceRoutes = rtPickUpDropData.Copy();
         }
 
         private void _callTransferFromCompo(DataTable paraRoutes)
