@@ -144,7 +144,7 @@ namespace TelsaRio
                             // below finds a match, the first is cleared and then possibly replaced
                             // by the matched seat.
                             targetSeatNo = _datatable1.Rows[_num8][ITSMessages.getMessageText(29)].ToString();
-                            sourceTicketNo = str3;
+                            sourceSeatNo = str3;
                             if (chkFinalArrangement.Checked)
                             {
                                 DataTable dataTable1 = c90f67f15c7b8653dcb8af2aa2e43824c.Copy();
@@ -159,7 +159,7 @@ namespace TelsaRio
                                     // Cleared before the second lookup, so if no matching row is
                                     // found the insert below is skipped for this seat.
                                     targetSeatNo = "";
-                                    sourceTicketNo = str3;
+                                    sourceSeatNo = str3;
                                     int num8 = Convert.ToInt32(dataTable1.Rows[0][ITSMessages.getMessageText(97)]);
                                     int _num10 = Convert.ToInt32(dataTable1.Rows[0][ITSMessages.getMessageText(98)]);
                                     int _num11 = Convert.ToInt32(dataTable1.Rows[0][ITSMessages.getMessageText(99)]);
@@ -199,13 +199,13 @@ namespace TelsaRio
                                 ITSDatabase.InsertTempArrangement(AppShared.Company_Id_Session, AppShared.Branch_Id,
                                     AppShared.Branch_User_Id, str5, c7a49949a3dacc4e5a87081ff6835a8ed, _str4, _num1, _num2, _num3,
                                     c0ae1b10407a4adf5e476d4ed0c403998, _cardinal1, targetSeatNo,
-                                    sourceTicketNo, targetArrangementId,
+                                    sourceSeatNo, targetArrangementId,
                                     sourceArrangementId);
                             RefreshSeats();
                             ShowStatus(ITSMessages.getMessageText(2325));
                             // With the checkbox on, the chart is searched by the source seat;
                             // otherwise by the resolved target seat.
-                            string strSeatNo = chkFinalArrangement.Checked ? sourceTicketNo : targetSeatNo;
+                            string strSeatNo = chkFinalArrangement.Checked ? sourceSeatNo : targetSeatNo;
                             Application.DoEvents();
                             if (cc28ff32d58f41c746b96d3f63bf76227 != null)
                             {

@@ -119,7 +119,7 @@ namespace TelsaRio
                                 // This is cleared before the seat lookup, so a paid row with no
                                 // machine at the same seat leaves it empty.
                                 targetSeatNo = "";
-                                sourceTicketNo = gameNo;
+                                sourceSeatNo = gameNo;
 
                                 newSeatNoCol = Convert.ToInt32(dtTmpPaidArr.Rows[0]["TmpSeatNoCol"]);
                                 newSeatNoRow = Convert.ToInt32(dtTmpPaidArr.Rows[0]["TmpSeatNoRow"]);
@@ -160,12 +160,12 @@ namespace TelsaRio
                             // other value only sets the status to Transfered.
                             if (indexNo == 0)
                             {
-                                ITSDatabase.InsertTempArrangement(AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, tmpArrStrDateLocal, c7a49949a3dacc4e5a87081ff6835a8ed, seatNoColStr, seatNoCol, seatNoRow, companyIdLocal, c0ae1b10407a4adf5e476d4ed0c403998, tmpNo, targetSeatNo, sourceTicketNo, targetArrangementId, sourceArrangementId);
+                                ITSDatabase.InsertTempArrangement(AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, tmpArrStrDateLocal, c7a49949a3dacc4e5a87081ff6835a8ed, seatNoColStr, seatNoCol, seatNoRow, companyIdLocal, c0ae1b10407a4adf5e476d4ed0c403998, tmpNo, targetSeatNo, sourceSeatNo, targetArrangementId, sourceArrangementId);
 
                                 RefreshSeats();
                                 ShowStatus("Updated");
 
-                                string btnTxt = chkFinalArrangement.Checked ? sourceTicketNo : targetSeatNo;
+                                string btnTxt = chkFinalArrangement.Checked ? sourceSeatNo : targetSeatNo;
 
                                 Application.DoEvents();
 

@@ -72,7 +72,7 @@ namespace TelsaRio
         private ComboBox cmbCompany = new ComboBox();
         private Panel cd647bb6fee987f1c5ac563ee70d841df = new Panel();
         private DataTable cd81d22efab95002ff330fe220b31d41d = new DataTable();
-        private string sourceTicketNo = "";
+        private string sourceSeatNo = "";
         private string targetSeatNo = "";
         private ComboBox cmbTargetArrangement = new ComboBox();
         private Label cmbTargetTime = new Label();

@@ -49,29 +49,29 @@ namespace TelsaRio
                     // the caption before that text is stripped, so the target button keeps the
                     // same caption layout.
                     string DisplayText = targetSeatNo;
-                    if (sourceTicketNo.Contains("\r"))
+                    if (sourceSeatNo.Contains("\r"))
                         DisplayText = DisplayText + "\r";
-                    if (sourceTicketNo.Contains("\n"))
+                    if (sourceSeatNo.Contains("\n"))
                         DisplayText = DisplayText + "\n";
-                    if (sourceTicketNo.Contains(" "))
+                    if (sourceSeatNo.Contains(" "))
                         DisplayText = DisplayText + " ";
                     
                     // Only carriage returns and line feeds are removed here, not spaces, so a
                     // value with inner spaces is compared and stored with those spaces kept.
-                    sourceTicketNo = sourceTicketNo.Replace("\r", "");
-                    sourceTicketNo = sourceTicketNo.Replace("\n", "");
+                    sourceSeatNo = sourceSeatNo.Replace("\r", "");
+                    sourceSeatNo = sourceSeatNo.Replace("\n", "");
                     string DisplayMsg = "You are about to transfer bus seat";
                     string SeatMsg;
 
                     // When the two seat values are equal after stripping, the prompt names one
                     // seat; otherwise it reads "seat A to seat B".
-                    if (sourceTicketNo != targetSeatNo)
+                    if (sourceSeatNo != targetSeatNo)
                     {
-                        SeatMsg = " " + sourceTicketNo + " to seat " + targetSeatNo + " ";
+                        SeatMsg = " " + sourceSeatNo + " to seat " + targetSeatNo + " ";
                     }
                     else
                     {
-                        SeatMsg = " " + sourceTicketNo + ". ";
+                        SeatMsg = " " + sourceSeatNo + ". ";
                     }
 
                     DisplayMsg = DisplayMsg + SeatMsg + "Would you like to continue?";
@@ -90,10 +90,10 @@ namespace TelsaRio
                     // The source seat is reset to the chart colour with an empty Tag, and the
                     // chosen seat takes the colour and Tag of the selected control, so the chart
                     // shows the move before the database call.
-                    c37dc5fe221f5270f1b6089c969eb4070.BackColor = AppShared.ChartSeatBackColor;
-                    c37dc5fe221f5270f1b6089c969eb4070.Tag = "";
-                    c37dc5fe221f5270f1b6089c969eb4070.Text = c37dc5fe221f5270f1b6089c969eb4070.Text.Replace("\r", "");
-                    c37dc5fe221f5270f1b6089c969eb4070.Text = c37dc5fe221f5270f1b6089c969eb4070.Text.Replace("\n", "");
+                    sourceSeatButton.BackColor = AppShared.ChartSeatBackColor;
+                    sourceSeatButton.Tag = "";
+                    sourceSeatButton.Text = sourceSeatButton.Text.Replace("\r", "");
+                    sourceSeatButton.Text = sourceSeatButton.Text.Replace("\n", "");
 
                     selectedTargetSeat.Text = DisplayText;
                     selectedTargetSeat.BackColor = seatPreview.BackColor;
@@ -139,7 +139,7 @@ namespace TelsaRio
                                                             UserID,
                                                             TripDate, 
                                                             TransferDate,
-                                                            sourceTicketNo, 
+                                                            sourceSeatNo, 
                                                             targetSeatNo,
                                                             NewBusId, 
                                                             TransferRouteID, 
@@ -156,7 +156,7 @@ namespace TelsaRio
                     // run.
                     if (msg.ToString() == "SUCCESS")
                     {
-                        ZalviRen.Show("Transfer request for \nticket " + sourceTicketNo.ToString() +
+                        ZalviRen.Show("Transfer request for \nticket " + sourceSeatNo.ToString() +
                                            " to seat " + targetSeatNo.ToString() +
                                            " / " + targetSeatNo.ToString() +
                                            " has been added successfully.", AppShared.iTSMessageTitle, ZalviRen.MessageIcon.Information);
@@ -166,7 +166,7 @@ namespace TelsaRio
                     }
                     else if (msg.ToString() == "ERROR")
                     {
-                        ZalviRen.Show("Transfer request for \nticket " + sourceTicketNo.ToString() +
+                        ZalviRen.Show("Transfer request for \nticket " + sourceSeatNo.ToString() +
                                            " to seat " + targetSeatNo.ToString() +
                                            " / " + targetSeatNo.ToString() +
                                            " could not be added.\nPlease contact your administrator!", 
@@ -207,7 +207,7 @@ namespace TelsaRio
                             dr["BusNameXfer"] = cmbTransferFromCity.Text + "^" + TripRouteID + "^TT";
                             dr["RouteIDXfer"] = cmbTransferToCity.Text + "^" + TripBusId + "^TT";
                             dr["BusSeatXfer"] = targetSeatNo;
-                            dr["newBusSeatXfer"] = sourceTicketNo;
+                            dr["newBusSeatXfer"] = sourceSeatNo;
                             // SelectedValue.ToString() throws if nothing is selected, and the
                             // empty catch below then silently drops the log row after the request
                             // was already stored.

@@ -42,7 +42,7 @@ namespace TelsaRio
         private bool c2ce56fc899d09bd551782f6ddda84f01;
         private PROP_CurBookingVars sourceTrip = new PROP_CurBookingVars();
         private Button c35211c91d26e976cfe21393b6c8a3326 = new Button();
-        private Button c37dc5fe221f5270f1b6089c969eb4070 = new Button();
+        private Button sourceSeatButton = new Button();
         private DataTable rtPickUpDropData = new DataTable();
         private CrystalDecisions.Windows.Forms.CrystalReportViewer crvTransferReport = new CrystalDecisions.Windows.Forms.CrystalReportViewer();
         private int transferredSeatCount;
@@ -99,7 +99,7 @@ namespace TelsaRio
         private Panel cd20ee5f7141c3aac2b89780c8ecb4679 = new Panel();
         private BackgroundWorker cd7940ad1405e6d5c0f7871f95e4c8ebd = new BackgroundWorker();
         private Button selectedTargetSeat = new Button();
-        private string sourceTicketNo = "";
+        private string sourceSeatNo = "";
         private ComboBox cmbTargetRoute = new ComboBox();
         private string targetSeatNo = "";
         private Label lblVacantSeats = new Label();

@@ -159,7 +159,7 @@ namespace TelsaRio
         /// <summary>Drops the source seat picked for the request.</summary>
         private void ClearRequest_Trip_Click(object sender, EventArgs e)
         {
-            sourceTicketNo = "";
+            sourceSeatNo = "";
             RefreshSeats(AppConstants.ROUTE_TRANSFER);
         }
 
@@ -247,7 +247,7 @@ namespace TelsaRio
             if (selectedSourceSeat != null) selectedSourceSeat.FlatAppearance.BorderSize = 1;
             selectedSourceSeat = seat;
             seat.FlatAppearance.BorderSize = 3;
-            sourceTicketNo = AppShared.SafeString(seat.Tag);
+            sourceSeatNo = AppShared.SafeString(seat.Tag);
         }
 
         private void seat_MouseHover(object sender, EventArgs e)
@@ -268,7 +268,7 @@ namespace TelsaRio
             if (AppShared.SafeString(seat.Tag) != "") return;
             selectedTargetSeat = seat;
             targetSeatNo = seat.Text.Trim();
-            if (sourceTicketNo != "") btnChangeRouteSeating01_Click(seat, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+            if (sourceSeatNo != "") btnChangeRouteSeating01_Click(seat, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
         }
 
         /// <summary>Draws the source trip's seat plan again.</summary>
