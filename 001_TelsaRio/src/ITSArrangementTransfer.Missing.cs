@@ -5,10 +5,10 @@ using System.Windows.Forms;
 
 namespace TelsaRio
 {
-    /// <summary>Members of the arrangement transfer window that its files call and no file holds.</summary>
+    /// <summary>City and schedule lists and seat plan members of the arrangement transfer window.</summary>
     public partial class ITSArrangementTransfer : Form
     {
-        #region Cities and schedules (2.cs, 3.cs)
+        #region Cities and schedules
 
         /// <summary>Copies row paraIndex of paraSource into paraTarget, column by column.</summary>
         private void AddRow(DataTable paraTarget, DataTable paraSource, int paraIndex)
@@ -71,7 +71,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region Seat plan (5.cs, 9.cs, 10.cs, 13.cs)
+        #region Seat plan
 
         private void CheckSeat(object sender, MouseEventArgs e)
         {

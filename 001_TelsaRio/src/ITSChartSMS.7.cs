@@ -8,7 +8,7 @@ using TelsaRio.Class.Properties;
 namespace TelsaRio
 {
     /// <summary>
-    /// Fields and controls of the chart SMS window that its code uses and no designer declares.
+    /// Fields and controls of the chart SMS window that its code uses outside the designer.
     /// </summary>
     public partial class ITSChartSMS : Form
     {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace TelsaRio
 {
     /// <summary>
-    /// Fields and controls of the PNR details window that its code uses and no designer declares.
+    /// Fields and controls of the PNR details window that its code uses outside the designer.
     /// </summary>
     public partial class ITSPNRDetails : Form
     {

@@ -34,7 +34,7 @@ namespace TelsaRio
 				cba63785b34a8c2d25fa5cd480cbccac9.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338633);
 				transferredSeatCount = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240354);
 				totalSeatCount = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240358);
-				// routeID first holds the source route and is reassigned on line 41 to the target
+				// routeID first holds the source route and is reassigned further down to the target
 				// route. Both loads share the same from and to cities.
 				int routeID = AppShared.ConvertToInt32(cmbSourceRoute.SelectedValue);
 				FillFromCities(routeID, A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240362));
@@ -108,7 +108,7 @@ namespace TelsaRio
 				int routeID = AppShared.ConvertToInt32(cmbSourceRoute.SelectedValue);
 				int index = AppShared.ConvertToInt32(cmbSourceTime.SelectedValue);
 				// The chosen time is saved before the reload and reapplied afterwards, so the
-				// selection survives the call on line 94.
+				// selection survives the call below.
 				loadedRouteTimeId = index;
 				FillSideList(fromCityID, toCityID, routeID, A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(145804));
 				// With no previous time (0), the first usable row is selected instead, but only if
@@ -234,7 +234,7 @@ namespace TelsaRio
 		}
 
 		/// <summary>
-		/// Loads the source trip. If the check on line 201 is true, it shows a message and stops
+		/// Loads the source trip. If requests are pending, it shows a message and stops
 		/// before any field or context is changed.
 		/// </summary>
 		private void btnShowSource_Click(object sender, EventArgs e)
@@ -249,7 +249,7 @@ namespace TelsaRio
 				int fromCityID = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240422);
 				int toCityID = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240426);
 				int routeID = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240430);
-				// The values set on lines 206 to 208 are always replaced by the current
+				// The values set just above are always replaced by the current
 				// selections.
 				fromCityID = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
 				toCityID = AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue);

@@ -138,7 +138,7 @@ namespace TelsaRio
                     bool dtColourCoding = false;
 
                     // Every row of Newdt already matches the same From, To and vehicle values, so
-                    // this keeps at most its first row. Olddt is replaced at line 204 anyway.
+                    // this keeps at most its first row. Olddt is replaced further down anyway.
                     for (int i = 0; i < Olddt.Rows.Count; i++)
                     {
 
@@ -167,7 +167,7 @@ namespace TelsaRio
                 {
                     System.DateTime dtDate = ddlDate.Value;
                     // The dd/MM/yyyy text has to match how TravelDate is stored, because it is
-                    // compared as a string at line 198 and is sent as the start date.
+                    // compared as a string further down and is sent as the start date.
                     dUsedStartDate = dtDate.ToString("dd/MM/yyyy");
                 }
                 else

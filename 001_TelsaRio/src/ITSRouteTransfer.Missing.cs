@@ -8,9 +8,10 @@ using TelsaRio.Class.Properties;
 namespace TelsaRio
 {
     /// <summary>
-    /// Members of the route transfer window that its files call and no file holds. The side
-    /// arguments (ROUTE_TRANSFER / ROUTE_TRANSFER_TO, "From", "TRIP"/"TRANSFER") are compared the
-    /// way the callers pass them; where a caller passes a hidden text, it reads as the source side.
+    /// Source and target lists, transfer requests, seat chart, bus transfer and route filters of the
+    /// route transfer window. The side arguments (ROUTE_TRANSFER / ROUTE_TRANSFER_TO, "From",
+    /// "TRIP"/"TRANSFER") are compared the way the callers pass them; where a caller passes a hidden
+    /// text, it reads as the source side.
     /// </summary>
     public partial class ITSRouteTransfer : Form
     {
@@ -43,7 +44,7 @@ namespace TelsaRio
             paraCombo.ValueMember = paraValue;
         }
 
-        #region Source and target lists (13.cs)
+        #region Source and target lists
 
         /// <summary>Fills the from-city list with the cities of the source route.</summary>
         private void FillFromCities(int paraRouteID, int paraSelected)
@@ -124,7 +125,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region Transfer requests (12.cs)
+        #region Transfer requests
 
         /// <summary>Reads the arrangement of the source (TRIP) or target (TRANSFER) trip.</summary>
         private void GetExpressPricingDetails(int paraFromCityID, int paraToCityID, int paraRouteID, int paraRouteTimeID, string paraSide)
@@ -187,7 +188,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region Seat chart (8.cs, 9.cs, 10.cs)
+        #region Seat chart
 
         /// <summary>Shows the booking of a seat (its Tag) in the tooltip.</summary>
         private void FetchInformation(int paraFromID, int paraToID, int paraRouteID, int paraRouteTimeID, string paraSide)
@@ -279,7 +280,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region Bus transfer (14.cs, 15.cs)
+        #region Bus transfer
 
         /// <summary>True while a bus transfer run is showing its progress.</summary>
         private bool IsTransferInProgress()
@@ -338,7 +339,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region Route filters (2.cs, 4.cs, 5.cs, 6.cs)
+        #region Route filters
 
         private void _get_IOTRSubOrginRoute()
         {
