@@ -131,12 +131,12 @@ namespace TelsaRio
 
 
             #region Theme Related Color Pallets
-            if ((int)TelsaRio.SyteVel.ThemeID == AppShared.BLACK_THEME_ID)
+            if (TelsaRio.SyteVel.ThemeID == AppShared.BLACK_THEME_ID)
             {
                 dg.ColumnHeadersDefaultCellStyle.BackColor = GetColorFromString("BackgroundBlack");
                 dg.ColumnHeadersDefaultCellStyle.ForeColor = Color.Black;
             }
-            else if ((int)TelsaRio.SyteVel.ThemeID == AppShared.WHITE_THEME_ID)
+            else if (TelsaRio.SyteVel.ThemeID == AppShared.WHITE_THEME_ID)
             {
                 dg.ColumnHeadersDefaultCellStyle.BackColor = GetColorFromString("White");
                 dg.ColumnHeadersDefaultCellStyle.ForeColor = Color.White;
@@ -150,11 +150,11 @@ namespace TelsaRio
             dg.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
 
 
-            if ((int)TelsaRio.SyteVel.ThemeID == AppShared.BLACK_THEME_ID)
+            if (TelsaRio.SyteVel.ThemeID == AppShared.BLACK_THEME_ID)
             {
                 dg.RowsDefaultCellStyle.BackColor = GetColorFromString("BackgroundBlack");
             }
-            else if ((int)TelsaRio.SyteVel.ThemeID == AppShared.WHITE_THEME_ID)
+            else if (TelsaRio.SyteVel.ThemeID == AppShared.WHITE_THEME_ID)
             {
                 dg.RowsDefaultCellStyle.BackColor = GetColorFromString("BackgroundWhite");
             }
@@ -163,25 +163,25 @@ namespace TelsaRio
                 dg.RowsDefaultCellStyle.BackColor = GetColorFromString("Cream");
             }
 
-            if ((int)TelsaRio.SyteVel.ThemeID == AppShared.BLACK_THEME_ID)
+            if (TelsaRio.SyteVel.ThemeID == AppShared.BLACK_THEME_ID)
             {
                 dg.RowsDefaultCellStyle.ForeColor = Color.Black;
             }
-            else if ((int)TelsaRio.SyteVel.ThemeID == AppShared.WHITE_THEME_ID)
+            else if (TelsaRio.SyteVel.ThemeID == AppShared.WHITE_THEME_ID)
             {
                 dg.RowsDefaultCellStyle.ForeColor = Color.WhiteSmoke;
             }
-            else if ((int)TelsaRio.SyteVel.ThemeID == AppShared.SANDYBROWN_THEME_ID)
+            else if (TelsaRio.SyteVel.ThemeID == AppShared.SANDYBROWN_THEME_ID)
             {
                 dg.RowsDefaultCellStyle.ForeColor = Color.Black;
             }
 
 
-            if ((int)TelsaRio.SyteVel.ThemeID == AppShared.BLACK_THEME_ID)
+            if (TelsaRio.SyteVel.ThemeID == AppShared.BLACK_THEME_ID)
             {
                 dg.BackgroundColor = GetColorFromString("BackgroundBlack");
             }
-            else if ((int)TelsaRio.SyteVel.ThemeID == AppShared.WHITE_THEME_ID)
+            else if (TelsaRio.SyteVel.ThemeID == AppShared.WHITE_THEME_ID)
             {
                 dg.BackgroundColor = GetColorFromString("BackgroundWhite");
             }
@@ -195,15 +195,15 @@ namespace TelsaRio
             // looking unselected in this read-only view.
             dg.DefaultCellStyle.SelectionBackColor = dg.BackgroundColor;
 
-            if ((int)TelsaRio.SyteVel.ThemeID == AppShared.BLACK_THEME_ID)
+            if (TelsaRio.SyteVel.ThemeID == AppShared.BLACK_THEME_ID)
             {
                 dg.DefaultCellStyle.SelectionForeColor = Color.Black;
             }
-            else if ((int)TelsaRio.SyteVel.ThemeID == AppShared.WHITE_THEME_ID)
+            else if (TelsaRio.SyteVel.ThemeID == AppShared.WHITE_THEME_ID)
             {
                 dg.DefaultCellStyle.SelectionForeColor = Color.WhiteSmoke;
             }
-            else if ((int)TelsaRio.SyteVel.ThemeID == AppShared.SANDYBROWN_THEME_ID)
+            else if (TelsaRio.SyteVel.ThemeID == AppShared.SANDYBROWN_THEME_ID)
             {
                 dg.DefaultCellStyle.SelectionForeColor = Color.Black;
             }

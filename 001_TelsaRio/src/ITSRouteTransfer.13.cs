@@ -209,9 +209,8 @@ namespace TelsaRio
 
 		private void cmbSourceTime_EnableShowTarget(object sender, EventArgs e)
 		{
-			// The cast gives null for a non-ComboBox, which would throw here. The button is
-			// enabled only when a non-zero time is selected.
-			btnShowTarget.Enabled = (AppShared.ConvertToInt32((cmbSourceTime as ComboBox).SelectedValue) != 0);
+			// The button is enabled only when a non-zero time is selected.
+			btnShowTarget.Enabled = (AppShared.ConvertToInt32(cmbSourceTime.SelectedValue) != 0);
 		}
 
 		private void dtpSourceDate_ValueChanged(object sender, EventArgs e)
