@@ -33,7 +33,7 @@ namespace TelsaRio
                     else
                         str = ITSMessages.getMessageText(255);
                     ZalviRen.Show(str, ITSMessages.getMessageText(6), ZalviRen.MessageIcon.Information);
-                    int _num1 = AppShared.ConvertToInt32(cmbCompany.SelectedValue);
+                    int _num1 = AppShared.ConvertToInt32(cmbTransferRoute.SelectedValue);
                     int _num2 = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
                     DateTime _dateTime = dtpArrangementDate.Value;
                     string _str = _dateTime.ToString(ITSMessages.getMessageText(95));
@@ -41,10 +41,10 @@ namespace TelsaRio
                     // into _num1, the same order used in the other two delete calls.
                     ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session,
                       _str,
-                      c7a49949a3dacc4e5a87081ff6835a8ed,
+                      arrangementStartTime,
                       _num2,
                       _num1,
-                      c0ae1b10407a4adf5e476d4ed0c403998,
+                      routeTimeId,
                       targetArrangementId,
                       sourceArrangementId);
                 }
@@ -70,7 +70,7 @@ namespace TelsaRio
                         cf4db88dc7f5a38345dd206ff3bf9f066.Visible = 1 != 0;
                         // The label is searched by name across all child controls, but only when
                         // the seat chart container exists.
-                        if (cc28ff32d58f41c746b96d3f63bf76227 != null)
+                        if (pnlSourceSeats != null)
                         {
                             Control[] controlArray = Controls.Find(ITSMessages.getMessageText(72), 1 != 0);
                             if (controlArray.Length > 0)
@@ -88,7 +88,7 @@ namespace TelsaRio
                         int _num3 = 0;
                         _num1 = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
                         _num2 = AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue);
-                        _num3 = AppShared.ConvertToInt32(cmbCompany.SelectedValue);
+                        _num3 = AppShared.ConvertToInt32(cmbTransferRoute.SelectedValue);
                         // The loop walks a copy, so changes made to the source table during
                         // DoEvents do not alter the row count or indexes being read.
                         DataTable _datatable1 = c90b87c9f3bbaa4bab2c68f7a4b8a4960.Copy();
@@ -112,15 +112,15 @@ namespace TelsaRio
                                     // removed rather than left half-done.
                                     GC.Collect();
                                     c844428c92de455a7b7304b30cd3459ab = 0 != 0;
-                                    int _num9 = AppShared.ConvertToInt32(cmbCompany.SelectedValue);
+                                    int _num9 = AppShared.ConvertToInt32(cmbTransferRoute.SelectedValue);
                                     int _num16 = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
                                     string _str3 = dtpArrangementDate.Value.ToString(ITSMessages.getMessageText(95));
                                     ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session,
                                       _str3,
-                                      c7a49949a3dacc4e5a87081ff6835a8ed,
+                                      arrangementStartTime,
                                       _num16,
                                       _num9,
-                                      c0ae1b10407a4adf5e476d4ed0c403998,
+                                      routeTimeId,
                                       targetArrangementId,
                                       sourceArrangementId);
                                     // Leaving here skips the seat chart updates for all later
@@ -197,8 +197,8 @@ namespace TelsaRio
                             // is written; the seat chart update below still runs.
                             if (targetSeatNo != "")
                                 ITSDatabase.InsertTempArrangement(AppShared.Company_Id_Session, AppShared.Branch_Id,
-                                    AppShared.Branch_User_Id, str5, c7a49949a3dacc4e5a87081ff6835a8ed, _str4, _num1, _num2, _num3,
-                                    c0ae1b10407a4adf5e476d4ed0c403998, _cardinal1, targetSeatNo,
+                                    AppShared.Branch_User_Id, str5, arrangementStartTime, _str4, _num1, _num2, _num3,
+                                    routeTimeId, _cardinal1, targetSeatNo,
                                     sourceSeatNo, targetArrangementId,
                                     sourceArrangementId);
                             RefreshSeats();
@@ -207,9 +207,9 @@ namespace TelsaRio
                             // otherwise by the resolved target seat.
                             string strSeatNo = chkFinalArrangement.Checked ? sourceSeatNo : targetSeatNo;
                             Application.DoEvents();
-                            if (cc28ff32d58f41c746b96d3f63bf76227 != null)
+                            if (pnlSourceSeats != null)
                             {
-                                IEnumerator enumerator = cc28ff32d58f41c746b96d3f63bf76227.Controls.GetEnumerator();
+                                IEnumerator enumerator = pnlSourceSeats.Controls.GetEnumerator();
                                 try
                                 {
                                     while (enumerator.MoveNext())
@@ -250,16 +250,16 @@ namespace TelsaRio
                     else
                     {
                         GC.Collect();
-                        int _num14 = AppShared.ConvertToInt32(cmbCompany.SelectedValue);
+                        int _num14 = AppShared.ConvertToInt32(cmbTransferRoute.SelectedValue);
                         int _num15 = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
                         DateTime _dateTime1 = dtpArrangementDate.Value;
                         string str6 = _dateTime1.ToString(ITSMessages.getMessageText(95));
                         ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session,
                           str6,
-                          c7a49949a3dacc4e5a87081ff6835a8ed,
+                          arrangementStartTime,
                           _num15,
                           _num14,
-                          c0ae1b10407a4adf5e476d4ed0c403998,
+                          routeTimeId,
                           targetArrangementId,
                           sourceArrangementId);
                     }
@@ -286,8 +286,8 @@ namespace TelsaRio
                 c35211c91d26e976cfe21393b6c8a3326.Enabled = 0 != 0;
                 c3f1d412125090eb43f76515512ff2d6d.Enabled = 0 != 0;
                 c0b378ba94f6e0d7473977c9f38e4d777.Enabled = 0 != 0;
-                cc28ff32d58f41c746b96d3f63bf76227.Enabled = 0 != 0;
-                cd647bb6fee987f1c5ac563ee70d841df.Enabled = 0 != 0;
+                pnlSourceSeats.Enabled = 0 != 0;
+                pnlTargetSeats.Enabled = 0 != 0;
             }
             catch (Exception ex)
             {
@@ -309,7 +309,7 @@ namespace TelsaRio
             {
                 int _num1 = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
                 int _num2 = AppShared.ConvertToInt32(cmbTransferToCity.SelectedValue);
-                int _num3 = AppShared.ConvertToInt32(cmbCompany.SelectedValue);
+                int _num3 = AppShared.ConvertToInt32(cmbTransferRoute.SelectedValue);
                 // A zero or negative value from any of the three combos means the selection is
                 // incomplete, and nothing is loaded.
                 if (_num1 <= 0 || _num2 <= 0 || _num3 <= 0)

@@ -42,7 +42,7 @@ namespace TelsaRio
 
                         int indexNo = 0;
 
-                        if (cc28ff32d58f41c746b96d3f63bf76227 != null)
+                        if (pnlSourceSeats != null)
                         {
                             Control[] paidParams = Controls.Find("PaidMachines", true);
                             if (paidParams.Length > 0)
@@ -78,13 +78,13 @@ namespace TelsaRio
                                     GC.Collect();
                                     c844428c92de455a7b7304b30cd3459ab = true;
 
-                                    int companyId = AppShared.ConvertToInt32(cmbCompany.SelectedValue);
-                                    int branchUserId = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
+                                    int routeId = AppShared.ConvertToInt32(cmbTransferRoute.SelectedValue);
+                                    int fromCityId = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
                                     // The delete on cancel uses the source date picker, while the
                                     // inserts below use the target date picker.
                                     string tmpArrStrDate = dtpArrangementDate.Value.ToString("yyyy-MM-dd");
 
-                                    bool breturn = ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session, tmpArrStrDate, c7a49949a3dacc4e5a87081ff6835a8ed, branchUserId, companyId, c0ae1b10407a4adf5e476d4ed0c403998, targetArrangementId, sourceArrangementId);
+                                    bool breturn = ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session, tmpArrStrDate, arrangementStartTime, fromCityId, routeId, routeTimeId, targetArrangementId, sourceArrangementId);
 
                                     break;
                                 }
@@ -148,7 +148,7 @@ namespace TelsaRio
 
                             int seatNoCol = AppShared.ConvertToInt32(dtResult.Rows[i]["SeatNoCol"]);
                             int seatNoRow = AppShared.ConvertToInt32(dtResult.Rows[i]["SeatNoRow"]);
-                            int companyIdLocal = AppShared.ConvertToInt32(cmbCompany.SelectedValue);
+                            int routeIdLocal = AppShared.ConvertToInt32(cmbTransferRoute.SelectedValue);
                             targetArrangementId = AppShared.ConvertToInt32(cmbTargetArrangement.SelectedValue);
                             string seatNoColStr = cmbTargetTime.Text;
 
@@ -160,7 +160,7 @@ namespace TelsaRio
                             // other value only sets the status to Transfered.
                             if (indexNo == 0)
                             {
-                                ITSDatabase.InsertTempArrangement(AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, tmpArrStrDateLocal, c7a49949a3dacc4e5a87081ff6835a8ed, seatNoColStr, seatNoCol, seatNoRow, companyIdLocal, c0ae1b10407a4adf5e476d4ed0c403998, tmpNo, targetSeatNo, sourceSeatNo, targetArrangementId, sourceArrangementId);
+                                ITSDatabase.InsertTempArrangement(AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, tmpArrStrDateLocal, arrangementStartTime, seatNoColStr, seatNoCol, seatNoRow, routeIdLocal, routeTimeId, tmpNo, targetSeatNo, sourceSeatNo, targetArrangementId, sourceArrangementId);
 
                                 RefreshSeats();
                                 ShowStatus("Updated");
@@ -169,9 +169,9 @@ namespace TelsaRio
 
                                 Application.DoEvents();
 
-                                if (cc28ff32d58f41c746b96d3f63bf76227 != null)
+                                if (pnlSourceSeats != null)
                                 {
-                                    foreach (Control ctrlBtn in cc28ff32d58f41c746b96d3f63bf76227.Controls)
+                                    foreach (Control ctrlBtn in pnlSourceSeats.Controls)
                                     {
                                         if (ctrlBtn is Button)
                                         {
@@ -225,8 +225,8 @@ namespace TelsaRio
                         ca2e9512e3b64756cc34a268332f5620e.Enabled = true;
                         c0b378ba94f6e0d7473977c9f38e4d777.Enabled = true;
                         c3f1d412125090eb43f76515512ff2d6d.Enabled = true;
-                        cc28ff32d58f41c746b96d3f63bf76227.Enabled = true;
-                        cd647bb6fee987f1c5ac563ee70d841df.Enabled = true;
+                        pnlSourceSeats.Enabled = true;
+                        pnlTargetSeats.Enabled = true;
                     }
                     catch (Exception ex)
                     {
@@ -237,9 +237,9 @@ namespace TelsaRio
                         ca2e9512e3b64756cc34a268332f5620e.Enabled = true;
                         c0b378ba94f6e0d7473977c9f38e4d777.Enabled = true;
                         c3f1d412125090eb43f76515512ff2d6d.Enabled = true;
-                        if (cc28ff32d58f41c746b96d3f63bf76227 != null)
-                            cc28ff32d58f41c746b96d3f63bf76227.Enabled = true;
-                        cd647bb6fee987f1c5ac563ee70d841df.Enabled = true;
+                        if (pnlSourceSeats != null)
+                            pnlSourceSeats.Enabled = true;
+                        pnlTargetSeats.Enabled = true;
                         ZalviRen.Show("Final Arrangement could not be saved completely.", "Save", ZalviRen.MessageIcon.Error);
                     }
                 }
@@ -261,10 +261,10 @@ namespace TelsaRio
         private void UpdateArrangement()
         {
             string tmpArrStrDate = dtpTransferDate.Value.ToString("yyyy-MM-dd");
-            int companyId = AppShared.ConvertToInt32(cmbCompany.SelectedValue);
+            int routeId = AppShared.ConvertToInt32(cmbTransferRoute.SelectedValue);
             string seatNoColStr = cmbTargetTime.Text;
 
-            bool breturn_var = ITSDatabase.UpdateArrangementMaster(AppShared.Company_Id_Session, companyId, c0ae1b10407a4adf5e476d4ed0c403998, targetArrangementId, tmpArrStrDate, seatNoColStr, AppShared.Branch_User_Id);
+            bool breturn_var = ITSDatabase.UpdateArrangementMaster(AppShared.Company_Id_Session, routeId, routeTimeId, targetArrangementId, tmpArrStrDate, seatNoColStr, AppShared.Branch_User_Id);
 
             if (breturn_var == true)
             {
@@ -286,13 +286,13 @@ namespace TelsaRio
 
         private void DeleteTempArrangement()
         {
-            int companyId = AppShared.ConvertToInt32(cmbCompany.SelectedValue);
-            int branchUserId = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
+            int routeId = AppShared.ConvertToInt32(cmbTransferRoute.SelectedValue);
+            int fromCityId = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
 
             string tmpArrStrDate;
             tmpArrStrDate = dtpArrangementDate.Value.ToString("yyyy-MM-dd");
 
-            bool breturn = ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session, tmpArrStrDate, c7a49949a3dacc4e5a87081ff6835a8ed, branchUserId, companyId, c0ae1b10407a4adf5e476d4ed0c403998, targetArrangementId, sourceArrangementId);
+            bool breturn = ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session, tmpArrStrDate, arrangementStartTime, fromCityId, routeId, routeTimeId, targetArrangementId, sourceArrangementId);
         }
 
         /// <summary>

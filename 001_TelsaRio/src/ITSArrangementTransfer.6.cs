@@ -167,19 +167,19 @@ namespace TelsaRio
                 // included, uses the second. The panel stays hidden from here to the end of this
                 // method.
                 Panel seatViewPlantint = (dataType == "PlantingData") ?
-                    cc28ff32d58f41c746b96d3f63bf76227 : cd647bb6fee987f1c5ac563ee70d841df;
+                    pnlSourceSeats : pnlTargetSeats;
 
                 seatViewPlantint.Visible = false;
                 int intSelectedFilterDDLVal = 0;
                 // The departure date goes to the database calls as dd/MM/yyyy text.
                 string DepartureTime = AppShared.ConvertToDateTime((object)dtpArrangementDate.Value).ToString("dd/MM/yyyy");
-                int forBusTypeId = 0, routeId = 0, sectorId = 0, stage = 0;
+                int fromCityId = 0, toCityId = 0, routeId = 0, stage = 0;
 
                 // Each id stays 0 when its source table has no rows. A combo box with rows but no
                 // selected value makes ToString throw, and the load stops in the catch.
-                if (dtTransferFrom.Rows.Count > 0) { forBusTypeId = Convert.ToInt32(cmbTransferFromCity.SelectedValue.ToString()); }
-                if (dtTransferTo.Rows.Count > 0) { routeId = Convert.ToInt32(cmbTransferToCity.SelectedValue.ToString()); }
-                if (c0424472abfad8d89f099b2d8ac342dd4.Rows.Count > 0) { sectorId = Convert.ToInt32(cmbCompany.SelectedValue.ToString()); }
+                if (dtTransferFrom.Rows.Count > 0) { fromCityId = Convert.ToInt32(cmbTransferFromCity.SelectedValue.ToString()); }
+                if (dtTransferTo.Rows.Count > 0) { toCityId = Convert.ToInt32(cmbTransferToCity.SelectedValue.ToString()); }
+                if (dtTransferRoutes.Rows.Count > 0) { routeId = Convert.ToInt32(cmbTransferRoute.SelectedValue.ToString()); }
                 if (dtSourceTimes.Rows.Count > 0) { stage = Convert.ToInt32(cmbSourceTime.SelectedValue.ToString()); }
 
                 if (dataType == "PlantingData")
@@ -193,9 +193,9 @@ namespace TelsaRio
                     // Only the hour part of the schedule text is sent with planting data.
                     string _ScheduleData = GetScheduleHour(cmbSourceTime.Text);
                     dtSeatStatus =
-                        ITSDatabase.FetchBookingDataForArrangement(AppShared.Company_Id_Session, forBusTypeId,
-                        routeId, DepartureTime, c7a49949a3dacc4e5a87081ff6835a8ed, _ScheduleData, sectorId,
-                        c0ae1b10407a4adf5e476d4ed0c403998, sourceArrangementId, intSelectedFilterDDLVal);
+                        ITSDatabase.FetchBookingDataForArrangement(AppShared.Company_Id_Session, fromCityId,
+                        toCityId, DepartureTime, arrangementStartTime, _ScheduleData, routeId,
+                        routeTimeId, sourceArrangementId, intSelectedFilterDDLVal);
                     // A copy of the planting result is kept separately; the temporary branch
                     // leaves that copy unchanged.
                     cd81d22efab95002ff330fe220b31d41d = dtSeatStatus.Copy();
@@ -207,9 +207,9 @@ namespace TelsaRio
                     dt = dt.DefaultView.ToTable();
                     if (dt.Rows.Count > 0) { intSelectedFilterDDLVal = AppShared.ConvertToInt32(dt.Rows[0]["_Reserve"]); }
                     dtSeatStatus =
-                        ITSDatabase.FetchTempArrangementData(AppShared.Company_Id_Session, forBusTypeId, 
-                        routeId, DepartureTime, c7a49949a3dacc4e5a87081ff6835a8ed, sectorId, 
-                        c0ae1b10407a4adf5e476d4ed0c403998, targetArrangementId, intSelectedFilterDDLVal);
+                        ITSDatabase.FetchTempArrangementData(AppShared.Company_Id_Session, fromCityId, 
+                        toCityId, DepartureTime, arrangementStartTime, routeId, 
+                        routeTimeId, targetArrangementId, intSelectedFilterDDLVal);
                 }
 
 

@@ -33,9 +33,9 @@ namespace TelsaRio
         private int busTypeA;
         private int busTypeB;
         private int targetArrangementId;
-        private DataTable c0424472abfad8d89f099b2d8ac342dd4 = new DataTable();
+        private DataTable dtTransferRoutes = new DataTable();
         private System.ComponentModel.IContainer c07526ae4f4ed817167a84f1216e2b29c => components;
-        private int c0ae1b10407a4adf5e476d4ed0c403998;
+        private int routeTimeId;
         private Button c0b378ba94f6e0d7473977c9f38e4d777 = new Button();
         private DateTimePicker dtpArrangementDate = new DateTimePicker();
         private ComboBox cmbSourceTime = new ComboBox();
@@ -48,7 +48,7 @@ namespace TelsaRio
         private bool c4a660b82e3ca53af712293acc4f80293;
         private DateTimePicker dtpTransferDate = new DateTimePicker();
         private bool closeConfirmed;
-        private string c7a49949a3dacc4e5a87081ff6835a8ed = "";
+        private string arrangementStartTime = "";
         private CheckBox chkFinalArrangement = new CheckBox();
         private DataTable dtToolTipData = new DataTable();
         private bool c844428c92de455a7b7304b30cd3459ab;
@@ -66,11 +66,11 @@ namespace TelsaRio
         private ComboBox cbSlTest = new ComboBox();
         private ComboBox cbSlTestOrg = new ComboBox();
         private ComboBox cbxTransferToSchedule = new ComboBox();
-        private Panel cc28ff32d58f41c746b96d3f63bf76227 = new Panel();
+        private Panel pnlSourceSeats = new Panel();
         private ComboBox cmbTransferToCity = new ComboBox();
         private Panel ccf3160353dd960442b13abf2415e7d58 = new Panel();
-        private ComboBox cmbCompany = new ComboBox();
-        private Panel cd647bb6fee987f1c5ac563ee70d841df = new Panel();
+        private ComboBox cmbTransferRoute = new ComboBox();
+        private Panel pnlTargetSeats = new Panel();
         private DataTable cd81d22efab95002ff330fe220b31d41d = new DataTable();
         private string sourceSeatNo = "";
         private string targetSeatNo = "";

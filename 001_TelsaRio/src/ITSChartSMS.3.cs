@@ -151,7 +151,7 @@ namespace TelsaRio
       }
       lblEmailSubject.Text = subjectPrefix + sQty;
       pnlPickUp.Visible = chkAddPassengerSms.Checked;
-      cfb6a762526f0441afa7522023668e72e.Visible = chkMinuteMsg.Checked;
+      pnlMinuteMsg.Visible = chkMinuteMsg.Checked;
       // Switching frequency option clears this checkbox and shows it again, since
       // rboe_CheckedChanged hides it.
       chkSelectedPassengers.Checked = false;
@@ -190,7 +190,7 @@ namespace TelsaRio
       }
       lblEmailSubject.Text = subjectPrefix + sQty;
       pnlPickUp.Visible = chkAddPassengerSms.Checked;
-      cfb6a762526f0441afa7522023668e72e.Visible = chkMinuteMsg.Checked;
+      pnlMinuteMsg.Visible = chkMinuteMsg.Checked;
       chkSelectedPassengers.Checked = false;
       chkSelectedPassengers.Visible = true;
       c8440769565523762fa8417c05b4f4910.Visible = true;
@@ -210,7 +210,7 @@ namespace TelsaRio
       // This option uses no counts, so only the fixed phrase is appended to the stored prefix.
       lblEmailSubject.Text = subjectPrefix + "Every second bus ";
       pnlPickUp.Visible = chkAddPassengerSms.Checked;
-      cfb6a762526f0441afa7522023668e72e.Visible = chkMinuteMsg.Checked;
+      pnlMinuteMsg.Visible = chkMinuteMsg.Checked;
       chkSelectedPassengers.Checked = false;
       chkSelectedPassengers.Visible = true;
       c8440769565523762fa8417c05b4f4910.Visible = true;
@@ -231,7 +231,7 @@ namespace TelsaRio
       pnlPickUp.Visible = chkAddPassengerSms.Checked;
       // Both the pickup panel and this control follow the same option here, while the other
       // handlers tie this control to a different checkbox.
-      cfb6a762526f0441afa7522023668e72e.Visible = chkAddPassengerSms.Checked;
+      pnlMinuteMsg.Visible = chkAddPassengerSms.Checked;
       chkSelectedPickup.Enabled = chkAddPassengerSms.Checked;
       chkAllPickup.Enabled = chkAddPassengerSms.Checked;
       chkAllPickupReleased.Enabled = chkAddPassengerSms.Checked;

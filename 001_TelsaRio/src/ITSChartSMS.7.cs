@@ -72,7 +72,7 @@ namespace TelsaRio
         private CheckBox chkSendEmail = new CheckBox();
         private CheckBox chkStopChangeMsg = new CheckBox();
         private RemoteCertificateValidationCallback certValidationCallback;
-        private Panel cfb6a762526f0441afa7522023668e72e = new Panel();
+        private Panel pnlMinuteMsg = new Panel();
         private Label lblNewPickupSecond = new Label();
         private CheckBox chkAllSelectAll = new CheckBox();
         private CheckBox chkbx_School = new CheckBox();

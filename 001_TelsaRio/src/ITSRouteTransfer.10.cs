@@ -26,7 +26,7 @@ namespace TelsaRio
             {
                 // The panel is chosen by the same level test that later picks the date picker,
                 // combos and fetch call, so all of them must agree on which side is being filled.
-                Panel pnSel = (level_pon == MonoRail.IT_BusSystem.DeviceCornflower("Beattie77","759657","161.25")) ? cc28ff32d58f41c746b96d3f63bf76227 : cd647bb6fee987f1c5ac563ee70d841df;
+                Panel pnSel = (level_pon == MonoRail.IT_BusSystem.DeviceCornflower("Beattie77","759657","161.25")) ? pnlSourceSeats : pnlTargetSeats;
                 pnSel.Visible = true;
 
                 string arrangementDt;

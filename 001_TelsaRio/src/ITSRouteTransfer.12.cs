@@ -232,9 +232,9 @@ namespace TelsaRio
                     ca2e9512e3b64756cc34a268332f5620e.Enabled = false;
                     c35211c91d26e976cfe21393b6c8a3326.Enabled = false;
 
-                    if (cc28ff32d58f41c746b96d3f63bf76227 != null)
+                    if (pnlSourceSeats != null)
                     {
-                        foreach (Control ctrl in cc28ff32d58f41c746b96d3f63bf76227.Controls)
+                        foreach (Control ctrl in pnlSourceSeats.Controls)
                         {
                             if (ctrl is Button)
                             {
@@ -259,9 +259,9 @@ namespace TelsaRio
                     LoadStatusSeat_Trip("TRANSFER");
                     LoadStatusSeat("TRIP");
 
-                    if (cc28ff32d58f41c746b96d3f63bf76227 != null)
+                    if (pnlSourceSeats != null)
                     {
-                        foreach (Control ctrl in cc28ff32d58f41c746b96d3f63bf76227.Controls)
+                        foreach (Control ctrl in pnlSourceSeats.Controls)
                         {
                             if (ctrl is Button)
                             {

@@ -28,10 +28,10 @@ namespace TelsaRio
 				cd20ee5f7141c3aac2b89780c8ecb4679.Controls.Clear();
 				cad34e9358706b3090571dede653348c6.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338471);
 				lblVacantSeats.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338514);
-				ca893c1d39118ac023a9f6f4b5d79dc72.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338541);
+				lblSourceSeatAllocation.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338541);
 				ceb6aa1bd6af8de9c45121d10988afc26.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338594);
 				lblTransferredSeats.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338514);
-				cba63785b34a8c2d25fa5cd480cbccac9.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338633);
+				lblTargetSeatAllocation.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338633);
 				transferredSeatCount = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240354);
 				totalSeatCount = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240358);
 				// routeID first holds the source route and is reassigned further down to the target
@@ -76,7 +76,7 @@ namespace TelsaRio
 				{
 					c0b378ba94f6e0d7473977c9f38e4d777.Controls.Clear();
 					cd20ee5f7141c3aac2b89780c8ecb4679.Controls.Clear();
-					cba63785b34a8c2d25fa5cd480cbccac9.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338751);
+					lblTargetSeatAllocation.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338751);
 					transferredSeatCount = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240378);
 					totalSeatCount = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240382);
 				}
@@ -189,7 +189,7 @@ namespace TelsaRio
 				cd20ee5f7141c3aac2b89780c8ecb4679.Controls.Clear();
 				ceb6aa1bd6af8de9c45121d10988afc26.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338594);
 				lblTransferredSeats.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338514);
-				cba63785b34a8c2d25fa5cd480cbccac9.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338633);
+				lblTargetSeatAllocation.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338633);
 				transferredSeatCount = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240402);
 				totalSeatCount = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(240406);
 				int routeID = AppShared.ConvertToInt32(cmbTargetRoute.SelectedValue);

@@ -225,9 +225,9 @@ namespace TelsaRio
             bool isClose = true;
             // If a matching button is found, its caption decides the answer: "&Yes" sets the flag,
             // anything else clears it.
-            if (cc28ff32d58f41c746b96d3f63bf76227 != null)
+            if (pnlSourceSeats != null)
             {
-                foreach (Control control in cc28ff32d58f41c746b96d3f63bf76227.Controls)
+                foreach (Control control in pnlSourceSeats.Controls)
                 {
                     if ((control as Button) != null)
                     {
@@ -456,12 +456,12 @@ namespace TelsaRio
 
         private void pcbHeader_MouseDown(object sender, MouseEventArgs e)
         {
-            c2b46b4af1c0346a9b0e7f2bebf744c63.BorderStyle = BorderStyle.Fixed3D;
+            pnlHeader.BorderStyle = BorderStyle.Fixed3D;
         }
 
         private void pcbHeader_MouseUp(object sender, MouseEventArgs e)
         {
-            c2b46b4af1c0346a9b0e7f2bebf744c63.BorderStyle = BorderStyle.None;
+            pnlHeader.BorderStyle = BorderStyle.None;
         }
         #endregion
     }

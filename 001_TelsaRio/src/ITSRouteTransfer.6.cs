@@ -223,11 +223,11 @@ namespace TelsaRio
 
                 if (From == "From")
                 {
-                    ca893c1d39118ac023a9f6f4b5d79dc72.Text = JsonObject;
+                    lblSourceSeatAllocation.Text = JsonObject;
                 }
                 else
                 {
-                    cba63785b34a8c2d25fa5cd480cbccac9.Text = JsonObject;
+                    lblTargetSeatAllocation.Text = JsonObject;
                 }
             }
             catch (Exception ex)

@@ -38,7 +38,7 @@ namespace TelsaRio
         private ToolTip seatToolTip = new ToolTip();
         private Label lblFromCityName = new Label();
         private int totalSeatCount;
-        private Panel c2b46b4af1c0346a9b0e7f2bebf744c63 = new Panel();
+        private Panel pnlHeader = new Panel();
         private bool c2ce56fc899d09bd551782f6ddda84f01;
         private PROP_CurBookingVars sourceTrip = new PROP_CurBookingVars();
         private Button c35211c91d26e976cfe21393b6c8a3326 = new Button();
@@ -68,7 +68,7 @@ namespace TelsaRio
         private Button btnShowTarget = new Button();
         private bool requestsPending;
         private Button ca2e9512e3b64756cc34a268332f5620e = new Button();
-        private Label ca893c1d39118ac023a9f6f4b5d79dc72 = new Label();
+        private Label lblSourceSeatAllocation = new Label();
         private Label cad34e9358706b3090571dede653348c6 = new Label();
         private DataTable dtTransferFrom = new DataTable();
         private ComboBox cb_BusDecipline = new ComboBox();
@@ -83,7 +83,7 @@ namespace TelsaRio
         private bool Is_Binding;
         private DataTable dtTransferTo = new DataTable();
         private int sourceArrangementId;
-        private Label cba63785b34a8c2d25fa5cd480cbccac9 = new Label();
+        private Label lblTargetSeatAllocation = new Label();
         private DataTable dtSourceTimes = new DataTable();
         private CheckBox CbChietTinh = new CheckBox();
         private ComboBox cbExtraRouteNo = new ComboBox();
@@ -93,7 +93,7 @@ namespace TelsaRio
         private ComboBox cboRouteDestination = new ComboBox();
         private ComboBox cboToRoute = new ComboBox();
         private ComboBox cboVehicleCode = new ComboBox();
-        private Panel cc28ff32d58f41c746b96d3f63bf76227 = new Panel();
+        private Panel pnlSourceSeats = new Panel();
         private ComboBox cmbTransferToCity = new ComboBox();
         private int loadedRouteTimeId;
         private Panel cd20ee5f7141c3aac2b89780c8ecb4679 = new Panel();

@@ -16,7 +16,7 @@ namespace TelsaRio
     public partial class ITSRouteTransfer : Form
     {
         /// <summary>The second seat panel of the target side (the first is cc28ff32…).</summary>
-        private Panel cd647bb6fee987f1c5ac563ee70d841df = new Panel();
+        private Panel pnlTargetSeats = new Panel();
 
         private static bool IsTargetSide(object paraSide)
         {
