@@ -253,9 +253,8 @@ namespace TelsaRio
 
 		private void btnCancelBooking_Click(object sender, EventArgs e)
 		{
-			// A result of 0 is treated as the confirming answer; the reprint runs only then, but
-			// the update below runs either way.
-			if ((int)ZalviRen.Show("Are you sure to Cancel this booking?", "Kept", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == 0)
+			// The reprint runs only on Yes, but the update below runs either way.
+			if (ZalviRen.Show("Are you sure to Cancel this booking?", "Kept", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
 			{
 				bool flag = PrintReport(AppShared.ConvertToInt32(lblTicketNo.Text));
 			}
