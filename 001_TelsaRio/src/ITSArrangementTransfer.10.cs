@@ -147,8 +147,8 @@ namespace TelsaRio
                             sourceSeatNo = str3;
                             if (chkFinalArrangement.Checked)
                             {
-                                DataTable dataTable1 = c90f67f15c7b8653dcb8af2aa2e43824c.Copy();
-                                DataTable _datatable2 = c2ac2b9839c25ff3fed9600bc8513e65e.Copy();
+                                DataTable dataTable1 = dtTempPaidArrangement.Copy();
+                                DataTable _datatable2 = dtTempMachines.Copy();
                                 // The row filter is built by concatenating the trimmed seat text
                                 // between two message fragments, so the seat value goes straight
                                 // into the filter expression.

@@ -103,8 +103,8 @@ namespace TelsaRio
 
                             int tmpNo = AppShared.ConvertToInt32(dtResult.Rows[i]["tmpNo"]);
 
-                            DataTable dtTmpPaidArr = c90f67f15c7b8653dcb8af2aa2e43824c.Copy();
-                            DataTable dtTmpMach = c2ac2b9839c25ff3fed9600bc8513e65e.Copy();
+                            DataTable dtTmpPaidArr = dtTempPaidArrangement.Copy();
+                            DataTable dtTmpMach = dtTempMachines.Copy();
 
                             string gameNo = dtResult.Rows[i]["GameNo"].ToString().Trim();
                             // GameNo is compared as a quoted string literal.

@@ -41,7 +41,7 @@ namespace TelsaRio
         private ComboBox cmbSourceTime = new ComboBox();
         private ToolTip seatToolTip = new ToolTip();
         private DataTable dtSeatStatus = new DataTable();
-        private DataTable c2ac2b9839c25ff3fed9600bc8513e65e = new DataTable();
+        private DataTable dtTempMachines = new DataTable();
         private Button c35211c91d26e976cfe21393b6c8a3326 = new Button();
         private Button c3f1d412125090eb43f76515512ff2d6d = new Button();
         private ComboBox cmbTransferFromCity = new ComboBox();
@@ -53,7 +53,7 @@ namespace TelsaRio
         private DataTable dtToolTipData = new DataTable();
         private bool c844428c92de455a7b7304b30cd3459ab;
         private DataTable c90b87c9f3bbaa4bab2c68f7a4b8a4960 = new DataTable();
-        private DataTable c90f67f15c7b8653dcb8af2aa2e43824c = new DataTable();
+        private DataTable dtTempPaidArrangement = new DataTable();
         private Button ca2e9512e3b64756cc34a268332f5620e = new Button();
         private DataTable dtTransferFrom = new DataTable();
         private bool Is_Binding;

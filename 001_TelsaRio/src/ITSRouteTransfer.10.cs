@@ -112,7 +112,7 @@ namespace TelsaRio
                     // bookings for the selected from and to stations.
                     totalSeatCount = dt_rowfilter.Rows.Count;
                     dt_B4_System = dt_rowfilter.Copy();
-                    cad34e9358706b3090571dede653348c6.Text = cmbTransferFromCity.Text.ToUpper() + MonoRail.IT_BusSystem.DeviceCornflower("odd8","67846","42.34") + cmbTransferToCity.Text.ToUpper();
+                    lblSourceFromTo.Text = cmbTransferFromCity.Text.ToUpper() + MonoRail.IT_BusSystem.DeviceCornflower("odd8","67846","42.34") + cmbTransferToCity.Text.ToUpper();
                     lblVacantSeats.Text = MonoRail.IT_BusSystem.DeviceCornflower("logp","55455","67.34") + dt_B4_System.Rows.Count.ToString();
 					ceb6aa1bd6af8de9c45121d10988afc26.Text = (cmbTransferFromCity.Text.ToUpper() + MonoRail.IT_BusSystem.DeviceCornflower("odd8","67846","42.34") + cmbTransferToCity.Text.ToUpper());
 					lblTransferredSeats.Text =( MonoRail.IT_BusSystem.DeviceCornflower("gfghgh","213213","995.65"));

@@ -26,7 +26,7 @@ namespace TelsaRio
 				cee65414a0d8d190539ff9ea631718360.Controls.Clear();
 				c0b378ba94f6e0d7473977c9f38e4d777.Controls.Clear();
 				cd20ee5f7141c3aac2b89780c8ecb4679.Controls.Clear();
-				cad34e9358706b3090571dede653348c6.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338471);
+				lblSourceFromTo.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338471);
 				lblVacantSeats.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338514);
 				lblSourceSeatAllocation.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338541);
 				ceb6aa1bd6af8de9c45121d10988afc26.Text = A.c6e6a5cdd1d5ade6d899854c48e6b0d6b.c7047b0bb41c4073519622d543cb0cb23(338594);

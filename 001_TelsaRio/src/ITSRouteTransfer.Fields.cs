@@ -69,7 +69,7 @@ namespace TelsaRio
         private bool requestsPending;
         private Button ca2e9512e3b64756cc34a268332f5620e = new Button();
         private Label lblSourceSeatAllocation = new Label();
-        private Label cad34e9358706b3090571dede653348c6 = new Label();
+        private Label lblSourceFromTo = new Label();
         private DataTable dtTransferFrom = new DataTable();
         private ComboBox cb_BusDecipline = new ComboBox();
         private ComboBox cb_BusRegNo = new ComboBox();
