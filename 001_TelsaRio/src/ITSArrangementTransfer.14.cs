@@ -340,8 +340,8 @@ namespace TelsaRio
             {
                 // Only this field is disposed here. Everything else goes through the base Form
                 // disposal.
-                if (c07526ae4f4ed817167a84f1216e2b29c != null)
-                    c07526ae4f4ed817167a84f1216e2b29c.Dispose();
+                if (componentContainer != null)
+                    componentContainer.Dispose();
             }
             base.Dispose(disposing);
         }

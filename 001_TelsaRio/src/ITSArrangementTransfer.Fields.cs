@@ -34,7 +34,7 @@ namespace TelsaRio
         private int busTypeB;
         private int targetArrangementId;
         private DataTable dtTransferRoutes = new DataTable();
-        private System.ComponentModel.IContainer c07526ae4f4ed817167a84f1216e2b29c => components;
+        private System.ComponentModel.IContainer componentContainer => components;
         private int routeTimeId;
         private Button c0b378ba94f6e0d7473977c9f38e4d777 = new Button();
         private DateTimePicker dtpArrangementDate = new DateTimePicker();

@@ -80,7 +80,7 @@ namespace TelsaRio
         /// <summary>The reservation rows that DisplayReservationDetail fetched.</summary>
         private DataTable pnrTable => dtbReservation;
 
-        private System.ComponentModel.IContainer c07526ae4f4ed817167a84f1216e2b29c => components;
+        private System.ComponentModel.IContainer componentContainer => components;
 
         private void ITSPNRDetails_Load(object sender, EventArgs e)
         {
