@@ -16,11 +16,11 @@ namespace TelsaRio
     {
         private void SaveArrangement()
         {
-            string confirmMessage = c809712ef42260ff4252fdc0b73e2a9d1.Checked ? "Are you sure to save Final Arrangement ?" : "Are you sure to save Temp Arrangement ?";
+            string confirmMessage = chkFinalArrangement.Checked ? "Are you sure to save Final Arrangement ?" : "Are you sure to save Temp Arrangement ?";
 
             if (ZalviRen.Show(confirmMessage, "Save", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
             {
-                if (!c809712ef42260ff4252fdc0b73e2a9d1.Checked)
+                if (!chkFinalArrangement.Checked)
                 {
                     UpdateArrangement();
                 }
@@ -33,16 +33,16 @@ namespace TelsaRio
 
                         GC.Collect();
 
-                        cb7c679872af52a9ab3a1330def3369d2.Visible = true;
-                        cb7c679872af52a9ab3a1330def3369d2.Maximum = c90b87c9f3bbaa4bab2c68f7a4b8a4960.Rows.Count;
-                        cb7c679872af52a9ab3a1330def3369d2.Minimum = 0;
-                        cb7c679872af52a9ab3a1330def3369d2.Step = 1;
+                        prgArrangement.Visible = true;
+                        prgArrangement.Maximum = c90b87c9f3bbaa4bab2c68f7a4b8a4960.Rows.Count;
+                        prgArrangement.Minimum = 0;
+                        prgArrangement.Step = 1;
 
                         cf4db88dc7f5a38345dd206ff3bf9f066.Visible = true;
 
                         int indexNo = 0;
 
-                        if (cc28ff32d58f41c746b96d3f63bf76227 != null)
+                        if (pnlSourceSeats != null)
                         {
                             Control[] paidParams = Controls.Find("PaidMachines", true);
                             if (paidParams.Length > 0)
@@ -78,13 +78,13 @@ namespace TelsaRio
                                     GC.Collect();
                                     c844428c92de455a7b7304b30cd3459ab = true;
 
-                                    int companyId = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
-                                    int branchUserId = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
+                                    int routeId = AppShared.ConvertToInt32(cmbTransferRoute.SelectedValue);
+                                    int fromCityId = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
                                     // The delete on cancel uses the source date picker, while the
                                     // inserts below use the target date picker.
-                                    string tmpArrStrDate = c0cb07640364f1c1db2630d7ca05f3eee.Value.ToString("yyyy-MM-dd");
+                                    string tmpArrStrDate = dtpArrangementDate.Value.ToString("yyyy-MM-dd");
 
-                                    bool breturn = ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session, tmpArrStrDate, c7a49949a3dacc4e5a87081ff6835a8ed, branchUserId, companyId, c0ae1b10407a4adf5e476d4ed0c403998, c0130ef631786d0ca6c5742e0094d3799, cb7b10ebb97b469de0d965407da3072a9);
+                                    bool breturn = ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session, tmpArrStrDate, arrangementStartTime, fromCityId, routeId, routeTimeId, targetArrangementId, sourceArrangementId);
 
                                     break;
                                 }
@@ -94,17 +94,17 @@ namespace TelsaRio
                                 }
                             }
 
-                            cb7c679872af52a9ab3a1330def3369d2.PerformStep();
+                            prgArrangement.PerformStep();
 
-                            cb7c679872af52a9ab3a1330def3369d2.Update();
+                            prgArrangement.Update();
                             // Pending window events run here, between rows, so the bar repaints
                             // and the cancel flag checked on the next pass is read after them.
                             Application.DoEvents();
 
                             int tmpNo = AppShared.ConvertToInt32(dtResult.Rows[i]["tmpNo"]);
 
-                            DataTable dtTmpPaidArr = c90f67f15c7b8653dcb8af2aa2e43824c.Copy();
-                            DataTable dtTmpMach = c2ac2b9839c25ff3fed9600bc8513e65e.Copy();
+                            DataTable dtTmpPaidArr = dtTempPaidArrangement.Copy();
+                            DataTable dtTmpMach = dtTempMachines.Copy();
 
                             string gameNo = dtResult.Rows[i]["GameNo"].ToString().Trim();
                             // GameNo is compared as a quoted string literal.
@@ -118,8 +118,8 @@ namespace TelsaRio
                             {
                                 // This is cleared before the seat lookup, so a paid row with no
                                 // machine at the same seat leaves it empty.
-                                cde27339c325182f3f79aeaae66e05797 = "";
-                                cdd1b2b3abb77fbb6801413a022548218 = gameNo;
+                                targetSeatNo = "";
+                                sourceSeatNo = gameNo;
 
                                 newSeatNoCol = Convert.ToInt32(dtTmpPaidArr.Rows[0]["TmpSeatNoCol"]);
                                 newSeatNoRow = Convert.ToInt32(dtTmpPaidArr.Rows[0]["TmpSeatNoRow"]);
@@ -139,7 +139,7 @@ namespace TelsaRio
 
                                 if (dtTmpMach.Rows.Count > 0)
                                 {
-                                    cde27339c325182f3f79aeaae66e05797 = dtTmpMach.Rows[0]["GameNo"].ToString().Trim();
+                                    targetSeatNo = dtTmpMach.Rows[0]["GameNo"].ToString().Trim();
                                     // indexNo is declared outside the loop and reset for each
                                     // row before this lookup.
                                     indexNo = AppShared.ConvertToInt32(dtTmpPaidArr.Rows[0]["TmpIsSPAT"]);
@@ -148,30 +148,30 @@ namespace TelsaRio
 
                             int seatNoCol = AppShared.ConvertToInt32(dtResult.Rows[i]["SeatNoCol"]);
                             int seatNoRow = AppShared.ConvertToInt32(dtResult.Rows[i]["SeatNoRow"]);
-                            int companyIdLocal = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
-                            c0130ef631786d0ca6c5742e0094d3799 = AppShared.ConvertToInt32(ce3d7b8e4c2845bb78847369ed53f8caa.SelectedValue);
-                            string seatNoColStr = ceac716b5119d6827c646e3717480269f.Text;
+                            int routeIdLocal = AppShared.ConvertToInt32(cmbTransferRoute.SelectedValue);
+                            targetArrangementId = AppShared.ConvertToInt32(cmbTargetArrangement.SelectedValue);
+                            string seatNoColStr = cmbTargetTime.Text;
 
                             // Each row is inserted under the target date, not the source date used
                             // by the delete paths.
-                            string tmpArrStrDateLocal = c641a13a8294a92e2eb0c6bb9119d427c.Value.ToString("yyyy-MM-dd");
+                            string tmpArrStrDateLocal = dtpTransferDate.Value.ToString("yyyy-MM-dd");
 
                             // Zero means the row is inserted and its chart button is marked. Any
                             // other value only sets the status to Transfered.
                             if (indexNo == 0)
                             {
-                                ITSDatabase.InsertTempArrangement(AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, tmpArrStrDateLocal, c7a49949a3dacc4e5a87081ff6835a8ed, seatNoColStr, seatNoCol, seatNoRow, companyIdLocal, c0ae1b10407a4adf5e476d4ed0c403998, tmpNo, cde27339c325182f3f79aeaae66e05797, cdd1b2b3abb77fbb6801413a022548218, c0130ef631786d0ca6c5742e0094d3799, cb7b10ebb97b469de0d965407da3072a9);
+                                ITSDatabase.InsertTempArrangement(AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, tmpArrStrDateLocal, arrangementStartTime, seatNoColStr, seatNoCol, seatNoRow, routeIdLocal, routeTimeId, tmpNo, targetSeatNo, sourceSeatNo, targetArrangementId, sourceArrangementId);
 
-                                cb618a1900e99ee16904edc6fe26d61ea();
-                                c3e89d1e13c6089d10fa6cadabb3d89bb("Updated");
+                                RefreshSeats();
+                                ShowStatus("Updated");
 
-                                string btnTxt = c809712ef42260ff4252fdc0b73e2a9d1.Checked ? cdd1b2b3abb77fbb6801413a022548218 : cde27339c325182f3f79aeaae66e05797;
+                                string btnTxt = chkFinalArrangement.Checked ? sourceSeatNo : targetSeatNo;
 
                                 Application.DoEvents();
 
-                                if (cc28ff32d58f41c746b96d3f63bf76227 != null)
+                                if (pnlSourceSeats != null)
                                 {
-                                    foreach (Control ctrlBtn in cc28ff32d58f41c746b96d3f63bf76227.Controls)
+                                    foreach (Control ctrlBtn in pnlSourceSeats.Controls)
                                     {
                                         if (ctrlBtn is Button)
                                         {
@@ -198,20 +198,20 @@ namespace TelsaRio
                             }
                             else
                             {
-                                c3e89d1e13c6089d10fa6cadabb3d89bb("Transfered");
-                                cb618a1900e99ee16904edc6fe26d61ea();
+                                ShowStatus("Transfered");
+                                RefreshSeats();
                             }
                         }
 
                         cf4db88dc7f5a38345dd206ff3bf9f066.Visible = false;
                         cf4db88dc7f5a38345dd206ff3bf9f066.Text = ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("d2486sa3-2d13-90al-efrb-hakqor95nnoi");
-                        cb7c679872af52a9ab3a1330def3369d2.Visible = false;
+                        prgArrangement.Visible = false;
 
                         // Unticking the final option after a run means the next save asks for a
                         // temporary arrangement by default.
-                        if (c809712ef42260ff4252fdc0b73e2a9d1.Checked)
+                        if (chkFinalArrangement.Checked)
                         {
-                            c809712ef42260ff4252fdc0b73e2a9d1.Checked = false;
+                            chkFinalArrangement.Checked = false;
                         }
 
                         if (paidParam != null)
@@ -225,21 +225,21 @@ namespace TelsaRio
                         ca2e9512e3b64756cc34a268332f5620e.Enabled = true;
                         c0b378ba94f6e0d7473977c9f38e4d777.Enabled = true;
                         c3f1d412125090eb43f76515512ff2d6d.Enabled = true;
-                        cc28ff32d58f41c746b96d3f63bf76227.Enabled = true;
-                        cd647bb6fee987f1c5ac563ee70d841df.Enabled = true;
+                        pnlSourceSeats.Enabled = true;
+                        pnlTargetSeats.Enabled = true;
                     }
                     catch (Exception ex)
                     {
                         AppShared.SetErrorLog(ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("wwh419jp-gn20-7aqd-d23z-xaimnzqka3e5") + ex.ToString());
                         cf4db88dc7f5a38345dd206ff3bf9f066.Visible = false;
-                        cb7c679872af52a9ab3a1330def3369d2.Visible = false;
+                        prgArrangement.Visible = false;
                         c35211c91d26e976cfe21393b6c8a3326.Enabled = true;
                         ca2e9512e3b64756cc34a268332f5620e.Enabled = true;
                         c0b378ba94f6e0d7473977c9f38e4d777.Enabled = true;
                         c3f1d412125090eb43f76515512ff2d6d.Enabled = true;
-                        if (cc28ff32d58f41c746b96d3f63bf76227 != null)
-                            cc28ff32d58f41c746b96d3f63bf76227.Enabled = true;
-                        cd647bb6fee987f1c5ac563ee70d841df.Enabled = true;
+                        if (pnlSourceSeats != null)
+                            pnlSourceSeats.Enabled = true;
+                        pnlTargetSeats.Enabled = true;
                         ZalviRen.Show("Final Arrangement could not be saved completely.", "Save", ZalviRen.MessageIcon.Error);
                     }
                 }
@@ -260,11 +260,11 @@ namespace TelsaRio
 
         private void UpdateArrangement()
         {
-            string tmpArrStrDate = c641a13a8294a92e2eb0c6bb9119d427c.Value.ToString("yyyy-MM-dd");
-            int companyId = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
-            string seatNoColStr = ceac716b5119d6827c646e3717480269f.Text;
+            string tmpArrStrDate = dtpTransferDate.Value.ToString("yyyy-MM-dd");
+            int routeId = AppShared.ConvertToInt32(cmbTransferRoute.SelectedValue);
+            string seatNoColStr = cmbTargetTime.Text;
 
-            bool breturn_var = ITSDatabase.UpdateArrangementMaster(AppShared.Company_Id_Session, companyId, c0ae1b10407a4adf5e476d4ed0c403998, c0130ef631786d0ca6c5742e0094d3799, tmpArrStrDate, seatNoColStr, AppShared.Branch_User_Id);
+            bool breturn_var = ITSDatabase.UpdateArrangementMaster(AppShared.Company_Id_Session, routeId, routeTimeId, targetArrangementId, tmpArrStrDate, seatNoColStr, AppShared.Branch_User_Id);
 
             if (breturn_var == true)
             {
@@ -272,7 +272,7 @@ namespace TelsaRio
                 ZalviRen.Show(mesg, ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("zvx5ebbi-b1tv-70ij-v7qp-3508jzsi73lp"), ZalviRen.MessageIcon.Information);
                 // A successful update clears the open flag before closing, so the screen can be
                 // opened again.
-                c78ad05b9337c46e9024dcfb65df9fe77 = false;
+                closeConfirmed = false;
 
                 SyteVel.IsArrngementXFerOPEN = false;
                 Close();
@@ -286,13 +286,13 @@ namespace TelsaRio
 
         private void DeleteTempArrangement()
         {
-            int companyId = AppShared.ConvertToInt32(cd51c6d2ff463abdceffb7b830832f9cb.SelectedValue);
-            int branchUserId = AppShared.ConvertToInt32(c402cdaf6234b3d143d24ace8db1d9bec.SelectedValue);
+            int routeId = AppShared.ConvertToInt32(cmbTransferRoute.SelectedValue);
+            int fromCityId = AppShared.ConvertToInt32(cmbTransferFromCity.SelectedValue);
 
             string tmpArrStrDate;
-            tmpArrStrDate = c0cb07640364f1c1db2630d7ca05f3eee.Value.ToString("yyyy-MM-dd");
+            tmpArrStrDate = dtpArrangementDate.Value.ToString("yyyy-MM-dd");
 
-            bool breturn = ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session, tmpArrStrDate, c7a49949a3dacc4e5a87081ff6835a8ed, branchUserId, companyId, c0ae1b10407a4adf5e476d4ed0c403998, c0130ef631786d0ca6c5742e0094d3799, cb7b10ebb97b469de0d965407da3072a9);
+            bool breturn = ITSDatabase.DeleteTempArrangementMaster(AppShared.Company_Id_Session, tmpArrStrDate, arrangementStartTime, fromCityId, routeId, routeTimeId, targetArrangementId, sourceArrangementId);
         }
 
         /// <summary>
@@ -340,8 +340,8 @@ namespace TelsaRio
             {
                 // Only this field is disposed here. Everything else goes through the base Form
                 // disposal.
-                if (c07526ae4f4ed817167a84f1216e2b29c != null)
-                    c07526ae4f4ed817167a84f1216e2b29c.Dispose();
+                if (componentContainer != null)
+                    componentContainer.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -8,50 +8,50 @@ using TelsaRio.Class.Properties;
 namespace TelsaRio
 {
     /// <summary>
-    /// Fields and controls of the chart SMS window that its code uses and no designer declares.
+    /// Fields and controls of the chart SMS window that its code uses outside the designer.
     /// </summary>
     public partial class ITSChartSMS : Form
     {
         private Button btnDel = new Button();
         private Button btnEmail = new Button();
         private Button btnPrn = new Button();
-        private Label c006fccb1d799e8ae482168e3dea9cb06 = new Label();
-        private CheckBox c00b41e0cf1dd410eed55edc58a93ad6d = new CheckBox();
-        private CheckBox c05c6e4c3afb91a022d2e7fce1471f427 = new CheckBox();
-        private DataGridViewColumn c062b72c563803ff00931b8e89c852c20 = new DataGridViewTextBoxColumn();
+        private Label lblEmailSubject = new Label();
+        private CheckBox chkAllPickupReleased = new CheckBox();
+        private CheckBox chkNewChartBeforeRelease = new CheckBox();
+        private DataGridViewColumn colPnrNo = new DataGridViewTextBoxColumn();
         private TextBox c09f37c6e62ada3f1fdf73cbbdbb3308c = new TextBox();
-        private string c0fa4432d27303a73e4e55c5d8aa1fbc7 = "";
-        private CheckBox c1152e6b26b66cda8887edc7f6d61f3a8 = new CheckBox();
+        private string subjectPrefix = "";
+        private CheckBox chkAddPassengerSms = new CheckBox();
         private CheckBox c150ec7a85ddb567637bb514ed3770b9a = new CheckBox();
-        private Button c2156e991b5565a915bcbd560552eb04d = new Button();
-        private CheckBox c26dc3969f650e4f07cda2adcf278b04a = new CheckBox();
-        private DataGridViewColumn c30a68ed2ec4e5b9572f221d6bd7d13d2 = new DataGridViewTextBoxColumn();
-        private bool c4533acf0195d6b26db935627582c002b;
-        private ComboBox c53c23a21af83ca67bf025f3835895429 = new ComboBox();
-        private CheckBox c617cba05342e96f7c7bd69692fab7ebf = new CheckBox();
-        private Label c619bed49744e95c9a7b5eebd4724f5cf = new Label();
+        private Button btnConfirm = new Button();
+        private CheckBox chkMinuteSelected = new CheckBox();
+        private DataGridViewColumn colSelected = new DataGridViewTextBoxColumn();
+        private bool skipPickupRefilter;
+        private ComboBox cmbAddress = new ComboBox();
+        private CheckBox chkAllOnHand = new CheckBox();
+        private Label lblNewPickupHour = new Label();
         private DataGridView c677c187c212b4171ba63d356e880d8ac = new DataGridView();
-        private Label c6c990d704c98ef99199cb2c79e765d45 = new Label();
-        private ComboBox c6fb72ffc6ec6ab71a4158998bcacef1d = new ComboBox();
-        private ComboBox c7602d0c75306a08aa348d6926efa24f0 = new ComboBox();
+        private Label lblNewPickupMinute = new Label();
+        private ComboBox cmbHours = new ComboBox();
+        private ComboBox cmbMinutes = new ComboBox();
         private Panel c8440769565523762fa8417c05b4f4910 = new Panel();
-        private CheckBox c86346224e89caa56348c9d61c14747b2 = new CheckBox();
-        private CheckBox c8b69202528b7443cfc1da3cd10cbffb7 = new CheckBox();
-        private CheckBox c8ff39fe53911f2189dfc4fc27d14e32e = new CheckBox();
-        private CheckBox c8ff56eb280bd61e593ccc7bb3efb266b = new CheckBox();
-        private CheckBox c92fb9086e81f427e959de70b2963000c = new CheckBox();
-        private Label c9aa23bb3169858fc202a7d2905773b53 = new Label();
-        private ComboBox c9b0a28358f5c7104e4eec01ceed3094a = new ComboBox();
-        private CheckBox c9fbb58e6f5cc755c54a7e83733a651b9 = new CheckBox();
-        private DataTable ca95c6975f444f8f846408b3df35e53ce = new DataTable();
-        private ComboBox cac0b3e68388a3a6ab1b9d96a5b3f91e5 = new ComboBox();
-        private CheckBox cb3bd5b64e652057548d0ab68c986c161 = new CheckBox();
+        private CheckBox chkUpdateChartSms = new CheckBox();
+        private CheckBox chkOnHandSms = new CheckBox();
+        private CheckBox chkOnHandSingle = new CheckBox();
+        private CheckBox chkMinuteMsg = new CheckBox();
+        private CheckBox chkAllPickup = new CheckBox();
+        private Label lblManualText = new Label();
+        private ComboBox cmbOldStop = new ComboBox();
+        private CheckBox chkSelectedPassengers = new CheckBox();
+        private DataTable dtActivePickups = new DataTable();
+        private ComboBox cmbNewStop = new ComboBox();
+        private CheckBox chkSelectedPickup = new CheckBox();
         /// <summary>The trip the chart SMS is sent for: the window's own trip (oCurBookingVars).</summary>
-        private PROP_CurBookingVars cb5c78e432c69c395c184904a9adc9a0c { get { return oCurBookingVars; } }
-        private ComboBox cb6617b20178fc6f162f0bfc916f84217 = new ComboBox();
-        private ComboBox cb732f1d16374b1b8464e946812a9bace = new ComboBox();
-        private ComboBox cbd4866ad9648e99236a0c540d796d354 = new ComboBox();
-        private CheckBox cbf5b2f1302f7d38a52925ea9d426489a = new CheckBox();
+        private PROP_CurBookingVars chartTrip { get { return oCurBookingVars; } }
+        private ComboBox cmbPickupCity = new ComboBox();
+        private ComboBox cmbBusType = new ComboBox();
+        private ComboBox cmbPickupPoint = new ComboBox();
+        private CheckBox chkNewChartFirstTime = new CheckBox();
         private ComboBox cbo_Pickup = new ComboBox();
         private ComboBox cbo_School = new ComboBox();
         private ComboBox cboMCGroupNo = new ComboBox();
@@ -67,13 +67,13 @@ namespace TelsaRio
         private ComboBox cboRoute = new ComboBox();
         private ComboBox cboRouteType = new ComboBox();
         private ComboBox cboStates = new ComboBox();
-        private ComboBox ccccac2207218b894c8fa43d11c86fca4 = new ComboBox();
-        private int cd64bab9a474ed2acbbfaa3e3d1f5fe65;
-        private CheckBox cd9d05d59cc202dba1f90b9cc5ba7f6c3 = new CheckBox();
-        private CheckBox ce6eac4763bbb876b6b520e77ef44ada8 = new CheckBox();
-        private RemoteCertificateValidationCallback ce7049f173061c447ea319ad14b73ac24;
-        private Panel cfb6a762526f0441afa7522023668e72e = new Panel();
-        private Label cfb6b7a2a9483a302d016cfbbe570edc2 = new Label();
+        private ComboBox cmbBusCapacity = new ComboBox();
+        private int pickupCityId;
+        private CheckBox chkSendEmail = new CheckBox();
+        private CheckBox chkStopChangeMsg = new CheckBox();
+        private RemoteCertificateValidationCallback certValidationCallback;
+        private Panel pnlMinuteMsg = new Panel();
+        private Label lblNewPickupSecond = new Label();
         private CheckBox chkAllSelectAll = new CheckBox();
         private CheckBox chkbx_School = new CheckBox();
         private CheckBox chkCheckUpdated = new CheckBox();

@@ -77,8 +77,8 @@ namespace TelsaRio.Tests.Charts
                     Assert.NotNull(routeTransfer);
                     // It runs on the booking window's thread, whose message loop serves it.
                     Assert.False(routeTransfer.InvokeRequired);
-                    Assert.Equal(2, Convert.ToInt32(Field<ComboBox>(routeTransfer, "cefc2745fa564aed5a73f986ecf567356").SelectedValue));
-                    Assert.Equal(trip.JM_JourneyStartDate, Field<DateTimePicker>(routeTransfer, "c4481731b7a07c77751f87a9c779cea50").Value.Date);
+                    Assert.Equal(2, Convert.ToInt32(Field<ComboBox>(routeTransfer, "cmbSourceRoute").SelectedValue));
+                    Assert.Equal(trip.JM_JourneyStartDate, Field<DateTimePicker>(routeTransfer, "dtpSourceDate").Value.Date);
                 }
                 finally
                 {
@@ -170,7 +170,7 @@ namespace TelsaRio.Tests.Charts
             using (ITSChartSMS chartSms = new ITSChartSMS(trip, PickUps(day), 1))
             {
                 Answering(() => chartSms.Show());
-                Field<CheckBox>(chartSms, "c86346224e89caa56348c9d61c14747b2").Checked = true;
+                Field<CheckBox>(chartSms, "chkUpdateChartSms").Checked = true;
                 Assert.Contains("Are you sure you want to send SMS?", Answering(() => Field<Button>(chartSms, "btnPrn").PerformClick()));
             }
 
@@ -196,7 +196,7 @@ namespace TelsaRio.Tests.Charts
             using (ITSChartSMS chartSms = new ITSChartSMS(trip, PickUps(day), 1))
             {
                 Answering(() => chartSms.Show());
-                Field<CheckBox>(chartSms, "c8b69202528b7443cfc1da3cd10cbffb7").Checked = true;
+                Field<CheckBox>(chartSms, "chkOnHandSms").Checked = true;
                 Assert.Contains("Are you sure you want to send SMS?", Answering(() => Field<Button>(chartSms, "btnPrn").PerformClick()));
             }
 
