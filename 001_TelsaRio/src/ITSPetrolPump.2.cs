@@ -39,23 +39,23 @@ namespace TelsaRio
 
                     if (txtSearch.Text.Trim() != "")
                     {
-                        if (cboName == cf9e5687aac37a587abed879216a3a974.Name.ToString().ToUpper())
+                        if (cboName == cboBusNumber.Name.ToString().ToUpper())
                         {
                             // Each branch filters a copy so the shared AppShared table keeps its
                             // full row set for the next search or reset.
-                            SetComboBox(AppShared.dttxtBusNumber.Copy(), cf9e5687aac37a587abed879216a3a974, "Bus_Number", "Bus_Number", "-- Select --");
+                            SetComboBox(AppShared.dttxtBusNumber.Copy(), cboBusNumber, "Bus_Number", "Bus_Number", "-- Select --");
                         }
-                        else if (cboName == cf1197c2cc7f8e80bacf19fde99aea91d.Name.ToString().ToUpper())
+                        else if (cboName == cboPetrolPump.Name.ToString().ToUpper())
                         {
-                            SetComboBox(AppShared.dtPetrolPump.Copy(), cf1197c2cc7f8e80bacf19fde99aea91d, "Petrol_Pump", "Petrol_Pump_ID", "-- Select --");
+                            SetComboBox(AppShared.dtPetrolPump.Copy(), cboPetrolPump, "Petrol_Pump", "Petrol_Pump_ID", "-- Select --");
                         }
-                        else if (cboName == ce86cd07bab4cd690dca668fb2a9abb97.Name.ToString().ToUpper())
+                        else if (cboName == cboPetrolPumpCity.Name.ToString().ToUpper())
                         {
-                            SetComboBox(AppShared.dtDistinctPumpCity.Copy(), ce86cd07bab4cd690dca668fb2a9abb97, "PetrolPumpCity", "PetrolPumpCity", "-- Select --");
+                            SetComboBox(AppShared.dtDistinctPumpCity.Copy(), cboPetrolPumpCity, "PetrolPumpCity", "PetrolPumpCity", "-- Select --");
                         }
-                        else if (cboName == cf35a6e802376bd64b2128941ebe08be9.Name.ToString().ToUpper())
+                        else if (cboName == cboPetrolPumpRoute.Name.ToString().ToUpper())
                         {
-                            SetComboBox(AppShared.dtPetrolPumpRoute.Copy(), cf35a6e802376bd64b2128941ebe08be9, "Route_Name", "", "-- Select --");
+                            SetComboBox(AppShared.dtPetrolPumpRoute.Copy(), cboPetrolPumpRoute, "Route_Name", "", "-- Select --");
                         }
                         else if (cboName == cboPetrolPumpUserName.Name.ToString().ToUpper())
                         {
@@ -66,21 +66,21 @@ namespace TelsaRio
                 else if (charVal == 27)
                 {
                     txtSearch.Text = "";
-                    if (cboName == cf9e5687aac37a587abed879216a3a974.Name.ToString().ToUpper())
+                    if (cboName == cboBusNumber.Name.ToString().ToUpper())
                     {
-                        globalfunctionComboBind(cf9e5687aac37a587abed879216a3a974, AppShared.dttxtBusNumber.Copy(), "Bus_Number", "Bus_Number", "");
+                        globalfunctionComboBind(cboBusNumber, AppShared.dttxtBusNumber.Copy(), "Bus_Number", "Bus_Number", "");
                     }
-                    else if (cboName == cf1197c2cc7f8e80bacf19fde99aea91d.Name.ToString().ToUpper())
+                    else if (cboName == cboPetrolPump.Name.ToString().ToUpper())
                     {
-                        globalfunctionComboBind(cf1197c2cc7f8e80bacf19fde99aea91d, AppShared.dtPetrolPump.Copy(), "Petrol_Pump", "Petrol_Pump_ID", "");
+                        globalfunctionComboBind(cboPetrolPump, AppShared.dtPetrolPump.Copy(), "Petrol_Pump", "Petrol_Pump_ID", "");
                     }
-                    else if (cboName == ce86cd07bab4cd690dca668fb2a9abb97.Name.ToString().ToUpper())
+                    else if (cboName == cboPetrolPumpCity.Name.ToString().ToUpper())
                     {
-                        globalfunctionComboBind(ce86cd07bab4cd690dca668fb2a9abb97, AppShared.dtDistinctPumpCity.Copy(), "PetrolPumpCity", "PetrolPumpCity", "");
+                        globalfunctionComboBind(cboPetrolPumpCity, AppShared.dtDistinctPumpCity.Copy(), "PetrolPumpCity", "PetrolPumpCity", "");
                     }
-                    else if (cboName == cf35a6e802376bd64b2128941ebe08be9.Name.ToString().ToUpper())
+                    else if (cboName == cboPetrolPumpRoute.Name.ToString().ToUpper())
                     {
-                        globalfunctionComboBind(cf35a6e802376bd64b2128941ebe08be9, AppShared.dtPetrolPumpRoute.Copy(), "Route_Name", "", "");
+                        globalfunctionComboBind(cboPetrolPumpRoute, AppShared.dtPetrolPumpRoute.Copy(), "Route_Name", "", "");
                     }
                     else if (cboName == cboPetrolPumpUserName.Name.ToString().ToUpper())
                     {
@@ -108,7 +108,7 @@ namespace TelsaRio
                     // Single quotes are doubled so a typed apostrophe stays inside the RowFilter
                     // string literal instead of ending it.
                     string searchText = txtSearch.Text.Replace("'", "''");
-                    if (cbo.Name.ToUpper() == cf35a6e802376bd64b2128941ebe08be9.Name.ToUpper())
+                    if (cbo.Name.ToUpper() == cboPetrolPumpRoute.Name.ToUpper())
                     {
                         dt.DefaultView.RowFilter = ColumnName1 + " LIKE '%" + searchText + "%' ";
                     }
@@ -132,7 +132,7 @@ namespace TelsaRio
                     // them; the other lists get ID 0 for the placeholder.
                     if (cbo.Name.ToString().ToUpper() != cboPetrolPumpUserName.Name.ToString().ToUpper())
                     {
-                        if (cbo.Name.ToString().ToUpper() != cf35a6e802376bd64b2128941ebe08be9.Name.ToString().ToUpper())
+                        if (cbo.Name.ToString().ToUpper() != cboPetrolPumpRoute.Name.ToString().ToUpper())
                         {
                             dr[ColumnName2] = 0;
                         }
@@ -145,14 +145,14 @@ namespace TelsaRio
                 // passed by AutoSearchDim.
                 if (cbo.Name.ToString().ToUpper() != cboPetrolPumpUserName.Name.ToString().ToUpper())
                 {
-                    if (cbo.Name.ToString().ToUpper() != cf35a6e802376bd64b2128941ebe08be9.Name.ToString().ToUpper())
+                    if (cbo.Name.ToString().ToUpper() != cboPetrolPumpRoute.Name.ToString().ToUpper())
                     {
                         cbo.ValueMember = ColumnName2;
                     }
                 }
                 if (cbo.Name.ToString().ToUpper() != cboPetrolPumpUserName.Name.ToString().ToUpper())
                 {
-                    if (cbo.Name.ToString().ToUpper() != cf35a6e802376bd64b2128941ebe08be9.Name.ToString().ToUpper())
+                    if (cbo.Name.ToString().ToUpper() != cboPetrolPumpRoute.Name.ToString().ToUpper())
                     {
                         // Selects the first row by its ID value; for the ID-less lists the first
                         // item is chosen by index instead.
@@ -184,46 +184,46 @@ namespace TelsaRio
         #region SelectPetrolPump
         private void SelectPetrolPump(object sender, DoWorkEventArgs e)
         {
-            // Runs on a background thread: cce88919ed4f00885a1d13d24760b6b9e is read off the UI thread here, and both tables
+            // Runs on a background thread: dtpBillDate is read off the UI thread here, and both tables
             // must be loaded before the completed handler binds them.
-            cee91cb9555b0fe34a54c2ce10e93dc21 = ITSDatabase.SelectFuelDetail(cce88919ed4f00885a1d13d24760b6b9e.Value);
-            c93e34ca58de7b1d99fc90717825715a7 = ITSDatabase.SelectIfuelBusScheduleDetail(cce88919ed4f00885a1d13d24760b6b9e.Value);
+            dtFuelDetails = ITSDatabase.SelectFuelDetail(dtpBillDate.Value);
+            dtBusSchedule = ITSDatabase.SelectIfuelBusScheduleDetail(dtpBillDate.Value);
         }
         private void SelectPetrolPumpCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Runs on the UI thread after the worker, so the grid is bound only once
-            // cee91cb9555b0fe34a54c2ce10e93dc21 holds the loaded rows.
-            c284bdb63f51de879cd3f8fafc1c2d1f2.DataSource = cee91cb9555b0fe34a54c2ce10e93dc21;
+            // dtFuelDetails holds the loaded rows.
+            dgvFuelDetails.DataSource = dtFuelDetails;
 
             // The named columns only exist once rows have been bound, so sizing is skipped for an
             // empty day to avoid a null column lookup.
-            if (cee91cb9555b0fe34a54c2ce10e93dc21.Rows.Count > 0)
+            if (dtFuelDetails.Rows.Count > 0)
             {
-                c284bdb63f51de879cd3f8fafc1c2d1f2.Columns["sno"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                c284bdb63f51de879cd3f8fafc1c2d1f2.Columns["bus_NumberID"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                c284bdb63f51de879cd3f8fafc1c2d1f2.Columns["Tank_CapacityID"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                c284bdb63f51de879cd3f8fafc1c2d1f2.Columns["Tank_Capacity"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                c284bdb63f51de879cd3f8fafc1c2d1f2.Columns["route_ID"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                c284bdb63f51de879cd3f8fafc1c2d1f2.Columns["TripsID"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                c284bdb63f51de879cd3f8fafc1c2d1f2.Columns["Trip_Name"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                c284bdb63f51de879cd3f8fafc1c2d1f2.Columns["Petrol_PumpID"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                c284bdb63f51de879cd3f8fafc1c2d1f2.Columns["CompanyID"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                c284bdb63f51de879cd3f8fafc1c2d1f2.Columns["CommpanyName"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                c284bdb63f51de879cd3f8fafc1c2d1f2.Columns["Physical_Irregular"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                c284bdb63f51de879cd3f8fafc1c2d1f2.Columns["Create_Date"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-                c284bdb63f51de879cd3f8fafc1c2d1f2.Columns["Modify_Date"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                dgvFuelDetails.Columns["sno"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                dgvFuelDetails.Columns["bus_NumberID"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                dgvFuelDetails.Columns["Tank_CapacityID"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                dgvFuelDetails.Columns["Tank_Capacity"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                dgvFuelDetails.Columns["route_ID"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                dgvFuelDetails.Columns["TripsID"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                dgvFuelDetails.Columns["Trip_Name"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                dgvFuelDetails.Columns["Petrol_PumpID"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                dgvFuelDetails.Columns["CompanyID"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                dgvFuelDetails.Columns["CommpanyName"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                dgvFuelDetails.Columns["Physical_Irregular"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                dgvFuelDetails.Columns["Create_Date"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
+                dgvFuelDetails.Columns["Modify_Date"].AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
             }
 
             object sumObject;
             // count(sno) on an empty table gives 0, so the label shows "Bus Count : 0" rather than
             // failing.
-            sumObject = cee91cb9555b0fe34a54c2ce10e93dc21.Compute("count(sno)", "");
+            sumObject = dtFuelDetails.Compute("count(sno)", "");
             lblBusCount.Text = "Bus Count : " + Math.Round(AppShared.ConvertToDouble(sumObject.ToString()), 0);
 
             // sum(Quantity) over no rows yields DBNull, whose text is empty; ConvertToDouble is
             // relied on to turn that into a number. Litres are rounded to two places, e.g. 152.456
             // shows as 152.46.
-            sumObject = cee91cb9555b0fe34a54c2ce10e93dc21.Compute("sum(Quantity)", "");
+            sumObject = dtFuelDetails.Compute("sum(Quantity)", "");
             lblLitersFilled.Text = "Liters Filled : " + Math.Round(AppShared.ConvertToDouble(sumObject.ToString()), 2);
         }
         #endregion SelectPetrolPump
@@ -239,7 +239,7 @@ namespace TelsaRio
 
         private void SelectRouteMasterCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            globalfunctionComboBind(cf35a6e802376bd64b2128941ebe08be9, AppShared.dtPetrolPumpRoute.Copy(), "Route_Name", "", "");
+            globalfunctionComboBind(cboPetrolPumpRoute, AppShared.dtPetrolPumpRoute.Copy(), "Route_Name", "", "");
         }
 
         #endregion SelectRouteMaster
@@ -285,7 +285,7 @@ namespace TelsaRio
         private void SetCurrentDateCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // The calendar picture shows only while chkDate is ticked.
-            cff120ce10bcaa44da29532f1aa4fd1cc.Visible = (chkDate.Checked == true) ? true : false;
+            picRotation.Visible = (chkDate.Checked == true) ? true : false;
             txtCurDate.Text = e.Result.ToString();
         }
 
@@ -323,11 +323,11 @@ namespace TelsaRio
             cls_PetrolPump = (TelsaRio.Class.Properties.Prop_FuelDetail)e.Argument;
             // The insert call returns the refreshed table for the day, which the completed handler
             // binds to the grid.
-            cee91cb9555b0fe34a54c2ce10e93dc21 = ITSDatabase.InsertFuelDetail(cls_PetrolPump);
+            dtFuelDetails = ITSDatabase.InsertFuelDetail(cls_PetrolPump);
         }
         private void InsertFuelDetailsCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            c284bdb63f51de879cd3f8fafc1c2d1f2.DataSource = cee91cb9555b0fe34a54c2ce10e93dc21;
+            dgvFuelDetails.DataSource = dtFuelDetails;
         }
 
         #endregion InsertFuelDetails
@@ -338,12 +338,12 @@ namespace TelsaRio
         {
             // Delete uses the date picked on screen, so the returned table reflects that day after
             // the row is removed.
-            cee91cb9555b0fe34a54c2ce10e93dc21 = ITSDatabase.DeleteFuelDetail(AppShared.ConvertToInt32(e.Argument.ToString()), cce88919ed4f00885a1d13d24760b6b9e.Value);
+            dtFuelDetails = ITSDatabase.DeleteFuelDetail(AppShared.ConvertToInt32(e.Argument.ToString()), dtpBillDate.Value);
         }
 
         private void DeleteFuelDetailsCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            c284bdb63f51de879cd3f8fafc1c2d1f2.DataSource = cee91cb9555b0fe34a54c2ce10e93dc21;
+            dgvFuelDetails.DataSource = dtFuelDetails;
         }
 
         #endregion DeleteFuelDetails

@@ -14,13 +14,13 @@ namespace TelsaRio.Tests.P6b
     [Collection("P6 windows")]
     public class FuelReportTests
     {
-        private const string Bus = "cf9e5687aac37a587abed879216a3a974", Pump = "cf1197c2cc7f8e80bacf19fde99aea91d",
-            City = "ce86cd07bab4cd690dca668fb2a9abb97", BillDate = "cce88919ed4f00885a1d13d24760b6b9e",
+        private const string Bus = "cboBusNumber", Pump = "cboPetrolPump",
+            City = "cboPetrolPumpCity", BillDate = "dtpBillDate",
             CurrentKM = "c358511ed7d67375bfbba6fe180ce101c", LastKM = "cff042861e68966b22a31f035e512c37b",
-            Diff = "c2c69e6f4229a6615e36a53be03e5665c", BillNo = "c20489d08181bde7ea13ab2d240cdf2c7",
-            Liters = "c3db5319d9507908e6ab3e8bcbbf0d02c", Amount = "c89f10f1b841f30dc1210766aa9d55f8a",
-            SaveButton = "c5e88dd4009c1a42974db845c68cc3b20", ReportButton = "cfb282f29944f718adc2dec0957ae9cde", RefreshButton = "c9217bc6fefe77799acd3d304d04142ce",
-            Grid = "c284bdb63f51de879cd3f8fafc1c2d1f2";
+            Diff = "txtTripDiff", BillNo = "txtFuelBillNo",
+            Liters = "txtFuelLiters", Amount = "txtFuelAmount",
+            SaveButton = "c5e88dd4009c1a42974db845c68cc3b20", ReportButton = "btnReport", RefreshButton = "btnRefresh",
+            Grid = "dgvFuelDetails";
 
         // Lets the window's workers (lists, save) finish.
         private static void Wait(Form form)

@@ -14,10 +14,10 @@ namespace TelsaRio.Tests.P6b
     [Collection("P6 windows")]
     public class PetrolPumpTests
     {
-        private const string Bus = "cf9e5687aac37a587abed879216a3a974", BillDate = "cce88919ed4f00885a1d13d24760b6b9e",
+        private const string Bus = "cboBusNumber", BillDate = "dtpBillDate",
             CurrentKM = "c358511ed7d67375bfbba6fe180ce101c", LastKM = "cff042861e68966b22a31f035e512c37b",
-            BillNo = "c20489d08181bde7ea13ab2d240cdf2c7", Liters = "c3db5319d9507908e6ab3e8bcbbf0d02c",
-            Amount = "c89f10f1b841f30dc1210766aa9d55f8a", Grid = "c284bdb63f51de879cd3f8fafc1c2d1f2";
+            BillNo = "txtFuelBillNo", Liters = "txtFuelLiters",
+            Amount = "txtFuelAmount", Grid = "dgvFuelDetails";
 
         // Lets the window's workers (lists, save) finish.
         private static void Wait(Form form)
@@ -41,7 +41,7 @@ namespace TelsaRio.Tests.P6b
             buses.SelectedIndex = buses.FindStringExact(bus);
             Field<TextBox>(form, LastKM).Text = "45100";
             Field<TextBox>(form, CurrentKM).Text = "45300";
-            Field<TextBox>(form, "c2c69e6f4229a6615e36a53be03e5665c").Text = "200";
+            Field<TextBox>(form, "txtTripDiff").Text = "200";
             Field<TextBox>(form, BillNo).Text = billNo;
             Field<TextBox>(form, Liters).Text = liters;
             Field<TextBox>(form, Amount).Text = "3600";
@@ -71,7 +71,7 @@ namespace TelsaRio.Tests.P6b
                 form.Show();
                 Wait(form);
                 Field<DateTimePicker>(form, BillDate).Value = new DateTime(2200, 1, 13).AddDays(n % 30000);
-                Field<TextBox>(form, "c61af56a6b8618f8760625f17e73ef910").Text = "";
+                Field<TextBox>(form, "txtRate").Text = "";
                 string shown = Save(form, "MH-01-AB-1234", "PR" + n, "40");
                 Assert.Contains("Rate", shown);
                 Assert.DoesNotContain("PR" + n, Bills(form));
@@ -109,9 +109,9 @@ namespace TelsaRio.Tests.P6b
                     saved = Bills(form);
                     DataGridView grid = Field<DataGridView>(form, Grid);
                     grid.Rows.Cast<DataGridViewRow>().First(r => ((DataRowView)r.DataBoundItem)["BFM_BillNo"].ToString() == bill + "-1").Cells[1].Value = true;
-                    Click(form, "c2abc0cd7ad6f167bbe049e621e5e0329");
+                    Click(form, "btnHide");
                     left = Bills(form);
-                    Answering(() => Click(form, "cfb282f29944f718adc2dec0957ae9cde"), dialog: opened =>
+                    Answering(() => Click(form, "btnReport"), dialog: opened =>
                     {
                         if (!(opened is frmFuelReport)) return false;
                         report = true;
