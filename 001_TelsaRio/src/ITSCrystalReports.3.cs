@@ -18,7 +18,7 @@ namespace TelsaRio
         {
             if (e.KeyCode == Keys.Escape)
             {
-                bool flag = this.c626bf81b3b743ad8dcfd0366f418b531.Focus();
+                bool flag = this.cmbTicketNo.Focus();
             }
         }
 
@@ -28,7 +28,7 @@ namespace TelsaRio
         /// </summary>
         private void HoldReleaseButton_Click(object sender, EventArgs e)
         {
-            if (this.c626bf81b3b743ad8dcfd0366f418b531.Text.Trim() == "")
+            if (this.cmbTicketNo.Text.Trim() == "")
             {
                 string text;
                 text = "Please enter Ticket No to Release.";
@@ -36,7 +36,7 @@ namespace TelsaRio
                 return;
             }
             int num = 0;
-            bool flag = int.TryParse(this.c626bf81b3b743ad8dcfd0366f418b531.Text.Trim(), out num);
+            bool flag = int.TryParse(this.cmbTicketNo.Text.Trim(), out num);
             if (!flag)
             {
                 string text;
@@ -45,7 +45,7 @@ namespace TelsaRio
                 return;
             }
             string text2;
-            text2 = "Do you want to " + this.c4196af0a26db6acaafdf56b37fee6c68.Text + " this ticket?";
+            text2 = "Do you want to " + this.btnHoldRelease.Text + " this ticket?";
             if (ZalviRen.Show(text2, "TELSARIO", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)
             {
                 GC.Collect();
@@ -54,85 +54,85 @@ namespace TelsaRio
             string text3 = AppShared.Branch_Code + "/" + AppShared.Branch_UserName;
             // The button caption selects the action, so any caption other than "Hold" or "Release"
             // skips the database call but still clears the form.
-            if (this.c4196af0a26db6acaafdf56b37fee6c68.Text == "Hold")
+            if (this.btnHoldRelease.Text == "Hold")
             {
                 flag = ITSDatabase.PutPhoneTicketOnHold(AppShared.Branch_User_Id, num, 13, text3);
             }
-            else if (this.c4196af0a26db6acaafdf56b37fee6c68.Text == "Release")
+            else if (this.btnHoldRelease.Text == "Release")
             {
                 flag = ITSDatabase.PutPhoneTicketOnHold(AppShared.Branch_User_Id, num, 17, text3);
             }
             if (!flag)
             {
-                ZalviRen.Show("Unable to " + this.c4196af0a26db6acaafdf56b37fee6c68.Text + " this ticket.", "TELSARIO", ZalviRen.MessageIcon.Warning);
+                ZalviRen.Show("Unable to " + this.btnHoldRelease.Text + " this ticket.", "TELSARIO", ZalviRen.MessageIcon.Warning);
                 return;
             }
             // The checkbox decides whether the refresh timer is started after an update.
-            if (this.c7ec3fcb78b54367d38522a6ac25604a4.Checked)
+            if (this.chkRefresh.Checked)
             {
                 this.cf4cbfc14fe89b1c929d18091b017ae9d.Start();
             }
-            this.c9376e83971ad7cd281a6fe1a660d506f.Text = "";
-            this.c67fc0ab0fa7b1ab36ff31474f1a7a972.Text = "";
-            this.c4196af0a26db6acaafdf56b37fee6c68.Text = "Hold";
+            this.txtMobileNo.Text = "";
+            this.txtContactPerson.Text = "";
+            this.btnHoldRelease.Text = "Hold";
             base.Show();
             // Returns the combo to its "-Select-" entry.
-            this.c626bf81b3b743ad8dcfd0366f418b531.Text = "-Select-";
-            bool flag2 = this.c626bf81b3b743ad8dcfd0366f418b531.Focus();
+            this.cmbTicketNo.Text = "-Select-";
+            bool flag2 = this.cmbTicketNo.Focus();
         }
 
         private void TicketCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The flag and the empty-table check stop this handler from filling fields while the
             // combo is being loaded or before bookings are available.
-            if (this.cb2da8946bbabe70c74799c61f5f75d0f || this.c5b66b469eb3b3cee957553aa5899907c.Rows.Count == 0)
+            if (this.Is_Binding || this.dtTicketBookings.Rows.Count == 0)
             {
                 return;
             }
-            if (this.c626bf81b3b743ad8dcfd0366f418b531.Text != "-Select-")
+            if (this.cmbTicketNo.Text != "-Select-")
             {
-                DataTable dataTable = this.c5b66b469eb3b3cee957553aa5899907c.Copy();
+                DataTable dataTable = this.dtTicketBookings.Copy();
                 // Single quotes are doubled so a typed ticket number cannot break the RowFilter
                 // expression.
-                dataTable.DefaultView.RowFilter = "JNo='" + this.c626bf81b3b743ad8dcfd0366f418b531.Text.Trim().Replace("'", "''") + "'";
+                dataTable.DefaultView.RowFilter = "JNo='" + this.cmbTicketNo.Text.Trim().Replace("'", "''") + "'";
                 dataTable = dataTable.DefaultView.ToTable();
                 if (dataTable.Rows.Count > 0)
                 {
-                    this.c9376e83971ad7cd281a6fe1a660d506f.Text = dataTable.Rows[0]["MobileNo"].ToString();
-                    this.c67fc0ab0fa7b1ab36ff31474f1a7a972.Text = dataTable.Rows[0]["ContactPerson"].ToString();
+                    this.txtMobileNo.Text = dataTable.Rows[0]["MobileNo"].ToString();
+                    this.txtContactPerson.Text = dataTable.Rows[0]["ContactPerson"].ToString();
                     // Status "4" is treated as already on hold, so the button offers Release; any
                     // other status offers Hold.
                     if (dataTable.Rows[0]["Status"].ToString() == "4")
                     {
-                        this.c4196af0a26db6acaafdf56b37fee6c68.Text = "Release";
+                        this.btnHoldRelease.Text = "Release";
                     }
                     else
                     {
-                        this.c4196af0a26db6acaafdf56b37fee6c68.Text = "Hold";
+                        this.btnHoldRelease.Text = "Hold";
                     }
                     // Only the user who booked the ticket may hold or release it.
-                    this.c4196af0a26db6acaafdf56b37fee6c68.Enabled = (dataTable.Rows[0]["User_Id"].ToString() == AppShared.Branch_User_Id.ToString());
+                    this.btnHoldRelease.Enabled = (dataTable.Rows[0]["User_Id"].ToString() == AppShared.Branch_User_Id.ToString());
                 }
                 else
                 {
-                    this.c9376e83971ad7cd281a6fe1a660d506f.Text = "";
-                    this.c67fc0ab0fa7b1ab36ff31474f1a7a972.Text = "";
-                    this.c4196af0a26db6acaafdf56b37fee6c68.Text = "Hold";
-                    this.c4196af0a26db6acaafdf56b37fee6c68.Enabled = false;
+                    this.txtMobileNo.Text = "";
+                    this.txtContactPerson.Text = "";
+                    this.btnHoldRelease.Text = "Hold";
+                    this.btnHoldRelease.Enabled = false;
                 }
                 return;
             }
-            this.c9376e83971ad7cd281a6fe1a660d506f.Text = "";
-            this.c67fc0ab0fa7b1ab36ff31474f1a7a972.Text = "";
-            this.c4196af0a26db6acaafdf56b37fee6c68.Text = "Hold";
-            this.c4196af0a26db6acaafdf56b37fee6c68.Enabled = false;
+            this.txtMobileNo.Text = "";
+            this.txtContactPerson.Text = "";
+            this.btnHoldRelease.Text = "Hold";
+            this.btnHoldRelease.Enabled = false;
         }
 
         private void TicketCombo_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Enter)
             {
-                this.c4196af0a26db6acaafdf56b37fee6c68.Focus();
+                this.btnHoldRelease.Focus();
             }
         }
 
@@ -289,12 +289,12 @@ namespace TelsaRio
 
         private void SlidePanel_Click(object sender, EventArgs e)
         {
-            this.cede144a63a7b2c963cf6966c55916c83.Enabled = true;
+            this.tmrSlide.Enabled = true;
             // Stopping before starting restarts the interval so a click mid-slide does not wait
             // out the old tick.
-            this.cede144a63a7b2c963cf6966c55916c83.Stop();
-            this.cede144a63a7b2c963cf6966c55916c83.Start();
-            this.cf72bb680d6122c4cc185d75e97b2f6cc.Visible = false;
+            this.tmrSlide.Stop();
+            this.tmrSlide.Start();
+            this.pnlHoldRelease.Visible = false;
         }
 
         /// <summary>
@@ -305,49 +305,49 @@ namespace TelsaRio
         {
             if (AppShared.UpDown == "Show")
             {
-                if (this.cf72bb680d6122c4cc185d75e97b2f6cc.Height <= 600)
+                if (this.pnlHoldRelease.Height <= 600)
                 {
-                    this.c197e9382a460aad9cdadb70b889fcaff.Visible = false;
-                    this.cf72bb680d6122c4cc185d75e97b2f6cc.Height += 30;
+                    this.picSlideOpen.Visible = false;
+                    this.pnlHoldRelease.Height += 30;
                     return;
                 }
                 // The direction flag flips at each end so the next click runs the slide the other
                 // way.
                 AppShared.UpDown = "Hide";
-                this.cede144a63a7b2c963cf6966c55916c83.Stop();
+                this.tmrSlide.Stop();
                 return;
             }
             else
             {
-                if (this.cf72bb680d6122c4cc185d75e97b2f6cc.Height > 30)
+                if (this.pnlHoldRelease.Height > 30)
                 {
-                    this.cf72bb680d6122c4cc185d75e97b2f6cc.Height -= 30;
+                    this.pnlHoldRelease.Height -= 30;
                     return;
                 }
                 // The collapsed height of 23 differs from the 30-pixel step, so the panel returns
                 // to its header size rather than zero.
                 AppShared.UpDown = "Show";
-                this.cf72bb680d6122c4cc185d75e97b2f6cc.Height = 23;
-                this.c197e9382a460aad9cdadb70b889fcaff.Visible = true;
-                this.cf72bb680d6122c4cc185d75e97b2f6cc.Visible = true;
-                this.cede144a63a7b2c963cf6966c55916c83.Stop();
+                this.pnlHoldRelease.Height = 23;
+                this.picSlideOpen.Visible = true;
+                this.pnlHoldRelease.Visible = true;
+                this.tmrSlide.Stop();
             }
         }
 
         private void RestartSlideTimer(object sender, EventArgs e)
         {
-            this.cede144a63a7b2c963cf6966c55916c83.Stop();
-            this.cede144a63a7b2c963cf6966c55916c83.Start();
+            this.tmrSlide.Stop();
+            this.tmrSlide.Start();
         }
 
         private void SlideIcon_MouseDown(object sender, MouseEventArgs e)
         {
-            this.c197e9382a460aad9cdadb70b889fcaff.BorderStyle = BorderStyle.None;
+            this.picSlideOpen.BorderStyle = BorderStyle.None;
         }
 
         private void SlideIcon_MouseUp(object sender, MouseEventArgs e)
         {
-            this.c197e9382a460aad9cdadb70b889fcaff.BorderStyle = BorderStyle.None;
+            this.picSlideOpen.BorderStyle = BorderStyle.None;
         }
     }
 }

@@ -87,21 +87,21 @@ namespace TelsaRio
 
         // The ticket hold/release slide panel.
         private IContainer c07526ae4f4ed817167a84f1216e2b29c;
-        private ToolTip cbc6f1f657ddc94b35b572b809a2d8191;
-        private Panel cf72bb680d6122c4cc185d75e97b2f6cc;
-        private PictureBox c197e9382a460aad9cdadb70b889fcaff;
-        private PictureBox c682b617e809337788e35977ed4df0ea9;
-        private ComboBox c626bf81b3b743ad8dcfd0366f418b531;
-        private TextBox c9376e83971ad7cd281a6fe1a660d506f;
-        private TextBox c67fc0ab0fa7b1ab36ff31474f1a7a972;
-        private Button c4196af0a26db6acaafdf56b37fee6c68;
-        private CheckBox c7ec3fcb78b54367d38522a6ac25604a4;
-        private Timer cede144a63a7b2c963cf6966c55916c83;
+        private ToolTip toolTipSlide;
+        private Panel pnlHoldRelease;
+        private PictureBox picSlideOpen;
+        private PictureBox picSlideClose;
+        private ComboBox cmbTicketNo;
+        private TextBox txtMobileNo;
+        private TextBox txtContactPerson;
+        private Button btnHoldRelease;
+        private CheckBox chkRefresh;
+        private Timer tmrSlide;
         private Timer cf4cbfc14fe89b1c929d18091b017ae9d;
         // The bookings the ticket combo lists (JNo, MobileNo, ContactPerson, Status, User_Id).
-        private DataTable c5b66b469eb3b3cee957553aa5899907c = new DataTable();
+        private DataTable dtTicketBookings = new DataTable();
         // Set while the ticket combo is being filled.
-        private bool cb2da8946bbabe70c74799c61f5f75d0f;
+        private bool Is_Binding;
 
         /// <summary>The same rows with repeats left out.</summary>
         private DataTable RemoveDuplicateRow(DataTable table)
@@ -139,16 +139,16 @@ namespace TelsaRio
             this.btnPrintReport = new Button();
             this.cmbGroupNameBy = new ComboBox();
             this.cmbGroupWithBookedBy = new ComboBox();
-            this.cbc6f1f657ddc94b35b572b809a2d8191 = new ToolTip(this.components);
-            this.cf72bb680d6122c4cc185d75e97b2f6cc = new Panel();
-            this.c197e9382a460aad9cdadb70b889fcaff = new PictureBox();
-            this.c682b617e809337788e35977ed4df0ea9 = new PictureBox();
-            this.c626bf81b3b743ad8dcfd0366f418b531 = new ComboBox();
-            this.c9376e83971ad7cd281a6fe1a660d506f = new TextBox();
-            this.c67fc0ab0fa7b1ab36ff31474f1a7a972 = new TextBox();
-            this.c4196af0a26db6acaafdf56b37fee6c68 = new Button();
-            this.c7ec3fcb78b54367d38522a6ac25604a4 = new CheckBox();
-            this.cede144a63a7b2c963cf6966c55916c83 = new Timer(this.components);
+            this.toolTipSlide = new ToolTip(this.components);
+            this.pnlHoldRelease = new Panel();
+            this.picSlideOpen = new PictureBox();
+            this.picSlideClose = new PictureBox();
+            this.cmbTicketNo = new ComboBox();
+            this.txtMobileNo = new TextBox();
+            this.txtContactPerson = new TextBox();
+            this.btnHoldRelease = new Button();
+            this.chkRefresh = new CheckBox();
+            this.tmrSlide = new Timer(this.components);
             this.cf4cbfc14fe89b1c929d18091b017ae9d = new Timer(this.components);
             this.SuspendLayout();
             //
@@ -188,47 +188,47 @@ namespace TelsaRio
             this.PrintLogo.BorderStyle = BorderStyle.FixedSingle;
             this.pnlTop.Controls.AddRange(new Control[] { this.lblTitle, this.picLoading, this.progressPanel1, this.pbrPleaseWait, this.lbl_processing, this.lbl_processing_output, this.cmbGroupNameBy, this.cmbGroupWithBookedBy, this.btnPrintReport, this.PrintLogo });
             //
-            // cf72bb680d6122c4cc185d75e97b2f6cc: the ticket hold/release panel, slid open from its header
+            // pnlHoldRelease: the ticket hold/release panel, slid open from its header
             //
-            this.cf72bb680d6122c4cc185d75e97b2f6cc.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            this.cf72bb680d6122c4cc185d75e97b2f6cc.BorderStyle = BorderStyle.FixedSingle;
-            this.cf72bb680d6122c4cc185d75e97b2f6cc.Location = new Point(810, 36);
-            this.cf72bb680d6122c4cc185d75e97b2f6cc.Size = new Size(270, 23);
-            this.c197e9382a460aad9cdadb70b889fcaff.Location = new Point(2, 2);
-            this.c197e9382a460aad9cdadb70b889fcaff.Size = new Size(18, 18);
-            this.c197e9382a460aad9cdadb70b889fcaff.BackColor = SystemColors.ControlDark;
-            this.c197e9382a460aad9cdadb70b889fcaff.MouseEnter += this.FirstPicture_MouseEnter;
-            this.c197e9382a460aad9cdadb70b889fcaff.MouseLeave += this.FirstPicture_MouseLeave;
-            this.c197e9382a460aad9cdadb70b889fcaff.MouseDown += this.FirstPicture_MouseDown;
-            this.c197e9382a460aad9cdadb70b889fcaff.MouseUp += this.FirstPicture_MouseUp;
-            this.c197e9382a460aad9cdadb70b889fcaff.Click += this.RestartSlideTimer;
-            this.c682b617e809337788e35977ed4df0ea9.Location = new Point(248, 2);
-            this.c682b617e809337788e35977ed4df0ea9.Size = new Size(18, 18);
-            this.c682b617e809337788e35977ed4df0ea9.BackColor = SystemColors.ControlDark;
-            this.c682b617e809337788e35977ed4df0ea9.MouseEnter += this.SecondPicture_MouseEnter;
-            this.c682b617e809337788e35977ed4df0ea9.MouseLeave += this.SecondPicture_MouseLeave;
-            this.c682b617e809337788e35977ed4df0ea9.MouseDown += this.SlideIcon_MouseDown;
-            this.c682b617e809337788e35977ed4df0ea9.MouseUp += this.SlideIcon_MouseUp;
-            this.c682b617e809337788e35977ed4df0ea9.Click += this.SlidePanel_Click;
-            this.c626bf81b3b743ad8dcfd0366f418b531.Location = new Point(6, 30);
-            this.c626bf81b3b743ad8dcfd0366f418b531.Size = new Size(120, 21);
-            this.c626bf81b3b743ad8dcfd0366f418b531.SelectedIndexChanged += this.TicketCombo_SelectedIndexChanged;
-            this.c626bf81b3b743ad8dcfd0366f418b531.KeyDown += this.TicketCombo_KeyDown;
-            this.c9376e83971ad7cd281a6fe1a660d506f.Location = new Point(6, 58);
-            this.c9376e83971ad7cd281a6fe1a660d506f.Size = new Size(120, 20);
-            this.c67fc0ab0fa7b1ab36ff31474f1a7a972.Location = new Point(132, 58);
-            this.c67fc0ab0fa7b1ab36ff31474f1a7a972.Size = new Size(130, 20);
-            this.c4196af0a26db6acaafdf56b37fee6c68.Location = new Point(132, 28);
-            this.c4196af0a26db6acaafdf56b37fee6c68.Size = new Size(70, 24);
-            this.c4196af0a26db6acaafdf56b37fee6c68.Text = "Hold";
-            this.c4196af0a26db6acaafdf56b37fee6c68.Enabled = false;
-            this.c4196af0a26db6acaafdf56b37fee6c68.Click += this.HoldReleaseButton_Click;
-            this.c7ec3fcb78b54367d38522a6ac25604a4.Location = new Point(208, 30);
-            this.c7ec3fcb78b54367d38522a6ac25604a4.Size = new Size(56, 20);
-            this.c7ec3fcb78b54367d38522a6ac25604a4.Text = "Refresh";
-            this.cf72bb680d6122c4cc185d75e97b2f6cc.Controls.AddRange(new Control[] { this.c197e9382a460aad9cdadb70b889fcaff, this.c682b617e809337788e35977ed4df0ea9, this.c626bf81b3b743ad8dcfd0366f418b531, this.c9376e83971ad7cd281a6fe1a660d506f, this.c67fc0ab0fa7b1ab36ff31474f1a7a972, this.c4196af0a26db6acaafdf56b37fee6c68, this.c7ec3fcb78b54367d38522a6ac25604a4 });
-            this.cede144a63a7b2c963cf6966c55916c83.Interval = 10;
-            this.cede144a63a7b2c963cf6966c55916c83.Tick += this.SlideTimer_Tick;
+            this.pnlHoldRelease.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            this.pnlHoldRelease.BorderStyle = BorderStyle.FixedSingle;
+            this.pnlHoldRelease.Location = new Point(810, 36);
+            this.pnlHoldRelease.Size = new Size(270, 23);
+            this.picSlideOpen.Location = new Point(2, 2);
+            this.picSlideOpen.Size = new Size(18, 18);
+            this.picSlideOpen.BackColor = SystemColors.ControlDark;
+            this.picSlideOpen.MouseEnter += this.FirstPicture_MouseEnter;
+            this.picSlideOpen.MouseLeave += this.FirstPicture_MouseLeave;
+            this.picSlideOpen.MouseDown += this.FirstPicture_MouseDown;
+            this.picSlideOpen.MouseUp += this.FirstPicture_MouseUp;
+            this.picSlideOpen.Click += this.RestartSlideTimer;
+            this.picSlideClose.Location = new Point(248, 2);
+            this.picSlideClose.Size = new Size(18, 18);
+            this.picSlideClose.BackColor = SystemColors.ControlDark;
+            this.picSlideClose.MouseEnter += this.SecondPicture_MouseEnter;
+            this.picSlideClose.MouseLeave += this.SecondPicture_MouseLeave;
+            this.picSlideClose.MouseDown += this.SlideIcon_MouseDown;
+            this.picSlideClose.MouseUp += this.SlideIcon_MouseUp;
+            this.picSlideClose.Click += this.SlidePanel_Click;
+            this.cmbTicketNo.Location = new Point(6, 30);
+            this.cmbTicketNo.Size = new Size(120, 21);
+            this.cmbTicketNo.SelectedIndexChanged += this.TicketCombo_SelectedIndexChanged;
+            this.cmbTicketNo.KeyDown += this.TicketCombo_KeyDown;
+            this.txtMobileNo.Location = new Point(6, 58);
+            this.txtMobileNo.Size = new Size(120, 20);
+            this.txtContactPerson.Location = new Point(132, 58);
+            this.txtContactPerson.Size = new Size(130, 20);
+            this.btnHoldRelease.Location = new Point(132, 28);
+            this.btnHoldRelease.Size = new Size(70, 24);
+            this.btnHoldRelease.Text = "Hold";
+            this.btnHoldRelease.Enabled = false;
+            this.btnHoldRelease.Click += this.HoldReleaseButton_Click;
+            this.chkRefresh.Location = new Point(208, 30);
+            this.chkRefresh.Size = new Size(56, 20);
+            this.chkRefresh.Text = "Refresh";
+            this.pnlHoldRelease.Controls.AddRange(new Control[] { this.picSlideOpen, this.picSlideClose, this.cmbTicketNo, this.txtMobileNo, this.txtContactPerson, this.btnHoldRelease, this.chkRefresh });
+            this.tmrSlide.Interval = 10;
+            this.tmrSlide.Tick += this.SlideTimer_Tick;
             this.cf4cbfc14fe89b1c929d18091b017ae9d.Interval = 1000;
             this.cf4cbfc14fe89b1c929d18091b017ae9d.Tick += this.Refresh_Tick;
             //
@@ -273,10 +273,10 @@ namespace TelsaRio
             //
             this.ClientSize = new Size(1084, 680);
             this.Controls.Add(this.pnlselectPrinter);
-            this.Controls.Add(this.cf72bb680d6122c4cc185d75e97b2f6cc);
+            this.Controls.Add(this.pnlHoldRelease);
             this.Controls.Add(this.CrystalViewer);
             this.Controls.Add(this.pnlTop);
-            this.cf72bb680d6122c4cc185d75e97b2f6cc.BringToFront();
+            this.pnlHoldRelease.BringToFront();
             this.pnlselectPrinter.BringToFront();
             this.KeyPreview = true;
             this.Name = "ITSCrystalReports";
