@@ -62,7 +62,7 @@ namespace TelsaRio
             globalfunctionComboBind(cboCity, dtCity, "CityName", "", "");
             if (AppShared.dtPetrolPumpRoute.Rows.Count != 0)
             {
-                // With no route rows this combo keeps bridator earlier data source.
+                // With no route rows this combo keeps its earlier data source.
                 globalfunctionComboBind(cboPetrolPumpRoute, AppShared.dtPetrolPumpRoute.Copy(), "Loc_Nm", "", "");
             }
             lblPort.Visible = AppShared.Petrol_Port_Enable == 1 ? true : false;
@@ -85,7 +85,7 @@ namespace TelsaRio
             c5e88dd4009c1a42974db845c68cc3b20.Text = "Save";
             txtDriverName.Text = "";
             txtRouteRemarks.Text = "";
-            // The save button's Tag marks the form as being in new-record mode, alongside bridator
+            // The save button's Tag marks the form as being in new-record mode, alongside its
             // "Save" caption.
             c5e88dd4009c1a42974db845c68cc3b20.Tag = "New";
             // A bus Tag of "0" means no bus record is selected yet.
