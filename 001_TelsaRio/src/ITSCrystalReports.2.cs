@@ -1374,9 +1374,9 @@ namespace TelsaRio
                     // Copy detaches the bound table; with BookingReport 1 the seat-color table
                     // takes the main role.
                     if (AppShared.BookingReport == 1)
-                        tblCityPickup1 = ((DataTable)tblSeatColor).Copy(); // Seat matrix same as route scheduling
+                        tblCityPickup1 = tblSeatColor.Copy(); // Seat matrix same as route scheduling
                     else
-                        tblCityPickup1 = ((DataTable)tblCityPickup1).Copy();
+                        tblCityPickup1 = tblCityPickup1.Copy();
 
                     // Amenities
                     if (AppShared.SeatMatrix == 1)

@@ -18,7 +18,7 @@ namespace TelsaRio
         {
             if (e.KeyCode == Keys.Escape)
             {
-                bool flag = this.cmbTicketNo.Focus();
+                this.cmbTicketNo.Focus();
             }
         }
 
@@ -30,23 +30,17 @@ namespace TelsaRio
         {
             if (this.cmbTicketNo.Text.Trim() == "")
             {
-                string text;
-                text = "Please enter Ticket No to Release.";
-                ZalviRen.Show(text, "TELSARIO", ZalviRen.MessageIcon.Warning);
+                ZalviRen.Show("Please enter Ticket No to Release.", "TELSARIO", ZalviRen.MessageIcon.Warning);
                 return;
             }
             int num = 0;
             bool flag = int.TryParse(this.cmbTicketNo.Text.Trim(), out num);
             if (!flag)
             {
-                string text;
-                text = "Please enter Valid Ticket No to Release.";
-                ZalviRen.Show(text, "TELSARIO", ZalviRen.MessageIcon.Warning);
+                ZalviRen.Show("Please enter Valid Ticket No to Release.", "TELSARIO", ZalviRen.MessageIcon.Warning);
                 return;
             }
-            string text2;
-            text2 = "Do you want to " + this.btnHoldRelease.Text + " this ticket?";
-            if (ZalviRen.Show(text2, "TELSARIO", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)
+            if (ZalviRen.Show("Do you want to " + this.btnHoldRelease.Text + " this ticket?", "TELSARIO", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.No)
             {
                 GC.Collect();
                 return;
@@ -78,7 +72,7 @@ namespace TelsaRio
             base.Show();
             // Returns the combo to its "-Select-" entry.
             this.cmbTicketNo.Text = "-Select-";
-            bool flag2 = this.cmbTicketNo.Focus();
+            this.cmbTicketNo.Focus();
         }
 
         private void TicketCombo_SelectedIndexChanged(object sender, EventArgs e)

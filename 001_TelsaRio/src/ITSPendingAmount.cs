@@ -41,7 +41,7 @@ namespace TelsaRio
                         // ignores case.
                         if (AppShared.SafeString((Lctrl as Label).Tag).ToUpper() != "FormHeader".ToUpper())
                         {
-                            if ((int)SyteVel.ThemeID == 7)                            
+                            if (SyteVel.ThemeID == 7)                            
                                 Lctrl.ForeColor = Color.White;
                             else
                                 Lctrl.ForeColor = Color.Black;

@@ -191,8 +191,7 @@ namespace TelsaRio
             }
             catch (Exception ex)
             {
-                DialogResult result;
-                result = MessageBox.Show(ex.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 

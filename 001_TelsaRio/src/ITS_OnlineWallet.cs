@@ -168,7 +168,7 @@ namespace TelsaRio
                         }
                         // Every answered call is written to the wallet log together with the exact
                         // request text, so the log can be matched to what was sent.
-                        bool flag = ITSDatabase.AddITSPLWalletLog(AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["Branch_ID"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["User_ID"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["Branch_User_ID"]), WalletMobileNo, AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["ErrorCode"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["ErrorMsg"]), WalletOtpSuccess, obj.MobileNo, WCM_PartnerCode, _LogRequest, UserIPAddress, _Registration_Id);
+                        ITSDatabase.AddITSPLWalletLog(AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["Branch_ID"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["User_ID"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["Branch_User_ID"]), WalletMobileNo, AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["ErrorCode"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["ErrorMsg"]), WalletOtpSuccess, obj.MobileNo, WCM_PartnerCode, _LogRequest, UserIPAddress, _Registration_Id);
                     }
                 }
                 else
@@ -395,7 +395,7 @@ namespace TelsaRio
                     }
 
                     //ITSAgent::Logdetails
-                    bool flag = ITSDatabase.AddITSPLWalletLog(AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["Branch_ID"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["User_ID"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["Branch_User_ID"]), WalletMobileNo, AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["ErrorCode"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["ErrorMsg"]), WalletOtpSuccess, AgentNumber, WCM_PartnerCode, _LogRequest, UserIPAddress, _Registration_Id);
+                    ITSDatabase.AddITSPLWalletLog(AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["Branch_ID"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["User_ID"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["Branch_User_ID"]), WalletMobileNo, AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["ErrorCode"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["ErrorMsg"]), WalletOtpSuccess, AgentNumber, WCM_PartnerCode, _LogRequest, UserIPAddress, _Registration_Id);
                 }
 
                 if (ErrorCode != "00" || ErrorMsg != "Success")
@@ -465,7 +465,7 @@ namespace TelsaRio
                     {
                         WalletOtpSuccess = AppShared.SafeString(ds.Tables[0].Rows[0]["WalletOtpSuccess"].ToString());
                     }
-                    bool flag = ITSDatabase.AddITSPLWalletLog(AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["Branch_ID"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["User_ID"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["Branch_User_ID"]), WalletMobileNo, AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["ErrorCode"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["ErrorMsg"]), WalletOtpSuccess, AgentNumber, WCM_PartnerCode, _LogRequest, UserIPAddress, _Registration_Id);
+                    ITSDatabase.AddITSPLWalletLog(AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["Branch_ID"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["User_ID"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["Branch_User_ID"]), WalletMobileNo, AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["ErrorCode"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["ErrorMsg"]), WalletOtpSuccess, AgentNumber, WCM_PartnerCode, _LogRequest, UserIPAddress, _Registration_Id);
                 }
 
                 if (ErrorCode != "00" || ErrorMsg != "Success")         //invalid otp
@@ -786,7 +786,7 @@ namespace TelsaRio
                 }
                 // This log row records the order number where the other calls record the wallet
                 // mobile number.
-                bool flag = ITSDatabase.AddITSPLWalletLog(AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["Branch_ID"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["User_ID"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["Branch_User_ID"]), OrderNo, AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["ErrorCode"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["ErrorMsg"]), WalletOtpSuccess, AgentNumber, WCM_PartnerCode, _LogRequest, _UserIPAddress, _Registration_Id);
+                ITSDatabase.AddITSPLWalletLog(AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["Branch_ID"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["User_ID"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["Branch_User_ID"]), OrderNo, AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["ErrorCode"]), AppShared.ConvertToInt32(ds.Tables[0].Rows[0]["ErrorMsg"]), WalletOtpSuccess, AgentNumber, WCM_PartnerCode, _LogRequest, _UserIPAddress, _Registration_Id);
 
             }
             catch (Exception ex)

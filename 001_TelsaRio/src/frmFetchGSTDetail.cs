@@ -63,7 +63,7 @@ namespace TelsaRio
 
         private void LoadTheme()
         {
-            if ((int)SyteVel.ThemeID == 1)
+            if (SyteVel.ThemeID == 1)
             {
                 this.BackColor = GetColor("BCD4EF");
                 lblDescription.ForeColor = System.Drawing.Color.Yellow;
@@ -72,7 +72,7 @@ namespace TelsaRio
 
                 cmbStateGST.BackColor = System.Drawing.Color.White;
             }
-            else if ((int)SyteVel.ThemeID == 2)
+            else if (SyteVel.ThemeID == 2)
             {
                 this.BackColor = GetColor("0000C0");
                 lblDescription.ForeColor = System.Drawing.Color.GreenYellow;
@@ -81,7 +81,7 @@ namespace TelsaRio
 
                 cmbStateGST.BackColor = GetColor("FF80FF");
             }
-            else if ((int)SyteVel.ThemeID == 3)
+            else if (SyteVel.ThemeID == 3)
             {
                 this.BackColor = GetColor("009900");
                 lblDescription.ForeColor = System.Drawing.Color.Yellow;
@@ -90,7 +90,7 @@ namespace TelsaRio
 
                 cmbStateGST.BackColor = GetColor("FF80FF");
             }
-            else if ((int)SyteVel.ThemeID == 4)
+            else if (SyteVel.ThemeID == 4)
             {
                 this.BackColor = AppShared.SearchBackColor;
                 lblDescription.ForeColor = GetColor("FFFF80");
@@ -99,12 +99,12 @@ namespace TelsaRio
 
                 cmbStateGST.BackColor = GetColor("80FF80");
             }
-            else if ((int)SyteVel.ThemeID == 5
-                || (int)SyteVel.ThemeID == 6
-                || (int)SyteVel.ThemeID == 7
-                || (int)SyteVel.ThemeID == 8
-                || (int)SyteVel.ThemeID == 9
-                || (int)SyteVel.ThemeID == 10)
+            else if (SyteVel.ThemeID == 5
+                || SyteVel.ThemeID == 6
+                || SyteVel.ThemeID == 7
+                || SyteVel.ThemeID == 8
+                || SyteVel.ThemeID == 9
+                || SyteVel.ThemeID == 10)
             {
                 this.BackColor = AppShared.SearchBackColor;
                 lblDescription.ForeColor = GetColor("FFFF80");

@@ -70,7 +70,7 @@ namespace TelsaRio
 		/// </summary>
 		private void setFormColor()
 		{
-			if ((int)(SyteVel.ThemeID) == (int)AppShared.CompanyTheme.Theme_1)
+			if (SyteVel.ThemeID == (int)AppShared.CompanyTheme.Theme_1)
 			{
 				this.BackColor = getColorFromString("#333333");
 				label3.ForeColor = Color.Yellow;
@@ -88,7 +88,7 @@ namespace TelsaRio
 				btnClose.BackColor = cmdSearch.BackColor;
 				btnClose.ForeColor = cmdSearch.ForeColor;
 			}
-			else if ((int)(SyteVel.ThemeID) == (int)AppShared.CompanyTheme.Theme_2)
+			else if (SyteVel.ThemeID == (int)AppShared.CompanyTheme.Theme_2)
 			{
 				this.BackColor = getColorFromString("#292929");
 				label3.ForeColor = Color.GreenYellow;
@@ -106,7 +106,7 @@ namespace TelsaRio
 				btnClose.BackColor = cmdSearch.BackColor;
 				btnClose.ForeColor = cmdSearch.ForeColor;
 			}
-			else if ((int)(SyteVel.ThemeID) == (int)AppShared.CompanyTheme.Theme_3)
+			else if (SyteVel.ThemeID == (int)AppShared.CompanyTheme.Theme_3)
 			{
 				this.BackColor = getColorFromString("#262626");
 				label3.ForeColor = Color.Yellow;
@@ -125,7 +125,7 @@ namespace TelsaRio
 				btnClose.ForeColor = cmdSearch.ForeColor;
 
 			}
-			else if ((int)(SyteVel.ThemeID) == (int)AppShared.CompanyTheme.Theme_4)
+			else if (SyteVel.ThemeID == (int)AppShared.CompanyTheme.Theme_4)
 			{
 				this.BackColor = AppShared.SearchBackColor;
 				label3.ForeColor = getColorFromString("#FFA97E");
@@ -144,12 +144,12 @@ namespace TelsaRio
 				btnClose.ForeColor = cmdSearch.ForeColor;
 			}
 
-			else if ((int)(SyteVel.ThemeID) == (int)AppShared.CompanyTheme.Theme_5 ||
-					 ((int)(SyteVel.ThemeID) == (int)AppShared.CompanyTheme.Theme_6) ||
-					 ((int)(SyteVel.ThemeID) == (int)AppShared.CompanyTheme.Theme_7) ||
-					 ((int)(SyteVel.ThemeID) == (int)AppShared.CompanyTheme.Theme_8) ||
-					 ((int)(SyteVel.ThemeID) == (int)AppShared.CompanyTheme.Theme_9) ||
-					 ((int)(SyteVel.ThemeID) == (int)AppShared.CompanyTheme.Theme_10))
+			else if (SyteVel.ThemeID == (int)AppShared.CompanyTheme.Theme_5 ||
+					 (SyteVel.ThemeID == (int)AppShared.CompanyTheme.Theme_6) ||
+					 (SyteVel.ThemeID == (int)AppShared.CompanyTheme.Theme_7) ||
+					 (SyteVel.ThemeID == (int)AppShared.CompanyTheme.Theme_8) ||
+					 (SyteVel.ThemeID == (int)AppShared.CompanyTheme.Theme_9) ||
+					 (SyteVel.ThemeID == (int)AppShared.CompanyTheme.Theme_10))
 
 			{
 				this.BackColor = AppShared.SearchBackColor;
@@ -332,7 +332,7 @@ namespace TelsaRio
 			}
 			catch (Exception ex)
 			{
-				DialogResult result = MessageBox.Show(ex.Message);
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -370,7 +370,7 @@ namespace TelsaRio
 			}
 			catch (Exception ex)
 			{
-				DialogResult result = MessageBox.Show(ex.Message);
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -396,7 +396,7 @@ namespace TelsaRio
 			}
 			catch (Exception ex)
 			{
-				DialogResult result = MessageBox.Show(ex.Message);
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -467,7 +467,7 @@ namespace TelsaRio
 			}
 			catch (Exception ex)
 			{
-				DialogResult result = MessageBox.Show(ex.Message);
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -512,7 +512,7 @@ namespace TelsaRio
 			}
 			catch (Exception ex)
 			{
-				DialogResult result = MessageBox.Show(ex.Message);
+				MessageBox.Show(ex.Message);
 			}
 		}
 
@@ -525,7 +525,7 @@ namespace TelsaRio
 			}
 			catch (Exception ex)
 			{
-				DialogResult result = MessageBox.Show(ex.Message);
+				MessageBox.Show(ex.Message);
 			}
 		}
 

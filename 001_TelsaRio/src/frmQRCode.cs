@@ -297,7 +297,7 @@ namespace TelsaRio
       catch (Exception ex)
       {
         ticktimer.Stop();
-        DialogResult result = MessageBox.Show(ex.Message);
+        MessageBox.Show(ex.Message);
         if (_timer != null && _timer.Enabled)
         {
           ticktimer.Start();
