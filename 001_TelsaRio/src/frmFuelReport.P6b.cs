@@ -7,7 +7,7 @@ using CrystalDecisions.CrystalReports.Engine;
 namespace TelsaRio
 {
     /// <summary>
-    /// The fuel report's constructor, control fields (made by its designer, frmFuelReport.5.cs, under the names its code uses) and
+    /// The fuel report's constructor, control fields (made by its designer, under the names its code uses) and
     /// the two list helpers its code calls, which no file of this window holds.
     /// </summary>
     public partial class frmFuelReport : Form
