@@ -82,12 +82,12 @@ namespace TelsaRio
             txtFuelLiters.Text = "";
             txtFuelAmount.Text = "";
             txtAverage.Text = "0";
-            c5e88dd4009c1a42974db845c68cc3b20.Text = "Save";
+            btnSaveEntry.Text = "Save";
             txtDriverName.Text = "";
             txtRouteRemarks.Text = "";
             // The save button's Tag marks the form as being in new-record mode, alongside its
             // "Save" caption.
-            c5e88dd4009c1a42974db845c68cc3b20.Tag = "New";
+            btnSaveEntry.Tag = "New";
             // A bus Tag of "0" means no bus record is selected yet.
             cboBusNumber.Tag = "0";
             cboBusNumber.Focus();
@@ -195,8 +195,8 @@ namespace TelsaRio
             {
                 this.BackColor = BRIDATORPetrolPumpColor("#000000");
                 caba6d854a914f962709ff0113d21b89d.ForeColor = Color.Yellow;
-                c5e88dd4009c1a42974db845c68cc3b20.BackColor = AppShared.SearchBackColor;
-                c5e88dd4009c1a42974db845c68cc3b20.ForeColor = Color.White;
+                btnSaveEntry.BackColor = AppShared.SearchBackColor;
+                btnSaveEntry.ForeColor = Color.White;
 
                 dgvFuelDetails.ColumnHeadersDefaultCellStyle.ForeColor = Color.WhiteSmoke; ;
                 dgvFuelDetails.RowsDefaultCellStyle.ForeColor = Color.Black;
@@ -207,8 +207,8 @@ namespace TelsaRio
             {
                 this.BackColor = BRIDATORPetrolPumpColor("#433e4a");
                 caba6d854a914f962709ff0113d21b89d.ForeColor = Color.GreenYellow;
-                c5e88dd4009c1a42974db845c68cc3b20.BackColor = Color.Black;
-                c5e88dd4009c1a42974db845c68cc3b20.ForeColor = Color.White;
+                btnSaveEntry.BackColor = Color.Black;
+                btnSaveEntry.ForeColor = Color.White;
                 cboBusNumber.BackColor = BRIDATORPetrolPumpColor("#f4f4f4");
 
                 dgvFuelDetails.ColumnHeadersDefaultCellStyle.ForeColor = Color.Black;
@@ -219,8 +219,8 @@ namespace TelsaRio
             {
                 this.BackColor = BRIDATORPetrolPumpColor("#adc7e5");
                 caba6d854a914f962709ff0113d21b89d.ForeColor = Color.Yellow;
-                c5e88dd4009c1a42974db845c68cc3b20.BackColor = AppShared.SearchBackColor;
-                c5e88dd4009c1a42974db845c68cc3b20.ForeColor = Color.White;
+                btnSaveEntry.BackColor = AppShared.SearchBackColor;
+                btnSaveEntry.ForeColor = Color.White;
                 cboBusNumber.BackColor = BRIDATORPetrolPumpColor("#f4f4f4");
 
                 dgvFuelDetails.ColumnHeadersDefaultCellStyle.ForeColor = Color.WhiteSmoke; ;
@@ -232,11 +232,11 @@ namespace TelsaRio
             {
                 this.BackColor = AppShared.SearchBackColor;
                 caba6d854a914f962709ff0113d21b89d.ForeColor = Color.White;
-                c5e88dd4009c1a42974db845c68cc3b20.BackColor = AppShared.SearchBackColor;
-                c5e88dd4009c1a42974db845c68cc3b20.ForeColor = Color.White;
+                btnSaveEntry.BackColor = AppShared.SearchBackColor;
+                btnSaveEntry.ForeColor = Color.White;
 
-                btnHide.ForeColor = c5e88dd4009c1a42974db845c68cc3b20.ForeColor;
-                chkSelectAll.ForeColor = c5e88dd4009c1a42974db845c68cc3b20.ForeColor;
+                btnHide.ForeColor = btnSaveEntry.ForeColor;
+                chkSelectAll.ForeColor = btnSaveEntry.ForeColor;
                 cboBusNumber.BackColor = BRIDATORPetrolPumpColor("#f4f4f4");
 
                 dgvFuelDetails.ColumnHeadersDefaultCellStyle.ForeColor = Color.WhiteSmoke; ;
@@ -249,10 +249,10 @@ namespace TelsaRio
             {
                 this.BackColor = AppShared.SearchBackColor;
                 caba6d854a914f962709ff0113d21b89d.ForeColor = Color.Black;
-                c5e88dd4009c1a42974db845c68cc3b20.BackColor = AppShared.SearchBackColor;
+                btnSaveEntry.BackColor = AppShared.SearchBackColor;
                 btnHide.BackColor = AppShared.SearchBackColor;
                 chkSelectAll.BackColor = btnHide.BackColor;
-                c5e88dd4009c1a42974db845c68cc3b20.ForeColor = Color.Black;
+                btnSaveEntry.ForeColor = Color.Black;
                 cboBusNumber.BackColor = BRIDATORPetrolPumpColor("#f4f4f4");
 
                 dgvFuelDetails.ColumnHeadersDefaultCellStyle.ForeColor = Color.WhiteSmoke;
@@ -262,14 +262,14 @@ namespace TelsaRio
 
             // These lines run after every theme branch, so the other buttons copy the save
             // button's colours in every theme.
-            btnReport.BackColor = c5e88dd4009c1a42974db845c68cc3b20.BackColor;
-            btnReport.ForeColor = c5e88dd4009c1a42974db845c68cc3b20.ForeColor;
-            btnRefresh.BackColor = c5e88dd4009c1a42974db845c68cc3b20.BackColor;
-            btnRefresh.ForeColor = c5e88dd4009c1a42974db845c68cc3b20.ForeColor;
-            btnHide.BackColor = c5e88dd4009c1a42974db845c68cc3b20.BackColor;
-            btnHide.ForeColor = c5e88dd4009c1a42974db845c68cc3b20.ForeColor;
-            chkSelectAll.BackColor = c5e88dd4009c1a42974db845c68cc3b20.BackColor;
-            chkSelectAll.ForeColor = c5e88dd4009c1a42974db845c68cc3b20.ForeColor;
+            btnReport.BackColor = btnSaveEntry.BackColor;
+            btnReport.ForeColor = btnSaveEntry.ForeColor;
+            btnRefresh.BackColor = btnSaveEntry.BackColor;
+            btnRefresh.ForeColor = btnSaveEntry.ForeColor;
+            btnHide.BackColor = btnSaveEntry.BackColor;
+            btnHide.ForeColor = btnSaveEntry.ForeColor;
+            chkSelectAll.BackColor = btnSaveEntry.BackColor;
+            chkSelectAll.ForeColor = btnSaveEntry.ForeColor;
             cboBusNumber.BackColor = cboBusNumber.BackColor;
             // The location, city, route and second city combos copy the bus combo's back colour,
             // which each theme branch sets.

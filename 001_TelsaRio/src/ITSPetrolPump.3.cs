@@ -59,7 +59,7 @@ namespace TelsaRio
                 globalfunctionComboBind(cboBusNumber, AppShared.dttxtBusNumber.Copy(), "BM_BusID", "BM_BusNo", "");
                 dt = dtFuelDetails.Copy();
             }
-            else if (c5e88dd4009c1a42974db845c68cc3b20.Tag.ToString() == "E")
+            else if (btnSaveEntry.Tag.ToString() == "E")
             {
                 picRotation.Visible = true;
                 PicCalenderClick(AppShared.ConvertToInt32(cboBusNumber.SelectedValue.ToString()));
@@ -170,7 +170,7 @@ namespace TelsaRio
             }
         }
 
-        private void SaveButton_Click(object sender, EventArgs e)
+        private void btnSaveEntry_Click(object sender, EventArgs e)
         {
 
             // An empty string means every mandatory field passed. Anything else is the list of
@@ -183,7 +183,7 @@ namespace TelsaRio
 
                 // The button's Tag holds the transaction type and is saved as-is. An "E" Tag is
                 // also what the bus handler checks for.
-                Property.TransactionType = c5e88dd4009c1a42974db845c68cc3b20.Tag.ToString();
+                Property.TransactionType = btnSaveEntry.Tag.ToString();
                 // The bus combo's Tag carries the record id.
                 Property.BFM_ID = AppShared.ConvertToInt32(cboBusNumber.Tag.ToString());
                 Property.BM_BusID = AppShared.ConvertToInt32(cboBusNumber.SelectedValue.ToString());
@@ -240,7 +240,7 @@ namespace TelsaRio
 
                 // The shared diesel rate follows the entered rate only on "Add New" and only when
                 // it differs, so edits never change it.
-                if (c5e88dd4009c1a42974db845c68cc3b20.Text == "Add New" && AppShared.Diesel_Rate != Property.BFM_Rate)
+                if (btnSaveEntry.Text == "Add New" && AppShared.Diesel_Rate != Property.BFM_Rate)
                 {
                     AppShared.Diesel_Rate = Property.BFM_Rate;
                 }

@@ -36,7 +36,7 @@ namespace TelsaRio
         private Label lblRouteRemarks;
         private TextBox txtRouteRemarks;
         private CheckBox chkCheckKM;
-        private Button c5e88dd4009c1a42974db845c68cc3b20;
+        private Button btnSaveEntry;
         private Button btnRefresh;
         private Button btnReport;
         private Button btnHide;
@@ -125,7 +125,7 @@ namespace TelsaRio
             this.lblRouteRemarks = new Label();
             this.txtRouteRemarks = new TextBox();
             this.chkCheckKM = new CheckBox();
-            this.c5e88dd4009c1a42974db845c68cc3b20 = new Button();
+            this.btnSaveEntry = new Button();
             this.btnRefresh = new Button();
             this.btnReport = new Button();
             this.btnHide = new Button();
@@ -217,9 +217,9 @@ namespace TelsaRio
             this.chkCheckKM.Text = "Check KM";
             this.chkCheckKM.Location = new Point(8, 176);
             this.chkCheckKM.AutoSize = true;
-            this.c5e88dd4009c1a42974db845c68cc3b20.Text = "Save";
-            this.c5e88dd4009c1a42974db845c68cc3b20.Location = new Point(178, 172);
-            this.c5e88dd4009c1a42974db845c68cc3b20.Click += new EventHandler(this.SaveButton_Click);
+            this.btnSaveEntry.Text = "Save";
+            this.btnSaveEntry.Location = new Point(178, 172);
+            this.btnSaveEntry.Click += new EventHandler(this.btnSaveEntry_Click);
             this.btnHide.Text = "Hide";
             this.btnHide.Location = new Point(263, 172);
             this.btnHide.Click += new EventHandler(this.bDelete_Click);
@@ -247,7 +247,7 @@ namespace TelsaRio
             this.lblLitersFilled.AutoSize = true;
             this.ca316e3f1684328f2c9919e0a52dba92a.Visible = false;
             this.pnlEntry.Controls.AddRange(new Control[] {
-                this.chkCheckKM, this.c5e88dd4009c1a42974db845c68cc3b20, this.btnHide,
+                this.chkCheckKM, this.btnSaveEntry, this.btnHide,
                 this.btnRefresh, this.btnReport, this.chkSelectAll,
                 this.lblPort, this.picRotation, this.ca316e3f1684328f2c9919e0a52dba92a,
                 this.lblBusCount, this.lblLitersFilled });

@@ -19,7 +19,7 @@ namespace TelsaRio.Tests.P6b
             CurrentKM = "c358511ed7d67375bfbba6fe180ce101c", LastKM = "cff042861e68966b22a31f035e512c37b",
             Diff = "txtTripDiff", BillNo = "txtFuelBillNo",
             Liters = "txtFuelLiters", Amount = "txtFuelAmount",
-            SaveButton = "c5e88dd4009c1a42974db845c68cc3b20", ReportButton = "btnReport", RefreshButton = "btnRefresh",
+            SaveButton = "btnSaveEntry", ReportButton = "btnReport", RefreshButton = "btnRefresh",
             Grid = "dgvFuelDetails";
 
         // Lets the window's workers (lists, save) finish.

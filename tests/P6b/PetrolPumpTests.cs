@@ -45,7 +45,7 @@ namespace TelsaRio.Tests.P6b
             Field<TextBox>(form, BillNo).Text = billNo;
             Field<TextBox>(form, Liters).Text = liters;
             Field<TextBox>(form, Amount).Text = "3600";
-            string shown = Answering(() => Click(form, "c5e88dd4009c1a42974db845c68cc3b20"));
+            string shown = Answering(() => Click(form, "btnSaveEntry"));
             Wait(form);
             return shown;
         }
