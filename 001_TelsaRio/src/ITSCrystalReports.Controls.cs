@@ -86,7 +86,7 @@ namespace TelsaRio
         private ComboBox cmbGroupWithBookedBy;
 
         // The ticket hold/release slide panel.
-        private IContainer c07526ae4f4ed817167a84f1216e2b29c;
+        private IContainer componentContainer;
         private ToolTip toolTipSlide;
         private Panel pnlHoldRelease;
         private PictureBox picSlideOpen;
@@ -111,8 +111,8 @@ namespace TelsaRio
 
         private void InitializeComponent()
         {
-            this.c07526ae4f4ed817167a84f1216e2b29c = new Container();
-            this.components = this.c07526ae4f4ed817167a84f1216e2b29c;
+            this.componentContainer = new Container();
+            this.components = this.componentContainer;
             this.CrystalViewer = new CrystalReportViewer();
             this.lblTitle = new Label();
             this.picLoading = new PictureBox();

@@ -309,9 +309,9 @@ namespace TelsaRio
             {
                 // This field is disposed here along with the form's components when the form is
                 // disposed.
-                if (c07526ae4f4ed817167a84f1216e2b29c != null)
+                if (componentContainer != null)
                 {
-                    c07526ae4f4ed817167a84f1216e2b29c.Dispose();
+                    componentContainer.Dispose();
                 }
             }
             base.Dispose(disposing);

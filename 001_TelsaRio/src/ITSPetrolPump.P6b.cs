@@ -13,7 +13,7 @@ namespace TelsaRio
     /// </summary>
     public partial class ITSPetrolPump : Form
     {
-        private IContainer c07526ae4f4ed817167a84f1216e2b29c = null;
+        private IContainer componentContainer = null;
         private Panel pnlEntry;
         private Label caba6d854a914f962709ff0113d21b89d;
         private ComboBox cboBusNumber;
@@ -102,7 +102,7 @@ namespace TelsaRio
 
         private void InitializeComponent()
         {
-            this.c07526ae4f4ed817167a84f1216e2b29c = new Container();
+            this.componentContainer = new Container();
             this.pnlEntry = new Panel();
             this.caba6d854a914f962709ff0113d21b89d = new Label();
             this.cboBusNumber = new ComboBox();
