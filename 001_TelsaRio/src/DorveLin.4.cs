@@ -71,20 +71,20 @@ namespace TelsaRio
                             if (LastFromId == AppShared.Branch_CityId)
                             {
 
-                                // cb2da8946bbabe70c74799c61f5f75d0f is set around each
+                                // Is_Binding is set around each
                                 // SelectedValue write and cleared straight after. The from-city
                                 // handler is then called explicitly so the to-city list is rebuilt
                                 // once, under control.
                                 FilterCity(cd7b96b28236fb15d452b906a0159003e);
-                                cb2da8946bbabe70c74799c61f5f75d0f = true;
+                                Is_Binding = true;
                                 cmbFromCity.SelectedValue = LastFromId;
-                                cb2da8946bbabe70c74799c61f5f75d0f = false;
+                                Is_Binding = false;
                                 // The to-city list must be rebuilt from the restored from-city
                                 // before LastToId can be selected in it.
                                 cmbFromCity_SelectedIndexChanged(cmbFromCity, new EventArgs());
-                                cb2da8946bbabe70c74799c61f5f75d0f = true;
+                                Is_Binding = true;
                                 cmbToCity.SelectedValue = LastToId;
-                                cb2da8946bbabe70c74799c61f5f75d0f = false;
+                                Is_Binding = false;
 
                                 DataTable dtRouteTimeCount_mod2 = FillCmbRouteTimeCount(LastFromId, LastToId);
                                 int RouteTimeCount_ID_mod = 0;
@@ -127,17 +127,17 @@ namespace TelsaRio
 
                                 if (dt.Rows.Count > 0)
                                 {
-                                    cb2da8946bbabe70c74799c61f5f75d0f = true;
+                                    Is_Binding = true;
                                     cmbFromCity.SelectedValue = AppShared.Branch_CityId;
-                                    cb2da8946bbabe70c74799c61f5f75d0f = false;
+                                    Is_Binding = false;
                                 }
                                 else
                                 {
                                     if (dtFromCity.Rows.Count > 0)
                                     {
-                                        cb2da8946bbabe70c74799c61f5f75d0f = true;
+                                        Is_Binding = true;
                                         cmbFromCity.SelectedValue = AppShared.ConvertToInt32(dtFromCity.Rows[0]["CityId"]);
-                                        cb2da8946bbabe70c74799c61f5f75d0f = false;
+                                        Is_Binding = false;
                                     }
                                 }
                                 cmbFromCity_SelectedIndexChanged(this, new EventArgs());
@@ -150,9 +150,9 @@ namespace TelsaRio
                                     LastToId = AppShared.ConvertToInt32(dtToCity.Rows[0]["CityId"]);
                                 }
 
-                                cb2da8946bbabe70c74799c61f5f75d0f = true;
+                                Is_Binding = true;
                                 cmbToCity.SelectedValue = LastToId;
-                                cb2da8946bbabe70c74799c61f5f75d0f = false;
+                                Is_Binding = false;
 
                                 DataTable dtRouteTimeCount_mod2 = FillCmbRouteTimeCount(LastFromId, LastToId);
 
@@ -193,17 +193,17 @@ namespace TelsaRio
 
                             if (dt.Rows.Count > 0)
                             {
-                                cb2da8946bbabe70c74799c61f5f75d0f = true;
+                                Is_Binding = true;
                                 cmbFromCity.SelectedValue = AppShared.Branch_CityId;
-                                cb2da8946bbabe70c74799c61f5f75d0f = false;
+                                Is_Binding = false;
                             }
                             else
                             {
                                 if (dtFromCity.Rows.Count > 0)
                                 {
-                                    cb2da8946bbabe70c74799c61f5f75d0f = true;
+                                    Is_Binding = true;
                                     cmbFromCity.SelectedValue = AppShared.ConvertToInt32(dtFromCity.Rows[0]["CityId"]);
-                                    cb2da8946bbabe70c74799c61f5f75d0f = false;
+                                    Is_Binding = false;
                                 }
                             }
                             cmbFromCity_SelectedIndexChanged(this, new EventArgs());
@@ -213,9 +213,9 @@ namespace TelsaRio
                                 LastToId = AppShared.ConvertToInt32(dtToCity.Rows[0]["CityId"]);
                             }
 
-                            cb2da8946bbabe70c74799c61f5f75d0f = true;
+                            Is_Binding = true;
                             cmbToCity.SelectedValue = LastToId;
-                            cb2da8946bbabe70c74799c61f5f75d0f = false;
+                            Is_Binding = false;
                             // Only this branch zeroes selectedRouteTimeId. The
                             // day-change branch above leaves it unchanged.
                             selectedRouteTimeId = 0;

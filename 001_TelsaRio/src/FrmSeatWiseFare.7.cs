@@ -186,9 +186,9 @@ namespace TelsaRio
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && c07526ae4f4ed817167a84f1216e2b29c != null)
+            if (disposing && componentContainer != null)
             {
-                c07526ae4f4ed817167a84f1216e2b29c.Dispose();
+                componentContainer.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -39,7 +39,7 @@ namespace TelsaRio
         private CheckBox chkWeekSat = new CheckBox { Text = "Sat", Tag = 6, AutoSize = true };
         private Label lblWait = new Label { Text = "Please wait...", AutoSize = true, Visible = false };
         private Button Btn_Clear = new Button { Name = "Btn_Clear", Text = "Clear" };
-        private IContainer c07526ae4f4ed817167a84f1216e2b29c => components;
+        private IContainer componentContainer => components;
         // The seat-location matrix of FrmSeatWiseFare.6.cs: the location code box (a double click opens the
         // seat layout, frmGridPopUp), the seat numbers box, the matrix panel and its close icon. Its numbers and
         // texts come from the hidden tables (Id, Str).

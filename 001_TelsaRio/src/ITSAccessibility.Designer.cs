@@ -8,7 +8,7 @@ namespace TelsaRio
     // (ITSAccessibility_Load), the two dates of the booking range and the route time.
     public partial class ITSAccessibility
     {
-        private IContainer c07526ae4f4ed817167a84f1216e2b29c;
+        private IContainer componentContainer;
         private FlowLayoutPanel pnlRights;
         private DateTimePicker dtpBookingFrom, dtpBookingTo;
         private Label lblRouteTime;
@@ -55,7 +55,7 @@ namespace TelsaRio
 
         private void InitializeComponent()
         {
-            this.c07526ae4f4ed817167a84f1216e2b29c = new Container();
+            this.componentContainer = new Container();
             this.dtpBookingFrom = new DateTimePicker();
             this.dtpBookingFrom.Location = new Point(12, 12);
             this.dtpBookingTo = new DateTimePicker();

@@ -187,9 +187,9 @@ namespace TelsaRio
         {
             if (disposing)
             {
-                if (c07526ae4f4ed817167a84f1216e2b29c != null)
+                if (componentContainer != null)
                 {
-                    c07526ae4f4ed817167a84f1216e2b29c.Dispose();
+                    componentContainer.Dispose();
                 }
             }
             // The base call always runs, on both paths, so the form's own controls and handle are

@@ -86,7 +86,7 @@ namespace TelsaRio
             try
             {
                 bool isfocus = cmb_RouteTimeCount.Focus();
-                cb2da8946bbabe70c74799c61f5f75d0f = false;
+                Is_Binding = false;
                 dtRouteTimeCount = AppShared.GetDataTableWithDistinctRecords(dtRouteTimeCount);
 
                 // The combo is bound to dtRouteTimeCount itself, so this copy is taken first to
@@ -95,7 +95,7 @@ namespace TelsaRio
                 cmb_RouteTimeCount.DataSource = dtRouteTimeCount;
                 cmb_RouteTimeCount.DisplayMember = "DisplayTime";
                 cmb_RouteTimeCount.ValueMember = "RTM_ID";
-                cb2da8946bbabe70c74799c61f5f75d0f = false;
+                Is_Binding = false;
 
                 LastFromId = AppShared.ConvertToInt32(cmbFromCity.SelectedValue);
                 LastToId = AppShared.ConvertToInt32(cmbToCity.SelectedValue);

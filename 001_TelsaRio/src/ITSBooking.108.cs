@@ -181,13 +181,13 @@ namespace TelsaRio
             try
             {
                 selectedRouteTimeId = AppShared.ConvertToInt32(cmb_RouteTimeCount.SelectedValue);
-                cb2da8946bbabe70c74799c61f5f75d0f = false;
+                Is_Binding = false;
                 dtRouteTimeCount = AppShared.GetDataTableWithDistinctRecords(dtRouteTimeCount);
                 dtRouteTimeCount = dtRouteTimeCount.Copy();
                 cmb_RouteTimeCount.DataSource = dtRouteTimeCount;
                 cmb_RouteTimeCount.DisplayMember = "RTTCount";
                 cmb_RouteTimeCount.ValueMember = "RTT_count_id";
-                cb2da8946bbabe70c74799c61f5f75d0f = false;
+                Is_Binding = false;
                 System.Data.DataTable dt = dtRouteTimeCount.Copy();
                 if (dt.Rows.Count > 0)
                 {

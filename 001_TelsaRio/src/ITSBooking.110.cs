@@ -23,13 +23,13 @@ namespace TelsaRio {
         private void BookingProgressChanged(object sender, RunWorkerCompletedEventArgs e) {
             try {
                 this.selectedRouteTimeId = AppShared.ConvertToInt32(this.cmb_RouteTimeCount.SelectedValue);
-                this.cb2da8946bbabe70c74799c61f5f75d0f = true;
+                this.Is_Binding = true;
                 ITSBooking.dtRouteTimeCount = AppShared.GetDataTableWithDistinctRecords(ITSBooking.dtRouteTimeCount);
                 this.dtRouteTimeCountSaved = ITSBooking.dtRouteTimeCount.Copy();
                 this.cmb_RouteTimeCount.DataSource = ITSBooking.dtRouteTimeCount;
                 this.cmb_RouteTimeCount.DisplayMember = "RT_RouteTimeNo";
                 this.cmb_RouteTimeCount.ValueMember = "RT_RouteTimeId";
-                this.cb2da8946bbabe70c74799c61f5f75d0f = false;
+                this.Is_Binding = false;
                 DataTable dt = ITSBooking.dtRouteTimeCount.Copy();
                 if (dt.Rows.Count > 0) {
                     dt.DefaultView.RowFilter = "RT_RouteTimeId =" + this.selectedRouteTimeId.ToString();

@@ -89,9 +89,9 @@ namespace TelsaRio
                     // The flag is false only while the journey date is selected from code and is
                     // set back to true straight after, so it must stay paired around the
                     // assignment.
-                    cb2da8946bbabe70c74799c61f5f75d0f = false;
+                    Is_Binding = false;
                     cmbJourneyDate.SelectedValue = AppShared.ConvertToInt32(dt.Rows[0]["r_journey_date_time_id"]);
-                    cb2da8946bbabe70c74799c61f5f75d0f = true;
+                    Is_Binding = true;
                 }
             }
             catch (Exception X)
@@ -111,7 +111,7 @@ namespace TelsaRio
                 ExecuteSetCurDate(cf26e84107df2f4860f1ee513f27cd9f8);
                 if (selectFirstFromCity == false)
                 {
-                    cb2da8946bbabe70c74799c61f5f75d0f = false;
+                    Is_Binding = false;
                     if (dtFromCity.Rows.Count > 0)
                         dtFromCity.DefaultView.RowFilter = "r_city_id =" + AppShared.Branch_CityId;
 
@@ -119,22 +119,22 @@ namespace TelsaRio
                     // The shared city table's filter is cleared right after copying, so its view
                     // again shows every city, whether or not a branch city was found.
                     dtFromCity.DefaultView.RowFilter = "";
-                    cb2da8946bbabe70c74799c61f5f75d0f = true;
+                    Is_Binding = true;
 
                     if (dt.Rows.Count > 0)
                     {
-                        cb2da8946bbabe70c74799c61f5f75d0f = false;
+                        Is_Binding = false;
                         cmbFromCity.SelectedValue = AppShared.Branch_CityId;
-                        cb2da8946bbabe70c74799c61f5f75d0f = true;
+                        Is_Binding = true;
                     }
                 }
                 else if (selectFirstFromCity == true)
                 {
                     if (dtFromCity.Rows.Count > 0)
                     {
-                        cb2da8946bbabe70c74799c61f5f75d0f = false;
+                        Is_Binding = false;
                         cmbFromCity.SelectedValue = AppShared.ConvertToInt32(dtFromCity.Rows[0]["r_city_id"]);
-                        cb2da8946bbabe70c74799c61f5f75d0f = true;
+                        Is_Binding = true;
                     }
                     // The flag is honoured once: after the first city is picked it is reset, so
                     // later calls take the branch-city path.

@@ -76,7 +76,7 @@ namespace TelsaRio
                         dtBranches = dtBranches.DefaultView.ToTable();
                     }
                 }
-                cb2da8946bbabe70c74799c61f5f75d0f = true;
+                Is_Binding = true;
 
                 cmbBranchName.DataSource = dtBranches;
                 cmbBranchName.DisplayMember = @"Branch_Name";
@@ -110,7 +110,7 @@ namespace TelsaRio
                     int intSelBranch = AppShared.ConvertToInt32(cmbBranchName.SelectedValue);
                     BindUser(intSelBranch);
                 }
-                cb2da8946bbabe70c74799c61f5f75d0f = true;
+                Is_Binding = true;
             }
             catch (Exception ex)
             {
@@ -329,7 +329,7 @@ namespace TelsaRio
                     dt_AgentTBL.DefaultView.RowFilter = @"CityId_fk=" + AppShared.Branch_CityId;
                     dt_AgentTBL = dt_AgentTBL.DefaultView.ToTable();
                 }
-                cb2da8946bbabe70c74799c61f5f75d0f = true;
+                Is_Binding = true;
 
                 c430162dd787f51c7f09ec67e5c89a9d7.DataSource = dt_AgentTBL;
                 c430162dd787f51c7f09ec67e5c89a9d7.DisplayMember = @"Name";
@@ -347,7 +347,7 @@ namespace TelsaRio
                 {
                     c430162dd787f51c7f09ec67e5c89a9d7.SelectedValue = AppShared.ConvertToInt32(dt_result.Rows[0]["Id"]);
                 }
-                cb2da8946bbabe70c74799c61f5f75d0f = true;
+                Is_Binding = true;
                 // The follow-up call receives the agent value that is selected after binding,
                 // converted to an int.
                 c11b703f364790747b11f87d2ecb663b8(AppShared.ConvertToInt32(c430162dd787f51c7f09ec67e5c89a9d7.SelectedValue));

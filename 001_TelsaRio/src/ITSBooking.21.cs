@@ -196,7 +196,7 @@ namespace TelsaRio
                 }
                 // This flag stays true while the data source and selected value are being changed.
                 // It is reset before Get_AgentName runs.
-                cb2da8946bbabe70c74799c61f5f75d0f = true;
+                Is_Binding = true;
                 if ((agentCityTable.Rows.Count > 0) && (AppShared.UserRightsGA.ShowOnlyBranchCityAgent == true))
                 {
                     agentCityTable.DefaultView.RowFilter = "CTM_CityID = " + AppShared.Branch_CityId;
@@ -219,7 +219,7 @@ namespace TelsaRio
                     // city. Otherwise the default selection from binding remains.
                     c93fa872a5203a2b3ebf7054f30cc4d7f.SelectedValue = dtBrA.Rows[0]["UR_UserID"];
                 }
-                cb2da8946bbabe70c74799c61f5f75d0f = false;
+                Is_Binding = false;
                 Get_AgentName();
             }
             catch (Exception ex)

@@ -157,19 +157,19 @@ namespace TelsaRio
 						if (LastFromId == AppShared.Branch_CityId)
 						{
 							ApplyColorCode(cd7b96b28236fb15d452b906a0159003e);
-							// cb2da8946bbabe70c74799c61f5f75d0f is cleared around each
+							// Is_Binding is cleared around each
 							// SelectedValue assignment and set again right after. Keep this
 							// pairing when moving or adding selections.
-							cb2da8946bbabe70c74799c61f5f75d0f = false;
+							Is_Binding = false;
 							cmbFromCity.SelectedValue = LastFromId;
-							cb2da8946bbabe70c74799c61f5f75d0f = true;
+							Is_Binding = true;
 							// The From-city handler is called by hand after the guarded
 							// assignment. The To-city selection below depends on whatever it
 							// loads.
 							cmbFromCity_SelectedIndexChanged(cmbFromCity, new EventArgs());
-							cb2da8946bbabe70c74799c61f5f75d0f = false;
+							Is_Binding = false;
 							cmbToCity.SelectedValue = LastToId;
-							cb2da8946bbabe70c74799c61f5f75d0f = true;
+							Is_Binding = true;
 							DataTable filteredTimeFare = GetFilteredTimeFare(LastFromId, LastToId);
 							int lastRouteTimeId = 0;
 							if (dtRouteTimeCount.Rows.Count > 0)
@@ -208,15 +208,15 @@ namespace TelsaRio
 							dtFareSheet = dtFareSheet.DefaultView.ToTable();
 							if (dtFareSheet.Rows.Count > 0)
 							{
-								cb2da8946bbabe70c74799c61f5f75d0f = false;
+								Is_Binding = false;
 								cmbFromCity.SelectedValue = AppShared.Branch_CityId;
-								cb2da8946bbabe70c74799c61f5f75d0f = true;
+								Is_Binding = true;
 							}
 							else if (dtFromCity.Rows.Count > 0)
 							{
-								cb2da8946bbabe70c74799c61f5f75d0f = false;
+								Is_Binding = false;
 								cmbFromCity.SelectedValue = AppShared.ConvertToInt32(dtFromCity.Rows[0]["TC_ID"]);
-								cb2da8946bbabe70c74799c61f5f75d0f = true;
+								Is_Binding = true;
 							}
 							cmbFromCity_SelectedIndexChanged(this, new EventArgs());
 							if (dtToCity.Rows.Count > 0)
@@ -226,9 +226,9 @@ namespace TelsaRio
 								// restored on this path.
 								LastToId = AppShared.ConvertToInt32(dtToCity.Rows[0]["TC_ID"]);
 							}
-							cb2da8946bbabe70c74799c61f5f75d0f = false;
+							Is_Binding = false;
 							cmbToCity.SelectedValue = LastToId;
-							cb2da8946bbabe70c74799c61f5f75d0f = true;
+							Is_Binding = true;
 							DataTable filteredTimeFare2 = GetFilteredTimeFare(LastFromId, LastToId);
 						}
 						activeFarePanel = c81c4ed73547a08f9719833ebc84d5f47;
@@ -250,24 +250,24 @@ namespace TelsaRio
 							dtOtherCities = dtOtherCities.DefaultView.ToTable();
 							if (dtOtherCities.Rows.Count > 0)
 							{
-								cb2da8946bbabe70c74799c61f5f75d0f = false;
+								Is_Binding = false;
 								cmbFromCity.SelectedValue = AppShared.Branch_CityId;
-								cb2da8946bbabe70c74799c61f5f75d0f = true;
+								Is_Binding = true;
 							}
 							else if (dtFromCity.Rows.Count > 0)
 							{
-								cb2da8946bbabe70c74799c61f5f75d0f = false;
+								Is_Binding = false;
 								cmbFromCity.SelectedValue = AppShared.ConvertToInt32(dtFromCity.Rows[0]["TC_ID"]);
-								cb2da8946bbabe70c74799c61f5f75d0f = true;
+								Is_Binding = true;
 							}
 							cmbFromCity_SelectedIndexChanged(this, new EventArgs());
 							if (dtToCity.Rows.Count > 0)
 							{
 								LastToId = AppShared.ConvertToInt32(dtToCity.Rows[0]["TC_ID"]);
 							}
-							cb2da8946bbabe70c74799c61f5f75d0f = false;
+							Is_Binding = false;
 							cmbToCity.SelectedValue = LastToId;
-							cb2da8946bbabe70c74799c61f5f75d0f = true;
+							Is_Binding = true;
 							selectedRouteTimeId = 0;
 							DataTable filteredTimeFare3 = GetFilteredTimeFare(LastFromId, LastToId);
 							c81c4ed73547a08f9719833ebc84d5f47.Visible = true;
@@ -313,9 +313,9 @@ namespace TelsaRio
 				// TCM_CtityId is not its To city. If none match, or there is no table, the route
 				// is reported as not allotted.
 				string strFilter = "TCM_CtityId <> " + toCityId + " AND TCM_OtherSeatId=" + fromCityId;
-				if (c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables.Count > 0)
+				if (rtPickUpDropData.Tables.Count > 0)
 				{
-					dtFareSheet = c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables[0].Copy();
+					dtFareSheet = rtPickUpDropData.Tables[0].Copy();
 					if (dtFareSheet.Rows.Count > 0)
 					{
 						dtFareSheet.DefaultView.RowFilter = strFilter;
@@ -334,13 +334,13 @@ namespace TelsaRio
 				else
 				{
 					ApplyColorCode(cd7b96b28236fb15d452b906a0159003e);
-					cb2da8946bbabe70c74799c61f5f75d0f = false;
+					Is_Binding = false;
 					cmbFromCity.SelectedValue = toCityId;
-					cb2da8946bbabe70c74799c61f5f75d0f = true;
+					Is_Binding = true;
 					cmbFromCity_SelectedIndexChanged(cmbFromCity, new EventArgs());
-					cb2da8946bbabe70c74799c61f5f75d0f = false;
+					Is_Binding = false;
 					cmbToCity.SelectedValue = fromCityId;
-					cb2da8946bbabe70c74799c61f5f75d0f = true;
+					Is_Binding = true;
 					cmbToCity_SelectedIndexChanged(cmbFromCity, new EventArgs());
 					// BookingFormKeyPress runs before the route time is picked, so it sees the
 					// city selections but not the time.

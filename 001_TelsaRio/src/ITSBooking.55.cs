@@ -265,17 +265,17 @@ namespace TelsaRio
                     // When the XML source is not kept in memory, the data is decrypted from the
                     // file each time. Otherwise a copy of the cached set is used, which ties this
                     // branch to DisposeAllTable not having run.
-                    c3849d5aa1cc71a80cc53a3ea2a38acd1 = AppShared.Decrypt_ReadXml(ITSDatabase.RTPickUpDroppt);
+                    rtPickUpDropData = AppShared.Decrypt_ReadXml(ITSDatabase.RTPickUpDroppt);
                 }
                 else
                 {
-                    c3849d5aa1cc71a80cc53a3ea2a38acd1 = ITSDatabase.ds_RTPickUpDrop.Copy();
+                    rtPickUpDropData = ITSDatabase.ds_RTPickUpDrop.Copy();
                 }
                 Application.DoEvents();
 
                 iSmartUtilityTimer();
 
-                cd7b96b28236fb15d452b906a0159003e = c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables[0];
+                cd7b96b28236fb15d452b906a0159003e = rtPickUpDropData.Tables[0];
                 String[] Selectedfields = new String[] { "Trip_Id", "Route_Id", "Trip_Code", "Trip_Name" };
                 // Duplicates are removed on the four trip fields, so each trip is listed once even
                 // though the pickup/drop data has a row per point.
@@ -316,12 +316,12 @@ namespace TelsaRio
                 {
                     // The flag is cleared while the value is set programmatically and cleared
                     // again afterwards, so the handler is called explicitly exactly once below.
-                    cb2da8946bbabe70c74799c61f5f75d0f = false;
+                    Is_Binding = false;
                     cmbFromCity.SelectedValue = LastFromId;
-                    cb2da8946bbabe70c74799c61f5f75d0f = true;
+                    Is_Binding = true;
                 }
                
-                cb2da8946bbabe70c74799c61f5f75d0f = false;
+                Is_Binding = false;
 
                 Application.DoEvents();
                 cmbFromCity_SelectedIndexChanged(cmbFromCity, new EventArgs());

@@ -12,15 +12,15 @@ namespace TelsaRio
         /// </summary>
         private void FillCustomcontrols()
         {
-            if (c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables.Count == 0) { return; }
+            if (rtPickUpDropData.Tables.Count == 0) { return; }
             dtFromCity = new DataTable();
             // Clone copies only the schema and no rows, so each of these tables starts empty. The
             // new DataTable on the line above is replaced at once.
-            dtFromCity = c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables[AppDefine.TableFromCity].Clone();
+            dtFromCity = rtPickUpDropData.Tables[AppDefine.TableFromCity].Clone();
             dtToCity = new DataTable();
-            dtToCity = c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables[AppDefine.TableToCity].Clone();
+            dtToCity = rtPickUpDropData.Tables[AppDefine.TableToCity].Clone();
             dtRouteTimeCount = new DataTable();
-            dtRouteTimeCount = c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables[AppDefine.TableRouteTimeCount].Clone();
+            dtRouteTimeCount = rtPickUpDropData.Tables[AppDefine.TableRouteTimeCount].Clone();
             // Each added column name must not already exist in the cloned schema, or Add throws
             // DuplicateNameException.
             dtRouteTimeCount.Columns.Add(AppDefine.COL_TICKET_ISSUE_DATE, typeof(string));
@@ -37,7 +37,7 @@ namespace TelsaRio
             DataColumn colSeatVacant = dtRouteTimeCount.Columns.Add(AppDefine.COL_SEAT_VACANT, typeof(int));
             DataColumn colServiceDate = dtRouteTimeCount.Columns.Add(AppDefine.COL_SERVICE_DATE, typeof(DateTime));
             dtPickUpDrop = new DataTable();
-            dtPickUpDrop = c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables[AppDefine.TableAcSeaterRouteListNew].Clone();
+            dtPickUpDrop = rtPickUpDropData.Tables[AppDefine.TableAcSeaterRouteListNew].Clone();
             DataColumn colSearchDirection = dtPickUpDrop.Columns.Add(AppDefine.COL_SEARCH_DIRECTION, typeof(string));
             DataColumn colTicketIssueDate = dtPickUpDrop.Columns.Add(AppDefine.COL_TICKET_ISSUE_DATE, typeof(string));
             dtPickUpDrop.Columns.Add(AppDefine.COL_REGISTRATION_NO, typeof(string));
@@ -45,7 +45,7 @@ namespace TelsaRio
             DataColumn colRouteId = dtPickUpDrop.Columns.Add(AppDefine.COL_ROUTE_ID, typeof(int));
             DataColumn colScheduleIdAc = dtPickUpDrop.Columns.Add(AppDefine.COL_SCHEDULE_ID, typeof(int));
             dtDropPoints = new DataTable();
-            dtDropPoints = c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables[AppDefine.TableNonAcSeaterRouteListNew].Clone();
+            dtDropPoints = rtPickUpDropData.Tables[AppDefine.TableNonAcSeaterRouteListNew].Clone();
         }
         /// <summary>
         /// Fill City from route
@@ -75,15 +75,15 @@ namespace TelsaRio
                 // This flag is turned off while the combo box is rebound and turned back on
                 // afterwards, so code that checks it can skip the selection changes the rebinding
                 // raises.
-                cb2da8946bbabe70c74799c61f5f75d0f = false;
+                Is_Binding = false;
                 cmbFromCity.DisplayMember = "city_name";
                 cmbFromCity.ValueMember = "city_id";
                 cmbFromCity.DataSource = dtFromCity;
-                cb2da8946bbabe70c74799c61f5f75d0f = true;
+                Is_Binding = true;
                 if (dtFromCity.Rows.Count > 0)
                 {
                     int convertId = AppShared.ConvertToInt32(dtFromCity.Rows[0]["city_id"]);
-                    dtToCity = c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables[AppDefine.TableToCity].Copy();
+                    dtToCity = rtPickUpDropData.Tables[AppDefine.TableToCity].Copy();
                     if (dtToCity.Rows.Count > 0)
                     {
                         // Restricts the destinations to those leaving from the last chosen origin,
@@ -96,7 +96,7 @@ namespace TelsaRio
                     // sorted list, not by LastFromId.
                     if (dtToCity.Rows.Count == 0)
                     {
-                        dtToCity = c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables[AppDefine.TableToCityTakeAway].Copy();
+                        dtToCity = rtPickUpDropData.Tables[AppDefine.TableToCityTakeAway].Copy();
                         if (dtToCity.Rows.Count > 0)
                         {
                             dtToCity.DefaultView.RowFilter = "city_id = " + convertId;
@@ -124,21 +124,21 @@ namespace TelsaRio
                 dtFromCity = dt.DefaultView.ToTable(true, strColumns);
                 dtFromCity.DefaultView.Sort = "city_name";
                 dtFromCity = dtFromCity.DefaultView.ToTable();
-                cb2da8946bbabe70c74799c61f5f75d0f = false;
+                Is_Binding = false;
                 cmbFromCity.DisplayMember = "city_name";
                 cmbFromCity.ValueMember = "city_id";
                 cmbFromCity.DataSource = dtFromCity;
-                cb2da8946bbabe70c74799c61f5f75d0f = true;
+                Is_Binding = true;
                 string[] strColumnsTo = new string[] { "to_city_name", "to_city_id" };
                 dtToCity = new DataTable();
                 dtToCity = dt.DefaultView.ToTable(true, strColumnsTo);
                 dtToCity.DefaultView.Sort = "to_city_name";
                 dtToCity = dtToCity.DefaultView.ToTable();
-                cb2da8946bbabe70c74799c61f5f75d0f = false;
+                Is_Binding = false;
                 cmbToCity.DisplayMember = "to_city_name";
                 cmbToCity.ValueMember = "to_city_id";
                 cmbToCity.DataSource = dtToCity;
-                cb2da8946bbabe70c74799c61f5f75d0f = true;
+                Is_Binding = true;
             }
             catch (Exception ex)
             {
@@ -159,11 +159,11 @@ namespace TelsaRio
                 DataTable dtToWithAll = dtTo.Copy();
                 dtToCity.DefaultView.Sort = "to_city_name";
                 dtToCity = dtToCity.DefaultView.ToTable();
-                cb2da8946bbabe70c74799c61f5f75d0f = false;
+                Is_Binding = false;
                 cmbToCity.DisplayMember = "to_city_name";
                 cmbToCity.ValueMember = "to_city_id";
                 cmbToCity.DataSource = dtToCity;
-                cb2da8946bbabe70c74799c61f5f75d0f = true;
+                Is_Binding = true;
                 // A LastToId of 0 means there is no earlier destination, so the list keeps its
                 // default selection.
                 if (LastToId != 0)
@@ -182,7 +182,7 @@ namespace TelsaRio
                         // dependonCity takes precedence when both are set.
                         if (dependonCity > 0 || outScopeCity > 0)
                         {
-                            DataTable dtCity = c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables[AppDefine.TableCity].Copy();
+                            DataTable dtCity = rtPickUpDropData.Tables[AppDefine.TableCity].Copy();
                             if (dtCity.Rows.Count > 0 && dependonCity > 0)
                             {
                                 // The filter compares city_name with a number. DataView converts
@@ -212,9 +212,9 @@ namespace TelsaRio
                                     // The flag is already true at this point, so these assignments
                                     // leave the selection-change handling enabled while the values
                                     // are set.
-                                    cb2da8946bbabe70c74799c61f5f75d0f = true;
+                                    Is_Binding = true;
                                     cmbToCity.SelectedValue = LastToId;
-                                    cb2da8946bbabe70c74799c61f5f75d0f = true;
+                                    Is_Binding = true;
                                 }
                                 else
                                 {
@@ -231,9 +231,9 @@ namespace TelsaRio
                                         LastFromId = fromcityId;
                                         LastToId = tocityid;
                                         cmbFromCity.SelectedValue = LastFromId;
-                                        cb2da8946bbabe70c74799c61f5f75d0f = true;
+                                        Is_Binding = true;
                                         cmbToCity.SelectedValue = LastToId;
-                                        cb2da8946bbabe70c74799c61f5f75d0f = true;
+                                        Is_Binding = true;
 
                                     }
 
@@ -269,9 +269,9 @@ namespace TelsaRio
                 dtBusTypeName = dtBusType.DefaultView.ToTable(true, strColumnsTemp);
                 dtBusTypeName.DefaultView.Sort = AppDefine.COL_BUS_TYPE_NAME;
                 dtBusTypeName = dtBusTypeName.DefaultView.ToTable();
-                cb2da8946bbabe70c74799c61f5f75d0f = false;
+                Is_Binding = false;
                 AppShared.FillCmbWithAll(cmbBusType, dtBusTypeName, AppDefine.COL_BUS_TYPE_NAME, AppDefine.COL_BUS_TYPE_NAME, "");
-                cb2da8946bbabe70c74799c61f5f75d0f = true;
+                Is_Binding = true;
             }
             catch (Exception ex)
             {

@@ -86,7 +86,7 @@ namespace TelsaRio
 						// Flag stays true while DataSource is assigned and is reset after the try,
 						// on success or failure, so code that reads it can tell binding-driven
 						// changes apart.
-						this.cb2da8946bbabe70c74799c61f5f75d0f = true;
+						this.Is_Binding = true;
 						this.cmbPickUpPoint.DataSource = this.dtPickUpDrop;
 						this.cmbPickUpPoint.DisplayMember = "DisplayText";
 						this.cmbPickUpPoint.ValueMember = "OCM_OffCommonPickpPointID";
@@ -141,7 +141,7 @@ namespace TelsaRio
 				// bound.
 				AppShared.SetErrorLog(string.Concat("ITSBooking => ShoWNewBookingSummaryReport", exception.ToString()));
 			}
-			this.cb2da8946bbabe70c74799c61f5f75d0f = false;
+			this.Is_Binding = false;
 		}
 	}
 }

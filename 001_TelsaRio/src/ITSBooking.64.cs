@@ -26,7 +26,7 @@ namespace TelsaRio
 			SetFormLoading();
 			// Stops before the schedule load when that flag is set or the destination city table
 			// is empty. The point combos have not been rebuilt at that moment.
-			if ((cb2da8946bbabe70c74799c61f5f75d0f) || (dtToCity.Rows.Count == 0))
+			if ((Is_Binding) || (dtToCity.Rows.Count == 0))
 			{
 				return;
 			}

@@ -22,7 +22,7 @@ namespace TelsaRio
                     return;
                 }
                 // Set for the duration of the handler and cleared at the end of the normal path.
-                this.cb2da8946bbabe70c74799c61f5f75d0f = true;
+                this.Is_Binding = true;
                 AppShared.BookingType bookingType = AppShared.BookingType.Booking;
                 int pnrNo = 0;
                 // If reading the PNR or booking type throws, the error is logged and the handler
@@ -254,7 +254,7 @@ namespace TelsaRio
                         this.cc708c772df9ebad0e0f2376dad238b4c.Enabled = false;
                     }
                 }
-                this.cb2da8946bbabe70c74799c61f5f75d0f = false;
+                this.Is_Binding = false;
             }
             catch (Exception exception2)
             {

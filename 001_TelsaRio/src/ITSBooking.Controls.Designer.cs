@@ -7711,7 +7711,7 @@ namespace TelsaRio
         private Label c35c898e0f29c9ff23f145582b873406b;
         private string ticketUniqueId;
         private string[] seatPrices;
-        private DataSet c3849d5aa1cc71a80cc53a3ea2a38acd1;
+        private DataSet rtPickUpDropData;
         private Control afterCityTimeLink;
         private int seatFareActive;
         private Label c38d6edcbce3f483e036d04034026acd8;
@@ -7935,7 +7935,7 @@ namespace TelsaRio
         private Label cb16a666bda24332a67773a1169df3c72;
         private TextBox cb1e3068c35e63ebfef7b27c2a95d62b8;
         private Label cb1fdd64ca82c3e640a70bc0527487207;
-        private bool cb2da8946bbabe70c74799c61f5f75d0f;
+        private bool Is_Binding;
         private bool isCompressed;
         private Label cb3f594851cb804c72d9f18122c97252a;
         private DataTable dtStopBookingList;

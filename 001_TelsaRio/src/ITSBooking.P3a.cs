@@ -27,7 +27,7 @@ namespace TelsaRio
         /// <summary>Fills the from-city list from the trips of the route data.</summary>
         private void LoadRoute(DataTable dtTrips)
         {
-            DataTable dtCities = c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables.Count > 0 ? c3849d5aa1cc71a80cc53a3ea2a38acd1.Tables[0] : dtTrips;
+            DataTable dtCities = rtPickUpDropData.Tables.Count > 0 ? rtPickUpDropData.Tables[0] : dtTrips;
             FillCityData(dtCities);
         }
 

@@ -281,9 +281,9 @@ namespace TelsaRio
         /// </summary>
         protected override void Dispose(bool disposing)
         {
-            if (disposing && (this.c07526ae4f4ed817167a84f1216e2b29c != null))
+            if (disposing && (this.componentContainer != null))
             {
-                this.c07526ae4f4ed817167a84f1216e2b29c.Dispose();
+                this.componentContainer.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -11,7 +11,7 @@ namespace TelsaRio
     // another program's window of this name (printer, COM port and font settings) and stays out.
     public partial class ITSChangeSetting
     {
-        private IContainer c07526ae4f4ed817167a84f1216e2b29c;
+        private IContainer componentContainer;
         private DataTable dtbtype, dtlTakenBy, dtLanguage;
         private ColorDialog dlgTextColor;
         private Button UpdateButton, c4375ac1c873805715bfaf978c57d4d1f, btnCancel, cfd4a0720967c9b8c6f38e14f15a39290, btnMore, cc0f1cad0475a42ea7944097fb696d625;
@@ -58,7 +58,7 @@ namespace TelsaRio
 
         private void InintialComponents()
         {
-            this.c07526ae4f4ed817167a84f1216e2b29c = new Container();
+            this.componentContainer = new Container();
             this.dlgTextColor = new ColorDialog();
             int y = 12;
             NewLabel("Theme", 12, y + 4);

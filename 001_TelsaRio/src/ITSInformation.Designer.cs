@@ -9,7 +9,7 @@ namespace TelsaRio
     // link and the close button, and the release-notes panel built over the grid.
     public partial class ITSInformation
     {
-        private IContainer c07526ae4f4ed817167a84f1216e2b29c;
+        private IContainer componentContainer;
         private DataGridView dgvInformation;
         private Panel caba6d854a914f962709ff0113d21b89d;
         private Panel c7e3800bbb784a536a3a7780a8f1e4275;
@@ -30,7 +30,7 @@ namespace TelsaRio
 
         private void InitializeComponent()
         {
-            this.c07526ae4f4ed817167a84f1216e2b29c = new Container();
+            this.componentContainer = new Container();
             this.dgvInformation = new DataGridView();
             this.caba6d854a914f962709ff0113d21b89d = new Panel();
             this.c7e3800bbb784a536a3a7780a8f1e4275 = new Panel();

@@ -95,9 +95,9 @@ namespace TelsaRio
         {
             if (disposing)
             {
-                if (c07526ae4f4ed817167a84f1216e2b29c != null)
+                if (componentContainer != null)
                 {
-                    c07526ae4f4ed817167a84f1216e2b29c.Dispose();
+                    componentContainer.Dispose();
                 }
             }
             base.Dispose(disposing);

@@ -165,9 +165,9 @@ namespace TelsaRio
         {
             // The field is disposed only on an explicit Dispose, not during finalization, and only
             // when it was created.
-            if (disposing && (c07526ae4f4ed817167a84f1216e2b29c != null))
+            if (disposing && (componentContainer != null))
             {
-                c07526ae4f4ed817167a84f1216e2b29c.Dispose();
+                componentContainer.Dispose();
             }
             base.Dispose(disposing);
         }

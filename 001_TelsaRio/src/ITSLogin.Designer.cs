@@ -33,7 +33,7 @@ namespace TelsaRio
         private int _BranchId;
         private string tooltipmessag = "";
 
-        private IContainer c07526ae4f4ed817167a84f1216e2b29c;
+        private IContainer componentContainer;
         private TextBox c6613200199d99ba0c8a165d7be4da851;
         private TextBox c3e3bc090cffd0cbf6e956bde2b6657fe;
         private ComboBox cmbRegisteredBranch;
@@ -89,7 +89,7 @@ namespace TelsaRio
         private void InitializeComponent()
         {
             this.components = new Container();
-            this.c07526ae4f4ed817167a84f1216e2b29c = this.components;
+            this.componentContainer = this.components;
             this.pnlHeader = new Panel();
             this.lblLoginHeader = new Label();
             this.lblTitle = new Label();

@@ -24,7 +24,7 @@ namespace TelsaRio
             // they are set by the time the designer code runs. The name is then overwritten with
             // the caller's value.
             this.c620c9d261050b6808cbb4505b8e9f2da = "";
-            this.c447534404ee882d35f05e67b3da22120 = new DataTable();
+            this.dtBranches = new DataTable();
             this.c92823fa9c65560818936cd6b523e32ac = new DataTable();
             this.InitializeComponent();
             this.cd0dd001748fbdac92ea76c418b885d4f.Text = messageTitle;
@@ -64,7 +64,7 @@ namespace TelsaRio
         public ITSMessage(string paraMessageName, string messageTitle, MessageButtons CallerMessageButton, MessageDefaultButton CallerDefaultButton, MessageIcon CallerMessageIcon, int ShowRefundPnl, string RefundAmount, double TicketAmount, bool ShowRefundBy, bool ShowBranchUserPanel)
         {
             this.c620c9d261050b6808cbb4505b8e9f2da = "";
-            this.c447534404ee882d35f05e67b3da22120 = new DataTable();
+            this.dtBranches = new DataTable();
             this.c92823fa9c65560818936cd6b523e32ac = new DataTable();
             this.InitializeComponent();
             this.cd0dd001748fbdac92ea76c418b885d4f.Text = messageTitle;
@@ -198,7 +198,7 @@ namespace TelsaRio
         public ITSMessage(string paraMessageName, string messageTitle, MessageButtons CallerMessageButton, MessageDefaultButton CallerDefaultButton, MessageIcon CallerMessageIcon, int frmHeight, bool ShowBranchUserPanel)
         {
             this.c620c9d261050b6808cbb4505b8e9f2da = "";
-            this.c447534404ee882d35f05e67b3da22120 = new DataTable();
+            this.dtBranches = new DataTable();
             this.c92823fa9c65560818936cd6b523e32ac = new DataTable();
             this.InitializeComponent();
             this.cd0dd001748fbdac92ea76c418b885d4f.Text = messageTitle;

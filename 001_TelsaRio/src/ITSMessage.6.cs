@@ -60,24 +60,24 @@ namespace TelsaRio
 					// other screens read.
 					dataSet = ITSDatabase.ds_AllBranch.Copy();
 				}
-				this.c447534404ee882d35f05e67b3da22120 = new DataTable();
+				this.dtBranches = new DataTable();
 				if (dataSet.Tables.Count > 0)
 				{
-					this.c447534404ee882d35f05e67b3da22120 = dataSet.Tables[0].Copy();
+					this.dtBranches = dataSet.Tables[0].Copy();
 				}
 				// An empty result gets a one-row placeholder with BRANCH_ID 0, so the combo box
 				// always has an item and the staff list is filled for branch 0.
-				if (this.c447534404ee882d35f05e67b3da22120.Rows.Count == 0)
+				if (this.dtBranches.Rows.Count == 0)
 				{
-					this.c447534404ee882d35f05e67b3da22120 = new DataTable();
-					this.c447534404ee882d35f05e67b3da22120.Columns.Add("BOOKING_CODE", typeof(string));
-					DataColumn dataColumn = this.c447534404ee882d35f05e67b3da22120.Columns.Add("BRANCH_ID", typeof(int));
-					DataColumn item = this.c447534404ee882d35f05e67b3da22120.Columns.Add("BOOKING_COUNTER_NO_USERID", typeof(int));
-					DataRow dataRow = this.c447534404ee882d35f05e67b3da22120.NewRow();
+					this.dtBranches = new DataTable();
+					this.dtBranches.Columns.Add("BOOKING_CODE", typeof(string));
+					DataColumn dataColumn = this.dtBranches.Columns.Add("BRANCH_ID", typeof(int));
+					DataColumn item = this.dtBranches.Columns.Add("BOOKING_COUNTER_NO_USERID", typeof(int));
+					DataRow dataRow = this.dtBranches.NewRow();
 					dataRow["BOOKING_CODE"] = "No connection to server...";
 					dataRow["BRANCH_ID"] = 0;
 					dataRow["BOOKING_COUNTER_NO_USERID"] = 0;
-					this.c447534404ee882d35f05e67b3da22120.Rows.Add(dataRow);
+					this.dtBranches.Rows.Add(dataRow);
 				}
 				if (AppShared.Branch_IsPrepaid)
 				{
@@ -85,25 +85,25 @@ namespace TelsaRio
 					// branch, so it cannot book against itself. The filter names TRIP_ID, so the
 					// placeholder table built above (which has no TRIP_ID) would make this throw
 					// and end in the error log.
-					this.c447534404ee882d35f05e67b3da22120.DefaultView.RowFilter = "TRIP_ID> 0 AND BRANCH_ID <> " + AppShared.Branch_Id;
+					this.dtBranches.DefaultView.RowFilter = "TRIP_ID> 0 AND BRANCH_ID <> " + AppShared.Branch_Id;
 					// ToTable materialises the filtered view, so later filters and the combo box
 					// work on the reduced rows only, not the full cached copy.
-					this.c447534404ee882d35f05e67b3da22120 = this.c447534404ee882d35f05e67b3da22120.DefaultView.ToTable();
+					this.dtBranches = this.dtBranches.DefaultView.ToTable();
 					if (!AppShared.ConvertToBoolean(AppShared.UserRightsGA.GA_AllowPrepaidBranchBooking))
 					{
 						// Without the prepaid-booking right, narrow the already filtered copy
 						// again; TRIP_ID >= 0 adds nothing after TRIP_ID > 0 and only matters on a
 						// table that still has negative ids.
-						this.c447534404ee882d35f05e67b3da22120.DefaultView.RowFilter = "TRIP_ID>= 0";
-						this.c447534404ee882d35f05e67b3da22120 = this.c447534404ee882d35f05e67b3da22120.DefaultView.ToTable();
+						this.dtBranches.DefaultView.RowFilter = "TRIP_ID>= 0";
+						this.dtBranches = this.dtBranches.DefaultView.ToTable();
 					}
 				}
 				else if (!AppShared.Branch_IsPrepaid && !AppShared.ConvertToBoolean(AppShared.UserRightsGA.GA_AllowPrepaidBranchBooking))
 				{
-					this.c447534404ee882d35f05e67b3da22120.DefaultView.RowFilter = "TRIP_ID>= 0";
-					this.c447534404ee882d35f05e67b3da22120 = this.c447534404ee882d35f05e67b3da22120.DefaultView.ToTable();
+					this.dtBranches.DefaultView.RowFilter = "TRIP_ID>= 0";
+					this.dtBranches = this.dtBranches.DefaultView.ToTable();
 				}
-				this.ce6e5e73dbd16bc37bcdde11be35d5bf4.DataSource = this.c447534404ee882d35f05e67b3da22120;
+				this.ce6e5e73dbd16bc37bcdde11be35d5bf4.DataSource = this.dtBranches;
 				this.ce6e5e73dbd16bc37bcdde11be35d5bf4.DisplayMember = "BOOKING_CODE";
 				this.ce6e5e73dbd16bc37bcdde11be35d5bf4.ValueMember = "BRANCH_ID";
 				// SelectedValue is set after DataSource and ValueMember; set earlier it would not
@@ -112,7 +112,7 @@ namespace TelsaRio
 				this.ce6e5e73dbd16bc37bcdde11be35d5bf4.SelectedValue = ZalviRen.BookedBranchID;
 				// Refills the staff list for the selected branch; binding the data source may also
 				// raise SelectedValueChanged, so the staff list can be filled more than once.
-				if (this.c447534404ee882d35f05e67b3da22120.Rows.Count > 0)
+				if (this.dtBranches.Rows.Count > 0)
 				{
 					this.SetDecisionConnectHistory(AppShared.ConvertToInt32(this.ce6e5e73dbd16bc37bcdde11be35d5bf4.SelectedValue));
 				}

@@ -31,7 +31,7 @@ namespace TelsaRio
                             {
                                 // Filtering works on a copy, so the full source table stays intact
                                 // for the Enter key to restore.
-                                DataTable filtered = c447534404ee882d35f05e67b3da22120.Copy();
+                                DataTable filtered = dtBranches.Copy();
 
                                 ce6e5e73dbd16bc37bcdde11be35d5bf4.DropDownStyle = ComboBoxStyle.DropDown;
                                 ce6e5e73dbd16bc37bcdde11be35d5bf4.DropDown += new EventHandler(SearchCombo_DropDown);
@@ -66,7 +66,7 @@ namespace TelsaRio
                             // Enter clears the typed search text and rebinds the full table, so
                             // the next search starts from all rows.
                             c29813e6aa6dd9505522500c606cb3336.Text = "";
-                            ce6e5e73dbd16bc37bcdde11be35d5bf4.DataSource = c447534404ee882d35f05e67b3da22120;
+                            ce6e5e73dbd16bc37bcdde11be35d5bf4.DataSource = dtBranches;
                             ce6e5e73dbd16bc37bcdde11be35d5bf4.MaxDropDownItems = 5;
                             ce6e5e73dbd16bc37bcdde11be35d5bf4.DisplayMember = "BOOKING_CODE";
                             ce6e5e73dbd16bc37bcdde11be35d5bf4.ValueMember = "BRANCH_ID";
@@ -249,9 +249,9 @@ namespace TelsaRio
         {
             // The component is disposed only on an explicit dispose, never from the finalizer, and
             // base.Dispose always runs last.
-            if (disposing && (c07526ae4f4ed817167a84f1216e2b29c != null))
+            if (disposing && (componentContainer != null))
             {
-                c07526ae4f4ed817167a84f1216e2b29c.Dispose();
+                componentContainer.Dispose();
             }
             base.Dispose(disposing);
         }

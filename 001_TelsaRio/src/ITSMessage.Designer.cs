@@ -13,7 +13,7 @@ namespace TelsaRio
         private string CallerMessageName { get { return MessageName; } set { MessageName = value; } }
         private string c620c9d261050b6808cbb4505b8e9f2da { get { return MessageName; } set { MessageName = value; } }
         private string ControlPickMessage { get { return MessageName; } }
-        private DataTable c447534404ee882d35f05e67b3da22120 { get { return TablePax; } set { TablePax = value; } }
+        private DataTable dtBranches { get { return TablePax; } set { TablePax = value; } }
         private DataTable c92823fa9c65560818936cd6b523e32ac { get { return TableBirthCert; } set { TableBirthCert = value; } }
         private ZalviRen.MessageButtons c04fe65536e4b853c1befbbf3182ec081 { get { return CallerMessageButton; } set { CallerMessageButton = value; } }
         private ZalviRen.MessageDefaultButton cc1d1d98f1bfeaad5f16edbb4398aadbe { get { return CallerDefaultButton; } set { CallerDefaultButton = value; } }
@@ -29,7 +29,7 @@ namespace TelsaRio
         {
         }
 
-        private IContainer c07526ae4f4ed817167a84f1216e2b29c;
+        private IContainer componentContainer;
         private Button btnOK, ce0fd2a9bccb827de775928e749f0af3b, c68a5bece2b8150f18236beba10002abf, c7eaa51262858f57943f8bdd129375cef;
         private Button c8cb9d2311e500ad20522af4073eee6ed, c62281c8ddfae03e11a24872de7daf8f1, c56f90c9f1e958be0d7daf20d1f2f1854, c7372a733e7c773b9aa9c7200a67299e7;
         private Label lblMessageTitle, cd0dd001748fbdac92ea76c418b885d4f;
@@ -72,7 +72,7 @@ namespace TelsaRio
         private void InitializeComponent()
         {
             this.components = new Container();
-            this.c07526ae4f4ed817167a84f1216e2b29c = this.components;
+            this.componentContainer = this.components;
             this.panHeader = new Panel();
             this.lblTitle = new Label();
             this.imgIcon = new PictureBox();

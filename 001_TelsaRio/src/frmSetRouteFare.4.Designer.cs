@@ -32,8 +32,8 @@ namespace TelsaRio {
         
         protected override void Dispose(bool disposing) {
             if (disposing) {
-                if (c07526ae4f4ed817167a84f1216e2b29c != null) {
-                    c07526ae4f4ed817167a84f1216e2b29c.Dispose();
+                if (componentContainer != null) {
+                    componentContainer.Dispose();
                 }
             }
             base.Dispose(disposing);

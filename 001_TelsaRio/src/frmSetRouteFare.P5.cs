@@ -151,7 +151,7 @@ namespace TelsaRio
             txtPkgChildrenSeatTypeID, txtPkgStaffNetFare, txtPkgResidentAdultFare;
         private Button btnUpdateRFareKeyIn, btnUpdatePCommKeyIn;
         private CheckBox chkAllDepCities, chkAllDestCities, chkPkgAllDepCities, chkPkgAllDestCities;
-        private System.ComponentModel.IContainer c07526ae4f4ed817167a84f1216e2b29c => components;
+        private System.ComponentModel.IContainer componentContainer => components;
         // Fare captions and the grids' extra columns (frmSetRouteFare.2.Designer.cs): the eight caption boxes
         // and their Save, the route time id (the heading's Tag), the stop grid's day and halt columns, the fare
         // grid's walk-in and booking columns, and the panels the window's resize sizes.
