@@ -277,7 +277,7 @@ namespace TelsaRio
         public static int PreBook_RefNo_From_Ticket_Value_SOLDEBEX = 0;
         public static string ProductName = "TelsaRio";
         // The seat-block window's chart (frmSetSeatBlock): the arrangement's columns under the names the booking
-        // window's chart reads them (ITSBooking.6 BusArrangement: its filters, row 0's Width, orientation 180);
+        // window's chart reads them (ITSBooking.BusArrangement BusArrangement: its filters, row 0's Width, orientation 180);
         // FIRST_ROW, BA_NoOfRows, BA_NoOfColumns, iMainArrangeID and Gender are what the stand-in's route-time matrix gives.
         public static string RawArrmBAMId = "BAM_ArrangementID";
         public static string RawSeatActive = "BIT_ACTIVE";

@@ -6980,7 +6980,7 @@ namespace TelsaRio
         private bool IsCreditBooking;
         private bool IsDateChange;
         private bool IsFareLoaded;
-        // The refill of the date list holds off the date handler (ITSBooking.48) as its own changes do.
+        // The refill of the date list holds off the date handler (ITSBooking.CityAndRouteComboEvents) as its own changes do.
         private bool IsFillingJourneyDate { get { return bJourneyDateCheck; } set { bJourneyDateCheck = value; } }
         private bool IsFiveKg;
         private bool IsFiveKgItem;

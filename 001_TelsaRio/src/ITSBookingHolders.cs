@@ -1,7 +1,7 @@
 namespace TelsaRio
 {
     /// <summary>
-    /// Hidden switches and texts of the route time panel (ITSBooking.65.cs). They come from the
+    /// Hidden switches and texts of the route time panel (ITSBooking.RouteTimeAndCounterCombos.cs). They come from the
     /// program's protected settings, which the sources do not hold: every switch reads 0 and every
     /// text reads empty.
     /// </summary>
@@ -19,14 +19,14 @@ namespace TelsaRio
         internal static string TaskString(ProtectTask task) => string.Empty;
     }
 
-    /// <summary>Hidden texts and numbers of the trip panel (ITSBooking.101.cs): empty text, zero.</summary>
+    /// <summary>Hidden texts and numbers of the trip panel (ITSBooking.Validating.cs): empty text, zero.</summary>
     internal static class Ultilities
     {
         internal static string GetMeassage(int offset) => string.Empty;
         internal static int GetNumber(int offset) => 0;
     }
 
-    /// <summary>Messages of the modify path (ITSBooking.72.cs).</summary>
+    /// <summary>Messages of the modify path (ITSBooking.ModifyClick.cs).</summary>
     internal static class MsgCode
     {
         internal const string Sorry = "Sorry";
@@ -50,14 +50,14 @@ namespace TelsaRio
         internal const string msgRouteTimeInActive = "This schedule is inactive now.";
     }
 
-    /// <summary>Caption and caller name of the modify path (ITSBooking.72.cs).</summary>
+    /// <summary>Caption and caller name of the modify path (ITSBooking.ModifyClick.cs).</summary>
     internal static class GlobalVariable
     {
         internal const string messageCaption = "TelsaRio";
         internal const string BookingTicket = "BookingTicket";
     }
 
-    /// <summary>Booking status codes of the recent-PNR panel (ITSBooking.85.cs).</summary>
+    /// <summary>Booking status codes of the recent-PNR panel (ITSBooking.LoadAndBookAction.cs).</summary>
     internal static class DBQueryValue
     {
         internal const int Booking = 1;
@@ -67,7 +67,7 @@ namespace TelsaRio
         internal const int Cancelled = 5;
     }
 
-    /// <summary>Columns, separator and codes of the marquee and browser checks (ITSBooking.89.cs).</summary>
+    /// <summary>Columns, separator and codes of the marquee and browser checks (ITSBooking.StopwatchRefresh.cs).</summary>
     internal static class AppCode
     {
         internal const string IK_Col_xXML_CONFIG = "xXML_CONFIG";
@@ -79,7 +79,7 @@ namespace TelsaRio
         internal static class NXSA { internal const AppShared.SiteAccess Administrator = AppShared.SiteAccess.Full; }
     }
 
-    /// <summary>Service type and trip status codes of the seat copy (ITSBooking.79.cs).</summary>
+    /// <summary>Service type and trip status codes of the seat copy (ITSBooking.SeatMouseDownAndAmount.cs).</summary>
     internal static class ITSCode
     {
         internal static class ClsDefination
@@ -89,7 +89,7 @@ namespace TelsaRio
         }
     }
 
-    /// <summary>Code column and form codes of the modify links (ITSBooking.67.cs).</summary>
+    /// <summary>Code column and form codes of the modify links (ITSBooking.ShortcutLinks.cs).</summary>
     internal static class AppKeys
     {
         internal const string COL_CODE = "Code";
@@ -101,7 +101,7 @@ namespace TelsaRio
 
 namespace TelsaRio
 {
-    /// <summary>What a booking lookup is for (ITSBooking.68.cs): a plain PNR lookup to book on.</summary>
+    /// <summary>What a booking lookup is for (ITSBooking.SmsEmailAndSaveAs.cs): a plain PNR lookup to book on.</summary>
     internal static class RuleAction
     {
         internal const int BookTicket = 0;
@@ -110,7 +110,7 @@ namespace TelsaRio
 
 namespace TelsaRio
 {
-    /// <summary>The booking window's general font (ITSBooking.76.cs seat-wise rate panel).</summary>
+    /// <summary>The booking window's general font (ITSBooking.SeatWiseRate.cs seat-wise rate panel).</summary>
     internal static class ITSWIN
     {
         internal static class Globals
@@ -119,13 +119,13 @@ namespace TelsaRio
         }
     }
 
-    /// <summary>Whether a seat fare is a changed (special) fare, and how it was changed (ITSBooking.76.cs).</summary>
+    /// <summary>Whether a seat fare is a changed (special) fare, and how it was changed (ITSBooking.SeatWiseRate.cs).</summary>
     internal enum SpecialFareChange { No = 0, Yes = 1 }
 
     internal enum SpecialFareChangeType { PopUpScreen = 1 }
 
     /// <summary>
-    /// Site access kinds of the web access link (ITSBooking.77.cs): the browser for full access,
+    /// Site access kinds of the web access link (ITSBooking.SaveFareAndFareLinks.cs): the browser for full access,
     /// the in-app window for limited access, as AppShared.RedirectToCargo does.
     /// </summary>
     internal static class ITS_New_UC_ALL
@@ -137,26 +137,26 @@ namespace TelsaRio
         }
     }
 
-    /// <summary>Themes of the group menu colours (ITSBooking.77.cs), numbered as AppShared.Theme.</summary>
+    /// <summary>Themes of the group menu colours (ITSBooking.SaveFareAndFareLinks.cs), numbered as AppShared.Theme.</summary>
     internal static class Access_MethodName
     {
         internal enum Themes_Base_Color { _WhiteSmoke = 15, _Green = 11, _Sky_Blue = 1 }
     }
 
-    /// <summary>The booking lookup of a new booking (ITSBooking.77.cs): a plain PNR lookup.</summary>
+    /// <summary>The booking lookup of a new booking (ITSBooking.SaveFareAndFareLinks.cs): a plain PNR lookup.</summary>
     internal static class ITS_Booking_Mode
     {
         internal const int New_Booking = 0;
     }
 
-    /// <summary>Payment kinds of the payment list (ITSBooking.77.cs).</summary>
+    /// <summary>Payment kinds of the payment list (ITSBooking.SaveFareAndFareLinks.cs).</summary>
     internal enum PayType { Cash = 1 }
 
-    /// <summary>Row selection of the passenger grid (ITSBooking.95.cs).</summary>
+    /// <summary>Row selection of the passenger grid (ITSBooking.ButtonPaint.cs).</summary>
     internal enum GridSelectModes { SingleRow = 0, MultipleRows = 1 }
 
     /// <summary>
-    /// The route time list of the booking window (ITSBooking.98.cs): a combo that also gives the
+    /// The route time list of the booking window (ITSBooking.RouteSlider.cs): a combo that also gives the
     /// chosen route time and holds the journey date it lists.
     /// </summary>
     public class RouteTimeComboBox : System.Windows.Forms.ComboBox
@@ -170,7 +170,7 @@ namespace TelsaRio
 namespace TelsaRio
 {
     /// <summary>
-    /// Columns of the pickup and drop status rows shown in the tooltips of ITSBooking.99.cs (that
+    /// Columns of the pickup and drop status rows shown in the tooltips of ITSBooking.SearchButtons.cs (that
     /// file names them WebClient.*), and the route filter they are found by.
     /// </summary>
     internal static class StatusColumns
@@ -184,7 +184,7 @@ namespace TelsaRio
 
 namespace TelsaRio
 {
-    /// <summary>Column of the booking rows that holds the PNR's status (ITSBooking.85.cs).</summary>
+    /// <summary>Column of the booking rows that holds the PNR's status (ITSBooking.LoadAndBookAction.cs).</summary>
     internal static class Definitions
     {
         internal const string clmnPNROStatus = "JM_StatusIDBook";
@@ -193,7 +193,7 @@ namespace TelsaRio
 
 namespace TelsaRio
 {
-    /// <summary>Columns of the booking and route time rows that ITSBooking.82.cs reads.</summary>
+    /// <summary>Columns of the booking and route time rows that ITSBooking.DisplayAvailability.cs reads.</summary>
     internal static class _SETItsConstant
     {
         internal const string CAM_IsOnline = "CAM_IsOnline";
@@ -217,7 +217,7 @@ namespace TelsaRio
 
 namespace TelsaRio
 {
-    /// <summary>Whether online booking, or online seat booking, is blocked for this branch (ITSBooking.66.cs).</summary>
+    /// <summary>Whether online booking, or online seat booking, is blocked for this branch (ITSBooking.SearchAndReportCombos.cs).</summary>
     internal static class Globals
     {
         internal static bool ISONLINEBOOKINGBLOCKED;
@@ -227,7 +227,7 @@ namespace TelsaRio
 
 namespace TelsaRio
 {
-    /// <summary>Text helpers the extra-route times of ITSBooking.62.cs are read with.</summary>
+    /// <summary>Text helpers the extra-route times of ITSBooking.MainData.cs are read with.</summary>
     internal static class BookingTextExtensions
     {
         /// <summary>The text as a whole number, or defaultValue when it is not one.</summary>
@@ -248,7 +248,7 @@ namespace TelsaRio
 namespace TelsaRio
 {
     /// <summary>
-    /// Texts and names of the trip summary panel (ITSBooking.102.cs): the labels it makes, their
+    /// Texts and names of the trip summary panel (ITSBooking.TripSummary.cs): the labels it makes, their
     /// texts, and the separators of the note it shows.
     /// </summary>
     internal static class ITSResourceSetting
@@ -284,7 +284,7 @@ namespace TelsaRio
         internal const string SummaryWAITBOOKName = "lblSummaryWaitBook";
     }
 
-    /// <summary>The themes the trip summary panel colours itself for (ITSBooking.102.cs).</summary>
+    /// <summary>The themes the trip summary panel colours itself for (ITSBooking.TripSummary.cs).</summary>
     internal static class UIThemeID
     {
         internal const int IceThemeID = (int)AppShared.Theme.LightBlue;
@@ -292,10 +292,10 @@ namespace TelsaRio
         internal const int NewVersionThemeID = (int)AppShared.Theme.ITS_Special;
     }
 
-    /// <summary>Whether the trip summary has a quote (ITSBooking.102.cs).</summary>
+    /// <summary>Whether the trip summary has a quote (ITSBooking.TripSummary.cs).</summary>
     internal enum QuoteStatus { None = 0, Old = 1, New = 2 }
 
-    /// <summary>Columns of the ticket tables the trip summary reads (ITSBooking.102.cs).</summary>
+    /// <summary>Columns of the ticket tables the trip summary reads (ITSBooking.TripSummary.cs).</summary>
     internal static class Tables
     {
         internal static class TK004
@@ -313,7 +313,7 @@ namespace TelsaRio
 
 namespace TelsaRio
 {
-    /// <summary>Ticket states of a booking row (ITSBooking.71.cs lists them: 1 sold, 2 cancelled, 3 hold, 4 printed, 5 voided).</summary>
+    /// <summary>Ticket states of a booking row (ITSBooking.PhoneTicketConfirm.cs lists them: 1 sold, 2 cancelled, 3 hold, 4 printed, 5 voided).</summary>
     internal enum TicketStatus { Sold = 1, Cancel = 2, Hold = 3, Printed = 4, Voided = 5 }
 
     /// <summary>

@@ -76,7 +76,7 @@ namespace TelsaRio
                 this.cmbJourneyDate.Focus();
             }
         }
-#if false // repeat: the fuller copy is in ITSBooking.119.cs
+#if false // repeat: the fuller copy is in ITSBooking.BusNumberAndCityCombos.cs
         private void cmbFromCity_SelectedIndexChanged(object sender, EventArgs e)
         {
 

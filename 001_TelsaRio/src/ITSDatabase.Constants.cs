@@ -5,12 +5,12 @@ namespace TelsaRio
 
     public static partial class ITSDatabase
     {
-        // Log text pieces of ITSDatabase.11.cs: "E:" + statement + "||" + message.
+        // Log text pieces of ITSDatabase.Connection.cs: "E:" + statement + "||" + message.
         private const string ErrorText = "E:";
         private const string ErrorChr13 = "E:\r";
         private const string ErrorMessage = "||";
 
-        /// <summary>Retries after a failed call in ITSDatabase.12.cs.</summary>
+        /// <summary>Retries after a failed call in ITSDatabase.BookingChartData.cs.</summary>
         private const int Retry_DBCall = 3;
 
         /// <summary>
@@ -24,7 +24,7 @@ namespace TelsaRio
             public int GetInt(string key) => 0;
         }
 
-        // Procedure and parameter names of InsertAgentQuota (ITSDatabase.43.cs).
+        // Procedure and parameter names of InsertAgentQuota (ITSDatabase.AgentQuota.cs).
         private const string STR_PROC_BOOK_TICKET = "BOOK_TICKET";
         private const string STR_PROC_BOOK_TICKET_COMPANY_ID = "@CM_CompanyID";
         private const string STR_PROC_BOOK_TICKET_BRANCH_ID = "@BM_BranchID";
@@ -48,7 +48,7 @@ namespace TelsaRio
         private const string STR_PROC_BOOK_TICKET_ArrangementNo = "@ArrangementNo";
     }
 
-    /// <summary>Parameter names of ITSDatabase.22.cs.</summary>
+    /// <summary>Parameter names of ITSDatabase.FuelDetails.cs.</summary>
     public static class DBParam
     {
         public static class Input
@@ -102,7 +102,7 @@ namespace TelsaRio
         }
     }
 
-    /// <summary>Procedure names of ITSDatabase.2.cs.</summary>
+    /// <summary>Procedure names of ITSDatabase.FutureRatesAndRouteCopy.cs.</summary>
     public static class ITSDBProcedures
     {
         public const string Route_FareSetting_Daywise_InsertInfo = "Route_FareSetting_Daywise_InsertInfo";
@@ -116,7 +116,7 @@ namespace TelsaRio
         public const string Route_Copy = "Route_Copy";
     }
 
-    /// <summary>Parameter names and log tags of ITSDatabase.2.cs.</summary>
+    /// <summary>Parameter names and log tags of ITSDatabase.FutureRatesAndRouteCopy.cs.</summary>
     public static class ITSDBConstant
     {
         public const string Company_Id_FIELD = "@CM_CompanyID";
@@ -158,7 +158,7 @@ namespace TelsaRio
         public const string SetLogError_Route_Copy_Method = "Route_Copy:";
     }
 
-    /// <summary>Retry counts of ITSDatabase.2.cs; the first count is stored encrypted.</summary>
+    /// <summary>Retry counts of ITSDatabase.FutureRatesAndRouteCopy.cs; the first count is stored encrypted.</summary>
     public static class WeldelorConstant
     {
         /// <summary>Encrypted start count: hidden, not available.</summary>
@@ -174,7 +174,7 @@ namespace TelsaRio
         public static string Decrypt(string value) => null;
     }
 
-    /// <summary>Keys of the program's resource file read by ITSDatabase.11.cs.</summary>
+    /// <summary>Keys of the program's resource file read by ITSDatabase.Connection.cs.</summary>
     public static class ResourcefileConstants
     {
         public const string SHARED_RES_PACKAGE_NAME = "SHARED_RES_PACKAGE_NAME";
@@ -221,13 +221,13 @@ namespace TelsaRio
         public const string DELETE_BALTI_DRIVER_CONSIGNOR_REPAIR_SEARCH_RULES = "DELETE_BALTI_DRIVER_CONSIGNOR_REPAIR_SEARCH_RULES";
     }
 
-    /// <summary>The application's id sent with the version check (ITSDatabase.23.cs).</summary>
+    /// <summary>The application's id sent with the version check (ITSDatabase.FuelReportAndHotRoutes.cs).</summary>
     public enum ApplicationDefine
     {
         AppId = 1
     }
 
-    /// <summary>Menu actions logged with a transfer (ITSDatabase.29.cs).</summary>
+    /// <summary>Menu actions logged with a transfer (ITSDatabase.BookingSmsAndOtp.cs).</summary>
     public enum ITSMenuActionType
     {
         Add = 1,
@@ -235,7 +235,7 @@ namespace TelsaRio
         Delete = 3
     }
 
-    /// <summary>Yes/no flags stored as numbers (ITSDatabase.40.cs).</summary>
+    /// <summary>Yes/no flags stored as numbers (ITSDatabase.Booking.cs).</summary>
     public static class MyFunction
     {
         public static class YesNo
@@ -250,7 +250,7 @@ namespace TelsaRio.Class.Properties
 {
     public static partial class Enums
     {
-        /// <summary>Booking kinds sent as BTM_BookingTypeID (ITSDatabase.12.cs).</summary>
+        /// <summary>Booking kinds sent as BTM_BookingTypeID (ITSDatabase.BookingChartData.cs).</summary>
         public enum BookingType
         {
             OfflineBooking = (int)AppShared.BookingType.Confirm

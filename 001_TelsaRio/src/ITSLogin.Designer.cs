@@ -81,7 +81,7 @@ namespace TelsaRio
             return table;
         }
 
-        // Handlers and steps held by ITSLogin.3.cs, which uses ITSBooking; without that
+        // Handlers and steps held by ITSLogin.WindowHandlers.cs, which uses ITSBooking; without that
         // file these calls are left out by the compiler.
         partial void WireBookingHandlers();
         partial void AfterRoutesLoaded();

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace TelsaRio
 {
-    // Designer part of the message box. ITSMessage.2.cs and ITSMessage.3.cs name the fields and controls of
+    // Designer part of the message box. ITSMessage.BlacklistForms.cs and ITSMessage.RefundAndSizedForms.cs name the fields and controls of
     // ITSMessage.cs under other names (btnOK, lblMessageTitle, picture, c… names): each such name
     // holds the same field or control.
     public partial class ITSMessage
@@ -22,7 +22,7 @@ namespace TelsaRio
         private string _title { get { return lblTitle.Text; } }
         private int myHSpaceControl = 10;
 
-        // The plain copy of ITSMessage.cs's layout (ITSMessage.2.cs) sets the buttons for this
+        // The plain copy of ITSMessage.cs's layout (ITSMessage.BlacklistForms.cs) sets the buttons for this
         // call; ITSMessage.cs's own copy reads them from hidden values.
         public ITSMessage(string paraMessageName, string messageTitle, ZalviRen.MessageButtons CallerMessageButton, ZalviRen.MessageDefaultButton CallerDefaultButton, ZalviRen.MessageIcon CallerMessageIcon)
             : this(paraMessageName, messageTitle, CallerMessageButton, CallerDefaultButton, CallerMessageIcon, false)
@@ -51,7 +51,7 @@ namespace TelsaRio
         private Label lblRefundAmount, ccc683f2e41650a4dff04a2044b2048f3;
         private RadioButton rdoMyAccount, c1cc03be6626a0a7fc56b83d94b9b7b8a, c888a957ae38768ecd41724ef063a7c0a;
         private TextBox c29813e6aa6dd9505522500c606cb3336;
-        // Controls ApplyControlLocations (ITSMessage.6.cs) places and nothing else uses.
+        // Controls ApplyControlLocations (ITSMessage.BranchUserChoice.cs) places and nothing else uses.
         private Label c4651f7db3dc1f7995a69ea2100e65502, cfd85dd7135636a9558b7f31b93cf77ce, c9f4c1bedc79004ed9440a36dfd823ef6, ccd238abd9d0c5da22c4230ecc6be6d05;
         private Label c2b40462c4ab6f9a15e28471404152211, c00095a5557a7f226223f3bc685e8a043, cd7921924c07d5ce0671d13d9548ef45e, cca320d06ce8df3fdb98423dca66d1e95;
         private Label c63426f2bad8e4fcc5a3e0e5259debed7, cd322f49bad13ee2912408ee29dd41c97, cde19584532b3964adcbf829de519adf4, c960283c9fa0db25e759a138232c19774;
@@ -200,7 +200,7 @@ namespace TelsaRio
             this.panelPaxBirthDate.Visible = false;
             this.panelPaxBirthDate.Controls.Add(this.gbxDOB);
 
-            // refund panels (ITSMessage.3.cs) and the branch/user choice (ITSMessage.6.cs, ITSMessage.7.cs)
+            // refund panels (ITSMessage.RefundAndSizedForms.cs) and the branch/user choice (ITSMessage.BranchUserChoice.cs, ITSMessage.ComboSearch.cs)
             this.lblRefundAmount = new Label();
             this.lblRefundAmount.AutoSize = true;
             this.lblRefundAmount.Location = new Point(8, 6);

@@ -55,16 +55,16 @@ namespace TelsaRio
 
     internal static class JM_AppEnums
     {
-        // AppShared.AgentRefundType: 0 refund of dues, 1 to the credit account (ITSBooking.75).
+        // AppShared.AgentRefundType: 0 refund of dues, 1 to the credit account (ITSBooking.CancelByPnr).
         internal enum JM_RefundType { RefundDues = 0, RefundCreditAccount = 1 }
-        // ITSMessage.IsBookingType: 1 is the agent QR booking (ITSMessage.2.cs).
+        // ITSMessage.IsBookingType: 1 is the agent QR booking (ITSMessage.BlacklistForms.cs).
         internal enum JM_BookingType { Normal = 0, AgentQRCode = 1 }
         // ITSMessage.IsDataForm: what the dialog is opened for.
         internal enum JM_ITSMessagePurpose { IssueVoucher }
     }
 
     /// <summary>
-    /// The message icons, under the name ITSMessage.3.cs reads them.
+    /// The message icons, under the name ITSMessage.RefundAndSizedForms.cs reads them.
     /// </summary>
     internal static class ITSwRes
     {

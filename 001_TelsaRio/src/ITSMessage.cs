@@ -68,7 +68,7 @@ namespace TelsaRio
         private Button btnNo;
         private RadioButton rdoOption3;
 
-#if OUTDUP // this copy sets the buttons from hidden values; the plain copy (ITSMessage.2.cs) is built
+#if OUTDUP // this copy sets the buttons from hidden values; the plain copy (ITSMessage.BlacklistForms.cs) is built
         public ITSMessage(string paraMessageName, string messageTitle, ZalviRen.MessageButtons CallerMessageButton, ZalviRen.MessageDefaultButton CallerDefaultButton, ZalviRen.MessageIcon CallerMessageIcon)
         {
             // MessageName is reset before InitializeComponent runs, then overwritten with the

@@ -1,4 +1,4 @@
-// The window ITSBooking opens to show one report's rows (ITSBooking.4.Designer.cs: the bulk
+// The window ITSBooking opens to show one report's rows (ITSBooking.BulkTicketing.cs: the bulk
 // ticketing summary). Only what its caller uses: the report name, its data and ShowDialog.
 using System.Data;
 using System.Windows.Forms;

@@ -6,7 +6,7 @@ namespace TelsaRio
 {
     /// <summary>
     /// The commission notice a prepaid branch sees before it modifies an online agent's booking
-    /// (ITSBooking.72.cs): isOk tells whether the user accepted it.
+    /// (ITSBooking.ModifyClick.cs): isOk tells whether the user accepted it.
     /// </summary>
     public class Notification : Form
     {

@@ -6,7 +6,7 @@ namespace TelsaRio
     internal static class Program
     {
         // Title of the program's own message boxes (ITSPrint) and the placeholder row text bound
-        // when a search matches nothing (ITSBooking.93).
+        // when a search matches nothing (ITSBooking.ComboAutoSearch).
         public static string strTitle = "ITS";
         public static string MisMatch = "Record not found";
 

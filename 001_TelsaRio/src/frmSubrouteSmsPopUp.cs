@@ -1,5 +1,5 @@
 // The pop-up of ITSBooking that takes the phone number for the sub-route SMS of a pickup or drop
-// point. Only what its caller (ITSBooking.44.cs) uses.
+// point. Only what its caller (ITSBooking.QuickOptionsAndDropNames.cs) uses.
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace TelsaRio
 {
     /// <summary>
-    /// The login OTP (ITSLogin.2.cs, for the OTP types of BookingConfig): the OTP of the login row
+    /// The login OTP (ITSLogin.LoginClick.cs, for the OTP types of BookingConfig): the OTP of the login row
     /// is sent to the user's e-mail through the company's login API, and the login goes on only
     /// when the user types it back (DialogResult.OK).
     /// </summary>

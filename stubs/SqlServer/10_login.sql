@@ -241,7 +241,7 @@ UNION ALL SELECT NULL, name, value, '', '', NULL, 0, 0 FROM tblChartSetting;
 SELECT BTM_BookingTypeID AS BTM_ID, BTM_BookingTypeName AS name, CAST(BTM_BookingTypeID AS TEXT) AS value,
        BTM_BookBy AS bookBy, BTM_ValidField AS validField, BTM_Color, BTM_IsOther AS BookingType_Other,
        BTM_OwnSchedule AS OwnSchedule_BookingType,
-       -- the route share the Route Fare button filters on (ITSBooking.159): the company shares its own routes
+       -- the route share the Route Fare button filters on (ITSBooking.BusCount): the company shares its own routes
        @Company_ID AS RTD_FareProcessByRTShareCompanyID, @Company_ID AS RTD_RouteShareCompanyID, 1 AS f_BookingFareProcess, 1 AS f_IssueFareProcess
 FROM tblBookingType WHERE BTM_IsOther = 1;
 -- 13: branch users

@@ -72,7 +72,7 @@ SET @Returnz = strftime('%d/%m/%Y', 'now', 'localtime');
 
 -- PROCEDURE ssp_SER_FetchData(@CM_CompanyID, @CM_CompanyID_BookBy, @JM_JourneyFrom, @JM_JourneyTo, @JM_JourneyStartDate, @JM_JourneyStartTime, @RM_RouteID, @RT_RouteTimeID, @BAM_ArrangementID, @JM_Phone1, @AutoRefresh, @BTM_BookingTypeID, @UM_UserID, @BM_BranchID, @PSI_IsSameDay)
 -- 0: the seats booked on the journey (not cancelled), one row a seat, with the columns the chart's
--- colouring reads (ITSBooking.8 ApplyColorCode): SeatNo, ColorCode (the seat colour of the booking's
+-- colouring reads (ITSBooking.ApplyColorCode ApplyColorCode): SeatNo, ColorCode (the seat colour of the booking's
 -- type, hex; a type not listed takes the colour of its ticket status, Phone or Confirm), the
 -- booking type as BookingFor; a plain booking is no reservation (ReservationFor 0, Reservation ''),
 -- not optional, on no assigned vehicle (0).

@@ -1,8 +1,8 @@
--- Stand-in for SQL Server: the booking window's save and modify (ITSBooking.73.cs
+-- Stand-in for SQL Server: the booking window's save and modify (ITSBooking.SaveBooking.cs
 -- SaveBooking -> ITSDatabase.BOOKING). Procedures are SQLite statements over their parameters
 -- (Database.cs says how).
 -- @Parameters holds one passenger a seat, the seats parted by '|' and each seat's fields by ';':
--- seat;name;fare;gender;... (ITSBooking.73.cs builds it, AppShared.ValidateTicketInput checks it). A saved seat is a row of tblBooking.
+-- seat;name;fare;gender;... (ITSBooking.SaveBooking.cs builds it, AppShared.ValidateTicketInput checks it). A saved seat is a row of tblBooking.
 
 -- A booking of several seats keeps one PNR on each seat's row, so the PNR is no longer the row's
 -- key: tblBooking is remade with a seat row id (the seed rows keep their PNRs), and a row saved
@@ -189,7 +189,7 @@ SET @paraIsArrangementChanged = 0;
 SET @paraIsTimeChanged = 0;
 
 -- PROCEDURE usp_FetchAllBookingDataBySeatNo(@paraJM_JourneyFrom, @paraJM_JourneyTo, @paraRT_RouteTimeID, @paraJM_JourneyCityTime, @paraJM_JourneyStartDate, @paraBAD_SeatNo, @paraRM_RouteID, @paraCM_CompanyID, @paraBAM_ArrangementID, @paraCM_CompanyID_BookBy, @paraBRHM_BranchID, @paraBUM_BranchUserID, @paraStatusMsg OUTPUT)
--- The booking window's search by seat number (ITSBooking.82.cs): the seats of the PNR that holds
+-- The booking window's search by seat number (ITSBooking.DisplayAvailability.cs): the seats of the PNR that holds
 -- the seat on the journey (route, route time, date), not cancelled; a free seat gives no rows.
 SET @paraStatusMsg = '';
 SELECT b.JM_PNRNO, b.CM_CompanyID, b.BM_BranchID, b.BTM_BookingTypeID, b.JM_JourneyFrom AS RTM_FromCityID,

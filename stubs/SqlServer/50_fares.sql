@@ -37,7 +37,7 @@ CREATE TABLE RouteTimeMatrix (
     RTM_ToCityID INT, CUM_UserID INT, IsForFare INT, RTM_Kilometer FLOAT, RTM_Hour INT, RTM_Min INT,
     RTM_AcSeat VARCHAR(20), RTM_AcSLP VARCHAR(20), RTM_AcSlmb VARCHAR(20), RTM_NonAcSeat VARCHAR(20),
     RTM_NonAcSLP VARCHAR(20), RTM_NonAcSlmb VARCHAR(20), RTM_IsActive INT, RTM_IsAPIB2C INT, RTM_ClientIP VARCHAR(100));
--- Table type of the seat fare rows of the seat-wise fare window (FrmSeatWiseFare.7.cs), columns in order,
+-- Table type of the seat fare rows of the seat-wise fare window (FrmSeatWiseFare.InsertSeatFare.cs), columns in order,
 -- and the seats they name, one row a seat.
 CREATE TABLE TVP_SP_Insert_Vehicle_Layout_Arrange_Seat_Proportion_Type_Byissue (
     CM_CompanyID INT, BM_BranchID INT, UM_UserID INT, CM_CompanyID_BookBy INT, RM_RouteID INT, RT_RouteTimeID INT,
@@ -151,7 +151,7 @@ SET @paraMessage = CASE WHEN coalesce(@FromID, 0) = 0 OR coalesce(@ToID, 0) = 0 
 DELETE FROM tblHotRoute WHERE @paraMessage = '' AND CM_CompanyID = @CM_CompanyID AND PickUp_ID = @FromID AND Drop_ID = @ToID;
 INSERT INTO tblHotRoute (CM_CompanyID, PickUp_ID, Drop_ID, SplRoute, BM_UserID)
 SELECT @CM_CompanyID, @FromID, @ToID, @IsActive, @BM_UserID WHERE @paraMessage = '';
--- (also under the names the booking window's hot-route list reads: ITSBooking.135.cs GetHotRoute, cmbHotRoute_SelectedIndexChanged)
+-- (also under the names the booking window's hot-route list reads: ITSBooking.HotRoute.cs GetHotRoute, cmbHotRoute_SelectedIndexChanged)
 SELECT h.HotRouteID, coalesce(f.CityName, '') || ' - ' || coalesce(t.CityName, '') AS RouteName, h.PickUp_ID, h.Drop_ID, h.SplRoute,
     h.HotRouteID AS HOT_ROUTE_CODE, coalesce(f.CityName, '') || ' - ' || coalesce(t.CityName, '') AS HOT_ROUTE_NAME,
     h.PickUp_ID AS FE_CITY_CODE, h.Drop_ID AS TO_CITY_CODE

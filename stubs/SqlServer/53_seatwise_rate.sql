@@ -1,5 +1,5 @@
 -- Stand-in for SQL Server: the seat-wise rates of frmSetSeatWiseFare, saved over dates (its Submit,
--- frmSetSeatWiseFare.4.cs, ITSDatabase.InsertSeatwiseRate). Procedures are SQLite statements over their
+-- frmSetSeatWiseFare.DateSelection.cs, ITSDatabase.InsertSeatwiseRate). Procedures are SQLite statements over their
 -- parameters (Database.cs says how). The booking window's seat-fare load (ssp_SER_FetchRouteTimeWiseSeatFare,
 -- 20_booking.sql, result set 1) reads them back: an active rate saved for the journey date and the trip's
 -- city pair takes the place of the route time's seat fare.

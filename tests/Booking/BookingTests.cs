@@ -12,7 +12,7 @@ namespace TelsaRio.Tests.Booking
 {
     // The booking window's jobs against the stand-in stubs/SqlServer at the port of the
     // DatabaseHost setting (.ci/run starts it before the tests): book seats (Book button ->
-    // SaveBooking, ITSBooking.73.cs -> ITSDatabase.BOOKING, which sends the window's new booking
+    // SaveBooking, ITSBooking.SaveBooking.cs -> ITSDatabase.BOOKING, which sends the window's new booking
     // to BOOK_UPDATE without a PNR), cancel by PNR (CancelBookingByPNR), modify (Save Edit), the
     // phone ticket's confirm (PH_Phoneticket_Confirm), the search (Search Pnr) and print the ticket
     // (ITSPrint.PrintTicketByPNRNo: the Re-Print link, the export).
@@ -121,7 +121,7 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
-        // The fare change (Enter in the total fare, ITSBooking.160) adds each fare row of the
+        // The fare change (Enter in the total fare, ITSBooking.TotalFare) adds each fare row of the
         // procedure to the fare, round-up and payable totals once, also where the row's price box
         // is on the price panel (the fetch-all-passenger setting off).
         [Fact]
@@ -170,7 +170,7 @@ namespace TelsaRio.Tests.Booking
         }
 
         // An app-wide coupon (CCM_AppliestoAll) gives each passenger the discount of the UAPP row of
-        // its own place (SequenceNo; GetCouponCodeDiscount, DorveLin.4.cs): 10 % of 450 for the
+        // its own place (SequenceNo; GetCouponCodeDiscount, ITSBooking.CouponAndAfterBook.cs): 10 % of 450 for the
         // first, 50 off for the second.
         [Fact]
         public void AppWideCouponDiscountsEachPassengerByItsOwnRow()
@@ -343,7 +343,7 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
-        // The Search Pnr button runs the window's search (DisplayAvailabilty, ITSBooking.82.cs)
+        // The Search Pnr button runs the window's search (DisplayAvailabilty, ITSBooking.DisplayAvailability.cs)
         // in the mode of the journey type list: by PNR the PNR's seats are listed.
         [Fact]
         public void SearchByPnrListsThePnrsSeats()

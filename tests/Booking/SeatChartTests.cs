@@ -77,10 +77,10 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
-        // The chart load (Load_Seats) loads the chosen trip's fares (ITSBooking.29): the trip's
+        // The chart load (Load_Seats) loads the chosen trip's fares (ITSBooking.TripFareLoad): the trip's
         // sleeper and slumber fares (route time 2 with non-AC fares saved for its city pair) are
         // kept as the rates of their own kinds and shown in their own boxes, the boxes where the
-        // booking's rates are shown (ITSBooking.137.cs) and read back (ITSBooking.153.cs).
+        // booking's rates are shown (ITSBooking.ShownAndRights.cs) and read back (ITSBooking.BookOrCancelTicket.cs).
         [Fact]
         public void ChartLoadKeepsEachSleeperAndSlumberFareAsItsKindsRate()
         {
@@ -154,7 +154,7 @@ namespace TelsaRio.Tests.Booking
                 AppShared.UserRightsBoooking.BookingPhoneTKT, AppShared.UserRightsBoooking.BookingBranchTKT, AppShared.UserRightsBoooking.BookingAgentTKT));
         }
 
-        // GenerateBookingType (ITSBooking.13) lists the booking types the user is granted: with the
+        // GenerateBookingType (ITSBooking.GenerateBookingType) lists the booking types the user is granted: with the
         // phone type alone granted and the company's default type (Confirm) not among them, the phone
         // type is selected; a 'Chart Seat Color' row left empty keeps the chart's default free colour.
         [Fact]

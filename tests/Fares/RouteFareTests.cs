@@ -194,7 +194,7 @@ namespace TelsaRio.Tests.Fares
 
         // Fares applied for two city pairs in the route fare window, and a fare saved for a seat in the
         // seat-wise fare window, are what the booking window shows when that trip is chosen on each pair:
-        // its chart load (Load_Seats) runs the trip's fare load (ITSBooking.29.cs), which fills the class
+        // its chart load (Load_Seats) runs the trip's fare load (ITSBooking.TripFareLoad.cs), which fills the class
         // fare boxes and the seat-wise fare table.
         [Fact]
         public void Route_and_seat_wise_fares_saved_are_what_the_booking_window_charges()

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace TelsaRio.Tests.Fares
 {
-    // The Seat Wise Rate window's Submit (frmSetSeatWiseFare.4.cs), opened by the booking window's button,
+    // The Seat Wise Rate window's Submit (frmSetSeatWiseFare.DateSelection.cs), opened by the booking window's button,
     // against the stand-in stubs/SqlServer (53_seatwise_rate.sql).
     [Collection("Fare windows")]
     public class SeatWiseRateSubmitTests

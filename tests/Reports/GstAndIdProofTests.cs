@@ -52,7 +52,7 @@ namespace TelsaRio.Tests.Reports
             Assert.Equal("30AAACT1234A1Z5", gst.GST_RegNo);
         }
 
-        // Opens the window for the booking's seats (as ITSBooking.72 lists them), gives each row a
+        // Opens the window for the booking's seats (as ITSBooking.ModifyClick lists them), gives each row a
         // passport number and presses OK: the proofs handed back (seat||proof id||number, "]"
         // between seats).
         private static string ProofsOfSeats(string seats, int rows, prop_DIProof proof)

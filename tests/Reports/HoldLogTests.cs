@@ -43,7 +43,7 @@ namespace TelsaRio.Tests.Reports
             AppShared.Branch_Id = 1;
             AppShared.Branch_User_Id = 11;
             DataSet loaded = ITSDatabase.ds_RTPickUpDrop;
-            // The route times as the login keeps them (ITSLogin.5).
+            // The route times as the login keeps them (ITSLogin.SearchAndWorkers).
             ITSDatabase.ds_RTPickUpDrop = ITSDatabase.GenerateRouteTimePickupDrop(AppShared.Company_Id_Session, AppShared.Branch_Id);
             var trip = new PROP_CurBookingVars { RT_RouteTimeID = 1, RTM_FromCityID = 1, RTM_ToCityID = 2 };
             using (var booking = new Form { Size = new System.Drawing.Size(900, 600) })

@@ -19,7 +19,7 @@ namespace TelsaRio.Tests.Reports
             AppShared.Branch_Id = 1;
             AppShared.Branch_User_Id = 11;
             int pnr = 770000 + Environment.TickCount % 10000;
-            // As the booking's save (ITSBooking2) records it: gross 1050, 300 of it pending.
+            // As the booking's save (ITSBooking.SaveBookingResult) records it: gross 1050, 300 of it pending.
             Assert.True(ITSDatabase.InsertPendingAmount(1, 1, 11, pnr, 1, DateTime.Today.ToString("dd-MMM-yyyy"), 1, 1, 1050, 300, 750, 1));
 
             DataTable pending = ITSDatabase.GetPendingAmount(AppShared.Company_Id_Session, pnr);

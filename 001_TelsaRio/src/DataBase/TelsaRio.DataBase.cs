@@ -203,7 +203,7 @@ namespace TelsaRio.DataBase
 
     public static class ITSGeneral
     {
-        /// <summary>Arrangement of the route time whose colours the chart applies (ITSBooking.8.cs).</summary>
+        /// <summary>Arrangement of the route time whose colours the chart applies (ITSBooking.ApplyColorCode.cs).</summary>
         public static int MainArragementID;
         /// <summary>The chart view, as an AppShared.ChartType value.</summary>
         public static int ChartView;

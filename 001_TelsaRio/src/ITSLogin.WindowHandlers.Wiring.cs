@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace TelsaRio
 {
-    // Joins the controls to the handlers of ITSLogin.3.cs; built with that file, which uses
+    // Joins the controls to the handlers of ITSLogin.WindowHandlers.cs; built with that file, which uses
     // ITSBooking.
     public partial class ITSLogin
     {

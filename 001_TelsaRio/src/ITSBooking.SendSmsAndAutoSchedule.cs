@@ -125,7 +125,7 @@ namespace TelsaRio
         {
         }
 
-#if REPEAT_OF_ITSBOOKING_135 // ITSBooking_KeyDown stands fuller in ITSBooking.135.cs
+#if REPEAT // ITSBooking_KeyDown stands fuller in ITSBooking.HotRoute.cs
         private void ITSBooking_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.F2)
@@ -162,7 +162,7 @@ namespace TelsaRio
             }
         }
 
-#if REPEAT_OF_ITSBOOKING_65 // stands fuller in ITSBooking.65.cs
+#if REPEAT // stands fuller in ITSBooking.RouteTimeAndCounterCombos.cs
         private void cmb_RouteTimeCount_SelectedIndexChanged(object sender, EventArgs e)
         {
             cmb_RouteTimeCount.Focus();

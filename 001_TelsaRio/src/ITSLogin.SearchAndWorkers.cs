@@ -350,7 +350,7 @@ namespace TelsaRio
         {
             AppShared.BranchDefalutPickUp();
             AppShared.LoginDateTime = AppShared.ServerDateTime;
-            // The login is recorded as the left-out copy in ITSLogin.6.cs records it.
+            // The login is recorded as the left-out copy in ITSLogin.DownloadData.cs records it.
             ITSDatabase.InsertLoginHistory(AppShared.RegistrationID, AppShared.Company_Id_Session, AppShared.Branch_Id, AppShared.Branch_User_Id, AppShared.Machine_ID, AppShared.CurrentTelsaRioAssembly);
             ITSDatabase.SetUserLogInHistory(AppShared.Machine_ID, System.Net.Dns.GetHostName());
             this.pnlAdvertisement.Visible = A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(215114) != 0;

@@ -177,7 +177,7 @@ namespace TelsaRio
             FlowLayoutPanel1.Visible = false;
         }
 
-#if REPEAT_OF_ITSBOOKING_103 // btn_ToolTip_Popup stands fuller in ITSBooking.103.cs
+#if REPEAT // btn_ToolTip_Popup stands fuller in ITSBooking.PCScanning.cs
         private void btn_ToolTip_Popup(object sender, EventArgs e)
         {
             this.btn_ToolTip.ToolTipTitle = "I-TSEBS";

@@ -1,13 +1,13 @@
-// frmSetRouteFare: the controls and fields that the fare-tab code (frmSetRouteFare.5.cs) and the
-// day-wise and date-wise fare saves (frmSetRouteFare.7.cs, frmSetRouteFare.10.cs) and the route copy grids
-// (frmSetRouteFare.14.cs) use.
+// frmSetRouteFare: the controls and fields that the fare-tab code (frmSetRouteFare.FareTabs.cs) and the
+// day-wise and date-wise fare saves (frmSetRouteFare.DateAndDayWiseFares.cs, frmSetRouteFare.BulkInsertRouteMatrix.cs) and the route copy grids
+// (frmSetRouteFare.RouteCopyGrids.cs) use.
 using System.Windows.Forms;
 
 namespace TelsaRio
 {
     public partial class frmSetRouteFare
     {
-        // The booking passed to the constructor (frmSetRouteFaref6.cs), read under this name by the
+        // The booking passed to the constructor (frmSetRouteFare.Constructor.cs), read under this name by the
         // fare tabs.
         private Class.Properties.PROP_CurBookingVars selectedRoute => objBookingVars;
         private DataGridView dgvRouteFare = new DataGridView { Name = "dgvRouteFare" };
@@ -17,7 +17,7 @@ namespace TelsaRio
         private CheckBox chkRouteSelect = new CheckBox { Name = "chkRouteSelect" };
         private DateTimePicker dtFrom = new DateTimePicker { Name = "dtFrom" };
         // The day-wise and date-wise fare pages; Tag "0" marks a page whose fares are not loaded yet
-        // (LoadTabData, frmSetRouteFare.5.cs), and the saves reload them through it.
+        // (LoadTabData, frmSetRouteFare.FareTabs.cs), and the saves reload them through it.
         private TabPage tabDayWiseFare = new TabPage { Name = "tabDayWiseFare", Text = "Day Wise", Tag = "0" };
         private TabPage tabDateWiseFare = new TabPage { Name = "tabDateWiseFare", Text = "Date Wise", Tag = "0" };
         private TabPage tpDayWise => tabDayWiseFare;
@@ -77,7 +77,7 @@ namespace TelsaRio
                 return fareTabsWorker;
             }
         }
-        // Date-wise fare range (frmSetRouteFare.7.cs btnSaveDatewiseFare_Click).
+        // Date-wise fare range (frmSetRouteFare.DateAndDayWiseFares.cs btnSaveDatewiseFare_Click).
         private DateTimePicker dtpDatewiseFrom = new DateTimePicker { Name = "dtpDatewiseFrom" };
         private DateTimePicker dtpDatewiseTo = new DateTimePicker { Name = "dtpDatewiseTo" };
         // Columns of the seat-addition fare grid that the date-wise save reads: the "Y" flag, the
@@ -101,7 +101,7 @@ namespace TelsaRio
         private CheckBox chkThu = new CheckBox { Name = "chkThu", Tag = "5" };
         private CheckBox chkFri = new CheckBox { Name = "chkFri", Tag = "6" };
         private CheckBox chkSat = new CheckBox { Name = "chkSat", Tag = "7" };
-        // The route copy and fare grids of frmSetRouteFare.14.cs.
+        // The route copy and fare grids of frmSetRouteFare.RouteCopyGrids.cs.
         private DataGridView dataGridView_Insert = new DataGridView { Name = "dataGridView_Insert" };
         private DataGridView dataGridView_FareC = new DataGridView { Name = "dataGridView_FareC" };
         private DataGridView dataGridView_FareN1 = new DataGridView { Name = "dataGridView_FareN1" };
@@ -153,7 +153,7 @@ namespace TelsaRio
         private System.ComponentModel.BackgroundWorker dayWiseWorker;
 
         // The day-wise save worker that btnApplyDays_Click starts: BulkInsertRouteMatrix
-        // (frmSetRouteFare.10.cs) takes its weekday list, made with its handlers on first use.
+        // (frmSetRouteFare.BulkInsertRouteMatrix.cs) takes its weekday list, made with its handlers on first use.
         private System.ComponentModel.BackgroundWorker bgwDayWiseFare
         {
             get

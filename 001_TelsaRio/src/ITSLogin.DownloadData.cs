@@ -9,7 +9,7 @@ namespace TelsaRio
 {
     public partial class ITSLogin : Form
     {
-#if OUTDUP // builds its filters from hidden values ("" + id is no filter and throws); the plain copy in ITSLogin.5.cs is built
+#if OUTDUP // builds its filters from hidden values ("" + id is no filter and throws); the plain copy in ITSLogin.SearchAndWorkers.cs is built
         private void CompleteLogin()
         {
             c3e3bc090cffd0cbf6e956bde2b6657fe.Enabled = AppShared.string_To_Int32("txtpassword:enabled") != 0;

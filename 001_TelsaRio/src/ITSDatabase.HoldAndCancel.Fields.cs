@@ -2,7 +2,7 @@ namespace TelsaRio
 {
     public static partial class ITSDatabase
     {
-        // Procedure and parameter names of ITSDatabase.41.cs, kept by the obfuscator as fields whose
+        // Procedure and parameter names of ITSDatabase.HoldAndCancel.cs, kept by the obfuscator as fields whose
         // values are hidden: declared under those names, their values are not available (null).
         private static readonly string TID;
         private static readonly string IDS114392, IDS130726, IDS146103, IDS174483, IDS176098, IDS183718;

@@ -44,7 +44,7 @@ namespace TelsaRio
         private TextBox txtSeatNo;
         private Button btnOk;
         private Button btnSelect;
-        // The seat-wise rate save (frmSetSeatWiseFare.4.cs) reads the window's own controls and trip under these names.
+        // The seat-wise rate save (frmSetSeatWiseFare.DateSelection.cs) reads the window's own controls and trip under these names.
         private DataGridView dgvSeatWise { get { return dgFarewithSeat; } }
         private DataGridViewTextBoxColumn dgcSeatNo { get { return dgSeatNo; } }
         private DataGridViewTextBoxColumn dgcSeatRate { get { return dgFare; } }

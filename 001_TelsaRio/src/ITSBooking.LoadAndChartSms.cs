@@ -13,13 +13,13 @@ namespace TelsaRio
 {
     public partial class ITSBooking : Form
     {
-#if false // repeat: the fuller copy is in ITSBooking.119.cs
+#if false // repeat: the fuller copy is in ITSBooking.BusNumberAndCityCombos.cs
         private void cmbFromCity_SelectedIndexChanged(object sender, EventArgs e)
         {
             FillToCities();
         }
 #endif
-#if false // repeat: the fuller copy is in ITSBooking.48.cs
+#if false // repeat: the fuller copy is in ITSBooking.CityAndRouteComboEvents.cs
         private void cmbToCity_SelectedIndexChanged(object sender, EventArgs e)
         {
             FillRouteTimes();
@@ -129,7 +129,7 @@ namespace TelsaRio
         {
             ReloadBooking();
         }
-#if false // repeat: the fuller copy is in ITSBooking.128.cs
+#if false // repeat: the fuller copy is in ITSBooking.RegisterChecks.cs
         private void ITSBooking_Load(object sender, EventArgs e)
         {
             KeyBoardHandler();

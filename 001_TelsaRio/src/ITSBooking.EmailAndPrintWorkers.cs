@@ -87,7 +87,7 @@ namespace TelsaRio
             }
         }
 
-#if false // repeat: the copy in ITSBooking.2.2.cs/3.2.cs (transfer windows) keeps this name
+#if false // repeat: the copy in ITSBooking.ArrangementTransfer.cs/3.2.cs (transfer windows) keeps this name
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
             try
@@ -103,7 +103,7 @@ namespace TelsaRio
         }
 #endif
 
-#if false // repeat: the copy in ITSBooking.2.2.cs/3.2.cs (transfer windows) keeps this name
+#if false // repeat: the copy in ITSBooking.ArrangementTransfer.cs/3.2.cs (transfer windows) keeps this name
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             try
@@ -137,7 +137,7 @@ namespace TelsaRio
             }
         }
 
-#if false // repeat: the copy in ITSBooking.2.2.cs/3.2.cs (transfer windows) keeps this name
+#if false // repeat: the copy in ITSBooking.ArrangementTransfer.cs/3.2.cs (transfer windows) keeps this name
         private void backgroundWorker2_DoWork(object sender, DoWorkEventArgs e)
         {
             try
@@ -153,7 +153,7 @@ namespace TelsaRio
         }
 #endif
 
-#if false // repeat: the copy in ITSBooking.2.2.cs/3.2.cs (transfer windows) keeps this name
+#if false // repeat: the copy in ITSBooking.ArrangementTransfer.cs/3.2.cs (transfer windows) keeps this name
         private void backgroundWorker2_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
         }

@@ -85,7 +85,7 @@ namespace TelsaRio
             return sb.ToString();
         }
 
-#if REPEAT_OF_FRMSETROUTEFARE_12 // repeat: frmSetRouteFare.12.cs holds the fuller frmSetRouteFare_Load
+#if REPEAT // repeat: frmSetRouteFare.MiddleCitySequence.cs holds the fuller frmSetRouteFare_Load
         private void frmSetRouteFare_Load(object sender, EventArgs e)
         {
         }

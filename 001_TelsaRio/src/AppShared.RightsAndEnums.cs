@@ -12,7 +12,7 @@ namespace TelsaRio
 {
     public static partial class AppShared
     {
-#if REPEAT_OF_APPSHARED_7 // UserRightsGA stands fuller in AppShared.7.cs (numeric GA_ rights as AppShared.4.cs reads them)
+#if REPEAT // UserRightsGA stands fuller in AppShared.RedirectsAndUserRights.cs (numeric GA_ rights as AppShared.SetUserRights.cs reads them)
         public static partial class UserRightsGA
         {
             /// <summary>
@@ -382,7 +382,7 @@ namespace TelsaRio
         /// <summary>
         /// The values from 3 up are not plain channels like SMS and Email, though they are numbered
         /// in the same sequence. EmailSms is the booking e-mail under the name the input panel's OK
-        /// button (ITSBooking.117) reads, the Email that the booking window's e-mail links set.
+        /// button (ITSBooking.EmailPanel) reads, the Email that the booking window's e-mail links set.
         /// </summary>
         public enum EmailSms { None = 0, SMS = 1, Email = 2, PhoneToRemotePayment = 3, ESeandInv = 4, AgentEmail, EmailSms_Offer, SMS_Cancel, Chart, AgentPhone, Agent, Branch, Guest, BankCard, CompanyCard, AgentQuota, OnlineDeposit, Others, EmailSms = Email }
         /// <summary>

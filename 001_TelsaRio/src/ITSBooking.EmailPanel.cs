@@ -274,7 +274,7 @@ namespace TelsaRio
 			btn_ToolTip.ToolTipTitle = "Passenger";
 		}
 
-#if REPEAT_OF_ITSBOOKING_128 // empty repeat; ITSBooking_Load stands fuller in ITSBooking.128.cs
+#if REPEAT // empty repeat; ITSBooking_Load stands fuller in ITSBooking.RegisterChecks.cs
 		private void ITSBooking_Load(object sender, EventArgs e)
 		{
 

@@ -229,7 +229,7 @@ namespace TelsaRio
             }
         }
 
-#if false // repeat: the fuller copy is in ITSBooking.2.cs
+#if false // repeat: the fuller copy is in ITSBooking.FormClosing.cs
         private void ITSBooking_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Stops the timer before the form goes away so no tick touches controls that are being

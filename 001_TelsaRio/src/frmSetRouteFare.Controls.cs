@@ -1,5 +1,5 @@
 // frmSetRouteFare (route fare window opened from the booking window and the chart slider; its
-// constructor is in frmSetRouteFaref6.cs): the window's designer code and controls, and methods
+// constructor is in frmSetRouteFare.Constructor.cs): the window's designer code and controls, and methods
 // the constructor calls.
 using System;
 using System.Data;
@@ -99,7 +99,7 @@ namespace TelsaRio
         private ComboBox cmbSuperFrom;
         private Label lblHead;
         private DataGridView dgvraFare;
-        // Route fares by city pair (frmSetRouteFare.2.cs, frmSetRouteFare.16.cs, frmSetRouteFare.Designer.cs): the pair table of the
+        // Route fares by city pair (frmSetRouteFare.SaveWorkers.cs, frmSetRouteFare.CityPairFares.cs, frmSetRouteFare.Designer.cs): the pair table of the
         // route time, its from and to city lists, the fare grid and the stop-time grid, and their workers.
         private DataTable dtRouteTimeMatrix = new DataTable();
         private DataTable dtMiddleCityFare = new DataTable();
@@ -128,7 +128,7 @@ namespace TelsaRio
         private Button btnApply;
         private Button btnSave;
         private LinkLabel lnkMiddleCityFare;
-        // Seat additions by kind (frmSetRouteFare.3.cs, frmSetRouteFare.4.Designer.cs): the all-journeys check, the six boxes of
+        // Seat additions by kind (frmSetRouteFare.SeatAdditions.cs, frmSetRouteFare.RouteFareCopyItem.cs): the all-journeys check, the six boxes of
         // the fare grid and the six of the second grid with its from and to lists; capacity protection and clear.
         private CheckBox chkAllJourney;
         private TextBox c1ad30293958368503a52d0c44aaf7c1d, ce44029ed3dc2573587bef0eb79fc543a, cf2bb0e86fcb77d4971e47ebf68a5cd66,
@@ -141,7 +141,7 @@ namespace TelsaRio
         private Button btnCapacityProtection;
         private Button btn_Clear;
         private System.ComponentModel.BackgroundWorker bgVe;
-        // Consolidated route fares and sub-agent commission (frmSetRouteFare.15.cs): the second grid's table, the
+        // Consolidated route fares and sub-agent commission (frmSetRouteFare.ConsolidatedFares.cs): the second grid's table, the
         // commission grid with its from and to lists and six boxes, the key-in buttons and the select-all checks.
         private DataTable dtConsolidatedFare = new DataTable();
         private DataGridView grdCommission;
@@ -152,7 +152,7 @@ namespace TelsaRio
         private Button btnUpdateRFareKeyIn, btnUpdatePCommKeyIn;
         private CheckBox chkAllDepCities, chkAllDestCities, chkPkgAllDepCities, chkPkgAllDestCities;
         private System.ComponentModel.IContainer componentContainer => components;
-        // Fare captions and the grids' extra columns (frmSetRouteFare.2.Designer.cs): the eight caption boxes
+        // Fare captions and the grids' extra columns (frmSetRouteFare.GridEditAndCaptions.cs): the eight caption boxes
         // and their Save, the route time id (the heading's Tag), the stop grid's day and halt columns, the fare
         // grid's walk-in and booking columns, and the panels the window's resize sizes.
         private TextBox txtCaptionACFare, txtCaptionNonACFare, txtCaptionACSeat,
@@ -167,7 +167,7 @@ namespace TelsaRio
         private Panel c6e0d17ba0850d5f33c2f0a8710061660 = new Panel(), c05099df094d433e74a7e67eb8afc6fbb = new Panel(), c15d75a7ac1950135f5f03ea3b727c26b = new Panel();
         private System.ComponentModel.BackgroundWorker ceb548830bad8f507713c885a1d866042 = new System.ComponentModel.BackgroundWorker();
         // The four fare grids with their six fare boxes each and select-all checks, and the pickup settings
-        // grid with its save worker (frmSetRouteFare.3.Designer.cs); the grids' columns are the DGC_ captions.
+        // grid with its save worker (frmSetRouteFare.PickupAndFareGrids.cs); the grids' columns are the DGC_ captions.
         private DataGridView dgvFareGrid1, dgvFareGrid2, dgvFareGrid3, dgvFareGrid4, dgvPickup;
         private TextBox fareGrid1Field1, fareGrid1Field2, fareGrid1Field3, fareGrid1Field4, fareGrid1Field5, fareGrid1Field6,
             fareGrid2Field1, fareGrid2Field2, fareGrid2Field3, fareGrid2Field4, fareGrid2Field5, fareGrid2Field6,

@@ -216,7 +216,7 @@ namespace TelsaRio
 		{
 			this.SetDecisionConnectHistory();
 		}
-#if OUTDUP // repeat of the fuller btnExit_Click in ITSMessage.5.cs
+#if OUTDUP // repeat of the fuller btnExit_Click in ITSMessage.ButtonEvents.cs
 		private void btnExit_Click(object sender, EventArgs e)
 		{
 			// Closing the dialog with OK; the caller reads the result from DialogResult.

@@ -147,7 +147,7 @@ namespace TelsaRio
             CancelAgentQuotaTicket,
             BookingCancel,
             FIND,
-            // the booking window's new-booking mode: its checks read it as 0 (ITSBooking2.cs:217 and :412)
+            // the booking window's new-booking mode: its checks read it as 0 (ITSBooking.SaveBookingResult.cs:217 and :412)
             NEW = Insert
         }
     }

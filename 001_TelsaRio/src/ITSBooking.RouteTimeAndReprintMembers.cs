@@ -8,11 +8,11 @@ using TelsaRio.DataBase;
 
 namespace TelsaRio
 {
-    // More members that ITSBooking.61-110 call and no file holds: route times, the stop-booking
+    // More members that ITSBooking.BusWhereCondition-110 call and no file holds: route times, the stop-booking
     // list, phone booking, reprint and the recent-booking panel.
     public partial class ITSBooking : Form
     {
-        #region route times (ITSBooking.62-65, 105, FillCmbRouteTimeCount)
+        #region route times (ITSBooking.MainData-65, 105, FillCmbRouteTimeCount)
 
         /// <summary>
         /// Route times from one city to another (the branch's route time points loaded at login,
@@ -43,7 +43,7 @@ namespace TelsaRio
             dtTimes.Columns.Add("BAM_ArrangementID", typeof(int));
             // Whether the trip is booked remotely (ApplyColorCode then paints its seats in the stop colour): no route time here is.
             dtTimes.Columns.Add("IsRemote", typeof(bool)).DefaultValue = false;
-            // The search by seat (ITSBooking.82.cs) finds the chosen time by the combo's value and reads the trip under these names.
+            // The search by seat (ITSBooking.DisplayAvailability.cs) finds the chosen time by the combo's value and reads the trip under these names.
             dtTimes.Columns.Add("RT_RouteTimeCount", typeof(int), "RTM_ID");
             dtTimes.Columns.Add("JM_JourneyFrom", typeof(int), "FromCityID");
             dtTimes.Columns.Add("JM_JourneyTo", typeof(int), "ToCityID");
@@ -162,7 +162,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region phone booking (ITSBooking.71.cs)
+        #region phone booking (ITSBooking.PhoneTicketConfirm.cs)
 
         /// <summary>
         /// Checks the phone ticket's PNR box before a phone ticket is confirmed: true (invalid)
@@ -212,7 +212,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region booking save (ITSBooking.68.cs -> SaveBooking, ITSBooking.73.cs)
+        #region booking save (ITSBooking.SmsEmailAndSaveAs.cs -> SaveBooking, ITSBooking.SaveBooking.cs)
 
         /// <summary>The seats and passenger of the booking being saved, one row a seat (SaveData).</summary>
         private DataTable dtSaveBookingInfo = new DataTable();
@@ -300,7 +300,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region chart links and reprint (ITSBooking.68-70)
+        #region chart links and reprint (ITSBooking.SmsEmailAndSaveAs-70)
 
         /// <summary>True when the chart is locked by another user (the lock set from the chart menu).</summary>
         private bool LockedByOtherSystemUser(object user)
@@ -504,7 +504,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region PNR by ticket, fares, seat menu (ITSBooking.74, 77-81)
+        #region PNR by ticket, fares, seat menu (ITSBooking.PnrDetailsByTicket, 77-81)
 
         /// <summary>The booking panel goes back to its defaults after a refused lookup.</summary>
         private void SetDefaultValue()
@@ -688,7 +688,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region route time lists (ITSBooking.100, 103-109)
+        #region route time lists (ITSBooking.ServiceButtons, 103-109)
 
         /// <summary>Shows the booking chart of the route time chosen in the time list.</summary>
         private void ShowRouteTimeBooking()
@@ -730,7 +730,7 @@ namespace TelsaRio
             dgvMultiView.Visible = true;
         }
 
-        /// <summary>The Print and Seat View button columns of the multi-view grid (ITSBooking.85.cs dg_CellContentClick).</summary>
+        /// <summary>The Print and Seat View button columns of the multi-view grid (ITSBooking.LoadAndBookAction.cs dg_CellContentClick).</summary>
         private readonly GridButtonColumns grdButtons = new GridButtonColumns();
 
         private class GridButtonColumns
@@ -921,7 +921,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region seat-wise rate, search views, menus (ITSBooking.76, 80, 89-97, Form, New, Window, Grid, FillData)
+        #region seat-wise rate, search views, menus (ITSBooking.SeatWiseRate, 80, 89-97, Form, New, Window, Grid, FillData)
 
         /// <summary>Opens the seat-wise fare of the seat link for change (the seat fare panel).</summary>
         private void lnkSeat_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -1221,7 +1221,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region route slider and route time keys (ITSBooking.98, 110)
+        #region route slider and route time keys (ITSBooking.RouteSlider, 110)
 
         /// <summary>Enter loads the chart of the chosen route time; Down opens the list.</summary>
         private void cmb_RouteTimeCount_KeyDown(object sender, KeyEventArgs e)
@@ -1304,7 +1304,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region recent booking panel and chart reload (ITSBooking.85, 96, 99)
+        #region recent booking panel and chart reload (ITSBooking.LoadAndBookAction, 96, 99)
 
         /// <summary>Clears the booking panel before a PNR is loaded.</summary>
         private void ResetBookingForm(bool clearSearch, bool clearChart)
@@ -1405,7 +1405,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region background booking save (ITSBooking.110.cs)
+        #region background booking save (ITSBooking.SaveWorkers.cs)
 
         /// <summary>The route time list is loaded: the progress text goes away.</summary>
         private void BookingProgressChangedUI()
@@ -1467,7 +1467,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region booking result (ITSBooking2.cs SaveBookingResult)
+        #region booking result (ITSBooking.SaveBookingResult.cs SaveBookingResult)
 
         /// <summary>The save and book buttons on (after a save) or off (while saving).</summary>
         private void ToggleControls(bool isSaving, bool showMessage)
@@ -1531,7 +1531,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region availability search and search results (ITSBooking.66, 82)
+        #region availability search and search results (ITSBooking.SearchAndReportCombos, 82)
 
         /// <summary>False (with the message) when the PNR belongs to neither this company nor its bookings.</summary>
         private bool Error_PNRNotFound(PROP_SaveTicket prop)
@@ -1604,7 +1604,7 @@ namespace TelsaRio
             LoadAmenities();
         }
 
-        #region booking links of the SMS/e-mail panel (ITSBooking.67.cs)
+        #region booking links of the SMS/e-mail panel (ITSBooking.ShortcutLinks.cs)
 
         /// <summary>Reloads the chart after a link action.</summary>
         private void RefreshNow()
@@ -1718,7 +1718,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region trip summary panel (ITSBooking.102.cs)
+        #region trip summary panel (ITSBooking.TripSummary.cs)
 
         /// <summary>Loads the ticket rows of the PNR in the PNR box for the trip summary, ordered by the given column.</summary>
         private void GetTicketSeat(string seatColumn)
@@ -1841,7 +1841,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region cancel by PNR with reason (ITSBooking_cae88e1dfef2d759a89b8e085d7fa2f9.cs)
+        #region cancel by PNR with reason (ITSBooking.CancelBookingByPNR.cs)
 
         /// <summary>A booking may be changed only while its change time is allowed (CheckTransactionTime).</summary>
         private bool ChangeTravelDate(AppShared.TransactionType tranType, string modifyTime)
@@ -1859,7 +1859,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region QR display of the counter (ITSBooking.72.cs)
+        #region QR display of the counter (ITSBooking.ModifyClick.cs)
 
         // The counter's QR payment display and its serial settings, the same hidden settings that
         // frmQRCode.cs reads (AppShared.AppString_345, AppInt16_1047/1051/1055/1059): the display's

@@ -118,7 +118,7 @@ namespace TelsaRio
             c31865be07ae9f07de8af5c7a035c07a8.ForeColor = Color.DarkBlue;
         }
 
-#if REPEAT_OF_ITSBOOKING_48 // cmbToCity_SelectedIndexChanged stands fuller in ITSBooking.48.cs
+#if REPEAT // cmbToCity_SelectedIndexChanged stands fuller in ITSBooking.CityAndRouteComboEvents.cs
         void cmbToCity_SelectedIndexChanged(object sender, EventArgs e)
         {
             txtBoardingPlaceValidating(sender, "txtToCity");

@@ -7,7 +7,7 @@ using TelsaRio.DataBase;
 
 namespace TelsaRio
 {
-    // Members of the booking window that its files ITSBooking.61-110 (and the named variants) call
+    // Members of the booking window that its files ITSBooking.BusWhereCondition-110 (and the named variants) call
     // and no file holds: the save, cancel, modify and search paths.
     public partial class ITSBooking : Form
     {
@@ -172,7 +172,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region modify path (ITSBooking.72.cs)
+        #region modify path (ITSBooking.ModifyClick.cs)
 
         /// <summary>Releases the seats picked for the booking being modified.</summary>
         private void DeleteTicket(bool isConfirm)
@@ -231,7 +231,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region cancel path (ITSBooking.75.cs)
+        #region cancel path (ITSBooking.CancelByPnr.cs)
 
         /// <summary>Hides the progress bar of a cancel.</summary>
         private void HideProgress()
@@ -287,7 +287,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region search box (ITSBooking.83.cs)
+        #region search box (ITSBooking.SearchInput.cs)
 
         /// <summary>Opens the booking page of a waiting or phone PNR.</summary>
         private bool GotoBookingPage(int pnrNo, AppShared.BookingType bookingType, bool isWaiting, bool isPhone, bool resetFocus)

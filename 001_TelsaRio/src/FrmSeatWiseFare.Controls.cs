@@ -1,5 +1,5 @@
 // FrmSeatWiseFare (seat-wise variable fare window, FrmSeatWiseFare.cs): the window's designer
-// code (FrmSeatWiseFare.Designer.cs is another window's), the fields that FrmSeatWiseFare.5.cs
+// code (FrmSeatWiseFare.Designer.cs is another window's), the fields that FrmSeatWiseFare.SeatFareGrid.cs
 // uses, and methods the window calls.
 using System;
 using System.ComponentModel;
@@ -22,7 +22,7 @@ namespace TelsaRio
         private DataGridViewColumn colConcession = new DataGridViewTextBoxColumn();
         private DataGridViewColumn colFareAmount = new DataGridViewTextBoxColumn();
         private DataGridViewColumn colRowFlag = new DataGridViewTextBoxColumn();
-        // The seat fare entry of FrmSeatWiseFare.7.cs (Btn_Insert_Click): the grid's service and time columns,
+        // The seat fare entry of FrmSeatWiseFare.InsertSeatFare.cs (Btn_Insert_Click): the grid's service and time columns,
         // which dates the fares are for (all days of the range, chosen week days, or the dates listed), the
         // wait label and the clear button.
         private DataGridViewColumn colServiceNo = new DataGridViewTextBoxColumn();
@@ -40,7 +40,7 @@ namespace TelsaRio
         private Label lblWait = new Label { Text = "Please wait...", AutoSize = true, Visible = false };
         private Button Btn_Clear = new Button { Name = "Btn_Clear", Text = "Clear" };
         private IContainer componentContainer => components;
-        // The seat-location matrix of FrmSeatWiseFare.6.cs: the location code box (a double click opens the
+        // The seat-location matrix of FrmSeatWiseFare.LocationMatrix.cs: the location code box (a double click opens the
         // seat layout, frmGridPopUp), the seat numbers box, the matrix panel and its close icon. Its numbers and
         // texts come from the hidden tables (Id, Str).
         private Class.Properties.PROP_CurBookingVars _curBookingVars => curBookingObj;
@@ -391,7 +391,7 @@ namespace TelsaRio
         }
     }
 
-    /// <summary>Column names of the seat fare rows (FrmSeatWiseFare.7.cs) as the table type and procedures name them.</summary>
+    /// <summary>Column names of the seat fare rows (FrmSeatWiseFare.InsertSeatFare.cs) as the table type and procedures name them.</summary>
     internal static class Column
     {
         public const string CM_CompanyID = "CM_CompanyID";

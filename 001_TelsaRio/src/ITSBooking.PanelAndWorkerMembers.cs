@@ -9,14 +9,14 @@ using TelsaRio.Class.Properties;
 
 namespace TelsaRio
 {
-    // Members of the booking window that its files (ITSBooking.111-161, BRIDATORBooking, DorveLin,
+    // Members of the booking window that its files (ITSBooking.BusMapAndSchedule-161, BRIDATORBooking, DorveLin,
     // TelsaRio.ITSBooking, TelsaRio.exe) call and no file holds, written from their callers.
     public partial class ITSBooking
     {
         private PickUpLabelLayout cscBookingPassengerPickUp = new PickUpLabelLayout();
 
         // Columns of the booking data (ITSDatabase.FetchAllBookingDataByPNRNO) read by the
-        // non-reported path (ITSBooking.125).
+        // non-reported path (ITSBooking.NonReported).
         private const string Book_FromName = "RM_RouteNameFrom";
         private const string Book_TillName = "RM_RouteNameTo";
         private const string Book_RouteName = "RM_RouteName";
@@ -30,7 +30,7 @@ namespace TelsaRio
         private const string Shared_RouteId = "RM_RouteID";
         private const string Shared_RouteTimeId = "RT_RouteTimeID";
 
-        // Messages of the seat change and cancel path (ITSBooking.124). EA_OnlineCancelError is the
+        // Messages of the seat change and cancel path (ITSBooking.SaveEdit). EA_OnlineCancelError is the
         // text an online operator's refusal carries in the result.
         private const string EA_OnlineCancelError = "Online Cancel Error";
         private const string EA_RouteTimeInActMsg = "This route time is not active now.";
@@ -41,7 +41,7 @@ namespace TelsaRio
         private const string CancelTicketErrorMsgPart1 = "Error in btnSaveEdit_Click for PNR ";
         private const string CancelTicketErrorMsgPart2 = " : ";
 
-        // The reference seat of a half fare pays half of its seat type's amount (ITSBooking.134).
+        // The reference seat of a half fare pays half of its seat type's amount (ITSBooking.SeatFareTotal).
         private double STaxHalfAmt { get { return AppShared.ConvertToDouble(txt_Amount_PType1.Text) / 2; } }
         private double SeatTypeSHalfRate { get { return AppShared.ConvertToDouble(txt_Amount_PType2.Text) / 2; } }
         private double SeatTypeVHalfRate { get { return AppShared.ConvertToDouble(txt_Amount_PType3.Text) / 2; } }
@@ -152,7 +152,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region ITSBooking.111 - 119
+        #region ITSBooking.BusMapAndSchedule - 119
 
         private void showTooltip(DataTable dtScheduleList)
         {
@@ -226,7 +226,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region ITSBooking.135 - 159
+        #region ITSBooking.HotRoute - 159
 
         // Reloads the route-time list of the chosen cities.
         private void RouteTimeCountFillUp()
@@ -380,7 +380,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region ITSBooking.150 - 153
+        #region ITSBooking.ResumeAll - 153
 
         // The route timing may be changed by a user with the right to set permanent holds or
         // to change fares.
@@ -486,7 +486,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region ITSBooking.114 - 128: chart, modify and report
+        #region ITSBooking.RouteDetailWorkers - 128: chart, modify and report
 
         // Shows a message in the booking's status line.
         private void Message(string text)
@@ -725,7 +725,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region ITSBooking.118, 120, 138: seats, fares
+        #region ITSBooking.SeatRateAndContact, 120, 138: seats, fares
 
         // Only the seats of the current entry stay marked on the chart.
         private void ShowOnlySelectedSeats(object sender, string mode)
@@ -833,7 +833,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region ITSBooking.127: ticket details grid, bus schedule
+        #region ITSBooking.TicketDetailsGrid: ticket details grid, bus schedule
 
         private void CleanGrid()
         {
@@ -911,7 +911,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region ITSBooking.122: reopen a booking of the list
+        #region ITSBooking.BookingListDoubleClick: reopen a booking of the list
 
         private void Doclick(DateTime journeyDate)
         {
@@ -996,14 +996,14 @@ namespace TelsaRio
 
         #endregion
 
-        // After the extra routes are merged (ITSBooking.113), the route-time list is filled again.
+        // After the extra routes are merged (ITSBooking.PickupDropMerge), the route-time list is filled again.
         private void RefillRouteTimeList()
         {
             if (LastFromId != 0 && LastToId != 0)
                 FillCmbRouteTimeCount(LastFromId, LastToId);
         }
 
-        // Looks up the coupon of the given type for the amount typed (ITSBooking.136).
+        // Looks up the coupon of the given type for the amount typed (ITSBooking.CouponCode).
         private void LookUpCoupon(object sender, string couponType)
         {
             FetchCouponCodeDetailNAmount(couponType, 0, "", "", AppShared.ConvertToInt32(cmbBookingType.SelectedValue), (int)c2b74b71f18f61206f2ef0788f969e3d7.CAM_IsOnline);
@@ -1014,7 +1014,7 @@ namespace TelsaRio
             return errors == System.Net.Security.SslPolicyErrors.None;
         }
 
-        #region ITSBooking.137, 146, 160, 161: ticket entry
+        #region ITSBooking.ShownAndRights, 146, 160, 161: ticket entry
 
         private void BusBookingTicket_Resize(object sender, string caption)
         {
@@ -1117,7 +1117,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region ITSBooking.162: route, audio, file import
+        #region ITSBooking.CertificatesAndNestedTypes: route, audio, file import
 
         private DataTable FillRouteTimeList(int fromCityId, int toCityId)
         {
@@ -1147,7 +1147,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region ITSBooking.157 - 159
+        #region ITSBooking.SendSmsAndAutoSchedule - 159
 
         private void TrySendSMS()
         {

@@ -1,4 +1,4 @@
-// Methods that ITSBooking.2 .. ITSBooking.60 and the designer files call but that no file holds.
+// Methods that ITSBooking.FormClosing .. ITSBooking.OneDayFilter and the designer files call but that no file holds.
 // Their behaviour is taken from their names and call sites. The obfuscated ones (c + 32 hex digits)
 // have lost their bodies; each does the least its call site shows.
 using System;
@@ -658,7 +658,7 @@ namespace TelsaRio
                 LoadRouteTimeData(drTime[0]);
             if (c2b74b71f18f61206f2ef0788f969e3d7.MainArragementID > 0)
                 BusArrangement(Panel40, Panel2, c2b74b71f18f61206f2ef0788f969e3d7.MainArragementID, AppShared.ChartType._1Floor);
-            // The chosen trip's fares (ITSBooking.29), from its row of the time list.
+            // The chosen trip's fares (ITSBooking.TripFareLoad), from its row of the time list.
             foreach (DataRow drTrip in dtRouteTimeCount.Columns.Contains("RTM_ID") ? dtRouteTimeCount.Select("RTM_ID = " + AppShared.ConvertToInt32(cmb_RouteTimeCount.SelectedValue)) : new DataRow[0]) LoadTripFares(drTrip);
         }
 
@@ -945,7 +945,7 @@ namespace TelsaRio
 
         #endregion
 
-        #region route time of ITSBooking.49
+        #region route time of ITSBooking.RouteTimeComboKeyUp
 
         private void makeTableOfCurBooking()
         {

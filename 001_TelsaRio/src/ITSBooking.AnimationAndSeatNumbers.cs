@@ -40,7 +40,7 @@ namespace TelsaRio
             animationIndex += A.c4c472a5c518edaee2572c5a977de17ac.c25e96d6b1a2eea348b396ebed9c5bb15(155297);
         }
 
-#if REPEAT_OF_ITSBOOKING_48 // cmbFromCity_KeyDown stands fuller in ITSBooking.48.cs
+#if REPEAT // cmbFromCity_KeyDown stands fuller in ITSBooking.CityAndRouteComboEvents.cs
         private void cmbFromCity_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode.Equals(Keys.Tab))

@@ -52,7 +52,7 @@ namespace TelsaRio
             ced0e3fea6ace2167feca21729f26436e.Tag = "";
         }
 
-#if REPEAT_OF_ITSBOOKING_100 // Timer1_Tick stands fuller in ITSBooking.100.cs
+#if REPEAT // Timer1_Tick stands fuller in ITSBooking.ServiceButtons.cs
         void Timer1_Tick(object sender, EventArgs e)
         {
             btn_ToolTip.ToolTipIcon = ToolTipIcon.Info;

@@ -24,13 +24,13 @@ namespace TelsaRio
             Cancelled_By_Accounts
         }
 
-        /// <summary>The company service-tax and bank rows (ITSBooking.134.cs filters its first table).</summary>
+        /// <summary>The company service-tax and bank rows (ITSBooking.SeatFareTotal.cs filters its first table).</summary>
         public static DataSet ds_CompService = new DataSet();
 
-        /// <summary>Column of the seat table that marks a seat as framed or NON_FRAME (ITSBooking.6.cs).</summary>
+        /// <summary>Column of the seat table that marks a seat as framed or NON_FRAME (ITSBooking.BusArrangement.cs).</summary>
         public const string _FrameBooking = "FRAME_BOOKING";
 
-        /// <summary>Files that EncryptDataTableToFile writes and ITSDatabase.10.cs reads back.</summary>
+        /// <summary>Files that EncryptDataTableToFile writes and ITSDatabase.ExeSettingFile.cs reads back.</summary>
         public const string RTPickUpDroppt = "ds_RTPickUpDrop.xml";
         public const string const_Table_BusArrangement = "ds_BusArrangement.xml";
 
@@ -39,7 +39,7 @@ namespace TelsaRio
 
         /// <summary>
         /// Records the journey of the selected route time before its arrangement page opens
-        /// (ITSBooking.84.cs). True when the procedure ran.
+        /// (ITSBooking.ArrangementReport.cs). True when the procedure ran.
         /// </summary>
         public static bool AddJourneyMaincs(PROP_CurBookingVars objCurrentROUTE)
         {
