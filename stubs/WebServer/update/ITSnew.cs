@@ -1,4 +1,4 @@
-// The "new version" that the web stand-in serves to the updater (003_Singletons) in
+// The "new version" that the web stand-in serves to the updater (Singletons) in
 // www/updateNew/ITSnew.zip: a tiny program that says it started, in ITSnew.log beside it.
 using System;
 using System.IO;

@@ -4,7 +4,7 @@ using System.Configuration;
 namespace TelsaRio
 {
     /// <summary>
-    /// Reads the appSettings of TelsaRio.exe.config (001_TelsaRio/App.config). A key that is missing
+    /// Reads the appSettings of TelsaRio.exe.config (TelsaRio/App.config). A key that is missing
     /// or does not convert gives the type's empty value ("", false, 0).
     /// </summary>
     public static class AppConfig
