@@ -233,7 +233,7 @@ namespace TelsaRio
           // Wallet bookings of type 4 with an order number get a second confirmation through the
           // wallet refund form. Its Yes or No replaces the earlier answer, so declining here
           // aborts before anything is written.
-          if (dialogResult == ZalviRen.DialogResult.Yes && propSaveTicket.OnlineWalletOrderNo != "" && propSaveTicket.BTM_BookingTypeID == AppShared.BookingType.Branch)
+          if (dialogResult == ZalviRen.DialogResult.Yes && propSaveTicket.OnlineWalletOrderNo != "" && (int) propSaveTicket.BTM_BookingTypeID == 4)
           {
             DataTable walletTable = ITSDatabase.dtOnlineWallets.Copy();
             walletTable.DefaultView.RowFilter = "WCM_ID = " + AppShared.SafeString(row["JM_PaymentMode"]);
