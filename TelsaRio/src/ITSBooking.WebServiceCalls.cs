@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using System.Web;
 using System.Windows.Forms;
 
 using TelsaRio.DataBase;
@@ -24,8 +25,9 @@ namespace TelsaRio
             // worker thread.
             string[] parts = pickUpTime.Split(':');
 
-            // Values are joined without URL encoding, so a '&' or '=' inside a name, remark or
-            // email changes how the fields are split. PlatFormType appears twice in this string.
+            // The typed values (email, phone, passenger name, remarks and the passengers' fields)
+            // are URL-encoded, so a '&' or '=' in them stays inside its own field. PlatFormType
+            // appears twice in this string.
             string data =
                 "RequestType=Payment" +
                 "&UserID=" + getRMparameterslog() +
@@ -46,17 +48,17 @@ namespace TelsaRio
                 "&JourneyTripName=" + _Req.RouteNameDisplay +
                 "&Amounts=" + _Req.JM_DisplayPayable +
                 "&PNR_No=" + _Req.SaveResp.JM_PNRNO +
-                "&Email=" + _Req.JM_EmailID +
-                "&Phone1=" + _Req.JM_Phone1 +
-                "&PassengerName=" + _Req.JM_PassengerName +
+                "&Email=" + HttpUtility.UrlEncode(_Req.JM_EmailID) +
+                "&Phone1=" + HttpUtility.UrlEncode(_Req.JM_Phone1) +
+                "&PassengerName=" + HttpUtility.UrlEncode(_Req.JM_PassengerName) +
                 "&PickupID=" + _Req.PM_PickupID +
                 "&PickUpTime=" + parts[0] + ":" + parts[1] +
-                "&Remarks=" + _Req.JM_Remarks +
+                "&Remarks=" + HttpUtility.UrlEncode(_Req.JM_Remarks) +
                 "&RouteID=" + _Req.RM_RouteID +
                 "&StartTimeTime=" + _Req.JM_JourneyStartTime +
                 "&RouteTimeID=" + _Req.RT_RouteTimeID +
                 "&SeatList=" + _Req.JM_SeatList +
-                "&Parameters=" + _Req.Parameters +
+                "&Parameters=" + HttpUtility.UrlEncode(_Req.Parameters) +
                 "&ToCityId=" + _Req.RTM_ToCityID +
                 "&ToCityName=" + _Req.ToCityName +
                 "&TotalPassengerCount=" + _Req.JM_TotalPassengers;
