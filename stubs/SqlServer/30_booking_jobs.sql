@@ -11,7 +11,8 @@ CREATE TABLE tblBookingSeat (
     SeatRowID INTEGER PRIMARY KEY, JM_PNRNO INT, CM_CompanyID INT, BM_BranchID INT, UM_UserID INT, RM_RouteID INT,
     RT_RouteTimeID INT, JM_JourneyStartDate DATE, JM_JourneyFrom INT, JM_JourneyTo INT,
     CD_SeatCode VARCHAR(10), JM_PassengerName VARCHAR(100), JM_Phone1 VARCHAR(20),
-    BTM_BookingTypeID INT, TKTM_TicketStatus VARCHAR(20), JM_Fare DECIMAL(18,2), JM_BookingDate DATETIME, JM_PrintCount INT);
+    BTM_BookingTypeID INT, TKTM_TicketStatus VARCHAR(20), JM_Fare DECIMAL(18,2), JM_BookingDate DATETIME, JM_PrintCount INT,
+    JM_QRData VARCHAR(500));
 INSERT INTO tblBookingSeat (SeatRowID, JM_PNRNO, CM_CompanyID, BM_BranchID, UM_UserID, RM_RouteID, RT_RouteTimeID, JM_JourneyStartDate,
     JM_JourneyFrom, JM_JourneyTo, CD_SeatCode, JM_PassengerName, JM_Phone1, BTM_BookingTypeID, TKTM_TicketStatus, JM_Fare, JM_BookingDate)
 SELECT JM_PNRNO, JM_PNRNO, CM_CompanyID, BM_BranchID, UM_UserID, RM_RouteID, RT_RouteTimeID, JM_JourneyStartDate,
@@ -129,10 +130,11 @@ ORDER BY CAST(b.CD_SeatCode AS INT), b.CD_SeatCode;
 
 -- PROCEDURE gen_Ticket5Fetch(@paraJM_PNRNO, @BM_BranchUserID, @PrintReason, @BM_BranchID, @LiveIP, @RegistrationID)
 -- The ticket's print data (ITSPrint.PrintTicketByPNRNo): one row a seat of the PNR, with its
--- journey, passenger and fare. A cancelled PNR prints nothing.
+-- journey, passenger and fare, and the address of the seat's QR image (JM_QRData; none in the seed).
+-- A cancelled PNR prints nothing.
 SELECT b.JM_PNRNO, b.CD_SeatCode AS SeatNo, b.JM_PassengerName, b.JM_Phone1, coalesce(f.CityName, '') AS FromCity,
        coalesce(t.CityName, '') AS ToCity, b.JM_JourneyStartDate, b.RT_RouteTimeID, b.JM_Fare, b.JM_BookingDate,
-       '' AS QRData, NULL AS QRCodeImg
+       coalesce(b.JM_QRData, '') AS QRData, NULL AS QRCodeImg
 FROM tblBooking b
 LEFT JOIN tblCities f ON f.CM_CityId = b.JM_JourneyFrom
 LEFT JOIN tblCities t ON t.CM_CityId = b.JM_JourneyTo
@@ -143,7 +145,7 @@ ORDER BY CAST(b.CD_SeatCode AS INT), b.CD_SeatCode;
 -- The same print data for the PDF export of the ticket.
 SELECT b.JM_PNRNO, b.CD_SeatCode AS SeatNo, b.JM_PassengerName, b.JM_Phone1, coalesce(f.CityName, '') AS FromCity,
        coalesce(t.CityName, '') AS ToCity, b.JM_JourneyStartDate, b.RT_RouteTimeID, b.JM_Fare, b.JM_BookingDate,
-       '' AS QRData, NULL AS QRCodeImg
+       coalesce(b.JM_QRData, '') AS QRData, NULL AS QRCodeImg
 FROM tblBooking b
 LEFT JOIN tblCities f ON f.CM_CityId = b.JM_JourneyFrom
 LEFT JOIN tblCities t ON t.CM_CityId = b.JM_JourneyTo

@@ -359,7 +359,7 @@ namespace TelsaRio.DataBase
                                 {
                                     if (AppShared.SafeString(_printdt.Rows[i]["QRData"]) != "")
                                     {
-                                        string item = AppShared.SafeString(_printdt.Rows[0]["QRData"]);
+                                        string item = AppShared.SafeString(_printdt.Rows[i]["QRData"]);
                                         byte[] imageBytes = null;
                                         System.Net.WebClient webClient = new System.Net.WebClient();
                                         imageBytes = webClient.DownloadData(item);
