@@ -297,7 +297,7 @@ namespace TelsaRio
 
         /// <summary>
         /// Builds an argument list from the paid game names of one arrangement. Rows are matched on
-        /// the date and on CompanyId equal to ctmpNo. For names "A" and "B" with ctmpNo 5 the
+        /// the date and on CompanyId equal to ccompanyId. For names "A" and "B" with ctmpNo 5 the
         /// result is "'A,B', 5, 5". With no matching names the result is an empty string.
         /// </summary>
         private String BuildPaidMachines(int ctmpNo, DataTable paidArrangement, int ccompanyId, int cborderBy, string ctmpArrStrDate)
@@ -309,7 +309,7 @@ namespace TelsaRio
             {
                 // The date is quoted as a string literal, so it must be in the same yyyy-MM-dd
                 // form as the column values.
-                dtParamPaidMach.DefaultView.RowFilter = "TmpArrStrDate = '" + ctmpArrStrDate + "' AND CompanyId = " + ctmpNo;
+                dtParamPaidMach.DefaultView.RowFilter = "TmpArrStrDate = '" + ctmpArrStrDate + "' AND CompanyId = " + ccompanyId;
                 dtParamPaidMach = dtParamPaidMach.DefaultView.ToTable();
             }
 
