@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using System.Globalization;
 using System.Windows.Forms;
 using TelsaRio.Class.Properties;
 
@@ -94,11 +95,10 @@ public partial class ITSBooking : Form
 							// -1, 2 - 4 = -2).
 							if (apmOffset == 1 || apmOffset == 2)
 							{
-								string sameDate = journeyDate.ToString("dd-MM-yyyy");
+								string sameDate = journeyDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
 								string sameDateFilter = "";
-								// The date is written inside # as dd-MM-yyyy; a DataView filter
-								// reads a #...# date literal in its own fixed format, so the match
-								// depends on how that text is parsed.
+								// A DataView filter reads a #...# date literal in the invariant
+								// culture, month first, so the date is written as MM/dd/yyyy.
 								sameDateFilter = "Date = #" + sameDate + "#";
 								filterTable.DefaultView.RowFilter = sameDateFilter;
 								filterTable = filterTable.DefaultView.ToTable();
@@ -109,7 +109,7 @@ public partial class ITSBooking : Form
 							}
 							else if (apmOffset == 0)
 							{
-								string nextDate = journeyDate.AddDays(1.0).ToString("dd-MM-yyyy");
+								string nextDate = journeyDate.AddDays(1.0).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
 								string nextDateFilter = "";
 								nextDateFilter = "Date = #" + nextDate + "#";
 								filterTable.DefaultView.RowFilter = nextDateFilter;
@@ -121,7 +121,7 @@ public partial class ITSBooking : Form
 							}
 							else if (apmOffset == 3 || apmOffset == 4)
 							{
-								string previousDate = journeyDate.AddDays(2 - apmOffset).ToString("dd-MM-yyyy");
+								string previousDate = journeyDate.AddDays(2 - apmOffset).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
 								string previousDateFilter = "";
 								previousDateFilter = "Date = #" + previousDate + "#";
 								filterTable.DefaultView.RowFilter = previousDateFilter;
