@@ -135,9 +135,9 @@ namespace TelsaRio
                  c6e13a4dfb2785e0decc84d1454d89562.Focus();
 
                  PROP_SaveTicket Prop = new PROP_SaveTicket();
-                 // The dialog is YesNo, so only YES fills Prop. Any other answer falls through to
-                 // the transfer with Prop left at its default values.
-                 if (dr == ZalviRen.DialogResult.Cancel)
+                 // The dialog is YesNo: No (also closing the box) ends here, and only Yes fills
+                 // Prop for the transfer.
+                 if (dr == ZalviRen.DialogResult.No)
                 {
                     ClearToolTip();
                     return;

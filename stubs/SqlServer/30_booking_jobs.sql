@@ -118,7 +118,11 @@ SELECT b.JM_PNRNO, b.CM_CompanyID, b.CM_CompanyID AS CM_CompanyID_BookBy, b.BM_B
        -- 11 Branch, 12 Guest, 17 Others for a counter's confirm booking), the agent's type (0 General) and
        -- the passenger's e-mail (35_booking_email.sql)
        CASE b.BTM_BookingTypeID WHEN 2 THEN 9 WHEN 3 THEN 10 WHEN 4 THEN 11 WHEN 5 THEN 12 ELSE 17 END AS ConfirmsendEmailSms,
-       0 AS AgentType, coalesce(b.JM_EmailID, '') AS EmailId
+       0 AS AgentType, coalesce(b.JM_EmailID, '') AS EmailId,
+       -- what the Reported button reads (ITSBooking.Reported.cs): the seats to report, the route, the PNR's total
+       b.CD_SeatCode AS SplitTickets, coalesce(r.RM_RouteName, '') AS RM_RouteName, coalesce(t.CityName, '') AS RM_JourneyRoute2,
+       coalesce(r.RM_RouteName, '') AS RM_Group_Report_Name, (SELECT sum(p.JM_Fare) FROM tblBooking p WHERE p.JM_PNRNO = b.JM_PNRNO) AS TotalAmount,
+       coalesce(rt.RT_Time, '') AS RT_Time, b.BTM_BookingTypeID AS BT_BookingTypeID
 FROM tblBooking b
 LEFT JOIN tblCities f ON f.CM_CityId = b.JM_JourneyFrom
 LEFT JOIN tblCities t ON t.CM_CityId = b.JM_JourneyTo

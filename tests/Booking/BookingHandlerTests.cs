@@ -190,6 +190,26 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
+        // Reported asks before it reports the PNR's seats (seed PNR 2, one seat); after a refusal
+        // no report is tried (a report sent without its booking's values fails, and its error is logged).
+        [Fact]
+        public void ReportedTriesNoReportWhenTheQuestionIsRefused()
+        {
+            Func<int> reportErrors = () =>
+            {
+                using (var connection = ITSDatabase.GetConnection())
+                using (var command = new System.Data.SqlClient.SqlCommand("SELECT count(*) FROM tblErrorLog WHERE EL_Error LIKE '%SP_SYS_BookingTransferFromPH%'", connection))
+                    return Convert.ToInt32(command.ExecuteScalar());
+            };
+            int before = reportErrors();
+            using (ITSBooking booking = OpenBooking(2))
+            {
+                string shown = Answering(() => typeof(ITSBooking).GetMethod("btnReported_Click", Flags).Invoke(booking, new object[] { null, EventArgs.Empty }));
+                Assert.Contains("Do you want to report Ticket No.2?", shown);
+            }
+            Assert.Equal(before, reportErrors());
+        }
+
         private static int PrintCount(int pnrNo)
         {
             using (var connection = ITSDatabase.GetConnection())
