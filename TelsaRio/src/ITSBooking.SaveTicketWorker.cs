@@ -75,9 +75,9 @@ namespace TelsaRio
                             {
                                 Min = AppShared.ConvertToDouble(dt_TrnFareSettings.Rows[i]["TFS_MINPCT"]);
                             }
-                            if (AppShared.ConvertToDouble(dt_TrnFareSettings.Rows[i]["TFS_MINPCT"]) != 0)
+                            if (AppShared.ConvertToDouble(dt_TrnFareSettings.Rows[i]["TFS_MAXPCT"]) != 0)
                             {
-                                Max = AppShared.ConvertToDouble(dt_TrnFareSettings.Rows[i]["TFS_MINPCT"]);
+                                Max = AppShared.ConvertToDouble(dt_TrnFareSettings.Rows[i]["TFS_MAXPCT"]);
                             }
 
                             // If neither flag matches, the loop moves to the next row without
