@@ -102,9 +102,9 @@ namespace TelsaRio
 
 
         /// <summary>
-        /// When AskForConfirmation is false, the user is asked first. Answering Yes saves and
-        /// refreshes, but then returns false without calling SaveBooking. Answering No falls
-        /// through to the normal save below.
+        /// When AskForConfirmation is false, the user is asked first. Answering No (or closing the
+        /// box) only refreshes the seat label and returns false without calling SaveBooking.
+        /// Answering Yes goes on to the normal save below.
         /// </summary>
         bool SaveAsReserved(int Seat_Number, bool AskForConfirmation)
         {
@@ -115,7 +115,7 @@ namespace TelsaRio
                 {
                     msgBoxText = "Do you want to save this Reservation? ";
 
-                    if (ZalviRen.Show(msgBoxText, AppShared.MessageTitle, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Information) == ZalviRen.DialogResult.Yes)
+                    if (ZalviRen.Show(msgBoxText, AppShared.MessageTitle, ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button1, ZalviRen.MessageIcon.Information) != ZalviRen.DialogResult.Yes)
                     {
                         // This test always passes here, since the outer branch already requires
                         // AskForConfirmation to be false.

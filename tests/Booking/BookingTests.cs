@@ -121,6 +121,30 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
+        // Save as reserved asks "Do you want to save this Reservation?": closing the box (No) saves
+        // nothing, Yes saves the seat under a new PNR.
+        [Fact]
+        public void SaveAsReservedSavesTheSeatOnlyOnYes()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                Field<TextBox>(booking, "txtPassengerName").Text = "Test Passenger";
+                Field<TextBox>(booking, "txtMobile").Text = "9800000009";
+                Field<TextBox>(booking, "txtFare").Text = "450";
+                MethodInfo saveAsReserved = typeof(ITSBooking).GetMethod("SaveAsReserved", Flags);
+                AppShared.CurrentBookingStatusMsg = "";
+
+                string shown = Answering(() => saveAsReserved.Invoke(booking, new object[] { 27, false }));
+                Assert.Contains("Do you want to save this Reservation?", shown);
+                Assert.Equal("", AppShared.CurrentBookingStatusMsg);
+
+                shown = AnsweringYes(() => saveAsReserved.Invoke(booking, new object[] { 27, false }));
+                int pnrNo = AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg);
+                Assert.True(pnrNo > 0, shown);
+                Assert.Equal("27", Seats(pnrNo).Rows[0]["SeatNo"].ToString());
+            }
+        }
+
         // The fare change (Enter in the total fare, ITSBooking.TotalFare) adds each fare row of the
         // procedure to the fare, round-up and payable totals once, also where the row's price box
         // is on the price panel (the fetch-all-passenger setting off).
