@@ -46,15 +46,15 @@ namespace TelsaRio
 			TempMSG += "Do you want to " + (is_btn_prebooked_true ? "cancel" : "create") + " a Prebooking?";
 
 			if(ZalviRen.Show(TempMSG, "Info", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes) {
-				// Every branch assigns Branch_User_Id except a negative Admin_User_Id, which
-				// assigns itself.
+				// A signed-in admin (Admin_User_Id above 0) holds the prebooking; otherwise the
+				// branch user does.
 				int UserId = 0;
 				if (AppShared.Admin_User_Id == 0) {
 					UserId = AppShared.Branch_User_Id;   
 				} else if (AppShared.Admin_User_Id > 0) {
-					UserId = AppShared.Branch_User_Id;
-				} else {
 					UserId = AppShared.Admin_User_Id;
+				} else {
+					UserId = AppShared.Branch_User_Id;
 				}
 
 				string msg = "";

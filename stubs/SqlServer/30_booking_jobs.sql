@@ -21,6 +21,10 @@ DROP TABLE tblBooking;
 ALTER TABLE tblBookingSeat RENAME TO tblBooking;
 CREATE TRIGGER tblBooking_PNR AFTER INSERT ON tblBooking WHEN NEW.JM_PNRNO IS NULL
 BEGIN UPDATE tblBooking SET JM_PNRNO = NEW.SeatRowID WHERE SeatRowID = NEW.SeatRowID; END;
+-- A trip's prebooking (the booking window's Prebooking label, ITSDatabase.InsertRouteTag): who holds it.
+CREATE TABLE tblRouteTag (
+    RTG_ID INTEGER PRIMARY KEY, CM_CompanyID INT, BM_BranchID INT, UM_UserID INT, JM_JourneyStartDate DATE,
+    JM_JourneyFrom INT, RM_RouteID INT, RT_RouteTimeID INT);
 
 -- PROCEDURE BOOK_INSERT(@CM_CompanyID, @BM_BranchID, @UM_UserID, @RM_RouteID, @RT_RouteTimeID, @JM_JourneyStartDate, @RTM_FromCityID, @RTM_ToCityID, @JM_PassengerName, @JM_Phone1, @BTM_BookingTypeID, @JM_PayableAmount, @JM_TotalPassengers, @Parameters, @JM_Status OUTPUT, @Status OUTPUT, @IsRouteTimeInActiveOut OUTPUT, @IsArrangementChangedOut OUTPUT, @IsRouteTimingChangedOut OUTPUT, @PrintStatus_Out OUTPUT)
 -- A seat that is already booked on the journey (and not cancelled) is refused: @Status then
@@ -204,3 +208,10 @@ WHERE b.JM_PNRNO = (SELECT s.JM_PNRNO FROM tblBooking s WHERE s.RM_RouteID = @pa
         AND s.TKTM_TicketStatus <> 'CANCEL' LIMIT 1)
     AND b.TKTM_TicketStatus <> 'CANCEL'
 ORDER BY CAST(b.CD_SeatCode AS INT), b.CD_SeatCode;
+
+-- PROCEDURE ITS_Pr_InsertRouteTag(@CM_CompanyID, @BM_BranchID, @UM_UserID, @JM_JourneyStartDate, @JM_JourneyFrom, @RM_RouteID, @RT_Time, @TagType, @TagStatus OUTPUT)
+-- TagType 1 prebooks the trip for the user (in place of an earlier holder), 2 cancels its prebooking.
+DELETE FROM tblRouteTag WHERE RT_RouteTimeID = @RT_Time AND JM_JourneyStartDate = sqldate(@JM_JourneyStartDate);
+INSERT INTO tblRouteTag (CM_CompanyID, BM_BranchID, UM_UserID, JM_JourneyStartDate, JM_JourneyFrom, RM_RouteID, RT_RouteTimeID)
+SELECT @CM_CompanyID, @BM_BranchID, @UM_UserID, sqldate(@JM_JourneyStartDate), @JM_JourneyFrom, @RM_RouteID, @RT_Time WHERE @TagType = 1;
+SET @TagStatus = '';

@@ -145,6 +145,40 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
+        // A prebooking made while an admin is signed in (Admin_User_Id 21) is held by the admin,
+        // not by the branch user (11).
+        [Fact]
+        public void PrebookingIsHeldByTheSignedInAdmin()
+        {
+            int admin = AppShared.Admin_User_Id;
+            AppShared.Admin_User_Id = 21;
+            try
+            {
+                using (ITSBooking booking = OpenBooking())
+                {
+                    PROP_CurBookingVars trip = Field<PROP_CurBookingVars>(booking, "_CurBookingVars");
+                    trip.CM_CompanyID = 1;
+                    trip.RM_RouteID = 1;
+                    trip.RT_RouteTimeID = 1;
+                    trip.RTM_FromCityID = 1;
+                    trip.JM_JourneyStartDate = booking.DtpDateTime.Value.Date;
+
+                    AnsweringYes(() => typeof(ITSBooking).GetMethod("lbl_prebooked_Click", Flags).Invoke(booking, new object[] { null, EventArgs.Empty }));
+
+                    using (var connection = ITSDatabase.GetConnection())
+                    using (var command = new System.Data.SqlClient.SqlCommand("SELECT UM_UserID FROM tblRouteTag WHERE RT_RouteTimeID = 1 AND JM_JourneyStartDate = @Date", connection))
+                    {
+                        command.Parameters.AddWithValue("@Date", trip.JM_JourneyStartDate.ToString("yyyy-MM-dd"));
+                        Assert.Equal(21, Convert.ToInt32(command.ExecuteScalar()));
+                    }
+                }
+            }
+            finally
+            {
+                AppShared.Admin_User_Id = admin;
+            }
+        }
+
         // The fare change (Enter in the total fare, ITSBooking.TotalFare) adds each fare row of the
         // procedure to the fare, round-up and payable totals once, also where the row's price box
         // is on the price panel (the fetch-all-passenger setting off).
