@@ -252,9 +252,9 @@ namespace TelsaRio
                         {
                             ZalviRen.Show("USER RIGHTS !  SiteAccess : " + AppShared.UserRightsGA.SiteAccess, AppCode.ITS_Msg_Title_ERROR, ZalviRen.MessageIcon.Error);
 
-                            // Only entries at even positions (0, 2, 4 and so on) are passed to
-                            // TaskKill, unchanged and including their extension.
-                            for (int i = 0; i < (rCarrier.Length - 1) && isFound == false; i = i + 2)
+                            // Each entry that the check above looked up is passed to TaskKill,
+                            // unchanged and including its extension.
+                            for (int i = 0; i < (rCarrier.Length - 1) && isFound == false; i = i + 1)
                             {
                                 if (AppShared.SafeString(rCarrier[i]) != "")
                                 {
