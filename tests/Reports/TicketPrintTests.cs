@@ -47,8 +47,9 @@ namespace TelsaRio.Tests.Reports
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!Directory.Exists(Path.Combine(dir, "stubs", "WebServer")))
                 dir = Path.GetDirectoryName(dir);
-            Directory.CreateDirectory(Path.Combine(dir, "stubs", "WebServer", "www", "ticketqr"));
-            File.WriteAllBytes(Path.Combine(dir, "stubs", "WebServer", "www", "ticketqr", "2.png"), new byte[] { 1, 2, 3 });
+            string qrFolder = Path.Combine(dir, "stubs", "WebServer", "www", "ticketqr");
+            Directory.CreateDirectory(qrFolder);
+            File.WriteAllBytes(Path.Combine(qrFolder, "2.png"), new byte[] { 1, 2, 3 });
             string qrData = ConfigurationManager.OpenExeConfiguration(typeof(ITSPrint).Assembly.Location).AppSettings.Settings["DomainName"].Value + "/ticketqr/2.png";
             int pnrNo;
             SqlConnection con = ITSDatabase.GetConnection();
@@ -76,6 +77,7 @@ namespace TelsaRio.Tests.Reports
             {
                 ITSCompanySetting.OS_PRINTQRCodeInTicket = printQr;
                 File.Delete(file);
+                Directory.Delete(qrFolder, true);
             }
         }
     }
