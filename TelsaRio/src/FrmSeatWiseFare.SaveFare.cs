@@ -200,9 +200,9 @@ namespace TelsaRio
                             }
                             else if (Objproperties.SF_IsActive == 1)
                             {
-                                // An active row is written only when its rate is below 1 and
+                                // An active row is written when its rate is positive, or when
                                 // Retired is ticked. Other active rows are not saved.
-                                if (Objproperties.SF_SeatRate < 1 && ChkRetired.Checked)
+                                if (Objproperties.SF_SeatRate > 0 || ChkRetired.Checked)
                                 {
                                     msgexist = "";
                                     Objproperties.SF_ISChange = ChkRetired.Checked ? "1" : "0";
