@@ -111,22 +111,22 @@ namespace TelsaRio
 
         private void btnUpdateRFareKeyIn_Click(object sender, EventArgs e)
         {
-            SaveConsolidatedRouteFare(dtConsolidatedFare.Copy());
+            SaveConsolidatedRouteFare(dtConsolidatedFare);
         }
 
         /// <summary>
-        /// The table is first cut down to the rows the city lists allow, so only the shown rows get
-        /// the entered values. A blank box keeps a row's own value, read back through
-        /// ConvertToInt32.
+        /// Only the rows the city lists allow get the entered values; they are edited in the table
+        /// given (the stored full table), so a later rebind keeps them. A blank box keeps a row's
+        /// own value, read back through ConvertToInt32.
         /// </summary>
         private void SaveConsolidatedRouteFare(DataTable dtTarget)
         {
-            dtTarget = FilterCityPairs(grdSeatAddition, dtTarget.Copy(), lstCountry, lstDestination, "DepartCityId", "DestinationCityId");
             // Each field changes only when its box has text. Whatever ConvertToInt32 returns for
             // text that is not a number is what gets stored.
             foreach (DataRow dr in dtTarget.Rows)
             {
-
+                if (!IsListed(lstCountry, dr["DepartCityId"]) || !IsListed(lstDestination, dr["DestinationCityId"]))
+                { continue; }
 
                 if (c76844d6cd729cebbe86292edf381b5d0.Text.Trim() != "")
                 { dr["AdultCounterId"] = AppShared.ConvertToInt32(c76844d6cd729cebbe86292edf381b5d0.Text.Trim()); }
@@ -155,9 +155,8 @@ namespace TelsaRio
                 // later tell which rows were edited.
                 dtTarget.AcceptChanges();
             }
-            // The grid gets a copy, so the updated dtTarget is not bound and is lost once the
-            // method returns.
-            ShowTableInGrid(grdSeatAddition, dtTarget.Copy(), true);
+            // The grid shows a copy of the rows the city lists allow, with the values entered.
+            ShowTableInGrid(grdSeatAddition, FilterCityPairs(grdSeatAddition, dtTarget.Copy(), lstCountry, lstDestination, "DepartCityId", "DestinationCityId"), true);
         }
 
 

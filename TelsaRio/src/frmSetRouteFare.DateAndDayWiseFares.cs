@@ -214,8 +214,8 @@ namespace TelsaRio
 
         private void btnApplyAll_Click(object sender, EventArgs e)
         {
-            // Works on a copy of the loaded fare table, so the loaded table itself is not changed.
-            this.SaveConsolidatedRouteFare(this.dtConsolidatedFare.Copy());
+            // Works on the loaded fare table, so the fares entered stay in it.
+            this.SaveConsolidatedRouteFare(this.dtConsolidatedFare);
         }
 
         private void btnSaveCityList_Click(object sender, EventArgs e)

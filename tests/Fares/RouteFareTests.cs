@@ -258,6 +258,31 @@ namespace TelsaRio.Tests.Fares
             }
         }
 
+        // A fare typed in the Seat Addition boxes and updated stays in the loaded fare table: the next
+        // city choice, which shows that table again, shows the fare.
+        [Fact]
+        public void Consolidated_fare_updated_stays_after_the_city_choice()
+        {
+            UseProgramSettings();
+            var form = new frmSetRouteFare(new PROP_CurBookingVars { CM_CompanyID = 1, RM_RouteID = 2, RT_RouteTimeID = 3, JM_JourneyStartDate = DateTime.Today.AddDays(2), JM_JourneyStartTime = "08:30 PM" }, 0);
+            try
+            {
+                var fares = new DataTable();
+                foreach (string column in new[] { "DepartCityId", "DestinationCityId", "AdultCounterId", "ChildrenCounterId", "AdultSeatTypeID", "ChildrenSeatTypeID", "StaffNetFare", "ResidentAdultFare" })
+                    fares.Columns.Add(column);
+                fares.Rows.Add("1", "2", "0", "0", "0", "0", "0", "0");
+                typeof(frmSetRouteFare).GetField("dtConsolidatedFare", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, fares);
+                Field<TextBox>(form, "c76844d6cd729cebbe86292edf381b5d0").Text = "650";
+                foreach (string handler in new[] { "btnUpdateRFareKeyIn_Click", "lstCountry_SelectedIndexChanged" })
+                    typeof(frmSetRouteFare).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Equal("650", ((DataTable)Field<DataGridView>(form, "grdSeatAddition").DataSource).Rows[0]["AdultCounterId"]);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
         // Fare captions saved on the Fare Caption tab are the captions the window shows when it opens
         // again for a user allowed to set route fares.
         [Fact]
