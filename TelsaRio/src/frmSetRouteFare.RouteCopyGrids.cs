@@ -109,13 +109,13 @@ namespace TelsaRio
 
             if (dt_Route.Rows.Count > 0)
             {
-                txt_RouteID.Tag = AppShared.ConvertToInt32(dt_Route.Rows[0]["ROUTE_ID"]);
                 txt_Desc.Text = AppShared.SafeString(dt_Route.Rows[0]["DESCRIPTION"]);
                 // The list must already have its DataSource and ValueMember set for this value
                 // lookup to work.
                 lb_DestList.SelectedValue = AppShared.ConvertToInt32(dt_Route.Rows[0]["SEGMENT"]);
-                // Group and vendor are set after the segment because changing the selected segment
-                // resets these combo boxes to index 0.
+                // The route id, group and vendor are set after the segment because changing the
+                // selected segment resets the id to 0 and these combo boxes to index 0.
+                txt_RouteID.Tag = AppShared.ConvertToInt32(dt_Route.Rows[0]["ROUTE_ID"]);
                 cb_AgentGroup.SelectedValue = AppShared.ConvertToInt32(dt_Route.Rows[0]["Group_Id"]);
                 cb_Operator.SelectedValue = AppShared.ConvertToInt32(dt_Route.Rows[0]["Vendor_Id"]);
                 txt_Sort.Text = AppShared.SafeString(dt_Route.Rows[0]["SORT"]);
