@@ -37,9 +37,9 @@ namespace TelsaRio
                         foreach (object selectedItem in listBoxBoardingPoints.SelectedItems)
                         {
                             System.Data.DataRowView dataRowView = selectedItem as System.Data.DataRowView;
-                            // Names are put into the RowFilter IN list exactly as they stand, so
-                            // each must already be a valid literal in DataView filter syntax.
-                            boardingPointValues = boardingPointValues + dataRowView["ItsMaster_Name"] + ",";
+                            // Names go into the RowFilter IN list as quoted literals, with any
+                            // single quote doubled.
+                            boardingPointValues = boardingPointValues + "'" + dataRowView["ItsMaster_Name"].ToString().Replace("'", "''") + "',";
                         }
                         // This drops the trailing comma. With nothing selected, the list stays
                         // empty.
@@ -54,7 +54,7 @@ namespace TelsaRio
                         foreach (object selectedItem2 in listBoxDropingPoints.SelectedItems)
                         {
                             System.Data.DataRowView dataRowView2 = selectedItem2 as System.Data.DataRowView;
-                            droppingPointValues = droppingPointValues + dataRowView2["ItsMaster_Name"] + ",";
+                            droppingPointValues = droppingPointValues + "'" + dataRowView2["ItsMaster_Name"].ToString().Replace("'", "''") + "',";
                         }
                         if (droppingPointValues.EndsWith(","))
                         {
@@ -76,7 +76,7 @@ namespace TelsaRio
                         foreach (object selectedItem3 in listBoxDropingPoints.SelectedItems)
                         {
                             System.Data.DataRowView dataRowView3 = selectedItem3 as System.Data.DataRowView;
-                            droppingPointValues = droppingPointValues + dataRowView3["ItsMaster_Name"] + ",";
+                            droppingPointValues = droppingPointValues + "'" + dataRowView3["ItsMaster_Name"].ToString().Replace("'", "''") + "',";
                         }
                         if (droppingPointValues.EndsWith(","))
                         {
@@ -89,7 +89,7 @@ namespace TelsaRio
                         foreach (object selectedItem4 in listBoxBoardingPoints.SelectedItems)
                         {
                             System.Data.DataRowView dataRowView4 = selectedItem4 as System.Data.DataRowView;
-                            boardingPointValues = boardingPointValues + dataRowView4["ItsMaster_Name"] + ",";
+                            boardingPointValues = boardingPointValues + "'" + dataRowView4["ItsMaster_Name"].ToString().Replace("'", "''") + "',";
                         }
                         if (boardingPointValues.EndsWith(","))
                         {

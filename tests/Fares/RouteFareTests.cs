@@ -283,6 +283,38 @@ namespace TelsaRio.Tests.Fares
             }
         }
 
+        // The seat-wise rate window's fare rows filtered by a boarding and a dropping point chosen by
+        // name (plain names, one with a quote) are the rows between those points.
+        [Fact]
+        public void Seat_wise_rate_rows_filtered_by_named_points_are_those_points_rows()
+        {
+            using (var form = new frmSetSeatWiseFare(new PROP_CurBookingVars { JM_JourneyStartDate = DateTime.Today }))
+            {
+                var lists = new ListBox[2];
+                for (int i = 0; i < 2; i++)
+                {
+                    var points = new DataTable();
+                    points.Columns.Add("ItsMaster_Name");
+                    foreach (string name in new[] { "Mumbai", "Pune Station", "D'Souza Chowk" })
+                        points.Rows.Add(name);
+                    lists[i] = new ListBox { BindingContext = new BindingContext(), SelectionMode = SelectionMode.MultiSimple, DataSource = points, DisplayMember = "ItsMaster_Name" };
+                    lists[i].ClearSelected();
+                    lists[i].SetSelected(i + 1, true);
+                }
+                var fares = new DataTable();
+                fares.Columns.Add("FromPoint");
+                fares.Columns.Add("ToPoint");
+                fares.Rows.Add("Mumbai", "Pune Station");
+                fares.Rows.Add("Pune Station", "D'Souza Chowk");
+                fares.Rows.Add("Pune Station", "Mumbai");
+                DataTable shown = null;
+                string messages = ReadMessages(() => shown = (DataTable)typeof(frmSetSeatWiseFare).GetMethod("FilterDataGridView", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { new DataGridView(), fares, lists[0], lists[1], "FromPoint", "ToPoint" }), () => true);
+                Assert.Equal("", messages);
+                Assert.Equal(new[] { "Pune Station|D'Souza Chowk" }, shown.Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]).ToArray());
+            }
+        }
+
         // Fare captions saved on the Fare Caption tab are the captions the window shows when it opens
         // again for a user allowed to set route fares.
         [Fact]
