@@ -193,14 +193,12 @@ namespace TelsaRio
         {
             dtFromCity = ITSDatabase.GetToCityByMainFromCity(obj);
             int hr = 000, mn = 00;
-            // A start time shorter than five characters is split on ':' as a 24-hour value. The
-            // method then returns, so no grid is filled for this format.
+            // A start time shorter than five characters is split on ':' as a 24-hour value.
             if (obj.JM_JourneyStartTime.ToString().Length<5)
             {
                 string[] jrnyTime = obj.JM_JourneyStartTime.Split(':');
                 hr = AppShared.ConvertToInt32(jrnyTime[0]);
                 mn = AppShared.ConvertToInt32(jrnyTime[1]);
-                return;
             }
             else
             {

@@ -315,6 +315,28 @@ namespace TelsaRio.Tests.Fares
             }
         }
 
+        // A start time in short 24-hour form (8:30) gives the stop-time grid each drop's time (HHmm).
+        [Fact]
+        public void Short_24_hour_start_time_fills_the_stop_times()
+        {
+            UseProgramSettings();
+            bool allowed = AppShared.UserRightsGA.GA_AllowSetRouteFareFromExe;
+            AppShared.UserRightsGA.GA_AllowSetRouteFareFromExe = true;
+            try
+            {
+                using (var form = new frmSetRouteFare(new PROP_CurBookingVars { CM_CompanyID = 1, RM_RouteID = 2, RT_RouteTimeID = 3, RTM_FromCityID = 1,
+                    RTM_ToCityID = 3, JM_JourneyStartDate = DateTime.Today.AddDays(2), JM_JourneyStartTime = "8:30", PSI_IsSameDay = 1 }, 0))
+                {
+                    var stops = (DataTable)Field<DataGridView>(form, "dgvraFare").DataSource;
+                    Assert.Equal(new[] { 1230, 1830, 1900 }, stops.Rows.Cast<DataRow>().Select(r => (int)r["TotalMinutes"]).ToArray());
+                }
+            }
+            finally
+            {
+                AppShared.UserRightsGA.GA_AllowSetRouteFareFromExe = allowed;
+            }
+        }
+
         // Fare captions saved on the Fare Caption tab are the captions the window shows when it opens
         // again for a user allowed to set route fares.
         [Fact]
