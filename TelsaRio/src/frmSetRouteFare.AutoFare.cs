@@ -129,9 +129,10 @@ namespace TelsaRio
         /// </summary>
         private void fncFareTwoDecimalPoint(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
-            // Removed first so the digit filter does not stack up on the reused control and does
-            // not stay on columns outside the fare lists below.
+            // Removed first so the digit filter and the end-of-edit marking do not stack up on the
+            // reused control and do not stay on columns outside the fare lists below.
             e.Control.KeyPress -= new KeyPressEventHandler(fncNumbersOnly);
+            e.Control.Leave -= new EventHandler(fncOnEndEditing);
 
             // Only these fare columns in the four grids get the digit-only filter and the
             // end-of-edit marking.
