@@ -163,13 +163,14 @@ namespace TelsaRio
         }
 
         /// <summary>
-        /// The grid reuses its editing TextBox from cell to cell. The KeyPress handler is removed
-        /// first so it is never attached twice. It is then attached again only when the current
-        /// cell is in one of the listed columns.
+        /// The grid reuses its editing TextBox from cell to cell. The KeyPress and Leave handlers are
+        /// removed first so they are never attached twice. They are then attached again only when
+        /// the current cell is in one of the listed columns.
         /// </summary>
         private void dgvPAX_EditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
         {
             e.Control.KeyPress -= txtNumeric_KeyPress;
+            e.Control.Leave -= txtCell_Leave;
             if (dgvSeatFare.Name == ((Control)sender).Name && dgvSeatFare.CurrentCell.ColumnIndex == colFromSeatNo.Index
                 || dgvSeatFare.CurrentCell.ColumnIndex == colToSeatNo.Index
                 || dgvSeatFare.CurrentCell.ColumnIndex == colFareSeatNo.Index

@@ -162,9 +162,10 @@ namespace TelsaRio
             object sender,
             System.Windows.Forms.DataGridViewEditingControlShowingEventArgs e)
         {
-            // The editing control can be reused across cells, so the handler is removed first.
-            // This stops it from being attached twice.
+            // The editing control can be reused across cells, so the handlers are removed first.
+            // This stops them from being attached twice.
             e.Control.KeyPress -= new KeyPressEventHandler(ValidFare);
+            e.Control.Leave -= new EventHandler(Update_Seat);
             // && binds tighter than ||. The grid-name check therefore applies only to the
             // colServiceId test, and the other column tests hold on their own.
             if (dgvFareManagement.Name == ((System.Windows.Forms.Control)sender).Name &&
