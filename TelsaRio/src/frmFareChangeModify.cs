@@ -96,7 +96,7 @@ namespace TelsaRio
                     lblPNRNO.Text = "PNR No : " + AppShared.SafeString(Dt.Rows[0]["PNRNO"]);
                     lblFromStation.Text = "From Station : " + AppShared.SafeString(Dt.Rows[0]["FromPlaceName"]);
                     lblUserName.Text = "Modified By : " + AppShared.CurrentUserName.ToUpper();
-                    lblToStation.Text = "To Station : " + AppShared.ConvertToDouble(Dt.Rows[0]["TotalBusFare"]);
+                    lblToStation.Text = "To Station : " + AppShared.SafeString(Dt.Rows[0]["ToPlaceName"]);
                     lblTotalKM.Text = "Total KM : " + AppShared.ConvertToDouble(Dt.Rows[0]["TotalBusFareWithoutTax"]);
                     lblBasicFare.Text = "Basic Fare : " + AppShared.ConvertToDouble(Dt.Rows[0]["BasicFareWithoutTax"]);
                     lblServiceTax.Text = "Service Tax : " + AppShared.ConvertToDouble((double)Dt.Rows.Count);

@@ -337,6 +337,23 @@ namespace TelsaRio.Tests.Fares
             }
         }
 
+        // The fare rule window's To Station label names the booking's destination.
+        [Fact]
+        public void Fare_change_window_shows_the_to_station()
+        {
+            UseProgramSettings();
+            using (var form = new frmFareChangeModify(0))
+            {
+                var booking = new DataTable();
+                foreach (string column in new[] { "TicketNo", "InvoiceNo", "PNRNO", "FromPlaceName", "ToPlaceName", "TotalBusFare", "TotalBusFareWithoutTax", "BasicFareWithoutTax", "ServiceNo", "ScheduleDate" })
+                    booking.Columns.Add(column);
+                booking.Rows.Add("T1", "I1", "101", "Mumbai", "Panaji", "1200", "1100", "1000", "S1", "2025-01-10");
+                typeof(frmFareChangeModify).GetField("Dt", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, booking);
+                typeof(frmFareChangeModify).GetMethod("LoadBusDetails", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                Assert.Equal("To Station : Panaji", Field<Label>(form, "lblToStation").Text);
+            }
+        }
+
         // Fare captions saved on the Fare Caption tab are the captions the window shows when it opens
         // again for a user allowed to set route fares.
         [Fact]
