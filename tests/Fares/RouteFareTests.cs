@@ -258,6 +258,102 @@ namespace TelsaRio.Tests.Fares
             }
         }
 
+        // A fare typed in the Seat Addition boxes and updated stays in the loaded fare table: the next
+        // city choice, which shows that table again, shows the fare.
+        [Fact]
+        public void Consolidated_fare_updated_stays_after_the_city_choice()
+        {
+            UseProgramSettings();
+            var form = new frmSetRouteFare(new PROP_CurBookingVars { CM_CompanyID = 1, RM_RouteID = 2, RT_RouteTimeID = 3, JM_JourneyStartDate = DateTime.Today.AddDays(2), JM_JourneyStartTime = "08:30 PM" }, 0);
+            try
+            {
+                var fares = new DataTable();
+                foreach (string column in new[] { "DepartCityId", "DestinationCityId", "AdultCounterId", "ChildrenCounterId", "AdultSeatTypeID", "ChildrenSeatTypeID", "StaffNetFare", "ResidentAdultFare" })
+                    fares.Columns.Add(column);
+                fares.Rows.Add("1", "2", "0", "0", "0", "0", "0", "0");
+                typeof(frmSetRouteFare).GetField("dtConsolidatedFare", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, fares);
+                Field<TextBox>(form, "c76844d6cd729cebbe86292edf381b5d0").Text = "650";
+                foreach (string handler in new[] { "btnUpdateRFareKeyIn_Click", "lstCountry_SelectedIndexChanged" })
+                    typeof(frmSetRouteFare).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Equal("650", ((DataTable)Field<DataGridView>(form, "grdSeatAddition").DataSource).Rows[0]["AdultCounterId"]);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        // The seat-wise rate window's fare rows filtered by a boarding and a dropping point chosen by
+        // name (plain names, one with a quote) are the rows between those points.
+        [Fact]
+        public void Seat_wise_rate_rows_filtered_by_named_points_are_those_points_rows()
+        {
+            using (var form = new frmSetSeatWiseFare(new PROP_CurBookingVars { JM_JourneyStartDate = DateTime.Today }))
+            {
+                var lists = new ListBox[2];
+                for (int i = 0; i < 2; i++)
+                {
+                    var points = new DataTable();
+                    points.Columns.Add("ItsMaster_Name");
+                    foreach (string name in new[] { "Mumbai", "Pune Station", "D'Souza Chowk" })
+                        points.Rows.Add(name);
+                    lists[i] = new ListBox { BindingContext = new BindingContext(), SelectionMode = SelectionMode.MultiSimple, DataSource = points, DisplayMember = "ItsMaster_Name" };
+                    lists[i].ClearSelected();
+                    lists[i].SetSelected(i + 1, true);
+                }
+                var fares = new DataTable();
+                fares.Columns.Add("FromPoint");
+                fares.Columns.Add("ToPoint");
+                fares.Rows.Add("Mumbai", "Pune Station");
+                fares.Rows.Add("Pune Station", "D'Souza Chowk");
+                fares.Rows.Add("Pune Station", "Mumbai");
+                DataTable shown = null;
+                string messages = ReadMessages(() => shown = (DataTable)typeof(frmSetSeatWiseFare).GetMethod("FilterDataGridView", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { new DataGridView(), fares, lists[0], lists[1], "FromPoint", "ToPoint" }), () => true);
+                Assert.Equal("", messages);
+                Assert.Equal(new[] { "Pune Station|D'Souza Chowk" }, shown.Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]).ToArray());
+            }
+        }
+
+        // A start time in short 24-hour form (8:30) gives the stop-time grid each drop's time (HHmm).
+        [Fact]
+        public void Short_24_hour_start_time_fills_the_stop_times()
+        {
+            UseProgramSettings();
+            bool allowed = AppShared.UserRightsGA.GA_AllowSetRouteFareFromExe;
+            AppShared.UserRightsGA.GA_AllowSetRouteFareFromExe = true;
+            try
+            {
+                using (var form = new frmSetRouteFare(new PROP_CurBookingVars { CM_CompanyID = 1, RM_RouteID = 2, RT_RouteTimeID = 3, RTM_FromCityID = 1,
+                    RTM_ToCityID = 3, JM_JourneyStartDate = DateTime.Today.AddDays(2), JM_JourneyStartTime = "8:30", PSI_IsSameDay = 1 }, 0))
+                {
+                    var stops = (DataTable)Field<DataGridView>(form, "dgvraFare").DataSource;
+                    Assert.Equal(new[] { 1230, 1830, 1900 }, stops.Rows.Cast<DataRow>().Select(r => (int)r["TotalMinutes"]).ToArray());
+                }
+            }
+            finally
+            {
+                AppShared.UserRightsGA.GA_AllowSetRouteFareFromExe = allowed;
+            }
+        }
+
+        // The fare rule window's To Station label names the booking's destination.
+        [Fact]
+        public void Fare_change_window_shows_the_to_station()
+        {
+            UseProgramSettings();
+            using (var form = new frmFareChangeModify(0))
+            {
+                var booking = new DataTable();
+                foreach (string column in new[] { "TicketNo", "InvoiceNo", "PNRNO", "FromPlaceName", "ToPlaceName", "TotalBusFare", "TotalBusFareWithoutTax", "BasicFareWithoutTax", "ServiceNo", "ScheduleDate" })
+                    booking.Columns.Add(column);
+                booking.Rows.Add("T1", "I1", "101", "Mumbai", "Panaji", "1200", "1100", "1000", "S1", "2025-01-10");
+                typeof(frmFareChangeModify).GetField("Dt", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, booking);
+                typeof(frmFareChangeModify).GetMethod("LoadBusDetails", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                Assert.Equal("To Station : Panaji", Field<Label>(form, "lblToStation").Text);
+            }
+        }
+
         // Fare captions saved on the Fare Caption tab are the captions the window shows when it opens
         // again for a user allowed to set route fares.
         [Fact]
