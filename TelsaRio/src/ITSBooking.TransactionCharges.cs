@@ -152,8 +152,7 @@ namespace TelsaRio
                     if (AppShared.ConvertToInt32(cmbBookingType.SelectedValue)
                         == ConstINI.indenbookingtype)
                     {
-                        pricewithST = AppShared.ConvertToDouble(netAmount[ConstINI.inbookingsrno])
-                            - AppShared.ConvertToDouble(txn);
+                        pricewithST = AppShared.ConvertToDouble(netAmount[i]);
                     }
                     else if (AppShared.ConvertToInt32(cmbBookingType.SelectedValue)
                              == ConstINI.instaffbooking && SyteVel.OS_AllowCouponCode)

@@ -313,6 +313,35 @@ namespace TelsaRio.Tests.Booking
             Assert.Equal(new[] { 20d, 60d }, booking.GetConfirmBulkDiscount(new[] { "100", "300" }, 1, 50, 80));
         }
 
+        // The den booking type (-1) taxes each seat at its own net amount: with tax off on the route
+        // (lblADT "0") the payable is the seats' total, 500 + 400 (SetTransactionChargeDetails).
+        [Fact]
+        public void DenBookingPaysEachSeatsOwnFare()
+        {
+            ITSBooking booking = (ITSBooking)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ITSBooking));
+            DataTable types = new DataTable();
+            types.Columns.Add("ID", typeof(int));
+            types.Rows.Add(-1);
+            SetField(booking, "cmbBookingType", new ComboBox { BindingContext = new BindingContext(), ValueMember = "ID", DataSource = types });
+            SetField(booking, "lbl_Mobile", new Label { Tag = "0" });
+            SetField(booking, "lblADT", new Label { Tag = "0" });
+            SetField(booking, "c2b74b71f18f61206f2ef0788f969e3d7", new PROP_CurBookingVars { CM_CompanyID = AppShared.Company_Id_Session });
+            DataTable seats = new DataTable();
+            foreach (string column in new[] { "MD_ActualRate", "IsCouponCodeApply", "TotalAmount", "ServiceTax" })
+                seats.Columns.Add(column);
+            seats.Rows.Add("500", "N");
+            seats.Rows.Add("400", "N");
+            object[] args = { seats, new PROP_SaveTicket() };
+
+            typeof(ITSBooking).GetMethod("SetTransactionChargeDetails", Flags).Invoke(booking, args);
+            Assert.Equal(900, ((PROP_SaveTicket)args[1]).JM_PayableAmount);
+        }
+
+        private static void SetField(object owner, string name, object value)
+        {
+            owner.GetType().GetField(name, Flags | BindingFlags.Public).SetValue(owner, value);
+        }
+
         // Cancel asks with the PNR and its seats; answering No (the box closed) cancels nothing.
         // (The cancel itself, ITSDatabase.BookingCancel, calls a procedure whose name is hidden.)
         [Fact]
