@@ -42,17 +42,16 @@ namespace TelsaRio
                     {
                         if ((CTL as CheckBox).Checked)
                         {
-                            // The duplicate test is a substring match, so a box whose text is
-                            // contained in one already added is skipped. For example, "1" is
-                            // skipped once "11," is in the list.
-                            if (!STRNSELECTEDTICKETS.Contains(CTL.Text))
+                            // The duplicate test matches whole entries of the list, so "1" is
+                            // still added once "11," is in it.
+                            if (!("," + STRNSELECTEDTICKETS).Contains("," + CTL.Text + ","))
                             {
                                 STRNSELECTEDTICKETS += CTL.Text + ",";
                             }
                         }
                         else
                         {
-                            if (!str.Contains(CTL.Text))
+                            if (!("," + str).Contains("," + CTL.Text + ","))
                             {
                                 str = str + CTL.Text + ",";
                             }

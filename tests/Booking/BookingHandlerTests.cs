@@ -210,6 +210,29 @@ namespace TelsaRio.Tests.Booking
             Assert.Equal(before, reportErrors());
         }
 
+        // Reported asks for every ticked ticket of a PNR of two seats: ticket 1 ticked after
+        // ticket 11 is not taken for part of "11".
+        [Fact]
+        public void ReportedAsksForEachTickedTicket()
+        {
+            int pnrNo = 870000 + Environment.TickCount % 10000;
+            UseProgramSettings();
+            using (var connection = ITSDatabase.GetConnection())
+            using (var command = new System.Data.SqlClient.SqlCommand("INSERT INTO tblBooking (JM_PNRNO, CM_CompanyID, RM_RouteID, RT_RouteTimeID, CD_SeatCode, TKTM_TicketStatus) VALUES (@PNR, 1, 1, 1, '11', 'CONFIRM'), (@PNR, 1, 1, 1, '1', 'CONFIRM')", connection))
+            {
+                command.Parameters.AddWithValue("@PNR", pnrNo);
+                command.ExecuteNonQuery();
+            }
+            using (ITSBooking booking = OpenBooking(pnrNo))
+            {
+                Panel tickets = Field<Panel>(booking, "c3b3520a42047a08888e5c49bc878ff19");
+                tickets.Controls.Add(new CheckBox { Text = "11", Checked = true });
+                tickets.Controls.Add(new CheckBox { Text = "1", Checked = true });
+                string shown = Answering(() => typeof(ITSBooking).GetMethod("btnReported_Click", Flags).Invoke(booking, new object[] { null, EventArgs.Empty }));
+                Assert.Contains("Do you want to report Ticket No.11,1?", shown);
+            }
+        }
+
         private static int PrintCount(int pnrNo)
         {
             using (var connection = ITSDatabase.GetConnection())
