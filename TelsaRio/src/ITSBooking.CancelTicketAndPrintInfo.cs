@@ -20,6 +20,7 @@ namespace TelsaRio
 		private bool UpdateCancelTicket(int plTicketNo)
 		{
 			bool blnResult = false;
+			ReportDocument reportDocument = null;
 			try
 			{
 				if (SyteVel.CanPrintCancelTicket)
@@ -32,7 +33,7 @@ namespace TelsaRio
 					{
 						AppShared.DownloadFile(AppShared.DownloadReportUrl + Path.GetFileName(strReportPath), strReportPath);
 					}
-					ReportDocument reportDocument = new ReportDocument();
+					reportDocument = new ReportDocument();
 					DataTable dtPrintData = ITSDatabase.FetchCancelTicketPrintData(AppShared.Company_Id_Session, plTicketNo);
 					blnResult = (dtPrintData.Rows.Count > 0);
 					if (dtPrintData.Rows.Count > 0)
@@ -114,6 +115,12 @@ namespace TelsaRio
 					ZalviRen.Show(msgBoxText,
 					   "Message", ZalviRen.MessageIcon.Warning);
 				}
+			}
+			finally
+			{
+				// The report is released on every outcome: printed, declined or failed.
+				if (reportDocument != null)
+					reportDocument.Dispose();
 			}
 			return blnResult;
 		}
