@@ -6996,6 +6996,7 @@ namespace TelsaRio
         private object IsTakeLine;
         private bool IsTenKg;
         private int IsTrip;
+        private bool IsTwentyFiveKg;
         private bool IsVolumetric;
         private bool IsYetToBook;
         private bool Is_Loaded_All;

@@ -50,7 +50,7 @@ namespace TelsaRio
                 IsFiveKg = AppShared.GetColumnValue(SyteVel.BranchRow, "BranchSettings.Is_5KG").ToInt32() == 0 ? false : true;
                 IsFiveKgItem = AppShared.GetColumnValue(SyteVel.BranchRow, "BranchSettings.Is_5KG").ToInt32() == 0 ? false : true;
                 IsTenKg = AppShared.GetColumnValue(SyteVel.BranchRow, "BranchSettings.Is_10KG").ToInt32() == 0 ? false : true;
-                IsTenKg = AppShared.GetColumnValue(SyteVel.BranchRow, "BranchSettings.Is_25KG").ToInt32() == 0 ? false : true;
+                IsTwentyFiveKg = AppShared.GetColumnValue(SyteVel.BranchRow, "BranchSettings.Is_25KG").ToInt32() == 0 ? false : true;
                 IsFortyKg = AppShared.GetColumnValue(SyteVel.BranchRow, "BranchSettings.Is_40KG").ToInt32() == 0 ? false : true;
                 IsCreditBooking = false;
                 IsQuickBooking = false;

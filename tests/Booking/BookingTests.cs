@@ -342,6 +342,31 @@ namespace TelsaRio.Tests.Booking
             owner.GetType().GetField(name, Flags | BindingFlags.Public).SetValue(owner, value);
         }
 
+        // A reset (ClearData) sets the 10 kg flag from the branch's 10 kg setting and the 25 kg flag
+        // from its 25 kg setting.
+        [Fact]
+        public void ResetSetsTheTenAndTwentyFiveKgFlagsFromTheirOwnSettings()
+        {
+            DataRow branchRow = SyteVel.BranchRow;
+            DataTable settings = new DataTable();
+            settings.Columns.Add("Is_10KG", typeof(int));
+            settings.Columns.Add("Is_25KG", typeof(int));
+            SyteVel.BranchRow = settings.Rows.Add(0, 1);
+            try
+            {
+                using (ITSBooking booking = new ITSBooking())
+                {
+                    typeof(ITSBooking).GetMethod("ClearData", Flags).Invoke(booking, new object[] { new Button() });
+                    Assert.False(Field<bool>(booking, "IsTenKg"));
+                    Assert.True(Field<bool>(booking, "IsTwentyFiveKg"));
+                }
+            }
+            finally
+            {
+                SyteVel.BranchRow = branchRow;
+            }
+        }
+
         // Cancel asks with the PNR and its seats; answering No (the box closed) cancels nothing.
         // (The cancel itself, ITSDatabase.BookingCancel, calls a procedure whose name is hidden.)
         [Fact]
