@@ -46,9 +46,9 @@ namespace TelsaRio
                 // Each entry is the D_Less column value with the reaching time appended in short
                 // time format; these joined strings feed the expression below.
                 var allTimes = dtFiltered.AsEnumerable().Select(row => row.Field<string>(Properties.Resources.D_Less) + AppShared.ConvertToShortTimeFormat(0, row.Field<string>(Properties.Resources.Reaching_Time)));
-                // The comparison is ordinal on strings, so it only orders correctly when both
-                // sides share the same time text format and width.
-                var nextTimes = allTimes.Where(time => time.CompareTo(selectedDate.ToShortTimeString()) >= 0);
+                // Each row's reaching time is compared without the D_Less prefix, both sides in the
+                // fixed-width 24-hour "HH:mm" form, so the text order is the time order.
+                var nextTimes = allTimes.Where((time, i) => AppShared.ConvertToShortTimeFormat(0, dtFiltered.Rows[i].Field<string>(Properties.Resources.Reaching_Time)).CompareTo(selectedDate.ToString("HH:mm")) >= 0);
                 // When no time passes the filter, times stays empty so the Else expression is
                 // used below.
                 times = string.Join(Properties.Resources.Commma, nextTimes.ToArray());

@@ -367,6 +367,35 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
+        // The timings at or after the picker's time (GetDataForGE) are found by the time of day, also
+        // where the culture writes times in 12 hours: at 09:00, 14:30 is later and 08:00 earlier.
+        [Fact]
+        public void LaterTimingsAreFoundByTheTimeOfDay()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                using (ITSBooking booking = new ITSBooking())
+                {
+                    booking.DtpDateTime.Value = DateTime.Today.AddHours(9);
+                    DataTable times = new DataTable();
+                    foreach (string column in new[] { "JourneyDate", "D_Less", "Reaching_Time" })
+                        times.Columns.Add(column);
+                    times.Rows.Add(DateTime.Today.ToString("MM/dd/yyyy"), "", "08:00");
+                    times.Rows.Add(DateTime.Today.ToString("MM/dd/yyyy"), "", "14:30");
+                    object[] args = { times, null, 2, 0 };
+
+                    typeof(ITSBooking).GetMethod("GetDataForGE", Flags).Invoke(booking, args);
+                    Assert.Equal("(14:30 IF 2 AND 2)", args[1]);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         // Cancel asks with the PNR and its seats; answering No (the box closed) cancels nothing.
         // (The cancel itself, ITSDatabase.BookingCancel, calls a procedure whose name is hidden.)
         [Fact]
