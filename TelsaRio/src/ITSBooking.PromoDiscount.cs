@@ -49,9 +49,9 @@ namespace TelsaRio
             {
                 if (this.cd480b4ba3a81f1f8ed38275716d7c226.Rows.Count > 0)
                 {
-                    // Its booking type ID list is not the same as the lists in the ApplyQuota and
+                    // Its booking type ID list is the same as the lists in the ApplyQuota and
                     // second RelApplyQuota checks.
-                    if (this.cmbBookingType.SelectedValue.ToString() == "1" && (this.c3323a802fb44f7b37ee675b8afd5b6bc.Text == "" && ((int)this.transactionMode == 0 || (int)this.transactionMode == 2 && ((int)this.modifyBookingData.BTM_BookingTypeID == 202 || (int)this.modifyBookingData.BTM_BookingTypeID == 201 || (int)this.modifyBookingData.BTM_BookingTypeID == 200 || (int)this.modifyBookingData.BTM_BookingTypeID == 197 || (int)this.modifyBookingData.BTM_BookingTypeID == 196 || (int)this.modifyBookingData.BTM_BookingTypeID == 195 || (int)this.modifyBookingData.BTM_BookingTypeID == 193))) && ConvertToInt32(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_DiscountTypeID"]) > 0)
+                    if (this.cmbBookingType.SelectedValue.ToString() == "1" && (this.c3323a802fb44f7b37ee675b8afd5b6bc.Text == "" && ((int)this.transactionMode == 0 || (int)this.transactionMode == 2 && ((int)this.modifyBookingData.BTM_BookingTypeID == 202 || (int)this.modifyBookingData.BTM_BookingTypeID == 201 || (int)this.modifyBookingData.BTM_BookingTypeID == 200 || (int)this.modifyBookingData.BTM_BookingTypeID == 195 || (int)this.modifyBookingData.BTM_BookingTypeID == 203 || (int)this.modifyBookingData.BTM_BookingTypeID == 204 || (int)this.modifyBookingData.BTM_BookingTypeID == 190))) && ConvertToInt32(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_DiscountTypeID"]) > 0)
                     {
                         double _DiscQuota = ConvertToDouble(this.cd480b4ba3a81f1f8ed38275716d7c226.Rows[0]["DP_ProcesseMoney"].ToString());
                         this.ApplyAllowPromo();

@@ -337,6 +337,32 @@ namespace TelsaRio.Tests.Booking
             Assert.Equal(900, ((PROP_SaveTicket)args[1]).JM_PayableAmount);
         }
 
+        // The first re-apply of a promotion's quota (empty discount box) on a modified booking of
+        // type 203 cuts a discount of 5000 to the quota of 3000, as the apply and later re-applies do.
+        [Fact]
+        public void QuotaReapplyCutsTheDiscountOfBookingType203()
+        {
+            ITSBooking booking = (ITSBooking)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ITSBooking));
+            DataTable types = new DataTable();
+            types.Columns.Add("ID", typeof(int));
+            types.Rows.Add(1);
+            DataTable promo = new DataTable();
+            promo.Columns.Add("DP_DiscountTypeID", typeof(int));
+            promo.Columns.Add("DP_ProcesseMoney", typeof(double));
+            promo.Rows.Add(1, 3000);
+            TextBox discount = new TextBox();
+            SetField(booking, "cmbBookingType", new ComboBox { BindingContext = new BindingContext(), ValueMember = "ID", DataSource = types });
+            SetField(booking, "cd480b4ba3a81f1f8ed38275716d7c226", promo);
+            SetField(booking, "c3323a802fb44f7b37ee675b8afd5b6bc", discount);
+            SetField(booking, "cd441d5727eef1261333141ec2e50a891", new CheckBox());
+            SetField(booking, "transactionMode", (AppShared.TransactionType)2);
+            SetField(booking, "modifyBookingData", new PROP_ModifyData { BTM_BookingTypeID = (AppShared.BookingType)203 });
+            SetField(booking, "couponDiscount", "5000");
+
+            typeof(ITSBooking).GetMethod("ApplyPromoDiscount", Flags).Invoke(booking, new object[] { "RelApplyQuota" });
+            Assert.Equal(3000.ToString("N0"), discount.Text);
+        }
+
         private static void SetField(object owner, string name, object value)
         {
             owner.GetType().GetField(name, Flags | BindingFlags.Public).SetValue(owner, value);
