@@ -12,8 +12,8 @@ namespace TelsaRio
 
         /// <summary>
         /// Lays out pick-up and drop points for the selected route, time and date as clickable
-        /// labels in panSchedule, then sets up the search panel. Any exception is swallowed, so a
-        /// failed fetch leaves the panel in whatever partial state it reached.
+        /// labels in panSchedule, then sets up the search panel. Any exception is written to the error
+        /// log, and a failed fetch leaves the panel in whatever partial state it reached.
         /// </summary>
         private void ShowScheduleList()
         {
@@ -271,7 +271,10 @@ namespace TelsaRio
                     bool bb = txt.Focus();
 
             }
-            catch { }
+            catch (Exception ex)
+            {
+                AppShared.SetErrorLog("ShowScheduleList : " + ex.ToString());
+            }
         }
         #endregion
     }

@@ -363,6 +363,25 @@ namespace TelsaRio.Tests.Booking
             Assert.Equal(3000.ToString("N0"), discount.Text);
         }
 
+        // A schedule list whose pick-up fetch fails (the stand-in has no dg_PcikUpDropcheck_AllRoute,
+        // so the table has no columns) writes its error to the error log.
+        [Fact]
+        public void FailedScheduleListIsLogged()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                Func<int> logged = () =>
+                {
+                    using (var connection = ITSDatabase.GetConnection())
+                    using (var command = new System.Data.SqlClient.SqlCommand("SELECT count(*) FROM tblErrorLog WHERE EL_Error LIKE '%ShowScheduleList :%'", connection))
+                        return Convert.ToInt32(command.ExecuteScalar());
+                };
+                int before = logged();
+                typeof(ITSBooking).GetMethod("ShowScheduleList", Flags).Invoke(booking, null);
+                Assert.Equal(before + 1, logged());
+            }
+        }
+
         private static void SetField(object owner, string name, object value)
         {
             owner.GetType().GetField(name, Flags | BindingFlags.Public).SetValue(owner, value);
