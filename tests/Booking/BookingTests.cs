@@ -313,6 +313,134 @@ namespace TelsaRio.Tests.Booking
             Assert.Equal(new[] { 20d, 60d }, booking.GetConfirmBulkDiscount(new[] { "100", "300" }, 1, 50, 80));
         }
 
+        // The den booking type (-1) taxes each seat at its own net amount: with tax off on the route
+        // (lblADT "0") the payable is the seats' total, 500 + 400 (SetTransactionChargeDetails).
+        [Fact]
+        public void DenBookingPaysEachSeatsOwnFare()
+        {
+            ITSBooking booking = (ITSBooking)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ITSBooking));
+            DataTable types = new DataTable();
+            types.Columns.Add("ID", typeof(int));
+            types.Rows.Add(-1);
+            SetField(booking, "cmbBookingType", new ComboBox { BindingContext = new BindingContext(), ValueMember = "ID", DataSource = types });
+            SetField(booking, "lbl_Mobile", new Label { Tag = "0" });
+            SetField(booking, "lblADT", new Label { Tag = "0" });
+            SetField(booking, "c2b74b71f18f61206f2ef0788f969e3d7", new PROP_CurBookingVars { CM_CompanyID = AppShared.Company_Id_Session });
+            DataTable seats = new DataTable();
+            foreach (string column in new[] { "MD_ActualRate", "IsCouponCodeApply", "TotalAmount", "ServiceTax" })
+                seats.Columns.Add(column);
+            seats.Rows.Add("500", "N");
+            seats.Rows.Add("400", "N");
+            object[] args = { seats, new PROP_SaveTicket() };
+
+            typeof(ITSBooking).GetMethod("SetTransactionChargeDetails", Flags).Invoke(booking, args);
+            Assert.Equal(900, ((PROP_SaveTicket)args[1]).JM_PayableAmount);
+        }
+
+        // The first re-apply of a promotion's quota (empty discount box) on a modified booking of
+        // type 203 cuts a discount of 5000 to the quota of 3000, as the apply and later re-applies do.
+        [Fact]
+        public void QuotaReapplyCutsTheDiscountOfBookingType203()
+        {
+            ITSBooking booking = (ITSBooking)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(ITSBooking));
+            DataTable types = new DataTable();
+            types.Columns.Add("ID", typeof(int));
+            types.Rows.Add(1);
+            DataTable promo = new DataTable();
+            promo.Columns.Add("DP_DiscountTypeID", typeof(int));
+            promo.Columns.Add("DP_ProcesseMoney", typeof(double));
+            promo.Rows.Add(1, 3000);
+            TextBox discount = new TextBox();
+            SetField(booking, "cmbBookingType", new ComboBox { BindingContext = new BindingContext(), ValueMember = "ID", DataSource = types });
+            SetField(booking, "cd480b4ba3a81f1f8ed38275716d7c226", promo);
+            SetField(booking, "c3323a802fb44f7b37ee675b8afd5b6bc", discount);
+            SetField(booking, "cd441d5727eef1261333141ec2e50a891", new CheckBox());
+            SetField(booking, "transactionMode", (AppShared.TransactionType)2);
+            SetField(booking, "modifyBookingData", new PROP_ModifyData { BTM_BookingTypeID = (AppShared.BookingType)203 });
+            SetField(booking, "couponDiscount", "5000");
+
+            typeof(ITSBooking).GetMethod("ApplyPromoDiscount", Flags).Invoke(booking, new object[] { "RelApplyQuota" });
+            Assert.Equal(3000.ToString("N0"), discount.Text);
+        }
+
+        // A schedule list whose pick-up fetch fails (the stand-in has no dg_PcikUpDropcheck_AllRoute,
+        // so the table has no columns) writes its error to the error log.
+        [Fact]
+        public void FailedScheduleListIsLogged()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                Func<int> logged = () =>
+                {
+                    using (var connection = ITSDatabase.GetConnection())
+                    using (var command = new System.Data.SqlClient.SqlCommand("SELECT count(*) FROM tblErrorLog WHERE EL_Error LIKE '%ShowScheduleList :%'", connection))
+                        return Convert.ToInt32(command.ExecuteScalar());
+                };
+                int before = logged();
+                typeof(ITSBooking).GetMethod("ShowScheduleList", Flags).Invoke(booking, null);
+                Assert.Equal(before + 1, logged());
+            }
+        }
+
+        private static void SetField(object owner, string name, object value)
+        {
+            owner.GetType().GetField(name, Flags | BindingFlags.Public).SetValue(owner, value);
+        }
+
+        // A reset (ClearData) sets the 10 kg flag from the branch's 10 kg setting and the 25 kg flag
+        // from its 25 kg setting.
+        [Fact]
+        public void ResetSetsTheTenAndTwentyFiveKgFlagsFromTheirOwnSettings()
+        {
+            DataRow branchRow = SyteVel.BranchRow;
+            DataTable settings = new DataTable();
+            settings.Columns.Add("Is_10KG", typeof(int));
+            settings.Columns.Add("Is_25KG", typeof(int));
+            SyteVel.BranchRow = settings.Rows.Add(0, 1);
+            try
+            {
+                using (ITSBooking booking = new ITSBooking())
+                {
+                    typeof(ITSBooking).GetMethod("ClearData", Flags).Invoke(booking, new object[] { new Button() });
+                    Assert.False(Field<bool>(booking, "IsTenKg"));
+                    Assert.True(Field<bool>(booking, "IsTwentyFiveKg"));
+                }
+            }
+            finally
+            {
+                SyteVel.BranchRow = branchRow;
+            }
+        }
+
+        // The timings at or after the picker's time (GetDataForGE) are found by the time of day, also
+        // where the culture writes times in 12 hours: at 09:00, 14:30 is later and 08:00 earlier.
+        [Fact]
+        public void LaterTimingsAreFoundByTheTimeOfDay()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                using (ITSBooking booking = new ITSBooking())
+                {
+                    booking.DtpDateTime.Value = DateTime.Today.AddHours(9);
+                    DataTable times = new DataTable();
+                    foreach (string column in new[] { "JourneyDate", "D_Less", "Reaching_Time" })
+                        times.Columns.Add(column);
+                    times.Rows.Add(DateTime.Today.ToString("MM/dd/yyyy"), "", "08:00");
+                    times.Rows.Add(DateTime.Today.ToString("MM/dd/yyyy"), "", "14:30");
+                    object[] args = { times, null, 2, 0 };
+
+                    typeof(ITSBooking).GetMethod("GetDataForGE", Flags).Invoke(booking, args);
+                    Assert.Equal("(14:30 IF 2 AND 2)", args[1]);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         // Cancel asks with the PNR and its seats; answering No (the box closed) cancels nothing.
         // (The cancel itself, ITSDatabase.BookingCancel, calls a procedure whose name is hidden.)
         [Fact]
