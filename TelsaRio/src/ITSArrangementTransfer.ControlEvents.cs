@@ -267,15 +267,25 @@ namespace TelsaRio
                                                                            strJourneyStartDate, INT_ForCompanyID, CurFromCityID,
                                                                            CurRouteID, INT_JourneyTimeID, arrng_id_cur_transfer,
                                                                            INT_MainArrangementID, AppShared.Branch_User_Id);
-                        // Save and refresh are disabled at once, so a second click cannot repeat
-                        // the update before the form closes.
-                        btn_save.Enabled = false;
-                        btn_refresh.Enabled = false;
-                        msg = "Cancel List Saved Sucessfully.";
-                        ZalviRen.Show(msg, CommonData.ApplicationName, ZalviRen.MessageIcon.Information);
-                        bo_arrangement_open = false;
-                        SyteVel.IsArrngementXFerOPEN = false;
-                        Close();
+                        if (bret)
+                        {
+                            // Save and refresh are disabled at once, so a second click cannot repeat
+                            // the update before the form closes.
+                            btn_save.Enabled = false;
+                            btn_refresh.Enabled = false;
+                            msg = "Cancel List Saved Sucessfully.";
+                            ZalviRen.Show(msg, CommonData.ApplicationName, ZalviRen.MessageIcon.Information);
+                            bo_arrangement_open = false;
+                            SyteVel.IsArrngementXFerOPEN = false;
+                            Close();
+                        }
+                        else
+                        {
+                            // A failed update keeps the form open, with the window's own failure
+                            // message (UpdateArrangement's).
+                            msg = ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("n4mvit6c-g0i0-uuth-v4yo-2wn0dcdvmec1");
+                            ZalviRen.Show(msg, ucf5b5b0a83c157cd47c97d53e96db942ca.c0c89b96d79c9d864997aee7a133c0c7f("5g7a21nu-3ca4-ifk9-08bk-s04lf5f9jnh4"), ZalviRen.MessageIcon.Error);
+                        }
                     }
                     else
                     {

@@ -124,19 +124,21 @@ namespace TelsaRio.Tests.Charts
             return pickUps;
         }
 
-        // Runs the action while a timer answers the program's message boxes (Yes to a question);
-        // returns the texts shown.
+        // Runs the action while a timer answers the program's message boxes (Yes to a question;
+        // one still blank after 3 s, a hidden text, too); returns the texts shown.
         private static string Answering(Action action)
         {
             string shown = "";
+            int blank = 0;
             using (var timer = new Timer { Interval = 300 })
             {
                 timer.Tick += (s, e) =>
                 {
                     foreach (Form form in Application.OpenForms)
                     {
-                        if (form is ITSMessage message && message.Visible && message.lblMessage.Text != "")
+                        if (form is ITSMessage message && message.Visible && (message.lblMessage.Text != "" || ++blank > 10))
                         {
+                            blank = 0;
                             shown += message.lblMessage.Text + "\n";
                             message.DialogResult = DialogResult.Yes;
                             return;
@@ -242,6 +244,62 @@ namespace TelsaRio.Tests.Charts
 
             var tripOfDay = new dbParameters { CM_CompanyID = 1, JM_JourneyFrom = 1, RM_RouteID = 1, RT_RouteTimeID = 1, JM_JourneyStartDate = day.ToString("yyyy-MM-dd") };
             Assert.Equal(1, Convert.ToInt32(ITSDatabase.FetchNewArrangementData(tripOfDay).Rows[0]["NewArrangementID"]));
+        }
+
+        // An arrangement transfer whose update fails (the stand-in's trip arrangement table set
+        // aside) says so with the window's failure message (a hidden text, blank here), not
+        // "Saved", and the window stays open with Save enabled; the trip keeps its arrangement.
+        [Fact]
+        public void Arrangement_transfer_that_fails_to_save_is_not_shown_as_saved()
+        {
+            UseProgramSettings();
+            ITSDatabase.ds_RTPickUpDrop = ITSDatabase.GenerateRouteTimePickupDrop(1, 1);
+            DataTable arrangements = new DataTable();
+            arrangements.Columns.Add("BAM_ArrangementID", typeof(int));
+            arrangements.Columns.Add("BAM_ArrangementName", typeof(string));
+            arrangements.Rows.Add(1, "2x1 Sleeper");
+            arrangements.Rows.Add(2, "2x2 Seater");
+            DataSet loaded = ITSDatabase.ds_BusArrangement;
+            ITSDatabase.ds_BusArrangement = new DataSet();
+            ITSDatabase.ds_BusArrangement.Tables.Add(arrangements);
+            DateTime day = DateTime.Today.AddDays(71);
+            var trip = new PROP_CurBookingVars { CM_CompanyID = 1, RM_RouteID = 1, RT_RouteTimeID = 1, RTM_FromCityID = 1, RTM_ToCityID = 2, JM_JourneyStartDate = day };
+            Action<string> sql = text =>
+            {
+                SqlConnection con = ITSDatabase.GetConnection();
+                using (var cmd = new SqlCommand(text, con)) cmd.ExecuteNonQuery();
+                ITSDatabase.CloseAndDisposeConnection(con);
+            };
+            try
+            {
+                using (ITSArrangementTransfer transfer = new ITSArrangementTransfer(trip))
+                {
+                    Answering(() => transfer.Show());
+                    typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(Field<ComboBox>(transfer, "cmb_journey_city_and_time"), new object[] { EventArgs.Empty });
+                    Field<ComboBox>(transfer, "cmb_cur_arrangement_id").SelectedValue = 1;
+                    sql("ALTER TABLE tblTripArrangement RENAME TO tblTripArrangementKept");
+                    string shown;
+                    try
+                    {
+                        shown = Answering(() => Field<Button>(transfer, "btn_save").PerformClick());
+                    }
+                    finally
+                    {
+                        sql("ALTER TABLE tblTripArrangementKept RENAME TO tblTripArrangement");
+                    }
+                    Assert.EndsWith("To 2x1 Sleeper ?\n\n", shown);
+                    Assert.False(transfer.IsDisposed);
+                    Assert.True(Field<Button>(transfer, "btn_save").Enabled);
+                }
+            }
+            finally
+            {
+                ITSDatabase.ds_BusArrangement = loaded;
+            }
+
+            var tripOfDay = new dbParameters { CM_CompanyID = 1, JM_JourneyFrom = 1, RM_RouteID = 1, RT_RouteTimeID = 1, JM_JourneyStartDate = day.ToString("yyyy-MM-dd") };
+            Assert.Equal(2, Convert.ToInt32(ITSDatabase.FetchNewArrangementData(tripOfDay).Rows[0]["NewArrangementID"]));
         }
 
         // The phone grid of the booking window's search by phone number lists the bookings made on
