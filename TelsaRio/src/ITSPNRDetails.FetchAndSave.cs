@@ -253,10 +253,14 @@ namespace TelsaRio
 
 		private void btnCancelBooking_Click(object sender, EventArgs e)
 		{
-			// The reprint runs only on Yes, but the update below runs either way.
+			// The reprint and the update below run only on Yes; No leaves the booking as it is.
 			if (ZalviRen.Show("Are you sure to Cancel this booking?", "Kept", ZalviRen.MessageButtons.YesNo, ZalviRen.MessageDefaultButton.Button2, ZalviRen.MessageIcon.Question) == ZalviRen.DialogResult.Yes)
 			{
 				bool flag = PrintReport(AppShared.ConvertToInt32(lblTicketNo.Text));
+			}
+			else
+			{
+				return;
 			}
 			btnSeatDown_Click(btnSaveEntry, new EventArgs());
 		}

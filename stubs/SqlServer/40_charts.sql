@@ -22,6 +22,15 @@ CREATE TABLE tblTempArrangementDetail (
     CM_CompanyID INT, BUM_BranchUserID INT, RM_RouteID INT, RT_Time INT, JourneyDate DATE, JM_PNRNo INT,
     SeatNo_New VARCHAR(10), SeatNo_Old VARCHAR(10), BAM_ArrangementID_New INT, BAM_ArrangementID_Old INT);
 
+-- Journey information changes saved from the PNR details window (sp_updatejourneyinformationNew_V1).
+CREATE TABLE tblJourneyInformation (
+    JL_PNRNo INT, CM_CompanyID INT, PM_PickUpID INT, JM_Remarks VARCHAR(500), UM_UserId INT,
+    Modify_RemarkID INT, RegistrationID INT, JM_Phone1 VARCHAR(20));
+
+-- PROCEDURE sp_updatejourneyinformationNew_V1(@JL_PNRNo, @CM_CompanyID, @PM_PickUpID, @JM_Remarks, @UM_UserId, @Modify_RemarkID, @RegistrationID, @JM_Phone1)
+-- Keeps the PNR's new pickup, remarks and phone (ITSPNRDetails.btnSeatDown_Click).
+INSERT INTO tblJourneyInformation VALUES (@JL_PNRNo, @CM_CompanyID, @PM_PickUpID, @JM_Remarks, @UM_UserId, @Modify_RemarkID, @RegistrationID, @JM_Phone1);
+
 -- PROCEDURE sp_FetchPNRStatistics(@JL_PNRNo, @CM_CompanyID)
 -- The booking of a PNR (ITSPNRDetails.DisplayReservationDetail, FetchPNRDetails).
 SELECT b.JM_PNRNO AS intPNRNo, 0 AS intFlightBookingId, b.JM_PNRNO AS intBusBookingId, '' AS csErrorMessage,

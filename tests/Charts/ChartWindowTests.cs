@@ -90,6 +90,26 @@ namespace TelsaRio.Tests.Charts
             Assert.Contains("This PNR does not Exist !", ReadMessages(() => new ITSPNRDetails(int.MaxValue).Dispose()));
         }
 
+        // PNR details' Cancel Booking answered No saves no change of the booking's journey
+        // information (sp_updatejourneyinformationNew_V1) and says nothing more.
+        [Fact]
+        public void Pnr_details_cancel_booking_answered_no_saves_nothing()
+        {
+            TransferAndChartSmsTests.UseProgramSettings();
+            int pnr = TransferAndChartSmsTests.Book(System.DateTime.Today.AddDays(64).ToString("yyyy-MM-dd"), 1, 1, "9");
+            ITSPNRDetails details = null;
+            ReadMessages(() => details = new ITSPNRDetails(pnr));
+            Field<Label>(details, "lblTicketNo").Text = pnr.ToString();
+            // The message box closed without Yes answers No.
+            string shown = ReadMessages(() => typeof(ITSPNRDetails).GetMethod("btnCancelBooking_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(details, new object[] { null, System.EventArgs.Empty }));
+            details.Dispose();
+            Assert.Equal("Are you sure to Cancel this booking?\n", shown);
+            var con = ITSDatabase.GetConnection();
+            using (var cmd = new System.Data.SqlClient.SqlCommand("SELECT count(*) FROM tblJourneyInformation WHERE JL_PNRNo = " + pnr, con))
+                Assert.Equal(0, System.Convert.ToInt32(cmd.ExecuteScalar()));
+            ITSDatabase.CloseAndDisposeConnection(con);
+        }
+
         // The booking window's Route Slider button opens the chart slider; the chart slider's
         // search button asks for the route slider, which opens next.
         [Fact]
