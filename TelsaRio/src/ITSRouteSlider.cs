@@ -325,12 +325,12 @@ namespace TelsaRio
                        
                         // WX and WY are the height and width units per grid cell, and WZ and WA
                         // are the x and y step per grid coordinate. With neither arrow flag, all
-                        // four keep 30, 30, 0, 0, so every seat sits at (XAxis, 45), stacked on
-                        // top of each other.
+                        // four keep 30, 30, 35, 35: the step is a one-cell seat's width (WY + 5),
+                        // so each seat gets its own place on the grid.
                         var WX = 30;
                         var WY = 30;
-                        var WZ = 0;
-                        var WA = 0;
+                        var WZ = WY + 5;
+                        var WA = WX + 5;
 
                         // When exactly one arrow flag is set, all three alignment branches give 0
                         // cell units. Size then comes only from the fixed +5/+15/+50/+30

@@ -95,6 +95,38 @@ namespace TelsaRio.Tests.Charts
             }
         }
 
+        // A tile of a layout with no arrow row (the stand-in's 40-seat seater, route 1's first trip)
+        // gives each seat its own place.
+        [Fact]
+        public void Route_slider_tile_places_each_seat_apart()
+        {
+            TransferAndChartSmsTests.UseProgramSettings();
+            DataSet loaded = ITSDatabase.ds_BusArrangement;
+            bool memory = AppShared.XmlSourceMemory;
+            DataTable routes = new DataTable();
+            foreach (string c in new[] { "CM_CompanyID", "RM_RouteID", "RT_RouteTimeID", "JM_JourneyFrom", "BAM_ArrangementID", "JM_JourneyStartDate", "JM_JourneyStartTime", "RM_RouteName" })
+                routes.Columns.Add(c);
+            routes.Rows.Add("1", "1", "1", "1", "2", DateTime.Today.AddDays(80).ToString("yyyy-MM-dd"), "07:00", "Mumbai - Pune");
+            try
+            {
+                ITSDatabase.ITS_GetRouteTimeForALLXML();
+                AppShared.XmlSourceMemory = true;
+                using (var slider = new ITSRouteSlider(routes, Color.White, Color.Black))
+                {
+                    typeof(ITSRouteSlider).GetMethod("CreatePanel", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(slider, new object[] { routes });
+                    slider.BusArrangement(1, routes.Rows[0], out int arrangement);
+                    Button[] seats = LoginTests.Field<Panel>(slider, "panelMain").Controls["B1"].Controls.OfType<Button>().ToArray();
+                    Assert.Equal(40, seats.Length);
+                    Assert.Equal(40, seats.Select(b => b.Location).Distinct().Count());
+                }
+            }
+            finally
+            {
+                ITSDatabase.ds_BusArrangement = loaded;
+                AppShared.XmlSourceMemory = memory;
+            }
+        }
+
         // A tile's Bus Chart and Close links lie inside the tile, and Bus Chart reads the day's
         // bookings again: a seat booked after the route slider opened takes its booking type's colour.
         [Fact]
