@@ -280,9 +280,9 @@ namespace TelsaRio
       else
       {
         ZalviRen.Show("Select City", "Select", ZalviRen.MessageIcon.Error);
-        // Unchecks the option so the dialog does not stay in a state that needs a city; this
-        // change raises the option's CheckedChanged again.
-        chkNewChartFirstTime.Checked = false;
+        // Unchecks the pickup option so the dialog does not stay in a state that needs a city;
+        // this change raises the option's CheckedChanged again.
+        chkAddPassengerSms.Checked = false;
       }
     }
 

@@ -180,6 +180,32 @@ namespace TelsaRio.Tests.Charts
             Assert.Contains(sent, l => l.Contains("\"RM_RouteID\":2") && l.Contains("\"JM_JourneyStartDate\":\"" + day.ToString("yyyyMMdd") + "\""));
         }
 
+        // The pickup option ticked while the pickup city list stands on no city ("0") says
+        // "Select City" and unticks the pickup option.
+        [Fact]
+        public void Chart_SMS_pickup_option_without_a_city_is_unticked()
+        {
+            UseProgramSettings();
+            DateTime day = DateTime.Today.AddDays(62);
+            var trip = new PROP_CurBookingVars { CM_CompanyID = 1, RM_RouteID = 2, RT_RouteTimeID = 3, RTM_FromCityID = 1, RTM_ToCityID = 3, JM_JourneyStartDate = day };
+            using (ITSChartSMS chartSms = new ITSChartSMS(trip, PickUps(day), 1))
+            {
+                Answering(() => chartSms.Show());
+                DataTable cities = new DataTable();
+                cities.Columns.Add("ID");
+                cities.Columns.Add("Name");
+                cities.Rows.Add("0", "Select");
+                ComboBox city = Field<ComboBox>(chartSms, "cmbPickupCity");
+                city.DisplayMember = "Name";
+                city.ValueMember = "ID";
+                city.DataSource = cities;
+                CheckBox pickup = Field<CheckBox>(chartSms, "chkAddPassengerSms");
+                pickup.Checked = true;
+                Assert.Contains("Select City", Answering(() => typeof(ITSChartSMS).GetMethod("rboe_CheckedChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(chartSms, new object[] { pickup, EventArgs.Empty })));
+                Assert.False(pickup.Checked);
+            }
+        }
+
         // The on-hand booking SMS with no passenger marked in the grid still reaches the SMS server.
         [Fact]
         public void On_hand_booking_SMS_with_no_passenger_marked_reaches_the_SMS_server()
