@@ -250,9 +250,9 @@ namespace TelsaRio
       // main ones.
       btnConfirm.Enabled = ((AppShared.ConvertToInt32(lblNewPickupHour.Text) != 0) || (AppShared.ConvertToInt32(lblNewPickupMinute.Text) != 0));
       // Filters the cached pickup list to the selected city plus city ID 0, so points stored under
-      // 0 appear for every city. A selected value of "0" means no city is chosen, and the pickup
-      // list is left unloaded.
-      if (cmbPickupCity.SelectedValue.ToString() != "0")
+      // 0 appear for every city. A selected value of "0" (or none selected) means no city is
+      // chosen, and the pickup list is left unloaded.
+      if (AppShared.ConvertToInt32(cmbPickupCity.SelectedValue) != 0)
       {
         try
         {

@@ -180,8 +180,8 @@ namespace TelsaRio.Tests.Charts
             Assert.Contains(sent, l => l.Contains("\"RM_RouteID\":2") && l.Contains("\"JM_JourneyStartDate\":\"" + day.ToString("yyyyMMdd") + "\""));
         }
 
-        // The pickup option ticked while the pickup city list stands on no city ("0") says
-        // "Select City" and unticks the pickup option.
+        // The pickup option ticked while the pickup city list stands on no city (none listed, or
+        // "0") says "Select City" and unticks the pickup option.
         [Fact]
         public void Chart_SMS_pickup_option_without_a_city_is_unticked()
         {
@@ -191,6 +191,11 @@ namespace TelsaRio.Tests.Charts
             using (ITSChartSMS chartSms = new ITSChartSMS(trip, PickUps(day), 1))
             {
                 Answering(() => chartSms.Show());
+                CheckBox pickup = Field<CheckBox>(chartSms, "chkAddPassengerSms");
+                MethodInfo ticked = typeof(ITSChartSMS).GetMethod("rboe_CheckedChanged", BindingFlags.Instance | BindingFlags.NonPublic);
+                pickup.Checked = true;
+                Assert.Contains("Select City", Answering(() => ticked.Invoke(chartSms, new object[] { pickup, EventArgs.Empty })));
+                Assert.False(pickup.Checked);
                 DataTable cities = new DataTable();
                 cities.Columns.Add("ID");
                 cities.Columns.Add("Name");
@@ -199,9 +204,8 @@ namespace TelsaRio.Tests.Charts
                 city.DisplayMember = "Name";
                 city.ValueMember = "ID";
                 city.DataSource = cities;
-                CheckBox pickup = Field<CheckBox>(chartSms, "chkAddPassengerSms");
                 pickup.Checked = true;
-                Assert.Contains("Select City", Answering(() => typeof(ITSChartSMS).GetMethod("rboe_CheckedChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(chartSms, new object[] { pickup, EventArgs.Empty })));
+                Assert.Contains("Select City", Answering(() => ticked.Invoke(chartSms, new object[] { pickup, EventArgs.Empty })));
                 Assert.False(pickup.Checked);
             }
         }
