@@ -300,7 +300,8 @@ namespace TelsaRio
         {
             get
             {
-                return SelectedRefundType;
+                // The refund-by radios (My account, Booked user, Other user) hold the choice.
+                return c1cc03be6626a0a7fc56b83d94b9b7b8a.Checked ? ZalviRen.RefundType.BookedUser : c888a957ae38768ecd41724ef063a7c0a.Checked ? ZalviRen.RefundType.OtherUser : ZalviRen.RefundType.MyAccount;
             }
         }
     }

@@ -78,6 +78,19 @@ namespace TelsaRio.Tests.Core
             }
         }
 
+        // The refund box's choice is read after it closes: with "Booked user" ticked it is
+        // BookedUser (the getter called itself and overflowed the stack).
+        [Fact]
+        public void RefundBoxGivesTheTickedRefundType()
+        {
+            using (var box = new ITSMessage("Refund", "", ZalviRen.MessageIcon.Information))
+            {
+                var bookedUser = (System.Windows.Forms.RadioButton)typeof(ITSMessage).GetField("c1cc03be6626a0a7fc56b83d94b9b7b8a", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(box);
+                bookedUser.Checked = true;
+                Assert.Equal(ZalviRen.RefundType.BookedUser, box.SelectedRefundType);
+            }
+        }
+
         // The login and the version check send and compare texts encrypted with the session key:
         // what EncryptString gives, DecryptString with the same key turns back.
         [Fact]
