@@ -445,7 +445,7 @@ namespace TelsaRio
 
                         AddInParameter(sqlCmd, "@SMSType", SqlDbType.Int, (int)paraSMSType);
 
-                        AddInParameter(sqlCmd, "@JMJourneyNo", SqlDbType.BigInt, jm_PNRNO);
+                        AddInParameter(sqlCmd, "@PNRNo", SqlDbType.BigInt, jm_PNRNO);
 
                         // The output values are filled by ADO.NET once the command's reader is
                         // closed. They are read below, after GetDataTable has returned.

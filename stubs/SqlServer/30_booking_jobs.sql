@@ -221,3 +221,11 @@ DELETE FROM tblRouteTag WHERE RT_RouteTimeID = @RT_Time AND JM_JourneyStartDate 
 INSERT INTO tblRouteTag (CM_CompanyID, BM_BranchID, UM_UserID, JM_JourneyStartDate, JM_JourneyFrom, RM_RouteID, RT_RouteTimeID)
 SELECT @CM_CompanyID, @BM_BranchID, @UM_UserID, sqldate(@JM_JourneyStartDate), @JM_JourneyFrom, @RM_RouteID, @RT_Time WHERE @TagType = 1;
 SET @TagStatus = '';
+
+-- PROCEDURE sp_GetMessageToSend(@CompanyId, @BranchId, @BranchUserId, @SMSType, @PNRNo, @Message OUTPUT, @Status OUTPUT)
+-- A booking's SMS (ITSDatabase.FetchBookingSMS): its text names the PNR; one row of the SMS
+-- gateway's credentials (GetSMSCredential), blank here.
+SET @Message = 'Your ticket PNR ' || @PNRNo || ' is booked.';
+SET @Status = 1;
+SELECT '' AS SMR_URL, '' AS SMR_Username, '' AS SMR_Password, '' AS SMR_GSM, '' AS SMR_Username_QS, '' AS SMR_Password_QS,
+       '' AS SMR_MobileNo_QS, '' AS SMR_Message_QS, '' AS SMR_GSM_QS;

@@ -19,7 +19,8 @@
 // A result column has the type that its table declares (T-SQL type names); a computed column
 // takes its type from its values, or from its name: "Name::datetime" is column Name of type datetime.
 // A SQL batch (or sp_executesql) that is only a procedure's name runs it with the batch's
-// parameters; EXEC name arg, ... runs it with those arguments; any other batch runs as SQLite
+// parameters; [EXEC] name arg, ... runs it with those arguments (an argument @x OUTPUT gets the
+// procedure's value back); any other batch runs as SQLite
 // statements after the few T-SQL forms the program uses are translated (Translate).
 using System.Globalization;
 using System.Text;
@@ -86,7 +87,7 @@ sealed class Database
     static readonly Regex ReturnStatement = new(@"^\s*RETURN\b(.*)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
     static readonly Regex ProcedureCall = new(@"^\s*(?:EXEC(?:UTE)?\s+)?((?:\[?\w+\]?\.){0,2}\[?\w+\]?)\s*;?\s*$", RegexOptions.IgnoreCase);
 
-    static readonly Regex ExecCall = new(@"^\s*EXEC(?:UTE)?\s+((?:\[?\w+\]?\.){0,2}\[?\w+\]?)\s+(.+?)\s*;?\s*$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+    static readonly Regex ExecCall = new(@"^\s*(?:EXEC(?:UTE)?\s+)?((?:\[?\w+\]?\.){0,2}\[?\w+\]?)\s+(.+?)\s*;?\s*$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
 
     public int ProcedureCount => procedures.Count;
 
@@ -240,7 +241,10 @@ sealed class Database
         var exec = ExecCall.Match(sql);
         if (exec.Success && procedures.TryGetValue(BareName(exec.Groups[1].Value), out var target))
         {
-            var results = RunProcedure(session, target.Name, Arguments(target, exec.Groups[2].Value, parameters));
+            var outputs = new List<(Param Arg, string Into)>();
+            var results = RunProcedure(session, target.Name, Arguments(target, exec.Groups[2].Value, parameters, outputs));
+            foreach (var (arg, into) in outputs)
+                foreach (var p in parameters.Where(p => p.Name.Equals(into, StringComparison.OrdinalIgnoreCase))) p.Value = arg.Value;
             results.Parameters = parameters;
             return results;
         }
@@ -255,8 +259,9 @@ sealed class Database
     }
 
     // EXEC name arg, ...: each argument (a parameter of the batch or a literal) goes to the
-    // procedure's parameter in its place, or to the one it names (@a = ...).
-    List<Param> Arguments(Procedure target, string text, List<Param> parameters)
+    // procedure's parameter in its place, or to the one it names (@a = ...); "@x OUTPUT" goes to
+    // outputs, whose values the caller copies back to the batch's @x.
+    List<Param> Arguments(Procedure target, string text, List<Param> parameters, List<(Param Arg, string Into)> outputs)
     {
         var given = parameters.ToDictionary(p => p.Name.ToLowerInvariant(), p => p.Value);
         var args = new List<Param>();
@@ -278,9 +283,13 @@ sealed class Database
                 var named = Regex.Match(parts[i], @"^(@\w+)\s*=\s*(.*)$", RegexOptions.Singleline);
                 string name = named.Success ? named.Groups[1].Value : i < target.Parameters.Count ? target.Parameters[i].Name : null;
                 string expr = named.Success ? named.Groups[2].Value.Trim() : parts[i];
+                var output = Regex.Match(expr, @"^(@\w+)\s+OUT(?:PUT)?$", RegexOptions.IgnoreCase);
+                if (output.Success) expr = output.Groups[1].Value;
                 if (name == null || expr.Length == 0) continue;
                 object value = given.TryGetValue(expr.ToLowerInvariant(), out object v) ? v : Scalar("SELECT " + expr, given);
-                args.Add(new Param { Name = name, Value = value });
+                var arg = new Param { Name = name, Value = value, Output = output.Success };
+                args.Add(arg);
+                if (output.Success) outputs.Add((arg, expr));
             }
         }
         return args;

@@ -212,6 +212,26 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
+        // With the company's SMS on, a booking's SMS text (ITSBooking.SendingSms ->
+        // FetchBookingSMS) is the one sp_GetMessageToSend gives for the PNR.
+        [Fact]
+        public void BookingSmsTextIsFetchedForThePnr()
+        {
+            UseProgramSettings();
+            bool active = SyteVel.CompanySMSActive;
+            SyteVel.CompanySMSActive = true;
+            try
+            {
+                PROP_SMS sms;
+                ITSDatabase.FetchBookingSMS(1, 1, 11, AppShared.ITSSMSTType.Confirm, 1, out sms);
+                Assert.Equal("Your ticket PNR 1 is booked.", sms.Message);
+            }
+            finally
+            {
+                SyteVel.CompanySMSActive = active;
+            }
+        }
+
         // With no main route time row for the trip (the window's dsMainRoute holds none) the
         // tax loop does not run: the booking keeps its fare and is not saved at 0.
         [Fact]
