@@ -314,10 +314,10 @@ namespace TelsaRio
             if (dtBankNote.Rows.Count > 0)
             {
                 DataRow row = dtBankNote.Rows[0];
-                // The saved row's Deposited_Amount is kept in the hidden label. On Save a
-                // non-empty value is passed as the id, which makes the call update the row; an
-                // empty value is passed as null.
-                lblidShow.Text = row["Deposited_Amount"].ToString();
+                // The saved row's id (BN_ID) is kept in the hidden label. On Save a non-empty
+                // value is passed as the id, which makes the call update the row; an empty value
+                // is passed as null.
+                lblidShow.Text = row["BN_ID"].ToString();
                 txtNote50.Text = row["Note50"].ToString();
                 txtNote100.Text = row["Note100"].ToString();
                 txtNote200.Text = row["Note200"].ToString();

@@ -55,8 +55,9 @@ WHERE @BN_ID IS NULL OR NOT EXISTS (SELECT 1 FROM tblBankNote WHERE BN_ID = @BN_
 
 -- PROCEDURE Sp_Get_BankNote(@JM_PNRNO)
 -- The PNR's saved notes under the names FrmBankNoteEntry.GetBalanceNote reads: the row id
--- (Deposited_Amount, sent back as @BN_ID on the next save) and each box's value.
-SELECT BN_ID AS Deposited_Amount, BN_TransactionID1 AS Note50, BN_Amount1 AS Note100,
+-- (BN_ID, sent back as @BN_ID on the next save), the amount deposited and each box's value.
+SELECT BN_ID, coalesce(BN_Amount1, 0) + coalesce(BN_Amount2, 0) + coalesce(BN_Amount3, 0) + coalesce(BN_Amount4, 0)
+    + coalesce(BN_Amount5, 0) AS Deposited_Amount, BN_TransactionID1 AS Note50, BN_Amount1 AS Note100,
     BN_TransactionID2 AS Note200, BN_Amount2 AS Coin1, BN_TransactionID3 AS Note500, BN_Amount3 AS Coin2,
     BN_TransactionID4 AS Note1000, BN_Amount4 AS Coin5, BN_TransactionID5 AS Note2000, BN_Amount5 AS Coin10
 FROM tblBankNote WHERE BN_JM_PNRNO = @JM_PNRNO ORDER BY BN_ID DESC LIMIT 1;

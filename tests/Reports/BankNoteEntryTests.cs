@@ -42,7 +42,7 @@ namespace TelsaRio.Tests.Reports
         }
 
         // Notes saved for a PNR are read back when the window opens again for it; a second save
-        // rewrites them.
+        // rewrites them (the same row: its id, not the amount deposited, goes back to the save).
         [Fact]
         public void Bank_notes_saved_for_a_PNR_are_read_back()
         {
@@ -68,6 +68,12 @@ namespace TelsaRio.Tests.Reports
             form = Open(pnr);
             Assert.Equal("300", Field<TextBox>(form, "txtCoins1").Text);
             form.Dispose();
+            using (var connection = ITSDatabase.GetConnection())
+            using (var command = new System.Data.SqlClient.SqlCommand("SELECT count(*) FROM tblBankNote WHERE BN_JM_PNRNO = @PNR", connection))
+            {
+                command.Parameters.AddWithValue("@PNR", pnr);
+                Assert.Equal(1, System.Convert.ToInt32(command.ExecuteScalar()));
+            }
         }
 
         // A total above the payable amount is refused and nothing is saved.
