@@ -351,7 +351,8 @@ namespace TelsaRio
                     AppShared.dtBusTypeMaster = ParaDataTable.DefaultView.ToTable("BustypeView", true, columns);
 
                     //THIS IS ONLY FOR GETTING BUSTYPE IN RESERVATION FORM ONLOAD FUNCTION
-                    AppShared.dtBusTypeMaster.DefaultView.RowFilter = "RTPD_VehicleTypeId=" + AppShared.Company_Id_Session;
+                    // A pickup/drop row is kept when its vehicle type is its trip's bus type.
+                    AppShared.dtBusTypeMaster.DefaultView.RowFilter = "RTPD_VehicleTypeId=BT_BusTypeId";
                     // ToTable copies the filtered view into a new table, so the cached table holds
                     // only the matching rows and no longer depends on the RowFilter.
                     AppShared.dtBusTypeMaster = AppShared.dtBusTypeMaster.DefaultView.ToTable();

@@ -85,7 +85,7 @@ ORDER BY b.BM_BranchName;
 -- PROCEDURE FillRouteTimePickupDrop(@CM_CompanyId, @BM_BranchId, @BUM_Branch_User_Id)
 SELECT p.RTPD_RouteTimePickupDropId, r.RM_RouteId, r.RM_RouteName, t.RT_RouteTimeId, t.RT_Time,
        p.CM_CityId AS CityID, ci.CityName, p.RTPD_PointName, p.RTPD_Minutes, p.RTPD_IsPickup,
-       t.BT_BusTypeId, r.CM_CompanyId AS RTPD_VehicleTypeId,
+       t.BT_BusTypeId, t.BT_BusTypeId AS RTPD_VehicleTypeId,
        -- the trip (route time) and its route's end cities, as the booking window lists them
        t.RT_RouteTimeId AS Trip_Id, r.RM_RouteId AS Route_Id, r.RM_RouteCode AS Trip_Code, r.RM_RouteName AS Trip_Name,
        fc.CityName AS city_name, r.FromCityID AS city_id, tc.CityName AS to_city_name, r.ToCityID AS to_city_id,

@@ -314,6 +314,17 @@ namespace TelsaRio.Tests.Start
             }
         }
 
+        // The login's load of route timings (GenerateRouteTimePickupDrop) caches the bus types of
+        // the company's trips: Mumbai - Pune at 07:00 runs the seater (2), the others the sleeper (1).
+        [Fact]
+        public void Route_timings_cache_the_bus_types_of_the_trips()
+        {
+            UseProgramSettings();
+            ITSDatabase.GenerateRouteTimePickupDrop(1, 1);
+            Assert.NotEmpty(AppShared.dtBusTypeMaster.Select("BT_BusTypeId = 1"));
+            Assert.NotEmpty(AppShared.dtBusTypeMaster.Select("BT_BusTypeId = 2"));
+        }
+
         // An admin with a positive id who is signed in is recorded as the creator of both login
         // history rows (sp_InsertLoginHistory and PROC_InsertUserLoginHistory), not the branch user.
         [Fact]
