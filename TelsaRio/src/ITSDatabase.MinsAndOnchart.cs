@@ -43,12 +43,12 @@ namespace TelsaRio
                 // character long, so the prefix block is skipped and false is returned.
                 IsValid = Double.TryParse(paraPhone, out paraTest);
                 // The length test runs on the parsed number, so a leading zero is lost here:
-                // "09876543210" becomes "9876543210", ten digits, and must then meet the prefix
-                // rule.
-                if (paraTest.ToString().Length > 9)
+                // "09876543210" becomes "9876543210", ten digits, which like any ten-digit number
+                // needs no prefix.
+                if (paraTest.ToString().Length > 10)
                 {
                     // The prefix test keeps numbers whose digit string starts "91", has "44" at
-                    // index 1 or has "57" at index 2; any other number with more than nine digits
+                    // index 1 or has "57" at index 2; any other number with more than ten digits
                     // is rejected. Example: "919876543210" passes and OutPhone becomes
                     // "919876543210".
                     if (((paraTest.ToString().Substring(0, 2) == "91") || (paraTest.ToString().Substring(1, 2) == "44")) || (paraTest.ToString().Substring(2, 2)) == "57")

@@ -232,6 +232,17 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
+        // The phone check of the search by phone and the chart SMS (ValidatePhoneNo) takes a
+        // plain ten-digit mobile number as it is, and one with the country code 91.
+        [Fact]
+        public void TenDigitPhoneNumberIsValid()
+        {
+            string phone;
+            Assert.True(ITSDatabase.ValidatePhoneNo("9820000001", out phone));
+            Assert.Equal("9820000001", phone);
+            Assert.True(ITSDatabase.ValidatePhoneNo("919820000001", out phone));
+        }
+
         // With no main route time row for the trip (the window's dsMainRoute holds none) the
         // tax loop does not run: the booking keeps its fare and is not saved at 0.
         [Fact]
