@@ -221,6 +221,8 @@ namespace TelsaRio
 
                         AddInParameter(sqlCmd, "@CompanyId_BookBy", SqlDbType.Int, AppShared.Company_Id_Session);
 
+                        AddInParameter(sqlCmd, "@BM_BranchId", SqlDbType.Int, Obj.BM_BranchID);
+
                         _datatable = GetDataTable(sqlCmd);
                     }
 

@@ -27,6 +27,10 @@ CREATE TABLE tblRouteTag (
     RTG_ID INTEGER PRIMARY KEY, CM_CompanyID INT, BM_BranchID INT, UM_UserID INT, JM_JourneyStartDate DATE,
     JM_JourneyFrom INT, RM_RouteID INT, RT_RouteTimeID INT);
 
+-- The OTPs sent to a booking's phone (frmVerifyOTP, before a modify is saved), by branch.
+CREATE TABLE tblCustomerOTP (Mobile VARCHAR(20), BM_BranchID INT, OTP VARCHAR(10));
+INSERT INTO tblCustomerOTP VALUES ('9820000002', 1, '4321');
+
 -- PROCEDURE BOOK_INSERT(@CM_CompanyID, @BM_BranchID, @UM_UserID, @RM_RouteID, @RT_RouteTimeID, @JM_JourneyStartDate, @RTM_FromCityID, @RTM_ToCityID, @JM_PassengerName, @JM_Phone1, @BTM_BookingTypeID, @JM_PayableAmount, @JM_TotalPassengers, @Parameters, @JM_Status OUTPUT, @Status OUTPUT, @IsRouteTimeInActiveOut OUTPUT, @IsArrangementChangedOut OUTPUT, @IsRouteTimingChangedOut OUTPUT, @PrintStatus_Out OUTPUT)
 -- A seat that is already booked on the journey (and not cancelled) is refused: @Status then
 -- holds the message instead of a PNR and nothing is saved.
@@ -229,3 +233,7 @@ SET @Message = 'Your ticket PNR ' || @PNRNo || ' is booked.';
 SET @Status = 1;
 SELECT '' AS SMR_URL, '' AS SMR_Username, '' AS SMR_Password, '' AS SMR_GSM, '' AS SMR_Username_QS, '' AS SMR_Password_QS,
        '' AS SMR_MobileNo_QS, '' AS SMR_Message_QS, '' AS SMR_GSM_QS;
+
+-- PROCEDURE sp_CustomerMobileNoVerifyOTP(@CM_CompanyID, @JourneyStartDate, @RouteID, @RouteTimeID, @JM_FromCityId, @JM_ToCityId, @BUM_BranchUserID, @Mobile1, @BookingTypeId, @BM_BranchId)
+-- The OTP of the phone at the branch, with the SMS gateway's address (none here); no row for another phone.
+SELECT OTP, '' AS SMSURL FROM tblCustomerOTP WHERE Mobile = @Mobile1 AND BM_BranchID = @BM_BranchId;

@@ -232,6 +232,17 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
+        // The OTP asked before a modify is saved (frmVerifyOTP -> MobilenNoVerifyOTP) is the one
+        // sp_CustomerMobileNoVerifyOTP gives for the booking's phone at its branch.
+        [Fact]
+        public void ModifyOtpIsFetchedForThePhoneAtTheBranch()
+        {
+            UseProgramSettings();
+            var ticket = new PROP_SaveTicket { JM_Phone1 = "9820000002", BM_BranchID = 1 };
+            DataTable otp = ITSDatabase.MobilenNoVerifyOTP(ticket);
+            Assert.Equal("4321", otp.Rows.Count > 0 ? otp.Rows[0]["OTP"].ToString() : "");
+        }
+
         // The phone check of the search by phone and the chart SMS (ValidatePhoneNo) takes a
         // plain ten-digit mobile number as it is, and one with the country code 91.
         [Fact]
