@@ -221,6 +221,8 @@ namespace TelsaRio
 
                         AddInParameter(sqlCmd, "@CompanyId_BookBy", SqlDbType.Int, AppShared.Company_Id_Session);
 
+                        AddInParameter(sqlCmd, "@BM_BranchId", SqlDbType.Int, Obj.BM_BranchID);
+
                         _datatable = GetDataTable(sqlCmd);
                     }
 
@@ -445,7 +447,7 @@ namespace TelsaRio
 
                         AddInParameter(sqlCmd, "@SMSType", SqlDbType.Int, (int)paraSMSType);
 
-                        AddInParameter(sqlCmd, "@JMJourneyNo", SqlDbType.BigInt, jm_PNRNO);
+                        AddInParameter(sqlCmd, "@PNRNo", SqlDbType.BigInt, jm_PNRNO);
 
                         // The output values are filled by ADO.NET once the command's reader is
                         // closed. They are read below, after GetDataTable has returned.

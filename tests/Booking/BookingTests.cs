@@ -212,6 +212,48 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
+        // With the company's SMS on, a booking's SMS text (ITSBooking.SendingSms ->
+        // FetchBookingSMS) is the one sp_GetMessageToSend gives for the PNR.
+        [Fact]
+        public void BookingSmsTextIsFetchedForThePnr()
+        {
+            UseProgramSettings();
+            bool active = SyteVel.CompanySMSActive;
+            SyteVel.CompanySMSActive = true;
+            try
+            {
+                PROP_SMS sms;
+                ITSDatabase.FetchBookingSMS(1, 1, 11, AppShared.ITSSMSTType.Confirm, 1, out sms);
+                Assert.Equal("Your ticket PNR 1 is booked.", sms.Message);
+            }
+            finally
+            {
+                SyteVel.CompanySMSActive = active;
+            }
+        }
+
+        // The OTP asked before a modify is saved (frmVerifyOTP -> MobilenNoVerifyOTP) is the one
+        // sp_CustomerMobileNoVerifyOTP gives for the booking's phone at its branch.
+        [Fact]
+        public void ModifyOtpIsFetchedForThePhoneAtTheBranch()
+        {
+            UseProgramSettings();
+            var ticket = new PROP_SaveTicket { JM_Phone1 = "9820000002", BM_BranchID = 1 };
+            DataTable otp = ITSDatabase.MobilenNoVerifyOTP(ticket);
+            Assert.Equal("4321", otp.Rows.Count > 0 ? otp.Rows[0]["OTP"].ToString() : "");
+        }
+
+        // The phone check of the search by phone and the chart SMS (ValidatePhoneNo) takes a
+        // plain ten-digit mobile number as it is, and one with the country code 91.
+        [Fact]
+        public void TenDigitPhoneNumberIsValid()
+        {
+            string phone;
+            Assert.True(ITSDatabase.ValidatePhoneNo("9820000001", out phone));
+            Assert.Equal("9820000001", phone);
+            Assert.True(ITSDatabase.ValidatePhoneNo("919820000001", out phone));
+        }
+
         // With no main route time row for the trip (the window's dsMainRoute holds none) the
         // tax loop does not run: the booking keeps its fare and is not saved at 0.
         [Fact]
