@@ -215,13 +215,13 @@ namespace TelsaRio.Tests.Booking
         [Fact]
         public void ReportedAsksForEachTickedTicket()
         {
-            int pnrNo = 870000 + Environment.TickCount % 10000;
+            int pnrNo;
             UseProgramSettings();
             using (var connection = ITSDatabase.GetConnection())
-            using (var command = new System.Data.SqlClient.SqlCommand("INSERT INTO tblBooking (JM_PNRNO, CM_CompanyID, RM_RouteID, RT_RouteTimeID, CD_SeatCode, TKTM_TicketStatus) VALUES (@PNR, 1, 1, 1, '11', 'CONFIRM'), (@PNR, 1, 1, 1, '1', 'CONFIRM')", connection))
+            using (var command = new System.Data.SqlClient.SqlCommand("INSERT INTO tblBooking (CM_CompanyID, RM_RouteID, RT_RouteTimeID, CD_SeatCode, TKTM_TicketStatus) VALUES (1, 1, 1, '11', 'CONFIRM'); "
+                + "INSERT INTO tblBooking (JM_PNRNO, CM_CompanyID, RM_RouteID, RT_RouteTimeID, CD_SeatCode, TKTM_TicketStatus) SELECT max(JM_PNRNO), 1, 1, 1, '1', 'CONFIRM' FROM tblBooking; SELECT max(JM_PNRNO) FROM tblBooking", connection))
             {
-                command.Parameters.AddWithValue("@PNR", pnrNo);
-                command.ExecuteNonQuery();
+                pnrNo = Convert.ToInt32(command.ExecuteScalar());
             }
             using (ITSBooking booking = OpenBooking(pnrNo))
             {
