@@ -19,18 +19,18 @@ namespace TelsaRio
         {            
             try
             {
-                string[] cols = new string[] { "P_PumpID", "P_PumpName" };
-                // ToTable(true, cols) keeps only distinct P_PumpID/P_PumpName pairs, so each pump
-                // appears once however many rows dtPetrolPump has for it.
+                string[] cols = new string[] { "CityName", "City_Id" };
+                // ToTable(true, cols) keeps only distinct CityName/City_Id pairs, so each city
+                // appears once however many pumps dtPetrolPump has in it.
                 AppShared.dtDistinctPumpCity = AppShared.dtPetrolPump.DefaultView.ToTable(true, cols);
 
                 // Each combo gets its own Copy(). Binding one DataTable to several combos in the
                 // same BindingContext would tie their selections together.
                 globalfunctionDataTableBind(colPump, AppShared.dtPetrolPump.Copy(), "P_PumpID", "P_PumpName", "");
-                globalfunctionDataTableBind(colCity, AppShared.dtDistinctPumpCity.Copy(), "P_PumpID", "P_PumpName", "");
+                globalfunctionDataTableBind(colCity, AppShared.dtDistinctPumpCity.Copy(), "CityName", "City_Id", "");
 
                 globalfunctionComboBind(cboPetrolPump, AppShared.dtPetrolPump.Copy(), "P_PumpID", "P_PumpName", "");
-                globalfunctionComboBind(cboPetrolPumpCity, AppShared.dtDistinctPumpCity.Copy(), "P_PumpID", "P_PumpName", "");
+                globalfunctionComboBind(cboPetrolPumpCity, AppShared.dtDistinctPumpCity.Copy(), "CityName", "City_Id", "");
             }
             catch (Exception ex)
             {
