@@ -120,8 +120,8 @@ namespace TelsaRio
                 DataTable Newdt = new DataTable();
                 DataTable Olddt = new DataTable();
 
-                // When dtRouteTime is empty, Newdt and Olddt stay new tables with no columns.
-                if (dtRouteTime.Rows.Count > 0)
+                // With no pickup/drop rows, Newdt and Olddt stay new tables with no columns.
+                if (dt.Rows.Count > 0)
                 {
                     Newdt = dt.Copy();
                     Olddt = Newdt.Clone();
