@@ -253,15 +253,15 @@ namespace TelsaRio
                         array5 = text7.Split(array);
                         num7 = Convert.ToInt32(array5[0]);
                         int num9 = Convert.ToInt32(array5[1]);
-                        // Past rows with hour 13 or more get 300, after those with hour 0 at 200;
-                        // a Past row with hour 1 to 12 gets no SortKey and stays null, which the
-                        // ascending sort places before all keyed rows.
+                        // Past hours are 12 to 23 here (0 and 12 both became 12): hour 13 or
+                        // more gets 300, after hour 12 at 200, so every Past row gets a SortKey
+                        // and sorts after the NEW rows.
                         if (num7 > 12)
                         {
                             table.Rows[num3][dataColumn3] = 300;
                             table.Rows[num3]["TimeSort"] = 4;
                         }
-                        if (num7 == 0)
+                        if (num7 == 12)
                         {
                             table.Rows[num3][dataColumn3] = 200;
                             table.Rows[num3]["TimeSort"] = 5;
