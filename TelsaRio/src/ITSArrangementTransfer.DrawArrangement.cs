@@ -25,8 +25,8 @@ namespace TelsaRio
         /// <summary>
         /// Builds one side's seat plan ("A" for the source bus, anything else for the target) into
         /// a panel, taking rows for car number carNo from the arrangement data. tripNo is not read
-        /// here. Any exception is swallowed, so a failure leaves the panel partly drawn or empty
-        /// with no message.
+        /// here. On any exception the panel is left partly drawn or empty and the user is told
+        /// the seat plan could not be drawn.
         /// </summary>
         private void DrawArrangement(int carNo, int tripNo, string side)
         {
@@ -144,7 +144,7 @@ namespace TelsaRio
 
                 int offsetX = 10, offsetY = 30, rowCount = seats.Rows.Count;
                 // The first row is read with no guard. If no row matches carNo, this throws, the
-                // catch swallows it, and the panel is left holding only the bus label.
+                // catch shows its message, and the panel is left holding only the bus label.
                 string busType = seats.Rows[0]["bus_type"].ToString();
                 string maxRow = seats.Rows[0]["max_row"].ToString();
                 if ((side == "A"))
@@ -429,6 +429,7 @@ namespace TelsaRio
             }
             catch
             {
+                ZalviRen.Show("Seat plan could not be drawn completely.", "Arrangement Transfer", ZalviRen.MessageIcon.Error);
             }
         }
 
