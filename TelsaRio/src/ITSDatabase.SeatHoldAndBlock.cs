@@ -120,7 +120,7 @@ namespace TelsaRio
                         AddInParameter(cmd, "@pBranchUserRegId", SqlDbType.Int, AppShared.RegistrationID);
                         // Sends 0 as agent when no admin login row is loaded. Otherwise it uses
                         // the first row only.
-                        AddInParameter(cmd, "@pAgentID", ((AppShared.dtAdminUserLogin.Rows.Count > 0) ? AppShared.ConvertToInt32(AppShared.dtAdminUserLogin.Rows[0]["@pUserId"]) : 0));
+                        AddInParameter(cmd, "@pAgentID", ((AppShared.dtAdminUserLogin.Rows.Count > 0) ? AppShared.ConvertToInt32(AppShared.dtAdminUserLogin.Rows[0]["BUM_BranchUserID"]) : 0));
                         // The integer OTP is sent as text. For example, 4821 reaches the procedure
                         // as "4821".
                         AddInParameter(cmd, "@pPH_BookingOTP", SqlDbType.VarChar, PH_BookingOTP);

@@ -30,6 +30,8 @@ CREATE TABLE tblRouteTag (
 -- The OTPs sent to a booking's phone (frmVerifyOTP, before a modify is saved), by branch.
 CREATE TABLE tblCustomerOTP (Mobile VARCHAR(20), BM_BranchID INT, OTP VARCHAR(10));
 INSERT INTO tblCustomerOTP VALUES ('9820000002', 1, '4321');
+-- The seats reported at the bus (the booking window's Reported button), with who reported them.
+CREATE TABLE tblReportedSeat (JM_PNRNO INT, CD_SeatCode VARCHAR(10), BUM_BranchUserID INT, AM_AgentID INT);
 
 -- PROCEDURE BOOK_INSERT(@CM_CompanyID, @BM_BranchID, @UM_UserID, @RM_RouteID, @RT_RouteTimeID, @JM_JourneyStartDate, @RTM_FromCityID, @RTM_ToCityID, @JM_PassengerName, @JM_Phone1, @BTM_BookingTypeID, @JM_PayableAmount, @JM_TotalPassengers, @Parameters, @JM_Status OUTPUT, @Status OUTPUT, @IsRouteTimeInActiveOut OUTPUT, @IsArrangementChangedOut OUTPUT, @IsRouteTimingChangedOut OUTPUT, @PrintStatus_Out OUTPUT)
 -- A seat that is already booked on the journey (and not cancelled) is refused: @Status then
@@ -237,3 +239,11 @@ SELECT '' AS SMR_URL, '' AS SMR_Username, '' AS SMR_Password, '' AS SMR_GSM, '' 
 -- PROCEDURE sp_CustomerMobileNoVerifyOTP(@CM_CompanyID, @JourneyStartDate, @RouteID, @RouteTimeID, @JM_FromCityId, @JM_ToCityId, @BUM_BranchUserID, @Mobile1, @BookingTypeId, @BM_BranchId)
 -- The OTP of the phone at the branch, with the SMS gateway's address (none here); no row for another phone.
 SELECT OTP, '' AS SMSURL FROM tblCustomerOTP WHERE Mobile = @Mobile1 AND BM_BranchID = @BM_BranchId;
+
+-- PROCEDURE SP_SYS_BookingTransferFromPH(@pCompanyID, @pBookedByCompanyId, @pBranchID, @pUserId, @pPNRNo, @pJourneyStartDate, @pRouteID, @pRouteTimeID, @pSeatList, @pBranchUserRegId, @pAgentID, @pPH_BookingOTP, @pOutTransFlag OUTPUT)
+-- The Reported button (ITSBooking.Reported.cs): the PNR's seats named in @pSeatList ('11,1') are kept as
+-- reported by the user and the signed-in admin (@pAgentID, 0 without one); @pOutTransFlag is a message for
+-- the user, none when the seats are reported.
+INSERT INTO tblReportedSeat SELECT JM_PNRNO, CD_SeatCode, @pUserId, @pAgentID FROM tblBooking
+WHERE JM_PNRNO = @pPNRNo AND TKTM_TicketStatus <> 'CANCEL' AND instr(',' || @pSeatList || ',', ',' || CD_SeatCode || ',') > 0;
+SET @pOutTransFlag = '';
