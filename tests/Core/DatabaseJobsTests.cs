@@ -53,5 +53,22 @@ namespace TelsaRio.Tests.Core
                 AppShared.dtAdminUserLogin = new DataTable();
             }
         }
+
+        // The extra sub-route cities the login loads (ITSLoading, ITSLogin's worker) are those set
+        // for the branch user on the company's routes from or to the branch's city: Mapusa, set for
+        // the counter user (11) on Mumbai - Panaji, for a Mumbai branch; none for another user.
+        [Fact]
+        public void Extra_sub_routes_are_the_branch_users_cities_on_routes_of_the_branchs_city()
+        {
+            UseProgramSettings();
+            AppShared.Company_Id_Session = 1;
+            AppShared.Branch_CityId = 1;
+            Scalar("DELETE FROM tblMenuExtraSubroutes WHERE CityID = 4 AND BUM_BranchUserId = 11; INSERT INTO tblMenuExtraSubroutes VALUES (1, 2, 4, 11)");
+            AppShared.Branch_User_Id = 11;
+            DataTable cities = ITSDatabase.GET_ExtraSubRoute();
+            Assert.Equal("Mapusa", cities.Rows.Count == 1 ? cities.Rows[0]["CityName"] : cities.Rows.Count);
+            AppShared.Branch_User_Id = 12;
+            Assert.Equal(0, ITSDatabase.GET_ExtraSubRoute().Rows.Count);
+        }
     }
 }
