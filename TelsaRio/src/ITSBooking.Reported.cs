@@ -179,11 +179,11 @@ namespace TelsaRio
                 string LastError = "";
                 IsReported = false;
                 string TransferError = "";
-                // The date is passed as "dd-MM-yyyy" text, not as a DateTime. The failure text
+                // The date is passed as "yyyy-MM-dd" text, not as a DateTime. The failure text
                 // goes into TransferError, and on a false result nothing further happens here.
                 IsReported = ITSDatabase.TransferToReported(Prop.CM_CompanyID,
                                                                                                 currentPnrNo,
-                                                                                                Prop.JM_JourneyStartDate.ToString("dd-MM-yyyy"),
+                                                                                                Prop.JM_JourneyStartDate.ToString("yyyy-MM-dd"),
                                                                                                 Prop.RM_RouteID,
                                                                                                 Prop.RT_RouteTimeID,
                                                                                                 STRNSELECTEDTICKETS,

@@ -24,7 +24,7 @@ namespace TelsaRio.Tests.Core
         // With the admin signed in (frmAdminLogin keeps admin_Signin's row), Reported's transfer of
         // a PNR's seat reaches its procedure: the seat is reported by the counter user under that
         // admin (id 1), and the transfer says so. The journey date goes as Reported sends it,
-        // "dd-MM-yyyy" text, which SqlClient reads in the Indian culture the program runs in.
+        // "yyyy-MM-dd" text.
         [Fact]
         public void Transfer_to_reported_with_an_admin_signed_in_reports_the_seat_under_that_admin()
         {
@@ -33,8 +33,6 @@ namespace TelsaRio.Tests.Core
             AppShared.Branch_Id = 1;
             AppShared.Branch_User_Id = 11;
             AppShared.dtAdminUserLogin = ITSDatabase.AdminLogin_Verify("admin", "admin123");
-            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-IN");
             try
             {
                 Assert.Equal(1, AppShared.dtAdminUserLogin.Rows.Count);
@@ -42,14 +40,13 @@ namespace TelsaRio.Tests.Core
                     + "VALUES (1, 1, 1, '21', 'CONFIRM'); SELECT max(JM_PNRNO) FROM tblBooking"));
                 bool reported = false;
                 string newSeatList = "";
-                string shown = Answering(() => reported = ITSDatabase.TransferToReported(1, pnrNo, DateTime.Today.ToString("dd-MM-yyyy"), 1, 1, "21", -1, ref newSeatList));
+                string shown = Answering(() => reported = ITSDatabase.TransferToReported(1, pnrNo, DateTime.Today.AddDays(20).ToString("yyyy-MM-dd"), 1, 1, "21", -1, ref newSeatList));
                 Assert.Equal("", shown);
                 Assert.True(reported);
                 Assert.Equal("21 by 11 under 1", Scalar("SELECT CD_SeatCode || ' by ' || BUM_BranchUserID || ' under ' || AM_AgentID FROM tblReportedSeat WHERE JM_PNRNO = @PNR", pnrNo));
             }
             finally
             {
-                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
                 AppShared.dtAdminUserLogin = new DataTable();
             }
         }
