@@ -163,13 +163,16 @@ namespace TelsaRio
 
         /// <summary>
         /// Same steps as the route fare save, but using the commission grid, its city lists and its
-        /// own entry boxes.
+        /// own entry boxes: the listed rows are edited in the table given (the stored commission
+        /// table), so a later rebind keeps them.
         /// </summary>
         private void SaveConsolidatedSubAgentCommission(DataTable dtTarget)
         {
-            dtTarget = FilterCityPairs(grdCommission, dtTarget.Copy(), lstPkgCountry, lstPkgDestination, "DepartCityId", "DestinationCityId");
             foreach (DataRow dr in dtTarget.Rows)
             {
+                if (!IsListed(lstPkgCountry, dr["DepartCityId"]) || !IsListed(lstPkgDestination, dr["DestinationCityId"]))
+                { continue; }
+
                 if (txtPkgAdultCounterId.Text.Trim() != "")
                 { dr["AdultCounterId"] = AppShared.ConvertToInt32(txtPkgAdultCounterId.Text.Trim()); }
                 else { dr["AdultCounterId"] = AppShared.ConvertToInt32(dr["AdultCounterId"]); }
@@ -195,15 +198,14 @@ namespace TelsaRio
                 else { dr["ResidentAdultFare"] = AppShared.ConvertToInt32(dr["ResidentAdultFare"]); }
                 dtTarget.AcceptChanges();
             }
-            ShowTableInGrid(grdCommission, dtTarget.Copy(), true);
+            ShowTableInGrid(grdCommission, FilterCityPairs(grdCommission, dtTarget.Copy(), lstPkgCountry, lstPkgDestination, "DepartCityId", "DestinationCityId"), true);
         }
 
         private void btnUpdatePCommKeyIn_Click(object sender, EventArgs e)
         {
-            // This starts from the grid's current DataSource, unlike the route fare save, which
-            // starts from the stored full table. Its filter can only narrow rows that are already
-            // shown.
-            SaveConsolidatedSubAgentCommission((DataTable)grdCommission.DataSource);
+            // Like the route fare save, this works on the stored full table, the one the city
+            // choice shows again.
+            SaveConsolidatedSubAgentCommission(dtMiddleCityFare);
         }
 
         private void lstPkgCountry_SelectedIndexChanged(object sender, EventArgs e)

@@ -220,7 +220,7 @@ namespace TelsaRio
 
         private void btnSaveCityList_Click(object sender, EventArgs e)
         {
-            this.SaveConsolidatedSubAgentCommission((DataTable)this.grdCommission.DataSource);
+            this.SaveConsolidatedSubAgentCommission(this.dtMiddleCityFare);
         }
 
         private void btnApplyDays_Click(object sender, EventArgs e)

@@ -283,6 +283,31 @@ namespace TelsaRio.Tests.Fares
             }
         }
 
+        // A commission typed in the Commission boxes and updated stays in the stored commission table:
+        // the next city choice, which shows that table again, shows the commission.
+        [Fact]
+        public void Commission_updated_stays_after_the_city_choice()
+        {
+            UseProgramSettings();
+            var form = new frmSetRouteFare(new PROP_CurBookingVars { CM_CompanyID = 1, RM_RouteID = 2, RT_RouteTimeID = 3, JM_JourneyStartDate = DateTime.Today.AddDays(2), JM_JourneyStartTime = "08:30 PM" }, 0);
+            try
+            {
+                var commissions = new DataTable();
+                foreach (string column in new[] { "DepartCityId", "DestinationCityId", "AdultCounterId", "ChildrenCounterId", "AdultSeatTypeID", "ChildrenSeatTypeID", "StaffNetFare", "ResidentAdultFare" })
+                    commissions.Columns.Add(column);
+                commissions.Rows.Add("1", "2", "0", "0", "0", "0", "0", "0");
+                typeof(frmSetRouteFare).GetField("dtMiddleCityFare", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, commissions);
+                Field<TextBox>(form, "txtPkgAdultCounterId").Text = "40";
+                foreach (string handler in new[] { "lstPkgCountry_SelectedIndexChanged", "btnUpdatePCommKeyIn_Click", "lstPkgCountry_SelectedIndexChanged" })
+                    typeof(frmSetRouteFare).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Equal("40", ((DataTable)Field<DataGridView>(form, "grdCommission").DataSource).Rows[0]["AdultCounterId"]);
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
         // The seat-wise rate window's fare rows filtered by a boarding and a dropping point chosen by
         // name (plain names, one with a quote) are the rows between those points.
         [Fact]
