@@ -758,8 +758,14 @@ namespace TelsaRio
         private void bgrdBlockDb_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             pnlProgress.Visible = (false);
-            // A message appears only when SetPermanentSeatHold filled _blockErrorMsg. The dialog
-            // closes only when that call also returned true.
+            // A worker that threw shows its error and leaves the dialog open.
+            if (e.Error != null)
+            {
+                ZalviRen.Show(e.Error.Message, AppShared.TitleRes, ZalviRen.MessageIcon.Error);
+                return;
+            }
+            // Otherwise a message appears only when SetPermanentSeatHold filled _blockErrorMsg. The
+            // dialog closes only when that call also returned true.
             if (_blockErrorMsg != "")
             {
                 ZalviRen.Show(_blockErrorMsg, AppShared.TitleRes,

@@ -59,6 +59,19 @@ namespace TelsaRio.Tests.Fares
             }
         }
 
+        // A block whose worker fails (here a lost database connection) tells the user the error.
+        [Fact]
+        public void Block_worker_error_is_shown()
+        {
+            using (var window = new frmSetSeatBlock(new PROP_CurBookingVars { JM_JourneyStartDate = DateTime.Today }))
+            {
+                var completed = new System.ComponentModel.RunWorkerCompletedEventArgs(null, new InvalidOperationException("Connection to the database was lost."), false);
+                string shown = LoginTests.Answering(() => typeof(frmSetSeatBlock).GetMethod("bgrdBlockDb_RunWorkerCompleted", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(window, new object[] { null, completed }));
+                Assert.Contains("Connection to the database was lost.", shown);
+            }
+        }
+
         // The window draws the trip's 30 seats; Block with no seat picked is refused and the window
         // stays; seats 3 and 4 blocked over three days are shown blocked (the block colour, "-" mark)
         // on each of those days; seat 4 picked again and released is free again, seat 3 stays blocked.
