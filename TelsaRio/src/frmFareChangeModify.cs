@@ -99,7 +99,7 @@ namespace TelsaRio
                     lblToStation.Text = "To Station : " + AppShared.SafeString(Dt.Rows[0]["ToPlaceName"]);
                     lblTotalKM.Text = "Total KM : " + AppShared.ConvertToDouble(Dt.Rows[0]["TotalBusFareWithoutTax"]);
                     lblBasicFare.Text = "Basic Fare : " + AppShared.ConvertToDouble(Dt.Rows[0]["BasicFareWithoutTax"]);
-                    lblServiceTax.Text = "Service Tax : " + AppShared.ConvertToDouble((double)Dt.Rows.Count);
+                    lblServiceTax.Text = "Service Tax : " + AppShared.ConvertToDouble(Dt.Rows[0]["ServiceTax"]);
                     lblAgentCode.Text = "Agent Code : " + AppShared.SafeString(Dt.Rows[0]["TicketNo"]);
                     lblServiceNo.Text = "Service No : " + AppShared.SafeString(Dt.Rows[0]["ServiceNo"]);
                     lblBkDate.Text = "Schedule Date : " + AppShared.SafeString(Dt.Rows[0]["ScheduleDate"]);

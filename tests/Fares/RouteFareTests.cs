@@ -370,12 +370,31 @@ namespace TelsaRio.Tests.Fares
             using (var form = new frmFareChangeModify(0))
             {
                 var booking = new DataTable();
-                foreach (string column in new[] { "TicketNo", "InvoiceNo", "PNRNO", "FromPlaceName", "ToPlaceName", "TotalBusFare", "TotalBusFareWithoutTax", "BasicFareWithoutTax", "ServiceNo", "ScheduleDate" })
+                foreach (string column in new[] { "TicketNo", "InvoiceNo", "PNRNO", "FromPlaceName", "ToPlaceName", "TotalBusFare", "TotalBusFareWithoutTax", "BasicFareWithoutTax", "ServiceTax", "ServiceNo", "ScheduleDate" })
                     booking.Columns.Add(column);
-                booking.Rows.Add("T1", "I1", "101", "Mumbai", "Panaji", "1200", "1100", "1000", "S1", "2025-01-10");
+                booking.Rows.Add("T1", "I1", "101", "Mumbai", "Panaji", "1200", "1100", "1000", "50", "S1", "2025-01-10");
                 typeof(frmFareChangeModify).GetField("Dt", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, booking);
                 typeof(frmFareChangeModify).GetMethod("LoadBusDetails", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
                 Assert.Equal("To Station : Panaji", Field<Label>(form, "lblToStation").Text);
+            }
+        }
+
+        // The fare rule window's Service Tax label shows the booking's tax amount, for a booking of
+        // two seats as of one.
+        [Fact]
+        public void Fare_change_window_shows_the_service_tax()
+        {
+            UseProgramSettings();
+            using (var form = new frmFareChangeModify(0))
+            {
+                var booking = new DataTable();
+                foreach (string column in new[] { "TicketNo", "InvoiceNo", "PNRNO", "FromPlaceName", "ToPlaceName", "TotalBusFare", "TotalBusFareWithoutTax", "BasicFareWithoutTax", "ServiceTax", "ServiceNo", "ScheduleDate", "SeatNo" })
+                    booking.Columns.Add(column);
+                booking.Rows.Add("T1", "I1", "101", "Mumbai", "Panaji", "1200", "1100", "1000", "55.5", "S1", "2025-01-10", "1");
+                booking.Rows.Add("T1", "I1", "101", "Mumbai", "Panaji", "1200", "1100", "1000", "55.5", "S1", "2025-01-10", "2");
+                typeof(frmFareChangeModify).GetField("Dt", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, booking);
+                typeof(frmFareChangeModify).GetMethod("LoadBusDetails", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                Assert.Equal("Service Tax : 55.5", Field<Label>(form, "lblServiceTax").Text);
             }
         }
 
