@@ -160,16 +160,17 @@ namespace TelsaRio
 
         /// <summary>
         /// Marks the current row's last-change cell as AUTOMATIC. Which grid gets the mark depends
-        /// on the selected tab.
+        /// on the selected tab: the automatic grid (dataGridView1) or the normal automatic grid
+        /// (dataGridView3), the grid edited there.
         /// </summary>
         private void fncOnEndEditing(object sender, EventArgs e)
         {
             try
             {
                 if (tabFareSetting.SelectedTab.Name == tabAutomatic.Name)
-                    dgvNormal.CurrentRow.Cells[COL_LASTCHANGE_UD.Index].Value = AppShared.AUTOMATIC;
-                else if (tabFareSetting.SelectedTab.Name == tabNorAuto.Name)
                     dataGridView1.CurrentRow.Cells[COL_LASTCHANGE_UD.Index].Value = AppShared.AUTOMATIC;
+                else if (tabFareSetting.SelectedTab.Name == tabNorAuto.Name)
+                    dataGridView3.CurrentRow.Cells[COL_LASTCHANGE_UD.Index].Value = AppShared.AUTOMATIC;
 
             }
             catch (Exception ex)
