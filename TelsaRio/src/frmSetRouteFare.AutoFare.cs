@@ -203,8 +203,9 @@ namespace TelsaRio
 
         private void dataGridView2_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            // Rows at or below GE_ZERO are left unformatted.
-            if (e.RowIndex > AppConstants.GE_ZERO)
+            // Rows below GE_ZERO (the header row) are left unformatted; the first data row, index
+            // zero, is formatted too.
+            if (e.RowIndex >= AppConstants.GE_ZERO)
             {
                 if (e.ColumnIndex == COL_DISABLE.Index)
                 {
