@@ -83,7 +83,7 @@ namespace TelsaRio
                 }
             }            
             int ColumnSizeIncrementWith = 0;
-            // The height decrement defaults to 80 for the Client chart and 50 otherwise. Only the
+            // The height increment defaults to 80 for the Client chart and 50 otherwise. Only the
             // mixed Vip/Normal branch sets it again.
             int ColumnSizeIncrementHeight = (AppShared.IsColorTemp == AppShared.ChartType.Client) ? 80 : 50;
             DataTable AllRowsTable = ReportTable.Copy();
@@ -177,9 +177,9 @@ namespace TelsaRio
                     RowNumber = (AppShared.IsColorTemp == AppShared.ChartType.Client) ? 100 : 60;
                 }
             }
-            // Only a layout with both Vip and Normal seats changes the size decrements. Every
-            // other layout keeps a width decrement of 0 and the height decrement set at the start
-            // (80 for Client, 50 otherwise).
+            // Only a layout with both Vip and Normal seats changes the width decrement and the
+            // height increment. Every other layout keeps a width decrement of 0 and the height
+            // increment set at the start (80 for Client, 50 otherwise).
             if (IsVip)
             {
                 if (IsVipNormal == true)
@@ -505,11 +505,10 @@ namespace TelsaRio
                     RowHeight = 60;
                 }
                 // Width = ColumnNumber * RowWith - width decrement, and height = RowNumber *
-                // RowHeight - height decrement. Example: column 2 and row 2 with RowWith 70,
-                // RowHeight 60, decrements 0 and 80 (Client) gives 140 x 40. A row value of 1 with
-                // decrement 80 gives a negative height, so the decrements must stay below one
-                // unit.
-                myButton.Size = new Size((AppShared.ConvertToInt32(ColumnNo) * RowWith) - ColumnSizeIncrementWith, (AppShared.ConvertToInt32(RowNo) * RowHeight) - ColumnSizeIncrementHeight);
+                // RowHeight + height increment, as the other seat charts add their margin. Example:
+                // column 2 and row 2 with RowWith 70, RowHeight 60, width decrement 0 and height
+                // increment 80 (Client) gives 140 x 200; a row value of 1 gives a height of 140.
+                myButton.Size = new Size((AppShared.ConvertToInt32(ColumnNo) * RowWith) - ColumnSizeIncrementWith, (AppShared.ConvertToInt32(RowNo) * RowHeight) + ColumnSizeIncrementHeight);
                 // Hidden seats wider than one column get 30 px of extra height.
                 if (IsShowHide == "0")
                 {
