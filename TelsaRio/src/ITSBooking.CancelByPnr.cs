@@ -290,9 +290,9 @@ namespace TelsaRio
             frmReprintReason.Dispose();
           }
           flag = ITSDatabase.BookingCancel(AppShared.Company_Id_Session, pnrNo, (int) bookingType, branchUserId, branchId, cancelAmount, AppShared.IsBlackList ? 1 : 0, AppShared.JM_RefundCharges, AppShared.JM_RefundRemarks, out cancelStatus, out cancelResult, refundPercentage, reasonId);
-          // A zero cancelStatus is the path that shows the success message. It clears flag, so no
-          // cancellation SMS is sent on this path, and it nulls lastBooking before ShowLastBooking
-          // is called.
+          // A zero cancelStatus is the path that shows the success message. It nulls lastBooking
+          // before ShowLastBooking is called. Any other status clears flag, so only a cancel that
+          // succeeded resets the amenities, refunds the wallet and sends the cancellation SMS.
           if (cancelStatus == 0)
           {
             string[] messageArray = new string[0];
@@ -311,15 +311,15 @@ namespace TelsaRio
               PollTime = AppShared.SafeString(messageArray[1]);
               this.messageText = this.messageText + "\n Polling Cancel Message :" + MESSAGE + ". \n Poll Time :" + PollTime + ". ";
             }
-            flag = false;
             lastBooking = null;
             ZalviRen.Show(this.messageText, "ITS Transport", ZalviRen.MessageIcon.Information);
           }
           else
+            flag = false;
+          if (flag)
           {
-            // A non-zero cancelStatus takes this branch. Amenities are reset and wallet refunds go
-            // out here, and flag still holds the BookingCancel result, which decides whether the
-            // SMS below is sent.
+            // A zero cancelStatus of a BookingCancel call that succeeded takes this branch.
+            // Amenities are reset and wallet refunds go out here, and the SMS below is sent.
             SelvoLin.AddPNRWiseAmenities(pnrNo, "", (int) bookingType, 0);
             if ((int) bookingType == 4 && beforeId == 127 && ITSCompanySetting.OS_IsAllowQRCodeBooking)
             {
