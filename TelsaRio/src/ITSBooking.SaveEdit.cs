@@ -296,9 +296,8 @@ namespace TelsaRio
                 Double RefundCharges = 0;
                 Double Get_prate2 = 0;
                 // Works out the cancel amounts from the rows of the unticked seats. The filter
-                // takes quoted names, for example "3,7" becomes "'3','7'". Any exception here is
-                // swallowed, so the amounts stay at whatever they had reached, and at least at
-                // zero.
+                // takes quoted names, for example "3,7" becomes "'3','7'". Any exception here
+                // resets the edit panel and ends the save, so no partial amounts go further.
                 try
                 {
                     DataTable dtCheckChartSeat = dtHaveTicket.Copy();
@@ -373,13 +372,14 @@ namespace TelsaRio
                     }
                     // The phone booking fee is taken from the first filtered row only. It is added
                     // once per cancellation, not once per seat. If no seat row matched, this line
-                    // throws and the catch below leaves RefundCharges at zero.
+                    // throws and the catch below ends the save.
                     RefundCharges = Get_totalamt + AppShared.ConvertToDouble(dt.Rows[0]["JM_PhoneBookingFee"]);
                     LB.PNRAmount = getTotalAmount.ToString("0");
                 }
                 catch
                 {
-
+                    ResetSeatPanelData();
+                    return;
                 }
 
                 string journeyCityTime = AppShared.SafeString(dtHaveTicket.Rows[0]["JM_JourneyCityTime"]);

@@ -528,6 +528,27 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
+        // Modify whose cancel amounts cannot be worked out (the unticked seat 53 has no row of the
+        // PNR, so no seat row is found for it) stops there: nothing is cancelled or booked again.
+        [Fact]
+        public void ModifyWhoseCancelAmountsFailSavesNothing()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                Book(booking, "54,55");
+                int pnrNo = AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg);
+                Field<TextBox>(booking, "TxtBookNo").Text = pnrNo.ToString();
+                Panel editSeats = Field<Panel>(booking, "pnlEditSeats");
+                editSeats.Controls.Add(new CheckBox { Text = "54", Checked = true });
+                editSeats.Controls.Add(new CheckBox { Text = "55", Checked = true });
+                editSeats.Controls.Add(new CheckBox { Text = "53", Checked = false });
+
+                string shown = AnsweringYes(() => typeof(ITSBooking).GetMethod("btnSaveEdit_Click", Flags).Invoke(booking, new object[] { null, EventArgs.Empty }));
+
+                Assert.True(Seats(pnrNo).Select("JM_TicketStatus = 'CONFIRM'").Length == 2, shown);
+            }
+        }
+
         // A phone ticket is confirmed (held) only from its own route: with another route chosen
         // the window says which route it belongs to. (The hold itself,
         // ITSDatabase.PutPhoneTicketOnHold, calls a procedure whose name is hidden.)
