@@ -15,6 +15,7 @@ namespace TelsaRio
         {
             double returnAmt = 0;
             double MinFare = 0;
+            ToatalfareperPerson = "0";
             try
             {
                 // The first row's TFS_PASSTYPE picks the mode. "N" uses fare slabs. "P" tries seat
@@ -152,7 +153,7 @@ namespace TelsaRio
                 AppShared.SetErrorLog("Error ITSBooking.FareCalculation=>" + ex.ToString());
             }
             // The result is read back from ToatalfareperPerson, so if an exception is caught or no
-            // branch assigns it, the value left from the previous call is returned.
+            // branch assigns it, 0 is returned, not the value left from the previous call.
             return AppShared.ConvertToDouble(ToatalfareperPerson);
         }
 

@@ -454,6 +454,27 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
+        // The per-person fare (FareCalculation) of a 0-1000 slab at 10 percent is 40 for 400; with
+        // no fare settings it is 0, not the fare of the call before.
+        [Fact]
+        public void FareWithoutSettingsIsNotTheFareOfTheCallBefore()
+        {
+            DataTable settings = new DataTable();
+            foreach (string column in new[] { "TFS_PASSTYPE", "TFS_EXCSERVICETYPE", "TFS_EXCVEHICLETYPE", "TFS_EXCPICKUPCITY", "TFS_FROMPAX", "TFS_TOPAX", "TFS_MINPCT", "TFS_FIXAMT" })
+            {
+                settings.Columns.Add(column);
+            }
+            settings.Rows.Add("N", 0, 0, 0, 0, 1000, 10, 0);
+            using (ITSBooking booking = new ITSBooking())
+            {
+                MethodInfo fare = typeof(ITSBooking).GetMethod("FareCalculation", Flags);
+                SetField(booking, "dt_TrnFareSettings", settings);
+                Assert.Equal(40.0, fare.Invoke(booking, new object[] { 400.0 }));
+                SetField(booking, "dt_TrnFareSettings", new DataTable());
+                Assert.Equal(0.0, fare.Invoke(booking, new object[] { 400.0 }));
+            }
+        }
+
         // The timings at or after the picker's time (GetDataForGE) are found by the time of day, also
         // where the culture writes times in 12 hours: at 09:00, 14:30 is later and 08:00 earlier.
         [Fact]
