@@ -6970,6 +6970,7 @@ namespace TelsaRio
         private string[] InitBookingTripDet;
         private Label InnerTop;
         private BackgroundWorker InsertDBTracertLog;
+        private bool IsAutoPaymentType;
         private bool IsAvBookingEvent;
         private bool IsBindEvent;
         private DataTable IsBookingDownload = new DataTable();

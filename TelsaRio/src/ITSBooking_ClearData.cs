@@ -76,7 +76,7 @@ namespace TelsaRio
                 // branch, for example 10 and 20 gives Point(10, 20).
                 pnlAwbTimer.Location = new Point(AppShared.GetColumnValue(SyteVel.BranchRow, "BranchSettings.AwbTimer_X").ToInt32(), AppShared.GetColumnValue(SyteVel.BranchRow, "BranchSettings.AwbTimer_Y").ToInt32());
                 gbxRouteDetails.Visible = AppShared.GetColumnValue(SyteVel.BranchRow, "BranchSettings.IsShowRouteBookingGroup").ToInt32() == 0 ? false : true;
-                IsFortyKg = AppShared.GetColumnValue(SyteVel.BranchRow, "BranchSettings.IsAutoPaymentType").ToInt32() == 0 ? false : true;
+                IsAutoPaymentType = AppShared.GetColumnValue(SyteVel.BranchRow, "BranchSettings.IsAutoPaymentType").ToInt32() == 0 ? false : true;
                 pnl_ComPROCommodityList.Visible = true;
                 pnl_CommodityList.Visible = true;
                 gbxHomeDelivery.Visible = AppShared.GetColumnValue(SyteVel.BranchRow, "BranchSettings.IsShowHomeDeliveryGroup").ToInt32() == 0 ? false : true;

@@ -454,6 +454,31 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
+        // A reset (ClearData) keeps the 40 kg flag of the branch's 40 kg setting; the auto payment
+        // type setting goes to its own flag.
+        [Fact]
+        public void ResetKeepsTheFortyKgFlagOfItsOwnSetting()
+        {
+            DataRow branchRow = SyteVel.BranchRow;
+            DataTable settings = new DataTable();
+            settings.Columns.Add("Is_40KG", typeof(int));
+            settings.Columns.Add("IsAutoPaymentType", typeof(int));
+            SyteVel.BranchRow = settings.Rows.Add(0, 1);
+            try
+            {
+                using (ITSBooking booking = new ITSBooking())
+                {
+                    typeof(ITSBooking).GetMethod("ClearData", Flags).Invoke(booking, new object[] { new Button() });
+                    Assert.False(Field<bool>(booking, "IsFortyKg"));
+                    Assert.True(Field<bool>(booking, "IsAutoPaymentType"));
+                }
+            }
+            finally
+            {
+                SyteVel.BranchRow = branchRow;
+            }
+        }
+
         // The per-person fare (FareCalculation) of a 0-1000 slab at 10 percent is 40 for 400; with
         // no fare settings it is 0, not the fare of the call before.
         [Fact]
