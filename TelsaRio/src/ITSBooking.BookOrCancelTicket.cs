@@ -258,7 +258,7 @@ namespace TelsaRio
         private void bkgUpgrade_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
             string[] files = e.Result as string[];
-            if (files[1] == UpgradeLocalShared.sDownLoadSuccess)
+            if (files != null && files[1] == UpgradeLocalShared.sDownLoadSuccess)
             {
                 System.Diagnostics.Process myProcess = System.Diagnostics.Process.Start(files[0]);
             }

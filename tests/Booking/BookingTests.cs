@@ -479,6 +479,19 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
+        // An upgrade download that fails before it gives a result (no file names given) ends
+        // without starting anything, and its completion does not fail.
+        [Fact]
+        public void UpgradeDownloadWithoutFileNamesEndsQuietly()
+        {
+            using (ITSBooking booking = new ITSBooking())
+            {
+                var work = new System.ComponentModel.DoWorkEventArgs(null);
+                typeof(ITSBooking).GetMethod("bkgUpgrade_DoWork", Flags).Invoke(booking, new object[] { null, work });
+                typeof(ITSBooking).GetMethod("bkgUpgrade_RunWorkerCompleted", Flags).Invoke(booking, new object[] { null, new System.ComponentModel.RunWorkerCompletedEventArgs(work.Result, null, false) });
+            }
+        }
+
         // The per-person fare (FareCalculation) of a 0-1000 slab at 10 percent is 40 for 400; with
         // no fare settings it is 0, not the fare of the call before.
         [Fact]
