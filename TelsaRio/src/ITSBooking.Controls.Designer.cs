@@ -6408,6 +6408,7 @@ namespace TelsaRio
             this.bgw_FetchData.DoWork += this.bgw_FetchData_DoWork;
             this.bgw_FetchData.RunWorkerCompleted += this.bgw_FetchData_RunWorkerCompleted;
             this.bgw_FetchDatas.DoWork += this.bgw_FetchDatas_DoWork;
+            this.bgw_FetchDatas.RunWorkerCompleted += this.bgw_FetchData_RunWorkerCompleted;
             this.bgw_PickupVariations.DoWork += this.bgw_PickupVariations_DoWork;
             this.bgw_ServiceType.DoWork += this.bgw_ServiceType_DoWork;
             this.bkgChkServerConnection.DoWork += this.bkgChkServerConnection_DoWork;

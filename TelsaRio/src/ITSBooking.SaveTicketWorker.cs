@@ -214,17 +214,18 @@ namespace TelsaRio
             try
             {
                 // When the first fetch worker is busy, it is asked to cancel and the second worker
-                // runs the same fetch. If both are busy, the second is cancelled as well.
+                // runs the same fetch. If both are busy, the second is cancelled as well. The PNR
+                // is read here, on the window's thread, and handed to the worker.
                 if (!bgw_FetchDatas.IsBusy)
                 {
-                    bgw_FetchDatas.RunWorkerAsync();
+                    bgw_FetchDatas.RunWorkerAsync(AppShared.ConvertToInt32(txt_PNRNo.Text));
                 }
                 else
                 {
                     bgw_FetchDatas.CancelAsync();
                     if (!bgw_FetchData.IsBusy)
                     {
-                        bgw_FetchData.RunWorkerAsync();
+                        bgw_FetchData.RunWorkerAsync(AppShared.ConvertToInt32(txt_PNRNo.Text));
                     }
                     else
                     {
@@ -240,22 +241,22 @@ namespace TelsaRio
 
         private void bgw_FetchDatas_DoWork(object sender, DoWorkEventArgs e)
         {
-            // txt_PNRNo is read from the worker thread, and the table is written to a shared
-            // field.
-            dt_Amenities = SelvoLin.FetchAmenitiesByPNRNO(AppShared.ConvertToInt32(txt_PNRNo.Text),
+            // The PNR comes as the worker's argument, and the table goes back as its result:
+            // bgw_FetchData_RunWorkerCompleted keeps it on the window's thread.
+            e.Result = SelvoLin.FetchAmenitiesByPNRNO((int)e.Argument,
                 _OprCurBkg.RM_RouteID,_OprCurBkg.RT_RouteTimeID,_OprCurBkg.CM_CompanyID);
         }
 
         private void bgw_FetchData_DoWork(object sender, DoWorkEventArgs e)
         {
-            dt_Amenities = SelvoLin.FetchAmenitiesByPNRNO(AppShared.ConvertToInt32(txt_PNRNo.Text),
+            e.Result = SelvoLin.FetchAmenitiesByPNRNO((int)e.Argument,
                 _OprCurBkg.RM_RouteID, _OprCurBkg.RT_RouteTimeID, _OprCurBkg.CM_CompanyID);
 
         }
 
         private void bgw_FetchData_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-
+            dt_Amenities = (DataTable)e.Result;
         }
 
 

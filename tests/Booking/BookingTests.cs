@@ -492,6 +492,29 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
+        // Choosing a PNR fetches its amenities in the background (txt_PNRNo_SelectValue); the table
+        // comes to the window on the window's own thread, when the fetch is done, not from the
+        // fetching thread.
+        [Fact]
+        public void PnrAmenitiesReachTheWindowOnItsOwnThread()
+        {
+            UseProgramSettings();
+            using (ITSBooking booking = new ITSBooking())
+            {
+                Field<TextBox>(booking, "txt_PNRNo").Text = "1";
+                System.ComponentModel.BackgroundWorker fetch = Field<System.ComponentModel.BackgroundWorker>(booking, "bgw_FetchDatas");
+                typeof(ITSBooking).GetMethod("txt_PNRNo_SelectValue", Flags).Invoke(booking, null);
+                System.Threading.Thread.Sleep(3000);
+                Assert.Null(Field<DataTable>(booking, "dt_Amenities"));
+                for (int i = 0; i < 100 && fetch.IsBusy; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                Assert.NotNull(Field<DataTable>(booking, "dt_Amenities"));
+            }
+        }
+
         // The per-person fare (FareCalculation) of a 0-1000 slab at 10 percent is 40 for 400; with
         // no fare settings it is 0, not the fare of the call before.
         [Fact]
