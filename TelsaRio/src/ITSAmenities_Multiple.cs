@@ -431,6 +431,7 @@ namespace TelsaRio
                 else
                 {
                     (sender as DataGridView).CurrentCell = (sender as DataGridView).Rows[(sender as DataGridView).CurrentRow.Index - 1].Cells[Resources.ID];   // Go Upper Row in Gridview
+                    e.Handled = true;
                 }
             }
         }
