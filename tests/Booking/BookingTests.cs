@@ -454,6 +454,88 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
+        // A reset (ClearData) keeps the 40 kg flag of the branch's 40 kg setting; the auto payment
+        // type setting goes to its own flag.
+        [Fact]
+        public void ResetKeepsTheFortyKgFlagOfItsOwnSetting()
+        {
+            DataRow branchRow = SyteVel.BranchRow;
+            DataTable settings = new DataTable();
+            settings.Columns.Add("Is_40KG", typeof(int));
+            settings.Columns.Add("IsAutoPaymentType", typeof(int));
+            SyteVel.BranchRow = settings.Rows.Add(0, 1);
+            try
+            {
+                using (ITSBooking booking = new ITSBooking())
+                {
+                    typeof(ITSBooking).GetMethod("ClearData", Flags).Invoke(booking, new object[] { new Button() });
+                    Assert.False(Field<bool>(booking, "IsFortyKg"));
+                    Assert.True(Field<bool>(booking, "IsAutoPaymentType"));
+                }
+            }
+            finally
+            {
+                SyteVel.BranchRow = branchRow;
+            }
+        }
+
+        // An upgrade download that fails before it gives a result (no file names given) ends
+        // without starting anything, and its completion does not fail.
+        [Fact]
+        public void UpgradeDownloadWithoutFileNamesEndsQuietly()
+        {
+            using (ITSBooking booking = new ITSBooking())
+            {
+                var work = new System.ComponentModel.DoWorkEventArgs(null);
+                typeof(ITSBooking).GetMethod("bkgUpgrade_DoWork", Flags).Invoke(booking, new object[] { null, work });
+                typeof(ITSBooking).GetMethod("bkgUpgrade_RunWorkerCompleted", Flags).Invoke(booking, new object[] { null, new System.ComponentModel.RunWorkerCompletedEventArgs(work.Result, null, false) });
+            }
+        }
+
+        // Choosing a PNR fetches its amenities in the background (txt_PNRNo_SelectValue); the table
+        // comes to the window on the window's own thread, when the fetch is done, not from the
+        // fetching thread.
+        [Fact]
+        public void PnrAmenitiesReachTheWindowOnItsOwnThread()
+        {
+            UseProgramSettings();
+            using (ITSBooking booking = new ITSBooking())
+            {
+                Field<TextBox>(booking, "txt_PNRNo").Text = "1";
+                System.ComponentModel.BackgroundWorker fetch = Field<System.ComponentModel.BackgroundWorker>(booking, "bgw_FetchDatas");
+                typeof(ITSBooking).GetMethod("txt_PNRNo_SelectValue", Flags).Invoke(booking, null);
+                System.Threading.Thread.Sleep(3000);
+                Assert.Null(Field<DataTable>(booking, "dt_Amenities"));
+                for (int i = 0; i < 100 && fetch.IsBusy; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                Assert.NotNull(Field<DataTable>(booking, "dt_Amenities"));
+            }
+        }
+
+        // The per-person fare (FareCalculation) of a 0-1000 slab at 10 percent is 40 for 400; with
+        // no fare settings it is 0, not the fare of the call before.
+        [Fact]
+        public void FareWithoutSettingsIsNotTheFareOfTheCallBefore()
+        {
+            DataTable settings = new DataTable();
+            foreach (string column in new[] { "TFS_PASSTYPE", "TFS_EXCSERVICETYPE", "TFS_EXCVEHICLETYPE", "TFS_EXCPICKUPCITY", "TFS_FROMPAX", "TFS_TOPAX", "TFS_MINPCT", "TFS_FIXAMT" })
+            {
+                settings.Columns.Add(column);
+            }
+            settings.Rows.Add("N", 0, 0, 0, 0, 1000, 10, 0);
+            using (ITSBooking booking = new ITSBooking())
+            {
+                MethodInfo fare = typeof(ITSBooking).GetMethod("FareCalculation", Flags);
+                SetField(booking, "dt_TrnFareSettings", settings);
+                Assert.Equal(40.0, fare.Invoke(booking, new object[] { 400.0 }));
+                SetField(booking, "dt_TrnFareSettings", new DataTable());
+                Assert.Equal(0.0, fare.Invoke(booking, new object[] { 400.0 }));
+            }
+        }
+
         // The timings at or after the picker's time (GetDataForGE) are found by the time of day, also
         // where the culture writes times in 12 hours: at 09:00, 14:30 is later and 08:00 earlier.
         [Fact]
@@ -525,6 +607,27 @@ namespace TelsaRio.Tests.Booking
                 Assert.Equal("52", oldSeats.Rows[0]["SeatNo"].ToString());
                 Assert.Equal("CANCEL", oldSeats.Rows[0]["JM_TicketStatus"]);
                 Assert.Equal("51", Seats(pnrNo + 1).Rows[0]["SeatNo"].ToString());
+            }
+        }
+
+        // Modify whose cancel amounts cannot be worked out (the unticked seat 53 has no row of the
+        // PNR, so no seat row is found for it) stops there: nothing is cancelled or booked again.
+        [Fact]
+        public void ModifyWhoseCancelAmountsFailSavesNothing()
+        {
+            using (ITSBooking booking = OpenBooking())
+            {
+                Book(booking, "54,55");
+                int pnrNo = AppShared.ConvertToInt32(AppShared.CurrentBookingStatusMsg);
+                Field<TextBox>(booking, "TxtBookNo").Text = pnrNo.ToString();
+                Panel editSeats = Field<Panel>(booking, "pnlEditSeats");
+                editSeats.Controls.Add(new CheckBox { Text = "54", Checked = true });
+                editSeats.Controls.Add(new CheckBox { Text = "55", Checked = true });
+                editSeats.Controls.Add(new CheckBox { Text = "53", Checked = false });
+
+                string shown = AnsweringYes(() => typeof(ITSBooking).GetMethod("btnSaveEdit_Click", Flags).Invoke(booking, new object[] { null, EventArgs.Empty }));
+
+                Assert.True(Seats(pnrNo).Select("JM_TicketStatus = 'CONFIRM'").Length == 2, shown);
             }
         }
 
