@@ -302,6 +302,7 @@ namespace TelsaRio
                     IsAllowToEdit = true;
                     dgvAmenity.CurrentCell =
                         dgvAmenity.Rows[dgvAmenity.CurrentRow.Index - 1].Cells["Qty"];
+                    e.Handled = true;
                 }
             }
             displayAmenityAmount();
