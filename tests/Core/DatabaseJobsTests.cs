@@ -61,11 +61,19 @@ namespace TelsaRio.Tests.Core
             AppShared.Company_Id_Session = 1;
             AppShared.Branch_CityId = 1;
             Scalar("DELETE FROM tblMenuExtraSubroutes WHERE CityID = 4 AND BUM_BranchUserId = 11; INSERT INTO tblMenuExtraSubroutes VALUES (1, 2, 4, 11)");
-            AppShared.Branch_User_Id = 11;
-            DataTable cities = ITSDatabase.GET_ExtraSubRoute();
-            Assert.Equal("Mapusa", cities.Rows.Count == 1 ? cities.Rows[0]["CityName"] : cities.Rows.Count);
-            AppShared.Branch_User_Id = 12;
-            Assert.Equal(0, ITSDatabase.GET_ExtraSubRoute().Rows.Count);
+            try
+            {
+                AppShared.Branch_User_Id = 11;
+                DataTable cities = ITSDatabase.GET_ExtraSubRoute();
+                Assert.Equal("Mapusa", cities.Rows.Count == 1 ? cities.Rows[0]["CityName"] : cities.Rows.Count);
+                AppShared.Branch_User_Id = 12;
+                Assert.Equal(0, ITSDatabase.GET_ExtraSubRoute().Rows.Count);
+            }
+            finally
+            {
+                // The counter user's later logins load the seed's sub-routes, not this one.
+                Scalar("DELETE FROM tblMenuExtraSubroutes WHERE CityID = 4 AND BUM_BranchUserId = 11");
+            }
         }
     }
 }
