@@ -382,9 +382,9 @@ namespace TelsaRio
             {
                 if (!char.IsDigit(e.KeyChar))
                 {
-                    // Besides digits and control keys, only '-' is let through, and it may appear
-                    // anywhere and more than once.
-                    if (e.KeyChar.ToString() != "-")
+                    // Besides digits and control keys, only the decimal point (checked above) and
+                    // '-' are let through; '-' may appear anywhere and more than once.
+                    if (e.KeyChar.ToString() != "-" && e.KeyChar != 46)
                     {
                         e.Handled = true;
                     }

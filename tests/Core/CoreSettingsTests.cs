@@ -91,6 +91,23 @@ namespace TelsaRio.Tests.Core
             }
         }
 
+        // A numeric box (AppShared.Numeric_KeyPress: the quoted fare, a reading) takes one decimal
+        // point: the first goes in, a second is refused.
+        [Fact]
+        public void NumericBoxTakesOneDecimalPoint()
+        {
+            using (var box = new System.Windows.Forms.TextBox { Text = "12" })
+            {
+                var point = new System.Windows.Forms.KeyPressEventArgs('.');
+                AppShared.Numeric_KeyPress(box, point);
+                Assert.False(point.Handled);
+                box.Text = "12.5";
+                point = new System.Windows.Forms.KeyPressEventArgs('.');
+                AppShared.Numeric_KeyPress(box, point);
+                Assert.True(point.Handled);
+            }
+        }
+
         // The login and the version check send and compare texts encrypted with the session key:
         // what EncryptString gives, DecryptString with the same key turns back.
         [Fact]
