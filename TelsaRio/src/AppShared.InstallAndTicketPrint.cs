@@ -329,21 +329,22 @@ namespace TelsaRio
 
         public static void PrintTickeToPrinter(string ticketContent)
         {
-            // Ticket content is HTML
-            PrintDocument printDocument = new PrintDocument();
-            printDocument.PrintPage += (sender, e) =>
+            // Ticket content is HTML: a browser control lays it out and prints it, page by page,
+            // once it is loaded.
+            WebBrowser webBrowser = new WebBrowser();
+            webBrowser.DocumentCompleted += (sender, e) =>
             {
-                e.Graphics.DrawString(ticketContent, new System.Drawing.Font("Arial", 12), System.Drawing.Brushes.Black, new System.Drawing.PointF(100, 100));
+                try
+                {
+                    webBrowser.Print();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("Print failed: " + ex.Message);
+                }
+                webBrowser.Dispose();
             };
-
-            try
-            {
-                printDocument.Print();
-            }
-            catch (Exception ex)
-            {
-                MessageBox.Show("Print failed: " + ex.Message);
-            }
+            webBrowser.DocumentText = ticketContent;
         }
         public static void SaveTicketAsPDF(string ticketContent, int PNRNO)
         {
