@@ -183,6 +183,7 @@ namespace TelsaRio.DataBase
         {
             bool isExistTicket = false;
             string ticketUrl;
+            CrystalDecisions.CrystalReports.Engine.ReportDocument reportDocument = null;
 
             try
             {
@@ -221,7 +222,7 @@ namespace TelsaRio.DataBase
                     AppShared.DownloadFile(AppShared.DownloadReportUrl + Path.GetFileName(_ticketFileName), _ticketFileName);
                 }
 
-                CrystalDecisions.CrystalReports.Engine.ReportDocument reportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                reportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                 #endregion
 
                 if (paraExport == false)
@@ -426,6 +427,12 @@ namespace TelsaRio.DataBase
                     msgTicketPrint = ITSLanguage.Profile.ERROR_DATABASE;
                     ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Error);
                 }
+            }
+            finally
+            {
+                // The report is released on every outcome: printed, exported, no rows or failed.
+                if (reportDocument != null)
+                    reportDocument.Dispose();
             }
             return isExistTicket;
         }
