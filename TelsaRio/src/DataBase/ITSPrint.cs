@@ -32,6 +32,7 @@ namespace TelsaRio.DataBase
             bool isExistTicket = false;
             int _jmPnrNo;
             string ticketUrl;
+            CrystalDecisions.CrystalReports.Engine.ReportDocument reportDocument = null;
 
             try
             {
@@ -87,7 +88,7 @@ namespace TelsaRio.DataBase
                 #region Print 
                 if (paraDtPrintData.Rows.Count > 0)
                 {
-                    CrystalDecisions.CrystalReports.Engine.ReportDocument reportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                    reportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
 
                     reportDocument.FileName = _ticketFileName;
 
@@ -172,6 +173,12 @@ namespace TelsaRio.DataBase
                     msgTicketPrint = ITSLanguage.Profile.ERROR_DATABASE;
                     ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Error);
                 }
+            }
+            finally
+            {
+                // The report is released on every outcome: printed or failed.
+                if (reportDocument != null)
+                    reportDocument.Dispose();
             }
             return isExistTicket;
         }
