@@ -450,6 +450,7 @@ namespace TelsaRio.DataBase
         public static bool PrintInvoiceByPNRNo(int paraJM_PNRNo)
         {
             bool isExistTicket = false;
+            CrystalDecisions.CrystalReports.Engine.ReportDocument reportDocument = null;
             try
             {
                 string _ticketFileName = "";
@@ -480,7 +481,7 @@ namespace TelsaRio.DataBase
                     AppShared.DownloadFile(AppShared.DownloadReportUrl + @"TKT\" + Path.GetFileName(_ticketFileName), _ticketFileName);
                 }
 
-                CrystalDecisions.CrystalReports.Engine.ReportDocument reportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                reportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
 
                 DataTable _printdt = ITSDatabase.FetchTicketPrintData_GSTInv(paraJM_PNRNo);
 
@@ -533,6 +534,12 @@ namespace TelsaRio.DataBase
                     msgTicketPrint = ITSLanguage.Profile.ERROR_DATABASE;
                     ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Error);
                 }
+            }
+            finally
+            {
+                // The report is released on every outcome: printed, no rows or failed.
+                if (reportDocument != null)
+                    reportDocument.Dispose();
             }
             return isExistTicket;
         }
