@@ -596,6 +596,7 @@ namespace TelsaRio.DataBase
         public static bool GSTInvoicePdf(int paraJM_PNRNo)
         {
             bool isExistTicket = false;
+            CrystalDecisions.CrystalReports.Engine.ReportDocument reportDocument = null;
             try
             {
                 string _ticketFileName = "";
@@ -620,7 +621,7 @@ namespace TelsaRio.DataBase
                     bool isDownload = AppShared.DownloadFile(AppShared.DownloadReportUrl + @"TKT\" + Path.GetFileName(_ticketFileName), _ticketFileName);
                 }
 
-                CrystalDecisions.CrystalReports.Engine.ReportDocument reportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                reportDocument = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
 
                 DataTable _printdt = ITSDatabase.FetchTicketPrintData_GSTInv(paraJM_PNRNo);
 
@@ -693,6 +694,12 @@ namespace TelsaRio.DataBase
                     msgTicketPrint = ITSLanguage.Profile.ERROR_DATABASE;
                     ZalviRen.Show(msgTicketPrint, Program.strTitle, ZalviRen.MessageIcon.Error);
                 }
+            }
+            finally
+            {
+                // The report is released on every outcome: exported or failed.
+                if (reportDocument != null)
+                    reportDocument.Dispose();
             }
             return isExistTicket;
         }
