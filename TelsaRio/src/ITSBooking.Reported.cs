@@ -179,8 +179,9 @@ namespace TelsaRio
                 string LastError = "";
                 IsReported = false;
                 string TransferError = "";
-                // The date is passed as "yyyy-MM-dd" text, not as a DateTime. The failure text
-                // goes into TransferError, and on a false result nothing further happens here.
+                // The date is passed as "yyyy-MM-dd" text, not as a DateTime. The procedure's text
+                // goes into TransferError, which TransferToReported shows itself; a false result
+                // is told below and the chart refreshed.
                 IsReported = ITSDatabase.TransferToReported(Prop.CM_CompanyID,
                                                                                                 currentPnrNo,
                                                                                                 Prop.JM_JourneyStartDate.ToString("yyyy-MM-dd"),
@@ -274,6 +275,12 @@ namespace TelsaRio
                         ClearToolTip();
                         return;
                     }
+                }
+                else
+                {
+                    ZalviRen.Show("Reported transfer was not completed.", AppShared.ErrorHeader, ZalviRen.MessageIcon.Warning);
+                    ClearToolTip();
+                    ApplyColorCode();
                 }
             }
             catch (Exception ex)

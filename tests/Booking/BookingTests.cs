@@ -565,6 +565,27 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
+        // Reported on a PNR whose seat has no journey date: the transfer cannot send that date and
+        // fails, and Yes to the question then tells that the report was not done.
+        [Fact]
+        public void FailedReportSaysSo()
+        {
+            int pnrNo;
+            UseProgramSettings();
+            using (var connection = ITSDatabase.GetConnection())
+            using (var command = new System.Data.SqlClient.SqlCommand("INSERT INTO tblBooking (CM_CompanyID, RM_RouteID, RT_RouteTimeID, CD_SeatCode, TKTM_TicketStatus) VALUES (1, 1, 1, '5', 'CONFIRM'); SELECT max(JM_PNRNO) FROM tblBooking", connection))
+            {
+                pnrNo = Convert.ToInt32(command.ExecuteScalar());
+            }
+            using (ITSBooking booking = OpenBooking())
+            {
+                Field<Label>(booking, "c10b3a9e37107045aea62ec189d11b82e").Text = pnrNo.ToString();
+                string shown = AnsweringYes(() => typeof(ITSBooking).GetMethod("btnReported_Click", Flags).Invoke(booking, new object[] { null, EventArgs.Empty }));
+                Assert.Contains("Do you want to report Ticket No.5?", shown);
+                Assert.Contains("Reported transfer was not completed.", shown);
+            }
+        }
+
         // Cancel asks with the PNR and its seats; answering No (the box closed) cancels nothing.
         // (The cancel itself, ITSDatabase.BookingCancel, calls a procedure whose name is hidden.)
         [Fact]
