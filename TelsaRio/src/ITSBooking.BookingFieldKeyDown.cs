@@ -347,20 +347,21 @@ namespace TelsaRio
                     cmbPickUpPoint.Focus();
                     return;
                 }
-                // The list is rebound to the full city table, which resets the selection. The
-                // chosen value is saved first and put back afterwards. If nothing was chosen, the
-                // first item is taken when the list has any.
-                object selectValue = cmbPickUpPoint.SelectedValue;
-                cmbPickUpPoint.DataSource = dt_From;
-                cmbPickUpPoint.DisplayMember = "CM_CityName";
-                cmbPickUpPoint.ValueMember = "CM_CityID";
+                // This combo's own list is rebound to the full city table, which resets the
+                // selection (the pickup list of cmbPickUpPoint is left alone). The chosen value is
+                // saved first and put back afterwards. If nothing was chosen, the first item is
+                // taken when the list has any.
+                object selectValue = CmbPickUpPoint.SelectedValue;
+                CmbPickUpPoint.DataSource = dt_From;
+                CmbPickUpPoint.DisplayMember = "CM_CityName";
+                CmbPickUpPoint.ValueMember = "CM_CityID";
                 if (selectValue != null)
                 {
-                    cmbPickUpPoint.SelectedValue = selectValue;
+                    CmbPickUpPoint.SelectedValue = selectValue;
                 }
-                else if (cmbPickUpPoint.Items.Count > 0)
+                else if (CmbPickUpPoint.Items.Count > 0)
                 {
-                    cmbPickUpPoint.SelectedIndex = 0;
+                    CmbPickUpPoint.SelectedIndex = 0;
                 }
                 IsFocusBack = true;
                 CmbDropPoint.Focus();

@@ -565,6 +565,29 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
+        // Enter on the pickup combo's twin (CmbPickUpPoint, whose key handler rebinds a list to the
+        // city table) keeps the pickup list and the pickup chosen in it.
+        [Fact]
+        public void EnterOnThePickupTwinKeepsThePickupChosen()
+        {
+            using (ITSBooking booking = new ITSBooking())
+            {
+                DataTable pickups = new DataTable();
+                pickups.Columns.Add("Name");
+                pickups.Columns.Add("Code", typeof(int));
+                pickups.Rows.Add("Bus stand", 5);
+                pickups.Rows.Add("Station", 7);
+                ComboBox pickup = booking.cmbPickUpPoint;
+                pickup.DataSource = pickups;
+                pickup.DisplayMember = "Name";
+                pickup.ValueMember = "Code";
+                pickup.SelectedValue = 7;
+                typeof(Control).GetMethod("OnKeyDown", Flags).Invoke(Field<ComboBox>(booking, "CmbPickUpPoint"), new object[] { new KeyEventArgs(Keys.Enter) });
+                Assert.Same(pickups, pickup.DataSource);
+                Assert.Equal(7, pickup.SelectedValue);
+            }
+        }
+
         // Reported on a PNR whose seat has no journey date: the transfer cannot send that date and
         // fails, and Yes to the question then tells that the report was not done.
         [Fact]
