@@ -54,11 +54,11 @@ public System.Data.DataTable ProcessExtraRouteBySameDay(System.Data.DataTable Dt
                             print_list.Add(route_Id);
                         }
                     }
-                    // Ids are joined with commas, e.g. 12 and 15 give "12,15", placed inside one
-                    // pair of quotes in the filter.
-                    alt_rId = string.Join(",", print_list.ToArray());
+                    // Ids are joined as a quoted list, e.g. 12 and 15 give "12','15", which the
+                    // filter puts in one pair of quotes: rId not in ('12','15').
+                    alt_rId = string.Join("','", print_list.ToArray());
                 }
-                filter = string.IsNullOrEmpty(alt_rId) ? "(rId <> '')" : "(rId <> " + "'" + alt_rId + "'" + " and sameDay =" + sameDay + " and rActive = 1)";
+                filter = string.IsNullOrEmpty(alt_rId) ? "(rId <> '')" : "(rId not in (" + "'" + alt_rId + "')" + " and sameDay =" + sameDay + " and rActive = 1)";
             }
         }
         catch (Exception ex)

@@ -565,6 +565,31 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
+        // The day's extra routes 12 and 15 (ProcessExtraRouteBySameDay) give a filter that leaves
+        // out each of them, and keeps another route of that same day.
+        [Fact]
+        public void SameDayExtraRoutesAreEachLeftOut()
+        {
+            using (ITSBooking booking = new ITSBooking())
+            {
+                DataTable extra = new DataTable();
+                extra.Columns.Add("TravelDate");
+                extra.Columns.Add(clsOnlineDT.COL_ROUTE_ID);
+                extra.Rows.Add(booking.DtpDateTime.Value.ToString("yyyy-MM-dd"), "12");
+                extra.Rows.Add(booking.DtpDateTime.Value.ToString("yyyy-MM-dd"), "15");
+                string filter;
+                booking.ProcessExtraRouteBySameDay(extra, 0, out filter);
+                DataTable routes = new DataTable();
+                routes.Columns.Add("rId");
+                routes.Columns.Add("sameDay", typeof(int));
+                routes.Columns.Add("rActive", typeof(int));
+                foreach (string rId in new[] { "12", "15", "20" })
+                    routes.Rows.Add(rId, 0, 1);
+                routes.DefaultView.RowFilter = filter;
+                Assert.Equal("20", routes.DefaultView.Count == 1 ? routes.DefaultView[0]["rId"] : routes.DefaultView.Count);
+            }
+        }
+
         // Enter on the pickup combo's twin (CmbPickUpPoint, whose key handler rebinds a list to the
         // city table) keeps the pickup list and the pickup chosen in it.
         [Fact]
