@@ -313,8 +313,10 @@ namespace TelsaRio
                     if (dt.Rows.Count > 0)
                     {
                         // The filter is applied only for single and multi; any other type skips it
-                        // and still gets sorted below.
-                        dt.DefaultView.RowFilter = "DepartureTime > currentDateTime OR RouteStatus Like 'Current' OR RouteStatus Like 'future'";
+                        // and still gets sorted below. It keeps trips departing after
+                        // c7ff103aad7833e6de90205c1a1a5da4c (both "yyyy-MM-dd HH:mm:ss" text) and
+                        // trips whose status above is current (1, 2) or next-day (3).
+                        dt.DefaultView.RowFilter = "DepartureTime > '" + c7ff103aad7833e6de90205c1a1a5da4c.ToString("yyyy-MM-dd HH:mm:ss", ci) + "' OR RouteStatus IN (1, 2, 3)";
                         dt = dt.DefaultView.ToTable();
                     }
                 }

@@ -634,6 +634,36 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
+        // The day's trips (UpdateTripStatus) at noon, 30 minutes a trip stays open: the 10:00 trip
+        // has left and is dropped, the 14:00 trip is kept.
+        [Fact]
+        public void TripsThatHaveLeftAreDropped()
+        {
+            int minutesForRoute = SyteVel.MinutesForRoute;
+            SyteVel.MinutesForRoute = 30;
+            try
+            {
+                using (ITSBooking booking = new ITSBooking())
+                {
+                    DateTime noon = DateTime.Today.AddHours(12);
+                    booking.DtpDateTime.Value = noon;
+                    SetField(booking, "cf26e84107df2f4860f1ee513f27cd9f8", noon);
+                    SetField(booking, "c7ff103aad7833e6de90205c1a1a5da4c", noon);
+                    DataTable trips = new DataTable();
+                    foreach (string column in new[] { "Time", "PreAlert", "Ahead", "SEC_TYPE", "DepartureTime", "TimeCheck", "EndTiming", "RouteStatus", "SlNO" })
+                        trips.Columns.Add(column);
+                    trips.Rows.Add("14:00", "0", "0");
+                    trips.Rows.Add("10:00", "0", "0");
+                    trips = (DataTable)typeof(ITSBooking).GetMethod("UpdateTripStatus", Flags).Invoke(booking, new object[] { trips, "single" });
+                    Assert.Equal("14:00", trips.Rows.Count == 1 ? trips.Rows[0]["Time"] : trips.Rows.Count);
+                }
+            }
+            finally
+            {
+                SyteVel.MinutesForRoute = minutesForRoute;
+            }
+        }
+
         // Cancel asks with the PNR and its seats; answering No (the box closed) cancels nothing.
         // (The cancel itself, ITSDatabase.BookingCancel, calls a procedure whose name is hidden.)
         [Fact]
