@@ -299,12 +299,11 @@ namespace TelsaRio
                                 {
                                     if (txtPaymentAmount.Text.ToString().Trim() == "")
                                     {
-                                        // lblPickupPointInstruction.Tag was set to "" earlier and
-                                        // is only refilled with the card quota further down, so
-                                        // this block sees that earlier value. It formats with "0",
-                                        // which means whole numbers with no decimals, unlike the
-                                        // "0.00" of the first block.
-                                        txtPaymentAmount.Text = Math.Round(AppShared.ConvertToDouble(lblPickupPointInstruction.Tag.ToString()) * (AppShared.ConvertToDouble(dtPickupPoints.Rows[0]["Card_Quota_Left"]) / (AppShared.ConvertToDouble(dtPickupPoints.Rows[0]["Provider_Quota_Left"])))).ToString("0");
+                                        // The base is dgvPassengerDetail.Tag, as in the first
+                                        // block (lblPickupPointInstruction.Tag was cleared above).
+                                        // It formats with "0", which means whole numbers with no
+                                        // decimals, unlike the "0.00" of the first block.
+                                        txtPaymentAmount.Text = Math.Round(AppShared.ConvertToDouble(dgvPassengerDetail.Tag) * (AppShared.ConvertToDouble(dtPickupPoints.Rows[0]["Card_Quota_Left"]) / (AppShared.ConvertToDouble(dtPickupPoints.Rows[0]["Provider_Quota_Left"])))).ToString("0");
                                     }
                                 }
                                 if (AppShared.intQuotaPaymentCalculationRule == 1)
@@ -313,7 +312,7 @@ namespace TelsaRio
                                     {
                                         if (txtPaymentAmount.Text.ToString().Trim() == "")
                                         {
-                                            txtPaymentAmount.Text = Math.Round(AppShared.ConvertToDouble(lblPickupPointInstruction.Tag.ToString()) * (AppShared.ConvertToDouble(dtPickupPoints.Rows[0]["Card_Quota_Left"]) / (AppShared.ConvertToDouble(dtPickupPoints.Rows[0]["Provider_Quota_Left"])))).ToString("0");
+                                            txtPaymentAmount.Text = Math.Round(AppShared.ConvertToDouble(dgvPassengerDetail.Tag) * (AppShared.ConvertToDouble(dtPickupPoints.Rows[0]["Card_Quota_Left"]) / (AppShared.ConvertToDouble(dtPickupPoints.Rows[0]["Provider_Quota_Left"])))).ToString("0");
                                         }
                                     }
                                 }
@@ -327,7 +326,7 @@ namespace TelsaRio
                                         // This uses the same half-card-quota factor as the first
                                         // block, but the result is formatted with no decimals. For
                                         // example, 5 × 1.5 = 7.5 is shown as "8".
-                                        txtPaymentAmount.Text = (AppShared.ConvertToDouble(lblPickupPointInstruction.Tag.ToString()) * (AppShared.ConvertToDouble(dtPickupPoints.Rows[0]["Card_Quota_Left"]) / 2)).ToString("0");
+                                        txtPaymentAmount.Text = (AppShared.ConvertToDouble(dgvPassengerDetail.Tag) * (AppShared.ConvertToDouble(dtPickupPoints.Rows[0]["Card_Quota_Left"]) / 2)).ToString("0");
                                     }
                                 }
                                 if (AppShared.intQuotaPaymentCalculationRule == 1)
@@ -336,7 +335,7 @@ namespace TelsaRio
                                     {
                                         if (txtPaymentAmount.Text.ToString().Trim() == "")
                                         {
-                                            txtPaymentAmount.Text = (AppShared.ConvertToDouble(lblPickupPointInstruction.Tag.ToString()) * (AppShared.ConvertToDouble(dtPickupPoints.Rows[0]["Card_Quota_Left"]) / 2)).ToString("0");
+                                            txtPaymentAmount.Text = (AppShared.ConvertToDouble(dgvPassengerDetail.Tag) * (AppShared.ConvertToDouble(dtPickupPoints.Rows[0]["Card_Quota_Left"]) / 2)).ToString("0");
                                         }
                                     }
                                 }
@@ -494,8 +493,8 @@ namespace TelsaRio
                     }
 
                 }
-                // Reset the passenger grid tag to "0" only after the first pre-fill block has read
-                // it, so the next selection starts from a zero base.
+                // Reset the passenger grid tag to "0" only after the pre-fill blocks above have
+                // read it, so the next selection starts from a zero base.
                 dgvPassengerDetail.Tag = "0";
                 lblPickupPointInstruction.Font = new System.Drawing.Font("Tahoma", 12.0f, System.Drawing.FontStyle.Bold, GraphicsUnit.Pixel, ((byte)(204)));
                 lblPickupPointInstruction.Text = FrmBookingResource.PrintCurrentSaleInstruction;
