@@ -565,6 +565,105 @@ namespace TelsaRio.Tests.Booking
             }
         }
 
+        // The day's extra routes 12 and 15 (ProcessExtraRouteBySameDay) give a filter that leaves
+        // out each of them, and keeps another route of that same day.
+        [Fact]
+        public void SameDayExtraRoutesAreEachLeftOut()
+        {
+            using (ITSBooking booking = new ITSBooking())
+            {
+                DataTable extra = new DataTable();
+                extra.Columns.Add("TravelDate");
+                extra.Columns.Add(clsOnlineDT.COL_ROUTE_ID);
+                extra.Rows.Add(booking.DtpDateTime.Value.ToString("yyyy-MM-dd"), "12");
+                extra.Rows.Add(booking.DtpDateTime.Value.ToString("yyyy-MM-dd"), "15");
+                string filter;
+                booking.ProcessExtraRouteBySameDay(extra, 0, out filter);
+                DataTable routes = new DataTable();
+                routes.Columns.Add("rId");
+                routes.Columns.Add("sameDay", typeof(int));
+                routes.Columns.Add("rActive", typeof(int));
+                foreach (string rId in new[] { "12", "15", "20" })
+                    routes.Rows.Add(rId, 0, 1);
+                routes.DefaultView.RowFilter = filter;
+                Assert.Equal("20", routes.DefaultView.Count == 1 ? routes.DefaultView[0]["rId"] : routes.DefaultView.Count);
+            }
+        }
+
+        // Enter on the pickup combo's twin (CmbPickUpPoint, whose key handler rebinds a list to the
+        // city table) keeps the pickup list and the pickup chosen in it.
+        [Fact]
+        public void EnterOnThePickupTwinKeepsThePickupChosen()
+        {
+            using (ITSBooking booking = new ITSBooking())
+            {
+                DataTable pickups = new DataTable();
+                pickups.Columns.Add("Name");
+                pickups.Columns.Add("Code", typeof(int));
+                pickups.Rows.Add("Bus stand", 5);
+                pickups.Rows.Add("Station", 7);
+                ComboBox pickup = booking.cmbPickUpPoint;
+                pickup.DataSource = pickups;
+                pickup.DisplayMember = "Name";
+                pickup.ValueMember = "Code";
+                pickup.SelectedValue = 7;
+                typeof(Control).GetMethod("OnKeyDown", Flags).Invoke(Field<ComboBox>(booking, "CmbPickUpPoint"), new object[] { new KeyEventArgs(Keys.Enter) });
+                Assert.Same(pickups, pickup.DataSource);
+                Assert.Equal(7, pickup.SelectedValue);
+            }
+        }
+
+        // Reported on a PNR whose seat has no journey date: the transfer cannot send that date and
+        // fails, and Yes to the question then tells that the report was not done.
+        [Fact]
+        public void FailedReportSaysSo()
+        {
+            int pnrNo;
+            UseProgramSettings();
+            using (var connection = ITSDatabase.GetConnection())
+            using (var command = new System.Data.SqlClient.SqlCommand("INSERT INTO tblBooking (CM_CompanyID, RM_RouteID, RT_RouteTimeID, CD_SeatCode, TKTM_TicketStatus) VALUES (1, 1, 1, '5', 'CONFIRM'); SELECT max(JM_PNRNO) FROM tblBooking", connection))
+            {
+                pnrNo = Convert.ToInt32(command.ExecuteScalar());
+            }
+            using (ITSBooking booking = OpenBooking())
+            {
+                Field<Label>(booking, "c10b3a9e37107045aea62ec189d11b82e").Text = pnrNo.ToString();
+                string shown = AnsweringYes(() => typeof(ITSBooking).GetMethod("btnReported_Click", Flags).Invoke(booking, new object[] { null, EventArgs.Empty }));
+                Assert.Contains("Do you want to report Ticket No.5?", shown);
+                Assert.Contains("Reported transfer was not completed.", shown);
+            }
+        }
+
+        // The day's trips (UpdateTripStatus) at noon, 30 minutes a trip stays open: the 10:00 trip
+        // has left and is dropped, the 14:00 trip is kept.
+        [Fact]
+        public void TripsThatHaveLeftAreDropped()
+        {
+            int minutesForRoute = SyteVel.MinutesForRoute;
+            SyteVel.MinutesForRoute = 30;
+            try
+            {
+                using (ITSBooking booking = new ITSBooking())
+                {
+                    DateTime noon = DateTime.Today.AddHours(12);
+                    booking.DtpDateTime.Value = noon;
+                    SetField(booking, "cf26e84107df2f4860f1ee513f27cd9f8", noon);
+                    SetField(booking, "c7ff103aad7833e6de90205c1a1a5da4c", noon);
+                    DataTable trips = new DataTable();
+                    foreach (string column in new[] { "Time", "PreAlert", "Ahead", "SEC_TYPE", "DepartureTime", "TimeCheck", "EndTiming", "RouteStatus", "SlNO" })
+                        trips.Columns.Add(column);
+                    trips.Rows.Add("14:00", "0", "0");
+                    trips.Rows.Add("10:00", "0", "0");
+                    trips = (DataTable)typeof(ITSBooking).GetMethod("UpdateTripStatus", Flags).Invoke(booking, new object[] { trips, "single" });
+                    Assert.Equal("14:00", trips.Rows.Count == 1 ? trips.Rows[0]["Time"] : trips.Rows.Count);
+                }
+            }
+            finally
+            {
+                SyteVel.MinutesForRoute = minutesForRoute;
+            }
+        }
+
         // Cancel asks with the PNR and its seats; answering No (the box closed) cancels nothing.
         // (The cancel itself, ITSDatabase.BookingCancel, calls a procedure whose name is hidden.)
         [Fact]
