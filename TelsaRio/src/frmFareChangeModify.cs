@@ -282,6 +282,12 @@ namespace TelsaRio
                 // The ticket and invoice numbers come from the first row only, so all rows are
                 // treated as one booking.
                 bool Result = ITSDatabase.InsertSeatwiseFare(AppShared.ConvertToInt32(Dt.Rows[0]["TicketNo"]), AppShared.ConvertToInt32(Dt.Rows[0]["InvoiceNo"]), fareArray);
+                // Fares the database did not save are told, and the form stays open.
+                if (!Result)
+                {
+                    ZalviRen.Show("Fare(s) could not be saved.", AppShared.cStrApplicationName, ZalviRen.MessageIcon.Warning);
+                    return;
+                }
                 Dt.Dispose();
                 this.Close();
             }

@@ -398,6 +398,35 @@ namespace TelsaRio.Tests.Fares
             }
         }
 
+        // The fare rule window over a booking of the given seats at 500 each (ticket 7, invoice 1, 580 km,
+        // agent AG7), before its Load.
+        private static frmFareChangeModify FareChangeWindow(params string[] seats)
+        {
+            var form = new frmFareChangeModify(0);
+            var booking = new DataTable();
+            foreach (string column in new[] { "TicketNo", "InvoiceNo", "PNRNO", "FromPlaceName", "ToPlaceName", "TotalBusFare", "TotalBusFareWithoutTax", "BasicFareWithoutTax", "ServiceTax", "TotalKM", "AgentCode", "ServiceNo", "ScheduleDate", "SeatNo" })
+                booking.Columns.Add(column);
+            foreach (string seat in seats)
+                booking.Rows.Add("7", "1", "101", "Mumbai", "Panaji", "500", "450", "400", "50", "580", "AG7", "S1", "2025-01-10", seat);
+            typeof(frmFareChangeModify).GetField("Dt", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, booking);
+            return form;
+        }
+
+        // OK on the fare rule window whose fares the database does not save says so and keeps the window open.
+        [Fact]
+        public void Fare_change_not_saved_is_told_and_the_window_stays_open()
+        {
+            UseProgramSettings();
+            using (var form = FareChangeWindow("1"))
+            {
+                form.Show();
+                Application.DoEvents();
+                string shown = ReadMessages(() => Field<Button>(form, "cmdOK").PerformClick(), () => true);
+                Assert.Contains("Fare(s) could not be saved.", shown);
+                Assert.True(form.Visible);
+            }
+        }
+
         // Fare captions saved on the Fare Caption tab are the captions the window shows when it opens
         // again for a user allowed to set route fares.
         [Fact]
