@@ -277,7 +277,7 @@ namespace TelsaRio
                     fareArray += "*";
                 }
                 // This drops the final "*". With no rows, the string is empty, Remove(-1) throws
-                // ArgumentOutOfRangeException, and the catch below logs it.
+                // ArgumentOutOfRangeException, and the catch below logs it and tells the user.
                 fareArray = fareArray.Remove((fareArray.Length - 1));
                 // The ticket and invoice numbers come from the first row only, so all rows are
                 // treated as one booking.
@@ -293,9 +293,9 @@ namespace TelsaRio
             }
             catch (Exception e1)
             {
-                // On failure the error is only logged. No message is shown, and the form stays
-                // open.
+                // On failure the error is logged, the user is told, and the form stays open.
                 AppShared.SetErrorLog("Save : " + e1.ToString());
+                ZalviRen.Show("Fare(s) could not be saved.", AppShared.cStrApplicationName, ZalviRen.MessageIcon.Warning);
             }
         }
 

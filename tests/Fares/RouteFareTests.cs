@@ -427,6 +427,20 @@ namespace TelsaRio.Tests.Fares
             }
         }
 
+        // OK on the fare rule window of a booking with no seats says the fares could not be saved.
+        [Fact]
+        public void Fare_change_of_no_seats_is_told_not_saved()
+        {
+            UseProgramSettings();
+            using (var form = FareChangeWindow())
+            {
+                form.Show();
+                Application.DoEvents();
+                string shown = ReadMessages(() => Field<Button>(form, "cmdOK").PerformClick(), () => true);
+                Assert.Contains("Fare(s) could not be saved.", shown);
+            }
+        }
+
         // Fare captions saved on the Fare Caption tab are the captions the window shows when it opens
         // again for a user allowed to set route fares.
         [Fact]
