@@ -97,7 +97,7 @@ namespace TelsaRio
                     lblFromStation.Text = "From Station : " + AppShared.SafeString(Dt.Rows[0]["FromPlaceName"]);
                     lblUserName.Text = "Modified By : " + AppShared.CurrentUserName.ToUpper();
                     lblToStation.Text = "To Station : " + AppShared.SafeString(Dt.Rows[0]["ToPlaceName"]);
-                    lblTotalKM.Text = "Total KM : " + AppShared.ConvertToDouble(Dt.Rows[0]["TotalBusFareWithoutTax"]);
+                    lblTotalKM.Text = "Total KM : " + AppShared.ConvertToDouble(Dt.Rows[0]["TotalKM"]);
                     lblBasicFare.Text = "Basic Fare : " + AppShared.ConvertToDouble(Dt.Rows[0]["BasicFareWithoutTax"]);
                     lblServiceTax.Text = "Service Tax : " + AppShared.ConvertToDouble(Dt.Rows[0]["ServiceTax"]);
                     lblAgentCode.Text = "Agent Code : " + AppShared.SafeString(Dt.Rows[0]["TicketNo"]);

@@ -370,7 +370,7 @@ namespace TelsaRio.Tests.Fares
             using (var form = new frmFareChangeModify(0))
             {
                 var booking = new DataTable();
-                foreach (string column in new[] { "TicketNo", "InvoiceNo", "PNRNO", "FromPlaceName", "ToPlaceName", "TotalBusFare", "TotalBusFareWithoutTax", "BasicFareWithoutTax", "ServiceTax", "ServiceNo", "ScheduleDate" })
+                foreach (string column in new[] { "TicketNo", "InvoiceNo", "PNRNO", "FromPlaceName", "ToPlaceName", "TotalBusFare", "TotalBusFareWithoutTax", "BasicFareWithoutTax", "ServiceTax", "ServiceNo", "ScheduleDate", "TotalKM" })
                     booking.Columns.Add(column);
                 booking.Rows.Add("T1", "I1", "101", "Mumbai", "Panaji", "1200", "1100", "1000", "50", "S1", "2025-01-10");
                 typeof(frmFareChangeModify).GetField("Dt", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, booking);
@@ -388,7 +388,7 @@ namespace TelsaRio.Tests.Fares
             using (var form = new frmFareChangeModify(0))
             {
                 var booking = new DataTable();
-                foreach (string column in new[] { "TicketNo", "InvoiceNo", "PNRNO", "FromPlaceName", "ToPlaceName", "TotalBusFare", "TotalBusFareWithoutTax", "BasicFareWithoutTax", "ServiceTax", "ServiceNo", "ScheduleDate", "SeatNo" })
+                foreach (string column in new[] { "TicketNo", "InvoiceNo", "PNRNO", "FromPlaceName", "ToPlaceName", "TotalBusFare", "TotalBusFareWithoutTax", "BasicFareWithoutTax", "ServiceTax", "ServiceNo", "ScheduleDate", "SeatNo", "TotalKM" })
                     booking.Columns.Add(column);
                 booking.Rows.Add("T1", "I1", "101", "Mumbai", "Panaji", "1200", "1100", "1000", "55.5", "S1", "2025-01-10", "1");
                 booking.Rows.Add("T1", "I1", "101", "Mumbai", "Panaji", "1200", "1100", "1000", "55.5", "S1", "2025-01-10", "2");
@@ -438,6 +438,18 @@ namespace TelsaRio.Tests.Fares
                 Application.DoEvents();
                 string shown = ReadMessages(() => Field<Button>(form, "cmdOK").PerformClick(), () => true);
                 Assert.Contains("Fare(s) could not be saved.", shown);
+            }
+        }
+
+        // The fare rule window's Total KM label shows the booking's distance.
+        [Fact]
+        public void Fare_change_window_shows_the_total_km()
+        {
+            UseProgramSettings();
+            using (var form = FareChangeWindow("1"))
+            {
+                typeof(frmFareChangeModify).GetMethod("LoadBusDetails", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                Assert.Equal("Total KM : 580", Field<Label>(form, "lblTotalKM").Text);
             }
         }
 
