@@ -100,7 +100,7 @@ namespace TelsaRio
                     lblTotalKM.Text = "Total KM : " + AppShared.ConvertToDouble(Dt.Rows[0]["TotalKM"]);
                     lblBasicFare.Text = "Basic Fare : " + AppShared.ConvertToDouble(Dt.Rows[0]["BasicFareWithoutTax"]);
                     lblServiceTax.Text = "Service Tax : " + AppShared.ConvertToDouble(Dt.Rows[0]["ServiceTax"]);
-                    lblAgentCode.Text = "Agent Code : " + AppShared.SafeString(Dt.Rows[0]["TicketNo"]);
+                    lblAgentCode.Text = "Agent Code : " + AppShared.SafeString(Dt.Rows[0]["AgentCode"]);
                     lblServiceNo.Text = "Service No : " + AppShared.SafeString(Dt.Rows[0]["ServiceNo"]);
                     lblBkDate.Text = "Schedule Date : " + AppShared.SafeString(Dt.Rows[0]["ScheduleDate"]);
                 }

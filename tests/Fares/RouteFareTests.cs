@@ -370,7 +370,7 @@ namespace TelsaRio.Tests.Fares
             using (var form = new frmFareChangeModify(0))
             {
                 var booking = new DataTable();
-                foreach (string column in new[] { "TicketNo", "InvoiceNo", "PNRNO", "FromPlaceName", "ToPlaceName", "TotalBusFare", "TotalBusFareWithoutTax", "BasicFareWithoutTax", "ServiceTax", "ServiceNo", "ScheduleDate", "TotalKM" })
+                foreach (string column in new[] { "TicketNo", "InvoiceNo", "PNRNO", "FromPlaceName", "ToPlaceName", "TotalBusFare", "TotalBusFareWithoutTax", "BasicFareWithoutTax", "ServiceTax", "ServiceNo", "ScheduleDate", "TotalKM", "AgentCode" })
                     booking.Columns.Add(column);
                 booking.Rows.Add("T1", "I1", "101", "Mumbai", "Panaji", "1200", "1100", "1000", "50", "S1", "2025-01-10");
                 typeof(frmFareChangeModify).GetField("Dt", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, booking);
@@ -388,7 +388,7 @@ namespace TelsaRio.Tests.Fares
             using (var form = new frmFareChangeModify(0))
             {
                 var booking = new DataTable();
-                foreach (string column in new[] { "TicketNo", "InvoiceNo", "PNRNO", "FromPlaceName", "ToPlaceName", "TotalBusFare", "TotalBusFareWithoutTax", "BasicFareWithoutTax", "ServiceTax", "ServiceNo", "ScheduleDate", "SeatNo", "TotalKM" })
+                foreach (string column in new[] { "TicketNo", "InvoiceNo", "PNRNO", "FromPlaceName", "ToPlaceName", "TotalBusFare", "TotalBusFareWithoutTax", "BasicFareWithoutTax", "ServiceTax", "ServiceNo", "ScheduleDate", "SeatNo", "TotalKM", "AgentCode" })
                     booking.Columns.Add(column);
                 booking.Rows.Add("T1", "I1", "101", "Mumbai", "Panaji", "1200", "1100", "1000", "55.5", "S1", "2025-01-10", "1");
                 booking.Rows.Add("T1", "I1", "101", "Mumbai", "Panaji", "1200", "1100", "1000", "55.5", "S1", "2025-01-10", "2");
@@ -450,6 +450,18 @@ namespace TelsaRio.Tests.Fares
             {
                 typeof(frmFareChangeModify).GetMethod("LoadBusDetails", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
                 Assert.Equal("Total KM : 580", Field<Label>(form, "lblTotalKM").Text);
+            }
+        }
+
+        // The fare rule window's Agent Code label shows the booking's agent code.
+        [Fact]
+        public void Fare_change_window_shows_the_agent_code()
+        {
+            UseProgramSettings();
+            using (var form = FareChangeWindow("1"))
+            {
+                typeof(frmFareChangeModify).GetMethod("LoadBusDetails", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                Assert.Equal("Agent Code : AG7", Field<Label>(form, "lblAgentCode").Text);
             }
         }
 
