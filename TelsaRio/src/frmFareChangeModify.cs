@@ -349,11 +349,11 @@ namespace TelsaRio
                     var CtlTextBox = (TextBox)this.Controls["txtFare" + i];
                     int Wseats = 0;
                     int TotSeats = 0;
-                    // In "Seatwise" mode, the entered amount is added to each seat's current fare.
-                    // Both texts must parse as whole numbers. Example: a fare of 450 plus 25 gives
-                    // 475, but a fare of "450.5" is left unchanged. Because the addition repeats
-                    // each time focus leaves the box, leaving it twice adds the amount twice.
-                    if (int.TryParse(CtlTextBox.Text, out TotSeats))
+                    // In "Seatwise" mode, the entered amount is added to each seat's booked fare.
+                    // Both must parse as whole numbers. Example: a fare of 450 plus 25 gives
+                    // 475, but a fare of "450.5" is left unchanged. The sum starts from the booked
+                    // fare each time focus leaves the box, so leaving it twice adds the amount once.
+                    if (int.TryParse(AppShared.SafeString(Dt.Rows[i]["TotalBusFare"]), out TotSeats))
                     {
                         if (int.TryParse(grpFarevalue.Text, out Wseats))
                         {

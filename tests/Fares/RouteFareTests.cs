@@ -465,6 +465,23 @@ namespace TelsaRio.Tests.Fares
             }
         }
 
+        // A seatwise amount of 25 leaving the value box twice gives each seat its fare plus 25, once.
+        [Fact]
+        public void Fare_change_seatwise_amount_is_added_once()
+        {
+            UseProgramSettings();
+            using (var form = FareChangeWindow("1", "2"))
+            {
+                typeof(frmFareChangeModify).GetMethod("LoadControls", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                Field<RadioButton>(form, "rdbIndividual").Checked = true;
+                Field<TextBox>(form, "grpFarevalue").Text = "25";
+                var leave = typeof(frmFareChangeModify).GetMethod("grpFarevalue_Leave", BindingFlags.Instance | BindingFlags.NonPublic);
+                leave.Invoke(form, new object[] { null, EventArgs.Empty });
+                leave.Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Equal(new[] { "525", "525" }, new[] { form.Controls["txtFare0"].Text, form.Controls["txtFare1"].Text });
+            }
+        }
+
         // Fare captions saved on the Fare Caption tab are the captions the window shows when it opens
         // again for a user allowed to set route fares.
         [Fact]
