@@ -97,10 +97,10 @@ namespace TelsaRio
                     lblFromStation.Text = "From Station : " + AppShared.SafeString(Dt.Rows[0]["FromPlaceName"]);
                     lblUserName.Text = "Modified By : " + AppShared.CurrentUserName.ToUpper();
                     lblToStation.Text = "To Station : " + AppShared.SafeString(Dt.Rows[0]["ToPlaceName"]);
-                    lblTotalKM.Text = "Total KM : " + AppShared.ConvertToDouble(Dt.Rows[0]["TotalBusFareWithoutTax"]);
+                    lblTotalKM.Text = "Total KM : " + AppShared.ConvertToDouble(Dt.Rows[0]["TotalKM"]);
                     lblBasicFare.Text = "Basic Fare : " + AppShared.ConvertToDouble(Dt.Rows[0]["BasicFareWithoutTax"]);
                     lblServiceTax.Text = "Service Tax : " + AppShared.ConvertToDouble(Dt.Rows[0]["ServiceTax"]);
-                    lblAgentCode.Text = "Agent Code : " + AppShared.SafeString(Dt.Rows[0]["TicketNo"]);
+                    lblAgentCode.Text = "Agent Code : " + AppShared.SafeString(Dt.Rows[0]["AgentCode"]);
                     lblServiceNo.Text = "Service No : " + AppShared.SafeString(Dt.Rows[0]["ServiceNo"]);
                     lblBkDate.Text = "Schedule Date : " + AppShared.SafeString(Dt.Rows[0]["ScheduleDate"]);
                 }
@@ -277,19 +277,25 @@ namespace TelsaRio
                     fareArray += "*";
                 }
                 // This drops the final "*". With no rows, the string is empty, Remove(-1) throws
-                // ArgumentOutOfRangeException, and the catch below logs it.
+                // ArgumentOutOfRangeException, and the catch below logs it and tells the user.
                 fareArray = fareArray.Remove((fareArray.Length - 1));
                 // The ticket and invoice numbers come from the first row only, so all rows are
                 // treated as one booking.
                 bool Result = ITSDatabase.InsertSeatwiseFare(AppShared.ConvertToInt32(Dt.Rows[0]["TicketNo"]), AppShared.ConvertToInt32(Dt.Rows[0]["InvoiceNo"]), fareArray);
+                // Fares the database did not save are told, and the form stays open.
+                if (!Result)
+                {
+                    ZalviRen.Show("Fare(s) could not be saved.", AppShared.cStrApplicationName, ZalviRen.MessageIcon.Warning);
+                    return;
+                }
                 Dt.Dispose();
                 this.Close();
             }
             catch (Exception e1)
             {
-                // On failure the error is only logged. No message is shown, and the form stays
-                // open.
+                // On failure the error is logged, the user is told, and the form stays open.
                 AppShared.SetErrorLog("Save : " + e1.ToString());
+                ZalviRen.Show("Fare(s) could not be saved.", AppShared.cStrApplicationName, ZalviRen.MessageIcon.Warning);
             }
         }
 
@@ -343,11 +349,11 @@ namespace TelsaRio
                     var CtlTextBox = (TextBox)this.Controls["txtFare" + i];
                     int Wseats = 0;
                     int TotSeats = 0;
-                    // In "Seatwise" mode, the entered amount is added to each seat's current fare.
-                    // Both texts must parse as whole numbers. Example: a fare of 450 plus 25 gives
-                    // 475, but a fare of "450.5" is left unchanged. Because the addition repeats
-                    // each time focus leaves the box, leaving it twice adds the amount twice.
-                    if (int.TryParse(CtlTextBox.Text, out TotSeats))
+                    // In "Seatwise" mode, the entered amount is added to each seat's booked fare.
+                    // Both must parse as whole numbers. Example: a fare of 450 plus 25 gives
+                    // 475, but a fare of "450.5" is left unchanged. The sum starts from the booked
+                    // fare each time focus leaves the box, so leaving it twice adds the amount once.
+                    if (int.TryParse(AppShared.SafeString(Dt.Rows[i]["TotalBusFare"]), out TotSeats))
                     {
                         if (int.TryParse(grpFarevalue.Text, out Wseats))
                         {

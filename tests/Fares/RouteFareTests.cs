@@ -370,7 +370,7 @@ namespace TelsaRio.Tests.Fares
             using (var form = new frmFareChangeModify(0))
             {
                 var booking = new DataTable();
-                foreach (string column in new[] { "TicketNo", "InvoiceNo", "PNRNO", "FromPlaceName", "ToPlaceName", "TotalBusFare", "TotalBusFareWithoutTax", "BasicFareWithoutTax", "ServiceTax", "ServiceNo", "ScheduleDate" })
+                foreach (string column in new[] { "TicketNo", "InvoiceNo", "PNRNO", "FromPlaceName", "ToPlaceName", "TotalBusFare", "TotalBusFareWithoutTax", "BasicFareWithoutTax", "ServiceTax", "ServiceNo", "ScheduleDate", "TotalKM", "AgentCode" })
                     booking.Columns.Add(column);
                 booking.Rows.Add("T1", "I1", "101", "Mumbai", "Panaji", "1200", "1100", "1000", "50", "S1", "2025-01-10");
                 typeof(frmFareChangeModify).GetField("Dt", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, booking);
@@ -388,13 +388,97 @@ namespace TelsaRio.Tests.Fares
             using (var form = new frmFareChangeModify(0))
             {
                 var booking = new DataTable();
-                foreach (string column in new[] { "TicketNo", "InvoiceNo", "PNRNO", "FromPlaceName", "ToPlaceName", "TotalBusFare", "TotalBusFareWithoutTax", "BasicFareWithoutTax", "ServiceTax", "ServiceNo", "ScheduleDate", "SeatNo" })
+                foreach (string column in new[] { "TicketNo", "InvoiceNo", "PNRNO", "FromPlaceName", "ToPlaceName", "TotalBusFare", "TotalBusFareWithoutTax", "BasicFareWithoutTax", "ServiceTax", "ServiceNo", "ScheduleDate", "SeatNo", "TotalKM", "AgentCode" })
                     booking.Columns.Add(column);
                 booking.Rows.Add("T1", "I1", "101", "Mumbai", "Panaji", "1200", "1100", "1000", "55.5", "S1", "2025-01-10", "1");
                 booking.Rows.Add("T1", "I1", "101", "Mumbai", "Panaji", "1200", "1100", "1000", "55.5", "S1", "2025-01-10", "2");
                 typeof(frmFareChangeModify).GetField("Dt", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, booking);
                 typeof(frmFareChangeModify).GetMethod("LoadBusDetails", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
                 Assert.Equal("Service Tax : 55.5", Field<Label>(form, "lblServiceTax").Text);
+            }
+        }
+
+        // The fare rule window over a booking of the given seats at 500 each (ticket 7, invoice 1, 580 km,
+        // agent AG7), before its Load.
+        private static frmFareChangeModify FareChangeWindow(params string[] seats)
+        {
+            var form = new frmFareChangeModify(0);
+            var booking = new DataTable();
+            foreach (string column in new[] { "TicketNo", "InvoiceNo", "PNRNO", "FromPlaceName", "ToPlaceName", "TotalBusFare", "TotalBusFareWithoutTax", "BasicFareWithoutTax", "ServiceTax", "TotalKM", "AgentCode", "ServiceNo", "ScheduleDate", "SeatNo" })
+                booking.Columns.Add(column);
+            foreach (string seat in seats)
+                booking.Rows.Add("7", "1", "101", "Mumbai", "Panaji", "500", "450", "400", "50", "580", "AG7", "S1", "2025-01-10", seat);
+            typeof(frmFareChangeModify).GetField("Dt", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, booking);
+            return form;
+        }
+
+        // OK on the fare rule window whose fares the database does not save says so and keeps the window open.
+        [Fact]
+        public void Fare_change_not_saved_is_told_and_the_window_stays_open()
+        {
+            UseProgramSettings();
+            using (var form = FareChangeWindow("1"))
+            {
+                form.Show();
+                Application.DoEvents();
+                string shown = ReadMessages(() => Field<Button>(form, "cmdOK").PerformClick(), () => true);
+                Assert.Contains("Fare(s) could not be saved.", shown);
+                Assert.True(form.Visible);
+            }
+        }
+
+        // OK on the fare rule window of a booking with no seats says the fares could not be saved.
+        [Fact]
+        public void Fare_change_of_no_seats_is_told_not_saved()
+        {
+            UseProgramSettings();
+            using (var form = FareChangeWindow())
+            {
+                form.Show();
+                Application.DoEvents();
+                string shown = ReadMessages(() => Field<Button>(form, "cmdOK").PerformClick(), () => true);
+                Assert.Contains("Fare(s) could not be saved.", shown);
+            }
+        }
+
+        // The fare rule window's Total KM label shows the booking's distance.
+        [Fact]
+        public void Fare_change_window_shows_the_total_km()
+        {
+            UseProgramSettings();
+            using (var form = FareChangeWindow("1"))
+            {
+                typeof(frmFareChangeModify).GetMethod("LoadBusDetails", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                Assert.Equal("Total KM : 580", Field<Label>(form, "lblTotalKM").Text);
+            }
+        }
+
+        // The fare rule window's Agent Code label shows the booking's agent code.
+        [Fact]
+        public void Fare_change_window_shows_the_agent_code()
+        {
+            UseProgramSettings();
+            using (var form = FareChangeWindow("1"))
+            {
+                typeof(frmFareChangeModify).GetMethod("LoadBusDetails", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                Assert.Equal("Agent Code : AG7", Field<Label>(form, "lblAgentCode").Text);
+            }
+        }
+
+        // A seatwise amount of 25 leaving the value box twice gives each seat its fare plus 25, once.
+        [Fact]
+        public void Fare_change_seatwise_amount_is_added_once()
+        {
+            UseProgramSettings();
+            using (var form = FareChangeWindow("1", "2"))
+            {
+                typeof(frmFareChangeModify).GetMethod("LoadControls", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+                Field<RadioButton>(form, "rdbIndividual").Checked = true;
+                Field<TextBox>(form, "grpFarevalue").Text = "25";
+                var leave = typeof(frmFareChangeModify).GetMethod("grpFarevalue_Leave", BindingFlags.Instance | BindingFlags.NonPublic);
+                leave.Invoke(form, new object[] { null, EventArgs.Empty });
+                leave.Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Equal(new[] { "525", "525" }, new[] { form.Controls["txtFare0"].Text, form.Controls["txtFare1"].Text });
             }
         }
 
