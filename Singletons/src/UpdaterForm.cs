@@ -257,8 +257,9 @@ namespace Singletons
                 zipStream.Close();
                 baseInputStream.Close();
             }
-            catch
+            catch (Exception exception)
             {
+                throw new IOException("Extract error: " + exception.Message, exception);
             }
         }
 

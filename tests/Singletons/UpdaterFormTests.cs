@@ -104,5 +104,21 @@ namespace TelsaRio.Tests.Singletons
             Assert.Equal("AB", File.ReadAllText(Path.Combine(target, "bin", "app.txt")));
             Assert.False(File.Exists(Path.Combine(dir, "outside.txt")));
         }
+
+        // A zip cut short (a download that broke off) is an error for the caller, which then tells
+        // the user and does not start the exe.
+        [Fact]
+        public void ExtractArchiveOfACutZipFails()
+        {
+            string dir = NewDir();
+            string zipPath = Path.Combine(dir, "new.zip");
+            var data = new byte[300000];
+            new Random(1).NextBytes(data);
+            File.WriteAllBytes(zipPath, Zip(("ITSnew.exe", data)));
+            using (var file = File.OpenWrite(zipPath)) file.SetLength(2000);
+
+            Assert.Throws<System.Reflection.TargetInvocationException>(() => typeof(global::Singletons.UpdaterForm).GetMethod("ExtractArchive")
+                .Invoke(System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(global::Singletons.UpdaterForm)), new object[] { zipPath, Path.Combine(dir, "target") }));
+        }
     }
 }
