@@ -237,18 +237,11 @@ namespace Singletons
                             Directory.CreateDirectory(entryDir);
                         }
                         FileStream outStream = File.Create(entryPath);
-                        byte[] buffer = new byte[entry.Size];
-                        int chunk = 0;
-                        while (true)
+                        byte[] buffer = new byte[0x400];
+                        int read;
+                        while ((read = zipStream.Read(buffer, 0, buffer.Length)) > 0)
                         {
-                            int offset = (int)Math.Min(entry.Size, chunk * 0x400);
-                            int read = zipStream.Read(buffer, offset, (int)Math.Min(entry.Size - offset, 0x400));
-                            if (read <= 0)
-                            {
-                                break;
-                            }
-                            outStream.Write(buffer, offset, read);
-                            chunk++;
+                            outStream.Write(buffer, 0, read);
                         }
                         outStream.Close();
                     }

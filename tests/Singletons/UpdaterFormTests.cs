@@ -32,6 +32,11 @@ namespace TelsaRio.Tests.Singletons
             return memory.ToArray();
         }
 
+        class Unseekable : MemoryStream
+        {
+            public override bool CanSeek => false;
+        }
+
         [Fact]
         public void TheUpdaterDownloadsTheZipUnpacksItAndStartsTheNewExe()
         {
@@ -103,6 +108,27 @@ namespace TelsaRio.Tests.Singletons
 
             Assert.Equal("AB", File.ReadAllText(Path.Combine(target, "bin", "app.txt")));
             Assert.False(File.Exists(Path.Combine(dir, "outside.txt")));
+        }
+
+        // An entry whose size the zip gives only after its data (a zip written as a stream) is
+        // unpacked whole.
+        [Fact]
+        public void ExtractArchiveWritesAnEntryOfUnknownSize()
+        {
+            string dir = NewDir();
+            string zipPath = Path.Combine(dir, "new.zip");
+            var memory = new Unseekable();
+            using (var zip = new ZipOutputStream(memory))
+            {
+                zip.PutNextEntry(new ZipEntry("ITSnew.exe"));
+                zip.Write(new byte[] { 65, 66 }, 0, 2);
+            }
+            File.WriteAllBytes(zipPath, memory.ToArray());
+
+            typeof(global::Singletons.UpdaterForm).GetMethod("ExtractArchive")
+                .Invoke(System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(global::Singletons.UpdaterForm)), new object[] { zipPath, Path.Combine(dir, "target") });
+
+            Assert.Equal("AB", File.ReadAllText(Path.Combine(dir, "target", "ITSnew.exe")));
         }
 
         // A zip cut short (a download that broke off) is an error for the caller, which then tells
