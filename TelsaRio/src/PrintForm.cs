@@ -93,7 +93,7 @@ namespace TelsaRio
         }
         private void DrawForm(Graphics e, Point p)
         {
-            int sz = (int)e.MeasureString(frmContainer.Text, frmContainer.Font).Height;
+            int sz = (int)frmContainer.Font.GetHeight(e);
             Rectangle top = new Rectangle(p.X, p.Y, frmContainer.Width, sz + 2);
 
             // From here on, p marks the body's top-left corner. Anything drawn in the caption row

@@ -90,6 +90,21 @@ namespace TelsaRio.Tests.Reports
             report.Dispose();
         }
 
+        // The printed seat chart's caption bar (its text cleared by PrintForm) keeps the height of
+        // a line of the window's font.
+        [Fact]
+        public void Printed_chart_has_a_caption_bar_a_line_high()
+        {
+            using (var chart = new ITSArrangementReport(new PROP_CurBookingVars()))
+            using (var page = new System.Drawing.Bitmap(chart.Width + 10, chart.Height + 40))
+            using (var graphics = System.Drawing.Graphics.FromImage(page))
+            {
+                var print = new PrintForm(chart);
+                typeof(PrintForm).GetMethod("DrawForm", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(print, new object[] { graphics, new System.Drawing.Point(0, 0) });
+                Assert.Equal(System.Drawing.SystemColors.ActiveCaption.ToArgb(), page.GetPixel(chart.Width / 2, chart.Font.Height - 2).ToArgb());
+            }
+        }
+
         // A trip with no bookings gives the window's own message and no report.
         [Fact]
         public void Trip_without_bookings_says_so()
