@@ -35,7 +35,7 @@ namespace TelsaRio
             try
             {
                 // Lets the loading panel paint before the blocking database work starts.
-                Pnl_Loading.Visible = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
+                Pnl_Loading.Visible = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
 
                 Control ControlBtnClicked = null;
                 Application.DoEvents();
@@ -64,8 +64,8 @@ namespace TelsaRio
                     int CompanyTo = AppShared.ConvertToInt32(FCompanyTo.SelectedValue);
                     Application.DoEvents();
                     ITSDatabase.DeleteTempRouteTransfer(AppShared.Company_Id_Session, AppShared.Branch_User_Id, CompanyFromId, BusFromId, DateFrom, CompanyToId, RouteFromId, BusToId);
-                    btnClearAll.Enabled = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) == 0);
-                    Ckbtn_SelectAll.Enabled = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) == 0);
+                    btnClearAll.Enabled = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) == 0);
+                    Ckbtn_SelectAll.Enabled = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) == 0);
                 }
                 else
                 {
@@ -88,21 +88,21 @@ namespace TelsaRio
                         Application.DoEvents();
                         GC.Collect();
 
-                        ProgressBar1.Visible = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
+                        ProgressBar1.Visible = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
                         // The bar has one step per source row, so it fills exactly when the loop
                         // finishes every row.
                         ProgressBar1.Maximum = MainFormDVM.Rows.Count;
                         ProgressBar1.Minimum = AppShared.ConvertToInt32(AppShared.Enum.YesorNo.No);
-                        ProgressBar1.Step = AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes);
+                        ProgressBar1.Step = Convert.ToInt32(AppShared.Enum.YesorNo.Yes);
 
-                        lbInfo.Visible = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
+                        lbInfo.Visible = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
 
                         if (Panel5 != null)
                         {
                             // The second argument controls whether nested containers are searched
                             // too, so the button can be found inside a panel.
                             Control[] BtnController =
-                                this.Controls.Find("btnClearAll", (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) >= 1));
+                                this.Controls.Find("btnClearAll", (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) >= 1));
 
                             if (BtnController.Length > 0)
                                 ControlBtnClicked = BtnController[0];
@@ -112,8 +112,8 @@ namespace TelsaRio
                             if (MainFormDVM.Rows.Count > AppShared.ConvertToInt32(AppShared.Enum.YesorNo.No))
                                 ControlBtnClicked.Text = "0 OF ";
 
-                        btnClearAll.Enabled = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) == 0);
-                        Ckbtn_SelectAll.Enabled = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) == 0);
+                        btnClearAll.Enabled = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) == 0);
+                        Ckbtn_SelectAll.Enabled = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) == 0);
 
                         // The loop runs over a snapshot because DoEvents inside it can let
                         // handlers change MainFormDVM while rows are being read.
@@ -142,17 +142,17 @@ namespace TelsaRio
                                     ITSDatabase.DeleteTempRouteTransfer(AppShared.Company_Id_Session, AppShared.Branch_User_Id, CompanyFromId, BusFromId, DateFrom, CompanyToId, RouteFromId, BusToId);
                                     Application.DoEvents();
 
-                                    btnClearAll.Enabled = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) == 0);
-                                    Ckbtn_SelectAll.Enabled = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) == 0);
+                                    btnClearAll.Enabled = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) == 0);
+                                    Ckbtn_SelectAll.Enabled = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) == 0);
                                     break; //Process will be Stop
                                 }
                                 else
                                 {
-                                    IsErrorFound = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
+                                    IsErrorFound = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
                                 }
                             }
 
-                            ControlBtnClicked.Enabled = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
+                            ControlBtnClicked.Enabled = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
 
                             ProgressBar1.PerformStep();
                             ProgressBar1.Update();
@@ -272,10 +272,10 @@ namespace TelsaRio
                             if (Result)
                             {
                                 IsProcessStop = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.No) >= 1);
-                                CountProgressBar = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
+                                CountProgressBar = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
                                 // TotalTransfer goes up once per successful insert. It feeds the
                                 // remaining and transferred counts shown below.
-                                TotalTransfer += AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes);
+                                TotalTransfer += Convert.ToInt32(AppShared.Enum.YesorNo.Yes);
                             }
 
 
@@ -286,7 +286,7 @@ namespace TelsaRio
                                     DataRow newRow = AppShared.DtRouteXFer.NewRow();
                                     // NoData is a running 1-based number, one more than the rows
                                     // already in the shared log table.
-                                    newRow["NoData"] = AppShared.DtRouteXFer.Rows.Count + AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes);
+                                    newRow["NoData"] = AppShared.DtRouteXFer.Rows.Count + Convert.ToInt32(AppShared.Enum.YesorNo.Yes);
                                     newRow["PaxBooked"] = GetPax;
                                     newRow["CusName"] = FCompanyFrom.Text + " : " + CompanyFromId;
                                     newRow["CusMobile"] = FBusFrom.Text + " : " + BusFromId;
@@ -323,7 +323,7 @@ namespace TelsaRio
                                         {
                                             if (ctrl.Name == "btnClearAll")
                                             {
-                                                ctrl.Enabled = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
+                                                ctrl.Enabled = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
                                                 break;
                                             }
                                         }
@@ -333,12 +333,12 @@ namespace TelsaRio
 
                             btnExport.Enabled = IsProcessStop;
 
-                            // The remaining count shown is clamped so it never drops below the
-                            // threshold. For example, CountPax 40 and TotalTransfer 42 would
+                            // The remaining count shown is clamped so it never drops below
+                            // zero. For example, CountPax 40 and TotalTransfer 42 would
                             // otherwise show -2.
                             TotalLbl.Text = "Total: " +
-                                (CountPax - TotalTransfer < AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) ?
-                                AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) : CountPax - TotalTransfer);
+                                (CountPax - TotalTransfer < AppShared.ConvertToInt32(AppShared.Enum.YesorNo.No) ?
+                                AppShared.ConvertToInt32(AppShared.Enum.YesorNo.No) : CountPax - TotalTransfer);
 
                             // The transferred count is capped at CountPax. For example, 40
                             // passengers and 42 inserts display "Transfer: 40".
@@ -409,13 +409,13 @@ namespace TelsaRio
                     ControlBtnClicked.Text = "CHART";
                 }
 
-                FRun.Enabled = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
-                btnParameter.Enabled = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
-                Panel5.Enabled = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
-                Panel3.Enabled = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
-                Ckbtn_SelectAll.Enabled = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
-                btnClearAll.Enabled = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
-                Panel2.Enabled = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
+                FRun.Enabled = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
+                btnParameter.Enabled = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
+                Panel5.Enabled = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
+                Panel3.Enabled = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
+                Ckbtn_SelectAll.Enabled = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
+                btnClearAll.Enabled = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
+                Panel2.Enabled = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
 
                 // Add-on joining is switched off after each run, so the next run defaults to bus
                 // transfer unless it is ticked again.

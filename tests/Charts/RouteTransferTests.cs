@@ -2,6 +2,8 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
+using System.Reflection;
+using System.Windows.Forms;
 using Xunit;
 
 namespace TelsaRio.Tests.Charts
@@ -40,6 +42,36 @@ namespace TelsaRio.Tests.Charts
             return ITSDatabase.FetchTempRouteTransferData(trip);
         }
 
+        // Runs the bus transfer's Run (FRun_Click) of a window with the source rows given,
+        // answering Yes to each message box; gives the messages shown.
+        private static string Run(ITSRouteTransfer transfer, bool ready, DataTable source)
+        {
+            typeof(ITSRouteTransfer).GetField("IsReadyToTransfer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(transfer, ready);
+            typeof(ITSRouteTransfer).GetField("MainFormDVM", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(transfer, source);
+            string shown = "";
+            using (var timer = new Timer { Interval = 300 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms)
+                        if (form is ITSMessage message && message.Visible)
+                        {
+                            shown += message.lblMessage.Text + "\n";
+                            message.DialogResult = DialogResult.Yes;
+                            return;
+                        }
+                };
+                timer.Start();
+                typeof(ITSRouteTransfer).GetMethod("FRun_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(transfer, new object[] { null, EventArgs.Empty });
+            }
+            return shown;
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
         // A passenger on route 1's 07:00 trip moves to seat 5 of route 2's 20:30 trip and shows
         // there afterwards; a move onto a seat booked there is refused.
         [Fact]
@@ -59,6 +91,20 @@ namespace TelsaRio.Tests.Charts
             Assert.Equal("5", seats);
             Assert.Contains(Chart(day, 2, 3).Select(), r => r["AT_SeatNo"].ToString() == "5" && Convert.ToInt32(r["AM_SeatMasterID"]) == pnr);
             Assert.DoesNotContain(Chart(day, 1, 1).Select(), r => r["AT_SeatNo"].ToString() == "21");
+        }
+
+        // Run with nothing ready to transfer warns, and gives the window back: Run and Clear All
+        // are enabled again.
+        [Fact]
+        public void Transfer_run_not_ready_gives_the_window_back()
+        {
+            UseProgramSettings();
+            using (var transfer = new ITSRouteTransfer(new TelsaRio.Class.Properties.PROP_CurBookingVars()))
+            {
+                Assert.Contains("No Retrieved Data in the Source Schedule to Copy!", Run(transfer, false, new DataTable()));
+                Assert.True(Field<Button>(transfer, "FRun").Enabled);
+                Assert.True(Field<Button>(transfer, "btnClearAll").Enabled);
+            }
         }
     }
 }
