@@ -31,13 +31,13 @@ namespace TelsaRio
             // station name is stored with each transfer.
             string StationFrom = TrimBookedBy(FRouteFrom.Text);
             string StationTo = TrimBookedBy(FRouteTo.Text);
+            Control ControlBtnClicked = null;
 
             try
             {
                 // Lets the loading panel paint before the blocking database work starts.
                 Pnl_Loading.Visible = (Convert.ToInt32(AppShared.Enum.YesorNo.Yes) >= 1);
 
-                Control ControlBtnClicked = null;
                 Application.DoEvents();
 
                 // When the form is not ready, the user only sees a warning and the temporary
@@ -394,10 +394,19 @@ namespace TelsaRio
                         btnClearAll.Enabled = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.No) >= 1);
                     }
                 }
-
-
-                // This restore block runs after every path that reaches it, so the form is usable
-                // again after a run, a warning or a cancel.
+            }
+            catch (Exception ex)
+            {
+                // A failure stops the run where it is; the user is told, and the restore block
+                // below still runs.
+                AppShared.SetErrorLog("Error for Method FRun_Click: " + ex);
+                ZalviRen.Show("An error has occurred while running the transfer.\n" + ex.Message, AppShared.DisplayApplicationTitle,
+                                ZalviRen.MessageIcon.Error);
+            }
+            finally
+            {
+                // This restore block runs after every path, so the form is usable again after a
+                // run, a warning, a cancel or a failure.
                 lbInfo.Visible = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.No) >= 1);
                 lbInfo.Text = "Operating... ";
 
@@ -423,11 +432,6 @@ namespace TelsaRio
                 {
                     FSingle.Checked = (AppShared.ConvertToInt32(AppShared.Enum.YesorNo.No) >= 1);
                 }
-            }
-            catch (Exception ex)
-            {
-                // Errors are only written to the error log, and the user gets no message.
-                AppShared.SetErrorLog("Error for Method FRun_Click: " + ex);
             }
         }
     }

@@ -106,5 +106,21 @@ namespace TelsaRio.Tests.Charts
                 Assert.True(Field<Button>(transfer, "btnClearAll").Enabled);
             }
         }
+
+        // A run that fails on a source row (here one without its passenger count) tells the user
+        // and gives the window back.
+        [Fact]
+        public void Transfer_run_that_fails_says_so_and_gives_the_window_back()
+        {
+            UseProgramSettings();
+            var source = new DataTable();
+            source.Columns.Add("SeatName");
+            source.Rows.Add("1");
+            using (var transfer = new ITSRouteTransfer(new TelsaRio.Class.Properties.PROP_CurBookingVars()))
+            {
+                Assert.Contains("An error has occurred while running the transfer.", Run(transfer, true, source));
+                Assert.True(Field<Button>(transfer, "btnClearAll").Enabled);
+            }
+        }
     }
 }
