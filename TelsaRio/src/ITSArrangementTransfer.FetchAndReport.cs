@@ -127,13 +127,13 @@ namespace TelsaRio
                     strFilePath = AppShared.ReportFilePath + "IT_RptPassengerBooking.rpt";
                 }
 
-                // A missing file is always downloaded from the default report name, even when a
-                // company-specific local path was chosen. The returned flag is not checked, so a
-                // failed download surfaces as an exception further down.
+                // A missing file is downloaded under its own name, the company's or the default.
+                // The returned flag is not checked, so a failed download surfaces as an exception
+                // further down.
                 if (!File.Exists(strFilePath))
                 {
                     Application.DoEvents();
-                    bool downloaded = AppShared.DownloadFile(AppShared.DownloadReportUrl + "RptPassengerBooking.rpt", strFilePath);
+                    bool downloaded = AppShared.DownloadFile(AppShared.DownloadReportUrl + Path.GetFileName(strFilePath), strFilePath);
                     Application.DoEvents();
                 }
 

@@ -57,11 +57,12 @@ void Serve(HttpListenerContext context)
             return;
         }
         string file = Path.GetFullPath(Path.Combine(root, path.TrimStart('/')));
-        if (request.HttpMethod == "GET" && file.StartsWith(root + Path.DirectorySeparatorChar) && File.Exists(file))
+        if ((request.HttpMethod == "GET" || request.HttpMethod == "HEAD") && file.StartsWith(root + Path.DirectorySeparatorChar) && File.Exists(file))
         {
             byte[] data = File.ReadAllBytes(file);
             response.ContentLength64 = data.Length;
-            response.OutputStream.Write(data, 0, data.Length);
+            if (request.HttpMethod == "GET") // HEAD: the program's FileExistsOnServer, before a download
+                response.OutputStream.Write(data, 0, data.Length);
         }
         else
         {

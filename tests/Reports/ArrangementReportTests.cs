@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.Data.SqlClient;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using CrystalDecisions.CrystalReports.Engine;
@@ -88,6 +89,51 @@ namespace TelsaRio.Tests.Reports
             Assert.DoesNotContain("Other Time Passenger", text);
             Assert.DoesNotContain("Next Day Passenger", text);
             report.Dispose();
+        }
+
+        // The arrangement transfer's passenger report of a company with its own layout (464) whose
+        // file is not on this PC is downloaded from the company's own file on the server.
+        [Fact]
+        public void Company_report_missing_here_is_downloaded_under_its_own_name()
+        {
+            UseProgramSettings();
+            DateTime day = DateTime.Today.AddDays(42);
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "stubs", "WebServer")))
+                dir = Path.GetDirectoryName(dir);
+            string served = Path.Combine(dir, "stubs", "WebServer", "www", "reports");
+            Directory.CreateDirectory(served);
+            File.WriteAllText(Path.Combine(served, "RptPassengerBooking.rpt"), "default layout");
+            File.WriteAllText(Path.Combine(served, "BL_RptPassengerBooking.rpt"), "company layout");
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(folder);
+            SqlConnection con = ITSDatabase.GetConnection();
+            using (var cmd = new SqlCommand("INSERT INTO tblBooking (CM_CompanyID, RM_RouteID, RT_RouteTimeID, JM_JourneyStartDate, JM_JourneyFrom, JM_JourneyTo, CD_SeatCode, JM_PassengerName, TKTM_TicketStatus, JM_Fare) VALUES (464, 0, 0, @date, 1, 2, '1', 'Company Passenger', 'CONFIRM', 450)", con))
+            {
+                cmd.Parameters.AddWithValue("@date", day.ToString("yyyy-MM-dd"));
+                cmd.ExecuteNonQuery();
+            }
+            ITSDatabase.CloseAndDisposeConnection(con);
+            int company = AppShared.Company_Id_Session;
+            string reports = AppShared.ReportFilePath, download = AppShared.DownloadReportUrl;
+            try
+            {
+                using (var transfer = new ITSArrangementTransfer(new PROP_CurBookingVars()))
+                {
+                    AppShared.Company_Id_Session = 464;
+                    AppShared.ReportFilePath = folder;
+                    AppShared.DownloadReportUrl = ConfigurationManager.OpenExeConfiguration(typeof(ITSDatabase).Assembly.Location).AppSettings.Settings["DomainName"].Value + "/reports/";
+                    Field<DateTimePicker>(transfer, "dtpTourDate").Value = day;
+                    transfer.GetType().GetMethod("lnkLoadReport_LinkClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(transfer, new object[] { null, null });
+                    Assert.Equal("company layout", File.ReadAllText(folder + "BL_RptPassengerBooking.rpt"));
+                }
+            }
+            finally
+            {
+                AppShared.Company_Id_Session = company;
+                AppShared.ReportFilePath = reports;
+                AppShared.DownloadReportUrl = download;
+            }
         }
 
         // The printed seat chart's caption bar (its text cleared by PrintForm) keeps the height of
