@@ -53,8 +53,9 @@ namespace TelsaRio.Tests.Charts
             {
                 timer.Tick += (s, e) =>
                 {
+                    // A box fills in its text when it loads (its Load pumps messages first): answer it once set.
                     foreach (Form form in Application.OpenForms)
-                        if (form is ITSMessage message && message.Visible)
+                        if (form is ITSMessage message && message.Visible && message.lblMessage.Text != "")
                         {
                             shown += message.lblMessage.Text + "\n";
                             message.DialogResult = DialogResult.Yes;
