@@ -441,26 +441,15 @@ namespace TelsaRio.Tests.Fares
             }
         }
 
-        // The fare rule window's Total KM label shows the booking's distance.
+        // The fare rule window's Total KM and Agent Code labels show the booking's distance and agent code.
         [Fact]
-        public void Fare_change_window_shows_the_total_km()
+        public void Fare_change_window_shows_the_total_km_and_the_agent_code()
         {
             UseProgramSettings();
             using (var form = FareChangeWindow("1"))
             {
                 typeof(frmFareChangeModify).GetMethod("LoadBusDetails", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
                 Assert.Equal("Total KM : 580", Field<Label>(form, "lblTotalKM").Text);
-            }
-        }
-
-        // The fare rule window's Agent Code label shows the booking's agent code.
-        [Fact]
-        public void Fare_change_window_shows_the_agent_code()
-        {
-            UseProgramSettings();
-            using (var form = FareChangeWindow("1"))
-            {
-                typeof(frmFareChangeModify).GetMethod("LoadBusDetails", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
                 Assert.Equal("Agent Code : AG7", Field<Label>(form, "lblAgentCode").Text);
             }
         }
